@@ -1,0 +1,13 @@
+namespace Bramki.TicketGates.Enums
+{
+    public enum TicketGateResponseType
+    {
+        /// <summary>
+        /// Only Ok means success.
+        /// </summary>
+        Ok,
+        Failed,
+        InternalException,
+        Unknow
+    }
+}

@@ -1,0 +1,14 @@
+namespace Kontrolki.ChartGrid.Enums
+{
+    /// <summary>
+    /// Kind of objects the chart shows as rows.
+    /// </summary>
+    public enum EnumRodzajWidokuDiagramu
+    {
+        Brak,
+        Zasoby,
+        Zabiegi,
+        Pracownicy,
+        Hotel
+    }
+}

@@ -1,0 +1,20 @@
+namespace Kontrolki
+{
+    /// <summary>
+    /// Form actions that can be bound to shortcut keys; Brak means no action.
+    /// </summary>
+    public enum EnumKlawiszSkrotuFormularz
+    {
+        Brak,
+        Zapis,
+        ZapisZWydrukiem,
+        Dodaj,
+        Zmien,
+        Usun,
+        Drukuj,
+        Zamknij,
+        Podglad,
+        Nastepny,
+        Poprzedni
+    }
+}

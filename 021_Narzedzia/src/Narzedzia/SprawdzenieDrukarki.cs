@@ -1,0 +1,26 @@
+using System;
+using System.Drawing.Printing;
+
+
+namespace Narzedzia
+{
+    public static class SprawdzenieDrukarki
+    {
+        public static Boolean Sprawdz(String NazwaDrukarki)
+        {
+            Boolean dano = false;
+            foreach (String sDrukarka in System.Drawing.Printing.PrinterSettings.InstalledPrinters)
+            {
+                // The match is exact and case-sensitive after trimming both sides. A null name
+                // throws on Trim.
+                if (NazwaDrukarki.Trim() == sDrukarka.Trim())
+                {
+                    dano = true;
+                    break;
+                }
+            }
+
+            return dano;
+        }
+    }
+}

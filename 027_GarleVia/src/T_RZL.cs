@@ -1,0 +1,333 @@
+namespace GarleVia
+{
+  public class T_RZL
+  {
+    /// <summary>
+    /// Builds the in-memory description of the booking-lines table, which the schema code turns
+    /// into columns, indexes, check constraints and foreign keys. Every call returns a new DBTable.
+    /// </summary>
+    public static DBTable CreateTable()
+    {
+      DBTable oT = new DBTable();
+      oT._Name = "RZL_RezerwacjeLinijki";
+      DBColumn oC = new DBColumn();
+      oC = new DBColumn();
+      oC._name = "RZL_ID";
+      oC._type = DBTypes.BIGINT;
+      oC._is_nullable = false;
+      oT.AddColumn(oC);
+      oC = new DBColumn();
+      oC._name = "RZL_RZNID";
+      oC._type = DBTypes.BIGINT;
+      oC._is_nullable = false;
+      oT.AddColumn(oC);
+      oC = new DBColumn();
+      oC._name = "RZL_ROZID";
+      oC._type = DBTypes.INT;
+      oT.AddColumn(oC);
+      oC = new DBColumn();
+      oC._name = "RZL_OPRID";
+      oC._type = DBTypes.INT;
+      oT.AddColumn(oC);
+      oC = new DBColumn();
+      oC._name = "RZL_ZASID";
+      oC._type = DBTypes.INT;
+      oT.AddColumn(oC);
+      oC = new DBColumn();
+      oC._name = "RZL_ZABID";
+      oC._type = DBTypes.INT;
+      oT.AddColumn(oC);
+      oC = new DBColumn();
+      oC._name = "RZL_KONID";
+      oC._type = DBTypes.INT;
+      oT.AddColumn(oC);
+      oC = new DBColumn();
+      oC._name = "RZL_DataPoczatek";
+      oC._type = DBTypes.SMALLDATETIME;
+      oC._is_nullable = false;
+      oT.AddColumn(oC);
+      oC = new DBColumn();
+      oC._name = "RZL_DataKoniec";
+      oC._type = DBTypes.SMALLDATETIME;
+      oC._is_nullable = false;
+      oT.AddColumn(oC);
+      oC = new DBColumn();
+      oC._name = "RZL_CzyRezerwacjaWylaczna";
+      oC._type = DBTypes.BIT;
+      oT.AddColumn(oC);
+      oC = new DBColumn();
+      oC._name = "RZL_PoczatekEfektywny";
+      oC._type = DBTypes.SMALLDATETIME;
+      oT.AddColumn(oC);
+      oC = new DBColumn();
+      oC._name = "RZL_KoniecEfektywny";
+      oC._type = DBTypes.SMALLDATETIME;
+      oT.AddColumn(oC);
+      oC = new DBColumn();
+      oC._name = "RZL_CzyWyslane";
+      oC._type = DBTypes.BIT;
+      oC._is_nullable = false;
+      oT.AddColumn(oC);
+      oC = new DBColumn();
+      oC._name = "RZL_DataAnulacji";
+      oC._type = DBTypes.SMALLDATETIME;
+      oT.AddColumn(oC);
+      oC = new DBColumn();
+      oC._name = "RZL_OPRIDAnulowal";
+      oC._type = DBTypes.INT;
+      oT.AddColumn(oC);
+      oC = new DBColumn();
+      oC._name = "RZL_Cena";
+      oC._type = DBTypes.DECIMAL_9_2_;
+      oT.AddColumn(oC);
+      oC = new DBColumn();
+      oC._name = "RZL_IloscMiejsc";
+      oC._type = DBTypes.TINYINT;
+      oC._is_nullable = false;
+      // Seat counts default to 0 and are TINYINT, so each is limited to the range 0–255.
+      oC._default_value = "((0))";
+      oT.AddColumn(oC);
+      oC = new DBColumn();
+      oC._name = "RZL_IloscMiejscDodatkowych";
+      oC._type = DBTypes.TINYINT;
+      oC._is_nullable = false;
+      oC._default_value = "((0))";
+      oT.AddColumn(oC);
+      oC = new DBColumn();
+      oC._name = "RZL_ARTID";
+      oC._type = DBTypes.INT;
+      oT.AddColumn(oC);
+      oC = new DBColumn();
+      oC._name = "RZL_SWRID";
+      oC._type = DBTypes.TINYINT;
+      oT.AddColumn(oC);
+      oC = new DBColumn();
+      oC._name = "RZL_CzyWykonana";
+      oC._type = DBTypes.BIT;
+      oC._is_nullable = false;
+      oC._default_value = "((0))";
+      oT.AddColumn(oC);
+      oC = new DBColumn();
+      oC._name = "RZL_OPRIDWykonal";
+      oC._type = DBTypes.INT;
+      oT.AddColumn(oC);
+      oC = new DBColumn();
+      oC._name = "RZL_UstalonaCenaZaJednostke";
+      oC._type = DBTypes.DECIMAL_9_2_;
+      oC._is_nullable = false;
+      oC._default_value = "((0))";
+      oC._friendly_name = "Ustalona cena za jedną dobę pobytu";
+      oT.AddColumn(oC);
+      oC = new DBColumn();
+      oC._name = "RZL_KodZamka";
+      oC._type = DBTypes.VARCHAR_50_;
+      oT.AddColumn(oC);
+      oC = new DBColumn();
+      oC._name = "RZL_RAPID";
+      oC._type = DBTypes.INT;
+      oC._friendly_name = "Przyczyna anulacji";
+      oT.AddColumn(oC);
+      oC = new DBColumn();
+      oC._name = "RZL_OHNID";
+      oC._type = DBTypes.INT;
+      oT.AddColumn(oC);
+      oC = new DBColumn();
+      oC._name = "RZL_ZyczeniaPokoju";
+      oC._type = DBTypes.NVARCHAR_1000_;
+      oT.AddColumn(oC);
+      oC = new DBColumn();
+      oC._name = "RZL_WartoscWaluta";
+      oC._type = DBTypes.DECIMAL_9_2_;
+      oT.AddColumn(oC);
+      oC = new DBColumn();
+      oC._name = "RZL_CenaWaluta";
+      oC._type = DBTypes.DECIMAL_9_2_;
+      oT.AddColumn(oC);
+      oC = new DBColumn();
+      oC._name = "RZL_WALID";
+      oC._type = DBTypes.TINYINT;
+      oT.AddColumn(oC);
+      oC = new DBColumn();
+      oC._name = "RZL_DataKursu";
+      oC._type = DBTypes.SMALLDATETIME;
+      oT.AddColumn(oC);
+      oC = new DBColumn();
+      oC._name = "RZL_Timestamp";
+      // A TIMESTAMP column is set by the server on every row change. It cannot be written
+      // directly, which is why no default is given.
+      oC._type = DBTypes.TIMESTAMP;
+      oC._is_nullable = false;
+      oT.AddColumn(oC);
+      oC = new DBColumn();
+      oC._name = "RZL_DSLID";
+      oC._type = DBTypes.BIGINT;
+      oT.AddColumn(oC);
+      oC = new DBColumn();
+      oC._name = "RZL_Plec";
+      oC._type = DBTypes.TINYINT;
+      oC._is_nullable = false;
+      oC._default_value = "((0))";
+      oT.AddColumn(oC);
+      oC = new DBColumn();
+      oC._name = "RZL_KartaKlienta";
+      oC._type = DBTypes.NVARCHAR_50_;
+      oT.AddColumn(oC);
+      oC = new DBColumn();
+      oC._name = "RZL_WartoscPobytu";
+      oC._type = DBTypes.DECIMAL_9_2_;
+      oT.AddColumn(oC);
+      DBIndex oI = new DBIndex();
+      oI = new DBIndex();
+      oI._name = "IX_RZL_DATAANULACJI";
+      oI.AddField(1, "RZL_DataAnulacji", false, false);
+      oT.AddIndex(oI);
+      oI = new DBIndex();
+      oI._name = "IX_RZL_DataKOniec";
+      // The index is named for an end date but covers RZL_KoniecEfektywny, not RZL_DataKoniec.
+      // Renaming it would change the index name in the database, and code that refers to it by
+      // name would have to follow.
+      oI.AddField(1, "RZL_KoniecEfektywny", false, false);
+      oT.AddIndex(oI);
+      oI = new DBIndex();
+      oI._name = "IX_RZL_DATAPOCZATEK";
+      oI.AddField(1, "RZL_PoczatekEfektywny", false, false);
+      oT.AddIndex(oI);
+      oI = new DBIndex();
+      oI._name = "IX_RZL_DSLID";
+      oI.AddField(1, "RZL_DSLID", false, false);
+      oT.AddIndex(oI);
+      oI = new DBIndex();
+      // This two-column index puts RZL_DataPoczatek first. Lookups filtered only by the end date
+      // cannot seek on it and rely on the effective-date indexes instead.
+      oI._name = "IX_RZL_RezerwacjeLinijki_Daty";
+      oI.AddField(1, "RZL_DataPoczatek", false, false);
+      oI.AddField(2, "RZL_DataKoniec", false, false);
+      oT.AddIndex(oI);
+      oI = new DBIndex();
+      oI._name = "IX_RZL_ROZID";
+      // A fill factor of 75 leaves a quarter of each leaf page free, so inserts of new
+      // resource-type values split pages less often.
+      oI._index_fill_factor = 75;
+      oI.AddField(1, "RZL_ROZID", false, false);
+      oT.AddIndex(oI);
+      oI = new DBIndex();
+      oI._name = "IX_RZL_RZNID";
+      oI.AddField(1, "RZL_RZNID", false, false);
+      oT.AddIndex(oI);
+      oI = new DBIndex();
+      oI._name = "IX_RZL_ZASID";
+      oI.AddField(1, "RZL_ZASID", false, false);
+      oT.AddIndex(oI);
+      oI = new DBIndex();
+      oI._name = "PK_RZL_RezerwacjeLinijki";
+      oI._is_unique = true;
+      oI._is_primary_key = true;
+      oI._is_clustered = true;
+      oI._is_constraint = true;
+      oI.AddField(1, "RZL_ID", false, false);
+      oT.AddIndex(oI);
+      DBCheckConstraint oCC = new DBCheckConstraint();
+      oCC = new DBCheckConstraint();
+      oCC._name = "CK_RZL_IDWiekszeOdZera";
+      // Identifiers must be strictly positive, so zero and negative values are rejected even
+      // though the column type allows them.
+      oCC._text = "([RZL_ID]>(0))";
+      oT.AddCheckConstraint(oCC);
+      oCC = new DBCheckConstraint();
+      oCC._name = "CK_RZL_KoniecRezerwacjiWiekszyNizPoczatek";
+      // The constraint text mixes upper and lower case in the column names. It only resolves under
+      // a case-insensitive collation. Equal start and end dates pass, so a zero-length line is
+      // allowed.
+      oCC._text = "([RZL_DATAKOniec]>=[RZL_DATAPOCZATEK])";
+      oT.AddCheckConstraint(oCC);
+      oCC = new DBCheckConstraint();
+      oCC._name = "CK_RZL_ZasobMusiMiecPrzypisanyRodzaj";
+      // A line that names a resource in RZL_ZASID must also carry its resource type in RZL_ROZID.
+      // A line with a type but no resource is allowed, and one with neither is too.
+      oCC._text = "([RZL_ZASID] IS NULL OR [RZL_ROZID] IS NOT NULL)";
+      oT.AddCheckConstraint(oCC);
+      DBForeignKey oFK = new DBForeignKey();
+      oFK = new DBForeignKey();
+      oFK._name = "FK_RZL_RezerwacjeLinijki_ART_Artykuly";
+      oFK._parent_column = "RZL_ARTID";
+      oFK._referenced_object = "ART_Artykuly";
+      oFK._referenced_column = "ART_ID";
+      oT.AddForeignKey(oFK);
+      oFK = new DBForeignKey();
+      oFK._name = "FK_RZL_RezerwacjeLinijki_DSL_DokumentySprzedazyLinijki";
+      oFK._parent_column = "RZL_DSLID";
+      oFK._referenced_object = "DSL_DokumentySprzedazyLinijki";
+      oFK._referenced_column = "DSL_ID";
+      oT.AddForeignKey(oFK);
+      oFK = new DBForeignKey();
+      oFK._name = "FK_RZL_RezerwacjeLinijki_KON_Kontrahenci";
+      oFK._parent_column = "RZL_KONID";
+      oFK._referenced_object = "KON_Kontrahenci";
+      oFK._referenced_column = "KON_ID";
+      oT.AddForeignKey(oFK);
+      oFK = new DBForeignKey();
+      oFK._name = "FK_RZL_RezerwacjeLinijki_OHN_OfertyHoteloweNaglowki";
+      oFK._parent_column = "RZL_OHNID";
+      oFK._referenced_object = "OHN_OfertyHoteloweNaglowki";
+      oFK._referenced_column = "OHN_ID";
+      oT.AddForeignKey(oFK);
+      oFK = new DBForeignKey();
+      oFK._name = "FK_RZL_RezerwacjeLinijki_OPR_Operatorzy";
+      oFK._parent_column = "RZL_OPRID";
+      oFK._referenced_object = "OPR_Operatorzy";
+      oFK._referenced_column = "OPR_ID";
+      oT.AddForeignKey(oFK);
+      oFK = new DBForeignKey();
+      // Three separate foreign keys point at OPR_Operatorzy, one each for the creating, cancelling
+      // and completing operator columns. The suffixes 1 and 2 keep the constraint names unique.
+      oFK._name = "FK_RZL_RezerwacjeLinijki_OPR_Operatorzy1";
+      oFK._parent_column = "RZL_OPRIDAnulowal";
+      oFK._referenced_object = "OPR_Operatorzy";
+      oFK._referenced_column = "OPR_ID";
+      oT.AddForeignKey(oFK);
+      oFK = new DBForeignKey();
+      oFK._name = "FK_RZL_RezerwacjeLinijki_OPR_Operatorzy2";
+      oFK._parent_column = "RZL_OPRIDWykonal";
+      oFK._referenced_object = "OPR_Operatorzy";
+      oFK._referenced_column = "OPR_ID";
+      oT.AddForeignKey(oFK);
+      oFK = new DBForeignKey();
+      oFK._name = "FK_RZL_RezerwacjeLinijki_ROZ_RodzajeZasobow";
+      oFK._parent_column = "RZL_ROZID";
+      oFK._referenced_object = "ROZ_RodzajeZasobow";
+      oFK._referenced_column = "ROZ_ID";
+      oT.AddForeignKey(oFK);
+      oFK = new DBForeignKey();
+      oFK._name = "FK_RZL_RezerwacjeLinijki_RZN_RezerwacjeNaglowki";
+      oFK._parent_column = "RZL_RZNID";
+      oFK._referenced_object = "RZN_RezerwacjeNaglowki";
+      oFK._referenced_column = "RZN_ID";
+      oT.AddForeignKey(oFK);
+      oFK = new DBForeignKey();
+      oFK._name = "FK_RZL_RezerwacjeLinijki_SWR_SposobyWycenyRezerwacji";
+      oFK._parent_column = "RZL_SWRID";
+      oFK._referenced_object = "SWR_SposobyWycenyRezerwacji";
+      oFK._referenced_column = "SWR_ID";
+      oT.AddForeignKey(oFK);
+      oFK = new DBForeignKey();
+      oFK._name = "FK_RZL_RezerwacjeLinijki_WAL_Waluty";
+      oFK._parent_column = "RZL_WALID";
+      oFK._referenced_object = "WAL_Waluty";
+      oFK._referenced_column = "WAL_ID";
+      oT.AddForeignKey(oFK);
+      oFK = new DBForeignKey();
+      oFK._name = "FK_RZL_RezerwacjeLinijki_ZAB_Zabiegi";
+      oFK._parent_column = "RZL_ZABID";
+      oFK._referenced_object = "ZAB_Zabiegi";
+      oFK._referenced_column = "ZAB_ID";
+      oT.AddForeignKey(oFK);
+      oFK = new DBForeignKey();
+      oFK._name = "FK_RZL_RezerwacjeLinijki_ZAS_Zasoby";
+      oFK._parent_column = "RZL_ZASID";
+      oFK._referenced_object = "ZAS_Zasoby";
+      oFK._referenced_column = "ZAS_ID";
+      oT.AddForeignKey(oFK);
+      return oT;
+    }
+  }
+}

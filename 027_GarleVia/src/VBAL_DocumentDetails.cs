@@ -1,0 +1,96 @@
+namespace GarleVia
+{
+  public class VBAL_DocumentDetails
+  {
+    public static DBView CreateView()
+    {
+      DBView l_View = new DBView();
+      l_View._Name = "VBAL_DocumentDetails";
+      // Three sources are merged into one list of documents: warehouse lines, VAT invoice lines
+      // and sales lines of document kind 25. Each ID is the document kind times 10^15 plus the row
+      // ID, so rows from different sources do not collide; e.g. kind 14 with ID 7 gives
+      // 14000000000000007.
+      l_View._Text = "\r\n" 
++ "CREATE VIEW [dbo].[VBAL_DocumentDetails]\r\n"
++ "AS\r\n"
++ "SELECT        LOK_Skrot AS objectCode,\r\n" 
++ "\t\t\t  DMN_DORID*1000000000000000+DMN_ID AS docID,\r\n" 
++ "\t\t\t  DMN_DORID*1000000000000000+DML_ID AS detailId,\r\n" 
++ "\t\t\t  dbo.ART_Artykuly.ART_Nr AS itemIdOryginal, \r\n" 
++ "              dbo.ART_Artykuly.ART_Skrot AS itemIdMelrevan,\r\n" 
++ "\t\t\t  --PTM_IloscJMZ/PTM_Zawartosc AS qty, --DML_IloscJMZ/PTM_Zawartosc AS qty, -- [2018-05-21] - inaczej ilosci były od czapki\r\n" 
++ "\t\t\t  DML_IloscJMZ/PTM_Zawartosc AS qty, -- [2019-01-23] przywróciłem starą wersję, bo teraz nowa dawała nieprawidłowe wartości\r\n" 
++ "\t\t\t  dbo.JEM_JednostkiMiary.JEM_Nazwa AS unit,\r\n" 
++ "\t\t\t  PTM_VATProcent AS taxPercent,\r\n" 
++ "\t\t\t  ROUND(CONVERT(DECIMAL(19,9),\r\n" 
++ "\t\t\t\t\tCASE \r\n" 
++ "\t\t\t\t\t\tWHEN DMN_DORID=14 \r\n" 
++ "\t\t\t\t\t\tTHEN ROUND(PTM_IloscJMZ,3) \r\n" 
++ "\t\t\t\t\t\tELSE PTM_IloscJMZ \r\n" 
++ "\t\t\t\t\tEND\r\n" 
++ "\t\t\t\t\t/PTM_Zawartosc*PTM_CenaNettoJMM\r\n" 
++ "\t\t\t\t),2) AS netAmount,\r\n" 
++ "\t\t\t  0 AS priceSalesNet,\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t-- ZMIANA\r\n" 
++ "\t\t\t  0 AS priceSalesGross\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t-- ZMIANA\r\n" 
++ "FROM   dbo.DML_DokumentyMagazynoweLinijki\r\n" 
++ "JOIN dbo.DMN_DokumentyMagazynoweNaglowki ON DML_DMNID=DMN_ID\r\n" 
++ "JOIN dbo.PTM_PartieTowarowMagazynowych ON PTM_ID=DML_PTMID\r\n" 
++ "JOIN dbo.MAG_Magazyny ON DMN_MAGID=MAG_ID\r\n" 
++ "JOIN dbo.LOK_Lokale ON LOK_ID=MAG_LOKID\r\n" 
++ "JOIN dbo.ART_Artykuly ON ART_ID=PTM_ARTID\r\n" 
++ "JOIN dbo.JEM_JednostkiMiary ON dbo.ART_Artykuly.ART_JEMIDZawartosci = dbo.JEM_JednostkiMiary.JEM_ID\r\n" 
++ "UNION\r\n" 
++ "SELECT        LOK_Skrot AS objectCode,\r\n" 
++ "\t\t\t  DOR_ID*1000000000000000+FVL_FVNID AS docID,\r\n" 
++ "\t\t\t  DOR_ID*1000000000000000+FVL_ID AS detailId,\r\n" 
++ "\t\t\t  ISNULL(dbo.ART_Artykuly.ART_Nr,0) AS itemIdOryginal, \r\n" 
++ "              ISNULL(dbo.ART_Artykuly.ART_Skrot,'') AS itemIdMelrevan,\r\n" 
++ "\t\t\t  FVL_Ilosc AS qty,\r\n" 
++ "\t\t\t  dbo.JEM_JednostkiMiary.JEM_Nazwa AS unit,\r\n" 
++ "\t\t\t  FVL_VATProcent AS taxPercent,\r\n" 
++ "\t\t\t ROUND(FVL_Ilosc*FVL_CenaNettoJMM,2)  AS netAmount,\r\n" 
++ "\t\t\t 0 AS priceSalesNet,\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t-- ZMIANA\r\n" 
++ "\t\t\t 0 AS priceSalesGross\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t-- ZMIANA\r\n" 
++ "FROM   dbo.FVL_FakturyVATLinijki\r\n" 
++ "\tJOIN dbo.FVN_FakturyVATNaglowki ON FVN_FakturyVATNaglowki.FVN_ID = FVL_FakturyVATLinijki.FVL_FVNID\r\n" 
++ "\tJOIN dbo.SSP_StanowiskaSprzedazy ON SSP_StanowiskaSprzedazy.SSP_ID = FVN_SSPID\r\n" 
++ "\tJOIN dbo.SSG_StanowiskaSprzedazyGrupy ON SSG_StanowiskaSprzedazyGrupy.SSG_ID = SSP_StanowiskaSprzedazy.SSP_SSGID\r\n" 
++ "\tJOIN dbo.LOK_Lokale ON LOK_Lokale.LOK_ID = SSG_StanowiskaSprzedazyGrupy.SSG_LOKID\r\n" 
++ "\tLEFT OUTER JOIN dbo.ART_Artykuly ON ART_ID=FVL_ARTID\r\n" 
++ "\tLEFT OUTER JOIN dbo.JEM_JednostkiMiary ON dbo.ART_Artykuly.ART_JEMIDSprzedazy = dbo.JEM_JednostkiMiary.JEM_ID\r\n" 
++ "\tJOIN dbo.FVR_FakturyVATRejestry ON FVR_FakturyVATRejestry.FVR_ID =FVN_FVRID\r\n" 
++ "JOIN dbo.DOR_DokumentyRodzaje ON \r\n" 
++ "(DOR_ID=200  AND FVR_FVTID IN (2,3) AND FVN_FVNIDKorygowanej IS NULL) OR\r\n" 
++ "(DOR_ID=201  AND FVR_FVTID NOT IN (2,3) AND FVN_FVNIDKorygowanej IS NULL) OR\r\n" 
++ "(DOR_ID=202  AND FVR_FVTID IN (2,3) AND FVN_FVNIDKorygowanej IS NOT NULL) OR\r\n" 
++ "(DOR_ID=203  AND FVR_FVTID NOT IN (2,3) AND FVN_FVNIDKorygowanej IS NOT NULL) \r\n" 
++ "UNION\r\n" 
++ "SELECT        LOK_Skrot AS objectCode,\r\n" 
++ "\t\t\t  DSN_DORID*1000000000000000+DSN_ID AS docID,\r\n" 
++ "\t\t\t  DSN_DORID*1000000000000000+DSL_ID AS detailId,\r\n" 
++ "\t\t\t  dbo.ART_Artykuly.ART_Nr AS itemIdOryginal, \r\n" 
++ "              dbo.ART_Artykuly.ART_Skrot AS itemIdMelrevan,\r\n" 
++ "\t\t\t  DSL_Ilosc AS qty,\r\n" 
++ "\t\t\t  dbo.JEM_JednostkiMiary.JEM_Nazwa AS unit,\r\n" 
++ "\t\t\t  DSL_VATProcent AS taxPercent,\r\n" 
++ "\t\t\t --ROUND(DSL_Ilosc*DSL_CenaSprzedazyBrutto*100/(100+DSL_VATPROCENT),2)  AS netAmount\r\n" 
++ "\t\t\t COALESCE(VKOS_KosztRzeczywisty, DSL_Ilosc*DSL_CenaSprzedazyNetto, 0) AS netAmount,\t\t\t\t-- ZMIANA\r\n" 
++ "\t\t\t DSL_CenaSprzedazyNetto AS priceSalesNet,\t\t\t\t\t\t\t\t\t\t\t\t\t\t-- ZMIANA\r\n" 
++ "\t\t\t DSL_CenaSprzedazyBrutto AS priceSalesGross\t\t\t\t\t\t\t\t\t\t\t\t\t\t-- ZMIANA\r\n" 
++ "FROM   dbo.DSL_DokumentySprzedazyLinijki\r\n" 
++ "\tJOIN dbo.DSN_DokumentySprzedazyNaglowki ON DSN_DokumentySprzedazyNaglowki.DSN_ID = DSL_DokumentySprzedazyLinijki.DSL_DSNID\r\n" 
++ "\tAND   DSN_DORID=25\r\n" 
++ "\tJOIN dbo.SSP_StanowiskaSprzedazy ON SSP_StanowiskaSprzedazy.SSP_ID = DSN_DokumentySprzedazyNaglowki.DSN_SSPID\r\n" 
++ "\tJOIN dbo.SSG_StanowiskaSprzedazyGrupy ON SSG_StanowiskaSprzedazyGrupy.SSG_ID = SSP_StanowiskaSprzedazy.SSP_SSGID\r\n" 
++ "\tJOIN dbo.LOK_Lokale ON LOK_Lokale.LOK_ID = SSG_StanowiskaSprzedazyGrupy.SSG_LOKID\r\n" 
++ "\tJOIN dbo.ART_Artykuly ON ART_ID=DSL_ARTID\r\n" 
++ "\tJOIN dbo.JEM_JednostkiMiary ON dbo.ART_Artykuly.ART_JEMIDSprzedazy = dbo.JEM_JednostkiMiary.JEM_ID\r\n" 
++ "\tLEFT JOIN dbo.VKOS_KosztSprzedazy k ON (k.VKOS_DSLID = DSL_DokumentySprzedazyLinijki.DSL_ID)\t\t\t\t\t-- ZMIANA\r\n" 
++ ""
++ ";\r\n"
++ "";
+      DBIndex l_Index = new DBIndex();
+      return l_View;
+    }
+  }
+}

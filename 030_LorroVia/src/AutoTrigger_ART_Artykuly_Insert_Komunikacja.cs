@@ -1,0 +1,33 @@
+using TortaDor;
+
+namespace LorroVia
+{
+    /// <summary>
+    /// Supplies the AFTER INSERT trigger on ART_Artykuly that removes pending 'ART'
+    /// KMR_KomunikacjaRekordy entries for the inserted IDs.
+    /// </summary>
+    public class AutoTrigger_ART_Artykuly_Insert_Komunikacja
+    {
+
+        public static DBStoredObject CreateStoredObject()
+        {
+            DBStoredObject dbso = new DBStoredObject();
+            dbso._Name = "AutoTrigger_ART_Artykuly_Insert_Komunikacja";
+            dbso._Typ = DBStoredObjectTypes.TRIGGER;
+            dbso._Text = @"CREATE TRIGGER AutoTrigger_ART_Artykuly_Insert_Komunikacja 
+    ON ART_Artykuly AFTER INSERT 
+AS
+BEGIN
+
+    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
+    FROM KMR_KomunikacjaRekordy 
+    JOIN Inserted ON KMR_TabelaNazwa = 'ART' AND KMR_TabelaID = ART_ID
+
+END
+";
+
+            return dbso;
+        }
+
+    }
+}

@@ -1,0 +1,43 @@
+namespace LorroVia
+{
+   /// <summary>
+   /// Builds the AFTER DELETE trigger that queues ARV_ArtykulyVAT deletions for sending to other
+   /// branches.
+   /// </summary>
+   public class AutoTrigger_ARV_ArtykulyVAT_Delete_Komunikacja
+   {
+      public static TortaDor.DBStoredObject CreateStoredObject()
+      {
+         TortaDor.DBStoredObject dbTrigger = new TortaDor.DBStoredObject();
+         dbTrigger._Name = "AutoTrigger_ARV_ArtykulyVAT_Delete_Komunikacja";
+         dbTrigger._Typ = TortaDor.DBStoredObjectTypes.DBStoredTrigger;
+         // The URE insert is skipped for the whole batch if any deleted ID already has a URE row.
+         // KMR rows use the short code 'ARV' rather than the table name.
+         dbTrigger._Text = @"
+CREATE TRIGGER AutoTrigger_ARV_ArtykulyVAT_Delete_Komunikacja 
+    ON ARV_ArtykulyVAT AFTER DELETE 
+AS
+BEGIN
+
+IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'ARV_ArtykulyVAT' and URE_TabelaID = ARV_ID)
+    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
+        URE_TabelaNazwa, 
+        URE_TabelaID, 
+        URE_CzyWyslane)
+    SELECT 
+        'ARV_ArtykulyVAT', 
+        ARV_ID, 
+        0 
+    FROM Deleted 
+
+    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
+    FROM KMR_KomunikacjaRekordy 
+    JOIN DELETED ON KMR_TabelaNazwa = 'ARV' AND KMR_TabelaID = ARV_ID
+
+END
+";
+         return dbTrigger;
+      }
+
+   }
+}

@@ -1,0 +1,43 @@
+using TortaDor;
+
+namespace LorroVia
+{
+    /// <summary>
+    /// The AXC_ArtXStp delete trigger logs the deleted IDs to URE_UsunieteRekordy unless any of
+    /// them is already there. It then drops their KMR_KomunikacjaRekordy rows keyed 'AXC'.
+    /// </summary>
+    public class AutoTrigger_AXC_ArtXStp_Delete_Komunikacja
+    {
+        static public DBStoredObject CreateStoredObject()
+        {
+            DBStoredObject storedObject = new DBStoredObject();
+            storedObject._Name = "AutoTrigger_AXC_ArtXStp_Delete_Komunikacja";
+            storedObject._Typ = DBStoredObjectTypes.Trigger;
+            storedObject._Text = @"
+CREATE TRIGGER AutoTrigger_AXC_ArtXStp_Delete_Komunikacja 
+    ON AXC_ArtXStp AFTER DELETE 
+AS
+BEGIN
+
+IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'AXC_ArtXStp' and URE_TabelaID = AXC_ID)
+    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
+        URE_TabelaNazwa, 
+        URE_TabelaID, 
+        URE_CzyWyslane)
+    SELECT 
+        'AXC_ArtXStp', 
+        AXC_ID, 
+        0 
+    FROM Deleted 
+
+    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
+    FROM KMR_KomunikacjaRekordy 
+    JOIN DELETED ON KMR_TabelaNazwa = 'AXC' AND KMR_TabelaID = AXC_ID
+
+END
+";
+
+            return storedObject;
+        }
+    }
+}

@@ -1,0 +1,50 @@
+// Descr: Trigger Creator
+
+
+using TortaDor;
+
+namespace LorroVia
+{
+    /// <summary>
+    /// Creates the AFTER DELETE trigger for CEW_CenyEwidencyjne. The URE insert is skipped for the
+    /// whole batch if any deleted CEW_ID is already logged.
+    /// </summary>
+    public class AutoTrigger_CEW_CenyEwidencyjne_Delete_Komunikacja
+    {
+        public static DBStoredObject CreateStoredObject()
+        {
+            // After a skipped insert, a batch can leave some IDs unlogged. The KMR cleanup that
+            // follows, keyed by 'CEW', runs regardless.
+            DBStoredObject sp = new DBStoredObject();
+            sp._Name = "AutoTrigger_CEW_CenyEwidencyjne_Delete_Komunikacja";
+            sp._Typ = DBStoredObjectTypes.SqlTrigger;
+            sp._Text = @"
+CREATE TRIGGER AutoTrigger_CEW_CenyEwidencyjne_Delete_Komunikacja 
+    ON CEW_CenyEwidencyjne AFTER DELETE 
+AS
+BEGIN
+
+IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'CEW_CenyEwidencyjne' and URE_TabelaID = CEW_ID)
+    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
+        URE_TabelaNazwa, 
+        URE_TabelaID, 
+        URE_CzyWyslane)
+    SELECT 
+        'CEW_CenyEwidencyjne', 
+        CEW_ID, 
+        0 
+    FROM Deleted 
+
+    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
+    FROM KMR_KomunikacjaRekordy 
+    JOIN DELETED ON KMR_TabelaNazwa = 'CEW' AND KMR_TabelaID = CEW_ID
+
+END
+";
+
+            return sp;
+        }
+    }
+
+
+}

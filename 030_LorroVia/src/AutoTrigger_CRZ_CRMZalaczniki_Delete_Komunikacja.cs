@@ -1,0 +1,36 @@
+namespace LorroVia
+{
+	using TortaDor;
+
+	/// <summary>
+	/// Builds the AFTER DELETE trigger that writes one URE_UsunieteRekordy row per deleted CRZ_ID,
+	/// flagged unsent, so data exchange can remove it elsewhere.
+	/// </summary>
+	public class AutoTrigger_CRZ_CRMZalaczniki_Delete_Komunikacja
+	{
+		public static DBStoredObject CreateStoredObject()
+		{
+			DBStoredObject pl = new DBStoredObject();
+			pl._Name = "AutoTrigger_CRZ_CRMZalaczniki_Delete_Komunikacja";
+			pl._Typ = DBStoredObjectTypes.Trigger;
+			pl._Text = @"CREATE TRIGGER AutoTrigger_CRZ_CRMZalaczniki_Delete_Komunikacja 
+    ON CRZ_CRMZalaczniki AFTER DELETE 
+AS
+BEGIN
+
+    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
+        URE_TabelaNazwa, 
+        URE_TabelaID, 
+        URE_CzyWyslane)
+    SELECT 
+        'CRZ_CRMZalaczniki', 
+        CRZ_ID, 
+        0 
+    FROM Deleted 
+
+END
+";
+			return pl;
+		}
+	}
+}

@@ -1,0 +1,33 @@
+using TortaDor;
+
+namespace LorroVia
+{
+	/// <summary>
+	/// Builds the INSTEAD OF INSERT trigger for DOL_DokumentyGrupyWLokalach. It checks new rows,
+	/// then inserts them itself, assigning an id where none was given.
+	/// </summary>
+	public class AutoTrigger_DOL_DokumentyGrupyWLokalach_Insert
+	{
+		/// <summary>
+		/// Returns a new object on every call. Only the name, the type and the T-SQL text are set.
+		/// </summary>
+		public static DBStoredObject CreateStoredObject()
+		{
+			DBStoredObject dBStoredObject = new DBStoredObject();
+			dBStoredObject._Name = "AutoTrigger_DOL_DokumentyGrupyWLokalach_Insert";
+			dBStoredObject._Typ = DBStoredObjectTypes.Trigger;
+			// Checks run only when APP_NAME() is not ZALTARENSerwis, ZALTARENSerwisApp or
+			// SQLRemoting. For those three, rows go in with no validation. The branch-only rule
+			// fires when the workstation for HOST_NAME() is not at headquarters,
+			// TAM_TabeleMetadane marks the table one-way, sendable and deletable, and the activity
+			// date is before now plus 11 months. If no STA_Stanowiska row matches, the defaults
+			// keep @runCzyCentrala at 1 and nothing is blocked. A DOL_ID that is NULL or at most 0
+			// gets a new id from spPodajIDDlaTabeli. Rows are matched back by ISNULL(DOL_ID,0), so
+			// two rows that both arrive with NULL or 0 are each inserted once per cursor pass
+			// under a single new id. Once every row is inserted, spTZM_ZapiszZmiane records the
+			// change to the table.
+			dBStoredObject._Text = "\r\nCREATE TRIGGER AutoTrigger_DOL_DokumentyGrupyWLokalach_Insert\r\nON DOL_DokumentyGrupyWLokalach\r\nINSTEAD OF INSERT\r\nAS\r\nBEGIN\r\nSET NOCOUNT ON\r\n\r\nDECLARE @Komunikat varchar(250)\r\nSET @Komunikat = ''\r\nDECLARE @NazwaTabeliMianownik varchar(50)\r\nSET @NazwaTabeliMianownik = 'DOL_DokumentyGrupyWLokalach'\r\nDECLARE @NazwaTabeliDopelniacz varchar(50)\r\nSET @NazwaTabeliDopelniacz = 'DOL_DokumentyGrupyWLokalach'\r\n\r\nDECLARE @runOPRID int, @runSTAID int, @runCzyCentrala bit, @runCzyWysylkaDwukierunkowa  bit, @runCzyBylaZmianaIstotnychPol bit, @runCzyTabelaNieusuwalna bit, @runCzyWysylacDane bit, @runDataAktywnosci smalldatetime\r\nset @runCzyCentrala = 1\r\nset @runCzyWysylkaDwukierunkowa  = 1\r\nset @runCzyBylaZmianaIstotnychPol  = 1\r\nset @runCzyTabelaNieusuwalna  = 0\r\nset @runCzyWysylacDane  = 1\r\nDECLARE @AppName NVARCHAR(50) \r\nSET @AppName = APP_NAME() \r\nIF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting') \r\nBEGIN \r\n    SET @AppName = @AppName \r\n    IF EXISTS (SELECT i.DOL_ID FROM INSERTED i, DOL_DokumentyGrupyWLokalach x WHERE i.DOL_ID = x.DOL_ID)\r\n    BEGIN\r\n        SET @Komunikat = 'Nie można dodać ' + @NazwaTabeliDopelniacz + ' o takim samym ID jak ' + @NazwaTabeliMianownik + ' istniejący w bazie.'\r\n        RAISERROR(@Komunikat, 16, 1)\r\n        ROLLBACK TRAN\r\n        RETURN\r\n    END\r\n\r\n    IF EXISTS (SELECT i.DOL_ID FROM INSERTED i WHERE i.DOL_DOGID IS NULL)\r\n    BEGIN\r\n        SET @Komunikat = 'Nie można dodać ' + @NazwaTabeliDopelniacz + ' o nieustalonej wartości pola Grupa dokumentów.'\r\n        RAISERROR(@Komunikat, 16, 1)\r\n        ROLLBACK TRAN\r\n        RETURN\r\n    END\r\n\r\n    IF EXISTS (SELECT i.DOL_ID FROM INSERTED i WHERE i.DOL_LOKID IS NULL)\r\n    BEGIN\r\n        SET @Komunikat = 'Nie można dodać ' + @NazwaTabeliDopelniacz + ' o nieustalonej wartości pola Lokal.'\r\n        RAISERROR(@Komunikat, 16, 1)\r\n        ROLLBACK TRAN\r\n        RETURN\r\n    END\r\n\r\n    IF EXISTS(SELECT i.DOL_DOGID FROM INSERTED i \r\n        WHERE DOL_DOGID IS NOT NULL AND DOL_DOGID NOT IN (SELECT DOG_ID FROM DOG_DokumentyGrupy))\r\n    BEGIN\r\n        SET @Komunikat = 'Nie można dodać ' + @NazwaTabeliDopelniacz + '. Powiązanie z nieistniejącym obiektem DOG_DokumentyGrupy.'\r\n        RAISERROR(@Komunikat, 16, 1)\r\n        ROLLBACK TRAN\r\n        RETURN\r\n    END\r\n\r\n    IF EXISTS(SELECT i.DOL_LOKID FROM INSERTED i \r\n        WHERE DOL_LOKID IS NOT NULL AND DOL_LOKID NOT IN (SELECT LOK_ID FROM LOK_Lokale))\r\n    BEGIN\r\n        SET @Komunikat = 'Nie można dodać ' + @NazwaTabeliDopelniacz + '. Powiązanie z nieistniejącym obiektem LOK_Lokale.'\r\n        RAISERROR(@Komunikat, 16, 1)\r\n        ROLLBACK TRAN\r\n        RETURN\r\n    END\r\n\r\n\r\n    SELECT TOP 1 \r\n        @runCzyCentrala = VSSP_CzyCentrala, \r\n        @runOPRID = STA_OPRIDOstatnioZalogowany, \r\n        @runSTAID = STA_ID, \r\n        @runDataAktywnosci = isnull(STA_DataOstatniejAktywnosci, getdate()) \r\n    FROM dbo.STA_Stanowiska with (NOLOCK) \r\n        JOIN VSSP_WidokStanowiskSprzedazy WITH (NOLOCK,NOEXPAND) ON STA_SSPID=VSSP_SSPID \r\n    WHERE STA_NazwaKomputera = HOST_NAME() \r\n    ORDER BY STA_DataOstatniejAktywnosci desc \r\n\r\n    SELECT TOP 1 \r\n        @runCzyWysylkaDwukierunkowa  = TAM_CzyWysylkaDwukierunkowa \r\n        ,@runCzyTabelaNieusuwalna  = TAM_CzyTabelaNieusuwalna \r\n        ,@runCzyWysylacDane  = TAM_CzyWysylacDane\r\n    FROM dbo.TAM_TabeleMetadane \r\n    WHERE TAM_TabelaNazwa = 'DOL_DokumentyGrupyWLokalach' \r\n\r\n    if @runCzyCentrala = 0 and @runCzyWysylkaDwukierunkowa  = 0 and @runCzyTabelaNieusuwalna = 0 and @runCzyBylaZmianaIstotnychPol = 1 and @runCzyWysylacDane = 1  and @runDataAktywnosci < DATEADD(month,11, GETDATE())\r\n    BEGIN \r\n        SET @Komunikat = @NazwaTabeliMianownik + ' można zmieniać tylko w centrali.'\r\n        RAISERROR(@Komunikat, 16, 1)\r\n        ROLLBACK TRAN\r\n        RETURN\r\n    END \r\n\r\nEND \r\n\r\nDECLARE @id BIGINT, @ustalony_id BIGINT \r\nDECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT DOL_ID FROM INSERTED \r\nOPEN Dodane\r\n\r\nWHILE 1=1\r\nBEGIN\r\n    FETCH NEXT FROM Dodane INTO @id\r\n    IF @@FETCH_STATUS <> 0\r\n        BREAK\r\n\r\n    SET @ustalony_id = NULL\r\n    IF ISNULL(@id,0) <= 0\r\n    BEGIN\r\n        EXEC spPodajIDDlaTabeli 'DOL_DokumentyGrupyWLokalach', @ustalony_id OUTPUT \r\n    END\r\n    ELSE\r\n    BEGIN\r\n        SET @ustalony_id = @id\r\n    END\r\n\r\n    INSERT INTO DOL_DokumentyGrupyWLokalach with (ROWLOCK) (\r\n       DOL_ID, \r\n       DOL_DOGID, \r\n       DOL_LOKID, \r\n       DOL_Magazyny ) \r\n    SELECT\r\n       @ustalony_id, \r\n       DOL_DOGID, \r\n       DOL_LOKID, \r\n       DOL_Magazyny \r\n    FROM INSERTED \r\n    WHERE ISNULL(DOL_ID, 0) = ISNULL(@id, 0)\r\n\r\n    IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')\r\n    BEGIN\r\n        DECLARE @strObiekt NVARCHAR(100)\r\n        set @strObiekt = ''\r\n    END\r\nEND\r\n\r\nCLOSE Dodane\r\nDEALLOCATE Dodane\r\n\r\nexec dbo.spTZM_ZapiszZmiane 'DOL_DokumentyGrupyWLokalach'\r\n\r\nEND\r\n";
+			return dBStoredObject;
+		}
+	}
+}

@@ -1,0 +1,32 @@
+namespace LorroVia
+{
+	using TortaDor;
+
+	/// <summary>
+	/// Builds the AFTER UPDATE trigger that removes the DXD rows' entries from
+	/// KMR_KomunikacjaRekordy for every updated DXD_ID, so the exchange state of each changed row
+	/// is cleared.
+	/// </summary>
+	public class AutoTrigger_DXD_DorXDog_Update_Komunikacja
+	{
+		public static DBStoredObject CreateStoredObject()
+		{
+			DBStoredObject pl = new DBStoredObject();
+			pl._Name = "AutoTrigger_DXD_DorXDog_Update_Komunikacja";
+			pl._Typ = DBStoredObjectTypes.Trigger;
+			pl._Text = @"
+CREATE TRIGGER AutoTrigger_DXD_DorXDog_Update_Komunikacja 
+    ON DXD_DorXDog AFTER UPDATE 
+AS
+BEGIN
+
+    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
+    FROM KMR_KomunikacjaRekordy 
+    JOIN Inserted ON KMR_TabelaNazwa = 'DXD' AND KMR_TabelaID = DXD_ID
+
+END
+";
+			return pl;
+		}
+	}
+}

@@ -1,0 +1,43 @@
+using TortaDor;
+namespace LorroVia
+{
+    /// <summary>
+    /// Builds the AFTER DELETE trigger on ESP_EwidencjaStratPowiazania. It queues deleted IDs in
+    /// URE_UsunieteRekordy with URE_CzyWyslane = 0 and clears the KMR entries tagged 'ESP'.
+    /// </summary>
+    public class AutoTrigger_ESP_EwidencjaStratPowiazania_Delete_Komunikacja
+    {
+        public static DBStoredObject CreateStoredObject()
+        {
+            DBStoredObject odo = new DBStoredObject();
+            odo._Name = "AutoTrigger_ESP_EwidencjaStratPowiazania_Delete_Komunikacja";
+            odo._Typ = DBStoredObjectTypes.Trigger;
+            // The NOT EXISTS check covers the whole DELETED set. If any one ID is already queued,
+            // none of the rows from that statement are inserted. The KMR delete runs either way.
+            odo._Text = @"
+CREATE TRIGGER AutoTrigger_ESP_EwidencjaStratPowiazania_Delete_Komunikacja 
+    ON ESP_EwidencjaStratPowiazania AFTER DELETE 
+AS
+BEGIN
+
+IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'ESP_EwidencjaStratPowiazania' and URE_TabelaID = ESP_ID)
+    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
+        URE_TabelaNazwa, 
+        URE_TabelaID, 
+        URE_CzyWyslane)
+    SELECT 
+        'ESP_EwidencjaStratPowiazania', 
+        ESP_ID, 
+        0 
+    FROM Deleted 
+
+    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
+    FROM KMR_KomunikacjaRekordy 
+    JOIN DELETED ON KMR_TabelaNazwa = 'ESP' AND KMR_TabelaID = ESP_ID
+
+END
+";
+            return odo;
+        }
+    }
+}

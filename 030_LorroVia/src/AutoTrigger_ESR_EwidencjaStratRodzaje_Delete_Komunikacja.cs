@@ -1,0 +1,45 @@
+using TortaDor;
+
+namespace LorroVia
+{
+    /// <summary>
+    /// Builds an AFTER DELETE trigger that queues deleted ESR rows for sending and drops their
+    /// pending KMR send markers.
+    /// </summary>
+    public class AutoTrigger_ESR_EwidencjaStratRodzaje_Delete_Komunikacja
+    {
+        public static DBStoredObject CreateStoredObject()
+        {
+            DBStoredObject obj = new DBStoredObject();
+            obj._Name = "AutoTrigger_ESR_EwidencjaStratRodzaje_Delete_Komunikacja";
+            obj._Typ = DBStoredObjectTypes.Trigger;
+            // The URE insert is skipped for the whole batch if any deleted ID is already logged. A
+            // mixed batch therefore logs none of its new IDs. KMR rows use the short code 'ESR',
+            // not the full table name.
+            obj._Text = @"
+CREATE TRIGGER AutoTrigger_ESR_EwidencjaStratRodzaje_Delete_Komunikacja 
+    ON ESR_EwidencjaStratRodzaje AFTER DELETE 
+AS
+BEGIN
+
+IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'ESR_EwidencjaStratRodzaje' and URE_TabelaID = ESR_ID)
+    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
+        URE_TabelaNazwa, 
+        URE_TabelaID, 
+        URE_CzyWyslane)
+    SELECT 
+        'ESR_EwidencjaStratRodzaje', 
+        ESR_ID, 
+        0 
+    FROM Deleted 
+
+    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
+    FROM KMR_KomunikacjaRekordy 
+    JOIN DELETED ON KMR_TabelaNazwa = 'ESR' AND KMR_TabelaID = ESR_ID
+
+END
+";
+            return obj;
+        }
+    }
+}

@@ -1,0 +1,46 @@
+using TortaDor;
+
+namespace LorroVia
+{
+/// <summary>
+/// After delete, the removed EXS_IDs are recorded in URE_UsunieteRekordy as not yet sent
+/// (URE_CzyWyslane = 0), and their KMR markers keyed 'EXS' are cleared. The NOT EXISTS test covers
+/// the whole deleted set. If even one deleted ID already has a URE row, no rows are inserted for
+/// any ID in that statement.
+/// </summary>
+public class AutoTrigger_EXS_EwidencjaStratDefinicjaKlawiszy_Delete_Komunikacja
+{
+
+    public static DBStoredObject CreateStoredObject()
+    {
+        DBStoredObject st = new DBStoredObject();
+        st._Name = "AutoTrigger_EXS_EwidencjaStratDefinicjaKlawiszy_Delete_Komunikacja";
+        st._Typ = DBStoredObjectTypes.Trigger;
+        st._Text = "CREATE TRIGGER AutoTrigger_EXS_EwidencjaStratDefinicjaKlawiszy_Delete_Komunikacja " + @"
+    ON dbo.EXS_EwidencjaStratDefinicjaKlawiszy AFTER DELETE 
+AS
+BEGIN
+
+IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'EXS_EwidencjaStratDefinicjaKlawiszy' and URE_TabelaID = EXS_ID)
+    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
+        URE_TabelaNazwa, 
+        URE_TabelaID, 
+        URE_CzyWyslane)
+    SELECT 
+        'EXS_EwidencjaStratDefinicjaKlawiszy', 
+        EXS_ID, 
+        0 
+    FROM Deleted 
+
+    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
+    FROM KMR_KomunikacjaRekordy 
+    JOIN DELETED ON KMR_TabelaNazwa = 'EXS' AND KMR_TabelaID = EXS_ID
+
+END
+";
+        return st;
+    }
+
+}
+
+}

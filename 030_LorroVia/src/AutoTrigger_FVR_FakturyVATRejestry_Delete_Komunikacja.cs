@@ -1,0 +1,48 @@
+namespace LorroVia
+{
+    /// <summary>
+    /// Builds the AFTER DELETE trigger that queues deleted FVR rows for branch sync and drops their
+    /// KMR_KomunikacjaRekordy entries.
+    /// </summary>
+    public class AutoTrigger_FVR_FakturyVATRejestry_Delete_Komunikacja
+    {
+        public static TortaDor.DBStoredObject CreateStoredObject()
+        {
+            //-----------------------------------------------
+            // Metoda zwraca obiekt bazodanowy (trigger) dla tabeli FVR_FakturyVATRejestry
+            // z typem DELETE.
+            //-----------------------------------------------
+            TortaDor.DBStoredObject sTRIGGER = new TortaDor.DBStoredObject();
+            sTRIGGER._Name = "AutoTrigger_FVR_FakturyVATRejestry_Delete_Komunikacja";
+            sTRIGGER._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            // The NOT EXISTS test covers the whole DELETED set: if any deleted ID is already in
+            // URE_UsunieteRekordy, none of the batch is recorded. The KMR delete is not under that
+            // IF and always runs, matching on the short name 'FVR'.
+            sTRIGGER._Text = @"
+CREATE TRIGGER AutoTrigger_FVR_FakturyVATRejestry_Delete_Komunikacja 
+    ON FVR_FakturyVATRejestry AFTER DELETE 
+AS
+BEGIN
+
+IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'FVR_FakturyVATRejestry' and URE_TabelaID = FVR_ID)
+    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
+        URE_TabelaNazwa, 
+        URE_TabelaID, 
+        URE_CzyWyslane)
+    SELECT 
+        'FVR_FakturyVATRejestry', 
+        FVR_ID, 
+        0 
+    FROM Deleted 
+
+    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
+    FROM KMR_KomunikacjaRekordy 
+    JOIN DELETED ON KMR_TabelaNazwa = 'FVR' AND KMR_TabelaID = FVR_ID
+
+END
+";
+
+            return sTRIGGER;
+        }
+    }
+}

@@ -1,0 +1,34 @@
+using TortaDor;
+namespace LorroVia
+{
+	///<summary>
+	///Autogenerowany trigger
+	///<para>AutoTrigger_FXO_FplXOpg_Insert_Komunikacja</para>
+	///</summary>
+	public class AutoTrigger_FXO_FplXOpg_Insert_Komunikacja
+	{
+		/// <summary>
+		/// Builds the AFTER INSERT trigger on FXO_FplXOpg. It removes any KMR_KomunikacjaRekordy
+		/// entries tagged 'FXO' whose ID matches a newly inserted row.
+		/// </summary>
+		public static DBStoredObject CreateStoredObject()
+		{
+			DBStoredObject S = new DBStoredObject();
+			S._Name = "AutoTrigger_FXO_FplXOpg_Insert_Komunikacja";
+			S._Typ = DBStoredObjectTypes.Trigger;
+			S._Text = @"CREATE TRIGGER AutoTrigger_FXO_FplXOpg_Insert_Komunikacja 
+    ON FXO_FplXOpg AFTER INSERT 
+AS
+BEGIN
+
+    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
+    FROM KMR_KomunikacjaRekordy 
+    JOIN Inserted ON KMR_TabelaNazwa = 'FXO' AND KMR_TabelaID = FXO_ID
+
+END
+";
+ 
+			return S;
+		}
+	}
+}

@@ -1,0 +1,50 @@
+using TortaDor;
+
+namespace LorroVia
+{
+    /// <summary>
+    /// Automatyczny StoredProcedure
+    /// AutoTrigger_JSN_JadlospisySzablonyNaglowki_Delete_Komunikacja
+    /// </summary>
+    public class AutoTrigger_JSN_JadlospisySzablonyNaglowki_Delete_Komunikacja
+    {
+        /// <summary>
+        /// Definiuje DBStoredObject
+        /// </summary>
+        public static DBStoredObject CreateStoredObject()
+        {
+			// Builds the AFTER DELETE trigger that records deleted JSN rows in URE_UsunieteRekordy
+			// as unsent (CzyWyslane 0) and clears their KMR_KomunikacjaRekordy entries. The
+			// existence check covers the whole deleted set: if any deleted ID is already recorded,
+			// no rows are inserted for the batch. URE stores the full table name, while KMR uses
+			// the prefix 'JSN'.
+			var result = new DBStoredObject();
+			result._Name = "AutoTrigger_JSN_JadlospisySzablonyNaglowki_Delete_Komunikacja";
+			result._Typ = DBStoredObjectTypes.StoredProcedure;
+			result._Text =  @"
+CREATE TRIGGER AutoTrigger_JSN_JadlospisySzablonyNaglowki_Delete_Komunikacja 
+    ON JSN_JadlospisySzablonyNaglowki AFTER DELETE 
+AS
+BEGIN
+
+IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'JSN_JadlospisySzablonyNaglowki' and URE_TabelaID = JSN_ID)
+    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
+        URE_TabelaNazwa, 
+        URE_TabelaID, 
+        URE_CzyWyslane)
+    SELECT 
+        'JSN_JadlospisySzablonyNaglowki', 
+        JSN_ID, 
+        0 
+    FROM Deleted 
+
+    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
+    FROM KMR_KomunikacjaRekordy 
+    JOIN DELETED ON KMR_TabelaNazwa = 'JSN' AND KMR_TabelaID = JSN_ID
+
+END
+";
+			return result;
+		}
+    }
+}

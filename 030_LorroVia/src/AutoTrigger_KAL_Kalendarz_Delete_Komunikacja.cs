@@ -1,0 +1,45 @@
+using TortaDor;
+
+namespace LorroVia
+{
+    /// <summary>
+    /// AFTER DELETE trigger on KAL_Kalendarz that queues deletions in URE and removes matching KMR
+    /// entries.
+    /// </summary>
+    public class AutoTrigger_KAL_Kalendarz_Delete_Komunikacja
+    {
+        public static DBStoredObject CreateStoredObject()
+        {
+            DBStoredObject obj = new DBStoredObject();
+            obj._Name = "AutoTrigger_KAL_Kalendarz_Delete_Komunikacja";
+            obj._Typ = DBStoredObjectTypes.Trigger;
+            // The NOT EXISTS test covers the whole batch. If any one deleted ID is already queued,
+            // none of the rows are inserted. The IF governs only the INSERT; the KMR delete always
+            // runs.
+            obj._Text = @"
+CREATE TRIGGER AutoTrigger_KAL_Kalendarz_Delete_Komunikacja 
+    ON KAL_Kalendarz AFTER DELETE 
+AS
+BEGIN
+
+IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'KAL_Kalendarz' and URE_TabelaID = KAL_ID)
+    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
+        URE_TabelaNazwa, 
+        URE_TabelaID, 
+        URE_CzyWyslane)
+    SELECT 
+        'KAL_Kalendarz', 
+        KAL_ID, 
+        0 
+    FROM Deleted 
+
+    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
+    FROM KMR_KomunikacjaRekordy 
+    JOIN DELETED ON KMR_TabelaNazwa = 'KAL' AND KMR_TabelaID = KAL_ID
+
+END
+";
+            return obj;
+        }
+    }
+}

@@ -1,0 +1,41 @@
+using TortaDor;
+
+namespace LorroVia
+{
+    /// <summary>
+    /// Builds the INSTEAD OF INSERT trigger for KGR_KategorieGrupy. Rows are written by the trigger
+    /// itself, so a column missing from its INSERT list is silently dropped on every insert.
+    /// </summary>
+    public class AutoTrigger_KGR_KategorieGrupy_Insert
+    {
+        /// <summary>
+        /// Returns only the script text; the trigger exists on the server only after the caller
+        /// executes it.
+        /// </summary>
+        public static DBStoredObject CreateStoredObject()
+        {
+            DBStoredObject lacT_SourceCode = new DBStoredObject();
+            lacT_SourceCode._Name = "AutoTrigger_KGR_KategorieGrupy_Insert";
+            lacT_SourceCode._Typ = DBStoredObjectTypes.Trigger;
+            // Validation runs only when APP_NAME() is not S4HSerwis, S4HSerwisApp or SQLRemoting.
+            // Those connections skip the duplicate checks, the head-office block and logging, but
+            // still get IDs assigned and the change recorded. The head-office block fires only
+            // when the workstation is not at head office and the table's metadata says it is not
+            // sent both ways, is deletable and is sent. If HOST_NAME() matches no workstation, the
+            // defaults (head office, two-way) let the insert pass. The duplicate-Skrot check
+            // compares only with existing rows, so two new rows with the same Skrot in one
+            // statement are not caught here. A row whose ID is null or not above zero gets a new
+            // ID from spPodajIDDlaTabeli; positive IDs are kept. Each fetched ID reinserts every
+            // INSERTED row with that ID, so two rows both sent with ID 0 are each inserted twice.
+            // Each row gets one log entry named after KGR_Nazwa.
+            lacT_SourceCode._Text = 
+            /* ************************************************************************************* */                        
+            /* Insert                                                                                */
+            /* ************************************************************************************* */                        
+"\r\nCREATE TRIGGER AutoTrigger_KGR_KategorieGrupy_Insert\r\nON KGR_KategorieGrupy\r\nINSTEAD OF INSERT\r\nAS\r\nBEGIN\r\nSET NOCOUNT ON\r\n\r\nDECLARE @Komunikat varchar(250)\r\nSET @Komunikat = ''\r\nDECLARE @NazwaTabeliMianownik varchar(50)\r\nSET @NazwaTabeliMianownik = 'KGR_KategorieGrupy'\r\nDECLARE @NazwaTabeliDopelniacz varchar(50)\r\nSET @NazwaTabeliDopelniacz = 'KGR_KategorieGrupy'\r\n\r\nDECLARE @runOPRID int, @runSTAID int, @runCzyCentrala bit, @runCzyWysylkaDwukierunkowa  bit, @runCzyBylaZmianaIstotnychPol bit, @runCzyTabelaNieusuwalna bit, @runCzyWysylacDane bit, @runDataAktywnosci smalldatetime\r\nset @runCzyCentrala = 1\r\nset @runCzyWysylkaDwukierunkowa  = 1\r\nset @runCzyBylaZmianaIstotnychPol  = 1\r\nset @runCzyTabelaNieusuwalna  = 0\r\nset @runCzyWysylacDane  = 1\r\nDECLARE @AppName NVARCHAR(50) \r\nSET @AppName = APP_NAME() \r\nIF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting') \r\nBEGIN \r\n    SET @AppName = @AppName \r\n    IF EXISTS (SELECT i.KGR_ID FROM INSERTED i, KGR_KategorieGrupy x WHERE i.KGR_ID = x.KGR_ID)\r\n    BEGIN\r\n        SET @Komunikat = 'Nie można dodać ' + @NazwaTabeliDopelniacz + ' o takim samym ID jak ' + @NazwaTabeliMianownik + ' istniejący w bazie.'\r\n        RAISERROR(@Komunikat, 16, 1)\r\n        ROLLBACK TRAN\r\n        RETURN\r\n    END\r\n\r\n    IF EXISTS (SELECT i.KGR_ID FROM INSERTED i WHERE i.KGR_Skrot IS NULL)\r\n    BEGIN\r\n        SET @Komunikat = 'Nie można dodać ' + @NazwaTabeliDopelniacz + ' o nieustalonej wartości pola Skrót.'\r\n        RAISERROR(@Komunikat, 16, 1)\r\n        ROLLBACK TRAN\r\n        RETURN\r\n    END\r\n\r\n    IF EXISTS (SELECT i.KGR_ID from inserted i where len(i.KGR_Skrot) < 1)\r\n    BEGIN\r\n        SET @Komunikat = 'Nie można dodać ' + @NazwaTabeliDopelniacz + ' o pustym skrócie.'\r\n        RAISERROR(@Komunikat, 16, 1)\r\n        ROLLBACK TRAN\r\n        RETURN\r\n    END\r\n\r\n    IF EXISTS (SELECT i.KGR_ID FROM INSERTED i, KGR_KategorieGrupy x WHERE i.KGR_Skrot = x.KGR_Skrot)\r\n    BEGIN\r\n        SET @Komunikat = 'Istnieje juz ' + @NazwaTabeliMianownik + ' o takim skrócie.'\r\n        RAISERROR(@Komunikat, 16, 1)\r\n        ROLLBACK TRAN\r\n        RETURN\r\n    END\r\n\r\n    IF EXISTS (SELECT i.KGR_ID FROM INSERTED i WHERE i.KGR_Nazwa IS NULL)\r\n    BEGIN\r\n        SET @Komunikat = 'Nie można dodać ' + @NazwaTabeliDopelniacz + ' o nieustalonej wartości pola Nazwa.'\r\n        RAISERROR(@Komunikat, 16, 1)\r\n        ROLLBACK TRAN\r\n        RETURN\r\n    END\r\n\r\n    IF EXISTS (SELECT i.KGR_ID FROM INSERTED i WHERE LEN(i.KGR_Nazwa) < 1)\r\n    BEGIN\r\n        SET @Komunikat = 'Nie można dodać ' + @NazwaTabeliDopelniacz + ' o pustej nazwie.'\r\n        RAISERROR(@Komunikat, 16, 1)\r\n        ROLLBACK TRAN\r\n        RETURN\r\n    END\r\n\r\n\r\n    SELECT TOP 1 \r\n        @runCzyCentrala = VSSP_CzyCentrala, \r\n        @runOPRID = STA_OPRIDOstatnioZalogowany, \r\n        @runSTAID = STA_ID, \r\n        @runDataAktywnosci = isnull(STA_DataOstatniejAktywnosci, getdate()) \r\n    FROM dbo.STA_Stanowiska with (NOLOCK) \r\n        JOIN VSSP_WidokStanowiskSprzedazy WITH (NOLOCK,NOEXPAND) ON STA_SSPID=VSSP_SSPID \r\n    WHERE STA_NazwaKomputera = HOST_NAME() \r\n    ORDER BY STA_DataOstatniejAktywnosci desc \r\n\r\n    SELECT TOP 1 \r\n        @runCzyWysylkaDwukierunkowa  = TAM_CzyWysylkaDwukierunkowa \r\n        ,@runCzyTabelaNieusuwalna  = TAM_CzyTabelaNieusuwalna \r\n        ,@runCzyWysylacDane  = TAM_CzyWysylacDane\r\n    FROM dbo.TAM_TabeleMetadane \r\n    WHERE TAM_TabelaNazwa = 'KGR_KategorieGrupy' \r\n\r\n    if @runCzyCentrala = 0 and @runCzyWysylkaDwukierunkowa  = 0 and @runCzyTabelaNieusuwalna = 0 and @runCzyBylaZmianaIstotnychPol = 1 and @runCzyWysylacDane = 1  and @runDataAktywnosci < DATEADD(month,11, GETDATE())\r\n    BEGIN \r\n        SET @Komunikat = @NazwaTabeliMianownik + ' można zmieniać tylko w centrali.'\r\n        RAISERROR(@Komunikat, 16, 1)\r\n        ROLLBACK TRAN\r\n        RETURN\r\n    END \r\n\r\nEND \r\n\r\nDECLARE @id BIGINT, @ustalony_id BIGINT \r\nDECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT KGR_ID FROM INSERTED \r\nOPEN Dodane\r\n\r\nWHILE 1=1\r\nBEGIN\r\n    FETCH NEXT FROM Dodane INTO @id\r\n    IF @@FETCH_STATUS <> 0\r\n        BREAK\r\n\r\n    SET @ustalony_id = NULL\r\n    IF ISNULL(@id,0) <= 0\r\n    BEGIN\r\n        EXEC spPodajIDDlaTabeli 'KGR_KategorieGrupy', @ustalony_id OUTPUT \r\n    END\r\n    ELSE\r\n    BEGIN\r\n        SET @ustalony_id = @id\r\n    END\r\n\r\n    INSERT INTO KGR_KategorieGrupy with (ROWLOCK) (\r\n       KGR_ID, \r\n       KGR_Skrot, \r\n       KGR_Nazwa, \r\n       KGR_CzyRozdzielna, \r\n       KGR_CzyKonieczna, \r\n       KGR_Opis ) \r\n    SELECT\r\n       @ustalony_id, \r\n       KGR_Skrot, \r\n       KGR_Nazwa, \r\n       KGR_CzyRozdzielna, \r\n       KGR_CzyKonieczna, \r\n       KGR_Opis \r\n    FROM INSERTED \r\n    WHERE ISNULL(KGR_ID, 0) = ISNULL(@id, 0)\r\n\r\n    IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')\r\n    BEGIN\r\n        DECLARE @strObiekt NVARCHAR(100)\r\n        set @strObiekt = ''\r\n        SELECT\r\n            @strObiekt = KGR_Nazwa\r\n        FROM INSERTED \r\n        WHERE ISNULL(KGR_ID, 0) = ISNULL(@id, 0)\r\n\r\n        DECLARE @strZapis NVARCHAR(1000)\r\n        SET @strZapis = 'Dodano [' +  @strObiekt + '] w tabeli [' + @NazwaTabeliMianownik + ']'\r\n        EXEC dbo.spLOG_ZapiszAuto\r\n            @LOG_OPRID = @runOPRID,\r\n            @LOG_LOTID = 2,\r\n            @LOG_LOPID = 1,\r\n            @LOG_STAID = @runSTAID,\r\n            @LOG_Klucz = @ustalony_id,\r\n            @LOG_Tabela = 'KGR_KategorieGrupy',\r\n            @LOG_Zapis = @strZapis\r\n    END\r\nEND\r\n\r\nCLOSE Dodane\r\nDEALLOCATE Dodane\r\n\r\nexec dbo.spTZM_ZapiszZmiane 'KGR_KategorieGrupy'\r\n\r\nEND\r\n";
+
+            // The caller owns the returned object; a new instance is built on every call.
+            return lacT_SourceCode;
+        }
+    }
+}

@@ -1,0 +1,38 @@
+using TortaDor;
+
+
+namespace LorroVia
+{
+    /// <summary>
+    /// Klasa do obslugi obiektu DBStoredObject
+    /// </summary>
+    public class AutoTrigger_KOA_KontrahenciOperacjeAutomatyczne_Insert_Komunikacja
+    {
+        /// <summary>
+        /// Builds an AFTER INSERT trigger that deletes the KMR_KomunikacjaRekordy entries tagged
+        /// 'KOA' that match the new KOA_ID values. The row itself is inserted normally. Only its
+        /// old communication entries are cleared, so a reused ID does not keep stale
+        /// synchronisation state. A multi-row insert clears the entries for every inserted ID in
+        /// one statement.
+        /// </summary>
+        public static TortaDor.DBStoredObject CreateStoredObject()
+        {
+            var aAutoTrigger_KOA_KontrahenciOperacjeAutomatyczne_Insert_Komunikacja = new TortaDor.DBStoredObject();
+            aAutoTrigger_KOA_KontrahenciOperacjeAutomatyczne_Insert_Komunikacja._Name = "AutoTrigger_KOA_KontrahenciOperacjeAutomatyczne_Insert_Komunikacja";
+            aAutoTrigger_KOA_KontrahenciOperacjeAutomatyczne_Insert_Komunikacja._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            aAutoTrigger_KOA_KontrahenciOperacjeAutomatyczne_Insert_Komunikacja._Text = @"CREATE TRIGGER AutoTrigger_KOA_KontrahenciOperacjeAutomatyczne_Insert_Komunikacja 
+    ON KOA_KontrahenciOperacjeAutomatyczne AFTER INSERT 
+AS
+BEGIN
+
+    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
+    FROM KMR_KomunikacjaRekordy 
+    JOIN Inserted ON KMR_TabelaNazwa = 'KOA' AND KMR_TabelaID = KOA_ID
+
+END
+";
+            return aAutoTrigger_KOA_KontrahenciOperacjeAutomatyczne_Insert_Komunikacja;
+        }
+
+    }
+}

@@ -1,0 +1,26 @@
+using TortaDor;
+
+namespace LorroVia
+{
+    /// <summary>
+    /// Builds the INSTEAD OF DELETE trigger for KRM_KierunkiRozchodowMagazynowych.
+    /// </summary>
+    public class AutoTrigger_KRM_KierunkiRozchodowMagazynowych_Delete
+    {
+
+        public static DBStoredObject CreateStoredObject()
+        {
+            DBStoredObject result = new DBStoredObject();
+
+            result._Name = "AutoTrigger_KRM_KierunkiRozchodowMagazynowych_Delete";
+            result._Typ = DBStoredObjectTypes.Trigger;
+            // The head-office rule works as in the other delete triggers. Its flag is preset to 1,
+            // and a missing workstation or metadata row leaves the defaults that let the delete
+            // pass.
+            result._Text = "\r\nCREATE TRIGGER AutoTrigger_KRM_KierunkiRozchodowMagazynowych_Delete\r\nON KRM_KierunkiRozchodowMagazynowych\r\nINSTEAD OF DELETE\r\nAS\r\nBEGIN\r\nSET NOCOUNT ON\r\n\r\nDECLARE @Komunikat varchar(250)\r\nSET @Komunikat = ''\r\nDECLARE @NazwaTabeliMianownik varchar(50)\r\nSET @NazwaTabeliMianownik = 'KRM_KierunkiRozchodowMagazynowych'\r\nDECLARE @NazwaTabeliDopelniacz varchar(50)\r\nSET @NazwaTabeliDopelniacz = 'KRM_KierunkiRozchodowMagazynowych'\r\n\r\nDECLARE @runOPRID int, @runSTAID int, @runCzyCentrala bit, @runCzyWysylkaDwukierunkowa bit, @runCzyBylaZmianaIstotnychPol bit, @runCzyTabelaNieusuwalna bit, @runCzyWysylacDane bit, @runDataAktywnosci smalldatetime \r\nset @runCzyCentrala = 1\r\nset @runCzyWysylkaDwukierunkowa  = 1\r\nset @runCzyBylaZmianaIstotnychPol  = 1\r\nset @runCzyTabelaNieusuwalna  = 0\r\nset @runCzyWysylacDane  = 1\r\nDECLARE @AppName NVARCHAR(50) \r\nSET @AppName = APP_NAME() \r\nIF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting') \r\nBEGIN \r\n    SET @AppName = @AppName \r\n    SELECT TOP 1 \r\n        @runCzyCentrala = VSSP_CzyCentrala, \r\n        @runOPRID = STA_OPRIDOstatnioZalogowany, \r\n        @runSTAID = STA_ID, \r\n        @runDataAktywnosci = isnull(STA_DataOstatniejAktywnosci, getdate()) \r\n    FROM dbo.STA_Stanowiska with (NOLOCK) \r\n       JOIN VSSP_WidokStanowiskSprzedazy WITH (NOLOCK,NOEXPAND) ON STA_SSPID=VSSP_SSPID \r\n    WHERE STA_NazwaKomputera = HOST_NAME() \r\n    ORDER BY STA_DataOstatniejAktywnosci desc \r\n\r\n    SELECT TOP 1 \r\n        @runCzyWysylkaDwukierunkowa  = TAM_CzyWysylkaDwukierunkowa \r\n        ,@runCzyTabelaNieusuwalna  = TAM_CzyTabelaNieusuwalna \r\n        ,@runCzyWysylacDane  = TAM_CzyWysylacDane\r\n    FROM dbo.TAM_TabeleMetadane \r\n    WHERE TAM_TabelaNazwa = 'KRM_KierunkiRozchodowMagazynowych' \r\n\r\n    if @runCzyCentrala = 0 and @runCzyWysylkaDwukierunkowa  = 0 and @runCzyTabelaNieusuwalna = 0 and @runCzyBylaZmianaIstotnychPol = 1 and @runCzyWysylacDane = 1 and @runDataAktywnosci < DATEADD(month,11, GETDATE())\r\n    BEGIN \r\n        SET @Komunikat = @NazwaTabeliMianownik + ' można zmieniać tylko w centrali.'\r\n        RAISERROR(@Komunikat, 16, 1)\r\n        ROLLBACK TRAN\r\n        RETURN\r\n    END \r\n\r\n    IF EXISTS (SELECT d.KRM_ID FROM DELETED d WHERE KRM_ID = 1)\r\n    BEGIN\r\n        RAISERROR('Obiekt domyślny - nie można usunąć.', 16, 1)\r\n        ROLLBACK TRAN\r\n        RETURN\r\n    END\r\n\r\n    -- FK_ART_Artykuly_KRM_KierunkiRozchodowMagazynowych ART_Artykuly.ART_KRMID -> KRM_ID\r\n    IF EXISTS (SELECT x.ART_KRMID FROM ART_Artykuly x JOIN DELETED d ON x.ART_KRMID = d.KRM_ID)\r\n    BEGIN\r\n        DELETE FROM KMR_KomunikacjaRekordy with (ROWLOCK) WHERE KMR_TabelaNazwa = 'KRM' AND KMR_TabelaID IN \r\n            (SELECT x.ART_KRMID FROM ART_Artykuly x JOIN DELETED d ON x.ART_KRMID = d.KRM_ID)\r\n        SET @Komunikat = 'Nie można usuwać ' + @NazwaTabeliDopelniacz + ' - powiązanie z tabelą ART_Artykuly' \r\n        RAISERROR(@komunikat, 16, 1)\r\n        ROLLBACK TRAN\r\n        RETURN\r\n    END\r\n\r\nEND \r\n-- FK_CD_SXM_SspXMag_KRM_KierunkiRozchodowMagazynowych SXM_SspXMag.SXM_KRMID -> KRM_ID\r\nIF EXISTS (SELECT x.SXM_KRMID FROM SXM_SspXMag x JOIN DELETED d ON x.SXM_KRMID = d.KRM_ID)\r\n    DELETE FROM SXM_SspXMag WHERE SXM_KRMID IN (SELECT d.KRM_ID FROM DELETED d)\r\n\r\nIF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting') \r\nBEGIN \r\n    DECLARE @id bigint, @kolumna nvarchar(100) \r\n    DECLARE Usuniete CURSOR LOCAL FAST_FORWARD FOR SELECT KRM_ID, KRM_Nazwa FROM DELETED \r\n    OPEN Usuniete \r\n    WHILE 1=1\r\n    BEGIN\r\n        FETCH NEXT FROM Usuniete INTO @id, @kolumna \r\n        IF @@FETCH_STATUS <> 0\r\n            BREAK\r\n\r\n        DECLARE @strZapis NVARCHAR(1000)\r\n        SET @strZapis = 'Usunieto [' +  @kolumna  + '] z tabeli [' + @NazwaTabeliMianownik + ']'\r\n        EXEC dbo.spLOG_ZapiszAuto\r\n            @LOG_OPRID = @runOPRID,\r\n            @LOG_LOTID = 3,\r\n            @LOG_LOPID = 1,\r\n            @LOG_STAID = @runSTAID,\r\n            @LOG_Klucz = @id,\r\n            @LOG_Tabela = 'KRM_KierunkiRozchodowMagazynowych',\r\n            @LOG_Zapis = @strZapis\r\n    END\r\nEND \r\n\r\nDELETE FROM KRM_KierunkiRozchodowMagazynowych WHERE KRM_ID IN (SELECT d.KRM_ID FROM DELETED d)\r\n\r\nexec dbo.spTZM_ZapiszZmiane 'KRM_KierunkiRozchodowMagazynowych'\r\n\r\nEND\r\n";
+            return result;
+        }
+        
+    }
+
+}

@@ -1,0 +1,44 @@
+using TortaDor;
+
+namespace LorroVia
+{
+    /// <summary>
+    /// Builds the AFTER DELETE trigger for KXO_KnfXOpr. Deleted IDs are queued in
+    /// URE_UsunieteRekordy with URE_CzyWyslane 0 so the deletions reach other sites. The matching
+    /// KMR_KomunikacjaRekordy rows are then removed. If any deleted ID is already queued, the
+    /// insert is skipped for the whole batch, not only for that ID.
+    /// </summary>
+    public class AutoTrigger_KXO_KnfXOpr_Delete_Komunikacja
+    {
+        public static DBStoredObject CreateStoredObject()
+        {
+            DBStoredObject o = new DBStoredObject();
+            o._Name = "AutoTrigger_KXO_KnfXOpr_Delete_Komunikacja";
+            o._Typ = DBStoredObjectTypes.Trigger;
+            o._Text = @"
+CREATE TRIGGER AutoTrigger_KXO_KnfXOpr_Delete_Komunikacja 
+    ON KXO_KnfXOpr AFTER DELETE 
+AS
+BEGIN
+
+IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'KXO_KnfXOpr' and URE_TabelaID = KXO_ID)
+    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
+        URE_TabelaNazwa, 
+        URE_TabelaID, 
+        URE_CzyWyslane)
+    SELECT 
+        'KXO_KnfXOpr', 
+        KXO_ID, 
+        0 
+    FROM Deleted 
+
+    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
+    FROM KMR_KomunikacjaRekordy 
+    JOIN DELETED ON KMR_TabelaNazwa = 'KXO' AND KMR_TabelaID = KXO_ID
+
+END
+";
+            return o;
+        }
+    }
+}

@@ -1,0 +1,50 @@
+using System.Data.SqlClient;
+using TortaDor;
+
+namespace LorroVia
+{
+    //140. Konfigury kontrahentów do przejść
+    public class AutoTrigger_KXS_KonXBrs_Delete_Komunikacja
+    {
+        /// <summary>
+        /// Builds the AFTER DELETE trigger that records deleted KXS_KonXBrs rows for
+        /// synchronisation between sites.
+        /// </summary>
+        public static DBStoredObject CreateStoredObject()
+        {
+            DBStoredObject dbStoredObject = new DBStoredObject();
+
+            dbStoredObject._Name = "AutoTrigger_KXS_KonXBrs_Delete_Komunikacja";
+            dbStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            // The existence check covers the whole DELETED set. If any deleted ID is already
+            // logged in URE_UsunieteRekordy, none of the batch is logged. The DELETE of
+            // KMR_KomunikacjaRekordy is outside that IF and always runs, using the short prefix
+            // 'KXS' rather than the full table name.
+            dbStoredObject._Text = @"
+CREATE TRIGGER AutoTrigger_KXS_KonXBrs_Delete_Komunikacja 
+    ON KXS_KonXBrs AFTER DELETE 
+AS
+BEGIN
+
+IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'KXS_KonXBrs' and URE_TabelaID = KXS_ID)
+    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
+        URE_TabelaNazwa, 
+        URE_TabelaID, 
+        URE_CzyWyslane)
+    SELECT 
+        'KXS_KonXBrs', 
+        KXS_ID, 
+        0 
+    FROM Deleted 
+
+    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
+    FROM KMR_KomunikacjaRekordy 
+    JOIN DELETED ON KMR_TabelaNazwa = 'KXS' AND KMR_TabelaID = KXS_ID
+
+END
+";
+
+            return dbStoredObject;
+        }
+    }
+}

@@ -1,0 +1,27 @@
+#pragma warning disable 108
+namespace LorroVia {
+    using TortaDor;
+
+    /// <summary>
+    /// Supplies the INSTEAD OF INSERT trigger for LXR_LokXRad; it validates the rows, assigns ids
+    /// and performs the insert itself.
+    /// </summary>
+    public class AutoTrigger_LXR_LokXRad_Insert {
+
+        public static DBStoredObject CreateStoredObject() {
+			DBStoredObject retVal = new DBStoredObject();
+			retVal._Name = "AutoTrigger_LXR_LokXRad_Insert";
+			retVal._Typ = DBStoredObjectTypes.Trigger;
+			// Non-service sessions are refused on an id already in the table, on a null LXR_LOKID
+			// or LXR_RADID, or on the headquarters rule, in that order, and each refusal rolls
+			// back. Each inserted row then keeps its positive id, or gets one from
+			// spPodajIDDlaTabeli when the id is null, zero or negative. Rows are matched back by
+			// ISNULL(LXR_ID,0), so several rows with the same non-positive id, for example two
+			// with 0, are all copied under one fetched id, each time the cursor reaches that id.
+			// Only the five listed columns are copied.
+			retVal._Text = ("\r\nCREATE TRIGGER AutoTrigger_LXR_LokXRad_Insert\r\nON LXR_LokXRad\r\nINSTEAD OF INSERT\r\nAS\r\nBEGIN\r\nSET NOCOUNT ON\r\n\r\nDECLARE @Komunikat varchar(250)\r\nSET @Komunikat = \'\'\r\nDECLARE @NazwaTabeliMianownik varchar(50)\r\nSET @NazwaTabeliMianownik = \'LXR_LokXRad\'\r\nDECLARE @NazwaTabeliDopelniacz varchar(50)\r\nSET @NazwaTabeliDopelniacz = \'LXR_LokXRad\'\r\n\r\nDECLARE @runOPRID int, @runSTAID int, @runCzyCentrala bit, @runCzyWysylkaDwukierunkowa  bit, @runCzyBylaZmianaIstotnychPol bit, @runCzyTabelaNieusuwalna bit, @runCzyWysylacDane bit, @runDataAktywnosci smalldatetime\r\nset @runCzyCentrala = 1\r\nset @runCzyWysylkaDwukierunkowa  = 1\r\nset @runCzyBylaZmianaIstotnychPol  = 1\r\nset @runCzyTabelaNieusuwalna  = 0\r\nset @runCzyWysylacDane  = 1\r\nDECLARE @AppName NVARCHAR(50) \r\nSET @AppName = APP_NAME() \r\nIF(@AppName <> \'S4HSerwis\' AND @AppName <> \'S4HSerwisApp\' AND @AppName <> \'SQLRemoting\') \r\nBEGIN \r\n    SET @AppName = @AppName \r\n    IF EXISTS (SELECT i.LXR_ID FROM INSERTED i, LXR_LokXRad x WHERE i.LXR_ID = x.LXR_ID)\r\n    BEGIN\r\n        SET @Komunikat = \'Nie można dodać \' + @NazwaTabeliDopelniacz + \' o takim samym ID jak \' + @NazwaTabeliMianownik + \' istniejący w bazie.\'\r\n        RAISERROR(@Komunikat, 16, 1)\r\n        ROLLBACK TRAN\r\n        RETURN\r\n    END\r\n\r\n    IF EXISTS (SELECT i.LXR_ID FROM INSERTED i WHERE i.LXR_LOKID IS NULL)\r\n    BEGIN\r\n        SET @Komunikat = \'Nie można dodać \' + @NazwaTabeliDopelniacz + \' o nieustalonej wartości pola LXR_LOKID.\'\r\n        RAISERROR(@Komunikat, 16, 1)\r\n        ROLLBACK TRAN\r\n        RETURN\r\n    END\r\n\r\n    IF EXISTS (SELECT i.LXR_ID FROM INSERTED i WHERE i.LXR_RADID IS NULL)\r\n    BEGIN\r\n        SET @Komunikat = \'Nie można dodać \' + @NazwaTabeliDopelniacz + \' o nieustalonej wartości pola LXR_RADID.\'\r\n        RAISERROR(@Komunikat, 16, 1)\r\n        ROLLBACK TRAN\r\n        RETURN\r\n    END\r\n\r\n\r\n    SELECT TOP 1 \r\n        @runCzyCentrala = VSSP_CzyCentrala, \r\n        @runOPRID = STA_OPRIDOstatnioZalogowany, \r\n        @runSTAID = STA_ID, \r\n        @runDataAktywnosci = isnull(STA_DataOstatniejAktywnosci, getdate()) \r\n    FROM dbo.STA_Stanowiska with (NOLOCK) \r\n        JOIN VSSP_WidokStanowiskSprzedazy WITH (NOLOCK,NOEXPAND) ON STA_SSPID=VSSP_SSPID \r\n    WHERE STA_NazwaKomputera = HOST_NAME() \r\n    ORDER BY STA_DataOstatniejAktywnosci desc \r\n\r\n    SELECT TOP 1 \r\n        @runCzyWysylkaDwukierunkowa  = TAM_CzyWysylkaDwukierunkowa \r\n        ,@runCzyTabelaNieusuwalna  = TAM_CzyTabelaNieusuwalna \r\n        ,@runCzyWysylacDane  = TAM_CzyWysylacDane\r\n    FROM dbo.TAM_TabeleMetadane \r\n    WHERE TAM_TabelaNazwa = \'LXR_LokXRad\' \r\n\r\n    if @runCzyCentrala = 0 and @runCzyWysylkaDwukierunkowa  = 0 and @runCzyTabelaNieusuwalna = 0 and @runCzyBylaZmianaIstotnychPol = 1 and @runCzyWysylacDane = 1  and @runDataAktywnosci < DATEADD(month,11, GETDATE())\r\n    BEGIN \r\n        SET @Komunikat = @NazwaTabeliMianownik + \' można zmieniać tylko w centrali.\'\r\n        RAISERROR(@Komunikat, 16, 1)\r\n        ROLLBACK TRAN\r\n        RETURN\r\n    END \r\n\r\nEND \r\n\r\nDECLARE @id BIGINT, @ustalony_id BIGINT \r\nDECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT LXR_ID FROM INSERTED \r\nOPEN Dodane\r\n\r\nWHILE 1=1\r\nBEGIN\r\n    FETCH NEXT FROM Dodane INTO @id\r\n    IF @@FETCH_STATUS <> 0\r\n        BREAK\r\n\r\n    SET @ustalony_id = NULL\r\n    IF ISNULL(@id,0) <= 0\r\n    BEGIN\r\n        EXEC spPodajIDDlaTabeli \'LXR_LokXRad\', @ustalony_id OUTPUT \r\n    END\r\n    ELSE\r\n    BEGIN\r\n        SET @ustalony_id = @id\r\n    END\r\n\r\n    INSERT INTO LXR_LokXRad with (ROWLOCK) (\r\n       LXR_ID, \r\n       LXR_LOKID, \r\n       LXR_RADID, \r\n       LXR_CzyDomyslny, \r\n       LXR_CzyUkryty ) \r\n    SELECT\r\n       @ustalony_id, \r\n       LXR_LOKID, \r\n       LXR_RADID, \r\n       LXR_CzyDomyslny, \r\n       LXR_CzyUkryty \r\n    FROM INSERTED \r\n    WHERE ISNULL(LXR_ID, 0) = ISNULL(@id, 0)\r\n\r\n    IF(@AppName <> \'S4HSerwis\' AND @AppName <> \'S4HSerwisApp\' AND @AppName <> \'SQLRemoting\')\r\n    BEGIN\r\n        DECLARE @strObiekt NVARCHAR(100)\r\n        set @strObiekt = \'\'\r\n    END\r\nEND\r\n\r\nCLOSE Dodane\r\nDEALLOCATE Dodane\r\n\r\nexec dbo.spTZM_ZapiszZmiane \'LXR_LokXRad\'\r\n\r\nEND\r\n");
+			return retVal;
+		}
+	}
+}
+#pragma warning restore 108

@@ -1,0 +1,50 @@
+using TortaDor;
+
+namespace LorroVia
+{
+    /// <summary>
+    /// Builds the AFTER DELETE trigger that logs deleted MAG_Magazyny rows in URE_UsunieteRekordy
+    /// for sending to other sites.
+    /// </summary>
+    public class AutoTrigger_MAG_Magazyny_Delete_Komunikacja
+    {
+        /// <summary>
+        /// Tworzy nowy obiekt bazodanowy: AutoTrigger_MAG_Magazyny_Delete_Komunikacja
+        /// </summary>
+        public static DBStoredObject CreateStoredObject()
+        {
+            DBStoredObject a = new DBStoredObject();
+
+            a._Name = "AutoTrigger_MAG_Magazyny_Delete_Komunikacja";
+            a._Typ = DBStoredObjectTypes.DBTrigger;
+            // As in the MAT trigger, one already logged ID stops the logging of the whole batch.
+            // KMR rows are matched by the short key 'MAG'.
+            a._Text =  @"
+CREATE TRIGGER AutoTrigger_MAG_Magazyny_Delete_Komunikacja 
+    ON MAG_Magazyny AFTER DELETE 
+AS
+BEGIN
+
+IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'MAG_Magazyny' and URE_TabelaID = MAG_ID)
+    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
+        URE_TabelaNazwa, 
+        URE_TabelaID, 
+        URE_CzyWyslane)
+    SELECT 
+        'MAG_Magazyny', 
+        MAG_ID, 
+        0 
+    FROM Deleted 
+
+    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
+    FROM KMR_KomunikacjaRekordy 
+    JOIN DELETED ON KMR_TabelaNazwa = 'MAG' AND KMR_TabelaID = MAG_ID
+
+END
+";
+
+            return a;
+        }
+
+    }
+}

@@ -1,0 +1,51 @@
+using TortaDor;
+
+namespace LorroVia
+{
+    /// <summary>
+    /// Builds the AFTER DELETE trigger that logs deleted MAT_MarzeTransferowe rows in
+    /// URE_UsunieteRekordy so the deletion can be sent to other sites.
+    /// </summary>
+    public class AutoTrigger_MAT_MarzeTransferowe_Delete_Komunikacja
+    {
+        /// <summary>
+        /// Tworzy nowy obiekt bazodanowy: AutoTrigger_MAT_MarzeTransferowe_Delete_Komunikacja
+        /// </summary>
+        public static DBStoredObject CreateStoredObject()
+        {
+            DBStoredObject a = new DBStoredObject();
+
+            a._Name = "AutoTrigger_MAT_MarzeTransferowe_Delete_Komunikacja";
+            a._Typ = DBStoredObjectTypes.DBTrigger;
+            // The URE insert runs only when no deleted ID is logged yet. A single match skips the
+            // whole batch, so the other rows in it are not logged. KMR_KomunikacjaRekordy rows use
+            // the short key 'MAT', not the full table name.
+            a._Text =  @"
+CREATE TRIGGER AutoTrigger_MAT_MarzeTransferowe_Delete_Komunikacja 
+    ON MAT_MarzeTransferowe AFTER DELETE 
+AS
+BEGIN
+
+IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'MAT_MarzeTransferowe' and URE_TabelaID = MAT_ID)
+    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
+        URE_TabelaNazwa, 
+        URE_TabelaID, 
+        URE_CzyWyslane)
+    SELECT 
+        'MAT_MarzeTransferowe', 
+        MAT_ID, 
+        0 
+    FROM Deleted 
+
+    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
+    FROM KMR_KomunikacjaRekordy 
+    JOIN DELETED ON KMR_TabelaNazwa = 'MAT' AND KMR_TabelaID = MAT_ID
+
+END
+";
+
+            return a;
+        }
+
+    }
+}

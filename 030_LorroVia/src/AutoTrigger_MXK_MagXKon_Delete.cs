@@ -1,0 +1,87 @@
+namespace LorroVia
+{
+    // 1 class per file
+    public class AutoTrigger_MXK_MagXKon_Delete
+    {
+        public static TortaDor.DBStoredObject CreateStoredObject()
+        {
+            TortaDor.DBStoredObject o = new TortaDor.DBStoredObject();
+            o._Name = "AutoTrigger_MXK_MagXKon_Delete";
+            o._Typ = TortaDor.DBStoredObjectTypes.trigger;
+
+    //the Text string is automatically generated from SQL. Do not edit manually.
+
+    //~~~~~~Generator_Text~~~~~~
+            o._Text =
+@"
+CREATE TRIGGER AutoTrigger_MXK_MagXKon_Delete
+ON MXK_MagXKon
+INSTEAD OF DELETE
+AS
+BEGIN
+SET NOCOUNT ON
+
+DECLARE @Komunikat varchar(250)
+SET @Komunikat = ''
+DECLARE @NazwaTabeliMianownik varchar(50)
+SET @NazwaTabeliMianownik = 'MXK_MagXKon'
+DECLARE @NazwaTabeliDopelniacz varchar(50)
+SET @NazwaTabeliDopelniacz = 'MXK_MagXKon'
+
+DECLARE @runOPRID int, @runSTAID int, @runCzyCentrala bit, @runCzyWysylkaDwukierunkowa bit, @runCzyBylaZmianaIstotnychPol bit, @runCzyTabelaNieusuwalna bit, @runCzyWysylacDane bit, @runDataAktywnosci smalldatetime 
+set @runCzyCentrala = 1
+set @runCzyWysylkaDwukierunkowa  = 1
+set @runCzyBylaZmianaIstotnychPol  = 1
+set @runCzyTabelaNieusuwalna  = 0
+set @runCzyWysylacDane  = 1
+DECLARE @AppName NVARCHAR(50) 
+SET @AppName = APP_NAME() 
+IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting') 
+BEGIN 
+    SET @AppName = @AppName 
+    SELECT TOP 1 
+        @runCzyCentrala = VSSP_CzyCentrala, 
+        @runOPRID = STA_OPRIDOstatnioZalogowany, 
+        @runSTAID = STA_ID, 
+        @runDataAktywnosci = isnull(STA_DataOstatniejAktywnosci, getdate()) 
+    FROM dbo.STA_Stanowiska with (NOLOCK) 
+       JOIN VSSP_WidokStanowiskSprzedazy WITH (NOLOCK,NOEXPAND) ON STA_SSPID=VSSP_SSPID 
+    WHERE STA_NazwaKomputera = HOST_NAME() 
+    ORDER BY STA_DataOstatniejAktywnosci desc 
+
+    SELECT TOP 1 
+        @runCzyWysylkaDwukierunkowa  = TAM_CzyWysylkaDwukierunkowa 
+        ,@runCzyTabelaNieusuwalna  = TAM_CzyTabelaNieusuwalna 
+        ,@runCzyWysylacDane  = TAM_CzyWysylacDane
+    FROM dbo.TAM_TabeleMetadane 
+    WHERE TAM_TabelaNazwa = 'MXK_MagXKon' 
+
+    if @runCzyCentrala = 0 and @runCzyWysylkaDwukierunkowa  = 0 and @runCzyTabelaNieusuwalna = 0 and @runCzyBylaZmianaIstotnychPol = 1 and @runCzyWysylacDane = 1 and @runDataAktywnosci < DATEADD(month,11, GETDATE())
+    BEGIN 
+        SET @Komunikat = @NazwaTabeliMianownik + ' można zmieniać tylko w centrali.'
+        RAISERROR(@Komunikat, 16, 1)
+        ROLLBACK TRAN
+        RETURN
+    END 
+
+    IF EXISTS (SELECT d.MXK_ID FROM DELETED d WHERE MXK_ID = 1)
+    BEGIN
+        RAISERROR('Obiekt domyślny - nie można usunąć.', 16, 1)
+        ROLLBACK TRAN
+        RETURN
+    END
+
+END 
+DELETE FROM MXK_MagXKon WHERE MXK_ID IN (SELECT d.MXK_ID FROM DELETED d)
+
+exec dbo.spTZM_ZapiszZmiane 'MXK_MagXKon'
+
+END
+";
+    //~~~~~~End_Generator_Text~~~~~~
+
+
+            return o;
+        }
+    }
+}

@@ -1,0 +1,46 @@
+using System.Data.SqlClient;
+using System.Transactions;
+using TortaDor;
+
+namespace LorroVia
+{
+    /// <summary>
+    /// AFTER DELETE trigger. It records the deleted offers in URE_UsunieteRekordy as not sent
+    /// (URE_CzyWyslane = 0) and clears their 'OFE' communication marks.
+    /// </summary>
+    public class AutoTrigger_OFE_Oferty_Delete_Komunikacja
+    {
+        public static DBStoredObject CreateStoredObject()
+        {
+            DBStoredObject tmpObject = new DBStoredObject();
+            tmpObject._Name = "AutoTrigger_OFE_Oferty_Delete_Komunikacja";
+            tmpObject._Typ = DBStoredObjectTypes.Trigger;
+            // The NOT EXISTS check covers the whole batch. If any deleted ID is already in URE,
+            // none of the IDs in that batch are added.
+            tmpObject._Text = @"
+CREATE TRIGGER AutoTrigger_OFE_Oferty_Delete_Komunikacja 
+    ON OFE_Oferty AFTER DELETE 
+AS
+BEGIN
+
+IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'OFE_Oferty' and URE_TabelaID = OFE_ID)
+    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
+        URE_TabelaNazwa, 
+        URE_TabelaID, 
+        URE_CzyWyslane)
+    SELECT 
+        'OFE_Oferty', 
+        OFE_ID, 
+        0 
+    FROM Deleted 
+
+    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
+    FROM KMR_KomunikacjaRekordy 
+    JOIN DELETED ON KMR_TabelaNazwa = 'OFE' AND KMR_TabelaID = OFE_ID
+
+END
+";
+            return tmpObject;
+        }
+    }
+}

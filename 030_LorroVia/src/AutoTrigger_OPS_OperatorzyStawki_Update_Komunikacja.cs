@@ -1,0 +1,34 @@
+namespace LorroVia
+{
+    // 1 class per file
+    public class AutoTrigger_OPS_OperatorzyStawki_Update_Komunikacja
+    {
+        public static TortaDor.DBStoredObject CreateStoredObject()
+        {
+            TortaDor.DBStoredObject o = new TortaDor.DBStoredObject();
+            o._Name = "AutoTrigger_OPS_OperatorzyStawki_Update_Komunikacja";
+            o._Typ = TortaDor.DBStoredObjectTypes.trigger;
+
+    //the Text string is automatically generated from SQL. Do not edit manually.
+
+    //~~~~~~Generator_Text~~~~~~
+            o._Text =
+@"
+CREATE TRIGGER AutoTrigger_OPS_OperatorzyStawki_Update_Komunikacja 
+    ON OPS_OperatorzyStawki AFTER UPDATE 
+AS
+BEGIN
+
+    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
+    FROM KMR_KomunikacjaRekordy 
+    JOIN Inserted ON KMR_TabelaNazwa = 'OPS' AND KMR_TabelaID = OPS_ID
+
+END
+";
+    //~~~~~~End_Generator_Text~~~~~~
+
+
+            return o;
+        }
+    }
+}

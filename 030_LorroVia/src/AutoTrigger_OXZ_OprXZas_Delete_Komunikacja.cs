@@ -1,0 +1,45 @@
+namespace LorroVia
+{
+
+/// <summary>
+/// Holds the AFTER DELETE trigger text for OXZ_OprXZas. It logs each deleted ID in
+/// URE_UsunieteRekordy for sending and clears the matching KMR_KomunikacjaRekordy rows, which are
+/// keyed by the 'OXZ' prefix.
+/// </summary>
+public class AutoTrigger_OXZ_OprXZas_Delete_Komunikacja
+{
+    public static TortaDor.DBStoredObject CreateStoredObject()
+    {
+        TortaDor.DBStoredObject p = new TortaDor.DBStoredObject();
+        p._Name = "AutoTrigger_OXZ_OprXZas_Delete_Komunikacja";
+        p._Typ = TortaDor.DBStoredObjectTypes.SystemObject; // TRIGGER
+        // If even one deleted ID is already present in URE_UsunieteRekordy, the INSERT is skipped
+        // for the whole batch. The KMR delete still runs.
+        p._Text = @"
+CREATE TRIGGER AutoTrigger_OXZ_OprXZas_Delete_Komunikacja 
+    ON OXZ_OprXZas AFTER DELETE 
+AS
+BEGIN
+
+IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'OXZ_OprXZas' and URE_TabelaID = OXZ_ID)
+    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
+        URE_TabelaNazwa, 
+        URE_TabelaID, 
+        URE_CzyWyslane)
+    SELECT 
+        'OXZ_OprXZas', 
+        OXZ_ID, 
+        0 
+    FROM Deleted 
+
+    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
+    FROM KMR_KomunikacjaRekordy 
+    JOIN DELETED ON KMR_TabelaNazwa = 'OXZ' AND KMR_TabelaID = OXZ_ID
+
+END
+";
+
+        return p;
+    }
+    }
+}

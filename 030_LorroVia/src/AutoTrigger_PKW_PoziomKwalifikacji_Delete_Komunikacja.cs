@@ -1,0 +1,45 @@
+namespace LorroVia
+{
+
+/// <summary>
+/// Holds the AFTER DELETE trigger text for PKW_PoziomKwalifikacji. It records deleted IDs in
+/// URE_UsunieteRekordy with URE_CzyWyslane = 0 so that the deletions can be sent to other sites.
+/// </summary>
+public class AutoTrigger_PKW_PoziomKwalifikacji_Delete_Komunikacja
+{
+    public static TortaDor.DBStoredObject CreateStoredObject()
+    {
+        TortaDor.DBStoredObject p = new TortaDor.DBStoredObject();
+        p._Name = "AutoTrigger_PKW_PoziomKwalifikacji_Delete_Komunikacja";
+        p._Typ = TortaDor.DBStoredObjectTypes.SystemObject; // TRIGGER
+        // The NOT EXISTS test covers the whole deleted set. If any one deleted ID is already
+        // logged, no row of this delete is logged. KMR rows are matched by the short prefix 'PKW',
+        // not the full table name.
+        p._Text = @"
+CREATE TRIGGER AutoTrigger_PKW_PoziomKwalifikacji_Delete_Komunikacja 
+    ON PKW_PoziomKwalifikacji AFTER DELETE 
+AS
+BEGIN
+
+IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'PKW_PoziomKwalifikacji' and URE_TabelaID = PKW_ID)
+    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
+        URE_TabelaNazwa, 
+        URE_TabelaID, 
+        URE_CzyWyslane)
+    SELECT 
+        'PKW_PoziomKwalifikacji', 
+        PKW_ID, 
+        0 
+    FROM Deleted 
+
+    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
+    FROM KMR_KomunikacjaRekordy 
+    JOIN DELETED ON KMR_TabelaNazwa = 'PKW' AND KMR_TabelaID = PKW_ID
+
+END
+";
+
+        return p;
+    }
+    }
+}

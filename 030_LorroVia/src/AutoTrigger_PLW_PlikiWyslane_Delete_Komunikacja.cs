@@ -1,0 +1,37 @@
+namespace LorroVia
+{
+    /// <summary>
+    /// Queues every deleted PLW_PlikiWyslane row in URE with no duplicate check, so the same id can
+    /// be queued more than once.
+    /// </summary>
+    public class AutoTrigger_PLW_PlikiWyslane_Delete_Komunikacja
+    {
+        public static TortaDor.DBStoredObject CreateStoredObject()
+        {
+            TortaDor.DBStoredObject tmpStoredObject = new TortaDor.DBStoredObject();
+            tmpStoredObject._Name = "AutoTrigger_PLW_PlikiWyslane_Delete_Komunikacja";
+            tmpStoredObject._Typ = TortaDor.DBStoredObjectTypes.TRIGGERNT;
+            tmpStoredObject._Text = @"CREATE TRIGGER AutoTrigger_PLW_PlikiWyslane_Delete_Komunikacja 
+    ON PLW_PlikiWyslane AFTER DELETE 
+AS
+BEGIN
+
+    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
+        URE_TabelaNazwa, 
+        URE_TabelaID, 
+        URE_CzyWyslane)
+    SELECT 
+        'PLW_PlikiWyslane', 
+        PLW_ID, 
+        0 
+    FROM Deleted 
+
+END
+";
+
+
+            return tmpStoredObject;
+
+        }
+    }
+}

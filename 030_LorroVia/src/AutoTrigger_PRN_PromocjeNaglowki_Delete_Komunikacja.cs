@@ -1,0 +1,42 @@
+using TortaDor;
+namespace LorroVia
+{
+	/// <summary>
+	/// Builds the AFTER DELETE trigger that queues deleted PRN_PromocjeNaglowki rows as unsent in
+	/// URE_UsunieteRekordy and removes their KMR entries, keyed by 'PRN'.
+	/// </summary>
+	public class AutoTrigger_PRN_PromocjeNaglowki_Delete_Komunikacja
+	{
+		public static DBStoredObject CreateStoredObject()
+		{
+			DBStoredObject dbS1 = new DBStoredObject();
+			dbS1._Name = "AutoTrigger_PRN_PromocjeNaglowki_Delete_Komunikacja";
+			dbS1._Typ = DBStoredObjectTypes.trigger;
+			// This runs after the INSTEAD OF trigger's own DELETE. The NOT EXISTS test covers the
+			// whole batch, so one queued ID skips the insert for all rows.
+			dbS1._Text = @"CREATE TRIGGER AutoTrigger_PRN_PromocjeNaglowki_Delete_Komunikacja 
+    ON dbo.PRN_PromocjeNaglowki AFTER DELETE 
+AS
+BEGIN
+
+IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'PRN_PromocjeNaglowki' and URE_TabelaID = PRN_ID)
+    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
+        URE_TabelaNazwa, 
+        URE_TabelaID, 
+        URE_CzyWyslane)
+    SELECT 
+        'PRN_PromocjeNaglowki', 
+        PRN_ID, 
+        0 
+    FROM Deleted 
+
+    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
+    FROM KMR_KomunikacjaRekordy 
+    JOIN DELETED ON KMR_TabelaNazwa = 'PRN' AND KMR_TabelaID = PRN_ID
+
+END
+";
+			return dbS1;
+		}
+	}
+}

@@ -1,0 +1,43 @@
+using TortaDor;
+namespace LorroVia
+{
+	/// <summary>
+	/// Builds the AFTER DELETE trigger that queues deleted PRP_PromocjePunktowe rows as unsent in
+	/// URE_UsunieteRekordy and removes their KMR entries, keyed by 'PRP'.
+	/// </summary>
+	public class AutoTrigger_PRP_PromocjePunktowe_Delete_Komunikacja
+	{
+		public static DBStoredObject CreateStoredObject()
+		{
+			DBStoredObject dbS1 = new DBStoredObject();
+			dbS1._Name = "AutoTrigger_PRP_PromocjePunktowe_Delete_Komunikacja";
+			dbS1._Typ = DBStoredObjectTypes.trigger;
+			// The NOT EXISTS test covers the whole batch, so one queued ID in the batch skips the
+			// insert for all of the batch's rows.
+			dbS1._Text = @"
+CREATE TRIGGER AutoTrigger_PRP_PromocjePunktowe_Delete_Komunikacja 
+    ON PRP_PromocjePunktowe AFTER DELETE 
+AS
+BEGIN
+
+IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'PRP_PromocjePunktowe' and URE_TabelaID = PRP_ID)
+    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
+        URE_TabelaNazwa, 
+        URE_TabelaID, 
+        URE_CzyWyslane)
+    SELECT 
+        'PRP_PromocjePunktowe', 
+        PRP_ID, 
+        0 
+    FROM Deleted 
+
+    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
+    FROM KMR_KomunikacjaRekordy 
+    JOIN DELETED ON KMR_TabelaNazwa = 'PRP' AND KMR_TabelaID = PRP_ID
+
+END
+";
+			return dbS1;
+		}
+	}
+}

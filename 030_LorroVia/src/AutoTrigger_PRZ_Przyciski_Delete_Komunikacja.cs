@@ -1,0 +1,41 @@
+namespace LorroVia
+{
+	/// <summary>
+	/// AFTER DELETE trigger on PRZ_Przyciski. It queues deleted IDs in URE and clears their 'PRZ'
+	/// KMR rows.
+	/// </summary>
+	public class AutoTrigger_PRZ_Przyciski_Delete_Komunikacja
+	{
+		public static TortaDor.DBStoredObject CreateStoredObject()
+		{
+			TortaDor.DBStoredObject DBStoredObject = new TortaDor.DBStoredObject();
+			DBStoredObject._Name = "AutoTrigger_PRZ_Przyciski_Delete_Komunikacja";
+			DBStoredObject._Typ = TortaDor.DBStoredObjectTypes.DBTrigger;
+			// If any ID in the batch is already in URE, the insert is skipped for the whole batch.
+			DBStoredObject._Text = @"
+CREATE TRIGGER AutoTrigger_PRZ_Przyciski_Delete_Komunikacja 
+    ON PRZ_Przyciski AFTER DELETE 
+AS
+BEGIN
+
+IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'PRZ_Przyciski' and URE_TabelaID = PRZ_ID)
+    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
+        URE_TabelaNazwa, 
+        URE_TabelaID, 
+        URE_CzyWyslane)
+    SELECT 
+        'PRZ_Przyciski', 
+        PRZ_ID, 
+        0 
+    FROM Deleted 
+
+    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
+    FROM KMR_KomunikacjaRekordy 
+    JOIN DELETED ON KMR_TabelaNazwa = 'PRZ' AND KMR_TabelaID = PRZ_ID
+
+END
+";
+			return DBStoredObject;
+		}
+	}
+}

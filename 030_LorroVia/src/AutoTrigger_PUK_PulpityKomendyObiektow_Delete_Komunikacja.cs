@@ -1,0 +1,43 @@
+using TortaDor;
+namespace LorroVia
+{
+	/// <summary>
+	/// Builds the AFTER DELETE trigger that queues deleted PUK_PulpityKomendyObiektow rows as
+	/// unsent in URE_UsunieteRekordy and removes their KMR entries, keyed by 'PUK'.
+	/// </summary>
+	public class AutoTrigger_PUK_PulpityKomendyObiektow_Delete_Komunikacja
+	{
+		public static DBStoredObject CreateStoredObject()
+		{
+			DBStoredObject dbS1 = new DBStoredObject();
+			dbS1._Name = "AutoTrigger_PUK_PulpityKomendyObiektow_Delete_Komunikacja";
+			dbS1._Typ = DBStoredObjectTypes.trigger;
+			// The NOT EXISTS test covers the whole batch, so one queued ID in the batch skips the
+			// insert for all of the batch's rows.
+			dbS1._Text = @"
+CREATE TRIGGER AutoTrigger_PUK_PulpityKomendyObiektow_Delete_Komunikacja 
+    ON PUK_PulpityKomendyObiektow AFTER DELETE 
+AS
+BEGIN
+
+IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'PUK_PulpityKomendyObiektow' and URE_TabelaID = PUK_ID)
+    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
+        URE_TabelaNazwa, 
+        URE_TabelaID, 
+        URE_CzyWyslane)
+    SELECT 
+        'PUK_PulpityKomendyObiektow', 
+        PUK_ID, 
+        0 
+    FROM Deleted 
+
+    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
+    FROM KMR_KomunikacjaRekordy 
+    JOIN DELETED ON KMR_TabelaNazwa = 'PUK' AND KMR_TabelaID = PUK_ID
+
+END
+";
+			return dbS1;
+		}
+	}
+}

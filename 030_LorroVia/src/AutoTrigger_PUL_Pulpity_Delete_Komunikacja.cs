@@ -1,0 +1,42 @@
+using TortaDor;
+namespace LorroVia
+{
+	/// <summary>
+	/// Builds the AFTER DELETE trigger that queues deleted PUL_Pulpity rows in URE_UsunieteRekordy
+	/// with URE_CzyWyslane = 0 and then drops their KMR entries.
+	/// </summary>
+	public class AutoTrigger_PUL_Pulpity_Delete_Komunikacja
+	{
+		public static DBStoredObject CreateStoredObject()
+		{
+			DBStoredObject dbS1 = new DBStoredObject();
+			dbS1._Name = "AutoTrigger_PUL_Pulpity_Delete_Komunikacja";
+			dbS1._Typ = DBStoredObjectTypes.trigger;
+			// The NOT EXISTS test covers the whole batch. If any one deleted ID is already queued,
+			// none of the batch's rows are queued.
+			dbS1._Text = @"CREATE TRIGGER AutoTrigger_PUL_Pulpity_Delete_Komunikacja 
+    ON dbo.PUL_Pulpity AFTER DELETE 
+AS
+BEGIN
+
+IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'PUL_Pulpity' and URE_TabelaID = PUL_ID)
+    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
+        URE_TabelaNazwa, 
+        URE_TabelaID, 
+        URE_CzyWyslane)
+    SELECT 
+        'PUL_Pulpity', 
+        PUL_ID, 
+        0 
+    FROM Deleted 
+
+    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
+    FROM KMR_KomunikacjaRekordy 
+    JOIN DELETED ON KMR_TabelaNazwa = 'PUL' AND KMR_TabelaID = PUL_ID
+
+END
+";
+			return dbS1;
+		}
+	}
+}

@@ -1,0 +1,45 @@
+namespace LorroVia
+{
+    /// <summary>
+    /// Builds an AFTER DELETE trigger that queues deleted RAH_RabatyHotelowe rows for sending to
+    /// other sites.
+    /// </summary>
+    public class AutoTrigger_RAH_RabatyHotelowe_Delete_Komunikacja
+    {
+        public static TortaDor.DBStoredObject CreateStoredObject()
+        {
+            TortaDor.DBStoredObject tmpStoredObject = new TortaDor.DBStoredObject();
+            tmpStoredObject._Name = "AutoTrigger_RAH_RabatyHotelowe_Delete_Komunikacja";
+            tmpStoredObject._Typ = TortaDor.DBStoredObjectTypes.TRIGGERNT;
+            // If any deleted id is already in URE, no row of the batch is queued. The 'RAH' KMR
+            // rows are always cleared.
+            tmpStoredObject._Text = @"
+CREATE TRIGGER AutoTrigger_RAH_RabatyHotelowe_Delete_Komunikacja 
+    ON RAH_RabatyHotelowe AFTER DELETE 
+AS
+BEGIN
+
+IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'RAH_RabatyHotelowe' and URE_TabelaID = RAH_ID)
+    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
+        URE_TabelaNazwa, 
+        URE_TabelaID, 
+        URE_CzyWyslane)
+    SELECT 
+        'RAH_RabatyHotelowe', 
+        RAH_ID, 
+        0 
+    FROM Deleted 
+
+    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
+    FROM KMR_KomunikacjaRekordy 
+    JOIN DELETED ON KMR_TabelaNazwa = 'RAH' AND KMR_TabelaID = RAH_ID
+
+END
+";
+
+
+            return tmpStoredObject;
+
+        }
+    }
+}

@@ -1,0 +1,46 @@
+namespace LorroVia
+{
+    /// <summary>
+    /// Builds an AFTER DELETE trigger that queues deleted REL_RecepturyLinijki rows so the delete
+    /// reaches other sites.
+    /// </summary>
+    public class AutoTrigger_REL_RecepturyLinijki_Delete_Komunikacja
+    {
+        public static TortaDor.DBStoredObject CreateStoredObject()
+        {
+            TortaDor.DBStoredObject tmpStoredObject = new TortaDor.DBStoredObject();
+            tmpStoredObject._Name = "AutoTrigger_REL_RecepturyLinijki_Delete_Komunikacja";
+            tmpStoredObject._Typ = TortaDor.DBStoredObjectTypes.TRIGGERNT;
+            // The URE insert runs only when none of the deleted ids is already queued. If even one
+            // is queued, the whole batch is skipped, not just that id. Pending KMR rows with the
+            // 'REL' prefix are always removed.
+            tmpStoredObject._Text = @"
+CREATE TRIGGER AutoTrigger_REL_RecepturyLinijki_Delete_Komunikacja 
+    ON REL_RecepturyLinijki AFTER DELETE 
+AS
+BEGIN
+
+IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'REL_RecepturyLinijki' and URE_TabelaID = REL_ID)
+    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
+        URE_TabelaNazwa, 
+        URE_TabelaID, 
+        URE_CzyWyslane)
+    SELECT 
+        'REL_RecepturyLinijki', 
+        REL_ID, 
+        0 
+    FROM Deleted 
+
+    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
+    FROM KMR_KomunikacjaRekordy 
+    JOIN DELETED ON KMR_TabelaNazwa = 'REL' AND KMR_TabelaID = REL_ID
+
+END
+";
+
+
+            return tmpStoredObject;
+
+        }
+    }
+}

@@ -1,0 +1,34 @@
+using TortaDor;
+
+namespace LorroVia
+{
+    /// <summary>
+    /// Builds the AFTER UPDATE trigger that clears KMR entries under the 'REN' prefix for updated
+    /// rows, so those records count as changed again.
+    /// </summary>
+    public class AutoTrigger_REN_RecepturyNaglowki_Update_Komunikacja
+    {
+        public static DBStoredObject CreateStoredObject()
+        {
+            DBStoredObject jSO = new DBStoredObject();
+
+            jSO._Name = "AutoTrigger_REN_RecepturyNaglowki_Update_Komunikacja";
+            jSO._Typ = DBStoredObjectTypes.DBStoredObjectTrigger;
+
+            jSO._Text =
+"\r\n" +
+@"CREATE TRIGGER AutoTrigger_REN_RecepturyNaglowki_Update_Komunikacja 
+    ON REN_RecepturyNaglowki AFTER UPDATE 
+AS
+BEGIN
+
+    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
+    FROM KMR_KomunikacjaRekordy 
+    JOIN Inserted ON KMR_TabelaNazwa = 'REN' AND KMR_TabelaID = REN_ID
+
+END
+";
+            return jSO;
+        }
+    }
+}

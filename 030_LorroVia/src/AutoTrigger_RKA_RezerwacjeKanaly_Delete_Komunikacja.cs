@@ -1,0 +1,42 @@
+namespace LorroVia
+{
+	/// <summary>
+	/// AFTER DELETE trigger on RKA_RezerwacjeKanaly. It queues deleted IDs in URE_UsunieteRekordy
+	/// with CzyWyslane = 0 so the sync can send them, then drops their 'RKA' KMR rows.
+	/// </summary>
+	public class AutoTrigger_RKA_RezerwacjeKanaly_Delete_Komunikacja
+	{
+		public static TortaDor.DBStoredObject CreateStoredObject()
+		{
+			TortaDor.DBStoredObject DBStoredObject = new TortaDor.DBStoredObject();
+			DBStoredObject._Name = "AutoTrigger_RKA_RezerwacjeKanaly_Delete_Komunikacja";
+			DBStoredObject._Typ = TortaDor.DBStoredObjectTypes.DBTrigger;
+			// The NOT EXISTS guard covers the whole statement. If any deleted ID is already
+			// queued, none of the rows is inserted.
+			DBStoredObject._Text = @"
+CREATE TRIGGER AutoTrigger_RKA_RezerwacjeKanaly_Delete_Komunikacja 
+    ON RKA_RezerwacjeKanaly AFTER DELETE 
+AS
+BEGIN
+
+IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'RKA_RezerwacjeKanaly' and URE_TabelaID = RKA_ID)
+    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
+        URE_TabelaNazwa, 
+        URE_TabelaID, 
+        URE_CzyWyslane)
+    SELECT 
+        'RKA_RezerwacjeKanaly', 
+        RKA_ID, 
+        0 
+    FROM Deleted 
+
+    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
+    FROM KMR_KomunikacjaRekordy 
+    JOIN DELETED ON KMR_TabelaNazwa = 'RKA' AND KMR_TabelaID = RKA_ID
+
+END
+";
+			return DBStoredObject;
+		}
+	}
+}

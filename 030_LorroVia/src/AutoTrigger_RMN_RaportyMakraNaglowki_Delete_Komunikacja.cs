@@ -1,0 +1,48 @@
+using TortaDor;
+
+namespace LorroVia
+{
+    /// <summary>
+    /// Builds the AFTER DELETE trigger that records deleted RMN_RaportyMakraNaglowki rows for
+    /// sending to other sites and drops their KMR entries.
+    /// </summary>
+    public class AutoTrigger_RMN_RaportyMakraNaglowki_Delete_Komunikacja
+    {
+        public static DBStoredObject CreateStoredObject()
+        {
+            DBStoredObject jSO = new DBStoredObject();
+
+            jSO._Name = "AutoTrigger_RMN_RaportyMakraNaglowki_Delete_Komunikacja";
+            jSO._Typ = DBStoredObjectTypes.DBStoredObjectTrigger;
+
+            // The whole insert is skipped if any deleted ID is already in URE, so in a multi-row
+            // delete the other IDs are then not recorded. KMR uses the short prefix 'RMN', while
+            // URE uses the full table name.
+            jSO._Text =
+"\r\n" +
+@"CREATE TRIGGER AutoTrigger_RMN_RaportyMakraNaglowki_Delete_Komunikacja 
+    ON RMN_RaportyMakraNaglowki AFTER DELETE 
+AS
+BEGIN
+
+IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'RMN_RaportyMakraNaglowki' and URE_TabelaID = RMN_ID)
+    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
+        URE_TabelaNazwa, 
+        URE_TabelaID, 
+        URE_CzyWyslane)
+    SELECT 
+        'RMN_RaportyMakraNaglowki', 
+        RMN_ID, 
+        0 
+    FROM Deleted 
+
+    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
+    FROM KMR_KomunikacjaRekordy 
+    JOIN DELETED ON KMR_TabelaNazwa = 'RMN' AND KMR_TabelaID = RMN_ID
+
+END
+";
+            return jSO;
+        }
+    }
+}

@@ -1,0 +1,28 @@
+namespace LorroVia
+{
+	/// <summary>
+	/// Builds the AFTER UPDATE trigger for ROP_RodzajePobytu.
+	/// </summary>
+	public class AutoTrigger_ROP_RodzajePobytu_Update_Komunikacja
+	{
+		public static TortaDor.DBStoredObject CreateStoredObject()
+		{
+			var newEle = new TortaDor.DBStoredObject();
+			newEle._Name = "AutoTrigger_ROP_RodzajePobytu_Update_Komunikacja";
+			newEle._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+			// Removes the KMR rows for the updated IDs, under the short prefix 'ROP'.
+			newEle._Text = @"CREATE TRIGGER AutoTrigger_ROP_RodzajePobytu_Update_Komunikacja 
+    ON dbo.ROP_RodzajePobytu AFTER UPDATE 
+AS
+BEGIN
+
+    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
+    FROM KMR_KomunikacjaRekordy 
+    JOIN Inserted ON KMR_TabelaNazwa = 'ROP' AND KMR_TabelaID = ROP_ID
+
+END
+";
+			return newEle;
+		}
+	}
+}

@@ -1,0 +1,35 @@
+namespace LorroVia
+{
+	/// <summary>
+	/// Builds the AFTER DELETE trigger that queues deleted RPL_RozliczenieProdukcjiLinijki IDs.
+	/// </summary>
+	public class AutoTrigger_RPL_RozliczenieProdukcjiLinijki_Delete_Komunikacja
+	{
+		public static TortaDor.DBStoredObject CreateStoredObject()
+		{
+			var newEle = new TortaDor.DBStoredObject();
+			newEle._Name = "AutoTrigger_RPL_RozliczenieProdukcjiLinijki_Delete_Komunikacja";
+			newEle._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+			// An ID is queued with its sent flag at 0 for each deleted row, even if the same ID is
+			// already queued.
+			newEle._Text = @"CREATE TRIGGER AutoTrigger_RPL_RozliczenieProdukcjiLinijki_Delete_Komunikacja 
+    ON RPL_RozliczenieProdukcjiLinijki AFTER DELETE 
+AS
+BEGIN
+
+    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
+        URE_TabelaNazwa, 
+        URE_TabelaID, 
+        URE_CzyWyslane)
+    SELECT 
+        'RPL_RozliczenieProdukcjiLinijki', 
+        RPL_ID, 
+        0 
+    FROM Deleted 
+
+END
+";
+			return newEle;
+		}
+	}
+}

@@ -1,0 +1,42 @@
+namespace LorroVia
+{
+	/// <summary>
+	/// Builds the AFTER DELETE trigger that queues deleted RSS_RezerwacjeStolikowStatusy IDs for
+	/// sending.
+	/// </summary>
+	public class AutoTrigger_RSS_RezerwacjeStolikowStatusy_Delete_Komunikacja
+	{
+		public static TortaDor.DBStoredObject CreateStoredObject()
+		{
+			var newEle = new TortaDor.DBStoredObject();
+			newEle._Name = "AutoTrigger_RSS_RezerwacjeStolikowStatusy_Delete_Komunikacja";
+			newEle._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+			// If any deleted ID is already in URE, no rows from this batch are queued. KMR rows
+			// under the prefix 'RSS' are always removed.
+			newEle._Text = @"
+CREATE TRIGGER AutoTrigger_RSS_RezerwacjeStolikowStatusy_Delete_Komunikacja 
+    ON RSS_RezerwacjeStolikowStatusy AFTER DELETE 
+AS
+BEGIN
+
+IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'RSS_RezerwacjeStolikowStatusy' and URE_TabelaID = RSS_ID)
+    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
+        URE_TabelaNazwa, 
+        URE_TabelaID, 
+        URE_CzyWyslane)
+    SELECT 
+        'RSS_RezerwacjeStolikowStatusy', 
+        RSS_ID, 
+        0 
+    FROM Deleted 
+
+    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
+    FROM KMR_KomunikacjaRekordy 
+    JOIN DELETED ON KMR_TabelaNazwa = 'RSS' AND KMR_TabelaID = RSS_ID
+
+END
+";
+			return newEle;
+		}
+	}
+}

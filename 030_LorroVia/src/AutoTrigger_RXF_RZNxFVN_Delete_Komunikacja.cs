@@ -1,0 +1,35 @@
+namespace LorroVia
+{
+	/// <summary>
+	/// Builds the AFTER DELETE trigger that queues deleted RXF_RZNxFVN IDs.
+	/// </summary>
+	public class AutoTrigger_RXF_RZNxFVN_Delete_Komunikacja
+	{
+		public static TortaDor.DBStoredObject CreateStoredObject()
+		{
+			var newEle = new TortaDor.DBStoredObject();
+			newEle._Name = "AutoTrigger_RXF_RZNxFVN_Delete_Komunikacja";
+			newEle._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+			// Every deleted row is queued, with no check for duplicates, and the queue flag starts
+			// at 0.
+			newEle._Text = @"CREATE TRIGGER AutoTrigger_RXF_RZNxFVN_Delete_Komunikacja 
+    ON RXF_RZNxFVN AFTER DELETE 
+AS
+BEGIN
+
+    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
+        URE_TabelaNazwa, 
+        URE_TabelaID, 
+        URE_CzyWyslane)
+    SELECT 
+        'RXF_RZNxFVN', 
+        RXF_ID, 
+        0 
+    FROM Deleted 
+
+END
+";
+			return newEle;
+		}
+	}
+}

@@ -1,0 +1,42 @@
+namespace LorroVia
+{
+	/// <summary>
+	/// Builds the AFTER DELETE trigger that queues deleted RXM_RecXMag IDs for sending to branches.
+	/// </summary>
+	public class AutoTrigger_RXM_RecXMag_Delete_Komunikacja
+	{
+		public static TortaDor.DBStoredObject CreateStoredObject()
+		{
+			var newEle = new TortaDor.DBStoredObject();
+			newEle._Name = "AutoTrigger_RXM_RecXMag_Delete_Komunikacja";
+			newEle._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+			// The NOT EXISTS covers the whole batch: if any deleted ID is already queued, none are
+			// inserted. Only the INSERT depends on it; the KMR cleanup under the short prefix
+			// 'RXM' always runs.
+			newEle._Text = @"
+CREATE TRIGGER AutoTrigger_RXM_RecXMag_Delete_Komunikacja 
+    ON RXM_RecXMag AFTER DELETE 
+AS
+BEGIN
+
+IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'RXM_RecXMag' and URE_TabelaID = RXM_ID)
+    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
+        URE_TabelaNazwa, 
+        URE_TabelaID, 
+        URE_CzyWyslane)
+    SELECT 
+        'RXM_RecXMag', 
+        RXM_ID, 
+        0 
+    FROM Deleted 
+
+    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
+    FROM KMR_KomunikacjaRekordy 
+    JOIN DELETED ON KMR_TabelaNazwa = 'RXM' AND KMR_TabelaID = RXM_ID
+
+END
+";
+			return newEle;
+		}
+	}
+}

@@ -1,0 +1,35 @@
+using System.Data.SqlClient;
+using TortaDor;
+
+
+
+namespace LorroVia
+{
+    /// <summary>
+    /// AFTER UPDATE trigger text. It removes KMR_KomunikacjaRekordy entries tagged 'RXU' for every
+    /// updated row ID.
+    /// </summary>
+    public class AutoTrigger_RXU_RopXUdh_Update_Komunikacja
+    {
+
+        public static DBStoredObject CreateStoredObject()
+        {
+            DBStoredObject storedObject = new DBStoredObject();
+            storedObject._Name = "AutoTrigger_RXU_RopXUdh_Update_Komunikacja";
+            storedObject._Typ = DBStoredObjectTypes.Trigger;
+            storedObject._Text = @"
+CREATE TRIGGER AutoTrigger_RXU_RopXUdh_Update_Komunikacja 
+    ON RXU_RopXUdh AFTER UPDATE 
+AS
+BEGIN
+
+    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
+    FROM KMR_KomunikacjaRekordy 
+    JOIN Inserted ON KMR_TabelaNazwa = 'RXU' AND KMR_TabelaID = RXU_ID
+
+END
+";
+            return storedObject;
+        }
+    }
+}

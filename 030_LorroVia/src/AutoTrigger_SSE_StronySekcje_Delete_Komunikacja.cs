@@ -1,0 +1,46 @@
+using TortaDor;
+
+namespace LorroVia
+{
+    /// <summary>
+    /// Builds an AFTER DELETE trigger on SSE_StronySekcje that records removed keys for sync and
+    /// drops their communication rows.
+    /// </summary>
+    public class AutoTrigger_SSE_StronySekcje_Delete_Komunikacja
+    {
+        public static TortaDor.DBStoredObject CreateStoredObject()
+        {
+            TortaDor.DBStoredObject dbo = new TortaDor.DBStoredObject();
+            dbo._Name = "AutoTrigger_SSE_StronySekcje_Delete_Komunikacja";
+            dbo._Typ = TortaDor.DBStoredObjectTypes.TRIGGER;
+            // The URE insert is skipped for the whole batch if any deleted SSE_ID is already
+            // recorded, so a multi-row delete with one known key records none of the others. The
+            // KMR delete is not under that IF and always runs; it matches on the short code 'SSE',
+            // not the full table name.
+            dbo._Text =
+@"CREATE TRIGGER AutoTrigger_SSE_StronySekcje_Delete_Komunikacja 
+    ON dbo.SSE_StronySekcje AFTER DELETE 
+AS
+BEGIN
+
+IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'SSE_StronySekcje' and URE_TabelaID = SSE_ID)
+    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
+        URE_TabelaNazwa, 
+        URE_TabelaID, 
+        URE_CzyWyslane)
+    SELECT 
+        'SSE_StronySekcje', 
+        SSE_ID, 
+        0 
+    FROM Deleted 
+
+    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
+    FROM KMR_KomunikacjaRekordy 
+    JOIN DELETED ON KMR_TabelaNazwa = 'SSE' AND KMR_TabelaID = SSE_ID
+
+END
+";
+            return dbo;
+        }
+    }
+}

@@ -1,0 +1,45 @@
+using TortaDor;
+
+namespace LorroVia
+{
+    /// <summary>
+    /// Builds the AFTER DELETE trigger for SXB_SspXFeb. It queues the deleted IDs in
+    /// URE_UsunieteRekordy as not yet sent, and drops their KMR_KomunikacjaRekordy entries.
+    /// </summary>
+    public class AutoTrigger_SXB_SspXFeb_Delete_Komunikacja
+    {
+        public static DBStoredObject CreateStoredObject()
+        {
+            DBStoredObject DBStyoredObject = new DBStoredObject();
+            DBStyoredObject._Name = "AutoTrigger_SXB_SspXFeb_Delete_Komunikacja";
+            DBStyoredObject._Typ = DBStoredObjectTypes.Trigger;
+            // The NOT EXISTS test covers the whole DELETED set. If any one ID is already queued,
+            // none of the rows are inserted. The KMR delete is not controlled by that IF and
+            // always runs. KMR entries are keyed by the prefix 'SXB', not by the full table name.
+            DBStyoredObject._Text = @"
+CREATE TRIGGER AutoTrigger_SXB_SspXFeb_Delete_Komunikacja 
+    ON SXB_SspXFeb AFTER DELETE 
+AS
+BEGIN
+
+IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'SXB_SspXFeb' and URE_TabelaID = SXB_ID)
+    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
+        URE_TabelaNazwa, 
+        URE_TabelaID, 
+        URE_CzyWyslane)
+    SELECT 
+        'SXB_SspXFeb', 
+        SXB_ID, 
+        0 
+    FROM Deleted 
+
+    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
+    FROM KMR_KomunikacjaRekordy 
+    JOIN DELETED ON KMR_TabelaNazwa = 'SXB' AND KMR_TabelaID = SXB_ID
+
+END
+";
+            return DBStyoredObject;
+        }
+    }
+}

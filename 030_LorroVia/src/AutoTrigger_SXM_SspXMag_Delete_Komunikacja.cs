@@ -1,0 +1,45 @@
+namespace LorroVia 
+{ 
+    /// <summary>
+    /// Supplies the AFTER DELETE trigger on SXM_SspXMag. It logs deleted ids in URE_UsunieteRekordy
+    /// with URE_CzyWyslane set to 0, and drops KMR entries under key 'SXM'.
+    /// </summary>
+    public class AutoTrigger_SXM_SspXMag_Delete_Komunikacja 
+    { 
+        public static TortaDor.DBStoredObject CreateStoredObject() 
+        { 
+            TortaDor.DBStoredObject objDBStoredObject = new TortaDor.DBStoredObject(); 
+
+            objDBStoredObject._Name = "AutoTrigger_SXM_SspXMag_Delete_Komunikacja"; 
+            objDBStoredObject._Typ = TortaDor.DBStoredObjectTypes.Trigger; 
+            // The NOT EXISTS test covers the whole deleted set. If even one deleted id is already
+            // logged, none of the rows are logged, and the KMR cleanup runs regardless.
+            objDBStoredObject._Text = @" 
+CREATE TRIGGER AutoTrigger_SXM_SspXMag_Delete_Komunikacja 
+    ON SXM_SspXMag AFTER DELETE 
+AS
+BEGIN
+
+IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'SXM_SspXMag' and URE_TabelaID = SXM_ID)
+    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
+        URE_TabelaNazwa, 
+        URE_TabelaID, 
+        URE_CzyWyslane)
+    SELECT 
+        'SXM_SspXMag', 
+        SXM_ID, 
+        0 
+    FROM Deleted 
+
+    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
+    FROM KMR_KomunikacjaRekordy 
+    JOIN DELETED ON KMR_TabelaNazwa = 'SXM' AND KMR_TabelaID = SXM_ID
+
+END
+"; 
+
+            return objDBStoredObject; 
+        } 
+
+    } 
+}

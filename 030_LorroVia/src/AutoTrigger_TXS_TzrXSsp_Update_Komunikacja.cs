@@ -1,0 +1,35 @@
+using TortaDor;
+
+namespace LorroVia
+{
+    /// <summary>
+    /// Builds the AFTER UPDATE trigger that deletes KMR_KomunikacjaRekordy rows tagged 'TXS' for
+    /// the updated TXS_ID values.
+    /// </summary>
+    public class AutoTrigger_TXS_TzrXSsp_Update_Komunikacja
+    {
+        public static DBStoredObject CreateStoredObject()
+        {
+            DBStoredObject triggerobject = new DBStoredObject();
+
+            triggerobject._Name = "AutoTrigger_TXS_TzrXSsp_Update_Komunikacja";
+
+            triggerobject._Typ = DBStoredObjectTypes.Trigger;
+
+            triggerobject._Text =
+@"
+CREATE TRIGGER AutoTrigger_TXS_TzrXSsp_Update_Komunikacja 
+    ON TXS_TzrXSsp AFTER UPDATE 
+AS
+BEGIN
+
+    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
+    FROM KMR_KomunikacjaRekordy 
+    JOIN Inserted ON KMR_TabelaNazwa = 'TXS' AND KMR_TabelaID = TXS_ID
+
+END
+";
+            return triggerobject;
+        }
+    }
+}

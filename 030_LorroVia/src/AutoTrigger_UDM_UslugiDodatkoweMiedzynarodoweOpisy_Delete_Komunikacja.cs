@@ -1,0 +1,43 @@
+namespace LorroVia
+{
+    using TortaDor;
+    
+    public class AutoTrigger_UDM_UslugiDodatkoweMiedzynarodoweOpisy_Delete_Komunikacja
+    {
+        /// <summary>
+        /// Builds the AFTER DELETE trigger for UDM. The NOT EXISTS test covers the whole deleted
+        /// set, so if any one UDM_ID is already queued, no row is inserted for the others. The KMR
+        /// cleanup matches the short name 'UDM' and runs whatever that test returns.
+        /// </summary>
+        public static DBStoredObject CreateStoredObject()
+        {
+            TortaDor.DBStoredObject obj = new TortaDor.DBStoredObject();
+            obj._Name = "AutoTrigger_UDM_UslugiDodatkoweMiedzynarodoweOpisy_Delete_Komunikacja";
+            obj._Typ = TortaDor.DBStoredObjectTypes.TYP_TRIGER;
+            obj._Text = @"
+CREATE TRIGGER AutoTrigger_UDM_UslugiDodatkoweMiedzynarodoweOpisy_Delete_Komunikacja 
+    ON UDM_UslugiDodatkoweMiedzynarodoweOpisy AFTER DELETE 
+AS
+BEGIN
+
+IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'UDM_UslugiDodatkoweMiedzynarodoweOpisy' and URE_TabelaID = UDM_ID)
+    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
+        URE_TabelaNazwa, 
+        URE_TabelaID, 
+        URE_CzyWyslane)
+    SELECT 
+        'UDM_UslugiDodatkoweMiedzynarodoweOpisy', 
+        UDM_ID, 
+        0 
+    FROM Deleted 
+
+    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
+    FROM KMR_KomunikacjaRekordy 
+    JOIN DELETED ON KMR_TabelaNazwa = 'UDM' AND KMR_TabelaID = UDM_ID
+
+END
+";
+            return obj;
+        }
+    }
+}

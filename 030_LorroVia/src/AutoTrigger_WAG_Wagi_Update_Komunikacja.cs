@@ -1,0 +1,30 @@
+namespace LorroVia
+{
+
+	/// <summary>
+	/// Builds an AFTER UPDATE trigger on WAG_Wagi that removes KMR_KomunikacjaRekordy entries for
+	/// the updated WAG_ID values, matching on the table tag 'WAG'.
+	/// </summary>
+	public class AutoTrigger_WAG_Wagi_Update_Komunikacja
+	{
+		public static TortaDor.DBStoredObject CreateStoredObject()
+		{
+			TortaDor.DBStoredObject ident = new TortaDor.DBStoredObject();
+			ident._Name = "AutoTrigger_WAG_Wagi_Update_Komunikacja";
+			ident._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+			ident._Text = @"
+CREATE TRIGGER AutoTrigger_WAG_Wagi_Update_Komunikacja 
+    ON WAG_Wagi AFTER UPDATE 
+AS
+BEGIN
+
+    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
+    FROM KMR_KomunikacjaRekordy 
+    JOIN Inserted ON KMR_TabelaNazwa = 'WAG' AND KMR_TabelaID = WAG_ID
+
+END
+";
+			return (ident);
+		}
+	}
+}

@@ -1,0 +1,48 @@
+using TortaDor;
+
+namespace LorroVia
+{
+    /// <summary>
+    /// Builds the AFTER DELETE trigger for WYF_WyswietlaczeFilmy. It records the deleted IDs in
+    /// URE_UsunieteRekordy with CzyWyslane 0 so the deletions can be sent on, and removes their KMR
+    /// rows under the short name 'WYF'.
+    /// </summary>
+    public class AutoTrigger_WYF_WyswietlaczeFilmy_Delete_Komunikacja
+    {
+        /// <summary>
+        /// The NOT EXISTS guard covers the batch as a whole: if any deleted ID is already in URE,
+        /// none of the rows in that delete are recorded. The KMR delete is not under the IF and
+        /// always runs.
+        /// </summary>
+        public static DBStoredObject CreateStoredObject()
+        {
+            DBStoredObject dBStoredObject = new DBStoredObject();
+            dBStoredObject._Name = "AutoTrigger_WYF_WyswietlaczeFilmy_Delete_Komunikacja";
+            dBStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            dBStoredObject._Text = @"
+CREATE TRIGGER AutoTrigger_WYF_WyswietlaczeFilmy_Delete_Komunikacja 
+    ON WYF_WyswietlaczeFilmy AFTER DELETE 
+AS
+BEGIN
+
+IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'WYF_WyswietlaczeFilmy' and URE_TabelaID = WYF_ID)
+    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
+        URE_TabelaNazwa, 
+        URE_TabelaID, 
+        URE_CzyWyslane)
+    SELECT 
+        'WYF_WyswietlaczeFilmy', 
+        WYF_ID, 
+        0 
+    FROM Deleted 
+
+    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
+    FROM KMR_KomunikacjaRekordy 
+    JOIN DELETED ON KMR_TabelaNazwa = 'WYF' AND KMR_TabelaID = WYF_ID
+
+END
+";
+            return dBStoredObject;
+        }
+    }
+}

@@ -1,0 +1,45 @@
+using System.Data.SqlClient;
+
+namespace LorroVia
+{
+	/// <summary>
+	/// Wraps the AFTER DELETE trigger on ZCE_ZasobyCechy that records deletions for exchange.
+	/// </summary>
+	public class AutoTrigger_ZCE_ZasobyCechy_Delete_Komunikacja
+	{
+        public static TortaDor.DBStoredObject CreateStoredObject()
+        {
+            TortaDor.DBStoredObject SO = new TortaDor.DBStoredObject();
+            SO._Name = "AutoTrigger_ZCE_ZasobyCechy_Delete_Komunikacja";
+            SO._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            // The deletion log uses the full table name, while the sync markers use 'ZCE'. The NOT
+            // EXISTS test covers the whole deleted set at once, so if any one row is already
+            // logged, no rows from that statement are added. New entries start unsent, with
+            // CzyWyslane 0.
+            SO._Text = @"
+CREATE TRIGGER AutoTrigger_ZCE_ZasobyCechy_Delete_Komunikacja 
+    ON ZCE_ZasobyCechy AFTER DELETE 
+AS
+BEGIN
+
+IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'ZCE_ZasobyCechy' and URE_TabelaID = ZCE_ID)
+    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
+        URE_TabelaNazwa, 
+        URE_TabelaID, 
+        URE_CzyWyslane)
+    SELECT 
+        'ZCE_ZasobyCechy', 
+        ZCE_ID, 
+        0 
+    FROM Deleted 
+
+    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
+    FROM KMR_KomunikacjaRekordy 
+    JOIN DELETED ON KMR_TabelaNazwa = 'ZCE' AND KMR_TabelaID = ZCE_ID
+
+END
+";
+            return SO;
+        }
+    }
+}

@@ -1,0 +1,46 @@
+using TortaDor;
+
+namespace LorroVia
+{
+    /// <summary>
+    /// Supplies the AFTER DELETE trigger for ZGW_ZywienieGrupyZywienioweWycena. It queues the
+    /// deleted IDs in URE_UsunieteRekordy with CzyWyslane 0 so that branches learn of the deletion.
+    /// </summary>
+    public class AutoTrigger_ZGW_ZywienieGrupyZywienioweWycena_Delete_Komunikacja
+    {
+        public static DBStoredObject CreateStoredObject()
+        {
+            DBStoredObject dbStoredObject1 = new DBStoredObject();
+            dbStoredObject1._Name = @"AutoTrigger_ZGW_ZywienieGrupyZywienioweWycena_Delete_Komunikacja";
+            dbStoredObject1._Typ = DBStoredObjectTypes.Trigger;
+            // The IF NOT EXISTS covers only the INSERT. If any deleted ID is already queued, no
+            // row from that statement is queued. The KMR cleanup always runs, and it matches on
+            // the short prefix 'ZGW', not the full table name.
+            dbStoredObject1._Text = 
+@"
+CREATE TRIGGER AutoTrigger_ZGW_ZywienieGrupyZywienioweWycena_Delete_Komunikacja 
+    ON ZGW_ZywienieGrupyZywienioweWycena AFTER DELETE 
+AS
+BEGIN
+
+IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'ZGW_ZywienieGrupyZywienioweWycena' and URE_TabelaID = ZGW_ID)
+    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
+        URE_TabelaNazwa, 
+        URE_TabelaID, 
+        URE_CzyWyslane)
+    SELECT 
+        'ZGW_ZywienieGrupyZywienioweWycena', 
+        ZGW_ID, 
+        0 
+    FROM Deleted 
+
+    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
+    FROM KMR_KomunikacjaRekordy 
+    JOIN DELETED ON KMR_TabelaNazwa = 'ZGW' AND KMR_TabelaID = ZGW_ID
+
+END
+";
+            return dbStoredObject1;
+        }
+    }
+}

@@ -1,0 +1,32 @@
+namespace LorroVia
+{
+    // ==================== AutoTrigger_ZGW_ZywienieGrupyZywienioweWycena_Insert_Komunikacja ====================
+    
+    public class AutoTrigger_ZGW_ZywienieGrupyZywienioweWycena_Insert_Komunikacja
+    {
+        /// <summary>
+        /// Builds the AFTER INSERT counterpart of the update trigger. It clears KMR entries whose
+        /// 'ZGW' key matches a newly inserted ZGW_ID, so an ID that is reused does not keep an old
+        /// entry.
+        /// </summary>
+        public static TortaDor.DBStoredObject CreateStoredObject()
+        {
+            TortaDor.DBStoredObject strsql = new TortaDor.DBStoredObject();
+            strsql._Name = "AutoTrigger_ZGW_ZywienieGrupyZywienioweWycena_Insert_Komunikacja";
+            strsql._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            // An insert of zero rows joins nothing and deletes nothing.
+            strsql._Text = "CREATE TRIGGER AutoTrigger_ZGW_ZywienieGrupyZywienioweWycena_Insert_Komunikacja \r\n" +
+                "    ON ZGW_ZywienieGrupyZywienioweWycena AFTER INSERT \r\n" +
+                "AS\r\n" +
+                "BEGIN\r\n" +
+                "\r\n" +
+                "    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) \r\n" +
+                "    FROM KMR_KomunikacjaRekordy \r\n" +
+                "    JOIN Inserted ON KMR_TabelaNazwa = 'ZGW' AND KMR_TabelaID = ZGW_ID\r\n" +
+                "\r\n" +
+                "END\r\n";
+
+            return strsql;
+        }
+    }
+}

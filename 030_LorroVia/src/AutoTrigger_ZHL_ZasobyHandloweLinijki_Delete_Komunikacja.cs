@@ -1,0 +1,50 @@
+using TortaDor;
+
+namespace LorroVia
+{
+    /// <summary>
+    /// AutoTrigger_ZHL_ZasobyHandloweLinijki_Delete_Komunikacja
+    /// </summary>
+    public class AutoTrigger_ZHL_ZasobyHandloweLinijki_Delete_Komunikacja
+    {
+        /// <summary>
+        /// Tworzy obiekt DBStoredObject dla obiektu AutoTrigger_ZHL_ZasobyHandloweLinijki_Delete_Komunikacja 
+        /// </summary>
+        /// <returns>Zwraca obiekt DBStoredObject zawierajacy definicje obiektu AutoTrigger_ZHL_ZasobyHandloweLinijki_Delete_Komunikacja</returns>
+        public static DBStoredObject CreateStoredObject()
+        {
+            // Builds an AFTER DELETE trigger on ZHL_ZasobyHandloweLinijki. The NOT EXISTS test
+            // covers the whole deleted set: if any one row is already in URE_UsunieteRekordy, no
+            // rows are inserted. Without the BEGIN/END, that IF covers only the INSERT, so the KMR
+            // cleanup for 'ZHL' always runs.
+            DBStoredObject dbStoredObject = new DBStoredObject();
+            dbStoredObject._Name = @"AutoTrigger_ZHL_ZasobyHandloweLinijki_Delete_Komunikacja";
+            dbStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            dbStoredObject._Text = @"
+CREATE TRIGGER AutoTrigger_ZHL_ZasobyHandloweLinijki_Delete_Komunikacja 
+    ON ZHL_ZasobyHandloweLinijki AFTER DELETE 
+AS
+BEGIN
+
+IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'ZHL_ZasobyHandloweLinijki' and URE_TabelaID = ZHL_ID)
+    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
+        URE_TabelaNazwa, 
+        URE_TabelaID, 
+        URE_CzyWyslane)
+    SELECT 
+        'ZHL_ZasobyHandloweLinijki', 
+        ZHL_ID, 
+        0 
+    FROM Deleted 
+
+    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
+    FROM KMR_KomunikacjaRekordy 
+    JOIN DELETED ON KMR_TabelaNazwa = 'ZHL' AND KMR_TabelaID = ZHL_ID
+
+END
+";
+            return dbStoredObject;
+        }
+
+    }
+}

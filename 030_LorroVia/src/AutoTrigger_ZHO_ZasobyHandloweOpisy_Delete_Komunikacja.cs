@@ -1,0 +1,46 @@
+using TortaDor;
+
+
+namespace LorroVia
+{
+    /// <summary>
+    /// Builds the AFTER DELETE trigger that records deleted ZHO_ZasobyHandloweOpisy rows in
+    /// URE_UsunieteRekordy, marked unsent, for the branch sites.
+    /// </summary>
+    public class AutoTrigger_ZHO_ZasobyHandloweOpisy_Delete_Komunikacja
+    {
+        public static DBStoredObject CreateStoredObject()
+        {
+            DBStoredObject dbTrigger = new DBStoredObject();
+            dbTrigger._Name = "AutoTrigger_ZHO_ZasobyHandloweOpisy_Delete_Komunikacja";
+            dbTrigger._Typ = DBStoredObjectTypes.SOTYP_Trigger;
+            // The NOT EXISTS guard covers the whole DELETED set: if any one deleted ID is already
+            // recorded, no rows from the statement are added. Communication rows are removed using
+            // the short prefix 'ZHO', not the full table name used in URE.
+            dbTrigger._Text = @"
+CREATE TRIGGER AutoTrigger_ZHO_ZasobyHandloweOpisy_Delete_Komunikacja 
+    ON ZHO_ZasobyHandloweOpisy AFTER DELETE 
+AS
+BEGIN
+
+IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'ZHO_ZasobyHandloweOpisy' and URE_TabelaID = ZHO_ID)
+    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
+        URE_TabelaNazwa, 
+        URE_TabelaID, 
+        URE_CzyWyslane)
+    SELECT 
+        'ZHO_ZasobyHandloweOpisy', 
+        ZHO_ID, 
+        0 
+    FROM Deleted 
+
+    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
+    FROM KMR_KomunikacjaRekordy 
+    JOIN DELETED ON KMR_TabelaNazwa = 'ZHO' AND KMR_TabelaID = ZHO_ID
+
+END
+";
+            return dbTrigger;
+        }
+    }
+}

@@ -1,0 +1,45 @@
+namespace LorroVia
+{
+    /// <summary>
+    /// Builds the AFTER DELETE trigger that queues deleted ZTV ids for sync and clears their
+    /// pending communication rows.
+    /// </summary>
+    public class AutoTrigger_ZTV_ZasobyTelewizory_Delete_Komunikacja
+    {
+        public static TortaDor.DBStoredObject CreateStoredObject()
+        {
+            var obj = new TortaDor.DBStoredObject();
+            obj._Name = @"AutoTrigger_ZTV_ZasobyTelewizory_Delete_Komunikacja";
+            obj._Typ = TortaDor.DBStoredObjectTypes.DB_TRIGGER;
+            // The whole INSERT is skipped if any deleted id is already queued, so in a multi-row
+            // delete the new ids are lost once one id is present. KMR rows use the short code
+            // 'ZTV', not the full table name.
+            obj._Text = @"
+CREATE TRIGGER AutoTrigger_ZTV_ZasobyTelewizory_Delete_Komunikacja 
+    ON ZTV_ZasobyTelewizory AFTER DELETE 
+AS
+BEGIN
+
+IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'ZTV_ZasobyTelewizory' and URE_TabelaID = ZTV_ID)
+    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
+        URE_TabelaNazwa, 
+        URE_TabelaID, 
+        URE_CzyWyslane)
+    SELECT 
+        'ZTV_ZasobyTelewizory', 
+        ZTV_ID, 
+        0 
+    FROM Deleted 
+
+    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
+    FROM KMR_KomunikacjaRekordy 
+    JOIN DELETED ON KMR_TabelaNazwa = 'ZTV' AND KMR_TabelaID = ZTV_ID
+
+END
+";
+
+            return obj;
+
+        }
+    }
+}

@@ -1,0 +1,43 @@
+using TortaDor;
+namespace LorroVia
+{
+    /// <summary>
+    /// Builds an AFTER DELETE trigger. It records deleted ZXO_ZabXOpr rows in URE_UsunieteRekordy
+    /// as unsent (URE_CzyWyslane 0) and clears their KMR entries. The NOT EXISTS test covers the
+    /// whole deleted set: if any one ID is already recorded, none of the rows are inserted.
+    /// </summary>
+    public class AutoTrigger_ZXO_ZabXOpr_Delete_Komunikacja
+    {
+        public static  DBStoredObject CreateStoredObject()
+        {
+            DBStoredObject dbTrigger = new DBStoredObject();
+            dbTrigger._Name = @"AutoTrigger_ZXO_ZabXOpr_Delete_Komunikacja";
+            dbTrigger._Typ = DBStoredObjectTypes.Trigger;
+            dbTrigger._Text = @"
+CREATE TRIGGER AutoTrigger_ZXO_ZabXOpr_Delete_Komunikacja 
+    ON ZXO_ZabXOpr AFTER DELETE 
+AS
+BEGIN
+
+IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'ZXO_ZabXOpr' and URE_TabelaID = ZXO_ID)
+    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
+        URE_TabelaNazwa, 
+        URE_TabelaID, 
+        URE_CzyWyslane)
+    SELECT 
+        'ZXO_ZabXOpr', 
+        ZXO_ID, 
+        0 
+    FROM Deleted 
+
+    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
+    FROM KMR_KomunikacjaRekordy 
+    JOIN DELETED ON KMR_TabelaNazwa = 'ZXO' AND KMR_TabelaID = ZXO_ID
+
+END
+";
+            return dbTrigger;
+        }
+
+    }
+}

@@ -1,0 +1,48 @@
+using System.Data.SqlClient;
+using TortaDor;
+
+namespace LorroVia
+{
+    /// <summary>
+    /// Builds the trigger that queues deleted ZXP_ZgzXOpr ids for sync and clears their
+    /// communication rows.
+    /// </summary>
+    public class AutoTrigger_ZXP_ZgzXOpr_Delete_Komunikacja
+    {
+
+        public static TortaDor.DBStoredObject CreateStoredObject()
+        {
+            TortaDor.DBStoredObject _Trigger = new TortaDor.DBStoredObject();
+            _Trigger._Name = "AutoTrigger_ZXP_ZgzXOpr_Delete_Komunikacja";
+            _Trigger._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            // The existence check covers the whole batch. If any deleted id is already queued,
+            // none of the rows are queued. KMR rows are matched by the short prefix 'ZXP', not the
+            // full table name.
+            _Trigger._Text =
+@"
+CREATE TRIGGER AutoTrigger_ZXP_ZgzXOpr_Delete_Komunikacja 
+    ON ZXP_ZgzXOpr AFTER DELETE 
+AS
+BEGIN
+
+IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'ZXP_ZgzXOpr' and URE_TabelaID = ZXP_ID)
+    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
+        URE_TabelaNazwa, 
+        URE_TabelaID, 
+        URE_CzyWyslane)
+    SELECT 
+        'ZXP_ZgzXOpr', 
+        ZXP_ID, 
+        0 
+    FROM Deleted 
+
+    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
+    FROM KMR_KomunikacjaRekordy 
+    JOIN DELETED ON KMR_TabelaNazwa = 'ZXP' AND KMR_TabelaID = ZXP_ID
+
+END
+";
+            return _Trigger;
+        }
+    }
+}

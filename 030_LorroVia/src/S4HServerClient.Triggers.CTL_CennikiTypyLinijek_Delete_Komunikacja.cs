@@ -1,0 +1,45 @@
+using TortaDor;
+namespace LorroVia
+{
+    /// <summary>
+    /// Builds the AFTER DELETE trigger on CTL_CennikiTypyLinijek. It logs deletions to URE and also
+    /// clears KMR markers keyed by the short code 'CTL'.
+    /// </summary>
+    public class AutoTrigger_CTL_CennikiTypyLinijek_Delete_Komunikacja
+    {
+        public static DBStoredObject CreateStoredObject()
+        {
+            DBStoredObject oStoredProcedure = new TortaDor.DBStoredObject();
+            oStoredProcedure._Name = @"AutoTrigger_CTL_CennikiTypyLinijek_Delete_Komunikacja";
+            oStoredProcedure._Typ = TortaDor.DBStoredObjectTypes.StoredProcedure;
+            // The NOT EXISTS test covers the whole batch. If any deleted ID is already logged,
+            // none of the batch's IDs are logged. Without BEGIN/END, the IF governs only the
+            // INSERT, so the KMR delete always runs.
+            oStoredProcedure._Text = 
+@"
+CREATE TRIGGER AutoTrigger_CTL_CennikiTypyLinijek_Delete_Komunikacja 
+    ON CTL_CennikiTypyLinijek AFTER DELETE 
+AS
+BEGIN
+
+IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'CTL_CennikiTypyLinijek' and URE_TabelaID = CTL_ID)
+    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
+        URE_TabelaNazwa, 
+        URE_TabelaID, 
+        URE_CzyWyslane)
+    SELECT 
+        'CTL_CennikiTypyLinijek', 
+        CTL_ID, 
+        0 
+    FROM Deleted 
+
+    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
+    FROM KMR_KomunikacjaRekordy 
+    JOIN DELETED ON KMR_TabelaNazwa = 'CTL' AND KMR_TabelaID = CTL_ID
+
+END
+";
+            return oStoredProcedure;
+        }
+    }
+}

@@ -1,0 +1,36 @@
+using TortaDor;
+namespace LorroVia
+{
+    /// <summary>
+    /// Builds the AFTER DELETE trigger on DMC_DokumentyMagazynoweCenyUstalone. It logs each deleted
+    /// DMC_ID in URE_UsunieteRekordy with URE_CzyWyslane = 0.
+    /// </summary>
+    public class AutoTrigger_DMC_DokumentyMagazynoweCenyUstalone_Delete_Komunikacja
+    {
+        public static DBStoredObject CreateStoredObject()
+        {
+            DBStoredObject oStoredProcedure = new TortaDor.DBStoredObject();
+            oStoredProcedure._Name = @"AutoTrigger_DMC_DokumentyMagazynoweCenyUstalone_Delete_Komunikacja";
+            oStoredProcedure._Typ = TortaDor.DBStoredObjectTypes.StoredProcedure;
+            // Writes one URE row per deleted row with no deduplication.
+            oStoredProcedure._Text = @"CREATE TRIGGER AutoTrigger_DMC_DokumentyMagazynoweCenyUstalone_Delete_Komunikacja 
+    ON DMC_DokumentyMagazynoweCenyUstalone AFTER DELETE 
+AS
+BEGIN
+
+    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
+        URE_TabelaNazwa, 
+        URE_TabelaID, 
+        URE_CzyWyslane)
+    SELECT 
+        'DMC_DokumentyMagazynoweCenyUstalone', 
+        DMC_ID, 
+        0 
+    FROM Deleted 
+
+END
+";
+            return oStoredProcedure;
+        }
+    }
+}

@@ -1,0 +1,73 @@
+namespace LorroVia
+{
+    using TortaDor;
+
+    /// <summary>
+    /// Builds an INSTEAD OF INSERT trigger that assigns an ID through spPodajIDDlaTabeli when
+    /// DSC_ID is null or not positive, and otherwise keeps the given ID. Rows are copied one at a
+    /// time, matched on ISNULL(DSC_ID,0), so duplicate incoming IDs would be copied more than once.
+    /// It applies no validation.
+    /// </summary>
+    public class Trigger_DSC_DokumentySprzedazyCechy_InsertNietypowy
+    {
+        // Metoda zwraca obiekt zawierajacy nazwe oraz tekst triggera/procedury skladowanej.
+        public static TortaDor.DBStoredObject CreateStoredObject()
+        {
+            DBStoredObject loRetv = new DBStoredObject();
+            loRetv._Name ="Trigger_DSC_DokumentySprzedazyCechy_InsertNietypowy";
+            loRetv._Typ=DBStoredObjectTypes.Trigger;
+            loRetv._Text = @"
+CREATE TRIGGER [dbo].[Trigger_DSC_DokumentySprzedazyCechy_InsertNietypowy]
+ON [dbo].[DSC_DokumentySprzedazyCechy]
+INSTEAD OF INSERT
+AS
+BEGIN
+SET NOCOUNT ON
+
+
+DECLARE @id BIGINT, @ustalony_id BIGINT 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT DSC_ID FROM INSERTED 
+OPEN Dodane
+
+WHILE 1=1
+BEGIN
+    FETCH NEXT FROM Dodane INTO @id
+    IF @@FETCH_STATUS <> 0
+        BREAK
+
+    SET @ustalony_id = NULL
+    IF ISNULL(@id,0) <= 0
+    BEGIN
+        EXEC spPodajIDDlaTabeli 'DSC_DokumentySprzedazyCechy', @ustalony_id OUTPUT 
+    END
+    ELSE
+    BEGIN
+        SET @ustalony_id = @id
+    END
+
+    INSERT INTO DSC_DokumentySprzedazyCechy (
+       DSC_ID, 
+       DSC_DSLID, 
+       DSC_CechaP, 
+       DSC_CechaR, 
+       DSC_CechaK, 
+       DSC_CzyWyslane ) 
+    SELECT
+       @ustalony_id, 
+       DSC_DSLID, 
+       DSC_CechaP, 
+       DSC_CechaR, 
+       DSC_CechaK, 
+       DSC_CzyWyslane 
+    FROM INSERTED 
+    WHERE ISNULL(DSC_ID, 0) = ISNULL(@id, 0)
+END
+CLOSE Dodane
+DEALLOCATE Dodane
+
+END
+";
+            return loRetv;
+        }
+    }
+}

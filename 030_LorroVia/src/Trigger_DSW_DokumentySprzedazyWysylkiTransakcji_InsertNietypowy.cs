@@ -1,0 +1,82 @@
+namespace LorroVia
+{
+    /// <summary>
+    /// Builds the INSTEAD OF INSERT trigger that assigns IDs to DSW rows.
+    /// </summary>
+    public class Trigger_DSW_DokumentySprzedazyWysylkiTransakcji_InsertNietypowy
+    {
+        public static TortaDor.DBStoredObject CreateStoredObject()
+        {
+            TortaDor.DBStoredObject a = new TortaDor.DBStoredObject();
+            a._Name = "Trigger_DSW_DokumentySprzedazyWysylkiTransakcji_InsertNietypowy";
+            a._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            // A cursor walks the incoming rows one by one. A DSW_ID that is NULL or not positive
+            // gets a new ID from spPodajIDDlaTabeli; any other ID is kept. The row is copied by
+            // matching on its original ID, so several rows sharing the same non-positive ID are
+            // each copied once per matching cursor pass, all under one new ID.
+            a._Text = @"CREATE TRIGGER [dbo].[Trigger_DSW_DokumentySprzedazyWysylkiTransakcji_InsertNietypowy]
+ON [dbo].[DSW_DokumentySprzedazyWysylkiTransakcji]
+INSTEAD OF INSERT
+AS
+BEGIN
+SET NOCOUNT ON
+
+DECLARE @Komunikat varchar(250)
+SET @Komunikat = ''
+DECLARE @id BIGINT, @ustalony_id BIGINT 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT DSW_ID FROM INSERTED 
+OPEN Dodane
+WHILE 1=1
+BEGIN
+	FETCH NEXT FROM Dodane INTO @id
+	IF @@FETCH_STATUS <> 0
+		BREAK
+    SET @ustalony_id = NULL
+	IF ISNULL(@id,0) <= 0
+	BEGIN
+        EXEC spPodajIDDlaTabeli 'DSW_DokumentySprzedazyWysylkiTransakcji', @ustalony_id OUTPUT 
+	END
+	ELSE
+	BEGIN
+		SET @ustalony_id = @id
+	END
+	INSERT INTO DSW_DokumentySprzedazyWysylkiTransakcji (
+	DSW_ID, 
+	DSW_DSLID, 
+	DSW_PunktyBazowe, 
+	DSW_PunktyDodatkowe, 
+	DSW_KodPromocyjny, 
+	DSW_PunktyDodatkoweNaglowek, 
+    DSW_KodPromocyjnyNaglowek, 
+	DSW_DataWysylki, 
+	DSW_OPRID, 
+	DSW_NrPliku, 
+	DSW_TrybPunktowBasic,
+	DSW_NumerTransakcji,
+	DSW_CzyWyslane ) 
+	SELECT
+	@ustalony_id, 
+	DSW_DSLID, 
+	DSW_PunktyBazowe, 
+	DSW_PunktyDodatkowe, 
+	DSW_KodPromocyjny, 
+	DSW_PunktyDodatkoweNaglowek, 
+	DSW_KodPromocyjnyNaglowek, 
+	DSW_DataWysylki, 
+	DSW_OPRID, 
+	DSW_NrPliku, 
+	DSW_TrybPunktowBasic,
+	DSW_NumerTransakcji,
+	DSW_CzyWyslane 
+	FROM INSERTED 
+	WHERE ISNULL(DSW_ID, 0) = ISNULL(@id, 0)
+end	
+CLOSE Dodane
+DEALLOCATE Dodane
+
+END
+";
+            return a;
+        }
+    }
+}

@@ -1,0 +1,54 @@
+namespace LorroVia
+{
+    using TortaDor;
+    /// <summary>
+    /// Builds the AFTER DELETE trigger that records deleted categories in
+    /// UDS_UsunieteDlaSystemowZewnetrznych with send state 0.
+    /// </summary>
+    public class Trigger_KAT_AfterDelete_API
+    {
+        public static DBStoredObject CreateStoredObject()
+        {
+			DBStoredObject tempVar = new DBStoredObject();
+			tempVar._Name = "Trigger_KAT_AfterDelete_API";
+			tempVar._Typ = DBStoredObjectTypes.DBTrigger;
+			// If any deleted ID is already logged, only the existing entries are reset and no new
+			// rows are added for the other IDs in the same batch. Deletes from the service
+			// applications are not logged.
+			tempVar._Text = @"CREATE TRIGGER [dbo].[Trigger_KAT_AfterDelete_API]
+ON dbo.KAT_Kategorie
+AFTER DELETE
+AS
+BEGIN
+    SET NOCOUNT ON
+   
+    DECLARE @AppName NVARCHAR(50) 
+    SET @AppName = APP_NAME() 
+
+    IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting') 
+    BEGIN 
+		if exists 
+		(select * from UDS_UsunieteDlaSystemowZewnetrznych with (nolock)
+		where  UDS_TabelaID in (select KAT_ID from Deleted) and UDS_TabelaNazwa = 'KAT_Kategorie')
+		begin
+			update UDS_UsunieteDlaSystemowZewnetrznych with (rowlock)
+				set UDS_StanWysylki = 0
+			where
+				UDS_TabelaID in (select KAT_ID from Deleted) and UDS_TabelaNazwa = 'KAT_Kategorie'
+		end
+		else
+		begin
+			Insert  UDS_UsunieteDlaSystemowZewnetrznych with (rowlock)
+				(UDS_TabelaID, UDS_TabelaNazwa, UDS_StanWysylki)
+			select  
+				KAT_ID, 'KAT_Kategorie',0 FROM Deleted 
+		end
+    END
+    
+
+END
+";
+			return tempVar;
+        }
+    }
+}

@@ -1,0 +1,42 @@
+using TortaDor;
+
+namespace LorroVia
+{
+    /// <summary>
+    /// Marks the linked contractor for sending after KXB_KonXBra changes, except for service
+    /// callers. TOP 1 without ORDER BY means a multi-row statement flags only one arbitrary
+    /// contractor. The KON_CzyWysylac = 0 filter avoids rewriting rows that are already flagged.
+    /// </summary>
+    public class Trigger_KXB_KonXBra_AfterUI
+    {
+        public static DBStoredObject CreateStoredObject()
+        {
+            DBStoredObject ObDST = new DBStoredObject();
+
+            ObDST._Name = "Trigger_KXB_KonXBra_AfterUI";
+            ObDST._Typ = DBStoredObjectTypes.Trigger;
+            ObDST._Text = @"-- =============================================
+-- Author:		<Author,,Name>
+-- Create date: <Create Date,,>
+-- Description:	<Description,,>
+-- =============================================
+CREATE TRIGGER [dbo].[Trigger_KXB_KonXBra_AfterUI] 
+   ON  [dbo].[KXB_KonXBra]
+   AFTER UPDATE, INSERT
+AS 
+BEGIN
+	SET NOCOUNT ON
+	DECLARE @AppName NVARCHAR(50) 
+	SET @AppName = APP_NAME() 
+	IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting') 
+	BEGIN 
+		UPDATE KON_Kontrahenci WITH (ROWLOCK) SET KON_CzyWysylac = 1
+		WHERE KON_ID IN (SELECT TOP 1 KXB_KONID FROM INSERTED) 
+		AND KON_CzyWysylac = 0
+	END
+END
+";
+            return ObDST;
+        }
+    }
+}

@@ -1,0 +1,42 @@
+namespace LorroVia
+{
+    using TortaDor;
+
+    /// <summary>
+    /// Builds an AFTER INSERT/UPDATE trigger that marks the referenced contractor for sending. Only
+    /// one row of INSERTED is looked at (TOP 1), so a multi-row statement flags a single
+    /// contractor. A null WAR_KONID maps to 0.
+    /// </summary>
+    public class Trigger_WAR_WartosciRaportuManagerskiego_AfterUI
+    {
+        // Metoda zwraca obiekt zawierajacy nazwe oraz tekst triggera/procedury skladowanej.
+        public static TortaDor.DBStoredObject CreateStoredObject()
+        {
+            DBStoredObject loRetv = new DBStoredObject();
+            loRetv._Name ="Trigger_WAR_WartosciRaportuManagerskiego_AfterUI";
+            loRetv._Typ=DBStoredObjectTypes.Trigger;
+            loRetv._Text = @"-- =============================================
+-- Author:		<Author,,Name>
+-- Create date: <Create Date,,>
+-- Description:	<Description,,>
+-- =============================================
+create TRIGGER [dbo].[Trigger_WAR_WartosciRaportuManagerskiego_AfterUI] 
+   ON  [dbo].[WAR_WartosciRaportuManagerskiego]
+   AFTER UPDATE, INSERT
+AS 
+BEGIN
+	SET NOCOUNT ON
+	DECLARE @AppName NVARCHAR(50) 
+	SET @AppName = APP_NAME() 
+	IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting') 
+	BEGIN 
+		UPDATE KON_Kontrahenci WITH (ROWLOCK) SET KON_CzyWysylac = 1
+		WHERE KON_ID IN (SELECT TOP 1 isnull(WAR_KONID,0) FROM INSERTED) 
+		AND KON_CzyWysylac = 0
+	END
+END
+";
+            return loRetv;
+        }
+    }
+}

@@ -1,0 +1,60 @@
+using System.Data.SqlClient;
+using Microsoft.SqlServer.Server;
+using TortaDor;
+using TortaDor.Functions.BusinessObjects.ZGM;
+
+namespace LorroVia 
+{
+    /// <summary>
+    /// Records deleted ZGM rows in UDS_UsunieteDlaSystemowZewnetrznych for external systems.
+    /// Deletes from the service and remoting applications are not recorded.
+    /// </summary>
+    public class Trigger_ZGM_AfterDelete_API
+    {
+        /// <summary>
+        /// If any deleted ID already has a UDS row, only the existing rows are reset to send state
+        /// 0. Deleted IDs with no UDS row then get no row at all.
+        /// </summary>
+        public static DBStoredObject CreateStoredObject()
+        {
+            DBStoredObject StoredObject = new DBStoredObject();
+			StoredObject._Name = "Trigger_ZGM_AfterDelete_API";
+			StoredObject._Typ = DBStoredObjectTypes.TRIGGER;
+			StoredObject._Text = @"CREATE TRIGGER [dbo].[Trigger_ZGM_AfterDelete_API]
+ON [dbo].[ZGM_ZestawyGrupyModyfikacji]
+AFTER DELETE
+AS
+BEGIN
+    SET NOCOUNT ON
+   
+    DECLARE @AppName NVARCHAR(50) 
+    SET @AppName = APP_NAME() 
+
+    IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting') 
+    BEGIN 
+		if exists 
+		(select * from UDS_UsunieteDlaSystemowZewnetrznych with (nolock)
+		where  UDS_TabelaID in (select ZGM_ID from Deleted) and UDS_TabelaNazwa = 'ZGM_ZestawyGrupyModyfikacji')
+		begin
+			update UDS_UsunieteDlaSystemowZewnetrznych with (rowlock)
+				set UDS_StanWysylki = 0
+			where
+				UDS_TabelaID in (select ZGM_ID from Deleted) and UDS_TabelaNazwa = 'ZGM_ZestawyGrupyModyfikacji'
+		end
+		else
+		begin
+			Insert  UDS_UsunieteDlaSystemowZewnetrznych with (rowlock)
+				(UDS_TabelaID, UDS_TabelaNazwa, UDS_StanWysylki)
+			select  
+				ZGM_ID, 'ZGM_ZestawyGrupyModyfikacji',0 FROM Deleted 
+		end
+    END
+    
+
+END
+";
+			
+			return StoredObject;
+        }
+    }
+};

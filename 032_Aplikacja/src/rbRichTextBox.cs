@@ -1,0 +1,25 @@
+using System.Windows.Forms;
+using System.Drawing;
+using System.Net.Mail;
+using DevExpress.XtraEditors;
+
+namespace Aplikacja
+{
+    [ToolboxBitmap(typeof(RichTextBox))]
+    public class rbRichTextBox : MemoEdit
+    {
+        public rbRichTextBox()
+            : base()
+        {
+        }
+
+        public void Podlacz(object Obiekt, string NazwaPola)
+        {
+            this.DataBindings.Clear();
+
+            this.DataBindings.Add(new Binding("Text", Obiekt, NazwaPola));
+        }
+
+
+    }
+}
