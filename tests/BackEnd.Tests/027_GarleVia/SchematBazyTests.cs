@@ -1,0 +1,166 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using GarleVia;
+using TortaDor;
+using Xunit;
+
+namespace BackEnd.Tests
+{
+    public class SchematBazyTests
+    {
+        // Job 2: the schema model loads and gives the T-SQL that create/update run.
+        [Fact]
+        public void ModelBazyLadujeTabeleWidokiTriggeryISkrypty()
+        {
+            SortedList<string, DBTable> tabele = DBCreator.LoadTables();
+            SortedList<string, DBView> widoki = DBCreator.LoadViews();
+            SortedList<string, DBStoredObject> obiekty = DBCreator.LoadStoredObjects();
+
+            Assert.Equal(618, tabele.Count);
+            Assert.Equal(86, widoki.Count);
+            Assert.Equal(1576, obiekty.Count);
+            Assert.All(obiekty, o =>
+            {
+                Assert.Equal(o.Key, o.Value._Name);
+                Assert.Equal(DBStoredObjectTypes.TR, o.Value._Typ);
+                Assert.Contains("CREATE TRIGGER", o.Value.GetCreateSQL(), StringComparison.OrdinalIgnoreCase);
+            });
+
+            DBTable adr = tabele["ADR"];
+            string sql = adr.GetSQLCreateTable();
+            Assert.Contains("CREATE TABLE [dbo].[ADR_Adresy]", sql);
+            foreach (DBColumn kolumna in adr.GetColumnsList().Values)
+                Assert.Contains("[" + kolumna._name + "]", sql);
+            Assert.Contains(adr.GetSQLCreateObjects().Values, s => s.Contains("PRIMARY KEY"));
+            Assert.NotEmpty(tabele["DSL"].GetSQLCreateFKs());
+
+            string widok = widoki["VPSL_Zamowienia"].GetSQLCreateView();
+            Assert.Contains("PSL_CzyStorno", widok);
+            Assert.Contains("DSL_KolejnoscPodawania", widok);
+        }
+
+        // Job 3 (engine side): no server answers, so CreateDatabase logs the failure and returns false.
+        [Fact]
+        public void CreateDatabaseBezSerweraZwracaFalseIZapisujeBlad()
+        {
+            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+
+            List<string> log = new List<string>();
+            Log.OnInfo zbierz = (s, e) => { lock (log) log.Add(Convert.ToString(s)); };
+            Log.Get().eventOnInfo += zbierz;
+            try
+            {
+                bool wynik = DBCreator.CreateDatabase("127.0.0.1," + port, "u", "p", "TestDb", "sa", "x", System.IO.Path.GetTempPath());
+                Assert.False(wynik);
+            }
+            finally
+            {
+                Log.Get().eventOnInfo -= zbierz;
+            }
+            lock (log)
+                Assert.Contains(log, s => s.Contains("Database creation failed"));
+        }
+
+        [Theory]
+        [InlineData(DBTypes.INT, "int")]
+        [InlineData(DBTypes.DECIMAL_19_6_, "decimal(19,6)")]
+        [InlineData(DBTypes.DECIMAL_9_0_, "decimal(9)")]
+        [InlineData(DBTypes.NVARCHAR_MAX_, "nvarchar(max)")]
+        [InlineData(DBTypes.VARBINARY, "varbinary(max)")]
+        public void TypKolumnySQL(DBTypes typ, string oczekiwany)
+        {
+            Assert.Equal(oczekiwany, DBTypeHelper.GetSQLColumnType(typ));
+        }
+
+        [Theory]
+        [InlineData("decimal", 19, 6, DBTypes.DECIMAL_19_6_)]
+        [InlineData("BIGINT", 0, 0, DBTypes.BIGINT)]
+        public void TypZOpisuBazy(string nazwa, int precyzja, int skala, DBTypes oczekiwany)
+        {
+            Assert.Equal(oczekiwany, DBTypeHelper.GetDBTypeByNameAndParameters("X_Kol", nazwa, precyzja, skala, true));
+        }
+
+        [Theory]
+        [InlineData("H", DBColumnPrefixes.HIDE)]
+        [InlineData("r", DBColumnPrefixes.READ_ONLY)]
+        [InlineData("-", DBColumnPrefixes.NEGATIVE_VALUE)]
+        [InlineData("P", DBColumnPrefixes.PASSWORD)]
+        [InlineData("T", DBColumnPrefixes.TIME)]
+        public void PrzedrostekKolumnyISymbol(string symbol, DBColumnPrefixes przedrostek)
+        {
+            Assert.Equal(przedrostek, DBColumnPrefixesHelper.GetDBColumnPrefixesBySymbol(symbol));
+            Assert.Equal(symbol.ToUpper(), DBColumnPrefixesHelper.GetDBSymbolByColumnPrefix(przedrostek));
+        }
+
+        [Fact]
+        public void NieznanySymbolPrzedrostkaRzucaWyjatek()
+        {
+            Assert.Throws<Exception>(() => DBColumnPrefixesHelper.GetDBColumnPrefixesBySymbol("Q"));
+        }
+
+        [Fact]
+        public void AddFieldKluczIIncludedOrazSkryptyIndeksuFKICheck()
+        {
+            DBTable t = new DBTable();
+            t._Name = "XYZ_Test";
+            DBColumn c = new DBColumn();
+            c._name = "XYZ_ID";
+            c._type = DBTypes.INT;
+            t.AddColumn(c);
+
+            DBIndex pk = new DBIndex();
+            pk._name = "PK_XYZ_Test";
+            pk._is_primary_key = true;
+            pk._is_clustered = true;
+            pk.AddField(1, "XYZ_ID");
+            t.AddIndex(pk);
+
+            DBIndex ix = new DBIndex();
+            ix._name = "IX_XYZ_Data";
+            ix.AddField(DBIndexColumnType.ASC, "XYZ_Data", false, false);
+            ix.AddField(DBIndexColumnType.ASC, "XYZ_Nr", false, false);
+            ix.AddField(DBIndexColumnType.INCLUDED, "XYZ_ID", false, false);
+            t.AddIndex(ix);
+            Assert.Equal(new[] { "XYZ_Data", "XYZ_Nr", "XYZ_ID" }, ix.GetIndexFields().Values.Select(f => f._column));
+            Assert.Equal(new[] { false, false, true }, ix.GetIndexFields().Values.Select(f => f._is_included_column));
+
+            DBIndex ix2 = new DBIndex();
+            ix2._name = "IX_XYZ_Nr";
+            ix2.AddField("XYZ_Nr");
+            ix2.AddField("XYZ_Data");
+            Assert.Equal(new[] { 1, 2 }, ix2.GetIndexFields().Keys);
+
+            DBCheckConstraint ck = new DBCheckConstraint();
+            ck._name = "CK_XYZ_Nr";
+            ck._text = "([XYZ_Nr]>(0))";
+            t.AddCheckConstraint(ck);
+
+            DBForeignKey fk = new DBForeignKey();
+            fk._name = "FK_XYZ_ABC";
+            fk._parent_column = "XYZ_ABCID";
+            fk._referenced_object = "ABC_Test";
+            fk._referenced_column = "ABC_ID";
+            fk._delete_referential_action = DBFKActions.CASCADE;
+            t.AddForeignKey(fk);
+
+            Dictionary<string, string> obiekty = t.GetSQLCreateObjects();
+            Assert.Contains("ADD CONSTRAINT [PK_XYZ_Test] PRIMARY KEY CLUSTERED", obiekty["XYZ_Test.PK_XYZ_Test"]);
+            string sqlIx = obiekty["XYZ_Test.IX_XYZ_Data"];
+            Assert.Contains("XYZ_Data ASC", sqlIx);
+            Assert.Contains("XYZ_Nr ASC", sqlIx);
+            Assert.Matches(@"INCLUDE \(\s*XYZ_ID\)", sqlIx);
+            Assert.Contains("CHECK ([XYZ_Nr]>(0))", obiekty["XYZ_Test.CK_XYZ_Nr"]);
+
+            string sqlFk = t.GetSQLCreateFKs().Values.Single();
+            Assert.Contains("FOREIGN KEY (XYZ_ABCID)", sqlFk);
+            Assert.Contains("REFERENCES [dbo].[ABC_Test] (ABC_ID)", sqlFk);
+            Assert.Contains("ON DELETE CASCADE", sqlFk);
+        }
+    }
+}
