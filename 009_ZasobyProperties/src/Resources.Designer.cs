@@ -1,6 +1,13 @@
 namespace Zasoby.Properties {
     public partial class Resources {
 
+        public static System.Drawing.Bitmap door_32 {
+            get {
+                object obj = ResourceManager.GetObject("door_32", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
         public static System.Drawing.Bitmap e_card_ok_32 {
             get {
                 object obj = ResourceManager.GetObject("e_card_ok_32", resourceCulture);

@@ -142,19 +142,15 @@ namespace Zestawienia.DataSety {
             
             private global::System.Data.DataColumn columnPTM_PTMIDWyslane;
             
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "15.0.0.0")]
             public event DML_DokumentyMagazynoweLinijkiRowChangeEventHandler DML_DokumentyMagazynoweLinijkiRowChanging;
             
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "15.0.0.0")]
             public event DML_DokumentyMagazynoweLinijkiRowChangeEventHandler DML_DokumentyMagazynoweLinijkiRowChanged;
             
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "15.0.0.0")]
             public event DML_DokumentyMagazynoweLinijkiRowChangeEventHandler DML_DokumentyMagazynoweLinijkiRowDeleting;
             
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "15.0.0.0")]
             public event DML_DokumentyMagazynoweLinijkiRowChangeEventHandler DML_DokumentyMagazynoweLinijkiRowDeleted;
 

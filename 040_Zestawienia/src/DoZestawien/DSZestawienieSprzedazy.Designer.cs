@@ -316,8 +316,8 @@ namespace Zestawienia.DoZestawien {
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
-                if ((this.ZestawienieSprzedazyPelneRowDeleted != null)) {
-                    this.ZestawienieSprzedazyPelneRowDeleted(this, new ZestawienieSprzedazyPelneRowChangeEvent(((ZestawienieSprzedazyPelneRow)(e.Row)), e.Action));
+                if ((this.mn != null)) {
+                    this.mn(this, new ZestawienieSprzedazyPelneRowChangeEvent(((ZestawienieSprzedazyPelneRow)(e.Row)), e.Action));
                 }
             }
             
