@@ -51,6 +51,7 @@ namespace GarleVia
         /// </summary>
         HTML
     }
+#if false // A second DBColumnPrefixesHelper, left out of the build: DBColumnPrefixesHelper.cs is built (it also maps a prefix back to its symbol, which DBCreator calls).
     /// <summary>
     /// Maps the one-letter symbol from column descriptions to a prefix. The symbol is the first
     /// letter of the enum name, and the checks run in enum order.
@@ -91,4 +92,5 @@ namespace GarleVia
 
         }
     }
+#endif
 }

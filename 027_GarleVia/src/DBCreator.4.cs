@@ -138,13 +138,13 @@ namespace GarleVia
             string p_strScript = string.Empty;
             // Each script checks that the object exists first, so running it twice, or for an
             // object that is already gone, does not raise an error.
-            if (typ == DBStoredObjectTypes.SP)
+            if (typ == DBStoredObjectTypes.P)
             {
                 p_strScript = string.Format(@"
 IF  EXISTS (SELECT * FROM sys.objects WHERE object_id = OBJECT_ID(N'[dbo].[{0}]') AND type in (N'P', N'PC'))
 DROP PROCEDURE [dbo].[{0}]", p_strName);
             }
-            else if (typ == DBStoredObjectTypes.Function || typ == DBStoredObjectTypes.TableValueFunctionInline || typ == DBStoredObjectTypes.TableValueFunction)
+            else if (typ == DBStoredObjectTypes.FN || typ == DBStoredObjectTypes.IF || typ == DBStoredObjectTypes.TF)
             {
                 // The type list covers scalar (FN), inline table (IF), multi-statement table (TF)
                 // and CLR (FS, FT) functions, so a drop works whatever kind of function it is.
@@ -152,7 +152,7 @@ DROP PROCEDURE [dbo].[{0}]", p_strName);
 IF  EXISTS (SELECT * FROM sys.objects WHERE object_id = OBJECT_ID(N'[dbo].[{0}]') AND type in (N'FN', N'IF', N'TF', N'FS', N'FT'))
 DROP FUNCTION [dbo].[{0}]", p_strName);
             }
-            else if (typ == DBStoredObjectTypes.Trigger)
+            else if (typ == DBStoredObjectTypes.TR)
             {
                 p_strScript = string.Format(@"
 IF  EXISTS (SELECT * FROM sys.triggers WHERE object_id = OBJECT_ID(N'[dbo].[{0}]'))

@@ -101,6 +101,37 @@ namespace GarleVia
         }
 
         /// <summary>
+        /// metoda dodaje pole klucza indeksu (rosnąco) o podanym numerze
+        /// </summary>
+        /// <param name="p_iKeyNo"></param>
+        /// <param name="p_strColumn"></param>
+        public void AddField(int p_iKeyNo, string p_strColumn)
+        {
+            AddField(p_iKeyNo, p_strColumn, false, false);
+        }
+
+        /// <summary>
+        /// metoda dodaje pole klucza indeksu (rosnąco) na kolejnej pozycji
+        /// </summary>
+        /// <param name="p_strColumn"></param>
+        public void AddField(string p_strColumn)
+        {
+            AddField(p_strColumn, false, false);
+        }
+
+        /// <summary>
+        /// metoda dodaje pole indeksu na kolejnej pozycji - rodzaj kolumny mówi, czy to pole klucza, czy Included Column
+        /// </summary>
+        /// <param name="p_typ"></param>
+        /// <param name="p_strColumn"></param>
+        /// <param name="p_bIsDescending"></param>
+        /// <param name="p_bIsIncludedColumn"></param>
+        public void AddField(DBIndexColumnType p_typ, string p_strColumn, bool p_bIsDescending, bool p_bIsIncludedColumn)
+        {
+            AddField(p_strColumn, p_bIsDescending, p_bIsIncludedColumn || p_typ == DBIndexColumnType.INCLUDED);
+        }
+
+        /// <summary>
         /// metoda zwraca listę indeksów
         /// </summary>
         /// <returns></returns>
@@ -197,5 +228,14 @@ namespace GarleVia
             return true;
         }
 
+    }
+
+    /// <summary>
+    /// rodzaj pola indeksu: kolumna klucza (rosnąco) lub Included Column
+    /// </summary>
+    public enum DBIndexColumnType
+    {
+        ASC = 1,
+        INCLUDED = 2
     }
 }

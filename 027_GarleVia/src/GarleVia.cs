@@ -1,8 +1,6 @@
 using System.Windows.Forms;
 
 using TortaDor;
-using GarleViaFunctions;
-using GarleViaProcedures;
 using LorroVia;
 
 namespace GarleVia

@@ -4,9 +4,7 @@
 *	S4Hdb.
 ********************************************************************
 */
-using S4HdbFunctions;
 using LorroVia;
-using S4HdbProcedures;
 using TortaDor;
 namespace GarleVia
 {

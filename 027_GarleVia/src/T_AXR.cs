@@ -1,4 +1,3 @@
-using VelroFen.HotelSoft.MenadzerBazyDanych.DBStructures;
 
 namespace GarleVia
 {

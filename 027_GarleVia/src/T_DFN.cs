@@ -1,7 +1,5 @@
 using System.Windows.Forms;
-using VelroFen.HotelSoft.MenadzerSlownikow;
 using ADONET = System.Data.SqlClient;
-using VelroFen.HotelSoft.MenadzerBazyDanych.DBStructures;
 
 namespace GarleVia {
     /// <summary>

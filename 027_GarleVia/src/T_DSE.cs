@@ -1,7 +1,6 @@
 namespace GarleVia
 {
 	using TortaDor;
-	using S4HdbFunctions;
 	using System.Data.SqlClient;
 	using System.Data.SqlTypes;
 	using System.Windows.Forms;

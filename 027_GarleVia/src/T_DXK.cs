@@ -2,8 +2,6 @@ using System.Windows.Forms;
 using System.Data.SqlClient;
 
 using TortaDor;
-using GarleViaFunctions;
-using GarleViaProcedures;
 using LorroVia;
 
 namespace GarleVia

@@ -2,11 +2,6 @@ using TortaDor;
 using System.Resources;
 using System.Windows;
 using System.Windows.Forms;
-using S4WinFormsData;
-using S4WinFormsData.Grids;
-using S4WinFormsData.Dialogs;
-using S4DbLang;
-using S4HdbDocument;
 
 namespace GarleVia
 {

@@ -1,5 +1,3 @@
-using NOnion;
-using NOnion.Windows;
 
 namespace GarleVia
 {

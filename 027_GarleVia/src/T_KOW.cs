@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 
-using Symebex.Common;
 
 namespace GarleVia
 {

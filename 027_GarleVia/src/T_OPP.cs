@@ -1,6 +1,3 @@
-using ZALTELIO;
-using ZALTELIO.Funkcje;
-using ZALTELIO.Procedury;
 
 namespace GarleVia
 {

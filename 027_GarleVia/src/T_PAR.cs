@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using S4Objects.DBObjects;
 
 namespace GarleVia
 {

@@ -1,4 +1,3 @@
-using TortaDor.Managers;
 
 namespace GarleVia
 {

@@ -17,7 +17,7 @@ namespace GarleVia
         {
             // Unlike the other tables here, this one defines check constraints. Their text is SQL
             // Server syntax and is passed on as it stands.
-            TortaDor.DBTable ret = new DBTable();
+            GarleVia.DBTable ret = new DBTable();
             ret._Name = "REN_RecepturyNaglowki";
             // kolumny
             {//#[0]: Identyfikator receptury.

@@ -15,7 +15,7 @@ namespace GarleVia
         //tabela RPH_RodzajePlatnikowHotel
         public static DBTable CreateTable()
         {
-            TortaDor.DBTable ret = new DBTable();
+            GarleVia.DBTable ret = new DBTable();
             ret._Name = "RPH_RodzajePlatnikowHotel";
             // kolumny
             {//#[0]: Identyfikator rodzaju płatnika w hotelu

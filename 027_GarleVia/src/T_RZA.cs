@@ -16,7 +16,7 @@ namespace GarleVia
         //tabela RZA_RezerwacjeAwarie
         public static DBTable CreateTable()
         {
-            TortaDor.DBTable ret = new DBTable();
+            GarleVia.DBTable ret = new DBTable();
             ret._Name = "RZA_RezerwacjeAwarie";
             // kolumny
             {//#[0]: Identyfikator wpisu

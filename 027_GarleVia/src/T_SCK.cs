@@ -19,7 +19,7 @@ namespace GarleVia
         {
             // The order of AddColumn calls decides the column order in the definition. Keep the
             // order the same when the table is regenerated.
-            TortaDor.DBTable ret = new DBTable();
+            GarleVia.DBTable ret = new DBTable();
             ret._Name = "SCK_SchematyDekretacjiKontaKsiegowe";
             // kolumny
             {//#[0]: Identyfikator wiersza schemat dekretacji kont księgowych

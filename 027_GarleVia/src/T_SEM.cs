@@ -18,7 +18,7 @@ namespace GarleVia
         {
             // The DBTable built here is a description only. This method never touches a database,
             // so every call returns a new, independent definition.
-            TortaDor.DBTable ret = new DBTable();
+            GarleVia.DBTable ret = new DBTable();
             ret._Name = "SEM_Semafor";
             // kolumny
             {//#[0]: 

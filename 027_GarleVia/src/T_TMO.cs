@@ -2,9 +2,9 @@ namespace GarleVia
 {
     public class T_TMO
     {
-        public static TortaDor.DBTable CreateTable()
+        public static GarleVia.DBTable CreateTable()
         {
-            TortaDor.DBTable db = new TortaDor.DBTable();
+            GarleVia.DBTable db = new GarleVia.DBTable();
             //
             // TABLE
             //
@@ -12,12 +12,12 @@ namespace GarleVia
             //
             // COLUMNS
             //
-            TortaDor.DBColumn col = new TortaDor.DBColumn();
+            GarleVia.DBColumn col = new GarleVia.DBColumn();
 
             // BIGINT key without identity here; the caller provides it.
-            col = new TortaDor.DBColumn();
+            col = new GarleVia.DBColumn();
             col._name = "TMO_ID";
-            col._type = TortaDor.DBTypes.BIGINT;
+            col._type = GarleVia.DBTypes.BIGINT;
             col._is_nullable = false;
             col._friendly_name = "ID";
             col._description = "Identyfikator transakcji";
@@ -25,9 +25,9 @@ namespace GarleVia
 
             // getdate() records the server's local time when the row is inserted, not the client's
             // time.
-            col = new TortaDor.DBColumn();
+            col = new GarleVia.DBColumn();
             col._name = "TMO_DataCzasPowstania";
-            col._type = TortaDor.DBTypes.DATETIME;
+            col._type = GarleVia.DBTypes.DATETIME;
             col._is_nullable = false;
             col._default_value = "(getdate())";
             col._friendly_name = "Czas utworzenie";
@@ -36,104 +36,104 @@ namespace GarleVia
 
             // No foreign keys are declared on operator, stations, invoice, contractor or
             // reservation ids, so all of them are unvalidated and nullable.
-            col = new TortaDor.DBColumn();
+            col = new GarleVia.DBColumn();
             col._name = "TMO_OPRID";
-            col._type = TortaDor.DBTypes.INT;
+            col._type = GarleVia.DBTypes.INT;
             col._friendly_name = "Operator";
             col._description = "Operator, ktory zainicjował transakcje";
             db.AddColumn(col);
 
-            col = new TortaDor.DBColumn();
+            col = new GarleVia.DBColumn();
             col._name = "TMO_STAIDLokalne";
-            col._type = TortaDor.DBTypes.INT;
+            col._type = GarleVia.DBTypes.INT;
             col._friendly_name = "Statnowisko";
             col._description = "Stanowisko lokalne, z którego operator zainicjował transakcje";
             db.AddColumn(col);
 
-            col = new TortaDor.DBColumn();
+            col = new GarleVia.DBColumn();
             col._name = "TMO_STAIDZdalne";
-            col._type = TortaDor.DBTypes.INT;
+            col._type = GarleVia.DBTypes.INT;
             col._friendly_name = "Obiekt";
             col._description = "Stanowisko zdalne, na bazie którego w została zainicjowana transakcja";
             db.AddColumn(col);
 
-            col = new TortaDor.DBColumn();
+            col = new GarleVia.DBColumn();
             col._name = "TMO_FVNID";
-            col._type = TortaDor.DBTypes.BIGINT;
+            col._type = GarleVia.DBTypes.BIGINT;
             col._friendly_name = "Faktura";
             col._description = "Faktura zaliczkowa do transakcji (rezerwacji)";
             db.AddColumn(col);
 
-            col = new TortaDor.DBColumn();
+            col = new GarleVia.DBColumn();
             col._name = "TMO_KONID";
-            col._type = TortaDor.DBTypes.INT;
+            col._type = GarleVia.DBTypes.INT;
             col._friendly_name = "Klient";
             col._description = "Kontrahent którego transkacja (rezerwacja) sotyczy";
             db.AddColumn(col);
 
-            col = new TortaDor.DBColumn();
+            col = new GarleVia.DBColumn();
             col._name = "TMO_RZNID";
-            col._type = TortaDor.DBTypes.BIGINT;
+            col._type = GarleVia.DBTypes.BIGINT;
             col._friendly_name = "Rezerwacja";
             col._description = "Identyfikator rezerwacji, z którą transakcja została związana";
             db.AddColumn(col);
 
             // Reservation number is kept next to its id, perhaps because the reservation may live
             // in another site's database, so an FK could not be declared.
-            col = new TortaDor.DBColumn();
+            col = new GarleVia.DBColumn();
             col._name = "TMO_RZNNr";
-            col._type = TortaDor.DBTypes.NVARCHAR_50_;
+            col._type = GarleVia.DBTypes.NVARCHAR_50_;
             col._friendly_name = "Numer rezerwacji";
             col._description = "Numer rezerwacji, która została związana z rezerwacją";
             db.AddColumn(col);
 
-            col = new TortaDor.DBColumn();
+            col = new GarleVia.DBColumn();
             col._name = "TMO_DataCzasOstatniejModyfikacji";
-            col._type = TortaDor.DBTypes.DATETIME;
+            col._type = GarleVia.DBTypes.DATETIME;
             col._friendly_name = "Modyfikowana";
             col._description = "Data i czas ostatniej modyfikacji transakcji";
             db.AddColumn(col);
 
-            col = new TortaDor.DBColumn();
+            col = new GarleVia.DBColumn();
             col._name = "TMO_Status";
-            col._type = TortaDor.DBTypes.NVARCHAR_50_;
+            col._type = GarleVia.DBTypes.NVARCHAR_50_;
             col._friendly_name = "Status";
             col._description = "Status transakcji (rezerwacji)";
             db.AddColumn(col);
 
             // The four sync flags default to 0; their meanings are not defined by this schema.
-            col = new TortaDor.DBColumn();
+            col = new GarleVia.DBColumn();
             col._name = "TMO_TokenDaj";
-            col._type = TortaDor.DBTypes.BIT;
+            col._type = GarleVia.DBTypes.BIT;
             col._is_nullable = false;
             col._default_value = "((0))";
             db.AddColumn(col);
 
-            col = new TortaDor.DBColumn();
+            col = new GarleVia.DBColumn();
             col._name = "TMO_TokenMa";
-            col._type = TortaDor.DBTypes.BIT;
+            col._type = GarleVia.DBTypes.BIT;
             col._is_nullable = false;
             col._default_value = "((0))";
             db.AddColumn(col);
 
-            col = new TortaDor.DBColumn();
+            col = new GarleVia.DBColumn();
             col._name = "TMO_LokalnyAktualny";
-            col._type = TortaDor.DBTypes.BIT;
+            col._type = GarleVia.DBTypes.BIT;
             col._is_nullable = false;
             col._default_value = "((0))";
             db.AddColumn(col);
 
-            col = new TortaDor.DBColumn();
+            col = new GarleVia.DBColumn();
             col._name = "TMO_ZdalnyAktualny";
-            col._type = TortaDor.DBTypes.BIT;
+            col._type = GarleVia.DBTypes.BIT;
             col._is_nullable = false;
             col._default_value = "((0))";
             db.AddColumn(col);
 
             // Defaults to 0 until the record is sent to head office.
-            col = new TortaDor.DBColumn();
+            col = new GarleVia.DBColumn();
             col._name = "TMO_CzyWyslane";
-            col._type = TortaDor.DBTypes.BIT;
+            col._type = GarleVia.DBTypes.BIT;
             col._is_nullable = false;
             col._default_value = "((0))";
             col._friendly_name = "Czy wysłane";
@@ -142,9 +142,9 @@ namespace GarleVia
 
             // Unlike the other tables, this timestamp is not marked NOT NULL, but SQL Server fills
             // rowversion on every write anyway.
-            col = new TortaDor.DBColumn();
+            col = new GarleVia.DBColumn();
             col._name = "TMO_Timestamp";
-            col._type = TortaDor.DBTypes.TIMESTAMP;
+            col._type = GarleVia.DBTypes.TIMESTAMP;
             col._friendly_name = "Timestamp";
             db.AddColumn(col);
 
@@ -152,11 +152,11 @@ namespace GarleVia
             //
             // INDEKSY
             //
-            TortaDor.DBIndex idx = new TortaDor.DBIndex();
+            GarleVia.DBIndex idx = new GarleVia.DBIndex();
 
             // The clustered PK is the only index, so lookups by reservation or status scan the
             // table.
-            idx = new TortaDor.DBIndex();
+            idx = new GarleVia.DBIndex();
             idx._name = "PK_TMO_TransakcjeMiedzyObiektowe";
             idx._is_unique = true;
             idx._is_primary_key = true;
@@ -169,13 +169,13 @@ namespace GarleVia
             //
             // CHECKS
             //
-            TortaDor.DBCheckConstraint check = new TortaDor.DBCheckConstraint();
+            GarleVia.DBCheckConstraint check = new GarleVia.DBCheckConstraint();
 
 
             //
             // FOREIGN KEY
             //
-            TortaDor.DBForeignKey fk = new TortaDor.DBForeignKey();
+            GarleVia.DBForeignKey fk = new GarleVia.DBForeignKey();
 
 
             return db;

@@ -1,15 +1,5 @@
 using System.Data.SqlClient;
 using System.Windows.Forms;
-using pro.comp;
-using pro.std;
-using pro.view;
-using pro.win;
-using pro.fun;
-using pro.comm;
-using pro.sql;
-using pro.sec;
-using pro.systables;
-using pro.reports;
 
 namespace GarleVia
 {

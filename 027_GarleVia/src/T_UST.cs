@@ -2,9 +2,9 @@ namespace GarleVia
 {
     public class T_UST
     {
-        public static TortaDor.DBTable CreateTable()
+        public static GarleVia.DBTable CreateTable()
         {
-            TortaDor.DBTable db = new TortaDor.DBTable();
+            GarleVia.DBTable db = new GarleVia.DBTable();
             //
             // TABLE
             //
@@ -12,100 +12,100 @@ namespace GarleVia
             //
             // COLUMNS
             //
-            TortaDor.DBColumn col = new TortaDor.DBColumn();
+            GarleVia.DBColumn col = new GarleVia.DBColumn();
 
             // BIGINT key with no identity or default here.
-            col = new TortaDor.DBColumn();
+            col = new GarleVia.DBColumn();
             col._name = "UST_ID";
-            col._type = TortaDor.DBTypes.BIGINT;
+            col._type = GarleVia.DBTypes.BIGINT;
             col._is_nullable = false;
             db.AddColumn(col);
 
-            col = new TortaDor.DBColumn();
+            col = new GarleVia.DBColumn();
             col._name = "UST_LOKID";
-            col._type = TortaDor.DBTypes.INT;
+            col._type = GarleVia.DBTypes.INT;
             col._is_nullable = false;
             db.AddColumn(col);
 
             // ZAS and POD are optional, so a fault can be tied to a unit only, or also to a
             // resource or extra room.
-            col = new TortaDor.DBColumn();
+            col = new GarleVia.DBColumn();
             col._name = "UST_ZASID";
-            col._type = TortaDor.DBTypes.INT;
+            col._type = GarleVia.DBTypes.INT;
             db.AddColumn(col);
 
-            col = new TortaDor.DBColumn();
+            col = new GarleVia.DBColumn();
             col._name = "UST_PODID";
-            col._type = TortaDor.DBTypes.INT;
+            col._type = GarleVia.DBTypes.INT;
             db.AddColumn(col);
 
-            col = new TortaDor.DBColumn();
+            col = new GarleVia.DBColumn();
             col._name = "UST_OPRIDZglaszajacego";
-            col._type = TortaDor.DBTypes.INT;
+            col._type = GarleVia.DBTypes.INT;
             col._is_nullable = false;
             db.AddColumn(col);
 
-            col = new TortaDor.DBColumn();
+            col = new GarleVia.DBColumn();
             col._name = "UST_Opis";
-            col._type = TortaDor.DBTypes.NVARCHAR_1000_;
+            col._type = GarleVia.DBTypes.NVARCHAR_1000_;
             col._is_nullable = false;
             db.AddColumn(col);
 
-            col = new TortaDor.DBColumn();
+            col = new GarleVia.DBColumn();
             col._name = "UST_CzasZgloszenia";
-            col._type = TortaDor.DBTypes.SMALLDATETIME;
+            col._type = GarleVia.DBTypes.SMALLDATETIME;
             col._is_nullable = false;
             db.AddColumn(col);
 
             // No foreign key is declared for UST_FVNID, UST_OPRIDUsuwajacego or UST_IDZinternetu,
             // so those values are unchecked.
-            col = new TortaDor.DBColumn();
+            col = new GarleVia.DBColumn();
             col._name = "UST_FVNID";
-            col._type = TortaDor.DBTypes.BIGINT;
+            col._type = GarleVia.DBTypes.BIGINT;
             db.AddColumn(col);
 
-            col = new TortaDor.DBColumn();
+            col = new GarleVia.DBColumn();
             col._name = "UST_OPRIDUsuwajacego";
-            col._type = TortaDor.DBTypes.INT;
+            col._type = GarleVia.DBTypes.INT;
             db.AddColumn(col);
 
             // Null removal time and remover together mark a fault still open; no check ties the
             // two nulls together.
-            col = new TortaDor.DBColumn();
+            col = new GarleVia.DBColumn();
             col._name = "UST_CzasUsuniecia";
-            col._type = TortaDor.DBTypes.SMALLDATETIME;
+            col._type = GarleVia.DBTypes.SMALLDATETIME;
             db.AddColumn(col);
 
-            col = new TortaDor.DBColumn();
+            col = new GarleVia.DBColumn();
             col._name = "UST_Uwagi";
-            col._type = TortaDor.DBTypes.NVARCHAR_1000_;
+            col._type = GarleVia.DBTypes.NVARCHAR_1000_;
             db.AddColumn(col);
 
             // Defaults to 7 when not supplied; no constraint limits the range beyond TINYINT
             // 0–255.
-            col = new TortaDor.DBColumn();
+            col = new GarleVia.DBColumn();
             col._name = "UST_Rodzaj";
-            col._type = TortaDor.DBTypes.TINYINT;
+            col._type = GarleVia.DBTypes.TINYINT;
             col._is_nullable = false;
             col._default_value = "((7))";
             db.AddColumn(col);
 
-            col = new TortaDor.DBColumn();
+            col = new GarleVia.DBColumn();
             col._name = "UST_IDZinternetu";
-            col._type = TortaDor.DBTypes.BIGINT;
+            col._type = GarleVia.DBTypes.BIGINT;
             db.AddColumn(col);
 
             // NOT NULL with no default, so every insert must set UST_CzyWyslane explicitly or it
             // fails.
-            col = new TortaDor.DBColumn();
+            col = new GarleVia.DBColumn();
             col._name = "UST_CzyWyslane";
-            col._type = TortaDor.DBTypes.BIT;
+            col._type = GarleVia.DBTypes.BIT;
             col._is_nullable = false;
             db.AddColumn(col);
 
-            col = new TortaDor.DBColumn();
+            col = new GarleVia.DBColumn();
             col._name = "UST_Timestamp";
-            col._type = TortaDor.DBTypes.TIMESTAMP;
+            col._type = GarleVia.DBTypes.TIMESTAMP;
             col._is_nullable = false;
             db.AddColumn(col);
 
@@ -113,9 +113,9 @@ namespace GarleVia
             //
             // INDEKSY
             //
-            TortaDor.DBIndex idx = new TortaDor.DBIndex();
+            GarleVia.DBIndex idx = new GarleVia.DBIndex();
 
-            idx = new TortaDor.DBIndex();
+            idx = new GarleVia.DBIndex();
             idx._name = "PK_UST_Usterki";
             idx._is_unique = true;
             idx._is_primary_key = true;
@@ -128,15 +128,15 @@ namespace GarleVia
             //
             // CHECKS
             //
-            TortaDor.DBCheckConstraint check = new TortaDor.DBCheckConstraint();
+            GarleVia.DBCheckConstraint check = new GarleVia.DBCheckConstraint();
 
 
             //
             // FOREIGN KEY
             //
-            TortaDor.DBForeignKey fk = new TortaDor.DBForeignKey();
+            GarleVia.DBForeignKey fk = new GarleVia.DBForeignKey();
 
-            fk = new TortaDor.DBForeignKey();
+            fk = new GarleVia.DBForeignKey();
             fk._name = "FK_UST_Usterki_LOK_Lokale";
             fk._parent_column = "UST_LOKID";
             fk._referenced_object = "LOK_Lokale";
@@ -144,21 +144,21 @@ namespace GarleVia
             db.AddForeignKey(fk);
 
             // Only the reporting operator is constrained; the removing operator has no FK.
-            fk = new TortaDor.DBForeignKey();
+            fk = new GarleVia.DBForeignKey();
             fk._name = "FK_UST_Usterki_OPR_Operatorzy";
             fk._parent_column = "UST_OPRIDZglaszajacego";
             fk._referenced_object = "OPR_Operatorzy";
             fk._referenced_column = "OPR_ID";
             db.AddForeignKey(fk);
 
-            fk = new TortaDor.DBForeignKey();
+            fk = new GarleVia.DBForeignKey();
             fk._name = "FK_UST_Usterki_POD_PomieszczeniaDodatkowe";
             fk._parent_column = "UST_PODID";
             fk._referenced_object = "POD_PomieszczeniaDodatkowe";
             fk._referenced_column = "POD_ID";
             db.AddForeignKey(fk);
 
-            fk = new TortaDor.DBForeignKey();
+            fk = new GarleVia.DBForeignKey();
             fk._name = "FK_UST_Usterki_ZAS_Zasoby";
             fk._parent_column = "UST_ZASID";
             fk._referenced_object = "ZAS_Zasoby";

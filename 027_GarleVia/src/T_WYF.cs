@@ -2,9 +2,9 @@ namespace GarleVia
 {
     public class T_WYF
     {
-        public static TortaDor.DBTable CreateTable()
+        public static GarleVia.DBTable CreateTable()
         {
-            TortaDor.DBTable db = new TortaDor.DBTable();
+            GarleVia.DBTable db = new GarleVia.DBTable();
             //
             // TABLE
             //
@@ -12,90 +12,90 @@ namespace GarleVia
             //
             // COLUMNS
             //
-            TortaDor.DBColumn col = new TortaDor.DBColumn();
+            GarleVia.DBColumn col = new GarleVia.DBColumn();
 
-            col = new TortaDor.DBColumn();
+            col = new GarleVia.DBColumn();
             col._name = "WYF_ID";
-            col._type = TortaDor.DBTypes.INT;
+            col._type = GarleVia.DBTypes.INT;
             col._is_nullable = false;
-            col._column_prefix = TortaDor.DBColumnPrefixes.HIDE;
+            col._column_prefix = GarleVia.DBColumnPrefixes.HIDE;
             col._friendly_name = "Indeks filmu";
             db.AddColumn(col);
 
-            col = new TortaDor.DBColumn();
+            col = new GarleVia.DBColumn();
             col._name = "WYF_WYRID";
-            col._type = TortaDor.DBTypes.INT;
+            col._type = GarleVia.DBTypes.INT;
             col._is_nullable = false;
-            col._column_prefix = TortaDor.DBColumnPrefixes.HIDE;
+            col._column_prefix = GarleVia.DBColumnPrefixes.HIDE;
             col._friendly_name = "Wyświetlacz";
             db.AddColumn(col);
 
-            col = new TortaDor.DBColumn();
+            col = new GarleVia.DBColumn();
             col._name = "WYF_Nazwa";
-            col._type = TortaDor.DBTypes.NVARCHAR_50_;
+            col._type = GarleVia.DBTypes.NVARCHAR_50_;
             col._is_nullable = false;
             col._friendly_name = "Nazwa pliku filmu";
             db.AddColumn(col);
 
             // All seven day flags default to 1, so a new film plays every day unless days are
             // cleared explicitly.
-            col = new TortaDor.DBColumn();
+            col = new GarleVia.DBColumn();
             col._name = "WYF_CzyPn";
-            col._type = TortaDor.DBTypes.BIT;
+            col._type = GarleVia.DBTypes.BIT;
             col._is_nullable = false;
             col._default_value = "((1))";
             col._friendly_name = "Pn";
             col._description = "Czy wyświetlać w poniedziałek";
             db.AddColumn(col);
 
-            col = new TortaDor.DBColumn();
+            col = new GarleVia.DBColumn();
             col._name = "WYF_CzyWt";
-            col._type = TortaDor.DBTypes.BIT;
+            col._type = GarleVia.DBTypes.BIT;
             col._is_nullable = false;
             col._default_value = "((1))";
             col._friendly_name = "Wt";
             col._description = "Czy wyświetlać we wtorek";
             db.AddColumn(col);
 
-            col = new TortaDor.DBColumn();
+            col = new GarleVia.DBColumn();
             col._name = "WYF_CzySr";
-            col._type = TortaDor.DBTypes.BIT;
+            col._type = GarleVia.DBTypes.BIT;
             col._is_nullable = false;
             col._default_value = "((1))";
             col._friendly_name = "Śr";
             col._description = "Czy wyświetlać w środę";
             db.AddColumn(col);
 
-            col = new TortaDor.DBColumn();
+            col = new GarleVia.DBColumn();
             col._name = "WYF_CzyCz";
-            col._type = TortaDor.DBTypes.BIT;
+            col._type = GarleVia.DBTypes.BIT;
             col._is_nullable = false;
             col._default_value = "((1))";
             col._friendly_name = "Cz";
             col._description = "Czy wyświetlać w czwartek";
             db.AddColumn(col);
 
-            col = new TortaDor.DBColumn();
+            col = new GarleVia.DBColumn();
             col._name = "WYF_CzyPt";
-            col._type = TortaDor.DBTypes.BIT;
+            col._type = GarleVia.DBTypes.BIT;
             col._is_nullable = false;
             col._default_value = "((1))";
             col._friendly_name = "Pt";
             col._description = "Czy wyświetlać w piątek";
             db.AddColumn(col);
 
-            col = new TortaDor.DBColumn();
+            col = new GarleVia.DBColumn();
             col._name = "WYF_CzySo";
-            col._type = TortaDor.DBTypes.BIT;
+            col._type = GarleVia.DBTypes.BIT;
             col._is_nullable = false;
             col._default_value = "((1))";
             col._friendly_name = "So";
             col._description = "Czy wyświetlać w sobotę";
             db.AddColumn(col);
 
-            col = new TortaDor.DBColumn();
+            col = new GarleVia.DBColumn();
             col._name = "WYF_CzyNd";
-            col._type = TortaDor.DBTypes.BIT;
+            col._type = GarleVia.DBTypes.BIT;
             col._is_nullable = false;
             col._default_value = "((1))";
             col._friendly_name = "Nd";
@@ -104,27 +104,27 @@ namespace GarleVia
 
             // Stored as SMALLDATETIME, while the TIME prefix suggests only the time part is shown.
             // SMALLDATETIME has minute precision.
-            col = new TortaDor.DBColumn();
+            col = new GarleVia.DBColumn();
             col._name = "WYF_GodzinaWyswietlenia";
-            col._type = TortaDor.DBTypes.SMALLDATETIME;
+            col._type = GarleVia.DBTypes.SMALLDATETIME;
             col._is_nullable = false;
-            col._column_prefix = TortaDor.DBColumnPrefixes.TIME;
+            col._column_prefix = GarleVia.DBColumnPrefixes.TIME;
             col._friendly_name = "Godzina";
             col._description = "Godzina wyświetlenia filmu reklamowego";
             db.AddColumn(col);
 
             // Nullable SMALLINT with a maximum of 32767 minutes; a null means no loop length is
             // set.
-            col = new TortaDor.DBColumn();
+            col = new GarleVia.DBColumn();
             col._name = "WYF_IloscMinutOdtwarzaniaWPetli";
-            col._type = TortaDor.DBTypes.SMALLINT;
+            col._type = GarleVia.DBTypes.SMALLINT;
             col._friendly_name = "Czas odtwarzania w pętli";
             col._description = "Ilość minut odtwarzania filmu w pętli";
             db.AddColumn(col);
 
-            col = new TortaDor.DBColumn();
+            col = new GarleVia.DBColumn();
             col._name = "WYF_Timestamp";
-            col._type = TortaDor.DBTypes.TIMESTAMP;
+            col._type = GarleVia.DBTypes.TIMESTAMP;
             col._is_nullable = false;
             db.AddColumn(col);
 
@@ -132,9 +132,9 @@ namespace GarleVia
             //
             // INDEKSY
             //
-            TortaDor.DBIndex idx = new TortaDor.DBIndex();
+            GarleVia.DBIndex idx = new GarleVia.DBIndex();
 
-            idx = new TortaDor.DBIndex();
+            idx = new GarleVia.DBIndex();
             idx._name = "PK_WYF_WyswietlaczeFilmy";
             idx._is_unique = true;
             idx._is_primary_key = true;
@@ -147,17 +147,17 @@ namespace GarleVia
             //
             // CHECKS
             //
-            TortaDor.DBCheckConstraint check = new TortaDor.DBCheckConstraint();
+            GarleVia.DBCheckConstraint check = new GarleVia.DBCheckConstraint();
 
 
             //
             // FOREIGN KEY
             //
-            TortaDor.DBForeignKey fk = new TortaDor.DBForeignKey();
+            GarleVia.DBForeignKey fk = new GarleVia.DBForeignKey();
 
             // Each film must belong to an existing display; that display cannot be deleted while
             // films reference it.
-            fk = new TortaDor.DBForeignKey();
+            fk = new GarleVia.DBForeignKey();
             fk._name = "FK_WYF_WyswietlaczeFilmy_WYR_WyswietlaczeReklam";
             fk._parent_column = "WYF_WYRID";
             fk._referenced_object = "WYR_WyswietlaczeReklam";

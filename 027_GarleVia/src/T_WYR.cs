@@ -1,4 +1,3 @@
-using ZENROVEX.Library.TortaDor;
 
 namespace GarleVia
 {

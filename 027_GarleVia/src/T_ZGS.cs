@@ -2,9 +2,9 @@ namespace GarleVia
 {
     public class T_ZGS
     {
-        public static TortaDor.DBTable CreateTable()
+        public static GarleVia.DBTable CreateTable()
         {
-            TortaDor.DBTable db = new TortaDor.DBTable();
+            GarleVia.DBTable db = new GarleVia.DBTable();
             //
             // TABLE
             //
@@ -12,44 +12,44 @@ namespace GarleVia
             //
             // COLUMNS
             //
-            TortaDor.DBColumn col = new TortaDor.DBColumn();
+            GarleVia.DBColumn col = new GarleVia.DBColumn();
 
             // BIGINT key with no default, so the inserting code supplies the value.
-            col = new TortaDor.DBColumn();
+            col = new GarleVia.DBColumn();
             col._name = "ZGS_ID";
-            col._type = TortaDor.DBTypes.BIGINT;
+            col._type = GarleVia.DBTypes.BIGINT;
             col._is_nullable = false;
             db.AddColumn(col);
 
-            col = new TortaDor.DBColumn();
+            col = new GarleVia.DBColumn();
             col._name = "ZGS_Identyfikator";
-            col._type = TortaDor.DBTypes.NVARCHAR_50_;
+            col._type = GarleVia.DBTypes.NVARCHAR_50_;
             col._is_nullable = false;
             db.AddColumn(col);
 
             // ZGS_OPRID is not null, but no foreign key is declared, so the value is not checked
             // against operators.
-            col = new TortaDor.DBColumn();
+            col = new GarleVia.DBColumn();
             col._name = "ZGS_OPRID";
-            col._type = TortaDor.DBTypes.INT;
+            col._type = GarleVia.DBTypes.INT;
             col._is_nullable = false;
             db.AddColumn(col);
 
-            col = new TortaDor.DBColumn();
+            col = new GarleVia.DBColumn();
             col._name = "ZGS_CzasZgloszenia";
-            col._type = TortaDor.DBTypes.SMALLDATETIME;
+            col._type = GarleVia.DBTypes.SMALLDATETIME;
             col._is_nullable = false;
             db.AddColumn(col);
 
             // Nullable: null while the request is unresolved.
-            col = new TortaDor.DBColumn();
+            col = new GarleVia.DBColumn();
             col._name = "ZGS_DataRozwiazania";
-            col._type = TortaDor.DBTypes.SMALLDATETIME;
+            col._type = GarleVia.DBTypes.SMALLDATETIME;
             db.AddColumn(col);
 
-            col = new TortaDor.DBColumn();
+            col = new GarleVia.DBColumn();
             col._name = "ZGS_Timestamp";
-            col._type = TortaDor.DBTypes.TIMESTAMP;
+            col._type = GarleVia.DBTypes.TIMESTAMP;
             col._is_nullable = false;
             db.AddColumn(col);
 
@@ -57,10 +57,10 @@ namespace GarleVia
             //
             // INDEKSY
             //
-            TortaDor.DBIndex idx = new TortaDor.DBIndex();
+            GarleVia.DBIndex idx = new GarleVia.DBIndex();
 
             // The clustered key is the only index, so ZGS_Identyfikator may hold duplicates.
-            idx = new TortaDor.DBIndex();
+            idx = new GarleVia.DBIndex();
             idx._name = "PK_ZGS_ZgloszeniaSerwisowe";
             idx._is_unique = true;
             idx._is_primary_key = true;
@@ -73,13 +73,13 @@ namespace GarleVia
             //
             // CHECKS
             //
-            TortaDor.DBCheckConstraint check = new TortaDor.DBCheckConstraint();
+            GarleVia.DBCheckConstraint check = new GarleVia.DBCheckConstraint();
 
 
             //
             // FOREIGN KEY
             //
-            TortaDor.DBForeignKey fk = new TortaDor.DBForeignKey();
+            GarleVia.DBForeignKey fk = new GarleVia.DBForeignKey();
 
 
             return db;

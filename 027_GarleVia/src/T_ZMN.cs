@@ -1,8 +1,3 @@
-using S4Objects.SqlConfigurationTools;
-using S4Objects.SqlConfigurationTools.AdvancedData.Model;
-using S4Objects.SqlConfigurationTools.AdvancedData.Model.Columns;
-using S4Objects.SqlConfigurationTools.AdvancedData.Model.Constraints;
-using S4Objects.SqlConfigurationTools.AdvancedData.Model.Indexes;
 namespace GarleVia
 {
     /// <summary>

@@ -2,9 +2,9 @@ namespace GarleVia
 {
     public class T_ZSN
     {
-        public static TortaDor.DBTable CreateTable()
+        public static GarleVia.DBTable CreateTable()
         {
-            TortaDor.DBTable db = new TortaDor.DBTable();
+            GarleVia.DBTable db = new GarleVia.DBTable();
             //
             // TABLE
             //
@@ -12,38 +12,38 @@ namespace GarleVia
             //
             // COLUMNS
             //
-            TortaDor.DBColumn col = new TortaDor.DBColumn();
+            GarleVia.DBColumn col = new GarleVia.DBColumn();
 
             // The HIDE prefix and friendly name appear to control display only; the key still has
             // no identity or default here.
-            col = new TortaDor.DBColumn();
+            col = new GarleVia.DBColumn();
             col._name = "ZSN_ID";
-            col._type = TortaDor.DBTypes.INT;
+            col._type = GarleVia.DBTypes.INT;
             col._is_nullable = false;
-            col._column_prefix = TortaDor.DBColumnPrefixes.HIDE;
+            col._column_prefix = GarleVia.DBColumnPrefixes.HIDE;
             col._friendly_name = " ID";
             db.AddColumn(col);
 
-            col = new TortaDor.DBColumn();
+            col = new GarleVia.DBColumn();
             col._name = "ZSN_Nazwa";
-            col._type = TortaDor.DBTypes.NVARCHAR_50_;
+            col._type = GarleVia.DBTypes.NVARCHAR_50_;
             col._is_nullable = false;
             col._friendly_name = "Nazwa";
             db.AddColumn(col);
 
             // Defaults to 0 (not default). Nothing here limits how many templates may be flagged
             // as default at once.
-            col = new TortaDor.DBColumn();
+            col = new GarleVia.DBColumn();
             col._name = "ZSN_CzyDomyslny";
-            col._type = TortaDor.DBTypes.BIT;
+            col._type = GarleVia.DBTypes.BIT;
             col._is_nullable = false;
             col._default_value = "((0))";
             col._friendly_name = "Czy domyślny ?";
             db.AddColumn(col);
 
-            col = new TortaDor.DBColumn();
+            col = new GarleVia.DBColumn();
             col._name = "ZSN_Timestamp";
-            col._type = TortaDor.DBTypes.TIMESTAMP;
+            col._type = GarleVia.DBTypes.TIMESTAMP;
             col._is_nullable = false;
             db.AddColumn(col);
 
@@ -51,11 +51,11 @@ namespace GarleVia
             //
             // INDEKSY
             //
-            TortaDor.DBIndex idx = new TortaDor.DBIndex();
+            GarleVia.DBIndex idx = new GarleVia.DBIndex();
 
             // The primary key on ZSN_ID is the only index, so ZSN_Nazwa is not required to be
             // unique.
-            idx = new TortaDor.DBIndex();
+            idx = new GarleVia.DBIndex();
             idx._name = "PK_ZSN_ZamowieniaSzablonyNaglowki";
             idx._is_unique = true;
             idx._is_primary_key = true;
@@ -68,13 +68,13 @@ namespace GarleVia
             //
             // CHECKS
             //
-            TortaDor.DBCheckConstraint check = new TortaDor.DBCheckConstraint();
+            GarleVia.DBCheckConstraint check = new GarleVia.DBCheckConstraint();
 
 
             //
             // FOREIGN KEY
             //
-            TortaDor.DBForeignKey fk = new TortaDor.DBForeignKey();
+            GarleVia.DBForeignKey fk = new GarleVia.DBForeignKey();
 
 
             return db;

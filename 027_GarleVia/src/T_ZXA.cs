@@ -1,4 +1,3 @@
-using NetDrukarkaCommon;
 
 namespace GarleVia
 {

@@ -1,5 +1,3 @@
-using Mirivio.Db;
-using Mirivio.Types;
 
 namespace GarleVia
 {

@@ -1,11 +1,6 @@
 using System.Data.SqlClient;
 using System.Windows.Forms;
 
-using S4ObjectsComp;
-using S4Enums;
-using S4Constants;
-using S4Date;
-using S4Exceptions;
 
 namespace GarleVia
 {

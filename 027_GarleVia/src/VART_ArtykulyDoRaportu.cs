@@ -2,9 +2,9 @@ namespace GarleVia
 {
     public class VART_ArtykulyDoRaportu
     {
-        public static TortaDor.DBView CreateView()
+        public static GarleVia.DBView CreateView()
         {
-            TortaDor.DBView db = new TortaDor.DBView();
+            GarleVia.DBView db = new GarleVia.DBView();
             //
             // TABLE
             //
@@ -41,14 +41,14 @@ FROM            dbo.ART_Artykuly INNER JOIN
             //
             // INDEKSY
             //
-            TortaDor.DBIndex idx = new TortaDor.DBIndex();
+            GarleVia.DBIndex idx = new GarleVia.DBIndex();
 
             // Non-unique secondary index on the article kind, for report filtering by ART_ARRID.
-            idx = new TortaDor.DBIndex();
+            idx = new GarleVia.DBIndex();
             idx._name = "IX_VART_ADR_ARRID";
             idx.AddField("ART_ARRID", false);
             db.AddIndex(idx);
-            idx = new TortaDor.DBIndex();
+            idx = new GarleVia.DBIndex();
             // Unique clustered index over ART_ID plus KAT_ID, the pair that is unique per row
             // because an article may sit in several categories. On a view, this index makes SQL
             // Server store the result, and it must be created before any other index on the view.

@@ -1,12 +1,5 @@
 using System.Windows.Forms;
-using S4Objects;
-using S4Objects.DBObjects;
-using S4Objects.S4Query;
-using S4Objects.S4Query.Terms;
 using System.Data.SqlClient;
-using S4Objects.SqlConfigurationTools.AdvancedData;
-using S4Objects.SqlConfigurationTools.AdvancedData.Model;
-using S4Kernel2;
 
 
 namespace GarleVia

@@ -2,9 +2,9 @@ namespace GarleVia
 {
     public class VBIL_Bilety
     {
-        public static TortaDor.DBView CreateView()
+        public static GarleVia.DBView CreateView()
         {
-            TortaDor.DBView db = new TortaDor.DBView();
+            GarleVia.DBView db = new GarleVia.DBView();
             //
             // TABLE
             //
@@ -29,7 +29,7 @@ FROM         dbo.DSL_DokumentySprzedazyLinijki INNER JOIN
             //
             // INDEKSY
             //
-            TortaDor.DBIndex idx = new TortaDor.DBIndex();
+            GarleVia.DBIndex idx = new GarleVia.DBIndex();
 
 
             return db;

@@ -1,6 +1,4 @@
-using S4HdbFunctions;
 using LorroVia;
-using S4HdbProcedures;
 using TortaDor;
 namespace GarleVia
 {

@@ -2,9 +2,9 @@ namespace GarleVia
 {
     public class VDZN_Wartosc
     {
-        public static TortaDor.DBView CreateView()
+        public static GarleVia.DBView CreateView()
         {
-            TortaDor.DBView db = new TortaDor.DBView();
+            GarleVia.DBView db = new GarleVia.DBView();
             //
             // TABLE
             //
@@ -28,7 +28,7 @@ GROUP BY dbo.DZL_DokumentyZamowienLinijki.DZL_DZNID
             //
             // INDEKSY
             //
-            TortaDor.DBIndex idx = new TortaDor.DBIndex();
+            GarleVia.DBIndex idx = new GarleVia.DBIndex();
 
 
             return db;

@@ -1,7 +1,6 @@
 using System.Data.SqlClient;
 using Microsoft.SqlServer.Server;
 using TortaDor;
-using TortaDor.Functions.BusinessObjects.LOK;
 
 namespace LorroVia 
 {
@@ -20,7 +19,7 @@ namespace LorroVia
         {
             DBStoredObject StoredObject = new DBStoredObject();
 			StoredObject._Name = "Trigger_LOK_AfterUpdateInsert";
-			StoredObject._Typ = DBStoredObjectTypes.TRIGGER;
+			StoredObject._Typ = DBStoredObjectTypes.TR;
 			StoredObject._Text = @"--UPDATE dbo.LOK_Lokale SET LOK_CzyCentrala = 1
 
 

@@ -1,7 +1,6 @@
 using System.Data.SqlClient;
 using Microsoft.SqlServer.Server;
 using TortaDor;
-using TortaDor.Functions.BusinessObjects.SCK;
 
 namespace LorroVia 
 {
@@ -19,7 +18,7 @@ namespace LorroVia
         {
             DBStoredObject StoredObject = new DBStoredObject();
 			StoredObject._Name = "Trigger_SCK_SchematyDekretacjiKontaKsiegowe_AfterUI";
-			StoredObject._Typ = DBStoredObjectTypes.TRIGGER;
+			StoredObject._Typ = DBStoredObjectTypes.TR;
 			StoredObject._Text = @"-- =============================================
 -- Author:		<Author,,Name>
 -- Create date: <Create Date,,>

@@ -90,7 +90,7 @@ namespace TerminalPepAPI
             result = PosBridgeApi.Initialization(string.IsNullOrEmpty(StoragePath) ? DefaultStoragePath : StoragePath,
                 address, Tid, null, (uint)(Timeout > 0 ? Timeout : 30), LoggingToFile, 7u);
 
-            if (result != PosBridgeApi.PB_FN_RES.PB_OK)
+            if (result != PosBridgeApi.PB_FN_RES.PB_FR_OK)
             {
                 // Result lines start with "0|" or "1|", followed by the status name without its
                 // first six characters.
@@ -101,7 +101,7 @@ namespace TerminalPepAPI
 
             result = PosBridgeApi.Synchronize();
 
-            if (result != PosBridgeApi.PB_FN_RES.PB_OK)
+            if (result != PosBridgeApi.PB_FN_RES.PB_FR_OK)
             {
                 Wynik = "0|Synchronize " + result.ToString("g").Substring(6);
                 Close();
@@ -141,7 +141,7 @@ namespace TerminalPepAPI
                     return;
             }
 
-            if (result != PosBridgeApi.PB_FN_RES.PB_OK)
+            if (result != PosBridgeApi.PB_FN_RES.PB_FR_OK)
             {
                 Wynik = "0|Błąd funkcji: " + TypTransakcji + " PayAppXXX " + result.ToString("g").Substring(6);
                 Close();
@@ -176,7 +176,7 @@ namespace TerminalPepAPI
 
             switch (trx_status)
             {
-                case PosBridgeApi.PB_TRX_STATUS.PB_TRXS_OK:
+                case PosBridgeApi.PB_TRX_STATUS.PB_TS_OK:
                     Wynik = "1|" + opis;
                     break;
                 default:

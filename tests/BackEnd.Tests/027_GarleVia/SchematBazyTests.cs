@@ -3,6 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
 using GarleVia;
 using TortaDor;
 using Xunit;
@@ -42,29 +45,49 @@ namespace BackEnd.Tests
             Assert.Contains("DSL_KolejnoscPodawania", widok);
         }
 
-        // Job 3 (engine side): no server answers, so CreateDatabase logs the failure and returns false.
+        // Job 3 (engine side): no SQL server answers on the port (a loopback socket that closes
+        // at once; a port where nothing listens gives the same failure after the code's fixed
+        // 30 s Connect Timeout), so create and update log the failure and return false.
         [Fact]
-        public void CreateDatabaseBezSerweraZwracaFalseIZapisujeBlad()
+        public void CreateIUpdateDatabaseBezSerweraZapisujaBladIZwracajaFalse()
         {
             TcpListener l = new TcpListener(IPAddress.Loopback, 0);
             l.Start();
             int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
+            Thread nasluch = new Thread(() => { try { while (true) l.AcceptTcpClient().Close(); } catch (SocketException) { } });
+            nasluch.IsBackground = true;
+            nasluch.Start();
 
             List<string> log = new List<string>();
             Log.OnInfo zbierz = (s, e) => { lock (log) log.Add(Convert.ToString(s)); };
             Log.Get().eventOnInfo += zbierz;
             try
             {
-                bool wynik = DBCreator.CreateDatabase("127.0.0.1," + port, "u", "p", "TestDb", "sa", "x", System.IO.Path.GetTempPath());
+                string serwer = "127.0.0.1," + port;
+                Assert.False(DBCreator.CreateDatabase(serwer, "u", "p", "TestDb", "sa", "x", Path.GetTempPath()));
+                lock (log)
+                    Assert.Contains(log, s => s.Contains("Database creation failed"));
+
+                // UpdateDatabase ends its failure with a modal "Update failed" message box; it is
+                // closed here once the failure is logged.
+                bool? wynik = null;
+                Thread aktualizacja = new Thread(() => wynik = DBCreator.UpdateDatabase(serwer, "sa", "x", "TestDb"));
+                aktualizacja.IsBackground = true;
+                aktualizacja.Start();
+                while (!aktualizacja.Join(100))
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                        if (f.IsHandleCreated) f.BeginInvoke((Action)f.Close);
+                }
                 Assert.False(wynik);
+                lock (log)
+                    Assert.Contains(log, s => s.Contains("Database update failed"));
             }
             finally
             {
                 Log.Get().eventOnInfo -= zbierz;
+                l.Stop();
             }
-            lock (log)
-                Assert.Contains(log, s => s.Contains("Database creation failed"));
         }
 
         [Theory]

@@ -15,7 +15,7 @@ namespace BackEnd.Tests
         private string Uruchom(string p_argumenty)
         {
             string katalog = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(katalog, "036_ZalveTo"))) katalog = Path.GetDirectoryName(katalog);
+            while (!File.Exists(Path.Combine(katalog, "BackEnd.sln"))) katalog = Path.GetDirectoryName(katalog);
             string exe = Path.Combine(katalog, "036_ZalveTo", "bin", "Debug", "net48", "ZalveTo.exe");
             Directory.CreateDirectory(m_Katalog);
             string plik = Path.Combine(m_Katalog, "ZALVETO.ODP");

@@ -12,7 +12,7 @@ namespace BackEnd.Tests
         private static string Uruchom(string p_argumenty, string p_karta = "4111110000001111 10000 41")
         {
             string katalog = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(katalog, "037_TerminalRenritec"))) katalog = Path.GetDirectoryName(katalog);
+            while (!File.Exists(Path.Combine(katalog, "BackEnd.sln"))) katalog = Path.GetDirectoryName(katalog);
             string exe = Path.Combine(katalog, "037_TerminalRenritec", "bin", "Debug", "net48", "TerminalRenritec.exe");
             string roboczy = Path.Combine(Path.GetTempPath(), "renritec-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(roboczy);

@@ -12,7 +12,7 @@ namespace BackEnd.Tests
         private static string Uruchom(string p_argumenty)
         {
             string katalog = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(katalog, "038_TerminalPepAPI"))) katalog = Path.GetDirectoryName(katalog);
+            while (!File.Exists(Path.Combine(katalog, "BackEnd.sln"))) katalog = Path.GetDirectoryName(katalog);
             string exe = Path.Combine(katalog, "038_TerminalPepAPI", "bin", "Debug", "net48", "TerminalPepAPI.exe");
             string roboczy = Path.Combine(Path.GetTempPath(), "pep-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(roboczy);

@@ -1,0 +1,92 @@
+using System.Data;
+using System.Windows.Forms;
+using DevExpress.XtraEditors.DXErrorProvider;
+using Kontrolki;
+using Xunit;
+
+namespace BackEnd.Tests
+{
+    [Collection("Kontrolki018")]
+    public class EdytoryTests
+    {
+        [Fact]
+        public void Edytory_PodlaczoneDoWiersza_PokazujaIZapisujaWartosci_AWymaganePustePoleJestOznaczone()
+        {
+            DataTable dt = new DataTable();
+            dt.Columns.Add("Nazwa", typeof(string));
+            dt.Columns.Add("Ilosc", typeof(decimal));
+            dt.Columns.Add("CzyAktywny", typeof(bool));
+            dt.Rows.Add("stara", 2m, false);
+            BindingSource bs = new BindingSource(dt, null);
+
+            using (Form frm = new Form())
+            {
+                LLabel lEtykieta = new LLabel { Text = "Nazwa" };
+                TbTextBox tbNazwa = new TbTextBox();
+                NumNumeric numIlosc = new NumNumeric();
+                ChCheckBox chAktywny = new ChCheckBox();
+                frm.Controls.AddRange(new Control[] { lEtykieta, tbNazwa, numIlosc, chAktywny });
+                tbNazwa.Podlacz(bs, "Nazwa");
+                numIlosc.Podlacz(bs, "Ilosc");
+                chAktywny.Podlacz(bs, "CzyAktywny");
+                frm.Show();
+
+                Assert.Equal("stara", tbNazwa.Text);
+                Assert.Equal(2m, numIlosc.Value);
+                Assert.False(chAktywny.Checked);
+
+                tbNazwa.Text = "nowa";
+                numIlosc.Value = 5m;
+                chAktywny.Checked = true;
+                frm.ValidateChildren();
+                bs.EndEdit();
+
+                Assert.Equal("nowa", dt.Rows[0]["Nazwa"]);
+                Assert.Equal(5m, dt.Rows[0]["Ilosc"]);
+                Assert.Equal(true, dt.Rows[0]["CzyAktywny"]);
+
+                // Pole wymagane: pogrubiona etykieta i błąd walidacji, gdy puste.
+                tbNazwa.KontrolkaEtykiety = lEtykieta;
+                tbNazwa.CzyAkceptujeWartoscNull = false;
+                Assert.True(lEtykieta.Font.Bold);
+                ValValidationProvider walidator = new ValValidationProvider();
+                tbNazwa.UstawWalidator(walidator, new VRNiepusty());
+                tbNazwa.Text = "";
+                Assert.False(walidator.Validate());
+                Assert.Contains(tbNazwa, walidator.GetInvalidControls());
+                tbNazwa.Text = "jest";
+                Assert.True(walidator.Validate());
+            }
+        }
+
+        /// <summary>
+        /// Lista wyboru z kluczem 0 (albo DBNull) liczy się jako pusta.
+        /// </summary>
+        [Theory]
+        [InlineData(0, false)]
+        [InlineData(2, true)]
+        [InlineData(null, false)]
+        public void VRNiepusty_ListaWyboru_ZeroJestPuste(int? p_iWartosc, bool p_bPoprawna)
+        {
+            DataTable dt = new DataTable();
+            dt.Columns.Add("ID", typeof(int));
+            dt.Columns.Add("OpisPola", typeof(string));
+            dt.Rows.Add(1, "jeden");
+            dt.Rows.Add(2, "dwa");
+            using (Form frm = new Form())
+            {
+                CbComboBox cbLista = new CbComboBox();
+                frm.Controls.Add(cbLista);
+                cbLista.PowiazZKolumnaDataSeta(dt, "OpisPola", "ID", 100, "");
+                frm.Show();
+                cbLista.Wartosc = p_iWartosc.HasValue ? (object)p_iWartosc.Value : System.DBNull.Value;
+
+                Assert.Equal(p_bPoprawna, new VRNiepusty().Validate(cbLista, cbLista.EditValue));
+                if (p_bPoprawna)
+                {
+                    Assert.Equal("dwa", cbLista.Text);
+                }
+            }
+        }
+    }
+}

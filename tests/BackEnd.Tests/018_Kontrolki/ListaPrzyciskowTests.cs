@@ -1,0 +1,63 @@
+using System.Data;
+using System.Windows.Forms;
+using Kontrolki;
+using Xunit;
+
+namespace BackEnd.Tests
+{
+    [Collection("Kontrolki018")]
+    public class ListaPrzyciskowTests
+    {
+        [Fact]
+        public void FrmListaPrzyciskow_PrzewijaStronyIZwracaWybranyWiersz()
+        {
+            DataTable dt = new DataTable();
+            dt.Columns.Add("ID", typeof(int));
+            dt.Columns.Add("Nazwa", typeof(string));
+            for (int i = 1; i <= 12; i++)
+            {
+                dt.Rows.Add(i * 10, "Pozycja " + i);
+            }
+
+            using (FrmListaPrzyciskow frm = new FrmListaPrzyciskow(dt, "Nazwa", "ID", 300, 300, "Wybierz", "Wyjście"))
+            {
+                int iStron = 0;
+                int iStronaPoPrzewinieciu = 0;
+                string strWybrany = null;
+                DialogResult wynik = Kontrolki018Pomoc.PokazIWykonaj(frm, f =>
+                {
+                    BlpButtonLayoutPanel blpPanel = Kontrolki018Pomoc.Znajdz<BlpButtonLayoutPanel>(f);
+                    iStron = blpPanel.PobierzIloscPaneli();
+                    Kontrolki018Pomoc.Kliknij(blpPanel, ">>");
+                    iStronaPoPrzewinieciu = blpPanel.PobierzNumerWyswietlanegoPanela();
+                    BtnDataButton btnPozycja = Kontrolki018Pomoc.Znajdz<BtnDataButton>(blpPanel.PobierzPanelNr(iStronaPoPrzewinieciu), b => b.Text.StartsWith("Pozycja"));
+                    strWybrany = btnPozycja.Text;
+                    btnPozycja.PerformClick();
+                });
+
+                Assert.True(iStron > 1);
+                Assert.Equal(2, iStronaPoPrzewinieciu);
+                Assert.Equal(DialogResult.OK, wynik);
+                Assert.Equal(strWybrany, dt.Rows[frm.NumerWiersza]["Nazwa"]);
+                Assert.Equal(dt.Rows[frm.NumerWiersza]["ID"], frm.Wynik);
+            }
+        }
+
+        [Fact]
+        public void FrmListaPrzyciskow_PrzyciskWyjscia_ZamykaZAnulowaniem()
+        {
+            DataTable dt = new DataTable();
+            dt.Columns.Add("ID", typeof(int));
+            dt.Columns.Add("Nazwa", typeof(string));
+            dt.Rows.Add(1, "Jedyna");
+
+            using (FrmListaPrzyciskow frm = new FrmListaPrzyciskow(dt, "Nazwa", "ID", 300, 300, "Wybierz", "Wyjście"))
+            {
+                DialogResult wynik = Kontrolki018Pomoc.PokazIWykonaj(frm, f => Kontrolki018Pomoc.Kliknij(f, "Wyjście"));
+
+                Assert.Equal(DialogResult.Cancel, wynik);
+                Assert.Equal("Anuluj", frm.Wynik);
+            }
+        }
+    }
+}
