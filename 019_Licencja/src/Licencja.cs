@@ -1,10 +1,8 @@
 using System;
 using System.Windows.Forms;
 using Narzedzia;
-using Wspolnosc;
 using Microsoft.Win32;
 using System.IO;
-using Procesy;
 using System.Text;
 using System.Security.Cryptography;
 using System.Data.SqlClient;

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using Kontrolki;
-using Kontrolki.Kolumny;
 using System.Xml.Serialization;
 
 namespace Narzedzia

@@ -1,6 +1,5 @@
 using System.Net.Sockets;
 using System.Xml.Serialization;
-using Kontrolki.Kolumny;
 
 namespace Narzedzia
 {

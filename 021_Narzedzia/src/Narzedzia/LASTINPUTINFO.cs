@@ -1,7 +1,6 @@
 using System.Security.Cryptography;
 using System.Windows.Forms;
 using Kontrolki;
-using UWagi;
 
 namespace Narzedzia
 {

@@ -2,7 +2,6 @@ using System;
 using System.Security.Cryptography;
 using System.Windows.Forms;
 using Ionic.Zip;
-using Kontrolki.Kolumny;
 using System.Runtime.InteropServices;
 
 namespace Narzedzia
