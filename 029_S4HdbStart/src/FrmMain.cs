@@ -8,6 +8,7 @@ using System.Threading;
 using System.Windows.Forms;
 using GarleVia;
 using TortaDor;
+using SzyfrowanieDES = Narzedzia.SzyfrowanieDES;
 
 namespace S4HdbStart
 {

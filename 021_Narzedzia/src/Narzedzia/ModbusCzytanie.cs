@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Timers;
+using EasyModbus;
 
 namespace Narzedzia
 {
@@ -27,10 +28,9 @@ namespace Narzedzia
         #region Pola prywatne
         private static ModbusCzytanie m_Obiekt;
         /// <summary>
-        /// No assignment of this field appears in this class, so every method dereferences it
-        /// assuming it was set.
+        /// Created with the object; Polacz sets its connection parameters.
         /// </summary>
-        private ModbusClient ObiektModbus;
+        private ModbusClient ObiektModbus = new ModbusClient();
         private string m_OpisBledu = string.Empty;
         #endregion
 

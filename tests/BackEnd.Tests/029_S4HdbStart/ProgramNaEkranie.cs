@@ -28,6 +28,7 @@ namespace BackEnd.Tests
             // A free display number: the lock file tells a taken one; a lost race makes Xvfb exit, so try the next.
             for (int n = 100 + Process.GetCurrentProcess().Id % 300; m_xvfb == null; n++)
             {
+                if (n > 1000) throw new InvalidOperationException("Xvfb did not start on any display");
                 if (File.Exists("/tmp/.X" + n + "-lock")) continue;
                 Process x = Process.Start(new ProcessStartInfo("Xvfb", ":" + n + " -ac -noreset -nolisten tcp -screen 0 1024x768x24") { UseShellExecute = false, RedirectStandardError = true, RedirectStandardOutput = true });
                 for (int i = 0; i < 100 && !x.HasExited && !File.Exists("/tmp/.X11-unix/X" + n); i++) Thread.Sleep(50);
@@ -45,8 +46,6 @@ namespace BackEnd.Tests
             m_program.BeginOutputReadLine();
             m_program.BeginErrorReadLine();
         }
-
-        public bool Zakonczony { get { return m_program.HasExited; } }
 
         /// <summary>Every window name (caption or control text) seen on the display so far.</summary>
         public List<string> Widziane { get { lock (m_lsWidziane) return new List<string>(m_lsWidziane); } }
@@ -72,13 +71,24 @@ namespace BackEnd.Tests
             return false;
         }
 
-        /// <summary>Asks every shown top-level window to close; returns how many there were.</summary>
-        public int ZamknijOkna()
+        public bool CzekajAzZniknie(string p_strNazwa, int p_nSekund)
+        {
+            DateTime koniec = DateTime.Now.AddSeconds(p_nSekund);
+            while (DateTime.Now < koniec)
+            {
+                if (!Okna().Contains(p_strNazwa)) return true;
+                Thread.Sleep(250);
+            }
+            return false;
+        }
+
+        /// <summary>Asks every shown top-level window (or the one named p_strNazwa) to close; returns how many there were.</summary>
+        public int ZamknijOkna(string p_strNazwa = null)
         {
             int n = 0;
             Przegladaj((d, w, nazwa, gorne) =>
             {
-                if (!gorne) return;
+                if (!gorne || (p_strNazwa != null && nazwa != p_strNazwa)) return;
                 byte[] ev = new byte[24 * IntPtr.Size];
                 BitConverter.GetBytes(33).CopyTo(ev, 0); // ClientMessage
                 Pole(ev, 4, w);
@@ -94,9 +104,12 @@ namespace BackEnd.Tests
         /// <summary>Left-clicks the shown control whose text is p_strNazwa.</summary>
         public void Kliknij(string p_strNazwa)
         {
-            Przegladaj((d, w, nazwa, gorne) =>
+            Przegladaj((d, okno, nazwa, gorne) =>
             {
                 if (nazwa != p_strNazwa) return;
+                // Mono takes a click on the control's inner (client) window; the named one is its frame.
+                IntPtr w = okno;
+                Dzieci(d, okno, false, (d2, w2, n2, g2) => { if (w == okno) w = w2; });
                 // XButtonEvent: type, serial, send_event, display, window, root, subwindow, time, x, y, x_root, y_root, state, button, same_screen
                 foreach (int typ in new[] { 4, 5 })
                 {
@@ -127,7 +140,7 @@ namespace BackEnd.Tests
                 ZamknijOkna();
                 m_program.WaitForExit(500);
             }
-            Assert.True(m_program.HasExited, "S4HdbStart did not end in " + p_nSekund + " s");
+            Xunit.Assert.True(m_program.HasExited, "S4HdbStart did not end in " + p_nSekund + " s");
             m_program.WaitForExit();
             return m_program.ExitCode;
         }
@@ -135,15 +148,18 @@ namespace BackEnd.Tests
         public void Dispose()
         {
             try { if (!m_program.HasExited) m_program.Kill(); } catch (InvalidOperationException) { }
-            try { if (!m_xvfb.HasExited) m_xvfb.Kill(); } catch (InvalidOperationException) { }
-        }
-
-        private static class Assert
-        {
-            public static void True(bool p_b, string p_str) { Xunit.Assert.True(p_b, p_str); }
+            // SIGTERM lets Xvfb remove its lock file and socket.
+            try { if (!m_xvfb.HasExited) { kill(m_xvfb.Id, 15); m_xvfb.WaitForExit(3000); } } catch (InvalidOperationException) { }
         }
 
         #region Xlib
+        private delegate int ObslugaBleduX(IntPtr d, IntPtr e);
+        // A window may go away between listing and asking about it; Xlib's default handler would end the test run.
+        private static readonly ObslugaBleduX m_obslugaBledu = (d, e) => 0;
+        private static readonly object m_blokadaX = new object();
+        private static bool m_bObslugaUstawiona;
+        [DllImport("libX11.so.6")] static extern IntPtr XSetErrorHandler(ObslugaBleduX handler);
+        [DllImport("libc")] static extern int kill(int pid, int sig);
         [DllImport("libX11.so.6")] static extern IntPtr XOpenDisplay(string name);
         [DllImport("libX11.so.6")] static extern int XCloseDisplay(IntPtr d);
         [DllImport("libX11.so.6")] static extern IntPtr XDefaultRootWindow(IntPtr d);
@@ -164,14 +180,18 @@ namespace BackEnd.Tests
         // Walks the shown windows: top-level ones are the root's mapped children.
         private void Przegladaj(Action<IntPtr, IntPtr, string, bool> p_akcja)
         {
-            IntPtr d = XOpenDisplay(m_strEkran);
-            if (d == IntPtr.Zero) return;
-            try
+            lock (m_blokadaX)
             {
-                Dzieci(d, XDefaultRootWindow(d), true, p_akcja);
-                XFlush(d);
+                if (!m_bObslugaUstawiona) { XSetErrorHandler(m_obslugaBledu); m_bObslugaUstawiona = true; }
+                IntPtr d = XOpenDisplay(m_strEkran);
+                if (d == IntPtr.Zero) return;
+                try
+                {
+                    Dzieci(d, XDefaultRootWindow(d), true, p_akcja);
+                    XFlush(d);
+                }
+                finally { XCloseDisplay(d); }
             }
-            finally { XCloseDisplay(d); }
         }
 
         private static void Dzieci(IntPtr d, IntPtr p_okno, bool p_bGorne, Action<IntPtr, IntPtr, string, bool> p_akcja)
