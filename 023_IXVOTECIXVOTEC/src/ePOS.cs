@@ -172,7 +172,7 @@ namespace IXVOTEC.IXVOTEC
 
         private static SysSettings Setting;
 
-        SerialPort ComPort;
+        SerialPort ComPort = new SerialPort();
 
         private const int VAR_Command = 0;
         private const int VAR_ePosInvoice = 1;
@@ -247,7 +247,7 @@ namespace IXVOTEC.IXVOTEC
         public const string ePOS_INITIALIZE = "21";
         public const string ePOS_VERSION = "22";
 
-        frmYN YN;
+        frmYN YN = new frmYN();
 
         private static string IniFile = "ePOSDLL.Ini";
 
