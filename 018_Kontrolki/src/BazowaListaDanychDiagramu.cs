@@ -1,4 +1,3 @@
-using Kontrolki.ChartGrid.Collections;
 using Kontrolki.ChartGrid.Components;
 using Kontrolki.ChartGrid.Enums;
 using System;

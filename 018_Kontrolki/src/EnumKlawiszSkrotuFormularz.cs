@@ -6,15 +6,17 @@ namespace Kontrolki
     public enum EnumKlawiszSkrotuFormularz
     {
         Brak,
-        Zapis,
+        Zapisz,
         ZapisZWydrukiem,
         Dodaj,
-        Zmien,
+        Modyfikuj,
         Usun,
         Drukuj,
         Zamknij,
         Podglad,
         Nastepny,
-        Poprzedni
+        Poprzedni,
+        Anuluj,
+        ZerowanieFiltra
     }
 }

@@ -277,12 +277,4 @@ namespace Kontrolki
             ParametryKontrolek._parametr = parametr;
         }
     }
-
-    public enum EnumRodzajAplikacji
-    {
-        Brak,
-        Hotelowsko_Przychodniana,
-        Przychodniana,
-        Hotelowa,
-    }
 }

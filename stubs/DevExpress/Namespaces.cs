@@ -1,46 +1,11 @@
-// Stand-in for DevExpress namespaces (outside UI suite, not served here): only the members Back end calls.
-namespace DevExpress.Data { }
-namespace DevExpress.Data.Filtering { }
-namespace DevExpress.LookAndFeel { }
-namespace DevExpress.Skins { }
-namespace DevExpress.Utils { }
-namespace DevExpress.Utils.Drawing { }
-namespace DevExpress.XtraBars { }
-namespace DevExpress.XtraCharts { }
-namespace DevExpress.XtraEditors { }
-namespace DevExpress.XtraEditors.Controls { }
-namespace DevExpress.XtraEditors.DXErrorProvider { }
-namespace DevExpress.XtraEditors.Drawing { }
-namespace DevExpress.XtraEditors.Mask { }
-namespace DevExpress.XtraEditors.Registrator { }
-namespace DevExpress.XtraEditors.Repository { }
-namespace DevExpress.XtraEditors.ViewInfo { }
-namespace DevExpress.XtraGrid { }
-namespace DevExpress.XtraGrid.Columns { }
-namespace DevExpress.XtraGrid.Drawing { }
-namespace DevExpress.XtraGrid.Registrator { }
-namespace DevExpress.XtraGrid.Scrolling { }
-namespace DevExpress.XtraGrid.Views.BandedGrid { }
-namespace DevExpress.XtraGrid.Views.BandedGrid.ViewInfo { }
-namespace DevExpress.XtraGrid.Views.Base { }
-namespace DevExpress.XtraGrid.Views.Base.Handler { }
-namespace DevExpress.XtraGrid.Views.Base.ViewInfo { }
-namespace DevExpress.XtraGrid.Views.Grid { }
-namespace DevExpress.XtraGrid.Views.Grid.ViewInfo { }
-namespace DevExpress.XtraPivotGrid { }
-namespace DevExpress.XtraPivotGrid.Data { }
-namespace DevExpress.XtraPivotGrid.ViewInfo { }
-namespace DevExpress.XtraPrinting { }
-namespace DevExpress.XtraPrinting.Localization { }
-namespace DevExpress.XtraReports.UI { }
-namespace DevExpress.XtraScheduler { }
-namespace DevExpress.XtraScheduler.Commands { }
-namespace DevExpress.XtraScheduler.Drawing { }
-namespace DevExpress.XtraScheduler.UI { }
-namespace DevExpress.XtraTab { }
-namespace DevExpress.XtraTreeList { }
-namespace DevExpress.XtraTreeList.Columns { }
-namespace DevExpress.XtraTreeList.StyleFormatConditions { }
-namespace DevExpress.XtraVerticalGrid { }
-namespace DevExpress.XtraVerticalGrid.Rows { }
-namespace DevExpress.XtraVerticalGrid.ViewInfo { }
+// Stand-in for DevExpress namespaces (outside UI suite, not served here): namespaces the code imports without using a type of them.
+// A namespace exists in an assembly only through a type, so each holds one internal marker.
+namespace DevExpress.XtraCharts { internal static class Przestrzen { } }
+namespace DevExpress.XtraScheduler.Drawing { internal static class Przestrzen { } }
+namespace DevExpress.XtraScheduler.Commands { internal static class Przestrzen { } }
+namespace DevExpress.XtraGrid.Scrolling { internal static class Przestrzen { } }
+namespace DevExpress.XtraGrid.Drawing { internal static class Przestrzen { } }
+namespace DevExpress.XtraVerticalGrid.Rows { internal static class Przestrzen { } }
+namespace DevExpress.XtraVerticalGrid.ViewInfo { internal static class Przestrzen { } }
+namespace DevExpress.XtraTreeList.StyleFormatConditions { internal static class Przestrzen { } }
+namespace DevExpress.XtraTreeList.Columns { internal static class Przestrzen { } }

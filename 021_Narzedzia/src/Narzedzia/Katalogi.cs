@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Windows.Forms;
 
 namespace Narzedzia
 {
@@ -8,7 +9,10 @@ namespace Narzedzia
     /// </summary>
     public class Katalogi
     {
+        private static string m_strLokalnyKatalog = "";
         private static string m_strDaneAplikacji = "";
+        private static string m_strDebugLog = "";
+        private static string m_strStartup = String.Empty;
 
         /// <summary>
         /// Nazwa podkatalogu aplikacji
@@ -16,6 +20,24 @@ namespace Narzedzia
         public static string NAZWAPODKATALOGU
         {
             get { return "ZALTAREN"; }
+        }
+
+        /// <summary>
+        /// Katalog, w którym znajduje się aplikacja (pełna ścieżka dostępu).
+        /// </summary>
+        public static string LokalnyKatalog
+        {
+            get
+            {
+
+                if (m_strLokalnyKatalog.Length == 0)
+                {
+                    m_strLokalnyKatalog = Environment.CurrentDirectory.Replace(':', '_')
+                        .Replace('\\', '_').Replace('/', '_').Replace('%', '_').Replace(' ', '_').Replace('.', '_').Trim().ToUpper();
+                }
+
+                return m_strLokalnyKatalog;
+            }
         }
 
         /// <summary>
@@ -27,16 +49,60 @@ namespace Narzedzia
             {
                 if (m_strDaneAplikacji.Length == 0)
                 {
-                    string strKatalog = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), NAZWAPODKATALOGU);
-                    if (!TestujTworzenieKatalog(strKatalog))
+                    if (!Directory.Exists(Path.Combine(
+                        Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData),
+                        NAZWAPODKATALOGU)))
                     {
-                        return "";
+                        try { Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), NAZWAPODKATALOGU)); }
+                        catch (Exception e)
+                        {
+                            Wyjatki.Obsluz(e, Napisy.Napis("Nie udało się utworzyć domyślnego katalogu aplikacji"));
+                            return "";
+                        }
                     }
-                    m_strDaneAplikacji = strKatalog;
+
+                    m_strDaneAplikacji = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData),
+                        NAZWAPODKATALOGU);
                 }
 
                 return m_strDaneAplikacji;
             }
+
+        }
+
+        /// <summary>
+        /// Katalog do logu.
+        /// </summary>
+        public static string DebugLog
+        {
+            get
+            {
+                if (m_strDebugLog.Length == 0)
+                {
+                    if (TestujTworzenieKatalog(Path.Combine(Katalogi.DaneAplikacji, "DebugLog")))
+                    {
+                        m_strDebugLog = Path.Combine(Katalogi.DaneAplikacji, "DebugLog");
+                    }
+                }
+
+                return m_strDebugLog;
+            }
+        }
+
+        /// <summary>
+        /// Katalog logu połączeń TCP.
+        /// </summary>
+        public static string TCPLog
+        {
+            get { return PodKatalog("TCPLog"); }
+        }
+
+        /// <summary>
+        /// Katalog logu klienta XML (GarreTra).
+        /// </summary>
+        public static string GarreTraXmlClient
+        {
+            get { return PodKatalog("GarreTraXmlClient"); }
         }
 
         /// <summary>
@@ -44,12 +110,29 @@ namespace Narzedzia
         /// </summary>
         public static string Temp
         {
+            get { return PodKatalog("Temp"); }
+        }
+
+        /// <summary>
+        /// Ścieżka dostępu do aplikacji
+        /// </summary>
+        public static string Startup
+        {
             get
             {
-                string strKatalog = Path.Combine(DaneAplikacji, "Temp");
-                TestujTworzenieKatalog(strKatalog);
-                return strKatalog;
+                if (m_strStartup.Length == 0)
+                {
+                    m_strStartup = Application.StartupPath;
+                }
+
+                return m_strStartup;
             }
+        }
+
+        private static string PodKatalog(string p_strNazwa)
+        {
+            string strKatalog = Path.Combine(Katalogi.DaneAplikacji, p_strNazwa);
+            return TestujTworzenieKatalog(strKatalog) ? strKatalog : "";
         }
 
         public static bool TestujTworzenieKatalog(string p_strKatalogPelnaSciezka)
@@ -59,7 +142,7 @@ namespace Narzedzia
                 try { Directory.CreateDirectory(p_strKatalogPelnaSciezka); }
                 catch (Exception e)
                 {
-                    Wyjatki.Obsluz(e);
+                    Wyjatki.Obsluz(e, Napisy.Napis("Nie udało się utworzyć katalogu") + " " + p_strKatalogPelnaSciezka);
                     return false;
                 }
             }

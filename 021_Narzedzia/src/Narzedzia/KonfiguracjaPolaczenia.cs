@@ -140,7 +140,7 @@ namespace Narzedzia
 				cswrite.Close();
 				if (stmDoStandKon != null)
 				{
-					cswrite = new System.Security.Cryptography.CryptoStream(stmDoStandKon, ctencryptor, System.Security.Cryptography.CryptoStreamMode.Write);
+					cswrite = new System.Security.Cryptography.CryptoStream(stmDoStandKon, desCrypto.CreateEncryptor(), System.Security.Cryptography.CryptoStreamMode.Write);
 					cswrite.Write(p_byKonfiguracja, 0, p_byKonfiguracja.Length);
 					cswrite.Close();
 				}

@@ -341,14 +341,14 @@ namespace Narzedzia
             long Wynik = 0;
             if (long.TryParse(Odpowiedz.Trim(), out Wynik))
             {
-                Parametry.SesjaS4HCentrum = Wynik;
+                Parametry.SesjaZALTARENCentrum = Wynik;
                 return true;
             }
             return false;
         }
         public bool KoniecSesjiS4HCentrum()
         {
-            string Wysylka = Parametry.SesjaS4HCentrum.ToString().Trim();
+            string Wysylka = Parametry.SesjaZALTARENCentrum.ToString().Trim();
             string Odpowiedz = WyslijZadanieDoSerweraIPobierzOdpowiedz("command?type=SESJAKONIEC", Encoding.UTF8.GetBytes(Wysylka), string.Empty, string.Empty, string.Empty, "POST");
             long Wynik = 0;
             if (long.TryParse(Odpowiedz.Trim(), out Wynik))

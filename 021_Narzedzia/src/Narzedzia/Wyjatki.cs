@@ -12,5 +12,15 @@ namespace Narzedzia
         {
             MessageBox.Show(p_ex.Message, Napisy.Napis("Błąd"), MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
+
+        public static void Obsluz(Exception p_ex, string p_strKomunikat)
+        {
+            MessageBox.Show(p_strKomunikat + Environment.NewLine + p_ex.Message, Napisy.Napis("Błąd"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+
+        public static void Obsluz(string p_strKomunikat)
+        {
+            MessageBox.Show(p_strKomunikat, Napisy.Napis("Błąd"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
     }
 }

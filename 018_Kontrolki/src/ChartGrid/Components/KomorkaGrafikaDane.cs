@@ -386,7 +386,7 @@ namespace Kontrolki.ChartGrid.Components
             get
             {
                 if (IsBooked)
-                    if (!CzyArchiwalna || !Parametry.ParametryKontrolek.PAR_CzyMozliwaRezerwacjaNakladajacaSieNaZakonczona())
+                    if (!CzyArchiwalna || !ParametryKontrolek.PAR_CzyMozliwaRezerwacjaNakladajacaSieNaZakonczona())
                         return true;
 
                 return false;

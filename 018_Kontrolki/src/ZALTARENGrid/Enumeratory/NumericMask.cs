@@ -8,6 +8,14 @@ namespace Kontrolki.ZALTARENGrid.Enumeratory
         Brak = 0,
         AnyValue,
         OnlyPositive,
-        TylkoDodatnieBezPokazywaniaZer
+        TylkoDodatnieBezPokazywaniaZer,
+        Calkowita,
+        Ilosc,
+        Waga,
+        Number,
+        Quantity,
+        Price,
+        Currency,
+        PieniezneWalutowe
     }
 }

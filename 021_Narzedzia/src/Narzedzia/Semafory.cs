@@ -2,9 +2,8 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using System.Data;
 
-namespace Aplikacja
+namespace Narzedzia
 {
     public static class Semafory
     {
@@ -18,6 +17,11 @@ namespace Aplikacja
         static Dictionary<string, string> m_listaBazy = new Dictionary<string, string>();
 
         static DateTime m_dtOstatniZapis = DateTime.MinValue;
+
+        /// <summary>
+        /// Stan odczytu semaforów z bazy danych (ustawia go ten, kto je odczytuje: "0" - nie odczytane)
+        /// </summary>
+        public static string StanOdczytywaniaZBazy = "0";
 
 
         private static void OdczytSemaforow()
@@ -67,49 +71,6 @@ namespace Aplikacja
                     }
 
                     m_dtOstatniZapis = fileInfo.LastWriteTime;
-
-
-                    //Odczyt z bazy danych
-                    DataSet pDs = new DataSet();
-                    try
-		            {
-                        pDs = SqlKomendy.spKNF_Konfiguracja(new SqlPolaczenie(), 0);
-		            }
-		            catch (Exception)
-		            {
-                        
-		            }
-                    if (pDs != null && pDs.Tables.Count > 0)
-                    {
-                        m_listaBazy.Clear();
-                        foreach (DataRow dr in pDs.Tables[0].Rows)
-                        {
-                            DodajSemaforZBazy(dr["KNF_Nazwa"].ToString(), dr["KNF_Wartosc"].ToString());
-                        }
-                    }
-
-                }
-            }
-            else
-            {
-                if (m_listaBazy.Count == 0)
-                {
-                    if ((DateTime.Now.Subtract(m_dtOstatniZapis)).TotalMinutes > 1)
-                    {
-                        m_dtOstatniZapis = DateTime.Now;
-
-                        //Odczyt z bazy danych
-                        DataSet pDs = SqlKomendy.spKNF_Konfiguracja(new SqlPolaczenie(), 0);
-                        if (pDs != null && pDs.Tables.Count > 0)
-                        {
-                            m_listaBazy.Clear();
-                            foreach (DataRow dr in pDs.Tables[0].Rows)
-                            {
-                                DodajSemaforZBazy(dr["KNF_Nazwa"].ToString(), dr["KNF_Wartosc"].ToString());
-                            }
-                        }
-
-                    }
                 }
             }
         }
@@ -138,6 +99,7 @@ namespace Aplikacja
         public static void WyczyscOdczytane()
         {
             m_lista.Clear();
+            m_listaBazy.Clear();
             m_dtOstatniZapis = DateTime.MinValue;
         }
 

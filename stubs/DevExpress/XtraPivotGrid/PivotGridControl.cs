@@ -1,0 +1,394 @@
+// Stand-in for DevExpress XtraPivotGrid (pivot grid host; outside UI suite, not served here): only the members Back end calls.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.Utils;
+using DevExpress.Utils.Drawing;
+using DevExpress.XtraPivotGrid.ViewInfo;
+
+namespace DevExpress.XtraPivotGrid
+{
+    public enum PivotArea { RowArea, ColumnArea, FilterArea, DataArea }
+    public enum PivotSortOrder { Ascending, Descending }
+    public enum PivotSortMode { Default, Value, DisplayText, Custom, Key, None }
+    public enum PivotGridHitTest { None, Cell, Value, HeadersArea }
+    public enum PivotGridScrolling { CellsArea, Control }
+    public enum PivotGridMenuType { Header, HeaderArea, FieldValue, Cell }
+
+    public class PivotGridFieldAppearances
+    {
+        public AppearanceObject Value { get; } = new AppearanceObject();
+        public AppearanceObject Header { get; } = new AppearanceObject();
+        public AppearanceObject Cell { get; } = new AppearanceObject();
+    }
+
+    public class PivotGridFieldOptions
+    {
+        public DefaultBoolean AllowExpand { get; set; } = DefaultBoolean.Default;
+        public DefaultBoolean AllowSort { get; set; } = DefaultBoolean.Default;
+        public DefaultBoolean AllowFilter { get; set; } = DefaultBoolean.Default;
+        public DefaultBoolean AllowDrag { get; set; } = DefaultBoolean.Default;
+        public bool ShowValues { get; set; } = true;
+    }
+
+    public class PivotGridFieldFilterValues
+    {
+        public List<object> Values { get; } = new List<object>();
+        public DevExpress.Data.PivotGrid.PivotFilterType FilterType { get; set; }
+        public void Clear() { Values.Clear(); }
+        public void Add(object value) { Values.Add(value); }
+    }
+
+    /// <summary>A field of the pivot: a column of the data source placed in an area.</summary>
+    public class PivotGridField
+    {
+        public PivotGridField() { }
+        public PivotGridField(string fieldName, PivotArea area) { FieldName = fieldName; Area = area; }
+
+        public string Name { get; set; } = string.Empty;
+        public object Tag { get; set; }
+        public int ColumnValueLineCount { get; set; } = 1;
+        public string FieldName { get; set; } = string.Empty;
+        public string Caption { get; set; }
+        public PivotArea Area { get; set; }
+        public int AreaIndex { get; set; }
+        public bool Visible { get; set; } = true;
+        public int Width { get; set; } = 100;
+        public int MinWidth { get; set; }
+        public PivotSortOrder SortOrder { get; set; }
+        public PivotSortMode SortMode { get; set; }
+        public FormatInfo ValueFormat { get; } = new FormatInfo();
+        public FormatInfo CellFormat { get; } = new FormatInfo();
+        public PivotGridFieldAppearances Appearance { get; } = new PivotGridFieldAppearances();
+        public PivotGridFieldOptions Options { get; } = new PivotGridFieldOptions();
+        public PivotGridFieldFilterValues FilterValues { get; } = new PivotGridFieldFilterValues();
+        public bool ExpandedInFieldsGroup { get; set; } = true;
+
+        public void CollapseAll() { ExpandedInFieldsGroup = false; }
+        public void ExpandAll() { ExpandedInFieldsGroup = true; }
+    }
+
+    public class PivotGridFieldCollection : List<PivotGridField>
+    {
+        public PivotGridField Add(string fieldName, PivotArea area)
+        {
+            var f = new PivotGridField(fieldName, area) { AreaIndex = FindAll(p => p.Area == area).Count };
+            Add(f);
+            return f;
+        }
+
+        public PivotGridField this[string fieldName] { get { return Find(f => f.FieldName == fieldName || f.Name == fieldName); } }
+    }
+
+    /// <summary>The data rows under a pivot cell or value.</summary>
+    public class PivotDrillDownDataSource : IDisposable
+    {
+        private readonly IList m_wiersze;
+
+        public PivotDrillDownDataSource(IList rows) { m_wiersze = rows ?? new object[0]; }
+
+        public int RowCount { get { return m_wiersze.Count; } }
+
+        public object GetValue(int rowIndex, string fieldName)
+        {
+            object w = m_wiersze[rowIndex];
+            PropertyDescriptor pd = TypeDescriptor.GetProperties(w).Find(fieldName, true);
+            return pd == null ? null : pd.GetValue(w);
+        }
+
+        public object this[int rowIndex] { get { return m_wiersze[rowIndex]; } }
+
+        public void Dispose() { }
+    }
+
+    /// <summary>A cell of the pivot.</summary>
+    public class PivotCellEventArgs : EventArgs
+    {
+        public PivotCellEventArgs(int columnIndex, int rowIndex, Rectangle bounds, object value) { ColumnIndex = columnIndex; RowIndex = rowIndex; Bounds = bounds; Value = value; }
+        public int ColumnIndex { get; private set; }
+        public int RowIndex { get; private set; }
+        public Rectangle Bounds { get; private set; }
+        public object Value { get; private set; }
+        public bool Selected { get; internal set; }
+        public bool Focused { get; internal set; }
+        public PivotGridField DataField { get; internal set; }
+        public PivotGridField ColumnField { get; internal set; }
+        public PivotGridField RowField { get; internal set; }
+        public PivotDrillDownDataSource CreateDrillDownDataSource() { return new PivotDrillDownDataSource(null); }
+    }
+
+    public delegate void PivotCellEventHandler(object sender, PivotCellEventArgs e);
+
+    public class PivotCustomDrawCellEventArgs : PivotCellEventArgs
+    {
+        public PivotCustomDrawCellEventArgs(GraphicsCache cache, int columnIndex, int rowIndex, Rectangle bounds, object value, AppearanceObject appearance)
+            : base(columnIndex, rowIndex, bounds, value) { GraphicsCache = cache; Appearance = appearance; }
+        public GraphicsCache GraphicsCache { get; private set; }
+        public Graphics Graphics { get { return GraphicsCache.Graphics; } }
+        public AppearanceObject Appearance { get; private set; }
+        public bool Handled { get; set; }
+    }
+
+    public delegate void PivotCustomDrawCellEventHandler(object sender, PivotCustomDrawCellEventArgs e);
+
+    public class PivotFieldDisplayTextEventArgs : EventArgs
+    {
+        public PivotFieldDisplayTextEventArgs(PivotGridField field, object value, string displayText) { Field = field; Value = value; DisplayText = displayText; }
+        public PivotGridField Field { get; private set; }
+        public object Value { get; private set; }
+        public string DisplayText { get; set; }
+    }
+
+    public delegate void PivotFieldDisplayTextEventHandler(object sender, PivotFieldDisplayTextEventArgs e);
+
+    /// <summary>Compares two data rows for a field with custom sort: Result &lt; 0, 0 or &gt; 0.</summary>
+    public class PivotGridCustomFieldSortEventArgs : EventArgs
+    {
+        private readonly IList m_wiersze;
+
+        public PivotGridCustomFieldSortEventArgs(IList rows, PivotGridField field, int listSourceRowIndex1, int listSourceRowIndex2)
+        {
+            m_wiersze = rows; Field = field; ListSourceRowIndex1 = listSourceRowIndex1; ListSourceRowIndex2 = listSourceRowIndex2;
+        }
+
+        public PivotGridField Field { get; private set; }
+        public int ListSourceRowIndex1 { get; private set; }
+        public int ListSourceRowIndex2 { get; private set; }
+        public int Result { get; set; }
+        public bool Handled { get; set; }
+
+        public object GetListSourceColumnValue(int listSourceRowIndex, string columnName)
+        {
+            object w = m_wiersze[listSourceRowIndex];
+            PropertyDescriptor pd = TypeDescriptor.GetProperties(w).Find(columnName, true);
+            return pd == null ? null : pd.GetValue(w);
+        }
+    }
+
+    public delegate void PivotGridCustomFieldSortEventHandler(object sender, PivotGridCustomFieldSortEventArgs e);
+
+    public class PivotGridMenuEventArgs : EventArgs
+    {
+        public PivotGridMenuEventArgs(PivotGridMenuType menuType, Point point) { MenuType = menuType; Point = point; Allow = true; }
+        public PivotGridMenuType MenuType { get; private set; }
+        public Point Point { get; private set; }
+        public bool Allow { get; set; }
+    }
+
+    public delegate void PivotGridMenuEventHandler(object sender, PivotGridMenuEventArgs e);
+
+    /// <summary>A field value header under a point.</summary>
+    public class PivotFieldValueEventArgs : EventArgs
+    {
+        public PivotGridField Field { get; internal set; }
+        public object Value { get; internal set; }
+        public DevExpress.XtraPivotGrid.Data.PivotGridViewInfoData Data { get; internal set; }
+        public PivotDrillDownDataSource CreateDrillDownDataSource() { return new PivotDrillDownDataSource(null); }
+    }
+
+    /// <summary>What is under a point of the pivot.</summary>
+    public class PivotGridHitInfo
+    {
+        public PivotGridHitInfo(Point hitPoint) { HitPoint = hitPoint; }
+        public Point HitPoint { get; private set; }
+        public PivotGridHitTest HitTest { get; internal set; }
+        public PivotCellEventArgs CellInfo { get; internal set; }
+        public PivotFieldValueEventArgs ValueInfo { get; internal set; }
+        public object ValueHitInfo { get; internal set; }
+    }
+
+    /// <summary>Selected cells (column, row).</summary>
+    public class PivotCellPointCollection : List<Point>
+    {
+        public bool IsEmpty { get { return Count == 0; } }
+    }
+
+    public class PivotGridCellsMultiSelection
+    {
+        public PivotCellPointCollection SelectedCells { get; } = new PivotCellPointCollection();
+
+        /// <summary>Selects just this cell.</summary>
+        public void SetSelection(Point cell) { SelectedCells.Clear(); SelectedCells.Add(cell); }
+    }
+
+    /// <summary>The cells of the pivot: selection and cell info.</summary>
+    public class PivotGridCells
+    {
+        private readonly PivotGridControl m_pivot;
+
+        internal PivotGridCells(PivotGridControl p_pivot) { m_pivot = p_pivot; }
+
+        public PivotGridCellsMultiSelection MultiSelection { get; } = new PivotGridCellsMultiSelection();
+        public Rectangle Selection { get; set; }
+        public Point FocusedCell { get; set; }
+        public int ColumnCount { get { return 0; } }
+        public int RowCount { get { return 0; } }
+
+        public PivotCellEventArgs GetCellInfo(int columnIndex, int rowIndex) { return new PivotCellEventArgs(columnIndex, rowIndex, Rectangle.Empty, null); }
+    }
+
+    public class PivotGridOptionsView
+    {
+        public bool ShowFilterHeaders { get; set; } = true;
+        public bool ShowFilterSeparatorBar { get; set; } = true;
+        public bool ShowDataHeaders { get; set; } = true;
+        public bool ShowColumnHeaders { get; set; } = true;
+        public bool ShowRowHeaders { get; set; } = true;
+        public bool ShowColumnGrandTotals { get; set; } = true;
+        public bool ShowColumnTotals { get; set; } = true;
+        public bool ShowRowGrandTotals { get; set; } = true;
+        public bool ShowRowTotals { get; set; } = true;
+
+        public void HideAllTotals() { ShowColumnGrandTotals = ShowColumnTotals = ShowRowGrandTotals = ShowRowTotals = false; }
+    }
+
+    public class PivotGridOptionsBehavior
+    {
+        public PivotGridScrolling HorizontalScrolling { get; set; }
+    }
+
+    public class PivotGridOptionsSelection
+    {
+        public bool EnableAppearanceFocusedCell { get; set; }
+        public bool MultiSelect { get; set; } = true;
+    }
+
+    public class PivotGridOptionsCustomization
+    {
+        public bool AllowDrag { get; set; } = true;
+        public bool AllowFilter { get; set; } = true;
+        public bool AllowSort { get; set; } = true;
+        public bool AllowExpand { get; set; } = true;
+    }
+
+    public class PivotGridAppearances
+    {
+        public AppearanceObject FieldValue { get; } = new AppearanceObject();
+        public AppearanceObject Cell { get; } = new AppearanceObject();
+        public AppearanceObject FieldHeader { get; } = new AppearanceObject();
+    }
+
+    public class Prefilter
+    {
+        public DevExpress.Data.Filtering.CriteriaOperator Criteria { get; set; }
+        public bool Enabled { get; set; } = true;
+    }
+
+    /// <summary>
+    /// A pivot grid host (plain stand-in): holds its data source, fields, options and selection, raises its events
+    /// from the control's own; it does not lay out a cross table, so no cell or value is hit.
+    /// </summary>
+    public class PivotGridControl : Control, ISupportInitialize
+    {
+        private int m_iBlokada;
+
+        public PivotGridControl()
+        {
+            Fields = new PivotGridFieldCollection();
+            Cells = new PivotGridCells(this);
+            HScrollBar = new System.Windows.Forms.HScrollBar { Dock = DockStyle.Bottom };
+            Controls.Add(HScrollBar);
+            SetStyle(ControlStyles.Selectable, true);
+        }
+
+        public object DataSource { get; set; }
+        public string DataMember { get; set; } = string.Empty;
+        public PivotGridFieldCollection Fields { get; private set; }
+        public PivotGridCells Cells { get; private set; }
+        public PivotGridOptionsView OptionsView { get; } = new PivotGridOptionsView();
+        public PivotGridOptionsBehavior OptionsBehavior { get; } = new PivotGridOptionsBehavior();
+        public PivotGridOptionsSelection OptionsSelection { get; } = new PivotGridOptionsSelection();
+        public PivotGridOptionsCustomization OptionsCustomization { get; } = new PivotGridOptionsCustomization();
+        public PivotGridAppearances Appearance { get; } = new PivotGridAppearances();
+        public Prefilter Prefilter { get; } = new Prefilter();
+        public ToolTipController ToolTipController { get; set; }
+        public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
+        public System.Windows.Forms.HScrollBar HScrollBar { get; private set; }
+        public Point LeftTopCoord { get; set; }
+        public bool IsUpdateLocked { get { return m_iBlokada > 0; } }
+
+        public event PivotCellEventHandler CellDoubleClick;
+        public event PivotCellEventHandler CellClick;
+        public event PivotCustomDrawCellEventHandler CustomDrawCell;
+        public event PivotFieldDisplayTextEventHandler FieldValueDisplayText;
+        public event PivotGridCustomFieldSortEventHandler CustomFieldSort;
+        public event PivotGridMenuEventHandler ShowMenu;
+
+        public void BeginUpdate() { m_iBlokada++; }
+        public void EndUpdate() { if (m_iBlokada > 0) m_iBlokada--; if (m_iBlokada == 0) Invalidate(); }
+        public void BeginInit() { BeginUpdate(); }
+        public void EndInit() { EndUpdate(); }
+        public void RefreshData() { Invalidate(); }
+
+        private bool m_bZaladowana;
+
+        /// <summary>Called once, when the pivot is first created on screen.</summary>
+        protected virtual void OnLoaded() { }
+
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
+            if (!m_bZaladowana) { m_bZaladowana = true; OnLoaded(); }
+        }
+
+        public PivotGridHitInfo CalcHitInfo(Point hitPoint) { return new PivotGridHitInfo(hitPoint); }
+
+        public PivotDrillDownDataSource CreateDrillDownDataSource(int columnIndex, int rowIndex) { return new PivotDrillDownDataSource(null); }
+
+        public PivotCellEventArgs GetCellInfo(Point cell) { return Cells.GetCellInfo(cell.X, cell.Y); }
+
+        public object GetFieldValue(PivotGridField field, int lastLevelIndex) { return null; }
+
+        public int GetFieldValueCount(PivotGridField field) { return 0; }
+
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            base.OnMouseMove(e);
+            if (ToolTipController != null) ToolTipController.ProcessMouseMove(this, e.Location);
+        }
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            if (e.Button != MouseButtons.Right || ShowMenu == null) return;
+            ShowMenu(this, new PivotGridMenuEventArgs(PivotGridMenuType.Cell, e.Location));
+        }
+
+        public void ShowPrintPreview()
+        {
+            var link = new DevExpress.XtraPrinting.PrintableComponentLink { Component = this };
+            link.ShowPreview();
+        }
+    }
+}
+
+namespace DevExpress.XtraPivotGrid.ViewInfo
+{
+    using System.Drawing;
+
+    /// <summary>The expand/collapse button of a field value.</summary>
+    public class PivotFieldValueCollapsedButtonViewInfo { }
+
+    /// <summary>Layout of the pivot: what is drawn at a point (nothing is laid out by the stand-in).</summary>
+    public class PivotGridViewInfo
+    {
+        public object GetViewInfoAtPoint(Point pt) { return null; }
+    }
+}
+
+namespace DevExpress.XtraPivotGrid.Data
+{
+    /// <summary>The pivot's data and layout.</summary>
+    public class PivotGridViewInfoData
+    {
+        public DevExpress.XtraPivotGrid.ViewInfo.PivotGridViewInfo ViewInfo { get; } = new DevExpress.XtraPivotGrid.ViewInfo.PivotGridViewInfo();
+    }
+}
+
+namespace DevExpress.Data.PivotGrid
+{
+    public enum PivotFilterType { Excluded, Included }
+}
