@@ -10,7 +10,7 @@ using DevExpress.XtraEditors.Controls;
 namespace DevExpress.XtraEditors
 {
     /// <summary>A panel with a DevExpress-style border setting (NoBorder draws none).</summary>
-    public class PanelControl : Panel
+    public class PanelControl : Panel, ISupportInitialize
     {
         private BorderStyles m_ramka = BorderStyles.Default;
         private readonly AppearanceObject m_wyglad = new AppearanceObject();
@@ -39,6 +39,9 @@ namespace DevExpress.XtraEditors
                     : value == BorderStyles.Style3D ? System.Windows.Forms.BorderStyle.Fixed3D : System.Windows.Forms.BorderStyle.FixedSingle;
             }
         }
+
+        public void BeginInit() { }
+        public void EndInit() { }
     }
 
     /// <summary>A panel with a caption (shown as a group box frame).</summary>

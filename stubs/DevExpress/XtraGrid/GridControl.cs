@@ -70,6 +70,7 @@ namespace DevExpress.XtraGrid
         public bool ShowOnlyPredefinedDetails { get; set; }
         public List<BaseView> ViewCollection { get; private set; }
         public List<BaseView> Views { get { return ViewCollection; } }
+        public event EventHandler DataSourceChanged;
 
         [AttributeProvider(typeof(IListSource)), DefaultValue(null)]
         public object DataSource
@@ -80,6 +81,7 @@ namespace DevExpress.XtraGrid
                 if (m_zrodlo == value) return;
                 m_zrodlo = value;
                 PodlaczDane();
+                if (DataSourceChanged != null) DataSourceChanged(this, EventArgs.Empty);
             }
         }
 

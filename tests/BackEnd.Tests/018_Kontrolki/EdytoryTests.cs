@@ -1,6 +1,5 @@
 using System.Data;
 using System.Windows.Forms;
-using DevExpress.XtraEditors.DXErrorProvider;
 using Kontrolki;
 using Xunit;
 

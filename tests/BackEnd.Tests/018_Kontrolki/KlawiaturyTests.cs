@@ -17,6 +17,8 @@ namespace BackEnd.Tests
                 frm._StartFormatki("ab", "Nazwa", 10);
                 DialogResult wynik = Kontrolki018Pomoc.PokazIWykonaj(frm, f =>
                 {
+                    TextBox tbTekst = Kontrolki018Pomoc.Znajdz<TextBox>(f);
+                    tbTekst.Select(tbTekst.TextLength, 0);
                     Kontrolki018Pomoc.Kliknij(f, "Shift");
                     Kontrolki018Pomoc.Kliknij(f, "C");
                     Kontrolki018Pomoc.Kliknij(f, "d");

@@ -32,7 +32,7 @@ namespace BackEnd.Tests
                     iStronaPoPrzewinieciu = blpPanel.PobierzNumerWyswietlanegoPanela();
                     BtnDataButton btnPozycja = Kontrolki018Pomoc.Znajdz<BtnDataButton>(blpPanel.PobierzPanelNr(iStronaPoPrzewinieciu), b => b.Text.StartsWith("Pozycja"));
                     strWybrany = btnPozycja.Text;
-                    btnPozycja.PerformClick();
+                    Kontrolki018Pomoc.Kliknij(btnPozycja);
                 });
 
                 Assert.True(iStron > 1);

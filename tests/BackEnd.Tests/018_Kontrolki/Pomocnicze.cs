@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -30,13 +31,19 @@ namespace BackEnd.Tests
         }
 
         /// <summary>
-        /// Klika przycisk o podanym napisie (pierwszy widoczny w drzewie).
+        /// Klika przycisk o podanym napisie (pierwszy widoczny w drzewie). Przyciski dotykowe nie
+        /// biorą fokusu, więc kliknięcie idzie przez OnClick, nie PerformClick.
         /// </summary>
         public static void Kliknij(Control p_ctrlKorzen, string p_strNapis)
         {
             Button btn = Znajdz<Button>(p_ctrlKorzen, b => b.Text == p_strNapis && b.Visible);
             Assert.True(btn != null, "Brak przycisku " + p_strNapis);
-            btn.PerformClick();
+            Kliknij(btn);
+        }
+
+        public static void Kliknij(Control p_ctrl)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(p_ctrl, new object[] { EventArgs.Empty });
         }
 
         /// <summary>
@@ -52,8 +59,18 @@ namespace BackEnd.Tests
                 catch (Exception ex) { blad = ex; }
                 if (p_frm.Visible && (blad != null || p_frm.DialogResult == DialogResult.None))
                 {
-                    p_frm.BeginInvoke(new Action(() => p_frm.DialogResult = DialogResult.Abort));
+                    p_frm.BeginInvoke(new Action(() =>
+                    {
+                        p_frm.DialogResult = DialogResult.Abort;
+                        p_frm.BeginInvoke(new Action(() => { if (p_frm.Visible) p_frm.Hide(); }));
+                    }));
                 }
+            };
+            // Bez menedżera okien (Xvfb) Mono nie zgłasza aktywacji okien; zamknięta formatka traci
+            // aktywność tak, jak na pulpicie.
+            p_frm.FormClosed += delegate
+            {
+                typeof(Form).GetMethod("OnDeactivate", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(p_frm, new object[] { EventArgs.Empty });
             };
             DialogResult wynik = p_frm.ShowDialog();
             if (blad != null) throw new Exception("Błąd w czasie pokazania formatki", blad);

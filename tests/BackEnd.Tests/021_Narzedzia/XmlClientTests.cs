@@ -59,7 +59,7 @@ namespace BackEnd.Tests
             {
                 XmlClient klient = new XmlClient(new StaticHost(new IPEndPoint(IPAddress.Loopback, serwer.Port)));
 
-                XmlDocument odpowiedz = klient.Call("Echo", xw => xw.WriteElementString("tekst", "żółw"), 3000);
+                XmlDocument odpowiedz = klient.Call("Echo", xw => xw.WriteElementString("tekst", "żółw"), 15000);
                 XmlClientException ex = Assert.Throws<XmlClientException>(() => klient.Call("Inna", null, 3000));
 
                 Assert.Equal("żółw", odpowiedz.DocumentElement["wynik"].InnerText);

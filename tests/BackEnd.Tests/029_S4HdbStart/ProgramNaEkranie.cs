@@ -25,17 +25,13 @@ namespace BackEnd.Tests
             while (!File.Exists(Path.Combine(katalog, "BackEnd.sln"))) katalog = Path.GetDirectoryName(katalog);
             string exe = Path.Combine(katalog, "029_S4HdbStart", "bin", "Debug", "net48", "S4HdbStart.exe");
 
-            // A free display number: the lock file tells a taken one; a lost race makes Xvfb exit, so try the next.
-            for (int n = 100 + Process.GetCurrentProcess().Id % 300; m_xvfb == null; n++)
-            {
-                if (n > 1000) throw new InvalidOperationException("Xvfb did not start on any display");
-                if (File.Exists("/tmp/.X" + n + "-lock")) continue;
-                Process x = Process.Start(new ProcessStartInfo("Xvfb", ":" + n + " -ac -noreset -nolisten tcp -screen 0 1024x768x24") { UseShellExecute = false, RedirectStandardError = true, RedirectStandardOutput = true });
-                for (int i = 0; i < 100 && !x.HasExited && !File.Exists("/tmp/.X11-unix/X" + n); i++) Thread.Sleep(50);
-                if (x.HasExited || !File.Exists("/tmp/.X11-unix/X" + n)) { if (!x.HasExited) x.Kill(); continue; }
-                m_xvfb = x;
-                m_strEkran = ":" + n;
-            }
+            // Xvfb picks a free display itself and writes its number to standard output (-displayfd).
+            m_xvfb = Process.Start(new ProcessStartInfo("Xvfb", "-displayfd 1 -ac -noreset -nolisten tcp -screen 0 1024x768x24") { UseShellExecute = false, RedirectStandardError = true, RedirectStandardOutput = true });
+            m_xvfb.ErrorDataReceived += (s, e) => { };
+            m_xvfb.BeginErrorReadLine();
+            string numer = m_xvfb.StandardOutput.ReadLine();
+            if (string.IsNullOrEmpty(numer)) throw new InvalidOperationException("Xvfb did not start");
+            m_strEkran = ":" + numer.Trim();
 
             var start = new ProcessStartInfo("mono", "\"" + exe + "\" " + p_strArgumenty) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
             start.EnvironmentVariables["DISPLAY"] = m_strEkran;

@@ -114,7 +114,7 @@ namespace DevExpress.XtraEditors.DXErrorProvider
     /// control with its ErrorText and raises ValidationFailed/ValidationSucceeded. In Auto mode a control is checked
     /// when it validates on losing focus.
     /// </summary>
-    public class DXValidationProvider : Component
+    public class DXValidationProvider : Component, ISupportInitialize
     {
         private readonly Dictionary<Control, ValidationRuleBase> m_reguly = new Dictionary<Control, ValidationRuleBase>();
         private readonly List<Control> m_bledne = new List<Control>();
@@ -124,6 +124,9 @@ namespace DevExpress.XtraEditors.DXErrorProvider
         public DXValidationProvider() { }
 
         public DXValidationProvider(IContainer container) : this() { if (container != null) container.Add(this); }
+
+        public void BeginInit() { }
+        public void EndInit() { }
 
         public ContainerControl Owner { get; set; }
 

@@ -44,6 +44,7 @@ namespace DevExpress.XtraEditors.Repository
         public FormatInfo DisplayFormat { get; private set; }
         public FormatInfo EditFormat { get; private set; }
         public BorderStyles BorderStyle { get; set; }
+        public EditValueChangedFiringMode EditValueChangedFiringMode { get; set; }
 
         public event EventHandler EditValueChanged;
         public event ChangingEventHandler EditValueChanging;

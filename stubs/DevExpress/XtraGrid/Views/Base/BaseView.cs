@@ -552,6 +552,9 @@ namespace DevExpress.XtraGrid.Views.Base
             set { m_strFiltr = value ?? string.Empty; ApplyColumnsFilter(); }
         }
 
+        /// <summary>The filter the rows are shown with.</summary>
+        public string RowFilter { get { return m_strFiltr; } }
+
         public DevExpress.Data.Filtering.CriteriaOperator ActiveFilterCriteria
         {
             get { return DevExpress.Data.Filtering.CriteriaOperator.Parse(m_strFiltr); }
