@@ -210,5 +210,28 @@ namespace Kontrolki
         private GridView gridView1;
 
         #endregion
+
+        #region Metody Projektant Win Forms
+
+        private void InitializeComponent()
+        {
+            this.gridView1 = new DevExpress.XtraGrid.Views.Grid.GridView();
+            ((System.ComponentModel.ISupportInitialize)(this.gridView1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // gridView1
+            // 
+            this.gridView1.GridControl = this;
+            this.gridView1.Name = "gridView1";
+            this.MainView = this.gridView1;
+            this.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] {
+            this.gridView1});
+            ((System.ComponentModel.ISupportInitialize)(this.gridView1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this)).EndInit();
+            this.ResumeLayout(false);
+
+        }
+        #endregion
     }
 }
