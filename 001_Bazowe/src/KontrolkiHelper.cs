@@ -97,6 +97,22 @@ namespace Bazowe
         }
 
         /// <summary>
+        /// Ustaw kontrolki edycyjne (z KontrolkaEtykiety) na tylko do odczytu poza dodawaniem i edycją
+        /// </summary>
+        /// <param name="p_cKontrolka">kontrolka formularz, głównym kontrolki</param>
+        /// <param name="p_eTrybOtwarcia">tryb otwarcia formularza</param>
+        public static void UstawKontrolke(System.Windows.Forms.Control p_cKontrolka, EnumTrybOtwarcia p_eTrybOtwarcia)
+        {
+            bool bTylkoOdczyt = (p_eTrybOtwarcia & (EnumTrybOtwarcia.Dodawanie | EnumTrybOtwarcia.Edycja)) == 0;
+            foreach (System.Windows.Forms.Control cKontrolka in p_cKontrolka.Controls)
+            {
+                if (cKontrolka is DevExpress.XtraEditors.BaseEdit && cKontrolka.GetType().GetProperty("KontrolkaEtykiety") != null)
+                    ((DevExpress.XtraEditors.BaseEdit)cKontrolka).Properties.ReadOnly = bTylkoOdczyt;
+                UstawKontrolke(cKontrolka, p_eTrybOtwarcia);
+            }
+        }
+
+        /// <summary>
         /// Metoda wyszukująca etykiety i umieszczająca ich nazwy jako klucze w słowniku
         /// </summary>
         public static System.Collections.Generic.Dictionary<string, System.Windows.Forms.Control> WyszukajEtykiety(System.Windows.Forms.Control p_cKontrolka)
@@ -227,8 +243,8 @@ namespace Bazowe
                 o_strTooltip = strDescription;
             }
 
-            o_strOpis = Narzedzia.Napisy.Napis(o_strOpis);
-            o_strTooltip = Narzedzia.Napisy.Napis(o_strTooltip);
+            o_strOpis = global::Narzedzia.Napisy.Napis(o_strOpis);
+            o_strTooltip = global::Narzedzia.Napisy.Napis(o_strTooltip);
         }
 
         private static void sOdczytajCzyAkceptujeWartoscNull(
@@ -285,7 +301,7 @@ namespace Bazowe
                     // The label must derive from DevExpress BaseControl or the cast throws. The
                     // tooltip is set only when Narzedzia.Parametry.CzyPodpowiedziPol is true.
                     if (!string.IsNullOrEmpty(strTooltip))
-                        if (Narzedzia.Parametry.CzyPodpowiedziPol)
+                        if (global::Narzedzia.Parametry.CzyPodpowiedziPol)
                         {
                             ((DevExpress.XtraEditors.BaseControl)cEtykieta).ToolTip = strTooltip;
                             ((DevExpress.XtraEditors.BaseControl)cEtykieta).ToolTipIconType = DevExpress.Utils.ToolTipIconType.Hand;

@@ -104,6 +104,7 @@ namespace TorroVex
             }
             catch (Exception ex)
             {
+                t_Strumien.Close();
                 System.Windows.Forms.MessageBox.Show(ex.Message);
                 return false;
             }
