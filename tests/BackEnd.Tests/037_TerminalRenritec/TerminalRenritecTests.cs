@@ -43,7 +43,7 @@ namespace BackEnd.Tests
         [Fact]
         public void Zwrot()
         {
-            Assert.Equal("1|000000000042|10500|411111******1111|000042", Uruchom("iporport=10.0.0.5 amount=500 transactiontype=1"));
+            Assert.Equal("1|000000000042|10500|411111******1111|000042", Uruchom("iporport=127.0.0.1 amount=500 transactiontype=1"));
         }
 
         [Theory]
