@@ -46,7 +46,14 @@ namespace S4HdbStart
         {
             if (!this.IsDisposed && this.IsHandleCreated)
             {
-                this.BeginInvoke(new Action<string>(Dopisz), sender.ToString());
+                try
+                {
+                    this.BeginInvoke(new Action<string>(Dopisz), sender.ToString());
+                }
+                catch (InvalidOperationException)
+                {
+                    // The window was closed on its own thread between the check and the call.
+                }
             }
         }
 

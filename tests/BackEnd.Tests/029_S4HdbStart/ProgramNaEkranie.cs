@@ -36,6 +36,9 @@ namespace BackEnd.Tests
             var start = new ProcessStartInfo("mono", "\"" + exe + "\" " + p_strArgumenty) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
             start.EnvironmentVariables["DISPLAY"] = m_strEkran;
             start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            // No X input method: Mono's WinForms calls it from each UI thread without a common lock,
+            // and the log view's own thread then crashes the process now and then (SIGSEGV in XFilterEvent).
+            start.EnvironmentVariables["MONO_WINFORMS_XIM_STYLE"] = "disabled";
             m_program = Process.Start(start);
             m_program.OutputDataReceived += (s, e) => { };
             m_program.ErrorDataReceived += (s, e) => { };
@@ -62,17 +65,6 @@ namespace BackEnd.Tests
             {
                 if (Okna().Contains(p_strNazwa)) return true;
                 if (m_program.HasExited) return false;
-                Thread.Sleep(250);
-            }
-            return false;
-        }
-
-        public bool CzekajAzZniknie(string p_strNazwa, int p_nSekund)
-        {
-            DateTime koniec = DateTime.Now.AddSeconds(p_nSekund);
-            while (DateTime.Now < koniec)
-            {
-                if (!Okna().Contains(p_strNazwa)) return true;
                 Thread.Sleep(250);
             }
             return false;
@@ -126,14 +118,17 @@ namespace BackEnd.Tests
             });
         }
 
-        /// <summary>Waits for the program to end, closing every dialog it shows meanwhile; returns the exit code (0..255).</summary>
+        /// <summary>
+        /// Waits for the program to end, answering its dialogs meanwhile as a user would: a yes/no
+        /// question gets its No button, any other window is closed. Returns the exit code (0..255).
+        /// </summary>
         public int CzekajNaKoniec(int p_nSekund)
         {
             DateTime koniec = DateTime.Now.AddSeconds(p_nSekund);
             while (!m_program.HasExited && DateTime.Now < koniec)
             {
-                Okna();
-                ZamknijOkna();
+                if (Okna().Contains("No")) Kliknij("No");
+                else ZamknijOkna();
                 m_program.WaitForExit(500);
             }
             Xunit.Assert.True(m_program.HasExited, "S4HdbStart did not end in " + p_nSekund + " s");

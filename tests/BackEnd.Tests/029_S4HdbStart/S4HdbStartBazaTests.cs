@@ -31,8 +31,11 @@ namespace BackEnd.Tests
                 new { Argumenty = polaczenie + " -a RESTORENOMSG -b " + plikBak, Kod = 256 - 22 },
                 new { Argumenty = polaczenie + " -profiler runonly", Kod = 0 },
             };
-            int[] kody = zadania.AsParallel().AsOrdered().WithDegreeOfParallelism(zadania.Length).Select(z =>
+            // The runs start 2 s apart: every run appends to the same log file, and two processes
+            // appending at the same moment can overwrite each other's line.
+            int[] kody = zadania.AsParallel().AsOrdered().WithDegreeOfParallelism(zadania.Length).Select((z, i) =>
             {
+                System.Threading.Thread.Sleep(2000 * i);
                 using (var program = new ProgramNaEkranie(z.Argumenty))
                     return program.CzekajNaKoniec(90);
             }).ToArray();
