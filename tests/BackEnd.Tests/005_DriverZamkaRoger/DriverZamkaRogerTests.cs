@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using Xunit;
 
@@ -30,24 +29,12 @@ namespace BackEnd.Tests
         // Runs the driver in the test folder and gives back its answer file; p_bSerwer false leaves the COM server out.
         private string Uruchom(string p_Argumenty, bool p_bSerwer = true)
         {
-            string katalog = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(katalog, "BackEnd.sln"))) katalog = Path.GetDirectoryName(katalog);
-            string bin = Path.Combine(katalog, "005_DriverZamkaRoger", "bin", "Debug", "net48");
-            var start = new ProcessStartInfo("mono", "\"" + Path.Combine(bin, "DriverZamkaRoger.exe") + "\" " + p_Argumenty)
-                { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true, WorkingDirectory = m_Katalog };
-            start.EnvironmentVariables["MONO_IOMAP"] = "all";
-            start.EnvironmentVariables["PRMASTER_BAZA"] = Path.Combine(m_Katalog, "PRMaster.xml");
-            if (p_bSerwer) start.EnvironmentVariables["LD_LIBRARY_PATH"] = bin;
+            string bin = ProgramTestowy.Bin("005_DriverZamkaRoger");
             string plik = Path.Combine(m_Katalog, "DriverZamkaRoger.out");
             File.Delete(plik);
-            using (Process proces = Process.Start(start))
-            {
-                proces.BeginOutputReadLine();
-                proces.BeginErrorReadLine();
-                bool koniec = proces.WaitForExit(30000);
-                if (!koniec) proces.Kill();
-                Assert.True(koniec);
-            }
+            string baza = "PRMASTER_BAZA=" + Path.Combine(m_Katalog, "PRMaster.xml");
+            ProgramTestowy.Uruchom(Path.Combine(bin, "DriverZamkaRoger.exe"), p_Argumenty, m_Katalog,
+                p_bSerwer ? new[] { baza, "LD_LIBRARY_PATH=" + bin } : new[] { baza });
             return File.Exists(plik) ? File.ReadAllText(plik) : null;
         }
 

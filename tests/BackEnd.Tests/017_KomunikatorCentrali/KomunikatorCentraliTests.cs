@@ -35,16 +35,8 @@ namespace BackEnd.Tests
         {
             File.WriteAllText(m_Stan, p_StanCentrali);
             Directory.CreateDirectory(m_Roboczy);
-            string katalog = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(katalog, "BackEnd.sln"))) katalog = Path.GetDirectoryName(katalog);
-            string exe = Path.Combine(katalog, "017_KomunikatorCentrali", "bin", "Debug", "net48", "KomunikatorCentrali.exe");
-            var start = new ProcessStartInfo("mono", "\"" + exe + "\"") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
-            start.EnvironmentVariables["MONO_IOMAP"] = "all";
-            start.EnvironmentVariables["PLATAN_STAN"] = m_Stan;
-            start.EnvironmentVariables["LC_ALL"] = "C.UTF-8";
-            m_Proces = Process.Start(start);
-            m_Proces.BeginOutputReadLine();
-            m_Proces.BeginErrorReadLine();
+            m_Proces = ProgramTestowy.Start(Path.Combine(ProgramTestowy.Bin("017_KomunikatorCentrali"), "KomunikatorCentrali.exe"), "", null,
+                "PLATAN_STAN=" + m_Stan, "LC_ALL=C.UTF-8");
         }
 
         // Drops <nazwa>.ask with the lines and returns the .ans text once written. Names are short numbers, as callers

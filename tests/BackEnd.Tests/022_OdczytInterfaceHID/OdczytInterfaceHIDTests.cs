@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using Xunit;
 
@@ -11,25 +10,11 @@ namespace BackEnd.Tests
         // Plugs in scale 0006:0001 with the given reports, runs the exe and gives back ODWHID.TXT (null when none was written).
         private static string Zwaz(params string[] p_Raporty)
         {
-            string katalog = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(katalog, "BackEnd.sln"))) katalog = Path.GetDirectoryName(katalog);
-            string exe = Path.Combine(katalog, "022_OdczytInterfaceHID", "bin", "Debug", "net48", "OdczytInterfaceHID.exe");
             string roboczy = Path.Combine(Path.GetTempPath(), "waga-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(roboczy);
             File.WriteAllLines(Path.Combine(roboczy, "0006_0001"), p_Raporty);
-            var start = new ProcessStartInfo("mono", "\"" + exe + "\" 0006 0001") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
-            start.EnvironmentVariables["MONO_IOMAP"] = "all";
-            start.EnvironmentVariables["USBHID_KATALOG"] = roboczy;
-            start.EnvironmentVariables["TMPDIR"] = roboczy;
-            start.EnvironmentVariables["LC_ALL"] = "C";
-            using (Process proces = Process.Start(start))
-            {
-                proces.BeginOutputReadLine();
-                proces.BeginErrorReadLine();
-                bool koniec = proces.WaitForExit(30000);
-                if (!koniec) proces.Kill();
-                Assert.True(koniec);
-            }
+            ProgramTestowy.Uruchom(Path.Combine(ProgramTestowy.Bin("022_OdczytInterfaceHID"), "OdczytInterfaceHID.exe"), "0006 0001", null,
+                "USBHID_KATALOG=" + roboczy, "TMPDIR=" + roboczy, "LC_ALL=C");
             string plik = Path.Combine(roboczy, "ODWHID.TXT");
             string wynik = File.Exists(plik) ? File.ReadAllText(plik) : null;
             Directory.Delete(roboczy, true);

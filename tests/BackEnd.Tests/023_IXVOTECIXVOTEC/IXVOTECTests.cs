@@ -13,13 +13,6 @@ namespace BackEnd.Tests
     /// </summary>
     public class IXVOTECTests
     {
-        private static string Katalog(params string[] p_Sciezka)
-        {
-            string katalog = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(katalog, "BackEnd.sln"))) katalog = Path.GetDirectoryName(katalog);
-            return Path.Combine(katalog, Path.Combine(p_Sciezka));
-        }
-
         private static void Ustawienia(string p_Port)
         {
             Interaction.SaveSetting("ePOSDLL.Ini", "SYSTEM", "Port", p_Port);
@@ -31,7 +24,7 @@ namespace BackEnd.Tests
         [Fact]
         public void InicjalizacjaISprzedazPrzezTerminal()
         {
-            string terminale = Katalog("stubs", "PaxTerminal", "bin", "Debug", "net48");
+            string terminale = ProgramTestowy.Sciezka("stubs", "PaxTerminal", "bin", "Debug", "net48");
             var startTerminala = new ProcessStartInfo("mono", "\"" + Path.Combine(terminale, "PaxTerminal.exe") + "\" T0000042")
                 { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true };
             string skrypt = Path.Combine(Path.GetTempPath(), "pax-" + Guid.NewGuid().ToString("N") + ".csx");
@@ -45,7 +38,7 @@ namespace BackEnd.Tests
                 try
                 {
                     Ustawienia(terminal.StandardOutput.ReadLine());
-                    var start = new ProcessStartInfo("csharp", "-r:\"" + Katalog("023_IXVOTECIXVOTEC", "bin", "Debug", "net48", "IXVOTEC.IXVOTEC.dll") + "\" \"" + skrypt + "\"")
+                    var start = new ProcessStartInfo("csharp", "-r:\"" + ProgramTestowy.Sciezka("023_IXVOTECIXVOTEC", "bin", "Debug", "net48", "IXVOTEC.IXVOTEC.dll") + "\" \"" + skrypt + "\"")
                         { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true };
                     start.EnvironmentVariables["LD_PRELOAD"] = Path.Combine(terminale, "libliniemodemu.so");
                     using (Process host = Process.Start(start))

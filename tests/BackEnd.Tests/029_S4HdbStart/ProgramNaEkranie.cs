@@ -21,10 +21,6 @@ namespace BackEnd.Tests
 
         public ProgramNaEkranie(string p_strArgumenty)
         {
-            string katalog = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(katalog, "BackEnd.sln"))) katalog = Path.GetDirectoryName(katalog);
-            string exe = Path.Combine(katalog, "029_S4HdbStart", "bin", "Debug", "net48", "S4HdbStart.exe");
-
             // Xvfb picks a free display itself and writes its number to standard output (-displayfd).
             m_xvfb = Process.Start(new ProcessStartInfo("Xvfb", "-displayfd 1 -ac -noreset -nolisten tcp -screen 0 1024x768x24") { UseShellExecute = false, RedirectStandardError = true, RedirectStandardOutput = true });
             m_xvfb.ErrorDataReceived += (s, e) => { };
@@ -33,17 +29,10 @@ namespace BackEnd.Tests
             if (string.IsNullOrEmpty(numer)) throw new InvalidOperationException("Xvfb did not start");
             m_strEkran = ":" + numer.Trim();
 
-            var start = new ProcessStartInfo("mono", "\"" + exe + "\" " + p_strArgumenty) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
-            start.EnvironmentVariables["DISPLAY"] = m_strEkran;
-            start.EnvironmentVariables["MONO_IOMAP"] = "all";
             // No X input method: Mono's WinForms calls it from each UI thread without a common lock,
             // and the log view's own thread then crashes the process now and then (SIGSEGV in XFilterEvent).
-            start.EnvironmentVariables["MONO_WINFORMS_XIM_STYLE"] = "disabled";
-            m_program = Process.Start(start);
-            m_program.OutputDataReceived += (s, e) => { };
-            m_program.ErrorDataReceived += (s, e) => { };
-            m_program.BeginOutputReadLine();
-            m_program.BeginErrorReadLine();
+            m_program = ProgramTestowy.Start(Path.Combine(ProgramTestowy.Bin("029_S4HdbStart"), "S4HdbStart.exe"), p_strArgumenty, null,
+                "DISPLAY=" + m_strEkran, "MONO_WINFORMS_XIM_STYLE=disabled");
         }
 
         /// <summary>Every window name (caption or control text) seen on the display so far.</summary>

@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Text;
 using Xunit;
@@ -14,23 +13,10 @@ namespace BackEnd.Tests
         // Runs the exe with TMPDIR in a fresh folder (where both ZALVETO.ODP and the card on the encoder live).
         private string Uruchom(string p_argumenty)
         {
-            string katalog = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(katalog, "BackEnd.sln"))) katalog = Path.GetDirectoryName(katalog);
-            string exe = Path.Combine(katalog, "036_ZalveTo", "bin", "Debug", "net48", "ZalveTo.exe");
             Directory.CreateDirectory(m_Katalog);
             string plik = Path.Combine(m_Katalog, "ZALVETO.ODP");
             File.Delete(plik);
-            var start = new ProcessStartInfo("mono", "\"" + exe + "\" " + p_argumenty) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true, WorkingDirectory = m_Katalog };
-            start.EnvironmentVariables["MONO_IOMAP"] = "all";
-            start.EnvironmentVariables["TMPDIR"] = m_Katalog;
-            using (Process proces = Process.Start(start))
-            {
-                proces.BeginOutputReadLine();
-                proces.BeginErrorReadLine();
-                bool koniec = proces.WaitForExit(30000);
-                if (!koniec) proces.Kill();
-                Assert.True(koniec);
-            }
+            ProgramTestowy.Uruchom(Path.Combine(ProgramTestowy.Bin("036_ZalveTo"), "ZalveTo.exe"), p_argumenty, m_Katalog, "TMPDIR=" + m_Katalog);
             if (!File.Exists(plik)) return null;
             using (var czytnik = new BinaryReader(File.OpenRead(plik), Encoding.UTF8))
                 return czytnik.ReadString();

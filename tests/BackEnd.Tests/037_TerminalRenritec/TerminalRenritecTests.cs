@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using Xunit;
 
@@ -11,22 +10,10 @@ namespace BackEnd.Tests
         // Runs the exe in a fresh folder holding the card "on the terminal" and gives back its answer file.
         private static string Uruchom(string p_argumenty, string p_karta = "4111110000001111 10000 41")
         {
-            string katalog = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(katalog, "BackEnd.sln"))) katalog = Path.GetDirectoryName(katalog);
-            string exe = Path.Combine(katalog, "037_TerminalRenritec", "bin", "Debug", "net48", "TerminalRenritec.exe");
             string roboczy = Path.Combine(Path.GetTempPath(), "renritec-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(roboczy);
             File.WriteAllText(Path.Combine(roboczy, "CUSTOMDLL.dat"), p_karta);
-            var start = new ProcessStartInfo("mono", "\"" + exe + "\" " + p_argumenty) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true, WorkingDirectory = roboczy };
-            start.EnvironmentVariables["MONO_IOMAP"] = "all";
-            using (Process proces = Process.Start(start))
-            {
-                proces.BeginOutputReadLine();
-                proces.BeginErrorReadLine();
-                bool koniec = proces.WaitForExit(30000);
-                if (!koniec) proces.Kill();
-                Assert.True(koniec);
-            }
+            ProgramTestowy.Uruchom(Path.Combine(ProgramTestowy.Bin("037_TerminalRenritec"), "TerminalRenritec.exe"), p_argumenty, roboczy);
             string plik = Path.Combine(roboczy, "TerminalRenritec.out");
             string wynik = File.Exists(plik) ? File.ReadAllText(plik) : null;
             Directory.Delete(roboczy, true);

@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using Xunit;
 
@@ -11,21 +10,9 @@ namespace BackEnd.Tests
         // Runs the exe in a fresh folder and gives back its answer file (null when none was written).
         private static string Uruchom(string p_argumenty)
         {
-            string katalog = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(katalog, "BackEnd.sln"))) katalog = Path.GetDirectoryName(katalog);
-            string exe = Path.Combine(katalog, "038_TerminalPepAPI", "bin", "Debug", "net48", "TerminalPepAPI.exe");
             string roboczy = Path.Combine(Path.GetTempPath(), "pep-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(roboczy);
-            var start = new ProcessStartInfo("mono", "\"" + exe + "\" " + p_argumenty) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true, WorkingDirectory = roboczy };
-            start.EnvironmentVariables["MONO_IOMAP"] = "all";
-            using (Process proces = Process.Start(start))
-            {
-                proces.BeginOutputReadLine();
-                proces.BeginErrorReadLine();
-                bool koniec = proces.WaitForExit(30000);
-                if (!koniec) proces.Kill();
-                Assert.True(koniec);
-            }
+            ProgramTestowy.Uruchom(Path.Combine(ProgramTestowy.Bin("038_TerminalPepAPI"), "TerminalPepAPI.exe"), p_argumenty, roboczy);
             string plik = Path.Combine(roboczy, "TerminalPepAPI.out");
             string wynik = File.Exists(plik) ? File.ReadAllText(plik) : null;
             Directory.Delete(roboczy, true);
