@@ -306,8 +306,16 @@ namespace Kontrolki
 
         private void Cofnij_Click(object sender, EventArgs e)
         {
-            if (m_ctrlKontrolkaAktywna == null) return;
-            TextBoxBase tb = m_ctrlKontrolkaAktywna as TextBoxBase;
+            UsunZnak(m_ctrlKontrolkaAktywna);
+        }
+
+        /// <summary>
+        /// Cofnięcie: usuwa zaznaczenie albo znak przed kursorem (w kontrolce bez kursora ostatni znak).
+        /// </summary>
+        internal static void UsunZnak(Control p_ctrlKontrolka)
+        {
+            if (p_ctrlKontrolka == null) return;
+            TextBoxBase tb = p_ctrlKontrolka as TextBoxBase;
             if (tb != null && tb.SelectionLength > 0)
             {
                 tb.SelectedText = string.Empty;
@@ -321,9 +329,9 @@ namespace Kontrolki
                     tb.SelectionStart = iPozycja - 1;
                 }
             }
-            else if (m_ctrlKontrolkaAktywna.Text.Length > 0)
+            else if (p_ctrlKontrolka.Text.Length > 0)
             {
-                m_ctrlKontrolkaAktywna.Text = m_ctrlKontrolkaAktywna.Text.Substring(0, m_ctrlKontrolkaAktywna.Text.Length - 1);
+                p_ctrlKontrolka.Text = p_ctrlKontrolka.Text.Substring(0, p_ctrlKontrolka.Text.Length - 1);
             }
         }
 

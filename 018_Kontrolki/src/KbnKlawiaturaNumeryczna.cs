@@ -145,25 +145,7 @@ namespace Kontrolki
 
         private void Cofnij_Click(object sender, EventArgs e)
         {
-            if (m_ctrlKontrolkaAktywna == null) return;
-            TextBoxBase tb = m_ctrlKontrolkaAktywna as TextBoxBase;
-            if (tb != null && tb.SelectionLength > 0)
-            {
-                tb.SelectedText = string.Empty;
-            }
-            else if (tb != null)
-            {
-                int iPozycja = tb.SelectionStart;
-                if (iPozycja > 0)
-                {
-                    tb.Text = tb.Text.Remove(iPozycja - 1, 1);
-                    tb.SelectionStart = iPozycja - 1;
-                }
-            }
-            else if (m_ctrlKontrolkaAktywna.Text.Length > 0)
-            {
-                m_ctrlKontrolkaAktywna.Text = m_ctrlKontrolkaAktywna.Text.Substring(0, m_ctrlKontrolkaAktywna.Text.Length - 1);
-            }
+            KbKlawiatura.UsunZnak(m_ctrlKontrolkaAktywna);
         }
 
         private void Wyczysc_Click(object sender, EventArgs e)
