@@ -13,7 +13,7 @@ namespace LorroVia
         {
             DBStoredObject result = new DBStoredObject();
             result._Name = "AutoTrigger_ZXW_ZasXZwy_Delete_Komunikacja";
-            result._Typ = DBStoredObjectTypes.TR;
+            result._Typ = DBStoredObjectTypes.Trigger;
             // The existence check covers the whole deleted set, so if any one ID is already
             // queued, no row from this statement is inserted.
             result._Text = @"
@@ -54,7 +54,7 @@ namespace LorroVia {
         {
             DBStoredObject result = new DBStoredObject();
             result._Name = "AutoTrigger_ZXW_ZasXZwy_Delete";
-            result._Typ = DBStoredObjectTypes.TR;
+            result._Typ = DBStoredObjectTypes.Trigger;
             // For outside callers, the newest workstation on HOST_NAME() and the
             // TAM_TabeleMetadane row decide the branch check; with no match the defaults of
             // headquarters 1 and two-way 1 let the delete through. Activity dates missing fall

@@ -12,7 +12,7 @@ namespace LorroVia
         {
 			DBStoredObject tempVar = new DBStoredObject();
 			tempVar._Name = "AutoTrigger_AIZ_ArtykulyIndeksyZewnetrzne_Insert";
-			tempVar._Typ = DBStoredObjectTypes.TR;
+			tempVar._Typ = DBStoredObjectTypes.DBTrigger;
 			// A row whose AIZ_ID is null, zero or negative gets a new ID from spPodajIDDlaTabeli;
 			// any other ID is kept. Each inserted row is matched back by ISNULL(AIZ_ID,0), so two
 			// rows sharing an ID, or both null and zero, are inserted together, once for each

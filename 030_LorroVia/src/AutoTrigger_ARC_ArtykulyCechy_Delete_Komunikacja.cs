@@ -12,7 +12,7 @@ namespace LorroVia
 		{
 			DBStoredObject o = new DBStoredObject();
 			o._Name = "AutoTrigger_ARC_ArtykulyCechy_Delete_Komunikacja";
-			o._Typ = DBStoredObjectTypes.TR;
+			o._Typ = DBStoredObjectTypes.Trigger;
 			// The NOT EXISTS check covers the whole DELETED set. If any one deleted id is already
 			// queued, none of the ids are inserted. The KMR delete is outside that IF and always
 			// runs.

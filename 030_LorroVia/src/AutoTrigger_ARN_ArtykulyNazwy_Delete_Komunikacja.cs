@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject SO = new DBStoredObject();
             SO._Name = "AutoTrigger_ARN_ArtykulyNazwy_Delete_Komunikacja";
-            SO._Typ = DBStoredObjectTypes.TR;
+            SO._Typ = DBStoredObjectTypes.Trigger;
             // As in the ART trigger, a single deleted ID already present in URE stops the
             // recording for every row in the statement. KMR entries are matched on 'ARN' while URE
             // uses the full table name.

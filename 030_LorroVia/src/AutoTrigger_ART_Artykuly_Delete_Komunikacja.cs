@@ -13,7 +13,7 @@ namespace LorroVia
         {
             DBStoredObject SO = new DBStoredObject();
             SO._Name = "AutoTrigger_ART_Artykuly_Delete_Komunikacja";
-            SO._Typ = DBStoredObjectTypes.TR;
+            SO._Typ = DBStoredObjectTypes.Trigger;
             // The NOT EXISTS test covers the whole DELETED set. If any one deleted ID is already
             // in URE, no row is recorded for the whole statement, including the new IDs. KMR rows
             // are matched on the short key 'ART', while URE uses the full table name.

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             var dbStoredObject = new DBStoredObject();
             dbStoredObject._Name = "AutoTrigger_ARU_ArtykulyUkryte_Delete_Komunikacja";
-            dbStoredObject._Typ = DBStoredObjectTypes.TR;
+            dbStoredObject._Typ = DBStoredObjectTypes.SQLTrigger;
             // The IF NOT EXISTS guards only the INSERT, so the whole batch is skipped if any one
             // deleted id is already logged. The KMR delete always runs.
             dbStoredObject._Text = @"

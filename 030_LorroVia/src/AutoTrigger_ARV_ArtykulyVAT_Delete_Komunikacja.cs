@@ -10,7 +10,7 @@ namespace LorroVia
       {
          TortaDor.DBStoredObject dbTrigger = new TortaDor.DBStoredObject();
          dbTrigger._Name = "AutoTrigger_ARV_ArtykulyVAT_Delete_Komunikacja";
-         dbTrigger._Typ = TortaDor.DBStoredObjectTypes.TR;
+         dbTrigger._Typ = TortaDor.DBStoredObjectTypes.DBStoredTrigger;
          // The URE insert is skipped for the whole batch if any deleted ID already has a URE row.
          // KMR rows use the short code 'ARV' rather than the table name.
          dbTrigger._Text = @"

@@ -13,7 +13,7 @@ namespace LorroVia
         {
             DBStoredObject dbso = new DBStoredObject();
             dbso._Name = "AutoTrigger_AXC_ArtXStp_Insert";
-            dbso._Typ = DBStoredObjectTypes.TR;
+            dbso._Typ = DBStoredObjectTypes.TRIGGER;
             // An AXC_ID that is NULL, zero or negative gets a new value from spPodajIDDlaTabeli; a
             // positive AXC_ID is kept as given. All rows with a NULL or non-positive ID share one
             // ISNULL(AXC_ID,0) key, so each cursor pass over such a key inserts every matching row

@@ -13,7 +13,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject obj = new TortaDor.DBStoredObject();
             obj._Name = "AutoTrigger_AXK_ArtXKat_Insert";
-            obj._Typ = TortaDor.DBStoredObjectTypes.TR;
+            obj._Typ = TortaDor.DBStoredObjectTypes.Trigger;
             // For an insert, the significant-change flag starts at 1, so the branch block depends
             // only on the workstation and metadata flags. It runs once per statement, before any
             // row is written. In the insert loop, each cursor ID is matched back to INSERTED with

@@ -11,7 +11,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject dBStoredObject = new TortaDor.DBStoredObject();
             dBStoredObject._Name = "AutoTrigger_AXP_ArtXPan_Insert";
-            dBStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
+            dBStoredObject._Typ = TortaDor.DBStoredObjectTypes.TRIGGER;
             // Inside the SQL, each cursor row is copied by matching ISNULL(AXP_ID,0) against the
             // fetched ID. If a batch holds two rows with the same ID (for example two with NULL),
             // each fetch copies both source rows under one @ustalony_id, so rows are duplicated.

@@ -10,7 +10,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject dsoDBStoredObject = new TortaDor.DBStoredObject();
             dsoDBStoredObject._Name = "AutoTrigger_CEL_CennikiLinijki_Delete_Komunikacja";
-            dsoDBStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
+            dsoDBStoredObject._Typ = TortaDor.DBStoredObjectTypes.Trigger;
             // One existing URE entry for any deleted CEL_ID stops the whole batch from being
             // recorded. The KMR cleanup with prefix 'CEL' runs regardless.
             dsoDBStoredObject._Text = @"

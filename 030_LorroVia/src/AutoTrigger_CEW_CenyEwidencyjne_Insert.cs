@@ -14,7 +14,7 @@ namespace LorroVia
         {
             DBStoredObject dBStoredObject = new DBStoredObject();
             dBStoredObject._Name = "AutoTrigger_CEW_CenyEwidencyjne_Insert";
-            dBStoredObject._Typ = DBStoredObjectTypes.TR;
+            dBStoredObject._Typ = DBStoredObjectTypes.Trigger;
             // Rows with a null or non-positive CEW_ID get a new id from spPodajIDDlaTabeli. Other
             // rows keep their own id. Each insert picks its source rows by ISNULL(CEW_ID,0) =
             // ISNULL(@id,0). For example, two rows sent with id 0 both match on every pass, so the

@@ -12,7 +12,7 @@ namespace LorroVia
 		{
 			DBStoredObject dBStoredObject = new DBStoredObject();
 			dBStoredObject._Name = "AutoTrigger_DOK_DokumentyOkresy_Delete_Komunikacja";
-			dBStoredObject._Typ = DBStoredObjectTypes.TR;
+			dBStoredObject._Typ = DBStoredObjectTypes.Trigger;
 			// The IF guards only the INSERT that follows. If any deleted id already has a URE row,
 			// no row in the batch is recorded. The KMR cleanup runs every time and uses the short
 			// key 'DOK', not the full table name.

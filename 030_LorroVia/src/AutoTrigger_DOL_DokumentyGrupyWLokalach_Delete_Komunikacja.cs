@@ -10,7 +10,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject dsoDBStoredObject = new TortaDor.DBStoredObject();
             dsoDBStoredObject._Name = "AutoTrigger_DOL_DokumentyGrupyWLokalach_Delete_Komunikacja";
-            dsoDBStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
+            dsoDBStoredObject._Typ = TortaDor.DBStoredObjectTypes.Trigger;
             // The NOT EXISTS test covers the whole batch. If even one deleted ID is already in
             // URE_UsunieteRekordy, none of the batch is recorded. The KMR delete is not under that
             // IF and always runs. KMR uses the short prefix 'DOL', while URE uses the full table

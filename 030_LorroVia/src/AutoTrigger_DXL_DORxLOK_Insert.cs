@@ -22,7 +22,7 @@ namespace LorroVia
             // defaults stay and the branch-only block cannot fire.
             DBStoredObject TriggerToRebuild = new DBStoredObject();
             TriggerToRebuild._Name = "AutoTrigger_DXL_DORxLOK_Insert";
-            TriggerToRebuild._Typ = DBStoredObjectTypes.TR;
+            TriggerToRebuild._Typ = DBStoredObjectTypes.Trigger;
 
             // A row whose DXL_ID is NULL or not positive gets a new ID from spPodajIDDlaTabeli; a
             // positive ID is kept. Rows are matched back to INSERTED on ISNULL(DXL_ID, 0). Two

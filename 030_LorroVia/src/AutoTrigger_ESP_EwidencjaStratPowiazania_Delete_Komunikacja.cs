@@ -11,7 +11,7 @@ namespace LorroVia
         {
             DBStoredObject odo = new DBStoredObject();
             odo._Name = "AutoTrigger_ESP_EwidencjaStratPowiazania_Delete_Komunikacja";
-            odo._Typ = DBStoredObjectTypes.TR;
+            odo._Typ = DBStoredObjectTypes.Trigger;
             // The NOT EXISTS check covers the whole DELETED set. If any one ID is already queued,
             // none of the rows from that statement are inserted. The KMR delete runs either way.
             odo._Text = @"

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_ESR_EwidencjaStratRodzaje_Delete_Komunikacja";
-            obj._Typ = DBStoredObjectTypes.TR;
+            obj._Typ = DBStoredObjectTypes.Trigger;
             // The URE insert is skipped for the whole batch if any deleted ID is already logged. A
             // mixed batch therefore logs none of its new IDs. KMR rows use the short code 'ESR',
             // not the full table name.

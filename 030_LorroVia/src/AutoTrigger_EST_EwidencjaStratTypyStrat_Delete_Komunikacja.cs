@@ -11,7 +11,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject ado = new TortaDor.DBStoredObject();
             ado._Name = "AutoTrigger_EST_EwidencjaStratTypyStrat_Delete_Komunikacja";
-            ado._Typ = DBStoredObjectTypes.TR;
+            ado._Typ = DBStoredObjectTypes.Trigger;
             // The IF covers only the INSERT. If any deleted ID is already logged, none of the
             // batch is logged. The KMR delete always runs and matches the short name 'EST', not
             // the full table name.

@@ -15,7 +15,7 @@ namespace LorroVia
      {
       TortaDor.DBStoredObject dbObiekt=new TortaDor.DBStoredObject();
       dbObiekt._Name="AutoTrigger_ESZ_EwidencjaStratZewnetrznaKomunikacja_Insert";
-      dbObiekt._Typ=TortaDor.DBStoredObjectTypes.TR;
+      dbObiekt._Typ=TortaDor.DBStoredObjectTypes.Trigger;
       // Rows with ESZ_ID null or at most zero get a key from spPodajIDDlaTabeli, one call per row;
       // positive IDs are kept. Rows are copied one at a time by matching ISNULL(ESZ_ID,0), so two
       // inserted rows with the same ESZ_ID, or several with null or zero, are each copied once per

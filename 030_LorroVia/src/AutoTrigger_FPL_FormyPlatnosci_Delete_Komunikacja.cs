@@ -14,7 +14,7 @@ namespace LorroVia
             //-----------------------------------------------
             TortaDor.DBStoredObject sTRIGGER = new TortaDor.DBStoredObject();
             sTRIGGER._Name = "AutoTrigger_FPL_FormyPlatnosci_Delete_Komunikacja";
-            sTRIGGER._Typ = TortaDor.DBStoredObjectTypes.TR;
+            sTRIGGER._Typ = TortaDor.DBStoredObjectTypes.Trigger;
             // If any ID in DELETED is already in URE_UsunieteRekordy, the insert is skipped for
             // the whole batch. The KMR delete always runs and matches on the short name 'FPL'.
             sTRIGGER._Text = @"

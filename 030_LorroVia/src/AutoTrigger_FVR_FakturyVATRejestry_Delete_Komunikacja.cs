@@ -14,7 +14,7 @@ namespace LorroVia
             //-----------------------------------------------
             TortaDor.DBStoredObject sTRIGGER = new TortaDor.DBStoredObject();
             sTRIGGER._Name = "AutoTrigger_FVR_FakturyVATRejestry_Delete_Komunikacja";
-            sTRIGGER._Typ = TortaDor.DBStoredObjectTypes.TR;
+            sTRIGGER._Typ = TortaDor.DBStoredObjectTypes.Trigger;
             // The NOT EXISTS test covers the whole DELETED set: if any deleted ID is already in
             // URE_UsunieteRekordy, none of the batch is recorded. The KMR delete is not under that
             // IF and always runs, matching on the short name 'FVR'.

@@ -12,7 +12,7 @@ namespace LorroVia
             {
             DBStoredObject result = new DBStoredObject();
             result._Name = @"AutoTrigger_FXK_FrbXKat_Delete_Komunikacja";
-            result._Typ = DBStoredObjectTypes.TR;
+            result._Typ = DBStoredObjectTypes.DBTriger;
             // The IF guards only the URE insert. If any deleted ID is already recorded, none of
             // the batch is added. The KMR delete always runs and uses the short key 'FXK', not the
             // full table name.

@@ -15,7 +15,7 @@ namespace LorroVia
             // The name's suffix keeps this trigger apart from any other delete trigger on the same
             // table.
             _curr._Name = "AutoTrigger_FXO_FplXOpg_Delete_Komunikacja";
-            _curr._Typ = DBStoredObjectTypes.TR;
+            _curr._Typ = DBStoredObjectTypes.Trigger;
             // The NOT EXISTS test covers the whole DELETED set. If any one deleted ID is already
             // queued, none of the rows in the batch are inserted. Only the INSERT depends on that
             // IF; the KMR delete always runs.

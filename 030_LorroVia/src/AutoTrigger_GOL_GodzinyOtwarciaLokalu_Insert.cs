@@ -12,7 +12,7 @@ namespace LorroVia {
         public static DBStoredObject CreateStoredObject() {
             DBStoredObject tempStoredObject = new DBStoredObject();
             tempStoredObject._Name = "AutoTrigger_GOL_GodzinyOtwarciaLokalu_Insert";
-            tempStoredObject._Typ = DBStoredObjectTypes.TR;
+            tempStoredObject._Typ = DBStoredObjectTypes.Trigger;
             // Rows with a NULL, zero or negative GOL_ID get a key from spPodajIDDlaTabeli, while
             // positive IDs are kept. Each row is matched back by ISNULL(GOL_ID, 0), so all rows
             // without an ID collapse to key 0. For example, two rows with NULL ID make the cursor

@@ -17,7 +17,7 @@ namespace LorroVia
             {
             DBStoredObject result = new DBStoredObject();
             result._Name = @"AutoTrigger_GRK_GrafikKolory_Insert";
-            result._Typ = DBStoredObjectTypes.TR;
+            result._Typ = DBStoredObjectTypes.DBTriger;
             // Rows are inserted one at a time through a cursor. An ID of NULL or zero or less is
             // replaced by one from spPodajIDDlaTabeli, and a positive ID is kept. Each source row
             // is matched with ISNULL(GRK_ID,0), so two incoming rows that share an ID, or are both

@@ -16,7 +16,7 @@ namespace LorroVia
         {
             DBStoredObject so = new DBStoredObject();
             so._Name = "AutoTrigger_ISP_InternetoweSystemyRezerwacjiPolaczenia_Insert";
-            so._Typ = DBStoredObjectTypes.TR;
+            so._Typ = DBStoredObjectTypes.TRIGGER;
             // An ISP_ID that is NULL or <= 0 gets a new value from spPodajIDDlaTabeli. For
             // example, ISP_ID 0 yields a generated id, while ISP_ID 57 is kept as 57. Each row is
             // matched on ISNULL(ISP_ID,0), so several rows that share NULL, 0 or the same id are

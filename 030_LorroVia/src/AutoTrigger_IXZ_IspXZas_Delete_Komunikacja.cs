@@ -13,7 +13,7 @@ namespace LorroVia
         {
             DBStoredObject s = new DBStoredObject();
             s._Name = @"AutoTrigger_IXZ_IspXZas_Delete_Komunikacja";
-            s._Typ = DBStoredObjectTypes.TR;
+            s._Typ = DBStoredObjectTypes.DBTrigger;
 
             // ------- Start of SQL Text -------
 s._Text = @"

@@ -9,7 +9,7 @@ namespace LorroVia {
         {
             TortaDor.DBStoredObject o = new TortaDor.DBStoredObject();
             o._Name = "AutoTrigger_JEM_JednostkiMiary_Delete_Komunikacja";
-            o._Typ = TortaDor.DBStoredObjectTypes.TR;
+            o._Typ = TortaDor.DBStoredObjectTypes.TRIGGER;
             // If any deleted ID is already in URE_UsunieteRekordy, the whole insert is skipped for
             // every row in the batch. The KMR delete always runs.
             o._Text = @"

@@ -10,7 +10,7 @@ namespace LorroVia {
         {
             TortaDor.DBStoredObject o = new TortaDor.DBStoredObject();
             o._Name = "AutoTrigger_JEZ_Jezyki_Delete_Komunikacja";
-            o._Typ = TortaDor.DBStoredObjectTypes.TR;
+            o._Typ = TortaDor.DBStoredObjectTypes.TRIGGER;
             // If any deleted ID is already logged, no rows from this delete are logged. The KMR
             // cleanup runs either way.
             o._Text = @"

@@ -16,7 +16,7 @@ namespace LorroVia
             DBStoredObject _StoredObj = new DBStoredObject();
             _StoredObj._Name = @"AutoTrigger_JEZ_Jezyki_Insert";
             // The type constant set here is the same one used for the update trigger above.
-            _StoredObj._Typ = DBStoredObjectTypes.TR;
+            _StoredObj._Typ = DBStoredObjectTypes.TR_U;
             // A row with JEZ_ID null or at most 0 gets a key from spPodajIDDlaTabeli; a positive
             // JEZ_ID is kept. Rows are matched back to INSERTED by ISNULL(JEZ_ID, 0), so two new
             // rows that both have 0 or NULL are each inserted once per cursor pass and end up

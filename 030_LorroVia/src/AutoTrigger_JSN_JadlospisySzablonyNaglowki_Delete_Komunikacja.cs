@@ -20,7 +20,7 @@ namespace LorroVia
 			// the prefix 'JSN'.
 			var result = new DBStoredObject();
 			result._Name = "AutoTrigger_JSN_JadlospisySzablonyNaglowki_Delete_Komunikacja";
-			result._Typ = DBStoredObjectTypes.TR;
+			result._Typ = DBStoredObjectTypes.StoredProcedure;
 			result._Text =  @"
 CREATE TRIGGER AutoTrigger_JSN_JadlospisySzablonyNaglowki_Delete_Komunikacja 
     ON JSN_JadlospisySzablonyNaglowki AFTER DELETE 

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_KAL_Kalendarz_Delete_Komunikacja";
-            obj._Typ = DBStoredObjectTypes.TR;
+            obj._Typ = DBStoredObjectTypes.Trigger;
             // The NOT EXISTS test covers the whole batch. If any one deleted ID is already queued,
             // none of the rows are inserted. The IF governs only the INSERT; the KMR delete always
             // runs.

@@ -17,7 +17,7 @@ namespace LorroVia
 			TortaDor.DBStoredObject retValue = new TortaDor.DBStoredObject();
 			
 			retValue._Name = "AutoTrigger_KAL_Kalendarz_Insert";
-			retValue._Typ = TortaDor.DBStoredObjectTypes.TR;
+			retValue._Typ = TortaDor.DBStoredObjectTypes.Trigger;
 			// Inserts from S4HSerwis, S4HSerwisApp and SQLRemoting skip every check. A row whose
 			// KAL_ID is null or at most 0 gets a new ID from spPodajIDDlaTabeli. Rows are matched
 			// back with ISNULL(KAL_ID, 0), so several rows with a null or zero ID in one statement

@@ -13,7 +13,7 @@ namespace LorroVia
         {
             DBStoredObject result = new DBStoredObject();
             result._Name = "AutoTrigger_KCR_KategorieCechaR_Delete_Komunikacja";
-            result._Typ = DBStoredObjectTypes.TR;
+            result._Typ = DBStoredObjectTypes.Trigger;
 
             // The URE insert is skipped entirely if any deleted key is already queued, so in a
             // multi-row delete the other keys are not queued either. Only the INSERT is governed

@@ -14,7 +14,7 @@ namespace LorroVia
 		{
 			DBStoredObject dSO = new DBStoredObject();
 			dSO._Name = "AutoTrigger_KGR_KategorieGrupy_Delete_Komunikacja";
-			dSO._Typ = DBStoredObjectTypes.TR;
+			dSO._Typ = DBStoredObjectTypes.Trigger;
 			// The NOT EXISTS guard covers the whole DELETED set: if any one deleted id is already
 			// logged, none of the batch is inserted. The KMR cleanup runs regardless of the guard.
 			dSO._Text = 

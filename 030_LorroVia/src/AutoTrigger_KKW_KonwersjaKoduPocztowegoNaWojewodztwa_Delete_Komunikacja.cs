@@ -13,7 +13,7 @@ namespace LorroVia
 		{
 			DBStoredObject dSO = new DBStoredObject();
 			dSO._Name = "AutoTrigger_KKW_KonwersjaKoduPocztowegoNaWojewodztwa_Delete_Komunikacja";
-			dSO._Typ = DBStoredObjectTypes.TR;
+			dSO._Typ = DBStoredObjectTypes.Trigger;
 			// Runs after the INSTEAD OF DELETE trigger has issued the real delete. If any deleted
 			// id is already in URE_UsunieteRekordy, the whole batch insert is skipped, while the
 			// KMR cleanup always runs.

@@ -15,7 +15,7 @@ namespace LorroVia {
         {
             TortaDor.DBStoredObject o = new TortaDor.DBStoredObject();
             o._Name = "AutoTrigger_KNF_Konfiguracja_Insert";
-            o._Typ = TortaDor.DBStoredObjectTypes.TR;
+            o._Typ = TortaDor.DBStoredObjectTypes.TRIGGER;
             // Rows with KNF_ID null or not above zero get a fresh ID from spPodajIDDlaTabeli;
             // positive IDs are kept. Each row is matched back by ISNULL(KNF_ID, 0), so several
             // rows with the same ID, including several zero or null IDs, are each inserted once

@@ -14,7 +14,7 @@ namespace LorroVia
             DBStoredObject result = new DBStoredObject();
 
             result._Name = "AutoTrigger_KOA_KontrahenciOperacjeAutomatyczne_Delete_Komunikacja";
-            result._Typ = DBStoredObjectTypes.TR;
+            result._Typ = DBStoredObjectTypes.Trigger;
             // The NOT EXISTS test covers the whole DELETED set. If any one deleted ID is already
             // recorded, no IDs from this statement are inserted. New records start as not sent
             // (0).

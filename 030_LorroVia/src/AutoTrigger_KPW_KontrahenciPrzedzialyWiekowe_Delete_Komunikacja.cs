@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject dbStoredObject = new DBStoredObject();
             dbStoredObject._Name = "AutoTrigger_KPW_KontrahenciPrzedzialyWiekowe_Delete_Komunikacja";
-            dbStoredObject._Typ = DBStoredObjectTypes.TR;
+            dbStoredObject._Typ = DBStoredObjectTypes.Trigger;
             // This trigger is created on the dbo schema explicitly. The guard covers only the URE
             // insert: one ID already present suppresses the insert for every deleted row. The KMR
             // delete uses the prefix 'KPW' and runs every time.

@@ -21,7 +21,7 @@ namespace LorroVia
             // ISNULL(KXA_ID, 0), so each of them is inserted again for every such row.
             var obj = new DBStoredObject();
             obj._Name = "AutoTrigger_KXA_KatXArt_Insert";
-            obj._Typ = DBStoredObjectTypes.TR;
+            obj._Typ = DBStoredObjectTypes.trig;
             // TAM_TabeleMetadane is read without NOLOCK here, unlike the station lookup. If there
             // is no metadata row, the defaults stay in force: two-way sending on and the branch
             // block off.

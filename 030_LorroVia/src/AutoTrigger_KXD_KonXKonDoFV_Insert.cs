@@ -17,7 +17,7 @@ namespace LorroVia
             // example, two rows with ID 0 produce four rows.
             var obj = new DBStoredObject();
             obj._Name = "AutoTrigger_KXD_KonXKonDoFV_Insert";
-            obj._Typ = DBStoredObjectTypes.TR;
+            obj._Typ = DBStoredObjectTypes.trig;
             // The duplicate-ID check compares only against rows already in the table. It does not
             // catch two positive IDs that are equal within the same batch.
             obj._Text = @"

@@ -13,7 +13,7 @@ namespace LorroVia
             DBStoredObject sto = new DBStoredObject();
 
             sto._Name = @"AutoTrigger_KXF_KogXFrb_Delete_Komunikacja";
-            sto._Typ = DBStoredObjectTypes.TR;
+            sto._Typ = DBStoredObjectTypes.STO_TYP_DBTrigger;
             // The URE insert is skipped for the whole batch if any deleted id is already logged,
             // so a multi-row delete can leave some ids unlogged. The KMR delete runs regardless.
             sto._Text = @"

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             var obj = new DBStoredObject();
             obj._Name = "AutoTrigger_KXL_KatXLok_Delete_Komunikacja";
-            obj._Typ = DBStoredObjectTypes.TR;
+            obj._Typ = DBStoredObjectTypes.trig;
             // The NOT EXISTS check covers the whole DELETED set. If any one deleted ID is already
             // in URE_UsunieteRekordy, none of the rows in this batch are added there.
             obj._Text = @"

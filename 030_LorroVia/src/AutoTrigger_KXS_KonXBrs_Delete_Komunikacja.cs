@@ -15,7 +15,7 @@ namespace LorroVia
             DBStoredObject dbStoredObject = new DBStoredObject();
 
             dbStoredObject._Name = "AutoTrigger_KXS_KonXBrs_Delete_Komunikacja";
-            dbStoredObject._Typ = DBStoredObjectTypes.TR;
+            dbStoredObject._Typ = DBStoredObjectTypes.Trigger;
             // The existence check covers the whole DELETED set. If any deleted ID is already
             // logged in URE_UsunieteRekordy, none of the batch is logged. The DELETE of
             // KMR_KomunikacjaRekordy is outside that IF and always runs, using the short prefix

@@ -14,7 +14,7 @@ namespace LorroVia
     {
 			DBStoredObject dbstObiekt = new DBStoredObject();
 			dbstObiekt._Name = "AutoTrigger_LGR_LokaleGrupy_Delete_Komunikacja";
-			dbstObiekt._Typ = DBStoredObjectTypes.TR;
+			dbstObiekt._Typ = DBStoredObjectTypes.Trigger;
 			// The NOT EXISTS guard applies to the whole batch. If one ID is already in
 			// URE_UsunieteRekordy, nothing is inserted for any row in the batch. The KMR delete
 			// runs in every case.

@@ -11,7 +11,7 @@ namespace LorroVia {
         public static DBStoredObject CreateStoredObject() {
 			DBStoredObject retVal = new DBStoredObject();
 			retVal._Name = "AutoTrigger_LOK_Lokale_Delete_Komunikacja";
-			retVal._Typ = DBStoredObjectTypes.TR;
+			retVal._Typ = DBStoredObjectTypes.Trigger;
 			// New URE rows get URE_CzyWyslane = 0. The insert is skipped when any deleted id is
 			// already in URE for LOK_Lokale. The KMR cleanup runs regardless and matches on prefix
 			// 'LOK'.

@@ -19,7 +19,7 @@ namespace LorroVia
         {
             var ret = new DBStoredObject();
             ret._Name = @"AutoTrigger_LOK_Lokale_Insert";
-            ret._Typ = DBStoredObjectTypes.TR;
+            ret._Typ = DBStoredObjectTypes.Trigger;
             // A row with LOK_ID null or <= 0 gets its ID from spPodajIDDlaTabeli. Rows are matched
             // by ISNULL(LOK_ID,0), so two rows with ID 0 or null in one batch are both inserted on
             // each pass, with the same new ID. For example, IDs {0, 0} means 2 passes × 2 rows

@@ -15,7 +15,7 @@ namespace LorroVia
     {
 			DBStoredObject dbstObiekt = new DBStoredObject();
 			dbstObiekt._Name = "AutoTrigger_LXD_LokXDorNumeracjaDokumentow_Delete_Komunikacja";
-			dbstObiekt._Typ = DBStoredObjectTypes.TR;
+			dbstObiekt._Typ = DBStoredObjectTypes.Trigger;
 			// The NOT EXISTS test covers the whole DELETED set. If any one deleted ID is already
 			// listed, none of the batch is added. Without a BEGIN block, only the INSERT depends
 			// on that test, and the KMR delete always runs.

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject dbStoredObject = new DBStoredObject();
             dbStoredObject._Name = "AutoTrigger_LXK_LokXKog_Delete_Komunikacja";
-            dbStoredObject._Typ = DBStoredObjectTypes.TR;
+            dbStoredObject._Typ = DBStoredObjectTypes.Trigger;
             // The IF covers only the INSERT. If any deleted ID is already recorded, no row from
             // this statement is added. The KMR cleanup always runs and matches on the short prefix
             // 'LXK', not the full table name.

@@ -19,7 +19,7 @@ namespace LorroVia
             DBStoredObject result = new DBStoredObject();
 
             result._Name = "AutoTrigger_LXK_LokXKog_Insert";
-            result._Typ = DBStoredObjectTypes.TR;
+            result._Typ = DBStoredObjectTypes.Trigger;
 
             // Rows with a null or non-positive LXK_ID get a new key from spPodajIDDlaTabeli. Every
             // such row matches ISNULL(LXK_ID,0) = ISNULL(@id,0), so inserting two keyless rows in

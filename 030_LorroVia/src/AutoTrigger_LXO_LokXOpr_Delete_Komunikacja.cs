@@ -15,7 +15,7 @@ namespace LorroVia
             DBStoredObject result = new DBStoredObject();
 
             result._Name = "AutoTrigger_LXO_LokXOpr_Delete_Komunikacja";
-            result._Typ = DBStoredObjectTypes.TR;
+            result._Typ = DBStoredObjectTypes.Trigger;
 
             // The insert is skipped if any deleted key is already recorded, so the other keys in
             // the same batch are not recorded either. The IF governs only the INSERT; the KMR

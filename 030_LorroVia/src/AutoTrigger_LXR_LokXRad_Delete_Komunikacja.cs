@@ -11,7 +11,7 @@ namespace LorroVia
         {
             var ret = new DBStoredObject();
             ret._Name = @"AutoTrigger_LXR_LokXRad_Delete_Komunikacja";
-            ret._Typ = DBStoredObjectTypes.TR;
+            ret._Typ = DBStoredObjectTypes.Trigger;
             // The URE insert is skipped for the whole batch if any deleted ID already has a URE
             // row, not just per row.
             ret._Text = @"

@@ -16,7 +16,7 @@ namespace LorroVia
             DBStoredObject a = new DBStoredObject();
 
             a._Name = "AutoTrigger_MAG_Magazyny_Delete_Komunikacja";
-            a._Typ = DBStoredObjectTypes.TR;
+            a._Typ = DBStoredObjectTypes.DBTrigger;
             // As in the MAT trigger, one already logged ID stops the logging of the whole batch.
             // KMR rows are matched by the short key 'MAG'.
             a._Text =  @"

@@ -16,7 +16,7 @@ namespace LorroVia
             DBStoredObject a = new DBStoredObject();
 
             a._Name = "AutoTrigger_MAT_MarzeTransferowe_Delete_Komunikacja";
-            a._Typ = DBStoredObjectTypes.TR;
+            a._Typ = DBStoredObjectTypes.DBTrigger;
             // The URE insert runs only when no deleted ID is logged yet. A single match skips the
             // whole batch, so the other rows in it are not logged. KMR_KomunikacjaRekordy rows use
             // the short key 'MAT', not the full table name.

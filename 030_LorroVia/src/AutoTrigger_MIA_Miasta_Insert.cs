@@ -17,7 +17,7 @@ namespace LorroVia
         {
             DBStoredObject t = new DBStoredObject();
             t._Name = "AutoTrigger_MIA_Miasta_Insert";
-            t._Typ = DBStoredObjectTypes.TR;
+            t._Typ = DBStoredObjectTypes.Trigger;
             // Inside the loop, an ID that is NULL, zero or negative gets a new value from
             // spPodajIDDlaTabeli, and a positive ID is kept. Rows are matched back to INSERTED by
             // ISNULL(ID,0), so several rows without an ID in one statement all match every pass

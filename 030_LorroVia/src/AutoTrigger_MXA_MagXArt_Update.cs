@@ -22,7 +22,7 @@ namespace LorroVia
             // The name must match the CREATE TRIGGER name inside the text so both refer to the
             // same trigger.
             t._Name = "AutoTrigger_MXA_MagXArt_Update";
-            t._Typ = DBStoredObjectTypes.TR;
+            t._Typ = DBStoredObjectTypes.Trigger;
             // Within the loop, old values are read from the table before the row is rewritten,
             // because an INSTEAD OF trigger has not applied the change yet. A NULL on either side
             // makes '<>' unknown, so a change to or from NULL is not counted as a change. Once one

@@ -12,7 +12,7 @@ namespace LorroVia
 
 
 			ret._Name = "AutoTrigger_OBR_Obrazki_Delete_Komunikacja";
-			ret._Typ = TortaDor.DBStoredObjectTypes.TR;
+			ret._Typ = TortaDor.DBStoredObjectTypes.Trigger;
 			// The IF NOT EXISTS guards only the INSERT. If any one deleted ID is already queued,
 			// no row of the batch is inserted. The KMR delete after it always runs.
 			ret._Text = @"

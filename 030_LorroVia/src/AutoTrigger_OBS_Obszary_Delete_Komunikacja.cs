@@ -17,7 +17,7 @@ namespace LorroVia
             DBStoredObject dbProcedure = new DBStoredObject();
 
             dbProcedure._Name = "AutoTrigger_OBS_Obszary_Delete_Komunikacja";
-            dbProcedure._Typ = DBStoredObjectTypes.TR;
+            dbProcedure._Typ = DBStoredObjectTypes.Trigger;
             // The NOT EXISTS test covers the whole DELETED set: if any one deleted ID is already
             // logged, none of the rows in that statement are logged. With no braces, only the
             // INSERT depends on the IF; the KMR delete always runs. KMR matches on 'OBS', while

@@ -14,7 +14,7 @@ namespace LorroVia
         {
             DBStoredObject tmpObject = new DBStoredObject();
             tmpObject._Name = "AutoTrigger_OFE_Oferty_Delete_Komunikacja";
-            tmpObject._Typ = DBStoredObjectTypes.TR;
+            tmpObject._Typ = DBStoredObjectTypes.Trigger;
             // The NOT EXISTS check covers the whole batch. If any deleted ID is already in URE,
             // none of the IDs in that batch are added.
             tmpObject._Text = @"

@@ -15,7 +15,7 @@ namespace LorroVia
             DBStoredObject resObj = new DBStoredObject();
 
             resObj._Name = "AutoTrigger_OHM_OfertyHoteloweMiedzynarodoweOpisy_Delete_Komunikacja";
-            resObj._Typ = DBStoredObjectTypes.TR;
+            resObj._Typ = DBStoredObjectTypes.DBStoredTrigger;
 
             // The NOT EXISTS test covers the whole deleted set. If any one deleted ID is already
             // queued in URE_UsunieteRekordy, no row from this delete is queued. New queue rows

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject dBStoredObject = new DBStoredObject();
             dBStoredObject._Name = "AutoTrigger_OKL_OpoznienieKolejnosci_Delete_Komunikacja";
-            dBStoredObject._Typ = DBStoredObjectTypes.TR;
+            dBStoredObject._Typ = DBStoredObjectTypes.Trigger;
             // The existence check guards only the INSERT, so the KMR_KomunikacjaRekordy cleanup
             // always runs. If any deleted OKL_ID is already in URE_UsunieteRekordy, none of the
             // batch is recorded.

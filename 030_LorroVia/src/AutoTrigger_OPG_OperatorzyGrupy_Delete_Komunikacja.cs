@@ -13,7 +13,7 @@ namespace LorroVia {
             // replication.
             var obj = new DBStoredObject();
             obj._Name = "AutoTrigger_OPG_OperatorzyGrupy_Delete_Komunikacja";
-            obj._Typ = DBStoredObjectTypes.TR;
+            obj._Typ = DBStoredObjectTypes.Trigger;
             // The NOT EXISTS test covers the whole deleted set. If even one deleted OPG_ID is
             // already in URE_UsunieteRekordy, none of the rows are recorded. The KMR cleanup is
             // outside that IF and always runs. It matches the short name 'OPG', while URE uses the

@@ -13,7 +13,7 @@ namespace LorroVia
         {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_OPR_Operatorzy_Delete_Komunikacja";
-            obj._Typ         = DBStoredObjectTypes.TR;
+            obj._Typ         = DBStoredObjectTypes.Trigger;
             // The guard is all-or-nothing per statement, so one already-logged ID suppresses
             // logging for every row deleted alongside it. KMR cleanup uses the code 'OPR'.
             obj._Text        = @"

@@ -13,7 +13,7 @@ namespace LorroVia
         {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_OPS_OperatorzyStawki_Delete_Komunikacja";
-            obj._Typ         = DBStoredObjectTypes.TR;
+            obj._Typ         = DBStoredObjectTypes.Trigger;
             // The NOT EXISTS guard covers the whole batch. If any deleted ID is already logged, no
             // IDs from the batch are logged. KMR rows are matched by the short code 'OPS', not the
             // full table name used in URE.

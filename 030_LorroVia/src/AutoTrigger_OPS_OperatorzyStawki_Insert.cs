@@ -15,7 +15,7 @@ namespace LorroVia
         {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_OPS_OperatorzyStawki_Insert";
-            obj._Typ         = DBStoredObjectTypes.TR;
+            obj._Typ         = DBStoredObjectTypes.Trigger;
             // IDs of 0 or less, or null, are replaced by spPodajIDDlaTabeli per row. The
             // cursor-by-ID copy means duplicate IDs in one insert are copied repeatedly. The
             // DATEADD(month,11,GETDATE()) test passes for any activity date earlier than eleven

@@ -17,7 +17,7 @@ namespace LorroVia
         {
             var result = new DBStoredObject();
             result._Name = "AutoTrigger_OPS_OperatorzyStawki_Update";
-            result._Typ = DBStoredObjectTypes.TR;
+            result._Typ = DBStoredObjectTypes.Trigger;
             // The column comparison uses <>, so a change to or from NULL, for example in OPS_SPOID
             // or OPS_DataDo, does not count as significant. The branch refusal is checked per row,
             // inside the cursor. The ROLLBACK also undoes rows already updated earlier in the same

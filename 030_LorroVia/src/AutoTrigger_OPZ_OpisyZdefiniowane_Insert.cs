@@ -15,7 +15,7 @@ namespace LorroVia
         {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_OPZ_OpisyZdefiniowane_Insert";
-            obj._Typ         = DBStoredObjectTypes.TR;
+            obj._Typ         = DBStoredObjectTypes.Trigger;
             // Each row is inserted with WHERE ISNULL(OPZ_ID,0) = ISNULL(@id,0). Two inserted rows
             // sharing the same ID, or two rows both null or 0, each match the other's fetch and
             // are written twice. Any failed check raises severity 16 and rolls back the whole

@@ -13,7 +13,7 @@ namespace LorroVia
         {
             var result = new DBStoredObject();
             result._Name = "AutoTrigger_OXK_OpgXKat_Delete_Komunikacja";
-            result._Typ = DBStoredObjectTypes.TR;
+            result._Typ = DBStoredObjectTypes.Trigger;
             // The NOT EXISTS guard is checked for the batch as a whole. If any single deleted ID
             // is already recorded, none of the batch's IDs are inserted. Only the INSERT is
             // governed by the IF; the DELETE always runs.

@@ -14,7 +14,7 @@ namespace LorroVia
         {
             DBStoredObject o = new DBStoredObject();
         o._Name = @"AutoTrigger_OXK_OpgXKat_Insert";
-        o._Typ = DBStoredObjectTypes.TR;
+        o._Typ = DBStoredObjectTypes.Trigger;
         // A row with a null, zero or negative OXK_ID gets a new ID from spPodajIDDlaTabeli, and
         // other IDs are kept as given. Rows are matched back by ISNULL(OXK_ID,0), so several rows
         // that all carry 0 or NULL re-insert every matching row under each new ID. Two such rows

@@ -13,7 +13,7 @@ namespace LorroVia
         {
             DBStoredObject o = new DBStoredObject();
         o._Name = @"AutoTrigger_OXO_OpgXOpu_Delete_Komunikacja";
-        o._Typ = DBStoredObjectTypes.TR;
+        o._Typ = DBStoredObjectTypes.Trigger;
         // The IF NOT EXISTS covers the whole batch. If any one deleted ID is already recorded, no
         // rows are inserted, including new ones.
         o._Text = @"

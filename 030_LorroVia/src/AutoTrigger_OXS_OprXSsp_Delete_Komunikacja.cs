@@ -12,7 +12,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject dbStoredObject = new TortaDor.DBStoredObject();
             dbStoredObject._Name = "AutoTrigger_OXS_OprXSsp_Delete_Komunikacja";
-            dbStoredObject._Typ = DBStoredObjectTypes.TR;
+            dbStoredObject._Typ = DBStoredObjectTypes.Trigger;
             // The IF NOT EXISTS covers only the INSERT; one already-queued ID prevents queuing the
             // rest of the batch, while the KMR delete always runs.
             dbStoredObject._Text = @"

@@ -18,7 +18,7 @@ namespace LorroVia
     {
       DBStoredObject _DBStoredObject = new DBStoredObject();
       _DBStoredObject._Name = "AutoTrigger_OXS_OprXSsp_Insert";
-      _DBStoredObject._Typ = DBStoredObjectTypes.TR;
+      _DBStoredObject._Typ = DBStoredObjectTypes.Trigger;
       // Ids of 0 or below, or null, are replaced by ids from spPodajIDDlaTabeli, and positive ids
       // pass through unchanged. The per-fetch INSERT matches INSERTED rows on ISNULL(OXS_ID,0), so
       // several rows sharing a null or zero id are each inserted once per fetch.

@@ -13,7 +13,7 @@ public class AutoTrigger_OXS_OprXSsp_Update
     {
         TortaDor.DBStoredObject p = new TortaDor.DBStoredObject();
         p._Name = "AutoTrigger_OXS_OprXSsp_Update";
-        p._Typ = TortaDor.DBStoredObjectTypes.TR; // TRIGGER
+        p._Typ = TortaDor.DBStoredObjectTypes.SystemObject; // TRIGGER
         // Each INSERTED row is compared with the stored row by ID, field by field. The change flag
         // is sticky across the loop and ignores NULL transitions, because <> with NULL is not
         // true. The UPDATE inside the loop writes to the base table and does not re-enter this

@@ -11,7 +11,7 @@ public class AutoTrigger_OXT_OprXOpt_Delete_Komunikacja
     {
         TortaDor.DBStoredObject p = new TortaDor.DBStoredObject();
         p._Name = "AutoTrigger_OXT_OprXOpt_Delete_Komunikacja";
-        p._Typ = TortaDor.DBStoredObjectTypes.TR; // TRIGGER
+        p._Typ = TortaDor.DBStoredObjectTypes.SystemObject; // TRIGGER
         // The logging is all or nothing: any deleted ID already in URE_UsunieteRekordy stops the
         // INSERT for every row of the statement.
         p._Text = @"

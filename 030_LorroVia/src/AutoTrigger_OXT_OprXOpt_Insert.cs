@@ -12,7 +12,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject dbStoredObject = new TortaDor.DBStoredObject();
             dbStoredObject._Name = "AutoTrigger_OXT_OprXOpt_Insert";
-            dbStoredObject._Typ = DBStoredObjectTypes.TR;
+            dbStoredObject._Typ = DBStoredObjectTypes.Trigger;
             // A row with ID NULL or <= 0 gets a new ID from spPodajIDDlaTabeli. The follow-up
             // INSERT selects INSERTED rows whose ISNULL(ID,0) equals the fetched one, so several
             // rows sharing, say, ID 0 are each inserted once per fetch, all under the new ID from

@@ -12,7 +12,7 @@ public class AutoTrigger_OXZ_OprXZas_Delete_Komunikacja
     {
         TortaDor.DBStoredObject p = new TortaDor.DBStoredObject();
         p._Name = "AutoTrigger_OXZ_OprXZas_Delete_Komunikacja";
-        p._Typ = TortaDor.DBStoredObjectTypes.TR; // TRIGGER
+        p._Typ = TortaDor.DBStoredObjectTypes.SystemObject; // TRIGGER
         // If even one deleted ID is already present in URE_UsunieteRekordy, the INSERT is skipped
         // for the whole batch. The KMR delete still runs.
         p._Text = @"

@@ -17,7 +17,7 @@ namespace LorroVia
     {
       DBStoredObject _DBStoredObject = new DBStoredObject();
       _DBStoredObject._Name = "AutoTrigger_OXZ_OprXZas_Insert";
-      _DBStoredObject._Typ = DBStoredObjectTypes.TR;
+      _DBStoredObject._Typ = DBStoredObjectTypes.Trigger;
       // A row whose OXZ_ID is null, zero or negative gets a new id from spPodajIDDlaTabeli. A
       // positive id is kept as given. Each fetched id inserts every INSERTED row whose
       // ISNULL(OXZ_ID,0) matches it. So if two rows both have null or 0, each fetch inserts both

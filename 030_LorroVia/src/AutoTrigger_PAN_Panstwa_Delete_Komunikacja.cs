@@ -14,7 +14,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject dbStoredObject = new TortaDor.DBStoredObject();
             dbStoredObject._Name = "AutoTrigger_PAN_Panstwa_Delete_Komunikacja";
-            dbStoredObject._Typ = DBStoredObjectTypes.TR;
+            dbStoredObject._Typ = DBStoredObjectTypes.Trigger;
             // The IF guards only the INSERT. If any deleted ID is already recorded, none of the
             // batch is recorded.
             dbStoredObject._Text = @"

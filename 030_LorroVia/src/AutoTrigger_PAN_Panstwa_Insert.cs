@@ -21,7 +21,7 @@ namespace LorroVia
 		{
 			DBStoredObject DBSO = new DBStoredObject();
 			DBSO._Name = "AutoTrigger_PAN_Panstwa_Insert";
-			DBSO._Typ = DBStoredObjectTypes.TR;
+			DBSO._Typ = DBStoredObjectTypes.SQLTrigger;
 			// A PAN_ID that is NULL or not above 0 gets a new ID from spPodajIDDlaTabeli. A
 			// positive ID is kept as given. Each cursor pass copies the Inserted rows matching on
 			// ISNULL(PAN_ID, 0). Two incoming rows that both have ID 0 or NULL therefore both

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject thisObj = new DBStoredObject();
 			thisObj._Name = "AutoTrigger_PAR_Parametry_Delete_Komunikacja";
-			thisObj._Typ = DBStoredObjectTypes.TR;
+			thisObj._Typ = DBStoredObjectTypes.Trigger;
 			// The IF covers only the INSERT. If any deleted ID is already queued, none from this
 			// batch are added. The KMR cleanup always runs.
 			thisObj._Text = @"

@@ -11,7 +11,7 @@ public class AutoTrigger_PKW_PoziomKwalifikacji_Delete_Komunikacja
     {
         TortaDor.DBStoredObject p = new TortaDor.DBStoredObject();
         p._Name = "AutoTrigger_PKW_PoziomKwalifikacji_Delete_Komunikacja";
-        p._Typ = TortaDor.DBStoredObjectTypes.TR; // TRIGGER
+        p._Typ = TortaDor.DBStoredObjectTypes.SystemObject; // TRIGGER
         // The NOT EXISTS test covers the whole deleted set. If any one deleted ID is already
         // logged, no row of this delete is logged. KMR rows are matched by the short prefix 'PKW',
         // not the full table name.

@@ -20,7 +20,7 @@ namespace LorroVia
         {
             var result = new DBStoredObject();
             result._Name = "AutoTrigger_PKW_PoziomKwalifikacji_Insert";
-            result._Typ = DBStoredObjectTypes.TR;
+            result._Typ = DBStoredObjectTypes.Trigger;
             // A row whose ID is null or 0 or less gets a key from spPodajIDDlaTabeli. Rows are
             // then matched back by ISNULL(PKW_ID,0). So if a batch holds two rows that both have
             // ID 0, each cursor pass inserts both rows under one new key. For example, two rows

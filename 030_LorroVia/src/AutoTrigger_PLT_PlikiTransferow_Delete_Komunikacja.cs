@@ -10,7 +10,7 @@ namespace LorroVia
 		{
 			TortaDor.DBStoredObject DBStoredObject = new TortaDor.DBStoredObject();
 			DBStoredObject._Name = "AutoTrigger_PLT_PlikiTransferow_Delete_Komunikacja";
-			DBStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
+			DBStoredObject._Typ = TortaDor.DBStoredObjectTypes.DBTrigger;
 			// The NOT EXISTS guard is batch-wide. One ID already in URE suppresses the insert for
 			// all deleted rows.
 			DBStoredObject._Text = @"

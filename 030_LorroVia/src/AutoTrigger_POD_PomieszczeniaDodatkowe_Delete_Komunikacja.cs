@@ -13,7 +13,7 @@ namespace LorroVia
     public static DBStoredObject CreateStoredObject() {
             DBStoredObject _Obj = new DBStoredObject();
             _Obj._Name = "AutoTrigger_POD_PomieszczeniaDodatkowe_Delete_Komunikacja";
-            _Obj._Typ = DBStoredObjectTypes.TR;
+            _Obj._Typ = DBStoredObjectTypes.StoredProcedure;
             // The NOT EXISTS test covers the whole DELETED set. If any deleted ID is already in
             // URE_UsunieteRekordy, none of the rows from this delete are recorded. Sync markers
             // are matched by the short prefix 'POD', while URE uses the full table name.

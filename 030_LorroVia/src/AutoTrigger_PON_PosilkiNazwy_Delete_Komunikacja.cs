@@ -14,7 +14,7 @@ namespace LorroVia {
     public static DBStoredObject CreateStoredObject() {
       DBStoredObject result = new DBStoredObject();
       result._Name = "AutoTrigger_PON_PosilkiNazwy_Delete_Komunikacja";
-      result._Typ = DBStoredObjectTypes.TR;
+      result._Typ = DBStoredObjectTypes.Trigger;
       // The URE insert is skipped for the whole batch if any deleted ID is already recorded, so a
       // mixed batch leaves new IDs unrecorded. KMR rows are matched by the short prefix 'PON', not
       // the full table name.

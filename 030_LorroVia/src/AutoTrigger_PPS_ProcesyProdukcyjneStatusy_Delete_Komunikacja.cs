@@ -13,7 +13,7 @@ namespace LorroVia
     {
       DBStoredObject _DBStoredObject = new DBStoredObject();
       _DBStoredObject._Name = "AutoTrigger_PPS_ProcesyProdukcyjneStatusy_Delete_Komunikacja";
-      _DBStoredObject._Typ = DBStoredObjectTypes.TR;
+      _DBStoredObject._Typ = DBStoredObjectTypes.Trigger;
       // The NOT EXISTS test covers the whole DELETED set, so if any one deleted ID is already in
       // URE_UsunieteRekordy, no rows from this statement are added. URE uses the full table name
       // while KMR uses the short tag.

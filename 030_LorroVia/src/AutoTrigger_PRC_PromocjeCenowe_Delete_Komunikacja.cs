@@ -16,7 +16,7 @@ public class AutoTrigger_PRC_PromocjeCenowe_Delete_Komunikacja
 	{
 		DBStoredObject tr = new DBStoredObject();
 		tr._Name = "AutoTrigger_PRC_PromocjeCenowe_Delete_Komunikacja";
-		tr._Typ = DBStoredObjectTypes.TR;
+		tr._Typ = DBStoredObjectTypes.t;
 		// The IF NOT EXISTS covers only the INSERT, so the KMR delete always runs. If any deleted
 		// ID is already listed in URE, the whole batch is skipped, including IDs that are not yet
 		// listed.

@@ -21,7 +21,7 @@ namespace LorroVia
             TortaDor.DBStoredObject triggerStoredObject = new TortaDor.DBStoredObject();
             // This name must match the one in the CREATE TRIGGER line of the script.
             triggerStoredObject._Name = "AutoTrigger_PRG_PromocjeGrupy_Insert";
-            triggerStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
+            triggerStoredObject._Typ = TortaDor.DBStoredObjectTypes.Trigger;
             // Order in the script matters. Field checks run before the branch lookup, so bad data
             // fails even at head office. A row with PRG_ID null or at most 0 gets a new ID from
             // spPodajIDDlaTabeli, and rows are matched back by ISNULL(ID, 0). Two rows both

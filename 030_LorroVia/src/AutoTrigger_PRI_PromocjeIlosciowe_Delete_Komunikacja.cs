@@ -9,7 +9,7 @@ namespace LorroVia
 		{
 			TortaDor.DBStoredObject dBStoredObject=new TortaDor.DBStoredObject();
 			dBStoredObject._Name="AutoTrigger_PRI_PromocjeIlosciowe_Delete_Komunikacja";
-			dBStoredObject._Typ=TortaDor.DBStoredObjectTypes.TR;
+			dBStoredObject._Typ=TortaDor.DBStoredObjectTypes.Trigger;
 			// If any deleted ID already has a URE_UsunieteRekordy row, none of the batch is
 			// recorded, not only that ID. Recorded rows start with URE_CzyWyslane set to 0.
 			// KMR_KomunikacjaRekordy entries are matched on the short name 'PRI', unlike URE,

@@ -28,7 +28,7 @@ namespace LorroVia
 			// row matches HOST_NAME(), because the defaults then leave @runCzyCentrala at 1. If
 			// TAM_TabeleMetadane has no row for the table, the defaults leave two-way sending at
 			// 1, which also lets the change through.
-			dbso._Typ = DBStoredObjectTypes.TR;
+			dbso._Typ = DBStoredObjectTypes.otTrigger;
 			// Rows are inserted one at a time. An ID that is null, zero or negative gets a new
 			// value from spPodajIDDlaTabeli. Source rows are matched with ISNULL(PRI_ID,0), so
 			// several inserted rows without an ID all match each of those passes and produce

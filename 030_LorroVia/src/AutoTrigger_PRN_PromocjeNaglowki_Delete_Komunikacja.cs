@@ -11,7 +11,7 @@ namespace LorroVia
 		{
 			DBStoredObject dbS1 = new DBStoredObject();
 			dbS1._Name = "AutoTrigger_PRN_PromocjeNaglowki_Delete_Komunikacja";
-			dbS1._Typ = DBStoredObjectTypes.TR;
+			dbS1._Typ = DBStoredObjectTypes.trigger;
 			// This runs after the INSTEAD OF trigger's own DELETE. The NOT EXISTS test covers the
 			// whole batch, so one queued ID skips the insert for all rows.
 			dbS1._Text = @"CREATE TRIGGER AutoTrigger_PRN_PromocjeNaglowki_Delete_Komunikacja 

@@ -11,7 +11,7 @@ namespace LorroVia
 		{
 			DBStoredObject dbS1 = new DBStoredObject();
 			dbS1._Name = "AutoTrigger_PRP_PromocjePunktowe_Delete_Komunikacja";
-			dbS1._Typ = DBStoredObjectTypes.TR;
+			dbS1._Typ = DBStoredObjectTypes.trigger;
 			// The NOT EXISTS test covers the whole batch, so one queued ID in the batch skips the
 			// insert for all of the batch's rows.
 			dbS1._Text = @"

@@ -10,7 +10,7 @@ namespace LorroVia
 		{
 			TortaDor.DBStoredObject DBStoredObject = new TortaDor.DBStoredObject();
 			DBStoredObject._Name = "AutoTrigger_PRZ_Przyciski_Delete_Komunikacja";
-			DBStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
+			DBStoredObject._Typ = TortaDor.DBStoredObjectTypes.DBTrigger;
 			// If any ID in the batch is already in URE, the insert is skipped for the whole batch.
 			DBStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_PRZ_Przyciski_Delete_Komunikacja 

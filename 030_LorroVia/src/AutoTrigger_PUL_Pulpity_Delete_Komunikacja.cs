@@ -11,7 +11,7 @@ namespace LorroVia
 		{
 			DBStoredObject dbS1 = new DBStoredObject();
 			dbS1._Name = "AutoTrigger_PUL_Pulpity_Delete_Komunikacja";
-			dbS1._Typ = DBStoredObjectTypes.TR;
+			dbS1._Typ = DBStoredObjectTypes.trigger;
 			// The NOT EXISTS test covers the whole batch. If any one deleted ID is already queued,
 			// none of the batch's rows are queued.
 			dbS1._Text = @"CREATE TRIGGER AutoTrigger_PUL_Pulpity_Delete_Komunikacja 

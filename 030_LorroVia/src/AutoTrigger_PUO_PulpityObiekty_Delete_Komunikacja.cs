@@ -12,7 +12,7 @@ public static DBStoredObject CreateStoredObject()
 {
     DBStoredObject so = new DBStoredObject();
     so._Name = "AutoTrigger_PUO_PulpityObiekty_Delete_Komunikacja";
-    so._Typ = DBStoredObjectTypes.TR;
+    so._Typ = DBStoredObjectTypes.Trigger;
     // If any deleted ID is already queued, the IF skips the insert for the whole batch.
     // URE_CzyWyslane = 0 marks a row as not yet sent. The KMR rows use the short name 'PUO', not
     // the full table name.

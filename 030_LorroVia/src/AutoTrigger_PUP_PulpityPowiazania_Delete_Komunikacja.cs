@@ -13,7 +13,7 @@ namespace LorroVia
         {
             DBStoredObject result = new DBStoredObject();
             result._Name = "AutoTrigger_PUP_PulpityPowiazania_Delete_Komunikacja";
-            result._Typ = DBStoredObjectTypes.TR;
+            result._Typ = DBStoredObjectTypes.TRIGGER;
             // The NOT EXISTS test covers the whole DELETED set. If one ID in a multi-row delete is
             // already logged, no row of that batch is logged.
             result._Text = @"

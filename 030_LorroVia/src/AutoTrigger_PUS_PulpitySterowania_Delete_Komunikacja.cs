@@ -19,7 +19,7 @@ namespace LorroVia
         {
             DBStoredObject dbObj = new DBStoredObject();
             dbObj._Name = "AutoTrigger_PUS_PulpitySterowania_Delete_Komunikacja" ;
-            dbObj._Typ = DBStoredObjectTypes.TR ;
+            dbObj._Typ = DBStoredObjectTypes.DBTrigger ;
             // The NOT EXISTS test covers the whole DELETED set, so if any id is already logged
             // none of the rows in that statement is logged.
             dbObj._Text = @"CREATE TRIGGER AutoTrigger_PUS_PulpitySterowania_Delete_Komunikacja 

@@ -12,7 +12,7 @@ namespace LorroVia
         {
           TortaDor.DBStoredObject sob = new TortaDor.DBStoredObject();
           sob._Name = "AutoTrigger_PWM_PrzedzialyWiekoweMiedzynarodoweOpisy_Delete_Komunikacja";
-          sob._Typ = TortaDor.DBStoredObjectTypes.TR;
+          sob._Typ = TortaDor.DBStoredObjectTypes.Trigger;
           // The NOT EXISTS guard applies only to the INSERT, and it tests the whole batch. If one
           // ID is already queued, none are added. The KMR delete always runs and uses the prefix
           // 'PWM'.

@@ -15,7 +15,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject storedObject = new TortaDor.DBStoredObject();
             storedObject._Name = "AutoTrigger_PXA_PosXArt_Delete";
-            storedObject._Typ = TortaDor.DBStoredObjectTypes.TR;
+            storedObject._Typ = TortaDor.DBStoredObjectTypes.Trigger;
 
             string sqlStatement;
 

@@ -24,7 +24,7 @@ namespace LorroVia
         {
             DBStoredObject dbObj = new DBStoredObject();
             dbObj._Name = "AutoTrigger_PXA_PosXArt_Insert" ;
-            dbObj._Typ = DBStoredObjectTypes.TR ;
+            dbObj._Typ = DBStoredObjectTypes.DBTrigger ;
             // An id of NULL or at most 0 gets a fresh one from spPodajIDDlaTabeli. For example,
             // inserting ids 0 and 57 gives the first a generated id and keeps 57. Each pass copies
             // every INSERTED row whose ISNULL(id,0) equals the fetched one, so two rows both with

@@ -19,7 +19,7 @@ namespace LorroVia
             DBStoredObject retVal = new DBStoredObject();
 
             retVal._Name = "AutoTrigger_PXG_PrcXSsg_Delete_Komunikacja";
-            retVal._Typ = DBStoredObjectTypes.TR;
+            retVal._Typ = DBStoredObjectTypes.Trigger;
             // The NOT EXISTS covers only the INSERT. If any deleted id is already in URE, no id
             // from this statement is added. The KMR delete runs in every case.
             retVal._Text = @"

@@ -12,7 +12,7 @@ namespace LorroVia
         {
           TortaDor.DBStoredObject sob = new TortaDor.DBStoredObject();
           sob._Name = "AutoTrigger_PXZ_PosXZgz_Delete_Komunikacja";
-          sob._Typ = TortaDor.DBStoredObjectTypes.TR;
+          sob._Typ = TortaDor.DBStoredObjectTypes.Trigger;
           // The IF NOT EXISTS covers only the INSERT. If any deleted ID is already queued, none of
           // the batch is added. The KMR delete always runs and matches on the short prefix 'PXZ',
           // not the full table name.

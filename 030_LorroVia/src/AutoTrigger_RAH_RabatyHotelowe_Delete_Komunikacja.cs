@@ -10,7 +10,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject tmpStoredObject = new TortaDor.DBStoredObject();
             tmpStoredObject._Name = "AutoTrigger_RAH_RabatyHotelowe_Delete_Komunikacja";
-            tmpStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
+            tmpStoredObject._Typ = TortaDor.DBStoredObjectTypes.TRIGGERNT;
             // If any deleted id is already in URE, no row of the batch is queued. The 'RAH' KMR
             // rows are always cleared.
             tmpStoredObject._Text = @"

@@ -10,7 +10,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject tmpStoredObject = new TortaDor.DBStoredObject();
             tmpStoredObject._Name = "AutoTrigger_REL_RecepturyLinijki_Delete_Komunikacja";
-            tmpStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
+            tmpStoredObject._Typ = TortaDor.DBStoredObjectTypes.TRIGGERNT;
             // The URE insert runs only when none of the deleted ids is already queued. If even one
             // is queued, the whole batch is skipped, not just that id. Pending KMR rows with the
             // 'REL' prefix are always removed.

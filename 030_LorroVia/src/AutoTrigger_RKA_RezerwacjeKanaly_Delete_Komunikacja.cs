@@ -10,7 +10,7 @@ namespace LorroVia
 		{
 			TortaDor.DBStoredObject DBStoredObject = new TortaDor.DBStoredObject();
 			DBStoredObject._Name = "AutoTrigger_RKA_RezerwacjeKanaly_Delete_Komunikacja";
-			DBStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
+			DBStoredObject._Typ = TortaDor.DBStoredObjectTypes.DBTrigger;
 			// The NOT EXISTS guard covers the whole statement. If any deleted ID is already
 			// queued, none of the rows is inserted.
 			DBStoredObject._Text = @"

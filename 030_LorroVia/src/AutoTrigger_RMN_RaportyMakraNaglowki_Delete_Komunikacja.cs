@@ -13,7 +13,7 @@ namespace LorroVia
             DBStoredObject jSO = new DBStoredObject();
 
             jSO._Name = "AutoTrigger_RMN_RaportyMakraNaglowki_Delete_Komunikacja";
-            jSO._Typ = DBStoredObjectTypes.TR;
+            jSO._Typ = DBStoredObjectTypes.DBStoredObjectTrigger;
 
             // The whole insert is skipped if any deleted ID is already in URE, so in a multi-row
             // delete the other IDs are then not recorded. KMR uses the short prefix 'RMN', while

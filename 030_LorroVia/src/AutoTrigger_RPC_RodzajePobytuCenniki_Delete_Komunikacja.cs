@@ -15,7 +15,7 @@ namespace LorroVia
         {
             DBStoredObject _DBStoredObject = new DBStoredObject();
             _DBStoredObject._Name = @"AutoTrigger_RPC_RodzajePobytuCenniki_Delete_Komunikacja";
-            _DBStoredObject._Typ = DBStoredObjectTypes.TR;
+            _DBStoredObject._Typ = DBStoredObjectTypes.Trigger;
             // The existence check guards only the INSERT. One already-recorded ID stops all IDs in
             // the batch from being recorded, but the KMR clean-up runs regardless.
             _DBStoredObject._Text = @"

@@ -21,7 +21,7 @@ namespace LorroVia
             DBStoredObject dbStoredObject = new DBStoredObject();
             // The name must match the CREATE TRIGGER name inside _Text.
             dbStoredObject._Name = "AutoTrigger_RSE_RezerwacjeStolikowEtykiety_Insert";
-            dbStoredObject._Typ = DBStoredObjectTypes.TR;
+            dbStoredObject._Typ = DBStoredObjectTypes.Trigger;
             // A null or non-positive RSE_ID takes a new id from spPodajIDDlaTabeli, while a
             // positive id is kept. Rows are matched back by ISNULL(RSE_ID, 0), so several rows
             // with null or zero id in one batch all match every fetch, and each insert copies all

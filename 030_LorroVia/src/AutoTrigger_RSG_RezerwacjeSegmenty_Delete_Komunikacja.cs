@@ -15,7 +15,7 @@ namespace LorroVia
         {
             DBStoredObject _DBStoredObject = new DBStoredObject();
             _DBStoredObject._Name = @"AutoTrigger_RSG_RezerwacjeSegmenty_Delete_Komunikacja";
-            _DBStoredObject._Typ = DBStoredObjectTypes.TR;
+            _DBStoredObject._Typ = DBStoredObjectTypes.Trigger;
             // If any deleted ID is already present in URE, the whole INSERT is skipped, while the
             // KMR delete still runs.
             _DBStoredObject._Text = @"

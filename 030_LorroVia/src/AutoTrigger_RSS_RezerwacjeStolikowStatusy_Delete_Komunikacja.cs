@@ -10,7 +10,7 @@ namespace LorroVia
 		{
 			var newEle = new TortaDor.DBStoredObject();
 			newEle._Name = "AutoTrigger_RSS_RezerwacjeStolikowStatusy_Delete_Komunikacja";
-			newEle._Typ = TortaDor.DBStoredObjectTypes.TR;
+			newEle._Typ = TortaDor.DBStoredObjectTypes.Trigger;
 			// If any deleted ID is already in URE, no rows from this batch are queued. KMR rows
 			// under the prefix 'RSS' are always removed.
 			newEle._Text = @"

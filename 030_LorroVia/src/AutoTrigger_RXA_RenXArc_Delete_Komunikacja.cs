@@ -14,7 +14,7 @@ namespace LorroVia
         {
             DBStoredObject so = new DBStoredObject();
             so._Name = "AutoTrigger_RXA_RenXArc_Delete_Komunikacja";
-            so._Typ = DBStoredObjectTypes.TR;
+            so._Typ = DBStoredObjectTypes.Trigger;
             // Deleted IDs go into URE_UsunieteRekordy with URE_CzyWyslane = 0, skipped if that ID
             // is already listed. KMR rows are then matched by the short prefix 'RXA', not the full
             // table name.

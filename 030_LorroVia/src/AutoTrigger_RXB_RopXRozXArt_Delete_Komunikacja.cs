@@ -12,7 +12,7 @@ public class AutoTrigger_RXB_RopXRozXArt_Delete_Komunikacja{
 	public static DBStoredObject CreateStoredObject(){
 		DBStoredObject obj = new DBStoredObject();
 		obj._Name = "AutoTrigger_RXB_RopXRozXArt_Delete_Komunikacja";
-		obj._Typ = DBStoredObjectTypes.TR;
+		obj._Typ = DBStoredObjectTypes.UnknownTable;
 		// The NOT EXISTS guard covers the whole deleted set. If any one key is already in URE, no
 		// key is recorded. Only the INSERT depends on it; the KMR delete always runs. KMR uses the
 		// short name 'RXB', while URE uses the full table name.

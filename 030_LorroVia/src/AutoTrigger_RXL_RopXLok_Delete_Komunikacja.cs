@@ -12,7 +12,7 @@ namespace LorroVia
         { 
             DBStoredObject storedObject = new DBStoredObject();
             storedObject._Name = "AutoTrigger_RXL_RopXLok_Delete_Komunikacja";
-            storedObject._Typ = DBStoredObjectTypes.TR;
+            storedObject._Typ = DBStoredObjectTypes.Trigger;
             // The IF NOT EXISTS covers the whole set of deleted rows. If any one deleted ID is
             // already in URE, none of them are recorded. URE stores the full table name, while KMR
             // uses the short code 'RXL'.

@@ -9,7 +9,7 @@ namespace LorroVia
 		{
 			var newEle = new TortaDor.DBStoredObject();
 			newEle._Name = "AutoTrigger_RXM_RecXMag_Delete_Komunikacja";
-			newEle._Typ = TortaDor.DBStoredObjectTypes.TR;
+			newEle._Typ = TortaDor.DBStoredObjectTypes.Trigger;
 			// The NOT EXISTS covers the whole batch: if any deleted ID is already queued, none are
 			// inserted. Only the INSERT depends on it; the KMR cleanup under the short prefix
 			// 'RXM' always runs.

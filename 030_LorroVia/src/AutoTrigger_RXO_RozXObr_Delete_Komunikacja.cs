@@ -15,7 +15,7 @@ namespace LorroVia
         {
             DBStoredObject _DBStoredObject = new DBStoredObject();
             _DBStoredObject._Name = @"AutoTrigger_RXO_RozXObr_Delete_Komunikacja";
-            _DBStoredObject._Typ = DBStoredObjectTypes.TR;
+            _DBStoredObject._Typ = DBStoredObjectTypes.Trigger;
             // The IF NOT EXISTS guards only the INSERT. If any deleted ID is already recorded,
             // none of the batch is recorded. The KMR delete always runs and matches on the short
             // name 'RXO', not the full table name.

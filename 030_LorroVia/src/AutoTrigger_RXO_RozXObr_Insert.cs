@@ -18,7 +18,7 @@ namespace LorroVia
         {  
             var storedObject = new TortaDor.DBStoredObject();  
             storedObject._Name = "AutoTrigger_RXO_RozXObr_Insert";  
-            storedObject._Typ = TortaDor.DBStoredObjectTypes.TR;  
+            storedObject._Typ = TortaDor.DBStoredObjectTypes.Trigger;  
             // Like the SPO trigger, this always sets the changed flag for inserts and applies the
             // same head-office guard. spTZM_ZapiszZmiane runs once after all rows are inserted.
             storedObject._Text =  

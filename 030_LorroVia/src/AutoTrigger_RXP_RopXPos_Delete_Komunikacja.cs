@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject storedObject = new DBStoredObject();
             storedObject._Name = "AutoTrigger_RXP_RopXPos_Delete_Komunikacja";
-            storedObject._Typ = DBStoredObjectTypes.TR;
+            storedObject._Typ = DBStoredObjectTypes.Trigger;
 
             // The NOT EXISTS test covers the whole DELETED set: if even one deleted ID is already
             // logged in URE_UsunieteRekordy, none of the rows in that statement is logged. The KMR

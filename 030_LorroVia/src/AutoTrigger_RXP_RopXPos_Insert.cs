@@ -12,7 +12,7 @@ namespace LorroVia
         { 
             DBStoredObject storedObject = new DBStoredObject();
             storedObject._Name = "AutoTrigger_RXP_RopXPos_Insert";
-            storedObject._Typ = DBStoredObjectTypes.TR;
+            storedObject._Typ = DBStoredObjectTypes.Trigger;
             // A NULL or non-positive RXP_ID gets a new ID from spPodajIDDlaTabeli. A positive ID
             // is kept as given. The INSERT then reads INSERTED through ISNULL(RXP_ID,0) =
             // ISNULL(@id,0), so several incoming rows sharing the same ID or the same null/zero

@@ -25,7 +25,7 @@ namespace LorroVia
             return new DBStoredObject()
             {
                 _Name = "AutoTrigger_RXP_RopXPos_Update",
-                _Typ = DBStoredObjectTypes.TR,
+                _Typ = DBStoredObjectTypes.Trigger,
                 _Text = 
 @"
 CREATE TRIGGER AutoTrigger_RXP_RopXPos_Update

@@ -26,7 +26,7 @@ namespace LorroVia
             return new DBStoredObject()
             {
                 _Name = "AutoTrigger_RXU_RopXUdh_Insert",
-                _Typ = DBStoredObjectTypes.TR,
+                _Typ = DBStoredObjectTypes.Trigger,
                 _Text = 
 @"
 CREATE TRIGGER AutoTrigger_RXU_RopXUdh_Insert

@@ -16,7 +16,7 @@ namespace LorroVia
         {
             DBStoredObject storedObject = new DBStoredObject();
             storedObject._Name = "AutoTrigger_SAS_SposobyAutoryzacjiTransakcjiStanowiska_Delete_Komunikacja";
-            storedObject._Typ = DBStoredObjectTypes.TR;
+            storedObject._Typ = DBStoredObjectTypes.Trigger;
             // The NOT EXISTS test covers the whole deleted set. If any deleted ID already has a
             // URE row, no row from this statement is inserted. The KMR cleanup runs in every case.
             storedObject._Text = @"

@@ -14,7 +14,7 @@ namespace LorroVia {
 		public static DBStoredObject CreateStoredObject() {
 			DBStoredObject oStoredObject = new DBStoredObject();
 			oStoredObject._Name = "AutoTrigger_SAS_SposobyAutoryzacjiTransakcjiStanowiska_Insert";
-			oStoredObject._Typ = DBStoredObjectTypes.TR;
+			oStoredObject._Typ = DBStoredObjectTypes.Trigger;
 			// Any failure raises at severity 16 and rolls back the transaction. IDs that are null
 			// or not positive are replaced from spPodajIDDlaTabeli. Each pass of the cursor copies
 			// every inserted row whose ISNULL(SAS_ID,0) matches, so several rows with ID 0 get

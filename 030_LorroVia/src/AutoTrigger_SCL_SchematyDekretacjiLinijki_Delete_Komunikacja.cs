@@ -10,7 +10,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject o = new TortaDor.DBStoredObject();
             o._Name = "AutoTrigger_SCL_SchematyDekretacjiLinijki_Delete_Komunikacja";
-            o._Typ = TortaDor.DBStoredObjectTypes.TR;
+            o._Typ = TortaDor.DBStoredObjectTypes.DBTrigger;
             // The IF NOT EXISTS governs only the INSERT. The KMR delete always runs. If even one
             // deleted SCL_ID is already in URE, none of the ids from this statement get a new row.
             // For example, deleting ids 5 and 6 when 5 is already in URE records nothing for 6.

@@ -10,7 +10,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject result = new TortaDor.DBStoredObject();
             result._Name = "AutoTrigger_SCV_SchematyDekretacjiOpisVAT_Delete_Komunikacja";
-            result._Typ = TortaDor.DBStoredObjectTypes.TR;
+            result._Typ = TortaDor.DBStoredObjectTypes.TRIGGER;
             // The NOT EXISTS test covers the whole DELETED set: if any deleted id is already in
             // URE, none of the rows are inserted. The KMR cleanup runs every time, whatever that
             // test returns.

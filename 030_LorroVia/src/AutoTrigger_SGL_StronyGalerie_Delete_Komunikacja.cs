@@ -18,7 +18,7 @@ namespace LorroVia
             // 'SGL' are always removed.
             DBStoredObject obj = new DBStoredObject {
                 _Name = "AutoTrigger_SGL_StronyGalerie_Delete_Komunikacja",
-                _Typ = DBStoredObjectTypes.TR,
+                _Typ = DBStoredObjectTypes.Trigger,
                 _Text = @"CREATE TRIGGER AutoTrigger_SGL_StronyGalerie_Delete_Komunikacja 
     ON dbo.SGL_StronyGalerie AFTER DELETE 
 AS

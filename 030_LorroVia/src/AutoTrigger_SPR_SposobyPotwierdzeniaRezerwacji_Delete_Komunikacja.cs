@@ -11,7 +11,7 @@ namespace LorroVia {
 		public static DBStoredObject CreateStoredObject() {
 			DBStoredObject oStoredObject = new DBStoredObject();
 			oStoredObject._Name = "AutoTrigger_SPR_SposobyPotwierdzeniaRezerwacji_Delete_Komunikacja";
-			oStoredObject._Typ = DBStoredObjectTypes.TR;
+			oStoredObject._Typ = DBStoredObjectTypes.Trigger;
 			// The NOT EXISTS check covers all deleted rows together. If any one of them is already
 			// in URE, none of them is queued. The KMR delete runs either way and matches on the
 			// short prefix 'SPR', not on the full table name.

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject dbo = new TortaDor.DBStoredObject();
             dbo._Name = "AutoTrigger_SSE_StronySekcje_Delete_Komunikacja";
-            dbo._Typ = TortaDor.DBStoredObjectTypes.TR;
+            dbo._Typ = TortaDor.DBStoredObjectTypes.TRIGGER;
             // The URE insert is skipped for the whole batch if any deleted SSE_ID is already
             // recorded, so a multi-row delete with one known key records none of the others. The
             // KMR delete is not under that IF and always runs; it matches on the short code 'SSE',

@@ -14,7 +14,7 @@ namespace LorroVia
             DBStoredObject STObject = new DBStoredObject();
 
             STObject._Name = "AutoTrigger_SSG_StanowiskaSprzedazyGrupy_Delete_Komunikacja";
-            STObject._Typ = DBStoredObjectTypes.TR;
+            STObject._Typ = DBStoredObjectTypes.tgTYP_Wyzwalacz;
             // The NOT EXISTS guard covers the whole batch. If any one deleted ID is already
             // logged, none of the batch is inserted. Only the INSERT is conditional; the KMR
             // cleanup always runs.

@@ -8,7 +8,7 @@ namespace LorroVia {
 		public static TortaDor.DBStoredObject CreateStoredObject() {
 			TortaDor.DBStoredObject dbStoredObject = new TortaDor.DBStoredObject();
 			dbStoredObject._Name = "AutoTrigger_SSN_SchematySurowcowNaglowki_Delete_Komunikacja";
-			dbStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
+			dbStoredObject._Typ = TortaDor.DBStoredObjectTypes.Trigger;
 			// The existence check covers the whole batch: if any deleted id is already queued, no
 			// id from that statement is inserted. The KMR delete is not under the IF and always
 			// runs.

@@ -16,7 +16,7 @@ namespace LorroVia
 		{
 			DBStoredObject o = new DBStoredObject();
 			o._Name = "AutoTrigger_SSS_StanowiskaSprzedazyStruktura_Delete_Komunikacja";
-			o._Typ = DBStoredObjectTypes.TR;
+			o._Typ = DBStoredObjectTypes.Trigger;
 			// The NOT EXISTS test covers the whole DELETED set, so if any one deleted id is
 			// already queued, none of the deleted ids are inserted. The KMR delete is outside that
 			// IF and always runs.

@@ -13,7 +13,7 @@ namespace LorroVia
 		{
 			DBStoredObject ret = new DBStoredObject();
 			ret._Name = "AutoTrigger_STP_StanowiskaProdukcji_Delete_Komunikacja";
-			ret._Typ = DBStoredObjectTypes.TR;
+			ret._Typ = DBStoredObjectTypes.trigger;
 			// The NOT EXISTS test covers the whole deleted set: if any deleted ID is already
 			// recorded, none of the batch is added. The record uses the full table name, while the
 			// KMR delete uses the 'STP' prefix.

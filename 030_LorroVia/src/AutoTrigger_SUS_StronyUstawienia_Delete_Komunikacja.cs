@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject _DBStoredObject = new DBStoredObject();
             _DBStoredObject._Name = @"AutoTrigger_SUS_StronyUstawienia_Delete_Komunikacja";
-            _DBStoredObject._Typ = DBStoredObjectTypes.TR;
+            _DBStoredObject._Typ = DBStoredObjectTypes.Trigger;
             // If any deleted ID is already listed in URE, the insert is skipped for the entire
             // statement, including the new IDs. URE_CzyWyslane starts at 0 so that the row will be
             // sent. KMR uses the short code 'SUS', while URE uses the full name. The KMR cleanup

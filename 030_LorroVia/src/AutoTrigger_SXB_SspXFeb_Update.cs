@@ -18,7 +18,7 @@ namespace LorroVia
         {
             var dbo = new DBStoredObject();
             dbo._Name = @"AutoTrigger_SXB_SspXFeb_Update";
-            dbo._Typ = DBStoredObjectTypes.TR;
+            dbo._Typ = DBStoredObjectTypes.Trigger;
             // Sync sessions skip validation and the branch-only rule. The row is then rewritten
             // from INSERTED one cursor row at a time, and no log entry is written. Null-to-value
             // changes are not seen by the <> comparison, so they do not set the changed flag.

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject _DBStoredObject = new DBStoredObject();
             _DBStoredObject._Name = @"AutoTrigger_SXD_SSGXRAD_Delete_Komunikacja";
-            _DBStoredObject._Typ = DBStoredObjectTypes.TR;
+            _DBStoredObject._Typ = DBStoredObjectTypes.Trigger;
             // The NOT EXISTS test covers the whole Deleted set, so if any one deleted ID is
             // already in URE, none of the IDs in that statement get inserted. URE uses the full
             // table name, while KMR uses the short code 'SXD'. The KMR delete runs whether or not

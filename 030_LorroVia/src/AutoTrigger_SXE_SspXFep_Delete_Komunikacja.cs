@@ -20,7 +20,7 @@ namespace LorroVia
         {
             DBStoredObject thisSO = new DBStoredObject();
             thisSO._Name = "AutoTrigger_SXE_SspXFep_Delete_Komunikacja";
-            thisSO._Typ = DBStoredObjectTypes.TR;
+            thisSO._Typ = DBStoredObjectTypes.Trigger;
             // The NOT EXISTS check covers the whole DELETED set. If any one deleted ID is already
             // recorded in URE, none of the rows from that statement is inserted. If none is
             // recorded, every row is inserted, including duplicates within the batch. The KMR

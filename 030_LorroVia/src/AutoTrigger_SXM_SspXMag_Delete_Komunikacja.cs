@@ -11,7 +11,7 @@ namespace LorroVia
             TortaDor.DBStoredObject objDBStoredObject = new TortaDor.DBStoredObject(); 
 
             objDBStoredObject._Name = "AutoTrigger_SXM_SspXMag_Delete_Komunikacja"; 
-            objDBStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR; 
+            objDBStoredObject._Typ = TortaDor.DBStoredObjectTypes.Trigger; 
             // The NOT EXISTS test covers the whole deleted set. If even one deleted id is already
             // logged, none of the rows are logged, and the KMR cleanup runs regardless.
             objDBStoredObject._Text = @" 

@@ -10,7 +10,7 @@ namespace LorroVia
 		{
 			DBStoredObject DBStoredObject1 = new DBStoredObject();
 			DBStoredObject1._Name = "AutoTrigger_SXS_StaXSzu_Delete_Komunikacja";
-			DBStoredObject1._Typ = DBStoredObjectTypes.TR;
+			DBStoredObject1._Typ = DBStoredObjectTypes.Trigger;
 			// The insert is skipped entirely if any deleted ID is already queued. A multi-row
 			// delete with one ID already present therefore queues none of the rows. KMR rows use
 			// the short name 'SXS'.

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject _dbstoredobject = new DBStoredObject();
             _dbstoredobject._Name = "AutoTrigger_SXT_SspXTor_Delete_Komunikacja";
-            _dbstoredobject._Typ = DBStoredObjectTypes.TR;
+            _dbstoredobject._Typ = DBStoredObjectTypes.Tr_AFTER_INSTEAD_OF_Trigger;
             // If any deleted ID is already in URE, nothing is inserted for the whole batch. The
             // KMR rows are keyed by the prefix 'SXT'.
             _dbstoredobject._Text = @"

@@ -24,7 +24,7 @@ namespace LorroVia
             // loop, so once one row differs, every later row in the same statement is tested as
             // changed. A null on either side of the comparison leaves it unknown, so a change to
             // or from null in SXW_AdresIP does not count.
-            return new DBStoredObject { _Name = "AutoTrigger_SXW_StaXWag_Update", _Typ = DBStoredObjectTypes.TR, _Text=@"
+            return new DBStoredObject { _Name = "AutoTrigger_SXW_StaXWag_Update", _Typ = DBStoredObjectTypes.Trigger, _Text=@"
 CREATE TRIGGER AutoTrigger_SXW_StaXWag_Update
 ON SXW_StaXWag
 INSTEAD OF UPDATE

@@ -11,7 +11,7 @@ public class AutoTrigger_SXY_StoXOpr_Delete_Komunikacja
     {
         DBStoredObject dbso = new DBStoredObject();
         dbso._Name = "AutoTrigger_SXY_StoXOpr_Delete_Komunikacja";
-        dbso._Typ = DBStoredObjectTypes.TR;
+        dbso._Typ = DBStoredObjectTypes.Triggery;
         // A key is queued in URE_UsunieteRekordy with URE_CzyWyslane = 0. The existence check
         // covers the whole DELETED set, so if any deleted key is already queued, none of the keys
         // in that statement are added. The KMR cleanup has no IF in front of it and always runs,

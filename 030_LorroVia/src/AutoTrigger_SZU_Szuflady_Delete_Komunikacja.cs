@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject storedObject = new DBStoredObject();
             storedObject._Name = "AutoTrigger_SZU_Szuflady_Delete_Komunikacja";
-            storedObject._Typ = DBStoredObjectTypes.TR;
+            storedObject._Typ = DBStoredObjectTypes.Trigger;
             // The IF covers only the INSERT. If any deleted ID already has a URE row, no rows from
             // the batch are recorded. The KMR cleanup runs every time.
             storedObject._Text = @"

@@ -14,7 +14,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject obj = new TortaDor.DBStoredObject();
             obj._Name = "AutoTrigger_TAR_Taryfy_Insert";
-            obj._Typ = TortaDor.DBStoredObjectTypes.TR;
+            obj._Typ = TortaDor.DBStoredObjectTypes.TYP_TRIGER;
             // Each cursor row is copied with WHERE ISNULL(TAR_ID,0) = ISNULL(@id,0). If several
             // inserted rows have TAR_ID 0 or NULL, each pass copies all of them under one new ID.
             // For example, two such rows give four inserts, all on two IDs. The duplicate-ID check

@@ -12,7 +12,7 @@ namespace LorroVia
 		{
 			DBStoredObject _result = new DBStoredObject();
 			_result._Name = "AutoTrigger_TOR_TypyOtwarciaRachunku_Delete_Komunikacja";
-			_result._Typ  = DBStoredObjectTypes.TR;
+			_result._Typ  = DBStoredObjectTypes.Trigger;
 			// The duplicate check covers the whole batch: if any deleted ID is already in
 			// URE_UsunieteRekordy, no row of the batch is added. KMR rows are cleared under the
 			// short name 'TOR' in every case.

@@ -16,7 +16,7 @@ namespace LorroVia {
         public static DBStoredObject CreateStoredObject() {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_TOR_TypyOtwarciaRachunku_Insert";
-            obj._Typ = DBStoredObjectTypes.TR;
+            obj._Typ = DBStoredObjectTypes.Trigger;
             // For each row, an ID of NULL or 0 or less is replaced by one taken from
             // spPodajIDDlaTabeli, while a positive ID is kept. The source row is found again with
             // ISNULL(TOR_ID,0) = ISNULL(@id,0). If one statement inserts two rows that both lack

@@ -7,7 +7,7 @@ namespace LorroVia
 		{
 			DBStoredObject ret = new DBStoredObject();
 			ret._Name = "AutoTrigger_TRA_Trasy_Delete_Komunikacja";
-			ret._Typ = DBStoredObjectTypes.TR;
+			ret._Typ = DBStoredObjectTypes.TYP_Trigger;
 			// Deleted IDs are recorded in URE_UsunieteRekordy as not yet sent, using the full
 			// table name. The NOT EXISTS test covers the whole DELETED set, so if any one ID is
 			// already recorded, none of the batch is added. KMR rows are cleared afterwards using

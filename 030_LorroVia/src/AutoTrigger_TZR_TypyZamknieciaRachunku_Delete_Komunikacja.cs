@@ -14,7 +14,7 @@ using TortaDor;
             {
                 DBStoredObject DBStoredObject = new DBStoredObject();
                 DBStoredObject._Name = "AutoTrigger_TZR_TypyZamknieciaRachunku_Delete_Komunikacja";
-                DBStoredObject._Typ = DBStoredObjectTypes.TR;
+                DBStoredObject._Typ = DBStoredObjectTypes.Trigger;
                 // The IF guards only the INSERT and checks the batch as a whole: one id already in
                 // URE suppresses inserts for all the others. The KMR delete runs unconditionally.
                 DBStoredObject._Text = @"

@@ -12,7 +12,7 @@ namespace LorroVia
 		{
 			var result = new DBStoredObject ();
 			result._Name = "AutoTrigger_UDH_UslugiDodatkoweHotel_Delete_Komunikacja";
-			result._Typ = DBStoredObjectTypes.TR;
+			result._Typ = DBStoredObjectTypes.Trigger;
 			// The NOT EXISTS covers the whole DELETED set, so if any one deleted id is already
 			// recorded in URE_UsunieteRekordy, none of the rows in that statement are inserted.
 			// Without BEGIN/END the IF guards only the INSERT; the KMR_KomunikacjaRekordy cleanup,

@@ -18,7 +18,7 @@ public static TortaDor.DBStoredObject CreateStoredObject()
 DBStoredObject t = new DBStoredObject();
 
 t._Name = "AutoTrigger_UXA_UprXArt_Insert";
-t._Typ = DBStoredObjectTypes.TR;
+t._Typ = DBStoredObjectTypes.dbsotTrigger;
 
 // Rows with UXA_ID null or not positive get an ID from spPodajIDDlaTabeli; others keep their own.
 // Each row is inserted by matching ISNULL(UXA_ID,0) against the fetched ID, so two rows sent with

@@ -14,7 +14,7 @@ using TortaDor;
             {
                 DBStoredObject DBStoredObject = new DBStoredObject();
                 DBStoredObject._Name = "AutoTrigger_UXK_UprXKat_Delete_Komunikacja";
-                DBStoredObject._Typ = DBStoredObjectTypes.TR;
+                DBStoredObject._Typ = DBStoredObjectTypes.Trigger;
                 // The NOT EXISTS guard covers the whole batch. If any one deleted id is already in
                 // URE, no ids from this statement are inserted. The KMR delete is not under the IF
                 // and always runs.

@@ -31,7 +31,7 @@ namespace LorroVia
 			// validation, the head-office rule and logging, but their rows are still written. The
 			// same three-name test appears three times in the text and has to be changed in all
 			// three places together.
-			storedObject._Typ = DBStoredObjectTypes.TR;
+			storedObject._Typ = DBStoredObjectTypes.Trigger;
 			// In the change comparison, <> against NULL is never true, so setting a nullable field
 			// such as ZAB_Opis or ZAB_ARTID from NULL to a value or back does not count as a
 			// change. An edit touching only such fields therefore passes the head-office rule.

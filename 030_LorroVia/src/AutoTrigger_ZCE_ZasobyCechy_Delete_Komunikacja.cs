@@ -11,7 +11,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject SO = new TortaDor.DBStoredObject();
             SO._Name = "AutoTrigger_ZCE_ZasobyCechy_Delete_Komunikacja";
-            SO._Typ = TortaDor.DBStoredObjectTypes.TR;
+            SO._Typ = TortaDor.DBStoredObjectTypes.Trigger;
             // The deletion log uses the full table name, while the sync markers use 'ZCE'. The NOT
             // EXISTS test covers the whole deleted set at once, so if any one row is already
             // logged, no rows from that statement are added. New entries start unsent, with

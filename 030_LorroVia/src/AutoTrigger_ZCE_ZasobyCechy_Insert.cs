@@ -17,7 +17,7 @@ namespace LorroVia
         {
             DBStoredObject dbStoredObject = new DBStoredObject();
             dbStoredObject._Name = "AutoTrigger_ZCE_ZasobyCechy_Insert";
-            dbStoredObject._Typ = DBStoredObjectTypes.TR;
+            dbStoredObject._Typ = DBStoredObjectTypes.Trigger;
             // IDs that are null or at most 0 are replaced one row at a time by spPodajIDDlaTabeli,
             // and positive IDs are kept. Because rows are matched back by ISNULL(ZCE_ID, 0) =
             // ISNULL(@id, 0), a null ID and an ID of 0 are treated as the same key. For example,

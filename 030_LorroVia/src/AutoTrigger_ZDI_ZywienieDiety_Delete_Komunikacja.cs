@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject oObj = new DBStoredObject();
             oObj._Name = "AutoTrigger_ZDI_ZywienieDiety_Delete_Komunikacja";
-            oObj._Typ = DBStoredObjectTypes.TR;
+            oObj._Typ = DBStoredObjectTypes.Trigger;
             // The NOT EXISTS test covers the whole DELETED set, so if any single id is already
             // queued, none of the batch is inserted. Queued rows start with URE_CzyWyslane = 0.
             // The KMR delete runs every time, matched on the short code 'ZDI'.

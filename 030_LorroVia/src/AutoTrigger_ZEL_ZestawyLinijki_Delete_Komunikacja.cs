@@ -16,7 +16,7 @@ namespace LorroVia
         {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_ZEL_ZestawyLinijki_Delete_Komunikacja";
-            obj._Typ = DBStoredObjectTypes.TR;
+            obj._Typ = DBStoredObjectTypes.Trigger;
             // One ID from DELETED already present in URE_UsunieteRekordy stops recording for the
             // whole batch. Pending KMR entries with the prefix 'ZEL' are always removed, so the
             // sync does not send rows that no longer exist.

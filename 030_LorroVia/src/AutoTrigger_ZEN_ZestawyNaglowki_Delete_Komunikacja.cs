@@ -11,7 +11,7 @@ namespace LorroVia
         {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_ZEN_ZestawyNaglowki_Delete_Komunikacja";
-            obj._Typ = DBStoredObjectTypes.TR;
+            obj._Typ = DBStoredObjectTypes.Trigger;
             // The existence check spans the whole DELETED set, so one ID already in URE suppresses
             // the insert for every row in the batch. KMR is keyed by 'ZEN'.
             obj._Text = @"

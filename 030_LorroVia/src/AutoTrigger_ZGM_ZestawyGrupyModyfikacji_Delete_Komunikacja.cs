@@ -11,7 +11,7 @@ namespace LorroVia
         {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_ZGM_ZestawyGrupyModyfikacji_Delete_Komunikacja";
-            obj._Typ = DBStoredObjectTypes.TR;
+            obj._Typ = DBStoredObjectTypes.Trigger;
             // The NOT EXISTS guard covers the whole batch. If any one deleted ID is already in
             // URE, none of the batch is inserted. URE stores the full table name, while KMR uses
             // 'ZGM'.

@@ -13,7 +13,7 @@ namespace LorroVia
         {
             DBStoredObject dbTrigger = new DBStoredObject();
             dbTrigger._Name = "AutoTrigger_ZGR_ZgodyRODO_Delete_Komunikacja";
-            dbTrigger._Typ = DBStoredObjectTypes.TR;
+            dbTrigger._Typ = DBStoredObjectTypes.SOTYP_Trigger;
             // If any deleted ID is already in URE, none of the statement's rows are added.
             // Communication rows are matched by the prefix 'ZGR', not the full table name.
             dbTrigger._Text = @"

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject dbStoredObject1 = new DBStoredObject();
             dbStoredObject1._Name = @"AutoTrigger_ZGW_ZywienieGrupyZywienioweWycena_Delete_Komunikacja";
-            dbStoredObject1._Typ = DBStoredObjectTypes.TR;
+            dbStoredObject1._Typ = DBStoredObjectTypes.Trigger;
             // The IF NOT EXISTS covers only the INSERT. If any deleted ID is already queued, no
             // row from that statement is queued. The KMR cleanup always runs, and it matches on
             // the short prefix 'ZGW', not the full table name.

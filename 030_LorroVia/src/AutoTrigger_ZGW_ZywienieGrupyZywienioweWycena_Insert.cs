@@ -16,7 +16,7 @@ namespace LorroVia
         {
             var dbStoredObject = new DBStoredObject();
             dbStoredObject._Name = "AutoTrigger_ZGW_ZywienieGrupyZywienioweWycena_Insert";
-			dbStoredObject._Typ = DBStoredObjectTypes.TR;
+			dbStoredObject._Typ = DBStoredObjectTypes.Trigger;
             // Every insert counts as a significant change, so the head-office test here depends
             // only on the workstation and the metadata. It runs once per statement rather than
             // once per row, and it also runs when the insert batch is empty. Rows whose ID is

@@ -10,7 +10,7 @@ namespace LorroVia
         {
             var obj = new TortaDor.DBStoredObject();
             obj._Name = @"AutoTrigger_ZGZ_ZywienieGrupyZywieniowe_Delete_Komunikacja";
-            obj._Typ = TortaDor.DBStoredObjectTypes.TR;
+            obj._Typ = TortaDor.DBStoredObjectTypes.DB_TRIGGER;
             // If any deleted id already has a URE row, the insert is skipped for the whole batch.
             // KMR rows are matched by the short code 'ZGZ' and are removed even when no URE row is
             // written.

@@ -19,7 +19,7 @@ namespace LorroVia
             // cleanup for 'ZHL' always runs.
             DBStoredObject dbStoredObject = new DBStoredObject();
             dbStoredObject._Name = @"AutoTrigger_ZHL_ZasobyHandloweLinijki_Delete_Komunikacja";
-            dbStoredObject._Typ = DBStoredObjectTypes.TR;
+            dbStoredObject._Typ = DBStoredObjectTypes.Trigger;
             dbStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_ZHL_ZasobyHandloweLinijki_Delete_Komunikacja 
     ON ZHL_ZasobyHandloweLinijki AFTER DELETE 

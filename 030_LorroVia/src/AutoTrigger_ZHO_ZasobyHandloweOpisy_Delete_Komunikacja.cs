@@ -13,7 +13,7 @@ namespace LorroVia
         {
             DBStoredObject dbTrigger = new DBStoredObject();
             dbTrigger._Name = "AutoTrigger_ZHO_ZasobyHandloweOpisy_Delete_Komunikacja";
-            dbTrigger._Typ = DBStoredObjectTypes.TR;
+            dbTrigger._Typ = DBStoredObjectTypes.SOTYP_Trigger;
             // The NOT EXISTS guard covers the whole DELETED set: if any one deleted ID is already
             // recorded, no rows from the statement are added. Communication rows are removed using
             // the short prefix 'ZHO', not the full table name used in URE.

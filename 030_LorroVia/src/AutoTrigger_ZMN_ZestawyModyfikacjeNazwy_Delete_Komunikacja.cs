@@ -14,7 +14,7 @@ namespace LorroVia
             // ZMN_ZestawyModyfikacjeNazwy to the other sites.
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_ZMN_ZestawyModyfikacjeNazwy_Delete_Komunikacja";
-            obj._Typ = DBStoredObjectTypes.TR;
+            obj._Typ = DBStoredObjectTypes.Trigger;
             // The NOT EXISTS test covers the whole DELETED set. If any deleted ID is already in
             // URE_UsunieteRekordy, no row from that statement is recorded. The KMR cleanup is not
             // under the IF and always runs. KMR matches on the prefix 'ZMN', while URE uses the

@@ -10,7 +10,7 @@ namespace LorroVia
         {
             var obj = new TortaDor.DBStoredObject();
             obj._Name = @"AutoTrigger_ZTV_ZasobyTelewizory_Delete_Komunikacja";
-            obj._Typ = TortaDor.DBStoredObjectTypes.TR;
+            obj._Typ = TortaDor.DBStoredObjectTypes.DB_TRIGGER;
             // The whole INSERT is skipped if any deleted id is already queued, so in a multi-row
             // delete the new ids are lost once one id is present. KMR rows use the short code
             // 'ZTV', not the full table name.

@@ -13,7 +13,7 @@ namespace LorroVia
         {
         	DBStoredObject theStoredObject = new DBStoredObject();
         	theStoredObject._Name = "AutoTrigger_ZWY_ZasobyWyposazenie_Delete_Komunikacja";
-            theStoredObject._Typ = DBStoredObjectTypes.TR;
+            theStoredObject._Typ = DBStoredObjectTypes.trigger;
             // The IF NOT EXISTS guards only the INSERT. If any deleted ID is already logged, no ID
             // of that statement is logged, and the KMR delete still runs. KMR rows use the short
             // prefix 'ZWY', not the full table name.

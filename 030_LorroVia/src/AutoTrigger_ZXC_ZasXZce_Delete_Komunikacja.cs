@@ -14,7 +14,7 @@ namespace LorroVia
             TortaDor.DBStoredObject newStoredObject = new TortaDor.DBStoredObject();
 
             newStoredObject._Name = "AutoTrigger_ZXC_ZasXZce_Delete_Komunikacja";
-            newStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
+            newStoredObject._Typ = TortaDor.DBStoredObjectTypes.Trigger;
 
             // The NOT EXISTS test covers the whole DELETED set, so if any one deleted ID is
             // already in URE, none of the batch is recorded. Only the INSERT falls under that IF,

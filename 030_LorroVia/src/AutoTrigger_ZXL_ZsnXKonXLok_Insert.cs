@@ -22,7 +22,7 @@ namespace LorroVia
             // per row.
             DBStoredObject t = new DBStoredObject();
             t._Name = "AutoTrigger_ZXL_ZsnXKonXLok_Insert";
-            t._Typ = DBStoredObjectTypes.TR;
+            t._Typ = DBStoredObjectTypes.trigger;
             t._Text =
 "\r\n" +
 "CREATE TRIGGER AutoTrigger_ZXL_ZsnXKonXLok_Insert\r\n" +

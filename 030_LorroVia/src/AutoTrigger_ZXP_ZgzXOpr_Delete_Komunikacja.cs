@@ -14,7 +14,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject _Trigger = new TortaDor.DBStoredObject();
             _Trigger._Name = "AutoTrigger_ZXP_ZgzXOpr_Delete_Komunikacja";
-            _Trigger._Typ = TortaDor.DBStoredObjectTypes.TR;
+            _Trigger._Typ = TortaDor.DBStoredObjectTypes.Trigger;
             // The existence check covers the whole batch. If any deleted id is already queued,
             // none of the rows are queued. KMR rows are matched by the short prefix 'ZXP', not the
             // full table name.

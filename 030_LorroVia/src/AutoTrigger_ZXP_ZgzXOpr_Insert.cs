@@ -25,7 +25,7 @@ namespace LorroVia
             // The date test @runDataAktywnosci < DATEADD(month, 11, GETDATE()) is true for any
             // activity date earlier than eleven months ahead of now.
             o._Name = @"AutoTrigger_ZXP_ZgzXOpr_Insert";
-            o._Typ = DBStoredObjectTypes.TR;
+            o._Typ = DBStoredObjectTypes.Trigger;
             // A row whose ZXP_ID is NULL or not above 0 gets a new ID from spPodajIDDlaTabeli, and
             // other IDs are kept. Rows are matched back on ISNULL(ZXP_ID, 0), so several inserted
             // rows sharing the same non-positive ID each pick up all of that group on every pass

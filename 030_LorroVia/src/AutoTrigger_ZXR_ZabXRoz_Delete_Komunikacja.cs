@@ -14,7 +14,7 @@ namespace LorroVia
             DBStoredObject adbObj = new DBStoredObject();
 
             adbObj._Name = "AutoTrigger_ZXR_ZabXRoz_Delete_Komunikacja";
-            adbObj._Typ = DBStoredObjectTypes.TR;
+            adbObj._Typ = DBStoredObjectTypes.Trigger;
 
             // The NOT EXISTS test covers the whole deleted set. If any one ID is already queued,
             // none of the IDs are inserted. KMR rows are matched on the short prefix 'ZXR', not on

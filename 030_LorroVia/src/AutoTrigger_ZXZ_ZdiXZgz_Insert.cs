@@ -18,7 +18,7 @@ namespace LorroVia
 
             var Result = new DBStoredObject();
             Result._Name = "AutoTrigger_ZXZ_ZdiXZgz_Insert";
-            Result._Typ = DBStoredObjectTypes.TR;
+            Result._Typ = DBStoredObjectTypes.Trigger;
             // Service connections (the three APP_NAME values) skip every check but still get IDs
             // assigned. A row whose ZXZ_ID is null or at most 0 gets a new ID from
             // spPodajIDDlaTabeli. Rows are matched back to INSERTED by ISNULL(ID, 0), so two such

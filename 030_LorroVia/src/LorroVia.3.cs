@@ -17,7 +17,7 @@ namespace LorroVia
         {
             DBStoredObject OS = new DBStoredObject();
             OS._Name = "AutoTrigger_POD_PomieszczeniaDodatkowe_Insert";
-            OS._Typ = DBStoredObjectTypes.TR;
+            OS._Typ = DBStoredObjectTypes.Trigger;
             // The trigger runs INSTEAD OF INSERT, so a row reaches POD_PomieszczeniaDodatkowe only
             // through the INSERT inside its cursor loop. Any RETURN before that loop means nothing
             // is stored.
@@ -35,7 +35,7 @@ namespace LorroVia
         {
             DBStoredObject OS = new DBStoredObject();
             OS._Name = "AutoTrigger_PAR_Parametry_Update_Komunikacja";
-            OS._Typ = DBStoredObjectTypes.TR;
+            OS._Typ = DBStoredObjectTypes.Trigger;
             // After any update to PAR_Parametry, the pending exchange records for the changed
             // PAR_IDs are cleared. An update that changes no rows leaves Inserted empty and
             // deletes nothing.
@@ -53,7 +53,7 @@ namespace LorroVia
         {
             DBStoredObject OS = new DBStoredObject();
             OS._Name = "AutoTrigger_PAO_PalceOdciski_Delete_Komunikacja";
-            OS._Typ = DBStoredObjectTypes.TR;
+            OS._Typ = DBStoredObjectTypes.Trigger;
             // The record of deleted rows in URE_UsunieteRekordy is added only if none of the
             // deleted PAO_IDs is already listed there. If even one is present, no rows from this
             // statement are added, so the list holds no duplicates.
@@ -70,7 +70,7 @@ namespace LorroVia
         {
             DBStoredObject OS = new DBStoredObject();
             OS._Name = "AutoTrigger_PAN_Panstwa_Delete";
-            OS._Typ = DBStoredObjectTypes.TR;
+            OS._Typ = DBStoredObjectTypes.Trigger;
             // This INSTEAD OF DELETE trigger removes PAN_Panstwa rows itself, in its final DELETE.
             // A RAISERROR followed by ROLLBACK anywhere earlier leaves every targeted country in
             // place.
@@ -88,7 +88,7 @@ namespace LorroVia
         {
             DBStoredObject OS = new DBStoredObject();
             OS._Name = "AutoTrigger_OHN_OfertyHoteloweNaglowki_Delete";
-            OS._Typ = DBStoredObjectTypes.TR;
+            OS._Typ = DBStoredObjectTypes.Trigger;
             // This works like the PAN_Panstwa delete trigger. OHN_ID 1 is the default offer and is
             // protected. An offer is refused while HXO_OhnXObr, OHL_OfertyHoteloweLinijki,
             // OHZ_OfertyHoteloweZabiegi, OXR_OhnXRoz, RAW_RaportyDlaWWWHotelowego or

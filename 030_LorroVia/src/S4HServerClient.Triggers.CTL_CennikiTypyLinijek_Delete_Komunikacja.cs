@@ -11,7 +11,7 @@ namespace LorroVia
         {
             DBStoredObject oStoredProcedure = new TortaDor.DBStoredObject();
             oStoredProcedure._Name = @"AutoTrigger_CTL_CennikiTypyLinijek_Delete_Komunikacja";
-            oStoredProcedure._Typ = TortaDor.DBStoredObjectTypes.TR;
+            oStoredProcedure._Typ = TortaDor.DBStoredObjectTypes.StoredProcedure;
             // The NOT EXISTS test covers the whole batch. If any deleted ID is already logged,
             // none of the batch's IDs are logged. Without BEGIN/END, the IF governs only the
             // INSERT, so the KMR delete always runs.

@@ -15,7 +15,7 @@ namespace LorroVia
 
             // This name must match the CREATE TRIGGER name inside _Text.
             adbObj._Name = "TriggerDMPPoDeleteNietypowy";
-            adbObj._Typ = DBStoredObjectTypes.TR;
+            adbObj._Typ = DBStoredObjectTypes.Trigger;
 
             // For each pair there are two passes. The first considers only documents with
             // DMN_DORID 1 or 15; the second considers any document type. Each pass either updates

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject stoObj = new DBStoredObject();
             stoObj._Name = "Trigger_ART_AfterDelete_API";
-            stoObj._Typ = DBStoredObjectTypes.TR;
+            stoObj._Typ = DBStoredObjectTypes.Trigger;
             // The three service applications are skipped. When none of the deleted IDs has a UDS
             // row yet, one row per article is inserted with state 0; otherwise the existing rows
             // are reset to 0.

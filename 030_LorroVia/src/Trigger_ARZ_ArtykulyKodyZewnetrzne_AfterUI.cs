@@ -11,7 +11,7 @@ namespace LorroVia
         {
 			DBStoredObject tempVar = new DBStoredObject();
 			tempVar._Name = "Trigger_ARZ_ArtykulyKodyZewnetrzne_AfterUI";
-			tempVar._Typ = DBStoredObjectTypes.TR;
+			tempVar._Typ = DBStoredObjectTypes.DBTrigger;
 			// TOP 1 without ORDER BY marks just one contractor per statement, even when the batch
 			// touches codes of several contractors.
 			tempVar._Text = @"-- =============================================

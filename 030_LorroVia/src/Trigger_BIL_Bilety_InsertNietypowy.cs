@@ -16,7 +16,7 @@ namespace LorroVia
         {
             DBStoredObject storedObject = new DBStoredObject();
             storedObject._Name = "Trigger_BIL_Bilety_InsertNietypowy";
-            storedObject._Typ = DBStoredObjectTypes.TR;
+            storedObject._Typ = DBStoredObjectTypes.Trigger;
             // Rows are copied one by one through a cursor and matched back by ID, so two inserted
             // rows with the same ID, or several rows with a null or non-positive ID, each copy
             // every such row, and all of those copies take the same ID.

@@ -9,7 +9,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject a = new TortaDor.DBStoredObject();
             a._Name = "Trigger_DSW_DokumentySprzedazyWysylkiTransakcji_InsertNietypowy";
-            a._Typ = TortaDor.DBStoredObjectTypes.TR;
+            a._Typ = TortaDor.DBStoredObjectTypes.Trigger;
             // A cursor walks the incoming rows one by one. A DSW_ID that is NULL or not positive
             // gets a new ID from spPodajIDDlaTabeli; any other ID is kept. The row is copied by
             // matching on its original ID, so several rows sharing the same non-positive ID are

@@ -11,7 +11,7 @@ namespace LorroVia
         {
 			DBStoredObject tempVar = new DBStoredObject();
 			tempVar._Name = "Trigger_KAT_AfterDelete_API";
-			tempVar._Typ = DBStoredObjectTypes.TR;
+			tempVar._Typ = DBStoredObjectTypes.DBTrigger;
 			// If any deleted ID is already logged, only the existing entries are reset and no new
 			// rows are added for the other IDs in the same batch. Deletes from the service
 			// applications are not logged.

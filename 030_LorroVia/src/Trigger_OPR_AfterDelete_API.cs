@@ -11,7 +11,7 @@ namespace LorroVia {
         public static DBStoredObject CreateStoredObject() {
             DBStoredObject objDBStoredObject = new DBStoredObject();
             objDBStoredObject._Name = "Trigger_OPR_AfterDelete_API";
-            objDBStoredObject._Typ = DBStoredObjectTypes.TR;
+            objDBStoredObject._Typ = DBStoredObjectTypes.SQLStatement;
             // The choice between update and insert is made for the whole batch. If any deleted ID
             // already has a row, no operator in the batch gets a new row: only the existing rows
             // are reset to 0.

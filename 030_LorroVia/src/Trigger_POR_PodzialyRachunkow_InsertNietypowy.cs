@@ -11,7 +11,7 @@ namespace LorroVia
         {
 			DBStoredObject tempVar = new DBStoredObject();
 			tempVar._Name = "Trigger_POR_PodzialyRachunkow_InsertNietypowy";
-			tempVar._Typ = DBStoredObjectTypes.TR;
+			tempVar._Typ = DBStoredObjectTypes.DBTrigger;
 			// POR_CzyWyslane is always stored as 0, whatever the caller sent. A POR_ID that is
 			// null, zero or negative is replaced by one from spPodajIDDlaTabeli. Rows are matched
 			// by ISNULL(POR_ID,0), so rows sharing an ID are inserted together once for each pass.

@@ -10,7 +10,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject obj = new TortaDor.DBStoredObject();
             obj._Name = "Trigger_TRX_TrasyPowiazania_AfterUI";
-            obj._Typ = TortaDor.DBStoredObjectTypes.TR;
+            obj._Typ = TortaDor.DBStoredObjectTypes.Trigger;
             // TOP 1 without ORDER BY takes a single, arbitrary row from INSERTED, so in a
             // multi-row statement only one contractor is flagged. A null TRX_KONID becomes 0.
             obj._Text = @"-- =============================================

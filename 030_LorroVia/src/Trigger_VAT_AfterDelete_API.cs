@@ -12,7 +12,7 @@ namespace LorroVia
 		{
 			DBStoredObject o = new DBStoredObject();
 			o._Name = "Trigger_VAT_AfterDelete_API";
-			o._Typ = DBStoredObjectTypes.TR;
+			o._Typ = DBStoredObjectTypes.Trigger;
 			// If any deleted id already has an entry, existing entries are reset to
 			// UDS_StanWysylki 0 and no new rows are added. So when one of two deleted ids is
 			// already present, the other id is not recorded.

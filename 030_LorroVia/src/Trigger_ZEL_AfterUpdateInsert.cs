@@ -11,7 +11,7 @@ namespace LorroVia
         {
             var dbStoredObject = new DBStoredObject();
             dbStoredObject._Name = "Trigger_ZEL_AfterUpdateInsert";
-            dbStoredObject._Typ = DBStoredObjectTypes.TR;
+            dbStoredObject._Typ = DBStoredObjectTypes.SQLTrigger;
             // @ZEL_ZENID is taken from a single INSERTED row, so a multi-row statement is handled
             // as one set. Within that set, every line in a ZEL_ZGMID group gets the price-added
             // flag if any line in the group has it. The union covers the groups touched by the

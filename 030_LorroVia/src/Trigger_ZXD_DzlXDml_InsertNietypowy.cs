@@ -12,7 +12,7 @@ namespace LorroVia {
         public static DBStoredObject CreateStoredObject() {
             DBStoredObject objDBStoredObject = new DBStoredObject();
             objDBStoredObject._Name = "Trigger_ZXD_DzlXDml_InsertNietypowy";
-            objDBStoredObject._Typ = DBStoredObjectTypes.TR;
+            objDBStoredObject._Typ = DBStoredObjectTypes.SQLStatement;
             // Each cursor pass copies every inserted row whose ZXD_ID matches the fetched one,
             // with null read as 0. Several rows without an ID are therefore all inserted on every
             // pass. For example, two rows with null ID give four rows.

@@ -130,14 +130,14 @@ int centrala_info(ST_CENTRALA_INFO *info)
     return nFunOK;
 }
 
-/* The exchange clock is this machine's: seconds 0-4, minutes 5-10, hours 11-15, day 16-20, month 21-24, years since 1980 25-31. */
+/* The exchange clock is this machine's, in the DOS layout: seconds halved 0-4, minutes 5-10, hours 11-15, day 16-20, month 21-24, years since 1980 25-31. */
 int odczyt_daty(uint32_t *nDataAndTime)
 {
     time_t t = time(NULL);
     struct tm tm;
     localtime_r(&t, &tm);
     *nDataAndTime = ((uint32_t)(tm.tm_year + 1900 - 1980) << 25) | ((uint32_t)(tm.tm_mon + 1) << 21) | ((uint32_t)tm.tm_mday << 16)
-        | ((uint32_t)tm.tm_hour << 11) | ((uint32_t)tm.tm_min << 5) | (uint32_t)tm.tm_sec;
+        | ((uint32_t)tm.tm_hour << 11) | ((uint32_t)tm.tm_min << 5) | (uint32_t)(tm.tm_sec / 2);
     return nFunOK;
 }
 
