@@ -32,7 +32,13 @@ namespace CyvoVia.Tapi3
 
     public enum CALL_STATE
     {
+        CS_IDLE = 0,
+        CS_INPROGRESS = 1,
+        CS_CONNECTED = 2,
         CS_DISCONNECTED = 3,
+        CS_OFFERING = 4,
+        CS_HOLD = 5,
+        CS_QUEUED = 6,
     }
 
     public sealed class TAddress : Internal.TapiBase
@@ -58,7 +64,11 @@ namespace CyvoVia.Tapi3
     public class TapiObjectEventArgs : EventArgs { }
     public class TapiRequestEventArgs : EventArgs { }
     public class TapiAddressChangedEventArgs : EventArgs { }
-    public class TapiCallNotificationEventArgs : EventArgs { }
+    public class TapiCallNotificationEventArgs : EventArgs
+    {
+        public TapiCallNotificationEventArgs(TCall call) { Call = call; }
+        public TCall Call { get; private set; }
+    }
     public class TapiCallStateEventArgs : EventArgs
     {
         public TapiCallStateEventArgs(TCall call, CALL_STATE state) { Call = call; State = state; }

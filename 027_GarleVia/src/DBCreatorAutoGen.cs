@@ -8,6 +8,7 @@ using System.Data;
 using System.IO;
 using TortaDor;
 using LorroVia;
+using S4HdbProcedures;
 
 namespace GarleVia
 {
@@ -1595,6 +1596,12 @@ namespace GarleVia
             listReturnStoredObjects.Add("Trigger_ZSL_ZamowieniaSzablonyLinijki_AfterUI", Trigger_ZSL_ZamowieniaSzablonyLinijki_AfterUI.CreateStoredObject());
             listReturnStoredObjects.Add("Trigger_ZXD_DzlXDml_InsertNietypowy", Trigger_ZXD_DzlXDml_InsertNietypowy.CreateStoredObject());
             listReturnStoredObjects.Add("Trigger_ZXL_ZsnXKonXLok_AfterUI", Trigger_ZXL_ZsnXKonXLok_AfterUI.CreateStoredObject());
+            listReturnStoredObjects.Add("spLOG_ZapiszAuto", spLOG_ZapiszAuto.CreateStoredObject());
+            listReturnStoredObjects.Add("spNaprawBazePoAktualizacji", spNaprawBazePoAktualizacji.CreateStoredObject());
+            listReturnStoredObjects.Add("spPodajIDDlaTabeli", spPodajIDDlaTabeli.CreateStoredObject());
+            listReturnStoredObjects.Add("spStartBazyDanych", spStartBazyDanych.CreateStoredObject());
+            listReturnStoredObjects.Add("spTZM_ZapiszZmiane", spTZM_ZapiszZmiane.CreateStoredObject());
+            listReturnStoredObjects.Add("spZAS_IloscUzywanych", spZAS_IloscUzywanych.CreateStoredObject());
             listReturnStoredObjects.Add("trigger_DSL_Delete", trigger_DSL_Delete.CreateStoredObject());
 
             return (listReturnStoredObjects);

@@ -24,12 +24,11 @@ namespace BackEnd.Tests
 
             Assert.Equal(618, tabele.Count);
             Assert.Equal(86, widoki.Count);
-            Assert.Equal(1576, obiekty.Count);
+            Assert.Equal(1576, obiekty.Values.Count(o => o._Typ == DBStoredObjectTypes.TR));
             Assert.All(obiekty, o =>
             {
                 Assert.Equal(o.Key, o.Value._Name);
-                Assert.Equal(DBStoredObjectTypes.TR, o.Value._Typ);
-                Assert.Contains("CREATE TRIGGER", o.Value.GetCreateSQL(), StringComparison.OrdinalIgnoreCase);
+                Assert.Contains(o.Value._Typ == DBStoredObjectTypes.TR ? "CREATE TRIGGER" : "CREATE PROCEDURE", o.Value.GetCreateSQL(), StringComparison.OrdinalIgnoreCase);
             });
 
             DBTable adr = tabele["ADR"];
