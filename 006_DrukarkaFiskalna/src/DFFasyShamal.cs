@@ -473,7 +473,7 @@ namespace DrukarkaFiskalna
             }
             return true;
         }
-        protected override DrukarkaFiskalna.DF.EnumWynikLinijki WydrukujLinijkeParagonu(int NumerLinijki, ref int NumerLinijkiParagonu)
+        protected override EnumWynikLinijki WydrukujLinijkeParagonu(int NumerLinijki, ref int NumerLinijkiParagonu)
         {
             RozkazDFLinijka Linijka;
             string TrescKomendy = "";

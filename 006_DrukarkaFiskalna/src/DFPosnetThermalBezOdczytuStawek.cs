@@ -1,11 +1,5 @@
 using System.Windows.Forms;
-using Porty;
-using Operacje3;
-using Internetowe;
 using DrukarkaFiskalna;
-using Esnmz;
-using DFFiskalizacja;
-using Drukowanie;
 
 namespace DrukarkaFiskalna
 {

@@ -391,7 +391,7 @@ namespace DrukarkaFiskalna
     /// <summary>
     /// Obsługuje czytnik kodów SportSoft 16 podłączony przez port RS
     /// </summary>
-    public class CzytnikSportSoft16 : Narzedzia.CzytnikRSAbstrakcyjny
+    public class CzytnikSportSoft16 : CzytnikRSAbstrakcyjny
     {
 
         /// <summary>

@@ -1,5 +1,4 @@
 using Narzedzia;
-using Narzedzia.Uprawnienia;
 
 namespace DrukarkaFiskalna
 {

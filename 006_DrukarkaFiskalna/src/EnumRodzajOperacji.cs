@@ -24,6 +24,9 @@ namespace DrukarkaFiskalna
         WydrukKopiiParagonu = 15,
         WydrukKopiiFaktury = 16,
         RaportKoncaDniaTerminal = 17,
-        Status = 250
+        Status = 250,
+        //nazwy używane przez PrintSpooler i DFPolaczenieWewnetrzne dla istniejących operacji
+        WydrukNiefiskalny = Zamowienie,
+        RodzajNieustawiony = Brak
     }
 }

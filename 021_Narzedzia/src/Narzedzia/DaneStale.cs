@@ -111,6 +111,11 @@ namespace Narzedzia
 			}
 		}
 		public static char Separator = '|';
+        //typy danych parametrów komend drukarek fiskalnych (DSKomenda.Parametry.TypDanych)
+        public const byte Napis = 1;
+        public const byte LiczbaCalkowita = 2;
+        public const byte LiczbaLogiczna = 3;
+        public const byte Data = 4;
         public static char ENTER = '\r';
         public static char ESC = '\u001B';
         public static char NUL = '\0';

@@ -106,6 +106,32 @@ namespace Narzedzia
         }
 
         /// <summary>
+        /// Katalog logu drukarek fiskalnych i czytników.
+        /// </summary>
+        public static string DrukarkaFiskalnaLog
+        {
+            get { return PodKatalog("DrukarkaFiskalnaLog"); }
+        }
+
+        /// <summary>
+        /// Katalogi spoolera zamówień: pliki tymczasowe, schematy wydruków, log.
+        /// </summary>
+        public static string PrintSpoolerTemp
+        {
+            get { return PodKatalog("PrintSpoolerTemp"); }
+        }
+
+        public static string PrintSpoolerDane
+        {
+            get { return PodKatalog("PrintSpoolerDane"); }
+        }
+
+        public static string PrintSpoolerLog
+        {
+            get { return PodKatalog("PrintSpoolerLog"); }
+        }
+
+        /// <summary>
         /// Katalog plików tymczasowych.
         /// </summary>
         public static string Temp

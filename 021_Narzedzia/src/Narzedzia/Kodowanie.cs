@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Text;
 
@@ -21,6 +22,106 @@ namespace Narzedzia
         public static string ZMazovii(byte[] p_Bajty)
         {
             return ZTablicy(p_Bajty, m_tab_byMazovia);
+        }
+
+        private const string BEZOGONKOW = "acelnoszzACELNOSZZ";
+        private static readonly byte[] m_tab_byISO8859_2 = { 0xB1, 0xE6, 0xEA, 0xB3, 0xF1, 0xF3, 0xB6, 0xBC, 0xBF, 0xA1, 0xC6, 0xCA, 0xA3, 0xD1, 0xD3, 0xA6, 0xAC, 0xAF };
+
+        public static byte[] Mazovia(string p_strTekst)
+        {
+            return DoTablicy(p_strTekst, m_tab_byMazovia);
+        }
+
+        public static byte[] GetLatin2(string p_strTekst)
+        {
+            return DoTablicy(p_strTekst, m_tab_byLatin2);
+        }
+
+        /// <summary>
+        /// Tekst w ASCII: polskie litery bez ogonków, inne znaki spoza ASCII jako '?'
+        /// </summary>
+        public static byte[] GetBezOgonkow(string p_strTekst)
+        {
+            return DoTablicy(BezOgonkow(p_strTekst), new byte[0]);
+        }
+
+        /// <summary>
+        /// Bajty jako znaki (bajt n - znak n)
+        /// </summary>
+        public static string BajtyNaString(byte[] p_Bajty)
+        {
+            StringBuilder sb = new StringBuilder(p_Bajty.Length);
+            foreach (byte b in p_Bajty)
+            {
+                sb.Append((char)b);
+            }
+            return sb.ToString();
+        }
+
+        /// <summary>
+        /// Zmienia kodowanie polskich liter. Tekst w kodowaniu Windows (1250) to zwykły tekst;
+        /// w kodowaniach bajtowych (Latin 2/CP852, Mazovia, ISO 8859-2) każdy znak tekstu to jeden
+        /// bajt tego kodowania, jak przy wysyłce do drukarki. Bez_ogonkow usuwa ogonki.
+        /// </summary>
+        public static string ZmienKodowanieCiaguZnakow(string p_strTekst, EnumKodowanieZnakow p_Z, EnumKodowanieZnakow p_Na)
+        {
+            if (string.IsNullOrEmpty(p_strTekst) || p_Z == p_Na) return p_strTekst ?? string.Empty;
+            byte[] tab_byZ = TablicaKodowania(p_Z);
+            string strTekst = tab_byZ == null ? p_strTekst : ZTablicyZnakow(p_strTekst, tab_byZ);
+            if (p_Na == EnumKodowanieZnakow.Bez_ogonkow) return BezOgonkow(strTekst);
+            byte[] tab_byNa = TablicaKodowania(p_Na);
+            return tab_byNa == null ? strTekst : BajtyNaString(DoTablicy(strTekst, tab_byNa));
+        }
+
+        private static byte[] TablicaKodowania(EnumKodowanieZnakow p_Kodowanie)
+        {
+            switch (p_Kodowanie)
+            {
+                case EnumKodowanieZnakow.Latin2:
+                case EnumKodowanieZnakow.CP852:
+                    return m_tab_byLatin2;
+                case EnumKodowanieZnakow.Mazovia:
+                    return m_tab_byMazovia;
+                case EnumKodowanieZnakow.ISO8859_2:
+                    return m_tab_byISO8859_2;
+                default:
+                    return null;
+            }
+        }
+
+        private static string BezOgonkow(string p_strTekst)
+        {
+            StringBuilder sb = new StringBuilder(p_strTekst ?? string.Empty);
+            for (int i = 0; i < sb.Length; i++)
+            {
+                int iPozycja = POLSKIELITERY.IndexOf(sb[i]);
+                if (iPozycja >= 0) sb[i] = BEZOGONKOW[iPozycja];
+            }
+            return sb.ToString();
+        }
+
+        private static byte[] DoTablicy(string p_strTekst, byte[] p_tab_byKody)
+        {
+            if (p_strTekst == null) return new byte[0];
+            byte[] Wynik = new byte[p_strTekst.Length];
+            for (int i = 0; i < p_strTekst.Length; i++)
+            {
+                char c = p_strTekst[i];
+                int iPozycja = POLSKIELITERY.IndexOf(c);
+                Wynik[i] = c < 0x80 ? (byte)c : (iPozycja >= 0 && p_tab_byKody.Length > 0) ? p_tab_byKody[iPozycja] : (byte)'?';
+            }
+            return Wynik;
+        }
+
+        private static string ZTablicyZnakow(string p_strTekst, byte[] p_tab_byKody)
+        {
+            StringBuilder sb = new StringBuilder(p_strTekst.Length);
+            foreach (char c in p_strTekst)
+            {
+                int iPozycja = c < 0x100 ? Array.IndexOf(p_tab_byKody, (byte)c) : -1;
+                sb.Append(c >= 0x80 && iPozycja >= 0 ? POLSKIELITERY[iPozycja] : c);
+            }
+            return sb.ToString();
         }
 
         private static string ZTablicy(byte[] p_Bajty, byte[] p_tab_byKody)

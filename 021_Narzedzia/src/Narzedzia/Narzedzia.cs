@@ -99,6 +99,12 @@ namespace Narzedzia
         , Amiga
         , Mac
         , Slavonic
+        , Bez_ogonkow
+        //nazwy, pod którymi drukarki fiskalne i PrintSpooler wybierają te same kodowania
+        , Windows_1250 = WindowsEE
+        , Win1250 = WindowsEE
+        , Windows1250 = WindowsEE
+        , ISO = ISO8859_2
     }
 
     /// <summary>

@@ -18,6 +18,20 @@ namespace Narzedzia
             return sb.ToString();
         }
 
+        /// <summary>
+        /// Bajty szesnastkowo, rozdzielone spacjami, np. "1B 50 30"
+        /// </summary>
+        public static string BajtyNaStringZeSpacjami(byte[] p_Bajty)
+        {
+            StringBuilder sb = new StringBuilder(p_Bajty.Length * 3);
+            foreach (byte b in p_Bajty)
+            {
+                if (sb.Length > 0) sb.Append(' ');
+                sb.Append(b.ToString("X2"));
+            }
+            return sb.ToString();
+        }
+
         public static byte[] StringNaBajty(string p_strTekst)
         {
             if (p_strTekst.Length % 2 != 0)

@@ -239,6 +239,10 @@ namespace Narzedzia
         ObslugaOdczytuDeliveryOnline=44,
         Single=45,
         ObslugaOdczytuUberEats=46,
+        //blokady PrintSpoolera: spooler (PSZ) i rachunek w obsłudze spoolera (RSP); osobne wartości,
+        //bo nazwa blokady w bazie to "klucz_nazwa" i musi być jednoznaczna
+        PSZ = 47,
+        RSP = 48,
         NrStanowiska = 99
     }
 
@@ -345,7 +349,16 @@ namespace Narzedzia
         PlikTekstowy = 2,
         Status = 3,
         DrukarkaRaportu = 4,
-        DrukarkaFiskalna = 5
+        DrukarkaFiskalna = 5,
+        //nazwy używane przez PrintSpooler (PSZ_PSTID i wydruk rachunku)
+        TekstowaNaZasob = DrukarkaTekstowa,
+        DrukujDo = DrukarkaTekstowa,
+        TxtDoPliku = PlikTekstowy,
+        KopiujDo = PlikTekstowy,
+        NieWykonuj = Status,
+        MELLELIA = DrukarkaRaportu,
+        FiskalNaZasob = DrukarkaFiskalna,
+        DrukujDF = DrukarkaFiskalna
     }
     /// <summary>
     /// Wolny = 0, so a default-initialized delivery state reads as Wolny.

@@ -71,7 +71,7 @@ namespace DevExpress.XtraReports.UI
     public class DetailBand : Band { }
 
     /// <summary>A report of bands, shown in the print preview (one page: the bands one under another).</summary>
-    public class XtraReport : Component
+    public partial class XtraReport : Component
     {
         public bool Landscape { get; set; }
         public Margins Margins { get; set; } = new Margins(100, 100, 100, 100);

@@ -1,0 +1,24 @@
+using System;
+
+namespace SQLDostep
+{
+    /// <summary>
+    /// Błąd wykonania komendy SQL, rzucany zamiast okna z komunikatem, gdy wołający sam obsługuje błąd.
+    /// </summary>
+    public class SQLDostepException : Exception
+    {
+        public string _Komentarz;
+        public string _Opis;
+        public string _Szczegoly;
+        public string _Komenda;
+
+        public SQLDostepException(string p_strKomentarz, string p_strOpis, string p_strSzczegoly, string p_strKomenda)
+            : base(p_strKomentarz + ": " + p_strOpis)
+        {
+            this._Komentarz = p_strKomentarz;
+            this._Opis = p_strOpis;
+            this._Szczegoly = p_strSzczegoly;
+            this._Komenda = p_strKomenda;
+        }
+    }
+}
