@@ -7,7 +7,6 @@ using SQLDostep;
 using Narzedzia;
 using Zestawienia.DataSety;
 using Zestawienia;
-using KontrolkiRezerwacji;
 using DrukarkaFiskalna;
 
 namespace DanePobrane

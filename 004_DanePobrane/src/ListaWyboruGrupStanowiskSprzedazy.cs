@@ -11,7 +11,7 @@ using Licencja;
 
 namespace DanePobrane
 {
-    public class ListaWyboruGrupStanowiskSprzedazy : Kontrolki.ListaWyboruBazowa
+    public class ListaWyboruGrupStanowiskSprzedazy : ListaWyboruBazowa
     {
         private System.ComponentModel.IContainer components = null;
 

@@ -10,7 +10,7 @@ using Narzedzia;
 
 namespace DanePobrane
 {
-    public class ListaWyboruStatusowZasobow : Kontrolki.ListaWyboruBazowa
+    public class ListaWyboruStatusowZasobow : ListaWyboruBazowa
     {
         private System.ComponentModel.IContainer components = null;
         private DataSet dsStatusyZasobu = new DataSet();

@@ -4,7 +4,6 @@ using System.Data;
 using System.Windows.Forms;
 using Narzedzia;
 using SQLDostep;
-using DanePobrane.DSProsteWyswietlanieComboTableAdapters;
 #endregion
 
 namespace DanePobrane

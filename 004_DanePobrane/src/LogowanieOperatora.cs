@@ -152,7 +152,7 @@ namespace DanePobrane
         {
             // Subscribed once per instance and never removed; the handler only sets the INF check
             // flag again.
-            Licencja.ObslugaSemafora.eventZmianaINF += ObslugaSemafora_eventZmianaINF;
+            ObslugaSemafora.eventZmianaINF += ObslugaSemafora_eventZmianaINF;
         }
         #endregion Singleton
 

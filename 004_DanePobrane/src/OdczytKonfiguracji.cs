@@ -155,7 +155,7 @@ namespace DanePobrane
             // locks that same object.
             lock (m_strOdczytKonfiguracjiLock)
             {
-                ds = SqlKomendy.spKNF_Konfiguracja(new SqlPolaczenie(), Zasoby.ZalogowanyUzytkownik.IDPracownika);
+                ds = SqlKomendy.spKNF_Konfiguracja(new SqlPolaczenie(), ZalogowanyUzytkownik.IDPracownika);
                 if (ds != null && ds.Tables.Count > 0)
                 {
                     // The list is cleared only after a usable result has arrived, so a failed
@@ -167,7 +167,7 @@ namespace DanePobrane
                     }
                     // The read state is "2" when the values were read for a logged-in employee (ID
                     // above 0) and "1" when they were read without one.
-                    Semafory.StanOdczytywaniaZBazy = Zasoby.ZalogowanyUzytkownik.IDPracownika > 0 ? "2" : "1";
+                    Semafory.StanOdczytywaniaZBazy = ZalogowanyUzytkownik.IDPracownika > 0 ? "2" : "1";
                 }
             }
 

@@ -471,7 +471,7 @@ namespace DanePobrane
 
                     // Only a central site with an active central session downloads from the
                     // central server.
-                    if(_CzyLokalCentralny && Narzedzia.Parametry.SesjaS4HCentrum > 0)
+                    if(_CzyLokalCentralny && Narzedzia.Parametry.SesjaZALTARENCentrum > 0)
 	                {
                         DataSet dsJezyki = SqlKomendy.fnNAT_ListaJezykow(new Narzedzia.SqlPolaczenie(), Narzedzia.Parametry.STAID, ZalogowanyUzytkownik.IDPracownika);
                         if (dsJezyki != null && dsJezyki.Tables.Count == 1)

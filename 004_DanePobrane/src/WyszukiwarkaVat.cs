@@ -1,7 +1,6 @@
 using System;
 using Narzedzia;
 using Zestawienia.DataSety;
-using Zestawienia.DataSety.DSVATTableAdapters;
 using System.Data;
 using SQLDostep;
 

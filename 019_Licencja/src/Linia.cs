@@ -54,6 +54,20 @@ namespace Licencja
         LoyaltyPlant,
         PanelManager,
         RaportMenadzerskiHotelowy,
+        WieleLokali,
+        ZaleznoscZamowienZDrukarki,
+        PROEnabled,
+        PracaPOSNaPCLitetyp2,
+        ModulFinansowoKsiegowy1,
+        UsuniecieOgraniczeniaDlaWersjiLite,
+        MaxIlePracownikow,
+        PromocjaImprezowaWZmiennych,
+        IloscZasobow,
+        IloscMagazynow,
+        IloscBonownikow,
+        IloscMenuAndroid,
+        IloscKDS,
+        ModulZywienia,
     }
 
     public class Linia

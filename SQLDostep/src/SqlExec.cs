@@ -141,7 +141,7 @@ namespace SQLDostep
         private static DataSet Pobierz(SqlPolaczenie p_sqlPolaczenie, SqlCommand p_sqlKomenda, bool p_bCzyWieleTabel, bool p_bCzyObsluzycWyjatek)
         {
             bool bCzyZamknac = false;
-            if (!Otworz(p_sqlPolaczenie, p_sqlKomenda, Napisy.Napis("Pobranie danych z bazy"), p_bCzyObsluzycWyjatek, ref bCzyZamknac))
+            if (!Otworz(p_sqlPolaczenie, p_sqlKomenda, "Pobranie danych z bazy", p_bCzyObsluzycWyjatek, ref bCzyZamknac))
                 return null;
 
             p_sqlKomenda.Connection = p_sqlPolaczenie.Connection;
@@ -202,7 +202,7 @@ namespace SQLDostep
             bool bCzyZamknac = false;
             try
             {
-                if (!Otworz(p_sqlPolaczenie, p_sqlKomenda, Napisy.Napis("Zapis danych do bazy"), p_bCzyObsluzycWyjatek, ref bCzyZamknac))
+                if (!Otworz(p_sqlPolaczenie, p_sqlKomenda, "Zapis danych do bazy", p_bCzyObsluzycWyjatek, ref bCzyZamknac))
                     return -1;
                 p_sqlKomenda.Connection = p_sqlPolaczenie.Connection;
                 p_sqlKomenda.CommandTimeout = CzasWykonaniaKomendy;
@@ -248,6 +248,9 @@ namespace SQLDostep
         #endregion
 
         #region Obsługa błędów
+        /// <summary>
+        /// Otwiera połączenie, gdy jest zamknięte (wtedy komenda je zamknie); komentarz tłumaczony dopiero przy błędzie.
+        /// </summary>
         private static bool Otworz(SqlPolaczenie p_sqlPolaczenie, SqlCommand p_sqlKomenda, string p_strKomentarz, bool p_bCzyObsluzycWyjatek, ref bool p_bCzyZamknac)
         {
             if (p_sqlPolaczenie.Connection.State == ConnectionState.Open)
@@ -259,7 +262,7 @@ namespace SQLDostep
             }
             catch (Exception ex)
             {
-                throw new SQLDostepException(p_strKomentarz, Napisy.Napis("Nie udało się połączyć z bazą") + "\r\n" + ex.Message, string.Empty, p_sqlKomenda.CommandText);
+                throw new SQLDostepException(Napisy.Napis(p_strKomentarz), Napisy.Napis("Nie udało się połączyć z bazą") + "\r\n" + ex.Message, string.Empty, p_sqlKomenda.CommandText);
             }
             p_bCzyZamknac = true;
             return true;

@@ -9,7 +9,7 @@ using Kontrolki;
 
 namespace Narzedzia
 {
-    public static class DaneStale
+    public static partial class DaneStale
     {
         /// <summary>
         /// ARGB value of an empty color, used as the "no color set" marker.

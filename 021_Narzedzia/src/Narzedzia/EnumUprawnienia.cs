@@ -354,6 +354,10 @@ namespace Narzedzia
         PodgladRaportow = 5002,
         EdycjaRaportow = 5003,
         ZmianyFiltrowaniaRaportuUniwersalnegoPOS = 5004,
+        /// <summary>
+        /// Edycja raportów tylko własnych (przy pełnej mocy ukrywa edycję raportów wspólnych).
+        /// </summary>
+        Formatki_Drukowanie_Raporty_EdycjaTylkoDlaSiebie = 5005,
         
         RaportyStanow = 5010,
         RaportyDokumentowMagazynowych = 5011,
@@ -514,6 +518,10 @@ namespace Narzedzia
         ZastrzezoneTypyZamkniec = 10304,
         ZmianaStatusuStolika = 10305,
         AutoRozliczenieKelnera = 10351,
+        /// <summary>
+        /// Podpisanie dokumentu w POS za kelnera.
+        /// </summary>
+        POSPodpiszKelnerowi = 10352,
 
         /// <summary>
         /// Reservation rights use 401-408 although they are declared among the 10xxx block.
@@ -638,6 +646,13 @@ namespace Narzedzia
         /// <summary>
         /// A permission granted to no one, so a check against it always fails.
         /// </summary>
-        UprawnienieKtoregoNiktNiePosiada = 100000
+        UprawnienieKtoregoNiktNiePosiada = 100000,
+
+        /// <summary>
+        /// Negative values never come from the database: NaglowekProcedur marks a table with no
+        /// permission of its own (reported as brak), ZeroWartosc one that nobody may use (Blokada).
+        /// </summary>
+        NaglowekProcedur = -1,
+        ZeroWartosc = -2
     }
 }

@@ -106,6 +106,22 @@ namespace Narzedzia
         }
 
         /// <summary>
+        /// Katalog, do którego przenoszone są pliki odebrane z centrali telefonicznej (Telesis).
+        /// </summary>
+        public static string PlikiZCentralki
+        {
+            get { return PodKatalog("PlikiZCentralki"); }
+        }
+
+        /// <summary>
+        /// Katalog logu wymiany z systemami zewnętrznymi (salda online).
+        /// </summary>
+        public static string PonLLog
+        {
+            get { return PodKatalog("PonLLog"); }
+        }
+
+        /// <summary>
         /// Katalog logu drukarek fiskalnych i czytników.
         /// </summary>
         public static string DrukarkaFiskalnaLog
@@ -129,6 +145,22 @@ namespace Narzedzia
         public static string PrintSpoolerLog
         {
             get { return PodKatalog("PrintSpoolerLog"); }
+        }
+
+        /// <summary>
+        /// Katalog logu przekazywania transakcji do systemów zewnętrznych (ePoints).
+        /// </summary>
+        public static string PrzekazTransakcjiLog
+        {
+            get { return PodKatalog("PrzekazTransakcjiLog"); }
+        }
+
+        /// <summary>
+        /// Katalog logu przekazywania rezerwacji do zewnętrznego systemu rezerwacji (Espondi).
+        /// </summary>
+        public static string ZewnSysRezerwacjiLog
+        {
+            get { return PodKatalog("ZewnSysRezerwacjiLog"); }
         }
 
         /// <summary>

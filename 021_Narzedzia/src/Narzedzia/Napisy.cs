@@ -7,7 +7,7 @@ using System;
 
 namespace Narzedzia
 {
-    public static class Napisy
+    public static partial class Napisy
     {
         private static Semaphore semafor = new Semaphore(1, 1);
         public static DataSet m_dsNapisy = null;
@@ -92,7 +92,7 @@ namespace Narzedzia
         }
         public static string UstalNazwePliku()
         {
-            return System.IO.Path.Combine(Katalogi.Startup, UstalSkrot() + "txt.xml");
+            return System.IO.Path.Combine(Katalogi.Startup, _Jezyk + "txt.xml");
         }
 
         public static Boolean ZapiszPlikNapisow()
@@ -225,7 +225,7 @@ namespace Narzedzia
             }
 
             semafor.WaitOne();
-            if (strJezykOdczytany != UstalSkrot())
+            if (strJezykOdczytany != _Jezyk)
             {
                 UtworzDataSet();
                 if (!System.IO.File.Exists(UstalNazwePliku()))
@@ -249,7 +249,7 @@ namespace Narzedzia
                     return p_strNapis;
                 }
 
-                strJezykOdczytany = UstalSkrot();
+                strJezykOdczytany = _Jezyk;
             }
 
 

@@ -10,6 +10,15 @@ namespace Narzedzia
         , WymagaAutoryzacji
         , Posiada
         , MozeAutoryzowac
+        // Nazwy tych samych poziomów, jakich używają DanePobrane i ModulRaportow.
+        , eBrak = Brak
+        , brak = Brak
+        , eWymagajPotwierdzenia = WymagaAutoryzacji
+        , ePelny = Posiada
+        , PelnaMoc = Posiada
+        , eSuper = MozeAutoryzowac
+        // Uprawnienie zablokowane dla wszystkich (EnumUprawnienia.ZeroWartosc).
+        , Blokada = 0
     }
 
     /// <summary>

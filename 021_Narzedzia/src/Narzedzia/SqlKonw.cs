@@ -39,7 +39,7 @@ namespace Narzedzia
             return "null";
         }
 
-        public static string DatCzas(DateTime p_datData)
+        public static string DatCzas(this DateTime p_datData)
         {
             if (p_datData.Year < 2000)
                 return "2001-01-01 00:00:00";
@@ -143,7 +143,7 @@ namespace Narzedzia
             return "null";
         }
 
-        public static string Lon(long lonLong)
+        public static string Lon(this long lonLong)
         {
             return lonLong.ToString().Trim();
         }
@@ -161,7 +161,7 @@ namespace Narzedzia
             return shoShort.ToString().Trim();
         }
 
-        public static string Byt(short bytByte)
+        public static string Byt(this short bytByte)
         {
             return bytByte.ToString().Trim();
         }

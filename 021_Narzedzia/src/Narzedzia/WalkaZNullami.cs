@@ -108,7 +108,7 @@ namespace Narzedzia
                 return false;
             }
         }                
-        public static String String2String(object Weszlo)
+        public static String String2String(this object Weszlo)
         {
             if ((Weszlo == null) || (Weszlo is DBNull))
                 return string.Empty;
@@ -175,7 +175,7 @@ namespace Narzedzia
                 return 0;
             }
         }
-        public static byte Byte2Byte(object Weszlo)
+        public static byte Byte2Byte(this object Weszlo)
         {
             if ((Weszlo == null) || (Weszlo is DBNull))
                 return 0;
@@ -189,7 +189,7 @@ namespace Narzedzia
             }
         }
 
-        public static DateTime DateTime2DateTime(object Weszlo)
+        public static DateTime DateTime2DateTime(this object Weszlo)
         {
             if ((Weszlo == null) || (Weszlo is DBNull))
             {

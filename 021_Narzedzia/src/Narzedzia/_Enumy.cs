@@ -113,7 +113,10 @@ namespace Narzedzia
         ZgloszenieDoPracy = 2,
         PrzekazanieRachunku = 3,
         WskazaniePracownika = 4,
-        Podpis=5
+        Podpis=5,
+        // Nazwy trybów, jakich używa DanePobrane.
+        eAutoryzuj = Autoryzacja,
+        ePOSPodpisujePracownika = Podpis
     }
     
 
@@ -340,7 +343,10 @@ namespace Narzedzia
         Pusta = 1,
         Edycja = 2,
         BladZapisu = 3,
-        Zapisany = 4
+        Zapisany = 4,
+        // Nazwy stanów, jakich używa ModulRaportow: przeglądanie zapisanych danych i ich modyfikacja.
+        enumPrzegladanie = Zapisany,
+        enumModyfikacja = Edycja
     }
     public enum EnumTypWynikuSpoolera
     {

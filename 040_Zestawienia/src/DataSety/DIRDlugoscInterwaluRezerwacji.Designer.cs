@@ -4,10 +4,8 @@ namespace Zestawienia.DataSety {
     /// <summary>
     ///Represents a strongly typed in-memory cache of data.
     ///</summary>
-    [global::System.Serializable()]
     [global::System.ComponentModel.DesignerCategoryAttribute("code")]
     [global::System.ComponentModel.ToolboxItem(true)]
-    [global::System.Xml.Serialization.XmlRootAttribute("DIRDlugoscInterwaluRezerwacji")]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
     public partial class DIRDlugoscInterwaluRezerwacji : global::System.Data.DataSet {
         
@@ -62,11 +60,11 @@ namespace Zestawienia.DataSety {
         /// <summary>
         ///Represents the strongly named DataTable class.
         ///</summary>
-        [global::System.Serializable()]
-        [global::System.Xml.Serialization.XmlSchemaProviderAttribute("GetTypedTableSchema")]
         public partial class DIR_DlugoscInterwaluRezerwacjiDataTable : global::System.Data.TypedTableBase<DIR_DlugoscInterwaluRezerwacjiRow> {
             
             private global::System.Data.DataColumn columnDIR_ID;
+            
+            private global::System.Data.DataColumn columnDIR_Nazwa;
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
@@ -79,33 +77,17 @@ namespace Zestawienia.DataSety {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            internal DIR_DlugoscInterwaluRezerwacjiDataTable(global::System.Data.DataTable table) {
-                this.TableName = table.TableName;
-                if ((table.CaseSensitive != table.DataSet.CaseSensitive)) {
-                    this.CaseSensitive = table.CaseSensitive;
-                }
-                if ((table.Locale.ToString() != table.DataSet.Locale.ToString())) {
-                    this.Locale = table.Locale;
-                }
-                if ((table.Namespace != table.DataSet.Namespace)) {
-                    this.Namespace = table.Namespace;
-                }
-                this.Prefix = table.Prefix;
-                this.MinimumCapacity = table.MinimumCapacity;
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            protected DIR_DlugoscInterwaluRezerwacjiDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
-                    base(info, context) {
-                this.InitVars();
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             public global::System.Data.DataColumn DIR_IDColumn {
                 get {
                     return this.columnDIR_ID;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
+            public global::System.Data.DataColumn DIR_NazwaColumn {
+                get {
+                    return this.columnDIR_Nazwa;
                 }
             }
             
@@ -144,6 +126,7 @@ namespace Zestawienia.DataSety {
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             internal void InitVars() {
                 this.columnDIR_ID = base.Columns["DIR_ID"];
+                this.columnDIR_Nazwa = base.Columns["DIR_Nazwa"];
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -151,6 +134,8 @@ namespace Zestawienia.DataSety {
             private void InitClass() {
                 this.columnDIR_ID = new global::System.Data.DataColumn("DIR_ID", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnDIR_ID);
+                this.columnDIR_Nazwa = new global::System.Data.DataColumn("DIR_Nazwa", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnDIR_Nazwa);
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
                                 this.columnDIR_ID}, true));
                 this.columnDIR_ID.AllowDBNull = false;
@@ -193,6 +178,22 @@ namespace Zestawienia.DataSety {
                 }
                 set {
                     this[this.tableDIR_DlugoscInterwaluRezerwacji.DIR_IDColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
+            public string DIR_Nazwa {
+                get {
+                    try {
+                        return ((string)(this[this.tableDIR_DlugoscInterwaluRezerwacji.DIR_NazwaColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'DIR_Nazwa\' in table \'DIR_DlugoscInterwaluRezerwacji\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableDIR_DlugoscInterwaluRezerwacji.DIR_NazwaColumn] = value;
                 }
             }
             

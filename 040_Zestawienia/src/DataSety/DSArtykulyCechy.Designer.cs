@@ -4,10 +4,8 @@ namespace Zestawienia.DataSety {
     /// <summary>
     ///Represents a strongly typed in-memory cache of data.
     ///</summary>
-    [global::System.Serializable()]
     [global::System.ComponentModel.DesignerCategoryAttribute("code")]
     [global::System.ComponentModel.ToolboxItem(true)]
-    [global::System.Xml.Serialization.XmlRootAttribute("DSArtykulyCechy")]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
     public partial class DSArtykulyCechy : global::System.Data.DataSet {
         
@@ -62,17 +60,15 @@ namespace Zestawienia.DataSety {
         /// <summary>
         ///Represents the strongly named DataTable class.
         ///</summary>
-        [global::System.Serializable()]
-        [global::System.Xml.Serialization.XmlSchemaProviderAttribute("GetTypedTableSchema")]
         public partial class ARC_ArtykulyCechyDataTable : global::System.Data.TypedTableBase<ARC_ArtykulyCechyRow> {
             
             private global::System.Data.DataColumn columnARC_ID;
             
+            private global::System.Data.DataColumn columnARC_Nazwa;
+            
             private global::System.Data.DataColumn columnARC_Nr;
             
             private global::System.Data.DataColumn columnARC_Skrot;
-            
-            private global::System.Data.DataColumn columnARC_Nazwa;
             
             private global::System.Data.DataColumn columnARC_CzyKalkulowac;
             
@@ -87,33 +83,17 @@ namespace Zestawienia.DataSety {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            internal ARC_ArtykulyCechyDataTable(global::System.Data.DataTable table) {
-                this.TableName = table.TableName;
-                if ((table.CaseSensitive != table.DataSet.CaseSensitive)) {
-                    this.CaseSensitive = table.CaseSensitive;
-                }
-                if ((table.Locale.ToString() != table.DataSet.Locale.ToString())) {
-                    this.Locale = table.Locale;
-                }
-                if ((table.Namespace != table.DataSet.Namespace)) {
-                    this.Namespace = table.Namespace;
-                }
-                this.Prefix = table.Prefix;
-                this.MinimumCapacity = table.MinimumCapacity;
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            protected ARC_ArtykulyCechyDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
-                    base(info, context) {
-                this.InitVars();
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             public global::System.Data.DataColumn ARC_IDColumn {
                 get {
                     return this.columnARC_ID;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
+            public global::System.Data.DataColumn ARC_NazwaColumn {
+                get {
+                    return this.columnARC_Nazwa;
                 }
             }
             
@@ -130,14 +110,6 @@ namespace Zestawienia.DataSety {
             public global::System.Data.DataColumn ARC_SkrotColumn {
                 get {
                     return this.columnARC_Skrot;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            public global::System.Data.DataColumn ARC_NazwaColumn {
-                get {
-                    return this.columnARC_Nazwa;
                 }
             }
             
@@ -184,9 +156,9 @@ namespace Zestawienia.DataSety {
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             internal void InitVars() {
                 this.columnARC_ID = base.Columns["ARC_ID"];
+                this.columnARC_Nazwa = base.Columns["ARC_Nazwa"];
                 this.columnARC_Nr = base.Columns["ARC_Nr"];
                 this.columnARC_Skrot = base.Columns["ARC_Skrot"];
-                this.columnARC_Nazwa = base.Columns["ARC_Nazwa"];
                 this.columnARC_CzyKalkulowac = base.Columns["ARC_CzyKalkulowac"];
             }
             
@@ -195,12 +167,12 @@ namespace Zestawienia.DataSety {
             private void InitClass() {
                 this.columnARC_ID = new global::System.Data.DataColumn("ARC_ID", typeof(short), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnARC_ID);
+                this.columnARC_Nazwa = new global::System.Data.DataColumn("ARC_Nazwa", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnARC_Nazwa);
                 this.columnARC_Nr = new global::System.Data.DataColumn("ARC_Nr", typeof(short), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnARC_Nr);
                 this.columnARC_Skrot = new global::System.Data.DataColumn("ARC_Skrot", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnARC_Skrot);
-                this.columnARC_Nazwa = new global::System.Data.DataColumn("ARC_Nazwa", typeof(string), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnARC_Nazwa);
                 this.columnARC_CzyKalkulowac = new global::System.Data.DataColumn("ARC_CzyKalkulowac", typeof(bool), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnARC_CzyKalkulowac);
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
@@ -250,6 +222,22 @@ namespace Zestawienia.DataSety {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
+            public string ARC_Nazwa {
+                get {
+                    try {
+                        return ((string)(this[this.tableARC_ArtykulyCechy.ARC_NazwaColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'ARC_Nazwa\' in table \'ARC_ArtykulyCechy\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableARC_ArtykulyCechy.ARC_NazwaColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             public short ARC_Nr {
                 get {
                     try {
@@ -277,22 +265,6 @@ namespace Zestawienia.DataSety {
                 }
                 set {
                     this[this.tableARC_ArtykulyCechy.ARC_SkrotColumn] = value;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            public string ARC_Nazwa {
-                get {
-                    try {
-                        return ((string)(this[this.tableARC_ArtykulyCechy.ARC_NazwaColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'ARC_Nazwa\' in table \'ARC_ArtykulyCechy\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableARC_ArtykulyCechy.ARC_NazwaColumn] = value;
                 }
             }
             

@@ -4,10 +4,8 @@ namespace Zestawienia.DataSety {
     /// <summary>
     ///Represents a strongly typed in-memory cache of data.
     ///</summary>
-    [global::System.Serializable()]
     [global::System.ComponentModel.DesignerCategoryAttribute("code")]
     [global::System.ComponentModel.ToolboxItem(true)]
-    [global::System.Xml.Serialization.XmlRootAttribute("DSArtykulyRodzaje")]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
     public partial class DSArtykulyRodzaje : global::System.Data.DataSet {
         
@@ -62,11 +60,11 @@ namespace Zestawienia.DataSety {
         /// <summary>
         ///Represents the strongly named DataTable class.
         ///</summary>
-        [global::System.Serializable()]
-        [global::System.Xml.Serialization.XmlSchemaProviderAttribute("GetTypedTableSchema")]
         public partial class ARR_ArtykulyRodzajeDataTable : global::System.Data.TypedTableBase<ARR_ArtykulyRodzajeRow> {
             
             private global::System.Data.DataColumn columnARR_ID;
+            
+            private global::System.Data.DataColumn columnARR_Nazwa;
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
@@ -79,33 +77,17 @@ namespace Zestawienia.DataSety {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            internal ARR_ArtykulyRodzajeDataTable(global::System.Data.DataTable table) {
-                this.TableName = table.TableName;
-                if ((table.CaseSensitive != table.DataSet.CaseSensitive)) {
-                    this.CaseSensitive = table.CaseSensitive;
-                }
-                if ((table.Locale.ToString() != table.DataSet.Locale.ToString())) {
-                    this.Locale = table.Locale;
-                }
-                if ((table.Namespace != table.DataSet.Namespace)) {
-                    this.Namespace = table.Namespace;
-                }
-                this.Prefix = table.Prefix;
-                this.MinimumCapacity = table.MinimumCapacity;
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            protected ARR_ArtykulyRodzajeDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
-                    base(info, context) {
-                this.InitVars();
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             public global::System.Data.DataColumn ARR_IDColumn {
                 get {
                     return this.columnARR_ID;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
+            public global::System.Data.DataColumn ARR_NazwaColumn {
+                get {
+                    return this.columnARR_Nazwa;
                 }
             }
             
@@ -144,6 +126,7 @@ namespace Zestawienia.DataSety {
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             internal void InitVars() {
                 this.columnARR_ID = base.Columns["ARR_ID"];
+                this.columnARR_Nazwa = base.Columns["ARR_Nazwa"];
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -151,6 +134,8 @@ namespace Zestawienia.DataSety {
             private void InitClass() {
                 this.columnARR_ID = new global::System.Data.DataColumn("ARR_ID", typeof(byte), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnARR_ID);
+                this.columnARR_Nazwa = new global::System.Data.DataColumn("ARR_Nazwa", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnARR_Nazwa);
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
                                 this.columnARR_ID}, true));
                 this.columnARR_ID.AllowDBNull = false;
@@ -193,6 +178,22 @@ namespace Zestawienia.DataSety {
                 }
                 set {
                     this[this.tableARR_ArtykulyRodzaje.ARR_IDColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
+            public string ARR_Nazwa {
+                get {
+                    try {
+                        return ((string)(this[this.tableARR_ArtykulyRodzaje.ARR_NazwaColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'ARR_Nazwa\' in table \'ARR_ArtykulyRodzaje\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableARR_ArtykulyRodzaje.ARR_NazwaColumn] = value;
                 }
             }
             

@@ -4,10 +4,8 @@ namespace Zestawienia.DataSety {
     /// <summary>
     ///Represents a strongly typed in-memory cache of data.
     ///</summary>
-    [global::System.Serializable()]
     [global::System.ComponentModel.DesignerCategoryAttribute("code")]
     [global::System.ComponentModel.ToolboxItem(true)]
-    [global::System.Xml.Serialization.XmlRootAttribute("DSArtykulyTypCeny")]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
     public partial class DSArtykulyTypCeny : global::System.Data.DataSet {
         
@@ -62,11 +60,11 @@ namespace Zestawienia.DataSety {
         /// <summary>
         ///Represents the strongly named DataTable class.
         ///</summary>
-        [global::System.Serializable()]
-        [global::System.Xml.Serialization.XmlSchemaProviderAttribute("GetTypedTableSchema")]
         public partial class ATC_ArtykulyTypCenyDataTable : global::System.Data.TypedTableBase<ATC_ArtykulyTypCenyRow> {
             
             private global::System.Data.DataColumn columnATC_ID;
+            
+            private global::System.Data.DataColumn columnATC_Nazwa;
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
@@ -79,33 +77,17 @@ namespace Zestawienia.DataSety {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            internal ATC_ArtykulyTypCenyDataTable(global::System.Data.DataTable table) {
-                this.TableName = table.TableName;
-                if ((table.CaseSensitive != table.DataSet.CaseSensitive)) {
-                    this.CaseSensitive = table.CaseSensitive;
-                }
-                if ((table.Locale.ToString() != table.DataSet.Locale.ToString())) {
-                    this.Locale = table.Locale;
-                }
-                if ((table.Namespace != table.DataSet.Namespace)) {
-                    this.Namespace = table.Namespace;
-                }
-                this.Prefix = table.Prefix;
-                this.MinimumCapacity = table.MinimumCapacity;
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            protected ATC_ArtykulyTypCenyDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
-                    base(info, context) {
-                this.InitVars();
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             public global::System.Data.DataColumn ATC_IDColumn {
                 get {
                     return this.columnATC_ID;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
+            public global::System.Data.DataColumn ATC_NazwaColumn {
+                get {
+                    return this.columnATC_Nazwa;
                 }
             }
             
@@ -144,6 +126,7 @@ namespace Zestawienia.DataSety {
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             internal void InitVars() {
                 this.columnATC_ID = base.Columns["ATC_ID"];
+                this.columnATC_Nazwa = base.Columns["ATC_Nazwa"];
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -151,6 +134,8 @@ namespace Zestawienia.DataSety {
             private void InitClass() {
                 this.columnATC_ID = new global::System.Data.DataColumn("ATC_ID", typeof(byte), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnATC_ID);
+                this.columnATC_Nazwa = new global::System.Data.DataColumn("ATC_Nazwa", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnATC_Nazwa);
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
                                 this.columnATC_ID}, true));
                 this.columnATC_ID.AllowDBNull = false;
@@ -193,6 +178,22 @@ namespace Zestawienia.DataSety {
                 }
                 set {
                     this[this.tableATC_ArtykulyTypCeny.ATC_IDColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
+            public string ATC_Nazwa {
+                get {
+                    try {
+                        return ((string)(this[this.tableATC_ArtykulyTypCeny.ATC_NazwaColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'ATC_Nazwa\' in table \'ATC_ArtykulyTypCeny\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableATC_ArtykulyTypCeny.ATC_NazwaColumn] = value;
                 }
             }
             

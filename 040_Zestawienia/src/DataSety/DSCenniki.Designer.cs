@@ -4,10 +4,8 @@ namespace Zestawienia.DataSety {
     /// <summary>
     ///Represents a strongly typed in-memory cache of data.
     ///</summary>
-    [global::System.Serializable()]
     [global::System.ComponentModel.DesignerCategoryAttribute("code")]
     [global::System.ComponentModel.ToolboxItem(true)]
-    [global::System.Xml.Serialization.XmlRootAttribute("DSCenniki")]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
     public partial class DSCenniki : global::System.Data.DataSet {
         
@@ -62,17 +60,15 @@ namespace Zestawienia.DataSety {
         /// <summary>
         ///Represents the strongly named DataTable class.
         ///</summary>
-        [global::System.Serializable()]
-        [global::System.Xml.Serialization.XmlSchemaProviderAttribute("GetTypedTableSchema")]
         public partial class CEN_CennikiDataTable : global::System.Data.TypedTableBase<CEN_CennikiRow> {
             
             private global::System.Data.DataColumn columnCEN_ID;
             
+            private global::System.Data.DataColumn columnCEN_Nazwa;
+            
             private global::System.Data.DataColumn columnCEN_Nr;
             
             private global::System.Data.DataColumn columnCEN_Skrot;
-            
-            private global::System.Data.DataColumn columnCEN_Nazwa;
             
             private global::System.Data.DataColumn columnCEN_CzyZablokowany;
             
@@ -87,33 +83,17 @@ namespace Zestawienia.DataSety {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            internal CEN_CennikiDataTable(global::System.Data.DataTable table) {
-                this.TableName = table.TableName;
-                if ((table.CaseSensitive != table.DataSet.CaseSensitive)) {
-                    this.CaseSensitive = table.CaseSensitive;
-                }
-                if ((table.Locale.ToString() != table.DataSet.Locale.ToString())) {
-                    this.Locale = table.Locale;
-                }
-                if ((table.Namespace != table.DataSet.Namespace)) {
-                    this.Namespace = table.Namespace;
-                }
-                this.Prefix = table.Prefix;
-                this.MinimumCapacity = table.MinimumCapacity;
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            protected CEN_CennikiDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
-                    base(info, context) {
-                this.InitVars();
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             public global::System.Data.DataColumn CEN_IDColumn {
                 get {
                     return this.columnCEN_ID;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
+            public global::System.Data.DataColumn CEN_NazwaColumn {
+                get {
+                    return this.columnCEN_Nazwa;
                 }
             }
             
@@ -130,14 +110,6 @@ namespace Zestawienia.DataSety {
             public global::System.Data.DataColumn CEN_SkrotColumn {
                 get {
                     return this.columnCEN_Skrot;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            public global::System.Data.DataColumn CEN_NazwaColumn {
-                get {
-                    return this.columnCEN_Nazwa;
                 }
             }
             
@@ -184,9 +156,9 @@ namespace Zestawienia.DataSety {
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             internal void InitVars() {
                 this.columnCEN_ID = base.Columns["CEN_ID"];
+                this.columnCEN_Nazwa = base.Columns["CEN_Nazwa"];
                 this.columnCEN_Nr = base.Columns["CEN_Nr"];
                 this.columnCEN_Skrot = base.Columns["CEN_Skrot"];
-                this.columnCEN_Nazwa = base.Columns["CEN_Nazwa"];
                 this.columnCEN_CzyZablokowany = base.Columns["CEN_CzyZablokowany"];
             }
             
@@ -195,12 +167,12 @@ namespace Zestawienia.DataSety {
             private void InitClass() {
                 this.columnCEN_ID = new global::System.Data.DataColumn("CEN_ID", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnCEN_ID);
+                this.columnCEN_Nazwa = new global::System.Data.DataColumn("CEN_Nazwa", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnCEN_Nazwa);
                 this.columnCEN_Nr = new global::System.Data.DataColumn("CEN_Nr", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnCEN_Nr);
                 this.columnCEN_Skrot = new global::System.Data.DataColumn("CEN_Skrot", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnCEN_Skrot);
-                this.columnCEN_Nazwa = new global::System.Data.DataColumn("CEN_Nazwa", typeof(string), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnCEN_Nazwa);
                 this.columnCEN_CzyZablokowany = new global::System.Data.DataColumn("CEN_CzyZablokowany", typeof(bool), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnCEN_CzyZablokowany);
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
@@ -250,6 +222,22 @@ namespace Zestawienia.DataSety {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
+            public string CEN_Nazwa {
+                get {
+                    try {
+                        return ((string)(this[this.tableCEN_Cenniki.CEN_NazwaColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'CEN_Nazwa\' in table \'CEN_Cenniki\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableCEN_Cenniki.CEN_NazwaColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             public int CEN_Nr {
                 get {
                     try {
@@ -277,22 +265,6 @@ namespace Zestawienia.DataSety {
                 }
                 set {
                     this[this.tableCEN_Cenniki.CEN_SkrotColumn] = value;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            public string CEN_Nazwa {
-                get {
-                    try {
-                        return ((string)(this[this.tableCEN_Cenniki.CEN_NazwaColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'CEN_Nazwa\' in table \'CEN_Cenniki\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableCEN_Cenniki.CEN_NazwaColumn] = value;
                 }
             }
             

@@ -4,10 +4,8 @@ namespace Zestawienia.DataSety {
     /// <summary>
     ///Represents a strongly typed in-memory cache of data.
     ///</summary>
-    [global::System.Serializable()]
     [global::System.ComponentModel.DesignerCategoryAttribute("code")]
     [global::System.ComponentModel.ToolboxItem(true)]
-    [global::System.Xml.Serialization.XmlRootAttribute("DSFormyPlatnosci")]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
     public partial class DSFormyPlatnosci : global::System.Data.DataSet {
         
@@ -98,17 +96,15 @@ namespace Zestawienia.DataSety {
         /// <summary>
         ///Represents the strongly named DataTable class.
         ///</summary>
-        [global::System.Serializable()]
-        [global::System.Xml.Serialization.XmlSchemaProviderAttribute("GetTypedTableSchema")]
         public partial class FPL_FormyPlatnosciDataTable : global::System.Data.TypedTableBase<FPL_FormyPlatnosciRow> {
             
             private global::System.Data.DataColumn columnFPL_ID;
             
+            private global::System.Data.DataColumn columnFPL_Nazwa;
+            
             private global::System.Data.DataColumn columnFPL_Nr;
             
             private global::System.Data.DataColumn columnFPL_Skrot;
-            
-            private global::System.Data.DataColumn columnFPL_Nazwa;
             
             private global::System.Data.DataColumn columnFPL_FPTID;
             
@@ -149,33 +145,17 @@ namespace Zestawienia.DataSety {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            internal FPL_FormyPlatnosciDataTable(global::System.Data.DataTable table) {
-                this.TableName = table.TableName;
-                if ((table.CaseSensitive != table.DataSet.CaseSensitive)) {
-                    this.CaseSensitive = table.CaseSensitive;
-                }
-                if ((table.Locale.ToString() != table.DataSet.Locale.ToString())) {
-                    this.Locale = table.Locale;
-                }
-                if ((table.Namespace != table.DataSet.Namespace)) {
-                    this.Namespace = table.Namespace;
-                }
-                this.Prefix = table.Prefix;
-                this.MinimumCapacity = table.MinimumCapacity;
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            protected FPL_FormyPlatnosciDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
-                    base(info, context) {
-                this.InitVars();
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             public global::System.Data.DataColumn FPL_IDColumn {
                 get {
                     return this.columnFPL_ID;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
+            public global::System.Data.DataColumn FPL_NazwaColumn {
+                get {
+                    return this.columnFPL_Nazwa;
                 }
             }
             
@@ -192,14 +172,6 @@ namespace Zestawienia.DataSety {
             public global::System.Data.DataColumn FPL_SkrotColumn {
                 get {
                     return this.columnFPL_Skrot;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            public global::System.Data.DataColumn FPL_NazwaColumn {
-                get {
-                    return this.columnFPL_Nazwa;
                 }
             }
             
@@ -350,9 +322,9 @@ namespace Zestawienia.DataSety {
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             internal void InitVars() {
                 this.columnFPL_ID = base.Columns["FPL_ID"];
+                this.columnFPL_Nazwa = base.Columns["FPL_Nazwa"];
                 this.columnFPL_Nr = base.Columns["FPL_Nr"];
                 this.columnFPL_Skrot = base.Columns["FPL_Skrot"];
-                this.columnFPL_Nazwa = base.Columns["FPL_Nazwa"];
                 this.columnFPL_FPTID = base.Columns["FPL_FPTID"];
                 this.columnFPL_FRBID = base.Columns["FPL_FRBID"];
                 this.columnFPL_TZRID = base.Columns["FPL_TZRID"];
@@ -374,12 +346,12 @@ namespace Zestawienia.DataSety {
             private void InitClass() {
                 this.columnFPL_ID = new global::System.Data.DataColumn("FPL_ID", typeof(byte), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnFPL_ID);
+                this.columnFPL_Nazwa = new global::System.Data.DataColumn("FPL_Nazwa", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnFPL_Nazwa);
                 this.columnFPL_Nr = new global::System.Data.DataColumn("FPL_Nr", typeof(byte), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnFPL_Nr);
                 this.columnFPL_Skrot = new global::System.Data.DataColumn("FPL_Skrot", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnFPL_Skrot);
-                this.columnFPL_Nazwa = new global::System.Data.DataColumn("FPL_Nazwa", typeof(string), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnFPL_Nazwa);
                 this.columnFPL_FPTID = new global::System.Data.DataColumn("FPL_FPTID", typeof(byte), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnFPL_FPTID);
                 this.columnFPL_FRBID = new global::System.Data.DataColumn("FPL_FRBID", typeof(int), null, global::System.Data.MappingType.Element);
@@ -455,6 +427,22 @@ namespace Zestawienia.DataSety {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
+            public string FPL_Nazwa {
+                get {
+                    try {
+                        return ((string)(this[this.tableFPL_FormyPlatnosci.FPL_NazwaColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'FPL_Nazwa\' in table \'FPL_FormyPlatnosci\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableFPL_FormyPlatnosci.FPL_NazwaColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             public byte FPL_Nr {
                 get {
                     try {
@@ -482,22 +470,6 @@ namespace Zestawienia.DataSety {
                 }
                 set {
                     this[this.tableFPL_FormyPlatnosci.FPL_SkrotColumn] = value;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            public string FPL_Nazwa {
-                get {
-                    try {
-                        return ((string)(this[this.tableFPL_FormyPlatnosci.FPL_NazwaColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'FPL_Nazwa\' in table \'FPL_FormyPlatnosci\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableFPL_FormyPlatnosci.FPL_NazwaColumn] = value;
                 }
             }
             
@@ -736,8 +708,6 @@ namespace Zestawienia.DataSety {
         /// <summary>
         ///Represents the strongly named DataTable class.
         ///</summary>
-        [global::System.Serializable()]
-        [global::System.Xml.Serialization.XmlSchemaProviderAttribute("GetTypedTableSchema")]
         public partial class FPN_FormyPlatnosciNominalyDataTable : global::System.Data.TypedTableBase<FPN_FormyPlatnosciNominalyRow> {
             
             private global::System.Data.DataColumn columnFPN_ID;
@@ -749,30 +719,6 @@ namespace Zestawienia.DataSety {
                 this.BeginInit();
                 this.InitClass();
                 this.EndInit();
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            internal FPN_FormyPlatnosciNominalyDataTable(global::System.Data.DataTable table) {
-                this.TableName = table.TableName;
-                if ((table.CaseSensitive != table.DataSet.CaseSensitive)) {
-                    this.CaseSensitive = table.CaseSensitive;
-                }
-                if ((table.Locale.ToString() != table.DataSet.Locale.ToString())) {
-                    this.Locale = table.Locale;
-                }
-                if ((table.Namespace != table.DataSet.Namespace)) {
-                    this.Namespace = table.Namespace;
-                }
-                this.Prefix = table.Prefix;
-                this.MinimumCapacity = table.MinimumCapacity;
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            protected FPN_FormyPlatnosciNominalyDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
-                    base(info, context) {
-                this.InitVars();
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -875,8 +821,6 @@ namespace Zestawienia.DataSety {
         /// <summary>
         ///Represents the strongly named DataTable class.
         ///</summary>
-        [global::System.Serializable()]
-        [global::System.Xml.Serialization.XmlSchemaProviderAttribute("GetTypedTableSchema")]
         public partial class FXO_FplXOpgDataTable : global::System.Data.TypedTableBase<FXO_FplXOpgRow> {
             
             private global::System.Data.DataColumn columnFXO_ID;
@@ -894,30 +838,6 @@ namespace Zestawienia.DataSety {
                 this.BeginInit();
                 this.InitClass();
                 this.EndInit();
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            internal FXO_FplXOpgDataTable(global::System.Data.DataTable table) {
-                this.TableName = table.TableName;
-                if ((table.CaseSensitive != table.DataSet.CaseSensitive)) {
-                    this.CaseSensitive = table.CaseSensitive;
-                }
-                if ((table.Locale.ToString() != table.DataSet.Locale.ToString())) {
-                    this.Locale = table.Locale;
-                }
-                if ((table.Namespace != table.DataSet.Namespace)) {
-                    this.Namespace = table.Namespace;
-                }
-                this.Prefix = table.Prefix;
-                this.MinimumCapacity = table.MinimumCapacity;
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            protected FXO_FplXOpgDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
-                    base(info, context) {
-                this.InitVars();
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]

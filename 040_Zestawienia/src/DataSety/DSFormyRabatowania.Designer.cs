@@ -4,10 +4,8 @@ namespace Zestawienia.DataSety {
     /// <summary>
     ///Represents a strongly typed in-memory cache of data.
     ///</summary>
-    [global::System.Serializable()]
     [global::System.ComponentModel.DesignerCategoryAttribute("code")]
     [global::System.ComponentModel.ToolboxItem(true)]
-    [global::System.Xml.Serialization.XmlRootAttribute("DSFormyRabatowania")]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
     public partial class DSFormyRabatowania : global::System.Data.DataSet {
         
@@ -62,15 +60,13 @@ namespace Zestawienia.DataSety {
         /// <summary>
         ///Represents the strongly named DataTable class.
         ///</summary>
-        [global::System.Serializable()]
-        [global::System.Xml.Serialization.XmlSchemaProviderAttribute("GetTypedTableSchema")]
         public partial class FRB_FormyRabatowaniaDataTable : global::System.Data.TypedTableBase<FRB_FormyRabatowaniaRow> {
             
             private global::System.Data.DataColumn columnFRB_ID;
             
-            private global::System.Data.DataColumn columnFRB_Skrot;
-            
             private global::System.Data.DataColumn columnFRB_Nazwa;
+            
+            private global::System.Data.DataColumn columnFRB_Skrot;
             
             private global::System.Data.DataColumn columnFRB_ProcentRabatu;
             
@@ -95,30 +91,6 @@ namespace Zestawienia.DataSety {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            internal FRB_FormyRabatowaniaDataTable(global::System.Data.DataTable table) {
-                this.TableName = table.TableName;
-                if ((table.CaseSensitive != table.DataSet.CaseSensitive)) {
-                    this.CaseSensitive = table.CaseSensitive;
-                }
-                if ((table.Locale.ToString() != table.DataSet.Locale.ToString())) {
-                    this.Locale = table.Locale;
-                }
-                if ((table.Namespace != table.DataSet.Namespace)) {
-                    this.Namespace = table.Namespace;
-                }
-                this.Prefix = table.Prefix;
-                this.MinimumCapacity = table.MinimumCapacity;
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            protected FRB_FormyRabatowaniaDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
-                    base(info, context) {
-                this.InitVars();
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             public global::System.Data.DataColumn FRB_IDColumn {
                 get {
                     return this.columnFRB_ID;
@@ -127,17 +99,17 @@ namespace Zestawienia.DataSety {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            public global::System.Data.DataColumn FRB_SkrotColumn {
+            public global::System.Data.DataColumn FRB_NazwaColumn {
                 get {
-                    return this.columnFRB_Skrot;
+                    return this.columnFRB_Nazwa;
                 }
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            public global::System.Data.DataColumn FRB_NazwaColumn {
+            public global::System.Data.DataColumn FRB_SkrotColumn {
                 get {
-                    return this.columnFRB_Nazwa;
+                    return this.columnFRB_Skrot;
                 }
             }
             
@@ -231,8 +203,8 @@ namespace Zestawienia.DataSety {
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             internal void InitVars() {
                 this.columnFRB_ID = base.Columns["FRB_ID"];
-                this.columnFRB_Skrot = base.Columns["FRB_Skrot"];
                 this.columnFRB_Nazwa = base.Columns["FRB_Nazwa"];
+                this.columnFRB_Skrot = base.Columns["FRB_Skrot"];
                 this.columnFRB_ProcentRabatu = base.Columns["FRB_ProcentRabatu"];
                 this.columnFRB_Kwota = base.Columns["FRB_Kwota"];
                 this.columnFRB_CzyRabatujePobytHotelowy = base.Columns["FRB_CzyRabatujePobytHotelowy"];
@@ -246,10 +218,10 @@ namespace Zestawienia.DataSety {
             private void InitClass() {
                 this.columnFRB_ID = new global::System.Data.DataColumn("FRB_ID", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnFRB_ID);
-                this.columnFRB_Skrot = new global::System.Data.DataColumn("FRB_Skrot", typeof(string), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnFRB_Skrot);
                 this.columnFRB_Nazwa = new global::System.Data.DataColumn("FRB_Nazwa", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnFRB_Nazwa);
+                this.columnFRB_Skrot = new global::System.Data.DataColumn("FRB_Skrot", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnFRB_Skrot);
                 this.columnFRB_ProcentRabatu = new global::System.Data.DataColumn("FRB_ProcentRabatu", typeof(decimal), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnFRB_ProcentRabatu);
                 this.columnFRB_Kwota = new global::System.Data.DataColumn("FRB_Kwota", typeof(decimal), null, global::System.Data.MappingType.Element);
@@ -309,22 +281,6 @@ namespace Zestawienia.DataSety {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            public string FRB_Skrot {
-                get {
-                    try {
-                        return ((string)(this[this.tableFRB_FormyRabatowania.FRB_SkrotColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'FRB_Skrot\' in table \'FRB_FormyRabatowania\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableFRB_FormyRabatowania.FRB_SkrotColumn] = value;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             public string FRB_Nazwa {
                 get {
                     try {
@@ -336,6 +292,22 @@ namespace Zestawienia.DataSety {
                 }
                 set {
                     this[this.tableFRB_FormyRabatowania.FRB_NazwaColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
+            public string FRB_Skrot {
+                get {
+                    try {
+                        return ((string)(this[this.tableFRB_FormyRabatowania.FRB_SkrotColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'FRB_Skrot\' in table \'FRB_FormyRabatowania\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableFRB_FormyRabatowania.FRB_SkrotColumn] = value;
                 }
             }
             

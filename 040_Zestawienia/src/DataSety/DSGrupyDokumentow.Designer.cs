@@ -4,10 +4,8 @@ namespace Zestawienia.DataSety {
     /// <summary>
     ///Represents a strongly typed in-memory cache of data.
     ///</summary>
-    [global::System.Serializable()]
     [global::System.ComponentModel.DesignerCategoryAttribute("code")]
     [global::System.ComponentModel.ToolboxItem(true)]
-    [global::System.Xml.Serialization.XmlRootAttribute("DSGrupyDokumentow")]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
     public partial class DSGrupyDokumentow : global::System.Data.DataSet {
         
@@ -62,15 +60,13 @@ namespace Zestawienia.DataSety {
         /// <summary>
         ///Represents the strongly named DataTable class.
         ///</summary>
-        [global::System.Serializable()]
-        [global::System.Xml.Serialization.XmlSchemaProviderAttribute("GetTypedTableSchema")]
         public partial class DOG_DokumentyGrupyDataTable : global::System.Data.TypedTableBase<DOG_DokumentyGrupyRow> {
             
             private global::System.Data.DataColumn columnDOG_ID;
             
-            private global::System.Data.DataColumn columnDOG_Skrot;
-            
             private global::System.Data.DataColumn columnDOG_Nazwa;
+            
+            private global::System.Data.DataColumn columnDOG_Skrot;
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
@@ -83,30 +79,6 @@ namespace Zestawienia.DataSety {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            internal DOG_DokumentyGrupyDataTable(global::System.Data.DataTable table) {
-                this.TableName = table.TableName;
-                if ((table.CaseSensitive != table.DataSet.CaseSensitive)) {
-                    this.CaseSensitive = table.CaseSensitive;
-                }
-                if ((table.Locale.ToString() != table.DataSet.Locale.ToString())) {
-                    this.Locale = table.Locale;
-                }
-                if ((table.Namespace != table.DataSet.Namespace)) {
-                    this.Namespace = table.Namespace;
-                }
-                this.Prefix = table.Prefix;
-                this.MinimumCapacity = table.MinimumCapacity;
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            protected DOG_DokumentyGrupyDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
-                    base(info, context) {
-                this.InitVars();
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             public global::System.Data.DataColumn DOG_IDColumn {
                 get {
                     return this.columnDOG_ID;
@@ -115,17 +87,17 @@ namespace Zestawienia.DataSety {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            public global::System.Data.DataColumn DOG_SkrotColumn {
+            public global::System.Data.DataColumn DOG_NazwaColumn {
                 get {
-                    return this.columnDOG_Skrot;
+                    return this.columnDOG_Nazwa;
                 }
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            public global::System.Data.DataColumn DOG_NazwaColumn {
+            public global::System.Data.DataColumn DOG_SkrotColumn {
                 get {
-                    return this.columnDOG_Nazwa;
+                    return this.columnDOG_Skrot;
                 }
             }
             
@@ -164,8 +136,8 @@ namespace Zestawienia.DataSety {
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             internal void InitVars() {
                 this.columnDOG_ID = base.Columns["DOG_ID"];
-                this.columnDOG_Skrot = base.Columns["DOG_Skrot"];
                 this.columnDOG_Nazwa = base.Columns["DOG_Nazwa"];
+                this.columnDOG_Skrot = base.Columns["DOG_Skrot"];
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -173,10 +145,10 @@ namespace Zestawienia.DataSety {
             private void InitClass() {
                 this.columnDOG_ID = new global::System.Data.DataColumn("DOG_ID", typeof(short), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnDOG_ID);
-                this.columnDOG_Skrot = new global::System.Data.DataColumn("DOG_Skrot", typeof(string), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnDOG_Skrot);
                 this.columnDOG_Nazwa = new global::System.Data.DataColumn("DOG_Nazwa", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnDOG_Nazwa);
+                this.columnDOG_Skrot = new global::System.Data.DataColumn("DOG_Skrot", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnDOG_Skrot);
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
                                 this.columnDOG_ID}, true));
                 this.columnDOG_ID.AllowDBNull = false;
@@ -224,22 +196,6 @@ namespace Zestawienia.DataSety {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            public string DOG_Skrot {
-                get {
-                    try {
-                        return ((string)(this[this.tableDOG_DokumentyGrupy.DOG_SkrotColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'DOG_Skrot\' in table \'DOG_DokumentyGrupy\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDOG_DokumentyGrupy.DOG_SkrotColumn] = value;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             public string DOG_Nazwa {
                 get {
                     try {
@@ -251,6 +207,22 @@ namespace Zestawienia.DataSety {
                 }
                 set {
                     this[this.tableDOG_DokumentyGrupy.DOG_NazwaColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
+            public string DOG_Skrot {
+                get {
+                    try {
+                        return ((string)(this[this.tableDOG_DokumentyGrupy.DOG_SkrotColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'DOG_Skrot\' in table \'DOG_DokumentyGrupy\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableDOG_DokumentyGrupy.DOG_SkrotColumn] = value;
                 }
             }
             

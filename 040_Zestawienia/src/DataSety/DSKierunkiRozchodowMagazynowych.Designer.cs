@@ -4,10 +4,8 @@ namespace Zestawienia.DataSety {
     /// <summary>
     ///Represents a strongly typed in-memory cache of data.
     ///</summary>
-    [global::System.Serializable()]
     [global::System.ComponentModel.DesignerCategoryAttribute("code")]
     [global::System.ComponentModel.ToolboxItem(true)]
-    [global::System.Xml.Serialization.XmlRootAttribute("DSKierunkiRozchodowMagazynowych")]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
     public partial class DSKierunkiRozchodowMagazynowych : global::System.Data.DataSet {
         
@@ -62,11 +60,11 @@ namespace Zestawienia.DataSety {
         /// <summary>
         ///Represents the strongly named DataTable class.
         ///</summary>
-        [global::System.Serializable()]
-        [global::System.Xml.Serialization.XmlSchemaProviderAttribute("GetTypedTableSchema")]
         public partial class KRM_KierunkiRozchodowMagazynowychDataTable : global::System.Data.TypedTableBase<KRM_KierunkiRozchodowMagazynowychRow> {
             
             private global::System.Data.DataColumn columnKRM_ID;
+            
+            private global::System.Data.DataColumn columnKRM_Nazwa;
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
@@ -79,33 +77,17 @@ namespace Zestawienia.DataSety {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            internal KRM_KierunkiRozchodowMagazynowychDataTable(global::System.Data.DataTable table) {
-                this.TableName = table.TableName;
-                if ((table.CaseSensitive != table.DataSet.CaseSensitive)) {
-                    this.CaseSensitive = table.CaseSensitive;
-                }
-                if ((table.Locale.ToString() != table.DataSet.Locale.ToString())) {
-                    this.Locale = table.Locale;
-                }
-                if ((table.Namespace != table.DataSet.Namespace)) {
-                    this.Namespace = table.Namespace;
-                }
-                this.Prefix = table.Prefix;
-                this.MinimumCapacity = table.MinimumCapacity;
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            protected KRM_KierunkiRozchodowMagazynowychDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
-                    base(info, context) {
-                this.InitVars();
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             public global::System.Data.DataColumn KRM_IDColumn {
                 get {
                     return this.columnKRM_ID;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
+            public global::System.Data.DataColumn KRM_NazwaColumn {
+                get {
+                    return this.columnKRM_Nazwa;
                 }
             }
             
@@ -144,6 +126,7 @@ namespace Zestawienia.DataSety {
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             internal void InitVars() {
                 this.columnKRM_ID = base.Columns["KRM_ID"];
+                this.columnKRM_Nazwa = base.Columns["KRM_Nazwa"];
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -151,6 +134,8 @@ namespace Zestawienia.DataSety {
             private void InitClass() {
                 this.columnKRM_ID = new global::System.Data.DataColumn("KRM_ID", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnKRM_ID);
+                this.columnKRM_Nazwa = new global::System.Data.DataColumn("KRM_Nazwa", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnKRM_Nazwa);
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
                                 this.columnKRM_ID}, true));
                 this.columnKRM_ID.AllowDBNull = false;
@@ -193,6 +178,22 @@ namespace Zestawienia.DataSety {
                 }
                 set {
                     this[this.tableKRM_KierunkiRozchodowMagazynowych.KRM_IDColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
+            public string KRM_Nazwa {
+                get {
+                    try {
+                        return ((string)(this[this.tableKRM_KierunkiRozchodowMagazynowych.KRM_NazwaColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'KRM_Nazwa\' in table \'KRM_KierunkiRozchodowMagazynowych\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableKRM_KierunkiRozchodowMagazynowych.KRM_NazwaColumn] = value;
                 }
             }
             

@@ -4,10 +4,8 @@ namespace Zestawienia.DataSety {
     /// <summary>
     ///Represents a strongly typed in-memory cache of data.
     ///</summary>
-    [global::System.Serializable()]
     [global::System.ComponentModel.DesignerCategoryAttribute("code")]
     [global::System.ComponentModel.ToolboxItem(true)]
-    [global::System.Xml.Serialization.XmlRootAttribute("DSKontrahenci")]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
     public partial class DSKontrahenci : global::System.Data.DataSet {
         
@@ -80,15 +78,13 @@ namespace Zestawienia.DataSety {
         /// <summary>
         ///Represents the strongly named DataTable class.
         ///</summary>
-        [global::System.Serializable()]
-        [global::System.Xml.Serialization.XmlSchemaProviderAttribute("GetTypedTableSchema")]
         public partial class KOG_KontrahenciGrupyDataTable : global::System.Data.TypedTableBase<KOG_KontrahenciGrupyRow> {
             
             private global::System.Data.DataColumn columnKOG_ID;
             
-            private global::System.Data.DataColumn columnKOG_Skrot;
-            
             private global::System.Data.DataColumn columnKOG_Nazwa;
+            
+            private global::System.Data.DataColumn columnKOG_Skrot;
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
@@ -101,30 +97,6 @@ namespace Zestawienia.DataSety {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            internal KOG_KontrahenciGrupyDataTable(global::System.Data.DataTable table) {
-                this.TableName = table.TableName;
-                if ((table.CaseSensitive != table.DataSet.CaseSensitive)) {
-                    this.CaseSensitive = table.CaseSensitive;
-                }
-                if ((table.Locale.ToString() != table.DataSet.Locale.ToString())) {
-                    this.Locale = table.Locale;
-                }
-                if ((table.Namespace != table.DataSet.Namespace)) {
-                    this.Namespace = table.Namespace;
-                }
-                this.Prefix = table.Prefix;
-                this.MinimumCapacity = table.MinimumCapacity;
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            protected KOG_KontrahenciGrupyDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
-                    base(info, context) {
-                this.InitVars();
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             public global::System.Data.DataColumn KOG_IDColumn {
                 get {
                     return this.columnKOG_ID;
@@ -133,17 +105,17 @@ namespace Zestawienia.DataSety {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            public global::System.Data.DataColumn KOG_SkrotColumn {
+            public global::System.Data.DataColumn KOG_NazwaColumn {
                 get {
-                    return this.columnKOG_Skrot;
+                    return this.columnKOG_Nazwa;
                 }
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            public global::System.Data.DataColumn KOG_NazwaColumn {
+            public global::System.Data.DataColumn KOG_SkrotColumn {
                 get {
-                    return this.columnKOG_Nazwa;
+                    return this.columnKOG_Skrot;
                 }
             }
             
@@ -182,8 +154,8 @@ namespace Zestawienia.DataSety {
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             internal void InitVars() {
                 this.columnKOG_ID = base.Columns["KOG_ID"];
-                this.columnKOG_Skrot = base.Columns["KOG_Skrot"];
                 this.columnKOG_Nazwa = base.Columns["KOG_Nazwa"];
+                this.columnKOG_Skrot = base.Columns["KOG_Skrot"];
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -191,10 +163,10 @@ namespace Zestawienia.DataSety {
             private void InitClass() {
                 this.columnKOG_ID = new global::System.Data.DataColumn("KOG_ID", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnKOG_ID);
-                this.columnKOG_Skrot = new global::System.Data.DataColumn("KOG_Skrot", typeof(string), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnKOG_Skrot);
                 this.columnKOG_Nazwa = new global::System.Data.DataColumn("KOG_Nazwa", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnKOG_Nazwa);
+                this.columnKOG_Skrot = new global::System.Data.DataColumn("KOG_Skrot", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnKOG_Skrot);
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
                                 this.columnKOG_ID}, true));
                 this.columnKOG_ID.AllowDBNull = false;
@@ -242,22 +214,6 @@ namespace Zestawienia.DataSety {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            public string KOG_Skrot {
-                get {
-                    try {
-                        return ((string)(this[this.tableKOG_KontrahenciGrupy.KOG_SkrotColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'KOG_Skrot\' in table \'KOG_KontrahenciGrupy\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableKOG_KontrahenciGrupy.KOG_SkrotColumn] = value;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             public string KOG_Nazwa {
                 get {
                     try {
@@ -272,16 +228,32 @@ namespace Zestawienia.DataSety {
                 }
             }
             
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
+            public string KOG_Skrot {
+                get {
+                    try {
+                        return ((string)(this[this.tableKOG_KontrahenciGrupy.KOG_SkrotColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'KOG_Skrot\' in table \'KOG_KontrahenciGrupy\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableKOG_KontrahenciGrupy.KOG_SkrotColumn] = value;
+                }
+            }
+            
         }
         
         /// <summary>
         ///Represents the strongly named DataTable class.
         ///</summary>
-        [global::System.Serializable()]
-        [global::System.Xml.Serialization.XmlSchemaProviderAttribute("GetTypedTableSchema")]
         public partial class KOT_KontrahenciTypyDataTable : global::System.Data.TypedTableBase<KOT_KontrahenciTypyRow> {
             
             private global::System.Data.DataColumn columnKOT_ID;
+            
+            private global::System.Data.DataColumn columnKOT_Nazwa;
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
@@ -294,33 +266,17 @@ namespace Zestawienia.DataSety {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            internal KOT_KontrahenciTypyDataTable(global::System.Data.DataTable table) {
-                this.TableName = table.TableName;
-                if ((table.CaseSensitive != table.DataSet.CaseSensitive)) {
-                    this.CaseSensitive = table.CaseSensitive;
-                }
-                if ((table.Locale.ToString() != table.DataSet.Locale.ToString())) {
-                    this.Locale = table.Locale;
-                }
-                if ((table.Namespace != table.DataSet.Namespace)) {
-                    this.Namespace = table.Namespace;
-                }
-                this.Prefix = table.Prefix;
-                this.MinimumCapacity = table.MinimumCapacity;
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            protected KOT_KontrahenciTypyDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
-                    base(info, context) {
-                this.InitVars();
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             public global::System.Data.DataColumn KOT_IDColumn {
                 get {
                     return this.columnKOT_ID;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
+            public global::System.Data.DataColumn KOT_NazwaColumn {
+                get {
+                    return this.columnKOT_Nazwa;
                 }
             }
             
@@ -359,6 +315,7 @@ namespace Zestawienia.DataSety {
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             internal void InitVars() {
                 this.columnKOT_ID = base.Columns["KOT_ID"];
+                this.columnKOT_Nazwa = base.Columns["KOT_Nazwa"];
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -366,6 +323,8 @@ namespace Zestawienia.DataSety {
             private void InitClass() {
                 this.columnKOT_ID = new global::System.Data.DataColumn("KOT_ID", typeof(byte), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnKOT_ID);
+                this.columnKOT_Nazwa = new global::System.Data.DataColumn("KOT_Nazwa", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnKOT_Nazwa);
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
                                 this.columnKOT_ID}, true));
                 this.columnKOT_ID.AllowDBNull = false;
@@ -408,6 +367,22 @@ namespace Zestawienia.DataSety {
                 }
                 set {
                     this[this.tableKOT_KontrahenciTypy.KOT_IDColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
+            public string KOT_Nazwa {
+                get {
+                    try {
+                        return ((string)(this[this.tableKOT_KontrahenciTypy.KOT_NazwaColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'KOT_Nazwa\' in table \'KOT_KontrahenciTypy\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableKOT_KontrahenciTypy.KOT_NazwaColumn] = value;
                 }
             }
             

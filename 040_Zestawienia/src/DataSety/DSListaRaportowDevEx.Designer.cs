@@ -4,10 +4,8 @@ namespace Zestawienia.DataSety {
     /// <summary>
     ///Represents a strongly typed in-memory cache of data.
     ///</summary>
-    [global::System.Serializable()]
     [global::System.ComponentModel.DesignerCategoryAttribute("code")]
     [global::System.ComponentModel.ToolboxItem(true)]
-    [global::System.Xml.Serialization.XmlRootAttribute("DSListaRaportowDevEx")]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
     public partial class DSListaRaportowDevEx : global::System.Data.DataSet {
         
@@ -62,15 +60,13 @@ namespace Zestawienia.DataSety {
         /// <summary>
         ///Represents the strongly named DataTable class.
         ///</summary>
-        [global::System.Serializable()]
-        [global::System.Xml.Serialization.XmlSchemaProviderAttribute("GetTypedTableSchema")]
         public partial class RAD_RaportyDevExDataTable : global::System.Data.TypedTableBase<RAD_RaportyDevExRow> {
             
             private global::System.Data.DataColumn columnRAD_ID;
             
-            private global::System.Data.DataColumn columnRAD_NazwaRaportu;
-            
             private global::System.Data.DataColumn columnRAD_Nazwa;
+            
+            private global::System.Data.DataColumn columnRAD_NazwaRaportu;
             
             private global::System.Data.DataColumn columnRAD_Plik;
             
@@ -91,30 +87,6 @@ namespace Zestawienia.DataSety {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            internal RAD_RaportyDevExDataTable(global::System.Data.DataTable table) {
-                this.TableName = table.TableName;
-                if ((table.CaseSensitive != table.DataSet.CaseSensitive)) {
-                    this.CaseSensitive = table.CaseSensitive;
-                }
-                if ((table.Locale.ToString() != table.DataSet.Locale.ToString())) {
-                    this.Locale = table.Locale;
-                }
-                if ((table.Namespace != table.DataSet.Namespace)) {
-                    this.Namespace = table.Namespace;
-                }
-                this.Prefix = table.Prefix;
-                this.MinimumCapacity = table.MinimumCapacity;
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            protected RAD_RaportyDevExDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
-                    base(info, context) {
-                this.InitVars();
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             public global::System.Data.DataColumn RAD_IDColumn {
                 get {
                     return this.columnRAD_ID;
@@ -123,17 +95,17 @@ namespace Zestawienia.DataSety {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            public global::System.Data.DataColumn RAD_NazwaRaportuColumn {
+            public global::System.Data.DataColumn RAD_NazwaColumn {
                 get {
-                    return this.columnRAD_NazwaRaportu;
+                    return this.columnRAD_Nazwa;
                 }
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            public global::System.Data.DataColumn RAD_NazwaColumn {
+            public global::System.Data.DataColumn RAD_NazwaRaportuColumn {
                 get {
-                    return this.columnRAD_Nazwa;
+                    return this.columnRAD_NazwaRaportu;
                 }
             }
             
@@ -204,8 +176,8 @@ namespace Zestawienia.DataSety {
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             internal void InitVars() {
                 this.columnRAD_ID = base.Columns["RAD_ID"];
-                this.columnRAD_NazwaRaportu = base.Columns["RAD_NazwaRaportu"];
                 this.columnRAD_Nazwa = base.Columns["RAD_Nazwa"];
+                this.columnRAD_NazwaRaportu = base.Columns["RAD_NazwaRaportu"];
                 this.columnRAD_Plik = base.Columns["RAD_Plik"];
                 this.columnRAD_CzyDomyslny = base.Columns["RAD_CzyDomyslny"];
                 this.columnRAD_CzyWbudowany = base.Columns["RAD_CzyWbudowany"];
@@ -217,10 +189,10 @@ namespace Zestawienia.DataSety {
             private void InitClass() {
                 this.columnRAD_ID = new global::System.Data.DataColumn("RAD_ID", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnRAD_ID);
-                this.columnRAD_NazwaRaportu = new global::System.Data.DataColumn("RAD_NazwaRaportu", typeof(string), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnRAD_NazwaRaportu);
                 this.columnRAD_Nazwa = new global::System.Data.DataColumn("RAD_Nazwa", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnRAD_Nazwa);
+                this.columnRAD_NazwaRaportu = new global::System.Data.DataColumn("RAD_NazwaRaportu", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnRAD_NazwaRaportu);
                 this.columnRAD_Plik = new global::System.Data.DataColumn("RAD_Plik", typeof(byte[]), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnRAD_Plik);
                 this.columnRAD_CzyDomyslny = new global::System.Data.DataColumn("RAD_CzyDomyslny", typeof(bool), null, global::System.Data.MappingType.Element);
@@ -276,22 +248,6 @@ namespace Zestawienia.DataSety {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            public string RAD_NazwaRaportu {
-                get {
-                    try {
-                        return ((string)(this[this.tableRAD_RaportyDevEx.RAD_NazwaRaportuColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'RAD_NazwaRaportu\' in table \'RAD_RaportyDevEx\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableRAD_RaportyDevEx.RAD_NazwaRaportuColumn] = value;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             public string RAD_Nazwa {
                 get {
                     try {
@@ -303,6 +259,22 @@ namespace Zestawienia.DataSety {
                 }
                 set {
                     this[this.tableRAD_RaportyDevEx.RAD_NazwaColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
+            public string RAD_NazwaRaportu {
+                get {
+                    try {
+                        return ((string)(this[this.tableRAD_RaportyDevEx.RAD_NazwaRaportuColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'RAD_NazwaRaportu\' in table \'RAD_RaportyDevEx\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableRAD_RaportyDevEx.RAD_NazwaRaportuColumn] = value;
                 }
             }
             

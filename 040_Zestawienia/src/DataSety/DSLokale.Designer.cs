@@ -4,10 +4,8 @@ namespace Zestawienia.DataSety {
     /// <summary>
     ///Represents a strongly typed in-memory cache of data.
     ///</summary>
-    [global::System.Serializable()]
     [global::System.ComponentModel.DesignerCategoryAttribute("code")]
     [global::System.ComponentModel.ToolboxItem(true)]
-    [global::System.Xml.Serialization.XmlRootAttribute("DSLokale")]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
     public partial class DSLokale : global::System.Data.DataSet {
         
@@ -62,17 +60,15 @@ namespace Zestawienia.DataSety {
         /// <summary>
         ///Represents the strongly named DataTable class.
         ///</summary>
-        [global::System.Serializable()]
-        [global::System.Xml.Serialization.XmlSchemaProviderAttribute("GetTypedTableSchema")]
         public partial class LOK_LokaleDataTable : global::System.Data.TypedTableBase<LOK_LokaleRow> {
             
             private global::System.Data.DataColumn columnLOK_ID;
             
+            private global::System.Data.DataColumn columnLOK_Nazwa;
+            
             private global::System.Data.DataColumn columnLOK_Nr;
             
             private global::System.Data.DataColumn columnLOK_Skrot;
-            
-            private global::System.Data.DataColumn columnLOK_Nazwa;
             
             private global::System.Data.DataColumn columnLOK_CzyZablokowany;
             
@@ -86,6 +82,8 @@ namespace Zestawienia.DataSety {
             
             private global::System.Data.DataColumn columnLOK_BazaDanych;
             
+            private global::System.Data.DataColumn columnLOK_CzyMaPokojeHotelowe;
+            
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             public LOK_LokaleDataTable() {
@@ -97,33 +95,17 @@ namespace Zestawienia.DataSety {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            internal LOK_LokaleDataTable(global::System.Data.DataTable table) {
-                this.TableName = table.TableName;
-                if ((table.CaseSensitive != table.DataSet.CaseSensitive)) {
-                    this.CaseSensitive = table.CaseSensitive;
-                }
-                if ((table.Locale.ToString() != table.DataSet.Locale.ToString())) {
-                    this.Locale = table.Locale;
-                }
-                if ((table.Namespace != table.DataSet.Namespace)) {
-                    this.Namespace = table.Namespace;
-                }
-                this.Prefix = table.Prefix;
-                this.MinimumCapacity = table.MinimumCapacity;
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            protected LOK_LokaleDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
-                    base(info, context) {
-                this.InitVars();
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             public global::System.Data.DataColumn LOK_IDColumn {
                 get {
                     return this.columnLOK_ID;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
+            public global::System.Data.DataColumn LOK_NazwaColumn {
+                get {
+                    return this.columnLOK_Nazwa;
                 }
             }
             
@@ -140,14 +122,6 @@ namespace Zestawienia.DataSety {
             public global::System.Data.DataColumn LOK_SkrotColumn {
                 get {
                     return this.columnLOK_Skrot;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            public global::System.Data.DataColumn LOK_NazwaColumn {
-                get {
-                    return this.columnLOK_Nazwa;
                 }
             }
             
@@ -201,6 +175,14 @@ namespace Zestawienia.DataSety {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
+            public global::System.Data.DataColumn LOK_CzyMaPokojeHoteloweColumn {
+                get {
+                    return this.columnLOK_CzyMaPokojeHotelowe;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             [global::System.ComponentModel.Browsable(false)]
             public int Count {
                 get {
@@ -241,15 +223,16 @@ namespace Zestawienia.DataSety {
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             internal void InitVars() {
                 this.columnLOK_ID = base.Columns["LOK_ID"];
+                this.columnLOK_Nazwa = base.Columns["LOK_Nazwa"];
                 this.columnLOK_Nr = base.Columns["LOK_Nr"];
                 this.columnLOK_Skrot = base.Columns["LOK_Skrot"];
-                this.columnLOK_Nazwa = base.Columns["LOK_Nazwa"];
                 this.columnLOK_CzyZablokowany = base.Columns["LOK_CzyZablokowany"];
                 this.columnLOK_CzyCentrala = base.Columns["LOK_CzyCentrala"];
                 this.columnLOK_Serwer = base.Columns["LOK_Serwer"];
                 this.columnLOK_Uzytkownik = base.Columns["LOK_Uzytkownik"];
                 this.columnLOK_Haslo = base.Columns["LOK_Haslo"];
                 this.columnLOK_BazaDanych = base.Columns["LOK_BazaDanych"];
+                this.columnLOK_CzyMaPokojeHotelowe = base.Columns["LOK_CzyMaPokojeHotelowe"];
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -257,12 +240,12 @@ namespace Zestawienia.DataSety {
             private void InitClass() {
                 this.columnLOK_ID = new global::System.Data.DataColumn("LOK_ID", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnLOK_ID);
+                this.columnLOK_Nazwa = new global::System.Data.DataColumn("LOK_Nazwa", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnLOK_Nazwa);
                 this.columnLOK_Nr = new global::System.Data.DataColumn("LOK_Nr", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnLOK_Nr);
                 this.columnLOK_Skrot = new global::System.Data.DataColumn("LOK_Skrot", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnLOK_Skrot);
-                this.columnLOK_Nazwa = new global::System.Data.DataColumn("LOK_Nazwa", typeof(string), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnLOK_Nazwa);
                 this.columnLOK_CzyZablokowany = new global::System.Data.DataColumn("LOK_CzyZablokowany", typeof(bool), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnLOK_CzyZablokowany);
                 this.columnLOK_CzyCentrala = new global::System.Data.DataColumn("LOK_CzyCentrala", typeof(bool), null, global::System.Data.MappingType.Element);
@@ -275,6 +258,8 @@ namespace Zestawienia.DataSety {
                 base.Columns.Add(this.columnLOK_Haslo);
                 this.columnLOK_BazaDanych = new global::System.Data.DataColumn("LOK_BazaDanych", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnLOK_BazaDanych);
+                this.columnLOK_CzyMaPokojeHotelowe = new global::System.Data.DataColumn("LOK_CzyMaPokojeHotelowe", typeof(bool), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnLOK_CzyMaPokojeHotelowe);
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
                                 this.columnLOK_ID}, true));
                 this.columnLOK_ID.AllowDBNull = false;
@@ -322,6 +307,22 @@ namespace Zestawienia.DataSety {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
+            public string LOK_Nazwa {
+                get {
+                    try {
+                        return ((string)(this[this.tableLOK_Lokale.LOK_NazwaColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'LOK_Nazwa\' in table \'LOK_Lokale\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableLOK_Lokale.LOK_NazwaColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             public int LOK_Nr {
                 get {
                     try {
@@ -349,22 +350,6 @@ namespace Zestawienia.DataSety {
                 }
                 set {
                     this[this.tableLOK_Lokale.LOK_SkrotColumn] = value;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            public string LOK_Nazwa {
-                get {
-                    try {
-                        return ((string)(this[this.tableLOK_Lokale.LOK_NazwaColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'LOK_Nazwa\' in table \'LOK_Lokale\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableLOK_Lokale.LOK_NazwaColumn] = value;
                 }
             }
             
@@ -461,6 +446,22 @@ namespace Zestawienia.DataSety {
                 }
                 set {
                     this[this.tableLOK_Lokale.LOK_BazaDanychColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
+            public bool LOK_CzyMaPokojeHotelowe {
+                get {
+                    try {
+                        return ((bool)(this[this.tableLOK_Lokale.LOK_CzyMaPokojeHoteloweColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'LOK_CzyMaPokojeHotelowe\' in table \'LOK_Lokale\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableLOK_Lokale.LOK_CzyMaPokojeHoteloweColumn] = value;
                 }
             }
             

@@ -4,10 +4,8 @@ namespace Zestawienia.DataSety {
     /// <summary>
     ///Represents a strongly typed in-memory cache of data.
     ///</summary>
-    [global::System.Serializable()]
     [global::System.ComponentModel.DesignerCategoryAttribute("code")]
     [global::System.ComponentModel.ToolboxItem(true)]
-    [global::System.Xml.Serialization.XmlRootAttribute("DSMagazyny")]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
     public partial class DSMagazyny : global::System.Data.DataSet {
         
@@ -62,17 +60,15 @@ namespace Zestawienia.DataSety {
         /// <summary>
         ///Represents the strongly named DataTable class.
         ///</summary>
-        [global::System.Serializable()]
-        [global::System.Xml.Serialization.XmlSchemaProviderAttribute("GetTypedTableSchema")]
         public partial class MAG_MagazynyDataTable : global::System.Data.TypedTableBase<MAG_MagazynyRow> {
             
             private global::System.Data.DataColumn columnMAG_ID;
             
+            private global::System.Data.DataColumn columnMAG_Nazwa;
+            
             private global::System.Data.DataColumn columnMAG_Nr;
             
             private global::System.Data.DataColumn columnMAG_Skrot;
-            
-            private global::System.Data.DataColumn columnMAG_Nazwa;
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
@@ -85,33 +81,17 @@ namespace Zestawienia.DataSety {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            internal MAG_MagazynyDataTable(global::System.Data.DataTable table) {
-                this.TableName = table.TableName;
-                if ((table.CaseSensitive != table.DataSet.CaseSensitive)) {
-                    this.CaseSensitive = table.CaseSensitive;
-                }
-                if ((table.Locale.ToString() != table.DataSet.Locale.ToString())) {
-                    this.Locale = table.Locale;
-                }
-                if ((table.Namespace != table.DataSet.Namespace)) {
-                    this.Namespace = table.Namespace;
-                }
-                this.Prefix = table.Prefix;
-                this.MinimumCapacity = table.MinimumCapacity;
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            protected MAG_MagazynyDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
-                    base(info, context) {
-                this.InitVars();
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             public global::System.Data.DataColumn MAG_IDColumn {
                 get {
                     return this.columnMAG_ID;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
+            public global::System.Data.DataColumn MAG_NazwaColumn {
+                get {
+                    return this.columnMAG_Nazwa;
                 }
             }
             
@@ -128,14 +108,6 @@ namespace Zestawienia.DataSety {
             public global::System.Data.DataColumn MAG_SkrotColumn {
                 get {
                     return this.columnMAG_Skrot;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            public global::System.Data.DataColumn MAG_NazwaColumn {
-                get {
-                    return this.columnMAG_Nazwa;
                 }
             }
             
@@ -174,9 +146,9 @@ namespace Zestawienia.DataSety {
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             internal void InitVars() {
                 this.columnMAG_ID = base.Columns["MAG_ID"];
+                this.columnMAG_Nazwa = base.Columns["MAG_Nazwa"];
                 this.columnMAG_Nr = base.Columns["MAG_Nr"];
                 this.columnMAG_Skrot = base.Columns["MAG_Skrot"];
-                this.columnMAG_Nazwa = base.Columns["MAG_Nazwa"];
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -184,12 +156,12 @@ namespace Zestawienia.DataSety {
             private void InitClass() {
                 this.columnMAG_ID = new global::System.Data.DataColumn("MAG_ID", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnMAG_ID);
+                this.columnMAG_Nazwa = new global::System.Data.DataColumn("MAG_Nazwa", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnMAG_Nazwa);
                 this.columnMAG_Nr = new global::System.Data.DataColumn("MAG_Nr", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnMAG_Nr);
                 this.columnMAG_Skrot = new global::System.Data.DataColumn("MAG_Skrot", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnMAG_Skrot);
-                this.columnMAG_Nazwa = new global::System.Data.DataColumn("MAG_Nazwa", typeof(string), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnMAG_Nazwa);
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
                                 this.columnMAG_ID}, true));
                 this.columnMAG_ID.AllowDBNull = false;
@@ -237,6 +209,22 @@ namespace Zestawienia.DataSety {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
+            public string MAG_Nazwa {
+                get {
+                    try {
+                        return ((string)(this[this.tableMAG_Magazyny.MAG_NazwaColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'MAG_Nazwa\' in table \'MAG_Magazyny\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableMAG_Magazyny.MAG_NazwaColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             public int MAG_Nr {
                 get {
                     try {
@@ -264,22 +252,6 @@ namespace Zestawienia.DataSety {
                 }
                 set {
                     this[this.tableMAG_Magazyny.MAG_SkrotColumn] = value;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            public string MAG_Nazwa {
-                get {
-                    try {
-                        return ((string)(this[this.tableMAG_Magazyny.MAG_NazwaColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'MAG_Nazwa\' in table \'MAG_Magazyny\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableMAG_Magazyny.MAG_NazwaColumn] = value;
                 }
             }
             

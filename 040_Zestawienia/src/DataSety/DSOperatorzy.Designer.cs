@@ -4,10 +4,8 @@ namespace Zestawienia.DataSety {
     /// <summary>
     ///Represents a strongly typed in-memory cache of data.
     ///</summary>
-    [global::System.Serializable()]
     [global::System.ComponentModel.DesignerCategoryAttribute("code")]
     [global::System.ComponentModel.ToolboxItem(true)]
-    [global::System.Xml.Serialization.XmlRootAttribute("DSOperatorzy")]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
     public partial class DSOperatorzy : global::System.Data.DataSet {
         
@@ -98,11 +96,11 @@ namespace Zestawienia.DataSety {
         /// <summary>
         ///Represents the strongly named DataTable class.
         ///</summary>
-        [global::System.Serializable()]
-        [global::System.Xml.Serialization.XmlSchemaProviderAttribute("GetTypedTableSchema")]
         public partial class SPO_StanowiskaPracyOperatorowDataTable : global::System.Data.TypedTableBase<SPO_StanowiskaPracyOperatorowRow> {
             
             private global::System.Data.DataColumn columnSPO_ID;
+            
+            private global::System.Data.DataColumn columnSPO_Nazwa;
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
@@ -115,33 +113,17 @@ namespace Zestawienia.DataSety {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            internal SPO_StanowiskaPracyOperatorowDataTable(global::System.Data.DataTable table) {
-                this.TableName = table.TableName;
-                if ((table.CaseSensitive != table.DataSet.CaseSensitive)) {
-                    this.CaseSensitive = table.CaseSensitive;
-                }
-                if ((table.Locale.ToString() != table.DataSet.Locale.ToString())) {
-                    this.Locale = table.Locale;
-                }
-                if ((table.Namespace != table.DataSet.Namespace)) {
-                    this.Namespace = table.Namespace;
-                }
-                this.Prefix = table.Prefix;
-                this.MinimumCapacity = table.MinimumCapacity;
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            protected SPO_StanowiskaPracyOperatorowDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
-                    base(info, context) {
-                this.InitVars();
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             public global::System.Data.DataColumn SPO_IDColumn {
                 get {
                     return this.columnSPO_ID;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
+            public global::System.Data.DataColumn SPO_NazwaColumn {
+                get {
+                    return this.columnSPO_Nazwa;
                 }
             }
             
@@ -180,6 +162,7 @@ namespace Zestawienia.DataSety {
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             internal void InitVars() {
                 this.columnSPO_ID = base.Columns["SPO_ID"];
+                this.columnSPO_Nazwa = base.Columns["SPO_Nazwa"];
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -187,6 +170,8 @@ namespace Zestawienia.DataSety {
             private void InitClass() {
                 this.columnSPO_ID = new global::System.Data.DataColumn("SPO_ID", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnSPO_ID);
+                this.columnSPO_Nazwa = new global::System.Data.DataColumn("SPO_Nazwa", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnSPO_Nazwa);
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
                                 this.columnSPO_ID}, true));
                 this.columnSPO_ID.AllowDBNull = false;
@@ -232,13 +217,27 @@ namespace Zestawienia.DataSety {
                 }
             }
             
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
+            public string SPO_Nazwa {
+                get {
+                    try {
+                        return ((string)(this[this.tableSPO_StanowiskaPracyOperatorow.SPO_NazwaColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'SPO_Nazwa\' in table \'SPO_StanowiskaPracyOperatorow\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableSPO_StanowiskaPracyOperatorow.SPO_NazwaColumn] = value;
+                }
+            }
+            
         }
         
         /// <summary>
         ///Represents the strongly named DataTable class.
         ///</summary>
-        [global::System.Serializable()]
-        [global::System.Xml.Serialization.XmlSchemaProviderAttribute("GetTypedTableSchema")]
         public partial class OPR_OperatorzyDataTable : global::System.Data.TypedTableBase<OPR_OperatorzyRow> {
             
             private global::System.Data.DataColumn columnOPR_ID;
@@ -272,30 +271,6 @@ namespace Zestawienia.DataSety {
                 this.BeginInit();
                 this.InitClass();
                 this.EndInit();
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            internal OPR_OperatorzyDataTable(global::System.Data.DataTable table) {
-                this.TableName = table.TableName;
-                if ((table.CaseSensitive != table.DataSet.CaseSensitive)) {
-                    this.CaseSensitive = table.CaseSensitive;
-                }
-                if ((table.Locale.ToString() != table.DataSet.Locale.ToString())) {
-                    this.Locale = table.Locale;
-                }
-                if ((table.Namespace != table.DataSet.Namespace)) {
-                    this.Namespace = table.Namespace;
-                }
-                this.Prefix = table.Prefix;
-                this.MinimumCapacity = table.MinimumCapacity;
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            protected OPR_OperatorzyDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
-                    base(info, context) {
-                this.InitVars();
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -702,15 +677,13 @@ namespace Zestawienia.DataSety {
         /// <summary>
         ///Represents the strongly named DataTable class.
         ///</summary>
-        [global::System.Serializable()]
-        [global::System.Xml.Serialization.XmlSchemaProviderAttribute("GetTypedTableSchema")]
         public partial class OPG_OperatorzyGrupyDataTable : global::System.Data.TypedTableBase<OPG_OperatorzyGrupyRow> {
             
             private global::System.Data.DataColumn columnOPG_ID;
             
-            private global::System.Data.DataColumn columnOPG_Skrot;
-            
             private global::System.Data.DataColumn columnOPG_Nazwa;
+            
+            private global::System.Data.DataColumn columnOPG_Skrot;
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
@@ -723,30 +696,6 @@ namespace Zestawienia.DataSety {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            internal OPG_OperatorzyGrupyDataTable(global::System.Data.DataTable table) {
-                this.TableName = table.TableName;
-                if ((table.CaseSensitive != table.DataSet.CaseSensitive)) {
-                    this.CaseSensitive = table.CaseSensitive;
-                }
-                if ((table.Locale.ToString() != table.DataSet.Locale.ToString())) {
-                    this.Locale = table.Locale;
-                }
-                if ((table.Namespace != table.DataSet.Namespace)) {
-                    this.Namespace = table.Namespace;
-                }
-                this.Prefix = table.Prefix;
-                this.MinimumCapacity = table.MinimumCapacity;
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            protected OPG_OperatorzyGrupyDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
-                    base(info, context) {
-                this.InitVars();
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             public global::System.Data.DataColumn OPG_IDColumn {
                 get {
                     return this.columnOPG_ID;
@@ -755,17 +704,17 @@ namespace Zestawienia.DataSety {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            public global::System.Data.DataColumn OPG_SkrotColumn {
+            public global::System.Data.DataColumn OPG_NazwaColumn {
                 get {
-                    return this.columnOPG_Skrot;
+                    return this.columnOPG_Nazwa;
                 }
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            public global::System.Data.DataColumn OPG_NazwaColumn {
+            public global::System.Data.DataColumn OPG_SkrotColumn {
                 get {
-                    return this.columnOPG_Nazwa;
+                    return this.columnOPG_Skrot;
                 }
             }
             
@@ -804,8 +753,8 @@ namespace Zestawienia.DataSety {
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             internal void InitVars() {
                 this.columnOPG_ID = base.Columns["OPG_ID"];
-                this.columnOPG_Skrot = base.Columns["OPG_Skrot"];
                 this.columnOPG_Nazwa = base.Columns["OPG_Nazwa"];
+                this.columnOPG_Skrot = base.Columns["OPG_Skrot"];
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -813,10 +762,10 @@ namespace Zestawienia.DataSety {
             private void InitClass() {
                 this.columnOPG_ID = new global::System.Data.DataColumn("OPG_ID", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnOPG_ID);
-                this.columnOPG_Skrot = new global::System.Data.DataColumn("OPG_Skrot", typeof(string), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnOPG_Skrot);
                 this.columnOPG_Nazwa = new global::System.Data.DataColumn("OPG_Nazwa", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnOPG_Nazwa);
+                this.columnOPG_Skrot = new global::System.Data.DataColumn("OPG_Skrot", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnOPG_Skrot);
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
                                 this.columnOPG_ID}, true));
                 this.columnOPG_ID.AllowDBNull = false;
@@ -864,22 +813,6 @@ namespace Zestawienia.DataSety {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            public string OPG_Skrot {
-                get {
-                    try {
-                        return ((string)(this[this.tableOPG_OperatorzyGrupy.OPG_SkrotColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'OPG_Skrot\' in table \'OPG_OperatorzyGrupy\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableOPG_OperatorzyGrupy.OPG_SkrotColumn] = value;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             public string OPG_Nazwa {
                 get {
                     try {
@@ -891,6 +824,22 @@ namespace Zestawienia.DataSety {
                 }
                 set {
                     this[this.tableOPG_OperatorzyGrupy.OPG_NazwaColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
+            public string OPG_Skrot {
+                get {
+                    try {
+                        return ((string)(this[this.tableOPG_OperatorzyGrupy.OPG_SkrotColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'OPG_Skrot\' in table \'OPG_OperatorzyGrupy\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableOPG_OperatorzyGrupy.OPG_SkrotColumn] = value;
                 }
             }
             

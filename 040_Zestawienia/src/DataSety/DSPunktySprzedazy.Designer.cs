@@ -4,10 +4,8 @@ namespace Zestawienia.DataSety {
     /// <summary>
     ///Represents a strongly typed in-memory cache of data.
     ///</summary>
-    [global::System.Serializable()]
     [global::System.ComponentModel.DesignerCategoryAttribute("code")]
     [global::System.ComponentModel.ToolboxItem(true)]
-    [global::System.Xml.Serialization.XmlRootAttribute("DSPunktySprzedazy")]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
     public partial class DSPunktySprzedazy : global::System.Data.DataSet {
         
@@ -62,17 +60,15 @@ namespace Zestawienia.DataSety {
         /// <summary>
         ///Represents the strongly named DataTable class.
         ///</summary>
-        [global::System.Serializable()]
-        [global::System.Xml.Serialization.XmlSchemaProviderAttribute("GetTypedTableSchema")]
         public partial class SSP_StanowiskaSprzedazyDataTable : global::System.Data.TypedTableBase<SSP_StanowiskaSprzedazyRow> {
             
             private global::System.Data.DataColumn columnSSP_ID;
             
+            private global::System.Data.DataColumn columnSSP_Nazwa;
+            
             private global::System.Data.DataColumn columnSSP_Nr;
             
             private global::System.Data.DataColumn columnSSP_Skrot;
-            
-            private global::System.Data.DataColumn columnSSP_Nazwa;
             
             private global::System.Data.DataColumn columnSSP_SSGID;
             
@@ -89,33 +85,17 @@ namespace Zestawienia.DataSety {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            internal SSP_StanowiskaSprzedazyDataTable(global::System.Data.DataTable table) {
-                this.TableName = table.TableName;
-                if ((table.CaseSensitive != table.DataSet.CaseSensitive)) {
-                    this.CaseSensitive = table.CaseSensitive;
-                }
-                if ((table.Locale.ToString() != table.DataSet.Locale.ToString())) {
-                    this.Locale = table.Locale;
-                }
-                if ((table.Namespace != table.DataSet.Namespace)) {
-                    this.Namespace = table.Namespace;
-                }
-                this.Prefix = table.Prefix;
-                this.MinimumCapacity = table.MinimumCapacity;
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            protected SSP_StanowiskaSprzedazyDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
-                    base(info, context) {
-                this.InitVars();
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             public global::System.Data.DataColumn SSP_IDColumn {
                 get {
                     return this.columnSSP_ID;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
+            public global::System.Data.DataColumn SSP_NazwaColumn {
+                get {
+                    return this.columnSSP_Nazwa;
                 }
             }
             
@@ -132,14 +112,6 @@ namespace Zestawienia.DataSety {
             public global::System.Data.DataColumn SSP_SkrotColumn {
                 get {
                     return this.columnSSP_Skrot;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            public global::System.Data.DataColumn SSP_NazwaColumn {
-                get {
-                    return this.columnSSP_Nazwa;
                 }
             }
             
@@ -201,9 +173,9 @@ namespace Zestawienia.DataSety {
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             internal void InitVars() {
                 this.columnSSP_ID = base.Columns["SSP_ID"];
+                this.columnSSP_Nazwa = base.Columns["SSP_Nazwa"];
                 this.columnSSP_Nr = base.Columns["SSP_Nr"];
                 this.columnSSP_Skrot = base.Columns["SSP_Skrot"];
-                this.columnSSP_Nazwa = base.Columns["SSP_Nazwa"];
                 this.columnSSP_SSGID = base.Columns["SSP_SSGID"];
                 this.columnSSP_SSTID = base.Columns["SSP_SSTID"];
             }
@@ -213,12 +185,12 @@ namespace Zestawienia.DataSety {
             private void InitClass() {
                 this.columnSSP_ID = new global::System.Data.DataColumn("SSP_ID", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnSSP_ID);
+                this.columnSSP_Nazwa = new global::System.Data.DataColumn("SSP_Nazwa", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnSSP_Nazwa);
                 this.columnSSP_Nr = new global::System.Data.DataColumn("SSP_Nr", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnSSP_Nr);
                 this.columnSSP_Skrot = new global::System.Data.DataColumn("SSP_Skrot", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnSSP_Skrot);
-                this.columnSSP_Nazwa = new global::System.Data.DataColumn("SSP_Nazwa", typeof(string), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnSSP_Nazwa);
                 this.columnSSP_SSGID = new global::System.Data.DataColumn("SSP_SSGID", typeof(short), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnSSP_SSGID);
                 this.columnSSP_SSTID = new global::System.Data.DataColumn("SSP_SSTID", typeof(byte), null, global::System.Data.MappingType.Element);
@@ -270,6 +242,22 @@ namespace Zestawienia.DataSety {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
+            public string SSP_Nazwa {
+                get {
+                    try {
+                        return ((string)(this[this.tableSSP_StanowiskaSprzedazy.SSP_NazwaColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'SSP_Nazwa\' in table \'SSP_StanowiskaSprzedazy\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableSSP_StanowiskaSprzedazy.SSP_NazwaColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             public int SSP_Nr {
                 get {
                     try {
@@ -297,22 +285,6 @@ namespace Zestawienia.DataSety {
                 }
                 set {
                     this[this.tableSSP_StanowiskaSprzedazy.SSP_SkrotColumn] = value;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            public string SSP_Nazwa {
-                get {
-                    try {
-                        return ((string)(this[this.tableSSP_StanowiskaSprzedazy.SSP_NazwaColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'SSP_Nazwa\' in table \'SSP_StanowiskaSprzedazy\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableSSP_StanowiskaSprzedazy.SSP_NazwaColumn] = value;
                 }
             }
             

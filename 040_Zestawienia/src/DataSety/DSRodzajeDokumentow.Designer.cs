@@ -4,10 +4,8 @@ namespace Zestawienia.DataSety {
     /// <summary>
     ///Represents a strongly typed in-memory cache of data.
     ///</summary>
-    [global::System.Serializable()]
     [global::System.ComponentModel.DesignerCategoryAttribute("code")]
     [global::System.ComponentModel.ToolboxItem(true)]
-    [global::System.Xml.Serialization.XmlRootAttribute("DSRodzajeDokumentow")]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
     public partial class DSRodzajeDokumentow : global::System.Data.DataSet {
         
@@ -62,15 +60,13 @@ namespace Zestawienia.DataSety {
         /// <summary>
         ///Represents the strongly named DataTable class.
         ///</summary>
-        [global::System.Serializable()]
-        [global::System.Xml.Serialization.XmlSchemaProviderAttribute("GetTypedTableSchema")]
         public partial class DOR_DokumentyRodzajeDataTable : global::System.Data.TypedTableBase<DOR_DokumentyRodzajeRow> {
             
             private global::System.Data.DataColumn columnDOR_ID;
             
-            private global::System.Data.DataColumn columnDOR_Skrot;
-            
             private global::System.Data.DataColumn columnDOR_Nazwa;
+            
+            private global::System.Data.DataColumn columnDOR_Skrot;
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
@@ -83,30 +79,6 @@ namespace Zestawienia.DataSety {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            internal DOR_DokumentyRodzajeDataTable(global::System.Data.DataTable table) {
-                this.TableName = table.TableName;
-                if ((table.CaseSensitive != table.DataSet.CaseSensitive)) {
-                    this.CaseSensitive = table.CaseSensitive;
-                }
-                if ((table.Locale.ToString() != table.DataSet.Locale.ToString())) {
-                    this.Locale = table.Locale;
-                }
-                if ((table.Namespace != table.DataSet.Namespace)) {
-                    this.Namespace = table.Namespace;
-                }
-                this.Prefix = table.Prefix;
-                this.MinimumCapacity = table.MinimumCapacity;
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            protected DOR_DokumentyRodzajeDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
-                    base(info, context) {
-                this.InitVars();
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             public global::System.Data.DataColumn DOR_IDColumn {
                 get {
                     return this.columnDOR_ID;
@@ -115,17 +87,17 @@ namespace Zestawienia.DataSety {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            public global::System.Data.DataColumn DOR_SkrotColumn {
+            public global::System.Data.DataColumn DOR_NazwaColumn {
                 get {
-                    return this.columnDOR_Skrot;
+                    return this.columnDOR_Nazwa;
                 }
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            public global::System.Data.DataColumn DOR_NazwaColumn {
+            public global::System.Data.DataColumn DOR_SkrotColumn {
                 get {
-                    return this.columnDOR_Nazwa;
+                    return this.columnDOR_Skrot;
                 }
             }
             
@@ -164,8 +136,8 @@ namespace Zestawienia.DataSety {
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             internal void InitVars() {
                 this.columnDOR_ID = base.Columns["DOR_ID"];
-                this.columnDOR_Skrot = base.Columns["DOR_Skrot"];
                 this.columnDOR_Nazwa = base.Columns["DOR_Nazwa"];
+                this.columnDOR_Skrot = base.Columns["DOR_Skrot"];
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -173,10 +145,10 @@ namespace Zestawienia.DataSety {
             private void InitClass() {
                 this.columnDOR_ID = new global::System.Data.DataColumn("DOR_ID", typeof(byte), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnDOR_ID);
-                this.columnDOR_Skrot = new global::System.Data.DataColumn("DOR_Skrot", typeof(string), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnDOR_Skrot);
                 this.columnDOR_Nazwa = new global::System.Data.DataColumn("DOR_Nazwa", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnDOR_Nazwa);
+                this.columnDOR_Skrot = new global::System.Data.DataColumn("DOR_Skrot", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnDOR_Skrot);
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
                                 this.columnDOR_ID}, true));
                 this.columnDOR_ID.AllowDBNull = false;
@@ -224,22 +196,6 @@ namespace Zestawienia.DataSety {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            public string DOR_Skrot {
-                get {
-                    try {
-                        return ((string)(this[this.tableDOR_DokumentyRodzaje.DOR_SkrotColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'DOR_Skrot\' in table \'DOR_DokumentyRodzaje\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDOR_DokumentyRodzaje.DOR_SkrotColumn] = value;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             public string DOR_Nazwa {
                 get {
                     try {
@@ -251,6 +207,22 @@ namespace Zestawienia.DataSety {
                 }
                 set {
                     this[this.tableDOR_DokumentyRodzaje.DOR_NazwaColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
+            public string DOR_Skrot {
+                get {
+                    try {
+                        return ((string)(this[this.tableDOR_DokumentyRodzaje.DOR_SkrotColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'DOR_Skrot\' in table \'DOR_DokumentyRodzaje\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableDOR_DokumentyRodzaje.DOR_SkrotColumn] = value;
                 }
             }
             

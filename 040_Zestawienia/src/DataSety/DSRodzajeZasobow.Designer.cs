@@ -4,10 +4,8 @@ namespace Zestawienia.DataSety {
     /// <summary>
     ///Represents a strongly typed in-memory cache of data.
     ///</summary>
-    [global::System.Serializable()]
     [global::System.ComponentModel.DesignerCategoryAttribute("code")]
     [global::System.ComponentModel.ToolboxItem(true)]
-    [global::System.Xml.Serialization.XmlRootAttribute("DSRodzajeZasobow")]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
     public partial class DSRodzajeZasobow : global::System.Data.DataSet {
         
@@ -62,15 +60,13 @@ namespace Zestawienia.DataSety {
         /// <summary>
         ///Represents the strongly named DataTable class.
         ///</summary>
-        [global::System.Serializable()]
-        [global::System.Xml.Serialization.XmlSchemaProviderAttribute("GetTypedTableSchema")]
         public partial class ROZ_RodzajeZasobowDataTable : global::System.Data.TypedTableBase<ROZ_RodzajeZasobowRow> {
             
             private global::System.Data.DataColumn columnROZ_ID;
             
-            private global::System.Data.DataColumn columnROZ_LOKID;
-            
             private global::System.Data.DataColumn columnROZ_Nazwa;
+            
+            private global::System.Data.DataColumn columnROZ_LOKID;
             
             private global::System.Data.DataColumn columnROZ_KolejnoscNaGrafiku;
             
@@ -86,6 +82,8 @@ namespace Zestawienia.DataSety {
             
             private global::System.Data.DataColumn columnROZ_CzyPokojWirtualny;
             
+            private global::System.Data.DataColumn columnROZ_CzyDostepZdalny;
+            
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             public ROZ_RodzajeZasobowDataTable() {
@@ -93,30 +91,6 @@ namespace Zestawienia.DataSety {
                 this.BeginInit();
                 this.InitClass();
                 this.EndInit();
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            internal ROZ_RodzajeZasobowDataTable(global::System.Data.DataTable table) {
-                this.TableName = table.TableName;
-                if ((table.CaseSensitive != table.DataSet.CaseSensitive)) {
-                    this.CaseSensitive = table.CaseSensitive;
-                }
-                if ((table.Locale.ToString() != table.DataSet.Locale.ToString())) {
-                    this.Locale = table.Locale;
-                }
-                if ((table.Namespace != table.DataSet.Namespace)) {
-                    this.Namespace = table.Namespace;
-                }
-                this.Prefix = table.Prefix;
-                this.MinimumCapacity = table.MinimumCapacity;
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            protected ROZ_RodzajeZasobowDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
-                    base(info, context) {
-                this.InitVars();
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -129,17 +103,17 @@ namespace Zestawienia.DataSety {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            public global::System.Data.DataColumn ROZ_LOKIDColumn {
+            public global::System.Data.DataColumn ROZ_NazwaColumn {
                 get {
-                    return this.columnROZ_LOKID;
+                    return this.columnROZ_Nazwa;
                 }
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            public global::System.Data.DataColumn ROZ_NazwaColumn {
+            public global::System.Data.DataColumn ROZ_LOKIDColumn {
                 get {
-                    return this.columnROZ_Nazwa;
+                    return this.columnROZ_LOKID;
                 }
             }
             
@@ -201,6 +175,14 @@ namespace Zestawienia.DataSety {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
+            public global::System.Data.DataColumn ROZ_CzyDostepZdalnyColumn {
+                get {
+                    return this.columnROZ_CzyDostepZdalny;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             [global::System.ComponentModel.Browsable(false)]
             public int Count {
                 get {
@@ -241,8 +223,8 @@ namespace Zestawienia.DataSety {
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             internal void InitVars() {
                 this.columnROZ_ID = base.Columns["ROZ_ID"];
-                this.columnROZ_LOKID = base.Columns["ROZ_LOKID"];
                 this.columnROZ_Nazwa = base.Columns["ROZ_Nazwa"];
+                this.columnROZ_LOKID = base.Columns["ROZ_LOKID"];
                 this.columnROZ_KolejnoscNaGrafiku = base.Columns["ROZ_KolejnoscNaGrafiku"];
                 this.columnROZ_KolejnoscNaGrafikuHotel = base.Columns["ROZ_KolejnoscNaGrafikuHotel"];
                 this.columnROZ_CzyPokojWHotelu = base.Columns["ROZ_CzyPokojWHotelu"];
@@ -250,6 +232,7 @@ namespace Zestawienia.DataSety {
                 this.columnROZ_CzyWymagaObslugi = base.Columns["ROZ_CzyWymagaObslugi"];
                 this.columnROZ_Kolor = base.Columns["ROZ_Kolor"];
                 this.columnROZ_CzyPokojWirtualny = base.Columns["ROZ_CzyPokojWirtualny"];
+                this.columnROZ_CzyDostepZdalny = base.Columns["ROZ_CzyDostepZdalny"];
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -257,10 +240,10 @@ namespace Zestawienia.DataSety {
             private void InitClass() {
                 this.columnROZ_ID = new global::System.Data.DataColumn("ROZ_ID", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnROZ_ID);
-                this.columnROZ_LOKID = new global::System.Data.DataColumn("ROZ_LOKID", typeof(int), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnROZ_LOKID);
                 this.columnROZ_Nazwa = new global::System.Data.DataColumn("ROZ_Nazwa", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnROZ_Nazwa);
+                this.columnROZ_LOKID = new global::System.Data.DataColumn("ROZ_LOKID", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnROZ_LOKID);
                 this.columnROZ_KolejnoscNaGrafiku = new global::System.Data.DataColumn("ROZ_KolejnoscNaGrafiku", typeof(byte), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnROZ_KolejnoscNaGrafiku);
                 this.columnROZ_KolejnoscNaGrafikuHotel = new global::System.Data.DataColumn("ROZ_KolejnoscNaGrafikuHotel", typeof(byte), null, global::System.Data.MappingType.Element);
@@ -275,6 +258,8 @@ namespace Zestawienia.DataSety {
                 base.Columns.Add(this.columnROZ_Kolor);
                 this.columnROZ_CzyPokojWirtualny = new global::System.Data.DataColumn("ROZ_CzyPokojWirtualny", typeof(bool), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnROZ_CzyPokojWirtualny);
+                this.columnROZ_CzyDostepZdalny = new global::System.Data.DataColumn("ROZ_CzyDostepZdalny", typeof(bool), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnROZ_CzyDostepZdalny);
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
                                 this.columnROZ_ID}, true));
                 this.columnROZ_ID.AllowDBNull = false;
@@ -322,22 +307,6 @@ namespace Zestawienia.DataSety {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            public int ROZ_LOKID {
-                get {
-                    try {
-                        return ((int)(this[this.tableROZ_RodzajeZasobow.ROZ_LOKIDColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'ROZ_LOKID\' in table \'ROZ_RodzajeZasobow\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableROZ_RodzajeZasobow.ROZ_LOKIDColumn] = value;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             public string ROZ_Nazwa {
                 get {
                     try {
@@ -349,6 +318,22 @@ namespace Zestawienia.DataSety {
                 }
                 set {
                     this[this.tableROZ_RodzajeZasobow.ROZ_NazwaColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
+            public int ROZ_LOKID {
+                get {
+                    try {
+                        return ((int)(this[this.tableROZ_RodzajeZasobow.ROZ_LOKIDColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'ROZ_LOKID\' in table \'ROZ_RodzajeZasobow\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableROZ_RodzajeZasobow.ROZ_LOKIDColumn] = value;
                 }
             }
             
@@ -461,6 +446,22 @@ namespace Zestawienia.DataSety {
                 }
                 set {
                     this[this.tableROZ_RodzajeZasobow.ROZ_CzyPokojWirtualnyColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
+            public bool ROZ_CzyDostepZdalny {
+                get {
+                    try {
+                        return ((bool)(this[this.tableROZ_RodzajeZasobow.ROZ_CzyDostepZdalnyColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'ROZ_CzyDostepZdalny\' in table \'ROZ_RodzajeZasobow\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableROZ_RodzajeZasobow.ROZ_CzyDostepZdalnyColumn] = value;
                 }
             }
             

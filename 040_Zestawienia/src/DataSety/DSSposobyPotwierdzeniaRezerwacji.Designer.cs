@@ -4,10 +4,8 @@ namespace Zestawienia.DataSety {
     /// <summary>
     ///Represents a strongly typed in-memory cache of data.
     ///</summary>
-    [global::System.Serializable()]
     [global::System.ComponentModel.DesignerCategoryAttribute("code")]
     [global::System.ComponentModel.ToolboxItem(true)]
-    [global::System.Xml.Serialization.XmlRootAttribute("DSSposobyPotwierdzeniaRezerwacji")]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
     public partial class DSSposobyPotwierdzeniaRezerwacji : global::System.Data.DataSet {
         
@@ -62,11 +60,11 @@ namespace Zestawienia.DataSety {
         /// <summary>
         ///Represents the strongly named DataTable class.
         ///</summary>
-        [global::System.Serializable()]
-        [global::System.Xml.Serialization.XmlSchemaProviderAttribute("GetTypedTableSchema")]
         public partial class SPR_SposobyPotwierdzeniaRezerwacjiDataTable : global::System.Data.TypedTableBase<SPR_SposobyPotwierdzeniaRezerwacjiRow> {
             
             private global::System.Data.DataColumn columnSPR_ID;
+            
+            private global::System.Data.DataColumn columnSPR_Nazwa;
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
@@ -79,33 +77,17 @@ namespace Zestawienia.DataSety {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            internal SPR_SposobyPotwierdzeniaRezerwacjiDataTable(global::System.Data.DataTable table) {
-                this.TableName = table.TableName;
-                if ((table.CaseSensitive != table.DataSet.CaseSensitive)) {
-                    this.CaseSensitive = table.CaseSensitive;
-                }
-                if ((table.Locale.ToString() != table.DataSet.Locale.ToString())) {
-                    this.Locale = table.Locale;
-                }
-                if ((table.Namespace != table.DataSet.Namespace)) {
-                    this.Namespace = table.Namespace;
-                }
-                this.Prefix = table.Prefix;
-                this.MinimumCapacity = table.MinimumCapacity;
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            protected SPR_SposobyPotwierdzeniaRezerwacjiDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
-                    base(info, context) {
-                this.InitVars();
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             public global::System.Data.DataColumn SPR_IDColumn {
                 get {
                     return this.columnSPR_ID;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
+            public global::System.Data.DataColumn SPR_NazwaColumn {
+                get {
+                    return this.columnSPR_Nazwa;
                 }
             }
             
@@ -144,6 +126,7 @@ namespace Zestawienia.DataSety {
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             internal void InitVars() {
                 this.columnSPR_ID = base.Columns["SPR_ID"];
+                this.columnSPR_Nazwa = base.Columns["SPR_Nazwa"];
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -151,6 +134,8 @@ namespace Zestawienia.DataSety {
             private void InitClass() {
                 this.columnSPR_ID = new global::System.Data.DataColumn("SPR_ID", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnSPR_ID);
+                this.columnSPR_Nazwa = new global::System.Data.DataColumn("SPR_Nazwa", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnSPR_Nazwa);
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
                                 this.columnSPR_ID}, true));
                 this.columnSPR_ID.AllowDBNull = false;
@@ -193,6 +178,22 @@ namespace Zestawienia.DataSety {
                 }
                 set {
                     this[this.tableSPR_SposobyPotwierdzeniaRezerwacji.SPR_IDColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
+            public string SPR_Nazwa {
+                get {
+                    try {
+                        return ((string)(this[this.tableSPR_SposobyPotwierdzeniaRezerwacji.SPR_NazwaColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'SPR_Nazwa\' in table \'SPR_SposobyPotwierdzeniaRezerwacji\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableSPR_SposobyPotwierdzeniaRezerwacji.SPR_NazwaColumn] = value;
                 }
             }
             

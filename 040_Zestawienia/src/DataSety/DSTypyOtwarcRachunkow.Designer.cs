@@ -4,10 +4,8 @@ namespace Zestawienia.DataSety {
     /// <summary>
     ///Represents a strongly typed in-memory cache of data.
     ///</summary>
-    [global::System.Serializable()]
     [global::System.ComponentModel.DesignerCategoryAttribute("code")]
     [global::System.ComponentModel.ToolboxItem(true)]
-    [global::System.Xml.Serialization.XmlRootAttribute("DSTypyOtwarcRachunkow")]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
     public partial class DSTypyOtwarcRachunkow : global::System.Data.DataSet {
         
@@ -62,11 +60,11 @@ namespace Zestawienia.DataSety {
         /// <summary>
         ///Represents the strongly named DataTable class.
         ///</summary>
-        [global::System.Serializable()]
-        [global::System.Xml.Serialization.XmlSchemaProviderAttribute("GetTypedTableSchema")]
         public partial class TOR_TypyOtwarciaRachunkuDataTable : global::System.Data.TypedTableBase<TOR_TypyOtwarciaRachunkuRow> {
             
             private global::System.Data.DataColumn columnTOR_ID;
+            
+            private global::System.Data.DataColumn columnTOR_Nazwa;
             
             private global::System.Data.DataColumn columnTOR_CzyWymagaWskazaniaStolika;
             
@@ -97,33 +95,17 @@ namespace Zestawienia.DataSety {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            internal TOR_TypyOtwarciaRachunkuDataTable(global::System.Data.DataTable table) {
-                this.TableName = table.TableName;
-                if ((table.CaseSensitive != table.DataSet.CaseSensitive)) {
-                    this.CaseSensitive = table.CaseSensitive;
-                }
-                if ((table.Locale.ToString() != table.DataSet.Locale.ToString())) {
-                    this.Locale = table.Locale;
-                }
-                if ((table.Namespace != table.DataSet.Namespace)) {
-                    this.Namespace = table.Namespace;
-                }
-                this.Prefix = table.Prefix;
-                this.MinimumCapacity = table.MinimumCapacity;
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            protected TOR_TypyOtwarciaRachunkuDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
-                    base(info, context) {
-                this.InitVars();
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             public global::System.Data.DataColumn TOR_IDColumn {
                 get {
                     return this.columnTOR_ID;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
+            public global::System.Data.DataColumn TOR_NazwaColumn {
+                get {
+                    return this.columnTOR_Nazwa;
                 }
             }
             
@@ -234,6 +216,7 @@ namespace Zestawienia.DataSety {
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             internal void InitVars() {
                 this.columnTOR_ID = base.Columns["TOR_ID"];
+                this.columnTOR_Nazwa = base.Columns["TOR_Nazwa"];
                 this.columnTOR_CzyWymagaWskazaniaStolika = base.Columns["TOR_CzyWymagaWskazaniaStolika"];
                 this.columnTOR_CzyGrupowy = base.Columns["TOR_CzyGrupowy"];
                 this.columnTOR_CzyNaWynos = base.Columns["TOR_CzyNaWynos"];
@@ -250,6 +233,8 @@ namespace Zestawienia.DataSety {
             private void InitClass() {
                 this.columnTOR_ID = new global::System.Data.DataColumn("TOR_ID", typeof(byte), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnTOR_ID);
+                this.columnTOR_Nazwa = new global::System.Data.DataColumn("TOR_Nazwa", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnTOR_Nazwa);
                 this.columnTOR_CzyWymagaWskazaniaStolika = new global::System.Data.DataColumn("TOR_CzyWymagaWskazaniaStolika", typeof(bool), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnTOR_CzyWymagaWskazaniaStolika);
                 this.columnTOR_CzyGrupowy = new global::System.Data.DataColumn("TOR_CzyGrupowy", typeof(bool), null, global::System.Data.MappingType.Element);
@@ -310,6 +295,22 @@ namespace Zestawienia.DataSety {
                 }
                 set {
                     this[this.tableTOR_TypyOtwarciaRachunku.TOR_IDColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
+            public string TOR_Nazwa {
+                get {
+                    try {
+                        return ((string)(this[this.tableTOR_TypyOtwarciaRachunku.TOR_NazwaColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'TOR_Nazwa\' in table \'TOR_TypyOtwarciaRachunku\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableTOR_TypyOtwarciaRachunku.TOR_NazwaColumn] = value;
                 }
             }
             

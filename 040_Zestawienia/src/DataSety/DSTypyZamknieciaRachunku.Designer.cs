@@ -4,10 +4,8 @@ namespace Zestawienia.DataSety {
     /// <summary>
     ///Represents a strongly typed in-memory cache of data.
     ///</summary>
-    [global::System.Serializable()]
     [global::System.ComponentModel.DesignerCategoryAttribute("code")]
     [global::System.ComponentModel.ToolboxItem(true)]
-    [global::System.Xml.Serialization.XmlRootAttribute("DSTypyZamknieciaRachunku")]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
     public partial class DSTypyZamknieciaRachunku : global::System.Data.DataSet {
         
@@ -62,13 +60,15 @@ namespace Zestawienia.DataSety {
         /// <summary>
         ///Represents the strongly named DataTable class.
         ///</summary>
-        [global::System.Serializable()]
-        [global::System.Xml.Serialization.XmlSchemaProviderAttribute("GetTypedTableSchema")]
         public partial class TZR_TypyZamknieciaRachunkuDataTable : global::System.Data.TypedTableBase<TZR_TypyZamknieciaRachunkuRow> {
             
             private global::System.Data.DataColumn columnTZR_ID;
             
+            private global::System.Data.DataColumn columnTZR_Nazwa;
+            
             private global::System.Data.DataColumn columnTZR_CzyFaktura;
+            
+            private global::System.Data.DataColumn columnTZR_CzyPrzypisanaDoSSP;
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
@@ -81,30 +81,6 @@ namespace Zestawienia.DataSety {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            internal TZR_TypyZamknieciaRachunkuDataTable(global::System.Data.DataTable table) {
-                this.TableName = table.TableName;
-                if ((table.CaseSensitive != table.DataSet.CaseSensitive)) {
-                    this.CaseSensitive = table.CaseSensitive;
-                }
-                if ((table.Locale.ToString() != table.DataSet.Locale.ToString())) {
-                    this.Locale = table.Locale;
-                }
-                if ((table.Namespace != table.DataSet.Namespace)) {
-                    this.Namespace = table.Namespace;
-                }
-                this.Prefix = table.Prefix;
-                this.MinimumCapacity = table.MinimumCapacity;
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            protected TZR_TypyZamknieciaRachunkuDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
-                    base(info, context) {
-                this.InitVars();
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             public global::System.Data.DataColumn TZR_IDColumn {
                 get {
                     return this.columnTZR_ID;
@@ -113,9 +89,25 @@ namespace Zestawienia.DataSety {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
+            public global::System.Data.DataColumn TZR_NazwaColumn {
+                get {
+                    return this.columnTZR_Nazwa;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             public global::System.Data.DataColumn TZR_CzyFakturaColumn {
                 get {
                     return this.columnTZR_CzyFaktura;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
+            public global::System.Data.DataColumn TZR_CzyPrzypisanaDoSSPColumn {
+                get {
+                    return this.columnTZR_CzyPrzypisanaDoSSP;
                 }
             }
             
@@ -161,7 +153,9 @@ namespace Zestawienia.DataSety {
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             internal void InitVars() {
                 this.columnTZR_ID = base.Columns["TZR_ID"];
+                this.columnTZR_Nazwa = base.Columns["TZR_Nazwa"];
                 this.columnTZR_CzyFaktura = base.Columns["TZR_CzyFaktura"];
+                this.columnTZR_CzyPrzypisanaDoSSP = base.Columns["TZR_CzyPrzypisanaDoSSP"];
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -169,8 +163,12 @@ namespace Zestawienia.DataSety {
             private void InitClass() {
                 this.columnTZR_ID = new global::System.Data.DataColumn("TZR_ID", typeof(byte), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnTZR_ID);
+                this.columnTZR_Nazwa = new global::System.Data.DataColumn("TZR_Nazwa", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnTZR_Nazwa);
                 this.columnTZR_CzyFaktura = new global::System.Data.DataColumn("TZR_CzyFaktura", typeof(bool), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnTZR_CzyFaktura);
+                this.columnTZR_CzyPrzypisanaDoSSP = new global::System.Data.DataColumn("TZR_CzyPrzypisanaDoSSP", typeof(bool), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnTZR_CzyPrzypisanaDoSSP);
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
                                 this.columnTZR_ID}, true));
                 this.columnTZR_ID.AllowDBNull = false;
@@ -218,6 +216,22 @@ namespace Zestawienia.DataSety {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
+            public string TZR_Nazwa {
+                get {
+                    try {
+                        return ((string)(this[this.tableTZR_TypyZamknieciaRachunku.TZR_NazwaColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'TZR_Nazwa\' in table \'TZR_TypyZamknieciaRachunku\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableTZR_TypyZamknieciaRachunku.TZR_NazwaColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             public bool TZR_CzyFaktura {
                 get {
                     try {
@@ -229,6 +243,22 @@ namespace Zestawienia.DataSety {
                 }
                 set {
                     this[this.tableTZR_TypyZamknieciaRachunku.TZR_CzyFakturaColumn] = value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
+            public bool TZR_CzyPrzypisanaDoSSP {
+                get {
+                    try {
+                        return ((bool)(this[this.tableTZR_TypyZamknieciaRachunku.TZR_CzyPrzypisanaDoSSPColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'TZR_CzyPrzypisanaDoSSP\' in table \'TZR_TypyZamknieciaRachunku\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableTZR_TypyZamknieciaRachunku.TZR_CzyPrzypisanaDoSSPColumn] = value;
                 }
             }
             

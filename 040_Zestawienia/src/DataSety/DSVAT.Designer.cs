@@ -4,10 +4,8 @@ namespace Zestawienia.DataSety {
     /// <summary>
     ///Represents a strongly typed in-memory cache of data.
     ///</summary>
-    [global::System.Serializable()]
     [global::System.ComponentModel.DesignerCategoryAttribute("code")]
     [global::System.ComponentModel.ToolboxItem(true)]
-    [global::System.Xml.Serialization.XmlRootAttribute("DSVAT")]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
     public partial class DSVAT : global::System.Data.DataSet {
         
@@ -62,8 +60,6 @@ namespace Zestawienia.DataSety {
         /// <summary>
         ///Represents the strongly named DataTable class.
         ///</summary>
-        [global::System.Serializable()]
-        [global::System.Xml.Serialization.XmlSchemaProviderAttribute("GetTypedTableSchema")]
         public partial class VAT_VATDataTable : global::System.Data.TypedTableBase<VAT_VATRow> {
             
             private global::System.Data.DataColumn columnVAT_ID;
@@ -86,8 +82,6 @@ namespace Zestawienia.DataSety {
             
             private global::System.Data.DataColumn columnVAT_CzyStawkaDlaRolnika;
             
-            private global::System.Data.DataColumn columnVAT_PANID;
-            
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             public VAT_VATDataTable() {
@@ -95,30 +89,6 @@ namespace Zestawienia.DataSety {
                 this.BeginInit();
                 this.InitClass();
                 this.EndInit();
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            internal VAT_VATDataTable(global::System.Data.DataTable table) {
-                this.TableName = table.TableName;
-                if ((table.CaseSensitive != table.DataSet.CaseSensitive)) {
-                    this.CaseSensitive = table.CaseSensitive;
-                }
-                if ((table.Locale.ToString() != table.DataSet.Locale.ToString())) {
-                    this.Locale = table.Locale;
-                }
-                if ((table.Namespace != table.DataSet.Namespace)) {
-                    this.Namespace = table.Namespace;
-                }
-                this.Prefix = table.Prefix;
-                this.MinimumCapacity = table.MinimumCapacity;
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            protected VAT_VATDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
-                    base(info, context) {
-                this.InitVars();
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -203,14 +173,6 @@ namespace Zestawienia.DataSety {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            public global::System.Data.DataColumn VAT_PANIDColumn {
-                get {
-                    return this.columnVAT_PANID;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             [global::System.ComponentModel.Browsable(false)]
             public int Count {
                 get {
@@ -234,7 +196,7 @@ namespace Zestawienia.DataSety {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            public VAT_VATRow AddVAT_VATRow(int VAT_ID, int VAT_Okres, byte VAT_Nr, string VAT_Symbol, decimal VAT_Procent, global::System.DateTime VAT_DataOd, global::System.DateTime VAT_DataDo, bool VAT_CzyZwolniona, bool VAT_CzyNiePodlega, bool VAT_CzyStawkaDlaRolnika, short VAT_PANID) {
+            public VAT_VATRow AddVAT_VATRow(int VAT_ID, int VAT_Okres, byte VAT_Nr, string VAT_Symbol, decimal VAT_Procent, global::System.DateTime VAT_DataOd, global::System.DateTime VAT_DataDo, bool VAT_CzyZwolniona, bool VAT_CzyNiePodlega, bool VAT_CzyStawkaDlaRolnika) {
                 VAT_VATRow rowVAT_VATRow = ((VAT_VATRow)(this.NewRow()));
                 object[] columnValuesArray = new object[] {
                         VAT_ID,
@@ -246,8 +208,7 @@ namespace Zestawienia.DataSety {
                         VAT_DataDo,
                         VAT_CzyZwolniona,
                         VAT_CzyNiePodlega,
-                        VAT_CzyStawkaDlaRolnika,
-                        VAT_PANID};
+                        VAT_CzyStawkaDlaRolnika};
                 rowVAT_VATRow.ItemArray = columnValuesArray;
                 this.Rows.Add(rowVAT_VATRow);
                 return rowVAT_VATRow;
@@ -280,7 +241,6 @@ namespace Zestawienia.DataSety {
                 this.columnVAT_CzyZwolniona = base.Columns["VAT_CzyZwolniona"];
                 this.columnVAT_CzyNiePodlega = base.Columns["VAT_CzyNiePodlega"];
                 this.columnVAT_CzyStawkaDlaRolnika = base.Columns["VAT_CzyStawkaDlaRolnika"];
-                this.columnVAT_PANID = base.Columns["VAT_PANID"];
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -306,8 +266,6 @@ namespace Zestawienia.DataSety {
                 base.Columns.Add(this.columnVAT_CzyNiePodlega);
                 this.columnVAT_CzyStawkaDlaRolnika = new global::System.Data.DataColumn("VAT_CzyStawkaDlaRolnika", typeof(bool), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnVAT_CzyStawkaDlaRolnika);
-                this.columnVAT_PANID = new global::System.Data.DataColumn("VAT_PANID", typeof(short), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnVAT_PANID);
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
                                 this.columnVAT_ID}, true));
                 this.columnVAT_ID.AllowDBNull = false;
@@ -500,22 +458,6 @@ namespace Zestawienia.DataSety {
                 }
                 set {
                     this[this.tableVAT_VAT.VAT_CzyStawkaDlaRolnikaColumn] = value;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
-            public short VAT_PANID {
-                get {
-                    try {
-                        return ((short)(this[this.tableVAT_VAT.VAT_PANIDColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'VAT_PANID\' in table \'VAT_VAT\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableVAT_VAT.VAT_PANIDColumn] = value;
                 }
             }
             

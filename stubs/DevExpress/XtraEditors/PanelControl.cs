@@ -76,7 +76,7 @@ namespace DevExpress.XtraEditors
     public enum SplitPanelVisibility { Both, Panel1, Panel2 }
 
     /// <summary>Two panels with a movable splitter; Horizontal puts them side by side.</summary>
-    public class SplitContainerControl : SplitContainer
+    public partial class SplitContainerControl : SplitContainer
     {
         private SplitFixedPanel m_staly = SplitFixedPanel.Panel1;
         private SplitPanelVisibility m_widocznosc = SplitPanelVisibility.Both;

@@ -19,7 +19,7 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>Message boxes: shown through the standard MessageBox.</summary>
-    public static class XtraMessageBox
+    public static partial class XtraMessageBox
     {
         public static DialogResult Show(string text) { return MessageBox.Show(text); }
         public static DialogResult Show(string text, string caption) { return MessageBox.Show(text, caption); }

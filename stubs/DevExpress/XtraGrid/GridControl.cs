@@ -23,7 +23,7 @@ namespace DevExpress.XtraGrid
     /// the same source, with one grid column per visible view column (FieldName, Caption, VisibleIndex, Width,
     /// ColumnEdit, DisplayFormat); the view's events are raised from the grid's.
     /// </summary>
-    public class GridControl : Control, ISupportInitialize
+    public partial class GridControl : Control, ISupportInitialize
     {
         public const int InvalidRowHandle = int.MinValue;
         public const int NewItemRowHandle = int.MinValue + 1;

@@ -129,7 +129,7 @@ namespace DevExpress.XtraGrid.Views.Grid.Handler
 namespace DevExpress.XtraGrid.Views.BandedGrid
 {
     /// <summary>A grid view whose columns are grouped under bands (shown here as plain columns).</summary>
-    public class BandedGridView : GridView
+    public partial class BandedGridView : GridView
     {
         public BandedGridView() : this(null) { }
         public BandedGridView(GridControl ownerGrid) : base(ownerGrid) { }

@@ -25,7 +25,7 @@ namespace DevExpress.XtraPivotGrid
         public AppearanceObject Cell { get; } = new AppearanceObject();
     }
 
-    public class PivotGridFieldOptions
+    public partial class PivotGridFieldOptions
     {
         public DefaultBoolean AllowExpand { get; set; } = DefaultBoolean.Default;
         public DefaultBoolean AllowSort { get; set; } = DefaultBoolean.Default;
@@ -43,7 +43,7 @@ namespace DevExpress.XtraPivotGrid
     }
 
     /// <summary>A field of the pivot: a column of the data source placed in an area.</summary>
-    public class PivotGridField
+    public partial class PivotGridField
     {
         public PivotGridField() { }
         public PivotGridField(string fieldName, PivotArea area) { FieldName = fieldName; Area = area; }
@@ -71,7 +71,7 @@ namespace DevExpress.XtraPivotGrid
         public void ExpandAll() { ExpandedInFieldsGroup = true; }
     }
 
-    public class PivotGridFieldCollection : List<PivotGridField>
+    public partial class PivotGridFieldCollection : List<PivotGridField>
     {
         public PivotGridField Add(string fieldName, PivotArea area)
         {
@@ -84,7 +84,7 @@ namespace DevExpress.XtraPivotGrid
     }
 
     /// <summary>The data rows under a pivot cell or value.</summary>
-    public class PivotDrillDownDataSource : IDisposable
+    public partial class PivotDrillDownDataSource : IDisposable
     {
         private readonly IList m_wiersze;
 
@@ -99,13 +99,13 @@ namespace DevExpress.XtraPivotGrid
             return pd == null ? null : pd.GetValue(w);
         }
 
-        public object this[int rowIndex] { get { return m_wiersze[rowIndex]; } }
+        public PivotDrillDownDataRow this[int rowIndex] { get { return new PivotDrillDownDataRow(m_wiersze[rowIndex]); } }
 
         public void Dispose() { }
     }
 
     /// <summary>A cell of the pivot.</summary>
-    public class PivotCellEventArgs : EventArgs
+    public partial class PivotCellEventArgs : EventArgs
     {
         public PivotCellEventArgs(int columnIndex, int rowIndex, Rectangle bounds, object value) { ColumnIndex = columnIndex; RowIndex = rowIndex; Bounds = bounds; Value = value; }
         public int ColumnIndex { get; private set; }
@@ -230,7 +230,7 @@ namespace DevExpress.XtraPivotGrid
         public PivotCellEventArgs GetCellInfo(int columnIndex, int rowIndex) { return new PivotCellEventArgs(columnIndex, rowIndex, Rectangle.Empty, null); }
     }
 
-    public class PivotGridOptionsView
+    public partial class PivotGridOptionsView
     {
         public bool ShowFilterHeaders { get; set; } = true;
         public bool ShowFilterSeparatorBar { get; set; } = true;
@@ -281,7 +281,7 @@ namespace DevExpress.XtraPivotGrid
     /// A pivot grid host (plain stand-in): holds its data source, fields, options and selection, raises its events
     /// from the control's own; it does not lay out a cross table, so no cell or value is hit.
     /// </summary>
-    public class PivotGridControl : Control, ISupportInitialize
+    public partial class PivotGridControl : Control, ISupportInitialize
     {
         private int m_iBlokada;
 

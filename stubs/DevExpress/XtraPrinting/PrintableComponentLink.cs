@@ -140,7 +140,7 @@ namespace DevExpress.XtraPrinting
 
 namespace DevExpress.XtraPrinting.Localization
 {
-    public enum PreviewStringId { PageInfo_PageNofM, Pt_PageInfo, PageControl_PreviewTextPart, PageInfo_PageNumber, PageInfo_PageDate }
+    public enum PreviewStringId { PageInfo_PageNofM, Pt_PageInfo, PageControl_PreviewTextPart, PageInfo_PageNumber, PageInfo_PageDate, PageForwardB }
 
     /// <summary>Texts of the print preview.</summary>
     public class PreviewLocalizer

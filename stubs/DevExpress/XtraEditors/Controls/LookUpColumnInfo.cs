@@ -4,7 +4,7 @@ using System.Collections.ObjectModel;
 namespace DevExpress.XtraEditors.Controls
 {
     /// <summary>A column shown in a lookup's drop-down: field, caption, width.</summary>
-    public class LookUpColumnInfo
+    public partial class LookUpColumnInfo
     {
         public LookUpColumnInfo() { }
         public LookUpColumnInfo(string fieldName) { FieldName = fieldName; Caption = fieldName; }

@@ -4,7 +4,7 @@ using DevExpress.Utils;
 
 namespace DevExpress.XtraEditors.Repository
 {
-    public class RepositoryItemDateEdit : RepositoryItemPopupBase
+    public partial class RepositoryItemDateEdit : RepositoryItemPopupBase
     {
         public RepositoryItemDateEdit()
         {

@@ -104,7 +104,7 @@ namespace DevExpress.XtraEditors.Repository
         }
     }
 
-    public class RepositoryItemLookUpEdit : RepositoryItemLookUpEditBase
+    public partial class RepositoryItemLookUpEdit : RepositoryItemLookUpEditBase
     {
         public override string EditorTypeName { get { return "LookUpEdit"; } }
         public DevExpress.XtraEditors.Controls.LookUpColumnInfoCollection Columns { get; } = new DevExpress.XtraEditors.Controls.LookUpColumnInfoCollection();

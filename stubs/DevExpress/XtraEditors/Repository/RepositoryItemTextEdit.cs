@@ -10,7 +10,7 @@ using DevExpress.XtraEditors.Mask;
 namespace DevExpress.XtraEditors.Repository
 {
     /// <summary>Input mask settings; Numeric and DateTime masks also format the shown value.</summary>
-    public class MaskProperties
+    public partial class MaskProperties
     {
         public string EditMask { get; set; } = string.Empty;
         public MaskType MaskType { get; set; }

@@ -30,6 +30,7 @@ namespace DevExpress.XtraGrid.Columns
         public bool ShowInCustomizationForm { get; set; } = true;
         public bool FixedWidth { get; set; }
         public bool ShowCaption { get; set; } = true;
+        public bool TabStop { get; set; } = true;
     }
 
     public class OptionsColumnFilter
@@ -43,7 +44,7 @@ namespace DevExpress.XtraGrid.Columns
     /// A grid column: shows the field FieldName of the rows under Caption; Visible/VisibleIndex place it,
     /// ColumnEdit and DisplayFormat say how the value is edited and shown.
     /// </summary>
-    public class GridColumn : Component
+    public partial class GridColumn : Component
     {
         private string m_strPole = string.Empty;
         private string m_strNaglowek;

@@ -110,6 +110,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public DevExpress.Utils.DefaultBoolean AllowAddRows { get; set; }
         public DevExpress.Utils.DefaultBoolean AllowDeleteRows { get; set; }
         public bool AutoPopulateColumns { get; set; } = true;
+        public bool SmartVertScrollBar { get; set; } = true;
     }
 
     public class ColumnViewOptionsSelection

@@ -37,6 +37,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ShowGroupedColumns { get; set; }
         public bool ShowDetailButtons { get; set; } = true;
         public bool ShowFilterPanel { get; set; } = true;
+        public bool ShowPreviewLines { get; set; } = true;
         public bool EnableAppearanceEvenRow { get; set; }
         public bool EnableAppearanceOddRow { get; set; }
         public ShowButtonModeEnum ShowButtonMode { get; set; }
@@ -59,9 +60,10 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool AutoMoveRowFocus { get; set; } = true;
         public bool UseTabKey { get; set; } = true;
         public bool AutoFocusNewRow { get; set; }
+        public bool UseOfficePageNavigation { get; set; } = true;
     }
 
-    public class GridOptionsMenu
+    public partial class GridOptionsMenu
     {
         public bool EnableColumnMenu { get; set; } = true;
         public bool EnableFooterMenu { get; set; } = true;
@@ -73,6 +75,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool EnableMasterViewMode { get; set; } = true;
         public bool ShowDetailTabs { get; set; } = true;
         public bool AllowExpandEmptyDetails { get; set; }
+        public bool AllowZoomDetail { get; set; } = true;
     }
 
     public class RowClickEventArgs : MouseEventArgs
@@ -152,7 +155,7 @@ namespace DevExpress.XtraGrid.Views.Grid
     /// A grid view: rows and columns shown by the GridControl's grid, with an optional auto-filter row whose values
     /// (Get/SetFilterRowValue) filter the rows.
     /// </summary>
-    public class GridView : ColumnView
+    public partial class GridView : ColumnView
     {
         private DrawFocusRectStyle m_ramka = DrawFocusRectStyle.CellFocus;
 
