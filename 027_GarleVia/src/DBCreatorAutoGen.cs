@@ -9,6 +9,7 @@ using System.IO;
 using TortaDor;
 using LorroVia;
 using S4HdbProcedures;
+using S4HdbFunctions;
 
 namespace GarleVia
 {
@@ -1596,12 +1597,43 @@ namespace GarleVia
             listReturnStoredObjects.Add("Trigger_ZSL_ZamowieniaSzablonyLinijki_AfterUI", Trigger_ZSL_ZamowieniaSzablonyLinijki_AfterUI.CreateStoredObject());
             listReturnStoredObjects.Add("Trigger_ZXD_DzlXDml_InsertNietypowy", Trigger_ZXD_DzlXDml_InsertNietypowy.CreateStoredObject());
             listReturnStoredObjects.Add("Trigger_ZXL_ZsnXKonXLok_AfterUI", Trigger_ZXL_ZsnXKonXLok_AfterUI.CreateStoredObject());
+            listReturnStoredObjects.Add("fnDSL_LinijkiDlaTinyKDSWnetrze", fnDSL_LinijkiDlaTinyKDSWnetrze.CreateStoredObject());
+            listReturnStoredObjects.Add("fnDSL_SzczegolyLinijki", fnDSL_SzczegolyLinijki.CreateStoredObject());
+            listReturnStoredObjects.Add("fnDSR_NumeryRachunkow", fnDSR_NumeryRachunkow.CreateStoredObject());
+            listReturnStoredObjects.Add("fnDSR_RachunkiDlaTinyKDSWnetrze", fnDSR_RachunkiDlaTinyKDSWnetrze.CreateStoredObject());
+            listReturnStoredObjects.Add("fnDSR_TinyKDSHistoria", fnDSR_TinyKDSHistoria.CreateStoredObject());
+            listReturnStoredObjects.Add("fnDSZ_Czasy", fnDSZ_Czasy.CreateStoredObject());
+            listReturnStoredObjects.Add("fnKON_KontaSaldaOnline", fnKON_KontaSaldaOnline.CreateStoredObject());
+            listReturnStoredObjects.Add("fnKON_KontrahentPrzypisanyDoRachunku", fnKON_KontrahentPrzypisanyDoRachunku.CreateStoredObject());
+            listReturnStoredObjects.Add("fnKON_TransakcjeSaldaOnline", fnKON_TransakcjeSaldaOnline.CreateStoredObject());
+            listReturnStoredObjects.Add("fnKOP_IloscPunktowDSR", fnKOP_IloscPunktowDSR.CreateStoredObject());
+            listReturnStoredObjects.Add("fnPAR_OdczytajParametry", fnPAR_OdczytajParametry.CreateStoredObject());
+            listReturnStoredObjects.Add("fnSEM_Semafory", fnSEM_Semafory.CreateStoredObject());
+            listReturnStoredObjects.Add("fnSXO_ListaObrazkowDlaStanowiska", fnSXO_ListaObrazkowDlaStanowiska.CreateStoredObject());
+            listReturnStoredObjects.Add("spBIL_Sprawdz", spBIL_Sprawdz.CreateStoredObject());
+            listReturnStoredObjects.Add("spBlokadaZaloz", spBlokadaZaloz.CreateStoredObject());
+            listReturnStoredObjects.Add("spBlokadaZdejmij", spBlokadaZdejmij.CreateStoredObject());
+            listReturnStoredObjects.Add("spDSL_Summoner", spDSL_Summoner.CreateStoredObject());
+            listReturnStoredObjects.Add("spDSL_ZmienIlosc", spDSL_ZmienIlosc.CreateStoredObject());
+            listReturnStoredObjects.Add("spDSL_ZmienStanZamowienia", spDSL_ZmienStanZamowienia.CreateStoredObject());
+            listReturnStoredObjects.Add("spDSR_Summoner", spDSR_Summoner.CreateStoredObject());
+            listReturnStoredObjects.Add("spDSR_ZapiszIdentyfikatorTransakcji", spDSR_ZapiszIdentyfikatorTransakcji.CreateStoredObject());
+            listReturnStoredObjects.Add("spISAKDaneKarty", spISAKDaneKarty.CreateStoredObject());
+            listReturnStoredObjects.Add("spISAKDaneTransakcji", spISAKDaneTransakcji.CreateStoredObject());
+            listReturnStoredObjects.Add("spKNF_Konfiguracja", spKNF_Konfiguracja.CreateStoredObject());
+            listReturnStoredObjects.Add("spKON_EdytujKontrahentaISAK", spKON_EdytujKontrahentaISAK.CreateStoredObject());
+            listReturnStoredObjects.Add("spKON_ZmienZapisNaKarcie", spKON_ZmienZapisNaKarcie.CreateStoredObject());
+            listReturnStoredObjects.Add("spKOP_ZapiszSaldoISAK", spKOP_ZapiszSaldoISAK.CreateStoredObject());
+            listReturnStoredObjects.Add("spKOS_ZapiszSaldoISAK", spKOS_ZapiszSaldoISAK.CreateStoredObject());
+            listReturnStoredObjects.Add("spKOS_ZmienSaldo", spKOS_ZmienSaldo.CreateStoredObject());
             listReturnStoredObjects.Add("spLOG_ZapiszAuto", spLOG_ZapiszAuto.CreateStoredObject());
             listReturnStoredObjects.Add("spNaprawBazePoAktualizacji", spNaprawBazePoAktualizacji.CreateStoredObject());
             listReturnStoredObjects.Add("spPodajIDDlaTabeli", spPodajIDDlaTabeli.CreateStoredObject());
             listReturnStoredObjects.Add("spStartBazyDanych", spStartBazyDanych.CreateStoredObject());
             listReturnStoredObjects.Add("spTZM_ZapiszZmiane", spTZM_ZapiszZmiane.CreateStoredObject());
+            listReturnStoredObjects.Add("spWIA_WyslijWiadomosc", spWIA_WyslijWiadomosc.CreateStoredObject());
             listReturnStoredObjects.Add("spZAS_IloscUzywanych", spZAS_IloscUzywanych.CreateStoredObject());
+            listReturnStoredObjects.Add("spZAS_ZapiszZmianeStatusuZCentrali", spZAS_ZapiszZmianeStatusuZCentrali.CreateStoredObject());
             listReturnStoredObjects.Add("trigger_DSL_Delete", trigger_DSL_Delete.CreateStoredObject());
 
             return (listReturnStoredObjects);

@@ -3,6 +3,7 @@ using System.Globalization;
 using System.Security.Cryptography;
 using System.Windows.Forms;
 using System.Net.NetworkInformation;
+using Narzedzia;
 
 namespace Aplikacja
 {

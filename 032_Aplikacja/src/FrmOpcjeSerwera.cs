@@ -9,7 +9,8 @@ using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using Wspolne;
+using Kontrolki;
+using Narzedzia;
 
 namespace Aplikacja
 {
@@ -125,13 +126,13 @@ namespace Aplikacja
             this.lHaslo = new LLabel();
             this.lUzytkownik = new LLabel();
             this.lSerwer = new LLabel();
-            this.tbHaslo = new Wspolne.TbTextBox();
-            this.tbUzytkownik = new Wspolne.TbTextBox();
+            this.tbHaslo = new Kontrolki.TbTextBox();
+            this.tbUzytkownik = new Kontrolki.TbTextBox();
             this.btnOK = new BtnButton();
             this.btnAnuluj = new BtnButton();
             this.gbOgolne = new GbGroupBox();
             this.cbeListaStanowisk = new CbeComboBoxEdit();
-            this.numStanowisko = new Wspolne.NumNumeric();
+            this.numStanowisko = new Kontrolki.NumNumeric();
             this.lStanowisko = new LLabel();
             this.btnEN = new BtnButton();
             this.btnPL = new BtnButton();

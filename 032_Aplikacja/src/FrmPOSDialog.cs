@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Drawing;
 using Aplikacja.Properties;
 using System.Windows.Forms;
+using Kontrolki;
+using Narzedzia;
 
 namespace Aplikacja
 {

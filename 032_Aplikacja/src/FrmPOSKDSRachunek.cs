@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
+using Kontrolki;
+using Narzedzia;
 
 namespace Aplikacja
 {

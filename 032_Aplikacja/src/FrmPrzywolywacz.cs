@@ -10,6 +10,8 @@ using System.Drawing.Drawing2D;
 using System.IO;
 using System.Media;
 using System.Windows.Forms;
+using Kontrolki;
+using Narzedzia;
 
 
 
@@ -2365,8 +2367,8 @@ namespace Aplikacja
             this.btnWierszPlusW = new Aplikacja.BtnButton();
             this.btnKolumnaMinusW = new Aplikacja.BtnButton();
             this.btnKolumnaPlusW = new Aplikacja.BtnButton();
-            this.lOpisWolane = new Aplikacja.LLabel();
-            this.lOstatniWolany = new Aplikacja.LLabel();
+            this.lOpisWolane = new Kontrolki.LLabel();
+            this.lOstatniWolany = new Kontrolki.LLabel();
             this.spL2_Reklama_Oczekujace = new Aplikacja.SpSplitContainer();
             this.picReklama = new System.Windows.Forms.PictureBox();
             this.spL3_OpisOczekuja_Oczekujacy = new Aplikacja.SpSplitContainer();
@@ -2375,7 +2377,7 @@ namespace Aplikacja
             this.btnWierszPlusO = new Aplikacja.BtnButton();
             this.btnKolumnaMinusO = new Aplikacja.BtnButton();
             this.btnKolumnaPlusO = new Aplikacja.BtnButton();
-            this.lOpisOczekuja = new Aplikacja.LLabel();
+            this.lOpisOczekuja = new Kontrolki.LLabel();
             this.tTimer1 = new Aplikacja.TTimer(this.components);
             this.contextMenuStrip1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.spL1_Zrealizowane_Oczekujace)).BeginInit();

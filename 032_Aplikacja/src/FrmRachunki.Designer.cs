@@ -1,3 +1,5 @@
+using Kontrolki;
+
 namespace Aplikacja
 {
     partial class FrmRachunki

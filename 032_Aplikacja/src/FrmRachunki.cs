@@ -13,6 +13,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Drawing;
 using System.Diagnostics;
+using Narzedzia;
 
 namespace Aplikacja
 {

@@ -16,6 +16,8 @@ using DevExpress.XtraEditors;
 
 using DevExpress.Utils;
 using DevExpress.LookAndFeel;
+using Kontrolki;
+using Narzedzia;
 
 
 namespace Aplikacja

@@ -3,6 +3,7 @@ using System.Text;
 using System.Windows.Forms;
 using System.IO;
 using System.Security.Cryptography;
+using Narzedzia;
 
 namespace Aplikacja
 {
@@ -178,7 +179,7 @@ namespace Aplikacja
 
                 if (fsLokalny != null)
                 {
-                    CryptoStream csLokalny = new CryptoStream(fsLokalny, cryptoTransform, CryptoStreamMode.Write);
+                    CryptoStream csLokalny = new CryptoStream(fsLokalny, desCSP.CreateEncryptor(), CryptoStreamMode.Write);
                     csLokalny.Write(p_byKonfiguracja, 0, p_byKonfiguracja.Length);
                     csLokalny.Close();
                 }

@@ -2,10 +2,10 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using System.Threading;
+using Narzedzia;
 
 namespace Aplikacja
 {
-    public enum EnumRezultatSQL { Sukces, NiePolaczono, BladWykonania, PolacznieTransakcjiZamkniete};
     /// <summary>
     /// Singleton log of SQL commands. Its file name is fixed from the date the instance is created,
     /// so a process that runs past midnight keeps writing to the first day's file.

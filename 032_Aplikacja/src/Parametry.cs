@@ -1,4 +1,5 @@
 using System.Data;
+using Narzedzia;
 
 namespace Aplikacja
 {

@@ -3,6 +3,8 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using System.IO;
+using System.Data;
+using Narzedzia;
 
 namespace Aplikacja
 {
@@ -67,6 +69,14 @@ namespace Aplikacja
             // configuration is read.
             SqlKomendy._STAID = SqlKomendy.PobierzSTAID(p, KonfiguracjaPolaczenia.NrStanowiska);
 
+            // Przełączniki z bazy (KNF_Konfiguracja) mają pierwszeństwo przed Semafory.ini.
+            try
+            {
+                foreach (DataRow dr in SqlKomendy.spKNF_Konfiguracja(p, 0).Tables[0].Rows)
+                    Semafory.DodajSemaforZBazy(dr["KNF_Nazwa"].ToString(), dr["KNF_Wartosc"].ToString());
+            }
+            catch (Exception) { }
+
             int intIlosc;
             intIlosc = SqlKomendy.PobierzIloscKDS(p);
             if ( KDSParametry._KDSRodzaj == EnumKDSRodzaje.Przywolywacz )
@@ -115,7 +125,7 @@ namespace Aplikacja
             
             // Station kinds not listed in either branch skip both forms and go straight to
             // releasing the licence.
-            if (KDSParametry._KDSRodzaj == EnumKDSRodzaje.Normalny ||
+            if (KDSParametry._KDSRodzaj == EnumKDSRodzaje.Zwykly ||
                 KDSParametry._KDSRodzaj == EnumKDSRodzaje.Uproszczony ||
                 KDSParametry._KDSRodzaj == EnumKDSRodzaje.ZwyklyZFiltremSzczegolow ||
                 KDSParametry._KDSRodzaj == EnumKDSRodzaje.UproszczonyZFiltremSzczegolow ||
