@@ -39,10 +39,10 @@ namespace GarleVia
                 }
                 else
                 {
-                    // Any other event is stamped from the product version of S4hdbStart.exe in the
+                    // Any other event is stamped from the product version of S4HdbStart.exe in the
                     // start-up folder; a missing file or an empty version string ends in the catch
                     // below.
-                    FileVersionInfo l_FileVersionInfo = FileVersionInfo.GetVersionInfo(Path.Combine(Application.StartupPath, "S4hdbStart.exe"));
+                    FileVersionInfo l_FileVersionInfo = FileVersionInfo.GetVersionInfo(Path.Combine(Application.StartupPath, "S4HdbStart.exe"));
                     strAssemblyVersion = l_FileVersionInfo.ProductVersion;
                     string[] l_arrVersion = strAssemblyVersion.Split('.');
                     string year = _Year.ToString();

@@ -69,6 +69,7 @@ namespace LorroVia
 "\r\n" +
 "    IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')\r\n" +
 "    BEGIN\r\n" +
+"        SET @AppName = @AppName\r\n" +
 "    END\r\n" +
 "    IF NOT EXISTS (SELECT * FROM FXK_FakturyXKarty F WHERE\r\n" +
 "        F.FXK_ID= @FXK_ID AND \r\n" +
