@@ -32,6 +32,7 @@ namespace GarleVia
             list.Add("ACN", T_ACN.CreateTable());
             list.Add("ACU", T_ACU.CreateTable());
             list.Add("ADR", T_ADR.CreateTable());
+            list.Add("ADX", T_ADX.CreateTable());
             list.Add("AIZ", T_AIZ.CreateTable());
             list.Add("AKA", T_AKA.CreateTable());
             list.Add("AKK", T_AKK.CreateTable());
@@ -78,6 +79,8 @@ namespace GarleVia
             list.Add("CEL", T_CEL.CreateTable());
             list.Add("CEN", T_CEN.CreateTable());
             list.Add("CEW", T_CEW.CreateTable());
+            list.Add("CLT", T_CLT.CreateTable());
+            list.Add("CPL", T_CPL.CreateTable());
             list.Add("CRA", T_CRA.CreateTable());
             list.Add("CRC", T_CRC.CreateTable());
             list.Add("CRG", T_CRG.CreateTable());
@@ -177,8 +180,10 @@ namespace GarleVia
             list.Add("FXO", T_FXO.CreateTable());
             list.Add("GOL", T_GOL.CreateTable());
             list.Add("GRK", T_GRK.CreateTable());
+            list.Add("GZG", T_GZG.CreateTable());
             list.Add("HCS", T_HCS.CreateTable());
             list.Add("HIW", T_HIW.CreateTable());
+            list.Add("HTP", T_HTP.CreateTable());
             list.Add("HXO", T_HXO.CreateTable());
             list.Add("INA", T_INA.CreateTable());
             list.Add("INF", T_INF.CreateTable());
@@ -423,7 +428,7 @@ namespace GarleVia
             list.Add("RPM", T_RPM.CreateTable());
             list.Add("RPN", T_RPN.CreateTable());
             list.Add("RPS", T_RPS.CreateTable());
-            list.Add("MELLELIA", T_MELLELIA.CreateTable());
+            list.Add("RPT", T_RPT.CreateTable());
             list.Add("RSE", T_RSE.CreateTable());
             list.Add("RSG", T_RSG.CreateTable());
             list.Add("RSN", T_RSN.CreateTable());

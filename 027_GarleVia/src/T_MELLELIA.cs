@@ -4,55 +4,55 @@ namespace GarleVia
     /// Describes the production transfer table. Each row is one receipt or issue of a quantity into
     /// a warehouse for a production line.
     /// </summary>
-    public class T_MELLELIA
+    public class T_RPT
     {
         public static DBTable CreateTable()
         {
 	        DBTable table = new DBTable();
-            table._Name = "MELLELIA_RozliczenieProdukcjiTransfery";
+            table._Name = "RPT_RozliczenieProdukcjiTransfery";
 
 
             DBColumn column = new DBColumn();
 		        column = new DBColumn(); 
-			        column._name = "MELLELIA_ID";
+			        column._name = "RPT_ID";
 			        column._type = DBTypes.BIGINT;
 			        column._is_nullable = false;
 			        table.AddColumn(column);
 		        column = new DBColumn(); 
-			        column._name = "MELLELIA_RPLID";
+			        column._name = "RPT_RPLID";
 			        column._type = DBTypes.BIGINT;
 			        column._is_nullable = false;
 			        table.AddColumn(column);
 		        column = new DBColumn(); 
 			        // The flag has no default, so inserts must give it. The same holds for
-			        // MELLELIA_CzyWyslane below.
-			        column._name = "MELLELIA_CzyPrzyjecie";
+			        // RPT_CzyWyslane below.
+			        column._name = "RPT_CzyPrzyjecie";
 			        column._type = DBTypes.BIT;
 			        column._is_nullable = false;
 			        table.AddColumn(column);
 		        column = new DBColumn(); 
-			        column._name = "MELLELIA_MAGID";
+			        column._name = "RPT_MAGID";
 			        column._type = DBTypes.INT;
 			        column._is_nullable = false;
 			        table.AddColumn(column);
 		        column = new DBColumn(); 
-			        column._name = "MELLELIA_Ilosc";
+			        column._name = "RPT_Ilosc";
 			        // DECIMAL_9_3_ allows up to 999999.999, which is three decimal places.
 			        column._type = DBTypes.DECIMAL_9_3_;
 			        column._is_nullable = false;
 			        table.AddColumn(column);
 		        column = new DBColumn(); 
 			        // The document line reference has no foreign key, so its value is not checked.
-			        column._name = "MELLELIA_DMLID";
+			        column._name = "RPT_DMLID";
 			        column._type = DBTypes.BIGINT;
 			        table.AddColumn(column);
 		        column = new DBColumn(); 
-			        column._name = "MELLELIA_Timestamp";
+			        column._name = "RPT_Timestamp";
 			        column._type = DBTypes.TIMESTAMP;
 			        column._is_nullable = false;
 			        table.AddColumn(column);
 		        column = new DBColumn(); 
-			        column._name = "MELLELIA_CzyWyslane";
+			        column._name = "RPT_CzyWyslane";
 			        column._type = DBTypes.BIT;
 			        column._is_nullable = false;
 			        table.AddColumn(column);
@@ -62,13 +62,13 @@ namespace GarleVia
             // table.
             DBIndex index = new DBIndex();
 	            index = new DBIndex(); 
-		            index._name = "PK_MELLELIA_RozliczenieProdukcjiTransfery";
+		            index._name = "PK_RPT_RozliczenieProdukcjiTransfery";
 		            index._is_unique = true;
 		            index._is_primary_key = true;
 		            index._is_clustered = true;
 		            index._is_constraint = true;
 
-                    index.AddField(1, "MELLELIA_ID", false, false);
+                    index.AddField(1, "RPT_ID", false, false);
                 table.AddIndex(index);
 
 
@@ -76,14 +76,14 @@ namespace GarleVia
 
             DBForeignKey foreignKey = new DBForeignKey();
 	            foreignKey = new DBForeignKey(); 
-		            foreignKey._name = "FK_MELLELIA_RozliczenieProdukcjiTransfery_MAG_Magazyny";
-		            foreignKey._parent_column = "MELLELIA_MAGID";
+		            foreignKey._name = "FK_RPT_RozliczenieProdukcjiTransfery_MAG_Magazyny";
+		            foreignKey._parent_column = "RPT_MAGID";
 		            foreignKey._referenced_object = "MAG_Magazyny";
 		            foreignKey._referenced_column = "MAG_ID";
                 table.AddForeignKey(foreignKey);
 	            foreignKey = new DBForeignKey(); 
-		            foreignKey._name = "FK_MELLELIA_RozliczenieProdukcjiTransfery_RPL_RozliczenieProdukcjiLinijki";
-		            foreignKey._parent_column = "MELLELIA_RPLID";
+		            foreignKey._name = "FK_RPT_RozliczenieProdukcjiTransfery_RPL_RozliczenieProdukcjiLinijki";
+		            foreignKey._parent_column = "RPT_RPLID";
 		            foreignKey._referenced_object = "RPL_RozliczenieProdukcjiLinijki";
 		            foreignKey._referenced_column = "RPL_ID";
                 table.AddForeignKey(foreignKey);

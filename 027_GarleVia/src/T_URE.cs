@@ -45,6 +45,20 @@ namespace GarleVia {
             tbl.AddColumn(Col);
 
 
+            // The station and time of the deletion, which the delete trigger of CPL_CennikiPozycjeLimitow
+            // writes; the other delete triggers leave them empty.
+            Col = new DBColumn();
+            Col._name = "URE_STAID";
+            Col._type = DBTypes.INT;
+            tbl.AddColumn(Col);
+
+
+            Col = new DBColumn();
+            Col._name = "URE_Data";
+            Col._type = DBTypes.DATETIME;
+            tbl.AddColumn(Col);
+
+
 
 
             // The composite key stops the same deleted row from being logged twice. Fill factor 70

@@ -38,20 +38,25 @@ BEGIN
 
     IF LEN(ISNULL(@ARTSymbol, '')) > 0
     BEGIN
-        SELECT @ART_ID = NULL, @KAT_ID = NULL
+        SET @ART_ID = NULL
+        SET @KAT_ID = NULL
         SELECT TOP 1 @ART_ID = ART_ID FROM ART_Artykuly WITH (NOLOCK) WHERE ART_Skrot = @ARTSymbol ORDER BY ART_ID
         IF @ART_ID IS NULL
             RETURN -2
     END
     ELSE IF LEN(ISNULL(@KATSymbol, '')) > 0
     BEGIN
-        SELECT @ART_ID = NULL, @KAT_ID = NULL
+        SET @ART_ID = NULL
+        SET @KAT_ID = NULL
         SELECT TOP 1 @KAT_ID = KAT_ID FROM KAT_Kategorie WITH (NOLOCK) WHERE KAT_Skrot = @KATSymbol ORDER BY KAT_ID
         IF @KAT_ID IS NULL
             RETURN -2
     END
     ELSE
-        SELECT @ART_ID = NULLIF(@ART_ID, 0), @KAT_ID = NULLIF(@KAT_ID, 0)
+    BEGIN
+        SET @ART_ID = NULLIF(@ART_ID, 0)
+        SET @KAT_ID = NULLIF(@KAT_ID, 0)
+    END
 
     -- Neither article nor category: the general balance, category 1 (the column's default).
     IF @ART_ID IS NULL AND @KAT_ID IS NULL

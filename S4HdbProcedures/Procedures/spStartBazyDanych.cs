@@ -38,6 +38,14 @@ BEGIN
     IF NOT EXISTS (SELECT 1 FROM ZMI_Zmienne)
         INSERT INTO ZMI_Zmienne (ZMI_ID) VALUES (1)
 
+    -- PLR_PlikiRodzaje: the kinds of the stored files that the update uses: 1 the application files
+    -- the stations download at start, 4 the files of an update not yet committed (011 InstallHelper
+    -- stores them, spPLK_ZatwierdzPlikiTymczasoweAktualizacji makes them kind 1).
+    IF NOT EXISTS (SELECT 1 FROM PLR_PlikiRodzaje WHERE PLR_ID = 1)
+        INSERT INTO PLR_PlikiRodzaje (PLR_ID, PLR_Skrot, PLR_Nazwa) VALUES (1, 'APL', 'Pliki aplikacji')
+    IF NOT EXISTS (SELECT 1 FROM PLR_PlikiRodzaje WHERE PLR_ID = 4)
+        INSERT INTO PLR_PlikiRodzaje (PLR_ID, PLR_Skrot, PLR_Nazwa) VALUES (4, 'TMP', 'Pliki tymczasowe aktualizacji')
+
     -- PAR_Parametry: the global parameters row (no site group, site, station group, point of sale
     -- or station), which S4HdbStart reads for the backup folder and the Lite version reads its
     -- parameters from (004 OdczytKonfiguracji stops without it). Its columns stay NULL, so the

@@ -22,13 +22,13 @@ namespace BackEnd.Tests
             SortedList<string, DBView> widoki = DBCreator.LoadViews();
             SortedList<string, DBStoredObject> obiekty = DBCreator.LoadStoredObjects();
 
-            Assert.Equal(618, tabele.Count);
+            Assert.Equal(623, tabele.Count);
             Assert.Equal(86, widoki.Count);
-            Assert.Equal(1576, obiekty.Values.Count(o => o._Typ == DBStoredObjectTypes.TR));
+            Assert.Equal(1575, obiekty.Values.Count(o => o._Typ == DBStoredObjectTypes.TR));
             Assert.All(obiekty, o =>
             {
                 Assert.Equal(o.Key, o.Value._Name);
-                Assert.Contains(o.Value._Typ == DBStoredObjectTypes.TR ? "CREATE TRIGGER" : "CREATE PROCEDURE", o.Value.GetCreateSQL(), StringComparison.OrdinalIgnoreCase);
+                Assert.Contains(o.Value._Typ == DBStoredObjectTypes.TR ? "CREATE TRIGGER" : o.Value._Typ == DBStoredObjectTypes.P ? "CREATE PROCEDURE" : "CREATE FUNCTION", o.Value.GetCreateSQL(), StringComparison.OrdinalIgnoreCase);
             });
 
             DBTable adr = tabele["ADR"];
