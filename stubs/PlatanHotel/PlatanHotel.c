@@ -4,6 +4,7 @@
  * beside this library), one record a line, values as the exchange keeps them:
  *   R|ab|dialled number|start stamp (packed u32)|duration (packed u16)|impulses|cost in grosze   call log, handed out once
  *   B|ab|blocking code            S|ab|service-tab status set            U|ab|alarm stamp (packed u32)|kind
+ *   C|-|seconds                                        the exchange clock runs this many seconds ahead (negative: behind)
  * Only the functions the communicator calls are here.
  */
 #define _GNU_SOURCE
@@ -130,10 +131,13 @@ int centrala_info(ST_CENTRALA_INFO *info)
     return nFunOK;
 }
 
-/* The exchange clock is this machine's, in the DOS layout: seconds halved 0-4, minutes 5-10, hours 11-15, day 16-20, month 21-24, years since 1980 25-31. */
+/* The exchange clock is this machine's (moved by a C record), in the DOS layout: seconds halved 0-4, minutes 5-10, hours 11-15, day 16-20, month 21-24, years since 1980 25-31. */
 int odczyt_daty(uint32_t *nDataAndTime)
 {
-    time_t t = time(NULL);
+    char klucz[AB_SIZE] = "-";
+    wczytaj();
+    Rekord *zegar = znajdz('C', klucz);
+    time_t t = time(NULL) + (zegar ? (long)zegar->a : 0);
     struct tm tm;
     localtime_r(&t, &tm);
     *nDataAndTime = ((uint32_t)(tm.tm_year + 1900 - 1980) << 25) | ((uint32_t)(tm.tm_mon + 1) << 21) | ((uint32_t)tm.tm_mday << 16)

@@ -8,7 +8,6 @@ using System.ServiceModel;
 using Narzedzia;
 using SQLDostep;
 using System.Security.Cryptography;
-using RalvoLia.ISAK;
 using RalvoLia.S4HISAK;
 
 namespace RalvoLia

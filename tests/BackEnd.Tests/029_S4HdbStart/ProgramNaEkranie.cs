@@ -8,7 +8,7 @@ using System.Threading;
 namespace BackEnd.Tests
 {
     /// <summary>
-    /// Test helper: runs S4HdbStart.exe on a private Xvfb display (so its windows are its own and
+    /// Test helper: runs S4HdbStart.exe (or another part's program) on a private Xvfb display (so its windows are its own and
     /// parallel tests don't meet), and lets the test see the window names (captions and control
     /// texts), close the top-level windows as a user would (WM_DELETE_WINDOW) and click a control.
     /// </summary>
@@ -19,7 +19,12 @@ namespace BackEnd.Tests
         private readonly string m_strEkran;
         private readonly List<string> m_lsWidziane = new List<string>();
 
-        public ProgramNaEkranie(string p_strArgumenty)
+        public ProgramNaEkranie(string p_strArgumenty) : this(Path.Combine(ProgramTestowy.Bin("029_S4HdbStart"), "S4HdbStart.exe"), p_strArgumenty)
+        {
+        }
+
+        /// <summary>Runs another part's program the same way (p_strExe: its full path).</summary>
+        public ProgramNaEkranie(string p_strExe, string p_strArgumenty)
         {
             // Xvfb picks a free display itself and writes its number to standard output (-displayfd).
             m_xvfb = Process.Start(new ProcessStartInfo("Xvfb", "-displayfd 1 -ac -noreset -nolisten tcp -screen 0 1024x768x24") { UseShellExecute = false, RedirectStandardError = true, RedirectStandardOutput = true });
@@ -31,7 +36,7 @@ namespace BackEnd.Tests
 
             // No X input method: Mono's WinForms calls it from each UI thread without a common lock,
             // and the log view's own thread then crashes the process now and then (SIGSEGV in XFilterEvent).
-            m_program = ProgramTestowy.Start(Path.Combine(ProgramTestowy.Bin("029_S4HdbStart"), "S4HdbStart.exe"), p_strArgumenty, null,
+            m_program = ProgramTestowy.Start(p_strExe, p_strArgumenty, null,
                 "DISPLAY=" + m_strEkran, "MONO_WINFORMS_XIM_STYLE=disabled");
         }
 

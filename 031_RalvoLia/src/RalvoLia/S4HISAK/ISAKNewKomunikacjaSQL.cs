@@ -1,6 +1,5 @@
 #region using
 using System;
-using RalvoLia.ISAK;
 using Newtonsoft.Json;
 using System.Data;
 using System.Windows.Forms;
