@@ -29,7 +29,8 @@ BEGIN
     SET NOCOUNT ON
 
     DECLARE @BIL_ID int, @WaznyOd smalldatetime, @WaznyDo smalldatetime, @DataWyjscia smalldatetime,
-        @BIL_BRSID int, @Teraz datetime
+        @BIL_BRSID int, @Teraz smalldatetime
+    -- To the minute, as the ticket's dates are kept (the first pass stores GETDATE() rounded).
     SET @Teraz = GETDATE()
     SET @BRA_ID = ISNULL(@BRA_ID, 0)
     SET @BRS_ID = ISNULL(@BRS_ID, 0)

@@ -38,6 +38,22 @@ namespace Narzedzia
         }
 
         /// <summary>
+        /// Tekst w kodowaniu Windows dla Europy Środkowo-Wschodniej (strona kodowa 1250)
+        /// </summary>
+        public static byte[] WindowsEE(string p_strTekst)
+        {
+            return Encoding.GetEncoding(1250).GetBytes(p_strTekst ?? string.Empty);
+        }
+
+        /// <summary>
+        /// Bajty w kodowaniu Windows 1250 jako tekst
+        /// </summary>
+        public static string ZWprost(byte[] p_Bajty)
+        {
+            return Encoding.GetEncoding(1250).GetString(p_Bajty);
+        }
+
+        /// <summary>
         /// Tekst w ASCII: polskie litery bez ogonków, inne znaki spoza ASCII jako '?'
         /// </summary>
         public static byte[] GetBezOgonkow(string p_strTekst)
@@ -108,7 +124,8 @@ namespace Narzedzia
             {
                 char c = p_strTekst[i];
                 int iPozycja = POLSKIELITERY.IndexOf(c);
-                Wynik[i] = c < 0x80 ? (byte)c : (iPozycja >= 0 && p_tab_byKody.Length > 0) ? p_tab_byKody[iPozycja] : (byte)'?';
+                // poza polskimi literami znak 0x80-0xFF idzie jako bajt o tym kodzie (np. separator 0xFE protokołu POSNET)
+                Wynik[i] = c < 0x80 ? (byte)c : (iPozycja >= 0 && p_tab_byKody.Length > 0) ? p_tab_byKody[iPozycja] : c < 0x100 && p_tab_byKody.Length > 0 ? (byte)c : (byte)'?';
             }
             return Wynik;
         }

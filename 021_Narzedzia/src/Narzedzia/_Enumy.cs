@@ -246,6 +246,8 @@ namespace Narzedzia
         //bo nazwa blokady w bazie to "klucz_nazwa" i musi być jednoznaczna
         PSZ = 47,
         RSP = 48,
+        //blokada numeru stanowiska na czas pracy programu (Podstawa: drugi start tego numeru jest odrzucany)
+        Stanowisko = 49,
         NrStanowiska = 99
     }
 
