@@ -454,7 +454,7 @@ namespace Bramki
 
             // The lamps and arrow change only after the gate reports success; on failure the
             // display is left as it was.
-            if (response.Result != TicketGateResponse.ResultCode.Success)
+            if (response.Result != TicketGates.Enums.TicketGateResponseType.Ok)
                 return;
 
             GateConfigurationStatusType gateMode = selectedServiceMode ? GateConfigurationStatusType.ServiceMode : GateConfigurationStatusType.NormalMode;

@@ -167,7 +167,7 @@ namespace Bramki
             this.bramkaObrazek15.AllowSelection = false;
             this.bramkaObrazek15.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.bramkaObrazek15.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.bramkaObrazek15.GateStatus = Bramki.TicketGates.Enums.GateConfigurationStatusType.NormalMode;
+            this.bramkaObrazek15.GateStatus = Bramki.GateConfigurationStatusType.NormalMode;
             this.bramkaObrazek15.Location = new System.Drawing.Point(843, 3);
             this.bramkaObrazek15.Name = "bramkaObrazek15";
             this.bramkaObrazek15.Size = new System.Drawing.Size(56, 218);
@@ -180,7 +180,7 @@ namespace Bramki
             this.bramkaObrazek14.AllowSelection = false;
             this.bramkaObrazek14.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.bramkaObrazek14.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.bramkaObrazek14.GateStatus = Bramki.TicketGates.Enums.GateConfigurationStatusType.NormalMode;
+            this.bramkaObrazek14.GateStatus = Bramki.GateConfigurationStatusType.NormalMode;
             this.bramkaObrazek14.Location = new System.Drawing.Point(783, 3);
             this.bramkaObrazek14.Name = "bramkaObrazek14";
             this.bramkaObrazek14.Size = new System.Drawing.Size(54, 218);
@@ -193,7 +193,7 @@ namespace Bramki
             this.bramkaObrazek13.AllowSelection = false;
             this.bramkaObrazek13.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.bramkaObrazek13.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.bramkaObrazek13.GateStatus = Bramki.TicketGates.Enums.GateConfigurationStatusType.NormalMode;
+            this.bramkaObrazek13.GateStatus = Bramki.GateConfigurationStatusType.NormalMode;
             this.bramkaObrazek13.Location = new System.Drawing.Point(723, 3);
             this.bramkaObrazek13.Name = "bramkaObrazek13";
             this.bramkaObrazek13.Size = new System.Drawing.Size(54, 218);
@@ -206,7 +206,7 @@ namespace Bramki
             this.bramkaObrazek12.AllowSelection = false;
             this.bramkaObrazek12.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.bramkaObrazek12.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.bramkaObrazek12.GateStatus = Bramki.TicketGates.Enums.GateConfigurationStatusType.NormalMode;
+            this.bramkaObrazek12.GateStatus = Bramki.GateConfigurationStatusType.NormalMode;
             this.bramkaObrazek12.Location = new System.Drawing.Point(663, 3);
             this.bramkaObrazek12.Name = "bramkaObrazek12";
             this.bramkaObrazek12.Size = new System.Drawing.Size(54, 218);
@@ -219,7 +219,7 @@ namespace Bramki
             this.bramkaObrazek11.AllowSelection = false;
             this.bramkaObrazek11.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.bramkaObrazek11.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.bramkaObrazek11.GateStatus = Bramki.TicketGates.Enums.GateConfigurationStatusType.NormalMode;
+            this.bramkaObrazek11.GateStatus = Bramki.GateConfigurationStatusType.NormalMode;
             this.bramkaObrazek11.Location = new System.Drawing.Point(603, 3);
             this.bramkaObrazek11.Name = "bramkaObrazek11";
             this.bramkaObrazek11.Size = new System.Drawing.Size(54, 218);
@@ -232,7 +232,7 @@ namespace Bramki
             this.bramkaObrazek10.AllowSelection = false;
             this.bramkaObrazek10.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.bramkaObrazek10.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.bramkaObrazek10.GateStatus = Bramki.TicketGates.Enums.GateConfigurationStatusType.NormalMode;
+            this.bramkaObrazek10.GateStatus = Bramki.GateConfigurationStatusType.NormalMode;
             this.bramkaObrazek10.Location = new System.Drawing.Point(543, 3);
             this.bramkaObrazek10.Name = "bramkaObrazek10";
             this.bramkaObrazek10.Size = new System.Drawing.Size(54, 218);
@@ -245,7 +245,7 @@ namespace Bramki
             this.bramkaObrazek9.AllowSelection = false;
             this.bramkaObrazek9.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.bramkaObrazek9.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.bramkaObrazek9.GateStatus = Bramki.TicketGates.Enums.GateConfigurationStatusType.NormalMode;
+            this.bramkaObrazek9.GateStatus = Bramki.GateConfigurationStatusType.NormalMode;
             this.bramkaObrazek9.Location = new System.Drawing.Point(483, 3);
             this.bramkaObrazek9.Name = "bramkaObrazek9";
             this.bramkaObrazek9.Size = new System.Drawing.Size(54, 218);
@@ -258,7 +258,7 @@ namespace Bramki
             this.bramkaObrazek8.AllowSelection = false;
             this.bramkaObrazek8.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.bramkaObrazek8.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.bramkaObrazek8.GateStatus = Bramki.TicketGates.Enums.GateConfigurationStatusType.NormalMode;
+            this.bramkaObrazek8.GateStatus = Bramki.GateConfigurationStatusType.NormalMode;
             this.bramkaObrazek8.Location = new System.Drawing.Point(423, 3);
             this.bramkaObrazek8.Name = "bramkaObrazek8";
             this.bramkaObrazek8.Size = new System.Drawing.Size(54, 218);
@@ -271,7 +271,7 @@ namespace Bramki
             this.bramkaObrazek7.AllowSelection = false;
             this.bramkaObrazek7.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.bramkaObrazek7.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.bramkaObrazek7.GateStatus = Bramki.TicketGates.Enums.GateConfigurationStatusType.NormalMode;
+            this.bramkaObrazek7.GateStatus = Bramki.GateConfigurationStatusType.NormalMode;
             this.bramkaObrazek7.Location = new System.Drawing.Point(363, 3);
             this.bramkaObrazek7.Name = "bramkaObrazek7";
             this.bramkaObrazek7.Size = new System.Drawing.Size(54, 218);
@@ -284,7 +284,7 @@ namespace Bramki
             this.bramkaObrazek6.AllowSelection = false;
             this.bramkaObrazek6.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.bramkaObrazek6.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.bramkaObrazek6.GateStatus = Bramki.TicketGates.Enums.GateConfigurationStatusType.NormalMode;
+            this.bramkaObrazek6.GateStatus = Bramki.GateConfigurationStatusType.NormalMode;
             this.bramkaObrazek6.Location = new System.Drawing.Point(303, 3);
             this.bramkaObrazek6.Name = "bramkaObrazek6";
             this.bramkaObrazek6.Size = new System.Drawing.Size(54, 218);
@@ -297,7 +297,7 @@ namespace Bramki
             this.bramkaObrazek5.AllowSelection = false;
             this.bramkaObrazek5.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.bramkaObrazek5.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.bramkaObrazek5.GateStatus = Bramki.TicketGates.Enums.GateConfigurationStatusType.NormalMode;
+            this.bramkaObrazek5.GateStatus = Bramki.GateConfigurationStatusType.NormalMode;
             this.bramkaObrazek5.Location = new System.Drawing.Point(243, 3);
             this.bramkaObrazek5.Name = "bramkaObrazek5";
             this.bramkaObrazek5.Size = new System.Drawing.Size(54, 218);
@@ -310,7 +310,7 @@ namespace Bramki
             this.bramkaObrazek4.AllowSelection = false;
             this.bramkaObrazek4.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.bramkaObrazek4.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.bramkaObrazek4.GateStatus = Bramki.TicketGates.Enums.GateConfigurationStatusType.NormalMode;
+            this.bramkaObrazek4.GateStatus = Bramki.GateConfigurationStatusType.NormalMode;
             this.bramkaObrazek4.Location = new System.Drawing.Point(183, 3);
             this.bramkaObrazek4.Name = "bramkaObrazek4";
             this.bramkaObrazek4.Size = new System.Drawing.Size(54, 218);
@@ -323,7 +323,7 @@ namespace Bramki
             this.bramkaObrazek3.AllowSelection = false;
             this.bramkaObrazek3.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.bramkaObrazek3.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.bramkaObrazek3.GateStatus = Bramki.TicketGates.Enums.GateConfigurationStatusType.NormalMode;
+            this.bramkaObrazek3.GateStatus = Bramki.GateConfigurationStatusType.NormalMode;
             this.bramkaObrazek3.Location = new System.Drawing.Point(123, 3);
             this.bramkaObrazek3.Name = "bramkaObrazek3";
             this.bramkaObrazek3.Size = new System.Drawing.Size(54, 218);
@@ -336,7 +336,7 @@ namespace Bramki
             this.bramkaObrazek2.AllowSelection = false;
             this.bramkaObrazek2.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.bramkaObrazek2.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.bramkaObrazek2.GateStatus = Bramki.TicketGates.Enums.GateConfigurationStatusType.NormalMode;
+            this.bramkaObrazek2.GateStatus = Bramki.GateConfigurationStatusType.NormalMode;
             this.bramkaObrazek2.Location = new System.Drawing.Point(63, 3);
             this.bramkaObrazek2.Name = "bramkaObrazek2";
             this.bramkaObrazek2.Size = new System.Drawing.Size(54, 218);
@@ -349,7 +349,7 @@ namespace Bramki
             this.bramkaObrazek1.AllowSelection = false;
             this.bramkaObrazek1.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.bramkaObrazek1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.bramkaObrazek1.GateStatus = Bramki.TicketGates.Enums.GateConfigurationStatusType.NormalMode;
+            this.bramkaObrazek1.GateStatus = Bramki.GateConfigurationStatusType.NormalMode;
             this.bramkaObrazek1.Location = new System.Drawing.Point(3, 3);
             this.bramkaObrazek1.Name = "bramkaObrazek1";
             this.bramkaObrazek1.Size = new System.Drawing.Size(54, 218);

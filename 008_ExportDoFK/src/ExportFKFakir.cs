@@ -4,10 +4,7 @@ using System.Text;
 using System.Xml;
 using System.Data;
 using Narzedzia;
-using Narzedzia.Presety;
-using DanePobrane.Finanse;
 using SQLDostep;
-using SQLDostep.SqlZapytania.Finanse;
 using Kontrolki;
 using System.Collections.Generic;
 

@@ -392,7 +392,7 @@ namespace InstallHelper
             }
 
             // Clears the log box from any earlier run.
-            memoEdit1.Lines = null;
+            memoEdit1.Lines = new String[0];
             progressBar1.Visible = true;
             LogAktualizacji.Zapisz("Form AktualizacjaBinariow - RunWorkerAsync - uruchomienie poczatek");
             _aktualizowanieWorker.RunWorkerAsync();

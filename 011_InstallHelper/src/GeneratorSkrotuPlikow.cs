@@ -26,8 +26,8 @@ namespace InstallHelper
                 DSPlikiAktualizacji.PlikiRow wpis = ds.Pliki.NewPlikiRow();
 
                 // Gives the path relative to the folder only when katalogPlikow has no trailing
-                // backslash.
-                wpis.SciezkaWzgledna = plik.Replace(katalogPlikow + "\\", "");
+                // separator (a backslash on Windows).
+                wpis.SciezkaWzgledna = plik.Replace(katalogPlikow + Path.DirectorySeparatorChar, "");
 
                 // The accepted list is compared with the lower-cased path, so its entries must be
                 // lower case. In GenerujSkrotyPlikow the comparison is exact instead.
@@ -69,7 +69,7 @@ namespace InstallHelper
             {
                 DSPlikiAktualizacji.PlikiRow wpis = ds.Pliki.NewPlikiRow();
 
-                wpis.SciezkaWzgledna = plik.Replace(katalogPlikow + "\\", "");
+                wpis.SciezkaWzgledna = plik.Replace(katalogPlikow + Path.DirectorySeparatorChar, "");
 
                 if (listaPlikowAkceptowalnych != null && listaPlikowAkceptowalnych.Contains(wpis.SciezkaWzgledna)==false)
                 {

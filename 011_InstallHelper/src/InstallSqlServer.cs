@@ -154,7 +154,7 @@ namespace InstallHelper
                 // description is returned even though the installation succeeded.
                 Directory.Delete(SqlServerTempDir, true);
                 opisBazy.Haslo = m_strHaslo;
-                opisBazy.NazwaBazyDanych = Mellelia.Licencja.Wspolne.StaleAktualizacji.DOMYSLNA_NAZWA_BAZY_DANYCH;
+                opisBazy.NazwaBazyDanych = StaleAktualizacji.DOMYSLNA_NAZWA_BAZY_DANYCH;
                 // Example: with the default instance this produces localhost\SQLEXPRESS, and the
                 // sa login uses the password set earlier.
                 opisBazy.Serwer = string.Format(@"localhost\{0}", m_strInstancja);
@@ -191,7 +191,7 @@ namespace InstallHelper
                     return null;
                 }
                 opisBazy.Haslo = m_strHaslo;
-                opisBazy.NazwaBazyDanych = Mellelia.Licencja.Wspolne.StaleAktualizacji.DOMYSLNA_NAZWA_BAZY_DANYCH;
+                opisBazy.NazwaBazyDanych = StaleAktualizacji.DOMYSLNA_NAZWA_BAZY_DANYCH;
                 opisBazy.Serwer = string.Format(@"localhost\{0}", m_strInstancja);
                 opisBazy.Uzytkownik = "sa";
 

@@ -4,7 +4,7 @@ using System.IO;
 
 namespace InstallHelper
 {
-    public class KonfiguracjaPolaczeniaInstallHelpera : KonfiguracjaPolaczeniaBazowa
+    public class KonfiguracjaPolaczeniaInstallHelpera : Narzedzia.KonfiguracjaPolaczeniaBazowa
     {
         /// <summary>
         /// Single shared instance behind all the static properties, so every caller sees the same

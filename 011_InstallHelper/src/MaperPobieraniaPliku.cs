@@ -11,9 +11,9 @@ namespace InstallHelper
         /// <param name="pobieraniePlikow">Enumerator pobrania plików</param>
         public static IPobieraniePliku MapujPobieraniePliku(EnumSposobPobieraniaPlikow pobieraniePlikow)
         {
-            // BrakAktualizacji and any value not listed below both give null, so callers must
-            // check the result before using it.
-            if (pobieraniePlikow == EnumSposobPobieraniaPlikow.BrakAktualizacji)
+            // Brak and any value not listed below both give null, so callers must check the result
+            // before using it.
+            if (pobieraniePlikow == EnumSposobPobieraniaPlikow.Brak)
                 return null;
             if (pobieraniePlikow == EnumSposobPobieraniaPlikow.BazaDanych)
                 return new PobieraniePlikuBazaDanych();

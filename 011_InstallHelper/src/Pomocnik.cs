@@ -13,7 +13,9 @@ namespace InstallHelper
 		public static int Uruchom(string p_strExe, string p_strArgs)
 		{
 			Process proces = new Process();
-			ProcessStartInfo informacjeProcesu = new ProcessStartInfo(p_strExe);
+			// A program in the current folder is named by its full path: Windows looks for it there, Mono
+			// only on PATH.
+			ProcessStartInfo informacjeProcesu = new ProcessStartInfo(System.IO.File.Exists(p_strExe) ? System.IO.Path.GetFullPath(p_strExe) : p_strExe);
 			informacjeProcesu.UseShellExecute = false;
 			informacjeProcesu.CreateNoWindow = false;
 			informacjeProcesu.ErrorDialog = true;

@@ -10,6 +10,8 @@ namespace InstallHelper
         BrakKataloguPlikow=2,
         KatalogNieZawieraPlikow=3,
         BladPrawDostepuDoZapisaniaPliku=4,
-        BladPrawDostepuDoOdczytuPlikow=5
+        BladPrawDostepuDoOdczytuPlikow=5,
+        NieMoznaUtowricPliku=6,
+        NieMoznaNadpisacPlikuWyjsciowego=7
     }
 }

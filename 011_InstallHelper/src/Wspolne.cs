@@ -34,8 +34,8 @@ namespace InstallHelper
 				if (Lokalny.Length == 0)
 				{
 					// Turns the path into a single token, e.g. "C:\Program Files" becomes
-					// "C__PROGRAM_FILES".
-					Lokalny = Environment.CurrentDirectory.Replace(':', '_').Replace('\\', '_').Replace('%', '_').Replace(' ','_').Replace('.', '_').Trim().ToUpper() ;
+					// "C__PROGRAM_FILES" (and "/opt/S4H" "_OPT_S4H").
+					Lokalny = Environment.CurrentDirectory.Replace(':', '_').Replace('\\', '_').Replace('/', '_').Replace('%', '_').Replace(' ','_').Replace('.', '_').Trim().ToUpper() ;
 				}
 				return Lokalny;
 			}

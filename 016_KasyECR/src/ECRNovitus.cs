@@ -2,10 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Narzedzia;
-using Aplikacja.WartosciStale;
 using System.IO;
 using System.Windows.Forms;
-using Aplikacja.DataSety.DaneDoKas;
+using static Aplikacja.DataSety.DaneDoKas;
 using OICECRLib;
 
 namespace KasyECR

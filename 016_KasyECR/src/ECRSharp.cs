@@ -1267,10 +1267,10 @@ namespace KasyECR
                 // last record, so a 50-item list goes out as 21, 21 and 8.
                 int MaxIlosc = 20;
 
-                List<Aplikacja.DataSety.DaneDoKas.TowaryRow> NoweTowary = new List<KasyECR.Aplikacja.DataSety.DaneDoKas.TowaryRow>();
-                List<Aplikacja.DataSety.DaneDoKas.TowaryRow> NoweTowaryEAN = new List<KasyECR.Aplikacja.DataSety.DaneDoKas.TowaryRow>();
-                List<Aplikacja.DataSety.DaneDoKas.TowaryRow> ZmieniliNazwe = new List<KasyECR.Aplikacja.DataSety.DaneDoKas.TowaryRow>();
-                List<Aplikacja.DataSety.DaneDoKas.TowaryRow> ZmieniliNazweEAN = new List<KasyECR.Aplikacja.DataSety.DaneDoKas.TowaryRow>();
+                List<Aplikacja.DataSety.DaneDoKas.TowaryRow> NoweTowary = new List<Aplikacja.DataSety.DaneDoKas.TowaryRow>();
+                List<Aplikacja.DataSety.DaneDoKas.TowaryRow> NoweTowaryEAN = new List<Aplikacja.DataSety.DaneDoKas.TowaryRow>();
+                List<Aplikacja.DataSety.DaneDoKas.TowaryRow> ZmieniliNazwe = new List<Aplikacja.DataSety.DaneDoKas.TowaryRow>();
+                List<Aplikacja.DataSety.DaneDoKas.TowaryRow> ZmieniliNazweEAN = new List<Aplikacja.DataSety.DaneDoKas.TowaryRow>();
                 List<string> NapisyPLU = new List<string>();
                 foreach (Aplikacja.DataSety.DaneDoKas.TowaryRow TowaryRow in this.DaneProgramowania.Towary)
                 {

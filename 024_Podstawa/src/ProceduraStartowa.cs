@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
-using Aplikacja;
 using Bramki;
 using DanePobrane;
 using InstallHelper;
@@ -619,8 +618,8 @@ namespace Podstawa
             // Files are taken from the SQL database and written to the upgrade folder under the
             // application data directory.
             string     katalogDocelowy    = Path.Combine(Katalogi.DaneAplikacji, "upgrade");
-            IPobieraniePliku pobieranie = MaperPobieraniaPliku.MapujPobieraniePliku(EnumSposobPobieraniaPlikow.PlikiUmieszczoneWBazieSQL);
-            IUmieszczaniePliku umieszczanie = MaperUmieszczaniaPliku.MapujUmieszczaniePliku(EnumSposobUmieszczaniaPlikow.NaDysku);
+            IPobieraniePliku pobieranie = MaperPobieraniaPliku.MapujPobieraniePliku(EnumSposobPobieraniaPlikow.BazaDanych);
+            IUmieszczaniePliku umieszczanie = MaperUmieszczaniaPliku.MapujUmieszczaniePliku(EnumSposobUmieszczaniaPlikow.Katalog);
             umieszczanie.Konfiguruj(katalogDocelowy);
             Logowanie.ZapiszDoLoguBiezacego("Pobieranie skrótów plików z bazy");
             System.Data.DataSet dsTemp = SQLDostep.SqlKomendy.PobierzSkrotyPlikow();

@@ -116,7 +116,7 @@ namespace SQLDostep
         public static DataSet WyborLokali(SqlPolaczenie p_sqlPolaczenie, int p_iOPRID)
         {
             return OdczytajDS(p_sqlPolaczenie,
-                @"select LOK_ID, LOK_Nazwa from LOK_Lokale with (nolock)
+                @"select LOK_ID, LOK_Nazwa, isnull(LOK_LGRID, 0) as LOK_LGRID from LOK_Lokale with (nolock)
                   where isnull(LOK_CzyZablokowany, 0) = 0
                     and (not exists (select 1 from LXO_LokXOpr with (nolock) where LXO_OPRID = @p0)
                          or exists (select 1 from LXO_LokXOpr with (nolock) where LXO_OPRID = @p0 and LXO_LOKID = LOK_ID))

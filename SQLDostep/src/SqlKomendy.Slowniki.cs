@@ -179,7 +179,7 @@ namespace SQLDostep
         public static DataSet ListaPunktowSprzedazy(SqlPolaczenie p_sqlPolaczenie)
         {
             return OdczytajDS(p_sqlPolaczenie,
-                "select SSP_ID, SSP_Nazwa, SSP_Nr, SSP_Skrot, SSP_SSGID, SSP_SSTID from SSP_StanowiskaSprzedazy with (nolock) order by SSP_ID");
+                "select SSP_ID, SSP_Nazwa, SSP_Nr, SSP_Skrot, SSP_SSGID, SSP_SSTID, SSP_OpisTypu, SSP_OpisPolaczenia from SSP_StanowiskaSprzedazy with (nolock) order by SSP_ID");
         }
 
         /// <summary>

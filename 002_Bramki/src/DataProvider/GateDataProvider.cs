@@ -130,7 +130,7 @@ namespace Bramki.DataProvider
                 {
                     // Only the first returned row decides: OPR_CzySerwis equal to 1 means service
                     // mode, and any other value means normal mode.
-                    return ((int)uprawnieniaOperatorow.Tables["T"].Rows[0]["OPR_CzySerwis"] == 1) ? GateControllerOperation.SetServiceMode : GateControllerOperation.SetNormalMode;
+                    return ((int)uprawnieniaOperatorow.Tables["T"].Rows[0]["OPR_CzySerwis"] == 1) ? GateControllerOperation.GateModeAsService : GateControllerOperation.GateModeAsNormal;
                 }
                 //check ticket
                 return CheckTicket(readData, gateId, zoneForm, gateType);
@@ -148,7 +148,7 @@ namespace Bramki.DataProvider
                 {
                     int result = SqlKomendy.spBIL_Sprawdz(new SqlPolaczenie(), DanePobrane.ZalogowanyUzytkownik.IDPracownika, 0, 0, ticket);
                     if (result == 1) return GateControllerOperation.LightYellow;
-                    return (result > 0) ? GateControllerOperation.LightRed : GateControllerOperation.LightGreenAndOpenMomentaryTicketGate;
+                    return (result > 0) ? GateControllerOperation.LightRed : GateControllerOperation.LightGreen;
                 }
                 catch
                 {

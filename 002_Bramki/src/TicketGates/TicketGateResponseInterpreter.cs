@@ -102,15 +102,15 @@ namespace Bramki.TicketGates
             }
             if (requestCommand.Contains(RequestGateMode))
             {
-                var type = response.Contains(ResponseGateModeNormal) ? TicketGateModeType.Normal : TicketGateModeType.Service;
+                var type = response.Contains(ResponseGateModeNormal) ? TicketGateModeType.Normal : TicketGateModeType.Serivce;
                 return new TicketGateResponse(TicketGateResponseType.Ok, response, type, requestCommand);
             }
             if (requestCommand.Contains(RequestServiceModeCommand) || requestCommand.Contains(RequestNormalModeCommand))
             {
                 // A reply matching neither the service nor the normal confirmation still returns
                 // Ok, with the enum default as mode.
-                var type = response.Contains(ResponseServiceModeCommand) ? TicketGateModeType.Service : default(TicketGateModeType);
-                if (type != TicketGateModeType.Service)
+                var type = response.Contains(ResponseServiceModeCommand) ? TicketGateModeType.Serivce : default(TicketGateModeType);
+                if (type != TicketGateModeType.Serivce)
                 {
                     type = response.Contains(ResponseNormalModeCommand) ? TicketGateModeType.Normal : default(TicketGateModeType);
                 }

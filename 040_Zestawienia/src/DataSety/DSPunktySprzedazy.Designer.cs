@@ -195,6 +195,9 @@ namespace Zestawienia.DataSety {
                 base.Columns.Add(this.columnSSP_SSGID);
                 this.columnSSP_SSTID = new global::System.Data.DataColumn("SSP_SSTID", typeof(byte), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnSSP_SSTID);
+                // Opis typu i opis połączenia stanowiska (kasy ECR czytają je z wiersza przez nazwę kolumny)
+                base.Columns.Add(new global::System.Data.DataColumn("SSP_OpisTypu", typeof(string), null, global::System.Data.MappingType.Element));
+                base.Columns.Add(new global::System.Data.DataColumn("SSP_OpisPolaczenia", typeof(string), null, global::System.Data.MappingType.Element));
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
                                 this.columnSSP_ID}, true));
                 this.columnSSP_ID.AllowDBNull = false;

@@ -29,6 +29,21 @@ namespace DevExpress.Utils
         private readonly ToolTip m_tip = new ToolTip();
         private object m_ostatni;
 
+        public ToolTipController() { }
+
+        public ToolTipController(System.ComponentModel.IContainer p_kontener) { }
+
+        public DefaultBoolean CloseOnClick { get; set; } = DefaultBoolean.Default;
+        public ToolTipType ToolTipType { get; set; } = ToolTipType.Default;
+        public ToolTipLocation ToolTipLocation { get; set; } = ToolTipLocation.Default;
+
+        /// <summary>Shows the text as a tip over the control, below its mouse position.</summary>
+        public void ShowHint(string p_strTekst, Control p_kontrolka, ToolTipLocation p_polozenie)
+        {
+            Point punkt = p_kontrolka.PointToClient(Control.MousePosition);
+            m_tip.Show(p_strTekst, p_kontrolka, punkt.X + 12, punkt.Y + 12);
+        }
+
         public bool AllowHtmlText { get; set; }
         public int InitialDelay { get { return m_tip.InitialDelay; } set { m_tip.InitialDelay = value; } }
         public int AutoPopDelay { get { return m_tip.AutoPopDelay; } set { m_tip.AutoPopDelay = value; } }

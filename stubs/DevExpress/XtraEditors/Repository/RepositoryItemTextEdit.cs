@@ -94,7 +94,10 @@ namespace DevExpress.XtraEditors.Repository
         public event ButtonPressedEventHandler ButtonClick;
         public event ButtonPressedEventHandler ButtonPressed;
 
-        internal void RaiseButtonClick(object sender, ButtonPressedEventArgs e) { if (ButtonClick != null) ButtonClick(sender, e); }
+        /// <summary>A click of the in-place editor (raised with its button's click).</summary>
+        public event EventHandler Click;
+
+        internal void RaiseButtonClick(object sender, ButtonPressedEventArgs e) { if (ButtonClick != null) ButtonClick(sender, e); if (Click != null) Click(sender, EventArgs.Empty); }
         internal void RaiseButtonPressed(object sender, ButtonPressedEventArgs e) { if (ButtonPressed != null) ButtonPressed(sender, e); }
 
         public override void Assign(RepositoryItem item)
