@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Concurrent;
 using System.IO;
+using System.Text;
 using System.Windows.Forms;
 using GarleVia;
 using TortaDor;
@@ -7,10 +9,15 @@ using TortaDor;
 namespace S4HdbStart
 {
     /// <summary>
-    /// Shows this month's log file and then every line the log writes while the window is open.
+    /// Shows the end of this month's log file and then every line the log writes while the window is open.
     /// </summary>
     public partial class FrmLogView : Form
     {
+        // How much of the month's file the window starts with: the window follows the current run.
+        private const int POCZATEK_ZNAKOW = 64 * 1024;
+
+        private readonly ConcurrentQueue<string> m_kolejka = new ConcurrentQueue<string>();
+
         public FrmLogView()
         {
             InitializeComponent();
@@ -29,7 +36,11 @@ namespace S4HdbStart
             {
                 if (Wspolne.LogFolder.Length > 0 && File.Exists(strPlik))
                 {
-                    rtbLog.Text = File.ReadAllText(strPlik);
+                    using (var fs = new FileStream(strPlik, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                    {
+                        fs.Seek(Math.Max(0, fs.Length - POCZATEK_ZNAKOW), SeekOrigin.Begin);
+                        rtbLog.Text = new StreamReader(fs).ReadToEnd();
+                    }
                 }
             }
             catch (IOException)
@@ -44,11 +55,12 @@ namespace S4HdbStart
         /// </summary>
         private void Log_eventOnInfo(object sender, EventArgs ea)
         {
+            m_kolejka.Enqueue(sender.ToString());
             if (!this.IsDisposed && this.IsHandleCreated)
             {
                 try
                 {
-                    this.BeginInvoke(new Action<string>(Dopisz), sender.ToString());
+                    this.BeginInvoke(new Action(Dopisz));
                 }
                 catch (InvalidOperationException)
                 {
@@ -57,10 +69,23 @@ namespace S4HdbStart
             }
         }
 
-        private void Dopisz(string p_strLinia)
+        /// <summary>
+        /// Appends every line queued so far at once: a run writes lines faster than the box takes them one by one.
+        /// </summary>
+        private void Dopisz()
         {
-            rtbLog.AppendText(p_strLinia);
-            rtbLog.ScrollToCaret();
+            var sb = new StringBuilder();
+            string strLinia;
+            while (m_kolejka.TryDequeue(out strLinia))
+            {
+                sb.Append(strLinia);
+            }
+
+            if (sb.Length > 0)
+            {
+                rtbLog.AppendText(sb.ToString());
+                rtbLog.ScrollToCaret();
+            }
         }
 
         private void FrmLogView_FormClosed(object sender, FormClosedEventArgs e)
