@@ -30,7 +30,12 @@ namespace SqlServerZastepczy
             {
                 Katalog.PrzygotujMaster(c, SciezkaDomyslnegoSladu);
                 foreach (object[] w in Katalog.Wiersze(c, "SELECT name, plik FROM __k_bazy"))
-                    if (w[1] != null && File.Exists((string)w[1])) m_dBazy[(string)w[0]] = ((string)w[0], (string)w[1]);
+                {
+                    // A data folder copied elsewhere brings its files along: a file beside master is that database's.
+                    string plik = w[1] as string, obok = plik == null ? null : Path.Combine(KatalogDanych, Path.GetFileName(plik));
+                    if (obok != null && File.Exists(obok)) plik = obok;
+                    if (plik != null && File.Exists(plik)) m_dBazy[(string)w[0]] = ((string)w[0], plik);
+                }
             }
             m_dBazy["master"] = ("master", SciezkaMaster);
         }

@@ -66,10 +66,12 @@ namespace BackEnd.Tests
         {
             m_serwer.Sql("update ZMI_Zmienne set ZMI_DataZas = null where ZMI_ID = 1");
             m_serwer.Sql("drop table ERR_ErrorsSQL");
-            m_serwer.Sql("alter table ADR_Adresy drop column ADR_Uwagi");
+            m_serwer.Sql("alter table ADR_Adresy drop column ADR_Opis");
+            m_serwer.Sql("drop index IX_ADR_ULIID on ADR_Adresy");
             Assert.Equal(0, S4HdbStartZ("-a UPDATENOMSG"));
             Assert.Contains("ERR_ErrorsSQL", Obiekty("U"));
-            Assert.Equal(1, m_serwer.Sql("select count(*) from syscolumns where id = object_id('ADR_Adresy') and name = 'ADR_Uwagi'").Rows[0][0]);
+            Assert.Equal(1, m_serwer.Sql("select count(*) from syscolumns where id = object_id('ADR_Adresy') and name = 'ADR_Opis'").Rows[0][0]);
+            Assert.Equal(1, m_serwer.Sql("select count(*) from sys.indexes where object_id = object_id('ADR_Adresy') and name = 'IX_ADR_ULIID'").Rows[0][0]);
             Assert.Equal(1, m_serwer.Sql("select count(*) from ZMI_Zmienne").Rows[0][0]);
         }
 
@@ -102,7 +104,12 @@ namespace BackEnd.Tests
             }
 
             string polaczenieProfilera = m_serwer.Polaczenie() + ";Application Name=S4HProfiler";
-            using (var frm = new S4HdbStart.FrmProfiler(new SqlConnection(polaczenieProfilera), new SqlConnection(polaczenieProfilera)))
+            // FrmMain's Profiluj hands the profiler two open connections.
+            var sledzenie = new SqlConnection(polaczenieProfilera);
+            var odczyt = new SqlConnection(polaczenieProfilera);
+            sledzenie.Open();
+            odczyt.Open();
+            using (var frm = new S4HdbStart.FrmProfiler(sledzenie, odczyt))
             {
                 frm.Show();
                 m_serwer.Sql("select count(*) from ZMI_Zmienne where ZMI_ID = 4711");
@@ -119,13 +126,20 @@ namespace BackEnd.Tests
             }
         }
 
-        // Job 6: a wrong password ends in the code's login failure; a restore from a file that
-        // isn't there ends in the code's restore error.
+        // Job 6: a wrong password ends in the code's login failure (logged by the update thread; the
+        // exit code stays the thread's start); a restore from a file that isn't there ends in the code's restore error.
         [Fact]
         public void ZleHasloIBrakPlikuKopii()
         {
+            string log = Path.Combine(Wspolne.LogFolder, "dbLOG" + DateTime.Now.ToString("yyyyMM") + ".TXT");
+            long dlugosc = File.Exists(log) ? new FileInfo(log).Length : 0;
             using (var program = new ProgramNaEkranie("-s " + m_serwer.Serwer + " -u sa -p zle -d " + SerwerSqlTestowy.Baza + " -a UPDATENOMSG"))
-                Assert.Equal(256 - 1, program.CzekajNaKoniec(120));
+                Assert.Equal(0, program.CzekajNaKoniec(120));
+            using (var fs = new FileStream(log, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            {
+                fs.Seek(dlugosc, SeekOrigin.Begin);
+                Assert.Contains("Login failed for user 'sa'", new StreamReader(fs).ReadToEnd());
+            }
             Assert.Equal(256 - 22, S4HdbStartZ("-a RESTORENOMSG -b " + Path.Combine(m_serwer.KatalogDanych, "brak.bak")));
         }
 
@@ -135,7 +149,8 @@ namespace BackEnd.Tests
         public void LicencjaZasobowOdmawiaZasobuPonadLimit()
         {
             m_serwer.Sql("update ZMI_Zmienne set ZMI_DataZas = '1900-01-01 00:02' where ZMI_ID = 1");
-            m_serwer.Sql("insert into ROZ_RodzajeZasobow (ROZ_Nr, ROZ_Skrot, ROZ_Nazwa) values (1, 'P', 'Pokoje')");
+            m_serwer.Sql("insert into DIR_DlugoscInterwaluRezerwacji (DIR_ID, DIR_Skrot, DIR_Nazwa, DIR_IloscMinut) values (3, 'D', 'Doba', 1440)");
+            m_serwer.Sql("insert into ROZ_RodzajeZasobow (ROZ_Nr, ROZ_Nazwa, ROZ_StandardowaIloscMiejsc, ROZ_MaksymalnaIloscMiejsc, ROZ_KolejnoscNaGrafiku, ROZ_CzasPrzygotowaniaMinut, ROZ_CzasSprzataniaMinut) values (1, 'Pokoje', 2, 3, 1, 0, 0)");
             object rozId = m_serwer.Sql("select ROZ_ID from ROZ_RodzajeZasobow").Rows[0][0];
             string wstaw = "insert into ZAS_Zasoby (ZAS_Nr, ZAS_Skrot, ZAS_Nazwa, ZAS_ROZID) values (@0, @1, @2, @3)";
             m_serwer.Sql(wstaw, 101, "101", "Pokoj 101", rozId);
