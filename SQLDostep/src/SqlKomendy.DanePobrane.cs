@@ -90,8 +90,8 @@ namespace SQLDostep
             WykonajKomende(p_sqlPolaczenie,
                 @"declare @ID bigint
                   exec spPodajIDDlaTabeli 'HIW_HistoriaWersji', @ID output
-                  insert into HIW_HistoriaWersji with (rowlock) (HIW_ID, HIW_Data, HIW_STAID, HIW_WersjaProgramu, HIW_WersjaBazyDaych, HIW_WersjaSQL)
-                  values (@ID, getdate(), @p0, @p1, @p2, left(@@VERSION, 500))",
+                  insert into HIW_HistoriaWersji with (rowlock) (HIW_ID, HIW_Data, HIW_STAID, HIW_WersjaProgramu, HIW_WersjaBazyDaych, HIW_WersjaSQL, HIW_WersjaPlikowWBazie)
+                  values (@ID, getdate(), @p0, @p1, @p2, left(@@VERSION, 500), isnull((select max(rtrim(PLK_Wersja)) from PLK_Pliki with (nolock)), ''))",
                 Parametry.STAID, p_strWersjaProgramu, p_strWersjaBazy);
         }
         #endregion

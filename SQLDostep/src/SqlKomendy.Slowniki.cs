@@ -116,7 +116,7 @@ namespace SQLDostep
         public static DataSet ListaLokali(SqlPolaczenie p_sqlPolaczenie)
         {
             return OdczytajDS(p_sqlPolaczenie,
-                "select LOK_ID, LOK_Nazwa, LOK_Nr, LOK_Skrot, LOK_CzyZablokowany, LOK_CzyCentrala, LOK_Serwer, LOK_Uzytkownik, LOK_Haslo, LOK_BazaDanych, convert(bit, case when exists (select 1 from ROZ_RodzajeZasobow with (nolock) where ROZ_LOKID = LOK_ID and ROZ_CzyPokojWHotelu = 1) then 1 else 0 end) as LOK_CzyMaPokojeHotelowe from LOK_Lokale with (nolock) order by LOK_ID");
+                "select LOK_ID, LOK_Nazwa, LOK_Nr, LOK_Skrot, LOK_CzyZablokowany, LOK_CzyCentrala, isnull(LOK_Serwer, '') as LOK_Serwer, LOK_Uzytkownik, LOK_Haslo, LOK_BazaDanych, convert(bit, case when exists (select 1 from ROZ_RodzajeZasobow with (nolock) where ROZ_LOKID = LOK_ID and ROZ_CzyPokojWHotelu = 1) then 1 else 0 end) as LOK_CzyMaPokojeHotelowe from LOK_Lokale with (nolock) order by LOK_ID");
         }
 
         /// <summary>

@@ -1,0 +1,332 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Data.SqlClient;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using ExportDoFK;
+using Narzedzia;
+using Xunit;
+
+namespace BackEnd.Tests
+{
+    /// <summary>
+    /// The accounting export screens of 008 on the SQL Server stand-in (database made by S4HdbStart): FrmExportFK,
+    /// FrmJednolityPlikKontrolny and FrmListaPlikowJPK with two sales invoices the test inserts, FVS 1/2024 of 5 March
+    /// 2024 (2 x 50.00 net at 23% and 50.00 net at 8%: net 150.00, VAT 27.00, gross 177.00) and FVS 2/2024 of 10 April
+    /// 2024, and the posting scheme of the invoice kind (gross to 200-01 debit, net to 730 and VAT to 222 credit).
+    /// </summary>
+    public class ExportDoFKBazaTests : IClassFixture<SerwerSqlTestowy>, IDisposable
+    {
+        private readonly SerwerSqlTestowy m_serwer;
+        private readonly string m_Katalog = Path.Combine(Path.GetTempPath(), "fkdb-" + Guid.NewGuid().ToString("N"));
+        private readonly string[] m_tab_strPolaczenie = { KonfiguracjaPolaczenia.Serwer, KonfiguracjaPolaczenia.BazaDanych, KonfiguracjaPolaczenia.Uzytkownik, KonfiguracjaPolaczenia.Haslo };
+        private readonly int m_iTSFID = Parametry.TSFID;
+        private readonly string m_strParametrFK = Parametry.DodatkowyParametrFK;
+
+        public ExportDoFKBazaTests(SerwerSqlTestowy p_serwer)
+        {
+            m_serwer = p_serwer;
+            Directory.CreateDirectory(m_Katalog);
+            KonfiguracjaPolaczenia.Serwer = m_serwer.Serwer;
+            KonfiguracjaPolaczenia.BazaDanych = SerwerSqlTestowy.Baza;
+            KonfiguracjaPolaczenia.Uzytkownik = "sa";
+            KonfiguracjaPolaczenia.Haslo = SerwerSqlTestowy.HasloSa;
+            KasyECRBazaTests.OdswiezDanePobrane();
+
+            if (m_serwer.Sql("select count(*) from FVN_FakturyVATNaglowki").Rows[0][0].Equals(0))
+                SqlCentrali(@"set xact_abort on
+                    begin tran
+                    insert into LGR_LokaleGrupy (LGR_ID, LGR_Nazwa) values (1, 'Grupa')
+                    insert into LOK_Lokale (LOK_ID, LOK_Nr, LOK_Skrot, LOK_Nazwa, LOK_LGRID) values (1, 1, 'LOK1', 'Restauracja', 1)
+                    insert into WAL_Waluty (WAL_ID, WAL_Skrot, WAL_Nazwa) values (1, 'PLN', 'Złoty')
+                    insert into JEZ_Jezyki (JEZ_ID, JEZ_Skrot, JEZ_Nazwa) values (1, 'PL', 'Polski')
+                    insert into CEN_Cenniki (CEN_ID, CEN_Nr, CEN_Skrot, CEN_Nazwa) values (1, 1, 'CEN1', 'Cennik')
+                    insert into SSG_StanowiskaSprzedazyGrupy (SSG_ID, SSG_Nr, SSG_Skrot, SSG_Nazwa, SSG_LOKID) values (1, 1, 'SALA', 'Sala', 1)
+                    insert into SST_StanowiskaSprzedazyTypy (SST_ID, SST_Nazwa) values (1, 'POS')
+                    insert into SSP_StanowiskaSprzedazy (SSP_ID, SSP_Nr, SSP_Skrot, SSP_Nazwa, SSP_SSGID, SSP_CENID) values (1, 1, 'K1', 'Kasa 1', 1, 1)
+                    insert into KOT_KontrahenciTypy (KOT_ID, KOT_Skrot, KOT_Nazwa) values (1, 'F', 'Firma')
+                    insert into KOG_KontrahenciGrupy (KOG_ID, KOG_Skrot, KOG_Nazwa) values (1, 'KOG', 'Firmy')
+                    insert into KON_Kontrahenci (KON_ID, KON_Skrot, KON_KOTID, KON_KOGID, KON_Nazwa1, KON_NIP, KON_Adres1, KON_Miasto, KON_KodPocztowy)
+                        values (1, 'ABC', 1, 1, 'Hotel Pod Lipą', '526-000-00-00', 'Lipowa 1', 'Kraków', '30-001')
+                    insert into KDD_KontrahenciDoDokumentow (KDD_ID, KDD_KONID, KDD_Nazwa1) values (1, 1, 'Hotel Pod Lipą')
+                    insert into OPG_OperatorzyGrupy (OPG_ID, OPG_Nr, OPG_Skrot, OPG_Nazwa) values (1, 1, 'ADM', 'Administratorzy')
+                    insert into OPR_Operatorzy (OPR_ID, OPR_OPGID, OPR_Skrot, OPR_Imie, OPR_Nazwisko, OPR_Login, OPR_Haslo) values (1, 1, 'AK', 'Anna', 'Kowalska', 'anna', 'x')
+                    insert into FVT_FakturyVATRejestryTypy (FVT_ID, FVT_Skrot, FVT_Nazwa) values (1, 'S', 'Sprzedaż')
+                    insert into FVR_FakturyVATRejestry (FVR_ID, FVR_Skrot, FVR_Nazwa, FVR_FVTID, FVR_MaskaNumeracji) values (1, 'FVS', 'Sprzedaż', 1, 'FVS #/RRRR')
+                    insert into DOT_DokumentyTypy (DOT_ID, DOT_Skrot, DOT_Nazwa) values (2, 'S', 'Sprzedaż')
+                    insert into DOR_DokumentyRodzaje (DOR_ID, DOR_Skrot, DOR_Nazwa, DOR_DOTID, DOR_MaskaNumeracji) values (201, 'FVS', 'Faktura VAT sprzedaży', 2, '#')
+                    insert into VAT_VAT (VAT_ID, VAT_Okres, VAT_Nr, VAT_Symbol, VAT_Procent, VAT_DataOd) values (1, 1, 1, 'A', 23, '2011-01-01'), (2, 1, 2, 'B', 8, '2011-01-01')
+                    insert into TWK_TypyWartosciKsiegowych (TWK_ID, TWK_Nazwa) values (1, 'Brutto'), (2, 'Netto'), (3, 'VAT')
+                    insert into SCK_SchematyDekretacjiKontaKsiegowe (SCK_ID, SCK_DORID, SCK_TWKID, SCK_KontoKsiegowe, SCK_CzyStronaWinien, SCK_CzyStronaMa)
+                        values (1, 201, 1, '200-01', 1, 0), (2, 201, 2, '730', 0, 1), (3, 201, 3, '222', 0, 1)
+                    insert into FVN_FakturyVATNaglowki (FVN_ID, FVN_FVRID, FVN_KONID, FVN_KDDID, FVN_OPRID, FVN_SSPID, FVN_NrDokumentu, FVN_PelnyNrDokumentu, FVN_KursWaluty, FVN_Waluta,
+                        FVN_DataUtworzenia, FVN_DataModyfikacji, FVN_DataDokumentu, FVN_DataSprzedazy, FVN_TerminPlatnosci)
+                        values (7, 1, 1, 1, 1, 1, 1, 'FVS 1/2024', 1, 'PLN', '2024-03-05', '2024-03-05', '2024-03-05', '2024-03-05', '2024-03-19'),
+                               (8, 1, 1, 1, 1, 1, 2, 'FVS 2/2024', 1, 'PLN', '2024-04-10', '2024-04-10', '2024-04-10', '2024-04-10', '2024-04-24')
+                    insert into FVL_FakturyVATLinijki (FVL_ID, FVL_FVNID, FVL_NrPozycji, FVL_VATSymbol, FVL_VATProcent, FVL_Ilosc, FVL_JMM, FVL_CenaNettoJMM, FVL_CenaBruttoJMM, FVL_NazwaArtykulu)
+                        values (1, 7, 1, 'A', 23, 2, 'szt', 50.00, 61.50, 'Obiad'), (2, 7, 2, 'B', 8, 1, 'szt', 50.00, 54.00, 'Nocleg'), (3, 8, 1, 'A', 23, 1, 'szt', 80.00, 98.40, 'Kolacja')
+                    commit tran");
+            m_serwer.Sql("delete from JPK_JednolitePlikiKontrolne");
+        }
+
+        public void Dispose()
+        {
+            KonfiguracjaPolaczenia.Serwer = m_tab_strPolaczenie[0];
+            KonfiguracjaPolaczenia.BazaDanych = m_tab_strPolaczenie[1];
+            KonfiguracjaPolaczenia.Uzytkownik = m_tab_strPolaczenie[2];
+            KonfiguracjaPolaczenia.Haslo = m_tab_strPolaczenie[3];
+            Parametry.TSFID = m_iTSFID;
+            Parametry.DodatkowyParametrFK = m_strParametrFK;
+            KasyECRBazaTests.OdswiezDanePobrane();
+            Directory.Delete(m_Katalog, true);
+            // the screens join folder and name with '\\': without MONO_IOMAP the file lands beside the folder
+            foreach (string plik in Directory.GetFiles(Path.GetDirectoryName(m_Katalog), Path.GetFileName(m_Katalog) + "*"))
+                File.Delete(plik);
+        }
+
+        private void SqlCentrali(string p_strSql)
+        {
+            using (SqlConnection polaczenie = new SqlConnection(m_serwer.Polaczenie() + ";Application Name=SQLRemoting"))
+            using (SqlCommand polecenie = new SqlCommand(p_strSql, polaczenie))
+            {
+                polaczenie.Open();
+                polecenie.ExecuteNonQuery();
+            }
+        }
+
+        #region Okna
+        private static object Pole(object p_Obiekt, string p_strPole)
+        {
+            return p_Obiekt.GetType().GetField(p_strPole, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(p_Obiekt);
+        }
+
+        private static void Wywolaj(object p_Obiekt, string p_strMetoda)
+        {
+            p_Obiekt.GetType().GetMethod(p_strMetoda, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(p_Obiekt, new object[] { null, EventArgs.Empty });
+        }
+
+        /// <summary>The text a window carries: its title, its controls' texts and its text fields (a message box's message).</summary>
+        private static string TekstOkna(Form p_frm)
+        {
+            List<string> teksty = new List<string> { p_frm.Text };
+            teksty.AddRange(p_frm.Controls.Cast<Control>().Select(c => c.Text));
+            for (Type t = p_frm.GetType(); t != null && t != typeof(Form); t = t.BaseType)
+                teksty.AddRange(t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+                    .Where(p => p.FieldType == typeof(string)).Select(p => (string)p.GetValue(p_frm)));
+            return string.Join(" | ", teksty.Where(s => !string.IsNullOrEmpty(s)));
+        }
+
+        /// <summary>
+        /// Runs p_akcja (which may show modal windows) while every window other than the screens open before it is answered:
+        /// the JPK preview with Zapisz, a question with Yes, anything else closed. Returns the texts of the windows answered.
+        /// </summary>
+        private static List<string> ZOknami(Action p_akcja)
+        {
+            HashSet<Form> ekrany = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+            List<string> okna = new List<string>();
+            using (System.Windows.Forms.Timer zegar = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                zegar.Tick += delegate
+                {
+                    foreach (Form frm in Application.OpenForms.Cast<Form>().Where(f => f.Visible && !ekrany.Contains(f)).ToList())
+                    {
+                        ekrany.Add(frm);
+                        okna.Add(TekstOkna(frm));
+                        DialogResult odpowiedz = frm is FrmPodgladJPK ? DialogResult.OK : frm.Controls.Cast<Control>().Any(c => c.Text == "Yes") ? DialogResult.Yes : DialogResult.Cancel;
+                        // a message box of the export's worker thread is answered on its own thread
+                        frm.BeginInvoke(new Action(() => frm.DialogResult = odpowiedz));
+                    }
+                };
+                zegar.Start();
+                p_akcja();
+                zegar.Stop();
+            }
+            return okna;
+        }
+        #endregion
+
+        #region Eksport
+        /// <summary>FrmExportFK of the program with p_iTSFID: the export module its factory chose.</summary>
+        private static FrmExportFK EkranEksportu(int p_iTSFID, string p_strParametr = "")
+        {
+            Parametry.TSFID = p_iTSFID;
+            Parametry.DodatkowyParametrFK = p_strParametr;
+            return new FrmExportFK();
+        }
+
+        /// <summary>
+        /// The export of March 2024 from FrmExportFK into p_strPlik: the button starts the screen's worker, whose message
+        /// ("Transmisja OK") is answered; returns the windows shown.
+        /// </summary>
+        private static List<string> Eksport(int p_iTSFID, string p_strPlik)
+        {
+            using (FrmExportFK frm = EkranEksportu(p_iTSFID))
+            {
+                frm.Show();
+                DanePobrane.WyborDat daty = (DanePobrane.WyborDat)Pole(frm, "wyborDat1");
+                daty._DataOd = new DateTime(2024, 3, 1);
+                daty._DataDo = new DateTime(2024, 3, 31);
+                ((Control)Pole(frm, "tbLokalizacja")).Text = p_strPlik;
+                BackgroundWorker praca = (BackgroundWorker)Pole(frm, "_worker");
+                List<string> okna = ZOknami(() =>
+                {
+                    Wywolaj(frm, "btnPobierzDane_Click_1");
+                    DateTime koniec = DateTime.Now.AddSeconds(120);
+                    while (praca.IsBusy && DateTime.Now < koniec)
+                    {
+                        Application.DoEvents();
+                        Thread.Sleep(50);
+                    }
+                });
+                frm.Close();
+                return okna;
+            }
+        }
+
+        /// <summary>
+        /// Export to three accounting formats of different kinds for March 2024: the ';' file for Xcel (TSFID 1), the
+        /// Symfonia 3 text file (TSFID 3, written as file 1 of the name) and the XML of the postings (TSFID 5). Each holds
+        /// the March invoice's postings (gross 177.00 debit 200-01, net 100.00 and 50.00 to 730, VAT 23.00 and 4.00 to
+        /// 222), not the April one.
+        /// </summary>
+        [Fact]
+        public void EksportTrzechFormatowZaZakresDat()
+        {
+            string[] dekretacja = { "200-01 177.00", "730 A 100.00", "730 B 50.00", "222 A 23.00", "222 B 4.00" };
+
+            Assert.Contains("Transmisja OK", string.Join("\n", Eksport(1, Path.Combine(m_Katalog, "xcel.csv"))));
+            string[] linie = File.ReadAllLines(Path.Combine(m_Katalog, "xcel.csv"));
+            string[] naglowek = linie[0].Split(';');
+            Func<string[], string, string> kolumna = (w, n) => w[Array.IndexOf(naglowek, n)].Trim();
+            string[][] wiersze = linie.Skip(1).Select(l => l.Split(';')).ToArray();
+            Assert.All(wiersze, w => Assert.Equal("FVS 1/2024", kolumna(w, "PelnyNrDokumentu")));
+            Assert.Equal(dekretacja, wiersze.Select(w => (kolumna(w, "Konto") + " " + kolumna(w, "VATSymbol") + " " + kolumna(w, "Kwota")).Replace("  ", " ")));
+
+            Eksport(3, Path.Combine(m_Katalog, "symfonia.txt"));
+            string symfonia = File.ReadAllText(Path.Combine(m_Katalog, "symfonia1.txt"));
+            Assert.Contains("kod =FVS 1/2024", symfonia);
+            Assert.DoesNotContain("FVS 2/2024", symfonia);
+            Assert.Equal(new[] { "WN 177 200-01", "MA 100 730", "MA 50 730", "MA 23 222", "MA 4 222" },
+                System.Text.RegularExpressions.Regex.Matches(symfonia, @"Zapis\{\s*strona =(\w+)\s*kwota =([\d.]+)\s*konto =([\w-]+)").Cast<System.Text.RegularExpressions.Match>()
+                    .Select(m => m.Groups[1].Value + " " + m.Groups[2].Value + " " + m.Groups[3].Value));
+            Assert.Contains("ABC =B", symfonia);
+
+            Eksport(5, Path.Combine(m_Katalog, "fk.xml"));
+            DataSet xml = new DataSet();
+            xml.ReadXml(Path.Combine(m_Katalog, "fk.xml"));
+            Assert.Equal(dekretacja, xml.Tables["spFKPrzygotujDane"].Rows.Cast<DataRow>()
+                .Select(r => (Convert.ToString(r["Konto"]).Trim() + " " + Convert.ToString(r["VATSymbol"]).Trim() + " " + Convert.ToString(r["Kwota"], System.Globalization.CultureInfo.InvariantCulture)).Replace("  ", " ")));
+            Assert.All(xml.Tables["spFKPrzygotujDane"].Rows.Cast<DataRow>(), r => Assert.Equal("FVS 1/2024", r["PelnyNrDokumentu"]));
+        }
+
+        /// <summary>The export module FrmExportFK takes for the accounting system set in the parameters (TSFID, and for 40 the extra parameter).</summary>
+        [Theory]
+        [InlineData(16, "", typeof(ExportFKInsert))]
+        [InlineData(17, "", typeof(ExportFKXMLBezSchematu))]
+        [InlineData(28, "", typeof(ExportFKCDNXL))]
+        [InlineData(33, "", typeof(ExportFKSAPValrivex))]
+        [InlineData(40, "skp", typeof(ExportFKSKP))]
+        [InlineData(40, "PROFINN", typeof(ExportFKProFinn))]
+        [InlineData(40, "", typeof(ExportFKXcel))]
+        [InlineData(45, "", typeof(ExportFKPriteno2012))]
+        [InlineData(99, "", typeof(ExportFKXcel))]
+        public void ModulEksportuWedlugSystemuFK(int p_iTSFID, string p_strParametr, Type p_Modul)
+        {
+            using (FrmExportFK frm = EkranEksportu(p_iTSFID, p_strParametr))
+                Assert.Equal(p_Modul, Pole(frm, "ModulExportu").GetType());
+        }
+        #endregion
+
+        #region JPK
+        private static FrmJednolityPlikKontrolny EkranJPK(DateTime p_datOd, DateTime p_datDo, string p_strKatalog)
+        {
+            Parametry.FirmaNazwa1 = "Gościniec Sp. z o.o.";
+            Parametry.FirmaAdres = "Polna Dolna 12/3a";
+            Parametry.FirmaNIP = "123-456-32-18";
+            Parametry.FirmaREGON = "123456785";
+            Parametry.PAR_FirmaMailDoFirmy = "biuro@gosciniec.pl";
+            FrmJednolityPlikKontrolny frm = new FrmJednolityPlikKontrolny();
+            frm.Show();
+            DanePobrane.WyborDat daty = (DanePobrane.WyborDat)Pole(frm, "ZakresDat");
+            daty._DataOd = p_datOd;
+            daty._DataDo = p_datDo;
+            ((Control)Pole(frm, "tbKodUrzedu")).Text = "1206";
+            ((Control)Pole(frm, "tbLokalizacja")).Text = p_strKatalog;
+            return frm;
+        }
+
+        /// <summary>
+        /// The JPK VAT file for March 2024 in the layout stored in the database (semaphore JPK.StaraWersja, rav_test.sem in
+        /// the working folder): the preview is confirmed, the file holds the March invoice (net 100.00 + 23.00 VAT at 23%,
+        /// 50.00 + 4.00 at 8%, due VAT 27.00 over one row); FrmListaPlikowJPK lists it for 2024 and deletes it.
+        /// </summary>
+        [Fact]
+        public void JPKZaMiesiacZapisanyNaLiscieIUsuniety()
+        {
+            Semafory.DodajSemaforZBazy("JPK.StaraWersja", "1");
+            File.WriteAllText("rav_test.sem", string.Empty);
+            try
+            {
+                List<string> okna;
+                using (FrmJednolityPlikKontrolny frm = EkranJPK(new DateTime(2024, 3, 1), new DateTime(2024, 3, 31), m_Katalog))
+                {
+                    okna = ZOknami(() => Wywolaj(frm, "btnPobierzDane_Click"));
+                    frm.Close();
+                }
+                Assert.Equal(2, okna.Count);
+                Assert.StartsWith("Podgląd pliku JPK_V7M", okna[0]);
+                Assert.Contains("Dane zostały zapisane w pliku", okna[1]);
+                // folder and name joined with '\\': the file is in the folder, or beside it without MONO_IOMAP
+                string plik = Directory.GetFiles(m_Katalog, "JPK_VAT*.XML").Concat(Directory.GetFiles(Path.GetDirectoryName(m_Katalog), Path.GetFileName(m_Katalog) + "?JPK_VAT*.XML")).Single();
+                string nazwa = plik.Substring(plik.LastIndexOfAny(new[] { '/', '\\' }) + 1);
+                System.Xml.Linq.XDocument jpk = System.Xml.Linq.XDocument.Parse(File.ReadAllText(plik));
+                System.Xml.Linq.XNamespace ns = jpk.Root.Name.Namespace;
+                Func<string, string> pole = n => jpk.Root.Descendants(ns + n).Single().Value;
+                Assert.Equal("2024-03-01 2024-03-31 1234563218", pole("DataOd") + " " + pole("DataDo") + " " + pole("NIP"));
+                Assert.Equal("FVS 1/2024 5260000000 100.00 23.00 50.00 4.00", string.Join(" ", new[] { "DowodSprzedazy", "NrKontrahenta", "K_19", "K_20", "K_17", "K_18" }.Select(pole)));
+                Assert.Equal("1 27.00", pole("LiczbaWierszySprzedazy") + " " + pole("PodatekNalezny"));
+
+                using (FrmListaPlikowJPK lista = new FrmListaPlikowJPK())
+                {
+                    lista.Show();
+                    ((Kontrolki.CbComboBox)Pole(lista, "cbRok")).Wartosc = 2024;
+                    DataTable pliki = ((DataSet)Pole(lista, "dsLista")).Tables["T"];
+                    Assert.Equal(new[] { nazwa }, pliki.Rows.Cast<DataRow>().Select(r => Convert.ToString(r["JPK_Nazwa"]).Trim()));
+                    Assert.Contains("<DowodSprzedazy>FVS 1/2024</DowodSprzedazy>", System.Text.Encoding.UTF8.GetString((byte[])pliki.Rows[0]["JPK_Tresc"]));
+
+                    List<string> pytania = ZOknami(() => Wywolaj(lista, "repositoryUsun_Click"));
+                    Assert.Contains("Czy na pewno chcesz usunąć wybrany plik?", pytania.Single());
+                    Assert.Empty(pliki.Rows);
+                    lista.Close();
+                }
+                Assert.Equal(0, m_serwer.Sql("select count(*) from JPK_JednolitePlikiKontrolne").Rows[0][0]);
+            }
+            finally
+            {
+                File.Delete("rav_test.sem");
+                Semafory.WyczyscOdczytane();
+            }
+        }
+
+        /// <summary>A JPK over the turn of the year is refused with the screen's message; no file is made.</summary>
+        [Fact]
+        public void JPKPrzezPrzelomRokuOdrzucony()
+        {
+            List<string> okna;
+            using (FrmJednolityPlikKontrolny frm = EkranJPK(new DateTime(2023, 12, 1), new DateTime(2024, 1, 31), m_Katalog))
+            {
+                okna = ZOknami(() => Wywolaj(frm, "btnPobierzDane_Click"));
+                frm.Close();
+            }
+            Assert.Contains("Nie można wygenerować plików z przełomu roku", okna.Single());
+            Assert.Empty(Directory.GetFiles(Path.GetDirectoryName(m_Katalog), Path.GetFileName(m_Katalog) + "?*"));
+            Assert.Empty(Directory.GetFiles(m_Katalog));
+        }
+        #endregion
+    }
+}

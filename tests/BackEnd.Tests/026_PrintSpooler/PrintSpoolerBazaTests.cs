@@ -1,0 +1,185 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using Narzedzia;
+using PrintSpooler;
+using Xunit;
+
+namespace BackEnd.Tests
+{
+    /// <summary>
+    /// 026's order spooler with its database (the SQL Server stand-in with a database made by S4HdbStart), started as
+    /// StartManager starts it (BuforNew.StartSpooleraZamowien: PrintSpoolerEngineZamowienia.Get().Start()): the kitchen
+    /// spooler of station 1 (PSZ 1, a text file to a folder, its template in PLK_Pliki) takes an order line waiting in
+    /// PSL_PrintSpoolerLinijki for bill 1 (fnPSL_Lista, VPSL_Zamowienia), renders it through SchematZamowienia, writes
+    /// it to the folder and clears the line.
+    /// </summary>
+    public class PrintSpoolerBazaTests : IClassFixture<SerwerSqlTestowy>
+    {
+        private readonly SerwerSqlTestowy m_serwer;
+
+        public PrintSpoolerBazaTests(SerwerSqlTestowy p_serwer)
+        {
+            m_serwer = p_serwer;
+            KonfiguracjaPolaczenia.Serwer = p_serwer.Serwer;
+            KonfiguracjaPolaczenia.Uzytkownik = "sa";
+            KonfiguracjaPolaczenia.Haslo = SerwerSqlTestowy.HasloSa;
+            KonfiguracjaPolaczenia.BazaDanych = SerwerSqlTestowy.Baza;
+            Parametry.STAID = 1;
+        }
+
+        private void SqlSerwisu(string p_strSql, params object[] p_tab_objWartosci)
+        {
+            SqlSerwisu(m_serwer, p_strSql, p_tab_objWartosci);
+        }
+
+        /// <summary>Plain SQL as the service tools run it (application S4HSerwis: the sales point's trigger leaves out the button layout).</summary>
+        private static void SqlSerwisu(SerwerSqlTestowy p_serwer, string p_strSql, params object[] p_tab_objWartosci)
+        {
+            using (var polaczenie = new SqlConnection(new SqlConnectionStringBuilder(p_serwer.Polaczenie()) { ApplicationName = "S4HSerwis" }.ConnectionString))
+            using (var polecenie = new SqlCommand(p_strSql, polaczenie))
+            {
+                for (int i = 0; i < p_tab_objWartosci.Length; i++)
+                    polecenie.Parameters.AddWithValue("@" + i, p_tab_objWartosci[i]);
+                polaczenie.Open();
+                polecenie.ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>A bill (1) with one line (2 x Kawa latte) on sales point 5; station 1 works for it; the kind of files templates are.</summary>
+        private void DodajRachunek()
+        {
+            DodajRachunek(m_serwer);
+        }
+
+        internal static void DodajRachunek(SerwerSqlTestowy p_serwer)
+        {
+            if (p_serwer.Sql("select count(*) from DSR_DokumentySprzedazyRachunki").Rows[0][0].Equals(0))
+                SqlSerwisu(p_serwer, @"set xact_abort on
+                begin tran
+                insert into LGR_LokaleGrupy (LGR_ID, LGR_Nazwa) values (1, 'Grupa')
+                insert into LOK_Lokale (LOK_ID, LOK_Nr, LOK_Skrot, LOK_Nazwa, LOK_LGRID) values (1, 1, 'LOK1', 'Restauracja', 1)
+                insert into WAL_Waluty (WAL_ID, WAL_Skrot, WAL_Nazwa) values (1, 'PLN', 'Złoty')
+                insert into JEZ_Jezyki (JEZ_ID, JEZ_Skrot, JEZ_Nazwa) values (1, 'PL', 'Polski')
+                insert into VAT_VAT (VAT_ID, VAT_Okres, VAT_Nr, VAT_Symbol, VAT_Procent, VAT_DataOd) values (1, 1, 1, 'A', 23, '2011-01-01')
+                insert into CEN_Cenniki (CEN_ID, CEN_Nr, CEN_Skrot, CEN_Nazwa) values (1, 1, 'CEN1', 'Cennik')
+                insert into SSG_StanowiskaSprzedazyGrupy (SSG_ID, SSG_Nr, SSG_Skrot, SSG_Nazwa, SSG_LOKID) values (1, 1, 'SALA', 'Sala', 1)
+                insert into SST_StanowiskaSprzedazyTypy (SST_ID, SST_Nazwa) values (1, 'Kasa')
+                insert into SSP_StanowiskaSprzedazy (SSP_ID, SSP_Nr, SSP_Skrot, SSP_Nazwa, SSP_SSGID, SSP_CENID, SSP_SSTID) values (5, 5, 'POS5', 'Kasa sala', 1, 1, 1)
+                insert into STA_Stanowiska (STA_ID, STA_Nr, STA_Skrot, STA_Nazwa, STA_SSPID) values (1, 1, 'ST1', 'Stanowisko 1', 5)
+                insert into OPG_OperatorzyGrupy (OPG_ID, OPG_Nr, OPG_Skrot, OPG_Nazwa) values (1, 1, 'ADM', 'Administratorzy')
+                insert into OPR_Operatorzy (OPR_ID, OPR_OPGID, OPR_Skrot, OPR_Imie, OPR_Nazwisko, OPR_Login, OPR_Haslo) values (1, 1, 'AK', 'Anna', 'Kowalska', 'anna', 'x')
+                insert into JEM_JednostkiMiary (JEM_ID, JEM_Nazwa) values (1, 'szt')
+                insert into ARR_ArtykulyRodzaje (ARR_ID, ARR_Skrot, ARR_Nazwa) values (1, 'T', 'Towar')
+                insert into ATC_ArtykulyTypCeny (ATC_ID, ATC_Skrot, ATC_Nazwa) values (1, 'B', 'Brutto')
+                insert into KRM_KierunkiRozchodowMagazynowych (KRM_ID, KRM_Skrot, KRM_Nazwa) values (1, 'S', 'Sprzedaż')
+                insert into ART_Artykuly (ART_ID, ART_Nr, ART_Skrot, ART_Nazwa, ART_JEMIDZawartosci, ART_JEMIDSprzedazy, ART_VATNr, ART_CenaKatalogowa) values (101, 1, 'KAWA', 'Kawa latte', 1, 1, 1, 12.50)
+                insert into DOT_DokumentyTypy (DOT_ID, DOT_Skrot, DOT_Nazwa) values (1, 'SP', 'Sprzedaż detaliczna')
+                insert into DOR_DokumentyRodzaje (DOR_ID, DOR_Skrot, DOR_Nazwa, DOR_DOTID, DOR_MaskaNumeracji) values (11, 'RO', 'Raport sprzedaży', 1, '#')
+                insert into DLT_DokumentySprzedazyLinijkiTypyPozycji (DLT_ID, DLT_Skrot, DLT_TypPozycji) values (1, 'T', 'Towar')
+                insert into DLS_DokumentySprzedazyLinijkiStanyZamowienia (DLS_ID, DLS_Skrot, DLS_StanZamowienia) values (1, 'Z', 'Zamówione')
+                insert into DSN_DokumentySprzedazyNaglowki (DSN_ID, DSN_SSPID, DSN_OPRID, DSN_DORID, DSN_NrDokumentu, DSN_PelnyNrDokumentu, DSN_DataModyfikacji, DSN_DataDokumentu)
+                    values (1, 5, 1, 11, 1, 'RO/1', getdate(), getdate())
+                insert into DSR_DokumentySprzedazyRachunki (DSR_ID, DSR_NrRachunku, DSR_DSNID, DSR_OPRID, DSR_DataOtwarcia, DSR_Telefon) values (1, 7, 1, 1, getdate(), '')
+                insert into DSL_DokumentySprzedazyLinijki (DSL_ID, DSL_DSNID, DSL_DSRID, DSL_SSPID, DSL_ARTID, DSL_OPRID, DSL_NrPozycji, DSL_DLTID, DSL_DLSID, DSL_CenaSprzedazyNetto,
+                        DSL_CenaSprzedazyBrutto, DSL_CenaNominalnaBrutto, DSL_CenaBonowaniaNetto, DSL_Ilosc, DSL_JEMIDSprzedazy, DSL_VATProcent, DSL_VATSymbol, DSL_Zawartosc, DSL_Koszt, DSL_KolejnoscPodawania)
+                    values (1, 1, 1, 5, 101, 1, 1, 1, 1, 10.16, 12.50, 12.50, 0, 2, 1, 23, 'A', 1, 0, 2)
+                insert into PLR_PlikiRodzaje (PLR_ID, PLR_Skrot, PLR_Nazwa) values (3, 'PSZ', 'Schematy wydruków')
+                commit tran");
+        }
+
+        [Fact]
+        public void ZamowienieZBazyDoFolderu()
+        {
+            string strFolder = Path.Combine(Path.GetTempPath(), "kuchnia-" + Guid.NewGuid().ToString("N"));
+            string strSchemat = "@NL=13+10\r\nNAGLOWEK='ZAMOWIENIE DO RACHUNKU {PSL_DSRID}' + {@NL}\r\nKOLEJNOSC='DANIE {DSL_KolejnoscPodawania}' + {@NL}\r\n" +
+                "LINIA_ZWYKLA='POZYCJA {PSL_DSLID} KWOTA {PSL_KwotaRachunku}' + {@NL}\r\nSTOPKA='KONIEC' + {@NL}\r\n";
+            DodajRachunek();
+            SqlSerwisu(@"insert into PLK_Pliki (PLK_ID, PLK_Nazwa, PLK_PLRID, PLK_Tresc) values (70, 'Kuchnia.txt', 3, @0)
+                insert into PSK_PrintSpoolerKodowanieZnakow (PSK_ID, PSK_Skrot, PSK_Nazwa) values (2, 'WIN', 'Windows')
+                insert into PST_PrintSpoolerTypy (PST_ID, PST_Skrot, PST_Nazwa) values (2, 'TXT', 'Plik tekstowy')
+                insert into PSZ_PrintSpoolerZamowienia (PSZ_ID, PSZ_Nazwa, PSZ_PSTID, PSZ_PLKID, PSZ_PSKID, PSZ_STAID, PSZ_Zasob) values (1, 'Kuchnia', 2, 70, 2, 1, @1)
+                insert into PSL_PrintSpoolerLinijki (PSL_ID, PSL_Status, PSL_NrWydruku, PSL_PSZID, PSL_SSPID, PSL_OPRID, PSL_DSRID, PSL_DSLID, PSL_DataCzasWydruku, PSL_LiniaZwykla,
+                        PSL_KwotaRachunku, PSL_KosztDostawy, PSL_WartoscNapiwku)
+                    values (1, 0, 1, 1, 5, 1, 1, 1, dateadd(minute, -1, getdate()), 1, 25, 0, 0)", Encoding.Default.GetBytes(strSchemat), strFolder);
+            string[] tab_strPliki = new string[0];
+            try
+            {
+                Assert.Equal(1, PrintSpoolerEngineZamowienia.Get().Start());
+                for (int i = 0; i < 300 && tab_strPliki.Length == 0; i++)
+                {
+                    Thread.Sleep(100);
+                    tab_strPliki = Directory.Exists(strFolder) ? Directory.GetFiles(strFolder) : new string[0];
+                }
+                Thread.Sleep(1000);
+            }
+            finally
+            {
+                PrintSpoolerEngineZamowienia.Get().Zakoncz();
+            }
+            Assert.Equal("", PrintSpoolerEngineZamowienia.Get().OstatniBlad);
+            string strWydruk = File.ReadAllText(tab_strPliki.Single());
+            Directory.Delete(strFolder, true);
+            Assert.Equal("ZAMOWIENIE DO RACHUNKU 1\r\nDANIE 2\r\nPOZYCJA 1 KWOTA 25.00\r\nKONIEC\r\n", strWydruk);
+            Assert.Equal(0, m_serwer.Sql("select count(*) from PSL_PrintSpoolerLinijki").Rows[0][0]);
+        }
+
+        /// <summary>
+        /// A bill printed through WydrukRachunku to a folder: its template from PLK_Pliki, its data as the three SqlKomendy reads
+        /// give it (header fnDSR_NaglowekRachunkuDoWydruku, lines fnDSL_LinijkiRachunkuDoWydruku, balances KOS), joined in one
+        /// DataSet, the header first.
+        /// </summary>
+        [Fact]
+        public void RachunekPrzezWydrukRachunku()
+        {
+            string strFolder = Path.Combine(Path.GetTempPath(), "rachunki-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(strFolder);
+            string strSchemat = "@NL=13+10\r\nNAGLOWEK='RACHUNEK {DSR_NrRachunku} KELNER ' + {OPR_Imie} + {@NL}\r\n" +
+                "LINIA_ZWYKLA={ART_Nazwa} + ' {DSL_Ilosc} X {DSL_CenaSprzedazyBrutto} = {DSL_Wartosc} ' + {DSL_VATSymbol} + {@NL}\r\nSTOPKA='RAZEM {DSR_DoZaplaty}' + {@NL}\r\n";
+            DodajRachunek();
+            SqlSerwisu("insert into PLK_Pliki (PLK_ID, PLK_Nazwa, PLK_PLRID, PLK_Tresc) values (71, 'Rachunek.txt', 3, @0)", Encoding.ASCII.GetBytes(strSchemat));
+            SqlPolaczenie polaczenie = new SqlPolaczenie();
+            DataSet dsRachunek = new DataSet();
+            dsRachunek.Merge(SQLDostep.SqlKomendy.NaglowekRachunkuDoWydruku(polaczenie, 1));
+            dsRachunek.Merge(SQLDostep.SqlKomendy.LinijkiRachunkuDoWydruku(polaczenie, 1));
+            dsRachunek.Merge(SQLDostep.SqlKomendy.fnKOS_ListaSaldBezRachunkuDSS(polaczenie, 0, 0));
+            try
+            {
+                Assert.True(new WydrukRachunku(71, strFolder + "\\", EnumTypWynikuSpoolera.KopiujDo).Drukuj(dsRachunek, 1));
+                Assert.Equal("RACHUNEK 7 KELNER Anna\r\nKawa latte 2.000 X 12.50 = 25.00 A  \r\nRAZEM 25.00\r\n", File.ReadAllText(Directory.GetFiles(strFolder).Single()));
+            }
+            finally
+            {
+                Directory.Delete(strFolder, true);
+            }
+        }
+
+        /// <summary>
+        /// Which bills fnPSL_Lista gives the spooler: a waiting line to be printed later (PSL_DataCzasWydruku ahead) only when
+        /// delayed orders go at once, a hidden bill (DSR_CzyRachunekUkryty) only when hidden ones are not left out. The lines
+        /// are inserted and rolled back in one batch.
+        /// </summary>
+        [Theory]
+        [InlineData(false, false, false, true, true)]
+        [InlineData(true, false, false, true, false)]
+        [InlineData(true, false, true, true, true)]
+        [InlineData(false, true, false, true, false)]
+        [InlineData(false, true, false, false, true)]
+        public void ListaRachunkowDlaSpoolera(bool p_bLiniaNaPozniej, bool p_bRachunekUkryty, bool p_bOpoznioneNatychmiast, bool p_bPomijajUkryte, bool p_bNaLiscie)
+        {
+            DodajRachunek();
+            DataTable lista = m_serwer.Sql(@"begin tran
+                insert into PSL_PrintSpoolerLinijki (PSL_ID, PSL_Status, PSL_NrWydruku, PSL_PSZID, PSL_SSPID, PSL_OPRID, PSL_DSRID, PSL_DSLID, PSL_DataCzasWydruku, PSL_LiniaZwykla,
+                        PSL_KwotaRachunku, PSL_KosztDostawy, PSL_WartoscNapiwku)
+                    values (90, 0, 1, 7, 5, 1, 1, 1, dateadd(hour, @0, getdate()), 1, 25, 0, 0)
+                update DSR_DokumentySprzedazyRachunki set DSR_CzyRachunekUkryty = @1 where DSR_ID = 1
+                select * from fnPSL_Lista(@2, @3) where PSZID = 7
+                rollback tran", p_bLiniaNaPozniej ? 1 : -1, p_bRachunekUkryty, p_bOpoznioneNatychmiast, p_bPomijajUkryte);
+            Assert.Equal(p_bNaLiscie ? "1 7 False False" : "", string.Join(",", lista.Rows.Cast<DataRow>().Select(r => string.Join(" ", r.ItemArray))));
+        }
+    }
+}
