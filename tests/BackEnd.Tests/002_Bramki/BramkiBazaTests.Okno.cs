@@ -49,6 +49,9 @@ namespace BackEnd.Tests
             using (var sterownik = new SterownikBramki(Protokol.Obvolio))
             {
                 BramkiObvolio(sterownik.Port);
+                // The window's worker reports back through this thread's context, which Pompuj pumps (as the
+                // program's own message loop does), not through the test runner's.
+                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
                 var frm = new FrmBramki { AllowListening = p_bNasluchuj, IsAutostart = !p_bLogowanie };
                 var bramki = (List<BramkaObrazek>)Pole(frm, "_gates");
                 try

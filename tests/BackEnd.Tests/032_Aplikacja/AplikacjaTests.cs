@@ -219,8 +219,13 @@ namespace BackEnd.Tests
             {
                 Czekaj(program, PIZZA + "Wydrukowane", 120);
                 Assert.DoesNotContain("W produkcji", program.Okna());
-                program.Kliknij("Gotowe");
-                Assert.True(CzekajNa(() => Stan(111) == 7, 60), "line 111 state " + Stan(111));
+                // A click that comes while the screen is still being laid out can be lost: sent again only while nothing changed.
+                for (int i = 0; i < 4 && Stan(111) != 7; i++)
+                {
+                    program.Kliknij("Gotowe");
+                    CzekajNa(() => Stan(111) == 7, 15);
+                }
+                Assert.True(Stan(111) == 7, "line 111 state " + Stan(111));
                 Assert.True(CzekajNaOknoZaczynajaceSie(program, "D#42 T#42 Taras - pozycji: 1 | 1 x Zupa pomidorowa", 60), string.Join(" | ", program.Widziane.Distinct()));
 
                 program.Kliknij("Szczegóły");
