@@ -33,7 +33,7 @@ namespace BackEnd.Tests
             KonfiguracjaPolaczenia.Uzytkownik = "sa";
             KonfiguracjaPolaczenia.Haslo = SerwerSqlTestowy.HasloSa;
             KonfiguracjaPolaczenia.NrStanowiska = 1;
-            OdswiezDanePobrane();
+            KasyECRBazaTests.OdswiezDanePobrane();
 
             if (m_serwer.Sql("select count(*) from OPR_Operatorzy").Rows[0][0].Equals(0))
                 SqlCentrali(@"set xact_abort on
@@ -74,7 +74,7 @@ namespace BackEnd.Tests
             ZalogowanyUzytkownik.IDPracownika = -1;
             ZalogowanyUzytkownik.ListaUprawnien = new ListaUprawnien();
             Semafory.WyczyscOdczytane();
-            OdswiezDanePobrane();
+            KasyECRBazaTests.OdswiezDanePobrane();
         }
 
         private void SqlCentrali(string p_strSql)
@@ -85,16 +85,6 @@ namespace BackEnd.Tests
                 polaczenie.Open();
                 polecenie.ExecuteNonQuery();
             }
-        }
-
-        /// <summary>The dictionaries DanePobraneKlasa keeps in memory and its connection are dropped, so they come from this server.</summary>
-        private static void OdswiezDanePobrane()
-        {
-            Type klasa = typeof(DanePobraneKlasa);
-            BindingFlags pola = BindingFlags.NonPublic | BindingFlags.Static;
-            klasa.GetField("m_polaczenie", pola).SetValue(null, null);
-            ((System.Collections.IDictionary)klasa.GetField("m_dicSlownikDS", pola).GetValue(null)).Clear();
-            ((System.Collections.IDictionary)klasa.GetField("m_dicSlownikDatyOdczytuDS", pola).GetValue(null)).Clear();
         }
 
         #region Okna
