@@ -29,13 +29,14 @@ BEGIN
     DECLARE @Wynik nvarchar(4000)
     SET @Wynik = ''
 
-    SELECT @Wynik = @Wynik + CASE WHEN LEN(@Wynik) > 0 THEN ', ' ELSE '' END
+    SELECT @Wynik = @Wynik + ', '
         + CAST(CASE WHEN @CzyNumerDzienny = 1 THEN DSR_NrDzienny ELSE DSR_NrRachunku END AS nvarchar(20))
     FROM DSR_DokumentySprzedazyRachunki
     WHERE ',' + REPLACE(@Lista, ' ', '') + ',' LIKE '%,' + CAST(DSR_ID AS nvarchar(20)) + ',%'
     ORDER BY DSR_ID
 
-    RETURN @Wynik
+    -- Without the leading ', '.
+    RETURN SUBSTRING(@Wynik, 3, 4000)
 END
 ";
 

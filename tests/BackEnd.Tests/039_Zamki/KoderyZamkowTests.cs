@@ -12,7 +12,7 @@ namespace BackEnd.Tests
     /// 039's door-lock encoders against their stand-ins: Elnoro CR01 (stubs/HTReader) and CR02 (stubs/MWIC_32), whose
     /// card is a file of its 24 bytes in TMPDIR (each test points TMPDIR at a fresh folder), Orbita's HotelReaderPack.exe
     /// (stubs/HotelReaderPack, its card a text file in TMPDIR) and the CISA encoder on the network (stubs/KoderCISA).
-    /// Orbita's write and ObslugaKoderow's queue need the database (not here).
+    /// Orbita's write and ObslugaKoderow's queue need the database: ZamkiBazaTests.
     /// </summary>
     public class KoderyZamkowTests : IDisposable
     {
