@@ -1653,6 +1653,8 @@ namespace GarleVia
             listReturnStoredObjects.Add("spPLK_EdytujPlik", spPLK_EdytujPlik.CreateStoredObject());
             listReturnStoredObjects.Add("spPLK_UsunTymczasowePlikiAktualizacji", spPLK_UsunTymczasowePlikiAktualizacji.CreateStoredObject());
             listReturnStoredObjects.Add("spPLK_ZatwierdzPlikiTymczasoweAktualizacji", spPLK_ZatwierdzPlikiTymczasoweAktualizacji.CreateStoredObject());
+            listReturnStoredObjects.Add("spPSL_Generuj", spPSL_Generuj.CreateStoredObject());
+            listReturnStoredObjects.Add("spPSL_Zamowienie", spPSL_Zamowienie.CreateStoredObject());
             listReturnStoredObjects.Add("spPodajIDDlaTabeli", spPodajIDDlaTabeli.CreateStoredObject());
             listReturnStoredObjects.Add("spRAD_EdytujRaportDevEx", spRAD_EdytujRaportDevEx.CreateStoredObject());
             listReturnStoredObjects.Add("spStartBazyDanych", spStartBazyDanych.CreateStoredObject());

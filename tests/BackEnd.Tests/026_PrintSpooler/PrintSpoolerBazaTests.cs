@@ -14,9 +14,10 @@ namespace BackEnd.Tests
     /// <summary>
     /// 026's order spooler with its database (the SQL Server stand-in with a database made by S4HdbStart), started as
     /// StartManager starts it (BuforNew.StartSpooleraZamowien: PrintSpoolerEngineZamowienia.Get().Start()): the kitchen
-    /// spooler of station 1 (PSZ 1, a text file to a folder, its template in PLK_Pliki) takes an order line waiting in
-    /// PSL_PrintSpoolerLinijki for bill 1 (fnPSL_Lista, VPSL_Zamowienia), renders it through SchematZamowienia, writes
-    /// it to the folder and clears the line.
+    /// spooler of station 1 (PSZ 1, a text file to a folder, its template in PLK_Pliki, the article's category on sales
+    /// point 5) finds bill 1's line not yet ordered (fnPSL_Lista), makes its order line (spPSL_Generuj), reads it
+    /// (spPSL_Zamowienie, as the semaphore PSLviaSP asks), renders it through SchematZamowienia, writes it to the folder
+    /// and clears the line; the bill's line is then ordered.
     /// </summary>
     public class PrintSpoolerBazaTests : IClassFixture<SerwerSqlTestowy>
     {
@@ -103,9 +104,12 @@ namespace BackEnd.Tests
                 insert into PSK_PrintSpoolerKodowanieZnakow (PSK_ID, PSK_Skrot, PSK_Nazwa) values (2, 'WIN', 'Windows')
                 insert into PST_PrintSpoolerTypy (PST_ID, PST_Skrot, PST_Nazwa) values (2, 'TXT', 'Plik tekstowy')
                 insert into PSZ_PrintSpoolerZamowienia (PSZ_ID, PSZ_Nazwa, PSZ_PSTID, PSZ_PLKID, PSZ_PSKID, PSZ_STAID, PSZ_Zasob) values (1, 'Kuchnia', 2, 70, 2, 1, @1)
-                insert into PSL_PrintSpoolerLinijki (PSL_ID, PSL_Status, PSL_NrWydruku, PSL_PSZID, PSL_SSPID, PSL_OPRID, PSL_DSRID, PSL_DSLID, PSL_DataCzasWydruku, PSL_LiniaZwykla,
-                        PSL_KwotaRachunku, PSL_KosztDostawy, PSL_WartoscNapiwku)
-                    values (1, 0, 1, 1, 5, 1, 1, 1, dateadd(minute, -1, getdate()), 1, 25, 0, 0)", Encoding.Default.GetBytes(strSchemat), strFolder);
+                insert into KGR_KategorieGrupy (KGR_ID, KGR_Skrot, KGR_Nazwa) values (1, 'OG', 'Ogólne')
+                insert into KAT_Kategorie (KAT_ID, KAT_Nr, KAT_Skrot, KAT_Nazwa, KAT_KGRID) values (1, 1, 'NAP', 'Napoje', 1)
+                insert into AXK_ArtXKat (AXK_ID, AXK_ARTID, AXK_KATID) values (1, 101, 1)
+                insert into PXS_PszXSsp (PXS_ID, PXS_PSZID, PXS_SSPID, PXS_KATID) values (1, 1, 5, 1)", Encoding.Default.GetBytes(strSchemat), strFolder);
+            if (Semafory._WartoscSemafora("PSLviaSP") != "1")
+                Semafory.DodajSemaforZBazy("PSLviaSP", "1");
             string[] tab_strPliki = new string[0];
             try
             {
@@ -126,6 +130,7 @@ namespace BackEnd.Tests
             Directory.Delete(strFolder, true);
             Assert.Equal("ZAMOWIENIE DO RACHUNKU 1\r\nDANIE 2\r\nPOZYCJA 1 KWOTA 25.00\r\nKONIEC\r\n", strWydruk);
             Assert.Equal(0, m_serwer.Sql("select count(*) from PSL_PrintSpoolerLinijki").Rows[0][0]);
+            Assert.Equal(2m, m_serwer.Sql("select DSL_IloscWydrukowanaNaZamowieniu from DSL_DokumentySprzedazyLinijki where DSL_ID = 1").Rows[0][0]);
         }
 
         /// <summary>
@@ -156,6 +161,17 @@ namespace BackEnd.Tests
             {
                 Directory.Delete(strFolder, true);
             }
+        }
+
+        /// <summary>A bill template calling a function the template language lacks (#DUZE): loading it gives the code's error, naming the line and the function.</summary>
+        [Fact]
+        public void SchematZNieznanaFunkcja()
+        {
+            DodajRachunek();
+            SqlSerwisu("insert into PLK_Pliki (PLK_ID, PLK_Nazwa, PLK_PLRID, PLK_Tresc) values (72, 'Zly.txt', 3, @0)", Encoding.ASCII.GetBytes("LINIA_ZWYKLA=#DUZE({ART_Nazwa})\r\n"));
+            Exception blad = Assert.ThrowsAny<Exception>(() => new WydrukRachunku(72, Path.GetTempPath(), EnumTypWynikuSpoolera.KopiujDo));
+            Assert.StartsWith("Błędna definicja linii: linia_zwykla", blad.Message);
+            Assert.EndsWith("Nieznana funkcja: DUZE", blad.Message);
         }
 
         /// <summary>
