@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
+using System.IO;
 using System.Linq;
 using System.ComponentModel;
 using System.Reflection;
@@ -20,7 +21,7 @@ using Xunit;
 namespace BackEnd.Tests
 {
     /// <summary>
-    /// FrmBramki's own window on the gates (sign-in, listening, CONFIG).
+    /// FrmBramki's own window on the gates (sign-in, listening, CONFIG), and as the launcher opens it.
     /// </summary>
     public partial class BramkiBazaTests
     {
@@ -164,6 +165,40 @@ namespace BackEnd.Tests
                 Thread.Sleep(1000);
                 Assert.Empty(sterownik.Rozkazy);
             });
+        }
+
+        // The launcher with BRAMKI AUTOSTART (as ProceduraStartowa parses it) opens FrmBramki on the gates of BRA_Bramki
+        // and listens at once: gate 3's controller is asked its mode; closed with its confirmation, the program ends (10).
+        [Fact]
+        public void ProgramStartowyOtwieraOknoBramek()
+        {
+            string katalog = StartZALTARENGastronomiaTests.KatalogTymczasowy();
+            using (var sterownik = new SterownikBramki(Protokol.Obvolio))
+                try
+                {
+                    BramkiObvolio(sterownik.Port);
+                    int kod = StartTestowy.Uruchom(m_serwer.Serwer, SerwerSqlTestowy.Baza, SerwerSqlTestowy.HasloSa, "BRAMKI AUTOSTART", katalog, program =>
+                    {
+                        // The file and database version checks warn first (as for POS): the boxes are acknowledged.
+                        for (int i = 0; i < 480 && !program.Okna().Contains("^System kontroli bramek wejściowych"); i++)
+                        {
+                            program.ZamknijOkna("");
+                            program.ZamknijOkna("Kontrola spójności programu");
+                            Thread.Sleep(250);
+                        }
+                        Assert.Contains("^System kontroli bramek wejściowych", program.Okna());
+                        Assert.True(sterownik.CzekajNa("aktualny_tryb", 3 * Czekaj));
+                        program.ZamknijOkna("System kontroli bramek wejściowych");
+                        Assert.True(program.CzekajNaOkno("Yes", 30));
+                        program.Kliknij("Yes");
+                    });
+                    Assert.Equal(10, kod);
+                }
+                finally
+                {
+                    m_serwer.Sql("update BRA_Bramki set BRA_CzyZablokowana = 0 where BRA_ID in (1, 2)");
+                    Directory.Delete(katalog, true);
+                }
         }
 
     }

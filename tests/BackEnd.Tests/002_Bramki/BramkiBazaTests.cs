@@ -172,8 +172,9 @@ namespace BackEnd.Tests
                         "U" + (int)uprawnienie, uprawnienie.ToString());
                 Dodaj("JEZ_Jezyki", 1, "insert into JEZ_Jezyki (JEZ_ID, JEZ_Skrot, JEZ_Nazwa) values (@0, 'PL', 'Polski')");
                 Dodaj("OPG_OperatorzyGrupy", Grupa, "insert into OPG_OperatorzyGrupy (OPG_ID, OPG_Nr, OPG_Skrot, OPG_Nazwa) values (@0, @0, 'BRAMKI', 'Bramki')");
-                m_serwer.Sql(@"insert into OPR_Operatorzy (OPR_ID, OPR_Skrot, OPR_Imie, OPR_Nazwisko, OPR_Login, OPR_Haslo, OPR_OPGID, OPR_Karta)
-                    values (1014, 'OP14', 'Jan', 'Bramkarz', 'OP14', '', @0, 'OP14')", Grupa);
+                // In the new login mode: otherwise the launcher asks to switch to it (ProgramStartowyOtwieraOknoBramek).
+                m_serwer.Sql(@"insert into OPR_Operatorzy (OPR_ID, OPR_Skrot, OPR_Imie, OPR_Nazwisko, OPR_Login, OPR_Haslo, OPR_OPGID, OPR_Karta, OPR_CzyNowyTrybLogowania)
+                    values (1014, 'OP14', 'Jan', 'Bramkarz', 'OP14', '', @0, 'OP14', 1)", Grupa);
             }
             m_serwer.Sql("update OXO_OpgXOpu set OXO_OMUID = case when OXO_OPUID = @1 then @2 else 1 end where OXO_OPGID = @0 and OXO_OPUID in (14, 15)",
                 Grupa, p_iUprawnienie, p_iMoc);
