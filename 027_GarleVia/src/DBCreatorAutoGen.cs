@@ -1662,6 +1662,23 @@ namespace GarleVia
             listReturnStoredObjects.Add("spWIA_WyslijWiadomosc", spWIA_WyslijWiadomosc.CreateStoredObject());
             listReturnStoredObjects.Add("spZAS_IloscUzywanych", spZAS_IloscUzywanych.CreateStoredObject());
             listReturnStoredObjects.Add("spZAS_ZapiszZmianeStatusuZCentrali", spZAS_ZapiszZmianeStatusuZCentrali.CreateStoredObject());
+            listReturnStoredObjects.Add("fnACN_Lista", fnACN_Lista.CreateStoredObject());
+            listReturnStoredObjects.Add("fnJEZ_DataAktualizacji", fnJEZ_DataAktualizacji.CreateStoredObject());
+            listReturnStoredObjects.Add("fnKON_ListaKontrahentowDlaOperatora", fnKON_ListaKontrahentowDlaOperatora.CreateStoredObject());
+            listReturnStoredObjects.Add("fnNAK_ListaNapisow", fnNAK_ListaNapisow.CreateStoredObject());
+            listReturnStoredObjects.Add("fnNAT_ListaJezykow", fnNAT_ListaJezykow.CreateStoredObject());
+            listReturnStoredObjects.Add("fnSAU_SposobyAutoryzacjiTransakcji", fnSAU_SposobyAutoryzacjiTransakcji.CreateStoredObject());
+            listReturnStoredObjects.Add("fnULI_ListaUlic_Szczegolowa", fnULI_ListaUlic_Szczegolowa.CreateStoredObject());
+            listReturnStoredObjects.Add("spART_Podmiana", spART_Podmiana.CreateStoredObject());
+            listReturnStoredObjects.Add("spDSR_PrzekazOperatorowiZPotwierdzeniem", spDSR_PrzekazOperatorowiZPotwierdzeniem.CreateStoredObject());
+            listReturnStoredObjects.Add("spJEZ_UstawDateAktualizacji", spJEZ_UstawDateAktualizacji.CreateStoredObject());
+            listReturnStoredObjects.Add("spKON_Anonimizuj", spKON_Anonimizuj.CreateStoredObject());
+            listReturnStoredObjects.Add("spKON_Podmiana", spKON_Podmiana.CreateStoredObject());
+            listReturnStoredObjects.Add("spLIC_ZapiszLicencje", spLIC_ZapiszLicencje.CreateStoredObject());
+            listReturnStoredObjects.Add("spNAK_Zapisz", spNAK_Zapisz.CreateStoredObject());
+            listReturnStoredObjects.Add("spNAT_ListaNapisow", spNAT_ListaNapisow.CreateStoredObject());
+            listReturnStoredObjects.Add("spNAT_Zapisz", spNAT_Zapisz.CreateStoredObject());
+            listReturnStoredObjects.Add("spULI_PodmianaByID", spULI_PodmianaByID.CreateStoredObject());
             listReturnStoredObjects.Add("trigger_DSL_Delete", trigger_DSL_Delete.CreateStoredObject());
 
             return (listReturnStoredObjects);

@@ -17,7 +17,8 @@ namespace BackEnd.Tests
     /// (sale point 1 of group 1 in the site Restauracja; a second site Hotel), operator Anna Kowalska (login anna, password
     /// tajne) whose group has the rights 11 in full, 10 with approval and 16 not, warehouses Kuchnia (hers) and Bar, two
     /// document kinds, currencies PLN and EUR (4.20 on 1 March 2024, 4.30 yesterday, 9.99 tomorrow) and HUF (per 100),
-    /// VAT rates A 23% and B 8% from 2011, B 7% until the end of 2010.
+    /// VAT rates A 23% and B 8% from 2011, B 7% until the end of 2010, contractors Jan Nowak (group Stali, the only group
+    /// of her operator group) and Firma (group Firmy), two price analyses of hers and one of another operator.
     /// </summary>
     public class DanePobraneBazaTests : IClassFixture<SerwerSqlTestowy>, IDisposable
     {
@@ -59,6 +60,12 @@ namespace BackEnd.Tests
                     insert into VAT_VAT (VAT_ID, VAT_Okres, VAT_Nr, VAT_Symbol, VAT_Procent, VAT_DataOd, VAT_DataDo)
                         values (1, 2, 1, 'A', 23, '2011-01-01', null), (2, 2, 2, 'B', 8, '2011-01-01', null), (3, 1, 2, 'B', 7, '2000-01-01', '2010-12-31')
                     insert into KNF_Konfiguracja (KNF_ID, KNF_Nazwa, KNF_Wartosc) values (1, 'SEMSleep', '200'), (2, 'TestKonfiguracji', 'z bazy')
+                    insert into KOT_KontrahenciTypy (KOT_ID, KOT_Skrot, KOT_Nazwa) values (1, 'OS', 'Osoba')
+                    insert into KOG_KontrahenciGrupy (KOG_ID, KOG_Skrot, KOG_Nazwa) values (1, 'STALI', 'Stali'), (2, 'FIRMY', 'Firmy')
+                    insert into KGO_KontrahenciGrupyXOperatorzyGrupy (KGO_ID, KGO_KOGID, KGO_OPGID) values (1, 1, 1)
+                    insert into KON_Kontrahenci (KON_ID, KON_Skrot, KON_KOTID, KON_KOGID, KON_Nazwa1) values (1, 'NOWAK', 1, 1, 'Jan Nowak'), (2, 'FIRMA', 1, 2, 'Firma')
+                    insert into ACN_AnalizaCenNaglowki (ACN_ID, ACN_STAID, ACN_OPRID, ACN_CENID, ACN_SSPID, ACN_Czas)
+                        values (1, 1, 1, 1, 1, '2024-03-01 10:00'), (2, 1, 1, 1, 1, '2024-03-02 11:30'), (3, 1, 7, 1, 1, '2024-03-03 12:00')
                     commit tran");
             m_serwer.Sql("delete from WAK_WalutyKursy; insert into WAK_WalutyKursy (WAK_ID, WAK_WALID, WAK_Kurs, WAK_DataKursu) values "
                 + "(1, 2, 4.20, '2024-03-01'), (2, 2, 4.30, @0), (3, 2, 9.99, @1), (4, 3, 1.10, @0)", DateTime.Today.AddDays(-1), DateTime.Today.AddDays(1));
@@ -155,6 +162,19 @@ namespace BackEnd.Tests
         [Fact]
         public void PobierzNaNowejBazieBezLicencjiDzialaWOkresieProbnym()
         {
+            bool bWynik;
+            List<string> okna = Pobierz(out bWynik);
+
+            Assert.True(bWynik);
+            Assert.Contains(okna, o => o.Contains("Program nie ma licencji") && o.Contains("Będzie pracował jeszcze 4 dni"));
+            Assert.Equal(new[] { "Restauracja", "Hotel" }, DanePobraneKlasa.Lokale.LOK_Lokale.Select(l => l.LOK_Nazwa).ToArray());
+            Assert.Equal(3, DanePobraneKlasa.VAT.VAT_VAT.Count);
+            Assert.Equal(0, m_serwer.Sql("select count(*) from LIC_Licencje").Rows[0][0]);
+        }
+
+        /// <summary>The start-up load on day 26 of the grace period, its windows closed; returns their texts.</summary>
+        private List<string> Pobierz(out bool p_bWynik)
+        {
             m_serwer.Sql("update ZMI_Zmienne set ZMI_US = @0", DateTime.Now.AddDays(-26));
             UstawPole(typeof(DanePobraneKlasa), null, "m_bCzyPierwszyRaz", true);
             Assert.True(new OdczytKonfiguracji().Odczytaj());
@@ -162,21 +182,89 @@ namespace BackEnd.Tests
             // the computer's UUID for the licence registration: "cmd /c wmic csproduct get UUID" (stubs/WindowsCmd)
             string strPath = Environment.GetEnvironmentVariable("PATH");
             Environment.SetEnvironmentVariable("PATH", ProgramTestowy.Sciezka("stubs", "WindowsCmd") + System.IO.Path.PathSeparator + strPath);
-            List<string> okna;
             try
             {
-                okna = ZOknami(() => bWynik = DanePobraneKlasa.Pobierz());
+                return ZOknami(() => bWynik = DanePobraneKlasa.Pobierz());
             }
             finally
             {
+                p_bWynik = bWynik;
                 Environment.SetEnvironmentVariable("PATH", strPath);
             }
+        }
 
-            Assert.True(bWynik);
-            Assert.Contains(okna, o => o.Contains("Program nie ma licencji") && o.Contains("Będzie pracował jeszcze 4 dni"));
-            Assert.Equal(new[] { "Restauracja", "Hotel" }, DanePobraneKlasa.Lokale.LOK_Lokale.Select(l => l.LOK_Nazwa).ToArray());
-            Assert.Equal(3, DanePobraneKlasa.VAT.VAT_VAT.Count);
-            Assert.Equal(0, m_serwer.Sql("select count(*) from LIC_Licencje").Rows[0][0]);
+        // Job 1, the start-up's housekeeping: the duplicates listed for merging (AZA articles, KZK contractors, UZU
+        // streets) are merged into the replacing ones, a KZK contractor with no replacement loses his personal data, a
+        // payment form authorized through TORVADOR (system 49) is noticed; with translations kept in the database the
+        // station's language file gives its new texts as candidates and is rewritten with the stored translations.
+        [Fact]
+        public void PobierzScalaDuplikatyITlumaczenia()
+        {
+            SqlCentrali(@"set xact_abort on
+                begin tran
+                insert into JEM_JednostkiMiary (JEM_ID, JEM_Nazwa) values (1, 'szt')
+                if not exists (select 1 from ARR_ArtykulyRodzaje where ARR_ID = 1) insert into ARR_ArtykulyRodzaje (ARR_ID, ARR_Skrot, ARR_Nazwa) values (1, 'TOW', 'Towar')
+                if not exists (select 1 from ATC_ArtykulyTypCeny where ATC_ID = 1) insert into ATC_ArtykulyTypCeny (ATC_ID, ATC_Skrot, ATC_Nazwa) values (1, 'BRU', 'Brutto')
+                if not exists (select 1 from KRM_KierunkiRozchodowMagazynowych where KRM_ID = 1) insert into KRM_KierunkiRozchodowMagazynowych (KRM_ID, KRM_Skrot, KRM_Nazwa) values (1, 'SPR', 'Sprzedaż')
+                insert into ART_Artykuly (ART_ID, ART_Nr, ART_Skrot, ART_JEMIDZawartosci, ART_JEMIDSprzedazy) values (1, 1, 'KAWA', 1, 1), (2, 2, 'KAWA2', 1, 1)
+                insert into AKT_ArtykulyKodyKreskoweTypy (AKT_ID, AKT_Skrot, AKT_Nazwa) values (1, 'EAN', 'EAN')
+                insert into AKK_ArtykulyKodyKreskowe (AKK_ID, AKK_ARTID, AKK_AKTID, AKK_Zawartosc, AKK_Kod, AKK_WagaOpakowania) values (1, 2, 1, 1, '5900000000002', 0)
+                insert into KON_Kontrahenci (KON_ID, KON_Skrot, KON_KOTID, KON_KOGID, KON_Nazwa1, KON_NIP) values (20, 'KOWAL', 1, 2, 'Kowal', null), (21, 'KOWAL2', 1, 2, 'Kowal bis', null), (22, 'ZIEL', 1, 2, 'Jan Zieliński', '1234563218')
+                insert into MIA_Miasta (MIA_ID, MIA_Skrot, MIA_Nazwa, MIA_Kod) values (1, 'KRK', 'Kraków', '30-001')
+                insert into OBS_Obszary (OBS_ID, OBS_Skrot, OBS_Nazwa, OBS_MIAID) values (1, 'CEN', 'Centrum', 1)
+                insert into ULI_Ulice (ULI_ID, ULI_Skrot, ULI_Nazwa, ULI_OBSID) values (1, 'FLOR', 'Floriańska', 1), (2, 'FLOR2', 'Florianska', 1)
+                insert into ADR_Adresy (ADR_ID, ADR_KONID, ADR_ULIID, ADR_NumerDomuLokalu) values (1, 21, 2, '5')
+                insert into AZA_ArtykulyZamianaArtykulow (AZA_ID, AZA_ARTIDUsuwany, AZA_ARTIDZastepujacy) values (1, 2, 1)
+                insert into KZK_KontrahenciZamianaKontrahentow (KZK_ID, KZK_KONIDUsuwany, KZK_KONIDZastepujacy) values (1, 21, 20), (2, 22, 0)
+                insert into UZU_UliceZamianaUlic (UZU_ID, UZU_ULIIDUsuwany, UZU_ULIIDZastepujacy) values (1, 2, 1)
+                insert into SAT_SystemyAutoryzacjiTransakcji (SAT_ID, SAT_Skrot, SAT_Nazwa) values (49, 'TORV', 'TORVADOR')
+                insert into SAU_SposobyAutoryzacjiTransakcji (SAU_ID, SAU_Nazwa, SAU_SATID) values (1, 'Karta', 49)
+                insert into FPT_FormyPlatnosciTypy (FPT_ID, FPT_Skrot, FPT_Nazwa) values (1, 'KARTA', 'Karta')
+                insert into FPL_FormyPlatnosci (FPL_ID, FPL_Nr, FPL_Skrot, FPL_Nazwa, FPL_FPTID, FPL_TerminPlatnosciDni, FPL_SAUID) values (1, 1, 'KARTA', 'Karta', 1, 0, 1)
+                insert into JEZ_Jezyki (JEZ_ID, JEZ_Skrot, JEZ_Nazwa) values (2, 'XQ', 'Testowy')
+                insert into NAT_NapisyTlumaczenia (NAT_ID, NAT_Oryginalny, NAT_Jezyk, NAT_Tlumaczony) values (1, 'Anuluj', 'XQ', 'Cancel')
+                commit tran");
+            string strPlik = System.IO.Path.Combine(Katalogi.DaneAplikacji, "XQtxt.xml");
+            DataTable plik = new DataTable("PL");
+            plik.Columns.Add("x");
+            plik.Columns.Add("y");
+            plik.Columns.Add("id", typeof(int));
+            plik.Columns.Add("v", typeof(bool));
+            plik.Rows.Add("Tak", "Yes", 1, false);
+            plik.Rows.Add("Nie", "", 2, false);
+            plik.Rows.Add("Anuluj", "Anuluj!", 3, true);
+            plik.WriteXml(strPlik);
+            string[] tab_strFlagi = { "m_bCzyCzytacNapisy", "m_bCzySprawdzalCzyCzytacNapisy", "m_bCzyZapisujNapisy", "m_bCzySprawdzalCzyZapisywacNapisy" };
+            foreach (string strFlaga in tab_strFlagi)
+                UstawPole(typeof(Napisy), null, strFlaga, true);
+            try
+            {
+                bool bWynik;
+                Pobierz(out bWynik);
+                Assert.True(bWynik);
+            }
+            finally
+            {
+                foreach (string strFlaga in tab_strFlagi)
+                    UstawPole(typeof(Napisy), null, strFlaga, false);
+                System.IO.File.Delete(System.IO.Path.Combine(Katalogi.Startup, "PLtxt.xml"));
+            }
+
+            Assert.Equal(1, m_serwer.Sql("select AKK_ARTID from AKK_ArtykulyKodyKreskowe").Rows[0][0]);
+            Assert.Equal(true, m_serwer.Sql("select ART_CzyUsuniety from ART_Artykuly where ART_ID = 2").Rows[0][0]);
+            Assert.Equal(new object[] { 20, 1 }, m_serwer.Sql("select ADR_KONID, ADR_ULIID from ADR_Adresy").Rows[0].ItemArray);
+            Assert.Equal(true, m_serwer.Sql("select KON_CzyUsuniety from KON_Kontrahenci where KON_ID = 21").Rows[0][0]);
+            Assert.Equal(0, m_serwer.Sql("select count(*) from ULI_Ulice where ULI_ID = 2").Rows[0][0]);
+            Assert.Equal(new object[] { "Anonim", DBNull.Value, true }, m_serwer.Sql("select KON_Nazwa1, KON_NIP, KON_CzyAnonim from KON_Kontrahenci where KON_ID = 22").Rows[0].ItemArray);
+            Assert.True(Parametry.CzyMamyAutoryzacjeTORVADOR);
+            Parametry.CzyMamyAutoryzacjeTORVADOR = false;
+
+            Assert.Equal(new[] { "Nie=", "Tak=Yes" }, m_serwer.Sql("select NAK_Oryginalny + '=' + isnull(NAK_Tlumaczony, '') from NAK_NapisyKandydaci where NAK_Jezyk = 'XQ' order by NAK_Oryginalny")
+                .Rows.Cast<DataRow>().Select(r => (string)r[0]).ToArray());
+            DataSet dsPlik = new DataSet();
+            dsPlik.ReadXml(strPlik);
+            System.IO.File.Delete(strPlik);
+            Assert.Equal(new[] { "Anuluj=Cancel=true" }, dsPlik.Tables[0].Rows.Cast<DataRow>().Select(r => r["x"] + "=" + r["y"] + "=" + r["v"]).ToArray());
         }
 
         // Job 1, past the grace period: the program's start (the launcher, POS station 1) shows the licence screen and
@@ -248,7 +336,7 @@ namespace BackEnd.Tests
         }
 
         // Job 2: a wrong password is refused (the sign-in screen's check with the code's message); the operator signs in
-        // with the right one and gets their rights; signing out clears the operator.
+        // with the right one and gets their rights and the contractors of her groups; signing out clears the operator.
         [Fact]
         public void OperatorLogujeSieZUprawnieniamiAZleHasloJestOdrzucone()
         {
@@ -266,6 +354,7 @@ namespace BackEnd.Tests
             Assert.Equal("Kowalska", ZalogowanyUzytkownik.Nazwisko);
             Assert.Equal(EnumMocUprawnien.ePelny, ZalogowanyUzytkownik.ListaUprawnien.JakaMocUprawnienia(EnumUprawnienia.TransmisjaZFK));
             Assert.True(DanePobraneKlasa._CzyPokazywacGospodarkeMagazynowa);
+            Assert.Equal(new[] { "Jan Nowak" }, ZalogowanyUzytkownik.ListaKontrahentowDlaOperatora.Tables[0].Rows.Cast<DataRow>().Select(r => (string)r["KON_Nazwa1"]).ToArray());
 
             LogowanieOperatora.Get().Wyloguj();
             Assert.Equal(-1, ZalogowanyUzytkownik.IDPracownika);
@@ -350,8 +439,9 @@ namespace BackEnd.Tests
             return p_warunek();
         }
 
-        // Job 5: the pick lists list the database's rows (the operator's warehouses only) and give the chosen IDs; with
-        // nothing chosen every ID counts. WyborDat's month covers its first to its last day (February of a leap year).
+        // Job 5: the pick lists list the database's rows (the operator's warehouses and price analyses only) and give the
+        // chosen IDs; with nothing chosen every ID counts. WyborDat's month covers its first to its last day (February of
+        // a leap year).
         [Fact]
         public void ListyWyboruIWyborDat()
         {
@@ -361,12 +451,14 @@ namespace BackEnd.Tests
                 ListaWyboruLokali lokale = new ListaWyboruLokali();
                 ListaWyboruMagazynow magazyny = new ListaWyboruMagazynow();
                 ListaWyboruRodzajuDokumentu rodzaje = new ListaWyboruRodzajuDokumentu();
+                ListaWyboruACN analizy = new ListaWyboruACN();
                 WyborDat daty = new WyborDat();
-                frm.Controls.AddRange(new Control[] { lokale, magazyny, rodzaje, daty });
+                frm.Controls.AddRange(new Control[] { lokale, magazyny, rodzaje, analizy, daty });
                 frm.Show();
                 lokale.Start(new SqlPolaczenie());
                 magazyny.Start(new SqlPolaczenie());
                 rodzaje.Start(new SqlPolaczenie());
+                analizy.Start(new SqlPolaczenie());
 
                 Assert.Equal(new List<int> { 2, 1 }, lokale.WybraneIDLista);
                 lokale.ZaznaczWybrane("1");
@@ -376,6 +468,9 @@ namespace BackEnd.Tests
                 rodzaje.ZaznaczWybrane(new List<int> { 2 });
                 Assert.Equal(new List<int> { 2 }, rodzaje.WybraneIDLista);
                 Assert.Equal("Wydanie zewnętrzne", rodzaje.WybraneNazwy.Trim().TrimEnd(',', ';').Trim());
+                Assert.Equal(new List<long> { 1, 2 }, analizy.WybraneIDLista);
+                analizy.ZaznaczWybrane("2");
+                Assert.Equal("2024-03-02 11:30 Cennik;", analizy.WybraneNazwy);
 
                 daty.CzyWidoczneTylkoMiesice = true;
                 Wartosc(daty, "cbRok", 2024);
