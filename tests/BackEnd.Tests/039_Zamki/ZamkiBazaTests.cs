@@ -30,6 +30,8 @@ namespace BackEnd.Tests
             KonfiguracjaPolaczenia.BazaDanych = SerwerSqlTestowy.Baza;
             KonfiguracjaPolaczenia.Uzytkownik = "sa";
             KonfiguracjaPolaczenia.Haslo = SerwerSqlTestowy.HasloSa;
+            // The queue's connection is made when the class is first used (another test class may have used it on another server).
+            typeof(ObslugaKoderow).GetField("_Polaczenie", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, new SqlPolaczenie());
             Parametry.KodAutoryzacjiZamkow = "123456";
             Parametry.PAR_RezerwaCzasowaProgramowaniaZamkaPoczatek = 0;
             Parametry.PAR_RezerwaCzasowaProgramowaniaZamkaKoniec = 0;
