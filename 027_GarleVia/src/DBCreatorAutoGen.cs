@@ -1680,6 +1680,10 @@ namespace GarleVia
             listReturnStoredObjects.Add("spNAT_Zapisz", spNAT_Zapisz.CreateStoredObject());
             listReturnStoredObjects.Add("spULI_PodmianaByID", spULI_PodmianaByID.CreateStoredObject());
             listReturnStoredObjects.Add("trigger_DSL_Delete", trigger_DSL_Delete.CreateStoredObject());
+            listReturnStoredObjects.Add("spDSR_OtworzRachunekDoRezerwacji", spDSR_OtworzRachunekDoRezerwacji.CreateStoredObject());
+            listReturnStoredObjects.Add("spDSL_DodajDoRachunku", spDSL_DodajDoRachunku.CreateStoredObject());
+            listReturnStoredObjects.Add("spDSL_Stornuj", spDSL_Stornuj.CreateStoredObject());
+            listReturnStoredObjects.Add("spDSL_StornujWHotelu", spDSL_StornujWHotelu.CreateStoredObject());
 
             return (listReturnStoredObjects);
         }

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Data.SqlClient;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -81,6 +82,64 @@ namespace BackEnd.Tests
                 Assert.Equal(2, Rozmowy().Length);
                 Assert.Equal("GNC", slican.Zapytania.Last());
             }
+        }
+
+        // A call from room 105's phone during its guest's stay: the ROT trigger prices it by the room's tariff (no prices:
+        // the exchange's cost stays) and charges it to the reservation's bill (spDSR_OtworzRachunekDoRezerwacji opens one
+        // in the sales point's open report, spDSL_DodajDoRachunku adds the phone article, PAR_ARTIDRozmowTelefonicznych).
+        [Fact]
+        public void RozmowaZPokojuGosciaNaRachunekRezerwacji()
+        {
+            // seeded as the service tools do (application S4HSerwis: the dictionaries' triggers take the rows as given)
+            using (SqlConnection polaczenie = new SqlConnection(new SqlConnectionStringBuilder(m_serwer.Polaczenie()) { ApplicationName = "S4HSerwis" }.ConnectionString))
+            using (SqlCommand polecenie = new SqlCommand(@"insert into LGR_LokaleGrupy (LGR_ID, LGR_Nazwa) values (1, 'Grupa')
+                insert into LOK_Lokale (LOK_ID, LOK_Nr, LOK_Skrot, LOK_Nazwa, LOK_LGRID) values (1, 1, 'HOT', 'Hotel', 1)
+                insert into WAL_Waluty (WAL_ID, WAL_Skrot, WAL_Nazwa) values (1, 'PLN', 'Złoty')
+                insert into JEZ_Jezyki (JEZ_ID, JEZ_Skrot, JEZ_Nazwa) values (1, 'PL', 'Polski')
+                insert into VAT_VAT (VAT_ID, VAT_Okres, VAT_Nr, VAT_Symbol, VAT_Procent, VAT_DataOd) values (1, 1, 1, 'A', 23, '2011-01-01')
+                insert into CEN_Cenniki (CEN_ID, CEN_Nr, CEN_Skrot, CEN_Nazwa) values (1, 1, 'CEN1', 'Cennik')
+                insert into SSG_StanowiskaSprzedazyGrupy (SSG_ID, SSG_Nr, SSG_Skrot, SSG_Nazwa, SSG_LOKID) values (1, 1, 'REC', 'Recepcja', 1)
+                insert into SST_StanowiskaSprzedazyTypy (SST_ID, SST_Nazwa) values (1, 'Kasa')
+                insert into SSP_StanowiskaSprzedazy (SSP_ID, SSP_Nr, SSP_Skrot, SSP_Nazwa, SSP_SSGID, SSP_CENID, SSP_SSTID) values (5, 5, 'REC5', 'Recepcja', 1, 1, 1)
+                insert into STA_Stanowiska (STA_ID, STA_Nr, STA_Skrot, STA_Nazwa, STA_SSPID) values (1, 1, 'ST1', 'Recepcja 1', 5)
+                insert into OPG_OperatorzyGrupy (OPG_ID, OPG_Nr, OPG_Skrot, OPG_Nazwa) values (1, 1, 'ADM', 'Administratorzy')
+                insert into OPR_Operatorzy (OPR_ID, OPR_OPGID, OPR_Skrot, OPR_Imie, OPR_Nazwisko, OPR_Login, OPR_Haslo) values (1, 1, 'AK', 'Anna', 'Kowalska', 'anna', 'x')
+                insert into JEM_JednostkiMiary (JEM_ID, JEM_Nazwa) values (1, 'szt')
+                insert into ARR_ArtykulyRodzaje (ARR_ID, ARR_Skrot, ARR_Nazwa) values (1, 'U', 'Usługa')
+                insert into ATC_ArtykulyTypCeny (ATC_ID, ATC_Skrot, ATC_Nazwa) values (1, 'B', 'Brutto')
+                insert into KRM_KierunkiRozchodowMagazynowych (KRM_ID, KRM_Skrot, KRM_Nazwa) values (1, 'S', 'Sprzedaż')
+                insert into ART_Artykuly (ART_ID, ART_Nr, ART_Skrot, ART_Nazwa, ART_JEMIDZawartosci, ART_JEMIDSprzedazy, ART_VATNr) values (7, 7, 'TEL', 'Rozmowa telefoniczna', 1, 1, 1)
+                update PAR_Parametry set PAR_ARTIDRozmowTelefonicznych = 7
+                insert into DOT_DokumentyTypy (DOT_ID, DOT_Skrot, DOT_Nazwa) values (1, 'SP', 'Sprzedaż detaliczna')
+                insert into DOR_DokumentyRodzaje (DOR_ID, DOR_Skrot, DOR_Nazwa, DOR_DOTID, DOR_MaskaNumeracji) values (11, 'RO', 'Raport sprzedaży', 1, '#')
+                insert into DLT_DokumentySprzedazyLinijkiTypyPozycji (DLT_ID, DLT_Skrot, DLT_TypPozycji) values (1, 'T', 'Towar')
+                insert into DLS_DokumentySprzedazyLinijkiStanyZamowienia (DLS_ID, DLS_Skrot, DLS_StanZamowienia) values (1, 'Z', 'Zamówione')
+                insert into DSN_DokumentySprzedazyNaglowki (DSN_ID, DSN_SSPID, DSN_OPRID, DSN_DORID, DSN_NrDokumentu, DSN_PelnyNrDokumentu, DSN_DataModyfikacji, DSN_DataDokumentu)
+                    values (1, 5, 1, 11, 1, 'RO/1', getdate(), getdate())
+                insert into TAR_Taryfy (TAR_ID, TAR_Nazwa, TAR_Narzut) values (1, 'Pokoje', 0)
+                insert into ZAS_Zasoby (ZAS_Nr, ZAS_Skrot, ZAS_Nazwa, ZAS_ROZID, ZAS_Telefon, ZAS_TARID) select 105, '105', 'Pokoj 105', ROZ_ID, '105', 1 from ROZ_RodzajeZasobow
+                insert into RPH_RodzajePlatnikowHotel (RPH_ID, RPH_Nazwa) values (1, 'Gość')
+                insert into RZN_RezerwacjeNaglowki (RZN_ID, RZN_STAID, RZN_OPRIDWykonal, RZN_Nr, RZN_Opis, RZN_Kontakt, RZN_CzyAwaria, RZN_CzyMeldunekHotelowy, RZN_DataWykonania, RZN_CzyWyslane)
+                    values (40, 1, 1, 40, '', 'Jan Nowak', 0, 1, '2026-03-01', 0)
+                insert into RZL_RezerwacjeLinijki (RZL_ID, RZL_RZNID, RZL_ROZID, RZL_ZASID, RZL_DataPoczatek, RZL_DataKoniec, RZL_CzyWyslane)
+                    select 41, 40, ZAS_ROZID, ZAS_ID, '2026-03-06 14:00', '2026-03-09 12:00', 0 from ZAS_Zasoby where ZAS_Telefon = '105'
+                insert into RZM_RezerwacjeMeldunki (RZM_ID, RZM_RZLID, RZM_RPHID, RZM_CzyZameldowany, RZM_DataZameldowania, RZM_DataWymeldowania) values (42, 41, 1, 1, '2026-03-06 14:00', '2026-03-09 12:00')", polaczenie))
+            {
+                polaczenie.Open();
+                polecenie.ExecuteNonQuery();
+            }
+            using (CentralaSlican slican = new CentralaSlican())
+            {
+                slican.DodajRozmowe(new DateTime(2026, 3, 7, 10, 5, 0), "105", "0221234567", 3, 90, 1.20m);
+                CentralaSlicanEthernet centrala = new CentralaSlicanEthernet();
+                centrala.Ustaw(slican.Adres, "", Polaczenie());
+
+                Assert.True(centrala.OdczytajRozmowy());
+            }
+            DataRow linijka = m_serwer.Sql(@"select DSR_RZNID, DSL_ARTID, DSL_Ilosc, DSL_CenaSprzedazyBrutto, DSL_VATProcent, ROT_RZMID
+                from ROT_RozmowyTelefoniczne join DSL_DokumentySprzedazyLinijki on DSL_ID = ROT_DSLID join DSR_DokumentySprzedazyRachunki on DSR_ID = DSL_DSRID
+                where ROT_NumerDzwoniacy = '105'").Rows.Cast<DataRow>().Single();
+            Assert.Equal("40 7 1.000 1.20 23 42", string.Format(CultureInfo.InvariantCulture, "{0} {1} {2:0.000} {3:0.00} {4:0} {5}", linijka.ItemArray));
         }
 
         // Platan: the start and duration packed (seconds 5 bits, minutes 6, hours 5, then day 5, month 4, years from 1980 7),
