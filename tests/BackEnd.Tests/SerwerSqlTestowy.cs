@@ -4,6 +4,7 @@ using System.Data.SqlClient;
 using System.Diagnostics;
 using System.IO;
 using System.Text.RegularExpressions;
+using Narzedzia;
 using Xunit;
 
 namespace BackEnd.Tests
@@ -80,6 +81,36 @@ namespace BackEnd.Tests
         public string Polaczenie(string p_strBaza = Baza, string p_strHaslo = HasloSa)
         {
             return "Data Source=" + Serwer + ";Initial Catalog=" + p_strBaza + ";User ID=sa;Password=" + p_strHaslo + ";Pooling=false";
+        }
+
+        /// <summary>
+        /// Points the program's connection settings (KonfiguracjaPolaczenia) at this server's database as sa, as the
+        /// connection file would; disposing the result puts back the settings it found.
+        /// </summary>
+        public IDisposable UstawPolaczenieProgramu()
+        {
+            return new PolaczenieProgramu(this);
+        }
+
+        private sealed class PolaczenieProgramu : IDisposable
+        {
+            private readonly string[] m_tab_strPoprzednie = { KonfiguracjaPolaczenia.Serwer, KonfiguracjaPolaczenia.BazaDanych, KonfiguracjaPolaczenia.Uzytkownik, KonfiguracjaPolaczenia.Haslo };
+
+            public PolaczenieProgramu(SerwerSqlTestowy p_serwer)
+            {
+                KonfiguracjaPolaczenia.Serwer = p_serwer.Serwer;
+                KonfiguracjaPolaczenia.BazaDanych = Baza;
+                KonfiguracjaPolaczenia.Uzytkownik = "sa";
+                KonfiguracjaPolaczenia.Haslo = HasloSa;
+            }
+
+            public void Dispose()
+            {
+                KonfiguracjaPolaczenia.Serwer = m_tab_strPoprzednie[0];
+                KonfiguracjaPolaczenia.BazaDanych = m_tab_strPoprzednie[1];
+                KonfiguracjaPolaczenia.Uzytkownik = m_tab_strPoprzednie[2];
+                KonfiguracjaPolaczenia.Haslo = m_tab_strPoprzednie[3];
+            }
         }
 
         /// <summary>Runs S4HdbStart.exe as sa on a database of this server to its end; returns its exit code (0..255).</summary>

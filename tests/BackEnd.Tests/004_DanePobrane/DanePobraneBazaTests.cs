@@ -23,16 +23,13 @@ namespace BackEnd.Tests
     public class DanePobraneBazaTests : IClassFixture<SerwerSqlTestowy>, IDisposable
     {
         private readonly SerwerSqlTestowy m_serwer;
-        private readonly string[] m_tab_strPolaczenie = { KonfiguracjaPolaczenia.Serwer, KonfiguracjaPolaczenia.BazaDanych, KonfiguracjaPolaczenia.Uzytkownik, KonfiguracjaPolaczenia.Haslo };
+        private readonly IDisposable m_polaczenieProgramu;
         private readonly int m_iNrStanowiska = KonfiguracjaPolaczenia.NrStanowiska;
 
         public DanePobraneBazaTests(SerwerSqlTestowy p_serwer)
         {
             m_serwer = p_serwer;
-            KonfiguracjaPolaczenia.Serwer = m_serwer.Serwer;
-            KonfiguracjaPolaczenia.BazaDanych = SerwerSqlTestowy.Baza;
-            KonfiguracjaPolaczenia.Uzytkownik = "sa";
-            KonfiguracjaPolaczenia.Haslo = SerwerSqlTestowy.HasloSa;
+            m_polaczenieProgramu = m_serwer.UstawPolaczenieProgramu();
             KonfiguracjaPolaczenia.NrStanowiska = 1;
             KasyECRBazaTests.OdswiezDanePobrane();
 
@@ -73,10 +70,7 @@ namespace BackEnd.Tests
 
         public void Dispose()
         {
-            KonfiguracjaPolaczenia.Serwer = m_tab_strPolaczenie[0];
-            KonfiguracjaPolaczenia.BazaDanych = m_tab_strPolaczenie[1];
-            KonfiguracjaPolaczenia.Uzytkownik = m_tab_strPolaczenie[2];
-            KonfiguracjaPolaczenia.Haslo = m_tab_strPolaczenie[3];
+            m_polaczenieProgramu.Dispose();
             KonfiguracjaPolaczenia.NrStanowiska = m_iNrStanowiska;
             ZalogowanyUzytkownik.IDPracownika = -1;
             ZalogowanyUzytkownik.ListaUprawnien = new ListaUprawnien();

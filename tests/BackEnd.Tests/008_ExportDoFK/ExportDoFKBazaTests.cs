@@ -24,7 +24,7 @@ namespace BackEnd.Tests
     {
         private readonly SerwerSqlTestowy m_serwer;
         private readonly string m_Katalog = Path.Combine(Path.GetTempPath(), "fkdb-" + Guid.NewGuid().ToString("N"));
-        private readonly string[] m_tab_strPolaczenie = { KonfiguracjaPolaczenia.Serwer, KonfiguracjaPolaczenia.BazaDanych, KonfiguracjaPolaczenia.Uzytkownik, KonfiguracjaPolaczenia.Haslo };
+        private readonly IDisposable m_polaczenieProgramu;
         private readonly int m_iTSFID = Parametry.TSFID;
         private readonly string m_strParametrFK = Parametry.DodatkowyParametrFK;
 
@@ -32,10 +32,7 @@ namespace BackEnd.Tests
         {
             m_serwer = p_serwer;
             Directory.CreateDirectory(m_Katalog);
-            KonfiguracjaPolaczenia.Serwer = m_serwer.Serwer;
-            KonfiguracjaPolaczenia.BazaDanych = SerwerSqlTestowy.Baza;
-            KonfiguracjaPolaczenia.Uzytkownik = "sa";
-            KonfiguracjaPolaczenia.Haslo = SerwerSqlTestowy.HasloSa;
+            m_polaczenieProgramu = m_serwer.UstawPolaczenieProgramu();
             KasyECRBazaTests.OdswiezDanePobrane();
 
             if (m_serwer.Sql("select count(*) from FVN_FakturyVATNaglowki").Rows[0][0].Equals(0))
@@ -76,10 +73,7 @@ namespace BackEnd.Tests
 
         public void Dispose()
         {
-            KonfiguracjaPolaczenia.Serwer = m_tab_strPolaczenie[0];
-            KonfiguracjaPolaczenia.BazaDanych = m_tab_strPolaczenie[1];
-            KonfiguracjaPolaczenia.Uzytkownik = m_tab_strPolaczenie[2];
-            KonfiguracjaPolaczenia.Haslo = m_tab_strPolaczenie[3];
+            m_polaczenieProgramu.Dispose();
             Parametry.TSFID = m_iTSFID;
             Parametry.DodatkowyParametrFK = m_strParametrFK;
             KasyECRBazaTests.OdswiezDanePobrane();

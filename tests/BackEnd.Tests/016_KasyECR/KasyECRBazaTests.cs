@@ -22,17 +22,14 @@ namespace BackEnd.Tests
     {
         private readonly SerwerSqlTestowy m_serwer;
         private readonly string m_Katalog = Path.Combine(Path.GetTempPath(), "ecrdb-" + Guid.NewGuid().ToString("N"));
-        private readonly string[] m_tab_strPolaczenie = { KonfiguracjaPolaczenia.Serwer, KonfiguracjaPolaczenia.BazaDanych, KonfiguracjaPolaczenia.Uzytkownik, KonfiguracjaPolaczenia.Haslo };
+        private readonly IDisposable m_polaczenieProgramu;
         private readonly string m_strNipLicencji = DanePobrane.DanePobraneKlasa.PobranaLicencja.NIP;
 
         public KasyECRBazaTests(SerwerSqlTestowy p_serwer)
         {
             m_serwer = p_serwer;
             Directory.CreateDirectory(m_Katalog);
-            KonfiguracjaPolaczenia.Serwer = m_serwer.Serwer;
-            KonfiguracjaPolaczenia.BazaDanych = SerwerSqlTestowy.Baza;
-            KonfiguracjaPolaczenia.Uzytkownik = "sa";
-            KonfiguracjaPolaczenia.Haslo = SerwerSqlTestowy.HasloSa;
+            m_polaczenieProgramu = m_serwer.UstawPolaczenieProgramu();
             // the NIP the Bingo HS stand-in reports
             DanePobrane.DanePobraneKlasa.PobranaLicencja.NIP = "123-456-32-18";
 
@@ -73,10 +70,7 @@ namespace BackEnd.Tests
 
         public void Dispose()
         {
-            KonfiguracjaPolaczenia.Serwer = m_tab_strPolaczenie[0];
-            KonfiguracjaPolaczenia.BazaDanych = m_tab_strPolaczenie[1];
-            KonfiguracjaPolaczenia.Uzytkownik = m_tab_strPolaczenie[2];
-            KonfiguracjaPolaczenia.Haslo = m_tab_strPolaczenie[3];
+            m_polaczenieProgramu.Dispose();
             DanePobrane.DanePobraneKlasa.PobranaLicencja.NIP = m_strNipLicencji;
             OdswiezDanePobrane();
             Directory.Delete(m_Katalog, true);

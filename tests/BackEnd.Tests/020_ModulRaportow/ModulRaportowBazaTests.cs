@@ -17,15 +17,12 @@ namespace BackEnd.Tests
     public class ModulRaportowBazaTests : IClassFixture<SerwerSqlTestowy>, IDisposable
     {
         private readonly SerwerSqlTestowy m_serwer;
-        private readonly string[] m_tab_strPolaczenie = { KonfiguracjaPolaczenia.Serwer, KonfiguracjaPolaczenia.BazaDanych, KonfiguracjaPolaczenia.Uzytkownik, KonfiguracjaPolaczenia.Haslo };
+        private readonly IDisposable m_polaczenieProgramu;
 
         public ModulRaportowBazaTests(SerwerSqlTestowy p_serwer)
         {
             m_serwer = p_serwer;
-            KonfiguracjaPolaczenia.Serwer = m_serwer.Serwer;
-            KonfiguracjaPolaczenia.BazaDanych = SerwerSqlTestowy.Baza;
-            KonfiguracjaPolaczenia.Uzytkownik = "sa";
-            KonfiguracjaPolaczenia.Haslo = SerwerSqlTestowy.HasloSa;
+            m_polaczenieProgramu = m_serwer.UstawPolaczenieProgramu();
             if (m_serwer.Sql("select count(*) from RAD_RaportyDevEx").Rows[0][0].Equals(0))
                 using (SqlConnection polaczenie = new SqlConnection(m_serwer.Polaczenie() + ";Application Name=SQLRemoting"))
                 using (SqlCommand polecenie = new SqlCommand(@"set xact_abort on
@@ -43,10 +40,7 @@ namespace BackEnd.Tests
 
         public void Dispose()
         {
-            KonfiguracjaPolaczenia.Serwer = m_tab_strPolaczenie[0];
-            KonfiguracjaPolaczenia.BazaDanych = m_tab_strPolaczenie[1];
-            KonfiguracjaPolaczenia.Uzytkownik = m_tab_strPolaczenie[2];
-            KonfiguracjaPolaczenia.Haslo = m_tab_strPolaczenie[3];
+            m_polaczenieProgramu.Dispose();
         }
 
         private static void Wywolaj(object p_Obiekt, string p_strMetoda)

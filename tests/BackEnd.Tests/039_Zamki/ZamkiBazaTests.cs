@@ -19,17 +19,14 @@ namespace BackEnd.Tests
         private readonly SerwerSqlTestowy m_serwer;
         private readonly string m_Katalog = Path.Combine(Path.GetTempPath(), "zamkidb-" + Guid.NewGuid().ToString("N"));
         private readonly string m_TmpDir = Environment.GetEnvironmentVariable("TMPDIR");
-        private readonly string[] m_tab_strPolaczenie = { KonfiguracjaPolaczenia.Serwer, KonfiguracjaPolaczenia.BazaDanych, KonfiguracjaPolaczenia.Uzytkownik, KonfiguracjaPolaczenia.Haslo };
+        private readonly IDisposable m_polaczenieProgramu;
 
         public ZamkiBazaTests(SerwerSqlTestowy p_serwer)
         {
             m_serwer = p_serwer;
             Directory.CreateDirectory(m_Katalog);
             Environment.SetEnvironmentVariable("TMPDIR", m_Katalog);
-            KonfiguracjaPolaczenia.Serwer = m_serwer.Serwer;
-            KonfiguracjaPolaczenia.BazaDanych = SerwerSqlTestowy.Baza;
-            KonfiguracjaPolaczenia.Uzytkownik = "sa";
-            KonfiguracjaPolaczenia.Haslo = SerwerSqlTestowy.HasloSa;
+            m_polaczenieProgramu = m_serwer.UstawPolaczenieProgramu();
             // The queue's connection is made when the class is first used (another test class may have used it on another server).
             typeof(ObslugaKoderow).GetField("_Polaczenie", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, new SqlPolaczenie());
             Parametry.KodAutoryzacjiZamkow = "123456";
@@ -39,10 +36,7 @@ namespace BackEnd.Tests
 
         public void Dispose()
         {
-            KonfiguracjaPolaczenia.Serwer = m_tab_strPolaczenie[0];
-            KonfiguracjaPolaczenia.BazaDanych = m_tab_strPolaczenie[1];
-            KonfiguracjaPolaczenia.Uzytkownik = m_tab_strPolaczenie[2];
-            KonfiguracjaPolaczenia.Haslo = m_tab_strPolaczenie[3];
+            m_polaczenieProgramu.Dispose();
             Environment.SetEnvironmentVariable("TMPDIR", m_TmpDir);
             Directory.Delete(m_Katalog, true);
         }
