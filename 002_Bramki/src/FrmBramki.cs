@@ -245,7 +245,7 @@ namespace Bramki
                     }
                 }
 
-                if (gateControllerOperation == GateControllerOperation.None)
+                if (gateControllerOperation == GateControllerOperation.NoOperation)
                 {
                     return;
                 }
@@ -279,7 +279,7 @@ namespace Bramki
 
                     // If the open is not confirmed, the gate picture keeps its previous state. The
                     // passage event later clears the markup.
-                    if (response != TicketGateResponseType.Ok)
+                    if (response != TicketGateResponseType.Success)
                     {
                         return;
                     }
@@ -293,7 +293,7 @@ namespace Bramki
                 {
                     e.GateController.SendLcdMessage(e.GateController.LcdErrorMessage);
                     TicketGateResponse response = e.GateController.CloseGate();
-                    if (response.Result == TicketGateResponseType.Ok)
+                    if (response.Result == TicketGateResponseType.Success)
                     {
                         if (gateControl != null)
                         {
@@ -713,12 +713,12 @@ namespace Bramki
             // configuration changes.
             _selectedGateController.CancelListening();
             TicketGateResponse response = _selectedGateController.ChangeConfiguration();
-            GateConfigurationStatusType status = response.Result == TicketGateResponseType.Ok ? GateConfigurationStatusType.NormalMode : GateConfigurationStatusType.InvalidConfiguration;
+            GateConfigurationStatusType status = response.Result == TicketGateResponseType.Success ? GateConfigurationStatusType.NormalMode : GateConfigurationStatusType.InvalidConfiguration;
             gateControl.StopBlinking();
             gateControl.SetControllerConfigurationStatus(status);
             // Listening is restarted only after a successful change and when listening is allowed.
             // The selection is then cleared, so programming needs a new selection.
-            if (AllowListening && (response.Result == TicketGateResponseType.Ok))
+            if (AllowListening && (response.Result == TicketGateResponseType.Success))
             {
                 status = _selectedGateController.BeginListening() ? GateConfigurationStatusType.NormalMode : GateConfigurationStatusType.InvalidConfiguration;
                 _selectedGateController = null;
@@ -740,7 +740,7 @@ namespace Bramki
 
                 TicketGateResponse response = gate.TicketGate.ChangeGateMode(isServiceMode);
                 // A failed mode change stops the loop, so later gates keep their current mode.
-                if (response.Result != TicketGateResponseType.Ok)
+                if (response.Result != TicketGateResponseType.Success)
                 {
                     return;
                 }

@@ -17,6 +17,8 @@ namespace Bramki
         LightRed,
         LightYellow,
         LightGreen,
+        // The name FrmBramki uses for None.
+        NoOperation = None,
     };
 
     public enum GateConfigurationStatusType

@@ -741,6 +741,8 @@ namespace TortaDor
         TF = 4,
         TR = 5,
         V = 6,
+        // Names 029's FrmGetTable uses for the function, table-function, procedure and view folders.
+        Function = FN, Table = TF, Procedure = P, View = V,
         // Names the trigger classes of 030_LorroVia use for the trigger type: aliases of TR.
         AUTO_TRIGGER = TR, AutoTrigger = TR, DBSOT_Trigger = TR, DBStoredObjectTrigger = TR,
         DBStoredTrigger = TR, DBTriger = TR, DBTrigger = TR, DB_TRIGGER = TR, DBtrigger = TR,

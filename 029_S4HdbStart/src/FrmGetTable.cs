@@ -281,22 +281,22 @@ namespace S4HdbStart
                     // SortedList.Add throws on a duplicate key, so the same name in two of these
                     // folders aborts the whole run through the catch below.
                     SortedList<string, string> buffor = new SortedList<string, string>();
-                    string[] strPliki = System.IO.Directory.GetFiles(m_strDir + DBStoredObjectTypesHelper.GetPathByObjectType(DBStoredObjectTypes.FN), "*.cs");
+                    string[] strPliki = System.IO.Directory.GetFiles(m_strDir + DBStoredObjectTypesHelper.GetPathByObjectType(DBStoredObjectTypes.Function), "*.cs");
                     for (int i = 0; i < strPliki.Length; i++)
                     {
                         buffor.Add(System.IO.Path.GetFileNameWithoutExtension(strPliki[i]), strPliki[i]);
                     }
-                    strPliki = System.IO.Directory.GetFiles(m_strDir + DBStoredObjectTypesHelper.GetPathByObjectType(DBStoredObjectTypes.TF), "*.cs");
+                    strPliki = System.IO.Directory.GetFiles(m_strDir + DBStoredObjectTypesHelper.GetPathByObjectType(DBStoredObjectTypes.Table), "*.cs");
                     for (int i = 0; i < strPliki.Length; i++)
                     {
                         buffor.Add(System.IO.Path.GetFileNameWithoutExtension(strPliki[i]), strPliki[i]);
                     }
-                    strPliki = System.IO.Directory.GetFiles(m_strDir + DBStoredObjectTypesHelper.GetPathByObjectType(DBStoredObjectTypes.P), "*.cs");
+                    strPliki = System.IO.Directory.GetFiles(m_strDir + DBStoredObjectTypesHelper.GetPathByObjectType(DBStoredObjectTypes.Procedure), "*.cs");
                     for (int i = 0; i < strPliki.Length; i++)
                     {
                         buffor.Add(System.IO.Path.GetFileNameWithoutExtension(strPliki[i]), strPliki[i]);
                     }
-                    strPliki = System.IO.Directory.GetFiles(m_strDir + DBStoredObjectTypesHelper.GetPathByObjectType(DBStoredObjectTypes.TR), "*.cs");
+                    strPliki = System.IO.Directory.GetFiles(m_strDir + DBStoredObjectTypesHelper.GetPathByObjectType(DBStoredObjectTypes.Trigger), "*.cs");
                     for (int i = 0; i < strPliki.Length; i++)
                     {
                         buffor.Add(System.IO.Path.GetFileNameWithoutExtension(strPliki[i]), strPliki[i]);
@@ -493,11 +493,11 @@ namespace S4HdbStart
         {
             // zapisuje automatycznie generowany kod ładujący
             string[] strPliki = System.IO.Directory.GetFiles(@"..\..\..\..\S4Hdb\Tabele\", "T_*.cs");
-            string[] strPlikiF = System.IO.Directory.GetFiles(m_strDir + DBStoredObjectTypesHelper.GetPathByObjectType(DBStoredObjectTypes.FN), "*.cs");
-            string[] strPlikiT = System.IO.Directory.GetFiles(m_strDir + DBStoredObjectTypesHelper.GetPathByObjectType(DBStoredObjectTypes.TF), "*.cs");
-            string[] strPlikiP = System.IO.Directory.GetFiles(m_strDir + DBStoredObjectTypesHelper.GetPathByObjectType(DBStoredObjectTypes.P), "*.cs");
-            string[] strPlikiTr = System.IO.Directory.GetFiles(m_strDir + DBStoredObjectTypesHelper.GetPathByObjectType(DBStoredObjectTypes.TR), "*.cs");
-            string[] strPlikiW = System.IO.Directory.GetFiles(m_strDir + DBStoredObjectTypesHelper.GetPathByObjectType(DBStoredObjectTypes.V), "*.cs");
+            string[] strPlikiF = System.IO.Directory.GetFiles(m_strDir + DBStoredObjectTypesHelper.GetPathByObjectType(DBStoredObjectTypes.Function), "*.cs");
+            string[] strPlikiT = System.IO.Directory.GetFiles(m_strDir + DBStoredObjectTypesHelper.GetPathByObjectType(DBStoredObjectTypes.Table), "*.cs");
+            string[] strPlikiP = System.IO.Directory.GetFiles(m_strDir + DBStoredObjectTypesHelper.GetPathByObjectType(DBStoredObjectTypes.Procedure), "*.cs");
+            string[] strPlikiTr = System.IO.Directory.GetFiles(m_strDir + DBStoredObjectTypesHelper.GetPathByObjectType(DBStoredObjectTypes.Trigger), "*.cs");
+            string[] strPlikiW = System.IO.Directory.GetFiles(m_strDir + DBStoredObjectTypesHelper.GetPathByObjectType(DBStoredObjectTypes.View), "*.cs");
 
             // The whole DBCreatorAutoGen.cs is rebuilt from the folder contents on each save. It
             // is the file's only source, and hand edits there are lost.
@@ -710,7 +710,7 @@ namespace S4Hdb
                                 // Entries in later ItemGroups are not touched.
                                 strNew += string.Format("    <Compile Include=\"Tabele\\{0}.cs\" />\r\n", System.IO.Path.GetFileNameWithoutExtension(strPliki[j]));
                             }
-                            string[] strPlikiW = System.IO.Directory.GetFiles(m_strDir + DBStoredObjectTypesHelper.GetPathByObjectType(DBStoredObjectTypes.V), "*.cs");
+                            string[] strPlikiW = System.IO.Directory.GetFiles(m_strDir + DBStoredObjectTypesHelper.GetPathByObjectType(DBStoredObjectTypes.View), "*.cs");
                             for (int j = 0; j < strPlikiW.Length; j++)
                             {
                                 strNew += string.Format("    <Compile Include=\"Widoki\\{0}.cs\" />\r\n", System.IO.Path.GetFileNameWithoutExtension(strPlikiW[j]));
@@ -755,12 +755,12 @@ namespace S4Hdb
                     {
                         if (strXY[i].Contains("</ItemGroup>"))
                         {
-                            string[] strPliki = System.IO.Directory.GetFiles(m_strDir + DBStoredObjectTypesHelper.GetPathByObjectType(DBStoredObjectTypes.FN), "*.cs");
+                            string[] strPliki = System.IO.Directory.GetFiles(m_strDir + DBStoredObjectTypesHelper.GetPathByObjectType(DBStoredObjectTypes.Function), "*.cs");
                             for (int j = 0; j < strPliki.Length; j++)
                             {
                                 strNew += string.Format("    <Compile Include=\"FunctionsS\\{0}.cs\" />\r\n", System.IO.Path.GetFileNameWithoutExtension(strPliki[j]));
                             }
-                            string[] strPlikiT = System.IO.Directory.GetFiles(m_strDir + DBStoredObjectTypesHelper.GetPathByObjectType(DBStoredObjectTypes.TF), "*.cs");
+                            string[] strPlikiT = System.IO.Directory.GetFiles(m_strDir + DBStoredObjectTypesHelper.GetPathByObjectType(DBStoredObjectTypes.Table), "*.cs");
                             for (int j = 0; j < strPlikiT.Length; j++)
                             {
                                 strNew += string.Format("    <Compile Include=\"FunctionsT\\{0}.cs\" />\r\n", System.IO.Path.GetFileNameWithoutExtension(strPlikiT[j]));
@@ -802,7 +802,7 @@ namespace S4Hdb
                     {
                         if (strXY[i].Contains("</ItemGroup>"))
                         {
-                            string[] strPliki = System.IO.Directory.GetFiles(m_strDir + DBStoredObjectTypesHelper.GetPathByObjectType(DBStoredObjectTypes.P), "*.cs");
+                            string[] strPliki = System.IO.Directory.GetFiles(m_strDir + DBStoredObjectTypesHelper.GetPathByObjectType(DBStoredObjectTypes.Procedure), "*.cs");
                             for (int j = 0; j < strPliki.Length; j++)
                             {
                                 strNew += string.Format("    <Compile Include=\"Procedures\\{0}.cs\" />\r\n", System.IO.Path.GetFileNameWithoutExtension(strPliki[j]));
@@ -844,7 +844,7 @@ namespace S4Hdb
                     {
                         if (strXY[i].Contains("</ItemGroup>"))
                         {
-                            string[] strPliki = System.IO.Directory.GetFiles(m_strDir + DBStoredObjectTypesHelper.GetPathByObjectType(DBStoredObjectTypes.TR), "*.cs");
+                            string[] strPliki = System.IO.Directory.GetFiles(m_strDir + DBStoredObjectTypesHelper.GetPathByObjectType(DBStoredObjectTypes.Trigger), "*.cs");
                             for (int j = 0; j < strPliki.Length; j++)
                             {
                                 strNew += string.Format("    <Compile Include=\"Triggers\\{0}.cs\" />\r\n", System.IO.Path.GetFileNameWithoutExtension(strPliki[j]));

@@ -6,6 +6,8 @@ namespace Bramki.TicketGates.Enums
         /// Only Ok means success.
         /// </summary>
         Ok,
+        // The name FrmBramki uses for Ok.
+        Success = Ok,
         Failed,
         InternalException,
         Unknow
