@@ -8,7 +8,8 @@ namespace S4HdbProcedures
     /// with the points of the bill), RAL (its lines, cancelled ones left out, with their points) and RXS.
     /// A line's points are its value in grosze divided by the divisor times the article's points
     /// (ART_PunktyPlus), or with divisor 0 its quantity times them, times the multiplier; nominal
-    /// points are cut to whole ones in each line, a whole unit cuts the bill's sum.
+    /// points are cut to whole ones in each line, a whole unit cuts the bill's sum. A payment alone (@DSR_ID 0) is its DKB
+    /// row: its contractor, number, date and amount, with no lines and no points.
     /// </summary>
     public class spISAKDaneTransakcji
     {
@@ -57,6 +58,7 @@ BEGIN
         SET @Punkty = FLOOR(@Punkty)
 
     SELECT @KON_ID = DSR_KONID FROM DSR_DokumentySprzedazyRachunki WITH (NOLOCK) WHERE DSR_ID = @DSR_ID
+    SELECT @KON_ID = DKB_KONID FROM DKB_DokumentyKasowoBankowe WITH (NOLOCK) WHERE DKB_ID = @DKB_ID AND @DSR_ID = 0
 
     SELECT KON_ID AS UZY_KONID, KON_Skrot AS UZY_Kod, KON_ZapisNaKarcie AS UZY_Karta, KON_Nazwa1 AS UZY_Nazwa,
         KON_Email AS UZY_Email, KON_Telefon AS UZY_Telefon
@@ -67,6 +69,10 @@ BEGIN
         ISNULL(DSR_DataZamkniecia, DSR_DataOtwarcia) AS RAN_Data, @Wartosc AS RAN_Wartosc, @Punkty AS RAN_Punkty
     FROM DSR_DokumentySprzedazyRachunki WITH (NOLOCK)
     WHERE DSR_ID = @DSR_ID
+    UNION ALL
+    SELECT @DSR_ID, DKB_ID, DKB_NrDokumentu, DKB_DataDokumentu, DKB_Kwota, @Punkty
+    FROM DKB_DokumentyKasowoBankowe WITH (NOLOCK)
+    WHERE DKB_ID = @DKB_ID AND @DSR_ID = 0
 
     SELECT RAL_DSLID, RAL_ARTSymbol, RAL_Nazwa, RAL_Ilosc, RAL_Cena, RAL_Wartosc, RAL_Punkty
     FROM @Linie

@@ -307,6 +307,69 @@ namespace BackEnd.Tests
             }
         }
 
+        /// <summary>The files of kind p_iRodzaj (2 JPK_FA, 3 JPK_MAG) the window writes for the period, previews confirmed; taken away after reading.</summary>
+        private System.Xml.Linq.XElement[] PlikiJPK(int p_iRodzaj, DateTime p_datOd, DateTime p_datDo)
+        {
+            using (FrmJednolityPlikKontrolny frm = EkranJPK(p_datOd, p_datDo, m_Katalog))
+            {
+                ((Kontrolki.CbComboBox)Pole(frm, "cbRodzajPliku")).Wartosc = p_iRodzaj;
+                ZOknami(() => Wywolaj(frm, "btnPobierzDane_Click"));
+                frm.Close();
+            }
+            string[] pliki = Directory.GetFiles(m_Katalog, "JPK_*.XML").Concat(Directory.GetFiles(Path.GetDirectoryName(m_Katalog), Path.GetFileName(m_Katalog) + "?JPK_*.XML")).ToArray();
+            System.Xml.Linq.XElement[] jpk = pliki.Select(p => System.Xml.Linq.XDocument.Parse(File.ReadAllText(p)).Root).ToArray();
+            Array.ForEach(pliki, File.Delete);
+            return jpk;
+        }
+
+        private static string Pola(System.Xml.Linq.XElement p_Element, params string[] p_Nazwy)
+        {
+            return string.Join(" ", p_Nazwy.SelectMany(n => p_Element.Descendants(p_Element.Name.Namespace + n)).Select(e => e.Value));
+        }
+
+        /// <summary>
+        /// JPK_FA for March and April 2024 holds both invoices with their amounts per rate (FVS 1/2024 at 23% and 8%) and
+        /// their three lines; May, with no invoice, gives a file with none.
+        /// </summary>
+        [Fact]
+        public void JPKFakturZaOkres()
+        {
+            System.Xml.Linq.XElement jpk = PlikiJPK(2, new DateTime(2024, 3, 1), new DateTime(2024, 4, 30)).Single();
+            Assert.Equal(new[] { "FVS 1/2024 100.00 23.00 50.00 4.00 177.00", "FVS 2/2024 80.00 18.40 0.00 0.00 98.40" },
+                jpk.Elements(jpk.Name.Namespace + "Faktura").Select(f => Pola(f, "P_2A", "P_13_1", "P_14_1", "P_13_2", "P_14_2", "P_15")));
+            Assert.Equal("Obiad Nocleg Kolacja 100.00 50.00 80.00 23 8 23", Pola(jpk, "P_7", "P_11", "P_12"));
+            Assert.Equal("2 275.40 3 230.00", Pola(jpk, "LiczbaFaktur", "WartoscFaktur", "LiczbaWierszyFaktur", "WartoscWierszyFaktur"));
+            Assert.Empty(PlikiJPK(2, new DateTime(2024, 5, 1), new DateTime(2024, 5, 31)).Single().Descendants(jpk.Name.Namespace + "Faktura"));
+        }
+
+        /// <summary>
+        /// JPK_MAG of the kitchen for March 2024: receipt PZ 1/2024 from the hotel (invoice FZ 77/2024, 10 kg flour at 2.50
+        /// and 5 kg sugar at 4.00) and issue RW 1/2024 of 4 kg flour; April, with no document, gives a file with none.
+        /// </summary>
+        [Fact]
+        public void JPKMagazynuZaMiesiac()
+        {
+            m_serwer.Sql(@"insert into MAG_Magazyny (MAG_ID, MAG_Nr, MAG_Skrot, MAG_Nazwa, MAG_LOKID, MAG_SSPID) values (1, 1, 'KUCH', 'Kuchnia', 1, 1)
+                insert into DOT_DokumentyTypy (DOT_ID, DOT_Skrot, DOT_Nazwa) values (1, 'MAG', 'Magazynowe')
+                insert into DOR_DokumentyRodzaje (DOR_ID, DOR_Skrot, DOR_Nazwa, DOR_DOTID, DOR_MaskaNumeracji) values (1, 'PZ', 'Przyjęcie zewnętrzne', 1, '#'), (5, 'RW', 'Rozchód wewnętrzny', 1, '#')
+                insert into JEM_JednostkiMiary (JEM_ID, JEM_Nazwa) values (1, 'kg')
+                insert into ARR_ArtykulyRodzaje (ARR_ID, ARR_Skrot, ARR_Nazwa) values (1, 'T', 'Towar')
+                insert into ATC_ArtykulyTypCeny (ATC_ID, ATC_Skrot, ATC_Nazwa) values (1, 'B', 'Brutto')
+                insert into KRM_KierunkiRozchodowMagazynowych (KRM_ID, KRM_Skrot, KRM_Nazwa) values (1, 'S', 'Sprzedaż')
+                insert into ART_Artykuly (ART_ID, ART_Nr, ART_Skrot, ART_Nazwa, ART_JEMIDZawartosci, ART_JEMIDSprzedazy, ART_VATNr) values (1, 11, 'MAKA', 'Mąka', 1, 1, 2), (2, 12, 'CUKIER', 'Cukier', 1, 1, 2)
+                insert into PTM_PartieTowarowMagazynowych (PTM_ID, PTM_ARTID, PTM_IloscJMZ, PTM_Zawartosc, PTM_JMZ, PTM_JMM, PTM_CenaNettoJMM, PTM_VATSymbol, PTM_VATProcent, PTM_DataWaznosci)
+                    values (1, 1, 10, 1, 'kg', 'kg', 2.50, 'B', 8, '2025-01-01'), (2, 2, 5, 1, 'kg', 'kg', 4.00, 'B', 8, '2025-01-01')
+                insert into DMN_DokumentyMagazynoweNaglowki (DMN_ID, DMN_MAGID, DMN_KONID, DMN_KDDID, DMN_OPRID, DMN_DORID, DMN_NrDokumentu, DMN_PelnyNrDokumentu, DMN_NumerDokumentuObcego,
+                    DMN_DataDokumentuObcego, DMN_DataUtworzenia, DMN_DataDokumentu) values (1, 1, 1, 1, 1, 1, 1, 'PZ 1/2024', 'FZ 77/2024', '2024-03-04', '2024-03-04', '2024-03-04'),
+                    (2, 1, null, null, 1, 5, 1, 'RW 1/2024', null, null, '2024-03-06', '2024-03-06')
+                insert into DML_DokumentyMagazynoweLinijki (DML_ID, DML_DMNID, DML_PTMID, DML_IloscJMZ, DML_CzyZmieniloStan) values (1, 1, 1, 10, 1), (2, 1, 2, 5, 1), (3, 2, 1, -4, 1)");
+            System.Xml.Linq.XElement jpk = PlikiJPK(3, new DateTime(2024, 3, 1), new DateTime(2024, 3, 31)).Single();
+            Assert.Equal("Kuchnia PZ 1/2024 45.00 Hotel Pod Lipą FZ 77/2024 2024-03-04", Pola(jpk, "Magazyn", "NumerPZ", "WartoscPZ", "Dostawca", "NumerFaPZ", "DataFaPZ"));
+            Assert.Equal("Mąka Cukier 10.000 5.000 25.00 20.00 1 45.00", Pola(jpk, "NazwaTowaruPZ", "IloscPrzyjetaPZ", "WartoscPozycjiPZ", "LiczbaPZ", "SumaPZ"));
+            Assert.Equal("RW 1/2024 10.00 Kuchnia Mąka 4.000 2.50 10.00", Pola(jpk, "NumerRW", "WartoscRW", "SkadRW", "NazwaTowaruRW", "IloscWydanaRW", "CenaJednRW", "WartoscPozycjiRW"));
+            Assert.Empty(PlikiJPK(3, new DateTime(2024, 4, 1), new DateTime(2024, 4, 30)).Single().Elements(jpk.Name.Namespace + "PZ"));
+        }
+
         /// <summary>A JPK over the turn of the year is refused with the screen's message; no file is made.</summary>
         [Fact]
         public void JPKPrzezPrzelomRokuOdrzucony()

@@ -102,6 +102,25 @@ namespace BackEnd.Tests
             Assert.Equal("50.000:7 4.000 2,7 4.000 2", StanKarty());
         }
 
+        // A payment alone (no bill, DKB 9: KP 4 of 35.00) saved for card K1001: the ISAK transaction carries its number
+        // and amount, with no points.
+        [Fact]
+        public void TransakcjaSamejWplaty()
+        {
+            PrintSpoolerBazaTests.DodajRachunek(m_serwer);
+            m_serwer.Sql(@"if not exists (select 1 from KOG_KontrahenciGrupy) insert into KOG_KontrahenciGrupy (KOG_ID, KOG_Skrot, KOG_Nazwa) values (1, 'ISAK', 'Karty ISAK')
+                if not exists (select 1 from KOT_KontrahenciTypy) insert into KOT_KontrahenciTypy (KOT_ID, KOT_Skrot, KOT_Nazwa) values (1, 'OS', 'Osoba')
+                insert into DOR_DokumentyRodzaje (DOR_ID, DOR_Skrot, DOR_Nazwa, DOR_DOTID, DOR_MaskaNumeracji) values (101, 'KP', 'Kasa przyjmie', 1, '#')
+                insert into FPT_FormyPlatnosciTypy (FPT_ID, FPT_Skrot, FPT_Nazwa) values (1, 'G', 'Gotówka')
+                insert into FPL_FormyPlatnosci (FPL_ID, FPL_Nr, FPL_Skrot, FPL_Nazwa, FPL_FPTID, FPL_TerminPlatnosciDni) values (1, 1, 'GOT', 'Gotówka', 1, 0)
+                insert into DKB_DokumentyKasowoBankowe (DKB_ID, DKB_DataDokumentu, DKB_SSPID, DKB_DORID, DKB_Kwota, DKB_NrDokumentu, DKB_PelnyNrDokumentu, DKB_DataZalozenia, DKB_OPRID, DKB_FPLID)
+                    values (9, getdate(), 5, 101, 35.00, 4, 'KP 4', getdate(), 1, 1)");
+            string strTransakcja = string.Empty;
+            new ISAKnew()._ZapiszTransakcje("K1001", 0, 0, 9, ref strTransakcja);
+            Assert.Equal("4 35.00 0.000 0", string.Join(" ", m_serwer.SqlNa("ISAK", "select RAN_NrRachunku, RAN_Wartosc, RAN_Punkty, RAN_Status from RAN_Rachunki where RAN_ID = "
+                + strTransakcja.Substring(strTransakcja.LastIndexOf('.') + 1)).Rows[0].ItemArray));
+        }
+
         // Balances both ways with the online site (stubs/SaldaOnline, its address, site and key from the settings): a
         // payment made on the site for contractor 501 goes onto his balance (spKOS_ZmienSaldo), his account with that
         // balance goes to the site (fnKON_KontaSaldaOnline, update_users), and so does a change made here, 10.00 paid in
