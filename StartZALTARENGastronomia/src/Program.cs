@@ -1,5 +1,7 @@
 using System;
 using System.Drawing;
+using System.IO;
+using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Narzedzia;
 
@@ -13,6 +15,25 @@ namespace StartZALTARENGastronomia
     {
         [STAThread]
         public static int Main(string[] args)
+        {
+            // Pliki aktualizacji, które procedura startowa pobrała do <DaneAplikacji>/upgrade, trafiają do katalogu programu,
+            // zanim zostaną wczytane części, które mogą być wśród nich (Narzedzia, Podstawa): tylko typy System.
+            string strUpgrade = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "ZALTAREN", "upgrade");
+            if (Directory.Exists(strUpgrade))
+            {
+                foreach (string strPlik in Directory.GetFiles(strUpgrade, "*", SearchOption.AllDirectories))
+                {
+                    string strCel = Application.StartupPath + strPlik.Substring(strUpgrade.Length);
+                    Directory.CreateDirectory(Path.GetDirectoryName(strCel));
+                    File.Copy(strPlik, strCel, true);
+                    File.Delete(strPlik);
+                }
+            }
+            return Uruchom(args);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static int Uruchom(string[] args)
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);

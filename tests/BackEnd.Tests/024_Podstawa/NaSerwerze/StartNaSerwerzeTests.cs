@@ -120,22 +120,25 @@ namespace BackEnd.Tests
             }
         }
 
-        // Job 3: a file stored in PLK_Pliki that the program's folder lacks is offered; once accepted it is
-        // downloaded into the upgrade folder and the program starts anew; one the folder holds with the
-        // same checksum is left alone.
+        // Job 3: files stored in PLK_Pliki that the program's folder lacks (one in a subfolder) are offered; once
+        // accepted they are downloaded into the upgrade folder and the program starts anew, puts them in its folder
+        // and goes on to the sign-in without asking again; one the folder holds with the same checksum is left alone.
         [Fact]
         public void AktualizacjaPobieraPlikZBazyDoKataloguUpgrade()
         {
             string katalog = StartZALTARENGastronomiaTests.KatalogTymczasowy();
-            string strPlik = Path.Combine(Katalogi.DaneAplikacji, "upgrade", "NowyPlikTestowy.txt");
+            string strProgram = Path.GetDirectoryName(StartTestowy.Exe);
+            string strPlik = Path.Combine(strProgram, "NowyPlikTestowy.txt");
+            string strDrugi = Path.Combine("PodkatalogTestowy", "Drugi.txt");
             string strTakiSam = Path.GetFileName(StartTestowy.Exe) + ".config";
-            string strSkrot = GeneratorSkrotuPlikow.PobierzSkrotPliku(Path.Combine(Path.GetDirectoryName(StartTestowy.Exe), strTakiSam));
+            string strSkrot = GeneratorSkrotuPlikow.PobierzSkrotPliku(Path.Combine(strProgram, strTakiSam));
             File.Delete(strPlik);
             try
             {
                 m_serwer.Sql("exec spPLK_UsunTymczasowePlikiAktualizacji");
                 m_serwer.Sql("exec spPLK_EdytujPlik 0, @0, 4, @1, @2, @3", strTakiSam, new byte[] { 1 }, strSkrot, strSkrot);
                 m_serwer.Sql("exec spPLK_EdytujPlik 0, @0, 4, @1, @2, @3", "NowyPlikTestowy.txt", new byte[] { 65, 66, 67 }, "198", "198");
+                m_serwer.Sql("exec spPLK_EdytujPlik 0, @0, 4, @1, @2, @3", strDrugi, new byte[] { 68 }, "68", "68");
                 m_serwer.Sql("exec spPLK_ZatwierdzPlikiTymczasoweAktualizacji");
 
                 int kod = StartTestowy.Uruchom(m_serwer.Serwer, SerwerSqlTestowy.Baza, SerwerSqlTestowy.HasloSa, "POS", katalog, program =>
@@ -144,21 +147,32 @@ namespace BackEnd.Tests
                     program.Kliknij("Yes");
                     for (int i = 0; i < 240 && !File.Exists(strPlik); i++)
                         System.Threading.Thread.Sleep(250);
-                    // The program started anew (Application.Restart) asks again, the file not having been
-                    // moved into its folder: the test ends it (it holds the first one's output open).
-                    for (int i = 0; i < 480 && !program.Okna().Contains("Yes"); i++)
+                    // The program started anew (Application.Restart), the files in its folder, goes on to the
+                    // sign-in without asking again: the test ends it (it holds the first one's output open).
+                    for (int i = 0; i < 720 && !program.Okna().Contains("^Logowanie"); i++)
+                    {
+                        Assert.DoesNotContain("Yes", program.Okna());
+                        program.ZamknijOkna("");
+                        program.ZamknijOkna("Kontrola spójności programu");
                         System.Threading.Thread.Sleep(250);
+                    }
+                    Assert.Contains("^Logowanie", program.Okna());
                     StartTestowy.ZakonczUruchomione(katalog);
                 });
 
                 Assert.Equal(0, kod);
                 Assert.Equal(new byte[] { 65, 66, 67 }, File.ReadAllBytes(strPlik));
-                Assert.False(File.Exists(Path.Combine(Katalogi.DaneAplikacji, "upgrade", strTakiSam)));
+                Assert.Equal(new byte[] { 68 }, File.ReadAllBytes(Path.Combine(strProgram, strDrugi)));
+                Assert.Equal(strSkrot, GeneratorSkrotuPlikow.PobierzSkrotPliku(Path.Combine(strProgram, strTakiSam)));
+                Assert.Empty(Directory.GetFiles(Path.Combine(Katalogi.DaneAplikacji, "upgrade"), "*", SearchOption.AllDirectories));
             }
             finally
             {
-                m_serwer.Sql("delete from PLK_Pliki where PLK_Nazwa in (@0, @1)", "NowyPlikTestowy.txt", strTakiSam);
+                m_serwer.Sql("delete from PLK_Pliki where PLK_Nazwa in (@0, @1, @2)", "NowyPlikTestowy.txt", strTakiSam, strDrugi);
                 File.Delete(strPlik);
+                File.Delete(Path.Combine(Katalogi.DaneAplikacji, "upgrade", "NowyPlikTestowy.txt"));
+                File.Delete(Path.Combine(Katalogi.DaneAplikacji, "upgrade", strDrugi));
+                if (Directory.Exists(Path.Combine(strProgram, "PodkatalogTestowy"))) Directory.Delete(Path.Combine(strProgram, "PodkatalogTestowy"), true);
                 Directory.Delete(katalog, true);
             }
         }
