@@ -13,11 +13,11 @@ namespace BackEnd.Tests
 {
     /// <summary>
     /// 026's order spooler with its database (the SQL Server stand-in with a database made by S4HdbStart), started as
-    /// StartManager starts it (BuforNew.StartSpooleraZamowien: PrintSpoolerEngineZamowienia.Get().Start()): the kitchen
-    /// spooler of station 1 (PSZ 1, a text file to a folder, its template in PLK_Pliki, the article's category on sales
-    /// point 5) finds bill 1's line not yet ordered (fnPSL_Lista), makes its order line (spPSL_Generuj), reads it
-    /// (spPSL_Zamowienie, as the semaphore PSLviaSP asks), renders it through SchematZamowienia, writes it to the folder
-    /// and clears the line; the bill's line is then ordered.
+    /// StartManager starts it (BuforNew.StartSpooleraZamowien: PrintSpoolerEngineZamowienia.Get().Start()): the
+    /// spoolers of station 1 (text files to folders, their template in PLK_Pliki, the articles' category on sales point
+    /// 5) find bill 1's lines not yet ordered (fnPSL_Lista), make their order lines (spPSL_Generuj), read them
+    /// (spPSL_Zamowienie, as the semaphore PSLviaSP asks), render them through SchematZamowienia, write them to the
+    /// folders and clear the lines; the bill's lines are then ordered.
     /// </summary>
     public class PrintSpoolerBazaTests : IClassFixture<SerwerSqlTestowy>
     {
@@ -93,42 +93,65 @@ namespace BackEnd.Tests
                 commit tran");
         }
 
+        /// <summary>
+        /// A plain line, a set with its main and default component and a line voided after it was ordered, on the
+        /// spoolers: within their hours (PSZ 1), taking no voids (PSZ 2); outside their hours (PSZ 3) or taking no local
+        /// bills (PSZ 4) nothing.
+        /// </summary>
         [Fact]
         public void ZamowienieZBazyDoFolderu()
         {
             string strFolder = Path.Combine(Path.GetTempPath(), "kuchnia-" + Guid.NewGuid().ToString("N"));
-            string strSchemat = "@NL=13+10\r\nNAGLOWEK='ZAMOWIENIE DO RACHUNKU {PSL_DSRID}' + {@NL}\r\nKOLEJNOSC='DANIE {DSL_KolejnoscPodawania}' + {@NL}\r\n" +
-                "LINIA_ZWYKLA='POZYCJA {PSL_DSLID} KWOTA {PSL_KwotaRachunku}' + {@NL}\r\nSTOPKA='KONIEC' + {@NL}\r\n";
+            string strSchemat = "@NL=13+10\r\nNAGLOWEK='ZAMOWIENIE DO RACHUNKU {DSR_NrRachunku} ' + {OPR_Imie} + ' ' + {SSP_Nazwa} + {@NL}\r\nKOLEJNOSC='DANIE {DSL_KolejnoscPodawania}' + {@NL}\r\n" +
+                "LINIA_ZWYKLA={ART_Nazwa} + ' {DSL_Ilosc} ' + {JEM_Nazwa} + {@NL}\r\nLINIA_ZWYKLA_STORNO='STORNO ' + {ART_Nazwa} + ' {DSL_Ilosc}' + {@NL}\r\n" +
+                "LINIA_ZESTAW='ZESTAW ' + {ART_Nazwa} + ' {DSL_Ilosc}' + {@NL}\r\nLINIA_ZESTAW_SKLADNIK_GLOWNY='GLOWNY ' + {ART_Nazwa} + {@NL}\r\n" +
+                "LINIA_ZESTAW_SKLADNIK_DOMYSLNY='DODATEK ' + {ART_Nazwa} + {@NL}\r\nLINIA_ZESTAW_STOPKA='KONIEC ZESTAWU' + {@NL}\r\nSTOPKA='KONIEC' + {@NL}\r\n";
             DodajRachunek();
             SqlSerwisu(@"insert into PLK_Pliki (PLK_ID, PLK_Nazwa, PLK_PLRID, PLK_Tresc) values (70, 'Kuchnia.txt', 3, @0)
                 insert into PSK_PrintSpoolerKodowanieZnakow (PSK_ID, PSK_Skrot, PSK_Nazwa) values (2, 'WIN', 'Windows')
                 insert into PST_PrintSpoolerTypy (PST_ID, PST_Skrot, PST_Nazwa) values (2, 'TXT', 'Plik tekstowy')
-                insert into PSZ_PrintSpoolerZamowienia (PSZ_ID, PSZ_Nazwa, PSZ_PSTID, PSZ_PLKID, PSZ_PSKID, PSZ_STAID, PSZ_Zasob) values (1, 'Kuchnia', 2, 70, 2, 1, @1)
+                insert into PSZ_PrintSpoolerZamowienia (PSZ_ID, PSZ_Nazwa, PSZ_PSTID, PSZ_PLKID, PSZ_PSKID, PSZ_STAID, PSZ_Zasob, PSZ_CzyStorna, PSZ_OdGodz, PSZ_DoGodz, PSZ_CzyDlaRachunkowLokalnych)
+                    values (1, 'Kuchnia', 2, 70, 2, 1, @1 + '1', 1, dateadd(hour, -1, getdate()), dateadd(hour, 1, getdate()), 1), (2, 'Bar', 2, 70, 2, 1, @1 + '2', 0, null, null, 1),
+                        (3, 'Taras', 2, 70, 2, 1, @1 + '3', 1, dateadd(hour, 2, getdate()), dateadd(hour, 3, getdate()), 1), (4, 'Wynos', 2, 70, 2, 1, @1 + '4', 1, null, null, 0)
                 insert into KGR_KategorieGrupy (KGR_ID, KGR_Skrot, KGR_Nazwa) values (1, 'OG', 'Ogólne')
                 insert into KAT_Kategorie (KAT_ID, KAT_Nr, KAT_Skrot, KAT_Nazwa, KAT_KGRID) values (1, 1, 'NAP', 'Napoje', 1)
-                insert into AXK_ArtXKat (AXK_ID, AXK_ARTID, AXK_KATID) values (1, 101, 1)
-                insert into PXS_PszXSsp (PXS_ID, PXS_PSZID, PXS_SSPID, PXS_KATID) values (1, 1, 5, 1)", Encoding.Default.GetBytes(strSchemat), strFolder);
+                insert into ART_Artykuly (ART_ID, ART_Nr, ART_Skrot, ART_Nazwa, ART_JEMIDZawartosci, ART_JEMIDSprzedazy, ART_VATNr, ART_CenaKatalogowa)
+                    values (102, 2, 'ZES', 'Zestaw dnia', 1, 1, 1, 30), (103, 3, 'KOT', 'Kotlet', 1, 1, 1, 0), (104, 4, 'ZUP', 'Zupa', 1, 1, 1, 0), (105, 5, 'PIW', 'Piwo', 1, 1, 1, 9)
+                insert into AXK_ArtXKat (AXK_ID, AXK_ARTID, AXK_KATID) values (1, 101, 1), (2, 102, 1), (3, 103, 1), (4, 104, 1), (5, 105, 1)
+                insert into PXS_PszXSsp (PXS_ID, PXS_PSZID, PXS_SSPID, PXS_KATID) values (1, 1, 5, 1), (2, 2, 5, 1), (3, 3, 5, 1), (4, 4, 5, 1)
+                insert into DLT_DokumentySprzedazyLinijkiTypyPozycji (DLT_ID, DLT_Skrot, DLT_TypPozycji) values (2, 'Z', 'Zestaw'), (4, 'D', 'Domyślny'), (7, 'G', 'Główny')
+                insert into DSL_DokumentySprzedazyLinijki (DSL_ID, DSL_DSNID, DSL_DSRID, DSL_SSPID, DSL_ARTID, DSL_OPRID, DSL_NrPozycji, DSL_DLTID, DSL_DLSID, DSL_CenaSprzedazyNetto,
+                        DSL_CenaSprzedazyBrutto, DSL_CenaNominalnaBrutto, DSL_CenaBonowaniaNetto, DSL_Ilosc, DSL_JEMIDSprzedazy, DSL_VATProcent, DSL_VATSymbol, DSL_Zawartosc, DSL_Koszt,
+                        DSL_DSLIDPowiazana, DSL_DataStorna, DSL_IloscWydrukowanaNaZamowieniu)
+                    values (2, 1, 1, 5, 102, 1, 2, 2, 1, 24.39, 30, 30, 0, 1, 1, 23, 'A', 1, 0, null, null, null), (3, 1, 1, 5, 103, 1, 3, 7, 1, 0, 0, 0, 0, 1, 1, 23, 'A', 1, 0, 2, null, null),
+                        (4, 1, 1, 5, 104, 1, 4, 4, 1, 0, 0, 0, 0, 1, 1, 23, 'A', 1, 0, 2, null, null), (5, 1, 1, 5, 105, 1, 5, 1, 1, 7.32, 9, 9, 0, 1, 1, 23, 'A', 1, 0, null, getdate(), 1)",
+                Encoding.Default.GetBytes(strSchemat), strFolder);
             if (Semafory._WartoscSemafora("PSLviaSP") != "1")
                 Semafory.DodajSemaforZBazy("PSLviaSP", "1");
             string[] tab_strPliki = new string[0];
             try
             {
-                Assert.Equal(1, PrintSpoolerEngineZamowienia.Get().Start());
+                Assert.Equal(4, PrintSpoolerEngineZamowienia.Get().Start());
                 for (int i = 0; i < 300 && tab_strPliki.Length == 0; i++)
                 {
                     Thread.Sleep(100);
-                    tab_strPliki = Directory.Exists(strFolder) ? Directory.GetFiles(strFolder) : new string[0];
+                    tab_strPliki = Directory.GetFiles(strFolder + "1");
                 }
                 Thread.Sleep(1000);
             }
             finally
             {
                 PrintSpoolerEngineZamowienia.Get().Zakoncz();
+                SqlSerwisu("delete from DSL_DokumentySprzedazyLinijki where DSL_ID > 1");
             }
             Assert.Equal("", PrintSpoolerEngineZamowienia.Get().OstatniBlad);
-            string strWydruk = File.ReadAllText(tab_strPliki.Single());
-            Directory.Delete(strFolder, true);
-            Assert.Equal("ZAMOWIENIE DO RACHUNKU 1\r\nDANIE 2\r\nPOZYCJA 1 KWOTA 25.00\r\nKONIEC\r\n", strWydruk);
+            string strZamowienie = "ZAMOWIENIE DO RACHUNKU 7 Anna Kasa sala\r\nDANIE 2\r\nKawa latte 2.000 szt\r\nZESTAW Zestaw dnia 1.000\r\nGLOWNY Kotlet\r\nDODATEK Zupa\r\nKONIEC ZESTAWU\r\n{0}KONIEC\r\n";
+            Assert.Equal(string.Format(strZamowienie, "STORNO Piwo 1.000\r\n"), File.ReadAllText(tab_strPliki.Single()));
+            Assert.Equal(string.Format(strZamowienie, ""), File.ReadAllText(Directory.GetFiles(strFolder + "2").Single()));
+            Assert.Empty(Directory.GetFiles(strFolder + "3"));
+            Assert.Empty(Directory.GetFiles(strFolder + "4"));
+            for (int i = 1; i <= 4; i++)
+                Directory.Delete(strFolder + i, true);
             Assert.Equal(0, m_serwer.Sql("select count(*) from PSL_PrintSpoolerLinijki").Rows[0][0]);
             Assert.Equal(2m, m_serwer.Sql("select DSL_IloscWydrukowanaNaZamowieniu from DSL_DokumentySprzedazyLinijki where DSL_ID = 1").Rows[0][0]);
         }
