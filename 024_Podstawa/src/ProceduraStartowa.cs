@@ -519,9 +519,12 @@ namespace Podstawa
                         }
                 }
 
-                // Reached after the chosen module returns. The fiscal printer loop is stopped and
-                // the station lock is released before the process exits with code 10.
+                // Reached after the chosen module returns. The fiscal printer loop, the lock-encoder
+                // queue and the VTECH feed are stopped and the station lock is released before the
+                // process exits with code 10.
                 DrukarkaFiskalna.GlownaPetla.Zatrzymaj();
+                Zamki.ObslugaKoderow.Stop();
+                ExportDoFK.PetlaMuchy.Stop();
 
                 Logowanie.ZapiszDoLoguBiezacego("Koniec pracy");
 

@@ -9,7 +9,8 @@ namespace Podstawa
     /// <summary>
     /// Uruchamia moduł wybrany przez procedurę startową (DaneStale.RodzajAplikacji): dane stanowiska
     /// (DanePobraneKlasa), logowanie operatora (LogowanieOperatora), dla modułów drukujących pętlę drukarek
-    /// fiskalnych (GlownaPetla) i spooler zamówień, na koniec okno modułu. Okien modułów (ekran POS, zaplecze
+    /// fiskalnych (GlownaPetla), kolejkę koderów zamków (ObslugaKoderow) i spooler zamówień, potem eksport VTECH
+    /// (PetlaMuchy) i liczniki obciążenia, na koniec okno modułu. Okien modułów (ekran POS, zaplecze
     /// Chef, hotel, Niebo, reklama) nie ma w tej wersji programu: moduł dochodzi do tego miejsca i mówi o tym.
     /// </summary>
     public class StartManager
@@ -63,9 +64,12 @@ namespace Podstawa
             {
                 Logowanie.ZapiszDoLoguBiezacego("Start pętli drukarek fiskalnych");
                 DrukarkaFiskalna.GlownaPetla.Start(Parametry.DFTID1, Parametry.DFTID2, Parametry.DF1Polaczenie, Parametry.DF2Polaczenie);
+                Zamki.ObslugaKoderow.Start();
                 Logowanie.ZapiszDoLoguBiezacego("Start spoolera zamówień");
                 BuforNew.StartSpooleraZamowien();
             }
+            ExportDoFK.PetlaMuchy.Start();
+            LicznikiObciazenia.Start();
 
             ZamknijOknoStartowe(p_frmSplashScreen);
             OtworzModul(rodzajAplikacji);

@@ -65,7 +65,8 @@ namespace Zamki
                 EnumRodzajAplikacji l = DaneStale.RodzajAplikacjiPoPrzelaczeniu != EnumRodzajAplikacji.Nieznana
                                             ? DaneStale.RodzajAplikacjiPoPrzelaczeniu
                                             : DaneStale.RodzajAplikacji;
-                return l == EnumRodzajAplikacji.ObslugaZamkow || l == EnumRodzajAplikacji.ObslugaTowarow;
+                return l == EnumRodzajAplikacji.ObslugaZamkow || l == EnumRodzajAplikacji.ObslugaTowarow ||
+                       l == EnumRodzajAplikacji.Pos || l == EnumRodzajAplikacji.Chef || l == EnumRodzajAplikacji.Hotel;
             }
         }
 
@@ -131,8 +132,8 @@ namespace Zamki
             while (!CzyStop && !GlownaPetla._Stop)
             {
                 // The worker waits here, without reading commands, until the effective application
-                // type is lock or goods handling. A switched type takes precedence over the
-                // starting one.
+                // type is lock or goods handling, or a module that starts it (POS, Chef, Hotel). A
+                // switched type takes precedence over the starting one.
                 while (!CzyWykonac)
                     Thread.Sleep(1000);
                 switch ((EnumRodzajZamka)Parametry.ZATID)
