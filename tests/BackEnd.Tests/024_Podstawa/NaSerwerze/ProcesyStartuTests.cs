@@ -63,11 +63,7 @@ namespace BackEnd.Tests
             string strLog = Path.Combine(Katalogi.DaneAplikacji, "DebugLog", "LOG" + DateTime.Now.ToString("yyyyMM") + ".TXT");
             long lPoczatekLogu = File.Exists(strLog) ? new FileInfo(strLog).Length : 0;
             StartPos(null);
-            using (var strumien = new FileStream(strLog, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
-            {
-                strumien.Seek(lPoczatekLogu, SeekOrigin.Begin);
-                Assert.Contains("Brak semafora VTECHFK", new StreamReader(strumien).ReadToEnd());
-            }
+            Assert.Contains("Brak semafora VTECHFK", StartNaSerwerzeTests.NowyLog(strLog, lPoczatekLogu));
 
             m_serwer.Sql(@"insert into KNF_Konfiguracja (KNF_ID, KNF_Nazwa, KNF_Wartosc) values (1, 'VTECHFK', '10|7')
                 insert into KOT_KontrahenciTypy (KOT_ID, KOT_Skrot, KOT_Nazwa) values (1, 'F', 'Firma')
@@ -106,13 +102,7 @@ namespace BackEnd.Tests
             {
                 Assert.Equal(10, StartTestowy.Uruchom(m_serwer.Serwer, SerwerSqlTestowy.Baza, SerwerSqlTestowy.HasloSa, "POS L:anna/H:tajne", katalog, program =>
                 {
-                    for (int i = 0; i < 720 && !program.Okna().Contains("^Start aplikacji"); i++)
-                    {
-                        program.ZamknijOkna("");
-                        program.ZamknijOkna("Kontrola spójności programu");
-                        Thread.Sleep(250);
-                    }
-                    Assert.Contains("^Start aplikacji", program.Okna());
+                    StartNaSerwerzeTests.DoModulu(program);
                     if (p_akcja != null) p_akcja();
                 }));
             }

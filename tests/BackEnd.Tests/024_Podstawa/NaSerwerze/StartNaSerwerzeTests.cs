@@ -82,15 +82,7 @@ namespace BackEnd.Tests
             {
                 int kod = StartTestowy.Uruchom(m_serwer.Serwer, SerwerSqlTestowy.Baza, SerwerSqlTestowy.HasloSa, "POS L:anna/H:tajne", katalog, program =>
                 {
-                    // The version checks of the files and the database warn first (this build has no
-                    // Aplikacja.dll and carries version 0.0.0.0): the boxes are acknowledged.
-                    for (int i = 0; i < 720 && !program.Okna().Contains("^Start aplikacji"); i++)
-                    {
-                        program.ZamknijOkna("");
-                        program.ZamknijOkna("Kontrola spójności programu");
-                        System.Threading.Thread.Sleep(250);
-                    }
-                    Assert.Contains("^Start aplikacji", program.Okna());
+                    DoModulu(program);
                     Assert.True(ZalozBlokade() < 0);
                     File.WriteAllText(Path.Combine(drugi, "v9142629.txt"), string.Empty);
                     File.SetLastWriteTime(Path.Combine(drugi, "v9142629.txt"), System.DateTime.Now.AddDays(-15));
@@ -111,7 +103,22 @@ namespace BackEnd.Tests
             }
         }
 
-        private static string NowyLog(string p_strLog, long p_lOd)
+        /// <summary>
+        /// Waits for the module's box "Start aplikacji"; the version checks of the files and the database warn first (this
+        /// build has no Aplikacja.dll and carries version 0.0.0.0): the boxes are acknowledged.
+        /// </summary>
+        internal static void DoModulu(ProgramNaEkranie program)
+        {
+            for (int i = 0; i < 720 && !program.Okna().Contains("^Start aplikacji"); i++)
+            {
+                program.ZamknijOkna("");
+                program.ZamknijOkna("Kontrola spójności programu");
+                System.Threading.Thread.Sleep(250);
+            }
+            Assert.Contains("^Start aplikacji", program.Okna());
+        }
+
+        internal static string NowyLog(string p_strLog, long p_lOd)
         {
             using (var strumien = new FileStream(p_strLog, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             {
