@@ -50,10 +50,12 @@ namespace BackEnd.Tests
             using (var sterownik = new SterownikBramki(Protokol.Obvolio))
             {
                 BramkiObvolio(sterownik.Port);
-                // The window's worker reports back through this thread's context, which Pompuj pumps (as the
-                // program's own message loop does), not through the test runner's.
-                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
                 var frm = new FrmBramki { AllowListening = p_bNasluchuj, IsAutostart = !p_bLogowanie };
+                // The window's worker reports back through the window, on this thread, which Pompuj pumps (as the
+                // program's own message loop does). Mono's WindowsFormsSynchronizationContext posts to the thread
+                // that first made one, which may be another test's.
+                SynchronizationContext kontekst = SynchronizationContext.Current;
+                SynchronizationContext.SetSynchronizationContext(new KontekstOkna(frm));
                 var bramki = (List<BramkaObrazek>)Pole(frm, "_gates");
                 try
                 {
@@ -70,8 +72,24 @@ namespace BackEnd.Tests
                         bramka.TicketGate.CancelListening();
                     typeof(FrmBramki).GetField("_wychodzi", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(frm, true);
                     frm.Close();
+                    SynchronizationContext.SetSynchronizationContext(kontekst);
                     m_serwer.Sql("update BRA_Bramki set BRA_CzyZablokowana = 0 where BRA_ID in (1, 2)");
                 }
+            }
+        }
+
+        private sealed class KontekstOkna : SynchronizationContext
+        {
+            private readonly Control m_okno;
+
+            public KontekstOkna(Control p_okno)
+            {
+                m_okno = p_okno;
+            }
+
+            public override void Post(SendOrPostCallback d, object state)
+            {
+                m_okno.BeginInvoke(d, state);
             }
         }
 
@@ -79,6 +97,7 @@ namespace BackEnd.Tests
         private void Zaloguj(FrmBramki p_frm)
         {
             Operator(14, 4);
+            SynchronizationContext kontekst = SynchronizationContext.Current;
             using (var zegar = new System.Windows.Forms.Timer { Interval = 200 })
             {
                 zegar.Tick += delegate
@@ -86,6 +105,9 @@ namespace BackEnd.Tests
                     Form logowanie = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is DanePobrane.FrmLogowanie && f.Visible);
                     if (logowanie == null) return;
                     zegar.Stop();
+                    // Mono's dialog loop leaves its own context on this thread, which the worker started after the
+                    // sign-in would take.
+                    SynchronizationContext.SetSynchronizationContext(kontekst);
                     ((Control)Pole(logowanie, "tbKarta")).Text = "OP14";
                     logowanie.GetType().GetMethod("btnOK_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(logowanie, new object[] { null, EventArgs.Empty });
                 };
