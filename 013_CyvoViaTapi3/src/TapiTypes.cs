@@ -41,6 +41,17 @@ namespace CyvoVia.Tapi3
         CS_QUEUED = 6,
     }
 
+    /// <summary>
+    /// The call information strings of ITCallInfo (the first of TAPI's CALLINFO_STRING values).
+    /// </summary>
+    public enum CALLINFO_STRING
+    {
+        CIS_CALLERIDNAME = 0,
+        CIS_CALLERIDNUMBER = 1,
+        CIS_CALLEDIDNAME = 2,
+        CIS_CALLEDIDNUMBER = 3,
+    }
+
     public sealed class TAddress : Internal.TapiBase
     {
         internal unsafe TAddress(IUnknown* p) : base(p) { }
@@ -49,6 +60,22 @@ namespace CyvoVia.Tapi3
     public sealed class TCall : Internal.TapiBase
     {
         internal unsafe TCall(IUnknown* p) : base(p) { }
+
+        /// <summary>
+        /// A string of the call's information (ITCallInfo.CallInfoString), e.g. the caller's number for CIS_CALLERIDNUMBER.
+        /// </summary>
+        public unsafe string get_CallInfo(CALLINFO_STRING cis)
+        {
+            ITCallInfo* pci = (ITCallInfo*)IUnknown.QueryInterface(NativePointer, ITCallInfo.IID);
+            try
+            {
+                return ITCallInfo.get_CallInfoString(pci, cis);
+            }
+            finally
+            {
+                IUnknown.Release((IUnknown*)pci);
+            }
+        }
     }
 
     public class TapiException : Exception
@@ -121,6 +148,16 @@ namespace CyvoVia.Tapi3.Internal
         }
 
         internal bool Compare(IUnknown* p) { return _p == p; }
+
+        protected IUnknown* NativePointer
+        {
+            get
+            {
+                if (_p == null)
+                    throw new ObjectDisposedException(GetType().Name);
+                return _p;
+            }
+        }
 
         /// <summary>
         /// Releases the native object; unregister is false when TTapi has already cleared its registry.

@@ -42,5 +42,31 @@ namespace ISAK
             }
             return polaczenie.ConnectionString;
         }
+
+        /// <summary>
+        /// ISAKStub.exe &lt;server&gt; &lt;sa password&gt; &lt;terminal&gt; &lt;terminal password&gt; &lt;card&gt; &lt;user&gt; &lt;points&gt;: the database ISAK
+        /// with one club, premises, the terminal and one user's card holding the points.
+        /// </summary>
+        public static void Main(string[] args)
+        {
+            string strPolaczenie = Utworz("Data Source=" + args[0] + ";User ID=sa;Password=" + args[1], "ISAK");
+            using (SqlConnection sql = new SqlConnection(strPolaczenie))
+            using (SqlCommand komenda = new SqlCommand(@"insert into SYS_Systemy (SYS_ID, SYS_Nazwa, SYS_CzySaldaPunktowe) values (1, 'Klub', 1)
+                insert into LOK_Lokale (LOK_ID, LOK_SYSID, LOK_Nazwa, LOK_UmowaWaznaDoDnia) values (1, 1, 'Lokal', dateadd(year, 1, getdate()))
+                insert into TER_Terminale (TER_ID, TER_LOKID, TER_Haslo) values (@TER_ID, 1, @TER_Haslo)
+                insert into UZY_Uzytkownicy (UZY_ID, UZY_SYSID, UZY_Kod, UZY_Karta, UZY_DataWaznosciOd, UZY_DataWaznosciDo)
+                    values (1, 1, @UZY_Kod, @UZY_Karta, getdate(), dateadd(year, 1, getdate()))
+                insert into SPU_SaldaPunktowe (SPU_UZYID, SPU_Saldo) values (1, @SPU_Saldo)", sql))
+            {
+                komenda.Parameters.AddWithValue("@TER_ID", int.Parse(args[2]));
+                komenda.Parameters.AddWithValue("@TER_Haslo", WebApiISAK.Md5(args[3]));
+                komenda.Parameters.AddWithValue("@UZY_Karta", args[4]);
+                komenda.Parameters.AddWithValue("@UZY_Kod", args[5]);
+                komenda.Parameters.AddWithValue("@SPU_Saldo", decimal.Parse(args[6], System.Globalization.CultureInfo.InvariantCulture));
+                sql.Open();
+                komenda.ExecuteNonQuery();
+            }
+            Console.WriteLine(args[0] + ".ISAK");
+        }
     }
 }

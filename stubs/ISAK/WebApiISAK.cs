@@ -134,7 +134,7 @@ namespace ISAK
             return DateTime.ParseExact(p_strData ?? string.Empty, "yyyyMMdd", CultureInfo.InvariantCulture);
         }
 
-        private static string Md5(string p_strTekst)
+        internal static string Md5(string p_strTekst)
         {
             using (MD5 md5 = MD5.Create())
             {
