@@ -264,5 +264,20 @@ namespace Slican
             m_bKoniec = true;
             m_listener.Stop();
         }
+
+        /// <summary>
+        /// SlicanStub.exe [&lt;extension&gt; &lt;dialled&gt; &lt;impulses&gt; &lt;seconds&gt; &lt;cost&gt;]…: an exchange holding these calls, ended
+        /// now; prints its address, Enter stops it.
+        /// </summary>
+        public static void Main(string[] args)
+        {
+            using (CentralaSlican centrala = new CentralaSlican())
+            {
+                for (int i = 0; i + 4 < args.Length; i += 5)
+                    centrala.DodajRozmowe(DateTime.Now, args[i], args[i + 1], int.Parse(args[i + 2]), int.Parse(args[i + 3]), decimal.Parse(args[i + 4], CultureInfo.InvariantCulture));
+                Console.WriteLine(centrala.Adres);
+                Console.ReadLine();
+            }
+        }
     }
 }
