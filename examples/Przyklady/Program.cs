@@ -1,5 +1,8 @@
 using System;
 using System.Linq;
+using DanePobrane;
+using Kontrolki;
+using Narzedzia;
 
 namespace Przyklady
 {
@@ -30,6 +33,32 @@ namespace Przyklady
                     Console.WriteLine("Przyklady.exe <003|007|008|013|014|016|020|023|031|033|035> <argumenty>");
                     return 1;
             }
+        }
+
+        /// <summary>
+        /// Start programu zaplecza przed jego oknami (ProceduraStartowa, StartManager): połączenie z pliku programu,
+        /// konfiguracja stanowiska, moduł Chef, dane pobrane (z kontrolą licencji) i logowanie operatora; zwraca 0 albo kod błędu.
+        /// </summary>
+        public static int ZalogujZaplecze(string p_strLogin, string p_strHaslo)
+        {
+            if (!KonfiguracjaPolaczenia.CzytajKonfiguracje() || !new OdczytKonfiguracji().Odczytaj())
+            {
+                Console.WriteLine(Napisy.Napis("Błąd odczytu konfiguracji stanowiska"));
+                return 2;
+            }
+            DaneStale.RodzajAplikacji = EnumRodzajAplikacji.Chef;
+            if (!DanePobraneKlasa.Pobierz())
+            {
+                Console.WriteLine(Napisy.Napis("Błąd pobierania danych"));
+                return 3;
+            }
+            LogowanieOperatora.Get().Start();
+            if (LogowanieOperatora.Get().Zaloguj(p_strLogin, p_strHaslo, string.Empty, 0) < 0)
+            {
+                Console.WriteLine(Napisy.Napis("Nieprawidłowy login lub hasło"));
+                return 4;
+            }
+            return 0;
         }
     }
 }

@@ -6,10 +6,10 @@ using Narzedzia;
 namespace Przyklady
 {
     /// <summary>
-    /// Kasy ECR (016): jak zaplecze programu czyta połączenie z pliku programu, konfigurację stanowiska i dane pobrane,
-    /// loguje operatora (login i hasło z argumentów), sprawdza jego uprawnienie do transmisji z kasami i otwiera okno
-    /// FrmTransmisjaECR (odczyt sprzedaży kas do bazy, zerowanie, programowanie towarów). Potrzebuje zastępczego SQL Servera
-    /// (stubs/SqlServer) i kasy zastępczej (stubs/KasaECR) pod adresem z opisu połączenia stanowiska sprzedaży.
+    /// Przyklady.exe 016 &lt;login&gt; &lt;hasło&gt;: jak zaplecze po starcie sprawdza uprawnienie operatora do transmisji z kasami
+    /// i otwiera okno FrmTransmisjaECR (odczyt sprzedaży kas do bazy, zerowanie, programowanie towarów). Potrzebuje
+    /// zastępczego SQL Servera (stubs/SqlServer) i kasy zastępczej (stubs/KasaECR) pod adresem z opisu połączenia
+    /// stanowiska sprzedaży.
     /// </summary>
     public static class Przyklad016
     {
@@ -20,25 +20,14 @@ namespace Przyklady
                 Console.WriteLine("Przyklady.exe 016 <login> <hasło>");
                 return 1;
             }
-            if (!KonfiguracjaPolaczenia.CzytajKonfiguracje())
+            int nWynik = Program.ZalogujZaplecze(args[0], args[1]);
+            if (nWynik != 0)
             {
-                return 1;
-            }
-            DaneStale.RodzajAplikacji = Kontrolki.EnumRodzajAplikacji.Chef;
-            if (!new OdczytKonfiguracji().Odczytaj() || !DanePobraneKlasa.Pobierz())
-            {
-                Console.WriteLine(Napisy.Napis("Błąd pobierania danych"));
-                return 2;
-            }
-            LogowanieOperatora.Get().Start();
-            if (LogowanieOperatora.Get().Zaloguj(args[0], args[1], string.Empty, 0) < 0)
-            {
-                Console.WriteLine(Napisy.Napis("Nieprawidłowy login lub hasło"));
-                return 3;
+                return nWynik;
             }
             if (!LogowanieOperatora.Get().CzyMozeSkorzystacZUprawnienia(EnumUprawnienia.TransmisjaZKasamiECR, "Transmisja z kasami ECR", true, true))
             {
-                return 4;
+                return 5;
             }
             using (FrmTransmisjaECR frmTransmisja = new FrmTransmisjaECR())
             {
