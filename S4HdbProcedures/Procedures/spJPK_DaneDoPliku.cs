@@ -8,8 +8,9 @@ namespace S4HdbProcedures
     /// MM kinds 3, 13; net values of the lines that changed the stock), 3 the VAT register (one row per invoice of the period,
     /// dates of issue or, with @CzyWgDatSprzedazy, of sale; amounts in the JPK_V7 record columns K10-K50: sales exempt K10,
     /// not taxed K11 (of it to a buyer with an EU VAT number K12), 0% K13, to an EU VAT number K21, abroad K22, 5% K15/K16,
-    /// 8% K17/K18, 23% K19/K20, purchases K42/K43; no table tells the others), 4-5 the invoices of the period and their lines
-    /// (JPK_FA, which the window asks for with @CzyFakturyZakupu; sales and purchases, amounts in the invoice's currency).
+    /// 8% K17/K18, 23% K19/K20, purchases K42/K43; no table tells the others), 4-5 the invoices issued in the period and their
+    /// lines (JPK_FA, which the window asks for with @CzyFakturyZakupu; by date of issue whatever @CzyWgDatSprzedazy says; sales
+    /// and purchases, amounts in the invoice's currency).
     /// </summary>
     public class spJPK_DaneDoPliku
     {
@@ -141,8 +142,8 @@ BEGIN
              K.KON_Nazwa2, K.KON_Adres1, K.KON_KodPocztowy, K.KON_Miasto, F.FVN_KodyJPK, K.KON_EUNIP, P.PAN_CzyDomyslne
     ORDER BY CzySprzedaz DESC, F.FVN_DataDokumentu, F.FVN_ID
 
-    -- 4: faktury i 5: ich linijki (plik JPK_FA, o który okno prosi przez @CzyFakturyZakupu): sprzedaż i zakup okresu, kwoty w walucie
-    -- faktury, podatek także w złotych (pola W); NIP firmy z parametrów
+    -- 4: faktury i 5: ich linijki (plik JPK_FA, o który okno prosi przez @CzyFakturyZakupu): sprzedaż i zakup wystawione w okresie,
+    -- kwoty w walucie faktury, podatek także w złotych (pola W); NIP firmy z parametrów
     DECLARE @NIP nvarchar(20)
     SELECT @NIP = REPLACE(ISNULL(MIN(PAR_FirmaNIP), ''), '-', '') FROM PAR_Parametry
 
@@ -162,8 +163,8 @@ BEGIN
     LEFT JOIN VAT_VAT V ON V.VAT_ID = (SELECT MIN(V2.VAT_ID) FROM VAT_VAT V2 WHERE RTRIM(V2.VAT_Symbol) = RTRIM(L.FVL_VATSymbol) AND V2.VAT_Procent = L.FVL_VATProcent)
     WHERE F.FVN_CzyAnulowana = 0
       AND @CzyFakturyZakupu = 1
-      AND CASE WHEN @CzyWgDatSprzedazy = 1 THEN F.FVN_DataSprzedazy ELSE F.FVN_DataDokumentu END >= @DataOd
-      AND CASE WHEN @CzyWgDatSprzedazy = 1 THEN F.FVN_DataSprzedazy ELSE F.FVN_DataDokumentu END <= @DataDo
+      AND F.FVN_DataDokumentu >= @DataOd
+      AND F.FVN_DataDokumentu <= @DataDo
       AND (@Lokale = '' OR '|' + @Lokale LIKE '%|' + CAST(G.SSG_LOKID AS varchar(10)) + '|%')
 
     SELECT CAST(CASE WHEN R.FVR_FVTID IN (2, 3) THEN 0 ELSE 1 END AS bit) AS CzySprzedaz, F.FVN_ID, F.FVN_Waluta AS Waluta,

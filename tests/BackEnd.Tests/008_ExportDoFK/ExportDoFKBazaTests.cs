@@ -328,18 +328,32 @@ namespace BackEnd.Tests
         }
 
         /// <summary>
-        /// JPK_FA for March and April 2024 holds both invoices with their amounts per rate (FVS 1/2024 at 23% and 8%) and
-        /// their three lines; May, with no invoice, gives a file with none.
+        /// JPK_FA goes by date of issue: for March and April 2024 it holds both invoices with their amounts per rate (FVS 1/2024
+        /// at 23% and 8%), FVS 3/2024 issued on 1 March for a sale of 29 February, and their four lines; FVS 4/2024, issued on
+        /// 2 May for a sale of 30 April, is May's only invoice. The last two are inserted and deleted by the test.
         /// </summary>
         [Fact]
         public void JPKFakturZaOkres()
         {
-            System.Xml.Linq.XElement jpk = PlikiJPK(2, new DateTime(2024, 3, 1), new DateTime(2024, 4, 30)).Single();
-            Assert.Equal(new[] { "FVS 1/2024 100.00 23.00 50.00 4.00 177.00", "FVS 2/2024 80.00 18.40 0.00 0.00 98.40" },
-                jpk.Elements(jpk.Name.Namespace + "Faktura").Select(f => Pola(f, "P_2A", "P_13_1", "P_14_1", "P_13_2", "P_14_2", "P_15")));
-            Assert.Equal("Obiad Nocleg Kolacja 100.00 50.00 80.00 23 8 23", Pola(jpk, "P_7", "P_11", "P_12"));
-            Assert.Equal("2 275.40 3 230.00", Pola(jpk, "LiczbaFaktur", "WartoscFaktur", "LiczbaWierszyFaktur", "WartoscWierszyFaktur"));
-            Assert.Empty(PlikiJPK(2, new DateTime(2024, 5, 1), new DateTime(2024, 5, 31)).Single().Descendants(jpk.Name.Namespace + "Faktura"));
+            SqlCentrali(@"insert into FVN_FakturyVATNaglowki (FVN_ID, FVN_FVRID, FVN_KONID, FVN_KDDID, FVN_OPRID, FVN_SSPID, FVN_NrDokumentu, FVN_PelnyNrDokumentu, FVN_KursWaluty,
+                    FVN_Waluta, FVN_DataUtworzenia, FVN_DataModyfikacji, FVN_DataDokumentu, FVN_DataSprzedazy, FVN_TerminPlatnosci)
+                    values (9, 1, 1, 1, 1, 1, 3, 'FVS 3/2024', 1, 'PLN', '2024-03-01', '2024-03-01', '2024-03-01', '2024-02-29', '2024-03-15'),
+                           (10, 1, 1, 1, 1, 1, 4, 'FVS 4/2024', 1, 'PLN', '2024-05-02', '2024-05-02', '2024-05-02', '2024-04-30', '2024-05-16')
+                insert into FVL_FakturyVATLinijki (FVL_ID, FVL_FVNID, FVL_NrPozycji, FVL_VATSymbol, FVL_VATProcent, FVL_Ilosc, FVL_JMM, FVL_CenaNettoJMM, FVL_CenaBruttoJMM, FVL_NazwaArtykulu)
+                    values (4, 9, 1, 'A', 23, 1, 'szt', 10.00, 12.30, 'Śniadanie'), (5, 10, 1, 'A', 23, 1, 'szt', 20.00, 24.60, 'Parking')");
+            try
+            {
+                System.Xml.Linq.XElement jpk = PlikiJPK(2, new DateTime(2024, 3, 1), new DateTime(2024, 4, 30)).Single();
+                Assert.Equal(new[] { "FVS 3/2024 10.00 2.30 0.00 0.00 12.30", "FVS 1/2024 100.00 23.00 50.00 4.00 177.00", "FVS 2/2024 80.00 18.40 0.00 0.00 98.40" },
+                    jpk.Elements(jpk.Name.Namespace + "Faktura").Select(f => Pola(f, "P_2A", "P_13_1", "P_14_1", "P_13_2", "P_14_2", "P_15")));
+                Assert.Equal("Obiad Nocleg Kolacja Śniadanie 100.00 50.00 80.00 10.00 23 8 23 23", Pola(jpk, "P_7", "P_11", "P_12"));
+                Assert.Equal("3 287.70 4 240.00", Pola(jpk, "LiczbaFaktur", "WartoscFaktur", "LiczbaWierszyFaktur", "WartoscWierszyFaktur"));
+                Assert.Equal("FVS 4/2024 1 24.60 1", Pola(PlikiJPK(2, new DateTime(2024, 5, 1), new DateTime(2024, 5, 31)).Single(), "P_2A", "LiczbaFaktur", "WartoscFaktur", "LiczbaWierszyFaktur"));
+            }
+            finally
+            {
+                SqlCentrali("delete from FVL_FakturyVATLinijki where FVL_FVNID in (9, 10) delete from FVN_FakturyVATNaglowki where FVN_ID in (9, 10)");
+            }
         }
 
         /// <summary>
