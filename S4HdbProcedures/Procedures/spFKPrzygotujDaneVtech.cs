@@ -48,10 +48,7 @@ BEGIN
 
     DELETE FROM VFK_VtechFK WHERE VFK_DataDokumentu >= @DataOd AND VFK_DataDokumentu <= @DataDo
 
-    DECLARE @ID bigint
-    SELECT @ID = ISNULL(MAX(VFK_ID), 0) FROM VFK_VtechFK
-
-    INSERT INTO VFK_VtechFK (VFK_ID, VFK_DORID, VFK_DORNazwa, VFK_DOTID, VFK_DOTNazwa, VFK_UnikalnyIdentyfikator, VFK_IDDokumentu, VFK_PelnyNrDokumentu,
+    INSERT INTO VFK_VtechFK (VFK_DORID, VFK_DORNazwa, VFK_DOTID, VFK_DOTNazwa, VFK_UnikalnyIdentyfikator, VFK_IDDokumentu, VFK_PelnyNrDokumentu,
         VFK_NrDokumentu, VFK_OpisDokumentu, VFK_DataDokumentu, VFK_DataWplywu, VFK_DataSprzedazy, VFK_TerminPlatnosci, VFK_LOKID, VFK_LOKNazwa,
         VFK_MAGID, VFK_MAGNazwa, VFK_MAGNr, VFK_KONID, VFK_KONNazwa, VFK_KONUlica, VFK_KONMiasto, VFK_KONKodPocztowy, VFK_KONNIP, VFK_KOGID,
         VFK_KOGNazwa, VFK_KONCzyRolnik, VFK_KONSkrot, VFK_SSPID, VFK_SSPNazwa, VFK_SSPNr, VFK_FPLNazwa, VFK_FPLNr, VFK_FPTID, VFK_FPTSkrot,
@@ -60,15 +57,15 @@ BEGIN
         VFK_KwotaVATB, VFK_KwotaBruttoB, VFK_VATSymbolC, VFK_VATProcentC, VFK_KwotaNettoC, VFK_KwotaVATC, VFK_KwotaBruttoC, VFK_VATSymbolD,
         VFK_VATProcentD, VFK_KwotaNettoD, VFK_KwotaVATD, VFK_KwotaBruttoD, VFK_VATSymbolE, VFK_VATProcentE, VFK_KwotaNettoE, VFK_KwotaVATE,
         VFK_KwotaBruttoE, VFK_VATSymbolF, VFK_VATProcentF, VFK_KwotaNettoF, VFK_KwotaVATF, VFK_KwotaBruttoF)
-    SELECT @ID + (SELECT COUNT(*) FROM #Dane D2 WHERE D2.UnikalnyIdentyfikator <= D.UnikalnyIdentyfikator),
-        DORID, DORNazwa, DOTID, DOTNazwa, UnikalnyIdentyfikator, ID, PelnyNrDokumentu, NrDokumentu, OpisDokumentu, DataDokumentu, DataWplywu,
+    SELECT DORID, DORNazwa, DOTID, DOTNazwa, UnikalnyIdentyfikator, ID, PelnyNrDokumentu, NrDokumentu, OpisDokumentu, DataDokumentu, DataWplywu,
         DataSprzedazy, TerminPlatnosci, LOKID, LOKNazwa, MAGID, MAGNazwa, MAGNr, KONID, KONNazwa, KONUlica, KONMiasto, KONKodPocztowy, KONNIP,
         KOGID, KOGNazwa, KONCzyRolnik, KONSkrot, SSPID, SSPNazwa, SSPNr, FPLNazwa, FPLNr, FPTID, FPTSkrot, FPTNazwa, DOGID, DOGNazwa, ZGZID,
         ZGZNazwa, ZDIID, ZDINazwa, OPRID, OPRNazwisko, VATSymbolA, VATProcentA, KwotaNettoA, KwotaVATA, KwotaBruttoA, VATSymbolB, VATProcentB,
         KwotaNettoB, KwotaVATB, KwotaBruttoB, VATSymbolC, VATProcentC, KwotaNettoC, KwotaVATC, KwotaBruttoC, VATSymbolD, VATProcentD, KwotaNettoD,
         KwotaVATD, KwotaBruttoD, VATSymbolE, VATProcentE, KwotaNettoE, KwotaVATE, KwotaBruttoE, VATSymbolF, VATProcentF, KwotaNettoF, KwotaVATF,
         KwotaBruttoF
-    FROM #Dane D
+    FROM #Dane
+    ORDER BY UnikalnyIdentyfikator
 
     DROP TABLE #Dane
 END

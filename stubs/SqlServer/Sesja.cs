@@ -187,7 +187,7 @@ namespace SqlServerZastepczy
             m_bPrzerwij = false;
             m_hWycofane.Clear();
             SprawdzSchemat();
-            Ramka r = new Ramka { Odbiorca = odbiorca, NoCount = m_bNoCount, Poziom = 0 };
+            Ramka r = new Ramka { Odbiorca = odbiorca, NoCount = m_bNoCount, IdentityInsert = m_strIdentityInsert, Poziom = 0 };
             m_lRamki.Add(r);
             return r;
         }
@@ -204,6 +204,7 @@ namespace SqlServerZastepczy
         void ZakonczRamkeWsadu(Ramka r)
         {
             m_bNoCount = r.NoCount;
+            m_strIdentityInsert = r.IdentityInsert;
             ZakonczRamke(r);
             m_hWycofane.Clear();
         }

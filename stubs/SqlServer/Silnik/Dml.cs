@@ -1,6 +1,7 @@
 // Stand-in for Microsoft SQL Server (part of the T-SQL executor): INSERT, UPDATE, DELETE and TRUNCATE
 // with the tables' triggers: INSTEAD OF triggers run in place of the statement and AFTER triggers after
-// it, each with inserted/deleted as temp tables; identity values for SCOPE_IDENTITY()/@@IDENTITY.
+// it, each with inserted/deleted as temp tables; identity values for SCOPE_IDENTITY()/@@IDENTITY, an explicit one
+// only under SET IDENTITY_INSERT … ON.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -104,6 +105,11 @@ namespace SqlServerZastepczy
                 : c.Kolumny.Where(k => !k.Wyliczana && (k.Typ == null || k.Typ.Typ != SqlDbType.Timestamp)
                     && !string.Equals(k.Nazwa, identity, StringComparison.OrdinalIgnoreCase)
                     && !(c.Schemat == "temp" && k.Klucz && k.TypTekst.Equals("INTEGER", StringComparison.OrdinalIgnoreCase))).ToList();
+            bool jawna = identity != null && kolumny.Any(k => string.Equals(k.Nazwa, identity, StringComparison.OrdinalIgnoreCase));
+            bool wlaczone = identity != null && string.Equals(r.IdentityInsert, (c.Schemat ?? Baza) + ".dbo." + c.Tabela, StringComparison.OrdinalIgnoreCase);
+            if (jawna && !wlaczone) throw new BladSql(544, "Cannot insert explicit value for identity column in table '" + c.Tabela + "' when IDENTITY_INSERT is set to OFF.");
+            if (wlaczone && !jawna && spec.Columns.Count > 0)
+                throw new BladSql(545, "Explicit value must be specified for identity column in table '" + c.Tabela + "' either when IDENTITY_INSERT is set to ON or when a replication user is inserting into a NOT FOR REPLICATION identity column.");
             string lista = "(" + string.Join(", ", kolumny.Select(k => Tlumacz.Cytuj(k.Nazwa))) + ")";
             string zrodlo = ZrodloWstawiania(spec.InsertSource, ins.WithCtesAndXmlNamespaces, kolumny, t, r, out bool domyslne);
             if (domyslne) lista = "";
@@ -142,6 +148,20 @@ namespace SqlServerZastepczy
             });
             Rowcount = n;
             if (!r.NoCount) r.Odbiorca.Gotowe(n);
+        }
+
+        /// <summary>SET IDENTITY_INSERT: explicit identity values may go into one table of the session at a time.</summary>
+        void UstawIdentityInsert(SetIdentityInsertStatement s, Ramka r)
+        {
+            (string schemat, string tabela) = new Tlumacz(this, r).NazwaTabeli(s.Table);
+            string nazwa = (schemat ?? Baza) + ".dbo." + tabela;
+            if (KolumnyTabeli(schemat, tabela) == null)
+                throw new BladSql(1088, "Cannot find the object \"" + s.Table.BaseIdentifier.Value + "\" because it does not exist or you do not have permissions.");
+            if (Katalog.KolumnaIdentity(this, tabela) == null) throw new BladSql(8106, "Table '" + tabela + "' does not have the identity property. Cannot perform SET operation.");
+            if (s.IsOn && r.IdentityInsert != null && !string.Equals(r.IdentityInsert, nazwa, StringComparison.OrdinalIgnoreCase))
+                throw new BladSql(8107, "IDENTITY_INSERT is already ON for table '" + r.IdentityInsert + "'. Cannot perform SET operation for table '" + tabela + "'.");
+            if (s.IsOn) r.IdentityInsert = nazwa;
+            else if (string.Equals(r.IdentityInsert, nazwa, StringComparison.OrdinalIgnoreCase)) r.IdentityInsert = null;
         }
 
         static string ListaKolumn(List<KolumnaTabeli> kolumny, string alias)
@@ -479,6 +499,7 @@ namespace SqlServerZastepczy
                 Poziom = r.Poziom + 1,
                 Odbiorca = r.Odbiorca,
                 NoCount = r.NoCount,
+                IdentityInsert = r.IdentityInsert,
                 Wyzwalacz = new KontekstWyzwalacza { Nazwa = m.Nazwa, Inserted = inserted, Deleted = deleted, ZmienioneKolumny = zmienione },
             };
             m_lRamki.Add(w);

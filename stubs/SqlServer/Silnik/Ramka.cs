@@ -49,6 +49,8 @@ namespace SqlServerZastepczy
         public int Poziom;
         public object ScopeIdentity;
         public bool NoCount;
+        /// <summary>The table SET IDENTITY_INSERT … ON named ("database.dbo.table"); null for none.</summary>
+        public string IdentityInsert;
         public IOdbiorca Odbiorca;
         public object WartoscPowrotu;
         readonly Stack<BladSql> m_sBledy = new Stack<BladSql>();

@@ -21,6 +21,7 @@ namespace SqlServerZastepczy
         readonly List<Ramka> m_lRamki = new List<Ramka>();
         readonly Dictionary<string, Kursor> m_dKursoryGlobalne = new Dictionary<string, Kursor>(StringComparer.OrdinalIgnoreCase);
         bool m_bNoCount;
+        string m_strIdentityInsert;
         /// <summary>SET XACT_ABORT ON: an error that ends a batch also rolls its transaction back.</summary>
         bool m_bXactAbort;
         int m_iTry;
@@ -169,7 +170,8 @@ namespace SqlServerZastepczy
                         if (c is GeneralSetCommand g && g.CommandType == GeneralSetCommandType.DateFirst)
                             PierwszyDzien = Convert.ToInt32(Wartosc(g.Parameter, r));
                     return Przebieg.Dalej;
-                case SetTransactionIsolationLevelStatement _: case SetIdentityInsertStatement _: case SetStatisticsStatement _:
+                case SetIdentityInsertStatement si: UstawIdentityInsert(si, r); return Przebieg.Dalej;
+                case SetTransactionIsolationLevelStatement _: case SetStatisticsStatement _:
                 case SetTextSizeStatement _: case SetOffsetsStatement _: case SetErrorLevelStatement _:
                     return Przebieg.Dalej;
                 case SetRowCountStatement rc:

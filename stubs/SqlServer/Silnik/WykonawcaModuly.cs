@@ -121,7 +121,7 @@ namespace SqlServerZastepczy
 
         Ramka NowaRamka(string modul, Ramka r)
         {
-            Ramka w = new Ramka { Modul = modul, Poziom = r.Poziom + 1, Odbiorca = r.Odbiorca, NoCount = r.NoCount };
+            Ramka w = new Ramka { Modul = modul, Poziom = r.Poziom + 1, Odbiorca = r.Odbiorca, NoCount = r.NoCount, IdentityInsert = r.IdentityInsert };
             BladSql b = r.BladWObsludze();
             if (b != null) w.WejdzDoObslugi(b);
             m_lRamki.Add(w);

@@ -212,9 +212,11 @@ namespace BackEnd.Tests
         {
             DodajRachunek();
             DataTable lista = m_serwer.Sql(@"begin tran
+                set identity_insert PSL_PrintSpoolerLinijki on
                 insert into PSL_PrintSpoolerLinijki (PSL_ID, PSL_Status, PSL_NrWydruku, PSL_PSZID, PSL_SSPID, PSL_OPRID, PSL_DSRID, PSL_DSLID, PSL_DataCzasWydruku, PSL_LiniaZwykla,
                         PSL_KwotaRachunku, PSL_KosztDostawy, PSL_WartoscNapiwku)
                     values (90, 0, 1, 7, 5, 1, 1, 1, dateadd(hour, @0, getdate()), 1, 25, 0, 0)
+                set identity_insert PSL_PrintSpoolerLinijki off
                 update DSR_DokumentySprzedazyRachunki set DSR_CzyRachunekUkryty = @1 where DSR_ID = 1
                 select * from fnPSL_Lista(@2, @3) where PSZID = 7
                 rollback tran", p_bLiniaNaPozniej ? 1 : -1, p_bRachunekUkryty, p_bOpoznioneNatychmiast, p_bPomijajUkryte);
