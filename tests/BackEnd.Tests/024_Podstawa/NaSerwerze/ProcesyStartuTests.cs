@@ -62,7 +62,12 @@ namespace BackEnd.Tests
         {
             string strLog = Path.Combine(Katalogi.DaneAplikacji, "DebugLog", "LOG" + DateTime.Now.ToString("yyyyMM") + ".TXT");
             long lPoczatekLogu = File.Exists(strLog) ? new FileInfo(strLog).Length : 0;
-            StartPos(null);
+            // The feed reads its semaphore once the start has read the semaphores from the database: wait for it.
+            StartPos(() =>
+            {
+                for (int i = 0; i < 240 && !StartNaSerwerzeTests.NowyLog(strLog, lPoczatekLogu).Contains("Brak semafora VTECHFK"); i++)
+                    Thread.Sleep(250);
+            });
             Assert.Contains("Brak semafora VTECHFK", StartNaSerwerzeTests.NowyLog(strLog, lPoczatekLogu));
 
             m_serwer.Sql(@"insert into KNF_Konfiguracja (KNF_ID, KNF_Nazwa, KNF_Wartosc) values (1, 'VTECHFK', '10|7')
