@@ -17,6 +17,7 @@ namespace S4HdbStart
         private const int POCZATEK_ZNAKOW = 64 * 1024;
 
         private readonly ConcurrentQueue<string> m_kolejka = new ConcurrentQueue<string>();
+        private readonly Timer m_zegar = new Timer { Interval = 250 };
 
         public FrmLogView()
         {
@@ -48,29 +49,20 @@ namespace S4HdbStart
             }
 
             Log.Get().eventOnInfo += Log_eventOnInfo;
+            m_zegar.Tick += (s, a) => Dopisz();
+            m_zegar.Start();
         }
 
         /// <summary>
-        /// The log calls this from the thread that writes, with the line as sender.
+        /// The log calls this from the thread that writes, with the line as sender; the window's timer appends it.
         /// </summary>
         private void Log_eventOnInfo(object sender, EventArgs ea)
         {
             m_kolejka.Enqueue(sender.ToString());
-            if (!this.IsDisposed && this.IsHandleCreated)
-            {
-                try
-                {
-                    this.BeginInvoke(new Action(Dopisz));
-                }
-                catch (InvalidOperationException)
-                {
-                    // The window was closed on its own thread between the check and the call.
-                }
-            }
         }
 
         /// <summary>
-        /// Appends every line queued so far at once: a run writes lines faster than the box takes them one by one.
+        /// Appends every line queued so far at once, a few times a second: a run writes lines faster than the box takes them.
         /// </summary>
         private void Dopisz()
         {
@@ -91,6 +83,7 @@ namespace S4HdbStart
         private void FrmLogView_FormClosed(object sender, FormClosedEventArgs e)
         {
             Log.Get().eventOnInfo -= Log_eventOnInfo;
+            m_zegar.Stop();
         }
     }
 }

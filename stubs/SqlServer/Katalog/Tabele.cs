@@ -1,7 +1,7 @@
 // Stand-in for Microsoft SQL Server (part of the catalog): CREATE/ALTER/DROP TABLE. Columns are declared in
 // SQLite with their T-SQL types (text ones COLLATE NOCASE); defaults, checks and foreign keys go into the
 // table's SQLite definition, which is rewritten in place from the catalog when they change (sqlite_schema,
-// as SQLite's own ALTER TABLE does), so a table never has to be copied. Primary keys and unique
+// as SQLite's own ALTER TABLE does; an empty table is made again), so a table never has to be copied. Primary keys and unique
 // constraints are unique indexes; IDENTITY and timestamp columns are filled by SQLite triggers
 // (identity = rowid, timestamp from the database's counter).
 using System;
@@ -243,6 +243,15 @@ namespace SqlServerZastepczy
         {
             string nazwa = (string)Skalar(c, "SELECT name FROM __k_obiekty WHERE object_id = @p0", tabId);
             string sql = DefinicjaSqlite(c, tabId, nazwa);
+            // An empty table is made again: SQLite then reads its new definition alone, not the whole schema.
+            if (Skalar(c, "SELECT 1 FROM main." + Q(nazwa) + " LIMIT 1") == null)
+            {
+                Sql(c, "DROP TABLE main." + Q(nazwa));
+                Sql(c, sql);
+                foreach (object[] w in Wiersze(c, "SELECT index_id FROM __k_indeksy WHERE object_id = @p0", tabId)) IndeksSqlite(c, tabId, nazwa, Calkowita(w[0]));
+                WyzwalaczeTabeli(c, tabId, nazwa);
+                return;
+            }
             long wersja = Calkowita(Skalar(c, "PRAGMA schema_version"));
             Sql(c, "PRAGMA writable_schema = ON");
             try

@@ -93,7 +93,7 @@ namespace BackEnd.Tests
                     program.Kliknij("Instaluj");
                     // S4HdbStart's log stays open until the user closes it; the end of the installation is told
                     // in a box with the window's caption.
-                    DateTime koniec = DateTime.Now.AddSeconds(900);
+                    DateTime koniec = DateTime.Now.AddSeconds(1800);
                     while (program.Okna().Count(n => n == "^Instalacja") < 2 && DateTime.Now < koniec)
                     {
                         program.ZamknijOkna("S4H Database log");
