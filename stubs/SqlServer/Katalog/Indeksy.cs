@@ -39,6 +39,12 @@ namespace SqlServerZastepczy
             return indeks;
         }
 
+        /// <summary>Every index the catalog holds for the table, made in SQLite.</summary>
+        static void IndeksySqlite(SqliteConnection c, long tabId, string tabela)
+        {
+            foreach (object[] w in Wiersze(c, "SELECT index_id FROM __k_indeksy WHERE object_id = @p0", tabId)) IndeksSqlite(c, tabId, tabela, Calkowita(w[0]));
+        }
+
         /// <summary>The SQLite index of a catalog index; a duplicate key already in the table is error 1505.</summary>
         static void IndeksSqlite(SqliteConnection c, long tabId, string tabela, long indeks)
         {

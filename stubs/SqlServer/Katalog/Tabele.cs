@@ -248,20 +248,21 @@ namespace SqlServerZastepczy
             {
                 Sql(c, "DROP TABLE main." + Q(nazwa));
                 Sql(c, sql);
-                foreach (object[] w in Wiersze(c, "SELECT index_id FROM __k_indeksy WHERE object_id = @p0", tabId)) IndeksSqlite(c, tabId, nazwa, Calkowita(w[0]));
-                WyzwalaczeTabeli(c, tabId, nazwa);
-                return;
+                IndeksySqlite(c, tabId, nazwa);
             }
-            long wersja = Calkowita(Skalar(c, "PRAGMA schema_version"));
-            Sql(c, "PRAGMA writable_schema = ON");
-            try
+            else
             {
-                Sql(c, "UPDATE sqlite_schema SET sql = @p0 WHERE type = 'table' AND name = @p1 COLLATE NOCASE", sql, nazwa);
-                Sql(c, "PRAGMA schema_version = " + (wersja + 1).ToString(Inv));
-            }
-            finally
-            {
-                Sql(c, "PRAGMA writable_schema = OFF");
+                long wersja = Calkowita(Skalar(c, "PRAGMA schema_version"));
+                Sql(c, "PRAGMA writable_schema = ON");
+                try
+                {
+                    Sql(c, "UPDATE sqlite_schema SET sql = @p0 WHERE type = 'table' AND name = @p1 COLLATE NOCASE", sql, nazwa);
+                    Sql(c, "PRAGMA schema_version = " + (wersja + 1).ToString(Inv));
+                }
+                finally
+                {
+                    Sql(c, "PRAGMA writable_schema = OFF");
+                }
             }
             WyzwalaczeTabeli(c, tabId, nazwa);
         }
@@ -312,7 +313,7 @@ namespace SqlServerZastepczy
                 foreach (ConstraintDefinition k in s.Definition.TableConstraints) ograniczenia.Add((k, null));
                 foreach (var o in Uporzadkuj(ograniczenia)) DodajOgraniczenie(c, sesja, id, nazwa, o.k, o.kolumna, true, true);
                 Sql(c, DefinicjaSqlite(c, id, nazwa));
-                foreach (object[] w in Wiersze(c, "SELECT index_id FROM __k_indeksy WHERE object_id = @p0", id)) IndeksSqlite(c, id, nazwa, Calkowita(w[0]));
+                IndeksySqlite(c, id, nazwa);
                 foreach (IndexDefinition ix in s.Definition.Indexes)
                     DodajIndeks(c, id, nazwa, "U", ix.Name.Value, ix.Unique, ix.IndexType?.IndexTypeKind == IndexTypeKind.Clustered, ix.Columns, ix.IncludeColumns, WspolczynnikWypelnienia(ix.IndexOptions));
                 WyzwalaczeTabeli(c, id, nazwa);
