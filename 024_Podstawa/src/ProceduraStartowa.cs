@@ -587,20 +587,20 @@ namespace Podstawa
         private static void ZamknijInneInstancje()
         {
             // Every process whose name contains this text is killed, except the current one. A
-            // process that cannot be killed is logged and skipped.
+            // process that cannot be read or killed is logged and skipped.
             System.Diagnostics.Process[] p = System.Diagnostics.Process.GetProcesses();
             foreach (System.Diagnostics.Process process in p)
             {
-                if (process.ProcessName.Contains("StartZALTARENGastronomia") && process.Id != System.Diagnostics.Process.GetCurrentProcess().Id)
+                try
                 {
-                    try
+                    if (process.ProcessName.Contains("StartZALTARENGastronomia") && process.Id != System.Diagnostics.Process.GetCurrentProcess().Id)
                     {
                         process.Kill();
                     }
-                    catch (Exception ex)
-                    {
-                        Logowanie.ZapiszDoLoguBiezacegoExceptionZWewnetrznymi(ex);
-                    }
+                }
+                catch (Exception ex)
+                {
+                    Logowanie.ZapiszDoLoguBiezacegoExceptionZWewnetrznymi(ex);
                 }
             }
         }

@@ -161,8 +161,8 @@ namespace SqlServerZastepczy
                     }
                 case BinaryExpression b: return Dwuargumentowe(b, out typ);
                 case FunctionCall f: return Funkcja(f, out typ);
-                case LeftFunctionCall lf: typ = TypArg(lf.Parameters, 0); return "ts_left(" + Argumenty(lf.Parameters) + ")";
-                case RightFunctionCall rf: typ = TypArg(rf.Parameters, 0); return "ts_right(" + Argumenty(rf.Parameters) + ")";
+                case LeftFunctionCall lf: typ = TypTekstu(lf.Parameters); return "ts_left(" + Argumenty(lf.Parameters) + ")";
+                case RightFunctionCall rf: typ = TypTekstu(rf.Parameters); return "ts_right(" + Argumenty(rf.Parameters) + ")";
                 case CastCall cc: return Konwersja(cc.DataType, cc.Parameter, null, out typ);
                 case TryCastCall tc: return Konwersja(tc.DataType, tc.Parameter, null, out typ);
                 case ConvertCall cv: return Konwersja(cv.DataType, cv.Parameter, cv.Style, out typ);
@@ -234,6 +234,14 @@ namespace SqlServerZastepczy
             if (argumenty.Count <= i) return null;
             Tlumacz t = new Tlumacz(m_sesja, m_ramka, m_bDlaKatalogu) { m_zakres = m_zakres, m_dPodstawienia = m_dPodstawienia };
             try { t.Wyrazenie(argumenty[i], out TypSql typ); return typ; } catch (BladSql) { return null; }
+        }
+
+        /// <summary>The type of a string function that follows its first argument: char(n) and nchar(n) give varchar(n) and nvarchar(n).</summary>
+        TypSql TypTekstu(IList<ScalarExpression> argumenty)
+        {
+            TypSql t = TypArg(argumenty, 0);
+            if (t == null || (t.Typ != SqlDbType.Char && t.Typ != SqlDbType.NChar)) return t;
+            return new TypSql(t.Typ == SqlDbType.Char ? SqlDbType.VarChar : SqlDbType.NVarChar, t.Rozmiar);
         }
 
         /// <summary>A literal compared with a date column is written in the stored form of dates.</summary>
@@ -462,7 +470,7 @@ namespace SqlServerZastepczy
                     break;
                 case "SUBSTRING": case "REPLACE": case "UPPER": case "LOWER": case "LTRIM": case "RTRIM": case "TRIM":
                 case "REVERSE": case "STUFF":
-                    typ = TypArg(arg, 0);
+                    typ = TypTekstu(arg);
                     if (typ == null || !typ.CzyTekst) typ = typ != null && typ.CzyBinarny && duza == "SUBSTRING" ? typ : TypSql.NVarChar4000;
                     break;
                 case "REPLICATE": case "SPACE": case "CONCAT": case "QUOTENAME":

@@ -26,6 +26,8 @@ namespace SqlServerZastepczy
         bool m_bXactAbort;
         int m_iTry;
         int m_iLicznikTabel;
+        /// <summary>The statement that runs, whose kind an SQLite error of its SQL names.</summary>
+        TSqlStatement m_biezacaInstrukcja;
 
         public long Rowcount;
         public int Error;
@@ -73,6 +75,8 @@ namespace SqlServerZastepczy
         Przebieg WykonajInstrukcje(TSqlStatement s, Ramka r)
         {
             if (m_bPrzerwij) throw new BladSql(3617, "Query was canceled by the user.", 11) { Procedura = r.Modul };
+            TSqlStatement poprzednia = m_biezacaInstrukcja;
+            m_biezacaInstrukcja = s;
             try
             {
                 return Instrukcja(s, r);
@@ -91,6 +95,10 @@ namespace SqlServerZastepczy
             {
                 throw new BladSql(50000, "Stand-in: internal error in " + Tlumacz.Tekst(s) + ": " + e.GetType().Name + ": " + e.Message) { Linia = s.StartLine, Procedura = r.Modul };
             }
+            finally
+            {
+                m_biezacaInstrukcja = poprzednia;
+            }
         }
 
         /// <summary>An SQLite error as the SQL Server error the code expects.</summary>
@@ -98,7 +106,7 @@ namespace SqlServerZastepczy
         {
             BladSql b = BladFunkcji;
             BladFunkcji = null;
-            if (b == null) b = Bledy.ZSqlite(e, s);
+            if (b == null) b = Bledy.ZSqlite(e, s ?? m_biezacaInstrukcja);
             if (b.Linia == 0) b.Linia = s?.StartLine ?? 0;
             if (string.IsNullOrEmpty(b.Procedura)) b.Procedura = r?.Modul ?? "";
             return b;
