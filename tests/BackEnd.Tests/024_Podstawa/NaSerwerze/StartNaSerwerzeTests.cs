@@ -128,8 +128,9 @@ namespace BackEnd.Tests
         }
 
         // Job 3: files stored in PLK_Pliki that the program's folder lacks (one in a subfolder) are offered; once
-        // accepted they are downloaded into the upgrade folder and the program starts anew, puts them in its folder
-        // and goes on to the sign-in without asking again; one the folder holds with the same checksum is left alone.
+        // accepted they are downloaded into the upgrade folder and the program starts anew (processes that end
+        // meanwhile don't stop it), puts them in its folder and goes on to the sign-in without asking again; one the
+        // folder holds with the same checksum is left alone.
         [Fact]
         public void AktualizacjaPobieraPlikZBazyDoKataloguUpgrade()
         {
@@ -151,9 +152,15 @@ namespace BackEnd.Tests
                 int kod = StartTestowy.Uruchom(m_serwer.Serwer, SerwerSqlTestowy.Baza, SerwerSqlTestowy.HasloSa, "POS", katalog, program =>
                 {
                     Assert.True(program.CzekajNaOkno("Yes", 120));
+                    // A busy machine: processes that end while the update goes through the process list.
+                    bool bPobrane = false;
+                    var krotkie = new System.Threading.Thread(() => { while (!bPobrane) using (var p = System.Diagnostics.Process.Start("sleep", "0.02")) p.WaitForExit(); });
+                    krotkie.Start();
                     program.Kliknij("Yes");
                     for (int i = 0; i < 240 && !File.Exists(strPlik); i++)
                         System.Threading.Thread.Sleep(250);
+                    bPobrane = true;
+                    krotkie.Join();
                     // The program started anew (Application.Restart), the files in its folder, goes on to the
                     // sign-in without asking again: the test ends it (it holds the first one's output open).
                     for (int i = 0; i < 720 && !program.Okna().Contains("^Logowanie"); i++)
