@@ -23,11 +23,7 @@ namespace DevExpress.XtraPivotGrid
 
         public object this[string fieldName]
         {
-            get
-            {
-                PropertyDescriptor pd = TypeDescriptor.GetProperties(m_wiersz).Find(fieldName, true);
-                return pd == null ? null : pd.GetValue(m_wiersz);
-            }
+            get { return PivotDrillDownDataSource.Wartosc(m_wiersz, fieldName); }
             set
             {
                 PropertyDescriptor pd = TypeDescriptor.GetProperties(m_wiersz).Find(fieldName, true);
@@ -119,8 +115,26 @@ namespace DevExpress.XtraPivotGrid
         protected virtual void OnEditValueChanged(EditValueChangedEventArgs e) { if (EditValueChanged != null) EditValueChanged(this, e); }
         protected virtual void OnCustomCellEditForEditing(PivotCustomCellEditEventArgs e) { if (CustomCellEditForEditing != null) CustomCellEditForEditing(this, e); }
 
-        /// <summary>The value shown in a cell (the stand-in lays out no cells, so there is none).</summary>
+        /// <summary>The value shown in a cell.</summary>
         public object GetCellValue(int columnIndex, int rowIndex) { return Cells.GetCellInfo(columnIndex, rowIndex).Value; }
+
+        /// <summary>
+        /// A left click on a cell with a value whose field has a check editor: CustomCellEditForEditing, then, unless the
+        /// editor is read-only after it, the other of its checked/unchecked values is given in EditValueChanged.
+        /// </summary>
+        protected override void OnMouseClick(System.Windows.Forms.MouseEventArgs e)
+        {
+            base.OnMouseClick(e);
+            PivotCellEventArgs k = CalcHitInfo(e.Location).CellInfo;
+            if (e.Button != System.Windows.Forms.MouseButtons.Left || k == null || k.Value == null || !(k.DataField.FieldEdit is RepositoryItemCheckEdit)) return;
+            PivotCustomCellEditEventArgs ee = new PivotCustomCellEditEventArgs(k.ColumnIndex, k.RowIndex, k.Value, k.DataField.FieldEdit) { DataField = k.DataField, Wiersze = k.Wiersze };
+            OnCustomCellEditForEditing(ee);
+            RepositoryItemCheckEdit ce = ee.RepositoryItem as RepositoryItemCheckEdit;
+            if (ce == null || ce.ReadOnly) return;
+            using (BaseEdit edytor = new BaseEdit { EditValue = Equals(k.Value, ce.ValueChecked) ? ce.ValueUnchecked : ce.ValueChecked })
+                OnEditValueChanged(new EditValueChangedEventArgs(k.ColumnIndex, k.RowIndex, edytor.EditValue, edytor) { DataField = k.DataField, Wiersze = k.Wiersze });
+            Invalidate();
+        }
 
         /// <summary>Writes the fields' places (area, position, visibility, width) as XML.</summary>
         public void SaveLayoutToStream(Stream stream, OptionsLayoutBase options)

@@ -4,9 +4,11 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.Utils.Drawing;
+using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraPivotGrid.ViewInfo;
 
 namespace DevExpress.XtraPivotGrid
@@ -92,11 +94,13 @@ namespace DevExpress.XtraPivotGrid
 
         public int RowCount { get { return m_wiersze.Count; } }
 
-        public object GetValue(int rowIndex, string fieldName)
+        public object GetValue(int rowIndex, string fieldName) { return Wartosc(m_wiersze[rowIndex], fieldName); }
+
+        /// <summary>A field of a data row read by name (null when the row has no such field).</summary>
+        internal static object Wartosc(object p_wiersz, string p_strPole)
         {
-            object w = m_wiersze[rowIndex];
-            PropertyDescriptor pd = TypeDescriptor.GetProperties(w).Find(fieldName, true);
-            return pd == null ? null : pd.GetValue(w);
+            PropertyDescriptor pd = TypeDescriptor.GetProperties(p_wiersz).Find(p_strPole, true);
+            return pd == null ? null : pd.GetValue(p_wiersz);
         }
 
         public PivotDrillDownDataRow this[int rowIndex] { get { return new PivotDrillDownDataRow(m_wiersze[rowIndex]); } }
@@ -117,7 +121,9 @@ namespace DevExpress.XtraPivotGrid
         public PivotGridField DataField { get; internal set; }
         public PivotGridField ColumnField { get; internal set; }
         public PivotGridField RowField { get; internal set; }
-        public PivotDrillDownDataSource CreateDrillDownDataSource() { return new PivotDrillDownDataSource(null); }
+        /// <summary>The data rows under the cell.</summary>
+        internal IList Wiersze { get; set; }
+        public PivotDrillDownDataSource CreateDrillDownDataSource() { return new PivotDrillDownDataSource(Wiersze); }
     }
 
     public delegate void PivotCellEventHandler(object sender, PivotCellEventArgs e);
@@ -162,9 +168,7 @@ namespace DevExpress.XtraPivotGrid
 
         public object GetListSourceColumnValue(int listSourceRowIndex, string columnName)
         {
-            object w = m_wiersze[listSourceRowIndex];
-            PropertyDescriptor pd = TypeDescriptor.GetProperties(w).Find(columnName, true);
-            return pd == null ? null : pd.GetValue(w);
+            return PivotDrillDownDataSource.Wartosc(m_wiersze[listSourceRowIndex], columnName);
         }
     }
 
@@ -214,20 +218,72 @@ namespace DevExpress.XtraPivotGrid
         public void SetSelection(Point cell) { SelectedCells.Clear(); SelectedCells.Add(cell); }
     }
 
-    /// <summary>The cells of the pivot: selection and cell info.</summary>
+    /// <summary>
+    /// The cells of the pivot, laid out from its data: a row for each distinct set of values of the visible row fields,
+    /// a column for each distinct set of values of the visible column fields and each visible data field in it (in
+    /// AreaIndex order), in the order the data brings them; a cell holds the data rows under it, its value their sum.
+    /// </summary>
     public class PivotGridCells
     {
         private readonly PivotGridControl m_pivot;
+        private Dictionary<Point, List<object>> m_dKomorki;
 
         internal PivotGridCells(PivotGridControl p_pivot) { m_pivot = p_pivot; }
 
         public PivotGridCellsMultiSelection MultiSelection { get; } = new PivotGridCellsMultiSelection();
         public Rectangle Selection { get; set; }
         public Point FocusedCell { get; set; }
-        public int ColumnCount { get { return 0; } }
-        public int RowCount { get { return 0; } }
+        public int ColumnCount { get { Uloz(); return Kolumny.Count * PolaDanych.Count; } }
+        public int RowCount { get { Uloz(); return Wiersze.Count; } }
 
-        public PivotCellEventArgs GetCellInfo(int columnIndex, int rowIndex) { return new PivotCellEventArgs(columnIndex, rowIndex, Rectangle.Empty, null); }
+        internal List<PivotGridField> PolaWierszy { get; private set; }
+        internal List<PivotGridField> PolaKolumn { get; private set; }
+        internal List<PivotGridField> PolaDanych { get; private set; }
+        /// <summary>The values of the row (column) fields of each row (column of values).</summary>
+        internal List<object[]> Wiersze { get; private set; }
+        internal List<object[]> Kolumny { get; private set; }
+
+        /// <summary>Drops the layout: it is made again from the data when next needed.</summary>
+        internal void Odswiez() { m_dKomorki = null; }
+
+        internal void Uloz()
+        {
+            if (m_dKomorki != null) return;
+            Func<PivotArea, List<PivotGridField>> pola = a => m_pivot.Fields.Where(p => p.Visible && p.Area == a).OrderBy(p => p.AreaIndex).ToList();
+            PolaWierszy = pola(PivotArea.RowArea); PolaKolumn = pola(PivotArea.ColumnArea); PolaDanych = pola(PivotArea.DataArea);
+            Wiersze = new List<object[]>(); Kolumny = new List<object[]>();
+            m_dKomorki = new Dictionary<Point, List<object>>();
+            Dictionary<string, int> dWiersze = new Dictionary<string, int>(), dKolumny = new Dictionary<string, int>();
+            IList dane = m_pivot.DataSource == null ? null : ListBindingHelper.GetList(m_pivot.DataSource, m_pivot.DataMember) as IList;
+            foreach (object w in dane ?? new object[0])
+            {
+                Point p = new Point(Indeks(w, PolaKolumn, Kolumny, dKolumny), Indeks(w, PolaWierszy, Wiersze, dWiersze));
+                if (!m_dKomorki.ContainsKey(p)) m_dKomorki.Add(p, new List<object>());
+                m_dKomorki[p].Add(w);
+            }
+        }
+
+        private static int Indeks(object p_wiersz, List<PivotGridField> p_pola, List<object[]> p_wartosci, Dictionary<string, int> p_indeksy)
+        {
+            object[] wartosci = p_pola.Select(p => PivotDrillDownDataSource.Wartosc(p_wiersz, p.FieldName)).ToArray();
+            string strKlucz = string.Join("\u0001", wartosci);
+            int i;
+            if (!p_indeksy.TryGetValue(strKlucz, out i)) { p_indeksy.Add(strKlucz, i = p_wartosci.Count); p_wartosci.Add(wartosci); }
+            return i;
+        }
+
+        /// <summary>The cell: its data field, its data rows and the sum of the field over them (none: no value).</summary>
+        public PivotCellEventArgs GetCellInfo(int columnIndex, int rowIndex)
+        {
+            Uloz();
+            PivotGridField pole = columnIndex < 0 || PolaDanych.Count == 0 ? null : PolaDanych[columnIndex % PolaDanych.Count];
+            List<object> wiersze = null;
+            if (pole != null) m_dKomorki.TryGetValue(new Point(columnIndex / PolaDanych.Count, rowIndex), out wiersze);
+            object suma = null;
+            foreach (object v in (wiersze ?? new List<object>()).Select(w => PivotDrillDownDataSource.Wartosc(w, pole.FieldName)).Where(v => v != null && v != DBNull.Value))
+                suma = suma == null ? v : Convert.ToDecimal(suma) + Convert.ToDecimal(v);
+            return new PivotCellEventArgs(columnIndex, rowIndex, Rectangle.Empty, suma) { DataField = pole, Wiersze = wiersze };
+        }
     }
 
     public partial class PivotGridOptionsView
@@ -279,11 +335,13 @@ namespace DevExpress.XtraPivotGrid
 
     /// <summary>
     /// A pivot grid host (plain stand-in): holds its data source, fields, options and selection, raises its events
-    /// from the control's own; it does not lay out a cross table, so no cell or value is hit.
+    /// from the control's own; it lays out its cells from the data (no totals) and draws them plainly: two header lines
+    /// (column values over their data fields' captions), then a line for each row; no field value is hit.
     /// </summary>
     public partial class PivotGridControl : Control, ISupportInitialize
     {
         private int m_iBlokada;
+        private object m_zrodlo;
 
         public PivotGridControl()
         {
@@ -294,7 +352,7 @@ namespace DevExpress.XtraPivotGrid
             SetStyle(ControlStyles.Selectable, true);
         }
 
-        public object DataSource { get; set; }
+        public object DataSource { get { return m_zrodlo; } set { m_zrodlo = value; RefreshData(); } }
         public string DataMember { get; set; } = string.Empty;
         public PivotGridFieldCollection Fields { get; private set; }
         public PivotGridCells Cells { get; private set; }
@@ -318,10 +376,11 @@ namespace DevExpress.XtraPivotGrid
         public event PivotGridMenuEventHandler ShowMenu;
 
         public void BeginUpdate() { m_iBlokada++; }
-        public void EndUpdate() { if (m_iBlokada > 0) m_iBlokada--; if (m_iBlokada == 0) Invalidate(); }
+        public void EndUpdate() { if (m_iBlokada > 0) m_iBlokada--; if (m_iBlokada == 0) RefreshData(); }
         public void BeginInit() { BeginUpdate(); }
         public void EndInit() { EndUpdate(); }
-        public void RefreshData() { Invalidate(); }
+        /// <summary>Lays the cells out again from the data.</summary>
+        public void RefreshData() { Cells.Odswiez(); Invalidate(); }
 
         private bool m_bZaladowana;
 
@@ -334,9 +393,65 @@ namespace DevExpress.XtraPivotGrid
             if (!m_bZaladowana) { m_bZaladowana = true; OnLoaded(); }
         }
 
-        public PivotGridHitInfo CalcHitInfo(Point hitPoint) { return new PivotGridHitInfo(hitPoint); }
+        /// <summary>The cell drawn at a point, if any.</summary>
+        public PivotGridHitInfo CalcHitInfo(Point hitPoint)
+        {
+            PivotGridHitInfo hi = new PivotGridHitInfo(hitPoint);
+            List<int> x = KrawedzieKolumn();
+            int j = x.FindLastIndex(k => k <= hitPoint.X), i = (int)Math.Floor((double)hitPoint.Y / WysokoscWiersza) - 2;
+            if (j < 0 || j >= Cells.ColumnCount || i < 0 || i >= Cells.RowCount) return hi;
+            hi.HitTest = PivotGridHitTest.Cell;
+            hi.CellInfo = Cells.GetCellInfo(j, i);
+            return hi;
+        }
 
-        public PivotDrillDownDataSource CreateDrillDownDataSource(int columnIndex, int rowIndex) { return new PivotDrillDownDataSource(null); }
+        private int WysokoscWiersza { get { return Font.Height + 6; } }
+
+        /// <summary>The left edge of the cells, then the right edge of each column of cells.</summary>
+        private List<int> KrawedzieKolumn()
+        {
+            Cells.Uloz();
+            List<int> x = new List<int> { Cells.PolaWierszy.Sum(p => p.Width) };
+            for (int j = 0; j < Cells.ColumnCount; j++) x.Add(x[j] + Cells.PolaDanych[j % Cells.PolaDanych.Count].Width);
+            return x;
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            List<int> x = KrawedzieKolumn();
+            int h = WysokoscWiersza, n = Cells.PolaDanych.Count, iX = 0;
+            Napis(e.Graphics, string.Join(" / ", Cells.PolaKolumn.Select(p => p.Caption)), new Rectangle(0, 0, x[0], h));
+            foreach (PivotGridField p in Cells.PolaWierszy) { Napis(e.Graphics, p.Caption, new Rectangle(iX, h, p.Width, h)); iX += p.Width; }
+            for (int j = 0; j < Cells.ColumnCount; j++)
+            {
+                if (j % n == 0) Napis(e.Graphics, string.Join(" / ", Cells.Kolumny[j / n]), new Rectangle(x[j], 0, x[j + n] - x[j], h));
+                Napis(e.Graphics, Cells.PolaDanych[j % n].Caption, new Rectangle(x[j], h, x[j + 1] - x[j], h));
+            }
+            for (int i = 0; i < Cells.RowCount; i++)
+            {
+                iX = 0;
+                for (int k = 0; k < Cells.PolaWierszy.Count; iX += Cells.PolaWierszy[k++].Width)
+                    Napis(e.Graphics, Convert.ToString(Cells.Wiersze[i][k]), new Rectangle(iX, (i + 2) * h, Cells.PolaWierszy[k].Width, h));
+                for (int j = 0; j < Cells.ColumnCount; j++)
+                {
+                    PivotCellEventArgs k = Cells.GetCellInfo(j, i);
+                    Rectangle r = new Rectangle(x[j], (i + 2) * h, x[j + 1] - x[j], h);
+                    RepositoryItemCheckEdit ce = k.DataField.FieldEdit as RepositoryItemCheckEdit;
+                    Napis(e.Graphics, ce == null ? Convert.ToString(k.Value) : string.Empty, r);
+                    if (ce != null && k.Value != null)
+                        ControlPaint.DrawCheckBox(e.Graphics, r.X + (r.Width - 13) / 2, r.Y + (h - 13) / 2, 13, 13, Equals(k.Value, ce.ValueChecked) ? ButtonState.Checked : ButtonState.Normal);
+                }
+            }
+        }
+
+        private void Napis(Graphics g, string p_strTekst, Rectangle r)
+        {
+            g.DrawRectangle(SystemPens.ControlDark, r);
+            TextRenderer.DrawText(g, p_strTekst, Font, r, ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+        }
+
+        public PivotDrillDownDataSource CreateDrillDownDataSource(int columnIndex, int rowIndex) { return Cells.GetCellInfo(columnIndex, rowIndex).CreateDrillDownDataSource(); }
 
         public PivotCellEventArgs GetCellInfo(Point cell) { return Cells.GetCellInfo(cell.X, cell.Y); }
 

@@ -69,8 +69,9 @@ namespace BackEnd.Tests
             }
         }
 
-        // Job 8: the per-site flags of the report type are loaded (every site against every report of the type) and a
-        // change made in edit mode is saved for that site and report.
+        // Job 8: the per-site flags of the report type are loaded (every site against every report of the type); in edit
+        // mode "Ustaw widoczne jako ukryte" hides the reports cell by cell (Hotel, then Restauracja) until the default of
+        // Restauracja, whose warning is cancelled, which ends the pass; "Zapisz" saves the rows changed.
         [Fact]
         public void RaportyDlaLokaliWczytujaIZapisujaOznaczenia()
         {
@@ -83,12 +84,11 @@ namespace BackEnd.Tests
                 Assert.Equal(1m, domyslny["RAD_CzyDomyslny"]);
 
                 Wywolaj(frm, "btnModyfikuj_Click");
-                lista.Select("LOK_ID = 2 and RAD_ID = 2").Single()["RAD_CzyUkryty"] = 1m;
+                Assert.Single(DanePobraneBazaTests.ZOknami(() => Wywolaj(frm, "btnUstawUkryte_Click")), o => o.Contains("Raport domyślny nie może być ukryty"));
                 Assert.Empty(DanePobraneBazaTests.ZOknami(() => Wywolaj(frm, "btnZapisz_Click")));
             }
-            DataTable lxr = m_serwer.Sql("select LXR_LOKID, LXR_RADID, LXR_CzyDomyslny, LXR_CzyUkryty from LXR_LokXRad order by LXR_LOKID");
-            Assert.Equal(2, lxr.Rows.Count);
-            Assert.Equal(new object[] { 2, 2, false, true }, lxr.Rows[1].ItemArray);
+            DataTable lxr = m_serwer.Sql("select LXR_LOKID, LXR_RADID, LXR_CzyDomyslny, LXR_CzyUkryty from LXR_LokXRad order by LXR_LOKID, LXR_RADID");
+            Assert.Equal(new[] { "1 1 True False", "1 2 False True", "2 1 False True", "2 2 False True" }, lxr.Rows.Cast<DataRow>().Select(w => string.Join(" ", w.ItemArray)));
         }
     }
 }
