@@ -15,7 +15,7 @@ namespace DevExpress.XtraEditors
     /// </summary>
     public class PopupBaseEdit : ButtonEdit
     {
-        private ToolStripDropDown m_rozwijane;
+        private Rozwijane m_rozwijane;
         private Control m_zawartosc;
 
         protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemPopupBase(); }
@@ -51,7 +51,7 @@ namespace DevExpress.XtraEditors
             rozmiar = new Size(Math.Max(rozmiar.Width, Properties.PopupFormMinSize.Width), Math.Max(rozmiar.Height, Properties.PopupFormMinSize.Height));
             m_zawartosc.Size = rozmiar;
             var host = new ToolStripControlHost(m_zawartosc) { AutoSize = false, Size = rozmiar, Margin = Padding.Empty, Padding = Padding.Empty };
-            m_rozwijane = new ToolStripDropDown { AutoSize = true, Padding = Padding.Empty };
+            m_rozwijane = new Rozwijane { AutoSize = true, Padding = Padding.Empty };
             m_rozwijane.Items.Add(host);
             m_rozwijane.Closed += Rozwijane_Closed;
             if (Properties.AppearanceDropDown.Options.UseFont && Properties.AppearanceDropDown.Font != null) m_zawartosc.Font = Properties.AppearanceDropDown.Font;
@@ -73,8 +73,7 @@ namespace DevExpress.XtraEditors
             var e = new CloseUpEventArgs(p_wartosc, p_bAkceptuj);
             Properties.RaiseCloseUp(this, e);
             if (CloseUp != null) CloseUp(this, e);
-            ToolStripDropDown rozwijane = m_rozwijane;
-            rozwijane.Close();
+            m_rozwijane.Zamknij();
             if (e.AcceptValue) EditValue = e.Value;
             MaskBox.Focus();
         }
@@ -88,6 +87,13 @@ namespace DevExpress.XtraEditors
             OnPopupClosedCore();
             Properties.RaiseClosed(this, EventArgs.Empty);
             if (Closed != null) Closed(this, EventArgs.Empty);
+        }
+
+        /// <summary>The drop-down. Closed from code, it first lets go of the window's keys and clicks as a click on its
+        /// item does: a plain Close can leave the hidden drop-down holding them, and it is disposed once closed.</summary>
+        private class Rozwijane : ToolStripDropDown
+        {
+            public void Zamknij() { OnItemClicked(new ToolStripItemClickedEventArgs(Items[0])); Close(); }
         }
 
         /// <summary>The drop-down was closed.</summary>

@@ -1,4 +1,5 @@
 using System.Data;
+using System.Reflection;
 using System.Windows.Forms;
 using Kontrolki;
 using Xunit;
@@ -85,6 +86,41 @@ namespace BackEnd.Tests
                 {
                     Assert.Equal("dwa", cbLista.Text);
                 }
+            }
+        }
+
+        /// <summary>
+        /// Lista rozwinięta przy wejściu w pole: pozycja wybrana myszą zostaje, a kliknięcie następnego
+        /// pola przenosi do niego fokus i okno działa dalej.
+        /// </summary>
+        [Fact]
+        public void ListaWyboru_WyborMyszaIKlikniecieNastepnegoPola_ZostawiaWartosc()
+        {
+            DataTable dt = new DataTable();
+            dt.Columns.Add("ID", typeof(int));
+            dt.Columns.Add("OpisPola", typeof(string));
+            dt.Rows.Add(1, "jeden");
+            dt.Rows.Add(2, "dwa");
+            using (Form frm = new Form())
+            using (Timer tmr = new Timer { Interval = 500 })
+            {
+                CbComboBox cbLista = new CbComboBox();
+                TbTextBox tbNastepne = new TbTextBox { Top = 40 };
+                frm.Controls.AddRange(new Control[] { cbLista, tbNastepne });
+                cbLista.PowiazZKolumnaDataSeta(dt, "OpisPola", "ID", 100, "");
+                bool bFokusDalej = false;
+                frm.Shown += delegate
+                {
+                    cbLista.Focus();
+                    ListBox lista = (ListBox)typeof(DevExpress.XtraEditors.PopupBaseEdit).GetProperty("PopupControl", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(cbLista);
+                    ProgramNaEkranie.Kliknij(lista.Handle, 5, lista.ItemHeight + 3);
+                    ProgramNaEkranie.Kliknij(tbNastepne.Handle, 5, 5);
+                    tmr.Start();
+                };
+                tmr.Tick += delegate { tmr.Stop(); bFokusDalej = tbNastepne.ContainsFocus; frm.Close(); };
+                frm.ShowDialog();
+                Assert.Equal(2, cbLista.Wartosc);
+                Assert.True(bFokusDalej);
             }
         }
     }

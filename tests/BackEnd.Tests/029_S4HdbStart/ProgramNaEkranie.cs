@@ -92,24 +92,37 @@ namespace BackEnd.Tests
                 // Mono takes a click on the control's inner (client) window; the named one is its frame.
                 IntPtr w = okno;
                 Dzieci(d, okno, false, (d2, w2, n2, g2) => { if (w == okno) w = w2; });
-                // XButtonEvent: type, serial, send_event, display, window, root, subwindow, time, x, y, x_root, y_root, state, button, same_screen
-                foreach (int typ in new[] { 4, 5 })
-                {
-                    byte[] ev = new byte[24 * IntPtr.Size];
-                    BitConverter.GetBytes(typ).CopyTo(ev, 0);
-                    Pole(ev, 4, w);
-                    Pole(ev, 5, XDefaultRootWindow(d));
-                    int x = 8 * IntPtr.Size;
-                    BitConverter.GetBytes(5).CopyTo(ev, x);
-                    BitConverter.GetBytes(5).CopyTo(ev, x + 4);
-                    BitConverter.GetBytes(typ == 5 ? 0x100 : 0).CopyTo(ev, x + 16);
-                    BitConverter.GetBytes(1).CopyTo(ev, x + 20);
-                    BitConverter.GetBytes(1).CopyTo(ev, x + 24);
-                    XSendEvent(d, w, false, IntPtr.Zero, ev);
-                    XFlush(d);
-                    Thread.Sleep(100);
-                }
+                Kliknij(d, w, 5, 5);
             });
+        }
+
+        /// <summary>Left-clicks at (p_x, p_y) in a control of the test's own windows (p_okno: its Handle).</summary>
+        public static void Kliknij(IntPtr p_okno, int p_x, int p_y)
+        {
+            IntPtr d = XOpenDisplay(null);
+            try { Kliknij(d, p_okno, p_x, p_y); }
+            finally { XCloseDisplay(d); }
+        }
+
+        private static void Kliknij(IntPtr d, IntPtr w, int p_x, int p_y)
+        {
+            // XButtonEvent: type, serial, send_event, display, window, root, subwindow, time, x, y, x_root, y_root, state, button, same_screen
+            foreach (int typ in new[] { 4, 5 })
+            {
+                byte[] ev = new byte[24 * IntPtr.Size];
+                BitConverter.GetBytes(typ).CopyTo(ev, 0);
+                Pole(ev, 4, w);
+                Pole(ev, 5, XDefaultRootWindow(d));
+                int x = 8 * IntPtr.Size;
+                BitConverter.GetBytes(p_x).CopyTo(ev, x);
+                BitConverter.GetBytes(p_y).CopyTo(ev, x + 4);
+                BitConverter.GetBytes(typ == 5 ? 0x100 : 0).CopyTo(ev, x + 16);
+                BitConverter.GetBytes(1).CopyTo(ev, x + 20);
+                BitConverter.GetBytes(1).CopyTo(ev, x + 24);
+                XSendEvent(d, w, false, IntPtr.Zero, ev);
+                XFlush(d);
+                Thread.Sleep(100);
+            }
         }
 
         /// <summary>
