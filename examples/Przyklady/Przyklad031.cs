@@ -1,4 +1,5 @@
 using System;
+using DanePobrane;
 using Narzedzia;
 using RalvoLia.S4HISAK;
 
@@ -6,8 +7,9 @@ namespace Przyklady
 {
     /// <summary>
     /// 031 RalvoLia: czyta kartę lojalnościową ISAK (tryb SQL, instancja ISAK2.0SQL), zapisuje i zatwierdza w ISAK
-    /// transakcję punktów rachunku z bazy programu, wypisuje opis karty i jej punkty. Potrzebuje bazy programu i bazy ISAK
-    /// (stubs/ISAK) na zastępczym SQL Server (stubs/SqlServer).
+    /// transakcję punktów rachunku z bazy programu, wypisuje opis karty i jej punkty. Jak kasa czyta konfigurację stanowiska
+    /// (dzielnik punktów, grupa kontrahentów ISAK) przed kartą. Potrzebuje bazy programu i bazy ISAK (stubs/ISAK) na
+    /// zastępczym SQL Server (stubs/SqlServer).
     /// </summary>
     public static class Przyklad031
     {
@@ -18,8 +20,9 @@ namespace Przyklady
                 Console.WriteLine("Przyklady.exe 031 <serwer ISAK.baza> <terminal ISAK> <login> <hasło> <karta> <DSR_ID rachunku>");
                 return 1;
             }
-            if (!KonfiguracjaPolaczenia.CzytajKonfiguracje())
+            if (!KonfiguracjaPolaczenia.CzytajKonfiguracje() || !new OdczytKonfiguracji().Odczytaj())
             {
+                Console.WriteLine(Napisy.Napis("Błąd odczytu konfiguracji stanowiska"));
                 return 1;
             }
             Parametry.ISAKInstancja = "ISAK2.0SQL";
@@ -29,12 +32,20 @@ namespace Przyklady
             Parametry.ISAKHaslo = args[3];
             string strKarta = args[4];
 
-            ISAKabstract isak = ISAK.Get(0);
-            Console.Write(isak._PodajPelnyOpisKarty(strKarta));
-            string strIDTransakcji = string.Empty;
-            isak._ZapiszTransakcje(strKarta, 0, long.Parse(args[5]), 0, ref strIDTransakcji);
-            Console.WriteLine("Transakcja " + strIDTransakcji + ", zatwierdzenie: " + isak._ZatwierdzTransakcje(strIDTransakcji));
-            Console.Write(isak._PodajOpisPunktow(strKarta));
+            try
+            {
+                ISAKabstract isak = ISAK.Get(0);
+                Console.Write(isak._PodajPelnyOpisKarty(strKarta));
+                string strIDTransakcji = string.Empty;
+                isak._ZapiszTransakcje(strKarta, 0, long.Parse(args[5]), 0, ref strIDTransakcji);
+                Console.WriteLine("Transakcja " + strIDTransakcji + ", zatwierdzenie: " + isak._ZatwierdzTransakcje(strIDTransakcji));
+                Console.Write(isak._PodajOpisPunktow(strKarta));
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine(ex.Message);
+                return 1;
+            }
             return 0;
         }
     }

@@ -20,10 +20,10 @@ namespace Przyklady
             }
             Console.WriteLine("Serwer lokalny: " + odczyt.SerwerLokalny.TypStanowiska + " " + odczyt.SerwerLokalny.NrStanowiska + " " + odczyt.SerwerLokalny.Serwer + " " + odczyt.SerwerLokalny.BazaDanych);
             if (odczyt.WysylajDaneTransakcyjne)
-                Console.WriteLine("Dane transakcyjne do: " + odczyt.SerwerWysylajDaneTransakcyjne.Adres + ":" + odczyt.SerwerWysylajDaneTransakcyjne.Port);
+                Console.WriteLine("Dane transakcyjne do: " + odczyt.SerwerWysylajDaneTransakcyjne.Uzytkownik + " " + odczyt.SerwerWysylajDaneTransakcyjne.Opis);
             if (odczyt.WysylajDaneSlownikowe)
                 foreach (KonfiguracjaSerwera serwer in odczyt.SerweryWysylajDaneSlownikowe)
-                    Console.WriteLine("Dane słownikowe do: " + serwer.Nazwa + " " + serwer.Adres + ":" + serwer.Port);
+                    Console.WriteLine("Dane słownikowe do: " + serwer.Nazwa + " " + serwer.Uzytkownik + " " + serwer.Opis);
             return 0;
         }
     }
