@@ -90,13 +90,23 @@ namespace BackEnd.Tests
                 using (program)
                 {
                     Assert.True(program.CzekajNaOkno("^Instalacja", 60));
+                    string strLog = Path.Combine(TortaDor.Wspolne.LogFolder, "dbLOG" + DateTime.Now.ToString("yyyyMM") + ".TXT");
+                    long lOd = File.Exists(strLog) ? new FileInfo(strLog).Length : 0;
+                    bool bUtworzona = false;
                     program.Kliknij("Instaluj");
-                    // S4HdbStart's log stays open until the user closes it; the end of the installation is told
-                    // in a box with the window's caption.
+                    // S4HdbStart's log stays open until the user closes it, once it tells the end of the creation
+                    // (closed while S4HdbStart starts, Mono's X errors in the closing window can end the program);
+                    // the end of the installation is told in a box with the window's caption.
                     DateTime koniec = DateTime.Now.AddSeconds(1800);
                     while (program.Okna().Count(n => n == "^Instalacja") < 2 && DateTime.Now < koniec)
                     {
-                        program.ZamknijOkna("S4H Database log");
+                        if (!bUtworzona && File.Exists(strLog))
+                        {
+                            long lDo = new FileInfo(strLog).Length;
+                            bUtworzona = StartNaSerwerzeTests.NowyLog(strLog, lOd).Contains("Database updating - finished");
+                            lOd = lDo;
+                        }
+                        if (bUtworzona) program.ZamknijOkna("S4H Database log");
                         Thread.Sleep(1000);
                     }
                     Assert.Equal(0, program.CzekajNaKoniec(60));
