@@ -462,7 +462,7 @@ namespace SqlServerZastepczy
                     typ = new TypSql(SqlDbType.Date);
                     return "ts_dt(printf('%04d-%02d-%02d', " + Argumenty(arg) + "))";
                 case "LEFT": case "RIGHT":
-                    typ = TypArg(arg, 0);
+                    typ = TypTekstu(arg);
                     return "ts_" + duza.ToLowerInvariant() + "(" + Argumenty(arg) + ")";
                 case "LEN": case "DATALENGTH": case "CHARINDEX": case "PATINDEX": case "ASCII": case "UNICODE":
                 case "ISDATE": case "ISNUMERIC":

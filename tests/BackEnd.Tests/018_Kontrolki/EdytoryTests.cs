@@ -9,6 +9,17 @@ namespace BackEnd.Tests
     [Collection("Kontrolki018")]
     public class EdytoryTests
     {
+        /// <summary>Słownik listy wyboru: klucze 1 i 2 z opisami.</summary>
+        private static DataTable ListaJedenDwa()
+        {
+            DataTable dt = new DataTable();
+            dt.Columns.Add("ID", typeof(int));
+            dt.Columns.Add("OpisPola", typeof(string));
+            dt.Rows.Add(1, "jeden");
+            dt.Rows.Add(2, "dwa");
+            return dt;
+        }
+
         [Fact]
         public void Edytory_PodlaczoneDoWiersza_PokazujaIZapisujaWartosci_AWymaganePustePoleJestOznaczone()
         {
@@ -68,11 +79,7 @@ namespace BackEnd.Tests
         [InlineData(null, false)]
         public void VRNiepusty_ListaWyboru_ZeroJestPuste(int? p_iWartosc, bool p_bPoprawna)
         {
-            DataTable dt = new DataTable();
-            dt.Columns.Add("ID", typeof(int));
-            dt.Columns.Add("OpisPola", typeof(string));
-            dt.Rows.Add(1, "jeden");
-            dt.Rows.Add(2, "dwa");
+            DataTable dt = ListaJedenDwa();
             using (Form frm = new Form())
             {
                 CbComboBox cbLista = new CbComboBox();
@@ -96,11 +103,7 @@ namespace BackEnd.Tests
         [Fact]
         public void ListaWyboru_WyborMyszaIKlikniecieNastepnegoPola_ZostawiaWartosc()
         {
-            DataTable dt = new DataTable();
-            dt.Columns.Add("ID", typeof(int));
-            dt.Columns.Add("OpisPola", typeof(string));
-            dt.Rows.Add(1, "jeden");
-            dt.Rows.Add(2, "dwa");
+            DataTable dt = ListaJedenDwa();
             using (Form frm = new Form())
             using (Timer tmr = new Timer { Interval = 500 })
             {
