@@ -81,7 +81,7 @@ namespace Bazowe
                 System.Windows.Forms.Control cKontrolka = tlKontrolki[tlKontrolki.Keys[i]];
                 // CanFocus is false until the control is visible and its handle exists, so before
                 // the form is shown this returns false.
-                if (cKontrolka.Enabled && cKontrolka.CanFocus)
+                if (cKontrolka.Enabled && cKontrolka.CanFocus && cKontrolka.CanSelect)
                 {
                     cKontrolka.Focus();
                     return true;
