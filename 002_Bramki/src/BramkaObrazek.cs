@@ -288,10 +288,16 @@ namespace Bramki
         {
             while (!_suspendThread)
             {
-                // Lamp state indexes follow the order added in InitializeComponent: 0 Red, 1
-                // Yellow, 2 Green, 3 None.
-                stateIndicatorComponent1.StateIndex = stateIndicatorComponent1.StateIndex == 3 ? 2 : 3;
-                stateIndicatorComponent2.StateIndex = stateIndicatorComponent2.StateIndex == 3 ? 2 : 3;
+                Invoke((MethodInvoker)delegate
+                {
+                    if (_suspendThread)
+                        return;
+
+                    // Lamp state indexes follow the order added in InitializeComponent: 0 Red, 1
+                    // Yellow, 2 Green, 3 None.
+                    stateIndicatorComponent1.StateIndex = stateIndicatorComponent1.StateIndex == 3 ? 2 : 3;
+                    stateIndicatorComponent2.StateIndex = stateIndicatorComponent2.StateIndex == 3 ? 2 : 3;
+                });
 
                 System.Threading.Thread.Sleep(600);
             }
@@ -316,8 +322,8 @@ namespace Bramki
         }
 
         /// <summary>
-        /// Sets both lamps to state 2 right away; the worker may still make one more toggle before
-        /// it sees the flag.
+        /// Sets both lamps to state 2 right away; the worker makes no further toggle once the flag
+        /// is set.
         /// </summary>
         public void StopBlinking()
         {
