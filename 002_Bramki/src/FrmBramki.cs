@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
@@ -34,7 +35,6 @@ namespace Bramki
         private IList<TicketGateInfo> _ticketGates;
         private readonly List<BramkaObrazek> _gates = new List<BramkaObrazek>();
         private bool _useLogger;
-        private readonly Stopwatch _stopWatch = new Stopwatch();
         private BackgroundWorker _backgroundWorker;
         private bool _isSynchronized;
         private bool _runTest;
@@ -43,7 +43,7 @@ namespace Bramki
         private bool _allowListening;
         private bool _isAutostart;
         private bool _isGateConfigured;
-        private bool _hasCommercialMessage = true;
+        private readonly ConcurrentDictionary<int, Stopwatch> _gatesWithoutCommercialMessage = new ConcurrentDictionary<int, Stopwatch>();
 
         /// <summary>
         /// Konstruktor klasy.
@@ -203,14 +203,6 @@ namespace Bramki
         {
             try
             {
-                // The stopwatch measures time since the last valid ticket read. It is started on
-                // the first read event of any kind, so the timeout also applies before any ticket
-                // has been read.
-                if (!_stopWatch.IsRunning)
-                {
-                    _stopWatch.Start();
-                }
-
                 if (e.Value == null)
                 {
                     return;
@@ -226,22 +218,22 @@ namespace Bramki
                 if (validTicket)
                 {
                     // While a valid ticket is being handled, the LCD no longer shows advertising.
-                    // The flag below restores it only once.
-                    _hasCommercialMessage = false;
+                    // Each gate is tracked below and restored only once.
+                    _gatesWithoutCommercialMessage[e.GateController.GateId] = Stopwatch.StartNew();
                     TicketGateLogger.WriteLog("Data reading event handler", string.Format("Value = {0}", e.Value), !UseLoggger);
-                    _stopWatch.Reset();
-                    _stopWatch.Start();
                 }
                 else
                 {
                     // The advertising text is sent again only after 2000 ms without a valid read.
                     // For example, with a valid read at t=0 and idle reads at t=1500 and t=2100,
-                    // only the read at t=2100 sends the message. After that the flag suppresses
-                    // repeats until the next valid read.
-                    if (_stopWatch.ElapsedMilliseconds > 2000 && !_hasCommercialMessage)
+                    // only the read at t=2100 sends the message. After that the gate's entry is
+                    // removed, which suppresses repeats until its next valid read.
+                    Stopwatch gateStopwatch;
+                    if (_gatesWithoutCommercialMessage.TryGetValue(e.GateController.GateId, out gateStopwatch)
+                        && gateStopwatch.ElapsedMilliseconds > 2000
+                        && _gatesWithoutCommercialMessage.TryRemove(e.GateController.GateId, out gateStopwatch))
                     {
                         e.GateController.SendLcdMessage(GetCommercialMessage());
-                        _hasCommercialMessage = true;
                     }
                 }
 
