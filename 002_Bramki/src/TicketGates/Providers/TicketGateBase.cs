@@ -82,6 +82,7 @@ namespace Bramki.TicketGates.Providers
 			_readDataBufforWatcher = new BackgroundWorker();
 			
 			BackgroundWorker = new BackgroundWorker();
+			BackgroundWorker.WorkerSupportsCancellation = true;
 			BackgroundWorker.DoWork += new DoWorkEventHandler(HandlerBackgroundWorkerDoWork);
 			BackgroundWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(HandlerBackgroundWorkerCompleted);
 		}
