@@ -132,6 +132,7 @@ namespace Bramki.TicketGates.Providers
                 _readDataBufforWatcher.DoWork += HandlerBufforDataDoWork;
 
             BackgroundWorker = new BackgroundWorker();
+            BackgroundWorker.WorkerSupportsCancellation = true;
             BackgroundWorker.DoWork += HandlerBackgroundWorkerDoWork;
             BackgroundWorker.RunWorkerCompleted += HandlerBackgroundWorkerCompleted;
         }
@@ -628,6 +629,7 @@ namespace Bramki.TicketGates.Providers
                 }
 
                 tcpClient.SendTimeout = 1000 + _additionalTcpIpTimeout;
+                tcpClient.ReceiveTimeout = 1000 + _additionalTcpIpTimeout;
                 tcpClient.Connect(address, port);
                 networkStream = tcpClient.GetStream();
 
