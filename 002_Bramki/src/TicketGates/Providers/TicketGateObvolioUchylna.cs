@@ -72,9 +72,8 @@ namespace Bramki.TicketGates.Providers
         /// </returns>
         public override TicketGateResponse ChangeGateMode(bool isServiceMode)
         {
-            // Changing mode on this gate only opens the input side; the requested mode is ignored
-            // and GateMode is not changed.
-            return OpenGate(true, "");
+            // Changing mode on this gate is handled by the base provider.
+            return base.ChangeGateMode(isServiceMode);
         }
 
         /// <summary>
@@ -84,10 +83,9 @@ namespace Bramki.TicketGates.Providers
         /// <returns> Return result of command </returns>
         public override TicketGateResponse CloseGate(bool isInputController)
         {
-            // Closing here sends an open command to the input controller, whichever side was
-            // asked; with a non-zero delay it also starts the auto-close watcher, whose CloseGate
-            // call comes back here.
-            return OpenGate(true, "");
+            // Closing here sends a close command to the input controller, whichever side was
+            // asked.
+            return base.CloseGate(true);
         }
 
         public override TicketGateResponse InvertGateMode()
