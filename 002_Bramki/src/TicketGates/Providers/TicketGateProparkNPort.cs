@@ -116,6 +116,7 @@ namespace Bramki.TicketGates.Providers
             }
 
             BackgroundWorker = new BackgroundWorker();
+            BackgroundWorker.WorkerSupportsCancellation = true;
 
             BackgroundWorker.DoWork += HandlerBackgroundWorkerDoWork;
             BackgroundWorker.RunWorkerCompleted += HandlerBackgroundWorkerCompleted;
@@ -602,9 +603,10 @@ namespace Bramki.TicketGates.Providers
                 IPAddress outIpAddress;
                 if (!IPAddress.TryParse(ip, out outIpAddress))
                     throw new FormatException("Invalid ip address format");
-                // Only the send timeout is set. No receive timeout is set, so Read in GetResponse
-                // waits on the socket's default.
+                // The receive timeout matches the send timeout, so Read in GetResponse does not
+                // wait forever.
                 tcpClient.SendTimeout = 1000 + _additionalTcpIpTimeout;
+                tcpClient.ReceiveTimeout = tcpClient.SendTimeout;
                 tcpClient.Connect(outIpAddress, port);
                 networkStream = tcpClient.GetStream();
                 // Frame: a backtick, the command, then a carriage return.
@@ -659,8 +661,7 @@ namespace Bramki.TicketGates.Providers
         #region Dispose methods
 
         /// <summary>
-        /// Only signals the loop to stop; CancelAsync throws if the worker was not created with
-        /// WorkerSupportsCancellation set to true.
+        /// Only signals the loop to stop; it does not wait for the current poll to finish.
         /// </summary>
         public void Dispose()
         {
