@@ -63,6 +63,7 @@ namespace Bramki.TicketGates.Providers
 
             _readDataBufforWatcher = new BackgroundWorker();
             BackgroundWorker = new BackgroundWorker();
+            BackgroundWorker.WorkerSupportsCancellation = true;
             BackgroundWorker.DoWork += HandlerBackgroundWorkerDoWork;
             BackgroundWorker.RunWorkerCompleted += HandlerBackgroundWorkerCompleted;
         }
