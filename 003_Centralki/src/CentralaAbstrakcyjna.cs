@@ -223,6 +223,7 @@ namespace Centralki
     public override bool OdczytajRozmowy()
     {
       bool bWynikOdczytu = false;
+      bool bZapisanoRozmowy = false;
 
       #region znajdz plik do odczytu
 
@@ -394,6 +395,7 @@ namespace Centralki
               {
                 ZapiszDoLogu("Błąd zapisu rozmowy do bazy " + strNumerTelefonuDzwoniacego + " -> " + strNumerTelefonuWybieranego + " " + Narzedzia.SqlKonw.Dat(dtPoczatekRozmowy) + " imp." + iLiczbaImpulsow + " koszt " + Narzedzia.SqlKonw.Dec(decKosztRozmowy));
               }
+              bZapisanoRozmowy = true;
 
               #endregion
 
@@ -404,8 +406,8 @@ namespace Centralki
         #region przerzut pliku do archiwum
 
         // Copy and then delete, rather than a single move, because the archive folder may lie
-        // elsewhere. If either step throws, the catch returns false and the renamed file stays in
-        // the communication folder.
+        // elsewhere. If either step throws, the catch returns false and, once calls have been
+        // saved, the renamed file is taken out of the communication folder into the archive folder.
         File.Copy(Path.Combine(strFolderKomunikacji, strArchiwalnaNazwaPliku), Path.Combine(m_strFolderArchiwizacji, strArchiwalnaNazwaPliku));
         File.Delete(Path.Combine(strFolderKomunikacji, strArchiwalnaNazwaPliku));
         bWynikOdczytu = true;
@@ -416,6 +418,24 @@ namespace Centralki
       catch (Exception ex)
       {
         ZapiszDoLogu("Odczyt rozmow >>> bład " + ex.Message);
+        if (bZapisanoRozmowy)
+        {
+          try
+          {
+            if (!File.Exists(Path.Combine(m_strFolderArchiwizacji, strArchiwalnaNazwaPliku)))
+            {
+              File.Move(Path.Combine(strFolderKomunikacji, strArchiwalnaNazwaPliku), Path.Combine(m_strFolderArchiwizacji, strArchiwalnaNazwaPliku));
+            }
+            else
+            {
+              File.Delete(Path.Combine(strFolderKomunikacji, strArchiwalnaNazwaPliku));
+            }
+          }
+          catch (Exception ex1)
+          {
+            ZapiszDoLogu("Przeniesienie pliku alcatel " + ex1.Message);
+          }
+        }
         return bWynikOdczytu;
       }
 
