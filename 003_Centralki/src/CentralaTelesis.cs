@@ -196,6 +196,10 @@ namespace Centralki
                                 {
                                     iDzienRozmowy = System.DateTime.Now.Day;
                                 }
+                                if (iMiesiacRozmowy < 1 || iMiesiacRozmowy > 12 || iDzienRozmowy < 1 || iDzienRozmowy > System.DateTime.DaysInMonth(iRokRozmowy, iMiesiacRozmowy))
+                                {
+                                    continue;
+                                }
                                 dtRozpoczecie = new System.DateTime(iRokRozmowy, iMiesiacRozmowy, iDzienRozmowy);
 
                                 // The value parsed from 11..18 is always overwritten at 703 before
