@@ -147,10 +147,13 @@ namespace DanePobrane
                                     {
                                         pausedService = true;
                                         service.Stop();
+                                        service.WaitForStatus(System.ServiceProcess.ServiceControllerStatus.Stopped);
                                     }
                                 }
                                 catch { }
                                 
+                                try
+                                {
                                 Narzedzia.PlikZip pz = new Narzedzia.PlikZip();
                                 pz.Wypakuj(System.IO.Path.Combine(Application.StartupPath, "S4HSerwis.zip"), ref pathLocalUserFiles);
                                 #region compare S4HSerwis.exe
@@ -187,8 +190,12 @@ namespace DanePobrane
                                 #endregion
                                 System.IO.File.Copy(System.IO.Path.Combine(Application.StartupPath, "S4HSerwis.zip"), System.IO.Path.Combine(pathLocalUserFiles, "S4HSerwis.zip"), true);
 
-                                if (pausedService)
-                                    service.Start();
+                                }
+                                finally
+                                {
+                                    if (pausedService)
+                                        service.Start();
+                                }
                             }
                         }
                     }
@@ -286,6 +293,7 @@ namespace DanePobrane
                 DataSet zawartoscCNK_ds = Cenniki;
                 DataSet zawartoscFPL_ds = FormyPlatnosci;
 
+                FPLIDPisujacaStraty = 0;
                 if (zawartoscFPL_ds != null)
                     foreach (Zestawienia.DataSety.DSFormyPlatnosci.FPL_FormyPlatnosciRow drFPL in FormyPlatnosci.FPL_FormyPlatnosci)
                     {
@@ -811,8 +819,8 @@ namespace DanePobrane
                     KodyNexu.Clear(); 
                     foreach (DataRow dr in dsTopProgram.Tables[0].Rows)
                         KodyNexu.Add(Narzedzia.WalkaZNullami.Int2Int(dr["ARTID"]), Narzedzia.WalkaZNullami.String2String(dr["Wartosc"]));
+                    dsTopProgram.Dispose();
                 }
-                dsTopProgram.Dispose();
             }
 
 
