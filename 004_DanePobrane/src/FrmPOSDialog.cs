@@ -1002,12 +1002,24 @@ namespace DanePobrane
 
             if (m_listShortcuts.ContainsKey(e.KeyCode))
             {
+                Kontrolki.BtnButton przycisk = PrzyciskNr(m_listShortcuts[e.KeyCode]);
+                if (!przycisk.Enabled || !przycisk.Visible)
+                {
+                    return;
+                }
+
                 // Keyboard answers set only the number. DialogResult stays at its default and
                 // nothing is logged.
                 m_iOdpowiedz = m_listShortcuts[e.KeyCode];
                 this.Close();
                 return;
             }
+        }
+
+        private Kontrolki.BtnButton PrzyciskNr(int p_iNr)
+        {
+            Kontrolki.BtnButton[] przyciski = { btnOdpowiedz1, btnOdpowiedz2, btnOdpowiedz3, btnOdpowiedz4, btnOdpowiedz5, btnOdpowiedz6, btnOdpowiedz7, btnOdpowiedz8 };
+            return przyciski[p_iNr - 1];
         }
 
         /// <summary>
