@@ -69,7 +69,12 @@ namespace DanePobrane
                     if (result == System.Windows.Forms.DialogResult.OK)
                     {
                         pd.PrinterSettings = mydlg.PrinterSettings;
-                    }   
+                    }
+                    else
+                    {
+                        mydlg.Dispose();
+                        return;
+                    }
                     mydlg.Dispose();
                     pd.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(Pd_PrintPage);
                     // Print() raises Pd_PrintPage for every page before it returns, so the reader
