@@ -35,7 +35,7 @@ namespace DanePobrane
             // if the first call found no rows, the next call queries again.
             if (dsProstaLista.Lista.Rows.Count > 0) //jeżeli wcześniej załadowano ten panel z danymi
             { return; }
-            DataSet ds = SQLDostep.SqlKomendy.fnACN_Lista(new Narzedzia.SqlPolaczenie(),ZalogowanyUzytkownik.IDPracownika, new System.DateTime(2001, 1, 1), new System.DateTime(2049, 1, 1)); //wypełnia dataset wynikiem procedury
+            DataSet ds = SQLDostep.SqlKomendy.fnACN_Lista(Polaczenie,ZalogowanyUzytkownik.IDPracownika, new System.DateTime(2001, 1, 1), new System.DateTime(2049, 1, 1)); //wypełnia dataset wynikiem procedury
             if (ds.Tables.Count > 0) //jeżli tabela istnieje
             {
                     foreach (DataRow wiersz in ds.Tables[0].Rows) //przeglada po kolei wszystkie wiersze w tabli
