@@ -334,9 +334,13 @@ namespace DanePobrane
 		private void Widok_StartSorting(object sender, EventArgs e)
 		{
 			//Ustawienie domyślne na odczyt - i tak sortowanie by nie działało na widocznym + nie zadziała odczyt po zakończeniu wyboru czyli zanik ilości wyswietlanych pól
+			if (colCzyWybrany.SortOrder == DevExpress.Data.ColumnSortOrder.None)
+			{
+				return;
+			}
 			try
 			{
-				// A header click is turned into the select-all/clear-all toggle instead of a sort.
+				// A click on the tick column header is turned into the select-all/clear-all toggle instead of a sort.
 				colCzyWybrany.SortOrder = DevExpress.Data.ColumnSortOrder.None;
 			}
 			catch { };
