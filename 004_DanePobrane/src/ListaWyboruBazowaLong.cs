@@ -67,8 +67,8 @@ namespace DanePobrane
 
         /// <summary>
         /// Quotes are stripped first, so a WybraneID string can be passed back in. Pieces that do
-        /// not parse are skipped, including the empty piece after the trailing separator and IDs
-        /// beyond int range. Rows not listed are cleared.
+        /// not parse are skipped, including the empty piece after the trailing separator. Rows not
+        /// listed are cleared.
         /// </summary>
         public void ZaznaczWybrane(string ListaWybranychID)
         {
@@ -76,10 +76,10 @@ namespace DanePobrane
             List<long> ListaWybranych = new List<long>();
             string[] Wybrane = ListaWybranychID.Replace("'", "").Split(Narzedzia.DaneStale.Separator);
 
-            int IDWybrane = 0;
+            long IDWybrane = 0;
             foreach (string ID in Wybrane)
             {
-                if (int.TryParse(ID, out IDWybrane))
+                if (long.TryParse(ID, out IDWybrane))
                 {
                     ListaWybranych.Add(IDWybrane);
                 }
@@ -322,6 +322,7 @@ namespace DanePobrane
         // sortowanie po kolumnie zaznaczenia przełącza zaznaczenie wszystkich wierszy
         private void Widok_StartSorting(object sender, EventArgs e)
         {
+            bool PoKolumnieZaznaczenia = colCzyWybrany.SortOrder != DevExpress.Data.ColumnSortOrder.None;
             try
             {
                 // Clearing the sort order keeps rows in place. Any exception from this is ignored.
@@ -330,8 +331,11 @@ namespace DanePobrane
             catch
             {
             }
-            // Runs on every sort start, whichever column header was clicked.
-            btnZaznacz_Click(sender, e);
+            // Runs only when the sort was started from the tick column header.
+            if (PoKolumnieZaznaczenia)
+            {
+                btnZaznacz_Click(sender, e);
+            }
         }
 
         #endregion
