@@ -468,7 +468,7 @@ namespace DanePobrane
 
 
                 // The user fields are set before the till and rights checks, so a -1 returned
-                // further down can still leave this ID in ZalogowanyUzytkownik.
+                // further down signs out to clear this ID from ZalogowanyUzytkownik.
                 ZalogowanyUzytkownik.IDPracownika = WalkaZNullami.Int2Int(drZalogowanyPracownik["OPR_ID"]);
                 ZalogowanyUzytkownik.Imie = WalkaZNullami.String2String(drZalogowanyPracownik["OPR_Imie"]);
                 ZalogowanyUzytkownik.Nazwisko = WalkaZNullami.String2String(drZalogowanyPracownik["OPR_Nazwisko"]);
@@ -513,8 +513,9 @@ namespace DanePobrane
                         {
                             frmPOSDialog.ShowDialog();
                         }
-                        // This return skips the failure counter and does not sign out, so the
-                        // fields set above stay filled.
+                        // This return skips the failure counter; signing out clears the fields
+                        // set above.
+                        Wyloguj();
                         return -1;
                     }
                 }
