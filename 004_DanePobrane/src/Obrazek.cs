@@ -81,9 +81,12 @@ namespace DanePobrane
           {
             MemoryStream EleMemStream = new MemoryStream((byte[])(dsTemp.Tables[0].Rows[0].ItemArray[2]));   
             NazwaObrazka = Convert.ToString(dsTemp.Tables[0].Rows[0].ItemArray[1]);
-            // The stream is disposed right after loading, while GDI+ may keep reading from the
-            // stream of an image made by FromStream.
-            Obraz = Image.FromStream(EleMemStream);
+            // The stream is disposed right after loading, so the picture is copied into a
+            // bitmap that no longer depends on it.
+            using (Image EleObraz = Image.FromStream(EleMemStream))
+            {
+              Obraz = new Bitmap(EleObraz);
+            }
             EleMemStream.Dispose();
             mOnImageChanged();
           }
