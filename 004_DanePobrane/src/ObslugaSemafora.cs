@@ -233,13 +233,20 @@ namespace DanePobrane
                     // GetIdleTime is compared directly with a setting given in seconds.
                     if (dwIdleTime > DanePobraneKlasa.CzasWylogowaniaRecepcjonistyWSekundach)
                     {
-                        foreach (Form frm in System.Windows.Forms.Application.OpenForms)
+                        try
                         {
-                            if (!frm.IsMdiContainer && frm.Modal)
+                            foreach (Form frm in System.Windows.Forms.Application.OpenForms)
                             {
-                                bCzasUplynal = true;
-                                break;
+                                if (!frm.IsMdiContainer && frm.Modal)
+                                {
+                                    bCzasUplynal = true;
+                                    break;
+                                }
                             }
+                        }
+                        catch (InvalidOperationException)
+                        {
+                            bCzasUplynal = true;
                         }
                         if (!bCzasUplynal)
                         {
@@ -267,8 +274,8 @@ namespace DanePobrane
                 catch (Exception)
                 {
                     // On any read failure, listeners are told the connection is lost, and the
-                    // connection and command are rebuilt. The retry command timeout is fixed at 1
-                    // second rather than using iCommTimeout. The restored event fires on the first
+                    // connection and command are rebuilt. The retry command uses the same
+                    // iCommTimeout. The restored event fires on the first
                     // later poll that returns a row.
                     m_bWystapilBrakPolaczenia = true;
                     if (eventBrakPolaczeniaSQL != null)
@@ -284,7 +291,7 @@ namespace DanePobrane
                     cn = new SqlConnection(strConnection);
                     cmd = new SqlCommand(strZapytanie, cn);
                     cmd.CommandType = CommandType.Text;
-                    cmd.CommandTimeout = 1;
+                    cmd.CommandTimeout = iCommTimeout;
                     dsJezyk.Clear();
                     // bardzo częsty błąd dotyczy błędu Login failed for user retail_user.  problem z odczytem uprawnień w pierwszym momencie tej petli odczytywania semafora
                     //wiec dajemy szansę na ponowne próby
