@@ -165,7 +165,7 @@ namespace DanePobrane
             if (p_bCzyOperatorzy)
             {
                 
-                dsLocTmp = SQLDostep.SqlKomendy.OdciskiPalcaOperatorow(P, Parametry.SSPID);
+                dsLocTmp = SQLDostep.SqlKomendy.OdciskiPalcaOperatorow(P, p_iSSPID);
                 if (dsLocTmp != null && dsLocTmp.Tables.Count > 0)
                 {
                     foreach (System.Data.DataRow odczyt in dsLocTmp.Tables[0].Rows)
