@@ -467,7 +467,13 @@ namespace DriverZamkaRoger
                                 {
                                     Blad = true;
                                 }
-                                if (!Blad) { Ile = 0; }
+                                if (!Blad) { Ile = -1; }
+                            }
+                            if (Ile == 0)
+                            {
+                                m_Wynik = "Błąd wysyłania konfiguracji do systemu";
+                                Logowanie.ZapiszDoLogu(m_Wynik);
+                                return;
                             }
                             m_Wynik = "||Zapis OK";
                             return;
@@ -507,7 +513,13 @@ namespace DriverZamkaRoger
                                 {
                                     Blad = true;
                                 }
-                                if (!Blad) { Ile = 0; }
+                                if (!Blad) { Ile = -1; }
+                            }
+                            if (Ile == 0)
+                            {
+                                m_Wynik = "Błąd wysyłania konfiguracji do systemu";
+                                Logowanie.ZapiszDoLogu(m_Wynik);
+                                return;
                             }
                             ObiektKomunikacji.DeleteUser(UserID);
                             m_Wynik = "||Usunięto";
