@@ -73,7 +73,7 @@ namespace DrukarkaFiskalna
             bool bladOdczytu = false;
             // A reply is accepted only if it has at least 14 bytes and its second byte matches its
             // actual length.
-            if (napis.Length < 14)
+            if (napis == null || napis.Length < 14)
                 bladOdczytu = true;
             else if (napis.Length != napis[1])
                 bladOdczytu = true;
