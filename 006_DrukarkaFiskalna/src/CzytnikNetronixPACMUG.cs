@@ -16,7 +16,10 @@ namespace DrukarkaFiskalna
             // Two ASCII hex characters become one decimal value padded to three digits, so "41"
             // gives "065".
             string Napis = System.Text.Encoding.UTF8.GetString(Weszlo);
-            return int.Parse(Napis, System.Globalization.NumberStyles.HexNumber).ToString().Trim().PadLeft(3, '0');
+            int Wartosc;
+            if (!int.TryParse(Napis, System.Globalization.NumberStyles.HexNumber, CultureInfo.InvariantCulture, out Wartosc))
+                return null;
+            return Wartosc.ToString().Trim().PadLeft(3, '0');
         }
         /// <summary>
         /// Odczytuje kartę. Jeżeli w czasie Timeout odczytu nie odczyta karty, bedzie zwrócony pusty string.
@@ -54,7 +57,10 @@ namespace DrukarkaFiskalna
                         abyBuforTmp[0] = abyBufor1[i + 0];
                         abyBuforTmp[1] = abyBufor1[i + 1];
                         // ASCII TO HEX zamiana
-                        tmp = tmp + OdczytajBajt(abyBuforTmp).Trim();
+                        string Bajt = OdczytajBajt(abyBuforTmp);
+                        if (Bajt == null)
+                            return string.Empty;
+                        tmp = tmp + Bajt.Trim();
                     }
                 }
             }
