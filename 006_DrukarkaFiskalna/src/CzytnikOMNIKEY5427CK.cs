@@ -43,6 +43,8 @@ namespace DrukarkaFiskalna
         // ta przesyla dane do czytnika i odbiera odpowiedz  
         [DllImport("winscard.dll")]
         public static extern int SCardTransmit(Int32 hCard, ref SCARD_IO_REQUEST pioSendRequest, ref Byte SendBuff, Int32 SendBuffLen, ref SCARD_IO_REQUEST pioRecvRequest, ref Byte RecvBuff, ref Int32 RecvBuffLen);
+        [DllImport("winscard.dll")]
+        private static extern int SCardTransmit(IntPtr hCard, ref SCARD_IO_REQUEST pioSendRequest, ref Byte SendBuff, Int32 SendBuffLen, ref SCARD_IO_REQUEST pioRecvRequest, ref Byte RecvBuff, ref Int32 RecvBuffLen);
         public override string NazwaCzytnika()
         {
             return "Omnikey 5427 CK";
@@ -154,10 +156,10 @@ namespace DrukarkaFiskalna
                             // both the send and the receive header.
                             spciIoRequest.cbPciLength = 8;
 
-                            // The handle is narrowed to Int32 for this signature. Arrays are
+                            // The handle is passed at full pointer width. Arrays are
                             // passed by reference to their first element so the native side writes
                             // straight into them.
-                            ret = SCardTransmit(hCard.ToInt32(), ref spciIoRequest, ref SendData[0], SendData.Length, ref spciIoRequest, ref Buff[0], ref BuffLen);
+                            ret = SCardTransmit(hCard, ref spciIoRequest, ref SendData[0], SendData.Length, ref spciIoRequest, ref Buff[0], ref BuffLen);
 
                             // Tutaj odczyytalismy dane
                             if (ret == 0 && Buff[BuffLen - 2] == 0x90 && Buff[BuffLen - 1] == 0x00)
