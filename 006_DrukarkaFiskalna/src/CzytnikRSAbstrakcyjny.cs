@@ -152,8 +152,9 @@ namespace DrukarkaFiskalna
         /// </summary>
         public void Dispose()
         {
-            // Throws if m_PortRS was never assigned, because Dispose does not check it for null.
-            m_PortRS.Dispose();
+            // m_PortRS is released only when a serial port was assigned.
+            if (m_PortRS != null)
+                m_PortRS.Dispose();
             m_strKomunikatBledu = string.Empty;
         }
 
