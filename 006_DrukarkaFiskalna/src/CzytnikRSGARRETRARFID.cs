@@ -66,6 +66,8 @@ namespace DrukarkaFiskalna
                 return "";
             }
 
+            try
+            {
             WyslijRS(tabwysylaneDane);
 
             byte[] tabodbieranedane;
@@ -117,7 +119,7 @@ namespace DrukarkaFiskalna
                         // czekamy wiadomosci z pytaniem
                         tabodbieranedane = OdbierzRS();
 
-                        if (tabodbieranedane.Length > 9)
+                        if (tabodbieranedane != null && tabodbieranedane.Length > 9)
                         {
                             // Byte 8 of the reply is taken as the status. On success, bytes 9 to
                             // 12 become the card ID as 8 hex characters.
@@ -133,9 +135,12 @@ namespace DrukarkaFiskalna
                     }
                 }
             }
-            m_PortRS.Close();
-
-            return strZwrot;
+                return strZwrot;
+            }
+            finally
+            {
+                m_PortRS.Close();
+            }
         }
 
         /// <summary>
