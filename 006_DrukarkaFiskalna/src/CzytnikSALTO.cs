@@ -154,6 +154,7 @@ namespace DrukarkaFiskalna
             // A reply shorter than 11 bytes is treated as no card.
             if (Odebrane.Length < 11)
             {
+                RozlaczTCP();
                 return string.Empty;
             }
 
