@@ -902,7 +902,7 @@ namespace DrukarkaFiskalna
             string LinijkaDol = "";
             // Text containing a line break is split into the upper and lower display lines;
             // otherwise it is cut into two parts of 20 characters each.
-            ZapisTmp2 = TekstDoWyslania.Split(new char[] { '\n', '\r' });
+            ZapisTmp2 = TekstDoWyslania.Split(new string[] { "\r\n", "\n", "\r" }, StringSplitOptions.None);
             if (ZapisTmp2.Length > 1)
             {
                 LinijkaGora = ZapisTmp2[0];
