@@ -346,7 +346,7 @@ namespace DrukarkaFiskalna
         {
             bool zmuszoneOtwarcie = false;
 
-            if (CzyPolaczenieEthernet && ! PortRS.IsOpen)
+            if (!CzyPolaczenieEthernet && ! PortRS.IsOpen)
             {
                 zmuszoneOtwarcie = true;
                 try
