@@ -630,8 +630,8 @@ namespace DrukarkaFiskalna
             int KodBledu = 0;
             if (OdpowiedzDrukarki.Contains("E"))
             {
-                // Substring throws if a reply containing "E" is shorter than 5 chars.
-                if (!int.TryParse(OdpowiedzDrukarki.Substring(3, 2), System.Globalization.NumberStyles.HexNumber, null, out KodBledu))
+                // A reply containing "E" that is shorter than 5 chars counts as an unparsable code.
+                if (OdpowiedzDrukarki.Length < 5 || !int.TryParse(OdpowiedzDrukarki.Substring(3, 2), System.Globalization.NumberStyles.HexNumber, null, out KodBledu))
                 {
                     // Unparsable codes become 999, which falls to the generic message and still
                     // counts as a failure.
