@@ -79,9 +79,9 @@ namespace DrukarkaFiskalna
                             if (LinieElement.Length > 9) Element.StawkiVAT[7] = OdczytajStawkeInnowa(LinieElement[9]);
                             if (LinieElement.Length > 10) Element.StawkiVAT[8] = OdczytajStawkeInnowa(LinieElement[10]);
                             if (LinieElement.Length > 11) Element.StawkiVAT[9] = OdczytajStawkeInnowa(LinieElement[11]);
-                            // SortedList.Add throws on a duplicate key, so two printer lines with
-                            // the same normalised name end the read with an exception.
-                            if (Element.Nazwa.Trim().Length > 0) BazaTowarowa.Add(Element.Nazwa, Element);
+                            // Two printer lines with the same normalised name keep the later
+                            // line's element in the cache.
+                            if (Element.Nazwa.Trim().Length > 0) BazaTowarowa[Element.Nazwa] = Element;
                         }
                     }
                 }
