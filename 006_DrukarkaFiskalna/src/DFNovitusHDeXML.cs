@@ -315,10 +315,10 @@ namespace DrukarkaFiskalna
             if (ObiektXML == null)
             {return false;}
 
-            // InnerXml escapes the "&" of text like "&#32;" as "&amp;#32;", and HtmlDecode turns
-            // it back into "&#32;", so the printer gets a real character reference. The request is
+            // InnerXml escapes the "&" of text like "&#32;" as "&amp;#32;", and only that sequence
+            // is turned back into "&#32;", so the printer gets a real character reference. The request is
             // encoded in code page 1250, while the reply below is read as UTF-8.
-            Wyslij = System.Text.Encoding.GetEncoding(1250).GetBytes(System.Net.WebUtility.HtmlDecode(ObiektXML.InnerXml));
+            Wyslij = System.Text.Encoding.GetEncoding(1250).GetBytes(ObiektXML.InnerXml.Replace("&amp;#32;", "&#32;"));
             // The packet goes out in slices of at most Ilosc (2000) bytes, with a 1.5 s pause
             // before every slice after the first. For example, 4500 bytes go as 2000, 2000 and
             // 500, with two pauses in between.
