@@ -47,7 +47,7 @@ namespace DrukarkaFiskalna
 
 				foreach (NetworkInterface myAdapter in NetworkInterface.GetAllNetworkInterfaces())
 				{
-					if (myAdapter.OperationalStatus == OperationalStatus.Up && myAdapter.Supports(NetworkInterfaceComponent.IPv4))
+					if (myAdapter.OperationalStatus == OperationalStatus.Up && myAdapter.Supports(NetworkInterfaceComponent.IPv4) && myAdapter.NetworkInterfaceType != NetworkInterfaceType.Loopback)
 					{
 						foreach (UnicastIPAddressInformation udpInfo in myAdapter.GetIPProperties().UnicastAddresses)
 						{
