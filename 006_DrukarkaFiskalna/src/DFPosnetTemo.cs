@@ -126,8 +126,8 @@ namespace DrukarkaFiskalna
                     AndroidString = AndroidString.Substring(5);
                     StatusAndroid = AndroidString.Split(new char[] { ';' ,'/'});
                     // The error number is taken only when there are more than 10 fields and the
-                    // last one is longer than 3 characters. Otherwise BladWykonaniaRozkazu keeps
-                    // its earlier value.
+                    // last one is longer than 3 characters. Otherwise BladWykonaniaRozkazu is set
+                    // to 250.
                     if (StatusAndroid.Length > 10 && StatusAndroid[StatusAndroid.Length-1].Length > 3)
                     {
                         try
@@ -142,6 +142,8 @@ namespace DrukarkaFiskalna
                             BladWykonaniaRozkazu = 255;
                         }
                     }
+                    else
+                        BladWykonaniaRozkazu = 250;
                 }
                 else
                     BladWykonaniaRozkazu = 250;
