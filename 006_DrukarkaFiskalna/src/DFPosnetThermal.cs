@@ -483,9 +483,9 @@ namespace DrukarkaFiskalna
             //---------------------------------------
             bool CzyZwrotOpakowania = linia.CzyOpakowanieZwrotne &&
                 (!(this is DFOptimusWikingTermik) &&
-                 !(WersjaDrukarki.Trim().Substring(0, 4) == "1.01") &&
-                 !(WersjaDrukarki.Trim().Substring(0, 4) == "1.02") &&
-                 !(WersjaDrukarki.Trim().Substring(0, 2) == "39")
+                 !((WersjaDrukarki ?? "").Trim().StartsWith("1.01", StringComparison.Ordinal)) &&
+                 !((WersjaDrukarki ?? "").Trim().StartsWith("1.02", StringComparison.Ordinal)) &&
+                 !((WersjaDrukarki ?? "").Trim().StartsWith("39", StringComparison.Ordinal))
                  || TypDrukarki.ToUpper().Contains("TEMO"));
             if (CzyZwrotOpakowania)
             {
@@ -640,9 +640,9 @@ namespace DrukarkaFiskalna
             // The short $e summary is used for versions 1.01, 1.02, 39xx or DFOptimusWikingTermik.
             // It is skipped for TEMO types and whenever the PosnetStopkaFP semaphore is set.
             bool CzyKrotkiePodsumowanie = (this is DFOptimusWikingTermik ||
-                WersjaDrukarki.Trim().Substring(0, 4) == "1.01" || 
-                 WersjaDrukarki.Trim().Substring(0, 4) == "1.02" ||
-                 WersjaDrukarki.Trim().Substring(0, 2) == "39"
+                WersjaDrukarki.Trim().StartsWith("1.01", StringComparison.Ordinal) || 
+                 WersjaDrukarki.Trim().StartsWith("1.02", StringComparison.Ordinal) ||
+                 WersjaDrukarki.Trim().StartsWith("39", StringComparison.Ordinal)
                  ) &&
                  !TypDrukarki.ToUpper().Contains("TEMO") && Semafory._WartoscSemafora("PosnetStopkaFP").Length == 0;
             if (CzyKrotkiePodsumowanie)
@@ -1028,7 +1028,7 @@ namespace DrukarkaFiskalna
                 if (WiadomoscBajty.Length == 0)
                 {
                     KomunikatBledu = "Brak odpowiedzi na pytanie DLE";
-                    return false;
+                    continue;
                 }
                 if (WiadomoscBajty[0] == 0x74) //t  stan normalny
                 {
