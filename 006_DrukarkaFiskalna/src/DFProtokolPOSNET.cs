@@ -1682,8 +1682,8 @@ namespace DrukarkaFiskalna
             DataSetKomendy.Parametry.AddParametryRow("el", Narzedzia.DaneStale.LiczbaCalkowita, "", 0, 2, false, DateTime.Now, false);
             DataSetKomendy.Parametry.AddParametryRow("px", Narzedzia.DaneStale.LiczbaCalkowita, "", 0, 4, false, DateTime.Now, false);
             DataSetKomendy.Parametry.AddParametryRow("tx", Narzedzia.DaneStale.Napis, Kod, 3160, 0, false, DateTime.Now, false);
-            // A failed qrcode command cancels the document but does not return, so formstart is
-            // still sent.
+            // A failed qrcode command cancels the document and returns, so formstart is not
+            // sent.
             if (!KomendaProtokolPOSNET("qrcode", DataSetKomendy, ref WynikWykonaniaOdOtrzymanegoObiektu, 10) && NumerBleduMechanizmuDrukujacego == 0)
             {
                 WyslijKomunikatBledu("Błąd przygotowania QRCode");
@@ -1706,6 +1706,7 @@ namespace DrukarkaFiskalna
                             }
                         }
                     }
+                return false;
             }
             DataSetKomendy = new DSKomenda();
             DataSetKomendy.Parametry.AddParametryRow("fn", Narzedzia.DaneStale.LiczbaCalkowita, "", 0, ndokumentu, false, DateTime.Today, false);
@@ -1903,12 +1904,12 @@ namespace DrukarkaFiskalna
 
         /// <summary>
         /// Sends trinit with bm set for online mode. The online flag is kept for the timing in
-        /// KomendaProtokolPOSNET. The parameter is added to whatever DataSetKomendy already holds,
-        /// with no reset first.
+        /// KomendaProtokolPOSNET. DataSetKomendy is reset before the parameter is added.
         /// </summary>
         private bool WydrukujNaglowekNormalnegoParagonu(bool CzyOnline)
         {
             CzyWydrukOnline = CzyOnline;
+            DataSetKomendy = new DSKomenda();
             string[] WynikWykonaniaOdOtrzymanegoObiektu = new string[0];
             DataSetKomendy.Parametry.AddParametryRow("bm", Narzedzia.DaneStale.LiczbaLogiczna, "", 0, 0, CzyOnline, DateTime.Now, false);
             if (!KomendaProtokolPOSNET("trinit", DataSetKomendy, ref WynikWykonaniaOdOtrzymanegoObiektu, 10))
@@ -2241,6 +2242,7 @@ namespace DrukarkaFiskalna
             foreach (RozkazDFLinijka LinijkaPar in DaneParagonu.Linijki.Where(X => X.CzyOpakowanieZwrotne))
             {
                 iLP123++;
+                DataSetKomendy = new DSKomenda();
                 DataSetKomendy.Parametry.AddParametryRow("na", Narzedzia.DaneStale.Napis, iLP123.ToString(), 40, 0, false, DateTime.Now, false);
                 DataSetKomendy.Parametry.AddParametryRow("pr", Narzedzia.DaneStale.LiczbaCalkowita, "", 0, LinijkaPar.CenaBrutto * 100, false, DateTime.Now, false);
                 DataSetKomendy.Parametry.AddParametryRow("il", Narzedzia.DaneStale.LiczbaCalkowita, "", 0, Math.Abs(LinijkaPar.Ilosc), false, DateTime.Now, false);
