@@ -34,8 +34,12 @@ namespace DrukarkaFiskalna
         public override bool RaportDobowy()
         {
             PaczkaRD rD = new PaczkaRD();
-            // The server's reply is not inspected, so the daily report always reports success.
-            WyslijZadanieDoSerweraIPobierzOdpowiedz(Serwer + @"/createDailyReport", rD, EnumRodzajKomunikacji.POST);
+            // An empty reply means the daily report was not accepted.
+            string odp = WyslijZadanieDoSerweraIPobierzOdpowiedz(Serwer + @"/createDailyReport", rD, EnumRodzajKomunikacji.POST);
+            if (string.IsNullOrEmpty(odp))
+            {
+                return false;
+            }
             return true;
 
         }
