@@ -13,12 +13,12 @@ namespace DrukarkaFiskalna
             buffer[0] = 0x01;
             buffer[1] = 0x53;
             // Each nibble of the reader id becomes one character: 0-9 map to '0'-'9', and 10 maps
-            // to 0x4B.
+            // to 'A' (0x41).
             epsoIdBuff[0] = (byte) ((epsoId & 0xF0) >> 4);
             epsoIdBuff[1] = (byte) (epsoId & 0x0F);
             for (int i = 0; i < epsoIdBuff.Length; i++)
             {
-                if(epsoIdBuff[i]>9) buffer[2+i] = (byte) ((epsoIdBuff[i] + 0x41));
+                if(epsoIdBuff[i]>9) buffer[2+i] = (byte) ((epsoIdBuff[i] - 10 + 0x41));
                 else buffer[2+i] = (byte) (epsoIdBuff[i] + 0x30);
             }
             buffer[4] = 0x41;
