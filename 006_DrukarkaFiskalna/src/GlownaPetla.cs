@@ -628,6 +628,7 @@ namespace DrukarkaFiskalna
         /// </summary>
         public static void OdczytCzytnikowEAN()
         {
+            m_bStopCzytnikaEAN = false;
             CzytnikRSAbstrakcyjny Czytnik;
             //specjalna inicjalizacja dla każdej karty
             switch (Narzedzia.Parametry.RCEID)
@@ -1896,9 +1897,9 @@ namespace DrukarkaFiskalna
         //zatrzymanie serwisu
         public static void Zatrzymaj()
         {
-            // This stops only the RS card reader and the main loops. The EAN reader stop flag is
-            // not set here.
+            // This stops the RS card reader, the EAN reader and the main loops.
             m_bStopCzytnika = true;
+            m_bStopCzytnikaEAN = true;
             //ustawianie stop na true
             m_bStop = true;
             //czekamy chwile na wyskoczenie z metod, jeżeli ktoś wyskakuje MAX 60sekund, 
