@@ -38,6 +38,7 @@ namespace DrukarkaFiskalna
                     }
                     catch
                     {
+                        Drukarka1 = null;
                         return string.Empty;
                     }
                 } 
