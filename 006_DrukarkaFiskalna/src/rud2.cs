@@ -54,7 +54,7 @@ namespace DrukarkaFiskalna
             StringBuilder version = new StringBuilder(64);
             try
             {
-                returnLibrary = rud.rud3LibVer(version, version.MaxCapacity);
+                returnLibrary = rud.rud3LibVer(version, version.Capacity);
                 if (returnLibrary != 0x00)
                     return string.Empty;
                 return version.ToString();
