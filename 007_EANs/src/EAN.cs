@@ -204,10 +204,12 @@ namespace EANs
                             m_strTyp = m_strKodPredefiniowany + m_strMiejsce;
                             decimal podzial = 1;
 
-                            // Only position "03" divides by 1000, so "001250" becomes 1.25. Any
-                            // other position keeps the raw integer, so "001250" becomes 1250.
-                            if (m_strMiejsce == "03")
-                                podzial = 1000;
+                            // The second digit of the position gives the number of decimals, so
+                            // with "03" "001250" becomes 1.25 and with "02" it becomes 12.5.
+                            int o_iMiejsca = 0;
+                            if (Int32.TryParse(m_strMiejsce.Substring(1, 1), out o_iMiejsca))
+                                for (int i = 0; i < o_iMiejsca; i++)
+                                    podzial *= 10;
 
                             if (m_strRozwazanyEAN.Length >= 6)
                             {
