@@ -12,11 +12,11 @@ namespace ExportDoFK
     {
         /// <summary>
         /// Trims the text, wraps it in double quotes and appends the field comma. Quotes inside the
-        /// text are not escaped.
+        /// text are doubled.
         /// </summary>
         static string TekstCSV(String Wejscie)
         {
-            return Convert.ToChar(34) + Wejscie.Trim() + Convert.ToChar(34) + ",";
+            return Convert.ToChar(34) + Wejscie.Trim().Replace("\"", "\"\"") + Convert.ToChar(34) + ",";
         }
         /// <summary>
         /// The trailing comma is part of the format string, so each call emits its own separator.
