@@ -57,12 +57,12 @@ namespace ExportDoFK
     {
         /// <summary>
         /// Wraps the trimmed value in double quotes and appends the field separator, so every text
-        /// field carries its own trailing comma. Quotes inside the value are not escaped, so a
-        /// value containing a double quote would break the quoting of that field.
+        /// field carries its own trailing comma. Quotes inside the value are doubled, so the
+        /// quoting of that field stays intact.
         /// </summary>
         private string TekstCSV(string Wejscie)
         {
-            return Convert.ToChar(34) + Wejscie.Trim() + Convert.ToChar(34) + ",";
+            return Convert.ToChar(34) + Wejscie.Trim().Replace("\"", "\"\"") + Convert.ToChar(34) + ",";
         }
 
         /// <summary>
