@@ -110,6 +110,7 @@ namespace ExportDoFK
                     }
                     catch
                     {
+                        ZapisanoNowy = false;
                     }
                 }
 
@@ -167,6 +168,12 @@ namespace ExportDoFK
                             break;
                         case 322:
                             Plik.Write((byte)179);
+                            break;
+                        case 323:
+                            Plik.Write((byte)209);
+                            break;
+                        case 324:
+                            Plik.Write((byte)241);
                             break;
                         case 346:
                             Plik.Write((byte)140);
