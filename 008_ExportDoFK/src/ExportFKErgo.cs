@@ -167,13 +167,13 @@ namespace ExportDoFK
                 else if (dtRekord["VATSymbolG"].ToString().Trim() == "8%") sWiersz = sWiersz + dtRekord["KwotaNettoG"].ToString().Replace(",", ".") + "|" + dtRekord["KwotaVATG"].ToString().Replace(",", ".") + "|";
                 else sWiersz = sWiersz + "0.00|0.00|";
 
-                if (dtRekord["VATSymbolA"].ToString() == "23%") sWiersz = sWiersz + dtRekord["KwotaNettoA"].ToString().Replace(",", ".") + "|" + dtRekord["KwotaVATA"].ToString().Replace(",", ".") + "|";
-                else if (dtRekord["VATSymbolB"].ToString() == "23%") sWiersz = sWiersz + dtRekord["KwotaNettoB"].ToString().Replace(",", ".") + "|" + dtRekord["KwotaVATB"].ToString().Replace(",", ".") + "|";
-                else if (dtRekord["VATSymbolC"].ToString() == "23%") sWiersz = sWiersz + dtRekord["KwotaNettoC"].ToString().Replace(",", ".") + "|" + dtRekord["KwotaVATC"].ToString().Replace(",", ".") + "|";
-                else if (dtRekord["VATSymbolD"].ToString() == "23%") sWiersz = sWiersz + dtRekord["KwotaNettoD"].ToString().Replace(",", ".") + "|" + dtRekord["KwotaVATD"].ToString().Replace(",", ".") + "|";
-                else if (dtRekord["VATSymbolE"].ToString() == "23%") sWiersz = sWiersz + dtRekord["KwotaNettoE"].ToString().Replace(",", ".") + "|" + dtRekord["KwotaVATE"].ToString().Replace(",", ".") + "|";
-                else if (dtRekord["VATSymbolF"].ToString() == "23%") sWiersz = sWiersz + dtRekord["KwotaNettoF"].ToString().Replace(",", ".") + "|" + dtRekord["KwotaVATF"].ToString().Replace(",", ".") + "|";
-                else if (dtRekord["VATSymbolG"].ToString() == "23%") sWiersz = sWiersz + dtRekord["KwotaNettoG"].ToString().Replace(",", ".") + "|" + dtRekord["KwotaVATG"].ToString().Replace(",", ".") + "|";
+                if (dtRekord["VATSymbolA"].ToString().Trim() == "23%") sWiersz = sWiersz + dtRekord["KwotaNettoA"].ToString().Replace(",", ".") + "|" + dtRekord["KwotaVATA"].ToString().Replace(",", ".") + "|";
+                else if (dtRekord["VATSymbolB"].ToString().Trim() == "23%") sWiersz = sWiersz + dtRekord["KwotaNettoB"].ToString().Replace(",", ".") + "|" + dtRekord["KwotaVATB"].ToString().Replace(",", ".") + "|";
+                else if (dtRekord["VATSymbolC"].ToString().Trim() == "23%") sWiersz = sWiersz + dtRekord["KwotaNettoC"].ToString().Replace(",", ".") + "|" + dtRekord["KwotaVATC"].ToString().Replace(",", ".") + "|";
+                else if (dtRekord["VATSymbolD"].ToString().Trim() == "23%") sWiersz = sWiersz + dtRekord["KwotaNettoD"].ToString().Replace(",", ".") + "|" + dtRekord["KwotaVATD"].ToString().Replace(",", ".") + "|";
+                else if (dtRekord["VATSymbolE"].ToString().Trim() == "23%") sWiersz = sWiersz + dtRekord["KwotaNettoE"].ToString().Replace(",", ".") + "|" + dtRekord["KwotaVATE"].ToString().Replace(",", ".") + "|";
+                else if (dtRekord["VATSymbolF"].ToString().Trim() == "23%") sWiersz = sWiersz + dtRekord["KwotaNettoF"].ToString().Replace(",", ".") + "|" + dtRekord["KwotaVATF"].ToString().Replace(",", ".") + "|";
+                else if (dtRekord["VATSymbolG"].ToString().Trim() == "23%") sWiersz = sWiersz + dtRekord["KwotaNettoG"].ToString().Replace(",", ".") + "|" + dtRekord["KwotaVATG"].ToString().Replace(",", ".") + "|";
                 else sWiersz = sWiersz + "0.00|0.00|";
 
                 // These two columns hold only the net amount, with no VAT field, and match on a
