@@ -97,8 +97,8 @@ namespace ExportDoFK
                     // follow the target format, so shifting a field moves every later column.
                     strTekst = "0;\"" + typ + "\";\"" + WierszDok.KategoriaGlowna +
                         "\";\"" + WierszDok.DataDokumentu.Month.ToString() +
-                        "\";\"" + WierszDok.DataDokumentu.Year.ToString() + "\";\"" + WierszDok.PelnyNrDokumentu + "\";\"" +
-                        WierszDok.Opis + "\";\"" + WierszDok.DataDokumentu.ToShortDateString() + "\";\"\";\"kod dłużnika\";\"\";\"\";\"\";\"\";\"PLN\";\"\";\"B\";\"0\";\"";
+                        "\";\"" + WierszDok.DataDokumentu.Year.ToString() + "\";\"" + PodwojCudzyslowy(WierszDok.PelnyNrDokumentu) + "\";\"" +
+                        PodwojCudzyslowy(WierszDok.Opis) + "\";\"" + WierszDok.DataDokumentu.ToShortDateString() + "\";\"\";\"kod dłużnika\";\"\";\"\";\"\";\"\";\"PLN\";\"\";\"B\";\"0\";\"";
                     strTekst += TerminPlatnosci + "\";\"" + TerminPlatnosci + "\";\"\";\"\";\"\";\"";
                     strTekst += "nr zewnętrzny\";\"B\";\"\";\"\";\"\";\"\";\"\";\"\";\"N\"";
 
@@ -107,9 +107,9 @@ namespace ExportDoFK
                 strTekst = "1;\"" + typ + "\";\"" + WierszDok.KategoriaGlowna +
                     "\";\"" + WierszDok.DataDokumentu.Month.ToString() +
                     "\";\"" + WierszDok.DataDokumentu.Year.ToString() + "\";\"\";\"" +
-                    WierszDok.Opis + "\";\"" + WierszDok.DataDokumentu.ToShortDateString() +
+                    PodwojCudzyslowy(WierszDok.Opis) + "\";\"" + WierszDok.DataDokumentu.ToShortDateString() +
                     "\";\"" + WierszDok.Konto + "\";\"kod dłużnika\";\"\";\"" +
-                    WierszDok.PelnyNrDokumentu + "\";\"" + WierszDok.Kwota.ToString("n2") + "\";\"\";\"PLN\";\"1\";\"\";\"\";\"";
+                    PodwojCudzyslowy(WierszDok.PelnyNrDokumentu) + "\";\"" + WierszDok.Kwota.ToString("n2") + "\";\"\";\"PLN\";\"1\";\"\";\"\";\"";
 
                 strTekst += "\";\"\";\"kodvat\";\"kwotavat\";\"\";\"";
                 strTekst += "\";\"\";\"\";\"stanowisko kossztowe\";\"nośnik kosztów\";\"\";\"\";\"\";\"K\"";
@@ -121,5 +121,10 @@ namespace ExportDoFK
             return true;
         }
         #endregion
+
+        private static String PodwojCudzyslowy(String Tekst)
+        {
+            return Tekst == null ? Tekst : Tekst.Replace("\"", "\"\"");
+        }
     }
 }
