@@ -36,8 +36,8 @@ namespace ExportDoFK
                 return false;
             }
 
-            // No line break is written between rows, so consecutive documents run on in the output
-            // stream.
+            // A line break is written after each row, so every document is on its own line in the
+            // output stream.
             foreach (DSExportFK.spFKPrzygotujDaneRow wiersz in DaneStandardFK.spFKPrzygotujDane.Rows)
             {
                 try
@@ -70,6 +70,7 @@ namespace ExportDoFK
                     dokument.Write(wiersz.KONNIP + SeparatorText);									// NIP
                     dokument.Write(wiersz.RejestrDocelowy + SeparatorText);							// Brak odpowiednika - dokument.Write(KoniecLinii), separator automatyczny !!!
                     dokument.Write(wiersz.VATSymbol + SeparatorText);								// Nr rozz. 1
+                    dokument.WriteLine();
                 }
                 catch (Exception ex)
                 {
