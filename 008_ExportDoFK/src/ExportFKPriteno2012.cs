@@ -66,8 +66,8 @@ namespace ExportDoFK
         /// <summary>
         /// Reads all configuration switches first, then builds the XML in a fixed section order:
         /// definitions, employees, payment methods, contractors, sales, purchases, cash reports
-        /// with settlements, other income, other expense. It returns true even when writing the
-        /// file fails.
+        /// with settlements, other income, other expense. It returns false when writing the file
+        /// fails.
         /// </summary>
         public override bool ZapiszWyniki(string Sciezka)
         {
@@ -1565,8 +1565,9 @@ namespace ExportDoFK
                     xmlWezelRaportyKB.AppendChild(xmlWezelBazaDocIdRaportyKB);
 
 
-                    // The last SSPID and day of year seen. A new report starts whenever either one
-                    // changes from the previous sales row.
+                    // The last SSPID and day of year seen. A report is started only once for each
+                    // cash point and calendar date, kept in raportyKBUtworzone.
+                    HashSet<string> raportyKBUtworzone = new HashSet<string>();
                     int record_SSPID = 0;
                     int record_BIEZACA_DATA = 0;
                     string record_Konto = string.Empty;
@@ -1586,16 +1587,16 @@ namespace ExportDoFK
                         }
 
                         DateTime dataDokumentu = Convert.ToDateTime(wiersz["DataDokumentu"]);
-                        // Reports are keyed by day of year without the year, so the same day in
-                        // two different years counts as the same day.
+                        // Reports are numbered by day of year. The year is taken from the document
+                        // date.
                         int biezaca_data = dataDokumentu.DayOfYear;
 
                         int biezacy_SSPID = Convert.ToInt32(wiersz["SSPID"]);
                         record_Konto = wiersz["SSP_Konto"].ToString();
 
-                        // The rows are not sorted, so a cash point and day that appear again after
-                        // another one start a second report with the same number.
-                        if (biezacy_SSPID != record_SSPID || biezaca_data != record_BIEZACA_DATA)
+                        // The rows are not sorted, so each cash point and date is remembered and
+                        // starts only one report.
+                        if (raportyKBUtworzone.Add(biezacy_SSPID + "/" + dataDokumentu.ToString("yyyy-MM-dd")))
                         {
                             XmlElement xmlWezelRaportKB = dokumentXML.CreateElement("RAPORT_KB");
                             xmlWezelRaportyKB.AppendChild(xmlWezelRaportKB);
@@ -1664,20 +1665,21 @@ namespace ExportDoFK
                             int lp_zapisu = 0;
 
                             // Scans every payment row for cash (FPTID 1) on this cash point and
-                            // day. Contractor data come from the current header row, not from each
-                            // payment's own document.
+                            // date. Contractor data come from each payment's own document when it
+                            // is in table 4.
                             for (int nPlat = 0; nPlat < DaneFK.Tables[6].Rows.Count; nPlat++)
                             {
                                 if (Convert.ToInt32(DaneFK.Tables[6].Rows[nPlat]["FPTID"]) == 1 && Convert.ToInt32(DaneFK.Tables[6].Rows[nPlat]["SSPID"]) == biezacy_SSPID)
                                 {
-                                    if (Convert.ToDateTime(DaneFK.Tables[6].Rows[nPlat]["DataDokumentu"]).DayOfYear == biezaca_data)
+                                    if (Convert.ToDateTime(DaneFK.Tables[6].Rows[nPlat]["DataDokumentu"]).Date == dataDokumentu.Date)
                                     {
                                         lp_zapisu++;
 
                                         XmlElement xmlWezelZapisKB = dokumentXML.CreateElement("ZAPIS_KB");
                                         xmlWezelZapisyKB.AppendChild(xmlWezelZapisKB);
 
-                                        idKontrahenta = Convert.ToInt32(wiersz["KONID"]);
+                                        DataRow[] wierszePlatnosci = DaneFK.Tables[4].Select("UnikalnyIdentyfikator=" + DaneFK.Tables[6].Rows[nPlat]["UnikalnyIdentyfikator"].ToString());
+                                        idKontrahenta = Convert.ToInt32(wierszePlatnosci.Length > 0 ? wierszePlatnosci[0]["KONID"] : wiersz["KONID"]);
 
                                         XmlElement xmlWezelIdZrodlaZapisu = dokumentXML.CreateElement("ID_ZRODLA_ZAPISU"); // Id_zrodla_zapisu
                                         // Entry id = payment id + contractor + "K" + method. This
@@ -1793,34 +1795,33 @@ namespace ExportDoFK
                                         xmlWezelZapisKB.AppendChild(xmlWezelJestWynagrodzeniemZapisu);
 
                                         //<PODMIOT>Skrot01</PODMIOT>
-                                        DataRow[] wierszePlatnosci = DaneFK.Tables[4].Select("UnikalnyIdentyfikator=" + DaneFK.Tables[6].Rows[nPlat]["UnikalnyIdentyfikator"].ToString());
 
                                         // The contractor block is added only when the payment's
                                         // document exists in table 4.
                                         if (wierszePlatnosci.Length > 0)
                                         {
                                             XmlElement xmlWezelPodmiotZapisu = dokumentXML.CreateElement("PODMIOT");
-                                            xmlWezelPodmiotZapisu.InnerText = Convert.ToInt32(wiersz["KONID"]) == 0 ? "!NIEOKREŚLONY!" : wiersz["KONSkrot"].ToString();
+                                            xmlWezelPodmiotZapisu.InnerText = Convert.ToInt32(wierszePlatnosci[0]["KONID"]) == 0 ? "!NIEOKREŚLONY!" : wierszePlatnosci[0]["KONSkrot"].ToString();
                                             xmlWezelZapisKB.AppendChild(xmlWezelPodmiotZapisu);
 
                                             //<PODMIOT_NIP>aaa</PODMIOT_NIP>
                                             XmlElement xmlWezelPodmiotNipZapisu = dokumentXML.CreateElement("PODMIOT_NIP");
-                                            xmlWezelPodmiotNipZapisu.InnerText = wiersz["KONNIP"].ToString().Trim();
+                                            xmlWezelPodmiotNipZapisu.InnerText = wierszePlatnosci[0]["KONNIP"].ToString().Trim();
                                             xmlWezelZapisKB.AppendChild(xmlWezelPodmiotNipZapisu);
 
                                             //<NAZWA1>mmm</NAZWA1>
                                             XmlElement xmlWezelNazwa1PodmiotZapisu = dokumentXML.CreateElement("NAZWA1");
-                                            xmlWezelNazwa1PodmiotZapisu.InnerText = wiersz["KONNazwa1"].ToString().Trim();
+                                            xmlWezelNazwa1PodmiotZapisu.InnerText = wierszePlatnosci[0]["KONNazwa1"].ToString().Trim();
                                             xmlWezelZapisKB.AppendChild(xmlWezelNazwa1PodmiotZapisu);
 
                                             //<NAZWA2>aaa</NAZWA2>
                                             XmlElement xmlWezelNazwa2PodmiotZapisu = dokumentXML.CreateElement("NAZWA2");
-                                            xmlWezelNazwa2PodmiotZapisu.InnerText = wiersz["KONNazwa2"].ToString().Trim();
+                                            xmlWezelNazwa2PodmiotZapisu.InnerText = wierszePlatnosci[0]["KONNazwa2"].ToString().Trim();
                                             xmlWezelZapisKB.AppendChild(xmlWezelNazwa2PodmiotZapisu);
 
                                             //<ULICA>mmm</ULICA>
                                             XmlElement xmlWezelUlicaPodmiotuZapisu = dokumentXML.CreateElement("ULICA");
-                                            xmlWezelUlicaPodmiotuZapisu.InnerText = wiersz["KONUlica"].ToString().Trim();
+                                            xmlWezelUlicaPodmiotuZapisu.InnerText = wierszePlatnosci[0]["KONUlica"].ToString().Trim();
                                             xmlWezelZapisKB.AppendChild(xmlWezelUlicaPodmiotuZapisu);
 
                                             //<NR_DOMU>bbb</NR_DOMU>
@@ -1835,17 +1836,17 @@ namespace ExportDoFK
 
                                             //<MIASTO>mmm</MIASTO>
                                             XmlElement xmlWezelMiastoPodmiotuZapisu = dokumentXML.CreateElement("MIASTO");
-                                            xmlWezelMiastoPodmiotuZapisu.InnerText = wiersz["KONMiasto"].ToString().Trim();
+                                            xmlWezelMiastoPodmiotuZapisu.InnerText = wierszePlatnosci[0]["KONMiasto"].ToString().Trim();
                                             xmlWezelZapisKB.AppendChild(xmlWezelMiastoPodmiotuZapisu);
 
                                             //<KOD_POCZTOWY>44-212</KOD_POCZTOWY>
                                             XmlElement xmlWezelKodPodmiotuZapisu = dokumentXML.CreateElement("KOD_POCZTOWY");
-                                            xmlWezelKodPodmiotuZapisu.InnerText = wiersz["KONKodPocztowy"].ToString().Trim();
+                                            xmlWezelKodPodmiotuZapisu.InnerText = wierszePlatnosci[0]["KONKodPocztowy"].ToString().Trim();
                                             xmlWezelZapisKB.AppendChild(xmlWezelKodPodmiotuZapisu);
 
                                             //<POCZTA>mmm</POCZTA>
                                             XmlElement xmlWezelPocztaPodmiotuZapisu = dokumentXML.CreateElement("POCZTA");
-                                            xmlWezelPocztaPodmiotuZapisu.InnerText = wiersz["KONMiasto"].ToString().Trim();
+                                            xmlWezelPocztaPodmiotuZapisu.InnerText = wierszePlatnosci[0]["KONMiasto"].ToString().Trim();
                                             xmlWezelZapisKB.AppendChild(xmlWezelPocztaPodmiotuZapisu);
 
                                             //<DODATKOWE />
@@ -2001,9 +2002,9 @@ namespace ExportDoFK
                                 xmlWezelRowRozliczenia.AppendChild(xmlWezelNumerPrawegoDokumentuRozliczenia);
 
                                 XmlElement xmlWezelDataDokumentuRozliczenia = dokumentXML.CreateElement("DATA_DOKUMENTU");
-                                // The first 10 characters of the culture-formatted date. The date
-                                // shown depends on the current culture.
-                                xmlWezelDataDokumentuRozliczenia.InnerText = wierszIdentyfikatorFaktury["DataDokumentu"].ToString().Substring(0, 10);
+                                // The document date in year-month-day form, for example
+                                // 2015-03-17.
+                                xmlWezelDataDokumentuRozliczenia.InnerText = Convert.ToDateTime(wierszIdentyfikatorFaktury["DataDokumentu"]).ToString("yyyy-MM-dd");
                                 xmlWezelRowRozliczenia.AppendChild(xmlWezelDataDokumentuRozliczenia);
 
                                 XmlElement xmlWezelTypLewegoDokumentuRozliczenia = dokumentXML.CreateElement("TYP_LEWEGO_DOKUMENTU");
@@ -2067,6 +2068,7 @@ namespace ExportDoFK
                     string record_Rejestr = string.Empty;
                     int record_BIEZACY_MIESIAC = 0;
                     int record_BIEZACY_DZIEN = 0;
+                    int record_BIEZACY_ROK = 0;
                     int biezaca_data = 0;
 
                     // The sort has to match the grouping key below, so that rows of one report
@@ -2113,8 +2115,9 @@ namespace ExportDoFK
 
                         // A new day counts only when per-day reports are on. Comparing day of
                         // month alone, days 5 of January and 5 of February look equal, but the
-                        // month check catches that case.
-                        bool bNowyDzien = (biezacy_Dzien != record_BIEZACY_DZIEN) && bRaportyWgDni;
+                        // month check catches that case. A change of year always starts a new
+                        // report.
+                        bool bNowyDzien = ((biezacy_Dzien != record_BIEZACY_DZIEN) && bRaportyWgDni) || dataDokumentu.Year != record_BIEZACY_ROK;
                         bool bNowyRaport;
                         if (bNumeracjaDomyslnyFpl)
                         {
@@ -2250,9 +2253,9 @@ namespace ExportDoFK
                                 }
 
                                 DateTime dataZapisu = Convert.ToDateTime(wierszZapisu["DataDokumentu"]);
-                                // In monthly mode only the month is compared, so rows from the
-                                // same month of another year fall into the same report.
-                                if (bRaportyWgDni ? dataZapisu.DayOfYear != biezaca_data : dataZapisu.Month != biezacy_Miesiac)
+                                // The year is compared together with the month, or with the day
+                                // of year in per-day mode.
+                                if (dataZapisu.Year != dataOtwarcia.Year || (bRaportyWgDni ? dataZapisu.DayOfYear != biezaca_data : dataZapisu.Month != biezacy_Miesiac))
                                 {
                                     continue;
                                 }
@@ -2526,6 +2529,7 @@ namespace ExportDoFK
                             record_BIEZACY_MIESIAC = biezacy_Miesiac;
                             record_Rejestr = biezacy_Rejestr;
                             record_BIEZACY_DZIEN = biezacy_Dzien;
+                            record_BIEZACY_ROK = dataDokumentu.Year;
                         }
                     }
 
@@ -2606,7 +2610,7 @@ namespace ExportDoFK
                             xmlWezelRowRozliczenia.AppendChild(xmlWezelNumerPrawegoDokumentuRozliczenia);
 
                             XmlElement xmlWezelDataDokumentuRozliczenia = dokumentXML.CreateElement("DATA_DOKUMENTU");
-                            xmlWezelDataDokumentuRozliczenia.InnerText = wiersz["DataDokumentu"].ToString().Substring(0, 10);
+                            xmlWezelDataDokumentuRozliczenia.InnerText = Convert.ToDateTime(wiersz["DataDokumentu"]).ToString("yyyy-MM-dd");
                             xmlWezelRowRozliczenia.AppendChild(xmlWezelDataDokumentuRozliczenia);
 
                             XmlElement xmlWezelTypLewegoDokumentuRozliczenia = dokumentXML.CreateElement("TYP_LEWEGO_DOKUMENTU");
@@ -3120,12 +3124,13 @@ namespace ExportDoFK
             {
                 string stXMLOpt = dokumentXML.OuterXml.ToString();
                 // Encoding.Default is the system ANSI code page. If writing fails, the error is
-                // shown and the method still returns true.
+                // shown and the method returns false.
                 System.IO.File.WriteAllText (Sciezka, stXMLOpt,Encoding.Default);
             }
             catch (Exception ex)
             {
                 Kontrolki.MBox.PokazKomunikatBledu(ex.Message);
+                return false;
             }
             return true;
         }
