@@ -410,9 +410,9 @@ namespace ExportDoFK
                           Wiersz["KONKodPocztowy"].ToString().Trim() + "\",\"" + Wiersz["KONMiasto"].ToString().Trim() + "\",\"" + Wiersz["KONUlica"].ToString().Trim() + "\",\"\",\"\"";
 
 
-                    // The trailing quote of the customer block above is reopened here, so the
-                    // payment fields continue the same quoted, comma-separated line.
-                    Linijka = Linijka + "\",\"" + Wiersz["FPLNr"].ToString().Trim() + "\",\"" + Wiersz["FPLNazwa"].ToString().Trim() + "\",\"" + Wiersz["WartoscBrutto"].ToString().Replace(",", ".")
+                    // The customer block above closes its last field, so the payment fields
+                    // continue the same quoted, comma-separated line after a comma.
+                    Linijka = Linijka + ",\"" + Wiersz["FPLNr"].ToString().Trim() + "\",\"" + Wiersz["FPLNazwa"].ToString().Trim() + "\",\"" + Wiersz["WartoscBrutto"].ToString().Replace(",", ".")
                      + "\",\"" + System.Convert.ToDateTime(Wiersz["TerminPlatnosci"]).ToString("dd.MM.yyyy")
 
                      + "\",\"\"";
