@@ -34,8 +34,10 @@ namespace ExportDoFK
                     {
                         m_iloscLinii = 3800;
                     }
-
-                    m_iloscLinii = (int)(120000);//120 000 -- w zaleznosci od ilosci rekordow
+                    else
+                    {
+                        m_iloscLinii = (int)(120000);//120 000 -- w zaleznosci od ilosci rekordow
+                    }
                 }
                 return m_iloscLinii;
             }
@@ -545,9 +547,12 @@ namespace ExportDoFK
                 DodajIloscLinii(11);
             }
             //wpis rejestrow dla ostatniego dokumentu
-            this.ZapisRejestruVAT(IDPoprzedniego, DaneSymfonia.Tables[3],DORID);
-            this.ZapisRozrachunek(DataRozrachunkuMax, KwotaMaxRozrachunku, FormaPlatnosci,DataRozrachunkuMax);
-            Pisak.WriteLine("}");
+            if (!CzySaPierwszymDokumentem)
+            {
+                this.ZapisRejestruVAT(IDPoprzedniego, DaneSymfonia.Tables[3],DORID);
+                this.ZapisRozrachunek(DataRozrachunkuMax, KwotaMaxRozrachunku, FormaPlatnosci,DataRozrachunkuMax);
+                Pisak.WriteLine("}");
+            }
             #endregion
 
             Pisak.Close();
