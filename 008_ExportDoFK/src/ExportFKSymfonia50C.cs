@@ -575,10 +575,13 @@ namespace ExportDoFK
             }
 
             // zapisanie VAT i rozrachunków poprzednio exportowanego ksiêgowania
-            ZapisRejestruVAT(Prev_XT_ID, DaneSymfonia.Tables[3]);
-            ZapisRozrachunek(TNaT, KwotaTranz, Forma, TNaT);
+            if (Pierwszy_raz == false)
+            {
+                ZapisRejestruVAT(Prev_XT_ID, DaneSymfonia.Tables[3]);
+                ZapisRozrachunek(TNaT, KwotaTranz, Forma, TNaT);
 
-            Pisak.WriteLine("}");
+                Pisak.WriteLine("}");
+            }
             // Only the current part is closed here. Earlier parts were closed in OtworzNowyPlik.
             Pisak.Close();
 
