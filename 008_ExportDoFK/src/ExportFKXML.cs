@@ -17,7 +17,7 @@ namespace ExportDoFK
         }
 
         /// <summary>
-        /// Errors are only shown to the user. The method returns true even when writing failed.
+        /// Errors are only shown to the user. The method returns false when writing failed.
         /// </summary>
         public override bool ZapiszWyniki(string Sciezka)
         {
@@ -28,6 +28,7 @@ namespace ExportDoFK
             catch (Exception ex)
             {
                 MBox.PokazKomunikatBledu(ex.Message);
+                return false;
             }
 
             return true;
