@@ -76,8 +76,8 @@ namespace ExportDoFK
 
                 //root node
                 XmlNode root = doc.DocumentElement;
-                // The namespace is set as a plain attribute on an element that was created without
-                // a namespace. The child elements are created without a namespace as well.
+                // The namespace is written into the root tag of the serialised text, so the elements
+                // created here without a namespace inherit it. The child elements are created without a namespace as well.
                 XmlAttribute xmlns = doc.CreateAttribute("xmlns");
 
                 xmlns.Value = "http://www.comarch.pl/priteno/dokument";
@@ -389,7 +389,8 @@ namespace ExportDoFK
                 //teraz tworzenie pliku 
 
                 String xmldoc;
-                xmldoc = doc.OuterXml.ToString();
+                root.Attributes.Remove(xmlns);
+                xmldoc = doc.OuterXml.ToString().Replace("<ROOT>", "<ROOT xmlns=\"" + xmlns.Value + "\">");
             
 
                 String KatalogZKtoregoBierzeImportDokumentow = Sciezka;
@@ -409,7 +410,7 @@ namespace ExportDoFK
                   
                     // An existing file with the same receipt number in the same day and till
                     // folder is overwritten.
-                    System.IO.File.WriteAllText(Sciezka + "\\" + SDATE + "\\" + SSPNr + "\\" + NUMER_PELNY + ".xml", xmldoc, System.Text.Encoding.UTF8);
+                    System.IO.File.WriteAllText(Sciezka + "\\" + SDATE + "\\" + SSPNr + "\\" + NUMER_PELNY.Replace('/', '_') + ".xml", xmldoc, System.Text.Encoding.UTF8);
                 }
                 catch (Exception ex)
                 {
