@@ -340,30 +340,43 @@ namespace ExportDoFK
         }
 
         /// <summary>
-        /// Runs on the worker thread yet reads the selection controls and the JPK box and shows
-        /// message boxes directly; the form thread only learns of progress through CzyWidoczne,
-        /// which Zegar_Tick polls.
+        /// Runs on the worker thread; the selection controls and the JPK box are read on the form
+        /// thread first and the outcome is passed as the result for the completion handler to show;
+        /// the form thread only learns of progress through CzyWidoczne, which Zegar_Tick polls.
         /// </summary>
         private void Handler_worker_DoWork(object sender, DoWorkEventArgs e)
         {
-			ModulExportu.CzyZaznaczacJPK = chCzyJPK.Checked;
-			if (ModulExportu.PobierzDane(listaWyboruMagazynow1.WybraneID, listaWyboruStanowiskSprzedazy1.WybraneID, listaWyboruRodzajuDokumentu1.WybraneID, wyborDat1.WybraneDaty, chCzyWszystkie.Checked, tbParametr.Text))
+			Func<bool> pobierzDane = null;
+			string sciezka = null;
+			Invoke((MethodInvoker)delegate
+			{
+				ModulExportu.CzyZaznaczacJPK = chCzyJPK.Checked;
+				var magazyny = listaWyboruMagazynow1.WybraneID;
+				var stanowiska = listaWyboruStanowiskSprzedazy1.WybraneID;
+				var rodzaje = listaWyboruRodzajuDokumentu1.WybraneID;
+				var daty = wyborDat1.WybraneDaty;
+				var czyWszystkie = chCzyWszystkie.Checked;
+				var parametr = tbParametr.Text;
+				sciezka = tbLokalizacja.Text;
+				pobierzDane = () => ModulExportu.PobierzDane(magazyny, stanowiska, rodzaje, daty, czyWszystkie, parametr);
+			});
+			if (pobierzDane())
             {
-				if (ModulExportu.ZapiszWyniki(tbLokalizacja.Text))
+				if (ModulExportu.ZapiszWyniki(sciezka))
 				{
 					UstawWidocznoscSygnalizacjiPobieraniaDanych(false);
-					MboxTlumaczony.Show("Transmisja OK");
+					e.Result = null;
 				}
 				else
 				{
 					UstawWidocznoscSygnalizacjiPobieraniaDanych(false);
-					MBox.PokazKomunikatBledu(Napisy.Napis("Błąd komunikacji"));
+					e.Result = Napisy.Napis("Błąd komunikacji");
 				}
             }
             else
             {
                 UstawWidocznoscSygnalizacjiPobieraniaDanych(false);
-                MBox.PokazKomunikatBledu(Napisy.Napis("Brak danych"));
+                e.Result = Napisy.Napis("Brak danych");
             }
         }
        
@@ -371,9 +384,19 @@ namespace ExportDoFK
         {
             UstawWidocznoscSygnalizacjiPobieraniaDanych(false);
 
-            // Runs after every export attempt, including one that ended with "Brak danych" or
-            // "Błąd komunikacji", because DoWork reports failure only by message and sets no
-            // result this handler could check.
+            if (e.Error != null)
+            {
+                MBox.PokazKomunikatBledu(e.Error.Message);
+                return;
+            }
+            if (e.Result != null)
+            {
+                MBox.PokazKomunikatBledu((string)e.Result);
+                return;
+            }
+            MboxTlumaczony.Show("Transmisja OK");
+
+            // Runs only after an export that fetched data and wrote the file.
             if (Semafory._WartoscSemafora("ZamknijOkresPoWysylceDoFK") == "1")
             {
                 // The period is closed for the warehouses and tills selected now, read from the
