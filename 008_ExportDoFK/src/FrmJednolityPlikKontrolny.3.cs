@@ -953,8 +953,8 @@ namespace ExportDoFK
                                 {
                                     SumaPodatekNalezny += Convert.ToDecimal(R["K16"]) + Convert.ToDecimal(R["K18"]) + Convert.ToDecimal(R["K20"]); //suma glowna
                                     SumaPodatekNalezny += Convert.ToDecimal(R["K24"]) + Convert.ToDecimal(R["K26"]) + Convert.ToDecimal(R["K28"]);
-                                    SumaPodatekNalezny += Convert.ToDecimal(R["K30"]) + Convert.ToDecimal(R["K33"]) + Convert.ToDecimal(R["K35"]);
-                                    SumaPodatekNalezny += Convert.ToDecimal(R["K36"]) + Convert.ToDecimal(R["K38"]);
+                                    SumaPodatekNalezny += Convert.ToDecimal(R["K30"]) + Convert.ToDecimal(R["K32"]) + Convert.ToDecimal(R["K33"]) + Convert.ToDecimal(R["K34"]);
+                                    SumaPodatekNalezny -= Convert.ToDecimal(R["K35"]) + Convert.ToDecimal(R["K36"]);
                                 }
                                 //sprzedaz 
                                 XmlElement elem_SprzedazWiersz = doc.CreateElement("SprzedazWiersz", doc.DocumentElement.NamespaceURI);
