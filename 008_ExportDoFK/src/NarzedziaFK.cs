@@ -181,7 +181,7 @@ namespace ExportDoFK
                 {
                     XmlElement s1 = objDoc.CreateElement("suma");
                     XmlAttribute s1s = objDoc.CreateAttribute("stawka");
-                    s1s.Value = row["KwotaVATD"].ToString();s1.Attributes.Append(s1s);
+                    s1s.Value = row["VATSymbolD"].ToString();s1.Attributes.Append(s1s);
                     r1.AppendChild(s1);
 
                     XmlElement s1n = objDoc.CreateElement("netto");
