@@ -76,6 +76,12 @@ namespace ExportDoFK
                                             + " " + dane[1] + " " + Napisy.Napis("Błąd startu"));
                                         m_bStop = true;
                                     }
+                                    else if (IloscMinut < 0 || IloscMinut > int.MaxValue / 60000)
+                                    {
+                                        Logowanie.ZapiszDoLoguBiezacego(Napisy.Napis("Błąd wartości minut")
+                                            + " " + dane[0] + " " + Napisy.Napis("Błąd startu"));
+                                        m_bStop = true;
+                                    }
                                     else
                                         IloscMinut *= 60000;
 
