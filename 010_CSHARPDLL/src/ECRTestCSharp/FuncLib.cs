@@ -418,19 +418,19 @@ namespace ECRTestCSharp
             else
                 limit = (len / 2);
 
-            // The count of bytes to read stops at the first zero byte. It is taken from index 0 of
-            // bufHex, not from pos2.
-            retcnt = StrLn(bufHex, 0, limit);
+            // The count of bytes to read is the packed length of the PAN, read from pos2.
+            retcnt = limit;
             pos = pos2;
             for (i = 0; i < retcnt; i++)
             {
                 if (((bufHex[pos] & 0XF0) >> 4) >= 10)
                 {
-                    // Any high nibble of 10 or more, or low nibble of 10 or more, makes the method
-                    // return 0 with nothing written.
+                    // Any high nibble of 10 or more, or low nibble of 10 or more other than the pad
+                    // in the last byte of an odd-length PAN, makes the method return 0 with nothing
+                    // written.
                     return (0);
                 }
-                if ((bufHex[pos] & 0X0F) >= 10)
+                if ((bufHex[pos] & 0X0F) >= 10 && !((len % 2) > 0 && i == retcnt - 1))
                 {
                     return (0);
                 }
@@ -677,8 +677,8 @@ namespace ECRTestCSharp
         }
 
         /// <summary>
-        /// Uses only the low nibble of each of the two characters. Letters past 'O' and any value
-        /// over 15 do not map back to what Get2DigitBase36No produced.
+        /// Reads each of the two characters as a base-36 digit, '0' to '9' then 'A' to 'Z', which
+        /// maps back what Get2DigitBase36No produced.
         /// </summary>
         public byte[] GetActNoFromBase36No(byte[] arr)
         {
@@ -687,7 +687,7 @@ namespace ECRTestCSharp
             byte[] tbp = { 0, 0, 0 };
 
             for (int i = 0; i < 2; i++)
-                res += (int)factors[i] * (int)(arr[i] & 0XF);
+                res += (int)factors[i] * (arr[i] <= '9' ? (int)(arr[i] - '0') : (int)(arr[i] - 'A' + 10));
 
             tbp[0] = (byte)(res / 100);
             tbp[1] = (byte)((res % 100) / 10);
