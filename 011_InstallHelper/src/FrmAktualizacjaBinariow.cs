@@ -603,15 +603,15 @@ namespace InstallHelper
             RaportujAktualizowanie(PobierzKomunikat(Wspolne.Napis("Rozpoczęcie umieszczania plików w bazie danych")), 0);
 
             DSPlikiAktualizacji dsPlikiAktualizacji = GeneratorSkrotuPlikow.GenerujSkrotyPlikow(this.KatalogPlikowAktualizacji, true, null);
-            // Makes FindBySciezkaWzgledna below match database file names regardless of letter
-            // case.
-            dsPlikiAktualizacji.Pliki.CaseSensitive = false;
 
             if (dsPlikiAktualizacji == null || dsPlikiAktualizacji.Pliki.Rows.Count == 0)
             {
                 RaportujAktualizowanie(PobierzKomunikat(Wspolne.Napis("Brak plików do zaktualizowania")), 100);
                 return;
             }
+            // Makes FindBySciezkaWzgledna below match database file names regardless of letter
+            // case.
+            dsPlikiAktualizacji.Pliki.CaseSensitive = false;
             RaportujAktualizowanie(PobierzKomunikat(Wspolne.Napis("Ilość plików do zaktualizowania:") + " " + dsPlikiAktualizacji.Pliki.Rows.Count.ToString()), 10);
 
             DSPlikiAktualizacji dsPlikiAktualizacjiZXml = new DSPlikiAktualizacji();
@@ -871,6 +871,11 @@ namespace InstallHelper
 
             RaportujAktualizowanie(PobierzKomunikat(Wspolne.Napis("Naprawa plików po aktualizacji")), 99);
             naprawianiePlikow.NaprawPoAktualizacji(opisBazy, KatalogPlikowAktualizacji, SposobAktualizacji);
+
+            if (!czyBrakBlednychOdczytow)
+            {
+                throw new InvalidOperationException(Wspolne.Napis("Zapis pliku nie powiódł się"));
+            }
 
             RaportujAktualizowanie(PobierzKomunikat(Wspolne.Napis("Umieszczanie plików w bazie zakończone")), 100);
         }
