@@ -181,6 +181,11 @@ namespace InstallHelper
             // The returned description comes from the fields, so it matches the one ZainstalujBaze
             // builds, except that the server goes through InstanceNameHelper once more.
             opisBazyOut=ZainstalujBaze(false, strKatalogArchiwizacji,out iWynik);
+            if (iWynik != 0)
+            {
+                _log.Zapisz("Tworzenie bazy danych nie powiodło się, kod: " + iWynik);
+                return null;
+            }
             return AktualnyOpisBazyDanych;
         }
 
