@@ -79,6 +79,7 @@ namespace InstallHelper
                 {
                     return false;
                 }
+                throw;
             }
             finally
             {
@@ -104,7 +105,7 @@ namespace InstallHelper
             }
             else
             {
-                cs = string.Format("data source={0};persist security info=True;Integrated Security={1};", nazwaInstancjiSerwera, this.Uzytkownik);
+                cs = string.Format("data source={0};persist security info=True;Integrated Security=True;", nazwaInstancjiSerwera);
             }
 
             SqlConnection dataConn = null;
