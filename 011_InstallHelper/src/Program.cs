@@ -24,7 +24,7 @@ namespace InstallHelper
                 PobieraniePlikow pobieranie = new PobieraniePlikow();
                 pobieranie.PobierzRaporty(
                     new OpisBazyDanych() { Serwer = serwer, Uzytkownik = uzytkownik, Haslo = haslo, NazwaBazyDanych = nazwabazy },
-                    string.Format("{0}Raporty.dat", katalog));
+                    System.IO.Path.Combine(katalog, "Raporty.dat"));
 
                 return;
             }
