@@ -262,11 +262,10 @@ namespace InstallHelper
                 iCzekajMs -= 2000;
             }
 
-            // After a timeout the semaphore is released even though this call never took it, which
-            // adds a slot for other callers.
+            // After a timeout null is returned without releasing the semaphore, since this call
+            // never took it.
             if (iCzekajMs <= 0)
             {
-                m_semafor.Release();
                 return null;
 
             }
@@ -439,9 +438,9 @@ namespace InstallHelper
         #region EdytujPlik
         static public int EdytujPlik(SqlPolaczenieInstallHelpera p_sqlPolaczenie, int p_iPLK_ID, string p_strPLK_Nazwa, int p_iPLK_PLRID, byte[] p_tabbyPLK_Tresc, string hashPliku, string wersja)
         {
-            // The name is both quote-escaped and passed as a parameter, so a name with a quote is
-            // stored with it doubled.
-            p_strPLK_Nazwa = Str(p_strPLK_Nazwa);
+            // The name is passed unescaped as a parameter; a null name is passed as an empty
+            // string.
+            p_strPLK_Nazwa = p_strPLK_Nazwa ?? "";
 
             // Runs spPLK_EdytujPlik; the result comes from its return value through
             // WykonajProcedure.
@@ -489,9 +488,9 @@ namespace InstallHelper
             sqlKomenda.Parameters.Add("@czyWymuszonaZmianaUkryty", SqlDbType.Bit);
 
 
-            // Both names are quote-escaped before being bound, as in EdytujPlik.
-            sqlKomenda.Parameters["@RAD_NazwaRaportu"].Value = Str(pNazwaRaportu);
-            sqlKomenda.Parameters["@RAD_Nazwa"].Value = Str(pNazwaUzytkownika);
+            // Both names are bound unescaped, with null as an empty string, as in EdytujPlik.
+            sqlKomenda.Parameters["@RAD_NazwaRaportu"].Value = pNazwaRaportu ?? "";
+            sqlKomenda.Parameters["@RAD_Nazwa"].Value = pNazwaUzytkownika ?? "";
             sqlKomenda.Parameters["@RAD_Plik"].Value = Plik;
             sqlKomenda.Parameters["@RAD_CzyDomyslny"].Value = (czyDomyslny) ? 1 : 0;
             sqlKomenda.Parameters["@RAD_CzyWbudowany"].Value = (czyWbudowany) ? 1 : 0;
