@@ -258,12 +258,12 @@ namespace InstallHelper
         }
         public static bool OdczytajPlikNapisow()
         {
-                if (m_dsWspolne == null)
+                if (m_dsWspolne == null || !m_dsWspolne.Tables.Contains(Wspolne._Jezyk))
                     UtworzDataSet();
             try
             {
-                // ReadXml merges into the existing table, so rows loaded for an earlier language
-                // stay in the same dataset.
+                // ReadXml merges into the table of the current language; a new dataset is
+                // created when the language has no table yet.
                 m_dsWspolne.ReadXml(UstalNazwePliku());
             }
             catch
@@ -358,14 +358,17 @@ namespace InstallHelper
                     {
                         bCzyZmienna = true;
                     }
-                    else if (strLitera == "]")
+                    else if (strLitera == "]" && bCzyZmienna == true)
                     {
                         bCzyZmienna = false;
-                        // Every bracketed part of the translation must be a valid index into the
-                        // variables; anything else throws here with the semaphore still held.
-                        int id =  Convert.ToInt32 (strJednaZmienna);
+                        // A bracketed part of the translation that is a valid index into the
+                        // variables is replaced; anything else is kept as written.
+                        int id;
+                        if (int.TryParse (strJednaZmienna, out id) && id >= 0 && id < lsZmienne.Count)
+                            strBezZmiennych = strBezZmiennych + lsZmienne[id];
+                        else
+                            strBezZmiennych = strBezZmiennych + "[" + strJednaZmienna + "]";
                         strJednaZmienna = "";
-                        strBezZmiennych = strBezZmiennych + lsZmienne[id];
                     }
                     else if (bCzyZmienna == true )
                         strJednaZmienna = strJednaZmienna + strLitera;
