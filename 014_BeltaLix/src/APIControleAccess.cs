@@ -64,9 +64,8 @@ namespace BeltaLix
         }
 
         /// <summary>
-        /// Returns 0 when both TestAccess and GetVersion report 1, and -3 when GetVersion fails. A
-        /// TestAccess failure (-2) is overwritten by the GetVersion result, so only the second
-        /// check decides the outcome.
+        /// Returns 0 when both TestAccess and GetVersion report 1, -2 when TestAccess fails, and
+        /// -3 when GetVersion fails. A failed open returns its own error code.
         /// </summary>
         public int TestServer()
         {
@@ -74,10 +73,10 @@ namespace BeltaLix
             string data = "";
             if (_StateOpen != 1)
             {
-                // The return code of this open is overwritten below; if the open failed, myService
-                // is the previous channel or null, and the call below then throws rather than
-                // returning a code.
+                // If the open fails its return code is returned at once, since myService may then
+                // be the previous channel or null.
                 rc = this.OpenChannel("");
+                if (rc != 0) return rc;
             }
             // Appel de la methode test pour voir si cela fonction
             rc = myService.TestAccess();
@@ -87,7 +86,7 @@ namespace BeltaLix
             }
             else
             {
-                rc = -2;
+                return -2;
             }
             // on recupere la version du serveur symelor
             rc = myService.GetVersion(ref data);
@@ -146,7 +145,7 @@ namespace BeltaLix
                     // Lecture dans le window registre:
                     // pour les applications 64bit
                     // Adress server kbc
-                    rgsAdresse = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\MELMEREL\EAC", true);
+                    rgsAdresse = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\MELMEREL\EAC", false);
                     // A missing value gives null, and Value.Length then throws; the catch supplies
                     // the same default address as an empty value does.
                     Value = (string)rgsAdresse.GetValue("AdressContractSymelorControleAcces");
@@ -156,7 +155,7 @@ namespace BeltaLix
                 {
                     // Lecture dans le window registre:
                     // Sur une application 32bit tourne sur windows 64bit
-                    rgsAdresse = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Wow6432Node\MELMEREL\EAC", true);
+                    rgsAdresse = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Wow6432Node\MELMEREL\EAC", false);
                     Value = (string)rgsAdresse.GetValue("AdressContractSymelorControleAcces");
                     if (Value.Length == 0) Value = @"http://localhost:8010/SymelorControleAcces/V1/";
                 }
