@@ -368,7 +368,7 @@ namespace BeltaLix
                 string serverfold = "/symelorControleAcces/V1/";
                 Microsoft.Win32.RegistryKey info;
                 string Value;
-                info = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\MELMEREL\SymelorServiceControleAcces\DataClient", true);
+                info = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\MELMEREL\SymelorServiceControleAcces\DataClient", false);
                 Value = (string)info.GetValue("ServerAdr");
                 if (Value != null) ServerAdr = Value;
                 Value = (string)info.GetValue("ServerPort");
@@ -405,7 +405,7 @@ namespace BeltaLix
                 if (IdTypeCa.Length == 0)
                 {
                     // Partie CA
-                    info = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\MELMEREL\SymelorServiceControleAcces\DataClient", true);
+                    info = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\MELMEREL\SymelorServiceControleAcces\DataClient", false);
                     Value = (string)info.GetValue("ForcageIdCA");
                     if (Value != null) IdTypeCa = Value; else IdTypeCa = "";
                 }
@@ -413,7 +413,7 @@ namespace BeltaLix
                 if (stSite.Length == 0)
                 {
                     // Partie SITE
-                    info = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\MELMEREL\SymelorServiceControleAcces\DataClient", true);
+                    info = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\MELMEREL\SymelorServiceControleAcces\DataClient", false);
                     Value = (string)info.GetValue("ForcageSite");
                     if (Value != null) stSite = Value; else stSite = "";
                 }
