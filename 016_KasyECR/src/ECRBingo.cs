@@ -224,15 +224,23 @@ namespace KasyECR
 
             string[] TrescOdczytana = BajtyNaStringi(Odpowiedz);
 
-            // Fields are picked by fixed position in the "$z" status reply. A shorter reply throws
-            // IndexOutOfRange, because this part has no try block.
-            OpisTypuKasy = TrescOdczytana[10].Trim();
-            NumerUnikatowy = TrescOdczytana[8].Trim();
-            // The type number is read from field 1 after its 3-character prefix. It picks the
-            // command layouts used by the reading and programming code.
-            TypKasyBingo = Convert.ToInt32(TrescOdczytana[1].Substring(3));
-            CzyFiskalna = TrescOdczytana[2].Trim() == "1";
-            CzyWykonanoRaportDobowy = TrescOdczytana[3].Trim() == "1";
+            // Fields are picked by fixed position in the "$z" status reply. A shorter or malformed
+            // reply is reported and the test fails.
+            try
+            {
+                OpisTypuKasy = TrescOdczytana[10].Trim();
+                NumerUnikatowy = TrescOdczytana[8].Trim();
+                // The type number is read from field 1 after its 3-character prefix. It picks the
+                // command layouts used by the reading and programming code.
+                TypKasyBingo = Convert.ToInt32(TrescOdczytana[1].Substring(3));
+                CzyFiskalna = TrescOdczytana[2].Trim() == "1";
+                CzyWykonanoRaportDobowy = TrescOdczytana[3].Trim() == "1";
+            }
+            catch (Exception eks)
+            {
+                WyslijKomunikat(eks.Message, 3);
+                return false;
+            }
 
 
             switch(TypKasyBingo)
@@ -578,7 +586,8 @@ namespace KasyECR
                         WyslijKomunikat(eks.Message, 3);
                         return false;
                     }
-
+                    WyslijKomunikat(Napisy.Napis("Bład kasowania PLU") + " " + tow.NazwaTowaru, 3);
+                    return false;
                 }
 
                 //odbior wyniku operacji - dla skasowania tylko potwierdzenie ze cos jest
@@ -780,7 +789,8 @@ namespace KasyECR
                         WyslijKomunikat(eks.Message, 3); 
                         return false;
                     }
-
+                    WyslijKomunikat(Napisy.Napis("Bład programowania PLU") + " " + towIter.NazwaTowaru, 3);
+                    return false;
                 }
 
                 //odbior wyniku operacji - dla skasowania tylko potwierdzenie ze cos jest
@@ -870,7 +880,8 @@ namespace KasyECR
                             WyslijKomunikat(eks.Message, 3); 
                             return false;
                         }
-
+                        WyslijKomunikat(Napisy.Napis("Bład programowania Klawisza") + " " + i.ToString(), 3);
+                        return false;
                     }
 
                     //odbior wyniku operacji - dla skasowania tylko potwierdzenie ze cos jest
