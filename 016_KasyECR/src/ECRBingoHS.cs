@@ -948,6 +948,7 @@ namespace KasyECR
 				catch(Exception e)
 				{
 					WyslijKomunikat("StartKomunikacjiZKasa " + e.Message, 3);
+					CzyBlad = true;
 				}
 			}
 			return !CzyBlad;
