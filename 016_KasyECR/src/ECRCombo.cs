@@ -271,6 +271,7 @@ namespace KasyECR
                                 {
                                     LineC = Czytak.ReadLine();
                                 }
+                                czesci = LineC.Split(';');
 
                                 if (!SqlKomendy.SystemZewnetrznyOtwarcieZmiany(Polaczenie, NrKasy, DataOtwarcia, "Odczyt kasy " + SqlKonw.Dat(DateTime.Now)))
                                 {
