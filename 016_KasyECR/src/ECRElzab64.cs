@@ -208,6 +208,7 @@ namespace KasyECR
             decimal Il = 0;
             decimal Cen = 0;
             DateTime DataCzasParagonu = DateTime.Now;
+            DateTime DataCzasPoprzedniegoParagonu = DateTime.Now;
             bool CzyRef=false;
             int CzyKor=0;
             int TowarWKodzieOrg = 0;
@@ -336,21 +337,21 @@ namespace KasyECR
                                     }
                                     // A new receipt number closes the receipt collected so far.
                                     // Its lines are saved as one transaction, using the date of
-                                    // the line that starts the next receipt.
+                                    // its own last line.
                                     if (Par1 != Par2 && LinTransakcja.Length > 0)
                                     {
                                         // The shift is opened lazily at the first saved receipt,
                                         // with its start taken from that receipt's date.
                                         if (!Otw)
                                         {
-                                            if (!SQLDostep.SqlKomendy.SystemZewnetrznyOtwarcieZmiany(Polaczenie, NrKasy, DataCzasParagonu, "Odczyt kasy " + Narzedzia.SqlKonw.Dat(DateTime.Now)))
+                                            if (!SQLDostep.SqlKomendy.SystemZewnetrznyOtwarcieZmiany(Polaczenie, NrKasy, DataCzasPoprzedniegoParagonu, "Odczyt kasy " + Narzedzia.SqlKonw.Dat(DateTime.Now)))
                                             {
                                                 WyslijKomunikat(Narzedzia.Napisy.Napis("Bład otwarcia zmiany"), 3);
                                                 return false;
                                             }
                                             Otw = true;
                                         }
-                                        if (!SQLDostep.SqlKomendy.SystemZewnetrznyTransakcjaZNumeremIOpisem(Polaczenie, NrKasy, FormaPlat, true, IDPracownikaWykonujacegoZadanie, LinTransakcja, DataCzasParagonu, CzyKor, OpisTransakcji))
+                                        if (!SQLDostep.SqlKomendy.SystemZewnetrznyTransakcjaZNumeremIOpisem(Polaczenie, NrKasy, FormaPlat, true, IDPracownikaWykonujacegoZadanie, LinTransakcja, DataCzasPoprzedniegoParagonu, CzyKor, OpisTransakcji))
                                         {
                                             WyslijKomunikat(Narzedzia.Napisy.Napis("Bład zapisu transakcji"), 3);
                                             return false;
@@ -393,6 +394,7 @@ namespace KasyECR
                                     // For example, register 2 and receipt 37 give 20037.
                                     // OpisTransakcji is then "0037/0002".
                                     CzyKor = Kas1 * 10000 + Par1;
+                                    DataCzasPoprzedniegoParagonu = DataCzasParagonu;
                                     OpisTransakcji = Par1.ToString().Trim().PadLeft(4, '0') + "/" + Kas1.ToString().Trim().PadLeft(4, '0');
                                 }
                                 break;
@@ -412,6 +414,15 @@ namespace KasyECR
             // The last receipt is saved here because no later line triggers its save.
             if (LinTransakcja.Length > 0)
             {
+                if (!Otw)
+                {
+                    if (!SQLDostep.SqlKomendy.SystemZewnetrznyOtwarcieZmiany(Polaczenie, NrKasy, DataCzasParagonu, "Odczyt kasy " + Narzedzia.SqlKonw.Dat(DateTime.Now)))
+                    {
+                        WyslijKomunikat(Narzedzia.Napisy.Napis("Bład otwarcia zmiany"), 3);
+                        return false;
+                    }
+                    Otw = true;
+                }
                 if (!SQLDostep.SqlKomendy.SystemZewnetrznyTransakcjaZNumeremIOpisem(Polaczenie, NrKasy, FormaPlat, true, IDPracownikaWykonujacegoZadanie, LinTransakcja, DataCzasParagonu, CzyKor, OpisTransakcji))
                 {
                     WyslijKomunikat(Narzedzia.Napisy.Napis("Bład zapisu transakcji"), 3);
@@ -430,8 +441,8 @@ namespace KasyECR
                 else
                 {
                     // Marks the shift as open so that it is closed below.
-                    // SystemZewnetrznyTransakcjaZNumeremIOpisem is called here even if no shift
-                    // was opened yet in this pass.
+                    // The shift was opened above if none was open yet in this
+                    // pass.
                     Otw = true;
                 }
                 LinTransakcja = "";
@@ -440,9 +451,8 @@ namespace KasyECR
             if (Otw && (!SQLDostep.SqlKomendy.SystemZewnetrznyZamkniecieZmiany(Polaczenie, NrKasy)))
             {
                 WyslijKomunikat(Narzedzia.Napisy.Napis("Błąd zamknięcia zmiany"), 3);
-                // A failed final close is reported but still returns true. The caller then treats
-                // the buffer as read, and the file is not deleted on this path.
-                return true;
+                // A failed final close is reported; the receipts are saved, so the order lines
+                // below are still read and the file is deleted.
             }
             WyslijKomunikat(Narzedzia.Napisy.Napis("Ilość odczytanych paragonów") + " " + IlePar.ToString(), 1);
 
