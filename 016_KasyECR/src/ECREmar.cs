@@ -138,9 +138,9 @@ namespace KasyECR
                 catch (Exception E)
                 {
                     // After a failed open the port object is replaced with a fresh SerialPort. The
-                    // baud rate, parity and port name set in the constructor are not reapplied to
-                    // that new object.
-                    PortRS = new System.IO.Ports.SerialPort();
+                    // port name, baud rate, framing and timeouts are carried over to that new object.
+                    System.IO.Ports.SerialPort PortStary = PortRS;
+                    PortRS = new System.IO.Ports.SerialPort(PortStary.PortName, PortStary.BaudRate, PortStary.Parity, PortStary.DataBits, PortStary.StopBits) { ReadTimeout = PortStary.ReadTimeout, WriteTimeout = PortStary.WriteTimeout };
                     WyslijKomunikat(Napisy.Napis("Błąd otwarcia portu komunikacyjnego")+" "+E.Message, 3);
                     return false;
                 }
@@ -207,14 +207,14 @@ namespace KasyECR
                     }
                 }
             }
-            catch (Exception E) { WyslijKomunikat(E.Message, 3); }
+            catch (Exception E) { WyslijKomunikat(E.Message, 3); return false; }
             finally
             {
                 try { PortRS.Close(); }
                 catch (Exception E) { WyslijKomunikat(E.Message, 3); }
             }
-            // true means only that the frame was sent. Callers check the length of Odebrane to
-            // judge the reply.
+            // true means only that the exchange ran without an error. Callers check the length of
+            // Odebrane to judge the reply.
             return true;
         }
 
