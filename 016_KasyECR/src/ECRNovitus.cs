@@ -505,6 +505,7 @@ namespace KasyECR
                 if (!kasa.PerformReset(1))
                 {
                     WyslijKomunikat(kasa.LastNativeErrorMessage, 3);
+                    kasa.Disconnect();
                     return false;
                 }
             }
@@ -520,6 +521,7 @@ namespace KasyECR
                 if (!kasa.PerformReset(2))
                 {
                     WyslijKomunikat(kasa.LastNativeErrorMessage, 3);
+                    kasa.Disconnect();
                     return false;
                 }
             }
