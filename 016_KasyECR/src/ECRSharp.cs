@@ -224,12 +224,12 @@ namespace KasyECR
             {
                 if (OdczytanyPodTyp == EnumPodTypSharp.ERA457PF)
                 {
-                    if (UruchomDriverSharp("/Fz_kas_opak.shr'+'/D /C7 /S2 /N /T2000", true) == false)
+                    if (UruchomDriverSharp("/Fz_kas_opak.shr/D /C7 /S2 /N /T2000", true) == false)
                         return false;
                 }
                 if (OdczytanyPodTyp == EnumPodTypSharp.ERA457)
                 {
-                    if (UruchomDriverSharp("/Fz_kas_opak.shr'+'/D /C7 /S2 /N /T2000", true) == false)
+                    if (UruchomDriverSharp("/Fz_kas_opak.shr/D /C7 /S2 /N /T2000", true) == false)
                         return false;
                 }
                 // A barcode export failure does not stop the reading. Only product, packaging and
@@ -362,7 +362,16 @@ namespace KasyECR
 
                     }
 
-                    if (ICIlosc != 0)
+                    PLU = 0;
+                    foreach (Aplikacja.DataSety.DaneDoKas.TowaryRow TowaryRowB in this.DaneProgramowania.Towary)
+                    {
+                        if (DaneWiersza[1].Trim().Length > 0 && TowaryRowB.KodPaskowy.Trim() == DaneWiersza[1].Trim())
+                        {
+                            PLU = Convert.ToInt32(TowaryRowB.Numer);
+                            break;
+                        }
+                    }
+                    if (ICIlosc != 0 && PLU > 0)
                     {
                         DaneOdczytane.Towary.AddTowaryRow(PLU, 0, ICIlosc, 0, ICCena, 0, 0,0, 0,0);
                     }
@@ -1150,6 +1159,7 @@ namespace KasyECR
                     if (TowaryRow.CzyOpakowanie == false)
                     {
                         ECR.DSDaneZSharpa.TowaryRow TowaryRowRozn = null;
+                        Jest = false;
                         foreach (ECR.DSDaneZSharpa.TowaryRow TowaryRowX in this.DaneOdczytaneZSharpa.Towary.Rows)
                         {
                             // The comparison uses the same match rule as the deletion pass: equal
@@ -1174,7 +1184,7 @@ namespace KasyECR
                             // when the price type disagrees with CzyCenaOtwarta (type 1 means open
                             // price).
                             if (TowaryRowRozn.Nazwa != Nazwa || TowaryRowRozn.Cena != TowaryRow.CenaSprzedazy || TowaryRowRozn.Grupa != TowaryRow.NumerGrupy ||
-                                (TowaryRowRozn.TypCeny == 1 && TowaryRow.CzyCenaOtwarta) || (TowaryRowRozn.TypCeny != 1 && !TowaryRow.CzyCenaOtwarta))
+                                (TowaryRowRozn.TypCeny == 1 && !TowaryRow.CzyCenaOtwarta) || (TowaryRowRozn.TypCeny != 1 && TowaryRow.CzyCenaOtwarta))
                                 Jest = true;
                         }
 
@@ -1262,6 +1272,7 @@ namespace KasyECR
             else
             {
                 ProgramowanoMalo = 0;
+                CzyMaKodyKreskowe = CzyMaEAN;
                 // Shop mode: only products with a pending operation are sent, in batches. Because
                 // of the "> MaxIlosc" check a batch is flushed after 21 records, and also at the
                 // last record, so a 50-item list goes out as 21, 21 and 8.
@@ -1338,7 +1349,7 @@ namespace KasyECR
                         // A failed batch is reported, and its products are not marked as done, so
                         // they stay pending for the next run. The loop goes on with the next
                         // batch.
-                        if (UruchomDriverSharp("/FNewPlu.shr/L/U1/CR/N/I1/T2000",false) == false)
+                        if (UruchomDriverSharp("/FNewPlu.shr/L/U1/CO/N/I1/T2000",false) == false)
                         {
                             WyslijKomunikat(Narzedzia.Napisy.Napis("Błąd usuwania towarow"),3);
                             NoweTowaryEAN.Clear();
@@ -1596,6 +1607,7 @@ namespace KasyECR
                     SLKlawisze.Add(Convert.ToInt32(Wiersz2), Napis);
                 }
             }
+            srPlikTekst.Close();
 
             Wiersz2 = "";
             ProgramowanoMalo = 0;
