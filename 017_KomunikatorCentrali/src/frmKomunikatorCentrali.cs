@@ -381,12 +381,14 @@ namespace KomunikatorCentrali
 									// The buffer size stays in effect for all later call and
 									// status reads. It sets the record count passed to the
 									// library.
-									if(Int32.TryParse(arrTrescZapytania[1], out m_iWielkoscBufora) == false)
+									int iWielkoscBufora = 0;
+									if(Int32.TryParse(arrTrescZapytania[1], out iWielkoscBufora) == false)
 									{
 										strOdpowiedz = "ERROR\r\nNIEPOPRANY FORMAT PARAMETRU WIELKOŚĆ BUFORA - DOZWOLONE TYLKO CYFRY";
 									}
 									else
 									{
+										m_iWielkoscBufora = iWielkoscBufora;
 										strOdpowiedz = Ustaw();
 									}
 								}
