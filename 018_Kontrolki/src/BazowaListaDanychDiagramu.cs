@@ -184,7 +184,8 @@ namespace Kontrolki
        public bool ZaznaczGodzinyOtwarcia(int ZASID, List<OkresOdDo> Lista)
        {
            KomorkaGrafikaDane K;
-           if (PomocniczyIndeks.TryGetValue(ZASID, out ListaIndeksow))
+           ListaIndeksow = PomocniczyIndeks.Where(P => P.Key == ZASID || (CzyNaMiejsca && (P.Key - ZASID) % PrzesuniecieMiejsca == 0)).SelectMany(P => P.Value).ToList();
+           if (ListaIndeksow.Count > 0)
            {
                foreach (int i in ListaIndeksow)
                {
@@ -235,6 +236,7 @@ namespace Kontrolki
 
 
            Dane = new List<KomorkaGrafikaDane>();
+           PomocniczyIndeks.Clear();
            // The unboxing casts need the exact column types (int, bool, byte, string) and non-null
            // values. DBNull or a different numeric type throws InvalidCastException.
            foreach (DataRow D in DaneWejsciowe.Tables[0].Rows)
