@@ -304,10 +304,10 @@ namespace Kontrolki
                         int iKontrolkaSzerokosc = (p_kontrolki[0] as Control).Width;
                         int iKontrolkaWysokosc = (p_kontrolki[0] as Control).Height;
                         // Grid size is taken from the first control only. Example: a 300x200 panel
-                        // with 60x50 controls gives Round(200/50)=4 rows and Round(300/60)=5
+                        // with 60x50 controls gives Floor(200/50)=4 rows and Floor(300/60)=5
                         // columns, so 20 per page.
-                        int iMaxWierszy = (int)Math.Round((decimal)this.Height / (decimal)iKontrolkaWysokosc);
-                        int iMaxKolumn = (int)Math.Round((decimal)this.Width / (decimal)iKontrolkaSzerokosc);
+                        int iMaxWierszy = Math.Max(1, (int)Math.Floor((decimal)this.Height / (decimal)iKontrolkaWysokosc));
+                        int iMaxKolumn = Math.Max(1, (int)Math.Floor((decimal)this.Width / (decimal)iKontrolkaSzerokosc));
                         
                         TlpTableLayoutPanel tlpPanel = (TlpTableLayoutPanel)this.PobierzOstatniPanel();
                         
@@ -374,9 +374,9 @@ namespace Kontrolki
                 {
                     // A control that does not fit the row width moves to the next row, and one
                     // that does not fit the height starts a new page.
-                    if (dPolozenie.X + (p_kontrolki[i] as Control).Size.Width <= this.Width)
+                    if (dPolozenie.X + (p_kontrolki[i] as Control).Size.Width <= this.Width || dPolozenie.X == 0)
                     {
-                        if (dPolozenie.Y + (p_kontrolki[i] as Control).Size.Height <= this.Height)
+                        if (dPolozenie.Y + (p_kontrolki[i] as Control).Size.Height <= this.Height || dPolozenie.Y == 0)
                         {
                             (p_kontrolki[i] as Control).Location = dPolozenie;
 
@@ -539,8 +539,8 @@ namespace Kontrolki
                 // Assumes a non-empty list; an empty one throws here, unlike the non-grid branch.
                 int iKontrolkaSzerokosc = (kontrolki[0] as Control).Width;
                 int iKontrolkaWysokosc = (kontrolki[0] as Control).Height;
-                int iMaxWierszy = (int)Math.Round((decimal)this.Height / (decimal)iKontrolkaWysokosc);
-                int iMaxKolumn = (int)Math.Round((decimal)this.Width / (decimal)iKontrolkaSzerokosc);
+                int iMaxWierszy = Math.Max(1, (int)Math.Floor((decimal)this.Height / (decimal)iKontrolkaWysokosc));
+                int iMaxKolumn = Math.Max(1, (int)Math.Floor((decimal)this.Width / (decimal)iKontrolkaSzerokosc));
 
                 List<Control> Lista = new List<Control>();
                 int iNumerKontrolki = 0;
@@ -549,10 +549,10 @@ namespace Kontrolki
                 {
                     iNumerKontrolki = iNumerKontrolki + 1;
 
-                    // Each time the count reaches a multiple of the page size, a next/previous
+                    // Each time the next free slot is the last one of a page, a next/previous
                     // pair is inserted before that control. The pair takes two grid slots, so the
                     // next page receives fewer real controls.
-                    if (iNumerKontrolki % (iMaxWierszy * iMaxKolumn) == 0)
+                    if ((Lista.Count + 1) % (iMaxWierszy * iMaxKolumn) == 0)
                     {
                         Control oNext;
                         Control oPrev;
@@ -599,6 +599,7 @@ namespace Kontrolki
 
                 // Assumes a page already exists, so DodajPanel must have been called first.
                 Control oPanelOstatni = this.PobierzOstatniPanel();
+                bool bKontrolkaNaPanelu = false;
                 Point dPolozenie = new Point(0, 0);
                 int iMaxWierszWysokosc = 0;
 
@@ -616,9 +617,9 @@ namespace Kontrolki
                             // The next button is placed only when fewer than two control widths
                             // and two control heights remain (the last row is near full) and at
                             // least one control is still left after this one, so the last page
-                            // gets no next button.
+                            // gets no next button. Each page first takes at least one control.
                             if ((dPolozenie.X + (2 * iKontrolkaSzerokosc) + iOdstepX) > this.Width &&
-                                (dPolozenie.Y + (2 * iKontrolkaWysokosc) + iOdstepY) > this.Height && ((i + 1) < kontrolki.Count))
+                                (dPolozenie.Y + (2 * iKontrolkaWysokosc) + iOdstepY) > this.Height && ((i + 1) < kontrolki.Count) && bKontrolkaNaPanelu)
                             {
                                 Control oNext;
                                 Control oPrev;
@@ -649,8 +650,7 @@ namespace Kontrolki
                                 oNext.Text = ">>";
                                 oNext.Visible = true;
                                 oNext.Location = dPolozenie;
-                                // Takes the font of the previously placed control; with i equal to
-                                // 0 this index would be -1.
+                                // Takes the font of the previously placed control.
                                 oNext.Font = kontrolki[i -1].Font;
                                 oNext.Click += btnNext_Click;
                                 oPanelOstatni.Controls.Add(oNext);
@@ -671,6 +671,7 @@ namespace Kontrolki
                                 DodajPanel();
                                 oPanelOstatni = this.PobierzOstatniPanel();
                                 dPolozenie = new Point(0, 0);
+                                bKontrolkaNaPanelu = false;
                                 oPrev.Location = dPolozenie;
                                 oPrev.Font = kontrolki[i - 1].Font;
                                 oPrev.Click += btnPrev_Click;
@@ -686,12 +687,13 @@ namespace Kontrolki
                             else
                             {
                                 // Every control is measured as the first one's size, not its own.
-                                if (dPolozenie.X + iKontrolkaSzerokosc <= this.Width)
+                                if (dPolozenie.X + iKontrolkaSzerokosc <= this.Width || dPolozenie.X == 0)
                                 {
-                                    if (dPolozenie.Y + iKontrolkaWysokosc <= this.Height)
+                                    if (dPolozenie.Y + iKontrolkaWysokosc <= this.Height || dPolozenie.Y == 0)
                                     {
                                         (oKontrolka as Control).Location = dPolozenie;
                                         oPanelOstatni.Controls.Add(oKontrolka);
+                                        bKontrolkaNaPanelu = true;
 
                                         dPolozenie.X = dPolozenie.X + iKontrolkaSzerokosc + iOdstepX;
 
