@@ -38,6 +38,15 @@ namespace Kontrolki
                 base.AutoDisplayPopup = value;
             }
         }
+        private static Type TypPola(System.Windows.Forms.Binding DataBind)
+        {
+            PropertyDescriptor pd = DataBind.BindingManagerBase != null
+                ? DataBind.BindingManagerBase.GetItemProperties().Find(DataBind.BindingMemberInfo.BindingField, true)
+                : null;
+            if (pd != null) return pd.PropertyType;
+            System.Reflection.PropertyInfo pi = DataBind.DataSource.GetType().GetProperty(DataBind.BindingMemberInfo.BindingField);
+            return pi != null ? pi.PropertyType : null;
+        }
         void ButtonClickTaki(object sender, ButtonPressedEventArgs e)
         {
             // A disabled or read-only box is never cleared.
@@ -51,7 +60,7 @@ namespace Kontrolki
                     // The reset value takes the bound property's type: an int field gets 0 and a
                     // string field gets "0". A type that cannot take 0, such as int?, makes
                     // ChangeType throw and the value becomes null.
-                    Type T = DataBind.DataSource.GetType().GetProperty(DataBind.BindingMemberInfo.BindingField).PropertyType;
+                    Type T = TypPola(DataBind);
                     try
                     {
                         this.EditValue = Convert.ChangeType(0, T);
@@ -64,7 +73,7 @@ namespace Kontrolki
                 else if (this.DataBindings["Wartosc"] != null)
                 {
                     DataBind = this.DataBindings["Wartosc"];
-                    Type T = DataBind.DataSource.GetType().GetProperty(DataBind.BindingMemberInfo.BindingField).PropertyType;
+                    Type T = TypPola(DataBind);
                     try
                     {
                         this.Wartosc = Convert.ChangeType(0, T);
