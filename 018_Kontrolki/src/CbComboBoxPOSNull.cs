@@ -34,7 +34,7 @@ namespace Kontrolki
                 var t = EditValue.GetType();
                 if (t == typeof(System.Int64))
                 {
-                    EditValue = (short)0;
+                    EditValue = (Int64)0;
                     return;
                 }
                 if (t == typeof(Int64))
