@@ -39,7 +39,7 @@ namespace Kontrolki
         #endregion Konstrukcja
         #region Właściwości
         
-        [DefaultValue( false )]
+        [DefaultValue( true )]
         public bool EnterMoveNextControl
         {
             get
