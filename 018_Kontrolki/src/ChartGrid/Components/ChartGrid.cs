@@ -1520,7 +1520,10 @@ namespace Kontrolki.ChartGrid.Components
                     {
                         if ( hitInfo.CellInfo != null )
                         {
-                            _bookingMenuItem.Enabled = czyZaznaczona;
+                            if ( _bookingMenuItem != null )
+                            {
+                                _bookingMenuItem.Enabled = czyZaznaczona;
+                            }
 
                             var CzyMoznaPrzenoscRezerwacjeIliMoznaPrzenosicTylkoJesliRadioSieGdzies = ( EdytowanyObiektDiagramu != null );
 
@@ -1541,7 +1544,7 @@ namespace Kontrolki.ChartGrid.Components
 
                             if ( !ev.Cancel )
                             {
-                                _contextMenu.Show( this, hitInfo.HitPoint );
+                                _contextMenu?.Show( this, hitInfo.HitPoint );
                             }
                             else
                             {
@@ -1594,7 +1597,7 @@ namespace Kontrolki.ChartGrid.Components
 
                         DataSet dt = null;
 
-                        if ( TrybEdycji == EnumTrybEdycjiDiagramu.Przesuwanie )
+                        if ( TrybEdycji == EnumTrybEdycjiDiagramu.Przesuwanie && EdytowanyObiektDiagramu != null )
                         {
                             dt = _chartGridResourceProvider.ListaZasobowRezerwacji( EdytowanyObiektDiagramu.RZN_ID );
                         }
@@ -2608,6 +2611,10 @@ namespace Kontrolki.ChartGrid.Components
             else
             {
                 TablicaDanych = ZrodloDanychObiektUniwersalny.PobierzListeRezerwacjiDoGrafika( DataPoczatkowa, DataKoncowa, RodzajWidoku, _filtrLokal, _bCzyPokazywacArchiwalneRezerwacje );
+                if ( DataSource != null )
+                {
+                    bsZrodloDanych.DataSource = TablicaDanych;
+                }
             }
 
             if ( DataSource == null )
@@ -2617,9 +2624,8 @@ namespace Kontrolki.ChartGrid.Components
             }
             else
             {
-                // Once bound, later loads only refresh. The binding source still points to the old
-                // list object, so this branch only shows the new rows if TablicaDanych is the same
-                // instance.
+                // Once bound, later loads only refresh. A new list object from the provider is
+                // handed to the binding source before this refresh.
                 RefreshData();
             }
 
