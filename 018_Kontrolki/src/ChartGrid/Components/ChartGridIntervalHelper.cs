@@ -182,8 +182,8 @@ namespace Kontrolki.ChartGrid.Components
             if (endHour < resource.BookedTo.Hour)
                 {
                 // The minute here equals the interval, for example endHour 18 with 15 minutes
-                // gives 18:15. The DateTime constructor throws if the interval is 60 or more.
-                resource.BookedToChartGridTime = new DateTime(resource.BookedTo.Year, resource.BookedTo.Month, resource.BookedTo.Day, endHour, intervalInMinutes, 0);
+                // gives 18:15. An interval of 60 or more carries into the following hours.
+                resource.BookedToChartGridTime = new DateTime(resource.BookedTo.Year, resource.BookedTo.Month, resource.BookedTo.Day, endHour, 0, 0).AddMinutes(intervalInMinutes);
                 }
             }
 
