@@ -88,13 +88,13 @@ namespace Kontrolki
 
             // Sprawdzam czy to nie drugi dzień Wielkanocy
 
-            if (Dzien.AddDays(-1) == WielkaNoc)
+            if (Dzien.Date.AddDays(-1) == WielkaNoc)
                 {
                 return true;
                 }
 
             // Sprawdzam czy to nie Boże Ciało
-            if (Dzien.AddDays(-60) == WielkaNoc)
+            if (Dzien.Date.AddDays(-60) == WielkaNoc)
                 {
                 return true;
                 }
