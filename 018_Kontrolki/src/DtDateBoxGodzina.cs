@@ -42,7 +42,9 @@ namespace Kontrolki
             this.fProperties.EditFormat.FormatString = "dd.MM.yyyy HH:mm";
             this.fProperties.EditFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
             this.fProperties.Mask.EditMask = "dd.MM.yyyy HH:mm";
-            // fProperties is only configured here; nothing in this class assigns it to the editor.
+            // Assign copies this too, so the null input that DtDateBox allows is kept.
+            this.fProperties.AllowNullInput = this.Properties.AllowNullInput;
+            // fProperties is configured here and copied into the editor's properties below.
             this.fProperties.Name = "fProperties";
             // 
             // fProperties.VistaTimeProperties
@@ -55,6 +57,7 @@ namespace Kontrolki
 
             ((System.ComponentModel.ISupportInitialize)(this.fProperties.VistaTimeProperties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.fProperties)).EndInit();
+            this.Properties.Assign(this.fProperties);
 
             // false skips an immediate relayout; the layout runs on the next layout pass.
             this.ResumeLayout(false);
