@@ -309,6 +309,7 @@ namespace Kontrolki
             }
             m_dWartoscMaksymalna = p_dMaksymalnaWartosc;
             m_dWartoscMinimalna = p_dMinimalnaWartosc;
+            bCzyZapisacDane = false;
             m_stropis = p_strOpis;
             lNaglowek.Text = m_stropis;
             tbTekst.Focus();
