@@ -38,7 +38,7 @@ namespace Kontrolki
         }
         public override BaseView CreateView(GridControl grid)
         {
-            return new MyGridView(grid);
+            return new MyAdvGridView(grid);
         }
         public override BaseViewInfo CreateViewInfo(BaseView view)
         {
