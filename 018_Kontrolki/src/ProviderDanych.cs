@@ -341,7 +341,7 @@ namespace Kontrolki
             BindingSource dane = new BindingSource(dataSource, "");
             dane.Filter = "CEN_CzyZablokowany = false";
 
-            lista.Properties.DataSource = dataSource;
+            lista.Properties.DataSource = dane;
             lista.Properties.DisplayMember = "CEN_Nazwa";
             lista.Properties.ValueMember = "CEN_ID";
             lista.Properties.PopupFormMinSize = new Size(360, 200);
