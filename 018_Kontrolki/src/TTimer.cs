@@ -21,9 +21,9 @@ namespace Kontrolki
         }
 
         /// <summary>
-        /// The container argument is not passed to the base class.
+        /// The container argument is passed to the base class.
         /// </summary>
-        public TTimer(IContainer o)
+        public TTimer(IContainer o) : base(o)
         {
             
         }
