@@ -39,7 +39,7 @@ namespace Kontrolki
             this.tbTekst.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tbTekst.Font = new System.Drawing.Font("Tahoma", 15F);
             this.tbTekst.Location = new System.Drawing.Point(0, 0);
-            this.tbTekst.Multiline = true;
+            this.tbTekst.Multiline = false;
             this.tbTekst.Name = "tbTekst";
             this.tbTekst.Size = new System.Drawing.Size(248, 52);
             this.tbTekst.TabIndex = 5;
