@@ -74,7 +74,7 @@ namespace Kontrolki.ZALTARENGrid
                 }
                 // True for a table with no rows, or for one that has a row matching
                 // EmptyLineFilter.
-                return dataTable.Rows.Count == 0 || ContainsEmptyLines;
+                return (dataTable == null ? _dataSource.Count == 0 : dataTable.Rows.Count == 0) || ContainsEmptyLines;
             }
         }
 
