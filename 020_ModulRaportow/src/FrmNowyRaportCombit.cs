@@ -224,7 +224,8 @@ namespace ModulRaportow {
         {
             base.Lokalizuj();
 
-            lTytul.Text = Napisy.Napis("Podaj dane nowego pliku raportu");
+            if (lTytul.Text == "Podaj dane nowego pliku raportu")
+                lTytul.Text = Napisy.Napis("Podaj dane nowego pliku raportu");
             lNazwa.Text = Napisy.Napis("Nazwa raportu");
             lCzyDomyslny.Text = Napisy.Napis("Czy domyślny ?");
             btnAnuluj.Text = Napisy.Napis("Anuluj");
