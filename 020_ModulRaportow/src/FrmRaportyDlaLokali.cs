@@ -169,6 +169,7 @@ namespace ModulRaportow
             // stays so the values can be corrected.
             if (Zapisz())
             {
+                dsListaRaportow.AcceptChanges();
                 enumStan = EnumStanFormatki.enumPrzegladanie;
                 UstawKontrolki(enumStan);
             }
@@ -265,7 +266,9 @@ namespace ModulRaportow
 
         private void btnAnuluj_Click(object sender, EventArgs e)
         {
-            // Only the mode and controls change here; the edited values stay in dsListaRaportow.
+            // Edited values are discarded from dsListaRaportow before the mode and controls change.
+            dsListaRaportow.RejectChanges();
+            tabelaPrzestawnaZWidokami1.RefreshData();
             enumStanFormatki = EnumStanFormatki.enumPrzegladanie;
             UstawKontrolki(enumStanFormatki);
         }
@@ -443,6 +446,9 @@ namespace ModulRaportow
         {
             if (enumStan != EnumStanFormatki.enumModyfikacja)
                 return;
+
+            // The shared check edit is unlocked for each cell; a blocked cell locks it again below.
+            repositoryItemCheckEdit1.ReadOnly = false;
 
             //sprawdza czy pole ma być edytowalne - czyli czy nie jest domyślne lub ukryte
             if (e.Value != null)
