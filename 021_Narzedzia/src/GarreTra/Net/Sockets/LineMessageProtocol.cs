@@ -100,6 +100,8 @@ namespace GarreTra.Net.Sockets
           }
           cmd_buf [cmd_cur++] = b;
         }
+        else
+          cmd_buf [cmd_cur - 1] = b;
       }
       return null;
     }
