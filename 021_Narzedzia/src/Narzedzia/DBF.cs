@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.Windows.Forms;
 using DbfReader;
 
@@ -57,6 +58,13 @@ namespace Narzedzia
 					{
 						switch (record.Column(i).ColumnType)
 						{
+							case DbfColumn.DbfColumnType.Boolean:
+								s = record[i].Trim().ToUpperInvariant();
+								if (s == "T" || s == "Y")
+									nWiersz[record.Column(i).Name] = true;
+								else if (s == "F" || s == "N")
+									nWiersz[record.Column(i).Name] = false;
+								break;
 							case DbfColumn.DbfColumnType.Character:
 								// Without Latin2 or Mazovia the trimmed default text is kept;
 								// those two options convert again from the raw bytes.
@@ -70,7 +78,9 @@ namespace Narzedzia
 
 								nWiersz[record.Column(i).Name] = s; break;
 							case DbfColumn.DbfColumnType.Date:
-								if (DateTime.TryParse(record[i], out d))
+								if (record[i].Trim().Length == 0)
+									break;
+								if (DateTime.TryParseExact(record[i].Trim(), "yyyyMMdd", CultureInfo.InvariantCulture, DateTimeStyles.None, out d) || DateTime.TryParse(record[i], out d))
 									nWiersz[record.Column(i).Name] = d;
 								else { Plik.Close(); return new DataSet(); }
 								break;
