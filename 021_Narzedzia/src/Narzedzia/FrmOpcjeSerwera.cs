@@ -564,7 +564,7 @@ namespace Narzedzia
                     // The row is matched by rebuilding the exact item text added to the list,
                     // name, two spaces, "[ ", number, "]", so both formats must change together.
                     // Example: name "Kasa" and number 3 give "Kasa  [ 3]".
-                    if (cbeListaStanowisk.Text.Contains(Convert.ToString(dr["Nazwa"]) + "  [ " + Convert.ToString(Convert.ToInt32(dr["Numer"])) + "]"))
+                    if (Convert.ToString(e.NewValue).Contains(Convert.ToString(dr["Nazwa"]) + "  [ " + Convert.ToString(Convert.ToInt32(dr["Numer"])) + "]"))
                     {
                         numStanowisko.Value = Convert.ToInt32(dr["Numer"]);
                         break;
