@@ -18,7 +18,7 @@ namespace Narzedzia
         /// </summary>
         static private char Separator = '|';
         /// <summary>
-        /// Values are written with the current culture's ToString, so the text parses back only
+        /// Values other than DateTime are written with the current culture's ToString, so the text parses back only
         /// under a culture that reads the same format.
         /// </summary>
         public static string KonwComString(SqlCommand Komenda)
@@ -67,7 +67,7 @@ namespace Narzedzia
                     parametr.SqlDbType.ToString() == "VarBinary")
                     Zdanie = Zdanie + ZamianaStringiBajty.BajtyNaString((byte[])parametr.Value) + Separator;
                 else
-                    Zdanie = Zdanie + parametr.Value.ToString() + Separator;
+                    Zdanie = Zdanie + (parametr.Value is DateTime ? ((DateTime)parametr.Value).ToString("yyyy-MM-ddTHH:mm:ss.fffffff", System.Globalization.CultureInfo.InvariantCulture) : parametr.Value.ToString()) + Separator;
             }
             // The result ends with a separator, so splitting it gives one extra empty last
             // element.
@@ -125,8 +125,17 @@ namespace Narzedzia
                     case "Char":
                         RookParametr.SqlDbType = SqlDbType.Char;
                         break;
+                    case "Date":
+                        RookParametr.SqlDbType = SqlDbType.Date;
+                        break;
                     case "DateTime":
                         RookParametr.SqlDbType = SqlDbType.DateTime;
+                        break;
+                    case "DateTime2":
+                        RookParametr.SqlDbType = SqlDbType.DateTime2;
+                        break;
+                    case "DateTimeOffset":
+                        RookParametr.SqlDbType = SqlDbType.DateTimeOffset;
                         break;
                     case "Decimal":
                         RookParametr.SqlDbType = SqlDbType.Decimal;
@@ -191,6 +200,12 @@ namespace Narzedzia
                     case "Xml":
                         RookParametr.SqlDbType = SqlDbType.Xml;
                         break;
+                    case "Structured":
+                        RookParametr.SqlDbType = SqlDbType.Structured;
+                        break;
+                    case "Time":
+                        RookParametr.SqlDbType = SqlDbType.Time;
+                        break;
                     default:
                         break;
                 }
@@ -235,7 +250,7 @@ namespace Narzedzia
                             RookParametr.Value = Boolean.Parse(SlowaZdania[9 + Liczba * 7]);
                             break;
                         case "Char":
-                            RookParametr.Value = Char.Parse(SlowaZdania[9 + Liczba * 7]);
+                            RookParametr.Value = SlowaZdania[9 + Liczba * 7];
                             break;
                         case "Date":
                             RookParametr.Value = DateTime.Parse(SlowaZdania[9 + Liczba * 7]);
@@ -255,7 +270,7 @@ namespace Narzedzia
                             RookParametr.Value = Decimal.Parse(SlowaZdania[9 + Liczba * 7].Replace('.', ','));
                             break;
                         case "Float":
-                            RookParametr.Value = Single.Parse(SlowaZdania[9 + Liczba * 7].Replace('.', ','));
+                            RookParametr.Value = Double.Parse(SlowaZdania[9 + Liczba * 7].Replace('.', ','));
                             break;
                         case "Image":
                             RookParametr.Value = ZamianaStringiBajty.StringNaBajty(SlowaZdania[9 + Liczba * 7]);
@@ -315,7 +330,7 @@ namespace Narzedzia
                             RookParametr.Value = SlowaZdania[9 + Liczba * 7];
                             break;
                         case "Variant":
-                            RookParametr.Value = ZamianaStringiBajty.StringNaBajty(SlowaZdania[9 + Liczba * 7]);
+                            RookParametr.Value = SlowaZdania[9 + Liczba * 7];
                             break;
                         case "Xml":
                             RookParametr.Value = SlowaZdania[9 + Liczba * 7];
