@@ -110,7 +110,7 @@ namespace Narzedzia
             
             if(Weszlo.GetType().Name == "DateTime")
             {
-                return Convert.ToDateTime(Weszlo).ToString("dd-MM-yyyy HH:mm");
+                return "\'" + Convert.ToDateTime(Weszlo).ToString("yyyyMMdd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "\'";
             }
             
             if(Weszlo.GetType().Name == "Int16")
