@@ -52,9 +52,10 @@ namespace Narzedzia
 			}
 			catch
 			{
-                // Any error yields an empty DataSet, so callers cannot tell a failure from a
+                // Any error is passed on to the caller, so a failure is not mistaken for a
                 // workbook without sheets.
                 Dane = new DataSet();
+                throw;
 			}
 			finally
 			{
