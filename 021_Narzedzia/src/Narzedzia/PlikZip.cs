@@ -94,10 +94,9 @@ namespace Narzedzia
                     for (int i = 0; i < adentry.Length; i++)
                     {
                         e = adentry[i];
-                        // This exact comparison skips only entries whose attributes are Directory
-                        // alone. A directory entry carrying further attribute flags fails the test
-                        // and is not skipped.
-                        if (e.Attributes != System.IO.FileAttributes.Directory)
+                        // This test skips every entry whose attributes include the Directory flag,
+                        // whatever other attribute flags it carries.
+                        if ((e.Attributes & System.IO.FileAttributes.Directory) != System.IO.FileAttributes.Directory)
                         {
 
                             try
