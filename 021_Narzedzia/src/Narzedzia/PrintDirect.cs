@@ -120,18 +120,23 @@ namespace Narzedzia
             // The first call is made with an empty buffer only to learn the required size in
             // pcbNeeded.
             Narzedzia.PrintDirect.GetPrinter(hPrinter, 2, System.IntPtr.Zero, 0, out pcbNeeded);
-            if (pcbNeeded == 0) return pPI;
-            IntPtr pAddr = System.Runtime.InteropServices
-                .Marshal.AllocCoTaskMem(pcbNeeded);
-            pAddr = System.Runtime.InteropServices.Marshal.AllocHGlobal(pcbNeeded);
+            if (pcbNeeded == 0) { Narzedzia.PrintDirect.ClosePrinter(hPrinter); return pPI; }
+            IntPtr pAddr = System.Runtime.InteropServices.Marshal.AllocHGlobal(pcbNeeded);
             int pcbNeeded2; pcbNeeded2 = 0;
             int iRC = Convert.ToInt32(Narzedzia.PrintDirect.GetPrinter(hPrinter, 2, pAddr, pcbNeeded, out pcbNeeded2));
-            if (iRC == 0) return pPI;
+            if (iRC == 0)
+            {
+                System.Runtime.InteropServices.Marshal.FreeHGlobal(pAddr);
+                Narzedzia.PrintDirect.ClosePrinter(hPrinter);
+                return pPI;
+            }
 
             // PRINTER_INFO_2 holds pointers into pAddr, so the strings are copied out here while
             // that memory is still allocated.
             pPI = (PRINTER_INFO_2)System.Runtime.InteropServices.
                 Marshal.PtrToStructure(pAddr, typeof(PRINTER_INFO_2));
+            System.Runtime.InteropServices.Marshal.FreeHGlobal(pAddr);
+            Narzedzia.PrintDirect.ClosePrinter(hPrinter);
             return pPI;
         }        
         #endregion
