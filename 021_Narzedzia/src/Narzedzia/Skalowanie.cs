@@ -53,7 +53,7 @@ namespace Narzedzia
                         // From this level down, font size and style come from the top-level
                         // ancestor ctKontrolka, not from the control itself, so a child's own font
                         // size or bold/italic style is replaced by the ancestor's scaled values.
-                        ctKontrolka1.Font = new Font(ctKontrolka1.Font.FontFamily, ctKontrolka.Font.Size * fWspolczynnikWysokosci, ctKontrolka.Font.Style);
+                        ctKontrolka1.Font = new Font(ctKontrolka1.Font.FontFamily, ctKontrolka.Font.Size, ctKontrolka.Font.Style);
                         ctKontrolka1.Width = (int)Math.Round((double)(ctKontrolka1.Width * fWspolczynnikSzerokosci), 0);
                         ctKontrolka1.Height = (int)Math.Round((double)(ctKontrolka1.Height * fWspolczynnikWysokosci), 0);
                         ctKontrolka1.Left = (int)Math.Round((double)(ctKontrolka1.Left * fWspolczynnikSzerokosci), 0);
@@ -70,7 +70,7 @@ namespace Narzedzia
                             foreach (Control ctKontrolka2 in ctKontrolka1.Controls)
                             {
 
-                                ctKontrolka2.Font = new Font(ctKontrolka2.Font.FontFamily, ctKontrolka.Font.Size * fWspolczynnikWysokosci, ctKontrolka.Font.Style);
+                                ctKontrolka2.Font = new Font(ctKontrolka2.Font.FontFamily, ctKontrolka.Font.Size, ctKontrolka.Font.Style);
                                 ctKontrolka2.Width = (int)Math.Round((double)(ctKontrolka2.Width * fWspolczynnikSzerokosci), 0);
                                 ctKontrolka2.Height = (int)Math.Round((double)(ctKontrolka2.Height * fWspolczynnikWysokosci), 0);
                                 ctKontrolka2.Left = (int)Math.Round((double)(ctKontrolka2.Left * fWspolczynnikSzerokosci), 0);
@@ -87,7 +87,7 @@ namespace Narzedzia
                                     foreach (Control ctKontrolka3 in ctKontrolka2.Controls)
                                     {
 
-                                        ctKontrolka3.Font = new Font(ctKontrolka3.Font.FontFamily, ctKontrolka.Font.Size * fWspolczynnikWysokosci, ctKontrolka.Font.Style);
+                                        ctKontrolka3.Font = new Font(ctKontrolka3.Font.FontFamily, ctKontrolka.Font.Size, ctKontrolka.Font.Style);
                                         ctKontrolka3.Width = (int)Math.Round((double)(ctKontrolka3.Width * fWspolczynnikSzerokosci), 0);
                                         ctKontrolka3.Height = (int)Math.Round((double)(ctKontrolka3.Height * fWspolczynnikWysokosci), 0);
                                         ctKontrolka3.Left = (int)Math.Round((double)(ctKontrolka3.Left * fWspolczynnikSzerokosci), 0);
@@ -103,7 +103,7 @@ namespace Narzedzia
                                         {
                                             foreach (Control ctKontrolka4 in ctKontrolka3.Controls)
                                             {
-                                                ctKontrolka4.Font = new Font(ctKontrolka4.Font.FontFamily, ctKontrolka.Font.Size * fWspolczynnikWysokosci, ctKontrolka.Font.Style);
+                                                ctKontrolka4.Font = new Font(ctKontrolka4.Font.FontFamily, ctKontrolka.Font.Size, ctKontrolka.Font.Style);
                                                 ctKontrolka4.Width = (int)Math.Round((double)(ctKontrolka4.Width * fWspolczynnikSzerokosci), 0);
                                                 ctKontrolka4.Height = (int)Math.Round((double)(ctKontrolka4.Height * fWspolczynnikWysokosci), 0);
                                                 ctKontrolka4.Left = (int)Math.Round((double)(ctKontrolka4.Left * fWspolczynnikSzerokosci), 0);
@@ -121,7 +121,7 @@ namespace Narzedzia
                                                     // neither scaled nor excluded by type.
                                                     foreach (Control ctKontrolka5 in ctKontrolka4.Controls)
                                                     {
-                                                        ctKontrolka5.Font = new Font(ctKontrolka5.Font.FontFamily, ctKontrolka.Font.Size * fWspolczynnikWysokosci, ctKontrolka.Font.Style);
+                                                        ctKontrolka5.Font = new Font(ctKontrolka5.Font.FontFamily, ctKontrolka.Font.Size, ctKontrolka.Font.Style);
                                                         ctKontrolka5.Width = (int)Math.Round((double)(ctKontrolka5.Width * fWspolczynnikSzerokosci), 0);
                                                         ctKontrolka5.Height = (int)Math.Round((double)(ctKontrolka5.Height * fWspolczynnikWysokosci), 0);
                                                         ctKontrolka5.Left = (int)Math.Round((double)(ctKontrolka5.Left * fWspolczynnikSzerokosci), 0);
@@ -181,7 +181,7 @@ namespace Narzedzia
 
                         // As in the other method, descendants take their font size and style from
                         // the top-level ancestor ctKontrolka.
-                        ctKontrolka1.Font = new Font(ctKontrolka1.Font.FontFamily, ctKontrolka.Font.Size * fWspolczynnikWysokosci, ctKontrolka.Font.Style);
+                        ctKontrolka1.Font = new Font(ctKontrolka1.Font.FontFamily, ctKontrolka.Font.Size, ctKontrolka.Font.Style);
                         ctKontrolka1.Width = (int)Math.Round((double)(ctKontrolka1.Width * fWspolczynnikSzerokosci), 0);
                         ctKontrolka1.Height = (int)Math.Round((double)(ctKontrolka1.Height * fWspolczynnikWysokosci), 0);
                         ctKontrolka1.Left = (int)Math.Round((double)(ctKontrolka1.Left * fWspolczynnikSzerokosci), 0);
@@ -197,7 +197,7 @@ namespace Narzedzia
                             foreach (Control ctKontrolka2 in ctKontrolka1.Controls)
                             {
 
-                                ctKontrolka2.Font = new Font(ctKontrolka2.Font.FontFamily, ctKontrolka.Font.Size * fWspolczynnikWysokosci, ctKontrolka.Font.Style);
+                                ctKontrolka2.Font = new Font(ctKontrolka2.Font.FontFamily, ctKontrolka.Font.Size, ctKontrolka.Font.Style);
                                 ctKontrolka2.Width = (int)Math.Round((double)(ctKontrolka2.Width * fWspolczynnikSzerokosci), 0);
                                 ctKontrolka2.Height = (int)Math.Round((double)(ctKontrolka2.Height * fWspolczynnikWysokosci), 0);
                                 ctKontrolka2.Left = (int)Math.Round((double)(ctKontrolka2.Left * fWspolczynnikSzerokosci), 0);
@@ -213,7 +213,7 @@ namespace Narzedzia
                                     foreach (Control ctKontrolka3 in ctKontrolka2.Controls)
                                     {
 
-                                        ctKontrolka3.Font = new Font(ctKontrolka3.Font.FontFamily, ctKontrolka.Font.Size * fWspolczynnikWysokosci, ctKontrolka.Font.Style);
+                                        ctKontrolka3.Font = new Font(ctKontrolka3.Font.FontFamily, ctKontrolka.Font.Size, ctKontrolka.Font.Style);
                                         ctKontrolka3.Width = (int)Math.Round((double)(ctKontrolka3.Width * fWspolczynnikSzerokosci), 0);
                                         ctKontrolka3.Height = (int)Math.Round((double)(ctKontrolka3.Height * fWspolczynnikWysokosci), 0);
                                         ctKontrolka3.Left = (int)Math.Round((double)(ctKontrolka3.Left * fWspolczynnikSzerokosci), 0);
@@ -228,7 +228,7 @@ namespace Narzedzia
                                         {
                                             foreach (Control ctKontrolka4 in ctKontrolka3.Controls)
                                             {
-                                                ctKontrolka4.Font = new Font(ctKontrolka4.Font.FontFamily, ctKontrolka.Font.Size * fWspolczynnikWysokosci, ctKontrolka.Font.Style);
+                                                ctKontrolka4.Font = new Font(ctKontrolka4.Font.FontFamily, ctKontrolka.Font.Size, ctKontrolka.Font.Style);
                                                 ctKontrolka4.Width = (int)Math.Round((double)(ctKontrolka4.Width * fWspolczynnikSzerokosci), 0);
                                                 ctKontrolka4.Height = (int)Math.Round((double)(ctKontrolka4.Height * fWspolczynnikWysokosci), 0);
                                                 ctKontrolka4.Left = (int)Math.Round((double)(ctKontrolka4.Left * fWspolczynnikSzerokosci), 0);
@@ -243,7 +243,7 @@ namespace Narzedzia
                                                 {
                                                     foreach (Control ctKontrolka5 in ctKontrolka4.Controls)
                                                     {
-                                                        ctKontrolka5.Font = new Font(ctKontrolka5.Font.FontFamily, ctKontrolka.Font.Size * fWspolczynnikWysokosci, ctKontrolka.Font.Style);
+                                                        ctKontrolka5.Font = new Font(ctKontrolka5.Font.FontFamily, ctKontrolka.Font.Size, ctKontrolka.Font.Style);
                                                         ctKontrolka5.Width = (int)Math.Round((double)(ctKontrolka5.Width * fWspolczynnikSzerokosci), 0);
                                                         ctKontrolka5.Height = (int)Math.Round((double)(ctKontrolka5.Height * fWspolczynnikWysokosci), 0);
                                                         ctKontrolka5.Left = (int)Math.Round((double)(ctKontrolka5.Left * fWspolczynnikSzerokosci), 0);
