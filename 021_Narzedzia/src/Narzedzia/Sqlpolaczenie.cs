@@ -317,9 +317,9 @@ namespace Narzedzia
                 m_sqlConnection.Close();
             }
 
-            // The string is built only while the connection has none, normally on the first Open.
-            // Settings changed after that are not written into it.
-            if (m_sqlConnection.ConnectionString.Length == 0)
+            // The string is rebuilt before each Open, so settings changed while the connection
+            // was closed are written into it.
+            if (m_sqlConnection.ConnectionString != PodajConnectionString())
             {
                 m_sqlConnection.ConnectionString = PodajConnectionString();
             }
