@@ -13,7 +13,8 @@ namespace Narzedzia
         {
             string NaString;
             
-            // A null input throws here, because GetType is called on it.
+            // A null input gives an empty string, as DBNull does.
+            if (Weszlo == null) return "";
             switch (Weszlo.GetType().Name)
             {
                 case ("DBNull"):
