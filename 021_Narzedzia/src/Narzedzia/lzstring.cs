@@ -192,7 +192,7 @@ namespace Narzedzia
 
             while (znak_aktualnie_analizowany >= 0)
             {
-                // Only uppercase 0-9 and A-F are recognized; any other character reuses the
+                // Only 0-9 and A-F (in either case) are recognized; any other character reuses the
                 // previous digit's value instead of failing.
                 switch (wejscie.Substring(znak_aktualnie_analizowany, 1))
                 {
@@ -227,21 +227,27 @@ namespace Narzedzia
                         zchar = 9;
                         break;
                     case "A":
+                    case "a":
                         zchar = 10;
                         break;
                     case "B":
+                    case "b":
                         zchar = 11;
                         break;
                     case "C":
+                    case "c":
                         zchar = 12;
                         break;
                     case "D":
+                    case "d":
                         zchar = 13;
                         break;
                     case "E":
+                    case "e":
                         zchar = 14;
                         break;
                     case "F":
+                    case "f":
                         zchar = 15;
                         break;
                 }
