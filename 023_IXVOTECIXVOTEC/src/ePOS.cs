@@ -539,7 +539,7 @@ namespace IXVOTEC.IXVOTEC
                     result = false; return result;
                 }
 
-                PAX_TxnAmount = Strings.Replace(PAX_TxnAmount, ".", "", 1, -1, Microsoft.VisualBasic.CompareMethod.Binary);
+                PAX_TxnAmount = Strings.Replace(Conversions.ToDecimal(PAX_TxnAmount).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture), ".", "", 1, -1, Microsoft.VisualBasic.CompareMethod.Binary);
 
                 if (Conversion.Val(PAX_TxnAmount) == 0)
                 {
@@ -714,7 +714,7 @@ namespace IXVOTEC.IXVOTEC
                     result = false; return result;
                 }
 
-                PAX_TxnAmount = Strings.Replace(PAX_TxnAmount, ".", "", 1, -1, Microsoft.VisualBasic.CompareMethod.Binary);
+                PAX_TxnAmount = Strings.Replace(Conversions.ToDecimal(PAX_TxnAmount).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture), ".", "", 1, -1, Microsoft.VisualBasic.CompareMethod.Binary);
 
                 if (Conversion.Val(PAX_TxnAmount) == 0)
                 {
@@ -925,7 +925,7 @@ namespace IXVOTEC.IXVOTEC
                     result = false; return result;
                 }
 
-                PAX_TxnAmount = Strings.Replace(PAX_TxnAmount, ".", "", 1, -1, Microsoft.VisualBasic.CompareMethod.Binary);
+                PAX_TxnAmount = Strings.Replace(Conversions.ToDecimal(PAX_TxnAmount).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture), ".", "", 1, -1, Microsoft.VisualBasic.CompareMethod.Binary);
 
                 if (Conversion.Val(PAX_TxnAmount) == 0)
                 {
@@ -949,7 +949,7 @@ namespace IXVOTEC.IXVOTEC
                     result = false; return result;
                 }
 
-                PAX_ExtraAmount = Strings.Replace(PAX_ExtraAmount, ".", "", 1, -1, Microsoft.VisualBasic.CompareMethod.Binary);
+                PAX_ExtraAmount = Strings.Replace(Conversions.ToDecimal(PAX_ExtraAmount).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture), ".", "", 1, -1, Microsoft.VisualBasic.CompareMethod.Binary);
 
                 if (Conversion.Val(PAX_ExtraAmount) == 0)
                 {
@@ -1125,7 +1125,7 @@ namespace IXVOTEC.IXVOTEC
                     result = false; return result;
                 }
 
-                PAX_TxnAmount = Strings.Replace(PAX_TxnAmount, ".", "", 1, -1, Microsoft.VisualBasic.CompareMethod.Binary);
+                PAX_TxnAmount = Strings.Replace(Conversions.ToDecimal(PAX_TxnAmount).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture), ".", "", 1, -1, Microsoft.VisualBasic.CompareMethod.Binary);
 
                 if (Conversion.Val(PAX_TxnAmount) == 0)
                 {
@@ -1285,7 +1285,7 @@ namespace IXVOTEC.IXVOTEC
                     result = false; return result;
                 }
 
-                PAX_TxnAmount = Strings.Replace(PAX_TxnAmount, ".", "", 1, -1, Microsoft.VisualBasic.CompareMethod.Binary);
+                PAX_TxnAmount = Strings.Replace(Conversions.ToDecimal(PAX_TxnAmount).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture), ".", "", 1, -1, Microsoft.VisualBasic.CompareMethod.Binary);
 
                 if (Conversion.Val(PAX_TxnAmount) == 0)
                 {
@@ -1444,7 +1444,7 @@ namespace IXVOTEC.IXVOTEC
                     result = false; return result;
                 }
 
-                PAX_TxnAmount = Strings.Replace(PAX_TxnAmount, ".", "", 1, -1, Microsoft.VisualBasic.CompareMethod.Binary);
+                PAX_TxnAmount = Strings.Replace(Conversions.ToDecimal(PAX_TxnAmount).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture), ".", "", 1, -1, Microsoft.VisualBasic.CompareMethod.Binary);
 
                 if (Conversion.Val(PAX_TxnAmount) == 0)
                 {
@@ -1618,7 +1618,7 @@ namespace IXVOTEC.IXVOTEC
                     result = false; return result;
                 }
 
-                PAX_ExtraAmount = Strings.Replace(PAX_ExtraAmount, ".", "", 1, -1, Microsoft.VisualBasic.CompareMethod.Binary);
+                PAX_ExtraAmount = Strings.Replace(Conversions.ToDecimal(PAX_ExtraAmount).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture), ".", "", 1, -1, Microsoft.VisualBasic.CompareMethod.Binary);
 
                 if (Conversion.Val(PAX_ExtraAmount) == 0)
                 {
@@ -1820,7 +1820,7 @@ namespace IXVOTEC.IXVOTEC
                     result = false; return result;
                 }
 
-                PAX_TxnAmount = Strings.Replace(PAX_TxnAmount, ".", "", 1, -1, Microsoft.VisualBasic.CompareMethod.Binary);
+                PAX_TxnAmount = Strings.Replace(Conversions.ToDecimal(PAX_TxnAmount).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture), ".", "", 1, -1, Microsoft.VisualBasic.CompareMethod.Binary);
 
                 if (Conversion.Val(PAX_TxnAmount) == 0)
                 {
