@@ -21,8 +21,23 @@ namespace Podstawa
 
         void Handler_worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // Closes the form whether DoWork finished or threw.
+            // Closes the form whether DoWork finished or threw; an error is kept for ShowDialog.
+            _blad = e.Error;
             this.Close();
+        }
+
+        private Exception _blad;
+
+        /// <summary>
+        /// Shows the form until the work ends; an exception thrown by DoWork is thrown on to the
+        /// caller.
+        /// </summary>
+        public new DialogResult ShowDialog()
+        {
+            DialogResult wynik = base.ShowDialog();
+            if (_blad != null)
+                throw new InvalidOperationException(_blad.Message, _blad);
+            return wynik;
         }
 
         protected override void OnLoad(EventArgs e)
