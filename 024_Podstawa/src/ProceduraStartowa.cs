@@ -701,8 +701,6 @@ namespace Podstawa
                 MBox.Show(Napisy.Napis("W katalogu aplikacji znajdują się inne pliki aplikacji niż w bazie danych.") + Environment.NewLine +
                           Napisy.Napis("Aby aktualizować aplikację na innych stanowiskach wybierz opcję Aktualizacja aplikacji w Narzędziach aplikacji."), Napisy.Napis("Aktualizacja"), MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
-            // With NOUPGRADE nothing is downloaded, yet the count of differing files is still
-            // returned.
             if (czyAktualizacja)
             {
                 if (File.Exists(Application.ExecutablePath.ToUpper().Replace("STARTS4HGASTRONOMIA.EXE", "NiePytajOAktualizacje.sem")))
@@ -750,8 +748,9 @@ namespace Podstawa
                 }
             }
             // The count is taken after the download, so it is the number of files that differed,
-            // not a confirmation that each one was written.
-            return plikiDoPobraniaZBazy.Count;
+            // not a confirmation that each one was written. With NOUPGRADE nothing is downloaded,
+            // so 0 is returned and startup continues on the files already present.
+            return czyAktualizacja ? plikiDoPobraniaZBazy.Count : 0;
         }
 
         /// <summary>
