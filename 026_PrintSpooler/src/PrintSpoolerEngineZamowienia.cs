@@ -118,7 +118,6 @@ namespace PrintSpooler
         public int Start()
         {
             ZLog(Napisy.Napis("Wejście do startu"));
-            m_listPSZ.Clear();
             try
             {
                 // Temporary report layouts from the previous run are removed. A failure is only
@@ -135,7 +134,6 @@ namespace PrintSpooler
             }
             ZLog(Napisy.Napis("Po usuwaniu plików tymczasowych"));
 
-            m_dtPSZ = new DataTable();
             // If the loop thread is running, Start waits for the semaphore so the list is not
             // rebuilt while a pass is in progress. Otherwise a new semaphore is created with a
             // count of 0, which blocks the loop until the Release below.
@@ -144,8 +142,15 @@ namespace PrintSpooler
             else
                 semaforPSZ = new Semaphore(0, 1);
 
+            m_listPSZ.Clear();
+            m_dtPSZ = new DataTable();
+
             if (!PobierzListePSZ(false))
+            {
+                if (m_bSemaforPSZDziala)
+                    semaforPSZ.Release();
                 return -1;
+            }
 
 
             int iLadowano = 0;      //Ile spoolerow byly przewidziane do uruchomienia
@@ -948,7 +953,8 @@ namespace PrintSpooler
                                             {
                                                 try
                                                 {
-                                                    drRachunek["CzyBlad"] = !PrintSpoolerWykonanie.DrukujRaport(m_listPSZ[byPSZID].Zasob, m_listPSZ[byPSZID].PlikMELLELIA, dsPSL, ileRazy);
+                                                    bSchematPrzerwanyPrzezBlad = !PrintSpoolerWykonanie.DrukujRaport(m_listPSZ[byPSZID].Zasob, m_listPSZ[byPSZID].PlikMELLELIA, dsPSL, ileRazy);
+                                                    drRachunek["CzyBlad"] = bSchematPrzerwanyPrzezBlad;
                                                 }
                                                 catch (Exception ex)
                                                 {
@@ -958,9 +964,9 @@ namespace PrintSpooler
                                                 if (bSchematPrzerwanyPrzezBlad) 
                                                     break;
                                             }
-                                            // CzyBlad is overwritten here, so only an exception
-                                            // marks the report as failed. A false result from
-                                            // DrukujRaport on the last copy is lost.
+                                            // CzyBlad is set here, so either an exception or a
+                                            // false result from DrukujRaport marks the report as
+                                            // failed.
                                             drRachunek["CzyBlad"] = bSchematPrzerwanyPrzezBlad;
                                             ZLog("Zakonczone generowanie raportu", bStopienSzczegolow_Logowanie);
                                         }
