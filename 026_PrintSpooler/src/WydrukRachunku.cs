@@ -87,9 +87,12 @@ namespace PrintSpooler
 
                     byte[] tabbyPlik = PrintSpoolerOperacjeSQL.PobierzPlikZaID(p_iPLKID, bUzyjSemafora);
 
-                    // ASCII decoding replaces every byte above 127 with '?', so templates must
-                    // hold only 7-bit characters.
-                    strTresc = Encoding.ASCII.GetString(tabbyPlik);
+                    // The bytes are decoded the same way as the local Rachunek.txt template:
+                    // a byte order mark is honoured, otherwise UTF-8 is assumed.
+                    using (StreamReader srPlik = new StreamReader(new MemoryStream(tabbyPlik)))
+                    {
+                        strTresc = srPlik.ReadToEnd();
+                    }
 
                     m_schemat = new SchematRachunku();
                     m_schemat.WczytajSchemat(strTresc);
