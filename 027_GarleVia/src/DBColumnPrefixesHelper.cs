@@ -74,6 +74,10 @@ namespace GarleVia
 			{
 				return "T";
 			}
+			if (p_Prefix==DBColumnPrefixes.HTML)
+			{
+				return "M";
+			}
 
 			return "";
 		}
