@@ -395,7 +395,7 @@ exec sp_rename '{0}', '{0}_old'
                             }
                             else if (DBTypeHelper.ConvertDBType(cnew._type) == DBTypes.NVARCHAR_MAX_ && DBTypeHelper.ConvertDBType(cold._type) == DBTypes.IMAGE)
                             {
-                                lista2 += String.Format("cast(Convert(varchar(max),Convert(binary,{0})) as nvarchar(max)),", dCol);
+                                lista2 += String.Format("cast(Convert(varchar(max),Convert(varbinary(max),{0})) as nvarchar(max)),", dCol);
                             }
                             else
                             {
