@@ -132,10 +132,11 @@ namespace GarleVia
                             string[] arrLinie = strV.Split(new char[] { '\r', '\n', '\t' }, StringSplitOptions.RemoveEmptyEntries);
                             if (arrLinie.Length > 0 && arrLinie[0].IndexOf('-') >= 0)
                             {
-                                // The first line carries the version after the first '-'; only
-                                // major.minor is kept, e.g. "Microsoft SQL Server 2019 (RTM) -
-                                // 15.0.2000.5" gives "15.0".
-                                string strWersja = arrLinie[0].Substring(arrLinie[0].IndexOf('-') + 1).Trim();
+                                // The first line carries the version after the first " - " (or
+                                // the first '-' if there is none); only major.minor is kept,
+                                // e.g. "Microsoft SQL Server 2019 (RTM) - 15.0.2000.5" gives "15.0".
+                                int iSep = arrLinie[0].IndexOf(" - ");
+                                string strWersja = arrLinie[0].Substring(iSep >= 0 ? iSep + 3 : arrLinie[0].IndexOf('-') + 1).Trim();
                                 string[] arrObWersja = strWersja.Split(new char[] { '.' }, StringSplitOptions.RemoveEmptyEntries);
                                 if (arrObWersja.Length > 1)
                                 {
