@@ -69,8 +69,8 @@ namespace GarleVia
             {
                 dt = ReadObject(Convert.ToInt64(dr["id"]), Convert.ToString(dr["name"]), p_sqlOpenConn);
 
-                // Add throws on a repeated key. The list query joins extended properties, so an
-                // object with several properties can appear more than once and make this throw.
+                // Add throws on a repeated key. The list query uses distinct, so an object with
+                // several extended properties appears only once here.
                 retval.Add(Convert.ToString(dr["name"]), dt);
             }
 
@@ -206,7 +206,7 @@ order by name
         {
             // select 
             SqlCommand myCommand = new SqlCommand(@"
-SELECT 
+SELECT distinct
 	sysobjects.xtype, 
 	sysobjects.name,
     sysobjects.id 
@@ -544,7 +544,7 @@ ORDER BY f.name
         public TortaDor.DBStoredObject ReadObject(long p_lIDObject, string p_strObject, SqlConnection p_sqlOpenConn)
         {
             string strQuery = string.Format(@"
-SELECT 
+SELECT DISTINCT
 	sysobjects.xtype, 
 	sysobjects.name, 
 	syscomments.colid, 
