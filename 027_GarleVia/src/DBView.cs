@@ -84,7 +84,7 @@ namespace GarleVia
 			
 			// The text goes into a verbatim string, so its line breaks and backslashes are emitted
 			// as they are.
-			strResult += "            dbView._Text = @\"" + this.m_strText + "\";\r\n";
+			strResult += "            dbView._Text = @\"" + this.m_strText.Replace("\"", "\"\"") + "\";\r\n";
 
 			strResult += "\r\n            //INDEKSY\r\n            DBIndex dbIndex = new DBIndex();\r\n";
 
@@ -258,7 +258,7 @@ namespace GarleVia
 
 			foreach (KeyValuePair<string, DBIndex> dbIndex in this.m_listIndexes)
 			{
-				if (!dbIndex.Value._is_unique && !dbIndex.Value._is_clustered)
+				if (!dbIndex.Value._is_clustered)
 				{
 					string strResult = string.Format("CREATE {0} {1} INDEX [{2}] ON [dbo].[{3}]",
 						((dbIndex.Value._is_unique) ? "UNIQUE" : ""),
