@@ -77,10 +77,9 @@ dbColumn=new DBColumn();
 dbColumn._name="RAH_DataOd";
 dbColumn._type=DBTypes.SMALLDATETIME;
 dbColumn._is_nullable=false;
-// The default is written as chained subtraction, so SQL Server evaluates it as the integer
-// 2015-1-1=2013. That becomes day 2013 after 1900-01-01, not a calendar date. The same applies to
-// RAH_DataDo.
-dbColumn._default_value="(((2015)-(1))-(1))";
+// The default is written as an unambiguous date literal (yyyymmdd), so SQL Server reads it as a
+// calendar date. The same applies to RAH_DataDo.
+dbColumn._default_value="('20150101')";
 dbColumn._friendly_name="Obowiązuje od dnia";
 ret.AddColumn(dbColumn);
 
@@ -88,7 +87,7 @@ dbColumn=new DBColumn();
 dbColumn._name="RAH_DataDo";
 dbColumn._type=DBTypes.SMALLDATETIME;
 dbColumn._is_nullable=false;
-dbColumn._default_value="(((2049)-(12))-(31))";
+dbColumn._default_value="('20491231')";
 dbColumn._friendly_name="Obowiązuje do dnia";
 ret.AddColumn(dbColumn);
 
