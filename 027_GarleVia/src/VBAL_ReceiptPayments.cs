@@ -37,7 +37,7 @@ namespace GarleVia
 "\t\t\t\t\t\t dbo.FPL_FormyPlatnosci FPL ON FPL_ID = DSL_FPLID1\r\n" +
 "\t\t\t\t\t\t JOIN dbo.WAL_Waluty WAL ON WAL_ID = FPL.FPL_WALID\r\n" +
 "\t\t\tGROUP BY\r\n" +
-"\t\t\tLOK_Skrot,DSR_ID,DSL_Ilosc,FPL.FPL_Nr\r\n" +
+"\t\t\tLOK_Skrot,DSR_ID,CASE WHEN DSL_Ilosc>0 THEN 'S' ELSE 'Z' END,FPL.FPL_Nr\r\n" +
 "\t\t\tUNION\r\n" +
 "SELECT        dbo.LOK_Lokale.LOK_Skrot AS objectCode,\r\n" +
 "\t\t\tDSR_ID AS receiptId,\r\n" +
@@ -60,7 +60,7 @@ namespace GarleVia
 "\t\t\t\t\t\t dbo.FPL_FormyPlatnosci FPL ON FPL_ID = DSL_FPLID2\r\n" +
 "\t\t\t\t\t\t JOIN dbo.WAL_Waluty WAL ON WAL_ID = FPL.FPL_WALID\r\n" +
 "\t\t\tGROUP BY\r\n" +
-"\t\t\tLOK_Skrot,DSR_ID,DSL_Ilosc,FPL.FPL_Nr\r\n";
+"\t\t\tLOK_Skrot,DSR_ID,CASE WHEN DSL_Ilosc>0 THEN 'S' ELSE 'Z' END,FPL.FPL_Nr\r\n";
 
 
 										
