@@ -12,9 +12,9 @@ namespace GarleVia
         {
             DBView v_VDMN = new DBView();
             v_VDMN._Name = "VDMN_PowiazanieTransferow";
-            // The substring includes the '|' itself; where isnumeric fails, for example on text or
+            // The substring stops before the '|'; where isnumeric fails, for example on text or
             // with no '|', the value is 0, so many rows may share it.
-            v_VDMN._Text = "\r\nCREATE VIEW [dbo].[VDMN_PowiazanieTransferow]\r\nwith schemabinding\r\nAS\r\n\r\nSELECT     DMN_ID, CASE WHEN isnumeric(substring(DMN_NumerDokumentuObcego, 1, charindex('|', DMN_NumerDokumentuObcego))) = 1 THEN CONVERT(bigint, \r\n                      substring(DMN_NumerDokumentuObcego, 1, charindex('|', DMN_NumerDokumentuObcego))) ELSE 0 END AS DMN_IDWYSLANEGO\r\nFROM         dbo.DMN_DokumentyMagazynoweNaglowki where DMN_DORID=15\r\n\r\n";
+            v_VDMN._Text = "\r\nCREATE VIEW [dbo].[VDMN_PowiazanieTransferow]\r\nwith schemabinding\r\nAS\r\n\r\nSELECT     DMN_ID, CASE WHEN isnumeric(substring(DMN_NumerDokumentuObcego, 0, charindex('|', DMN_NumerDokumentuObcego))) = 1 THEN CONVERT(bigint, \r\n                      substring(DMN_NumerDokumentuObcego, 0, charindex('|', DMN_NumerDokumentuObcego))) ELSE 0 END AS DMN_IDWYSLANEGO\r\nFROM         dbo.DMN_DokumentyMagazynoweNaglowki where DMN_DORID=15\r\n\r\n";
             DBIndex v_Indeks = new DBIndex();
             v_Indeks = new DBIndex();
             v_Indeks._name = "IX_VDMN_GLOWNY";
