@@ -24,7 +24,7 @@ WITH SCHEMABINDING
 AS
 SELECT        KON_ID, LEFT(ISNULL(REPLACE(KON_NIP, '-', ''), ''), 50) AS KON_NIP, LEFT(ISNULL(REPLACE(KON_KodPocztowy, '-', ''), ''), 50) AS KON_KodPocztowy
 FROM            dbo.KON_Kontrahenci
-WHERE        (LEN(LTRIM(KON_NIP)) > 3) AND (LEN(LTRIM(KON_KodPocztowy)) > 3)
+WHERE        (LEN(LTRIM(KON_NIP)) > 3) OR (LEN(LTRIM(KON_KodPocztowy)) > 3)
 
 
 
