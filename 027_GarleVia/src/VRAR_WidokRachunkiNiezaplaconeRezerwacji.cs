@@ -29,7 +29,7 @@ FROM         dbo.DSR_DokumentySprzedazyRachunki INNER JOIN
                       dbo.SAU_SposobyAutoryzacjiTransakcji AS SAUA ON SAUA.SAU_ID = FPLA.FPL_SAUID LEFT OUTER JOIN
                       dbo.FPL_FormyPlatnosci AS FPLB ON dbo.DSL_DokumentySprzedazyLinijki.DSL_FPLID2 = FPLB.FPL_ID LEFT OUTER JOIN
                       dbo.SAU_SposobyAutoryzacjiTransakcji AS SAUB ON SAUB.SAU_ID = FPLB.FPL_SAUID LEFT OUTER JOIN
-                      dbo.DKB_DokumentyKasowoBankowe AS DKB_DokumentyKasowoBankowe ON 
+                      (SELECT DISTINCT DKB_DSRID, 1 AS DKB_ID FROM dbo.DKB_DokumentyKasowoBankowe) AS DKB_DokumentyKasowoBankowe ON 
                       DKB_DokumentyKasowoBankowe.DKB_DSRID = dbo.DSR_DokumentySprzedazyRachunki.DSR_ID
 WHERE     (dbo.DSR_DokumentySprzedazyRachunki.DSR_DataZamkniecia IS NULL) OR
                       (SAUA.SAU_SATID = 8) AND (DKB_DokumentyKasowoBankowe.DKB_ID IS NULL) OR
