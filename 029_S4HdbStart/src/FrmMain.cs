@@ -55,7 +55,7 @@ namespace S4HdbStart
                 m_strJezyk = p_strLanguage;
             }
 
-            m_strJezyk = p_strLanguage.ToUpper();
+            m_strJezyk = m_strJezyk.ToUpper();
             PodstawNapisy();
 
             //Odszyfrowanie hasla
@@ -304,7 +304,7 @@ namespace S4HdbStart
                 Thread _ThreadUpdate = new Thread(UpdateStart);
 
                 object[] objParam;
-                objParam = new object[] { cbServer.Text, "sa", strSAPass, cbDatabase.Text };
+                objParam = new object[] { cbServer.Text, strSA, strSAPass, cbDatabase.Text };
                 _ThreadUpdate.IsBackground = false;
                 _ThreadUpdate.Priority = ThreadPriority.Normal;
                 _ThreadUpdate.Start(objParam);
