@@ -14,15 +14,15 @@ namespace LorroVia
             DBStoredObject result = new DBStoredObject();
             result._Name = "AutoTrigger_ZXW_ZasXZwy_Delete_Komunikacja";
             result._Typ = DBStoredObjectTypes.Trigger;
-            // The existence check covers the whole deleted set, so if any one ID is already
-            // queued, no row from this statement is inserted.
+            // The existence check is made per deleted row, so only IDs not already queued
+            // are inserted.
             result._Text = @"
 CREATE TRIGGER AutoTrigger_ZXW_ZasXZwy_Delete_Komunikacja 
     ON ZXW_ZasXZwy AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'ZXW_ZasXZwy' and URE_TabelaID = ZXW_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -32,6 +32,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         ZXW_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'ZXW_ZasXZwy' and URE_TabelaID = ZXW_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
