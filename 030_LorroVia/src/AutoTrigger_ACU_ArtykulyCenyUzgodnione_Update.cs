@@ -19,8 +19,8 @@ namespace LorroVia
 			// when those columns appear in the SET list. Any failure raises severity 16 and rolls
 			// back the whole statement. A branch workstation is refused when the metadata marks
 			// the table one-way, deletable and sent and any compared column differs. A change to
-			// or from NULL, for example ACU_LOKID going from NULL to 5, compares as unknown and is
-			// not a change. The change flag is never reset between rows, so after the first
+			// or from NULL, for example ACU_LOKID going from NULL to 5, also counts as a change.
+			// The change flag is never reset between rows, so after the first
 			// changed row every later row also counts as changed. Old values are read before the
 			// row's UPDATE. Workstations with no match keep the defaults and are never blocked.
 			// spTZM_ZapiszZmiane runs once, after the loop.
@@ -210,12 +210,12 @@ BEGIN
         if (
             @ACU_ID <> @ACU_ID_old or 
             @ACU_ARTID <> @ACU_ARTID_old or 
-            @ACU_KONID <> @ACU_KONID_old or 
+            (@ACU_KONID <> @ACU_KONID_old or (@ACU_KONID is null and @ACU_KONID_old is not null) or (@ACU_KONID is not null and @ACU_KONID_old is null)) or 
             @ACU_Zawartosc <> @ACU_Zawartosc_old or 
             @ACU_DataOd <> @ACU_DataOd_old or 
-            @ACU_LOKID <> @ACU_LOKID_old or 
+            (@ACU_LOKID <> @ACU_LOKID_old or (@ACU_LOKID is null and @ACU_LOKID_old is not null) or (@ACU_LOKID is not null and @ACU_LOKID_old is null)) or 
             @ACU_Cena <> @ACU_Cena_old or 
-            @ACU_KOD <> @ACU_KOD_old 
+            (@ACU_KOD <> @ACU_KOD_old or (@ACU_KOD is null and @ACU_KOD_old is not null) or (@ACU_KOD is not null and @ACU_KOD_old is null)) 
         )
         BEGIN 
             set @runCzyBylaZmianaIstotnychPol = 1 
