@@ -11,7 +11,7 @@ namespace LorroVia
     public class AutoTrigger_ADR_Adresy_Delete_Komunikacja
     {
         /// <summary>
-        /// The NOT EXISTS test covers the whole DELETED set, not each row.
+        /// The NOT EXISTS test is applied to each row of DELETED.
         /// </summary>
         public static DBStoredObject CreateStoredObject()
         {
@@ -23,7 +23,6 @@ namespace LorroVia
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'ADR_Adresy' and URE_TabelaID = ADR_ID)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -33,6 +32,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         ADR_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'ADR_Adresy' and URE_TabelaID = ADR_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
