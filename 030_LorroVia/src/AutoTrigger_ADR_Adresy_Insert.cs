@@ -24,9 +24,8 @@ res._Typ = DBStoredObjectTypes.TRIGGER;
 // row says it is not central and the metadata row turns off two-way sending. If no workstation
 // matches HOST_NAME(), or no metadata row exists, the defaults of 1 and 0 let the insert through.
 // Inside the loop, an ADR_ID that is null or at most 0 takes a fresh ID from spPodajIDDlaTabeli. A
-// positive ID is kept as given. Rows are matched back to INSERTED by ISNULL(ADR_ID, 0). Two
-// inserted rows that share an ID, or that are both null or 0, are therefore inserted together on
-// every fetch of that ID under one assigned value. spTZM_ZapiszZmiane runs once after the loop,
+// positive ID is kept as given. Each row of INSERTED is numbered in a temporary copy and inserted
+// on its own, so rows that are null or 0 each get their own ID. spTZM_ZapiszZmiane runs once after the loop,
 // even when no rows were inserted.
 res._Text = @"
 CREATE TRIGGER AutoTrigger_ADR_Adresy_Insert
@@ -132,13 +131,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT ADR_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr BIGINT 
+SELECT *, ROW_NUMBER() OVER (ORDER BY ADR_ID) AS NrWierszaDodanego INTO #ADR_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWierszaDodanego, ADR_ID FROM #ADR_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -174,8 +174,8 @@ BEGIN
        ADR_CzyWysylac, 
        ADR_Dlugosc, 
        ADR_Szerokosc 
-    FROM INSERTED 
-    WHERE ISNULL(ADR_ID, 0) = ISNULL(@id, 0)
+    FROM #ADR_Dodane 
+    WHERE NrWierszaDodanego = @nr
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
