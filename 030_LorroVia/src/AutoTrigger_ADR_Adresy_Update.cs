@@ -227,11 +227,11 @@ BEGIN
             @ADR_KONID <> @ADR_KONID_old or 
             @ADR_ULIID <> @ADR_ULIID_old or 
             @ADR_NumerDomuLokalu <> @ADR_NumerDomuLokalu_old or 
-            @ADR_Opis <> @ADR_Opis_old or 
+            (@ADR_Opis <> @ADR_Opis_old or (@ADR_Opis IS NULL AND @ADR_Opis_old IS NOT NULL) or (@ADR_Opis IS NOT NULL AND @ADR_Opis_old IS NULL)) or 
             @ADR_CzyZablokowany <> @ADR_CzyZablokowany_old or 
             @ADR_CzyWysylac <> @ADR_CzyWysylac_old or 
-            @ADR_Dlugosc <> @ADR_Dlugosc_old or 
-            @ADR_Szerokosc <> @ADR_Szerokosc_old 
+            (@ADR_Dlugosc <> @ADR_Dlugosc_old or (@ADR_Dlugosc IS NULL AND @ADR_Dlugosc_old IS NOT NULL) or (@ADR_Dlugosc IS NOT NULL AND @ADR_Dlugosc_old IS NULL)) or 
+            (@ADR_Szerokosc <> @ADR_Szerokosc_old or (@ADR_Szerokosc IS NULL AND @ADR_Szerokosc_old IS NOT NULL) or (@ADR_Szerokosc IS NOT NULL AND @ADR_Szerokosc_old IS NULL)) 
         )
         BEGIN 
             set @runCzyBylaZmianaIstotnychPol = 1 
