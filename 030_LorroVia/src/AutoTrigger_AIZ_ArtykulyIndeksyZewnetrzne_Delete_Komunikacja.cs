@@ -11,8 +11,8 @@ namespace LorroVia
     public class AutoTrigger_AIZ_ArtykulyIndeksyZewnetrzne_Delete_Komunikacja
     {
         /// <summary>
-        /// The insert is skipped for the whole batch when any deleted ID is already queued. Rows in
-        /// the same batch that are not yet queued are then skipped as well.
+        /// The insert skips only those deleted IDs that are already queued. Rows in the same batch
+        /// that are not yet queued are still inserted.
         /// </summary>
         public static DBStoredObject CreateStoredObject()
         {
@@ -25,7 +25,6 @@ CREATE TRIGGER AutoTrigger_AIZ_ArtykulyIndeksyZewnetrzne_Delete_Komunikacja
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'AIZ_ArtykulyIndeksyZewnetrzne' and URE_TabelaID = AIZ_ID)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -34,7 +33,8 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         'AIZ_ArtykulyIndeksyZewnetrzne', 
         AIZ_ID, 
         0 
-    FROM Deleted 
+    FROM Deleted D
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'AIZ_ArtykulyIndeksyZewnetrzne' and URE_TabelaID = D.AIZ_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
