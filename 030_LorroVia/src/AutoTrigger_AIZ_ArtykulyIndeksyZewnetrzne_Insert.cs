@@ -14,8 +14,7 @@ namespace LorroVia
 			tempVar._Name = "AutoTrigger_AIZ_ArtykulyIndeksyZewnetrzne_Insert";
 			tempVar._Typ = DBStoredObjectTypes.DBTrigger;
 			// A row whose AIZ_ID is null, zero or negative gets a new ID from spPodajIDDlaTabeli;
-			// any other ID is kept. Each inserted row is matched back by ISNULL(AIZ_ID,0), so two
-			// rows sharing an ID, or both null and zero, are inserted together, once for each
+			// any other ID is kept. Each inserted row is numbered and inserted once, on its own
 			// cursor pass.
 			tempVar._Text = @"
 CREATE TRIGGER AutoTrigger_AIZ_ArtykulyIndeksyZewnetrzne_Insert
@@ -112,13 +111,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT AIZ_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @lp BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS Lp, AIZ_ID, AIZ_ARTID, AIZ_TypKodu, AIZ_Kod INTO #AIZ_Dodane FROM INSERTED
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT Lp, AIZ_ID FROM #AIZ_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @lp, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -142,8 +142,8 @@ BEGIN
        AIZ_ARTID, 
        AIZ_TypKodu, 
        AIZ_Kod 
-    FROM INSERTED 
-    WHERE ISNULL(AIZ_ID, 0) = ISNULL(@id, 0)
+    FROM #AIZ_Dodane 
+    WHERE Lp = @lp
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
@@ -154,6 +154,7 @@ END
 
 CLOSE Dodane
 DEALLOCATE Dodane
+DROP TABLE #AIZ_Dodane
 
 exec dbo.spTZM_ZapiszZmiane 'AIZ_ArtykulyIndeksyZewnetrzne'
 
