@@ -21,9 +21,9 @@ namespace LorroVia
             loRetv._Name ="AutoTrigger_AKK_ArtykulyKodyKreskowe_Insert";
             loRetv._Typ=DBStoredObjectTypes.Trigger;
             // Each inserted row with an ID that is null or not positive gets a new ID from
-            // spPodajIDDlaTabeli; otherwise its own ID is kept. Rows are copied one by one,
-            // matched on ISNULL(ID,0), so two incoming rows with the same ID would both be copied
-            // on each pass. After the loop, spTZM_ZapiszZmiane records the change to the table.
+            // spPodajIDDlaTabeli; otherwise its own ID is kept. Rows are copied one by one from a
+            // numbered copy of the inserted rows, each matched on its own row number.
+            // After the loop, spTZM_ZapiszZmiane records the change to the table.
             loRetv._Text = @"
 CREATE TRIGGER AutoTrigger_AKK_ArtykulyKodyKreskowe_Insert
 ON AKK_ArtykulyKodyKreskowe
@@ -144,13 +144,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT AKK_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @lp INT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS Lp, * INTO #AKK_Dodane FROM INSERTED
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT Lp, AKK_ID FROM #AKK_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @lp, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -184,8 +185,8 @@ BEGIN
        AKK_CechaR, 
        AKK_CechaK, 
        AKK_Opis 
-    FROM INSERTED 
-    WHERE ISNULL(AKK_ID, 0) = ISNULL(@id, 0)
+    FROM #AKK_Dodane 
+    WHERE Lp = @lp
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
@@ -196,6 +197,7 @@ END
 
 CLOSE Dodane
 DEALLOCATE Dodane
+DROP TABLE #AKK_Dodane
 
 exec dbo.spTZM_ZapiszZmiane 'AKK_ArtykulyKodyKreskowe'
 
