@@ -3,7 +3,7 @@ using TortaDor;
 namespace LorroVia
 {
     /// <summary>
-    /// Installs an INSTEAD OF INSERT trigger that inserts rows one ANL_ID at a time. A null or
+    /// Installs an INSTEAD OF INSERT trigger that inserts rows one row at a time. A null or
     /// non-positive ANL_ID is replaced by an ID from spPodajIDDlaTabeli. Nothing in the trigger
     /// makes that ID unique or checks it against existing rows.
     /// </summary>
@@ -128,13 +128,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT ANL_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr INT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS Dodane_Nr, ANL_ID, ANL_ANNID, ANL_Pytanie, ANL_ZakresOdpowiedziOd, ANL_ZakresOdpowiedziDo, ANL_CzyOdpowiedzOpisowa INTO #Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT Dodane_Nr, ANL_ID FROM #Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -162,8 +163,8 @@ BEGIN
        ANL_ZakresOdpowiedziOd, 
        ANL_ZakresOdpowiedziDo, 
        ANL_CzyOdpowiedzOpisowa 
-    FROM INSERTED 
-    WHERE ISNULL(ANL_ID, 0) = ISNULL(@id, 0)
+    FROM #Dodane 
+    WHERE Dodane_Nr = @nr
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
@@ -174,6 +175,7 @@ END
 
 CLOSE Dodane
 DEALLOCATE Dodane
+DROP TABLE #Dodane
 
 exec dbo.spTZM_ZapiszZmiane 'ANL_AnkietyLinijki'
 
