@@ -125,13 +125,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT ANN_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr BIGINT 
+SELECT *, ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza INTO #Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT ANN_ID, NrWiersza FROM #Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @id, @nr
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -161,8 +162,8 @@ BEGIN
        ANN_CzyWysylacPoWymeldowaniu, 
        ANN_CzyPokazywacKlientowi, 
        ANN_LOKID 
-    FROM INSERTED 
-    WHERE ISNULL(ANN_ID, 0) = ISNULL(@id, 0)
+    FROM #Dodane 
+    WHERE NrWiersza = @nr
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
@@ -173,6 +174,7 @@ END
 
 CLOSE Dodane
 DEALLOCATE Dodane
+DROP TABLE #Dodane
 
 exec dbo.spTZM_ZapiszZmiane 'ANN_AnkietyNaglowki'
 
