@@ -208,7 +208,9 @@ BEGIN
             @ANN_CzyZablokowana <> @ANN_CzyZablokowana_old or 
             @ANN_CzyWysylacPoWymeldowaniu <> @ANN_CzyWysylacPoWymeldowaniu_old or 
             @ANN_CzyPokazywacKlientowi <> @ANN_CzyPokazywacKlientowi_old or 
-            @ANN_LOKID <> @ANN_LOKID_old 
+            @ANN_LOKID <> @ANN_LOKID_old or 
+            (@ANN_LOKID IS NULL AND @ANN_LOKID_old IS NOT NULL) or 
+            (@ANN_LOKID IS NOT NULL AND @ANN_LOKID_old IS NULL) 
         )
         BEGIN 
             set @runCzyBylaZmianaIstotnychPol = 1 
