@@ -13,8 +13,8 @@ namespace LorroVia
 			DBStoredObject o = new DBStoredObject();
 			o._Name = "AutoTrigger_ARC_ArtykulyCechy_Delete_Komunikacja";
 			o._Typ = DBStoredObjectTypes.Trigger;
-			// The NOT EXISTS check covers the whole DELETED set. If any one deleted id is already
-			// queued, none of the ids are inserted. The KMR delete is outside that IF and always
+			// The NOT EXISTS check is applied to each deleted id. Ids that are already queued are
+			// skipped and the others are inserted. The KMR delete is outside that check and always
 			// runs.
 			o._Text = 
 @"
@@ -23,16 +23,16 @@ CREATE TRIGGER AutoTrigger_ARC_ArtykulyCechy_Delete_Komunikacja
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'ARC_ArtykulyCechy' and URE_TabelaID = ARC_ID)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
         URE_CzyWyslane)
     SELECT 
         'ARC_ArtykulyCechy', 
-        ARC_ID, 
+        D.ARC_ID, 
         0 
-    FROM Deleted 
+    FROM Deleted D
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'ARC_ArtykulyCechy' and URE_TabelaID = D.ARC_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
