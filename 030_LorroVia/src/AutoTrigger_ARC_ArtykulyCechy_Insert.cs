@@ -152,13 +152,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT ARC_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @wiersz BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS WierszNr, * INTO #Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT WierszNr, ARC_ID FROM #Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @wiersz, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -196,8 +197,8 @@ BEGIN
        ARC_CzyPrezentowacNaWydrukach, 
        ARC_NumerZewnetrzny, 
        ARC_JM 
-    FROM INSERTED 
-    WHERE ISNULL(ARC_ID, 0) = ISNULL(@id, 0)
+    FROM #Dodane 
+    WHERE WierszNr = @wiersz
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
@@ -205,8 +206,8 @@ BEGIN
         set @strObiekt = ''
         SELECT
             @strObiekt = ARC_Nazwa
-        FROM INSERTED 
-        WHERE ISNULL(ARC_ID, 0) = ISNULL(@id, 0)
+        FROM #Dodane 
+        WHERE WierszNr = @wiersz
 
         DECLARE @strZapis NVARCHAR(1000)
         SET @strZapis = 'Dodano [' +  @strObiekt + '] w tabeli [' + @NazwaTabeliMianownik + ']'
@@ -223,14 +224,15 @@ END
 
 CLOSE Dodane
 DEALLOCATE Dodane
+DROP TABLE #Dodane
 
 exec dbo.spTZM_ZapiszZmiane 'ARC_ArtykulyCechy'
 
 END
 ";
             // Rows are copied one at a time through the cursor. An ID that is NULL or zero or less
-            // is replaced by spPodajIDDlaTabeli. Several such rows in one insert share the same
-            // ISNULL key, so each loop pass copies all of them again under one new ID.
+            // is replaced by spPodajIDDlaTabeli. Each row is numbered in a temporary copy, so
+            // each loop pass copies exactly one row under its own ID.
             // spTZM_ZapiszZmiane runs once after the loop, even for service callers.
             return ObDST;
         }
