@@ -124,13 +124,14 @@ namespace LorroVia
                 "\r\n" +
                 "END \r\n" +
                 "\r\n" +
-                "DECLARE @id BIGINT, @ustalony_id BIGINT \r\n" +
-                "DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT ARN_ID FROM INSERTED \r\n" +
+                "DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT \r\n" +
+                "SELECT ROW_NUMBER() OVER (ORDER BY ARN_ID) AS NrWierszaWstawianego, * INTO #DodaneWiersze FROM INSERTED \r\n" +
+                "DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWierszaWstawianego, ARN_ID FROM #DodaneWiersze \r\n" +
                 "OPEN Dodane\r\n" +
                 "\r\n" +
                 "WHILE 1=1\r\n" +
                 "BEGIN\r\n" +
-                "    FETCH NEXT FROM Dodane INTO @id\r\n" +
+                "    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id\r\n" +
                 "    IF @@FETCH_STATUS <> 0\r\n" +
                 "        BREAK\r\n" +
                 "\r\n" +
@@ -162,8 +163,8 @@ namespace LorroVia
                 "       ARN_NazwaNaDF, \r\n" +
                 "       ARN_NazwaNaFV, \r\n" +
                 "       ARN_OpisDlaKlienta \r\n" +
-                "    FROM INSERTED \r\n" +
-                "    WHERE ISNULL(ARN_ID, 0) = ISNULL(@id, 0)\r\n" +
+                "    FROM #DodaneWiersze \r\n" +
+                "    WHERE NrWierszaWstawianego = @nr_wiersza\r\n" +
                 "\r\n" +
                 "    IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')\r\n" +
                 "    BEGIN\r\n" +
@@ -174,6 +175,7 @@ namespace LorroVia
                 "\r\n" +
                 "CLOSE Dodane\r\n" +
                 "DEALLOCATE Dodane\r\n" +
+                "DROP TABLE #DodaneWiersze\r\n" +
                 "\r\n" +
                 "exec dbo.spTZM_ZapiszZmiane 'ARN_ArtykulyNazwy'\r\n" +
                 "\r\n" +
