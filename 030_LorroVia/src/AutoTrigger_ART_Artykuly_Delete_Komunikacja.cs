@@ -14,8 +14,8 @@ namespace LorroVia
             DBStoredObject SO = new DBStoredObject();
             SO._Name = "AutoTrigger_ART_Artykuly_Delete_Komunikacja";
             SO._Typ = DBStoredObjectTypes.Trigger;
-            // The NOT EXISTS test covers the whole DELETED set. If any one deleted ID is already
-            // in URE, no row is recorded for the whole statement, including the new IDs. KMR rows
+            // The NOT EXISTS test is applied to each deleted ID, so only IDs not yet in URE are
+            // recorded and the others from the same statement are skipped. KMR rows
             // are matched on the short key 'ART', while URE uses the full table name.
             SO._Text = @"
 CREATE TRIGGER AutoTrigger_ART_Artykuly_Delete_Komunikacja 
@@ -23,7 +23,7 @@ CREATE TRIGGER AutoTrigger_ART_Artykuly_Delete_Komunikacja
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'ART_Artykuly' and URE_TabelaID = ART_ID)
+IF EXISTS(SELECT 1 FROM DELETED WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'ART_Artykuly' and URE_TabelaID = ART_ID))
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -33,6 +33,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         ART_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy WHERE URE_TabelaNazwa = 'ART_Artykuly' and URE_TabelaID = ART_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
