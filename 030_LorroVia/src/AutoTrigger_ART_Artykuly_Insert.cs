@@ -256,13 +256,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT ART_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY ART_ID) AS NrWiersza_Dodane, * INTO #ART_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, ART_ID FROM #ART_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -390,8 +391,8 @@ BEGIN
        ART_KosztSzacunkowy, 
        ART_OgraniczenieSprzedazy, 
        ART_MarzaMaksymalnaProcent 
-    FROM INSERTED 
-    WHERE ISNULL(ART_ID, 0) = ISNULL(@id, 0)
+    FROM #ART_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
@@ -399,8 +400,8 @@ BEGIN
         set @strObiekt = ''
         SELECT
             @strObiekt = ART_Nazwa
-        FROM INSERTED 
-        WHERE ISNULL(ART_ID, 0) = ISNULL(@id, 0)
+        FROM #ART_Dodane 
+        WHERE NrWiersza_Dodane = @nr_wiersza
 
         DECLARE @strZapis NVARCHAR(1000)
         SET @strZapis = 'Dodano [' +  @strObiekt + '] w tabeli [' + @NazwaTabeliMianownik + ']'
@@ -417,6 +418,7 @@ END
 
 CLOSE Dodane
 DEALLOCATE Dodane
+DROP TABLE #ART_Dodane
 
 exec dbo.spTZM_ZapiszZmiane 'ART_Artykuly'
 
