@@ -850,21 +850,21 @@ BEGIN
             @ART_KRMID <> @ART_KRMID_old or 
             @ART_JEMIDZawartosci <> @ART_JEMIDZawartosci_old or 
             @ART_JEMIDSprzedazy <> @ART_JEMIDSprzedazy_old or 
-            @ART_OBRIDDuzy <> @ART_OBRIDDuzy_old or 
-            @ART_OBRIDMaly <> @ART_OBRIDMaly_old or 
+            (@ART_OBRIDDuzy <> @ART_OBRIDDuzy_old or (@ART_OBRIDDuzy is null and @ART_OBRIDDuzy_old is not null) or (@ART_OBRIDDuzy is not null and @ART_OBRIDDuzy_old is null)) or 
+            (@ART_OBRIDMaly <> @ART_OBRIDMaly_old or (@ART_OBRIDMaly is null and @ART_OBRIDMaly_old is not null) or (@ART_OBRIDMaly is not null and @ART_OBRIDMaly_old is null)) or 
             @ART_ATCID <> @ART_ATCID_old or 
-            @ART_Kolor <> @ART_Kolor_old or 
+            (@ART_Kolor <> @ART_Kolor_old or (@ART_Kolor is null and @ART_Kolor_old is not null) or (@ART_Kolor is not null and @ART_Kolor_old is null)) or 
             @ART_VATNr <> @ART_VATNr_old or 
-            @ART_PKWiU <> @ART_PKWiU_old or 
+            (@ART_PKWiU <> @ART_PKWiU_old or (@ART_PKWiU is null and @ART_PKWiU_old is not null) or (@ART_PKWiU is not null and @ART_PKWiU_old is null)) or 
             @ART_CenaKatalogowa <> @ART_CenaKatalogowa_old or 
             @ART_MarzaProcent <> @ART_MarzaProcent_old or 
             @ART_MarzaKwota <> @ART_MarzaKwota_old or 
-            @ART_PunktyPlus <> @ART_PunktyPlus_old or 
-            @ART_PunktyMinus <> @ART_PunktyMinus_old or 
-            @ART_ZaokraglenieDlaAsygnat <> @ART_ZaokraglenieDlaAsygnat_old or 
-            @ART_PrecyzjaSprzedazy <> @ART_PrecyzjaSprzedazy_old or 
-            @ART_NrDF <> @ART_NrDF_old or 
-            @ART_CiezarWlasciwy <> @ART_CiezarWlasciwy_old or 
+            (@ART_PunktyPlus <> @ART_PunktyPlus_old or (@ART_PunktyPlus is null and @ART_PunktyPlus_old is not null) or (@ART_PunktyPlus is not null and @ART_PunktyPlus_old is null)) or 
+            (@ART_PunktyMinus <> @ART_PunktyMinus_old or (@ART_PunktyMinus is null and @ART_PunktyMinus_old is not null) or (@ART_PunktyMinus is not null and @ART_PunktyMinus_old is null)) or 
+            (@ART_ZaokraglenieDlaAsygnat <> @ART_ZaokraglenieDlaAsygnat_old or (@ART_ZaokraglenieDlaAsygnat is null and @ART_ZaokraglenieDlaAsygnat_old is not null) or (@ART_ZaokraglenieDlaAsygnat is not null and @ART_ZaokraglenieDlaAsygnat_old is null)) or 
+            (@ART_PrecyzjaSprzedazy <> @ART_PrecyzjaSprzedazy_old or (@ART_PrecyzjaSprzedazy is null and @ART_PrecyzjaSprzedazy_old is not null) or (@ART_PrecyzjaSprzedazy is not null and @ART_PrecyzjaSprzedazy_old is null)) or 
+            (@ART_NrDF <> @ART_NrDF_old or (@ART_NrDF is null and @ART_NrDF_old is not null) or (@ART_NrDF is not null and @ART_NrDF_old is null)) or 
+            (@ART_CiezarWlasciwy <> @ART_CiezarWlasciwy_old or (@ART_CiezarWlasciwy is null and @ART_CiezarWlasciwy_old is not null) or (@ART_CiezarWlasciwy is not null and @ART_CiezarWlasciwy_old is null)) or 
             @ART_CzyPodlegaRozbiorowi <> @ART_CzyPodlegaRozbiorowi_old or 
             @ART_CzyProduktDotowany <> @ART_CzyProduktDotowany_old or 
             @ART_CzySprzedazNaMinuty <> @ART_CzySprzedazNaMinuty_old or 
@@ -875,27 +875,27 @@ BEGIN
             @ART_CzyZablokowanyMagazynowo <> @ART_CzyZablokowanyMagazynowo_old or 
             @ART_CzyUsuniety <> @ART_CzyUsuniety_old or 
             @ART_CzyRozchodTylkoZWlasnegoStanu <> @ART_CzyRozchodTylkoZWlasnegoStanu_old or 
-            @ART_Opis <> @ART_Opis_old or 
+            (@ART_Opis <> @ART_Opis_old or (@ART_Opis is null and @ART_Opis_old is not null) or (@ART_Opis is not null and @ART_Opis_old is null)) or 
             @ART_CzyWazony <> @ART_CzyWazony_old or 
-            @ART_WAGID <> @ART_WAGID_old or 
+            (@ART_WAGID <> @ART_WAGID_old or (@ART_WAGID is null and @ART_WAGID_old is not null) or (@ART_WAGID is not null and @ART_WAGID_old is null)) or 
             @ART_ProcentUbytkow <> @ART_ProcentUbytkow_old or 
             @ART_CzyMaRecepture <> @ART_CzyMaRecepture_old or 
             @ART_VATNrZakupu <> @ART_VATNrZakupu_old or 
-            @ART_CzasWykonania <> @ART_CzasWykonania_old or 
-            @ART_KONIDProducenta <> @ART_KONIDProducenta_old or 
+            (@ART_CzasWykonania <> @ART_CzasWykonania_old or (@ART_CzasWykonania is null and @ART_CzasWykonania_old is not null) or (@ART_CzasWykonania is not null and @ART_CzasWykonania_old is null)) or 
+            (@ART_KONIDProducenta <> @ART_KONIDProducenta_old or (@ART_KONIDProducenta is null and @ART_KONIDProducenta_old is not null) or (@ART_KONIDProducenta is not null and @ART_KONIDProducenta_old is null)) or 
             @ART_Waga <> @ART_Waga_old or 
-            @ART_JEMIDAkcycowa <> @ART_JEMIDAkcycowa_old or 
+            (@ART_JEMIDAkcycowa <> @ART_JEMIDAkcycowa_old or (@ART_JEMIDAkcycowa is null and @ART_JEMIDAkcycowa_old is not null) or (@ART_JEMIDAkcycowa is not null and @ART_JEMIDAkcycowa_old is null)) or 
             @ART_IloscJMAkcyzowych <> @ART_IloscJMAkcyzowych_old or 
             @ART_CzasProdukcjiGodzin <> @ART_CzasProdukcjiGodzin_old or 
             @ART_DopuszczalnyCzasSkladowania <> @ART_DopuszczalnyCzasSkladowania_old or 
-            @ART_NazwaProcesuProdukcyjnego <> @ART_NazwaProcesuProdukcyjnego_old or 
+            (@ART_NazwaProcesuProdukcyjnego <> @ART_NazwaProcesuProdukcyjnego_old or (@ART_NazwaProcesuProdukcyjnego is null and @ART_NazwaProcesuProdukcyjnego_old is not null) or (@ART_NazwaProcesuProdukcyjnego is not null and @ART_NazwaProcesuProdukcyjnego_old is null)) or 
             @ART_IloscProdukowanaJednorazowo <> @ART_IloscProdukowanaJednorazowo_old or 
             @ART_IloscMinimalnaProdukcji <> @ART_IloscMinimalnaProdukcji_old or 
             @ART_Pracochlonnosc <> @ART_Pracochlonnosc_old or 
             @ART_CzyPracochlonnoscStala <> @ART_CzyPracochlonnoscStala_old or 
-            @ART_CenaMinimalna <> @ART_CenaMinimalna_old or 
-            @ART_VATNrWynos <> @ART_VATNrWynos_old or 
-            @ART_KosztSzacunkowy <> @ART_KosztSzacunkowy_old or 
+            (@ART_CenaMinimalna <> @ART_CenaMinimalna_old or (@ART_CenaMinimalna is null and @ART_CenaMinimalna_old is not null) or (@ART_CenaMinimalna is not null and @ART_CenaMinimalna_old is null)) or 
+            (@ART_VATNrWynos <> @ART_VATNrWynos_old or (@ART_VATNrWynos is null and @ART_VATNrWynos_old is not null) or (@ART_VATNrWynos is not null and @ART_VATNrWynos_old is null)) or 
+            (@ART_KosztSzacunkowy <> @ART_KosztSzacunkowy_old or (@ART_KosztSzacunkowy is null and @ART_KosztSzacunkowy_old is not null) or (@ART_KosztSzacunkowy is not null and @ART_KosztSzacunkowy_old is null)) or 
             @ART_OgraniczenieSprzedazy <> @ART_OgraniczenieSprzedazy_old or 
             @ART_MarzaMaksymalnaProcent <> @ART_MarzaMaksymalnaProcent_old 
         )
