@@ -28,8 +28,8 @@ namespace LorroVia
             // matches HOST_NAME(), the defaults keep @runCzyCentrala at 1, and the insert is
             // allowed. The cursor goes through INSERTED one row at a time. An ID that is null, 0
             // or negative is replaced by spPodajIDDlaTabeli; a positive ID is kept. Each row is
-            // re-selected by matching ISNULL(ARV_ID,0). If two rows arrive with the same ID, or
-            // both with null or 0, each pass inserts both of them. spTZM_ZapiszZmiane runs once
+            // re-selected by its number in a numbered copy of INSERTED, so each pass inserts
+            // exactly one row, even when IDs repeat or are null or 0. spTZM_ZapiszZmiane runs once
             // after the loop, including for an empty insert.
             SO._Text = @"
 CREATE TRIGGER AutoTrigger_ARV_ArtykulyVAT_Insert
@@ -118,13 +118,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT ARV_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @lp BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS Dodane_Lp, ARV_ID, ARV_ARTID, ARV_VATNr INTO #Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT Dodane_Lp, ARV_ID FROM #Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @lp, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -146,8 +147,8 @@ BEGIN
        @ustalony_id, 
        ARV_ARTID, 
        ARV_VATNr 
-    FROM INSERTED 
-    WHERE ISNULL(ARV_ID, 0) = ISNULL(@id, 0)
+    FROM #Dodane 
+    WHERE Dodane_Lp = @lp
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
