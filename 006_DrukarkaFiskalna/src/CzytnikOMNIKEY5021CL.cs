@@ -39,6 +39,8 @@ namespace DrukarkaFiskalna
 
 		[DllImport("winscard.dll")]
 		public static extern int SCardTransmit(int hCard, ref SCARD_IO_REQUEST pioSendRequest, ref byte SendBuff, int SendBuffLen, ref SCARD_IO_REQUEST pioRecvRequest, ref byte RecvBuff, ref int RecvBuffLen);
+		[DllImport("winscard.dll")]
+		private static extern int SCardTransmit(IntPtr hCard, ref SCARD_IO_REQUEST pioSendRequest, ref byte SendBuff, int SendBuffLen, ref SCARD_IO_REQUEST pioRecvRequest, ref byte RecvBuff, ref int RecvBuffLen);
 
 		#endregion
 		#endregion
@@ -139,7 +141,7 @@ namespace DrukarkaFiskalna
 
 
 							//wysyłanie komendy z danymi do karty
-							i = SCardTransmit((int)scPtr, ref pci, ref acmd[0], acmd.Length, ref pci, ref acmdrep[0], ref recbuf);
+							i = SCardTransmit(scPtr, ref pci, ref acmd[0], acmd.Length, ref pci, ref acmdrep[0], ref recbuf);
 							if (i == 0) //sukces
 							{
 								// Bytes are read from the end of the whole 10-byte buffer
