@@ -160,6 +160,21 @@ namespace BackEnd.Tests
             SprawdzParagon(Zapis(zapis), "R/13/1");
         }
 
+        /// <summary>A product name with "&amp;" reaches the printer as XML escapes it, and the receipt prints.</summary>
+        [Fact]
+        public void NazwaZAmpersandemPrzezNovitusXml()
+        {
+            string zapis = NowyZapis();
+            using (Urzadzenie novitus = new Urzadzenie("DrukarkaFiskalnaTCP", "DrukarkaFiskalnaTCP.exe", "novitus 0 \"" + zapis + "\""))
+            {
+                DF drukarka = Drukarka(new DFNovitusHDeXML(), EnumRodzajDrukarki.NOVITUSHDeXML, "127.0.0.1:" + novitus.Adres, new List<string>());
+                RozkazDF paragon = new RozkazDF(EnumRodzajOperacji.Paragon) { NumerRachunku = "R/13/2", Operator = "Anna", FormaPlatnosci = "Gotowka" };
+                paragon.Linijki.Add(new RozkazDFLinijka("Kawa & sernik", "", 1, 20m, 20m, EnumNumerDrukarkiFiskalnej.Jedynka, 1, false));
+                Assert.True(drukarka.WykonajRozkaz(paragon), drukarka.OdczytajKomunikatBledu);
+            }
+            Assert.EndsWith("Kawa & sernik", Zapis(zapis)[1].Split('\t')[1]);
+        }
+
         /// <summary>The unique number as 004 reads it (NumeryUnikatowe, printer type and connection from Parametry), then the day's report.</summary>
         [Fact]
         public void RaportDobowyINumerUnikatowyNovitusXml()
