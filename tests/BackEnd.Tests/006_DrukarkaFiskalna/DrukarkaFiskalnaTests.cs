@@ -227,6 +227,17 @@ namespace BackEnd.Tests
             SprawdzParagon(Zapis(zapis), "R/13/1");
         }
 
+        /// <summary>The day's report on a virtual register whose service doesn't answer fails, as a receipt does.</summary>
+        [Fact]
+        public void RaportDobowyWirtualnejKasyBezSerwisu()
+        {
+            string port;
+            using (Urzadzenie serwis = new Urzadzenie("KasaFiskalnaHTTP", "KasaFiskalnaHTTP.exe", "0 \"" + NowyZapis() + "\""))
+                port = serwis.Adres;
+            DF drukarka = Drukarka(new DFWirtualnaKasaFiskalna(), EnumRodzajDrukarki.WirtualnaKasaFiskalna, "127.0.0.1:" + port + "/API/print", new List<string>());
+            Assert.False(drukarka.WykonajRozkaz(new RozkazDF(EnumRodzajOperacji.RaportDobowy)));
+        }
+
         /// <summary>
         /// GlownaPetla's reader loop in its own process: the port (a pty) is opened there with stubs/PaxTerminal's
         /// libliniemodemu.so preloaded, as Mono's SerialPort sets modem lines a pty doesn't have.
