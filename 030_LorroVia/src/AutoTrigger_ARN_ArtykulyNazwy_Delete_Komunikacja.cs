@@ -13,16 +13,15 @@ namespace LorroVia
             DBStoredObject SO = new DBStoredObject();
             SO._Name = "AutoTrigger_ARN_ArtykulyNazwy_Delete_Komunikacja";
             SO._Typ = DBStoredObjectTypes.Trigger;
-            // As in the ART trigger, a single deleted ID already present in URE stops the
-            // recording for every row in the statement. KMR entries are matched on 'ARN' while URE
-            // uses the full table name.
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted. KMR entries are
+            // matched on 'ARN' while URE uses the full table name.
             SO._Text = @"
 CREATE TRIGGER AutoTrigger_ARN_ArtykulyNazwy_Delete_Komunikacja 
     ON ARN_ArtykulyNazwy AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'ARN_ArtykulyNazwy' and URE_TabelaID = ARN_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -32,6 +31,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         ARN_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'ARN_ArtykulyNazwy' and URE_TabelaID = ARN_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
