@@ -13,15 +13,15 @@ namespace LorroVia
             var dbStoredObject = new DBStoredObject();
             dbStoredObject._Name = "AutoTrigger_ARU_ArtykulyUkryte_Delete_Komunikacja";
             dbStoredObject._Typ = DBStoredObjectTypes.SQLTrigger;
-            // The IF NOT EXISTS guards only the INSERT, so the whole batch is skipped if any one
-            // deleted id is already logged. The KMR delete always runs.
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted. The KMR delete
+            // always runs.
             dbStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_ARU_ArtykulyUkryte_Delete_Komunikacja 
     ON ARU_ArtykulyUkryte AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'ARU_ArtykulyUkryte' and URE_TabelaID = ARU_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -31,6 +31,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         ARU_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'ARU_ArtykulyUkryte' and URE_TabelaID = ARU_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
