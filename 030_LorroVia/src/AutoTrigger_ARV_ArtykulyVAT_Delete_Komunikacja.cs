@@ -11,15 +11,15 @@ namespace LorroVia
          TortaDor.DBStoredObject dbTrigger = new TortaDor.DBStoredObject();
          dbTrigger._Name = "AutoTrigger_ARV_ArtykulyVAT_Delete_Komunikacja";
          dbTrigger._Typ = TortaDor.DBStoredObjectTypes.DBStoredTrigger;
-         // The URE insert is skipped for the whole batch if any deleted ID already has a URE row.
-         // KMR rows use the short code 'ARV' rather than the table name.
+         // Only deleted IDs not already in URE_UsunieteRekordy are inserted. KMR rows use the
+         // short code 'ARV' rather than the table name.
          dbTrigger._Text = @"
 CREATE TRIGGER AutoTrigger_ARV_ArtykulyVAT_Delete_Komunikacja 
     ON ARV_ArtykulyVAT AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'ARV_ArtykulyVAT' and URE_TabelaID = ARV_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -29,6 +29,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         ARV_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'ARV_ArtykulyVAT' and URE_TabelaID = ARV_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
