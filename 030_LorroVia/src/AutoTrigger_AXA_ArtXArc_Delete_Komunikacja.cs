@@ -3,9 +3,8 @@ using TortaDor;
 namespace LorroVia
 {
     /// <summary>
-    /// The AXA_ArtXArc delete trigger works like the AXD one. It logs to URE_UsunieteRekordy only
-    /// if none of the deleted IDs is already present, and it clears the 'AXA'
-    /// KMR_KomunikacjaRekordy rows.
+    /// The AXA_ArtXArc delete trigger works like the AXD one. Only deleted IDs not already in
+    /// URE_UsunieteRekordy are inserted.
     /// </summary>
     public class AutoTrigger_AXA_ArtXArc_Delete_Komunikacja
     {
@@ -20,7 +19,7 @@ CREATE TRIGGER AutoTrigger_AXA_ArtXArc_Delete_Komunikacja
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'AXA_ArtXArc' and URE_TabelaID = AXA_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -30,6 +29,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         AXA_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'AXA_ArtXArc' and URE_TabelaID = AXA_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
