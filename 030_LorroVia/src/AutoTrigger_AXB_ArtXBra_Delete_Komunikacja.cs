@@ -28,9 +28,8 @@ namespace LorroVia
             sb.Append("BEGIN");
             sb.AppendLine();
             sb.AppendLine();
-            // A single check covers the whole batch. If any one deleted ID is already in
-            // URE_UsunieteRekordy, none of this delete's IDs are logged.
-            sb.Append("IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'AXB_ArtXBra' and URE_TabelaID = AXB_ID)");
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted.
+            sb.Append("IF EXISTS(SELECT 1 FROM DELETED)");
             sb.AppendLine();
             sb.Append("    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (");
             sb.AppendLine();
@@ -48,7 +47,7 @@ namespace LorroVia
             sb.AppendLine();
             sb.Append("        0 ");
             sb.AppendLine();
-            sb.Append("    FROM Deleted ");
+            sb.Append("    FROM Deleted WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'AXB_ArtXBra' and URE_TabelaID = AXB_ID) ");
             sb.AppendLine();
             sb.AppendLine();
             // Always runs, whatever the log check found. It matches on the short prefix 'AXB' in
