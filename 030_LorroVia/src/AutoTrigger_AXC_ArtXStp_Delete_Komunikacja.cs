@@ -3,8 +3,8 @@ using TortaDor;
 namespace LorroVia
 {
     /// <summary>
-    /// The AXC_ArtXStp delete trigger logs the deleted IDs to URE_UsunieteRekordy unless any of
-    /// them is already there. It then drops their KMR_KomunikacjaRekordy rows keyed 'AXC'.
+    /// Only deleted IDs not already in URE_UsunieteRekordy are inserted. It then drops their
+    /// KMR_KomunikacjaRekordy rows keyed 'AXC'.
     /// </summary>
     public class AutoTrigger_AXC_ArtXStp_Delete_Komunikacja
     {
@@ -19,7 +19,7 @@ CREATE TRIGGER AutoTrigger_AXC_ArtXStp_Delete_Komunikacja
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'AXC_ArtXStp' and URE_TabelaID = AXC_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -29,6 +29,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         AXC_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'AXC_ArtXStp' and URE_TabelaID = AXC_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
