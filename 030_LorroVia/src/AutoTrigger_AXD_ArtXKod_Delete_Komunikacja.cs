@@ -4,8 +4,7 @@ namespace LorroVia
 {
     /// <summary>
     /// After a delete, AXD_ArtXKod records the deleted IDs in URE_UsunieteRekordy with
-    /// URE_CzyWyslane = 0. The NOT EXISTS guard covers the whole batch, so if any deleted ID is
-    /// already logged, none of the batch is inserted.
+    /// URE_CzyWyslane = 0. Only deleted IDs not already in URE_UsunieteRekordy are inserted.
     /// </summary>
     public class AutoTrigger_AXD_ArtXKod_Delete_Komunikacja
     {
@@ -20,7 +19,7 @@ CREATE TRIGGER AutoTrigger_AXD_ArtXKod_Delete_Komunikacja
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'AXD_ArtXKod' and URE_TabelaID = AXD_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -30,6 +29,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         AXD_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'AXD_ArtXKod' and URE_TabelaID = AXD_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
