@@ -28,9 +28,8 @@ namespace LorroVia
             sb.Append("BEGIN");
             sb.AppendLine();
             sb.AppendLine();
-            // The guard is tested once for the whole batch. If any deleted ID is already logged,
-            // no ID from this delete is logged, even the new ones.
-            sb.Append("IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'AXK_ArtXKat' and URE_TabelaID = AXK_ID)");
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted.
+            sb.Append("IF EXISTS(SELECT 1 FROM DELETED)");
             sb.AppendLine();
             sb.Append("    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (");
             sb.AppendLine();
@@ -48,7 +47,7 @@ namespace LorroVia
             sb.AppendLine();
             sb.Append("        0 ");
             sb.AppendLine();
-            sb.Append("    FROM Deleted ");
+            sb.Append("    FROM Deleted WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'AXK_ArtXKat' and URE_TabelaID = AXK_ID) ");
             sb.AppendLine();
             sb.AppendLine();
             // This delete is not under the IF above, so it always runs. Communication rows use the
