@@ -10,9 +10,8 @@ namespace LorroVia
     public class AutoTrigger_BRA_Bramki_Delete_Komunikacja
     {
         /// <summary>
-        /// The existence check covers the whole deleted set. If any one ID is already logged, no
-        /// rows are inserted, including new ones. The unconditional KMR delete still runs, because
-        /// the IF governs only the INSERT.
+        /// Only deleted IDs not already in URE_UsunieteRekordy are inserted. The unconditional KMR
+        /// delete still runs, because the IF governs only the INSERT.
         /// </summary>
         public static DBStoredObject CreateStoredObject()
         {
@@ -25,7 +24,7 @@ CREATE TRIGGER AutoTrigger_BRA_Bramki_Delete_Komunikacja
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'BRA_Bramki' and URE_TabelaID = BRA_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -35,6 +34,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         BRA_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'BRA_Bramki' and URE_TabelaID = BRA_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
