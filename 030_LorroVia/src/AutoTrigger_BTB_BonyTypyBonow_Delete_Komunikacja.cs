@@ -7,9 +7,8 @@ namespace LorroVia
     public class AutoTrigger_BTB_BonyTypyBonow_Delete_Komunikacja
     {
         /// <summary>
-        /// Inside the SQL, the NOT EXISTS guard is evaluated once for the whole batch. If any
-        /// deleted ID is already queued, none of the rows from that batch are inserted. The KMR
-        /// delete runs in every case.
+        /// Only deleted IDs not already in URE_UsunieteRekordy are inserted. The KMR delete
+        /// runs in every case.
         /// </summary>
         public static TortaDor.DBStoredObject CreateStoredObject()
         {
@@ -22,7 +21,7 @@ CREATE TRIGGER AutoTrigger_BTB_BonyTypyBonow_Delete_Komunikacja
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'BTB_BonyTypyBonow' and URE_TabelaID = BTB_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -32,6 +31,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         BTB_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'BTB_BonyTypyBonow' and URE_TabelaID = BTB_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
