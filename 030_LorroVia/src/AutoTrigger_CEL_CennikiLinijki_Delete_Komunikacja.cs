@@ -11,15 +11,15 @@ namespace LorroVia
             TortaDor.DBStoredObject dsoDBStoredObject = new TortaDor.DBStoredObject();
             dsoDBStoredObject._Name = "AutoTrigger_CEL_CennikiLinijki_Delete_Komunikacja";
             dsoDBStoredObject._Typ = TortaDor.DBStoredObjectTypes.Trigger;
-            // One existing URE entry for any deleted CEL_ID stops the whole batch from being
-            // recorded. The KMR cleanup with prefix 'CEL' runs regardless.
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted. The KMR
+            // cleanup with prefix 'CEL' runs regardless.
             dsoDBStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_CEL_CennikiLinijki_Delete_Komunikacja 
     ON CEL_CennikiLinijki AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'CEL_CennikiLinijki' and URE_TabelaID = CEL_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -29,6 +29,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         CEL_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'CEL_CennikiLinijki' and URE_TabelaID = CEL_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
