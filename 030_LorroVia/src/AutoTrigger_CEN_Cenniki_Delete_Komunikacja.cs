@@ -3,9 +3,8 @@ using TortaDor;
 namespace LorroVia
 {
     /// <summary>
-    /// Builds an AFTER DELETE trigger. It records deleted CEN_ID values in URE_UsunieteRekordy, but
-    /// only if none of them is already recorded. If any one is already there, the whole batch is
-    /// skipped. Whether or not that happens, sync markers in KMR_KomunikacjaRekordy tagged 'CEN'
+    /// Builds an AFTER DELETE trigger. Only deleted IDs not already in URE_UsunieteRekordy are
+    /// inserted. Whether or not that happens, sync markers in KMR_KomunikacjaRekordy tagged 'CEN'
     /// are then removed for the deleted ids.
     /// </summary>
     public class AutoTrigger_CEN_Cenniki_Delete_Komunikacja
@@ -21,7 +20,7 @@ CREATE TRIGGER AutoTrigger_CEN_Cenniki_Delete_Komunikacja
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'CEN_Cenniki' and URE_TabelaID = CEN_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -31,6 +30,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         CEN_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'CEN_Cenniki' and URE_TabelaID = CEN_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
