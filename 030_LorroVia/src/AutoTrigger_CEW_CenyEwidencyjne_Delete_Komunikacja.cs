@@ -6,15 +6,15 @@ using TortaDor;
 namespace LorroVia
 {
     /// <summary>
-    /// Creates the AFTER DELETE trigger for CEW_CenyEwidencyjne. The URE insert is skipped for the
-    /// whole batch if any deleted CEW_ID is already logged.
+    /// Creates the AFTER DELETE trigger for CEW_CenyEwidencyjne. Only deleted IDs not already in
+    /// URE_UsunieteRekordy are inserted.
     /// </summary>
     public class AutoTrigger_CEW_CenyEwidencyjne_Delete_Komunikacja
     {
         public static DBStoredObject CreateStoredObject()
         {
-            // After a skipped insert, a batch can leave some IDs unlogged. The KMR cleanup that
-            // follows, keyed by 'CEW', runs regardless.
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted. The KMR cleanup
+            // that follows, keyed by 'CEW', runs regardless.
             DBStoredObject sp = new DBStoredObject();
             sp._Name = "AutoTrigger_CEW_CenyEwidencyjne_Delete_Komunikacja";
             sp._Typ = DBStoredObjectTypes.SqlTrigger;
@@ -24,7 +24,7 @@ CREATE TRIGGER AutoTrigger_CEW_CenyEwidencyjne_Delete_Komunikacja
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'CEW_CenyEwidencyjne' and URE_TabelaID = CEW_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -34,6 +34,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         CEW_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'CEW_CenyEwidencyjne' and URE_TabelaID = CEW_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
