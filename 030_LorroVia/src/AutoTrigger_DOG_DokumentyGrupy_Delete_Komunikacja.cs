@@ -10,15 +10,15 @@ namespace LorroVia
             stor._Name = "AutoTrigger_DOG_DokumentyGrupy_Delete_Komunikacja";
             stor._Typ = DBStoredObjectTypes.Trigger;
 // AFTER DELETE trigger: it queues deleted group IDs in URE_UsunieteRekordy with CzyWyslane = 0 so
-// branches learn of the deletion. The insert is skipped for the whole batch if any deleted ID is
-// already queued.
+// branches learn of the deletion. Only deleted IDs not already in URE_UsunieteRekordy are
+// inserted.
 stor._Text = @"
 CREATE TRIGGER AutoTrigger_DOG_DokumentyGrupy_Delete_Komunikacja 
     ON DOG_DokumentyGrupy AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'DOG_DokumentyGrupy' and URE_TabelaID = DOG_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -28,6 +28,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         DOG_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'DOG_DokumentyGrupy' and URE_TabelaID = DOG_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
