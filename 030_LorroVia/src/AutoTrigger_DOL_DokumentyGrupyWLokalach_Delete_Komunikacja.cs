@@ -11,17 +11,16 @@ namespace LorroVia
             TortaDor.DBStoredObject dsoDBStoredObject = new TortaDor.DBStoredObject();
             dsoDBStoredObject._Name = "AutoTrigger_DOL_DokumentyGrupyWLokalach_Delete_Komunikacja";
             dsoDBStoredObject._Typ = TortaDor.DBStoredObjectTypes.Trigger;
-            // The NOT EXISTS test covers the whole batch. If even one deleted ID is already in
-            // URE_UsunieteRekordy, none of the batch is recorded. The KMR delete is not under that
-            // IF and always runs. KMR uses the short prefix 'DOL', while URE uses the full table
-            // name.
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted. The KMR delete is
+            // not under that IF and always runs. KMR uses the short prefix 'DOL', while URE uses
+            // the full table name.
             dsoDBStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_DOL_DokumentyGrupyWLokalach_Delete_Komunikacja 
     ON DOL_DokumentyGrupyWLokalach AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'DOL_DokumentyGrupyWLokalach' and URE_TabelaID = DOL_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -31,6 +30,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         DOL_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'DOL_DokumentyGrupyWLokalach' and URE_TabelaID = DOL_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
