@@ -9,10 +9,9 @@ namespace LorroVia
 	public class AutoTrigger_DXD_DorXDog_Delete_Komunikacja
 	{
 		/// <summary>
-		/// Builds an AFTER DELETE trigger on DXD_DorXDog. It records deleted IDs in
-		/// URE_UsunieteRekordy as not sent, unless any of them is already there, in which case the
-		/// whole batch is skipped. It then removes the KMR_KomunikacjaRekordy rows stored under the
-		/// code 'DXD'.
+		/// Builds an AFTER DELETE trigger on DXD_DorXDog. Only deleted IDs not already in
+		/// URE_UsunieteRekordy are inserted. It then removes the KMR_KomunikacjaRekordy rows stored
+		/// under the code 'DXD'.
 		/// </summary>
 		public static DBStoredObject CreateStoredObject()
 		{
@@ -26,7 +25,7 @@ CREATE TRIGGER AutoTrigger_DXD_DorXDog_Delete_Komunikacja
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'DXD_DorXDog' and URE_TabelaID = DXD_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -36,6 +35,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         DXD_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'DXD_DorXDog' and URE_TabelaID = DXD_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
