@@ -12,15 +12,15 @@ namespace LorroVia
             DBStoredObject odo = new DBStoredObject();
             odo._Name = "AutoTrigger_ESP_EwidencjaStratPowiazania_Delete_Komunikacja";
             odo._Typ = DBStoredObjectTypes.Trigger;
-            // The NOT EXISTS check covers the whole DELETED set. If any one ID is already queued,
-            // none of the rows from that statement are inserted. The KMR delete runs either way.
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted. The KMR delete
+            // runs either way.
             odo._Text = @"
 CREATE TRIGGER AutoTrigger_ESP_EwidencjaStratPowiazania_Delete_Komunikacja 
     ON ESP_EwidencjaStratPowiazania AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'ESP_EwidencjaStratPowiazania' and URE_TabelaID = ESP_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -30,6 +30,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         ESP_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'ESP_EwidencjaStratPowiazania' and URE_TabelaID = ESP_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
