@@ -13,16 +13,15 @@ namespace LorroVia
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_ESR_EwidencjaStratRodzaje_Delete_Komunikacja";
             obj._Typ = DBStoredObjectTypes.Trigger;
-            // The URE insert is skipped for the whole batch if any deleted ID is already logged. A
-            // mixed batch therefore logs none of its new IDs. KMR rows use the short code 'ESR',
-            // not the full table name.
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted. KMR rows use the
+            // short code 'ESR', not the full table name.
             obj._Text = @"
 CREATE TRIGGER AutoTrigger_ESR_EwidencjaStratRodzaje_Delete_Komunikacja 
     ON ESR_EwidencjaStratRodzaje AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'ESR_EwidencjaStratRodzaje' and URE_TabelaID = ESR_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -32,6 +31,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         ESR_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'ESR_EwidencjaStratRodzaje' and URE_TabelaID = ESR_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
