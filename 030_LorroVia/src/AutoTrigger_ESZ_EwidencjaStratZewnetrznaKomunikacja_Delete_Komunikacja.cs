@@ -4,8 +4,8 @@ namespace LorroVia
 {
     /// <summary>
     /// AFTER DELETE trigger that queues deleted ESZ IDs in URE_UsunieteRekordy as unsent and drops
-    /// their 'ESZ' rows from KMR_KomunikacjaRekordy. As in the FRB trigger, one already-recorded ID
-    /// stops the insert for the whole batch, while the KMR delete always runs.
+    /// their 'ESZ' rows from KMR_KomunikacjaRekordy. Only deleted IDs not already in
+    /// URE_UsunieteRekordy are inserted.
     /// </summary>
     public class AutoTrigger_ESZ_EwidencjaStratZewnetrznaKomunikacja_Delete_Komunikacja
     {
@@ -20,7 +20,7 @@ CREATE TRIGGER AutoTrigger_ESZ_EwidencjaStratZewnetrznaKomunikacja_Delete_Komuni
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'ESZ_EwidencjaStratZewnetrznaKomunikacja' and URE_TabelaID = ESZ_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -30,6 +30,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         ESZ_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'ESZ_EwidencjaStratZewnetrznaKomunikacja' and URE_TabelaID = ESZ_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
