@@ -4,9 +4,8 @@ namespace LorroVia
 {
 /// <summary>
 /// After delete, the removed EXS_IDs are recorded in URE_UsunieteRekordy as not yet sent
-/// (URE_CzyWyslane = 0), and their KMR markers keyed 'EXS' are cleared. The NOT EXISTS test covers
-/// the whole deleted set. If even one deleted ID already has a URE row, no rows are inserted for
-/// any ID in that statement.
+/// (URE_CzyWyslane = 0), and their KMR markers keyed 'EXS' are cleared. Only deleted IDs not
+/// already in URE_UsunieteRekordy are inserted.
 /// </summary>
 public class AutoTrigger_EXS_EwidencjaStratDefinicjaKlawiszy_Delete_Komunikacja
 {
@@ -21,7 +20,7 @@ public class AutoTrigger_EXS_EwidencjaStratDefinicjaKlawiszy_Delete_Komunikacja
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'EXS_EwidencjaStratDefinicjaKlawiszy' and URE_TabelaID = EXS_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -31,6 +30,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         EXS_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'EXS_EwidencjaStratDefinicjaKlawiszy' and URE_TabelaID = EXS_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
