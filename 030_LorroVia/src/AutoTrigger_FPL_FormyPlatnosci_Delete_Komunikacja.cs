@@ -15,15 +15,15 @@ namespace LorroVia
             TortaDor.DBStoredObject sTRIGGER = new TortaDor.DBStoredObject();
             sTRIGGER._Name = "AutoTrigger_FPL_FormyPlatnosci_Delete_Komunikacja";
             sTRIGGER._Typ = TortaDor.DBStoredObjectTypes.Trigger;
-            // If any ID in DELETED is already in URE_UsunieteRekordy, the insert is skipped for
-            // the whole batch. The KMR delete always runs and matches on the short name 'FPL'.
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted. The KMR delete
+            // always runs and matches on the short name 'FPL'.
             sTRIGGER._Text = @"
 CREATE TRIGGER AutoTrigger_FPL_FormyPlatnosci_Delete_Komunikacja 
     ON FPL_FormyPlatnosci AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'FPL_FormyPlatnosci' and URE_TabelaID = FPL_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -33,6 +33,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         FPL_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'FPL_FormyPlatnosci' and URE_TabelaID = FPL_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
