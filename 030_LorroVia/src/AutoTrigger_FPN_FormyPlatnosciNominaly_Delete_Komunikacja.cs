@@ -10,9 +10,9 @@ namespace LorroVia
 	{
 		/// <summary>
 		/// Builds an AFTER DELETE trigger on FPN_FormyPlatnosciNominaly for branch exchange. It
-		/// records deleted IDs in URE_UsunieteRekordy, marked as not sent. If any deleted ID is
-		/// already recorded, the whole batch is skipped, not just that row. Matching
-		/// KMR_KomunikacjaRekordy entries are then removed using the short code 'FPN'.
+		/// records deleted IDs in URE_UsunieteRekordy, marked as not sent. Only deleted IDs not
+		/// already in URE_UsunieteRekordy are inserted. Matching KMR_KomunikacjaRekordy entries
+		/// are then removed using the short code 'FPN'.
 		/// </summary>
 		public static DBStoredObject CreateStoredObject()
 		{
@@ -26,7 +26,7 @@ CREATE TRIGGER AutoTrigger_FPN_FormyPlatnosciNominaly_Delete_Komunikacja
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'FPN_FormyPlatnosciNominaly' and URE_TabelaID = FPN_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -36,6 +36,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         FPN_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'FPN_FormyPlatnosciNominaly' and URE_TabelaID = FPN_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
