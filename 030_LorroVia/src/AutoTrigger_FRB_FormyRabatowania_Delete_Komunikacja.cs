@@ -5,8 +5,8 @@ namespace LorroVia
     /// <summary>
     /// AFTER DELETE trigger that records each deleted FRB_FormyRabatowania ID in
     /// URE_UsunieteRekordy with URE_CzyWyslane = 0, then drops the matching 'FRB' queue rows from
-    /// KMR_KomunikacjaRekordy. The IF NOT EXISTS covers only the INSERT. If any deleted ID is
-    /// already recorded, the whole batch is skipped, including IDs not yet recorded.
+    /// KMR_KomunikacjaRekordy. The IF NOT EXISTS covers only the INSERT. Only deleted IDs not
+    /// already in URE_UsunieteRekordy are inserted.
     /// </summary>
     public class AutoTrigger_FRB_FormyRabatowania_Delete_Komunikacja
     {
@@ -21,7 +21,7 @@ CREATE TRIGGER AutoTrigger_FRB_FormyRabatowania_Delete_Komunikacja
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'FRB_FormyRabatowania' and URE_TabelaID = FRB_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -31,6 +31,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         FRB_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'FRB_FormyRabatowania' and URE_TabelaID = FRB_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
