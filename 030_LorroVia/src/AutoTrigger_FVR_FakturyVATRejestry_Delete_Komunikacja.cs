@@ -15,16 +15,15 @@ namespace LorroVia
             TortaDor.DBStoredObject sTRIGGER = new TortaDor.DBStoredObject();
             sTRIGGER._Name = "AutoTrigger_FVR_FakturyVATRejestry_Delete_Komunikacja";
             sTRIGGER._Typ = TortaDor.DBStoredObjectTypes.Trigger;
-            // The NOT EXISTS test covers the whole DELETED set: if any deleted ID is already in
-            // URE_UsunieteRekordy, none of the batch is recorded. The KMR delete is not under that
-            // IF and always runs, matching on the short name 'FVR'.
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted. The KMR delete is
+            // not under that IF and always runs, matching on the short name 'FVR'.
             sTRIGGER._Text = @"
 CREATE TRIGGER AutoTrigger_FVR_FakturyVATRejestry_Delete_Komunikacja 
     ON FVR_FakturyVATRejestry AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'FVR_FakturyVATRejestry' and URE_TabelaID = FVR_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -34,6 +33,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         FVR_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'FVR_FakturyVATRejestry' and URE_TabelaID = FVR_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
