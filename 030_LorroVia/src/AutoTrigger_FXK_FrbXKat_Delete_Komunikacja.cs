@@ -13,9 +13,9 @@ namespace LorroVia
             DBStoredObject result = new DBStoredObject();
             result._Name = @"AutoTrigger_FXK_FrbXKat_Delete_Komunikacja";
             result._Typ = DBStoredObjectTypes.DBTriger;
-            // The IF guards only the URE insert. If any deleted ID is already recorded, none of
-            // the batch is added. The KMR delete always runs and uses the short key 'FXK', not the
-            // full table name.
+            // The IF guards only the URE insert. Only deleted IDs not already in
+            // URE_UsunieteRekordy are inserted. The KMR delete always runs and uses the short key
+            // 'FXK', not the full table name.
             result._Text = 
 @"
 CREATE TRIGGER AutoTrigger_FXK_FrbXKat_Delete_Komunikacja 
@@ -23,7 +23,7 @@ CREATE TRIGGER AutoTrigger_FXK_FrbXKat_Delete_Komunikacja
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'FXK_FrbXKat' and URE_TabelaID = FXK_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -33,6 +33,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         FXK_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'FXK_FrbXKat' and URE_TabelaID = FXK_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
