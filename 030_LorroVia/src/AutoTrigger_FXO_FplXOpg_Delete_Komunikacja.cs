@@ -16,16 +16,15 @@ namespace LorroVia
             // table.
             _curr._Name = "AutoTrigger_FXO_FplXOpg_Delete_Komunikacja";
             _curr._Typ = DBStoredObjectTypes.Trigger;
-            // The NOT EXISTS test covers the whole DELETED set. If any one deleted ID is already
-            // queued, none of the rows in the batch are inserted. Only the INSERT depends on that
-            // IF; the KMR delete always runs.
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted. Only the INSERT
+            // depends on that IF; the KMR delete always runs.
             _curr._Text = @"
 CREATE TRIGGER AutoTrigger_FXO_FplXOpg_Delete_Komunikacja 
     ON FXO_FplXOpg AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'FXO_FplXOpg' and URE_TabelaID = FXO_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -35,6 +34,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         FXO_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'FXO_FplXOpg' and URE_TabelaID = FXO_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
