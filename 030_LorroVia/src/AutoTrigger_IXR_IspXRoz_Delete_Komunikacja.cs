@@ -5,8 +5,8 @@ namespace LorroVia
 {
     /// <summary>
     /// Builds the AFTER DELETE trigger that logs deleted IXR rows in URE_UsunieteRekordy for data
-    /// exchange, with URE_CzyWyslane set to 0. The NOT EXISTS test covers the whole DELETED set, so
-    /// if any one deleted ID is already logged, none of the rows are logged.
+    /// exchange, with URE_CzyWyslane set to 0. Only deleted IDs not already in URE_UsunieteRekordy
+    /// are inserted.
     /// </summary>
     public class AutoTrigger_IXR_IspXRoz_Delete_Komunikacja
     {
@@ -26,7 +26,7 @@ CREATE TRIGGER AutoTrigger_IXR_IspXRoz_Delete_Komunikacja
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'IXR_IspXRoz' and URE_TabelaID = IXR_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -36,6 +36,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         IXR_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'IXR_IspXRoz' and URE_TabelaID = IXR_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
