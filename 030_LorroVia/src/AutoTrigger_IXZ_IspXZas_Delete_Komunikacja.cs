@@ -3,9 +3,8 @@ using TortaDor;
 namespace LorroVia
 {
    /// <summary>
-   /// Builds the AFTER DELETE trigger on IXZ_IspXZas. It records each deleted IXZ_ID in
-   /// URE_UsunieteRekordy with URE_CzyWyslane = 0, unless any deleted ID is already logged, and
-   /// then removes the matching KMR_KomunikacjaRekordy rows, which use the short table tag 'IXZ'.
+   /// Builds the AFTER DELETE trigger on IXZ_IspXZas. Only deleted IDs not already in
+   /// URE_UsunieteRekordy are inserted.
    /// </summary>
    public class AutoTrigger_IXZ_IspXZas_Delete_Komunikacja
     {
@@ -22,7 +21,7 @@ CREATE TRIGGER AutoTrigger_IXZ_IspXZas_Delete_Komunikacja
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'IXZ_IspXZas' and URE_TabelaID = IXZ_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -32,6 +31,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         IXZ_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'IXZ_IspXZas' and URE_TabelaID = IXZ_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
