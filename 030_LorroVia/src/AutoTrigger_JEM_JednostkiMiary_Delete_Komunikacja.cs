@@ -10,15 +10,15 @@ namespace LorroVia {
             TortaDor.DBStoredObject o = new TortaDor.DBStoredObject();
             o._Name = "AutoTrigger_JEM_JednostkiMiary_Delete_Komunikacja";
             o._Typ = TortaDor.DBStoredObjectTypes.TRIGGER;
-            // If any deleted ID is already in URE_UsunieteRekordy, the whole insert is skipped for
-            // every row in the batch. The KMR delete always runs.
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted. The KMR delete
+            // always runs.
             o._Text = @"
 CREATE TRIGGER AutoTrigger_JEM_JednostkiMiary_Delete_Komunikacja 
     ON JEM_JednostkiMiary AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'JEM_JednostkiMiary' and URE_TabelaID = JEM_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -28,6 +28,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         JEM_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'JEM_JednostkiMiary' and URE_TabelaID = JEM_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
