@@ -11,15 +11,15 @@ namespace LorroVia {
             TortaDor.DBStoredObject o = new TortaDor.DBStoredObject();
             o._Name = "AutoTrigger_JEZ_Jezyki_Delete_Komunikacja";
             o._Typ = TortaDor.DBStoredObjectTypes.TRIGGER;
-            // If any deleted ID is already logged, no rows from this delete are logged. The KMR
-            // cleanup runs either way.
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted. The KMR cleanup
+            // runs either way.
             o._Text = @"
 CREATE TRIGGER AutoTrigger_JEZ_Jezyki_Delete_Komunikacja 
     ON JEZ_Jezyki AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'JEZ_Jezyki' and URE_TabelaID = JEZ_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -29,6 +29,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         JEZ_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'JEZ_Jezyki' and URE_TabelaID = JEZ_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
