@@ -14,10 +14,9 @@ namespace LorroVia
         public static DBStoredObject CreateStoredObject()
         {
 			// Builds the AFTER DELETE trigger that records deleted JSN rows in URE_UsunieteRekordy
-			// as unsent (CzyWyslane 0) and clears their KMR_KomunikacjaRekordy entries. The
-			// existence check covers the whole deleted set: if any deleted ID is already recorded,
-			// no rows are inserted for the batch. URE stores the full table name, while KMR uses
-			// the prefix 'JSN'.
+			// as unsent (CzyWyslane 0) and clears their KMR_KomunikacjaRekordy entries. Only
+			// deleted IDs not already in URE_UsunieteRekordy are inserted. URE stores the full
+			// table name, while KMR uses the prefix 'JSN'.
 			var result = new DBStoredObject();
 			result._Name = "AutoTrigger_JSN_JadlospisySzablonyNaglowki_Delete_Komunikacja";
 			result._Typ = DBStoredObjectTypes.StoredProcedure;
@@ -27,7 +26,7 @@ CREATE TRIGGER AutoTrigger_JSN_JadlospisySzablonyNaglowki_Delete_Komunikacja
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'JSN_JadlospisySzablonyNaglowki' and URE_TabelaID = JSN_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -37,6 +36,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         JSN_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'JSN_JadlospisySzablonyNaglowki' and URE_TabelaID = JSN_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
