@@ -13,16 +13,15 @@ namespace LorroVia
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_KAL_Kalendarz_Delete_Komunikacja";
             obj._Typ = DBStoredObjectTypes.Trigger;
-            // The NOT EXISTS test covers the whole batch. If any one deleted ID is already queued,
-            // none of the rows are inserted. The IF governs only the INSERT; the KMR delete always
-            // runs.
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted. The IF governs
+            // only the INSERT; the KMR delete always runs.
             obj._Text = @"
 CREATE TRIGGER AutoTrigger_KAL_Kalendarz_Delete_Komunikacja 
     ON KAL_Kalendarz AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'KAL_Kalendarz' and URE_TabelaID = KAL_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -32,6 +31,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         KAL_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'KAL_Kalendarz' and URE_TabelaID = KAL_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
