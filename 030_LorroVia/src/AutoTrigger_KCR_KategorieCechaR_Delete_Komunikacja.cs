@@ -15,17 +15,16 @@ namespace LorroVia
             result._Name = "AutoTrigger_KCR_KategorieCechaR_Delete_Komunikacja";
             result._Typ = DBStoredObjectTypes.Trigger;
 
-            // The URE insert is skipped entirely if any deleted key is already queued, so in a
-            // multi-row delete the other keys are not queued either. Only the INSERT is governed
-            // by the IF; the KMR cleanup always runs, matching on the short code 'KCR' rather than
-            // the full table name.
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted. Only the INSERT is
+            // governed by the IF; the KMR cleanup always runs, matching on the short code 'KCR'
+            // rather than the full table name.
             result._Text = @"
 CREATE TRIGGER AutoTrigger_KCR_KategorieCechaR_Delete_Komunikacja 
     ON KCR_KategorieCechaR AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'KCR_KategorieCechaR' and URE_TabelaID = KCR_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -35,6 +34,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         KCR_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'KCR_KategorieCechaR' and URE_TabelaID = KCR_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
