@@ -15,8 +15,8 @@ namespace LorroVia
 			DBStoredObject dSO = new DBStoredObject();
 			dSO._Name = "AutoTrigger_KGR_KategorieGrupy_Delete_Komunikacja";
 			dSO._Typ = DBStoredObjectTypes.Trigger;
-			// The NOT EXISTS guard covers the whole DELETED set: if any one deleted id is already
-			// logged, none of the batch is inserted. The KMR cleanup runs regardless of the guard.
+			// Only deleted IDs not already in URE_UsunieteRekordy are inserted. The KMR cleanup
+			// runs regardless of the guard.
 			dSO._Text = 
 @"
 CREATE TRIGGER AutoTrigger_KGR_KategorieGrupy_Delete_Komunikacja 
@@ -24,7 +24,7 @@ CREATE TRIGGER AutoTrigger_KGR_KategorieGrupy_Delete_Komunikacja
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'KGR_KategorieGrupy' and URE_TabelaID = KGR_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -34,6 +34,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         KGR_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'KGR_KategorieGrupy' and URE_TabelaID = KGR_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
