@@ -14,9 +14,8 @@ namespace LorroVia
 			DBStoredObject dSO = new DBStoredObject();
 			dSO._Name = "AutoTrigger_KKW_KonwersjaKoduPocztowegoNaWojewodztwa_Delete_Komunikacja";
 			dSO._Typ = DBStoredObjectTypes.Trigger;
-			// Runs after the INSTEAD OF DELETE trigger has issued the real delete. If any deleted
-			// id is already in URE_UsunieteRekordy, the whole batch insert is skipped, while the
-			// KMR cleanup always runs.
+			// Runs after the INSTEAD OF DELETE trigger has issued the real delete. Only deleted
+			// IDs not already in URE_UsunieteRekordy are inserted.
 			dSO._Text = 
 @"
 CREATE TRIGGER AutoTrigger_KKW_KonwersjaKoduPocztowegoNaWojewodztwa_Delete_Komunikacja 
@@ -24,7 +23,7 @@ CREATE TRIGGER AutoTrigger_KKW_KonwersjaKoduPocztowegoNaWojewodztwa_Delete_Komun
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'KKW_KonwersjaKoduPocztowegoNaWojewodztwa' and URE_TabelaID = KKW_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -34,6 +33,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         KKW_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'KKW_KonwersjaKoduPocztowegoNaWojewodztwa' and URE_TabelaID = KKW_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
