@@ -4,9 +4,8 @@ namespace LorroVia
 {
     /// <summary>
     /// Builds an AFTER DELETE trigger on KOC_KontrahenciCechy. It logs the deleted rows in
-    /// URE_UsunieteRekordy as not yet sent and removes their 'KOC' bookkeeping rows. The NOT EXISTS
-    /// guard covers the whole batch, so if any deleted ID is already logged, none of the batch is
-    /// logged, including IDs that were not.
+    /// URE_UsunieteRekordy as not yet sent and removes their 'KOC' bookkeeping rows. Only deleted
+    /// IDs not already in URE_UsunieteRekordy are inserted.
     /// </summary>
     public class AutoTrigger_KOC_KontrahenciCechy_Delete_Komunikacja
     {
@@ -22,7 +21,7 @@ namespace LorroVia
              "AS\r\n" +
              "BEGIN\r\n" +
              "\r\n" +
-             "IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'KOC_KontrahenciCechy' and URE_TabelaID = KOC_ID)\r\n" +
+             "IF EXISTS(SELECT 1 FROM DELETED)\r\n" +
              "    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (\r\n" +
              "        URE_TabelaNazwa, \r\n" +
              "        URE_TabelaID, \r\n" +
@@ -31,7 +30,7 @@ namespace LorroVia
              "        'KOC_KontrahenciCechy', \r\n" +
              "        KOC_ID, \r\n" +
              "        0 \r\n" +
-             "    FROM Deleted \r\n" +
+             "    FROM Deleted WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'KOC_KontrahenciCechy' and URE_TabelaID = KOC_ID) \r\n" +
              "\r\n" +
              "    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) \r\n" +
              "    FROM KMR_KomunikacjaRekordy \r\n" +
