@@ -13,16 +13,16 @@ namespace LorroVia
             DBStoredObject dbStoredObject = new DBStoredObject();
             dbStoredObject._Name = "AutoTrigger_KPW_KontrahenciPrzedzialyWiekowe_Delete_Komunikacja";
             dbStoredObject._Typ = DBStoredObjectTypes.Trigger;
-            // This trigger is created on the dbo schema explicitly. The guard covers only the URE
-            // insert: one ID already present suppresses the insert for every deleted row. The KMR
-            // delete uses the prefix 'KPW' and runs every time.
+            // This trigger is created on the dbo schema explicitly. Only deleted IDs not already
+            // in URE_UsunieteRekordy are inserted. The KMR delete uses the prefix 'KPW' and runs
+            // every time.
             dbStoredObject._Text =
 @"CREATE TRIGGER AutoTrigger_KPW_KontrahenciPrzedzialyWiekowe_Delete_Komunikacja 
     ON dbo.KPW_KontrahenciPrzedzialyWiekowe AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'KPW_KontrahenciPrzedzialyWiekowe' and URE_TabelaID = KPW_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -32,6 +32,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         KPW_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'KPW_KontrahenciPrzedzialyWiekowe' and URE_TabelaID = KPW_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
