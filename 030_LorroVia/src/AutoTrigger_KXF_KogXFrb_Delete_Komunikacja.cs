@@ -14,15 +14,15 @@ namespace LorroVia
 
             sto._Name = @"AutoTrigger_KXF_KogXFrb_Delete_Komunikacja";
             sto._Typ = DBStoredObjectTypes.STO_TYP_DBTrigger;
-            // The URE insert is skipped for the whole batch if any deleted id is already logged,
-            // so a multi-row delete can leave some ids unlogged. The KMR delete runs regardless.
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted. The KMR delete
+            // runs regardless.
             sto._Text = @"
 CREATE TRIGGER AutoTrigger_KXF_KogXFrb_Delete_Komunikacja 
     ON KXF_KogXFrb AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'KXF_KogXFrb' and URE_TabelaID = KXF_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -32,6 +32,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         KXF_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'KXF_KogXFrb' and URE_TabelaID = KXF_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
