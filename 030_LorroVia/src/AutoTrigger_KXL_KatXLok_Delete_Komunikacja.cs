@@ -13,15 +13,14 @@ namespace LorroVia
             var obj = new DBStoredObject();
             obj._Name = "AutoTrigger_KXL_KatXLok_Delete_Komunikacja";
             obj._Typ = DBStoredObjectTypes.trig;
-            // The NOT EXISTS check covers the whole DELETED set. If any one deleted ID is already
-            // in URE_UsunieteRekordy, none of the rows in this batch are added there.
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted.
             obj._Text = @"
 CREATE TRIGGER AutoTrigger_KXL_KatXLok_Delete_Komunikacja 
     ON KXL_KatXLok AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'KXL_KatXLok' and URE_TabelaID = KXL_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -31,6 +30,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         KXL_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'KXL_KatXLok' and URE_TabelaID = KXL_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
