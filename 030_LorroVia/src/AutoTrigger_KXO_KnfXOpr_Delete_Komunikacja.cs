@@ -5,8 +5,8 @@ namespace LorroVia
     /// <summary>
     /// Builds the AFTER DELETE trigger for KXO_KnfXOpr. Deleted IDs are queued in
     /// URE_UsunieteRekordy with URE_CzyWyslane 0 so the deletions reach other sites. The matching
-    /// KMR_KomunikacjaRekordy rows are then removed. If any deleted ID is already queued, the
-    /// insert is skipped for the whole batch, not only for that ID.
+    /// KMR_KomunikacjaRekordy rows are then removed. Only deleted IDs not already in
+    /// URE_UsunieteRekordy are inserted.
     /// </summary>
     public class AutoTrigger_KXO_KnfXOpr_Delete_Komunikacja
     {
@@ -21,7 +21,7 @@ CREATE TRIGGER AutoTrigger_KXO_KnfXOpr_Delete_Komunikacja
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'KXO_KnfXOpr' and URE_TabelaID = KXO_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -31,6 +31,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         KXO_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'KXO_KnfXOpr' and URE_TabelaID = KXO_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
