@@ -16,8 +16,7 @@ namespace LorroVia
 
             dbStoredObject._Name = "AutoTrigger_KXS_KonXBrs_Delete_Komunikacja";
             dbStoredObject._Typ = DBStoredObjectTypes.Trigger;
-            // The existence check covers the whole DELETED set. If any deleted ID is already
-            // logged in URE_UsunieteRekordy, none of the batch is logged. The DELETE of
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted. The DELETE of
             // KMR_KomunikacjaRekordy is outside that IF and always runs, using the short prefix
             // 'KXS' rather than the full table name.
             dbStoredObject._Text = @"
@@ -26,7 +25,7 @@ CREATE TRIGGER AutoTrigger_KXS_KonXBrs_Delete_Komunikacja
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'KXS_KonXBrs' and URE_TabelaID = KXS_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -36,6 +35,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         KXS_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'KXS_KonXBrs' and URE_TabelaID = KXS_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
