@@ -15,8 +15,7 @@ namespace LorroVia
 			DBStoredObject dbstObiekt = new DBStoredObject();
 			dbstObiekt._Name = "AutoTrigger_LGR_LokaleGrupy_Delete_Komunikacja";
 			dbstObiekt._Typ = DBStoredObjectTypes.Trigger;
-			// The NOT EXISTS guard applies to the whole batch. If one ID is already in
-			// URE_UsunieteRekordy, nothing is inserted for any row in the batch. The KMR delete
+			// Only deleted IDs not already in URE_UsunieteRekordy are inserted. The KMR delete
 			// runs in every case.
 			dbstObiekt._Text = System.Environment.NewLine +
 
@@ -25,7 +24,7 @@ namespace LorroVia
 "AS" + System.Environment.NewLine +
 "BEGIN" + System.Environment.NewLine +
 "" + System.Environment.NewLine +
-"IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'LGR_LokaleGrupy' and URE_TabelaID = LGR_ID)" + System.Environment.NewLine +
+"IF EXISTS(SELECT 1 FROM DELETED)" + System.Environment.NewLine +
 "    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (" + System.Environment.NewLine +
 "        URE_TabelaNazwa, " + System.Environment.NewLine +
 "        URE_TabelaID, " + System.Environment.NewLine +
@@ -34,7 +33,7 @@ namespace LorroVia
 "        'LGR_LokaleGrupy', " + System.Environment.NewLine +
 "        LGR_ID, " + System.Environment.NewLine +
 "        0 " + System.Environment.NewLine +
-"    FROM Deleted " + System.Environment.NewLine +
+"    FROM Deleted WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'LGR_LokaleGrupy' and URE_TabelaID = LGR_ID) " + System.Environment.NewLine +
 "" + System.Environment.NewLine +
 "    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) " + System.Environment.NewLine +
 "    FROM KMR_KomunikacjaRekordy " + System.Environment.NewLine +
