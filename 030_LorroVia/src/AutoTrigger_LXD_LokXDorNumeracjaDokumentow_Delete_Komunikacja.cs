@@ -16,9 +16,8 @@ namespace LorroVia
 			DBStoredObject dbstObiekt = new DBStoredObject();
 			dbstObiekt._Name = "AutoTrigger_LXD_LokXDorNumeracjaDokumentow_Delete_Komunikacja";
 			dbstObiekt._Typ = DBStoredObjectTypes.Trigger;
-			// The NOT EXISTS test covers the whole DELETED set. If any one deleted ID is already
-			// listed, none of the batch is added. Without a BEGIN block, only the INSERT depends
-			// on that test, and the KMR delete always runs.
+			// Only deleted IDs not already in URE_UsunieteRekordy are inserted. Without a BEGIN
+			// block, only the INSERT depends on that test, and the KMR delete always runs.
 			dbstObiekt._Text = System.Environment.NewLine +
 
 "CREATE TRIGGER AutoTrigger_LXD_LokXDorNumeracjaDokumentow_Delete_Komunikacja " + System.Environment.NewLine +
@@ -26,7 +25,7 @@ namespace LorroVia
 "AS" + System.Environment.NewLine +
 "BEGIN" + System.Environment.NewLine +
 "" + System.Environment.NewLine +
-"IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'LXD_LokXDorNumeracjaDokumentow' and URE_TabelaID = LXD_ID)" + System.Environment.NewLine +
+"IF EXISTS(SELECT 1 FROM DELETED)" + System.Environment.NewLine +
 "    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (" + System.Environment.NewLine +
 "        URE_TabelaNazwa, " + System.Environment.NewLine +
 "        URE_TabelaID, " + System.Environment.NewLine +
@@ -35,7 +34,7 @@ namespace LorroVia
 "        'LXD_LokXDorNumeracjaDokumentow', " + System.Environment.NewLine +
 "        LXD_ID, " + System.Environment.NewLine +
 "        0 " + System.Environment.NewLine +
-"    FROM Deleted " + System.Environment.NewLine +
+"    FROM Deleted WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'LXD_LokXDorNumeracjaDokumentow' and URE_TabelaID = LXD_ID) " + System.Environment.NewLine +
 "" + System.Environment.NewLine +
 "    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) " + System.Environment.NewLine +
 "    FROM KMR_KomunikacjaRekordy " + System.Environment.NewLine +
