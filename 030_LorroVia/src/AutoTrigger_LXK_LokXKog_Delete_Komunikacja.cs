@@ -13,9 +13,9 @@ namespace LorroVia
             DBStoredObject dbStoredObject = new DBStoredObject();
             dbStoredObject._Name = "AutoTrigger_LXK_LokXKog_Delete_Komunikacja";
             dbStoredObject._Typ = DBStoredObjectTypes.Trigger;
-            // The IF covers only the INSERT. If any deleted ID is already recorded, no row from
-            // this statement is added. The KMR cleanup always runs and matches on the short prefix
-            // 'LXK', not the full table name.
+            // The IF covers only the INSERT. Only deleted IDs not already in URE_UsunieteRekordy
+            // are inserted. The KMR cleanup always runs and matches on the short prefix 'LXK', not
+            // the full table name.
             dbStoredObject._Text =
 @"
 CREATE TRIGGER AutoTrigger_LXK_LokXKog_Delete_Komunikacja 
@@ -23,7 +23,7 @@ CREATE TRIGGER AutoTrigger_LXK_LokXKog_Delete_Komunikacja
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'LXK_LokXKog' and URE_TabelaID = LXK_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -33,6 +33,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         LXK_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'LXK_LokXKog' and URE_TabelaID = LXK_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
