@@ -17,16 +17,15 @@ namespace LorroVia
             result._Name = "AutoTrigger_LXO_LokXOpr_Delete_Komunikacja";
             result._Typ = DBStoredObjectTypes.Trigger;
 
-            // The insert is skipped if any deleted key is already recorded, so the other keys in
-            // the same batch are not recorded either. The IF governs only the INSERT; the KMR
-            // delete always runs.
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted. The IF governs
+            // only the INSERT; the KMR delete always runs.
             result._Text = @"
 CREATE TRIGGER AutoTrigger_LXO_LokXOpr_Delete_Komunikacja 
     ON LXO_LokXOpr AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'LXO_LokXOpr' and URE_TabelaID = LXO_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -36,6 +35,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         LXO_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'LXO_LokXOpr' and URE_TabelaID = LXO_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
