@@ -4,8 +4,8 @@ namespace LorroVia
   {
     /// <summary>
     /// Builds an AFTER DELETE trigger that logs deleted LXP rows to URE_UsunieteRekordy and drops
-    /// their pending 'LXP' KMR entries. If any deleted ID already has a URE row, the NOT EXISTS
-    /// test skips the insert for the whole batch, not just for that row.
+    /// their pending 'LXP' KMR entries. Only deleted IDs not already in URE_UsunieteRekordy are
+    /// inserted.
     /// </summary>
     public static TortaDor.DBStoredObject CreateStoredObject()
     {
@@ -19,7 +19,7 @@ namespace LorroVia
 "AS\r\n" +
 "BEGIN\r\n" +
 "\r\n" +
-"IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'LXP_LokXPrn' and URE_TabelaID = LXP_ID)\r\n" +
+"IF EXISTS(SELECT 1 FROM DELETED)\r\n" +
 "    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (\r\n" +
 "        URE_TabelaNazwa, \r\n" +
 "        URE_TabelaID, \r\n" +
@@ -28,7 +28,7 @@ namespace LorroVia
 "        'LXP_LokXPrn', \r\n" +
 "        LXP_ID, \r\n" +
 "        0 \r\n" +
-"    FROM Deleted \r\n" +
+"    FROM Deleted WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'LXP_LokXPrn' and URE_TabelaID = LXP_ID) \r\n" +
 "\r\n" +
 "    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) \r\n" +
 "    FROM KMR_KomunikacjaRekordy \r\n" +
