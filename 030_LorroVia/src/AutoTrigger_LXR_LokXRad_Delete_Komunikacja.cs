@@ -12,15 +12,14 @@ namespace LorroVia
             var ret = new DBStoredObject();
             ret._Name = @"AutoTrigger_LXR_LokXRad_Delete_Komunikacja";
             ret._Typ = DBStoredObjectTypes.Trigger;
-            // The URE insert is skipped for the whole batch if any deleted ID already has a URE
-            // row, not just per row.
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted.
             ret._Text = @"
 CREATE TRIGGER AutoTrigger_LXR_LokXRad_Delete_Komunikacja 
     ON LXR_LokXRad AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'LXR_LokXRad' and URE_TabelaID = LXR_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -30,6 +29,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         LXR_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'LXR_LokXRad' and URE_TabelaID = LXR_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
