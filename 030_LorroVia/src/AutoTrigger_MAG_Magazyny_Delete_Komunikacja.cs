@@ -17,15 +17,15 @@ namespace LorroVia
 
             a._Name = "AutoTrigger_MAG_Magazyny_Delete_Komunikacja";
             a._Typ = DBStoredObjectTypes.DBTrigger;
-            // As in the MAT trigger, one already logged ID stops the logging of the whole batch.
-            // KMR rows are matched by the short key 'MAG'.
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted. KMR rows are
+            // matched by the short key 'MAG'.
             a._Text =  @"
 CREATE TRIGGER AutoTrigger_MAG_Magazyny_Delete_Komunikacja 
     ON MAG_Magazyny AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'MAG_Magazyny' and URE_TabelaID = MAG_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -35,6 +35,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         MAG_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'MAG_Magazyny' and URE_TabelaID = MAG_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
