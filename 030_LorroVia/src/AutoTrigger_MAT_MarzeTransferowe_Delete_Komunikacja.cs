@@ -17,16 +17,15 @@ namespace LorroVia
 
             a._Name = "AutoTrigger_MAT_MarzeTransferowe_Delete_Komunikacja";
             a._Typ = DBStoredObjectTypes.DBTrigger;
-            // The URE insert runs only when no deleted ID is logged yet. A single match skips the
-            // whole batch, so the other rows in it are not logged. KMR_KomunikacjaRekordy rows use
-            // the short key 'MAT', not the full table name.
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted.
+            // KMR_KomunikacjaRekordy rows use the short key 'MAT', not the full table name.
             a._Text =  @"
 CREATE TRIGGER AutoTrigger_MAT_MarzeTransferowe_Delete_Komunikacja 
     ON MAT_MarzeTransferowe AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'MAT_MarzeTransferowe' and URE_TabelaID = MAT_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -36,6 +35,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         MAT_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'MAT_MarzeTransferowe' and URE_TabelaID = MAT_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
