@@ -1,9 +1,9 @@
 namespace LorroVia
 {
     /// <summary>
-    /// Builds the AFTER DELETE trigger for MXA. Deleted IDs go into URE with CzyWyslane 0 unless
-    /// any of them is already listed, and then none from the batch are added. After that, the KMR
-    /// markers with the 'MXA' prefix for those rows are removed.
+    /// Builds the AFTER DELETE trigger for MXA. Only deleted IDs not already in
+    /// URE_UsunieteRekordy are inserted. After that, the KMR markers with the 'MXA' prefix for
+    /// those rows are removed.
     /// </summary>
     public class AutoTrigger_MXA_MagXArt_Delete_Komunikacja
     {
@@ -18,7 +18,7 @@ CREATE TRIGGER AutoTrigger_MXA_MagXArt_Delete_Komunikacja
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'MXA_MagXArt' and URE_TabelaID = MXA_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -28,6 +28,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         MXA_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'MXA_MagXArt' and URE_TabelaID = MXA_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
