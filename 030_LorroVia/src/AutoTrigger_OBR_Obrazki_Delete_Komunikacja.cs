@@ -13,15 +13,15 @@ namespace LorroVia
 
 			ret._Name = "AutoTrigger_OBR_Obrazki_Delete_Komunikacja";
 			ret._Typ = TortaDor.DBStoredObjectTypes.Trigger;
-			// The IF NOT EXISTS guards only the INSERT. If any one deleted ID is already queued,
-			// no row of the batch is inserted. The KMR delete after it always runs.
+			// The IF NOT EXISTS guards only the INSERT. Only deleted IDs not already in
+			// URE_UsunieteRekordy are inserted. The KMR delete after it always runs.
 			ret._Text = @"
 CREATE TRIGGER AutoTrigger_OBR_Obrazki_Delete_Komunikacja 
     ON OBR_Obrazki AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'OBR_Obrazki' and URE_TabelaID = OBR_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -31,6 +31,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         OBR_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'OBR_Obrazki' and URE_TabelaID = OBR_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
