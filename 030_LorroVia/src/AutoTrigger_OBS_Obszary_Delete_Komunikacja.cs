@@ -18,17 +18,16 @@ namespace LorroVia
 
             dbProcedure._Name = "AutoTrigger_OBS_Obszary_Delete_Komunikacja";
             dbProcedure._Typ = DBStoredObjectTypes.Trigger;
-            // The NOT EXISTS test covers the whole DELETED set: if any one deleted ID is already
-            // logged, none of the rows in that statement are logged. With no braces, only the
-            // INSERT depends on the IF; the KMR delete always runs. KMR matches on 'OBS', while
-            // URE uses 'OBS_Obszary'.
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted. With no braces,
+            // only the INSERT depends on the IF; the KMR delete always runs. KMR matches on
+            // 'OBS', while URE uses 'OBS_Obszary'.
             dbProcedure._Text = @"
 CREATE TRIGGER AutoTrigger_OBS_Obszary_Delete_Komunikacja 
     ON OBS_Obszary AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'OBS_Obszary' and URE_TabelaID = OBS_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -38,6 +37,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         OBS_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'OBS_Obszary' and URE_TabelaID = OBS_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
