@@ -15,15 +15,14 @@ namespace LorroVia
             DBStoredObject tmpObject = new DBStoredObject();
             tmpObject._Name = "AutoTrigger_OFE_Oferty_Delete_Komunikacja";
             tmpObject._Typ = DBStoredObjectTypes.Trigger;
-            // The NOT EXISTS check covers the whole batch. If any deleted ID is already in URE,
-            // none of the IDs in that batch are added.
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted.
             tmpObject._Text = @"
 CREATE TRIGGER AutoTrigger_OFE_Oferty_Delete_Komunikacja 
     ON OFE_Oferty AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'OFE_Oferty' and URE_TabelaID = OFE_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -33,6 +32,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         OFE_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'OFE_Oferty' and URE_TabelaID = OFE_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
