@@ -17,8 +17,7 @@ namespace LorroVia
             resObj._Name = "AutoTrigger_OHM_OfertyHoteloweMiedzynarodoweOpisy_Delete_Komunikacja";
             resObj._Typ = DBStoredObjectTypes.DBStoredTrigger;
 
-            // The NOT EXISTS test covers the whole deleted set. If any one deleted ID is already
-            // queued in URE_UsunieteRekordy, no row from this delete is queued. New queue rows
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted. New queue rows
             // start with URE_CzyWyslane = 0. KMR rows are matched by the short name 'OHM', while
             // URE rows use the full table name.
             resObj._Text = @"CREATE TRIGGER AutoTrigger_OHM_OfertyHoteloweMiedzynarodoweOpisy_Delete_Komunikacja 
@@ -26,7 +25,7 @@ namespace LorroVia
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'OHM_OfertyHoteloweMiedzynarodoweOpisy' and URE_TabelaID = OHM_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -36,6 +35,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         OHM_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'OHM_OfertyHoteloweMiedzynarodoweOpisy' and URE_TabelaID = OHM_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
