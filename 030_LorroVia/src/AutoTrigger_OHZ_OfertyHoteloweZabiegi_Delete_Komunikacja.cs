@@ -2,9 +2,8 @@ namespace LorroVia
 {
     /// <summary>
     /// Builds the AFTER DELETE trigger that records deleted OHZ rows for replication and drops
-    /// their sync markers. The insert is skipped for the whole batch if any deleted ID is already
-    /// in URE, so the other rows of that batch go unrecorded. URE stores the full table name, but
-    /// KMR matches on the 'OHZ' prefix.
+    /// their sync markers. Only deleted IDs not already in URE_UsunieteRekordy are inserted. URE
+    /// stores the full table name, but KMR matches on the 'OHZ' prefix.
     /// </summary>
     public class AutoTrigger_OHZ_OfertyHoteloweZabiegi_Delete_Komunikacja
     {
@@ -19,7 +18,7 @@ CREATE TRIGGER AutoTrigger_OHZ_OfertyHoteloweZabiegi_Delete_Komunikacja
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'OHZ_OfertyHoteloweZabiegi' and URE_TabelaID = OHZ_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -29,6 +28,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         OHZ_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'OHZ_OfertyHoteloweZabiegi' and URE_TabelaID = OHZ_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
