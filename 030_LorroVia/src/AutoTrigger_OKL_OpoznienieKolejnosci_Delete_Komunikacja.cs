@@ -14,8 +14,7 @@ namespace LorroVia
             dBStoredObject._Name = "AutoTrigger_OKL_OpoznienieKolejnosci_Delete_Komunikacja";
             dBStoredObject._Typ = DBStoredObjectTypes.Trigger;
             // The existence check guards only the INSERT, so the KMR_KomunikacjaRekordy cleanup
-            // always runs. If any deleted OKL_ID is already in URE_UsunieteRekordy, none of the
-            // batch is recorded.
+            // always runs. Only deleted IDs not already in URE_UsunieteRekordy are inserted.
             dBStoredObject._Text = 
 @"
 CREATE TRIGGER AutoTrigger_OKL_OpoznienieKolejnosci_Delete_Komunikacja 
@@ -23,7 +22,7 @@ CREATE TRIGGER AutoTrigger_OKL_OpoznienieKolejnosci_Delete_Komunikacja
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'OKL_OpoznienieKolejnosci' and URE_TabelaID = OKL_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -33,6 +32,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         OKL_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'OKL_OpoznienieKolejnosci' and URE_TabelaID = OKL_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
