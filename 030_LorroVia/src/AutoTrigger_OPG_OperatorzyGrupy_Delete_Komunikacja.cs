@@ -14,11 +14,10 @@ namespace LorroVia {
             var obj = new DBStoredObject();
             obj._Name = "AutoTrigger_OPG_OperatorzyGrupy_Delete_Komunikacja";
             obj._Typ = DBStoredObjectTypes.Trigger;
-            // The NOT EXISTS test covers the whole deleted set. If even one deleted OPG_ID is
-            // already in URE_UsunieteRekordy, none of the rows are recorded. The KMR cleanup is
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted. The KMR cleanup is
             // outside that IF and always runs. It matches the short name 'OPG', while URE uses the
             // full table name.
-            obj._Text = "\r\nCREATE TRIGGER AutoTrigger_OPG_OperatorzyGrupy_Delete_Komunikacja \r\n    ON OPG_OperatorzyGrupy AFTER DELETE \r\nAS\r\nBEGIN\r\n\r\nIF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'OPG_OperatorzyGrupy' and URE_TabelaID = OPG_ID)\r\n    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (\r\n        URE_TabelaNazwa, \r\n        URE_TabelaID, \r\n        URE_CzyWyslane)\r\n    SELECT \r\n        'OPG_OperatorzyGrupy', \r\n        OPG_ID, \r\n        0 \r\n    FROM Deleted \r\n\r\n    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) \r\n    FROM KMR_KomunikacjaRekordy \r\n    JOIN DELETED ON KMR_TabelaNazwa = 'OPG' AND KMR_TabelaID = OPG_ID\r\n\r\nEND\r\n";
+            obj._Text = "\r\nCREATE TRIGGER AutoTrigger_OPG_OperatorzyGrupy_Delete_Komunikacja \r\n    ON OPG_OperatorzyGrupy AFTER DELETE \r\nAS\r\nBEGIN\r\n\r\nIF EXISTS(SELECT 1 FROM DELETED)\r\n    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (\r\n        URE_TabelaNazwa, \r\n        URE_TabelaID, \r\n        URE_CzyWyslane)\r\n    SELECT \r\n        'OPG_OperatorzyGrupy', \r\n        OPG_ID, \r\n        0 \r\n    FROM Deleted WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'OPG_OperatorzyGrupy' and URE_TabelaID = OPG_ID) \r\n\r\n    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) \r\n    FROM KMR_KomunikacjaRekordy \r\n    JOIN DELETED ON KMR_TabelaNazwa = 'OPG' AND KMR_TabelaID = OPG_ID\r\n\r\nEND\r\n";
             return obj;
         }
     }
