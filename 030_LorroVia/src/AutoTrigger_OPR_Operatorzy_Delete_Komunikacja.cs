@@ -14,15 +14,15 @@ namespace LorroVia
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_OPR_Operatorzy_Delete_Komunikacja";
             obj._Typ         = DBStoredObjectTypes.Trigger;
-            // The guard is all-or-nothing per statement, so one already-logged ID suppresses
-            // logging for every row deleted alongside it. KMR cleanup uses the code 'OPR'.
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted. KMR cleanup
+            // uses the code 'OPR'.
             obj._Text        = @"
 CREATE TRIGGER AutoTrigger_OPR_Operatorzy_Delete_Komunikacja 
     ON OPR_Operatorzy AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'OPR_Operatorzy' and URE_TabelaID = OPR_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -32,6 +32,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         OPR_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'OPR_Operatorzy' and URE_TabelaID = OPR_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
