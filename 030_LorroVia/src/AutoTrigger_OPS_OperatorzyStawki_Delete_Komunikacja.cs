@@ -14,16 +14,15 @@ namespace LorroVia
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_OPS_OperatorzyStawki_Delete_Komunikacja";
             obj._Typ         = DBStoredObjectTypes.Trigger;
-            // The NOT EXISTS guard covers the whole batch. If any deleted ID is already logged, no
-            // IDs from the batch are logged. KMR rows are matched by the short code 'OPS', not the
-            // full table name used in URE.
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted. KMR rows are
+            // matched by the short code 'OPS', not the full table name used in URE.
             obj._Text        = @"
 CREATE TRIGGER AutoTrigger_OPS_OperatorzyStawki_Delete_Komunikacja 
     ON OPS_OperatorzyStawki AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'OPS_OperatorzyStawki' and URE_TabelaID = OPS_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -33,6 +32,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         OPS_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'OPS_OperatorzyStawki' and URE_TabelaID = OPS_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
