@@ -14,16 +14,15 @@ namespace LorroVia
             var result = new DBStoredObject();
             result._Name = "AutoTrigger_OXK_OpgXKat_Delete_Komunikacja";
             result._Typ = DBStoredObjectTypes.Trigger;
-            // The NOT EXISTS guard is checked for the batch as a whole. If any single deleted ID
-            // is already recorded, none of the batch's IDs are inserted. Only the INSERT is
-            // governed by the IF; the DELETE always runs.
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted. Only the INSERT
+            // is governed by the IF; the DELETE always runs.
             result._Text = @"
 CREATE TRIGGER AutoTrigger_OXK_OpgXKat_Delete_Komunikacja 
     ON OXK_OpgXKat AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'OXK_OpgXKat' and URE_TabelaID = OXK_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -33,6 +32,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         OXK_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'OXK_OpgXKat' and URE_TabelaID = OXK_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
