@@ -4,8 +4,7 @@ namespace LorroVia
 {
     /// <summary>
     /// On delete, a tombstone with CzyWyslane 0 is queued in URE_UsunieteRekordy so the deletion
-    /// can sync. The NOT EXISTS test covers the whole deleted set: if any one id is already
-    /// recorded, none of the rows get a tombstone.
+    /// can sync. Only deleted IDs not already in URE_UsunieteRekordy are inserted.
     /// </summary>
     public class AutoTrigger_OXM_OprXMag_Delete_Komunikacja
     {
@@ -22,7 +21,7 @@ CREATE TRIGGER AutoTrigger_OXM_OprXMag_Delete_Komunikacja
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'OXM_OprXMag' and URE_TabelaID = OXM_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -32,6 +31,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         OXM_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'OXM_OprXMag' and URE_TabelaID = OXM_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
