@@ -14,15 +14,14 @@ namespace LorroVia
             DBStoredObject o = new DBStoredObject();
         o._Name = @"AutoTrigger_OXO_OpgXOpu_Delete_Komunikacja";
         o._Typ = DBStoredObjectTypes.Trigger;
-        // The IF NOT EXISTS covers the whole batch. If any one deleted ID is already recorded, no
-        // rows are inserted, including new ones.
+        // Only deleted IDs not already in URE_UsunieteRekordy are inserted.
         o._Text = @"
 CREATE TRIGGER AutoTrigger_OXO_OpgXOpu_Delete_Komunikacja 
     ON OXO_OpgXOpu AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'OXO_OpgXOpu' and URE_TabelaID = OXO_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -32,6 +31,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         OXO_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'OXO_OpgXOpu' and URE_TabelaID = OXO_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
