@@ -13,15 +13,14 @@ namespace LorroVia
             TortaDor.DBStoredObject dbStoredObject = new TortaDor.DBStoredObject();
             dbStoredObject._Name = "AutoTrigger_OXS_OprXSsp_Delete_Komunikacja";
             dbStoredObject._Typ = DBStoredObjectTypes.Trigger;
-            // The IF NOT EXISTS covers only the INSERT; one already-queued ID prevents queuing the
-            // rest of the batch, while the KMR delete always runs.
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted.
             dbStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_OXS_OprXSsp_Delete_Komunikacja 
     ON OXS_OprXSsp AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'OXS_OprXSsp' and URE_TabelaID = OXS_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -31,6 +30,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         OXS_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'OXS_OprXSsp' and URE_TabelaID = OXS_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
