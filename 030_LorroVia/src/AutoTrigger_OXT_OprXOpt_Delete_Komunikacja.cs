@@ -12,15 +12,14 @@ public class AutoTrigger_OXT_OprXOpt_Delete_Komunikacja
         TortaDor.DBStoredObject p = new TortaDor.DBStoredObject();
         p._Name = "AutoTrigger_OXT_OprXOpt_Delete_Komunikacja";
         p._Typ = TortaDor.DBStoredObjectTypes.SystemObject; // TRIGGER
-        // The logging is all or nothing: any deleted ID already in URE_UsunieteRekordy stops the
-        // INSERT for every row of the statement.
+        // Only deleted IDs not already in URE_UsunieteRekordy are inserted.
         p._Text = @"
 CREATE TRIGGER AutoTrigger_OXT_OprXOpt_Delete_Komunikacja 
     ON OXT_OprXOpt AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'OXT_OprXOpt' and URE_TabelaID = OXT_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -30,6 +29,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         OXT_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'OXT_OprXOpt' and URE_TabelaID = OXT_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
