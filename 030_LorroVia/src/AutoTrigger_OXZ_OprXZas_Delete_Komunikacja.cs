@@ -13,15 +13,15 @@ public class AutoTrigger_OXZ_OprXZas_Delete_Komunikacja
         TortaDor.DBStoredObject p = new TortaDor.DBStoredObject();
         p._Name = "AutoTrigger_OXZ_OprXZas_Delete_Komunikacja";
         p._Typ = TortaDor.DBStoredObjectTypes.SystemObject; // TRIGGER
-        // If even one deleted ID is already present in URE_UsunieteRekordy, the INSERT is skipped
-        // for the whole batch. The KMR delete still runs.
+        // Only deleted IDs not already in URE_UsunieteRekordy are inserted. The KMR delete still
+        // runs.
         p._Text = @"
 CREATE TRIGGER AutoTrigger_OXZ_OprXZas_Delete_Komunikacja 
     ON OXZ_OprXZas AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'OXZ_OprXZas' and URE_TabelaID = OXZ_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -31,6 +31,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         OXZ_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'OXZ_OprXZas' and URE_TabelaID = OXZ_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
