@@ -15,15 +15,15 @@ namespace LorroVia
             TortaDor.DBStoredObject dbStoredObject = new TortaDor.DBStoredObject();
             dbStoredObject._Name = "AutoTrigger_PAN_Panstwa_Delete_Komunikacja";
             dbStoredObject._Typ = DBStoredObjectTypes.Trigger;
-            // The IF guards only the INSERT. If any deleted ID is already recorded, none of the
-            // batch is recorded.
+            // The IF guards only the INSERT. Only deleted IDs not already in
+            // URE_UsunieteRekordy are inserted.
             dbStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_PAN_Panstwa_Delete_Komunikacja 
     ON PAN_Panstwa AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'PAN_Panstwa' and URE_TabelaID = PAN_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -33,6 +33,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         PAN_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'PAN_Panstwa' and URE_TabelaID = PAN_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
