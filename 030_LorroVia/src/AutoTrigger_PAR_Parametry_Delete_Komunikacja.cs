@@ -13,15 +13,15 @@ namespace LorroVia
             DBStoredObject thisObj = new DBStoredObject();
 			thisObj._Name = "AutoTrigger_PAR_Parametry_Delete_Komunikacja";
 			thisObj._Typ = DBStoredObjectTypes.Trigger;
-			// The IF covers only the INSERT. If any deleted ID is already queued, none from this
-			// batch are added. The KMR cleanup always runs.
+			// The IF covers only the INSERT. Only deleted IDs not already in URE_UsunieteRekordy
+			// are inserted. The KMR cleanup always runs.
 			thisObj._Text = @"
 CREATE TRIGGER AutoTrigger_PAR_Parametry_Delete_Komunikacja 
     ON PAR_Parametry AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'PAR_Parametry' and URE_TabelaID = PAR_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -31,6 +31,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         PAR_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'PAR_Parametry' and URE_TabelaID = PAR_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
