@@ -12,16 +12,15 @@ public class AutoTrigger_PKW_PoziomKwalifikacji_Delete_Komunikacja
         TortaDor.DBStoredObject p = new TortaDor.DBStoredObject();
         p._Name = "AutoTrigger_PKW_PoziomKwalifikacji_Delete_Komunikacja";
         p._Typ = TortaDor.DBStoredObjectTypes.SystemObject; // TRIGGER
-        // The NOT EXISTS test covers the whole deleted set. If any one deleted ID is already
-        // logged, no row of this delete is logged. KMR rows are matched by the short prefix 'PKW',
-        // not the full table name.
+        // Only deleted IDs not already in URE_UsunieteRekordy are inserted. KMR rows are matched
+        // by the short prefix 'PKW', not the full table name.
         p._Text = @"
 CREATE TRIGGER AutoTrigger_PKW_PoziomKwalifikacji_Delete_Komunikacja 
     ON PKW_PoziomKwalifikacji AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'PKW_PoziomKwalifikacji' and URE_TabelaID = PKW_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -31,6 +30,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         PKW_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'PKW_PoziomKwalifikacji' and URE_TabelaID = PKW_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
