@@ -11,15 +11,14 @@ namespace LorroVia
 			TortaDor.DBStoredObject DBStoredObject = new TortaDor.DBStoredObject();
 			DBStoredObject._Name = "AutoTrigger_PLT_PlikiTransferow_Delete_Komunikacja";
 			DBStoredObject._Typ = TortaDor.DBStoredObjectTypes.DBTrigger;
-			// The NOT EXISTS guard is batch-wide. One ID already in URE suppresses the insert for
-			// all deleted rows.
+			// Only deleted IDs not already in URE_UsunieteRekordy are inserted.
 			DBStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_PLT_PlikiTransferow_Delete_Komunikacja 
     ON PLT_PlikiTransferow AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'PLT_PlikiTransferow' and URE_TabelaID = PLT_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -29,6 +28,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         PLT_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'PLT_PlikiTransferow' and URE_TabelaID = PLT_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
