@@ -4,9 +4,8 @@ namespace LorroVia
 {
     /// <summary>
     /// Defines an AFTER DELETE trigger that queues deleted PNN_ID values in URE_UsunieteRekordy.
-    /// The NOT EXISTS test covers the whole deleted set, so if any one ID is already queued, none
-    /// of them are added. The KMR_KomunikacjaRekordy cleanup is not part of that IF and always
-    /// runs.
+    /// Only deleted IDs not already in URE_UsunieteRekordy are inserted. The
+    /// KMR_KomunikacjaRekordy cleanup is not part of that IF and always runs.
     /// </summary>
     public class AutoTrigger_PNN_PromocjeNazwy_Delete_Komunikacja
     {
@@ -22,7 +21,7 @@ CREATE TRIGGER AutoTrigger_PNN_PromocjeNazwy_Delete_Komunikacja
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'PNN_PromocjeNazwy' and URE_TabelaID = PNN_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -32,6 +31,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         PNN_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'PNN_PromocjeNazwy' and URE_TabelaID = PNN_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
