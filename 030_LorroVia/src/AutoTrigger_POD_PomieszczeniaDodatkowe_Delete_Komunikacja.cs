@@ -14,8 +14,7 @@ namespace LorroVia
             DBStoredObject _Obj = new DBStoredObject();
             _Obj._Name = "AutoTrigger_POD_PomieszczeniaDodatkowe_Delete_Komunikacja";
             _Obj._Typ = DBStoredObjectTypes.StoredProcedure;
-            // The NOT EXISTS test covers the whole DELETED set. If any deleted ID is already in
-            // URE_UsunieteRekordy, none of the rows from this delete are recorded. Sync markers
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted. Sync markers
             // are matched by the short prefix 'POD', while URE uses the full table name.
             _Obj._Text = @"
 CREATE TRIGGER AutoTrigger_POD_PomieszczeniaDodatkowe_Delete_Komunikacja 
@@ -23,7 +22,7 @@ CREATE TRIGGER AutoTrigger_POD_PomieszczeniaDodatkowe_Delete_Komunikacja
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'POD_PomieszczeniaDodatkowe' and URE_TabelaID = POD_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -33,6 +32,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         POD_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'POD_PomieszczeniaDodatkowe' and URE_TabelaID = POD_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
