@@ -14,16 +14,15 @@ namespace LorroVia
       DBStoredObject _DBStoredObject = new DBStoredObject();
       _DBStoredObject._Name = "AutoTrigger_PPS_ProcesyProdukcyjneStatusy_Delete_Komunikacja";
       _DBStoredObject._Typ = DBStoredObjectTypes.Trigger;
-      // The NOT EXISTS test covers the whole DELETED set, so if any one deleted ID is already in
-      // URE_UsunieteRekordy, no rows from this statement are added. URE uses the full table name
-      // while KMR uses the short tag.
+      // Only deleted IDs not already in URE_UsunieteRekordy are inserted. URE uses the full
+      // table name while KMR uses the short tag.
       _DBStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_PPS_ProcesyProdukcyjneStatusy_Delete_Komunikacja 
     ON PPS_ProcesyProdukcyjneStatusy AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'PPS_ProcesyProdukcyjneStatusy' and URE_TabelaID = PPS_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -33,6 +32,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         PPS_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'PPS_ProcesyProdukcyjneStatusy' and URE_TabelaID = PPS_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
