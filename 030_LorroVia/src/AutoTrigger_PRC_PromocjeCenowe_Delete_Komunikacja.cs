@@ -17,16 +17,15 @@ public class AutoTrigger_PRC_PromocjeCenowe_Delete_Komunikacja
 		DBStoredObject tr = new DBStoredObject();
 		tr._Name = "AutoTrigger_PRC_PromocjeCenowe_Delete_Komunikacja";
 		tr._Typ = DBStoredObjectTypes.t;
-		// The IF NOT EXISTS covers only the INSERT, so the KMR delete always runs. If any deleted
-		// ID is already listed in URE, the whole batch is skipped, including IDs that are not yet
-		// listed.
+		// The IF NOT EXISTS covers only the INSERT, so the KMR delete always runs. Only deleted
+		// IDs not already in URE_UsunieteRekordy are inserted.
 		tr._Text = @"
 CREATE TRIGGER AutoTrigger_PRC_PromocjeCenowe_Delete_Komunikacja 
     ON PRC_PromocjeCenowe AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'PRC_PromocjeCenowe' and URE_TabelaID = PRC_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -36,6 +35,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         PRC_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'PRC_PromocjeCenowe' and URE_TabelaID = PRC_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
