@@ -11,9 +11,9 @@ namespace LorroVia
     public class AutoTrigger_PRL_PromocjeLinijki_Delete_Komunikacja 
     {
         /// <summary>
-        /// The IF NOT EXISTS guards only the INSERT. If any deleted id is already in URE, nothing
-        /// is inserted for the whole batch. The KMR delete always runs, and it matches on the short
-        /// name 'PRL', not the full table name.
+        /// The IF NOT EXISTS guards only the INSERT. Only deleted IDs not already in
+        /// URE_UsunieteRekordy are inserted. The KMR delete always runs, and it matches on the
+        /// short name 'PRL', not the full table name.
         /// </summary>
         public static DBStoredObject CreateStoredObject()
         {
@@ -27,7 +27,7 @@ CREATE TRIGGER AutoTrigger_PRL_PromocjeLinijki_Delete_Komunikacja
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'PRL_PromocjeLinijki' and URE_TabelaID = PRL_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -37,6 +37,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         PRL_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'PRL_PromocjeLinijki' and URE_TabelaID = PRL_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
