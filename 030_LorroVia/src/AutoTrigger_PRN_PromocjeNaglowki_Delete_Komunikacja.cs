@@ -12,14 +12,14 @@ namespace LorroVia
 			DBStoredObject dbS1 = new DBStoredObject();
 			dbS1._Name = "AutoTrigger_PRN_PromocjeNaglowki_Delete_Komunikacja";
 			dbS1._Typ = DBStoredObjectTypes.trigger;
-			// This runs after the INSTEAD OF trigger's own DELETE. The NOT EXISTS test covers the
-			// whole batch, so one queued ID skips the insert for all rows.
+			// This runs after the INSTEAD OF trigger's own DELETE. Only deleted IDs not already
+			// in URE_UsunieteRekordy are inserted.
 			dbS1._Text = @"CREATE TRIGGER AutoTrigger_PRN_PromocjeNaglowki_Delete_Komunikacja 
     ON dbo.PRN_PromocjeNaglowki AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'PRN_PromocjeNaglowki' and URE_TabelaID = PRN_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -29,6 +29,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         PRN_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'PRN_PromocjeNaglowki' and URE_TabelaID = PRN_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
