@@ -11,14 +11,14 @@ namespace LorroVia
 			TortaDor.DBStoredObject DBStoredObject = new TortaDor.DBStoredObject();
 			DBStoredObject._Name = "AutoTrigger_PRZ_Przyciski_Delete_Komunikacja";
 			DBStoredObject._Typ = TortaDor.DBStoredObjectTypes.DBTrigger;
-			// If any ID in the batch is already in URE, the insert is skipped for the whole batch.
+			// Only deleted IDs not already in URE_UsunieteRekordy are inserted.
 			DBStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_PRZ_Przyciski_Delete_Komunikacja 
     ON PRZ_Przyciski AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'PRZ_Przyciski' and URE_TabelaID = PRZ_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -28,6 +28,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         PRZ_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'PRZ_Przyciski' and URE_TabelaID = PRZ_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
