@@ -12,15 +12,14 @@ namespace LorroVia
 			DBStoredObject dbS1 = new DBStoredObject();
 			dbS1._Name = "AutoTrigger_PUK_PulpityKomendyObiektow_Delete_Komunikacja";
 			dbS1._Typ = DBStoredObjectTypes.trigger;
-			// The NOT EXISTS test covers the whole batch, so one queued ID in the batch skips the
-			// insert for all of the batch's rows.
+			// Only deleted IDs not already in URE_UsunieteRekordy are inserted.
 			dbS1._Text = @"
 CREATE TRIGGER AutoTrigger_PUK_PulpityKomendyObiektow_Delete_Komunikacja 
     ON PUK_PulpityKomendyObiektow AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'PUK_PulpityKomendyObiektow' and URE_TabelaID = PUK_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -30,6 +29,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         PUK_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'PUK_PulpityKomendyObiektow' and URE_TabelaID = PUK_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
