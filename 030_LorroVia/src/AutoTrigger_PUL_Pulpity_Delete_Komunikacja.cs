@@ -12,14 +12,13 @@ namespace LorroVia
 			DBStoredObject dbS1 = new DBStoredObject();
 			dbS1._Name = "AutoTrigger_PUL_Pulpity_Delete_Komunikacja";
 			dbS1._Typ = DBStoredObjectTypes.trigger;
-			// The NOT EXISTS test covers the whole batch. If any one deleted ID is already queued,
-			// none of the batch's rows are queued.
+			// Only deleted IDs not already in URE_UsunieteRekordy are inserted.
 			dbS1._Text = @"CREATE TRIGGER AutoTrigger_PUL_Pulpity_Delete_Komunikacja 
     ON dbo.PUL_Pulpity AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'PUL_Pulpity' and URE_TabelaID = PUL_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -29,6 +28,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         PUL_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'PUL_Pulpity' and URE_TabelaID = PUL_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
