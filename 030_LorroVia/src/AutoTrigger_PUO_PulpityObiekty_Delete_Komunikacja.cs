@@ -13,15 +13,13 @@ public static DBStoredObject CreateStoredObject()
     DBStoredObject so = new DBStoredObject();
     so._Name = "AutoTrigger_PUO_PulpityObiekty_Delete_Komunikacja";
     so._Typ = DBStoredObjectTypes.Trigger;
-    // If any deleted ID is already queued, the IF skips the insert for the whole batch.
+    // Only deleted IDs not already queued are inserted.
     // URE_CzyWyslane = 0 marks a row as not yet sent. The KMR rows use the short name 'PUO', not
     // the full table name.
     so._Text = "CREATE TRIGGER AutoTrigger_PUO_PulpityObiekty_Delete_Komunikacja " +
-"\r\n    ON dbo.PUO_PulpityObiekty AFTER DELETE \r\nAS\r\nBEGIN\r\n\r\nIF NOT EXISTS(SELECT 1 F" +
-"ROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = \'PUO_PulpityObie" +
-"kty\' and URE_TabelaID = PUO_ID)\r\n    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (\r\n" +
+"\r\n    ON dbo.PUO_PulpityObiekty AFTER DELETE \r\nAS\r\nBEGIN\r\n\r\nIF EXISTS(SELECT 1 FROM DELETED)\r\n    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (\r\n" +
 "        URE_TabelaNazwa, \r\n        URE_TabelaID, \r\n        URE_CzyWyslane)\r\n    SELECT " +
-"\r\n        \'PUO_PulpityObiekty\', \r\n        PUO_ID, \r\n        0 \r\n    FROM Deleted \r" +
+"\r\n        \'PUO_PulpityObiekty\', \r\n        PUO_ID, \r\n        0 \r\n    FROM Deleted WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = \'PUO_PulpityObiekty\' and URE_TabelaID = PUO_ID) \r" +
 "\n\r\n    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) \r\n    FROM KMR_KomunikacjaRekordy \r" +
 "\n    JOIN DELETED ON KMR_TabelaNazwa = \'PUO\' AND KMR_TabelaID = PUO_ID\r\n\r\nEND\r\n";
     return so;
