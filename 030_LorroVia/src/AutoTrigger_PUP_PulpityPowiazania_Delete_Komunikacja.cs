@@ -3,9 +3,8 @@ using TortaDor;
 namespace LorroVia
 {
     /// <summary>
-    /// Builds the AFTER DELETE trigger for PUP_PulpityPowiazania. It logs the deletion unless any
-    /// deleted ID is already logged, then drops matching KMR_KomunikacjaRekordy rows, which use the
-    /// short name 'PUP'.
+    /// Builds the AFTER DELETE trigger for PUP_PulpityPowiazania. Only deleted IDs not already in
+    /// URE_UsunieteRekordy are inserted.
     /// </summary>
     public class AutoTrigger_PUP_PulpityPowiazania_Delete_Komunikacja
     {
@@ -14,15 +13,14 @@ namespace LorroVia
             DBStoredObject result = new DBStoredObject();
             result._Name = "AutoTrigger_PUP_PulpityPowiazania_Delete_Komunikacja";
             result._Typ = DBStoredObjectTypes.TRIGGER;
-            // The NOT EXISTS test covers the whole DELETED set. If one ID in a multi-row delete is
-            // already logged, no row of that batch is logged.
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted.
             result._Text = @"
 CREATE TRIGGER AutoTrigger_PUP_PulpityPowiazania_Delete_Komunikacja 
     ON PUP_PulpityPowiazania AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'PUP_PulpityPowiazania' and URE_TabelaID = PUP_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -32,6 +30,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         PUP_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'PUP_PulpityPowiazania' and URE_TabelaID = PUP_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
