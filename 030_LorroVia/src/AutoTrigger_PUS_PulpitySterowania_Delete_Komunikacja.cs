@@ -20,14 +20,13 @@ namespace LorroVia
             DBStoredObject dbObj = new DBStoredObject();
             dbObj._Name = "AutoTrigger_PUS_PulpitySterowania_Delete_Komunikacja" ;
             dbObj._Typ = DBStoredObjectTypes.DBTrigger ;
-            // The NOT EXISTS test covers the whole DELETED set, so if any id is already logged
-            // none of the rows in that statement is logged.
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted.
             dbObj._Text = @"CREATE TRIGGER AutoTrigger_PUS_PulpitySterowania_Delete_Komunikacja 
     ON dbo.PUS_PulpitySterowania AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'PUS_PulpitySterowania' and URE_TabelaID = PUS_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -37,6 +36,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         PUS_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'PUS_PulpitySterowania' and URE_TabelaID = PUS_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
