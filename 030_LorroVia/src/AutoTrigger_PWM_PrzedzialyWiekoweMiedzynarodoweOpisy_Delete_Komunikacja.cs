@@ -13,9 +13,8 @@ namespace LorroVia
           TortaDor.DBStoredObject sob = new TortaDor.DBStoredObject();
           sob._Name = "AutoTrigger_PWM_PrzedzialyWiekoweMiedzynarodoweOpisy_Delete_Komunikacja";
           sob._Typ = TortaDor.DBStoredObjectTypes.Trigger;
-          // The NOT EXISTS guard applies only to the INSERT, and it tests the whole batch. If one
-          // ID is already queued, none are added. The KMR delete always runs and uses the prefix
-          // 'PWM'.
+          // Only deleted IDs not already in URE_UsunieteRekordy are inserted. The KMR delete
+          // always runs and uses the prefix 'PWM'.
           sob._Text =  
 @"
 CREATE TRIGGER AutoTrigger_PWM_PrzedzialyWiekoweMiedzynarodoweOpisy_Delete_Komunikacja 
@@ -23,7 +22,7 @@ CREATE TRIGGER AutoTrigger_PWM_PrzedzialyWiekoweMiedzynarodoweOpisy_Delete_Komun
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'PWM_PrzedzialyWiekoweMiedzynarodoweOpisy' and URE_TabelaID = PWM_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -33,6 +32,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         PWM_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'PWM_PrzedzialyWiekoweMiedzynarodoweOpisy' and URE_TabelaID = PWM_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
