@@ -20,15 +20,15 @@ namespace LorroVia
 
             retVal._Name = "AutoTrigger_PXG_PrcXSsg_Delete_Komunikacja";
             retVal._Typ = DBStoredObjectTypes.Trigger;
-            // The NOT EXISTS covers only the INSERT. If any deleted id is already in URE, no id
-            // from this statement is added. The KMR delete runs in every case.
+            // The NOT EXISTS covers only the INSERT. Only deleted IDs not already in
+            // URE_UsunieteRekordy are inserted. The KMR delete runs in every case.
             retVal._Text = @"
 CREATE TRIGGER AutoTrigger_PXG_PrcXSsg_Delete_Komunikacja 
     ON PXG_PrcXSsg AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'PXG_PrcXSsg' and URE_TabelaID = PXG_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -38,6 +38,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         PXG_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'PXG_PrcXSsg' and URE_TabelaID = PXG_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
