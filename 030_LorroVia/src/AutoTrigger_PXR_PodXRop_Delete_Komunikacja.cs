@@ -4,9 +4,9 @@ namespace LorroVia
 {
     /// <summary>
     /// Builds the AFTER DELETE trigger that queues deleted PXR_PodXRop ids in URE_UsunieteRekordy
-    /// with URE_CzyWyslane = 0. The IF NOT EXISTS covers only the INSERT. If any deleted id is
-    /// already queued, no id from that statement is queued. The KMR delete always runs and matches
-    /// on 'PXR', not on the full table name.
+    /// with URE_CzyWyslane = 0. The IF NOT EXISTS covers only the INSERT. Only deleted IDs not
+    /// already in URE_UsunieteRekordy are inserted. The KMR delete always runs and matches on
+    /// 'PXR', not on the full table name.
     /// </summary>
     public class AutoTrigger_PXR_PodXRop_Delete_Komunikacja
     {
@@ -21,7 +21,7 @@ CREATE TRIGGER AutoTrigger_PXR_PodXRop_Delete_Komunikacja
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'PXR_PodXRop' and URE_TabelaID = PXR_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -31,6 +31,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         PXR_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'PXR_PodXRop' and URE_TabelaID = PXR_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
