@@ -13,9 +13,9 @@ namespace LorroVia
           TortaDor.DBStoredObject sob = new TortaDor.DBStoredObject();
           sob._Name = "AutoTrigger_PXZ_PosXZgz_Delete_Komunikacja";
           sob._Typ = TortaDor.DBStoredObjectTypes.Trigger;
-          // The IF NOT EXISTS covers only the INSERT. If any deleted ID is already queued, none of
-          // the batch is added. The KMR delete always runs and matches on the short prefix 'PXZ',
-          // not the full table name.
+          // The IF NOT EXISTS covers only the INSERT. Only deleted IDs not already in
+          // URE_UsunieteRekordy are inserted. The KMR delete always runs and matches on the short
+          // prefix 'PXZ', not the full table name.
           sob._Text =  
 @"
 CREATE TRIGGER AutoTrigger_PXZ_PosXZgz_Delete_Komunikacja 
@@ -23,7 +23,7 @@ CREATE TRIGGER AutoTrigger_PXZ_PosXZgz_Delete_Komunikacja
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'PXZ_PosXZgz' and URE_TabelaID = PXZ_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -33,6 +33,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         PXZ_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'PXZ_PosXZgz' and URE_TabelaID = PXZ_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
