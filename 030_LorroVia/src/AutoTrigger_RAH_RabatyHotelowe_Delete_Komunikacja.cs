@@ -11,7 +11,7 @@ namespace LorroVia
             TortaDor.DBStoredObject tmpStoredObject = new TortaDor.DBStoredObject();
             tmpStoredObject._Name = "AutoTrigger_RAH_RabatyHotelowe_Delete_Komunikacja";
             tmpStoredObject._Typ = TortaDor.DBStoredObjectTypes.TRIGGERNT;
-            // If any deleted id is already in URE, no row of the batch is queued. The 'RAH' KMR
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted. The 'RAH' KMR
             // rows are always cleared.
             tmpStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_RAH_RabatyHotelowe_Delete_Komunikacja 
@@ -19,7 +19,7 @@ CREATE TRIGGER AutoTrigger_RAH_RabatyHotelowe_Delete_Komunikacja
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'RAH_RabatyHotelowe' and URE_TabelaID = RAH_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -29,6 +29,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         RAH_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'RAH_RabatyHotelowe' and URE_TabelaID = RAH_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
