@@ -11,16 +11,15 @@ namespace LorroVia
             TortaDor.DBStoredObject tmpStoredObject = new TortaDor.DBStoredObject();
             tmpStoredObject._Name = "AutoTrigger_REL_RecepturyLinijki_Delete_Komunikacja";
             tmpStoredObject._Typ = TortaDor.DBStoredObjectTypes.TRIGGERNT;
-            // The URE insert runs only when none of the deleted ids is already queued. If even one
-            // is queued, the whole batch is skipped, not just that id. Pending KMR rows with the
-            // 'REL' prefix are always removed.
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted. Pending KMR rows
+            // with the 'REL' prefix are always removed.
             tmpStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_REL_RecepturyLinijki_Delete_Komunikacja 
     ON REL_RecepturyLinijki AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'REL_RecepturyLinijki' and URE_TabelaID = REL_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -30,6 +29,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         REL_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'REL_RecepturyLinijki' and URE_TabelaID = REL_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
