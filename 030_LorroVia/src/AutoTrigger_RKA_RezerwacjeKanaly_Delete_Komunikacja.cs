@@ -11,15 +11,14 @@ namespace LorroVia
 			TortaDor.DBStoredObject DBStoredObject = new TortaDor.DBStoredObject();
 			DBStoredObject._Name = "AutoTrigger_RKA_RezerwacjeKanaly_Delete_Komunikacja";
 			DBStoredObject._Typ = TortaDor.DBStoredObjectTypes.DBTrigger;
-			// The NOT EXISTS guard covers the whole statement. If any deleted ID is already
-			// queued, none of the rows is inserted.
+			// Only deleted IDs not already in URE_UsunieteRekordy are inserted.
 			DBStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_RKA_RezerwacjeKanaly_Delete_Komunikacja 
     ON RKA_RezerwacjeKanaly AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'RKA_RezerwacjeKanaly' and URE_TabelaID = RKA_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -29,6 +28,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         RKA_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'RKA_RezerwacjeKanaly' and URE_TabelaID = RKA_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
