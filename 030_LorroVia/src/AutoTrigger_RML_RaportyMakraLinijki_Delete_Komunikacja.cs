@@ -9,8 +9,7 @@ namespace LorroVia
     public class AutoTrigger_RML_RaportyMakraLinijki_Delete_Komunikacja
     {
         /// <summary>
-        /// The URE insert is skipped for the whole statement if any deleted ID is already listed,
-        /// so in a multi-row delete the other, new IDs are not recorded either.
+        /// Only deleted IDs not already in URE_UsunieteRekordy are inserted.
         /// </summary>
         public static DBStoredObject CreateStoredObject()
         {
@@ -23,7 +22,7 @@ CREATE TRIGGER AutoTrigger_RML_RaportyMakraLinijki_Delete_Komunikacja
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'RML_RaportyMakraLinijki' and URE_TabelaID = RML_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -33,6 +32,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         RML_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'RML_RaportyMakraLinijki' and URE_TabelaID = RML_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
