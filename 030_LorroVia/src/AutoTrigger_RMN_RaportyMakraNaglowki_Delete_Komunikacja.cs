@@ -15,9 +15,8 @@ namespace LorroVia
             jSO._Name = "AutoTrigger_RMN_RaportyMakraNaglowki_Delete_Komunikacja";
             jSO._Typ = DBStoredObjectTypes.DBStoredObjectTrigger;
 
-            // The whole insert is skipped if any deleted ID is already in URE, so in a multi-row
-            // delete the other IDs are then not recorded. KMR uses the short prefix 'RMN', while
-            // URE uses the full table name.
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted. KMR uses the
+            // short prefix 'RMN', while URE uses the full table name.
             jSO._Text =
 "\r\n" +
 @"CREATE TRIGGER AutoTrigger_RMN_RaportyMakraNaglowki_Delete_Komunikacja 
@@ -25,7 +24,7 @@ namespace LorroVia
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'RMN_RaportyMakraNaglowki' and URE_TabelaID = RMN_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -35,6 +34,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         RMN_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'RMN_RaportyMakraNaglowki' and URE_TabelaID = RMN_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
