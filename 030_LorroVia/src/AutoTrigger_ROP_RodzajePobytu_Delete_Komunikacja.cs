@@ -9,10 +9,9 @@ namespace LorroVia
     public class AutoTrigger_ROP_RodzajePobytu_Delete_Komunikacja
     {
         /// <summary>
-        /// If any deleted id is already recorded, the IF skips the whole insert, including ids that
-        /// have not been recorded yet. Only the INSERT is governed by the IF, so the
-        /// KMR_KomunikacjaRekordy cleanup always runs. That cleanup keys on the short prefix 'ROP',
-        /// while URE stores the full table name.
+        /// Only deleted IDs not already in URE_UsunieteRekordy are inserted. Only the INSERT is
+        /// governed by the IF, so the KMR_KomunikacjaRekordy cleanup always runs. That cleanup keys
+        /// on the short prefix 'ROP', while URE stores the full table name.
         /// </summary>
         public static DBStoredObject CreateStoredObject()
         {
@@ -24,7 +23,7 @@ namespace LorroVia
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'ROP_RodzajePobytu' and URE_TabelaID = ROP_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -34,6 +33,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         ROP_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'ROP_RodzajePobytu' and URE_TabelaID = ROP_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
