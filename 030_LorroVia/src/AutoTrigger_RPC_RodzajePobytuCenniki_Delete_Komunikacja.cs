@@ -16,15 +16,15 @@ namespace LorroVia
             DBStoredObject _DBStoredObject = new DBStoredObject();
             _DBStoredObject._Name = @"AutoTrigger_RPC_RodzajePobytuCenniki_Delete_Komunikacja";
             _DBStoredObject._Typ = DBStoredObjectTypes.Trigger;
-            // The existence check guards only the INSERT. One already-recorded ID stops all IDs in
-            // the batch from being recorded, but the KMR clean-up runs regardless.
+            // The existence check guards only the INSERT. Only deleted IDs not already in
+            // URE_UsunieteRekordy are inserted.
             _DBStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_RPC_RodzajePobytuCenniki_Delete_Komunikacja 
     ON RPC_RodzajePobytuCenniki AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'RPC_RodzajePobytuCenniki' and URE_TabelaID = RPC_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -34,6 +34,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         RPC_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'RPC_RodzajePobytuCenniki' and URE_TabelaID = RPC_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
