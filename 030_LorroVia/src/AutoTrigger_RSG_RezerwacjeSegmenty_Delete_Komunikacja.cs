@@ -16,15 +16,14 @@ namespace LorroVia
             DBStoredObject _DBStoredObject = new DBStoredObject();
             _DBStoredObject._Name = @"AutoTrigger_RSG_RezerwacjeSegmenty_Delete_Komunikacja";
             _DBStoredObject._Typ = DBStoredObjectTypes.Trigger;
-            // If any deleted ID is already present in URE, the whole INSERT is skipped, while the
-            // KMR delete still runs.
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted.
             _DBStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_RSG_RezerwacjeSegmenty_Delete_Komunikacja 
     ON RSG_RezerwacjeSegmenty AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'RSG_RezerwacjeSegmenty' and URE_TabelaID = RSG_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -34,6 +33,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         RSG_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'RSG_RezerwacjeSegmenty' and URE_TabelaID = RSG_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
