@@ -11,15 +11,15 @@ namespace LorroVia
 			var newEle = new TortaDor.DBStoredObject();
 			newEle._Name = "AutoTrigger_RSS_RezerwacjeStolikowStatusy_Delete_Komunikacja";
 			newEle._Typ = TortaDor.DBStoredObjectTypes.Trigger;
-			// If any deleted ID is already in URE, no rows from this batch are queued. KMR rows
-			// under the prefix 'RSS' are always removed.
+			// Only deleted IDs not already in URE_UsunieteRekordy are inserted. KMR rows under
+			// the prefix 'RSS' are always removed.
 			newEle._Text = @"
 CREATE TRIGGER AutoTrigger_RSS_RezerwacjeStolikowStatusy_Delete_Komunikacja 
     ON RSS_RezerwacjeStolikowStatusy AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'RSS_RezerwacjeStolikowStatusy' and URE_TabelaID = RSS_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -29,6 +29,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         RSS_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'RSS_RezerwacjeStolikowStatusy' and URE_TabelaID = RSS_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
