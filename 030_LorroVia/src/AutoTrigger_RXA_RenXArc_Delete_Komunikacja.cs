@@ -15,16 +15,15 @@ namespace LorroVia
             DBStoredObject so = new DBStoredObject();
             so._Name = "AutoTrigger_RXA_RenXArc_Delete_Komunikacja";
             so._Typ = DBStoredObjectTypes.Trigger;
-            // Deleted IDs go into URE_UsunieteRekordy with URE_CzyWyslane = 0, skipped if that ID
-            // is already listed. KMR rows are then matched by the short prefix 'RXA', not the full
-            // table name.
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted. KMR rows are then
+            // matched by the short prefix 'RXA', not the full table name.
             so._Text = @"
 CREATE TRIGGER AutoTrigger_RXA_RenXArc_Delete_Komunikacja 
     ON RXA_RenXArc AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'RXA_RenXArc' and URE_TabelaID = RXA_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -34,6 +33,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         RXA_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'RXA_RenXArc' and URE_TabelaID = RXA_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
