@@ -13,9 +13,9 @@ public class AutoTrigger_RXB_RopXRozXArt_Delete_Komunikacja{
 		DBStoredObject obj = new DBStoredObject();
 		obj._Name = "AutoTrigger_RXB_RopXRozXArt_Delete_Komunikacja";
 		obj._Typ = DBStoredObjectTypes.UnknownTable;
-		// The NOT EXISTS guard covers the whole deleted set. If any one key is already in URE, no
-		// key is recorded. Only the INSERT depends on it; the KMR delete always runs. KMR uses the
-		// short name 'RXB', while URE uses the full table name.
+		// Only deleted IDs not already in URE_UsunieteRekordy are inserted. Only the INSERT
+		// depends on it; the KMR delete always runs. KMR uses the short name 'RXB', while URE uses
+		// the full table name.
 		obj._Text = 
 @"
 CREATE TRIGGER AutoTrigger_RXB_RopXRozXArt_Delete_Komunikacja 
@@ -23,7 +23,7 @@ CREATE TRIGGER AutoTrigger_RXB_RopXRozXArt_Delete_Komunikacja
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'RXB_RopXRozXArt' and URE_TabelaID = RXB_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -33,6 +33,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         RXB_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'RXB_RopXRozXArt' and URE_TabelaID = RXB_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
