@@ -13,16 +13,15 @@ namespace LorroVia
             DBStoredObject storedObject = new DBStoredObject();
             storedObject._Name = "AutoTrigger_RXL_RopXLok_Delete_Komunikacja";
             storedObject._Typ = DBStoredObjectTypes.Trigger;
-            // The IF NOT EXISTS covers the whole set of deleted rows. If any one deleted ID is
-            // already in URE, none of them are recorded. URE stores the full table name, while KMR
-            // uses the short code 'RXL'.
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted. URE stores the
+            // full table name, while KMR uses the short code 'RXL'.
             storedObject._Text = @"
 CREATE TRIGGER AutoTrigger_RXL_RopXLok_Delete_Komunikacja 
     ON RXL_RopXLok AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'RXL_RopXLok' and URE_TabelaID = RXL_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -32,6 +31,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         RXL_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'RXL_RopXLok' and URE_TabelaID = RXL_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
