@@ -10,16 +10,15 @@ namespace LorroVia
 			var newEle = new TortaDor.DBStoredObject();
 			newEle._Name = "AutoTrigger_RXM_RecXMag_Delete_Komunikacja";
 			newEle._Typ = TortaDor.DBStoredObjectTypes.Trigger;
-			// The NOT EXISTS covers the whole batch: if any deleted ID is already queued, none are
-			// inserted. Only the INSERT depends on it; the KMR cleanup under the short prefix
-			// 'RXM' always runs.
+			// Only deleted IDs not already in URE_UsunieteRekordy are inserted. Only the INSERT
+			// depends on it; the KMR cleanup under the short prefix 'RXM' always runs.
 			newEle._Text = @"
 CREATE TRIGGER AutoTrigger_RXM_RecXMag_Delete_Komunikacja 
     ON RXM_RecXMag AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'RXM_RecXMag' and URE_TabelaID = RXM_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -29,6 +28,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         RXM_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'RXM_RecXMag' and URE_TabelaID = RXM_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
