@@ -16,16 +16,16 @@ namespace LorroVia
             DBStoredObject _DBStoredObject = new DBStoredObject();
             _DBStoredObject._Name = @"AutoTrigger_RXO_RozXObr_Delete_Komunikacja";
             _DBStoredObject._Typ = DBStoredObjectTypes.Trigger;
-            // The IF NOT EXISTS guards only the INSERT. If any deleted ID is already recorded,
-            // none of the batch is recorded. The KMR delete always runs and matches on the short
-            // name 'RXO', not the full table name.
+            // The IF NOT EXISTS guards only the INSERT. Only deleted IDs not already in
+            // URE_UsunieteRekordy are inserted. The KMR delete always runs and matches on the
+            // short name 'RXO', not the full table name.
             _DBStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_RXO_RozXObr_Delete_Komunikacja 
     ON RXO_RozXObr AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'RXO_RozXObr' and URE_TabelaID = RXO_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -35,6 +35,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         RXO_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'RXO_RozXObr' and URE_TabelaID = RXO_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
