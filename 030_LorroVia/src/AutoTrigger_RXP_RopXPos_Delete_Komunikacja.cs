@@ -14,17 +14,16 @@ namespace LorroVia
             storedObject._Name = "AutoTrigger_RXP_RopXPos_Delete_Komunikacja";
             storedObject._Typ = DBStoredObjectTypes.Trigger;
 
-            // The NOT EXISTS test covers the whole DELETED set: if even one deleted ID is already
-            // logged in URE_UsunieteRekordy, none of the rows in that statement is logged. The KMR
-            // cleanup always runs, and it matches on the short table code 'RXP' rather than on the
-            // full table name.
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted. The KMR cleanup
+            // always runs, and it matches on the short table code 'RXP' rather than on the full
+            // table name.
             storedObject._Text = @"
 CREATE TRIGGER AutoTrigger_RXP_RopXPos_Delete_Komunikacja 
     ON RXP_RopXPos AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'RXP_RopXPos' and URE_TabelaID = RXP_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -34,6 +33,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         RXP_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'RXP_RopXPos' and URE_TabelaID = RXP_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
