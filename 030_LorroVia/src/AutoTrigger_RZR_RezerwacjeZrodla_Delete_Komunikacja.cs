@@ -19,15 +19,14 @@ namespace LorroVia
             #endregion -------------------------------------------------------------------------------------
 
             #region---------------------------------------  tresc funkcji ---------------------------------------
-            // As with SCN, a single existing URE row for any deleted ID suppresses the insert for
-            // the whole batch.
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted.
             StoredTrigger._Text = @"
 CREATE TRIGGER AutoTrigger_RZR_RezerwacjeZrodla_Delete_Komunikacja 
     ON RZR_RezerwacjeZrodla AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'RZR_RezerwacjeZrodla' and URE_TabelaID = RZR_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -37,6 +36,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         RZR_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'RZR_RezerwacjeZrodla' and URE_TabelaID = RZR_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
