@@ -17,15 +17,15 @@ namespace LorroVia
             DBStoredObject storedObject = new DBStoredObject();
             storedObject._Name = "AutoTrigger_SAS_SposobyAutoryzacjiTransakcjiStanowiska_Delete_Komunikacja";
             storedObject._Typ = DBStoredObjectTypes.Trigger;
-            // The NOT EXISTS test covers the whole deleted set. If any deleted ID already has a
-            // URE row, no row from this statement is inserted. The KMR cleanup runs in every case.
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted. The KMR cleanup
+            // runs in every case.
             storedObject._Text = @"
 CREATE TRIGGER AutoTrigger_SAS_SposobyAutoryzacjiTransakcjiStanowiska_Delete_Komunikacja 
     ON SAS_SposobyAutoryzacjiTransakcjiStanowiska AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'SAS_SposobyAutoryzacjiTransakcjiStanowiska' and URE_TabelaID = SAS_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -35,6 +35,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         SAS_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'SAS_SposobyAutoryzacjiTransakcjiStanowiska' and URE_TabelaID = SAS_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
