@@ -3,9 +3,8 @@ using TortaDor;
 namespace LorroVia
 {
     /// <summary>
-    /// Holds the AFTER DELETE trigger for SAU_SposobyAutoryzacjiTransakcji. It logs the deleted IDs
-    /// to URE_UsunieteRekordy unless any one of them is already present, and then always removes
-    /// their KMR_KomunikacjaRekordy entries keyed 'SAU'.
+    /// Holds the AFTER DELETE trigger for SAU_SposobyAutoryzacjiTransakcji. Only deleted IDs not
+    /// already in URE_UsunieteRekordy are inserted.
     /// </summary>
     public class AutoTrigger_SAU_SposobyAutoryzacjiTransakcji_Delete_Komunikacja
     {
@@ -22,7 +21,7 @@ CREATE TRIGGER AutoTrigger_SAU_SposobyAutoryzacjiTransakcji_Delete_Komunikacja
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'SAU_SposobyAutoryzacjiTransakcji' and URE_TabelaID = SAU_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -32,6 +31,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         SAU_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'SAU_SposobyAutoryzacjiTransakcji' and URE_TabelaID = SAU_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
