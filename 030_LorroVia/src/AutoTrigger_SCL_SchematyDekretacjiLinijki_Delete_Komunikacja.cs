@@ -11,10 +11,10 @@ namespace LorroVia
             TortaDor.DBStoredObject o = new TortaDor.DBStoredObject();
             o._Name = "AutoTrigger_SCL_SchematyDekretacjiLinijki_Delete_Komunikacja";
             o._Typ = TortaDor.DBStoredObjectTypes.DBTrigger;
-            // The IF NOT EXISTS governs only the INSERT. The KMR delete always runs. If even one
-            // deleted SCL_ID is already in URE, none of the ids from this statement get a new row.
-            // For example, deleting ids 5 and 6 when 5 is already in URE records nothing for 6.
-            o._Text = "\r\nCREATE TRIGGER AutoTrigger_SCL_SchematyDekretacjiLinijki_Delete_Komunikacja \r\n    ON SCL_SchematyDekretacjiLinijki AFTER DELETE \r\nAS\r\nBEGIN\r\n\r\nIF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'SCL_SchematyDekretacjiLinijki' and URE_TabelaID = SCL_ID)\r\n    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (\r\n        URE_TabelaNazwa, \r\n        URE_TabelaID, \r\n        URE_CzyWyslane)\r\n    SELECT \r\n        'SCL_SchematyDekretacjiLinijki', \r\n        SCL_ID, \r\n        0 \r\n    FROM Deleted \r\n\r\n    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) \r\n    FROM KMR_KomunikacjaRekordy \r\n    JOIN DELETED ON KMR_TabelaNazwa = 'SCL' AND KMR_TabelaID = SCL_ID\r\n\r\nEND\r\n";
+            // The IF NOT EXISTS governs only the INSERT. The KMR delete always runs. Only deleted
+            // IDs not already in URE_UsunieteRekordy are inserted. For example, deleting ids 5 and
+            // 6 when 5 is already in URE records nothing for 6.
+            o._Text = "\r\nCREATE TRIGGER AutoTrigger_SCL_SchematyDekretacjiLinijki_Delete_Komunikacja \r\n    ON SCL_SchematyDekretacjiLinijki AFTER DELETE \r\nAS\r\nBEGIN\r\n\r\nIF EXISTS(SELECT 1 FROM DELETED)\r\n    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (\r\n        URE_TabelaNazwa, \r\n        URE_TabelaID, \r\n        URE_CzyWyslane)\r\n    SELECT \r\n        'SCL_SchematyDekretacjiLinijki', \r\n        SCL_ID, \r\n        0 \r\n    FROM Deleted WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'SCL_SchematyDekretacjiLinijki' and URE_TabelaID = SCL_ID) \r\n\r\n    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) \r\n    FROM KMR_KomunikacjaRekordy \r\n    JOIN DELETED ON KMR_TabelaNazwa = 'SCL' AND KMR_TabelaID = SCL_ID\r\n\r\nEND\r\n";
             return o;
         }
     }
