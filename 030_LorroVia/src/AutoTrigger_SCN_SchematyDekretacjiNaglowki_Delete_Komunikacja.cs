@@ -19,16 +19,15 @@ namespace LorroVia
             #endregion -------------------------------------------------------------------------------------
 
             #region---------------------------------------  tresc funkcji ---------------------------------------
-            // The NOT EXISTS test covers the whole batch: if even one deleted ID is already in
-            // URE, no row is inserted for the rest. The KMR delete runs whether or not that insert
-            // happened.
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted. The KMR delete
+            // runs whether or not that insert happened.
             StoredTrigger._Text = @"
 CREATE TRIGGER AutoTrigger_SCN_SchematyDekretacjiNaglowki_Delete_Komunikacja 
     ON SCN_SchematyDekretacjiNaglowki AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'SCN_SchematyDekretacjiNaglowki' and URE_TabelaID = SCN_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -38,6 +37,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         SCN_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'SCN_SchematyDekretacjiNaglowki' and URE_TabelaID = SCN_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
