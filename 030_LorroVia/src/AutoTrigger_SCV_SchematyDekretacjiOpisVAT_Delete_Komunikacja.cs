@@ -11,16 +11,15 @@ namespace LorroVia
             TortaDor.DBStoredObject result = new TortaDor.DBStoredObject();
             result._Name = "AutoTrigger_SCV_SchematyDekretacjiOpisVAT_Delete_Komunikacja";
             result._Typ = TortaDor.DBStoredObjectTypes.TRIGGER;
-            // The NOT EXISTS test covers the whole DELETED set: if any deleted id is already in
-            // URE, none of the rows are inserted. The KMR cleanup runs every time, whatever that
-            // test returns.
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted. The KMR cleanup
+            // runs every time, whatever that test returns.
             result._Text = @"
 CREATE TRIGGER AutoTrigger_SCV_SchematyDekretacjiOpisVAT_Delete_Komunikacja 
     ON SCV_SchematyDekretacjiOpisVAT AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'SCV_SchematyDekretacjiOpisVAT' and URE_TabelaID = SCV_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -30,6 +29,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         SCV_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'SCV_SchematyDekretacjiOpisVAT' and URE_TabelaID = SCV_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
