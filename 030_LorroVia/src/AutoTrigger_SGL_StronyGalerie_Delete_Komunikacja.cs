@@ -13,9 +13,8 @@ namespace LorroVia
         /// </summary>
         public static DBStoredObject CreateStoredObject()
         {
-            // The NOT EXISTS test covers the whole DELETED set, so if any deleted ID is already
-            // logged, none of the batch is logged. Pending KMR_KomunikacjaRekordy entries keyed
-            // 'SGL' are always removed.
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted. Pending
+            // KMR_KomunikacjaRekordy entries keyed 'SGL' are always removed.
             DBStoredObject obj = new DBStoredObject {
                 _Name = "AutoTrigger_SGL_StronyGalerie_Delete_Komunikacja",
                 _Typ = DBStoredObjectTypes.Trigger,
@@ -24,7 +23,7 @@ namespace LorroVia
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'SGL_StronyGalerie' and URE_TabelaID = SGL_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -34,6 +33,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         SGL_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'SGL_StronyGalerie' and URE_TabelaID = SGL_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
