@@ -10,8 +10,7 @@ namespace LorroVia
     public class AutoTrigger_SPO_StanowiskaPracyOperatorow_Delete_Komunikacja
     {
         /// <summary>
-        /// The NOT EXISTS test covers the whole DELETED set. One key already recorded skips the
-        /// insert for all rows, while the KMR cleanup always runs.
+        /// Only deleted IDs not already in URE_UsunieteRekordy are inserted.
         /// </summary>
         public static DBStoredObject CreateStoredObject()
         {
@@ -21,7 +20,7 @@ CREATE TRIGGER AutoTrigger_SPO_StanowiskaPracyOperatorow_Delete_Komunikacja
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'SPO_StanowiskaPracyOperatorow' and URE_TabelaID = SPO_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -31,6 +30,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         SPO_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'SPO_StanowiskaPracyOperatorow' and URE_TabelaID = SPO_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
