@@ -13,17 +13,16 @@ namespace LorroVia
             TortaDor.DBStoredObject dbo = new TortaDor.DBStoredObject();
             dbo._Name = "AutoTrigger_SSE_StronySekcje_Delete_Komunikacja";
             dbo._Typ = TortaDor.DBStoredObjectTypes.TRIGGER;
-            // The URE insert is skipped for the whole batch if any deleted SSE_ID is already
-            // recorded, so a multi-row delete with one known key records none of the others. The
-            // KMR delete is not under that IF and always runs; it matches on the short code 'SSE',
-            // not the full table name.
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted. The KMR delete is
+            // not under that IF and always runs; it matches on the short code 'SSE', not the full
+            // table name.
             dbo._Text =
 @"CREATE TRIGGER AutoTrigger_SSE_StronySekcje_Delete_Komunikacja 
     ON dbo.SSE_StronySekcje AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'SSE_StronySekcje' and URE_TabelaID = SSE_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -33,6 +32,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         SSE_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'SSE_StronySekcje' and URE_TabelaID = SSE_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
