@@ -15,9 +15,8 @@ namespace LorroVia
 
             STObject._Name = "AutoTrigger_SSG_StanowiskaSprzedazyGrupy_Delete_Komunikacja";
             STObject._Typ = DBStoredObjectTypes.tgTYP_Wyzwalacz;
-            // The NOT EXISTS guard covers the whole batch. If any one deleted ID is already
-            // logged, none of the batch is inserted. Only the INSERT is conditional; the KMR
-            // cleanup always runs.
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted. Only the
+            // INSERT is conditional; the KMR cleanup always runs.
             STObject._Text =
                 @"
 CREATE TRIGGER AutoTrigger_SSG_StanowiskaSprzedazyGrupy_Delete_Komunikacja 
@@ -25,7 +24,7 @@ CREATE TRIGGER AutoTrigger_SSG_StanowiskaSprzedazyGrupy_Delete_Komunikacja
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'SSG_StanowiskaSprzedazyGrupy' and URE_TabelaID = SSG_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -35,6 +34,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         SSG_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'SSG_StanowiskaSprzedazyGrupy' and URE_TabelaID = SSG_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
