@@ -9,16 +9,15 @@ namespace LorroVia {
 			TortaDor.DBStoredObject dbStoredObject = new TortaDor.DBStoredObject();
 			dbStoredObject._Name = "AutoTrigger_SSN_SchematySurowcowNaglowki_Delete_Komunikacja";
 			dbStoredObject._Typ = TortaDor.DBStoredObjectTypes.Trigger;
-			// The existence check covers the whole batch: if any deleted id is already queued, no
-			// id from that statement is inserted. The KMR delete is not under the IF and always
-			// runs.
+			// Only deleted IDs not already in URE_UsunieteRekordy are inserted. The KMR delete is
+			// not under the IF and always runs.
 			dbStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_SSN_SchematySurowcowNaglowki_Delete_Komunikacja 
     ON SSN_SchematySurowcowNaglowki AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'SSN_SchematySurowcowNaglowki' and URE_TabelaID = SSN_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -28,6 +27,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         SSN_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'SSN_SchematySurowcowNaglowki' and URE_TabelaID = SSN_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
