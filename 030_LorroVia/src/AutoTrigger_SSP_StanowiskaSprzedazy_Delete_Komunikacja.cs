@@ -9,8 +9,8 @@ namespace LorroVia
     public class AutoTrigger_SSP_StanowiskaSprzedazy_Delete_Komunikacja
     {
         /// <summary>
-        /// Records deleted SSP rows in URE_UsunieteRekordy so the deletions can be sent on. If any
-        /// one deleted ID already has an entry, none of the batch is inserted.
+        /// Records deleted SSP rows in URE_UsunieteRekordy so the deletions can be sent on. Only
+        /// deleted IDs not already in URE_UsunieteRekordy are inserted.
         /// </summary>
         private const string strSql = @"
 CREATE TRIGGER AutoTrigger_SSP_StanowiskaSprzedazy_Delete_Komunikacja 
@@ -18,7 +18,7 @@ CREATE TRIGGER AutoTrigger_SSP_StanowiskaSprzedazy_Delete_Komunikacja
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'SSP_StanowiskaSprzedazy' and URE_TabelaID = SSP_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -28,6 +28,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         SSP_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'SSP_StanowiskaSprzedazy' and URE_TabelaID = SSP_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
