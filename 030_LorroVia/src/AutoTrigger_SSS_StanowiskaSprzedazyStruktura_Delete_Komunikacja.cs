@@ -17,16 +17,15 @@ namespace LorroVia
 			DBStoredObject o = new DBStoredObject();
 			o._Name = "AutoTrigger_SSS_StanowiskaSprzedazyStruktura_Delete_Komunikacja";
 			o._Typ = DBStoredObjectTypes.Trigger;
-			// The NOT EXISTS test covers the whole DELETED set, so if any one deleted id is
-			// already queued, none of the deleted ids are inserted. The KMR delete is outside that
-			// IF and always runs.
+			// Only deleted IDs not already in URE_UsunieteRekordy are inserted. The KMR delete is
+			// outside that IF and always runs.
 			o._Text = @"
 CREATE TRIGGER AutoTrigger_SSS_StanowiskaSprzedazyStruktura_Delete_Komunikacja 
     ON SSS_StanowiskaSprzedazyStruktura AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'SSS_StanowiskaSprzedazyStruktura' and URE_TabelaID = SSS_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -36,6 +35,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         SSS_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'SSS_StanowiskaSprzedazyStruktura' and URE_TabelaID = SSS_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
