@@ -14,16 +14,15 @@ namespace LorroVia
 			DBStoredObject ret = new DBStoredObject();
 			ret._Name = "AutoTrigger_STP_StanowiskaProdukcji_Delete_Komunikacja";
 			ret._Typ = DBStoredObjectTypes.trigger;
-			// The NOT EXISTS test covers the whole deleted set: if any deleted ID is already
-			// recorded, none of the batch is added. The record uses the full table name, while the
-			// KMR delete uses the 'STP' prefix.
+			// Only deleted IDs not already in URE_UsunieteRekordy are inserted. The record uses
+			// the full table name, while the KMR delete uses the 'STP' prefix.
 			ret._Text = @"
 CREATE TRIGGER AutoTrigger_STP_StanowiskaProdukcji_Delete_Komunikacja 
     ON STP_StanowiskaProdukcji AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'STP_StanowiskaProdukcji' and URE_TabelaID = STP_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -33,6 +32,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         STP_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'STP_StanowiskaProdukcji' and URE_TabelaID = STP_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
