@@ -13,17 +13,16 @@ namespace LorroVia
             DBStoredObject _DBStoredObject = new DBStoredObject();
             _DBStoredObject._Name = @"AutoTrigger_SUS_StronyUstawienia_Delete_Komunikacja";
             _DBStoredObject._Typ = DBStoredObjectTypes.Trigger;
-            // If any deleted ID is already listed in URE, the insert is skipped for the entire
-            // statement, including the new IDs. URE_CzyWyslane starts at 0 so that the row will be
-            // sent. KMR uses the short code 'SUS', while URE uses the full name. The KMR cleanup
-            // runs in every case.
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted. URE_CzyWyslane
+            // starts at 0 so that the row will be sent. KMR uses the short code 'SUS', while URE
+            // uses the full name. The KMR cleanup runs in every case.
             _DBStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_SUS_StronyUstawienia_Delete_Komunikacja 
     ON SUS_StronyUstawienia AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'SUS_StronyUstawienia' and URE_TabelaID = SUS_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -33,6 +32,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         SUS_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'SUS_StronyUstawienia' and URE_TabelaID = SUS_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
