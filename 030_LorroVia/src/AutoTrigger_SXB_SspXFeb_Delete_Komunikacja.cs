@@ -13,16 +13,16 @@ namespace LorroVia
             DBStoredObject DBStyoredObject = new DBStoredObject();
             DBStyoredObject._Name = "AutoTrigger_SXB_SspXFeb_Delete_Komunikacja";
             DBStyoredObject._Typ = DBStoredObjectTypes.Trigger;
-            // The NOT EXISTS test covers the whole DELETED set. If any one ID is already queued,
-            // none of the rows are inserted. The KMR delete is not controlled by that IF and
-            // always runs. KMR entries are keyed by the prefix 'SXB', not by the full table name.
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted. The KMR delete is
+            // not controlled by that IF and always runs. KMR entries are keyed by the prefix
+            // 'SXB', not by the full table name.
             DBStyoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_SXB_SspXFeb_Delete_Komunikacja 
     ON SXB_SspXFeb AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'SXB_SspXFeb' and URE_TabelaID = SXB_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -32,6 +32,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         SXB_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'SXB_SspXFeb' and URE_TabelaID = SXB_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
