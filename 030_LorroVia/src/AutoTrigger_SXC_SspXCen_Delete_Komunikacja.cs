@@ -13,7 +13,7 @@ namespace LorroVia
             DBStoredObject _dbstoredobject = new DBStoredObject();
             _dbstoredobject._Name = "AutoTrigger_SXC_SspXCen_Delete_Komunikacja";
             _dbstoredobject._Typ = DBStoredObjectTypes.Tr_AFTER_INSTEAD_OF_Trigger;
-            // One already-queued ID suppresses the insert for all deleted rows. The KMR cleanup
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted. The KMR cleanup
             // uses the prefix 'SXC'.
             _dbstoredobject._Text = @"
 CREATE TRIGGER AutoTrigger_SXC_SspXCen_Delete_Komunikacja 
@@ -21,7 +21,7 @@ CREATE TRIGGER AutoTrigger_SXC_SspXCen_Delete_Komunikacja
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'SXC_SspXCen' and URE_TabelaID = SXC_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -31,6 +31,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         SXC_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'SXC_SspXCen' and URE_TabelaID = SXC_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
