@@ -13,8 +13,7 @@ namespace LorroVia
             DBStoredObject _DBStoredObject = new DBStoredObject();
             _DBStoredObject._Name = @"AutoTrigger_SXD_SSGXRAD_Delete_Komunikacja";
             _DBStoredObject._Typ = DBStoredObjectTypes.Trigger;
-            // The NOT EXISTS test covers the whole Deleted set, so if any one deleted ID is
-            // already in URE, none of the IDs in that statement get inserted. URE uses the full
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted. URE uses the full
             // table name, while KMR uses the short code 'SXD'. The KMR delete runs whether or not
             // the insert does.
             _DBStoredObject._Text = @"
@@ -23,7 +22,7 @@ CREATE TRIGGER AutoTrigger_SXD_SSGXRAD_Delete_Komunikacja
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'SXD_SSGXRAD' and URE_TabelaID = SXD_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -33,6 +32,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         SXD_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'SXD_SSGXRAD' and URE_TabelaID = SXD_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
