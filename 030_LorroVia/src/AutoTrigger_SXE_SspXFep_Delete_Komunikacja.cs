@@ -21,8 +21,7 @@ namespace LorroVia
             DBStoredObject thisSO = new DBStoredObject();
             thisSO._Name = "AutoTrigger_SXE_SspXFep_Delete_Komunikacja";
             thisSO._Typ = DBStoredObjectTypes.Trigger;
-            // The NOT EXISTS check covers the whole DELETED set. If any one deleted ID is already
-            // recorded in URE, none of the rows from that statement is inserted. If none is
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted. If none is
             // recorded, every row is inserted, including duplicates within the batch. The KMR
             // delete runs in every case.
             thisSO._Text = @"
@@ -31,7 +30,7 @@ CREATE TRIGGER AutoTrigger_SXE_SspXFep_Delete_Komunikacja
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'SXE_SspXFep' and URE_TabelaID = SXE_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -41,6 +40,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         SXE_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'SXE_SspXFep' and URE_TabelaID = SXE_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
