@@ -12,15 +12,14 @@ namespace LorroVia
 
             objDBStoredObject._Name = "AutoTrigger_SXM_SspXMag_Delete_Komunikacja"; 
             objDBStoredObject._Typ = TortaDor.DBStoredObjectTypes.Trigger; 
-            // The NOT EXISTS test covers the whole deleted set. If even one deleted id is already
-            // logged, none of the rows are logged, and the KMR cleanup runs regardless.
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted.
             objDBStoredObject._Text = @" 
 CREATE TRIGGER AutoTrigger_SXM_SspXMag_Delete_Komunikacja 
     ON SXM_SspXMag AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'SXM_SspXMag' and URE_TabelaID = SXM_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -30,6 +29,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         SXM_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'SXM_SspXMag' and URE_TabelaID = SXM_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
