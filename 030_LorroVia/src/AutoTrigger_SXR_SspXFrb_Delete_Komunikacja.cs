@@ -10,9 +10,8 @@ namespace LorroVia
     public class AutoTrigger_SXR_SspXFrb_Delete_Komunikacja
     {
         /// <summary>
-        /// The NOT EXISTS test applies to the whole DELETED set. If any one key is already
-        /// recorded, none are inserted. Only the INSERT depends on it, so the KMR cleanup always
-        /// runs.
+        /// Only deleted IDs not already in URE_UsunieteRekordy are inserted. Only the INSERT
+        /// depends on it, so the KMR cleanup always runs.
         /// </summary>
         public static DBStoredObject CreateStoredObject()
         {
@@ -22,7 +21,7 @@ CREATE TRIGGER AutoTrigger_SXR_SspXFrb_Delete_Komunikacja
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'SXR_SspXFrb' and URE_TabelaID = SXR_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -32,6 +31,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         SXR_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'SXR_SspXFrb' and URE_TabelaID = SXR_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
