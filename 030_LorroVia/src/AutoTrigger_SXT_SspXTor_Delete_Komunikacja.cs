@@ -13,15 +13,15 @@ namespace LorroVia
             DBStoredObject _dbstoredobject = new DBStoredObject();
             _dbstoredobject._Name = "AutoTrigger_SXT_SspXTor_Delete_Komunikacja";
             _dbstoredobject._Typ = DBStoredObjectTypes.Tr_AFTER_INSTEAD_OF_Trigger;
-            // If any deleted ID is already in URE, nothing is inserted for the whole batch. The
-            // KMR rows are keyed by the prefix 'SXT'.
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted. The KMR rows
+            // are keyed by the prefix 'SXT'.
             _dbstoredobject._Text = @"
 CREATE TRIGGER AutoTrigger_SXT_SspXTor_Delete_Komunikacja 
     ON SXT_SspXTor AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'SXT_SspXTor' and URE_TabelaID = SXT_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -31,6 +31,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         SXT_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'SXT_SspXTor' and URE_TabelaID = SXT_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
