@@ -13,15 +13,15 @@ namespace LorroVia
             DBStoredObject _dbstoredobject = new DBStoredObject();
             _dbstoredobject._Name = "AutoTrigger_SXW_StaXWag_Delete_Komunikacja";
             _dbstoredobject._Typ = DBStoredObjectTypes.Tr_AFTER_INSTEAD_OF_Trigger;
-            // The whole insert is skipped if any deleted ID is already queued, not only that one.
-            // The KMR cleanup matches the short prefix 'SXW', not the full table name.
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted. The KMR cleanup
+            // matches the short prefix 'SXW', not the full table name.
             _dbstoredobject._Text = @"
 CREATE TRIGGER AutoTrigger_SXW_StaXWag_Delete_Komunikacja 
     ON SXW_StaXWag AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'SXW_StaXWag' and URE_TabelaID = SXW_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -31,6 +31,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         SXW_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'SXW_StaXWag' and URE_TabelaID = SXW_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
