@@ -12,17 +12,16 @@ public class AutoTrigger_SXY_StoXOpr_Delete_Komunikacja
         DBStoredObject dbso = new DBStoredObject();
         dbso._Name = "AutoTrigger_SXY_StoXOpr_Delete_Komunikacja";
         dbso._Typ = DBStoredObjectTypes.Triggery;
-        // A key is queued in URE_UsunieteRekordy with URE_CzyWyslane = 0. The existence check
-        // covers the whole DELETED set, so if any deleted key is already queued, none of the keys
-        // in that statement are added. The KMR cleanup has no IF in front of it and always runs,
-        // matching on the short prefix 'SXY' rather than the full table name.
+        // A key is queued in URE_UsunieteRekordy with URE_CzyWyslane = 0. Only deleted IDs not
+        // already in URE_UsunieteRekordy are inserted. The KMR cleanup has no IF in front of it
+        // and always runs, matching on the short prefix 'SXY' rather than the full table name.
         dbso._Text = @"
 CREATE TRIGGER AutoTrigger_SXY_StoXOpr_Delete_Komunikacja 
     ON SXY_StoXOpr AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'SXY_StoXOpr' and URE_TabelaID = SXY_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -32,6 +31,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         SXY_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'SXY_StoXOpr' and URE_TabelaID = SXY_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
