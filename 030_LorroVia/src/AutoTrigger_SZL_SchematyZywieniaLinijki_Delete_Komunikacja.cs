@@ -10,10 +10,9 @@ namespace LorroVia
     public class AutoTrigger_SZL_SchematyZywieniaLinijki_Delete_Komunikacja
     {
         /// <summary>
-        /// Builds the AFTER DELETE trigger for SZL_SchematyZywieniaLinijki. It records deleted IDs
-        /// in URE_UsunieteRekordy for sending to branches, and skips the insert if any deleted ID
-        /// is already listed there. It then removes matching KMR_KomunikacjaRekordy rows stored
-        /// under the short prefix SZL.
+        /// Builds the AFTER DELETE trigger for SZL_SchematyZywieniaLinijki. Only deleted IDs not
+        /// already in URE_UsunieteRekordy are inserted. It then removes matching
+        /// KMR_KomunikacjaRekordy rows stored under the short prefix SZL.
         /// </summary>
         public static DBStoredObject CreateStoredObject()
         {
@@ -26,7 +25,7 @@ CREATE TRIGGER AutoTrigger_SZL_SchematyZywieniaLinijki_Delete_Komunikacja
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'SZL_SchematyZywieniaLinijki' and URE_TabelaID = SZL_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -36,6 +35,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         SZL_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'SZL_SchematyZywieniaLinijki' and URE_TabelaID = SZL_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
