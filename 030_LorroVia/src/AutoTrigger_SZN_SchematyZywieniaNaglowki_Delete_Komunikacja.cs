@@ -9,9 +9,9 @@ namespace LorroVia
 	{
 		/// <summary>
 		/// Returns the AFTER DELETE trigger that records deleted SZN rows in URE_UsunieteRekordy
-		/// with URE_CzyWyslane = 0 and drops their KMR_KomunikacjaRekordy rows. If any deleted ID
-		/// is already in URE, nothing from that delete is recorded. KMR rows are matched by the
-		/// short name 'SZN', not the full table name.
+		/// with URE_CzyWyslane = 0 and drops their KMR_KomunikacjaRekordy rows. Only deleted IDs
+		/// not already in URE_UsunieteRekordy are inserted. KMR rows are matched by the short
+		/// name 'SZN', not the full table name.
 		/// </summary>
 		public static DBStoredObject CreateStoredObject()
 		{
@@ -24,7 +24,7 @@ CREATE TRIGGER AutoTrigger_SZN_SchematyZywieniaNaglowki_Delete_Komunikacja
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'SZN_SchematyZywieniaNaglowki' and URE_TabelaID = SZN_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -34,6 +34,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         SZN_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'SZN_SchematyZywieniaNaglowki' and URE_TabelaID = SZN_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
