@@ -13,15 +13,15 @@ namespace LorroVia
             DBStoredObject storedObject = new DBStoredObject();
             storedObject._Name = "AutoTrigger_SZU_Szuflady_Delete_Komunikacja";
             storedObject._Typ = DBStoredObjectTypes.Trigger;
-            // The IF covers only the INSERT. If any deleted ID already has a URE row, no rows from
-            // the batch are recorded. The KMR cleanup runs every time.
+            // The IF covers only the INSERT. Only deleted IDs not already in URE_UsunieteRekordy
+            // are inserted. The KMR cleanup runs every time.
             storedObject._Text = @"
 CREATE TRIGGER AutoTrigger_SZU_Szuflady_Delete_Komunikacja 
     ON SZU_Szuflady AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'SZU_Szuflady' and URE_TabelaID = SZU_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -31,6 +31,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         SZU_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'SZU_Szuflady' and URE_TabelaID = SZU_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
