@@ -4,8 +4,8 @@ namespace LorroVia
 {
     /// <summary>
     /// Builds the AFTER DELETE trigger on TAC_TaryfyCeny. It adds the deleted TAC_ID values to
-    /// URE_UsunieteRekordy as unsent and clears their KMR rows, tagged 'TAC'. If any deleted ID is
-    /// already in URE, nothing from that statement is queued.
+    /// URE_UsunieteRekordy as unsent and clears their KMR rows, tagged 'TAC'. Only deleted IDs not
+    /// already in URE_UsunieteRekordy are inserted.
     /// </summary>
     public class AutoTrigger_TAC_TaryfyCeny_Delete_Komunikacja
     {
@@ -24,7 +24,7 @@ CREATE TRIGGER AutoTrigger_TAC_TaryfyCeny_Delete_Komunikacja
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'TAC_TaryfyCeny' and URE_TabelaID = TAC_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -34,6 +34,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         TAC_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'TAC_TaryfyCeny' and URE_TabelaID = TAC_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
