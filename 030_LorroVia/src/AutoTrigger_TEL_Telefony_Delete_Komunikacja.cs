@@ -4,8 +4,8 @@ namespace LorroVia
 {
 /// <summary>
 /// Records each deleted phone in URE_UsunieteRekordy as unsent, then drops its
-/// KMR_KomunikacjaRekordy rows. If any deleted ID is already recorded, the insert is skipped for
-/// the whole batch, including IDs not yet recorded.
+/// KMR_KomunikacjaRekordy rows. Only deleted IDs not already in URE_UsunieteRekordy are
+/// inserted.
 /// </summary>
 public class AutoTrigger_TEL_Telefony_Delete_Komunikacja
 {
@@ -22,7 +22,7 @@ CREATE TRIGGER AutoTrigger_TEL_Telefony_Delete_Komunikacja
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'TEL_Telefony' and URE_TabelaID = TEL_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -32,6 +32,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         TEL_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'TEL_Telefony' and URE_TabelaID = TEL_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
