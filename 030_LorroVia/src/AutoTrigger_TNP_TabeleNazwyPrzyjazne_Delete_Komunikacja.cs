@@ -13,16 +13,15 @@ namespace LorroVia {
             obj._Name = "AutoTrigger_TNP_TabeleNazwyPrzyjazne_Delete_Komunikacja";
             obj._Typ = DBStoredObjectTypes.Trigger;
             // Because the IF has no BEGIN/END, it guards only the INSERT; the KMR delete always
-            // runs. When any deleted ID is already recorded, none of the IDs in the batch are
-            // inserted. KMR rows are matched on the short name 'TNP', while URE rows use the full
-            // table name.
+            // runs. Only deleted IDs not already in URE_UsunieteRekordy are inserted. KMR rows
+            // are matched on the short name 'TNP', while URE rows use the full table name.
             obj._Text = @"
 CREATE TRIGGER AutoTrigger_TNP_TabeleNazwyPrzyjazne_Delete_Komunikacja 
     ON TNP_TabeleNazwyPrzyjazne AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'TNP_TabeleNazwyPrzyjazne' and URE_TabelaID = TNP_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -32,6 +31,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         TNP_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'TNP_TabeleNazwyPrzyjazne' and URE_TabelaID = TNP_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
