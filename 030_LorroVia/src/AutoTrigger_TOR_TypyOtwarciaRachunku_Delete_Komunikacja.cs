@@ -13,16 +13,15 @@ namespace LorroVia
 			DBStoredObject _result = new DBStoredObject();
 			_result._Name = "AutoTrigger_TOR_TypyOtwarciaRachunku_Delete_Komunikacja";
 			_result._Typ  = DBStoredObjectTypes.Trigger;
-			// The duplicate check covers the whole batch: if any deleted ID is already in
-			// URE_UsunieteRekordy, no row of the batch is added. KMR rows are cleared under the
-			// short name 'TOR' in every case.
+			// Only deleted IDs not already in URE_UsunieteRekordy are inserted. KMR rows are
+			// cleared under the short name 'TOR' in every case.
 			_result._Text = @"
 CREATE TRIGGER AutoTrigger_TOR_TypyOtwarciaRachunku_Delete_Komunikacja 
     ON TOR_TypyOtwarciaRachunku AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'TOR_TypyOtwarciaRachunku' and URE_TabelaID = TOR_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -32,6 +31,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         TOR_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'TOR_TypyOtwarciaRachunku' and URE_TabelaID = TOR_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
