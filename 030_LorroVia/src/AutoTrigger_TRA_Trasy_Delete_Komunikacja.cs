@@ -9,16 +9,15 @@ namespace LorroVia
 			ret._Name = "AutoTrigger_TRA_Trasy_Delete_Komunikacja";
 			ret._Typ = DBStoredObjectTypes.TYP_Trigger;
 			// Deleted IDs are recorded in URE_UsunieteRekordy as not yet sent, using the full
-			// table name. The NOT EXISTS test covers the whole DELETED set, so if any one ID is
-			// already recorded, none of the batch is added. KMR rows are cleared afterwards using
-			// the short tag 'TRA', not the table name.
+			// table name. Only deleted IDs not already in URE_UsunieteRekordy are inserted. KMR
+			// rows are cleared afterwards using the short tag 'TRA', not the table name.
 			ret._Text = @"
 CREATE TRIGGER AutoTrigger_TRA_Trasy_Delete_Komunikacja 
     ON TRA_Trasy AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'TRA_Trasy' and URE_TabelaID = TRA_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -28,6 +27,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         TRA_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'TRA_Trasy' and URE_TabelaID = TRA_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
