@@ -5,8 +5,7 @@ namespace LorroVia
     /// <summary>
     /// Builds the AFTER DELETE trigger on TRX_TrasyPowiazania. It queues the deleted IDs in
     /// URE_UsunieteRekordy as unsent, with CzyWyslane 0. It then removes their KMR rows, tagged
-    /// 'TRX'. The queue insert is skipped for the whole statement if any deleted ID is already
-    /// queued, so in a multi-row delete the rows not yet queued are left out as well.
+    /// 'TRX'. Only deleted IDs not already in URE_UsunieteRekordy are inserted.
     /// </summary>
     public class AutoTrigger_TRX_TrasyPowiazania_Delete_Komunikacja
     {
@@ -25,7 +24,7 @@ CREATE TRIGGER AutoTrigger_TRX_TrasyPowiazania_Delete_Komunikacja
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'TRX_TrasyPowiazania' and URE_TabelaID = TRX_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -35,6 +34,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         TRX_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'TRX_TrasyPowiazania' and URE_TabelaID = TRX_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
