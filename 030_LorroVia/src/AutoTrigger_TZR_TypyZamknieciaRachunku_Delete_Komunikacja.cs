@@ -15,15 +15,15 @@ using TortaDor;
                 DBStoredObject DBStoredObject = new DBStoredObject();
                 DBStoredObject._Name = "AutoTrigger_TZR_TypyZamknieciaRachunku_Delete_Komunikacja";
                 DBStoredObject._Typ = DBStoredObjectTypes.Trigger;
-                // The IF guards only the INSERT and checks the batch as a whole: one id already in
-                // URE suppresses inserts for all the others. The KMR delete runs unconditionally.
+                // Only deleted IDs not already in URE_UsunieteRekordy are inserted. The KMR delete
+                // runs unconditionally.
                 DBStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_TZR_TypyZamknieciaRachunku_Delete_Komunikacja 
     ON TZR_TypyZamknieciaRachunku AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'TZR_TypyZamknieciaRachunku' and URE_TabelaID = TZR_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -33,6 +33,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         TZR_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'TZR_TypyZamknieciaRachunku' and URE_TabelaID = TZR_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
