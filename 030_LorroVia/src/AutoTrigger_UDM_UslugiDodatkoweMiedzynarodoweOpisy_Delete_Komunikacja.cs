@@ -5,9 +5,9 @@ namespace LorroVia
     public class AutoTrigger_UDM_UslugiDodatkoweMiedzynarodoweOpisy_Delete_Komunikacja
     {
         /// <summary>
-        /// Builds the AFTER DELETE trigger for UDM. The NOT EXISTS test covers the whole deleted
-        /// set, so if any one UDM_ID is already queued, no row is inserted for the others. The KMR
-        /// cleanup matches the short name 'UDM' and runs whatever that test returns.
+        /// Builds the AFTER DELETE trigger for UDM. Only deleted IDs not already in
+        /// URE_UsunieteRekordy are inserted. The KMR cleanup matches the short name 'UDM' and runs
+        /// whatever that test returns.
         /// </summary>
         public static DBStoredObject CreateStoredObject()
         {
@@ -20,7 +20,7 @@ CREATE TRIGGER AutoTrigger_UDM_UslugiDodatkoweMiedzynarodoweOpisy_Delete_Komunik
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'UDM_UslugiDodatkoweMiedzynarodoweOpisy' and URE_TabelaID = UDM_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -30,6 +30,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         UDM_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'UDM_UslugiDodatkoweMiedzynarodoweOpisy' and URE_TabelaID = UDM_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
