@@ -15,16 +15,15 @@ using TortaDor;
                 DBStoredObject DBStoredObject = new DBStoredObject();
                 DBStoredObject._Name = "AutoTrigger_UXK_UprXKat_Delete_Komunikacja";
                 DBStoredObject._Typ = DBStoredObjectTypes.Trigger;
-                // The NOT EXISTS guard covers the whole batch. If any one deleted id is already in
-                // URE, no ids from this statement are inserted. The KMR delete is not under the IF
-                // and always runs.
+                // Only deleted IDs not already in URE_UsunieteRekordy are inserted. The KMR delete
+                // is not under the IF and always runs.
                 DBStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_UXK_UprXKat_Delete_Komunikacja 
     ON UXK_UprXKat AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'UXK_UprXKat' and URE_TabelaID = UXK_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -34,6 +33,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         UXK_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'UXK_UprXKat' and URE_TabelaID = UXK_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
