@@ -16,9 +16,9 @@ namespace LorroVia
       lResult._Typ = TortaDor.DBStoredObjectTypes.Trigger;
       // AFTER DELETE, so it runs after the rows are really removed, including deletes done by
       // service connections. Deleted IDs are queued in URE_UsunieteRekordy as not yet sent so they
-      // can be sent between sites. The NOT EXISTS test covers the whole statement, so if any one
-      // deleted ID is already queued, none of them are added. Exchange entries are matched on the
-      // short code 'WAG' rather than the full table name.
+      // can be sent between sites. Only deleted IDs not already in URE_UsunieteRekordy are
+      // inserted. Exchange entries are matched on the short code 'WAG' rather than the full table
+      // name.
       lResult._Text =
 @"
 CREATE TRIGGER AutoTrigger_WAG_Wagi_Delete_Komunikacja 
@@ -26,7 +26,7 @@ CREATE TRIGGER AutoTrigger_WAG_Wagi_Delete_Komunikacja
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'WAG_Wagi' and URE_TabelaID = WAG_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -36,6 +36,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         WAG_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'WAG_Wagi' and URE_TabelaID = WAG_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
