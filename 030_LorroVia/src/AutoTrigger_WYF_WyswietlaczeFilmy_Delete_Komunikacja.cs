@@ -10,9 +10,8 @@ namespace LorroVia
     public class AutoTrigger_WYF_WyswietlaczeFilmy_Delete_Komunikacja
     {
         /// <summary>
-        /// The NOT EXISTS guard covers the batch as a whole: if any deleted ID is already in URE,
-        /// none of the rows in that delete are recorded. The KMR delete is not under the IF and
-        /// always runs.
+        /// Only deleted IDs not already in URE_UsunieteRekordy are inserted. The KMR delete is
+        /// not under the IF and always runs.
         /// </summary>
         public static DBStoredObject CreateStoredObject()
         {
@@ -25,7 +24,7 @@ CREATE TRIGGER AutoTrigger_WYF_WyswietlaczeFilmy_Delete_Komunikacja
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'WYF_WyswietlaczeFilmy' and URE_TabelaID = WYF_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -35,6 +34,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         WYF_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'WYF_WyswietlaczeFilmy' and URE_TabelaID = WYF_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
