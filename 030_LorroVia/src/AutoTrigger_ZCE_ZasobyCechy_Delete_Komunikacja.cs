@@ -12,17 +12,16 @@ namespace LorroVia
             TortaDor.DBStoredObject SO = new TortaDor.DBStoredObject();
             SO._Name = "AutoTrigger_ZCE_ZasobyCechy_Delete_Komunikacja";
             SO._Typ = TortaDor.DBStoredObjectTypes.Trigger;
-            // The deletion log uses the full table name, while the sync markers use 'ZCE'. The NOT
-            // EXISTS test covers the whole deleted set at once, so if any one row is already
-            // logged, no rows from that statement are added. New entries start unsent, with
-            // CzyWyslane 0.
+            // The deletion log uses the full table name, while the sync markers use 'ZCE'. Only
+            // deleted IDs not already in URE_UsunieteRekordy are inserted. New entries start
+            // unsent, with CzyWyslane 0.
             SO._Text = @"
 CREATE TRIGGER AutoTrigger_ZCE_ZasobyCechy_Delete_Komunikacja 
     ON ZCE_ZasobyCechy AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'ZCE_ZasobyCechy' and URE_TabelaID = ZCE_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -32,6 +31,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         ZCE_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'ZCE_ZasobyCechy' and URE_TabelaID = ZCE_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
