@@ -13,16 +13,16 @@ namespace LorroVia
             DBStoredObject oObj = new DBStoredObject();
             oObj._Name = "AutoTrigger_ZDI_ZywienieDiety_Delete_Komunikacja";
             oObj._Typ = DBStoredObjectTypes.Trigger;
-            // The NOT EXISTS test covers the whole DELETED set, so if any single id is already
-            // queued, none of the batch is inserted. Queued rows start with URE_CzyWyslane = 0.
-            // The KMR delete runs every time, matched on the short code 'ZDI'.
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted. Queued rows
+            // start with URE_CzyWyslane = 0. The KMR delete runs every time, matched on the
+            // short code 'ZDI'.
             oObj._Text = @"
 CREATE TRIGGER AutoTrigger_ZDI_ZywienieDiety_Delete_Komunikacja 
     ON ZDI_ZywienieDiety AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'ZDI_ZywienieDiety' and URE_TabelaID = ZDI_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -32,6 +32,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         ZDI_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'ZDI_ZywienieDiety' and URE_TabelaID = ZDI_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
