@@ -17,16 +17,16 @@ namespace LorroVia
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_ZEL_ZestawyLinijki_Delete_Komunikacja";
             obj._Typ = DBStoredObjectTypes.Trigger;
-            // One ID from DELETED already present in URE_UsunieteRekordy stops recording for the
-            // whole batch. Pending KMR entries with the prefix 'ZEL' are always removed, so the
-            // sync does not send rows that no longer exist.
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted. Pending KMR
+            // entries with the prefix 'ZEL' are always removed, so the sync does not send rows
+            // that no longer exist.
             obj._Text = @"
 CREATE TRIGGER AutoTrigger_ZEL_ZestawyLinijki_Delete_Komunikacja 
     ON ZEL_ZestawyLinijki AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'ZEL_ZestawyLinijki' and URE_TabelaID = ZEL_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -36,6 +36,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         ZEL_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'ZEL_ZestawyLinijki' and URE_TabelaID = ZEL_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
