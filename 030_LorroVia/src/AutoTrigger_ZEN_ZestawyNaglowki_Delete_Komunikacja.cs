@@ -12,15 +12,15 @@ namespace LorroVia
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_ZEN_ZestawyNaglowki_Delete_Komunikacja";
             obj._Typ = DBStoredObjectTypes.Trigger;
-            // The existence check spans the whole DELETED set, so one ID already in URE suppresses
-            // the insert for every row in the batch. KMR is keyed by 'ZEN'.
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted. KMR is keyed by
+            // 'ZEN'.
             obj._Text = @"
 CREATE TRIGGER AutoTrigger_ZEN_ZestawyNaglowki_Delete_Komunikacja 
     ON ZEN_ZestawyNaglowki AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'ZEN_ZestawyNaglowki' and URE_TabelaID = ZEN_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -30,6 +30,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         ZEN_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'ZEN_ZestawyNaglowki' and URE_TabelaID = ZEN_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
