@@ -12,16 +12,15 @@ namespace LorroVia
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_ZGM_ZestawyGrupyModyfikacji_Delete_Komunikacja";
             obj._Typ = DBStoredObjectTypes.Trigger;
-            // The NOT EXISTS guard covers the whole batch. If any one deleted ID is already in
-            // URE, none of the batch is inserted. URE stores the full table name, while KMR uses
-            // 'ZGM'.
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted. URE stores the
+            // full table name, while KMR uses 'ZGM'.
             obj._Text = @"
 CREATE TRIGGER AutoTrigger_ZGM_ZestawyGrupyModyfikacji_Delete_Komunikacja 
     ON ZGM_ZestawyGrupyModyfikacji AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'ZGM_ZestawyGrupyModyfikacji' and URE_TabelaID = ZGM_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -31,6 +30,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         ZGM_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'ZGM_ZestawyGrupyModyfikacji' and URE_TabelaID = ZGM_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
