@@ -14,7 +14,7 @@ namespace LorroVia
             DBStoredObject dbTrigger = new DBStoredObject();
             dbTrigger._Name = "AutoTrigger_ZGR_ZgodyRODO_Delete_Komunikacja";
             dbTrigger._Typ = DBStoredObjectTypes.SOTYP_Trigger;
-            // If any deleted ID is already in URE, none of the statement's rows are added.
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted.
             // Communication rows are matched by the prefix 'ZGR', not the full table name.
             dbTrigger._Text = @"
 CREATE TRIGGER AutoTrigger_ZGR_ZgodyRODO_Delete_Komunikacja 
@@ -22,7 +22,7 @@ CREATE TRIGGER AutoTrigger_ZGR_ZgodyRODO_Delete_Komunikacja
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'ZGR_ZgodyRODO' and URE_TabelaID = ZGR_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -32,6 +32,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         ZGR_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'ZGR_ZgodyRODO' and URE_TabelaID = ZGR_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
