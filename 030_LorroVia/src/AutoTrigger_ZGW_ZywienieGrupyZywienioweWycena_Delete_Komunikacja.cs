@@ -13,8 +13,8 @@ namespace LorroVia
             DBStoredObject dbStoredObject1 = new DBStoredObject();
             dbStoredObject1._Name = @"AutoTrigger_ZGW_ZywienieGrupyZywienioweWycena_Delete_Komunikacja";
             dbStoredObject1._Typ = DBStoredObjectTypes.Trigger;
-            // The IF NOT EXISTS covers only the INSERT. If any deleted ID is already queued, no
-            // row from that statement is queued. The KMR cleanup always runs, and it matches on
+            // The IF NOT EXISTS covers only the INSERT. Only deleted IDs not already in
+            // URE_UsunieteRekordy are inserted. The KMR cleanup always runs, and it matches on
             // the short prefix 'ZGW', not the full table name.
             dbStoredObject1._Text = 
 @"
@@ -23,7 +23,7 @@ CREATE TRIGGER AutoTrigger_ZGW_ZywienieGrupyZywienioweWycena_Delete_Komunikacja
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'ZGW_ZywienieGrupyZywienioweWycena' and URE_TabelaID = ZGW_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -33,6 +33,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         ZGW_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'ZGW_ZywienieGrupyZywienioweWycena' and URE_TabelaID = ZGW_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
