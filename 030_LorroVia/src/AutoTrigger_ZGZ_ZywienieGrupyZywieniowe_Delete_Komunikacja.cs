@@ -11,16 +11,15 @@ namespace LorroVia
             var obj = new TortaDor.DBStoredObject();
             obj._Name = @"AutoTrigger_ZGZ_ZywienieGrupyZywieniowe_Delete_Komunikacja";
             obj._Typ = TortaDor.DBStoredObjectTypes.DB_TRIGGER;
-            // If any deleted id already has a URE row, the insert is skipped for the whole batch.
-            // KMR rows are matched by the short code 'ZGZ' and are removed even when no URE row is
-            // written.
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted. KMR rows are
+            // matched by the short code 'ZGZ' and are removed even when no URE row is written.
             obj._Text = @"
 CREATE TRIGGER AutoTrigger_ZGZ_ZywienieGrupyZywieniowe_Delete_Komunikacja 
     ON ZGZ_ZywienieGrupyZywieniowe AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'ZGZ_ZywienieGrupyZywieniowe' and URE_TabelaID = ZGZ_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -30,6 +29,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         ZGZ_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'ZGZ_ZywienieGrupyZywieniowe' and URE_TabelaID = ZGZ_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
