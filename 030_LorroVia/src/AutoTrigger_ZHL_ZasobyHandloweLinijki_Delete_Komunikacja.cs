@@ -13,10 +13,9 @@ namespace LorroVia
         /// <returns>Zwraca obiekt DBStoredObject zawierajacy definicje obiektu AutoTrigger_ZHL_ZasobyHandloweLinijki_Delete_Komunikacja</returns>
         public static DBStoredObject CreateStoredObject()
         {
-            // Builds an AFTER DELETE trigger on ZHL_ZasobyHandloweLinijki. The NOT EXISTS test
-            // covers the whole deleted set: if any one row is already in URE_UsunieteRekordy, no
-            // rows are inserted. Without the BEGIN/END, that IF covers only the INSERT, so the KMR
-            // cleanup for 'ZHL' always runs.
+            // Builds an AFTER DELETE trigger on ZHL_ZasobyHandloweLinijki. Only deleted IDs not
+            // already in URE_UsunieteRekordy are inserted. Without the BEGIN/END, that IF covers
+            // only the INSERT, so the KMR cleanup for 'ZHL' always runs.
             DBStoredObject dbStoredObject = new DBStoredObject();
             dbStoredObject._Name = @"AutoTrigger_ZHL_ZasobyHandloweLinijki_Delete_Komunikacja";
             dbStoredObject._Typ = DBStoredObjectTypes.Trigger;
@@ -26,7 +25,7 @@ CREATE TRIGGER AutoTrigger_ZHL_ZasobyHandloweLinijki_Delete_Komunikacja
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'ZHL_ZasobyHandloweLinijki' and URE_TabelaID = ZHL_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -36,6 +35,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         ZHL_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'ZHL_ZasobyHandloweLinijki' and URE_TabelaID = ZHL_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
