@@ -11,15 +11,15 @@ namespace LorroVia
             var obj = new TortaDor.DBStoredObject();
             obj._Name = @"AutoTrigger_ZHN_ZasobyHandloweNaglowki_Delete_Komunikacja";
             obj._Typ = TortaDor.DBStoredObjectTypes.DB_TRIGGER;
-            // If any deleted id is already in URE, no ids from this delete are queued at all. KMR
-            // uses the short code 'ZHN'. New URE rows start with URE_CzyWyslane 0, which marks
-            // them as not yet sent.
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted. KMR uses the
+            // short code 'ZHN'. New URE rows start with URE_CzyWyslane 0, which marks them as not
+            // yet sent.
             obj._Text = @"CREATE TRIGGER AutoTrigger_ZHN_ZasobyHandloweNaglowki_Delete_Komunikacja 
     ON dbo.ZHN_ZasobyHandloweNaglowki AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'ZHN_ZasobyHandloweNaglowki' and URE_TabelaID = ZHN_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -29,6 +29,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         ZHN_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'ZHN_ZasobyHandloweNaglowki' and URE_TabelaID = ZHN_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
