@@ -14,16 +14,15 @@ namespace LorroVia
             DBStoredObject dbTrigger = new DBStoredObject();
             dbTrigger._Name = "AutoTrigger_ZHO_ZasobyHandloweOpisy_Delete_Komunikacja";
             dbTrigger._Typ = DBStoredObjectTypes.SOTYP_Trigger;
-            // The NOT EXISTS guard covers the whole DELETED set: if any one deleted ID is already
-            // recorded, no rows from the statement are added. Communication rows are removed using
-            // the short prefix 'ZHO', not the full table name used in URE.
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted. Communication rows
+            // are removed using the short prefix 'ZHO', not the full table name used in URE.
             dbTrigger._Text = @"
 CREATE TRIGGER AutoTrigger_ZHO_ZasobyHandloweOpisy_Delete_Komunikacja 
     ON ZHO_ZasobyHandloweOpisy AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'ZHO_ZasobyHandloweOpisy' and URE_TabelaID = ZHO_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -33,6 +32,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         ZHO_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'ZHO_ZasobyHandloweOpisy' and URE_TabelaID = ZHO_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
