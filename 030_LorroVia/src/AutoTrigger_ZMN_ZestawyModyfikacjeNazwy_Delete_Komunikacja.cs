@@ -15,17 +15,16 @@ namespace LorroVia
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_ZMN_ZestawyModyfikacjeNazwy_Delete_Komunikacja";
             obj._Typ = DBStoredObjectTypes.Trigger;
-            // The NOT EXISTS test covers the whole DELETED set. If any deleted ID is already in
-            // URE_UsunieteRekordy, no row from that statement is recorded. The KMR cleanup is not
-            // under the IF and always runs. KMR matches on the prefix 'ZMN', while URE uses the
-            // full table name.
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted. The KMR cleanup
+            // is not under the IF and always runs. KMR matches on the prefix 'ZMN', while URE
+            // uses the full table name.
             obj._Text = @"
 CREATE TRIGGER AutoTrigger_ZMN_ZestawyModyfikacjeNazwy_Delete_Komunikacja 
     ON ZMN_ZestawyModyfikacjeNazwy AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'ZMN_ZestawyModyfikacjeNazwy' and URE_TabelaID = ZMN_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -35,6 +34,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         ZMN_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'ZMN_ZestawyModyfikacjeNazwy' and URE_TabelaID = ZMN_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
