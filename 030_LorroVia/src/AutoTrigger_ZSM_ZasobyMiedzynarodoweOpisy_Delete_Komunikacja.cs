@@ -4,9 +4,9 @@ namespace LorroVia
 {
     /// <summary>
     /// Supplies the AFTER DELETE trigger that records removed ZSM rows in URE_UsunieteRekordy for
-    /// synchronisation, and it behaves the same way. One ID that is already recorded blocks the
-    /// whole batch's insert through the set-wide NOT EXISTS. The following KMR_KomunikacjaRekordy
-    /// delete, matched by the prefix 'ZSM', runs unconditionally.
+    /// synchronisation, and it behaves the same way. Only deleted IDs not already in
+    /// URE_UsunieteRekordy are inserted. The following KMR_KomunikacjaRekordy delete, matched by
+    /// the prefix 'ZSM', runs unconditionally.
     /// </summary>
     public class AutoTrigger_ZSM_ZasobyMiedzynarodoweOpisy_Delete_Komunikacja
     {
@@ -23,7 +23,7 @@ namespace LorroVia
 "AS\r\n" +
 "BEGIN\r\n" +
 "\r\n" +
-"IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'ZSM_ZasobyMiedzynarodoweOpisy' and URE_TabelaID = ZSM_ID)\r\n" +
+"IF EXISTS(SELECT 1 FROM DELETED)\r\n" +
 "    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (\r\n" +
 "        URE_TabelaNazwa, \r\n" +
 "        URE_TabelaID, \r\n" +
@@ -32,7 +32,7 @@ namespace LorroVia
 "        'ZSM_ZasobyMiedzynarodoweOpisy', \r\n" +
 "        ZSM_ID, \r\n" +
 "        0 \r\n" +
-"    FROM Deleted \r\n" +
+"    FROM Deleted WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'ZSM_ZasobyMiedzynarodoweOpisy' and URE_TabelaID = ZSM_ID) \r\n" +
 "\r\n" +
 "    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) \r\n" +
 "    FROM KMR_KomunikacjaRekordy \r\n" +
