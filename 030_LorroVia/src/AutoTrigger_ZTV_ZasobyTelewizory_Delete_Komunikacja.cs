@@ -11,16 +11,15 @@ namespace LorroVia
             var obj = new TortaDor.DBStoredObject();
             obj._Name = @"AutoTrigger_ZTV_ZasobyTelewizory_Delete_Komunikacja";
             obj._Typ = TortaDor.DBStoredObjectTypes.DB_TRIGGER;
-            // The whole INSERT is skipped if any deleted id is already queued, so in a multi-row
-            // delete the new ids are lost once one id is present. KMR rows use the short code
-            // 'ZTV', not the full table name.
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted. KMR rows use the
+            // short code 'ZTV', not the full table name.
             obj._Text = @"
 CREATE TRIGGER AutoTrigger_ZTV_ZasobyTelewizory_Delete_Komunikacja 
     ON ZTV_ZasobyTelewizory AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'ZTV_ZasobyTelewizory' and URE_TabelaID = ZTV_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -30,6 +29,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         ZTV_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'ZTV_ZasobyTelewizory' and URE_TabelaID = ZTV_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
