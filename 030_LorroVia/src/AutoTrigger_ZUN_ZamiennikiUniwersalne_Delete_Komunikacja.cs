@@ -4,10 +4,9 @@ namespace LorroVia
 {
     /// <summary>
     /// Supplies the AFTER DELETE trigger that records removed ZUN rows in URE_UsunieteRekordy with
-    /// URE_CzyWyslane 0 so branches can follow the deletion. The IF NOT EXISTS guard covers the
-    /// whole set: if any one deleted ID is already recorded, none of the batch is added. The
-    /// indentation does not scope the KMR delete under the IF. It always removes the
-    /// KMR_KomunikacjaRekordy rows keyed by the short name 'ZUN'.
+    /// URE_CzyWyslane 0 so branches can follow the deletion. Only deleted IDs not already in
+    /// URE_UsunieteRekordy are inserted. The indentation does not scope the KMR delete under the
+    /// IF. It always removes the KMR_KomunikacjaRekordy rows keyed by the short name 'ZUN'.
     /// </summary>
     public class AutoTrigger_ZUN_ZamiennikiUniwersalne_Delete_Komunikacja
     {
@@ -24,7 +23,7 @@ namespace LorroVia
 "AS\r\n" +
 "BEGIN\r\n" +
 "\r\n" +
-"IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'ZUN_ZamiennikiUniwersalne' and URE_TabelaID = ZUN_ID)\r\n" +
+"IF EXISTS(SELECT 1 FROM DELETED)\r\n" +
 "    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (\r\n" +
 "        URE_TabelaNazwa, \r\n" +
 "        URE_TabelaID, \r\n" +
@@ -33,7 +32,7 @@ namespace LorroVia
 "        'ZUN_ZamiennikiUniwersalne', \r\n" +
 "        ZUN_ID, \r\n" +
 "        0 \r\n" +
-"    FROM Deleted \r\n" +
+"    FROM Deleted WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'ZUN_ZamiennikiUniwersalne' and URE_TabelaID = ZUN_ID) \r\n" +
 "\r\n" +
 "    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) \r\n" +
 "    FROM KMR_KomunikacjaRekordy \r\n" +
