@@ -14,16 +14,16 @@ namespace LorroVia
         	DBStoredObject theStoredObject = new DBStoredObject();
         	theStoredObject._Name = "AutoTrigger_ZWY_ZasobyWyposazenie_Delete_Komunikacja";
             theStoredObject._Typ = DBStoredObjectTypes.trigger;
-            // The IF NOT EXISTS guards only the INSERT. If any deleted ID is already logged, no ID
-            // of that statement is logged, and the KMR delete still runs. KMR rows use the short
-            // prefix 'ZWY', not the full table name.
+            // The IF NOT EXISTS guards only the INSERT. Only deleted IDs not already in
+            // URE_UsunieteRekordy are inserted. KMR rows use the short prefix 'ZWY', not the full
+            // table name.
             theStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_ZWY_ZasobyWyposazenie_Delete_Komunikacja 
     ON ZWY_ZasobyWyposazenie AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'ZWY_ZasobyWyposazenie' and URE_TabelaID = ZWY_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -33,6 +33,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         ZWY_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'ZWY_ZasobyWyposazenie' and URE_TabelaID = ZWY_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
