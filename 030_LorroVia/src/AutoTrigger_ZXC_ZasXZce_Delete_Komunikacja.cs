@@ -16,17 +16,16 @@ namespace LorroVia
             newStoredObject._Name = "AutoTrigger_ZXC_ZasXZce_Delete_Komunikacja";
             newStoredObject._Typ = TortaDor.DBStoredObjectTypes.Trigger;
 
-            // The NOT EXISTS test covers the whole DELETED set, so if any one deleted ID is
-            // already in URE, none of the batch is recorded. Only the INSERT falls under that IF,
-            // and the KMR delete always runs. KMR rows are matched by the short prefix 'ZXC',
-            // while URE rows use the full table name.
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted. Only the INSERT
+            // falls under that IF, and the KMR delete always runs. KMR rows are matched by the
+            // short prefix 'ZXC', while URE rows use the full table name.
             newStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_ZXC_ZasXZce_Delete_Komunikacja 
     ON ZXC_ZasXZce AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'ZXC_ZasXZce' and URE_TabelaID = ZXC_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -36,6 +35,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         ZXC_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'ZXC_ZasXZce' and URE_TabelaID = ZXC_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
