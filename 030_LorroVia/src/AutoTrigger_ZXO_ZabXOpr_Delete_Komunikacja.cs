@@ -3,8 +3,8 @@ namespace LorroVia
 {
     /// <summary>
     /// Builds an AFTER DELETE trigger. It records deleted ZXO_ZabXOpr rows in URE_UsunieteRekordy
-    /// as unsent (URE_CzyWyslane 0) and clears their KMR entries. The NOT EXISTS test covers the
-    /// whole deleted set: if any one ID is already recorded, none of the rows are inserted.
+    /// as unsent (URE_CzyWyslane 0) and clears their KMR entries. Only deleted IDs not already in
+    /// URE_UsunieteRekordy are inserted.
     /// </summary>
     public class AutoTrigger_ZXO_ZabXOpr_Delete_Komunikacja
     {
@@ -19,7 +19,7 @@ CREATE TRIGGER AutoTrigger_ZXO_ZabXOpr_Delete_Komunikacja
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'ZXO_ZabXOpr' and URE_TabelaID = ZXO_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -29,6 +29,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         ZXO_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'ZXO_ZabXOpr' and URE_TabelaID = ZXO_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
