@@ -15,9 +15,8 @@ namespace LorroVia
             TortaDor.DBStoredObject _Trigger = new TortaDor.DBStoredObject();
             _Trigger._Name = "AutoTrigger_ZXP_ZgzXOpr_Delete_Komunikacja";
             _Trigger._Typ = TortaDor.DBStoredObjectTypes.Trigger;
-            // The existence check covers the whole batch. If any deleted id is already queued,
-            // none of the rows are queued. KMR rows are matched by the short prefix 'ZXP', not the
-            // full table name.
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted. KMR rows are
+            // matched by the short prefix 'ZXP', not the full table name.
             _Trigger._Text =
 @"
 CREATE TRIGGER AutoTrigger_ZXP_ZgzXOpr_Delete_Komunikacja 
@@ -25,7 +24,7 @@ CREATE TRIGGER AutoTrigger_ZXP_ZgzXOpr_Delete_Komunikacja
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'ZXP_ZgzXOpr' and URE_TabelaID = ZXP_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -35,6 +34,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         ZXP_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'ZXP_ZgzXOpr' and URE_TabelaID = ZXP_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
