@@ -16,16 +16,15 @@ namespace LorroVia
             adbObj._Name = "AutoTrigger_ZXR_ZabXRoz_Delete_Komunikacja";
             adbObj._Typ = DBStoredObjectTypes.Trigger;
 
-            // The NOT EXISTS test covers the whole deleted set. If any one ID is already queued,
-            // none of the IDs are inserted. KMR rows are matched on the short prefix 'ZXR', not on
-            // the full table name.
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted. KMR rows are
+            // matched on the short prefix 'ZXR', not on the full table name.
             adbObj._Text = @"
 CREATE TRIGGER AutoTrigger_ZXR_ZabXRoz_Delete_Komunikacja 
     ON ZXR_ZabXRoz AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'ZXR_ZabXRoz' and URE_TabelaID = ZXR_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -35,6 +34,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         ZXR_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'ZXR_ZabXRoz' and URE_TabelaID = ZXR_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
