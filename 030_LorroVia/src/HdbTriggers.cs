@@ -170,15 +170,15 @@ DBStoredObject dbObj = new DBStoredObject();
 dbObj._Name = "AutoTrigger_RXZ_RopXZab_Delete_Komunikacja";
 dbObj._Typ	= DBStoredObjectTypes.UserTrigger;
 // Without BEGIN/END only the INSERT depends on the IF NOT EXISTS check, so the
-// KMR_KomunikacjaRekordy cleanup always runs. The check covers the whole deleted set: if any one
-// deleted id is already in URE_UsunieteRekordy, none of the batch is queued.
+// KMR_KomunikacjaRekordy cleanup always runs. Only deleted IDs not already in
+// URE_UsunieteRekordy are inserted.
 dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_RXZ_RopXZab_Delete_Komunikacja 
     ON RXZ_RopXZab AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'RXZ_RopXZab' and URE_TabelaID = RXZ_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -188,6 +188,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         RXZ_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'RXZ_RopXZab' and URE_TabelaID = RXZ_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
@@ -440,8 +441,8 @@ return dbObj;
 }
 }
 /// <summary>
-/// Returns the AFTER DELETE trigger on ROZ_RodzajeZasobow. Like the RXZ version, one already-queued
-/// id stops the whole batch from being queued, while the KMR cleanup with prefix 'ROZ' always runs.
+/// Returns the AFTER DELETE trigger on ROZ_RodzajeZasobow. Only deleted IDs not already in
+/// URE_UsunieteRekordy are inserted.
 /// </summary>
 public class AutoTrigger_ROZ_RodzajeZasobow_Delete_Komunikacja {
 public static DBStoredObject CreateStoredObject() {
@@ -453,7 +454,7 @@ dbObj._Text = @"CREATE TRIGGER AutoTrigger_ROZ_RodzajeZasobow_Delete_Komunikacja
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'ROZ_RodzajeZasobow' and URE_TabelaID = ROZ_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -463,6 +464,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         ROZ_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'ROZ_RodzajeZasobow' and URE_TabelaID = ROZ_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
