@@ -54,10 +54,8 @@ namespace LorroVia
             DBStoredObject OS = new DBStoredObject();
             OS._Name = "AutoTrigger_PAO_PalceOdciski_Delete_Komunikacja";
             OS._Typ = DBStoredObjectTypes.Trigger;
-            // The record of deleted rows in URE_UsunieteRekordy is added only if none of the
-            // deleted PAO_IDs is already listed there. If even one is present, no rows from this
-            // statement are added, so the list holds no duplicates.
-            OS._Text = "\r\nCREATE TRIGGER AutoTrigger_PAO_PalceOdciski_Delete_Komunikacja \r\n    ON PAO_PalceOdciski AFTER DELETE \r\nAS\r\nBEGIN\r\n\r\nIF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'PAO_PalceOdciski' and URE_TabelaID = PAO_ID)\r\n    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (\r\n        URE_TabelaNazwa, \r\n        URE_TabelaID, \r\n        URE_CzyWyslane)\r\n    SELECT \r\n        'PAO_PalceOdciski', \r\n        PAO_ID, \r\n        0 \r\n    FROM Deleted \r\n\r\n    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) \r\n    FROM KMR_KomunikacjaRekordy \r\n    JOIN DELETED ON KMR_TabelaNazwa = 'PAO' AND KMR_TabelaID = PAO_ID\r\n\r\nEND\r\n";
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted.
+            OS._Text = "\r\nCREATE TRIGGER AutoTrigger_PAO_PalceOdciski_Delete_Komunikacja \r\n    ON PAO_PalceOdciski AFTER DELETE \r\nAS\r\nBEGIN\r\n\r\nIF EXISTS(SELECT 1 FROM DELETED)\r\n    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (\r\n        URE_TabelaNazwa, \r\n        URE_TabelaID, \r\n        URE_CzyWyslane)\r\n    SELECT \r\n        'PAO_PalceOdciski', \r\n        PAO_ID, \r\n        0 \r\n    FROM Deleted WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'PAO_PalceOdciski' and URE_TabelaID = PAO_ID) \r\n\r\n    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) \r\n    FROM KMR_KomunikacjaRekordy \r\n    JOIN DELETED ON KMR_TabelaNazwa = 'PAO' AND KMR_TabelaID = PAO_ID\r\n\r\nEND\r\n";
             return OS;
         }
     }
