@@ -289,16 +289,15 @@ END
 result._Name = "AutoTrigger_BRS_BramkiStrefy_Delete_Komunikacja";
 result._Typ = DBStoredObjectTypes.Trigger;
 // The IF NOT EXISTS has no BEGIN/END, so it guards only the INSERT. The KMR_KomunikacjaRekordy
-// cleanup always runs. The existence test skips the whole insert if any one deleted ID is already
-// queued in URE_UsunieteRekordy, including IDs in the same batch that are not. KMR rows are
-// matched on the short prefix 'BRS', while URE rows use the full table name.
+// cleanup always runs. Only deleted IDs not already in URE_UsunieteRekordy are inserted. KMR rows
+// are matched on the short prefix 'BRS', while URE rows use the full table name.
 result._Text =@"
 CREATE TRIGGER AutoTrigger_BRS_BramkiStrefy_Delete_Komunikacja 
     ON BRS_BramkiStrefy AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'BRS_BramkiStrefy' and URE_TabelaID = BRS_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -308,6 +307,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         BRS_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'BRS_BramkiStrefy' and URE_TabelaID = BRS_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
