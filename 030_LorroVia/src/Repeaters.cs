@@ -49,17 +49,16 @@ public class AutoTrigger_PSS_PulpitySterowaniaSkroty_Delete_Komunikacja
         
         result._Name = "AutoTrigger_PSS_PulpitySterowaniaSkroty_Delete_Komunikacja";
         result._Typ = DBStoredObjectTypes.Trigger;
-        // If DELETED shares any ID with an existing URE_UsunieteRekordy entry for this table, the
-        // whole insert is skipped. Otherwise every deleted ID is queued with URE_CzyWyslane = 0.
-        // Pending KMR_KomunikacjaRekordy rows are matched on the short prefix 'PSS', not the full
-        // table name used in URE.
+        // Only deleted IDs not already in URE_UsunieteRekordy are inserted, with
+        // URE_CzyWyslane = 0. Pending KMR_KomunikacjaRekordy rows are
+        // matched on the short prefix 'PSS', not the full table name used in URE.
         result._Text = @"
 CREATE TRIGGER AutoTrigger_PSS_PulpitySterowaniaSkroty_Delete_Komunikacja 
     ON PSS_PulpitySterowaniaSkroty AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'PSS_PulpitySterowaniaSkroty' and URE_TabelaID = PSS_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -69,6 +68,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         PSS_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'PSS_PulpitySterowaniaSkroty' and URE_TabelaID = PSS_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
@@ -530,16 +530,15 @@ public class AutoTrigger_POP_PowodyPrzyjazduDoHotelu_Delete_Komunikacja
         
         result._Name = "AutoTrigger_POP_PowodyPrzyjazduDoHotelu_Delete_Komunikacja";
         result._Typ = DBStoredObjectTypes.Trigger;
-        // This works like the PSS delete trigger. Deleted IDs are queued in URE under the full
-        // table name unless any of them is already there. KMR entries are cleared under the short
-        // prefix 'POP'.
+        // This works like the PSS delete trigger. Only deleted IDs not already in
+        // URE_UsunieteRekordy are inserted. KMR entries are cleared under the short prefix 'POP'.
         result._Text = @"
 CREATE TRIGGER AutoTrigger_POP_PowodyPrzyjazduDoHotelu_Delete_Komunikacja 
     ON POP_PowodyPrzyjazduDoHotelu AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'POP_PowodyPrzyjazduDoHotelu' and URE_TabelaID = POP_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -549,6 +548,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         POP_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'POP_PowodyPrzyjazduDoHotelu' and URE_TabelaID = POP_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
