@@ -12,9 +12,8 @@ namespace LorroVia
             DBStoredObject oStoredProcedure = new TortaDor.DBStoredObject();
             oStoredProcedure._Name = @"AutoTrigger_CTL_CennikiTypyLinijek_Delete_Komunikacja";
             oStoredProcedure._Typ = TortaDor.DBStoredObjectTypes.StoredProcedure;
-            // The NOT EXISTS test covers the whole batch. If any deleted ID is already logged,
-            // none of the batch's IDs are logged. Without BEGIN/END, the IF governs only the
-            // INSERT, so the KMR delete always runs.
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted. Without
+            // BEGIN/END, the IF governs only the INSERT, so the KMR delete always runs.
             oStoredProcedure._Text = 
 @"
 CREATE TRIGGER AutoTrigger_CTL_CennikiTypyLinijek_Delete_Komunikacja 
@@ -22,7 +21,7 @@ CREATE TRIGGER AutoTrigger_CTL_CennikiTypyLinijek_Delete_Komunikacja
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'CTL_CennikiTypyLinijek' and URE_TabelaID = CTL_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -32,6 +31,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         CTL_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'CTL_CennikiTypyLinijek' and URE_TabelaID = CTL_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
