@@ -19,9 +19,8 @@ namespace LorroVia
             obiekt._Name = "AutoTrigger_SXF_SspXFpl_Delete_Komunikacja";
             obiekt._Typ = DBStoredObjectTypes.TrigerView;
             // The delete is logged in URE_UsunieteRekordy with URE_CzyWyslane = 0 so it is sent to
-            // other branches. The insert is skipped when any deleted ID is already logged for this
-            // table.
-            obiekt._Text = "\r\nCREATE TRIGGER AutoTrigger_SXF_SspXFpl_Delete_Komunikacja \r\n    ON SXF_SspXFpl AFTER DELETE \r\nAS\r\nBEGIN\r\n\r\nIF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'SXF_SspXFpl' and URE_TabelaID = SXF_ID)\r\n    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (\r\n        URE_TabelaNazwa, \r\n        URE_TabelaID, \r\n        URE_CzyWyslane)\r\n    SELECT \r\n        'SXF_SspXFpl', \r\n        SXF_ID, \r\n        0 \r\n    FROM Deleted \r\n\r\n    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) \r\n    FROM KMR_KomunikacjaRekordy \r\n    JOIN DELETED ON KMR_TabelaNazwa = 'SXF' AND KMR_TabelaID = SXF_ID\r\n\r\nEND\r\n";
+            // other branches. Only deleted IDs not already in URE_UsunieteRekordy are inserted.
+            obiekt._Text = "\r\nCREATE TRIGGER AutoTrigger_SXF_SspXFpl_Delete_Komunikacja \r\n    ON SXF_SspXFpl AFTER DELETE \r\nAS\r\nBEGIN\r\n\r\nIF EXISTS(SELECT 1 FROM DELETED)\r\n    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (\r\n        URE_TabelaNazwa, \r\n        URE_TabelaID, \r\n        URE_CzyWyslane)\r\n    SELECT \r\n        'SXF_SspXFpl', \r\n        SXF_ID, \r\n        0 \r\n    FROM Deleted WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'SXF_SspXFpl' and URE_TabelaID = SXF_ID) \r\n\r\n    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) \r\n    FROM KMR_KomunikacjaRekordy \r\n    JOIN DELETED ON KMR_TabelaNazwa = 'SXF' AND KMR_TabelaID = SXF_ID\r\n\r\nEND\r\n";
             return obiekt;
         }
     }
@@ -104,7 +103,7 @@ namespace LorroVia
             obiekt._Typ = DBStoredObjectTypes.TrigerView;
             // Same pattern as the SXF delete trigger: the row is logged in URE by full table name,
             // and its KMR markers are cleared by the prefix 'STO'.
-            obiekt._Text = "\r\nCREATE TRIGGER AutoTrigger_STO_Stoliki_Delete_Komunikacja \r\n    ON STO_Stoliki AFTER DELETE \r\nAS\r\nBEGIN\r\n\r\nIF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'STO_Stoliki' and URE_TabelaID = STO_ID)\r\n    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (\r\n        URE_TabelaNazwa, \r\n        URE_TabelaID, \r\n        URE_CzyWyslane)\r\n    SELECT \r\n        'STO_Stoliki', \r\n        STO_ID, \r\n        0 \r\n    FROM Deleted \r\n\r\n    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) \r\n    FROM KMR_KomunikacjaRekordy \r\n    JOIN DELETED ON KMR_TabelaNazwa = 'STO' AND KMR_TabelaID = STO_ID\r\n\r\nEND\r\n";
+            obiekt._Text = "\r\nCREATE TRIGGER AutoTrigger_STO_Stoliki_Delete_Komunikacja \r\n    ON STO_Stoliki AFTER DELETE \r\nAS\r\nBEGIN\r\n\r\nIF EXISTS(SELECT 1 FROM DELETED)\r\n    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (\r\n        URE_TabelaNazwa, \r\n        URE_TabelaID, \r\n        URE_CzyWyslane)\r\n    SELECT \r\n        'STO_Stoliki', \r\n        STO_ID, \r\n        0 \r\n    FROM Deleted WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'STO_Stoliki' and URE_TabelaID = STO_ID) \r\n\r\n    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) \r\n    FROM KMR_KomunikacjaRekordy \r\n    JOIN DELETED ON KMR_TabelaNazwa = 'STO' AND KMR_TabelaID = STO_ID\r\n\r\nEND\r\n";
             return obiekt;
         }
     }
