@@ -51,16 +51,15 @@ END
             dbs._Name = @"AutoTrigger_ZAD_Zadania_Delete_Komunikacja";
             dbs._Typ = DBStoredObjectTypes.Trigger;
             // The deleted ID is queued in URE_UsunieteRekordy with the flag "not sent" (0), under
-            // the full table name. A row is queued only when none of the deleted IDs is already
-            // there, because the check covers the whole DELETED set. For example, if one of three
-            // deleted IDs is already present, none of the three is added.
+            // the full table name. Only deleted IDs not already in URE_UsunieteRekordy are
+            // inserted.
             dbs._Text = @"
 CREATE TRIGGER AutoTrigger_ZAD_Zadania_Delete_Komunikacja 
     ON ZAD_Zadania AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'ZAD_Zadania' and URE_TabelaID = ZAD_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -70,6 +69,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         ZAD_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'ZAD_Zadania' and URE_TabelaID = ZAD_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
@@ -94,15 +94,14 @@ END
             dbs._Name = @"AutoTrigger_ZAB_Zabiegi_Delete_Komunikacja";
             dbs._Typ = DBStoredObjectTypes.Trigger;
             // Same rule as the tasks trigger. URE is keyed by 'ZAB_Zabiegi' and KMR by the prefix
-            // 'ZAB'. The URE insert is skipped for the whole statement if any deleted ID is
-            // already queued.
+            // 'ZAB'. Only deleted IDs not already in URE_UsunieteRekordy are inserted.
             dbs._Text = @"
 CREATE TRIGGER AutoTrigger_ZAB_Zabiegi_Delete_Komunikacja 
     ON ZAB_Zabiegi AFTER DELETE 
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'ZAB_Zabiegi' and URE_TabelaID = ZAB_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -112,6 +111,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         ZAB_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'ZAB_Zabiegi' and URE_TabelaID = ZAB_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
@@ -655,7 +655,7 @@ CREATE TRIGGER AutoTrigger_UXL_UdhXLok_Delete_Komunikacja
 AS
 BEGIN
 
-IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on URE_TabelaNazwa = 'UXL_UdhXLok' and URE_TabelaID = UXL_ID)
+IF EXISTS(SELECT 1 FROM DELETED)
     INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (
         URE_TabelaNazwa, 
         URE_TabelaID, 
@@ -665,6 +665,7 @@ IF NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) JOIN DELETED on UR
         UXL_ID, 
         0 
     FROM Deleted 
+    WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'UXL_UdhXLok' and URE_TabelaID = UXL_ID)
 
     DELETE KMR_KomunikacjaRekordy with (ROWLOCK) 
     FROM KMR_KomunikacjaRekordy 
