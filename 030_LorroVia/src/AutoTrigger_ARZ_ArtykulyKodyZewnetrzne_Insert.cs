@@ -115,13 +115,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT ARZ_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #ARZ_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, ARZ_ID FROM #ARZ_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -147,8 +148,8 @@ BEGIN
        ARZ_KONID, 
        ARZ_Zawartosc, 
        ARZ_Kod 
-    FROM INSERTED 
-    WHERE ISNULL(ARZ_ID, 0) = ISNULL(@id, 0)
+    FROM #ARZ_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
