@@ -20,8 +20,8 @@ namespace LorroVia
             // head office and TAM_TabeleMetadane marks the table as one-way, deletable and sent.
             // With no matching workstation or metadata row, the defaults (head office = 1, two-way
             // = 1) let the insert through. An ID of zero, negative or null gets a new one from
-            // spPodajIDDlaTabeli. Every such row matches ISNULL(AXA_ID,0) = 0, so several zero-ID
-            // rows in one statement are inserted together under a single new ID.
+            // spPodajIDDlaTabeli. Each row is matched back by its number in a numbered copy of
+            // INSERTED, so it is inserted once, under its own ID.
             obj._Text = @"
 CREATE TRIGGER AutoTrigger_AXA_ArtXArc_Insert
 ON AXA_ArtXArc
@@ -127,13 +127,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT AXA_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #AXA_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, AXA_ID FROM #AXA_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -159,8 +160,8 @@ BEGIN
        AXA_ARCID, 
        AXA_Wartosc, 
        AXA_WartoscText 
-    FROM INSERTED 
-    WHERE ISNULL(AXA_ID, 0) = ISNULL(@id, 0)
+    FROM #AXA_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
