@@ -15,12 +15,10 @@ namespace LorroVia
             dbso._Name = "AutoTrigger_AXC_ArtXStp_Insert";
             dbso._Typ = DBStoredObjectTypes.TRIGGER;
             // An AXC_ID that is NULL, zero or negative gets a new value from spPodajIDDlaTabeli; a
-            // positive AXC_ID is kept as given. All rows with a NULL or non-positive ID share one
-            // ISNULL(AXC_ID,0) key, so each cursor pass over such a key inserts every matching row
-            // under one newly fetched ID. For example, two rows with ID 0 produce two passes, and
-            // each pass inserts both rows. The duplicate-ID, NULL and foreign-key checks, together
-            // with the head-office rule, run only for sessions other than the three service
-            // application names.
+            // positive AXC_ID is kept as given. Each row is matched back by its number in a
+            // numbered copy of INSERTED, so it is inserted once, under its own ID. The duplicate-
+            // ID, NULL and foreign-key checks, together with the head-office rule, run only for
+            // sessions other than the three service application names.
             dbso._Text = @"
 CREATE TRIGGER AutoTrigger_AXC_ArtXStp_Insert
 ON AXC_ArtXStp
@@ -117,13 +115,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT AXC_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #AXC_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, AXC_ID FROM #AXC_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -145,8 +144,8 @@ BEGIN
        @ustalony_id, 
        AXC_ARTID, 
        AXC_STPID 
-    FROM INSERTED 
-    WHERE ISNULL(AXC_ID, 0) = ISNULL(@id, 0)
+    FROM #AXC_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
