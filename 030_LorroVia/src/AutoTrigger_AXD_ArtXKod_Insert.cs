@@ -100,13 +100,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT AXD_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #AXD_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, AXD_ID FROM #AXD_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -132,8 +133,8 @@ BEGIN
        AXD_KODID, 
        AXD_ProcentOdNetto, 
        AXD_ProcentOdBrutto 
-    FROM INSERTED 
-    WHERE ISNULL(AXD_ID, 0) = ISNULL(@id, 0)
+    FROM #AXD_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
