@@ -15,13 +15,10 @@ namespace LorroVia
             obj._Name = "AutoTrigger_AXK_ArtXKat_Insert";
             obj._Typ = TortaDor.DBStoredObjectTypes.Trigger;
             // For an insert, the significant-change flag starts at 1, so the branch block depends
-            // only on the workstation and metadata flags. It runs once per statement, before any
-            // row is written. In the insert loop, each cursor ID is matched back to INSERTED with
-            // ISNULL(AXK_ID,0). If several incoming rows share an ID, or several have NULL or
-            // non-positive IDs, each cursor pass inserts all of them under one @ustalony_id. For
-            // example, two rows with ID 0 go through two passes and give four inserted rows in two
-            // pairs. Only rows inserted by the trigger are covered by the duplicate-ID check
-            // against existing rows, and services named in the AppName test bypass it too.
+            // only on the workstation and metadata flags. Each row is matched back by its number
+            // in a numbered copy of INSERTED, so it is inserted once, under its own ID. Only rows
+            // inserted by the trigger are covered by the duplicate-ID check against existing rows,
+            // and services named in the AppName test bypass it too.
             obj._Text = @"
 CREATE TRIGGER AutoTrigger_AXK_ArtXKat_Insert
 ON AXK_ArtXKat
@@ -118,13 +115,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT AXK_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #AXK_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, AXK_ID FROM #AXK_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -146,8 +144,8 @@ BEGIN
        @ustalony_id, 
        AXK_ARTID, 
        AXK_KATID 
-    FROM INSERTED 
-    WHERE ISNULL(AXK_ID, 0) = ISNULL(@id, 0)
+    FROM #AXK_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
