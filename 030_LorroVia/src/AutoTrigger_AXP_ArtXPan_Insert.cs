@@ -12,14 +12,13 @@ namespace LorroVia
             TortaDor.DBStoredObject dBStoredObject = new TortaDor.DBStoredObject();
             dBStoredObject._Name = "AutoTrigger_AXP_ArtXPan_Insert";
             dBStoredObject._Typ = TortaDor.DBStoredObjectTypes.TRIGGER;
-            // Inside the SQL, each cursor row is copied by matching ISNULL(AXP_ID,0) against the
-            // fetched ID. If a batch holds two rows with the same ID (for example two with NULL),
-            // each fetch copies both source rows under one @ustalony_id, so rows are duplicated.
-            // For IDs at or below zero, spPodajIDDlaTabeli supplies the new key. For example, @id
-            // = 0 gets a generated ID, while @id = 57 is kept as 57. The duplicate-ID check
-            // compares only against rows already in the table, not within the batch. The check
-            // that AXP_ARTID and AXP_PANID exist skips NULLs, but the earlier NULL checks have
-            // already rejected them for sessions that are not exempt.
+            // Each row is matched back by its number in a numbered copy of INSERTED, so it is
+            // inserted once, under its own ID. For IDs at or below zero, spPodajIDDlaTabeli
+            // supplies the new key. For example, @id = 0 gets a generated ID, while @id = 57 is
+            // kept as 57. The duplicate-ID check compares only against rows already in the table,
+            // not within the batch. The check that AXP_ARTID and AXP_PANID exist skips NULLs, but
+            // the earlier NULL checks have already rejected them for sessions that are not
+            // exempt.
             dBStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_AXP_ArtXPan_Insert
 ON AXP_ArtXPan
@@ -132,13 +131,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT AXP_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #AXP_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, AXP_ID FROM #AXP_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -164,8 +164,8 @@ BEGIN
        AXP_PANID, 
        AXP_VATNr, 
        AXP_VATZakupuNr 
-    FROM INSERTED 
-    WHERE ISNULL(AXP_ID, 0) = ISNULL(@id, 0)
+    FROM #AXP_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
