@@ -18,9 +18,8 @@ namespace LorroVia
             // already exists. The name check compares only with stored rows, so two equal names in
             // one INSERT are not caught by it. The head-office check runs last, with the same
             // defaults as in the delete trigger. In the loop, an id that is NULL, 0 or negative
-            // gets a new value from spPodajIDDlaTabeli. The row is matched back through
-            // ISNULL(BRS_ID,0) = ISNULL(@id,0). If several inserted rows share that value, for
-            // example two rows with a NULL id, each pass copies all of them under one new id.
+            // gets a new value from spPodajIDDlaTabeli. Each row is matched back by its number in
+            // a numbered copy of INSERTED, so it is inserted once, under its own ID.
             _ReturnValue._Text = @"
 CREATE TRIGGER AutoTrigger_BRS_BramkiStrefy_Insert
 ON BRS_BramkiStrefy
@@ -107,13 +106,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT BRS_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #BRS_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, BRS_ID FROM #BRS_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -135,8 +135,8 @@ BEGIN
        @ustalony_id, 
        BRS_Nazwa, 
        BRS_CzyWpuszcza 
-    FROM INSERTED 
-    WHERE ISNULL(BRS_ID, 0) = ISNULL(@id, 0)
+    FROM #BRS_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
