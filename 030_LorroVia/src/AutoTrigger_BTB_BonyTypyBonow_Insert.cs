@@ -18,9 +18,9 @@ namespace LorroVia
             // and is refused. Unlike the DXL update trigger, the metadata read here uses no
             // NOLOCK. For each inserted row, a log entry is written through spLOG_ZapiszAuto with
             // LOTID 2 and LOPID 1, keyed by the final ID. If Nazwa concatenates to NULL, @strZapis
-            // becomes NULL under the default CONCAT_NULL_YIELDS_NULL setting. Rows without an ID
-            // match each other through ISNULL(BTB_ID,0) = 0, so they are inserted several times
-            // over, each time with a fresh ID.
+            // becomes NULL under the default CONCAT_NULL_YIELDS_NULL setting. Each row is matched
+            // back by its number in a numbered copy of INSERTED, so it is inserted once, under its
+            // own ID.
             dsoDBStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_BTB_BonyTypyBonow_Insert
 ON BTB_BonyTypyBonow
@@ -141,13 +141,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT BTB_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #BTB_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, BTB_ID FROM #BTB_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -183,8 +184,8 @@ BEGIN
        BTB_WaznoscDni, 
        BTB_KluczPrywatny, 
        BTB_Opis 
-    FROM INSERTED 
-    WHERE ISNULL(BTB_ID, 0) = ISNULL(@id, 0)
+    FROM #BTB_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
@@ -192,8 +193,8 @@ BEGIN
         set @strObiekt = ''
         SELECT
             @strObiekt = BTB_Nazwa
-        FROM INSERTED 
-        WHERE ISNULL(BTB_ID, 0) = ISNULL(@id, 0)
+        FROM #BTB_Dodane 
+        WHERE NrWiersza_Dodane = @nr_wiersza
 
         DECLARE @strZapis NVARCHAR(1000)
         SET @strZapis = 'Dodano [' +  @strObiekt + '] w tabeli [' + @NazwaTabeliMianownik + ']'
