@@ -285,11 +285,13 @@ namespace LorroVia
             sb.AppendLine();
             // This part runs for every caller, including the service applications excluded above,
             // and is the only place that actually writes rows.
-            sb.Append("DECLARE @id BIGINT, @ustalony_id BIGINT ");
+            sb.Append("DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT ");
             sb.AppendLine();
             // One row is inserted per cursor pass so that each row without an ID gets its own ID
             // from spPodajIDDlaTabeli.
-            sb.Append("DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT CEL_ID FROM INSERTED ");
+            sb.Append("SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #CEL_Dodane FROM INSERTED ");
+            sb.AppendLine();
+            sb.Append("DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, CEL_ID FROM #CEL_Dodane ");
             sb.AppendLine();
             sb.Append("OPEN Dodane");
             sb.AppendLine();
@@ -298,7 +300,7 @@ namespace LorroVia
             sb.AppendLine();
             sb.Append("BEGIN");
             sb.AppendLine();
-            sb.Append("    FETCH NEXT FROM Dodane INTO @id");
+            sb.Append("    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id");
             sb.AppendLine();
             sb.Append("    IF @@FETCH_STATUS <> 0");
             sb.AppendLine();
@@ -398,13 +400,11 @@ namespace LorroVia
             sb.AppendLine();
             sb.Append("       CEL_KPWID ");
             sb.AppendLine();
-            sb.Append("    FROM INSERTED ");
+            sb.Append("    FROM #CEL_Dodane ");
             sb.AppendLine();
-            // Rows are matched back to INSERTED by the original ID, with null treated as 0.
-            // Several rows sharing the same ID, or several null or non-positive IDs, are all
-            // copied on each pass that fetches that ID, so they get inserted more than once under
-            // one assigned ID.
-            sb.Append("    WHERE ISNULL(CEL_ID, 0) = ISNULL(@id, 0)");
+            // Each row is matched back by its number in a numbered copy of INSERTED, so it is
+            // inserted once, under its own ID.
+            sb.Append("    WHERE NrWiersza_Dodane = @nr_wiersza");
             sb.AppendLine();
             sb.AppendLine();
             sb.Append("    IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')");
