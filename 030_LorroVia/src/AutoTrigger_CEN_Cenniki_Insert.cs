@@ -28,8 +28,8 @@ namespace LorroVia
             // last activity before now plus 11 months. If no station row matches HOST_NAME(), the
             // defaults keep central = 1 and the block never fires. A row whose CEN_ID is null or
             // not positive gets its key from spPodajIDDlaTabeli; any other CEN_ID is kept as
-            // given. The per-row INSERT matches on ISNULL(CEN_ID,0), so several incoming rows
-            // sharing one id are all copied, each time with the same key.
+            // given. Each row is matched back by its number in a numbered copy of INSERTED, so it
+            // is inserted once, under its own ID.
             X_._Text = @"
 CREATE TRIGGER AutoTrigger_CEN_Cenniki_Insert
 ON CEN_Cenniki
@@ -165,13 +165,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT CEN_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #CEN_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, CEN_ID FROM #CEN_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -207,8 +208,8 @@ BEGIN
        CEN_WALID, 
        CEN_MaksymalnaIloscWielkosci, 
        CEN_CzyZastrzezony 
-    FROM INSERTED 
-    WHERE ISNULL(CEN_ID, 0) = ISNULL(@id, 0)
+    FROM #CEN_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
@@ -216,8 +217,8 @@ BEGIN
         set @strObiekt = ''
         SELECT
             @strObiekt = CEN_Nazwa
-        FROM INSERTED 
-        WHERE ISNULL(CEN_ID, 0) = ISNULL(@id, 0)
+        FROM #CEN_Dodane 
+        WHERE NrWiersza_Dodane = @nr_wiersza
 
         DECLARE @strZapis NVARCHAR(1000)
         SET @strZapis = 'Dodano [' +  @strObiekt + '] w tabeli [' + @NazwaTabeliMianownik + ']'
