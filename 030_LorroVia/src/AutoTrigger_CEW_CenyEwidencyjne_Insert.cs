@@ -16,9 +16,8 @@ namespace LorroVia
             dBStoredObject._Name = "AutoTrigger_CEW_CenyEwidencyjne_Insert";
             dBStoredObject._Typ = DBStoredObjectTypes.Trigger;
             // Rows with a null or non-positive CEW_ID get a new id from spPodajIDDlaTabeli. Other
-            // rows keep their own id. Each insert picks its source rows by ISNULL(CEW_ID,0) =
-            // ISNULL(@id,0). For example, two rows sent with id 0 both match on every pass, so the
-            // two passes insert four rows, two per generated id.
+            // rows keep their own id. Each row is matched back by its number in a numbered copy of
+            // INSERTED, so it is inserted once, under its own ID.
             dBStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_CEW_CenyEwidencyjne_Insert
 ON CEW_CenyEwidencyjne
@@ -107,13 +106,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT CEW_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #CEW_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, CEW_ID FROM #CEW_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -139,8 +139,8 @@ BEGIN
        CEW_MAGID, 
        CEW_Data, 
        CEW_Wartosc 
-    FROM INSERTED 
-    WHERE ISNULL(CEW_ID, 0) = ISNULL(@id, 0)
+    FROM #CEW_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
