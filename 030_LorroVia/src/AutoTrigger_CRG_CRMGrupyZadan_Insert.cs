@@ -14,10 +14,9 @@ namespace LorroVia
             // Duplicate ID and duplicate name are checked only against rows already in the table,
             // not between rows of the same batch. In this trigger the essential-change flag starts
             // at 1, so any insert from a branch that meets the metadata conditions is refused. An
-            // ID that is NULL or <= 0 gets a new value from spPodajIDDlaTabeli. The insert matches
-            // rows on ISNULL(ID,0), so two batch rows that both have no ID are each inserted twice
-            // under different IDs: 2 rows give 4 inserts. The @strObiekt block has no effect;
-            // there is no log call here.
+            // ID that is NULL or <= 0 gets a new value from spPodajIDDlaTabeli. Each row is
+            // matched back by its number in a numbered copy of INSERTED, so it is inserted once,
+            // under its own ID. The @strObiekt block has no effect; there is no log call here.
             dsoDBStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_CRG_CRMGrupyZadan_Insert
 ON CRG_CRMGrupyZadan
@@ -104,13 +103,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT CRG_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #CRG_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, CRG_ID FROM #CRG_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -140,8 +140,8 @@ BEGIN
        CRG_CzyNieobecnoscWPracy, 
        CRG_CzyUslugaPlatna, 
        CRG_CzyDzialanieHandlowe 
-    FROM INSERTED 
-    WHERE ISNULL(CRG_ID, 0) = ISNULL(@id, 0)
+    FROM #CRG_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
