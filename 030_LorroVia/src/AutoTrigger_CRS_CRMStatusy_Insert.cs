@@ -17,9 +17,9 @@ namespace LorroVia
         /// </summary>
         public static DBStoredObject CreateStoredObject()
         {
-            // An ID of NULL or 0 or less gets a new value from spPodajIDDlaTabeli. Rows in one
-            // batch that share the same such ID are all inserted under that single new ID; for
-            // example, two rows with ID 0 both get the first value assigned.
+            // An ID of NULL or 0 or less gets a new value from spPodajIDDlaTabeli. Each row is
+            // matched back by its number in a numbered copy of INSERTED, so it is inserted
+            // once, under its own ID.
             DBStoredObject sp = new DBStoredObject();
             // LEN ignores trailing spaces, so a name made only of spaces counts as empty and is
             // rejected.
@@ -113,13 +113,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT CRS_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #CRS_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, CRS_ID FROM #CRS_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -145,8 +146,8 @@ BEGIN
        CRS_CzyZamyka, 
        CRS_Poczatkowy, 
        CRS_Kolor 
-    FROM INSERTED 
-    WHERE ISNULL(CRS_ID, 0) = ISNULL(@id, 0)
+    FROM #CRS_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
