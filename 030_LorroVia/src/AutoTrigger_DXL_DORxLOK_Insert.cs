@@ -25,10 +25,9 @@ namespace LorroVia
             TriggerToRebuild._Typ = DBStoredObjectTypes.Trigger;
 
             // A row whose DXL_ID is NULL or not positive gets a new ID from spPodajIDDlaTabeli; a
-            // positive ID is kept. Rows are matched back to INSERTED on ISNULL(DXL_ID, 0). Two
-            // incoming rows with the same value, for example two zeros, are therefore both
-            // inserted on every fetch of that value, so each insert also copies its twin. After
-            // the cursor, spTZM_ZapiszZmiane is called once for the whole statement.
+            // positive ID is kept. Each row is matched back by its number in a numbered copy of
+            // INSERTED, so it is inserted once, under its own ID. After the cursor,
+            // spTZM_ZapiszZmiane is called once for the whole statement.
             TriggerToRebuild._Text =
 @"
 CREATE TRIGGER AutoTrigger_DXL_DORxLOK_Insert
@@ -127,13 +126,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT DXL_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #DXL_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, DXL_ID FROM #DXL_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -161,8 +161,8 @@ BEGIN
        DXL_OPRID, 
        DXL_CzyUsuniete, 
        DXL_CzyEmail 
-    FROM INSERTED 
-    WHERE ISNULL(DXL_ID, 0) = ISNULL(@id, 0)
+    FROM #DXL_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
