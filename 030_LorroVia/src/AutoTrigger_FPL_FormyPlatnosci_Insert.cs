@@ -227,13 +227,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT FPL_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #FPL_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, FPL_ID FROM #FPL_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -289,8 +290,8 @@ BEGIN
        FPL_IleGroszyKosztujePunkt, 
        FPL_CzyOpisujeStraty, 
        FPL_CzyPytacOKwoteWPos 
-    FROM INSERTED 
-    WHERE ISNULL(FPL_ID, 0) = ISNULL(@id, 0)
+    FROM #FPL_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
@@ -298,8 +299,8 @@ BEGIN
         set @strObiekt = ''
         SELECT
             @strObiekt = FPL_Nazwa
-        FROM INSERTED 
-        WHERE ISNULL(FPL_ID, 0) = ISNULL(@id, 0)
+        FROM #FPL_Dodane 
+        WHERE NrWiersza_Dodane = @nr_wiersza
 
         DECLARE @strZapis NVARCHAR(1000)
         SET @strZapis = 'Dodano [' +  @strObiekt + '] w tabeli [' + @NazwaTabeliMianownik + ']'
