@@ -166,13 +166,14 @@ IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRe
 
 	END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT FRB_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #FRB_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, FRB_ID FROM #FRB_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-	FETCH NEXT FROM Dodane INTO @id
+	FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
 	IF @@FETCH_STATUS <> 0
 		BREAK
 
@@ -226,8 +227,8 @@ BEGIN
 	   FRB_CzyRabatujeWyzywienieHotelowe, 
 	   FRB_CzyRabatujeUslugiDodatkoweHotelowe, 
 	   FRB_CzyRabatujeInneHotel 
-	FROM INSERTED 
-	WHERE ISNULL(FRB_ID, 0) = ISNULL(@id, 0)
+	FROM #FRB_Dodane 
+	WHERE NrWiersza_Dodane = @nr_wiersza
 
 	IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
 	BEGIN
@@ -235,8 +236,8 @@ BEGIN
 		set @strObiekt = ''
 		SELECT
 			@strObiekt = FRB_Nazwa
-		FROM INSERTED 
-		WHERE ISNULL(FRB_ID, 0) = ISNULL(@id, 0)
+		FROM #FRB_Dodane 
+		WHERE NrWiersza_Dodane = @nr_wiersza
 
 		DECLARE @strZapis NVARCHAR(1000)
 		SET @strZapis = 'Dodano [' +  @strObiekt + '] w tabeli [' + @NazwaTabeliMianownik + ']'
