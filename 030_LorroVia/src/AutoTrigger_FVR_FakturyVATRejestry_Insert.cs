@@ -152,13 +152,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT FVR_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #FVR_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, FVR_ID FROM #FVR_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -192,8 +193,8 @@ BEGIN
        FVR_Opis, 
        FVR_CzyZerowanieMiesieczne, 
        FVR_CZyNumeracjaWedlugPunktowSprzedazy 
-    FROM INSERTED 
-    WHERE ISNULL(FVR_ID, 0) = ISNULL(@id, 0)
+    FROM #FVR_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
@@ -201,8 +202,8 @@ BEGIN
         set @strObiekt = ''
         SELECT
             @strObiekt = FVR_Nazwa
-        FROM INSERTED 
-        WHERE ISNULL(FVR_ID, 0) = ISNULL(@id, 0)
+        FROM #FVR_Dodane 
+        WHERE NrWiersza_Dodane = @nr_wiersza
 
         DECLARE @strZapis NVARCHAR(1000)
         SET @strZapis = 'Dodano [' +  @strObiekt + '] w tabeli [' + @NazwaTabeliMianownik + ']'
