@@ -25,8 +25,8 @@ namespace LorroVia
             // and sent, and the station's last activity is earlier than eleven months ahead. A
             // missing station row leaves @runCzyCentrala at 1, so nothing is blocked. Rows with
             // FXO_ID null or at most 0 get a new ID from spPodajIDDlaTabeli, one per cursor row.
-            // The matching WHERE uses ISNULL(...,0), so two new rows both with ID 0 both match
-            // each fetch and would be inserted twice.
+            // Each row is matched back by its number in a numbered copy of INSERTED, so it is
+            // inserted once, under its own ID.
             obj._Text = @"
 CREATE TRIGGER AutoTrigger_FXO_FplXOpg_Insert
 ON FXO_FplXOpg
@@ -131,13 +131,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT FXO_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #FXO_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, FXO_ID FROM #FXO_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -163,8 +164,8 @@ BEGIN
        FXO_OPGID, 
        FXO_Kwota, 
        FXO_MinimalnaKwota 
-    FROM INSERTED 
-    WHERE ISNULL(FXO_ID, 0) = ISNULL(@id, 0)
+    FROM #FXO_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
