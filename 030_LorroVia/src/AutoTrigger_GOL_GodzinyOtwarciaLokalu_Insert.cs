@@ -14,10 +14,9 @@ namespace LorroVia {
             tempStoredObject._Name = "AutoTrigger_GOL_GodzinyOtwarciaLokalu_Insert";
             tempStoredObject._Typ = DBStoredObjectTypes.Trigger;
             // Rows with a NULL, zero or negative GOL_ID get a key from spPodajIDDlaTabeli, while
-            // positive IDs are kept. Each row is matched back by ISNULL(GOL_ID, 0), so all rows
-            // without an ID collapse to key 0. For example, two rows with NULL ID make the cursor
-            // run twice, and each pass inserts both rows under one new key. Every rejection raises
-            // severity 16 and rolls back the caller's transaction.
+            // positive IDs are kept. Each row is matched back by its number in a numbered copy of
+            // INSERTED, so it is inserted once, under its own ID. Every rejection raises severity
+            // 16 and rolls back the caller's transaction.
             tempStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_GOL_GodzinyOtwarciaLokalu_Insert
 ON GOL_GodzinyOtwarciaLokalu
@@ -121,13 +120,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT GOL_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #GOL_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, GOL_ID FROM #GOL_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -179,8 +179,8 @@ BEGIN
        GOL_WyjatekOdDnia, 
        GOL_WyjatekDoDnia, 
        GOL_Opis 
-    FROM INSERTED 
-    WHERE ISNULL(GOL_ID, 0) = ISNULL(@id, 0)
+    FROM #GOL_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
