@@ -19,9 +19,9 @@ namespace LorroVia
             result._Name = @"AutoTrigger_GRK_GrafikKolory_Insert";
             result._Typ = DBStoredObjectTypes.DBTriger;
             // Rows are inserted one at a time through a cursor. An ID of NULL or zero or less is
-            // replaced by one from spPodajIDDlaTabeli, and a positive ID is kept. Each source row
-            // is matched with ISNULL(GRK_ID,0), so two incoming rows that share an ID, or are both
-            // NULL or 0, are each inserted once per cursor pass and come out duplicated.
+            // replaced by one from spPodajIDDlaTabeli, and a positive ID is kept. Each row is
+            // matched back by its number in a numbered copy of INSERTED, so it is inserted once,
+            // under its own ID.
             result._Text = 
 @"
 CREATE TRIGGER AutoTrigger_GRK_GrafikKolory_Insert
@@ -109,13 +109,14 @@ IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRe
 
 	END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT GRK_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #GRK_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, GRK_ID FROM #GRK_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-	FETCH NEXT FROM Dodane INTO @id
+	FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
 	IF @@FETCH_STATUS <> 0
 		BREAK
 
@@ -201,8 +202,8 @@ BEGIN
 	   GRK_KolorRezerwacjiOnlineTekst, 
 	   GRK_KolorTlaGrafika, 
 	   GRK_KolorTlaRezerwacjiNiezaplaconej 
-	FROM INSERTED 
-	WHERE ISNULL(GRK_ID, 0) = ISNULL(@id, 0)
+	FROM #GRK_Dodane 
+	WHERE NrWiersza_Dodane = @nr_wiersza
 
 	IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
 	BEGIN
