@@ -20,9 +20,8 @@ namespace LorroVia
 			// For ordinary applications it rejects duplicate IDs, NULL or dangling OHNID and
 			// OBRID, and branch inserts into one-way tables. IsBylaZmianaIstotnychPol starts at 1,
 			// so every insert counts as a change. A row whose ID is NULL or zero or below gets a
-			// new ID from spPodajIDDlaTabeli. Rows are matched back by ISNULL(HXO_ID,0). As a
-			// result, several rows that all have a NULL or 0 ID are inserted again on every cursor
-			// pass, each time under that pass's new ID.
+			// new ID from spPodajIDDlaTabeli. Each row is matched back by its number in a numbered
+			// copy of INSERTED, so it is inserted once, under its own ID.
 			obj._Text = @"
 CREATE TRIGGER AutoTrigger_HXO_OhnXObr_Insert
 ON HXO_OhnXObr
@@ -119,13 +118,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT HXO_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #HXO_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, HXO_ID FROM #HXO_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -149,8 +149,8 @@ BEGIN
        HXO_OHNID, 
        HXO_OBRID, 
        HXO_Kolejnosc 
-    FROM INSERTED 
-    WHERE ISNULL(HXO_ID, 0) = ISNULL(@id, 0)
+    FROM #HXO_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
