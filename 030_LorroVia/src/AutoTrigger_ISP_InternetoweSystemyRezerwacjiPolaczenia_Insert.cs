@@ -19,10 +19,9 @@ namespace LorroVia
             so._Typ = DBStoredObjectTypes.TRIGGER;
             // An ISP_ID that is NULL or <= 0 gets a new value from spPodajIDDlaTabeli. For
             // example, ISP_ID 0 yields a generated id, while ISP_ID 57 is kept as 57. Each row is
-            // matched on ISNULL(ISP_ID,0), so several rows that share NULL, 0 or the same id are
-            // all inserted with one @ustalony_id. The station lookup uses HOST_NAME with TOP 1 by
-            // latest activity. If no station matches, @runCzyCentrala stays 1 and the insert is
-            // allowed.
+            // matched back by its number in a numbered copy of INSERTED, so it is inserted once,
+            // under its own ID. The station lookup uses HOST_NAME with TOP 1 by latest activity.
+            // If no station matches, @runCzyCentrala stays 1 and the insert is allowed.
             so._Text = @"
 CREATE TRIGGER AutoTrigger_ISP_InternetoweSystemyRezerwacjiPolaczenia_Insert
 ON ISP_InternetoweSystemyRezerwacjiPolaczenia
@@ -167,13 +166,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT ISP_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #ISP_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, ISP_ID FROM #ISP_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -213,8 +213,8 @@ BEGIN
        ISP_OPRID, 
        ISP_CzyZablokowany, 
        ISP_DataOstatniegoOdczytuDanych 
-    FROM INSERTED 
-    WHERE ISNULL(ISP_ID, 0) = ISNULL(@id, 0)
+    FROM #ISP_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
