@@ -25,10 +25,9 @@ namespace LorroVia
             // sends data, and the activity date is before now plus 11 months. If no STA row
             // matches HOST_NAME(), the defaults keep @runCzyCentrala = 1 and the insert is
             // allowed. The cursor handles rows one at a time. An ID that is null or <= 0 gets a
-            // new value from spPodajIDDlaTabeli, and a positive ID is kept. Rows are matched back
-            // by ISNULL(IXU_ID,0), so two inserted rows that share the same non-positive or null
-            // ID would each be copied twice. spTZM_ZapiszZmiane runs once per statement, after the
-            // loop.
+            // new value from spPodajIDDlaTabeli, and a positive ID is kept. Each row is matched
+            // back by its number in a numbered copy of INSERTED, so it is inserted once, under its
+            // own ID. spTZM_ZapiszZmiane runs once per statement, after the loop.
             odo._Text = @"
 CREATE TRIGGER AutoTrigger_IXU_IspXUdh_Insert
 ON IXU_IspXUdh
@@ -133,13 +132,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT IXU_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #IXU_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, IXU_ID FROM #IXU_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -163,8 +163,8 @@ BEGIN
        IXU_ISPID, 
        IXU_UDHID, 
        IXU_IndeksZewnetrzny 
-    FROM INSERTED 
-    WHERE ISNULL(IXU_ID, 0) = ISNULL(@id, 0)
+    FROM #IXU_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
