@@ -21,10 +21,8 @@ namespace LorroVia
             // no comparison of columns. The check for a duplicate ID joins on equality, so rows
             // that come in with a NULL ID never match an existing row. A row whose ID is NULL,
             // zero or negative gets a new value from spPodajIDDlaTabeli. A positive ID is kept as
-            // given. The INSERT ... SELECT uses the same ISNULL(…, 0) test on INSERTED as on the
-            // cursor value. If several incoming rows share one non-positive or NULL ID, each
-            // cursor pass inserts all of them, each time with that pass's single new ID. For
-            // example, two rows with ID 0 give four inserted rows. The metadata read here has no
+            // given. The INSERT ... Each row is matched back by its number in a numbered copy of
+            // INSERTED, so it is inserted once, under its own ID. The metadata read here has no
             // NOLOCK hint, unlike the other triggers. The block inside the loop for service-name
             // callers only sets a local variable and writes no log entry.
             _obj._Text =
@@ -132,13 +130,14 @@ namespace LorroVia
                +       "\r\n"
                +       "END \r\n"
                +       "\r\n"
-               +       "DECLARE @id BIGINT, @ustalony_id BIGINT \r\n"
-               +       "DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT IXZ_ID FROM INSERTED \r\n"
+               +       "DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT \r\n"
+               +       "SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #IXZ_Dodane FROM INSERTED \r\n"
+               +       "DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, IXZ_ID FROM #IXZ_Dodane \r\n"
                +       "OPEN Dodane\r\n"
                +       "\r\n"
                +       "WHILE 1=1\r\n"
                +       "BEGIN\r\n"
-               +       "    FETCH NEXT FROM Dodane INTO @id\r\n"
+               +       "    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id\r\n"
                +       "    IF @@FETCH_STATUS <> 0\r\n"
                +       "        BREAK\r\n"
                +       "\r\n"
@@ -162,8 +161,8 @@ namespace LorroVia
                +       "       IXZ_ISPID, \r\n"
                +       "       IXZ_ZASID, \r\n"
                +       "       IXZ_IndeksZewnetrzny \r\n"
-               +       "    FROM INSERTED \r\n"
-               +       "    WHERE ISNULL(IXZ_ID, 0) = ISNULL(@id, 0)\r\n"
+               +       "    FROM #IXZ_Dodane \r\n"
+               +       "    WHERE NrWiersza_Dodane = @nr_wiersza\r\n"
                +       "\r\n"
                +       "    IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')\r\n"
                +       "    BEGIN\r\n"
