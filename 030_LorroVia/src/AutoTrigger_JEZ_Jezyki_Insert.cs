@@ -18,14 +18,13 @@ namespace LorroVia
             // The type constant set here is the same one used for the update trigger above.
             _StoredObj._Typ = DBStoredObjectTypes.TR_U;
             // A row with JEZ_ID null or at most 0 gets a key from spPodajIDDlaTabeli; a positive
-            // JEZ_ID is kept. Rows are matched back to INSERTED by ISNULL(JEZ_ID, 0), so two new
-            // rows that both have 0 or NULL are each inserted once per cursor pass and end up
-            // duplicated under separate keys. Here the significant-change flag starts at 1, so any
-            // insert from a branch that meets the other conditions is rejected. LEN ignores
-            // trailing spaces, so an abbreviation or name made only of spaces counts as empty,
-            // while a NULL one passes both length checks. Log entries use the operator and
-            // workstation read from STA_Stanowiska; when the host has no row there, both are
-            // passed as NULL.
+            // JEZ_ID is kept. Each row is matched back by its number in a numbered copy of
+            // INSERTED, so it is inserted once, under its own ID. Here the significant-change flag
+            // starts at 1, so any insert from a branch that meets the other conditions is
+            // rejected. LEN ignores trailing spaces, so an abbreviation or name made only of
+            // spaces counts as empty, while a NULL one passes both length checks. Log entries use
+            // the operator and workstation read from STA_Stanowiska; when the host has no row
+            // there, both are passed as NULL.
             _StoredObj._Text =  @"
 CREATE TRIGGER AutoTrigger_JEZ_Jezyki_Insert
 ON JEZ_Jezyki
@@ -121,13 +120,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT JEZ_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #JEZ_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, JEZ_ID FROM #JEZ_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -157,8 +157,8 @@ BEGIN
        JEZ_KODISO, 
        JEZ_DataAktualizacji, 
        JEZ_CzyDlaOnline 
-    FROM INSERTED 
-    WHERE ISNULL(JEZ_ID, 0) = ISNULL(@id, 0)
+    FROM #JEZ_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
@@ -166,8 +166,8 @@ BEGIN
         set @strObiekt = ''
         SELECT
             @strObiekt = JEZ_Nazwa
-        FROM INSERTED 
-        WHERE ISNULL(JEZ_ID, 0) = ISNULL(@id, 0)
+        FROM #JEZ_Dodane 
+        WHERE NrWiersza_Dodane = @nr_wiersza
 
         DECLARE @strZapis NVARCHAR(1000)
         SET @strZapis = 'Dodano [' +  @strObiekt + '] w tabeli [' + @NazwaTabeliMianownik + ']'
