@@ -197,13 +197,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT JSL_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #JSL_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, JSL_ID FROM #JSL_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -241,8 +242,8 @@ BEGIN
        JSL_Wariant, 
        JSL_ILosc, 
        JSL_Zawartosc 
-    FROM INSERTED 
-    WHERE ISNULL(JSL_ID, 0) = ISNULL(@id, 0)
+    FROM #JSL_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
@@ -261,9 +262,8 @@ END
             };
 
             // Rows with a JSL_ID of NULL or 0 or less get a new ID from spPodajIDDlaTabeli.
-            // Positive IDs are kept. Rows are matched back to INSERTED by ISNULL(JSL_ID,0), so two
-            // incoming rows both without an ID are each inserted once per matching cursor pass.
-            // For example, two rows with NULL IDs give four inserts.
+            // Positive IDs are kept. Each row is matched back by its number in a numbered copy of
+            // INSERTED, so it is inserted once, under its own ID.
             return ret;
         }
     }
