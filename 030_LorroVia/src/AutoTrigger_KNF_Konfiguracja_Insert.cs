@@ -17,13 +17,12 @@ namespace LorroVia {
             o._Name = "AutoTrigger_KNF_Konfiguracja_Insert";
             o._Typ = TortaDor.DBStoredObjectTypes.TRIGGER;
             // Rows with KNF_ID null or not above zero get a fresh ID from spPodajIDDlaTabeli;
-            // positive IDs are kept. Each row is matched back by ISNULL(KNF_ID, 0), so several
-            // rows with the same ID, including several zero or null IDs, are each inserted once
-            // per cursor pass. The edit lock applies only when the workstation is not head office,
-            // the table metadata disables two-way sending and marks the table deletable and
-            // sendable, and the activity date falls before eleven months from now. With no
-            // STA_Stanowiska row for HOST_NAME(), the head-office default of 1 stays and no rows
-            // are blocked; the same holds for TAM_TabeleMetadane defaults.
+            // positive IDs are kept. Each row is matched back by its number in a numbered copy of
+            // INSERTED, so it is inserted once, under its own ID. The edit lock applies only when
+            // the workstation is not head office, the table metadata disables two-way sending and
+            // marks the table deletable and sendable, and the activity date falls before eleven
+            // months from now. With no STA_Stanowiska row for HOST_NAME(), the head-office default
+            // of 1 stays and no rows are blocked; the same holds for TAM_TabeleMetadane defaults.
             o._Text = @"
 CREATE TRIGGER AutoTrigger_KNF_Konfiguracja_Insert
 ON KNF_Konfiguracja
@@ -110,13 +109,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT KNF_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #KNF_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, KNF_ID FROM #KNF_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -142,8 +142,8 @@ BEGIN
        KNF_Opis, 
        KNF_Wartosc, 
        KNF_CzyZablokowany 
-    FROM INSERTED 
-    WHERE ISNULL(KNF_ID, 0) = ISNULL(@id, 0)
+    FROM #KNF_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
