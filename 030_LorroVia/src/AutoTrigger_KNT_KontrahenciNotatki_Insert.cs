@@ -17,10 +17,10 @@ namespace LorroVia
             // Validation and the head-office check are skipped for the three service application
             // names. A failure rolls back the caller's transaction. An empty KNT_Tresc is allowed;
             // only null is rejected. Ids of zero or less, or null, are replaced from
-            // spPodajIDDlaTabeli. Incoming rows that share a non-positive id are matched together
-            // by ISNULL(KNT_ID,0), so each such fetch inserts all of them. The branch block
-            // depends on the STA row for HOST_NAME() and the TAM row for this table; if either is
-            // missing, the defaults allow the insert.
+            // spPodajIDDlaTabeli. Each row is matched back by its number in a numbered copy of
+            // INSERTED, so it is inserted once, under its own ID. The branch block depends on the
+            // STA row for HOST_NAME() and the TAM row for this table; if either is missing, the
+            // defaults allow the insert.
             sto._Text = @"
 CREATE TRIGGER AutoTrigger_KNT_KontrahenciNotatki_Insert
 ON KNT_KontrahenciNotatki
@@ -108,13 +108,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT KNT_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #KNT_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, KNT_ID FROM #KNT_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -148,8 +149,8 @@ BEGIN
        KNT_Tresc, 
        KNT_CzyWysylac, 
        KNT_CzyHotelowa 
-    FROM INSERTED 
-    WHERE ISNULL(KNT_ID, 0) = ISNULL(@id, 0)
+    FROM #KNT_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
