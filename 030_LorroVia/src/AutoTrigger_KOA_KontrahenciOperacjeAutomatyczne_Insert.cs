@@ -24,10 +24,10 @@ namespace LorroVia
             // and KOA_KATIDZrodlo. The changed-fields flag starts at 1, so any insert from a
             // branch workstation on a one-way, deletable, sent table is refused once, before the
             // loop. A NULL or non-positive KOA_ID gets a number from spPodajIDDlaTabeli. For
-            // example, a row sent with KOA_ID = 0 is stored under the returned number. Its data is
-            // copied from INSERTED by matching ISNULL(KOA_ID, 0) to the original value, so the
-            // original ID must stay in @id and not in @ustalony_id. Because the trigger replaces
-            // the insert, this loop is the only write. spTZM_ZapiszZmiane runs once at the end.
+            // example, a row sent with KOA_ID = 0 is stored under the returned number. Each row is
+            // matched back by its number in a numbered copy of INSERTED, so it is inserted once,
+            // under its own ID. Because the trigger replaces the insert, this loop is the only
+            // write. spTZM_ZapiszZmiane runs once at the end.
             dbStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_KOA_KontrahenciOperacjeAutomatyczne_Insert
 ON KOA_KontrahenciOperacjeAutomatyczne
@@ -199,13 +199,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT KOA_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #KOA_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, KOA_ID FROM #KOA_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -253,8 +254,8 @@ BEGIN
        KOA_KATIDZrodlo, 
        KOA_CzyZablokowany, 
        KOA_DataOstatniegoUruchomienia 
-    FROM INSERTED 
-    WHERE ISNULL(KOA_ID, 0) = ISNULL(@id, 0)
+    FROM #KOA_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
