@@ -24,9 +24,9 @@ namespace LorroVia
             // metadata marks the table one-way, deletable and sent. Defaults stand when no STA or
             // TAM row matches, which lets the insert through. Rows with a null or non-positive
             // KOD_ID get an id from spPodajIDDlaTabeli, and rows with a positive id keep it. Each
-            // cursor row re-inserts the INSERTED rows matching its id with ISNULL(...,0), so two
-            // incoming rows both with id 0 would each be inserted twice, once per fetch.
-            // spTZM_ZapiszZmiane runs once after the loop, even for an empty insert.
+            // row is matched back by its number in a numbered copy of INSERTED, so it is inserted
+            // once, under its own ID. spTZM_ZapiszZmiane runs once after the loop, even for an
+            // empty insert.
             sto._Text = @"
 CREATE TRIGGER AutoTrigger_KOD_KosztyDodatkowe_Insert
 ON KOD_KosztyDodatkowe
@@ -141,13 +141,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT KOD_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #KOD_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, KOD_ID FROM #KOD_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -187,8 +188,8 @@ BEGIN
        KOD_FPLID, 
        KOD_TerminPlatnosciDni, 
        KOD_CzyZablokowany 
-    FROM INSERTED 
-    WHERE ISNULL(KOD_ID, 0) = ISNULL(@id, 0)
+    FROM #KOD_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
