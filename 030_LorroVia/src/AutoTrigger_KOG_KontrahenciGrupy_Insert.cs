@@ -187,13 +187,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT KOG_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #KOG_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, KOG_ID FROM #KOG_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -259,8 +260,8 @@ BEGIN
        KOG_CzyOznaczacKontrahentowDoWysylki, 
        KOG_CzyZablokowaneWplatyNaSaldo, 
        KOG_CzyWidocznaWHotelu 
-    FROM INSERTED 
-    WHERE ISNULL(KOG_ID, 0) = ISNULL(@id, 0)
+    FROM #KOG_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
@@ -268,8 +269,8 @@ BEGIN
         set @strObiekt = ''
         SELECT
             @strObiekt = KOG_Nazwa
-        FROM INSERTED 
-        WHERE ISNULL(KOG_ID, 0) = ISNULL(@id, 0)
+        FROM #KOG_Dodane 
+        WHERE NrWiersza_Dodane = @nr_wiersza
 
         DECLARE @strZapis NVARCHAR(1000)
         SET @strZapis = 'Dodano [' +  @strObiekt + '] w tabeli [' + @NazwaTabeliMianownik + ']'
@@ -293,10 +294,9 @@ END
 ";
 
             // After validation, a cursor inserts the rows one by one. An ID of NULL or 0 or less
-            // gets a new value from spPodajIDDlaTabeli; a positive ID is kept. Rows are matched
-            // back to INSERTED by ISNULL(KOG_ID, 0), so several incoming rows without a positive
-            // ID all match each pass. For example, two rows with ID 0 lead to two fetches, and
-            // each fetch inserts both rows under one new ID. The log entry records the name of the
+            // gets a new value from spPodajIDDlaTabeli; a positive ID is kept. Each row is matched
+            // back by its number in a numbered copy of INSERTED, so it is inserted once, under its
+            // own ID. The log entry records the name of the
             // added row, with LOTID 2 and LOPID 1, and the table change is recorded once after the
             // loop.
             return _obj;
