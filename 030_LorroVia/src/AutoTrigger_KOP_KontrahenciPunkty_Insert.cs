@@ -18,10 +18,9 @@ namespace LorroVia
 // one-way, deletable and sent. If no workstation or metadata row matches, the defaults
 // (headquarters, two-way, sent) stand, so that rule passes. Each row is then inserted one at a
 // time: a KOP_ID that is NULL, zero or negative gets a new ID from spPodajIDDlaTabeli, and any
-// other ID is kept. Rows are matched back through ISNULL(KOP_ID, 0), so a batch holding both NULL
-// and 0 IDs, or repeated IDs, sends every such row on each of those passes, all with the same
-// assigned ID. spTZM_ZapiszZmiane runs once per statement, after the cursor is closed, to record
-// the change.
+// other ID is kept. Each row is matched back by its number in a numbered copy of INSERTED, so it
+// is inserted once, under its own ID. spTZM_ZapiszZmiane runs once per statement, after the
+// cursor is closed, to record the change.
 objProc._Text = 
 @"
 CREATE TRIGGER AutoTrigger_KOP_KontrahenciPunkty_Insert
@@ -119,13 +118,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT KOP_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #KOP_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, KOP_ID FROM #KOP_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -153,8 +153,8 @@ BEGIN
        KOP_Saldo, 
        KOP_OstatniaZmiana, 
        KOP_CzyWysylac 
-    FROM INSERTED 
-    WHERE ISNULL(KOP_ID, 0) = ISNULL(@id, 0)
+    FROM #KOP_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
