@@ -118,13 +118,14 @@ namespace LorroVia
               "\r\n" +
               "END \r\n" +
               "\r\n" +
-             "DECLARE @id BIGINT, @ustalony_id BIGINT \r\n" +
-             "DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT KPW_ID FROM INSERTED \r\n" +
+             "DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT \r\n" +
+             "SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #KPW_Dodane FROM INSERTED \r\n" +
+             "DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, KPW_ID FROM #KPW_Dodane \r\n" +
              "OPEN Dodane\r\n" +
              "\r\n" +
              "WHILE 1=1\r\n" +
              "BEGIN\r\n" +
-             "    FETCH NEXT FROM Dodane INTO @id\r\n" +
+             "    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id\r\n" +
              "    IF @@FETCH_STATUS <> 0\r\n" +
              "        BREAK\r\n" +
              "\r\n" +
@@ -160,8 +161,8 @@ namespace LorroVia
              "       KPW_CzyEmeryt, \r\n" +
              "       KPW_CzyZablokowany, \r\n" +
              "       KPW_KONSkrot \r\n" +
-             "    FROM INSERTED \r\n" +
-             "    WHERE ISNULL(KPW_ID, 0) = ISNULL(@id, 0)\r\n" +
+             "    FROM #KPW_Dodane \r\n" +
+             "    WHERE NrWiersza_Dodane = @nr_wiersza\r\n" +
              "\r\n" +
               "    IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')\r\n" +
               "    BEGIN\r\n" +
