@@ -19,14 +19,12 @@ namespace LorroVia
                 // whole statement and returns. Because the trigger replaces the insert, the cursor
                 // loop is the only place rows are written. A row whose KSA_ID is null, zero or
                 // negative gets an ID from spPodajIDDlaTabeli; a positive ID is kept as given.
-                // Each INSERTED row is matched back by ISNULL(KSA_ID, 0), so two incoming rows
-                // with the same ID, or several with null or zero, are each inserted once per
-                // matching fetch, giving duplicates. The variables start at 1, 1, 1, 0, 1 so a
-                // host with no STA_Stanowiska row counts as head office and passes. The block
-                // applies only when the workstation is not head office, the table is one-way,
-                // deletable and sent; the activity date, which defaults to now, is compared
-                // against eleven months ahead. spTZM_ZapiszZmiane runs once per statement, after
-                // all rows.
+                // Each row is matched back by its number in a numbered copy of INSERTED, so it is
+                // inserted once, under its own ID. The variables start at 1, 1, 1, 0, 1 so a host
+                // with no STA_Stanowiska row counts as head office and passes. The block applies
+                // only when the workstation is not head office, the table is one-way, deletable
+                // and sent; the activity date, which defaults to now, is compared against eleven
+                // months ahead. spTZM_ZapiszZmiane runs once per statement, after all rows.
                 obdbStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_KSA_KontrahenciSaldaAbonamenty_Insert
 ON KSA_KontrahenciSaldaAbonamenty
@@ -160,13 +158,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT KSA_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #KSA_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, KSA_ID FROM #KSA_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -210,8 +209,8 @@ BEGIN
        KSA_DataDo, 
        KSA_Wykorzystano, 
        KSA_RodzajAnulowania 
-    FROM INSERTED 
-    WHERE ISNULL(KSA_ID, 0) = ISNULL(@id, 0)
+    FROM #KSA_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
