@@ -17,8 +17,8 @@ namespace LorroVia
         public static DBStoredObject CreateStoredObject()
         {
             // IDs are assigned per cursor value: a NULL or non-positive ID is replaced by one from
-            // spPodajIDDlaTabeli. Rows that share the same missing ID are matched together by
-            // ISNULL(KXA_ID, 0), so each of them is inserted again for every such row.
+            // spPodajIDDlaTabeli. Each row is matched back by its number in a numbered copy of
+            // INSERTED, so it is inserted once, under its own ID.
             var obj = new DBStoredObject();
             obj._Name = "AutoTrigger_KXA_KatXArt_Insert";
             obj._Typ = DBStoredObjectTypes.trig;
@@ -130,13 +130,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT KXA_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #KXA_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, KXA_ID FROM #KXA_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -168,8 +169,8 @@ BEGIN
        KXA_GdyLokalnie, 
        KXA_GdyPizzaPodzielona, 
        KXA_GdyPizzaCala 
-    FROM INSERTED 
-    WHERE ISNULL(KXA_ID, 0) = ISNULL(@id, 0)
+    FROM #KXA_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
