@@ -12,9 +12,8 @@ namespace LorroVia
         public static DBStoredObject CreateStoredObject()
         {
             // Rows with a NULL or non-positive KXD_ID get a new ID from spPodajIDDlaTabeli, and
-            // positive IDs are kept. Each cursor value re-selects its matching INSERTED rows, so
-            // several rows sharing the same missing ID are all inserted again on every pass. For
-            // example, two rows with ID 0 produce four rows.
+            // positive IDs are kept. Each row is matched back by its number in a numbered copy
+            // of INSERTED, so it is inserted once, under its own ID.
             var obj = new DBStoredObject();
             obj._Name = "AutoTrigger_KXD_KonXKonDoFV_Insert";
             obj._Typ = DBStoredObjectTypes.trig;
@@ -116,13 +115,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT KXD_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #KXD_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, KXD_ID FROM #KXD_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -144,8 +144,8 @@ BEGIN
        @ustalony_id, 
        KXD_KONID, 
        KXD_KONIDDoFV 
-    FROM INSERTED 
-    WHERE ISNULL(KXD_ID, 0) = ISNULL(@id, 0)
+    FROM #KXD_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
