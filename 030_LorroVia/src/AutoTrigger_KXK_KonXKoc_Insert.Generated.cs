@@ -23,10 +23,9 @@ namespace LorroVia
             // own INSERT. A batch rejected by any check is rolled back as a whole.
             // @runCzyBylaZmianaIstotnychPol starts at 1 here, since every insert counts as a
             // change. The cursor gives each row whose KXK_ID is null or not above 0 a new ID from
-            // spPodajIDDlaTabeli and keeps positive IDs unchanged. The rows are matched back with
-            // ISNULL(KXK_ID,0), so in a batch with two rows lacking an ID, each fetch copies both
-            // rows under one new ID. spTZM_ZapiszZmiane runs once per statement, after the cursor
-            // is closed.
+            // spPodajIDDlaTabeli and keeps positive IDs unchanged. Each row is matched back by
+            // its number in a numbered copy of INSERTED, so it is inserted once, under its own
+            // ID. spTZM_ZapiszZmiane runs once per statement, after the cursor is closed.
             DBStoredObjectRet._Text = @"
 CREATE TRIGGER AutoTrigger_KXK_KonXKoc_Insert
 ON KXK_KonXKoc
@@ -123,13 +122,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT KXK_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #KXK_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, KXK_ID FROM #KXK_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -159,8 +159,8 @@ BEGIN
        KXK_WartoscString, 
        KXK_WartoscLiczbowa, 
        KXK_CzyWysylac 
-    FROM INSERTED 
-    WHERE ISNULL(KXK_ID, 0) = ISNULL(@id, 0)
+    FROM #KXK_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
