@@ -23,9 +23,8 @@ namespace LorroVia
             // when the workstation matched by HOST_NAME is not central and TAM_TabeleMetadane
             // marks the table as one-way, deletable and sent. If no workstation row matches,
             // @runCzyCentrala stays 1, so the insert is allowed. An ID that is null or at most
-            // zero is replaced by one from spPodajIDDlaTabeli. Inserted rows are matched back by
-            // ISNULL(KXS_ID,0), so several rows with null or zero IDs all match each cursor pass
-            // and get inserted more than once.
+            // zero is replaced by one from spPodajIDDlaTabeli. Each row is matched back by its
+            // number in a numbered copy of INSERTED, so it is inserted once, under its own ID.
             dbStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_KXS_KonXBrs_Insert
 ON KXS_KonXBrs
@@ -114,13 +113,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT KXS_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #KXS_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, KXS_ID FROM #KXS_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -142,8 +142,8 @@ BEGIN
        @ustalony_id, 
        KXS_KONID, 
        KXS_BRSID 
-    FROM INSERTED 
-    WHERE ISNULL(KXS_ID, 0) = ISNULL(@id, 0)
+    FROM #KXS_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
