@@ -20,10 +20,9 @@ namespace LorroVia
             var ret = new DBStoredObject();
             ret._Name = @"AutoTrigger_LOK_Lokale_Insert";
             ret._Typ = DBStoredObjectTypes.Trigger;
-            // A row with LOK_ID null or <= 0 gets its ID from spPodajIDDlaTabeli. Rows are matched
-            // by ISNULL(LOK_ID,0), so two rows with ID 0 or null in one batch are both inserted on
-            // each pass, with the same new ID. For example, IDs {0, 0} means 2 passes × 2 rows
-            // each.
+            // A row with LOK_ID null or <= 0 gets its ID from spPodajIDDlaTabeli. Each row is
+            // matched back by its number in a numbered copy of INSERTED, so it is inserted once,
+            // under its own ID.
             ret._Text = @"
 CREATE TRIGGER AutoTrigger_LOK_Lokale_Insert
 ON LOK_Lokale
@@ -185,13 +184,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT LOK_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #LOK_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, LOK_ID FROM #LOK_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -237,8 +237,8 @@ BEGIN
        LOK_Haslo, 
        LOK_BazaDanych, 
        LOK_MaksymalnyProcentZwrotow 
-    FROM INSERTED 
-    WHERE ISNULL(LOK_ID, 0) = ISNULL(@id, 0)
+    FROM #LOK_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
@@ -246,8 +246,8 @@ BEGIN
         set @strObiekt = ''
         SELECT
             @strObiekt = LOK_Nazwa
-        FROM INSERTED 
-        WHERE ISNULL(LOK_ID, 0) = ISNULL(@id, 0)
+        FROM #LOK_Dodane 
+        WHERE NrWiersza_Dodane = @nr_wiersza
 
         DECLARE @strZapis NVARCHAR(1000)
         SET @strZapis = 'Dodano [' +  @strObiekt + '] w tabeli [' + @NazwaTabeliMianownik + ']'
