@@ -16,10 +16,9 @@ namespace LorroVia
             // Duplicate IDs, missing LALID or ARTID, and dangling LAL, ART or LAW links fail the
             // whole statement. LAWID may be NULL. Inserts count as a significant change from the
             // start, so a non-head-office station with one-way metadata is always refused. Rows
-            // with an ID of NULL or at most 0 get one from spPodajIDDlaTabeli. Each fetched ID
-            // inserts every INSERTED row whose ISNULL(ID, 0) matches, so two rows sharing an ID,
-            // for example two zeros, are inserted once per fetch under the same new ID. The
-            // service connections named in the code skip all checks.
+            // with an ID of NULL or at most 0 get one from spPodajIDDlaTabeli. Each row is
+            // matched back by its number in a numbered copy of INSERTED, so it is inserted once,
+            // under its own ID. The service connections named in the code skip all checks.
             dbStoredObject._Text =
 @"
 CREATE TRIGGER AutoTrigger_LXA_LalXArt_Insert
@@ -126,13 +125,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT LXA_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #LXA_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, LXA_ID FROM #LXA_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -160,8 +160,8 @@ BEGIN
        LXA_Zawartosc, 
        LXA_LAWID, 
        LXA_NrKanalu 
-    FROM INSERTED 
-    WHERE ISNULL(LXA_ID, 0) = ISNULL(@id, 0)
+    FROM #LXA_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
