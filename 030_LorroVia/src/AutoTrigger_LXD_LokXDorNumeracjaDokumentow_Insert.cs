@@ -21,10 +21,10 @@ namespace LorroVia
             obj._Typ = DBStoredObjectTypes.Trigger;
             // Because this is INSTEAD OF, the trigger itself must insert every row. Rows with a
             // null or non-positive LXD_ID get an ID from spPodajIDDlaTabeli; others keep their
-            // own. Rows are matched back by ISNULL(LXD_ID,0), so two incoming rows that both lack
-            // an ID are each inserted once per fetch, giving duplicates. The head-office check
-            // only fires when activity is earlier than eleven months ahead, which holds for any
-            // past date. spTZM_ZapiszZmiane runs once after all rows.
+            // own. Each row is matched back by its number in a numbered copy of INSERTED, so it
+            // is inserted once, under its own ID. The head-office check only fires when activity
+            // is earlier than eleven months ahead, which holds for any past date.
+            // spTZM_ZapiszZmiane runs once after all rows.
             obj._Text = @"
 CREATE TRIGGER AutoTrigger_LXD_LokXDorNumeracjaDokumentow_Insert
 ON LXD_LokXDorNumeracjaDokumentow
@@ -121,13 +121,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT LXD_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #LXD_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, LXD_ID FROM #LXD_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -155,8 +156,8 @@ BEGIN
        LXD_MaskaNumeracji, 
        LXD_CzyZerowanieMiesieczne, 
        LXD_CzyNumeracjaWedlugMiejscaWystawienia 
-    FROM INSERTED 
-    WHERE ISNULL(LXD_ID, 0) = ISNULL(@id, 0)
+    FROM #LXD_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
