@@ -21,10 +21,9 @@ namespace LorroVia
             result._Name = "AutoTrigger_LXK_LokXKog_Insert";
             result._Typ = DBStoredObjectTypes.Trigger;
 
-            // Rows with a null or non-positive LXK_ID get a new key from spPodajIDDlaTabeli. Every
-            // such row matches ISNULL(LXK_ID,0) = ISNULL(@id,0), so inserting two keyless rows in
-            // one statement copies each of them under every generated key. For example, two rows
-            // with ID 0 give four inserted rows. A positive ID is kept as given.
+            // Rows with a null or non-positive LXK_ID get a new key from spPodajIDDlaTabeli. Each
+            // row is matched back by its number in a numbered copy of INSERTED, so it is inserted
+            // once, under its own ID. A positive ID is kept as given.
             result._Text = @"
 CREATE TRIGGER AutoTrigger_LXK_LokXKog_Insert
 ON LXK_LokXKog
@@ -121,13 +120,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT LXK_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #LXK_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, LXK_ID FROM #LXK_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -159,8 +159,8 @@ BEGIN
        LXK_DzienOdJakiegoNaliczamyOplate, 
        LXK_CzyOplataWedlugDobHotelowych, 
        LXK_CzyPoPrzekroczeniuLimituLiczycCalyPObyt 
-    FROM INSERTED 
-    WHERE ISNULL(LXK_ID, 0) = ISNULL(@id, 0)
+    FROM #LXK_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
