@@ -20,9 +20,9 @@ namespace LorroVia
             // duplicate LXO_ID, on a null Lokal or Operator, or on a Lokal or Operator missing
             // from LOK_Lokale or OPR_Operatorzy. It is also refused on a non-head-office
             // workstation when the table metadata marks it as one-way, deletable and sent. IDs at
-            // most 0 or null are replaced by spPodajIDDlaTabeli. Rows sharing such an ID are
-            // inserted together with one assigned value. spTZM_ZapiszZmiane runs once after all
-            // rows, even when INSERTED is empty.
+            // most 0 or null are replaced by spPodajIDDlaTabeli. Each row is matched back by its
+            // number in a numbered copy of INSERTED, so it is inserted once, under its own ID.
+            // spTZM_ZapiszZmiane runs once after all rows, even when INSERTED is empty.
             a._Text =  @"
 CREATE TRIGGER AutoTrigger_LXO_LokXOpr_Insert
 ON LXO_LokXOpr
@@ -119,13 +119,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT LXO_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #LXO_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, LXO_ID FROM #LXO_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -147,8 +148,8 @@ BEGIN
        @ustalony_id, 
        LXO_LOKID, 
        LXO_OPRID 
-    FROM INSERTED 
-    WHERE ISNULL(LXO_ID, 0) = ISNULL(@id, 0)
+    FROM #LXO_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
