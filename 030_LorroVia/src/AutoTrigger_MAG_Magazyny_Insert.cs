@@ -193,13 +193,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT MAG_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #MAG_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, MAG_ID FROM #MAG_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -243,8 +244,8 @@ BEGIN
        MAG_CzyCenaBrutto, 
        MAG_CzyDomyslnyMagazynDystrybucji, 
        MAG_NumerGrupyMagazynow 
-    FROM INSERTED 
-    WHERE ISNULL(MAG_ID, 0) = ISNULL(@id, 0)
+    FROM #MAG_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
@@ -252,8 +253,8 @@ BEGIN
         set @strObiekt = ''
         SELECT
             @strObiekt = MAG_Nazwa
-        FROM INSERTED 
-        WHERE ISNULL(MAG_ID, 0) = ISNULL(@id, 0)
+        FROM #MAG_Dodane 
+        WHERE NrWiersza_Dodane = @nr_wiersza
 
         DECLARE @strZapis NVARCHAR(1000)
         SET @strZapis = 'Dodano [' +  @strObiekt + '] w tabeli [' + @NazwaTabeliMianownik + ']'
