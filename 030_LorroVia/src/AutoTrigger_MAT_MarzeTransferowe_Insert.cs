@@ -177,13 +177,14 @@ namespace LorroVia
 "" + System.Environment.NewLine +
 "END " + System.Environment.NewLine +
 "" + System.Environment.NewLine +
-"DECLARE @id BIGINT, @ustalony_id BIGINT " + System.Environment.NewLine +
-"DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT MAT_ID FROM INSERTED " + System.Environment.NewLine +
+"DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT " + System.Environment.NewLine +
+"SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #MAT_Dodane FROM INSERTED " + System.Environment.NewLine +
+"DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, MAT_ID FROM #MAT_Dodane " + System.Environment.NewLine +
 "OPEN Dodane" + System.Environment.NewLine +
 "" + System.Environment.NewLine +
 "WHILE 1=1" + System.Environment.NewLine +
 "BEGIN" + System.Environment.NewLine +
-"    FETCH NEXT FROM Dodane INTO @id" + System.Environment.NewLine +
+"    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id" + System.Environment.NewLine +
 "    IF @@FETCH_STATUS <> 0" + System.Environment.NewLine +
 "        BREAK" + System.Environment.NewLine +
 "" + System.Environment.NewLine +
@@ -217,8 +218,8 @@ namespace LorroVia
 "       MAT_DOGID, " + System.Environment.NewLine +
 "       MAT_KATID, " + System.Environment.NewLine +
 "       MAT_ProcentNarzutu " + System.Environment.NewLine +
-"    FROM INSERTED " + System.Environment.NewLine +
-"    WHERE ISNULL(MAT_ID, 0) = ISNULL(@id, 0)" + System.Environment.NewLine +
+"    FROM #MAT_Dodane " + System.Environment.NewLine +
+"    WHERE NrWiersza_Dodane = @nr_wiersza" + System.Environment.NewLine +
 "" + System.Environment.NewLine +
 "    IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')" + System.Environment.NewLine +
 "    BEGIN" + System.Environment.NewLine +
