@@ -19,10 +19,10 @@ namespace LorroVia
             t._Name = "AutoTrigger_MIA_Miasta_Insert";
             t._Typ = DBStoredObjectTypes.Trigger;
             // Inside the loop, an ID that is NULL, zero or negative gets a new value from
-            // spPodajIDDlaTabeli, and a positive ID is kept. Rows are matched back to INSERTED by
-            // ISNULL(ID,0), so several rows without an ID in one statement all match every pass
-            // and are inserted more than once. The duplicate checks compare only against rows
-            // already in the table, not against other rows in the same batch.
+            // spPodajIDDlaTabeli, and a positive ID is kept. Each row is matched back by its
+            // number in a numbered copy of INSERTED, so it is inserted once, under its own ID.
+            // The duplicate checks compare only against rows already in the table, not against
+            // other rows in the same batch.
             t._Text =   @"
 CREATE TRIGGER AutoTrigger_MIA_Miasta_Insert
 ON MIA_Miasta
@@ -133,13 +133,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT MIA_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #MIA_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, MIA_ID FROM #MIA_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -165,8 +166,8 @@ BEGIN
        MIA_Nazwa, 
        MIA_Kod, 
        MIA_Opis 
-    FROM INSERTED 
-    WHERE ISNULL(MIA_ID, 0) = ISNULL(@id, 0)
+    FROM #MIA_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
@@ -174,8 +175,8 @@ BEGIN
         set @strObiekt = ''
         SELECT
             @strObiekt = MIA_Nazwa
-        FROM INSERTED 
-        WHERE ISNULL(MIA_ID, 0) = ISNULL(@id, 0)
+        FROM #MIA_Dodane 
+        WHERE NrWiersza_Dodane = @nr_wiersza
 
         DECLARE @strZapis NVARCHAR(1000)
         SET @strZapis = 'Dodano [' +  @strObiekt + '] w tabeli [' + @NazwaTabeliMianownik + ']'
