@@ -24,12 +24,11 @@ namespace LorroVia
             // get ID assignment and the change record. Each failed check raises severity 16, rolls
             // back the whole statement and returns, so a multi-row insert adds all rows or none. A
             // row whose OBS_ID is null or not above zero gets an ID from spPodajIDDlaTabeli. A
-            // positive ID is kept as given. Rows are matched back to INSERTED by ISNULL(OBS_ID,0),
-            // so two incoming rows with the same ID, or several with null or zero, are inserted
-            // again on each pass of the cursor. The head-office lock applies only when the station
-            // row for HOST_NAME() is not head office and the TAM metadata marks the table one-way,
-            // deletable and sent. If no station row is found, @runCzyCentrala stays 1 and the lock
-            // never fires.
+            // positive ID is kept as given. Each row is matched back by its number in a numbered
+            // copy of INSERTED, so it is inserted once, under its own ID. The head-office lock
+            // applies only when the station row for HOST_NAME() is not head office and the TAM
+            // metadata marks the table one-way, deletable and sent. If no station row is found,
+            // @runCzyCentrala stays 1 and the lock never fires.
             obj._Text = @"
 CREATE TRIGGER AutoTrigger_OBS_Obszary_Insert
 ON OBS_Obszary
@@ -149,13 +148,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT OBS_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #OBS_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, OBS_ID FROM #OBS_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -181,8 +181,8 @@ BEGIN
        OBS_Nazwa, 
        OBS_MIAID, 
        OBS_Opis 
-    FROM INSERTED 
-    WHERE ISNULL(OBS_ID, 0) = ISNULL(@id, 0)
+    FROM #OBS_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
@@ -190,8 +190,8 @@ BEGIN
         set @strObiekt = ''
         SELECT
             @strObiekt = OBS_Nazwa
-        FROM INSERTED 
-        WHERE ISNULL(OBS_ID, 0) = ISNULL(@id, 0)
+        FROM #OBS_Dodane 
+        WHERE NrWiersza_Dodane = @nr_wiersza
 
         DECLARE @strZapis NVARCHAR(1000)
         SET @strZapis = 'Dodano [' +  @strObiekt + '] w tabeli [' + @NazwaTabeliMianownik + ']'
