@@ -20,12 +20,10 @@ namespace LorroVia
             // ZALTARENSerwisApp and SQLRemoting. Service inserts skip the null checks, the
             // duplicate-id check and the branch check, but still pass through the id assignment
             // below. An id of NULL or ≤ 0 gets a fresh value from spPodajIDDlaTabeli, and a
-            // positive id is kept. Each row is copied by matching ISNULL(OGT_ID,0) against the
-            // fetched id. If two inserted rows share an id, for example two rows with id 0, each
-            // cursor pass copies both of them. That gives four inserts for those rows, and each
-            // pass gives its pair the same new id. Columns not listed in the INSERT take their
-            // table defaults. LEN ignores trailing spaces, so a name of only spaces counts as
-            // empty and is rejected.
+            // positive id is kept. Each row is matched back by its number in a numbered copy of
+            // INSERTED, so it is inserted once, under its own ID. Columns not listed in the
+            // INSERT take their table defaults. LEN ignores trailing spaces, so a name of only
+            // spaces counts as empty and is rejected.
             so._Text = @"
 CREATE TRIGGER AutoTrigger_OGT_ObiektyGrafikaTypowe_Insert
 ON OGT_ObiektyGrafikaTypowe
@@ -176,13 +174,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT OGT_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #OGT_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, OGT_ID FROM #OGT_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -224,8 +223,8 @@ BEGIN
        OGT_Lewo, 
        OGT_Prawo, 
        OGT_KolorKrzeselek 
-    FROM INSERTED 
-    WHERE ISNULL(OGT_ID, 0) = ISNULL(@id, 0)
+    FROM #OGT_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
