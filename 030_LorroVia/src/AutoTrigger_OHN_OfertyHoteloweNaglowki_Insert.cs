@@ -167,13 +167,14 @@ namespace LorroVia
         "" + Environment.NewLine + 
         "END " + Environment.NewLine + 
         "" + Environment.NewLine + 
-        "DECLARE @id BIGINT, @ustalony_id BIGINT " + Environment.NewLine + 
-        "DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT OHN_ID FROM INSERTED " + Environment.NewLine + 
+        "DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT " + Environment.NewLine + 
+        "SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #OHN_Dodane FROM INSERTED " + Environment.NewLine + 
+        "DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, OHN_ID FROM #OHN_Dodane " + Environment.NewLine + 
         "OPEN Dodane" + Environment.NewLine + 
         "" + Environment.NewLine + 
         "WHILE 1=1" + Environment.NewLine + 
         "BEGIN" + Environment.NewLine + 
-        "    FETCH NEXT FROM Dodane INTO @id" + Environment.NewLine + 
+        "    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id" + Environment.NewLine + 
         "    IF @@FETCH_STATUS <> 0" + Environment.NewLine + 
         "        BREAK" + Environment.NewLine + 
         "" + Environment.NewLine + 
@@ -246,12 +247,12 @@ namespace LorroVia
         "       OHN_CzyNd, " + Environment.NewLine + 
         "       OHN_CzySw, " + Environment.NewLine + 
         "       OHN_CzyDostepnyDlaAgenta ";
-        // The ISNULL(OHN_ID,0) match makes all rows with a NULL or 0 ID in one batch match each
-        // fetch. Each fetch then inserts all of them under one new ID, and the next fetch repeats
-        // this. After the loop, the table change is recorded once for the whole statement.
+        // Each row is matched back by its number in a numbered copy of INSERTED, so it is
+        // inserted once, under its own ID. After the loop, the table change is recorded once for
+        // the whole statement.
         obj._Text += Environment.NewLine + 
-        "    FROM INSERTED " + Environment.NewLine + 
-        "    WHERE ISNULL(OHN_ID, 0) = ISNULL(@id, 0)" + Environment.NewLine + 
+        "    FROM #OHN_Dodane " + Environment.NewLine + 
+        "    WHERE NrWiersza_Dodane = @nr_wiersza" + Environment.NewLine + 
         "" + Environment.NewLine + 
         "    IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')" + Environment.NewLine + 
         "    BEGIN" + Environment.NewLine + 
