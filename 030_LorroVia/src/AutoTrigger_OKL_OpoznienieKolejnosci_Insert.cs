@@ -31,9 +31,8 @@ namespace LorroVia
             // HOST_NAME is not head office, the metadata row says one-way sending, deletable and
             // data sent, and its last activity is earlier than eleven months from now. If no
             // workstation or metadata row matches, the defaults set at the top leave head office
-            // on and the insert allowed. Rows sharing the same OKL_ID, including several with null
-            // or non-positive IDs, are matched together by the ISNULL filter and are inserted once
-            // for each such cursor row.
+            // on and the insert allowed. Each row is matched back by its number in a numbered copy
+            // of INSERTED, so it is inserted once, under its own ID.
             resObj._Text = @"
 CREATE TRIGGER AutoTrigger_OKL_OpoznienieKolejnosci_Insert
 ON OKL_OpoznienieKolejnosci
@@ -129,13 +128,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT OKL_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #OKL_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, OKL_ID FROM #OKL_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -159,8 +159,8 @@ BEGIN
        OKL_SSGID, 
        OKL_Kolejnosc, 
        OKL_Opoznienie 
-    FROM INSERTED 
-    WHERE ISNULL(OKL_ID, 0) = ISNULL(@id, 0)
+    FROM #OKL_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
