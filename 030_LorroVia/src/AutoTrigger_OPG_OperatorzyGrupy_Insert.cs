@@ -136,13 +136,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT OPG_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #OPG_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, OPG_ID FROM #OPG_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -170,8 +171,8 @@ BEGIN
        OPG_Nazwa, 
        OPG_Opis, 
        OPG_RodzajOperatoraInternetowego 
-    FROM INSERTED 
-    WHERE ISNULL(OPG_ID, 0) = ISNULL(@id, 0)
+    FROM #OPG_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
@@ -179,8 +180,8 @@ BEGIN
         set @strObiekt = ''
         SELECT
             @strObiekt = OPG_Nazwa
-        FROM INSERTED 
-        WHERE ISNULL(OPG_ID, 0) = ISNULL(@id, 0)
+        FROM #OPG_Dodane 
+        WHERE NrWiersza_Dodane = @nr_wiersza
 
         DECLARE @strZapis NVARCHAR(1000)
         SET @strZapis = 'Dodano [' +  @strObiekt + '] w tabeli [' + @NazwaTabeliMianownik + ']'
