@@ -29,8 +29,8 @@ namespace LorroVia
             tmpObject._Typ = DBStoredObjectTypes.Trigger;
             // Because the trigger is INSTEAD OF, the rows reach the table only through the cursor
             // loop. Each row with a null or non-positive OPR_ID gets an ID from
-            // spPodajIDDlaTabeli, and every other ID is kept as it is. The rows are matched back
-            // by ISNULL(OPR_ID,0), so two new rows that both have ID 0 would each be copied twice.
+            // spPodajIDDlaTabeli, and every other ID is kept as it is. Each row is matched back by
+            // its number in a numbered copy of INSERTED, so it is inserted once, under its own ID.
             // For the listed service sessions the head office check is never reached, and no log
             // entry is written for this table.
             tmpObject._Text = @"
@@ -205,13 +205,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT OPR_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #OPR_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, OPR_ID FROM #OPR_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -285,8 +286,8 @@ BEGIN
        OPR_CzyMozliwaAutoryzacjaPrzezInternet, 
        OPR_CzyNowyTrybLogowania, 
        OPR_Pojazd 
-    FROM INSERTED 
-    WHERE ISNULL(OPR_ID, 0) = ISNULL(@id, 0)
+    FROM #OPR_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
