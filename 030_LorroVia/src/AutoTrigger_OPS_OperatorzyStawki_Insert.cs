@@ -16,11 +16,12 @@ namespace LorroVia
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_OPS_OperatorzyStawki_Insert";
             obj._Typ         = DBStoredObjectTypes.Trigger;
-            // IDs of 0 or less, or null, are replaced by spPodajIDDlaTabeli per row. The
-            // cursor-by-ID copy means duplicate IDs in one insert are copied repeatedly. The
-            // DATEADD(month,11,GETDATE()) test passes for any activity date earlier than eleven
-            // months ahead, so nearly every workstation row triggers the block when the flags
-            // match. spTZM_ZapiszZmiane runs once after all rows, even when INSERTED is empty.
+            // IDs of 0 or less, or null, are replaced by spPodajIDDlaTabeli per row. Each row
+            // is matched back by its number in a numbered copy of INSERTED, so it is inserted
+            // once, under its own ID. The DATEADD(month,11,GETDATE()) test passes for any
+            // activity date earlier than eleven months ahead, so nearly every workstation row
+            // triggers the block when the flags match. spTZM_ZapiszZmiane runs once after all
+            // rows, even when INSERTED is empty.
             obj._Text        = @"
 CREATE TRIGGER AutoTrigger_OPS_OperatorzyStawki_Insert
 ON OPS_OperatorzyStawki
@@ -125,13 +126,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT OPS_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #OPS_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, OPS_ID FROM #OPS_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -159,8 +161,8 @@ BEGIN
        OPS_DataOd, 
        OPS_DataDo, 
        OPS_Stawka 
-    FROM INSERTED 
-    WHERE ISNULL(OPS_ID, 0) = ISNULL(@id, 0)
+    FROM #OPS_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
