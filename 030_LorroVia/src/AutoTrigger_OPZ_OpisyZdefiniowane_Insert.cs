@@ -16,10 +16,9 @@ namespace LorroVia
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_OPZ_OpisyZdefiniowane_Insert";
             obj._Typ         = DBStoredObjectTypes.Trigger;
-            // Each row is inserted with WHERE ISNULL(OPZ_ID,0) = ISNULL(@id,0). Two inserted rows
-            // sharing the same ID, or two rows both null or 0, each match the other's fetch and
-            // are written twice. Any failed check raises severity 16 and rolls back the whole
-            // statement. The head-office block applies only when the workstation row for
+            // Each row is matched back by its number in a numbered copy of INSERTED, so it is
+            // inserted once, under its own ID. Any failed check raises severity 16 and rolls back
+            // the whole statement. The head-office block applies only when the workstation row for
             // HOST_NAME() says it is not head office and the TAM metadata for the table allows it.
             // If no workstation row exists, @runCzyCentrala stays 1 and the block is skipped.
             obj._Text        = @"
@@ -118,13 +117,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT OPZ_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #OPZ_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, OPZ_ID FROM #OPZ_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -148,8 +148,8 @@ BEGIN
        OPZ_SSPID, 
        OPZ_KATID, 
        OPZ_Tekst 
-    FROM INSERTED 
-    WHERE ISNULL(OPZ_ID, 0) = ISNULL(@id, 0)
+    FROM #OPZ_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
