@@ -16,10 +16,9 @@ namespace LorroVia
         o._Name = @"AutoTrigger_OXK_OpgXKat_Insert";
         o._Typ = DBStoredObjectTypes.Trigger;
         // A row with a null, zero or negative OXK_ID gets a new ID from spPodajIDDlaTabeli, and
-        // other IDs are kept as given. Rows are matched back by ISNULL(OXK_ID,0), so several rows
-        // that all carry 0 or NULL re-insert every matching row under each new ID. Two such rows
-        // give four inserts. The duplicate-pair check compares only against existing rows, not
-        // between the rows being inserted.
+        // other IDs are kept as given. Each row is matched back by its number in a numbered copy
+        // of INSERTED, so it is inserted once, under its own ID. The duplicate-pair check
+        // compares only against existing rows, not between the rows being inserted.
         o._Text = @"
 CREATE TRIGGER AutoTrigger_OXK_OpgXKat_Insert
 ON OXK_OpgXKat
@@ -133,13 +132,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT OXK_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #OXK_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, OXK_ID FROM #OXK_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -163,8 +163,8 @@ BEGIN
        OXK_OPGID, 
        OXK_KATID, 
        OXK_ProcentProwizji 
-    FROM INSERTED 
-    WHERE ISNULL(OXK_ID, 0) = ISNULL(@id, 0)
+    FROM #OXK_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
