@@ -17,10 +17,9 @@ namespace LorroVia
 			ret._Typ = TortaDor.DBStoredObjectTypes.Trigger;
 			// Validation runs before the workstation lookup, so a bad row is rejected even at head
 			// office. Service applications bypass all of it. An OXL_ID of NULL or at most 0 gets a
-			// fresh ID from spPodajIDDlaTabeli; a positive ID is kept as given. Each cursor pass
-			// inserts the INSERTED rows whose ISNULL(OXL_ID,0) equals the fetched ID. Two rows
-			// both inserted with ID 0 therefore both match on each of their passes, so each pass
-			// inserts the pair.
+			// fresh ID from spPodajIDDlaTabeli; a positive ID is kept as given. Each row is
+			// matched back by its number in a numbered copy of INSERTED, so it is inserted once,
+			// under its own ID.
 			ret._Text = @"
 CREATE TRIGGER AutoTrigger_OXL_ObsXLok_Insert
 ON OXL_ObsXLok
@@ -126,13 +125,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT OXL_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #OXL_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, OXL_ID FROM #OXL_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -170,8 +170,8 @@ BEGIN
        OXL_KwotaDoRozliczeniaKierowcy, 
        OXL_CzyS4HOnline, 
        OXL_CzyDlaInnychKanalowSprzedazy 
-    FROM INSERTED 
-    WHERE ISNULL(OXL_ID, 0) = ISNULL(@id, 0)
+    FROM #OXL_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
