@@ -120,13 +120,14 @@ namespace LorroVia
         "" + Environment.NewLine + 
         "END " + Environment.NewLine + 
         "" + Environment.NewLine + 
-        "DECLARE @id BIGINT, @ustalony_id BIGINT " + Environment.NewLine + 
-        "DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT OXM_ID FROM INSERTED " + Environment.NewLine + 
+        "DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT " + Environment.NewLine + 
+        "SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #OXM_Dodane FROM INSERTED " + Environment.NewLine + 
+        "DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, OXM_ID FROM #OXM_Dodane " + Environment.NewLine + 
         "OPEN Dodane" + Environment.NewLine + 
         "" + Environment.NewLine + 
         "WHILE 1=1" + Environment.NewLine + 
         "BEGIN" + Environment.NewLine + 
-        "    FETCH NEXT FROM Dodane INTO @id" + Environment.NewLine + 
+        "    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id" + Environment.NewLine + 
         "    IF @@FETCH_STATUS <> 0" + Environment.NewLine + 
         "        BREAK" + Environment.NewLine + 
         "" + Environment.NewLine + 
@@ -148,8 +149,8 @@ namespace LorroVia
         "       @ustalony_id, " + Environment.NewLine + 
         "       OXM_OPRID, " + Environment.NewLine + 
         "       OXM_MAGID " + Environment.NewLine + 
-        "    FROM INSERTED " + Environment.NewLine + 
-        "    WHERE ISNULL(OXM_ID, 0) = ISNULL(@id, 0)" + Environment.NewLine + 
+        "    FROM #OXM_Dodane " + Environment.NewLine + 
+        "    WHERE NrWiersza_Dodane = @nr_wiersza" + Environment.NewLine + 
         "" + Environment.NewLine + 
         "    IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')" + Environment.NewLine + 
         "    BEGIN" + Environment.NewLine + 
