@@ -20,9 +20,9 @@ namespace LorroVia
       _DBStoredObject._Name = "AutoTrigger_OXS_OprXSsp_Insert";
       _DBStoredObject._Typ = DBStoredObjectTypes.Trigger;
       // Ids of 0 or below, or null, are replaced by ids from spPodajIDDlaTabeli, and positive ids
-      // pass through unchanged. The per-fetch INSERT matches INSERTED rows on ISNULL(OXS_ID,0), so
-      // several rows sharing a null or zero id are each inserted once per fetch.
-      // spTZM_ZapiszZmiane runs once, after the loop, even when no row was inserted.
+      // pass through unchanged. Each row is matched back by its number in a numbered copy of
+      // INSERTED, so it is inserted once, under its own ID. spTZM_ZapiszZmiane runs once, after
+      // the loop, even when no row was inserted.
       _DBStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_OXS_OprXSsp_Insert
 ON OXS_OprXSsp
@@ -119,13 +119,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT OXS_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #OXS_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, OXS_ID FROM #OXS_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -149,8 +150,8 @@ BEGIN
        OXS_OPRID, 
        OXS_SSPID, 
        OXS_Numer 
-    FROM INSERTED 
-    WHERE ISNULL(OXS_ID, 0) = ISNULL(@id, 0)
+    FROM #OXS_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
