@@ -13,11 +13,9 @@ namespace LorroVia
             TortaDor.DBStoredObject dbStoredObject = new TortaDor.DBStoredObject();
             dbStoredObject._Name = "AutoTrigger_OXT_OprXOpt_Insert";
             dbStoredObject._Typ = DBStoredObjectTypes.Trigger;
-            // A row with ID NULL or <= 0 gets a new ID from spPodajIDDlaTabeli. The follow-up
-            // INSERT selects INSERTED rows whose ISNULL(ID,0) equals the fetched one, so several
-            // rows sharing, say, ID 0 are each inserted once per fetch, all under the new ID from
-            // that fetch. For two such rows, that is four inserts. Rows from synchronisation keep
-            // their given IDs unchecked.
+            // A row with ID NULL or <= 0 gets a new ID from spPodajIDDlaTabeli. Each row is
+            // matched back by its number in a numbered copy of INSERTED, so it is inserted once,
+            // under its own ID. Rows from synchronisation keep their given IDs unchecked.
             dbStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_OXT_OprXOpt_Insert
 ON OXT_OprXOpt
@@ -114,13 +112,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT OXT_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #OXT_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, OXT_ID FROM #OXT_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -142,8 +141,8 @@ BEGIN
        @ustalony_id, 
        OXT_OPRID, 
        OXT_OPTID 
-    FROM INSERTED 
-    WHERE ISNULL(OXT_ID, 0) = ISNULL(@id, 0)
+    FROM #OXT_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
