@@ -25,8 +25,9 @@ namespace LorroVia
 			// reference, an unknown WYR_WyswietlaczeReklam reference, and finally the head-office
 			// rule. The first check that fails rolls back the transaction. A row with OXW_ID null
 			// or <= 0 gets an id from spPodajIDDlaTabeli, for example 0 becomes the next id. A
-			// positive id is kept. Each fetched id copies the rows from INSERTED that have the
-			// same ISNULL(OXW_ID, 0). spTZM_ZapiszZmiane runs once, after the loop.
+			// positive id is kept. Each row is matched back by its number in a numbered copy of
+			// INSERTED, so it is inserted once, under its own ID. spTZM_ZapiszZmiane runs once,
+			// after the loop.
 			SO._Text = @"
 CREATE TRIGGER AutoTrigger_OXW_ObrXWyr_Insert
 ON OXW_ObrXWyr
@@ -131,13 +132,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT OXW_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #OXW_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, OXW_ID FROM #OXW_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -163,8 +165,8 @@ BEGIN
        OXW_WYRID, 
        OXW_CzasWyswietlania, 
        OXW_KolejnoscWyswietlania 
-    FROM INSERTED 
-    WHERE ISNULL(OXW_ID, 0) = ISNULL(@id, 0)
+    FROM #OXW_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
