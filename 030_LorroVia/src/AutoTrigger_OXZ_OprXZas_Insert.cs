@@ -19,10 +19,9 @@ namespace LorroVia
       _DBStoredObject._Name = "AutoTrigger_OXZ_OprXZas_Insert";
       _DBStoredObject._Typ = DBStoredObjectTypes.Trigger;
       // A row whose OXZ_ID is null, zero or negative gets a new id from spPodajIDDlaTabeli. A
-      // positive id is kept as given. Each fetched id inserts every INSERTED row whose
-      // ISNULL(OXZ_ID,0) matches it. So if two rows both have null or 0, each fetch inserts both
-      // rows, and the rows are written twice. Service applications skip all checks, including the
-      // duplicate-id check.
+      // positive id is kept as given. Each row is matched back by its number in a numbered copy
+      // of INSERTED, so it is inserted once, under its own ID. Service applications skip all
+      // checks, including the duplicate-id check.
       _DBStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_OXZ_OprXZas_Insert
 ON OXZ_OprXZas
@@ -119,13 +118,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT OXZ_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #OXZ_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, OXZ_ID FROM #OXZ_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -149,8 +149,8 @@ BEGIN
        OXZ_OPRID, 
        OXZ_ZASID, 
        OXZ_Opis 
-    FROM INSERTED 
-    WHERE ISNULL(OXZ_ID, 0) = ISNULL(@id, 0)
+    FROM #OXZ_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
