@@ -23,11 +23,11 @@ namespace LorroVia
 			DBSO._Name = "AutoTrigger_PAN_Panstwa_Insert";
 			DBSO._Typ = DBStoredObjectTypes.SQLTrigger;
 			// A PAN_ID that is NULL or not above 0 gets a new ID from spPodajIDDlaTabeli. A
-			// positive ID is kept as given. Each cursor pass copies the Inserted rows matching on
-			// ISNULL(PAN_ID, 0). Two incoming rows that both have ID 0 or NULL therefore both
-			// match the same pass. The duplicate-name check compares against existing rows only,
-			// not against other rows in the same insert. The abbreviation check uses LEN < 1, so a
-			// NULL abbreviation passes. The log uses LOTID 2 and writes the new key.
+			// positive ID is kept as given. Each row is matched back by its number in a numbered
+			// copy of INSERTED, so it is inserted once, under its own ID. The duplicate-name check
+			// compares against existing rows only, not against other rows in the same insert. The
+			// abbreviation check uses LEN < 1, so a NULL abbreviation passes. The log uses LOTID 2
+			// and writes the new key.
 			DBSO._Text = @"
 CREATE TRIGGER AutoTrigger_PAN_Panstwa_Insert
 ON PAN_Panstwa
@@ -147,13 +147,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT PAN_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #PAN_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, PAN_ID FROM #PAN_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -181,8 +182,8 @@ BEGIN
        PAN_WALID, 
        PAN_CzyDomyslne, 
        PAN_Skrot 
-    FROM INSERTED 
-    WHERE ISNULL(PAN_ID, 0) = ISNULL(@id, 0)
+    FROM #PAN_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
@@ -190,8 +191,8 @@ BEGIN
         set @strObiekt = ''
         SELECT
             @strObiekt = PAN_Nazwa
-        FROM INSERTED 
-        WHERE ISNULL(PAN_ID, 0) = ISNULL(@id, 0)
+        FROM #PAN_Dodane 
+        WHERE NrWiersza_Dodane = @nr_wiersza
 
         DECLARE @strZapis NVARCHAR(1000)
         SET @strZapis = 'Dodano [' +  @strObiekt + '] w tabeli [' + @NazwaTabeliMianownik + ']'
