@@ -21,10 +21,9 @@ namespace LorroVia
             var result = new DBStoredObject();
             result._Name = "AutoTrigger_PKW_PoziomKwalifikacji_Insert";
             result._Typ = DBStoredObjectTypes.Trigger;
-            // A row whose ID is null or 0 or less gets a key from spPodajIDDlaTabeli. Rows are
-            // then matched back by ISNULL(PKW_ID,0). So if a batch holds two rows that both have
-            // ID 0, each cursor pass inserts both rows under one new key. For example, two rows
-            // with ID 0 produce four insert attempts across two keys.
+            // A row whose ID is null or 0 or less gets a key from spPodajIDDlaTabeli. Each row
+            // is matched back by its number in a numbered copy of INSERTED, so it is inserted
+            // once, under its own ID.
             result._Text = @"
 CREATE TRIGGER AutoTrigger_PKW_PoziomKwalifikacji_Insert
 ON PKW_PoziomKwalifikacji
@@ -135,13 +134,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT PKW_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #PKW_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, PKW_ID FROM #PKW_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -163,8 +163,8 @@ BEGIN
        @ustalony_id, 
        PKW_Nr, 
        PKW_Nazwa 
-    FROM INSERTED 
-    WHERE ISNULL(PKW_ID, 0) = ISNULL(@id, 0)
+    FROM #PKW_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
