@@ -140,13 +140,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT PNN_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #PNN_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, PNN_ID FROM #PNN_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -170,8 +171,8 @@ BEGIN
        PNN_PRNID, 
        PNN_JEZID, 
        PNN_Nazwa 
-    FROM INSERTED 
-    WHERE ISNULL(PNN_ID, 0) = ISNULL(@id, 0)
+    FROM #PNN_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
@@ -191,9 +192,8 @@ END
         // The branch-lock check in the text runs only after all field checks pass. It needs a
         // workstation row matching HOST_NAME() and a TAM_TabeleMetadane row for the table; without
         // them the defaults leave head-office mode on and the insert goes ahead. Inside the loop,
-        // a PNN_ID of null or 0 or less gets a new ID from spPodajIDDlaTabeli. Rows are copied by
-        // matching ISNULL(PNN_ID,0), so if two rows both carry null or 0, each loop pass inserts
-        // both under one new ID.
+        // a PNN_ID of null or 0 or less gets a new ID from spPodajIDDlaTabeli. Each row is copied
+        // by its number in a numbered copy of INSERTED, so it is inserted once, under its own ID.
         return p;
     }
     }
