@@ -20,10 +20,10 @@ namespace LorroVia
             NewObj._Typ = DBStoredObjectTypes.stotTrigger;
             // Inside the trigger, any failed check raises severity 16 and rolls back the whole
             // statement, so one bad row rejects every row in a multi-row insert. Rows with POP_ID
-            // null or not above zero get a new ID from spPodajIDDlaTabeli, one per row. Rows are
-            // matched back to INSERTED by ISNULL(POP_ID, 0), so two such rows in one insert would
-            // each be written twice. The name check compares INSERTED against rows already in the
-            // table, so two new rows sharing a name in the same statement are not caught. The
+            // null or not above zero get a new ID from spPodajIDDlaTabeli, one per row. Each row
+            // is matched back by its number in a numbered copy of INSERTED, so it is inserted
+            // once, under its own ID. The name check compares INSERTED against rows already in
+            // the table, so two new rows sharing a name in the same statement are not caught. The
             // branch block applies only when the workstation is not the head office, the table
             // metadata allows it, and the activity date is earlier than eleven months from now.
             NewObj._Text =  @"
@@ -112,13 +112,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT POP_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #POP_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, POP_ID FROM #POP_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -138,8 +139,8 @@ BEGIN
     SELECT
        @ustalony_id, 
        POP_Nazwa 
-    FROM INSERTED 
-    WHERE ISNULL(POP_ID, 0) = ISNULL(@id, 0)
+    FROM #POP_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
