@@ -17,11 +17,10 @@ namespace LorroVia
             // or a non-head-office workstation with two-way sending off rolls back the insert.
             // Here @runCzyBylaZmianaIstotnychPol starts at 1, so every insert counts as a
             // significant change. Each cursor row whose ID is null or 0 or less gets a fresh ID
-            // from spPodajIDDlaTabeli; a positive ID is kept. The insert matches rows on
-            // ISNULL(PPS_ID,0). Two incoming rows with the same ID, or one null and one 0, both
-            // match one fetch, so they are inserted again on the next fetch. The name check only
-            // compares against existing rows, so two new rows sharing a name within one insert are
-            // not caught.
+            // from spPodajIDDlaTabeli; a positive ID is kept. Each row is matched back by its
+            // number in a numbered copy of INSERTED, so it is inserted once, under its own ID. The
+            // name check only compares against existing rows, so two new rows sharing a name
+            // within one insert are not caught.
             result._Text = @"
 CREATE TRIGGER AutoTrigger_PPS_ProcesyProdukcyjneStatusy_Insert
 ON PPS_ProcesyProdukcyjneStatusy
@@ -108,13 +107,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT PPS_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #PPS_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, PPS_ID FROM #PPS_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -134,8 +134,8 @@ BEGIN
     SELECT
        @ustalony_id, 
        PPS_Nazwa 
-    FROM INSERTED 
-    WHERE ISNULL(PPS_ID, 0) = ISNULL(@id, 0)
+    FROM #PPS_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
