@@ -23,11 +23,11 @@ namespace LorroVia
             triggerStoredObject._Name = "AutoTrigger_PRG_PromocjeGrupy_Insert";
             triggerStoredObject._Typ = TortaDor.DBStoredObjectTypes.Trigger;
             // Order in the script matters. Field checks run before the branch lookup, so bad data
-            // fails even at head office. A row with PRG_ID null or at most 0 gets a new ID from
-            // spPodajIDDlaTabeli, and rows are matched back by ISNULL(ID, 0). Two rows both
-            // carrying 0 or null would each copy both rows. The head-office block fires only if
-            // the station row found by HOST_NAME() says not head office and the TAM flags allow
-            // it; with no matching station, @runCzyCentrala stays 1 and the insert passes.
+            // fails even at head office. Each row is matched back by its number in a numbered
+            // copy of INSERTED, so it is inserted once, under its own ID. The head-office block
+            // fires only if the station row found by HOST_NAME() says not head office and the TAM
+            // flags allow it; with no matching station, @runCzyCentrala stays 1 and the insert
+            // passes.
             triggerStoredObject._Text =
 @"
 CREATE TRIGGER AutoTrigger_PRG_PromocjeGrupy_Insert
@@ -139,13 +139,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT PRG_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #PRG_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, PRG_ID FROM #PRG_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -187,8 +188,8 @@ BEGIN
        PRG_NrOd, 
        PRG_NrDo, 
        PRG_DostepneDlaOgraniczonejEdycji 
-    FROM INSERTED 
-    WHERE ISNULL(PRG_ID, 0) = ISNULL(@id, 0)
+    FROM #PRG_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
@@ -196,8 +197,8 @@ BEGIN
         set @strObiekt = ''
         SELECT
             @strObiekt = PRG_Nazwa
-        FROM INSERTED 
-        WHERE ISNULL(PRG_ID, 0) = ISNULL(@id, 0)
+        FROM #PRG_Dodane 
+        WHERE NrWiersza_Dodane = @nr_wiersza
 
         DECLARE @strZapis NVARCHAR(1000)
         SET @strZapis = 'Dodano [' +  @strObiekt + '] w tabeli [' + @NazwaTabeliMianownik + ']'
