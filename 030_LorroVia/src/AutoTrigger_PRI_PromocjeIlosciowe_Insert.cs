@@ -30,12 +30,12 @@ namespace LorroVia
 			// 1, which also lets the change through.
 			dbso._Typ = DBStoredObjectTypes.otTrigger;
 			// Rows are inserted one at a time. An ID that is null, zero or negative gets a new
-			// value from spPodajIDDlaTabeli. Source rows are matched with ISNULL(PRI_ID,0), so
-			// several inserted rows without an ID all match each of those passes and produce
-			// duplicates. The DECLARE statements inside the loop are scoped to the batch, which is
-			// why they can sit there. The log text comes from PRI_Nazwa, and that is never null by
-			// the time it is read because the earlier checks reject null names. spTZM_ZapiszZmiane
-			// runs once per statement, after all rows are handled.
+			// value from spPodajIDDlaTabeli. Each row is matched back by its number in a numbered
+			// copy of INSERTED, so it is inserted once, under its own ID. The DECLARE statements
+			// inside the loop are scoped to the batch, which is why they can sit there. The log
+			// text comes from PRI_Nazwa, and that is never null by the time it is read because the
+			// earlier checks reject null names. spTZM_ZapiszZmiane runs once per statement, after
+			// all rows are handled.
 			dbso._Text =
 @"
 CREATE TRIGGER AutoTrigger_PRI_PromocjeIlosciowe_Insert
@@ -235,13 +235,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT PRI_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #PRI_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, PRI_ID FROM #PRI_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -297,8 +298,8 @@ BEGIN
        PRI_PRGID, 
        PRI_DataOd, 
        PRI_DataDo 
-    FROM INSERTED 
-    WHERE ISNULL(PRI_ID, 0) = ISNULL(@id, 0)
+    FROM #PRI_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
@@ -306,8 +307,8 @@ BEGIN
         set @strObiekt = ''
         SELECT
             @strObiekt = PRI_Nazwa
-        FROM INSERTED 
-        WHERE ISNULL(PRI_ID, 0) = ISNULL(@id, 0)
+        FROM #PRI_Dodane 
+        WHERE NrWiersza_Dodane = @nr_wiersza
 
         DECLARE @strZapis NVARCHAR(1000)
         SET @strZapis = 'Dodano [' +  @strObiekt + '] w tabeli [' + @NazwaTabeliMianownik + ']'
