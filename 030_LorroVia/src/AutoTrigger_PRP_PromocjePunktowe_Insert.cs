@@ -26,9 +26,9 @@ namespace LorroVia
       // metadata row says one-way sending, deletable and send data, and the last activity is
       // before now plus 11 months. Defaults of 1,1,0,1 leave the rule open when no workstation or
       // metadata row matches. A missing or non-positive PRP_ID gets a new ID from
-      // spPodajIDDlaTabeli; a positive ID is kept. Rows are matched back by ISNULL(PRP_ID,0), so
-      // several rows inserted with no ID in one statement each copy all of those rows. The log
-      // entry uses PRP_Nazwa, and spTZM_ZapiszZmiane runs once per statement.
+      // spPodajIDDlaTabeli; a positive ID is kept. Each row is matched back by its number in a
+      // numbered copy of INSERTED, so it is inserted once, under its own ID. The log entry uses
+      // PRP_Nazwa, and spTZM_ZapiszZmiane runs once per statement.
       _DBStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_PRP_PromocjePunktowe_Insert
 ON PRP_PromocjePunktowe
@@ -173,13 +173,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT PRP_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #PRP_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, PRP_ID FROM #PRP_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -215,8 +216,8 @@ BEGIN
        PRP_Kwota, 
        PRP_PrzelicznikWartosci, 
        PRP_StalaIloscPunktow 
-    FROM INSERTED 
-    WHERE ISNULL(PRP_ID, 0) = ISNULL(@id, 0)
+    FROM #PRP_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
@@ -224,8 +225,8 @@ BEGIN
         set @strObiekt = ''
         SELECT
             @strObiekt = PRP_Nazwa
-        FROM INSERTED 
-        WHERE ISNULL(PRP_ID, 0) = ISNULL(@id, 0)
+        FROM #PRP_Dodane 
+        WHERE NrWiersza_Dodane = @nr_wiersza
 
         DECLARE @strZapis NVARCHAR(1000)
         SET @strZapis = 'Dodano [' +  @strObiekt + '] w tabeli [' + @NazwaTabeliMianownik + ']'
