@@ -26,10 +26,9 @@ namespace LorroVia
             dbObj._Name = "AutoTrigger_PXA_PosXArt_Insert" ;
             dbObj._Typ = DBStoredObjectTypes.DBTrigger ;
             // An id of NULL or at most 0 gets a fresh one from spPodajIDDlaTabeli. For example,
-            // inserting ids 0 and 57 gives the first a generated id and keeps 57. Each pass copies
-            // every INSERTED row whose ISNULL(id,0) equals the fetched one, so two rows both with
-            // id 0 are each inserted twice under one new id per pass. Rows that share a positive
-            // id are likewise copied once per matching fetch.
+            // inserting ids 0 and 57 gives the first a generated id and keeps 57. Each row is
+            // matched back by its number in a numbered copy of INSERTED, so it is inserted once,
+            // under its own ID.
             dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_PXA_PosXArt_Insert
 ON PXA_PosXArt
@@ -160,13 +159,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT PXA_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #PXA_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, PXA_ID FROM #PXA_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -192,8 +192,8 @@ BEGIN
        PXA_ZDIID, 
        PXA_ZGZID, 
        PXA_ARTID 
-    FROM INSERTED 
-    WHERE ISNULL(PXA_ID, 0) = ISNULL(@id, 0)
+    FROM #PXA_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
