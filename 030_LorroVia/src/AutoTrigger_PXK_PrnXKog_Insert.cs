@@ -17,11 +17,9 @@ namespace LorroVia
           // ID, null KOGID, null PRNID, unknown KOG_KontrahenciGrupy, unknown
           // PRN_PromocjeNaglowki, then the branch-station rule. Service connections skip all of
           // these. The cursor treats an ID that is null, 0 or negative as missing and takes a new
-          // one from spPodajIDDlaTabeli. The insert then selects INSERTED rows whose
-          // ISNULL(PXK_ID,0) matches. For example, two rows with IDs null and 0 are both fetched,
-          // and each fetch inserts both rows again. So a batch with repeated IDs, or several
-          // missing ones, inserts each matching row once per fetch, and those rows share the ID
-          // assigned on that fetch. spTZM_ZapiszZmiane runs once, after the cursor is closed.
+          // one from spPodajIDDlaTabeli. Each row is matched back by its number in a numbered
+          // copy of INSERTED, so it is inserted once, under its own ID. spTZM_ZapiszZmiane runs
+          // once, after the cursor is closed.
           sob._Text =  
 @"
 CREATE TRIGGER AutoTrigger_PXK_PrnXKog_Insert
@@ -119,13 +117,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT PXK_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #PXK_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, PXK_ID FROM #PXK_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -147,8 +146,8 @@ BEGIN
        @ustalony_id, 
        PXK_KOGID, 
        PXK_PRNID 
-    FROM INSERTED 
-    WHERE ISNULL(PXK_ID, 0) = ISNULL(@id, 0)
+    FROM #PXK_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
