@@ -19,8 +19,8 @@ namespace LorroVia
 			// STA_Stanowiska row matches HOST_NAME(), so an unknown computer is never blocked. The
 			// same holds when TAM_TabeleMetadane has no row for the table. The rows are inserted
 			// one at a time through a cursor. A PXS_ID that is null, zero or negative gets a new
-			// ID from spPodajIDDlaTabeli, and a positive one is kept. If two inserted rows share
-			// the same null or non-positive ID, each pass of the cursor inserts all of them again.
+			// ID from spPodajIDDlaTabeli, and a positive one is kept. Each row is matched back by
+			// its number in a numbered copy of INSERTED, so it is inserted once, under its own ID.
 			// spTZM_ZapiszZmiane runs once per statement, even when nothing was inserted.
 			thisObj._Text = @"
 CREATE TRIGGER AutoTrigger_PXS_PszXSsp_Insert
@@ -135,13 +135,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT PXS_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #PXS_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, PXS_ID FROM #PXS_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -165,8 +166,8 @@ BEGIN
        PXS_PSZID, 
        PXS_SSPID, 
        PXS_KATID 
-    FROM INSERTED 
-    WHERE ISNULL(PXS_ID, 0) = ISNULL(@id, 0)
+    FROM #PXS_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
