@@ -27,10 +27,9 @@ namespace LorroVia
             // activity date is earlier than eleven months ahead. The defaults set before the
             // lookups (headquarters, two-way) let the insert through when no workstation or
             // metadata row matches. Rows whose REL_ID is NULL or at most zero get an ID from
-            // spPodajIDDlaTabeli. Each row is copied by matching ISNULL(REL_ID,0), so two such
-            // rows in one statement are each inserted twice: for REL_ID values 0 and -5, row 0
-            // gets one new ID and row -5 another. spTZM_ZapiszZmiane runs once per statement,
-            // after the cursor is closed.
+            // spPodajIDDlaTabeli. Each row is matched back by its number in a numbered copy of
+            // INSERTED, so it is inserted once, under its own ID. spTZM_ZapiszZmiane runs once per
+            // statement, after the cursor is closed.
             obj._Text = @"
 CREATE TRIGGER AutoTrigger_REL_RecepturyLinijki_Insert
 ON REL_RecepturyLinijki
@@ -144,13 +143,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT REL_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #REL_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, REL_ID FROM #REL_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -176,8 +176,8 @@ BEGIN
        REL_ARTID, 
        REL_IloscJMZ, 
        REL_RELIDPodstawowej 
-    FROM INSERTED 
-    WHERE ISNULL(REL_ID, 0) = ISNULL(@id, 0)
+    FROM #REL_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
