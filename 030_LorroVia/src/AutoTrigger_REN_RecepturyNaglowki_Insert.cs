@@ -11,9 +11,8 @@ namespace LorroVia
 	{
 		/// <summary>
 		/// The recipe trigger's row loop handles an ID of null or at most 0 by taking a new key
-		/// from spPodajIDDlaTabeli. A positive ID is kept as given. Rows are matched back to
-		/// INSERTED with ISNULL(REN_ID,0), so several rows without an ID in one batch would each
-		/// pick up all of those rows.
+		/// from spPodajIDDlaTabeli. A positive ID is kept as given. Each row is matched back by
+		/// its number in a numbered copy of INSERTED, so it is inserted once, under its own ID.
 		/// </summary>
 		public static DBStoredObject CreateStoredObject()
 		{
@@ -142,13 +141,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT REN_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #REN_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, REN_ID FROM #REN_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -186,8 +186,8 @@ BEGIN
        REN_CzyZablokowana, 
        REN_CzyUsunieta, 
        REN_CzyDomyslna 
-    FROM INSERTED 
-    WHERE ISNULL(REN_ID, 0) = ISNULL(@id, 0)
+    FROM #REN_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
@@ -195,8 +195,8 @@ BEGIN
         set @strObiekt = ''
         SELECT
             @strObiekt = REN_Nazwa
-        FROM INSERTED 
-        WHERE ISNULL(REN_ID, 0) = ISNULL(@id, 0)
+        FROM #REN_Dodane 
+        WHERE NrWiersza_Dodane = @nr_wiersza
 
         DECLARE @strZapis NVARCHAR(1000)
         SET @strZapis = 'Dodano [' +  @strObiekt + '] w tabeli [' + @NazwaTabeliMianownik + ']'
