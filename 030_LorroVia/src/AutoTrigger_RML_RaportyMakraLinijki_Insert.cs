@@ -17,9 +17,9 @@ namespace LorroVia
 
             // The checks run in a fixed order: duplicate ID, null RMNID, null RADID, then
             // existence of the RMN and RAD parents, then the head-office rule. The first failure
-            // rolls back the transaction. Rows with ID null or 0 or below get a generated ID. Two
-            // such rows in one batch both match the WHERE on ISNULL(ID,0)=0, so each pass inserts
-            // both rows again under a new ID.
+            // rolls back the transaction. Rows with ID null or 0 or below get a generated ID.
+            // Each row is matched back by its number in a numbered copy of INSERTED, so it is
+            // inserted once, under its own ID.
             jSO._Text =
 "\r\n" +
 @"CREATE TRIGGER AutoTrigger_RML_RaportyMakraLinijki_Insert
@@ -117,13 +117,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT RML_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #RML_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, RML_ID FROM #RML_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -145,8 +146,8 @@ BEGIN
        @ustalony_id, 
        RML_RMNID, 
        RML_RADID 
-    FROM INSERTED 
-    WHERE ISNULL(RML_ID, 0) = ISNULL(@id, 0)
+    FROM #RML_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
