@@ -23,7 +23,7 @@ namespace LorroVia
             // ROM_Opis, and ROM_Opis may be an empty string. Both keys must exist in
             // ROZ_RodzajeZasobow and JEZ_Jezyki. Nothing checks for a second description in the
             // same language for the same resource type. The first failure rolls back the whole
-            // statement. ID assignment, row copying by ISNULL(ROM_ID, 0) and the single
+            // statement. ID assignment, row copying by row number and the single
             // spTZM_ZapiszZmiane call at the end follow the same pattern as the resource-type
             // trigger. Because ROZ_RodzajeZasobow must already hold the parent ID, the resource
             // type has to be inserted first.
@@ -147,13 +147,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT ROM_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #ROM_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, ROM_ID FROM #ROM_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -179,8 +180,8 @@ BEGIN
        ROM_JEZID, 
        ROM_Nazwa, 
        ROM_Opis 
-    FROM INSERTED 
-    WHERE ISNULL(ROM_ID, 0) = ISNULL(@id, 0)
+    FROM #ROM_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
