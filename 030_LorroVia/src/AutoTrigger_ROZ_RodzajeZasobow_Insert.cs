@@ -29,10 +29,9 @@ namespace LorroVia
             // TAM_TabeleMetadane flags are one-way, deletable and sent. If no workstation matches
             // HOST_NAME(), the defaults keep it treated as head office and the insert is allowed.
             // A row with ROZ_ID that is null or 0 or below gets a new ID from spPodajIDDlaTabeli.
-            // Any other ROZ_ID is kept as given. Each cursor row copies the INSERTED rows whose
-            // ISNULL(ROZ_ID, 0) equals its own, so two null-ID rows in one batch would each be
-            // copied twice. spTZM_ZapiszZmiane runs once per statement, after all rows are
-            // written.
+            // Any other ROZ_ID is kept as given. Each row is matched back by its number in a
+            // numbered copy of INSERTED, so it is inserted once, under its own ID.
+            // spTZM_ZapiszZmiane runs once per statement, after all rows are written.
             dbo._Text = @"
 CREATE TRIGGER AutoTrigger_ROZ_RodzajeZasobow_Insert
 ON ROZ_RodzajeZasobow
@@ -228,13 +227,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT ROZ_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #ROZ_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, ROZ_ID FROM #ROZ_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -314,8 +314,8 @@ BEGIN
        ROZ_CzyBlokowacDostawkiDlaOnLine, 
        ROZ_CzyRezerwacjaOnLineNaKonkretnyZasob, 
        ROZ_SSPID 
-    FROM INSERTED 
-    WHERE ISNULL(ROZ_ID, 0) = ISNULL(@id, 0)
+    FROM #ROZ_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
