@@ -24,10 +24,9 @@ namespace LorroVia
             // has VSSP_CzyCentrala = 0 and the table's TAM_TabeleMetadane row allows one-way
             // sending only. If no workstation or metadata row is found, the defaults set first
             // (central = 1, two-way = 1) let the insert through. A row with RPC_ID null or <= 0
-            // gets a new id from spPodajIDDlaTabeli, and any other value is kept. Rows are matched
-            // back through ISNULL(RPC_ID, 0), so several rows with a zero or null id in one batch
-            // are each inserted once per matching cursor pass. spTZM_ZapiszZmiane runs once per
-            // statement, after the loop.
+            // gets a new id from spPodajIDDlaTabeli, and any other value is kept. Each row is
+            // matched back by its number in a numbered copy of INSERTED, so it is inserted once,
+            // under its own ID. spTZM_ZapiszZmiane runs once per statement, after the loop.
             obj._Text =  @"
 CREATE TRIGGER AutoTrigger_RPC_RodzajePobytuCenniki_Insert
 ON RPC_RodzajePobytuCenniki
@@ -132,13 +131,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT RPC_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #RPC_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, RPC_ID FROM #RPC_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -162,8 +162,8 @@ BEGIN
        RPC_ROPID, 
        RPC_CENID, 
        RPC_Data 
-    FROM INSERTED 
-    WHERE ISNULL(RPC_ID, 0) = ISNULL(@id, 0)
+    FROM #RPC_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
