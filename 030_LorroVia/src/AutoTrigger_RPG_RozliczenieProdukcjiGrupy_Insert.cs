@@ -33,9 +33,8 @@ SET NOCOUNT ON
             // or has a null or empty name, or names a parent that is not yet in the table. The
             // parent lookup reads only rows already stored, so a parent inserted in the same
             // statement is rejected. Within the loop, a row with ID 0 or null gets a new ID from
-            // spPodajIDDlaTabeli, while a positive ID is kept. Rows are matched by ISNULL(RPG_ID,
-            // 0), so two rows that both carry ID 0 or null are both copied on each pass through
-            // the loop.
+            // spPodajIDDlaTabeli, while a positive ID is kept. Each row is matched back by its
+            // number in a numbered copy of INSERTED, so it is inserted once, under its own ID.
             storedProcedure._Text += @"
 DECLARE @Komunikat varchar(250)
 SET @Komunikat = ''
@@ -140,13 +139,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT RPG_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #RPG_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, RPG_ID FROM #RPG_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -170,8 +170,8 @@ BEGIN
        RPG_Nr, 
        RPG_Nazwa, 
        RPG_RPGIDNadrzednej 
-    FROM INSERTED 
-    WHERE ISNULL(RPG_ID, 0) = ISNULL(@id, 0)
+    FROM #RPG_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
