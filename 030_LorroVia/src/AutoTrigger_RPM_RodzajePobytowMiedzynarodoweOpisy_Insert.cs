@@ -20,10 +20,9 @@ namespace LorroVia
             // so a branch site without two-way sending is refused. Only non-service callers are
             // checked for duplicate IDs, required fields, an empty name and the ROP and JEZ links.
             // A NULL or non-positive RPM_ID gets a fresh ID from spPodajIDDlaTabeli. For example,
-            // RPM_ID 0 or -5 is replaced, while 42 is kept. Each insert selects rows from INSERTED
-            // where ISNULL(RPM_ID,0) equals the cursor's ID. If several rows share NULL or 0,
-            // every fetch of that ID inserts all of them under one new ID. RPM_Nazwa with only
-            // spaces counts as empty, because LEN drops trailing spaces.
+            // RPM_ID 0 or -5 is replaced, while 42 is kept. Each row is matched back by its number
+            // in a numbered copy of INSERTED, so it is inserted once, under its own ID. RPM_Nazwa
+            // with only spaces counts as empty, because LEN drops trailing spaces.
             _DBStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_RPM_RodzajePobytowMiedzynarodoweOpisy_Insert
 ON RPM_RodzajePobytowMiedzynarodoweOpisy
@@ -144,13 +143,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT RPM_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #RPM_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, RPM_ID FROM #RPM_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -176,8 +176,8 @@ BEGIN
        RPM_JEZID, 
        RPM_Nazwa, 
        RPM_Opis 
-    FROM INSERTED 
-    WHERE ISNULL(RPM_ID, 0) = ISNULL(@id, 0)
+    FROM #RPM_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
