@@ -23,10 +23,10 @@ namespace LorroVia
             dbStoredObject._Name = "AutoTrigger_RSE_RezerwacjeStolikowEtykiety_Insert";
             dbStoredObject._Typ = DBStoredObjectTypes.Trigger;
             // A null or non-positive RSE_ID takes a new id from spPodajIDDlaTabeli, while a
-            // positive id is kept. Rows are matched back by ISNULL(RSE_ID, 0), so several rows
-            // with null or zero id in one batch all match every fetch, and each insert copies all
-            // of them under one generated id. The log entry takes the Nazwa of one of the matched
-            // rows. Service sessions skip the log and leave @runOPRID and @runSTAID unset.
+            // positive id is kept. Each row is matched back by its number in a numbered copy of
+            // INSERTED, so it is inserted once, under its own ID. The log entry takes the Nazwa
+            // of one of the matched rows. Service sessions skip the log and leave @runOPRID and
+            // @runSTAID unset.
             dbStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_RSE_RezerwacjeStolikowEtykiety_Insert
 ON RSE_RezerwacjeStolikowEtykiety
@@ -169,13 +169,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT RSE_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #RSE_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, RSE_ID FROM #RSE_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -201,8 +202,8 @@ BEGIN
        RSE_Skrot, 
        RSE_Nazwa, 
        RSE_Kolor 
-    FROM INSERTED 
-    WHERE ISNULL(RSE_ID, 0) = ISNULL(@id, 0)
+    FROM #RSE_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
@@ -210,8 +211,8 @@ BEGIN
         set @strObiekt = ''
         SELECT
             @strObiekt = RSE_Nazwa
-        FROM INSERTED 
-        WHERE ISNULL(RSE_ID, 0) = ISNULL(@id, 0)
+        FROM #RSE_Dodane 
+        WHERE NrWiersza_Dodane = @nr_wiersza
 
         DECLARE @strZapis NVARCHAR(1000)
         SET @strZapis = 'Dodano [' +  @strObiekt + '] w tabeli [' + @NazwaTabeliMianownik + ']'
