@@ -17,9 +17,9 @@ namespace LorroVia
 			// The name must be non-NULL and have a LEN of at least 1. LEN ignores trailing spaces,
 			// so a name made only of spaces is rejected. Names are compared only with rows already
 			// stored, so two equal names within one batch both pass. A positive ID is kept; NULL,
-			// 0 or a negative ID gets a new one from spPodajIDDlaTabeli. Several rows arriving
-			// with NULL or 0 are all copied at every fetch, because they match on ISNULL(ID,0).
-			// The listed service applications skip every check.
+			// 0 or a negative ID gets a new one from spPodajIDDlaTabeli. Each row is matched back
+			// by its number in a numbered copy of INSERTED, so it is inserted once, under its own
+			// ID. The listed service applications skip every check.
 			newEle._Text = @"
 CREATE TRIGGER AutoTrigger_RSG_RezerwacjeSegmenty_Insert
 ON RSG_RezerwacjeSegmenty
@@ -106,13 +106,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT RSG_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #RSG_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, RSG_ID FROM #RSG_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -132,8 +133,8 @@ BEGIN
     SELECT
        @ustalony_id, 
        RSG_Nazwa 
-    FROM INSERTED 
-    WHERE ISNULL(RSG_ID, 0) = ISNULL(@id, 0)
+    FROM #RSG_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
