@@ -15,9 +15,9 @@ namespace LorroVia
 			dbObject._Typ = DBStoredObjectTypes.Trigger;
 			// RST_Nazwa must be non-null, non-empty and not already present in the table. Names
 			// are compared only against stored rows, so two equal names in one batch both pass.
-			// LEN ignores trailing spaces, so a name made only of spaces counts as empty. ID
-			// assignment, the ISNULL(RST_ID, 0) row match and the headquarters rule work as in the
-			// SCV insert trigger. Any broken rule rolls back the whole statement.
+			// LEN ignores trailing spaces, so a name made only of spaces counts as empty. Each row
+			// is matched back by its number in a numbered copy of INSERTED, so it is inserted
+			// once, under its own ID. Any broken rule rolls back the whole statement.
 			dbObject._Text = @"
 CREATE TRIGGER AutoTrigger_RST_RezerwacjeStatusy_Insert
 ON RST_RezerwacjeStatusy
@@ -104,13 +104,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT RST_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #RST_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, RST_ID FROM #RST_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -132,8 +133,8 @@ BEGIN
        @ustalony_id, 
        RST_Nazwa, 
        RST_CzyDomyslny 
-    FROM INSERTED 
-    WHERE ISNULL(RST_ID, 0) = ISNULL(@id, 0)
+    FROM #RST_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
