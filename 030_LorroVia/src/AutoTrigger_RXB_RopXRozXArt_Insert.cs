@@ -131,13 +131,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT RXB_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #RXB_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, RXB_ID FROM #RXB_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -161,8 +162,8 @@ BEGIN
        RXB_ROPID, 
        RXB_ROZID, 
        RXB_ARTID 
-    FROM INSERTED 
-    WHERE ISNULL(RXB_ID, 0) = ISNULL(@id, 0)
+    FROM #RXB_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
@@ -179,9 +180,8 @@ exec dbo.spTZM_ZapiszZmiane 'RXB_RopXRozXArt'
 END
 ";
 		// Rows with RXB_ID null or at most 0 get a new key from spPodajIDDlaTabeli, one per cursor
-		// row. Each row is matched back by ISNULL(RXB_ID,0), so two incoming rows that share an
-		// ID, or that both have null or 0, are each inserted once per match, which duplicates
-		// them.
+		// row. Each row is matched back by its number in a numbered copy of INSERTED, so it is
+		// inserted once, under its own ID.
 		return obj;
 	}
 }
