@@ -18,9 +18,8 @@ namespace LorroVia
 			// ROP_RodzajePobytu, missing LOK_Lokale, then the head-office rule. The first failure
 			// rolls back the whole batch. The listed service applications skip all checks but
 			// still get IDs assigned. A row whose ID is NULL, 0 or negative receives a new ID from
-			// spPodajIDDlaTabeli; a positive ID is kept. The insert matches INSERTED rows on
-			// ISNULL(ID,0), so two rows that both arrive with NULL or 0 are copied together at
-			// each fetch. Example: two rows with ID 0 give two fetches, each inserting both rows.
+			// spPodajIDDlaTabeli; a positive ID is kept. Each row is matched back by its number in
+			// a numbered copy of INSERTED, so it is inserted once, under its own ID.
 			newEle._Text = @"
 CREATE TRIGGER AutoTrigger_RXL_RopXLok_Insert
 ON RXL_RopXLok
@@ -117,13 +116,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT RXL_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #RXL_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, RXL_ID FROM #RXL_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -145,8 +145,8 @@ BEGIN
        @ustalony_id, 
        RXL_ROPID, 
        RXL_LOKID 
-    FROM INSERTED 
-    WHERE ISNULL(RXL_ID, 0) = ISNULL(@id, 0)
+    FROM #RXL_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
