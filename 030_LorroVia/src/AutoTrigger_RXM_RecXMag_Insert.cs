@@ -17,11 +17,11 @@ namespace LorroVia
             dbStoredObject._Name = @"AutoTrigger_RXM_RecXMag_Insert";
             dbStoredObject._Typ = TortaDor.DBStoredObjectTypes.TRIGGER;
             // Checks run in this order: duplicate ID, null RXM_RENID, null RXM_OdDnia, then the
-            // foreign keys, then the head-office rule. A null RXM_MAGID passes, because only
-            // non-null values are looked up in MAG_Magazyny. Rows with an ID of zero or less, or a
-            // null ID, get a new ID from spPodajIDDlaTabeli, one per cursor row. Rows are matched
-            // back to INSERTED by ISNULL(RXM_ID,0), so two incoming rows that share an ID are both
-            // inserted with that same ID.
+            // foreign keys, then the head-office rule. A null RXM_MAGID passes, because only non-
+            // null values are looked up in MAG_Magazyny. Rows with an ID of zero or less, or a
+            // null ID, get a new ID from spPodajIDDlaTabeli, one per cursor row. Each row is
+            // matched back by its number in a numbered copy of INSERTED, so it is inserted once,
+            // under its own ID.
             dbStoredObject._Text = 
 @"
 CREATE TRIGGER AutoTrigger_RXM_RecXMag_Insert
@@ -119,13 +119,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT RXM_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #RXM_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, RXM_ID FROM #RXM_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -149,8 +150,8 @@ BEGIN
        RXM_RENID, 
        RXM_MAGID, 
        RXM_OdDnia 
-    FROM INSERTED 
-    WHERE ISNULL(RXM_ID, 0) = ISNULL(@id, 0)
+    FROM #RXM_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
