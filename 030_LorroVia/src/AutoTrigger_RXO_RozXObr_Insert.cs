@@ -9,10 +9,9 @@ namespace LorroVia
     public class AutoTrigger_RXO_RozXObr_Insert  
     {  
         /// <summary>
-        /// Any RXO_ID that is NULL or at most 0 gets a new key from spPodajIDDlaTabeli. Rows are
-        /// matched back by ISNULL(RXO_ID, 0), so rows that share a non-positive ID are inserted
-        /// together, once for each time that ID is fetched. Only the four listed columns are copied
-        /// from INSERTED.
+        /// Any RXO_ID that is NULL or at most 0 gets a new key from spPodajIDDlaTabeli. Each row is
+        /// matched back by its number in a numbered copy of INSERTED, so it is inserted once, under
+        /// its own ID. Only the four listed columns are copied from INSERTED.
         /// </summary>
         public static TortaDor.DBStoredObject CreateStoredObject()  
         {  
@@ -118,13 +117,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT RXO_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #RXO_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, RXO_ID FROM #RXO_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -148,8 +148,8 @@ BEGIN
        RXO_OBRID, 
        RXO_ROZID, 
        RXO_Kolejnosc 
-    FROM INSERTED 
-    WHERE ISNULL(RXO_ID, 0) = ISNULL(@id, 0)
+    FROM #RXO_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
