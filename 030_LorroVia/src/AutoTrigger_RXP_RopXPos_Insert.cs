@@ -14,12 +14,10 @@ namespace LorroVia
             storedObject._Name = "AutoTrigger_RXP_RopXPos_Insert";
             storedObject._Typ = DBStoredObjectTypes.Trigger;
             // A NULL or non-positive RXP_ID gets a new ID from spPodajIDDlaTabeli. A positive ID
-            // is kept as given. The INSERT then reads INSERTED through ISNULL(RXP_ID,0) =
-            // ISNULL(@id,0), so several incoming rows sharing the same ID or the same null/zero
-            // value are each inserted once for every cursor pass that matches them. For example,
-            // two rows with ID 0 give four inserts, all with the ID issued on that pass. Service
-            // applications skip the duplicate-ID check, so for them a clash falls to whatever
-            // constraints the table has.
+            // is kept as given. Each row is matched back by its number in a numbered copy of
+            // INSERTED, so it is inserted once, under its own ID. Service applications skip the
+            // duplicate-ID check, so for them a clash falls to whatever constraints the table
+            // has.
             storedObject._Text = @"
 CREATE TRIGGER AutoTrigger_RXP_RopXPos_Insert
 ON RXP_RopXPos
@@ -116,13 +114,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT RXP_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #RXP_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, RXP_ID FROM #RXP_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -144,8 +143,8 @@ BEGIN
        @ustalony_id, 
        RXP_ROPID, 
        RXP_POSID 
-    FROM INSERTED 
-    WHERE ISNULL(RXP_ID, 0) = ISNULL(@id, 0)
+    FROM #RXP_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
