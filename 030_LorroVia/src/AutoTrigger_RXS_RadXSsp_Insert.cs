@@ -18,9 +18,8 @@ namespace LorroVia
 			// @runCzyBylaZmianaIstotnychPol starts at 1 because every insert counts as a change,
 			// so the head-office rule is checked once, before any row is written. Supplied IDs
 			// that already exist are rejected. An ID that is NULL or <= 0 gets a new value from
-			// spPodajIDDlaTabeli. The insert picks its source rows by ISNULL(RXS_ID,0) =
-			// ISNULL(@id,0). If two inserted rows both carry NULL or 0, each cursor pass matches
-			// both, and the same generated ID is written to two rows. Unlike the update triggers,
+			// spPodajIDDlaTabeli. Each row is matched back by its number in a numbered copy of
+			// INSERTED, so it is inserted once, under its own ID. Unlike the update triggers,
 			// this one does not check that RXS_SSPID or RXS_RADID exist in their tables.
 			newtrigger._Text = @"
 CREATE TRIGGER AutoTrigger_RXS_RadXSsp_Insert
@@ -100,13 +99,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT RXS_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #RXS_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, RXS_ID FROM #RXS_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -132,8 +132,8 @@ BEGIN
        RXS_RADID, 
        RXS_CzyDomyslny, 
        RXS_CzyUkryty 
-    FROM INSERTED 
-    WHERE ISNULL(RXS_ID, 0) = ISNULL(@id, 0)
+    FROM #RXS_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
