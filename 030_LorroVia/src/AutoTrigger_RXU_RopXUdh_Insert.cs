@@ -20,9 +20,8 @@ namespace LorroVia
             // missing parent rows. The first failure rolls back the whole batch. The branch-site
             // lock applies when the workstation found by HOST_NAME is not head office and the
             // table metadata says one-way, deletable and sent. A row with RXU_ID null or at most
-            // zero gets a fresh ID from spPodajIDDlaTabeli. Rows are then matched back by
-            // ISNULL(RXU_ID,0), so several such rows in one batch would each be copied once per
-            // fetch.
+            // zero gets a fresh ID from spPodajIDDlaTabeli. Each row is matched back by its number
+            // in a numbered copy of INSERTED, so it is inserted once, under its own ID.
             return new DBStoredObject()
             {
                 _Name = "AutoTrigger_RXU_RopXUdh_Insert",
@@ -132,13 +131,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT RXU_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #RXU_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, RXU_ID FROM #RXU_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -164,8 +164,8 @@ BEGIN
        RXU_UDHID, 
        RXU_Ilosc, 
        RXU_CzyDlaKazdejOsoby 
-    FROM INSERTED 
-    WHERE ISNULL(RXU_ID, 0) = ISNULL(@id, 0)
+    FROM #RXU_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
