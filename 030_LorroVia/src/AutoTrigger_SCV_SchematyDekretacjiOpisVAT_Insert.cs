@@ -20,13 +20,13 @@ namespace LorroVia
 			dbObject._Typ = DBStoredObjectTypes.Trigger;
 			// The script stops at the first rule broken by any row and rolls back the whole
 			// statement, so one bad row rejects the batch. Rows with SCV_ID null or at most zero
-			// get an ID from spPodajIDDlaTabeli; positive IDs are kept. The copy step matches rows
-			// on ISNULL(SCV_ID, 0), so two unnumbered rows in one statement are both copied on
-			// each cursor pass. The headquarters check blocks an insert only when the workstation
-			// found by HOST_NAME() is not headquarters and TAM_TabeleMetadane marks the table
-			// one-way, deletable and sent. If no workstation or metadata row matches, the defaults
-			// let the insert through. spTZM_ZapiszZmiane runs once per statement, after every row
-			// is written.
+			// get an ID from spPodajIDDlaTabeli; positive IDs are kept. Each row is matched back
+			// by its number in a numbered copy of INSERTED, so it is inserted once, under its own
+			// ID. The headquarters check blocks an insert only when the workstation found by
+			// HOST_NAME() is not headquarters and TAM_TabeleMetadane marks the table one-way,
+			// deletable and sent. If no workstation or metadata row matches, the defaults let the
+			// insert through. spTZM_ZapiszZmiane runs once per statement, after every row is
+			// written.
 			dbObject._Text = @"
 CREATE TRIGGER AutoTrigger_SCV_SchematyDekretacjiOpisVAT_Insert
 ON SCV_SchematyDekretacjiOpisVAT
@@ -166,13 +166,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT SCV_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #SCV_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, SCV_ID FROM #SCV_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -204,8 +205,8 @@ BEGIN
        SCV_KATID, 
        SCV_TWKID, 
        SCV_OpisVAT 
-    FROM INSERTED 
-    WHERE ISNULL(SCV_ID, 0) = ISNULL(@id, 0)
+    FROM #SCV_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
