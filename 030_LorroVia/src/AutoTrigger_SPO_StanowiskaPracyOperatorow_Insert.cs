@@ -11,9 +11,8 @@ namespace LorroVia
         /// The uniqueness checks compare only against rows already in the table, not against other
         /// rows in the same batch. Every changed-field flag starts at 1, so on an insert only the
         /// site and metadata flags decide the head-office guard. Any SPO_ID that is NULL or at most
-        /// 0 gets a new key from spPodajIDDlaTabeli. Rows are matched back by ISNULL(SPO_ID, 0), so
-        /// several rows that share an ID of 0 or NULL are all inserted each time that value is
-        /// fetched, each time under a new key.
+        /// 0 gets a new key from spPodajIDDlaTabeli. Each row is matched back by its number in a
+        /// numbered copy of INSERTED, so it is inserted once, under its own ID.
         /// </summary>
         public static TortaDor.DBStoredObject CreateStoredObject()  
         {  
@@ -125,13 +124,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT SPO_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #SPO_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, SPO_ID FROM #SPO_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -157,8 +157,8 @@ BEGIN
        SPO_Nazwa, 
        SPO_KolorStanowiska, 
        SPO_CzyZablokowane 
-    FROM INSERTED 
-    WHERE ISNULL(SPO_ID, 0) = ISNULL(@id, 0)
+    FROM #SPO_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
@@ -166,8 +166,8 @@ BEGIN
         set @strObiekt = ''
         SELECT
             @strObiekt = SPO_Nazwa
-        FROM INSERTED 
-        WHERE ISNULL(SPO_ID, 0) = ISNULL(@id, 0)
+        FROM #SPO_Dodane 
+        WHERE NrWiersza_Dodane = @nr_wiersza
 
         DECLARE @strZapis NVARCHAR(1000)
         SET @strZapis = 'Dodano [' +  @strObiekt + '] w tabeli [' + @NazwaTabeliMianownik + ']'
