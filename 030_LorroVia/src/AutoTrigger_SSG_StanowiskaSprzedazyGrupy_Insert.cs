@@ -28,9 +28,9 @@ namespace LorroVia
             // activity is before now plus 11 months, which holds for any past date. If HOST_NAME()
             // matches no station or the table has no metadata row, the defaults set above stay in
             // force. Rows with ID null or <= 0 get a new ID from spPodajIDDlaTabeli, one per
-            // cursor row. Two such rows both match the ISNULL(...,0) filter and are copied
-            // together under one ID. The audit entry is written per row, and the change is
-            // recorded once after the loop.
+            // cursor row. Each row is matched back by its number in a numbered copy of INSERTED,
+            // so it is inserted once, under its own ID. The audit entry is written per row, and
+            // the change is recorded once after the loop.
             result._Text = @"
 CREATE TRIGGER AutoTrigger_SSG_StanowiskaSprzedazyGrupy_Insert
 ON SSG_StanowiskaSprzedazyGrupy
@@ -174,13 +174,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT SSG_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #SSG_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, SSG_ID FROM #SSG_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -212,8 +213,8 @@ BEGIN
        SSG_CzyZablokowana, 
        SSG_CzyOperacjeAutomatyczneWHoteluNaOtwarcieZmiany, 
        SSG_Opis 
-    FROM INSERTED 
-    WHERE ISNULL(SSG_ID, 0) = ISNULL(@id, 0)
+    FROM #SSG_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
@@ -221,8 +222,8 @@ BEGIN
         set @strObiekt = ''
         SELECT
             @strObiekt = SSG_Nazwa
-        FROM INSERTED 
-        WHERE ISNULL(SSG_ID, 0) = ISNULL(@id, 0)
+        FROM #SSG_Dodane 
+        WHERE NrWiersza_Dodane = @nr_wiersza
 
         DECLARE @strZapis NVARCHAR(1000)
         SET @strZapis = 'Dodano [' +  @strObiekt + '] w tabeli [' + @NazwaTabeliMianownik + ']'
