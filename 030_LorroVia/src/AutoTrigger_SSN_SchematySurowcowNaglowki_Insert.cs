@@ -131,13 +131,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT SSN_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #SSN_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, SSN_ID FROM #SSN_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -165,8 +166,8 @@ BEGIN
        SSN_WaznyDo, 
        SSN_Opis, 
        SSN_KONID 
-    FROM INSERTED 
-    WHERE ISNULL(SSN_ID, 0) = ISNULL(@id, 0)
+    FROM #SSN_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
@@ -185,8 +186,8 @@ END
             };
 
             // A row with SSN_ID null or not above zero gets an ID from spPodajIDDlaTabeli, one
-            // call per row. Rows are matched back by ISNULL(SSN_ID,0), so two such rows in one
-            // batch each match both cursor passes and are inserted twice. The block is refused
+            // call per row. Each row is matched back by its number in a numbered copy of
+            // INSERTED, so it is inserted once, under its own ID. The block is refused
             // when the workstation found by HOST_NAME() is not head office and the
             // TAM_TabeleMetadane flags allow only one-way sending.
             return obj;
