@@ -331,13 +331,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT SSP_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #SSP_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, SSP_ID FROM #SSP_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -417,8 +418,8 @@ BEGIN
        SSP_FVRIDZaliczkiFirmy, 
        SSP_FVRIDZaliczkiOsoby, 
        SSP_SSSID 
-    FROM INSERTED 
-    WHERE ISNULL(SSP_ID, 0) = ISNULL(@id, 0)
+    FROM #SSP_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
@@ -426,8 +427,8 @@ BEGIN
         set @strObiekt = ''
         SELECT
             @strObiekt = SSP_Nazwa
-        FROM INSERTED 
-        WHERE ISNULL(SSP_ID, 0) = ISNULL(@id, 0)
+        FROM #SSP_Dodane 
+        WHERE NrWiersza_Dodane = @nr_wiersza
 
         DECLARE @strZapis NVARCHAR(1000)
         SET @strZapis = 'Dodano [' +  @strObiekt + '] w tabeli [' + @NazwaTabeliMianownik + ']'
