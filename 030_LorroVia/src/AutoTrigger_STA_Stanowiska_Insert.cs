@@ -26,8 +26,8 @@ o._Name = "AutoTrigger_STA_Stanowiska_Insert";
 o._Typ = DBStoredObjectTypes.Trigger;
 // Each check raises severity 16, rolls back the whole batch and returns, so one bad row rejects
 // every row in the statement. Rows with STA_ID of zero, negative or null get an ID from
-// spPodajIDDlaTabeli. The trigger loops over INSERTED with ISNULL(STA_ID,0), so two such rows in
-// one statement would both match every pass.
+// spPodajIDDlaTabeli. Each row is matched back by its number in a numbered copy of INSERTED, so
+// it is inserted once, under its own ID.
 o._Text = @"
 CREATE TRIGGER AutoTrigger_STA_Stanowiska_Insert
 ON STA_Stanowiska
@@ -164,13 +164,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT STA_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #STA_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, STA_ID FROM #STA_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -214,8 +215,8 @@ BEGIN
        STA_STAIDNadrzedne, 
        STA_CzyStanowiskoPowiadomienCRM, 
        STA_NumerSeryjnyTerminala 
-    FROM INSERTED 
-    WHERE ISNULL(STA_ID, 0) = ISNULL(@id, 0)
+    FROM #STA_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
@@ -223,8 +224,8 @@ BEGIN
         set @strObiekt = ''
         SELECT
             @strObiekt = STA_Nazwa
-        FROM INSERTED 
-        WHERE ISNULL(STA_ID, 0) = ISNULL(@id, 0)
+        FROM #STA_Dodane 
+        WHERE NrWiersza_Dodane = @nr_wiersza
 
         DECLARE @strZapis NVARCHAR(1000)
         SET @strZapis = 'Dodano [' +  @strObiekt + '] w tabeli [' + @NazwaTabeliMianownik + ']'
