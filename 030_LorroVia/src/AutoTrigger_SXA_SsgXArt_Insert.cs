@@ -15,9 +15,8 @@ namespace LorroVia
         /// transaction, so one bad row rejects the batch. The headquarters rule blocks a branch
         /// station only when the TAM_TabeleMetadane flags allow it and the station's last activity
         /// is earlier than eleven months from now. IDs of zero, negative or NULL are replaced by
-        /// spPodajIDDlaTabeli; positive IDs are kept. Each inserted row is matched back by
-        /// ISNULL(SXA_ID,0), so several rows sharing one such ID are all inserted with the same
-        /// single generated ID.
+        /// spPodajIDDlaTabeli; positive IDs are kept. Each row is matched back by its number in a
+        /// numbered copy of INSERTED, so it is inserted once, under its own ID.
         /// </summary>
         private const string strSql = @"
 CREATE TRIGGER AutoTrigger_SXA_SsgXArt_Insert
@@ -131,13 +130,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT SXA_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #SXA_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, SXA_ID FROM #SXA_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -163,8 +163,8 @@ BEGIN
        SXA_ARTID, 
        SXA_Ilosc, 
        SXA_CzyWybrany 
-    FROM INSERTED 
-    WHERE ISNULL(SXA_ID, 0) = ISNULL(@id, 0)
+    FROM #SXA_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
