@@ -16,11 +16,11 @@ namespace LorroVia
 
             objDBStoredObject._Name = "AutoTrigger_SXB_SspXFeb_Insert"; 
             objDBStoredObject._Typ = TortaDor.DBStoredObjectTypes.Trigger; 
-            // The three named service applications bypass every check, including the
-            // head-office-only refusal, which also needs TAM_TabeleMetadane flags allowing it.
-            // SXB_KSFID may be null, but if it is set it must exist. Ids at or below zero, or
-            // null, are assigned by spPodajIDDlaTabeli. Two or more id-less rows in one statement
-            // each match every pass through ISNULL(SXB_ID, 0), which multiplies the inserted rows.
+            // The three named service applications bypass every check, including the head-office-
+            // only refusal, which also needs TAM_TabeleMetadane flags allowing it. SXB_KSFID may
+            // be null, but if it is set it must exist. Ids at or below zero, or null, are assigned
+            // by spPodajIDDlaTabeli. Each row is matched back by its number in a numbered copy of
+            // INSERTED, so it is inserted once, under its own ID.
             objDBStoredObject._Text = @" 
 CREATE TRIGGER AutoTrigger_SXB_SspXFeb_Insert
 ON SXB_SspXFeb
@@ -126,13 +126,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT SXB_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #SXB_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, SXB_ID FROM #SXB_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -158,8 +159,8 @@ BEGIN
        SXB_FEBID, 
        SXB_KSFID, 
        SXB_Kolejnosc 
-    FROM INSERTED 
-    WHERE ISNULL(SXB_ID, 0) = ISNULL(@id, 0)
+    FROM #SXB_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
