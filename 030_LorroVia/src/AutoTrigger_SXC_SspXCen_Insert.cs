@@ -17,16 +17,14 @@ namespace LorroVia
             storedObject._Typ = DBStoredObjectTypes.Trigger;
             // The trigger replaces the insert. Rows from S4HSerwis, S4HSerwisApp and SQLRemoting
             // skip the validation and the head-office check but still get IDs assigned. Any failed
-            // check rolls back the whole statement, so one bad row rejects the batch. The
-            // head-office refusal applies only when this computer's workstation is not head office
-            // and the table metadata marks the table as one-way, deletable and sent. The defaults
-            // keep both flags set, so a missing metadata row or unknown host never blocks the
-            // insert. Each inserted row with a null, zero or negative SXC_ID gets a fresh ID from
-            // spPodajIDDlaTabeli. A positive ID is kept as given. Rows are copied one at a time by
-            // matching SXC_ID, so two inserted rows sharing an ID, or several null or non-positive
-            // IDs, are each copied once per match. That gives duplicate rows, and non-positive IDs
-            // also share one generated ID. spTZM_ZapiszZmiane runs once per statement after all
-            // rows are written.
+            // check rolls back the whole statement, so one bad row rejects the batch. The head-
+            // office refusal applies only when this computer's workstation is not head office and
+            // the table metadata marks the table as one-way, deletable and sent. The defaults keep
+            // both flags set, so a missing metadata row or unknown host never blocks the insert.
+            // Each inserted row with a null, zero or negative SXC_ID gets a fresh ID from
+            // spPodajIDDlaTabeli. A positive ID is kept as given. Each row is matched back by its
+            // number in a numbered copy of INSERTED, so it is inserted once, under its own ID.
+            // spTZM_ZapiszZmiane runs once per statement after all rows are written.
             storedObject._Text = @"
 CREATE TRIGGER AutoTrigger_SXC_SspXCen_Insert
 ON SXC_SspXCen
@@ -123,13 +121,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT SXC_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #SXC_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, SXC_ID FROM #SXC_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -175,8 +174,8 @@ BEGIN
        SXC_CzySw, 
        SXC_OdGodz, 
        SXC_DoGodz 
-    FROM INSERTED 
-    WHERE ISNULL(SXC_ID, 0) = ISNULL(@id, 0)
+    FROM #SXC_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
