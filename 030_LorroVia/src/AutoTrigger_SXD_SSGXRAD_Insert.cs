@@ -21,8 +21,8 @@ namespace LorroVia
 			// STA_Stanowiska row for HOST_NAME. A null activity date counts as now, so its
 			// comparison with eleven months ahead is true. The cursor then gives each row with ID
 			// zero or less a generated ID; positive IDs stay. SXD_Zasob, SXD_CzyPDF, SXD_CzyXLS
-			// and SXD_CzyPakowac are copied unchanged. The change is logged once per statement,
-			// after the cursor is closed.
+			// and SXD_CzyPakowac are copied unchanged. Each row is matched back by its number in
+			// a numbered copy of INSERTED, so it is inserted once, under its own ID.
 			ret._Text = @"
 CREATE TRIGGER AutoTrigger_SXD_SSGXRAD_Insert
 ON SXD_SSGXRAD
@@ -119,13 +119,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT SXD_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #SXD_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, SXD_ID FROM #SXD_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -155,8 +156,8 @@ BEGIN
        SXD_CzyPDF, 
        SXD_CzyXLS, 
        SXD_CzyPakowac 
-    FROM INSERTED 
-    WHERE ISNULL(SXD_ID, 0) = ISNULL(@id, 0)
+    FROM #SXD_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
