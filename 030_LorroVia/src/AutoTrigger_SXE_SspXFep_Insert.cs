@@ -28,8 +28,8 @@ namespace LorroVia
             storedObject._Typ = DBStoredObjectTypes.Trigger;
             // Connections named S4HSerwis, S4HSerwisApp or SQLRemoting skip every check, including
             // the required-position and head-office checks. Each row still gets a generated ID if
-            // its own ID is zero or below, or NULL. Rows sharing such an ID in one batch are all
-            // inserted under the same new ID, once per matching cursor pass. The change is
+            // its own ID is zero or below, or NULL. Each row is matched back by its number in a
+            // numbered copy of INSERTED, so it is inserted once, under its own ID. The change is
             // recorded once per statement by spTZM_ZapiszZmiane.
             storedObject._Text =
 @"
@@ -144,13 +144,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT SXE_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #SXE_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, SXE_ID FROM #SXE_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -178,8 +179,8 @@ BEGIN
        SXE_PozycjaX, 
        SXE_PozycjaY, 
        SXE_CzyUkryty 
-    FROM INSERTED 
-    WHERE ISNULL(SXE_ID, 0) = ISNULL(@id, 0)
+    FROM #SXE_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
