@@ -29,9 +29,9 @@ namespace LorroVia
             storedObject._Typ = DBStoredObjectTypes.Trigger;
             // Rows are inserted one at a time by cursor because each row with no valid ID needs
             // its own call to spPodajIDDlaTabeli. For example, three inserted rows with IDs 0, 0
-            // and 7 give two new IDs and keep 7. Because both zero rows match ISNULL(ID,0) = 0,
-            // each pass inserts both of them. spTZM_ZapiszZmiane runs once after the loop, even
-            // when INSERTED is empty.
+            // and 7 give two new IDs and keep 7. Each row is matched back by its number in a
+            // numbered copy of INSERTED, so it is inserted once, under its own ID.
+            // spTZM_ZapiszZmiane runs once after the loop, even when INSERTED is empty.
             storedObject._Text =
 @"
 CREATE TRIGGER AutoTrigger_SXK_SspXKat_Insert
@@ -129,13 +129,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT SXK_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #SXK_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, SXK_ID FROM #SXK_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -157,8 +158,8 @@ BEGIN
        @ustalony_id, 
        SXK_SSPID, 
        SXK_KATID 
-    FROM INSERTED 
-    WHERE ISNULL(SXK_ID, 0) = ISNULL(@id, 0)
+    FROM #SXK_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
