@@ -28,8 +28,8 @@ namespace LorroVia
             storedObject._Typ = DBStoredObjectTypes.Trigger;
             // The station lookup uses HOST_NAME(). If no station row matches, @runCzyCentrala
             // stays 1 and the head-office block cannot fire. An ID of zero or below, or NULL, gets
-            // a new ID from spPodajIDDlaTabeli. The INSERT matches rows by ISNULL(ID,0), so two
-            // rows with the same such ID in one batch are both inserted under one new ID.
+            // a new ID from spPodajIDDlaTabeli. Each row is matched back by its number in a
+            // numbered copy of INSERTED, so it is inserted once, under its own ID.
             storedObject._Text =
 @"
 CREATE TRIGGER AutoTrigger_SXL_SspXFel_Insert
@@ -127,13 +127,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT SXL_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #SXL_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, SXL_ID FROM #SXL_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -159,8 +160,8 @@ BEGIN
        SXL_FELID, 
        SXL_Kolejnosc, 
        SXL_Parametry 
-    FROM INSERTED 
-    WHERE ISNULL(SXL_ID, 0) = ISNULL(@id, 0)
+    FROM #SXL_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
