@@ -19,9 +19,8 @@ namespace LorroVia
             // Validation runs only for clients other than the three named services: duplicate id,
             // null station or form, and unknown station or form each roll back the whole insert.
             // There is no shortcut-key check, unlike the screen-function tables. Ids at or below
-            // zero, or null, are taken from spPodajIDDlaTabeli. Several id-less rows in one
-            // statement are each re-inserted once per cursor pass, because they all match
-            // ISNULL(SXR_ID, 0) = 0.
+            // zero, or null, are taken from spPodajIDDlaTabeli. Each row is matched back by its
+            // number in a numbered copy of INSERTED, so it is inserted once, under its own ID.
             objDBStoredObject._Text = @" 
 CREATE TRIGGER AutoTrigger_SXR_SspXFrb_Insert
 ON SXR_SspXFrb
@@ -118,13 +117,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT SXR_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #SXR_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, SXR_ID FROM #SXR_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -146,8 +146,8 @@ BEGIN
        @ustalony_id, 
        SXR_SSPID, 
        SXR_FRBID 
-    FROM INSERTED 
-    WHERE ISNULL(SXR_ID, 0) = ISNULL(@id, 0)
+    FROM #SXR_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
