@@ -15,11 +15,9 @@ namespace LorroVia
             ret._Typ = DBStoredObjectTypes.Trigger;
             // An explicit ID that already exists is refused. Both references must be non-null and
             // must exist in their parent tables. A row with a null, zero or negative ID gets a new
-            // ID from spPodajIDDlaTabeli. The copy into the table matches inserted rows by
-            // ISNULL(SXT_ID, 0). If two inserted rows both have no ID, for example two nulls, each
-            // pass of the loop copies both, which gives several rows the same new ID. The site
-            // check uses a change flag that starts at 1, so any insert from a restricted branch is
-            // refused.
+            // ID from spPodajIDDlaTabeli. Each row is matched back by its number in a numbered
+            // copy of INSERTED, so it is inserted once, under its own ID. The site check uses a
+            // change flag that starts at 1, so any insert from a restricted branch is refused.
             ret._Text = @"
 CREATE TRIGGER AutoTrigger_SXT_SspXTor_Insert
 ON SXT_SspXTor
@@ -116,13 +114,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT SXT_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #SXT_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, SXT_ID FROM #SXT_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -148,8 +147,8 @@ BEGIN
        SXT_TORID, 
        SXT_Kolejnosc, 
        SXT_CzyZablokowacNapiwki 
-    FROM INSERTED 
-    WHERE ISNULL(SXT_ID, 0) = ISNULL(@id, 0)
+    FROM #SXT_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
