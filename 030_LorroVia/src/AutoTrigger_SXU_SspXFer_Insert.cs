@@ -23,9 +23,8 @@ namespace LorroVia
             // nothing. The head-office refusal needs every metadata flag in its condition; with no
             // STA_Stanowiska row for HOST_NAME() the defaults keep the station counted as head
             // office. Rows whose SXU_ID is null or not above zero get a new id from
-            // spPodajIDDlaTabeli; positive ids are kept. Since rows are matched back by ISNULL(id,
-            // 0), several id-less rows in one insert all match each pass, e.g. two null-id rows
-            // insert four rows.
+            // spPodajIDDlaTabeli; positive ids are kept. Each row is matched back by its number in
+            // a numbered copy of INSERTED, so it is inserted once, under its own ID.
             objDBStoredObject._Text = @" 
 CREATE TRIGGER AutoTrigger_SXU_SspXFer_Insert
 ON SXU_SspXFer
@@ -131,13 +130,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT SXU_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #SXU_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, SXU_ID FROM #SXU_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -163,8 +163,8 @@ BEGIN
        SXU_FERID, 
        SXU_KSFID, 
        SXU_Kolejnosc 
-    FROM INSERTED 
-    WHERE ISNULL(SXU_ID, 0) = ISNULL(@id, 0)
+    FROM #SXU_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
