@@ -20,8 +20,8 @@ namespace LorroVia
 			// SQLRemoting; those sessions skip the duplicate, null, reference and head-office
 			// checks but still get IDs assigned and the change logged. An ID of zero, negative or
 			// null gets a fresh value from spPodajIDDlaTabeli, and a positive ID is kept. Example:
-			// inserted IDs 0 and 57 end up as a generated ID and 57. Two inserted rows sharing one
-			// ID are each copied once per cursor hit, so both rows are inserted twice.
+			// inserted IDs 0 and 57 end up as a generated ID and 57. Each row is matched back by
+			// its number in a numbered copy of INSERTED, so it is inserted once, under its own ID.
 			ret._Text = @"
 CREATE TRIGGER AutoTrigger_SXY_StoXOpr_Insert
 ON SXY_StoXOpr
@@ -118,13 +118,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT SXY_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #SXY_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, SXY_ID FROM #SXY_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -146,8 +147,8 @@ BEGIN
        @ustalony_id, 
        SXY_OPRID, 
        SXY_STOID 
-    FROM INSERTED 
-    WHERE ISNULL(SXY_ID, 0) = ISNULL(@id, 0)
+    FROM #SXY_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
