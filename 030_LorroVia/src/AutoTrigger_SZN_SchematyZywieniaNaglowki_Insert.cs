@@ -20,10 +20,11 @@ namespace LorroVia
 			// Connections named ZALTARENSerwis, ZALTARENSerwisApp or SQLRemoting skip all checks and
 			// the add log, but still get IDs assigned. An ID or Skrot already in the table, a null
 			// or empty Skrot or Nazwa, or a ZDIID not in ZDI_ZywienieDiety rolls back the whole
-			// batch. The head-office rule only stops non-central workstations whose table is
-			// neither two-way nor undeletable. Rows with an ID of null or at most 0 take one from
-			// spPodajIDDlaTabeli. Rows sharing such an ID are matched together on each fetch and
-			// so get inserted more than once. spTZM_ZapiszZmiane runs once after the loop.
+			// batch. The head-office rule only stops non-central workstations whose table is neither
+			// two-way nor undeletable. Rows with an ID of null or at most 0 take one from
+			// spPodajIDDlaTabeli. Each row is matched back by its number in a numbered copy of
+			// INSERTED, so it is inserted once, under its own ID. spTZM_ZapiszZmiane runs once after
+			// the loop.
 			_storedObject._Text = @"
 CREATE TRIGGER AutoTrigger_SZN_SchematyZywieniaNaglowki_Insert
 ON SZN_SchematyZywieniaNaglowki
@@ -135,13 +136,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT SZN_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #SZN_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, SZN_ID FROM #SZN_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -169,8 +171,8 @@ BEGIN
        SZN_ZDIID, 
        SZN_Opis, 
        SZN_CzyDoZamawianaSurowcow 
-    FROM INSERTED 
-    WHERE ISNULL(SZN_ID, 0) = ISNULL(@id, 0)
+    FROM #SZN_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
@@ -178,8 +180,8 @@ BEGIN
         set @strObiekt = ''
         SELECT
             @strObiekt = SZN_Nazwa
-        FROM INSERTED 
-        WHERE ISNULL(SZN_ID, 0) = ISNULL(@id, 0)
+        FROM #SZN_Dodane 
+        WHERE NrWiersza_Dodane = @nr_wiersza
 
         DECLARE @strZapis NVARCHAR(1000)
         SET @strZapis = 'Dodano [' +  @strObiekt + '] w tabeli [' + @NazwaTabeliMianownik + ']'
