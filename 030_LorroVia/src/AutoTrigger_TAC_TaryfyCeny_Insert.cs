@@ -17,9 +17,9 @@ namespace LorroVia
             // rolls back the whole insert. TAC_DzienTygodnia and TAC_ImpulsCoSekund are copied
             // without checks and may be null. Service applications bypass all of these rules. IDs
             // of zero, negative or null are replaced one per cursor row from spPodajIDDlaTabeli.
-            // Rows sharing such an id all match each insert, because the filter uses
-            // ISNULL(TAC_ID, 0). Any column added to TAC_TaryfyCeny must also be added to both the
-            // insert list and the select list, or its value is lost.
+            // Each row is matched back by its number in a numbered copy of INSERTED, so it is
+            // inserted once, under its own ID. Any column added to TAC_TaryfyCeny must also be
+            // added to both the insert list and the select list, or its value is lost.
             o._Text = @"
 CREATE TRIGGER AutoTrigger_TAC_TaryfyCeny_Insert
 ON TAC_TaryfyCeny
@@ -131,13 +131,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT TAC_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #TAC_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, TAC_ID FROM #TAC_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -169,8 +170,8 @@ BEGIN
        TAC_DoGodziny, 
        TAC_ImpulsCoSekund, 
        TAC_Koszt1Impulsu 
-    FROM INSERTED 
-    WHERE ISNULL(TAC_ID, 0) = ISNULL(@id, 0)
+    FROM #TAC_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
