@@ -15,10 +15,9 @@ namespace LorroVia
             TortaDor.DBStoredObject obj = new TortaDor.DBStoredObject();
             obj._Name = "AutoTrigger_TAR_Taryfy_Insert";
             obj._Typ = TortaDor.DBStoredObjectTypes.TYP_TRIGER;
-            // Each cursor row is copied with WHERE ISNULL(TAR_ID,0) = ISNULL(@id,0). If several
-            // inserted rows have TAR_ID 0 or NULL, each pass copies all of them under one new ID.
-            // For example, two such rows give four inserts, all on two IDs. The duplicate-ID check
-            // compares only against rows already in the table, not within the inserted batch.
+            // Each row is matched back by its number in a numbered copy of INSERTED, so it is
+            // inserted once, under its own ID. The duplicate-ID check compares only against rows
+            // already in the table, not within the inserted batch.
             obj._Text = @"
 CREATE TRIGGER AutoTrigger_TAR_Taryfy_Insert
 ON TAR_Taryfy
@@ -105,13 +104,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT TAR_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #TAR_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, TAR_ID FROM #TAR_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -133,8 +133,8 @@ BEGIN
        @ustalony_id, 
        TAR_Nazwa, 
        TAR_Narzut 
-    FROM INSERTED 
-    WHERE ISNULL(TAR_ID, 0) = ISNULL(@id, 0)
+    FROM #TAR_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
