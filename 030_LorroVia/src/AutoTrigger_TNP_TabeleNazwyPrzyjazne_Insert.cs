@@ -13,13 +13,13 @@ namespace LorroVia
 			DBStoredObject _result = new DBStoredObject();
 			_result._Name = "AutoTrigger_TNP_TabeleNazwyPrzyjazne_Insert";
 			_result._Typ  = DBStoredObjectTypes.Trigger;
-			// The branch-edit flag starts at 1 here, so every insert counts as a change to
-			// head-office data. The trigger blocks IDs that already exist, a null or empty name
-			// and a null friendly name. A null, zero or negative TNP_ID gets a new ID from
-			// spPodajIDDlaTabeli. Rows are matched back by ISNULL(TNP_ID, 0), so two inserted rows
-			// that both have null or 0 each match both keys and are inserted twice. Two rows with
-			// the same positive ID pass the existence check, because the table is checked before
-			// any of them is written.
+			// The branch-edit flag starts at 1 here, so every insert counts as a change to head-
+			// office data. The trigger blocks IDs that already exist, a null or empty name and a
+			// null friendly name. A null, zero or negative TNP_ID gets a new ID from
+			// spPodajIDDlaTabeli. Each row is matched back by its number in a numbered copy of
+			// INSERTED, so it is inserted once, under its own ID. Two rows with the same positive
+			// ID pass the existence check, because the table is checked before any of them is
+			// written.
 			_result._Text = @"
 CREATE TRIGGER AutoTrigger_TNP_TabeleNazwyPrzyjazne_Insert
 ON TNP_TabeleNazwyPrzyjazne
@@ -106,13 +106,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT TNP_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #TNP_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, TNP_ID FROM #TNP_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -134,8 +135,8 @@ BEGIN
        @ustalony_id, 
        TNP_Nazwa, 
        TNP_Przyjazna 
-    FROM INSERTED 
-    WHERE ISNULL(TNP_ID, 0) = ISNULL(@id, 0)
+    FROM #TNP_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
