@@ -18,13 +18,11 @@ namespace LorroVia {
             obj._Name = "AutoTrigger_TOR_TypyOtwarciaRachunku_Insert";
             obj._Typ = DBStoredObjectTypes.Trigger;
             // For each row, an ID of NULL or 0 or less is replaced by one taken from
-            // spPodajIDDlaTabeli, while a positive ID is kept. The source row is found again with
-            // ISNULL(TOR_ID,0) = ISNULL(@id,0). If one statement inserts two rows that both lack
-            // an ID, the two rows match each other, so each pass of the cursor inserts both of
-            // them under the same new ID. The duplicate-abbreviation check compares new rows only
-            // with rows already in the table, not with each other. The foreign-key checks let NULL
-            // through, so each link is optional. The audit entry uses LOTID 2, while the update
-            // trigger uses 1.
+            // spPodajIDDlaTabeli, while a positive ID is kept. Each row is matched back by its
+            // number in a numbered copy of INSERTED, so it is inserted once, under its own ID. The
+            // duplicate-abbreviation check compares new rows only with rows already in the table,
+            // not with each other. The foreign-key checks let NULL through, so each link is
+            // optional. The audit entry uses LOTID 2, while the update trigger uses 1.
             obj._Text = @"
 CREATE TRIGGER AutoTrigger_TOR_TypyOtwarciaRachunku_Insert
 ON TOR_TypyOtwarciaRachunku
@@ -180,13 +178,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT TOR_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #TOR_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, TOR_ID FROM #TOR_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -252,8 +251,8 @@ BEGIN
        TOR_IloscEgzemplarzyWydrukuRachunku, 
        TOR_EKRID, 
        TOR_SAUIDPrzedOtwarciem 
-    FROM INSERTED 
-    WHERE ISNULL(TOR_ID, 0) = ISNULL(@id, 0)
+    FROM #TOR_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
@@ -261,8 +260,8 @@ BEGIN
         set @strObiekt = ''
         SELECT
             @strObiekt = TOR_Nazwa
-        FROM INSERTED 
-        WHERE ISNULL(TOR_ID, 0) = ISNULL(@id, 0)
+        FROM #TOR_Dodane 
+        WHERE NrWiersza_Dodane = @nr_wiersza
 
         DECLARE @strZapis NVARCHAR(1000)
         SET @strZapis = 'Dodano [' +  @strObiekt + '] w tabeli [' + @NazwaTabeliMianownik + ']'
