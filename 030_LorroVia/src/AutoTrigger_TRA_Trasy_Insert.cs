@@ -18,10 +18,10 @@ namespace LorroVia
 			storedObject._Name = "AutoTrigger_TRA_Trasy_Insert";
 			storedObject._Typ = DBStoredObjectTypes.Trigger;
 			// A TRA_ID that is null or at most 0 gets a new value from spPodajIDDlaTabeli. For
-			// example, inserting IDs 0 and 15 stores a generated ID plus 15. The per-row INSERT
-			// matches on ISNULL(TRA_ID,0), so several rows with a null or equal ID in one batch
-			// are each inserted once per matching cursor row. Service connections skip all
-			// validation, but they still go through ID assignment.
+			// example, inserting IDs 0 and 15 stores a generated ID plus 15. Each row is
+			// matched back by its number in a numbered copy of INSERTED, so it is inserted
+			// once, under its own ID. Service connections skip all validation, but they still
+			// go through ID assignment.
 			storedObject._Text = @"
 CREATE TRIGGER AutoTrigger_TRA_Trasy_Insert
 ON TRA_Trasy
@@ -124,13 +124,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT TRA_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #TRA_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, TRA_ID FROM #TRA_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -154,8 +155,8 @@ BEGIN
        TRA_Nr, 
        TRA_Nazwa, 
        TRA_CzyZablokowany 
-    FROM INSERTED 
-    WHERE ISNULL(TRA_ID, 0) = ISNULL(@id, 0)
+    FROM #TRA_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
