@@ -22,10 +22,9 @@ namespace LorroVia
             // the batch is inserted. Rows with TRX_ID null or not above zero get an ID from
             // spPodajIDDlaTabeli, one per row through the cursor. The station lock fires only when
             // the workstation is not central, the table metadata says one-way, deletable and sent,
-            // and the last activity date is earlier than eleven months ahead of now. The insert
-            // filter compares ISNULL(TRX_ID, 0), so two inserted rows that both have null or zero
-            // ids match each other. For example, two rows with TRX_ID 0 make the first fetch
-            // insert both rows under one new ID, and the second fetch repeats that. The column
+            // and the last activity date is earlier than eleven months ahead of now. Each row is
+            // matched back by its number in a numbered copy of INSERTED, so it is inserted once,
+            // under its own ID. The column
             // list must be kept in step with the table, or new columns are silently dropped.
             o._Text = @"
 CREATE TRIGGER AutoTrigger_TRX_TrasyPowiazania_Insert
@@ -124,13 +123,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT TRX_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #TRX_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, TRX_ID FROM #TRX_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -156,8 +156,8 @@ BEGIN
        TRX_LOKID, 
        TRX_KONID, 
        TRX_Kolejnosc 
-    FROM INSERTED 
-    WHERE ISNULL(TRX_ID, 0) = ISNULL(@id, 0)
+    FROM #TRX_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
