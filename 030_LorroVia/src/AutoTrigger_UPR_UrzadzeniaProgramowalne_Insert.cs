@@ -21,9 +21,8 @@ namespace LorroVia
 			// plus 11 months. A host with no STA_Stanowiska row keeps @runCzyCentrala = 1, and a
 			// table with no TAM_TabeleMetadane row keeps one-way sending at 1, so neither is
 			// blocked. Each INSERTED row is then copied through a cursor, and an ID that is NULL
-			// or <= 0 is replaced by one from spPodajIDDlaTabeli. Rows are matched back by
-			// ISNULL(UPR_ID, 0), so two incoming rows with the same or empty ID are each inserted
-			// once per match, and the generated ID is shared.
+			// or <= 0 is replaced by one from spPodajIDDlaTabeli. Each row is matched back by its
+			// number in a numbered copy of INSERTED, so it is inserted once, under its own ID.
 			ret._Text = @"
 CREATE TRIGGER AutoTrigger_UPR_UrzadzeniaProgramowalne_Insert
 ON UPR_UrzadzeniaProgramowalne
@@ -153,13 +152,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT UPR_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #UPR_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, UPR_ID FROM #UPR_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -195,8 +195,8 @@ BEGIN
        UPR_PoczatekKodu, 
        UPR_DlugoscKodu, 
        UPR_AKTID 
-    FROM INSERTED 
-    WHERE ISNULL(UPR_ID, 0) = ISNULL(@id, 0)
+    FROM #UPR_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
