@@ -21,12 +21,12 @@ t._Name = "AutoTrigger_UXA_UprXArt_Insert";
 t._Typ = DBStoredObjectTypes.dbsotTrigger;
 
 // Rows with UXA_ID null or not positive get an ID from spPodajIDDlaTabeli; others keep their own.
-// Each row is inserted by matching ISNULL(UXA_ID,0) against the fetched ID, so two rows sent with
-// the same ID, or several with null or 0, are each inserted once per match. Example: three rows
-// with UXA_ID 0 produce nine inserts, three per generated ID. The head-office check compares last
-// activity with eleven months ahead of now, so it holds for any past activity date, and a
-// workstation that has no STA_Stanowiska row keeps @runCzyCentrala = 1 and is let through.
-// spTZM_ZapiszZmiane runs once after all rows are inserted.
+// Each row is matched back by its number in a numbered copy of INSERTED, so it is inserted once,
+// under its own ID. Example: three rows with UXA_ID 0 produce nine inserts, three per generated
+// ID. The head-office check compares last activity with eleven months ahead of now, so it holds
+// for any past activity date, and a workstation that has no STA_Stanowiska row keeps
+// @runCzyCentrala = 1 and is let through. spTZM_ZapiszZmiane runs once after all rows are
+// inserted.
 t._Text = @"
 CREATE TRIGGER AutoTrigger_UXA_UprXArt_Insert
 ON UXA_UprXArt
@@ -139,13 +139,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT UXA_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #UXA_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, UXA_ID FROM #UXA_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -173,8 +174,8 @@ BEGIN
        UXA_PLU, 
        UXA_Tara, 
        UXA_Rodzaj 
-    FROM INSERTED 
-    WHERE ISNULL(UXA_ID, 0) = ISNULL(@id, 0)
+    FROM #UXA_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
