@@ -16,9 +16,9 @@ namespace LorroVia
 			// first failed check: an existing id, a null UXL_UDHID or UXL_LOKID, a reference to a
 			// missing UDH or LOK row, or a branch site whose table metadata blocks local changes.
 			// The ROLLBACK undoes the caller's entire transaction, not just this insert. A missing
-			// or non-positive UXL_ID is replaced by spPodajIDDlaTabeli. Rows are matched back
-			// through ISNULL(UXL_ID, 0), so several id-less rows in one statement are inserted
-			// once per fetched row. For example, three such rows produce nine inserts.
+			// or non-positive UXL_ID is replaced by spPodajIDDlaTabeli. Each row is matched back
+			// by its number in a numbered copy of INSERTED, so it is inserted once, under its own
+			// ID. For example, three such rows produce nine inserts.
 			ident._Text = @"
 CREATE TRIGGER AutoTrigger_UXL_UdhXLok_Insert
 ON UXL_UdhXLok
@@ -115,13 +115,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT UXL_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #UXL_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, UXL_ID FROM #UXL_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -143,8 +144,8 @@ BEGIN
        @ustalony_id, 
        UXL_UDHID, 
        UXL_LOKID 
-    FROM INSERTED 
-    WHERE ISNULL(UXL_ID, 0) = ISNULL(@id, 0)
+    FROM #UXL_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
