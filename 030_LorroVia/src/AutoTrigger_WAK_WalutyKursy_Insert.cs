@@ -15,11 +15,10 @@ namespace LorroVia
 			// Validation runs only for applications other than the three service names, so those
 			// callers skip the duplicate id, null field, currency link and branch checks. Rows
 			// whose WAK_ID is null, zero or negative get an id from spPodajIDDlaTabeli, one call
-			// per fetched row. The inner INSERT matches INSERTED rows by ISNULL(WAK_ID, 0), so
-			// several rows without an id all match the same key. For example, two rows with a null
-			// id are each inserted twice, and each pair receives one of the two newly fetched ids.
-			// When rows share a positive id, the duplicate check does not catch it, because it
-			// compares only against rows already in the table.
+			// per fetched row. Each row is matched back by its number in a numbered copy of
+			// INSERTED, so it is inserted once, under its own ID. When rows share a positive id,
+			// the duplicate check does not catch it, because it compares only against rows already
+			// in the table.
 			ident._Text = @"
 CREATE TRIGGER AutoTrigger_WAK_WalutyKursy_Insert
 ON WAK_WalutyKursy
@@ -115,13 +114,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT WAK_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #WAK_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, WAK_ID FROM #WAK_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -147,8 +147,8 @@ BEGIN
        WAK_Kurs, 
        WAK_DataKursu, 
        WAK_NumerTabeliNBP 
-    FROM INSERTED 
-    WHERE ISNULL(WAK_ID, 0) = ISNULL(@id, 0)
+    FROM #WAK_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
