@@ -18,11 +18,11 @@ namespace LorroVia
             // never filters anything. Each link check accepts NULL and rejects only IDs missing
             // from the target table. The first failing check stops processing and rolls back the
             // whole batch. Uniqueness of Skrot and Nazwa is checked only against stored rows, not
-            // within the batch. Rows with ID null or <= 0 get IDs from spPodajIDDlaTabeli, one
-            // cursor pass per row, and are copied by matching ISNULL(WAR_ID,0). Workstation,
-            // metadata and head-office rules are the same as in the ZAB trigger, and the service
-            // connections bypass them and logging. spTZM_ZapiszZmiane runs once for the whole
-            // statement, after the loop.
+            // within the batch. Each row is matched back by its number in a numbered copy of
+            // INSERTED, so it is inserted once, under its own ID. Workstation, metadata and head-
+            // office rules are the same as in the ZAB trigger, and the service connections bypass
+            // them and logging. spTZM_ZapiszZmiane runs once for the whole statement, after the
+            // loop.
             dbStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_WAR_WartosciRaportuManagerskiego_Insert
 ON WAR_WartosciRaportuManagerskiego
@@ -231,13 +231,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT WAR_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #WAR_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, WAR_ID FROM #WAR_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -285,8 +286,8 @@ BEGIN
        WAR_CzySzczegoly, 
        WAR_StalyMnoznik, 
        WAR_StalyWspolczynnikDodawany 
-    FROM INSERTED 
-    WHERE ISNULL(WAR_ID, 0) = ISNULL(@id, 0)
+    FROM #WAR_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
@@ -294,8 +295,8 @@ BEGIN
         set @strObiekt = ''
         SELECT
             @strObiekt = WAR_Nazwa
-        FROM INSERTED 
-        WHERE ISNULL(WAR_ID, 0) = ISNULL(@id, 0)
+        FROM #WAR_Dodane 
+        WHERE NrWiersza_Dodane = @nr_wiersza
 
         DECLARE @strZapis NVARCHAR(1000)
         SET @strZapis = 'Dodano [' +  @strObiekt + '] w tabeli [' + @NazwaTabeliMianownik + ']'
