@@ -17,12 +17,11 @@ namespace LorroVia
       // INSTEAD OF INSERT. Outside the service connections, checks run in order and the first
       // failure rolls back the whole statement: ID already present, Nr NULL or below 1, Nazwa NULL
       // or empty, WAGID NULL, Masa NULL, WAGID not in WAG_Wagi. Then the head-office check runs.
-      // Service connections skip all checks and insert as given. Each row with a NULL or
-      // non-positive ID gets a new ID from spPodajIDDlaTabeli; a positive ID is kept. Rows are
-      // matched back by ISNULL(WOP_ID,0), so two inserted rows both with 0 or NULL are both
-      // selected in each pass and receive the same generated ID. Example: a row with WOP_ID -5 is
-      // fetched as -5, matched on -5, stored under the new ID. LEN ignores trailing spaces, so a
-      // name of only spaces counts as empty.
+      // Service connections skip all checks and insert as given. Each row with a NULL or non-
+      // positive ID gets a new ID from spPodajIDDlaTabeli; a positive ID is kept. Each row is
+      // matched back by its number in a numbered copy of INSERTED, so it is inserted once, under
+      // its own ID. Example: a row with WOP_ID -5 is fetched as -5, matched on -5, stored under
+      // the new ID. LEN ignores trailing spaces, so a name of only spaces counts as empty.
       lResult._Text =
 @"
 CREATE TRIGGER AutoTrigger_WOP_WagiOpakowania_Insert
@@ -143,13 +142,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT WOP_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #WOP_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, WOP_ID FROM #WOP_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -175,8 +175,8 @@ BEGIN
        WOP_Nazwa, 
        WOP_WAGID, 
        WOP_Masa 
-    FROM INSERTED 
-    WHERE ISNULL(WOP_ID, 0) = ISNULL(@id, 0)
+    FROM #WOP_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
