@@ -23,12 +23,12 @@ namespace LorroVia
             // ZALTARENSerwisApp and SQLRemoting connections, and their rows are inserted as given.
             // Duplicate checks only compare against existing rows, so two rows in the same batch
             // sharing Skrot or Nazwa both pass. Rows with ID null or <= 0 get a new ID from
-            // spPodajIDDlaTabeli. The copy then matches on ISNULL(ID,0), so several such rows in
-            // one batch each insert every row with that ID, and the log text only gets one Nazwa.
-            // The workstation lookup matches HOST_NAME() and takes the most recent activity; if no
-            // row matches, @runCzyCentrala stays 1, which never blocks. The block applies only
-            // when metadata marks the table as one-way, deletable and sent, and the activity date
-            // is earlier than eleven months from now.
+            // spPodajIDDlaTabeli. Each row is matched back by its number in a numbered copy of
+            // INSERTED, so it is inserted once, under its own ID. The workstation lookup matches
+            // HOST_NAME() and takes the most recent activity; if no row matches, @runCzyCentrala
+            // stays 1, which never blocks. The block applies only when metadata marks the table as
+            // one-way, deletable and sent, and the activity date is earlier than eleven months
+            // from now.
             dbStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_ZAB_Zabiegi_Insert
 ON ZAB_Zabiegi
@@ -175,13 +175,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT ZAB_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #ZAB_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, ZAB_ID FROM #ZAB_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -221,8 +222,8 @@ BEGIN
        ZAB_CzasTrwaniaMinut, 
        ZAB_CzyRozliczanyWgMinut, 
        ZAB_CzyZablokowany 
-    FROM INSERTED 
-    WHERE ISNULL(ZAB_ID, 0) = ISNULL(@id, 0)
+    FROM #ZAB_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
@@ -230,8 +231,8 @@ BEGIN
         set @strObiekt = ''
         SELECT
             @strObiekt = ZAB_Nazwa
-        FROM INSERTED 
-        WHERE ISNULL(ZAB_ID, 0) = ISNULL(@id, 0)
+        FROM #ZAB_Dodane 
+        WHERE NrWiersza_Dodane = @nr_wiersza
 
         DECLARE @strZapis NVARCHAR(1000)
         SET @strZapis = 'Dodano [' +  @strObiekt + '] w tabeli [' + @NazwaTabeliMianownik + ']'
