@@ -25,9 +25,9 @@ public static DBStoredObject CreateStoredObject()
 	// only when the newest workstation row for HOST_NAME() has VSSP_CzyCentrala = 0 and the table
 	// metadata disables two-way sending. If no workstation row matches, @runCzyCentrala stays 1
 	// and the insert is allowed. Rows with ZAS_ID null or at most 0 get an ID from
-	// spPodajIDDlaTabeli. Positive IDs are kept as given. Rows are matched back to INSERTED
-	// through ISNULL(ZAS_ID,0), so several rows that all have a null or zero ID would each copy
-	// every such row. The log entry uses LOTID 2 and LOPID 1 with the final ID as its key.
+	// spPodajIDDlaTabeli. Positive IDs are kept as given. Each row is matched back by its number
+	// in a numbered copy of INSERTED, so it is inserted once, under its own ID. The log entry uses
+	// LOTID 2 and LOPID 1 with the final ID as its key.
 	currentDBStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_ZAS_Zasoby_Insert
 ON ZAS_Zasoby
@@ -216,13 +216,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT ZAS_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #ZAS_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, ZAS_ID FROM #ZAS_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -302,8 +303,8 @@ BEGIN
        ZAS_WymuszonyStanOgrzewania, 
        ZAS_HasloWiFi, 
        ZAS_KONID 
-    FROM INSERTED 
-    WHERE ISNULL(ZAS_ID, 0) = ISNULL(@id, 0)
+    FROM #ZAS_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
@@ -311,8 +312,8 @@ BEGIN
         set @strObiekt = ''
         SELECT
             @strObiekt = ZAS_Nazwa
-        FROM INSERTED 
-        WHERE ISNULL(ZAS_ID, 0) = ISNULL(@id, 0)
+        FROM #ZAS_Dodane 
+        WHERE NrWiersza_Dodane = @nr_wiersza
 
         DECLARE @strZapis NVARCHAR(1000)
         SET @strZapis = 'Dodano [' +  @strObiekt + '] w tabeli [' + @NazwaTabeliMianownik + ']'
