@@ -19,11 +19,9 @@ namespace LorroVia
             dbStoredObject._Name = "AutoTrigger_ZCE_ZasobyCechy_Insert";
             dbStoredObject._Typ = DBStoredObjectTypes.Trigger;
             // IDs that are null or at most 0 are replaced one row at a time by spPodajIDDlaTabeli,
-            // and positive IDs are kept. Because rows are matched back by ISNULL(ZCE_ID, 0) =
-            // ISNULL(@id, 0), a null ID and an ID of 0 are treated as the same key. For example,
-            // inserting rows with null and 0 runs the loop twice and inserts both rows each time,
-            // each pass under a newly generated ID. Only ZCE_ID and ZCE_Nazwa are copied into the
-            // table. spTZM_ZapiszZmiane is called once after the cursor is closed.
+            // and positive IDs are kept. Each row is matched back by its number in a numbered copy
+            // of INSERTED, so it is inserted once, under its own ID. Only ZCE_ID and ZCE_Nazwa are
+            // copied into the table. spTZM_ZapiszZmiane is called once after the cursor is closed.
             dbStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_ZCE_ZasobyCechy_Insert
 ON ZCE_ZasobyCechy
@@ -102,13 +100,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT ZCE_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #ZCE_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, ZCE_ID FROM #ZCE_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -128,8 +127,8 @@ BEGIN
     SELECT
        @ustalony_id, 
        ZCE_Nazwa 
-    FROM INSERTED 
-    WHERE ISNULL(ZCE_ID, 0) = ISNULL(@id, 0)
+    FROM #ZCE_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
