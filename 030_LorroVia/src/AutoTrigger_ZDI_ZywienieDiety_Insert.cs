@@ -19,8 +19,8 @@ namespace LorroVia
 			dbStoredObject._Text="\r\n"; 
 			// Only Skrot and Nazwa are validated here; Opis, Stawka and CzyIndywidualna are copied
 			// through unchecked. A null or empty Skrot is rejected before the duplicate test,
-			// because a null never matches in an equality join. The ISNULL(ID,0) match means a
-			// null ID and an ID of 0 pick the same inserted rows.
+			// because a null never matches in an equality join. Each row is matched back by its
+			// number in a numbered copy of INSERTED, so it is inserted once, under its own ID.
 			dbStoredObject._Text+=@"CREATE TRIGGER AutoTrigger_ZDI_ZywienieDiety_Insert
 ON ZDI_ZywienieDiety
 INSTEAD OF INSERT
@@ -122,13 +122,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT ZDI_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #ZDI_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, ZDI_ID FROM #ZDI_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -156,8 +157,8 @@ BEGIN
        ZDI_Opis, 
        ZDI_Stawka, 
        ZDI_CzyIndywidualna 
-    FROM INSERTED 
-    WHERE ISNULL(ZDI_ID, 0) = ISNULL(@id, 0)
+    FROM #ZDI_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
@@ -165,8 +166,8 @@ BEGIN
         set @strObiekt = ''
         SELECT
             @strObiekt = ZDI_Nazwa
-        FROM INSERTED 
-        WHERE ISNULL(ZDI_ID, 0) = ISNULL(@id, 0)
+        FROM #ZDI_Dodane 
+        WHERE NrWiersza_Dodane = @nr_wiersza
 
         DECLARE @strZapis NVARCHAR(1000)
         SET @strZapis = 'Dodano [' +  @strObiekt + '] w tabeli [' + @NazwaTabeliMianownik + ']'
