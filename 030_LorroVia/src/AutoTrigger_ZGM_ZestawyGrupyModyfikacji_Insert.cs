@@ -27,10 +27,10 @@ namespace LorroVia
 			// out. A workstation with no matching STA row keeps the defaults, where the centre
 			// flag is 1, so the insert is allowed. Rows are inserted one at a time through a
 			// cursor so that IDs of zero or less, or null, get a new value from
-			// spPodajIDDlaTabeli. Each row is then copied by matching its original ID, so two
-			// incoming rows with the same ID, or both null, are each copied twice. The skrot
-			// uniqueness check compares only against rows already in the table, not between rows
-			// of the same batch.
+			// spPodajIDDlaTabeli. Each row is matched back by its number in a numbered copy of
+			// INSERTED, so it is inserted once, under its own ID. The skrot uniqueness check
+			// compares only against rows already in the table, not between rows of the same
+			// batch.
 			dbStoredObject._Text+=@"CREATE TRIGGER AutoTrigger_ZGM_ZestawyGrupyModyfikacji_Insert
 ON ZGM_ZestawyGrupyModyfikacji
 INSTEAD OF INSERT
@@ -157,13 +157,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT ZGM_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #ZGM_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, ZGM_ID FROM #ZGM_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -201,8 +202,8 @@ BEGIN
        ZGM_TolerancjaZawartosci, 
        ZGM_CzyBonyDlaZawartosci, 
        ZGM_Opis 
-    FROM INSERTED 
-    WHERE ISNULL(ZGM_ID, 0) = ISNULL(@id, 0)
+    FROM #ZGM_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
@@ -210,8 +211,8 @@ BEGIN
         set @strObiekt = ''
         SELECT
             @strObiekt = ZGM_Nazwa
-        FROM INSERTED 
-        WHERE ISNULL(ZGM_ID, 0) = ISNULL(@id, 0)
+        FROM #ZGM_Dodane 
+        WHERE NrWiersza_Dodane = @nr_wiersza
 
         DECLARE @strZapis NVARCHAR(1000)
         SET @strZapis = 'Dodano [' +  @strObiekt + '] w tabeli [' + @NazwaTabeliMianownik + ']'
