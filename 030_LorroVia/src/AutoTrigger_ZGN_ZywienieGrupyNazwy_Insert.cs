@@ -19,12 +19,11 @@ namespace LorroVia
 			// missing parent rows, then the head-office rule. The first failure raises severity 16
 			// and rolls back the whole statement, so no row of a multi-row insert is kept. Rows
 			// with ID zero, negative or null take a key from spPodajIDDlaTabeli; a positive ID is
-			// kept as given. Each row is copied by matching ISNULL(ZGN_ID, 0), so two inserted
-			// rows that share an ID, or both have null or zero, are copied together under one key
-			// on each pass. The head-office block fires only if the newest station row for
-			// HOST_NAME() says not head office and the TAM_TabeleMetadane row marks the table
-			// one-way, deletable and sent. With no matching station or metadata row the defaults
-			// (head office, two-way) let the insert through.
+			// kept as given. Each row is matched back by its number in a numbered copy of
+			// INSERTED, so it is inserted once, under its own ID. The head-office block fires only
+			// if the newest station row for HOST_NAME() says not head office and the
+			// TAM_TabeleMetadane row marks the table one-way, deletable and sent. With no matching
+			// station or metadata row the defaults (head office, two-way) let the insert through.
 			d._Text = @"
 CREATE TRIGGER AutoTrigger_ZGN_ZywienieGrupyNazwy_Insert
 ON ZGN_ZywienieGrupyNazwy
@@ -137,13 +136,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT ZGN_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #ZGN_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, ZGN_ID FROM #ZGN_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -167,8 +167,8 @@ BEGIN
        ZGN_ZGZID, 
        ZGN_JEZID, 
        ZGN_Nazwa 
-    FROM INSERTED 
-    WHERE ISNULL(ZGN_ID, 0) = ISNULL(@id, 0)
+    FROM #ZGN_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
