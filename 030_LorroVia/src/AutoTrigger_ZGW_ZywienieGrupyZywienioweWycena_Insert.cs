@@ -18,15 +18,13 @@ namespace LorroVia
             dbStoredObject._Name = "AutoTrigger_ZGW_ZywienieGrupyZywienioweWycena_Insert";
 			dbStoredObject._Typ = DBStoredObjectTypes.Trigger;
             // Every insert counts as a significant change, so the head-office test here depends
-            // only on the workstation and the metadata. It runs once per statement rather than
-            // once per row, and it also runs when the insert batch is empty. Rows whose ID is
-            // NULL, zero or negative get a new ID from spPodajIDDlaTabeli; positive IDs are kept
-            // as given. Each cursor step copies the rows from INSERTED whose ID equals the fetched
-            // ID, with NULL treated as 0. So if two rows share an ID, or there are several NULL or
-            // zero IDs, the cursor visits each of them and each visit inserts all of the matching
-            // rows again. The block that sets @strObiekt writes no log entry. As in the update
-            // trigger, service sessions bypass all checks, and spTZM_ZapiszZmiane runs once at the
-            // end of the statement.
+            // only on the workstation and the metadata. Each row is matched back by its number in
+            // a numbered copy of INSERTED, so it is inserted once, under its own ID. Rows whose ID
+            // is NULL, zero or negative get a new ID from spPodajIDDlaTabeli; positive IDs are
+            // kept as given. Each cursor step copies the rows from INSERTED whose ID equals the
+            // fetched ID, with NULL treated as 0. The block that sets @strObiekt writes no log
+            // entry. As in the update trigger, service sessions bypass all checks, and
+            // spTZM_ZapiszZmiane runs once at the end of the statement.
             dbStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_ZGW_ZywienieGrupyZywienioweWycena_Insert
 ON ZGW_ZywienieGrupyZywienioweWycena
@@ -142,13 +140,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT ZGW_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #ZGW_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, ZGW_ID FROM #ZGW_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -180,8 +179,8 @@ BEGIN
        ZGW_Wspolczynnik, 
        ZGW_Cena, 
        ZGW_ARTID 
-    FROM INSERTED 
-    WHERE ISNULL(ZGW_ID, 0) = ISNULL(@id, 0)
+    FROM #ZGW_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
