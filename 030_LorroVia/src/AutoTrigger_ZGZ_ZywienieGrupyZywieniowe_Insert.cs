@@ -17,15 +17,13 @@ namespace LorroVia
             // All checks run before any row is written, so one bad row rolls back the whole
             // statement. They are skipped for the service application names, which only get ID
             // assignment and the change record. A row with ID 0, a negative ID or no ID gets one
-            // from spPodajIDDlaTabeli; a positive ID is kept as given. The cursor matches rows
-            // back to INSERTED through ISNULL(ZGZ_ID, 0), so two incoming rows with the same ID,
-            // or several rows without an ID, are each copied once per match. For example, two rows
-            // with a null ID produce four inserts, each with a new ID. The workstation and
-            // metadata lookups come after the data checks, so invalid data is reported before the
-            // head-office restriction. If no workstation row matches HOST_NAME(), the defaults
-            // keep @runCzyCentrala at 1 and the insert goes ahead. The log text joins the name to
-            // a string, so a null ZGZ_Nazwa would give a null log entry, but the earlier null
-            // check stops such rows.
+            // from spPodajIDDlaTabeli; a positive ID is kept as given. Each row is matched back by
+            // its number in a numbered copy of INSERTED, so it is inserted once, under its own ID.
+            // The workstation and metadata lookups come after the data checks, so invalid data is
+            // reported before the head-office restriction. If no workstation row matches
+            // HOST_NAME(), the defaults keep @runCzyCentrala at 1 and the insert goes ahead. The
+            // log text joins the name to a string, so a null ZGZ_Nazwa would give a null log
+            // entry, but the earlier null check stops such rows.
             dbStoredObject1._Text = 
 @"
 CREATE TRIGGER AutoTrigger_ZGZ_ZywienieGrupyZywieniowe_Insert
@@ -173,13 +171,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT ZGZ_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #ZGZ_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, ZGZ_ID FROM #ZGZ_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -221,8 +220,8 @@ BEGIN
        ZGZ_KosztOsobodnia, 
        ZGZ_ZGZIDNadrzedna, 
        ZGZ_CzyZablokowana 
-    FROM INSERTED 
-    WHERE ISNULL(ZGZ_ID, 0) = ISNULL(@id, 0)
+    FROM #ZGZ_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
@@ -230,8 +229,8 @@ BEGIN
         set @strObiekt = ''
         SELECT
             @strObiekt = ZGZ_Nazwa
-        FROM INSERTED 
-        WHERE ISNULL(ZGZ_ID, 0) = ISNULL(@id, 0)
+        FROM #ZGZ_Dodane 
+        WHERE NrWiersza_Dodane = @nr_wiersza
 
         DECLARE @strZapis NVARCHAR(1000)
         SET @strZapis = 'Dodano [' +  @strObiekt + '] w tabeli [' + @NazwaTabeliMianownik + ']'
