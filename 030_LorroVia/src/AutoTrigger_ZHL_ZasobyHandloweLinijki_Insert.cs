@@ -18,10 +18,9 @@ namespace LorroVia
             // and resource type must point to existing rows. Inserts are blocked unless the
             // workstation is head office or the table metadata allows them. Each row with a NULL
             // or non-positive ZHL_ID gets a new ID from spPodajIDDlaTabeli; other IDs are kept.
-            // Rows are matched back to INSERTED through ISNULL(ZHL_ID,0). Because of this, if two
-            // rows both have a NULL or 0 ID, each pass inserts both of them under one new ID. The
-            // per-row block after the insert writes no log entry. spTZM_ZapiszZmiane records the
-            // change once, after all rows.
+            // Each row is matched back by its number in a numbered copy of INSERTED, so it is
+            // inserted once, under its own ID. The per-row block after the insert writes no log
+            // entry. spTZM_ZapiszZmiane records the change once, after all rows.
             strsql._Text = "\r\n" +
                 "CREATE TRIGGER AutoTrigger_ZHL_ZasobyHandloweLinijki_Insert\r\n" +
                 "ON ZHL_ZasobyHandloweLinijki\r\n" +
@@ -142,13 +141,14 @@ namespace LorroVia
                 "\r\n" +
                 "END \r\n" +
                 "\r\n" +
-                "DECLARE @id BIGINT, @ustalony_id BIGINT \r\n" +
-                "DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT ZHL_ID FROM INSERTED \r\n" +
+                "DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT \r\n" +
+                "SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #ZHL_Dodane FROM INSERTED \r\n" +
+                "DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, ZHL_ID FROM #ZHL_Dodane \r\n" +
                 "OPEN Dodane\r\n" +
                 "\r\n" +
                 "WHILE 1=1\r\n" +
                 "BEGIN\r\n" +
-                "    FETCH NEXT FROM Dodane INTO @id\r\n" +
+                "    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id\r\n" +
                 "    IF @@FETCH_STATUS <> 0\r\n" +
                 "        BREAK\r\n" +
                 "\r\n" +
@@ -176,8 +176,8 @@ namespace LorroVia
                 "       ZHL_DataOd, \r\n" +
                 "       ZHL_DataDo, \r\n" +
                 "       ZHL_Kolejnosc \r\n" +
-                "    FROM INSERTED \r\n" +
-                "    WHERE ISNULL(ZHL_ID, 0) = ISNULL(@id, 0)\r\n" +
+                "    FROM #ZHL_Dodane \r\n" +
+                "    WHERE NrWiersza_Dodane = @nr_wiersza\r\n" +
                 "\r\n" +
                 "    IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')\r\n" +
                 "    BEGIN\r\n" +
