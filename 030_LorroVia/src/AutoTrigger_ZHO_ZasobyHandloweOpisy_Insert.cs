@@ -21,9 +21,9 @@ namespace LorroVia
             // caught. The head-office block fires only when the station is not head office, the
             // table metadata allows sending but not two-way sending, and the station was last
             // active earlier than eleven months ahead of now. Rows whose ZHO_ID is null or not
-            // positive get an ID from spPodajIDDlaTabeli, one call per row through the cursor. The
-            // row is then copied by matching ISNULL(ZHO_ID,0) to the fetched value, so several
-            // incoming rows sharing a null or zero ID would each be copied once per cursor pass.
+            // positive get an ID from spPodajIDDlaTabeli, one call per row through the cursor.
+            // Each row is matched back by its number in a numbered copy of INSERTED, so it is
+            // inserted once, under its own ID.
             dbTrigger._Text = @"
 CREATE TRIGGER AutoTrigger_ZHO_ZasobyHandloweOpisy_Insert
 ON ZHO_ZasobyHandloweOpisy
@@ -152,13 +152,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT ZHO_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #ZHO_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, ZHO_ID FROM #ZHO_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -184,8 +185,8 @@ BEGIN
        ZHO_JEZID, 
        ZHO_Nazwa, 
        ZHO_Opis 
-    FROM INSERTED 
-    WHERE ISNULL(ZHO_ID, 0) = ISNULL(@id, 0)
+    FROM #ZHO_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
