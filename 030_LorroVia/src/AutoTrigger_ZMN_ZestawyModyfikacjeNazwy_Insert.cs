@@ -15,9 +15,9 @@ namespace LorroVia
             // the table, not with each other, so two new rows in one batch with the same pair both
             // pass. Here the headquarters block fires whenever a branch has the flags set, because
             // the changed-fields flag starts at 1. An id that is NULL or at most 0 gets a new
-            // value from spPodajIDDlaTabeli. Rows are matched back by ISNULL(ZMN_ID,0), so two
-            // incoming rows with id 0, or with NULL and 0, are all inserted again for each cursor
-            // step. For example, two such rows give 4 inserted rows with two new ids.
+            // value from spPodajIDDlaTabeli. Each row is matched back by its number in a numbered
+            // copy of INSERTED, so it is inserted once, under its own ID. For example, two such
+            // rows give 4 inserted rows with two new ids.
             obj._Text = @"
 CREATE TRIGGER AutoTrigger_ZMN_ZestawyModyfikacjeNazwy_Insert
 ON ZMN_ZestawyModyfikacjeNazwy
@@ -139,13 +139,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT ZMN_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #ZMN_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, ZMN_ID FROM #ZMN_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -171,8 +172,8 @@ BEGIN
        ZMN_JEZID, 
        ZMN_Nazwa, 
        ZMN_Opis 
-    FROM INSERTED 
-    WHERE ISNULL(ZMN_ID, 0) = ISNULL(@id, 0)
+    FROM #ZMN_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
