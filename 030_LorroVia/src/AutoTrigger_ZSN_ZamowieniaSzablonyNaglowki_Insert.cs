@@ -18,8 +18,9 @@ namespace LorroVia
 
             // LEN ignores trailing spaces, so a name made only of spaces has length 0 and is
             // refused as empty. ZSN_CzyDomyslny is copied without any check. Rows with ZSN_ID of
-            // null, zero or below get IDs from spPodajIDDlaTabeli. Several such rows in one
-            // statement match each other in the copy filter and are inserted more than once.
+            // null, zero or below get IDs from spPodajIDDlaTabeli. Each row is matched back by
+            // its number in a numbered copy of INSERTED, so it is inserted once, under its own
+            // ID.
             newStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_ZSN_ZamowieniaSzablonyNaglowki_Insert
 ON ZSN_ZamowieniaSzablonyNaglowki
@@ -98,13 +99,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT ZSN_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #ZSN_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, ZSN_ID FROM #ZSN_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -126,8 +128,8 @@ BEGIN
        @ustalony_id, 
        ZSN_Nazwa, 
        ZSN_CzyDomyslny 
-    FROM INSERTED 
-    WHERE ISNULL(ZSN_ID, 0) = ISNULL(@id, 0)
+    FROM #ZSN_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
