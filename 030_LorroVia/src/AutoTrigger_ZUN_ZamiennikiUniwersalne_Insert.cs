@@ -23,9 +23,8 @@ namespace LorroVia
             // head-office flags. LEN ignores trailing spaces, so a name of spaces only counts as
             // empty; a NULL name passes. Each row is then inserted separately: an ID that is NULL,
             // 0 or negative is replaced by one from spPodajIDDlaTabeli, and a positive ID is kept.
-            // The row lookup matches ISNULL(ZUN_ID, 0), so all rows that share an ID come back
-            // together. Example: two rows both sent with ID 0 are each reinserted under both
-            // generated IDs, four rows in total.
+            // Each row is matched back by its number in a numbered copy of INSERTED, so it is
+            // inserted once, under its own ID.
             theStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_ZUN_ZamiennikiUniwersalne_Insert
 ON ZUN_ZamiennikiUniwersalne
@@ -130,13 +129,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT ZUN_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #ZUN_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, ZUN_ID FROM #ZUN_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -162,8 +162,8 @@ BEGIN
        ZUN_ARTIDCoZamieniamy, 
        ZUN_ARTIDCzymZamieniamy, 
        ZUN_WspolczynnikIlosci 
-    FROM INSERTED 
-    WHERE ISNULL(ZUN_ID, 0) = ISNULL(@id, 0)
+    FROM #ZUN_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
