@@ -14,8 +14,8 @@ namespace LorroVia
         /// SQLRemoting, so rows from those connections go in unvalidated. The head-office block
         /// fires only when the station row and the TAM metadata both show a branch table that is
         /// not two-way, is deletable and is sent. An ID of NULL or of 0 or less gets a new one from
-        /// spPodajIDDlaTabeli. Rows are copied by matching ISNULL(ID,0), so two incoming rows that
-        /// share an ID are each copied on both passes.
+        /// spPodajIDDlaTabeli. Each row is matched back by its number in a numbered copy of
+        /// INSERTED, so it is inserted once, under its own ID.
         /// </summary>
         public static DBStoredObject CreateStoredObject()
         {
@@ -119,13 +119,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT ZXC_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #ZXC_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, ZXC_ID FROM #ZXC_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -147,8 +148,8 @@ BEGIN
        @ustalony_id, 
        ZXC_ZASID, 
        ZXC_ZCEID 
-    FROM INSERTED 
-    WHERE ISNULL(ZXC_ID, 0) = ISNULL(@id, 0)
+    FROM #ZXC_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
