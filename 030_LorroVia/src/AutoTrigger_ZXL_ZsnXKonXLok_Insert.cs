@@ -16,10 +16,9 @@ namespace LorroVia
         {
             // The trigger text must stay one CREATE TRIGGER batch. Rows whose ZXL_ID is NULL or at
             // most zero get a new ID from spPodajIDDlaTabeli, one cursor pass per row. Positive
-            // IDs are kept as given. The copy matches INSERTED rows with ISNULL(ZXL_ID,0). Two
-            // incoming rows that both have NULL, or both 0, match each other, so each pass inserts
-            // both of them under one new ID. spTZM_ZapiszZmiane runs once after the loop, not once
-            // per row.
+            // IDs are kept as given. Each row is matched back by its number in a numbered copy of
+            // INSERTED, so it is inserted once, under its own ID. spTZM_ZapiszZmiane runs once
+            // after the loop, not once per row.
             DBStoredObject t = new DBStoredObject();
             t._Name = "AutoTrigger_ZXL_ZsnXKonXLok_Insert";
             t._Typ = DBStoredObjectTypes.trigger;
@@ -121,13 +120,14 @@ namespace LorroVia
 "\r\n" +
 "END \r\n" +
 "\r\n" +
-"DECLARE @id BIGINT, @ustalony_id BIGINT \r\n" +
-"DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT ZXL_ID FROM INSERTED \r\n" +
+"DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT \r\n" +
+"SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #ZXL_Dodane FROM INSERTED \r\n" +
+"DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, ZXL_ID FROM #ZXL_Dodane \r\n" +
 "OPEN Dodane\r\n" +
 "\r\n" +
 "WHILE 1=1\r\n" +
 "BEGIN\r\n" +
-"    FETCH NEXT FROM Dodane INTO @id\r\n" +
+"    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id\r\n" +
 "    IF @@FETCH_STATUS <> 0\r\n" +
 "        BREAK\r\n" +
 "\r\n" +
@@ -151,8 +151,8 @@ namespace LorroVia
 "       ZXL_ZSNID, \r\n" +
 "       ZXL_KONID, \r\n" +
 "       ZXL_LOKID \r\n" +
-"    FROM INSERTED \r\n" +
-"    WHERE ISNULL(ZXL_ID, 0) = ISNULL(@id, 0)\r\n" +
+"    FROM #ZXL_Dodane \r\n" +
+"    WHERE NrWiersza_Dodane = @nr_wiersza\r\n" +
 "\r\n" +
 "    IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')\r\n" +
 "    BEGIN\r\n" +
