@@ -22,11 +22,10 @@ namespace LorroVia
 
             // Checks run before any row is written, and any failure rolls back the whole
             // statement, so a batch insert is all or nothing. Rows with ZXO_ID of null, zero or
-            // below get a new ID from spPodajIDDlaTabeli, one row at a time. Rows sharing the same
-            // incoming ID, for example two rows with ZXO_ID null, match each other in the copy
-            // filter and are each inserted once per match, so two such rows give four inserts. The
-            // head-office block depends on the last-activity time being earlier than eleven months
-            // ahead, which an ordinary past date always meets.
+            // below get a new ID from spPodajIDDlaTabeli, one row at a time. Each row is matched
+            // back by its number in a numbered copy of INSERTED, so it is inserted once, under its
+            // own ID. The head-office block depends on the last-activity time being earlier than
+            // eleven months ahead, which an ordinary past date always meets.
             newStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_ZXO_ZabXOpr_Insert
 ON ZXO_ZabXOpr
@@ -156,13 +155,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT ZXO_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #ZXO_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, ZXO_ID FROM #ZXO_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -192,8 +192,8 @@ BEGIN
        ZXO_PKWID, 
        ZXO_CzasOdpoczynkuMinut, 
        ZXO_CzySprzatanie 
-    FROM INSERTED 
-    WHERE ISNULL(ZXO_ID, 0) = ISNULL(@id, 0)
+    FROM #ZXO_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
