@@ -27,9 +27,8 @@ namespace LorroVia
             o._Name = @"AutoTrigger_ZXP_ZgzXOpr_Insert";
             o._Typ = DBStoredObjectTypes.Trigger;
             // A row whose ZXP_ID is NULL or not above 0 gets a new ID from spPodajIDDlaTabeli, and
-            // other IDs are kept. Rows are matched back on ISNULL(ZXP_ID, 0), so several inserted
-            // rows sharing the same non-positive ID each pick up all of that group on every pass
-            // and are inserted more than once.
+            // other IDs are kept. Each row is matched back by its number in a numbered copy of
+            // INSERTED, so it is inserted once, under its own ID.
             o._Text = @"
 CREATE TRIGGER AutoTrigger_ZXP_ZgzXOpr_Insert
 ON ZXP_ZgzXOpr
@@ -126,13 +125,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT ZXP_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #ZXP_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, ZXP_ID FROM #ZXP_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -156,8 +156,8 @@ BEGIN
        ZXP_ZGZID, 
        ZXP_OPRID, 
        ZXP_CzyMaPrawoEdycji 
-    FROM INSERTED 
-    WHERE ISNULL(ZXP_ID, 0) = ISNULL(@id, 0)
+    FROM #ZXP_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
