@@ -21,9 +21,8 @@ namespace LorroVia
             // found for HOST_NAME is not head office, the table metadata has one-way sending, is
             // deletable and sending is on, and the last activity is before now plus 11 months. The
             // defaults of 1 for head office and 1 for two-way sending mean that, with no
-            // workstation or metadata row, nothing is blocked. IDs of zero or less take a fresh
-            // value from spPodajIDDlaTabeli, and duplicate IDs in the same batch are each inserted
-            // once per matching cursor row.
+            // workstation or metadata row, nothing is blocked. Each row is matched back by its
+            // number in a numbered copy of INSERTED, so it is inserted once, under its own ID.
             storedObject._Text = @"
 CREATE TRIGGER AutoTrigger_ZXR_ZabXRoz_Insert
 ON ZXR_ZabXRoz
@@ -120,13 +119,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT ZXR_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #ZXR_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, ZXR_ID FROM #ZXR_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -148,8 +148,8 @@ BEGIN
        @ustalony_id, 
        ZXR_ZABID, 
        ZXR_ROZID 
-    FROM INSERTED 
-    WHERE ISNULL(ZXR_ID, 0) = ISNULL(@id, 0)
+    FROM #ZXR_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
