@@ -21,8 +21,8 @@ namespace LorroVia
             Result._Typ = DBStoredObjectTypes.Trigger;
             // Service connections (the three APP_NAME values) skip every check but still get IDs
             // assigned. A row whose ZXZ_ID is null or at most 0 gets a new ID from
-            // spPodajIDDlaTabeli. Rows are matched back to INSERTED by ISNULL(ID, 0), so two such
-            // rows in one statement are each copied twice.
+            // spPodajIDDlaTabeli. Each row is matched back by its number in a numbered copy of
+            // INSERTED, so it is inserted once, under its own ID.
             Result._Text =
 @"
 CREATE TRIGGER AutoTrigger_ZXZ_ZdiXZgz_Insert
@@ -120,13 +120,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT ZXZ_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #ZXZ_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, ZXZ_ID FROM #ZXZ_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -148,8 +149,8 @@ BEGIN
        @ustalony_id, 
        ZXZ_ZGZID, 
        ZXZ_ZDIID 
-    FROM INSERTED 
-    WHERE ISNULL(ZXZ_ID, 0) = ISNULL(@id, 0)
+    FROM #ZXZ_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
