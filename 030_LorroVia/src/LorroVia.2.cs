@@ -211,11 +211,8 @@ END
             tmp._Name = "AutoTrigger_PWM_PrzedzialyWiekoweMiedzynarodoweOpisy_Insert";
             tmp._Typ = DBStoredObjectTypes.Trigger;
             // Rows arrive with an ID of zero, a negative ID or NULL are given a new ID by
-            // spPodajIDDlaTabeli; positive IDs are kept. Each cursor row re-selects INSERTED by
-            // its own ID, so two incoming rows that share an ID, or that both have zero or NULL,
-            // are each inserted once per match. For example, two rows with ID 0 would produce four
-            // rows. The table change is recorded once per statement, after the cursor has been
-            // closed.
+            // spPodajIDDlaTabeli; positive IDs are kept. Each row is matched back by its number in
+            // a numbered copy of INSERTED, so it is inserted once, under its own ID.
             tmp._Text =
 @"
 CREATE TRIGGER AutoTrigger_PWM_PrzedzialyWiekoweMiedzynarodoweOpisy_Insert
@@ -329,13 +326,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT PWM_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #PWM_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, PWM_ID FROM #PWM_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -359,8 +357,8 @@ BEGIN
        PWM_KPWID, 
        PWM_JEZID, 
        PWM_Nazwa 
-    FROM INSERTED 
-    WHERE ISNULL(PWM_ID, 0) = ISNULL(@id, 0)
+    FROM #PWM_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
