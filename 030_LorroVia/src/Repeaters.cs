@@ -139,9 +139,8 @@ public class AutoTrigger_POS_Posilki_Insert
         // whole statement and returns, so one bad row rejects the entire batch. The duplicate ID,
         // number and symbol checks compare against rows already in the table, not between rows of
         // the same INSERTED set. A POS_ID of NULL or at most 0 gets a new ID from
-        // spPodajIDDlaTabeli; any positive ID is kept as given. Each cursor row copies from
-        // INSERTED where ISNULL(POS_ID, 0) matches the fetched ID. Several incoming rows with NULL
-        // or 0 IDs all match, so each of those passes inserts all of them.
+        // spPodajIDDlaTabeli; any positive ID is kept as given. Each row is matched back by its
+        // number in a numbered copy of INSERTED, so it is inserted once, under its own ID.
         result._Text = @"
 CREATE TRIGGER AutoTrigger_POS_Posilki_Insert
 ON POS_Posilki
@@ -260,13 +259,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT POS_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #POS_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, POS_ID FROM #POS_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -298,8 +298,8 @@ BEGIN
        POS_CzyZablokowany, 
        POS_GodzOd, 
        POS_GodzDo 
-    FROM INSERTED 
-    WHERE ISNULL(POS_ID, 0) = ISNULL(@id, 0)
+    FROM #POS_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
@@ -307,8 +307,8 @@ BEGIN
         set @strObiekt = ''
         SELECT
             @strObiekt = POS_Nazwa
-        FROM INSERTED 
-        WHERE ISNULL(POS_ID, 0) = ISNULL(@id, 0)
+        FROM #POS_Dodane 
+        WHERE NrWiersza_Dodane = @nr_wiersza
 
         DECLARE @strZapis NVARCHAR(1000)
         SET @strZapis = 'Dodano [' +  @strObiekt + '] w tabeli [' + @NazwaTabeliMianownik + ']'
