@@ -15,8 +15,8 @@ namespace LorroVia
             // EKR_Nazwa must be non-null and LEN of at least 1. Because LEN ignores trailing
             // spaces, a name of only spaces is rejected. The parent is checked only against rows
             // already in EKR_Ekrany, so a parent inserted in the same batch is refused.
-            // Non-positive IDs are replaced through spPodajIDDlaTabeli, with the same
-            // duplicate-zero caveat as the per-row INSERT. At head office, or when no workstation
+            // Non-positive IDs are replaced through spPodajIDDlaTabeli, one per inserted row. At
+            // head office, or when no workstation
             // matches HOST_NAME(), the insert is allowed.
             oStoredProcedure._Text = 
 @"
@@ -131,13 +131,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT EKR_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #EKR_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, EKR_ID FROM #EKR_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -165,8 +166,8 @@ BEGIN
        EKR_OBRID, 
        EKR_Szerokosc, 
        EKR_Wysokosc 
-    FROM INSERTED 
-    WHERE ISNULL(EKR_ID, 0) = ISNULL(@id, 0)
+    FROM #EKR_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
