@@ -21,13 +21,13 @@ namespace LorroVia
             // same database object.
             oStoredProcedure._Name = @"AutoTrigger_EXS_EwidencjaStratDefinicjaKlawiszy_Insert";
             oStoredProcedure._Typ = TortaDor.DBStoredObjectTypes.StoredProcedure;
-            // The branch block only fires when the workstation for HOST_NAME() belongs to a
-            // non-head-office sales point. The table metadata must also mark it as one-way,
-            // deletable and sent. If no workstation row is found, the defaults keep
-            // @runCzyCentrala at 1, so nothing is blocked. A row with ID 0, null or negative gets
-            // a new ID from spPodajIDDlaTabeli, one row at a time. Two such rows in one batch both
-            // match ISNULL(EXS_ID,0)=0, so each INSERT copies both. EXS_Nr must be 1 or more; 0 is
-            // rejected.
+            // The branch block only fires when the workstation for HOST_NAME() belongs to a non-
+            // head-office sales point. The table metadata must also mark it as one-way, deletable
+            // and sent. If no workstation row is found, the defaults keep @runCzyCentrala at 1, so
+            // nothing is blocked. A row with ID 0, null or negative gets a new ID from
+            // spPodajIDDlaTabeli, one row at a time. Each row is matched back by its number in a
+            // numbered copy of INSERTED, so it is inserted once, under its own ID. EXS_Nr must be
+            // 1 or more; 0 is rejected.
             oStoredProcedure._Text = 
 @"
 CREATE TRIGGER AutoTrigger_EXS_EwidencjaStratDefinicjaKlawiszy_Insert
@@ -169,13 +169,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT EXS_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #EXS_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, EXS_ID FROM #EXS_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -209,8 +210,8 @@ BEGIN
        EXS_Opis, 
        EXS_Nr, 
        EXS_OBRID 
-    FROM INSERTED 
-    WHERE ISNULL(EXS_ID, 0) = ISNULL(@id, 0)
+    FROM #EXS_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
