@@ -17,9 +17,8 @@ namespace LorroVia
             DBStoredObject storedObject = new DBStoredObject();
             storedObject._Name = "Trigger_BIL_Bilety_InsertNietypowy";
             storedObject._Typ = DBStoredObjectTypes.Trigger;
-            // Rows are copied one by one through a cursor and matched back by ID, so two inserted
-            // rows with the same ID, or several rows with a null or non-positive ID, each copy
-            // every such row, and all of those copies take the same ID.
+            // Each row is matched back by its number in a numbered copy of INSERTED, so it is
+            // inserted once, under its own ID.
             storedObject._Text = @"CREATE TRIGGER [dbo].[Trigger_BIL_Bilety_InsertNietypowy]
 ON [dbo].[BIL_Bilety]
 INSTEAD OF INSERT
@@ -62,13 +61,14 @@ BEGIN
     END
 
 
-    DECLARE @id BIGINT, @ustalony_id INT ,@NadanyKodKreskowy VARCHAR(50), @DSLID BIGINT , @ARTID INT
-    DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT BIL_ID,LTRIM(ISNULL(BIL_Kod,'')), BIL_DSLID FROM INSERTED 
+    DECLARE @id BIGINT, @ustalony_id INT ,@NadanyKodKreskowy VARCHAR(50), @DSLID BIGINT , @ARTID INT, @nr_wiersza BIGINT
+    SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #BIL_Dodane FROM INSERTED 
+    DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, BIL_ID,LTRIM(ISNULL(BIL_Kod,'')), BIL_DSLID FROM #BIL_Dodane 
     OPEN Dodane
 
     WHILE 1=1
     BEGIN
-        FETCH NEXT FROM Dodane INTO @id,@NadanyKodKreskowy, @DSLID
+        FETCH NEXT FROM Dodane INTO @nr_wiersza, @id,@NadanyKodKreskowy, @DSLID
         IF @@FETCH_STATUS <> 0
             BREAK
 		SELECT @ARTID = DSL_ARTID FROM dbo.DSL_DokumentySprzedazyLinijki WITH (NOLOCK) WHERE dsl_id = @DSLID
@@ -123,8 +123,8 @@ BEGIN
            ISNULL(BIL_CzyWydrukowany,0), 
            ISNULL(BIL_CzyKodAutomatyczny,0), 
            BIL_DSLID ,BIL_BRSIDPoprzednia
-        FROM INSERTED 
-        WHERE ISNULL(BIL_ID, 0) = ISNULL(@id, 0)
+        FROM #BIL_Dodane 
+        WHERE NrWiersza_Dodane = @nr_wiersza
     END
     CLOSE Dodane
     DEALLOCATE Dodane
