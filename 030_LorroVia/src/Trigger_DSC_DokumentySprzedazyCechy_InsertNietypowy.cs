@@ -4,9 +4,9 @@ namespace LorroVia
 
     /// <summary>
     /// Builds an INSTEAD OF INSERT trigger that assigns an ID through spPodajIDDlaTabeli when
-    /// DSC_ID is null or not positive, and otherwise keeps the given ID. Rows are copied one at a
-    /// time, matched on ISNULL(DSC_ID,0), so duplicate incoming IDs would be copied more than once.
-    /// It applies no validation.
+    /// DSC_ID is null or not positive, and otherwise keeps the given ID. Each row is matched back
+    /// by its number in a numbered copy of INSERTED, so it is inserted once, under its own ID. It
+    /// applies no validation.
     /// </summary>
     public class Trigger_DSC_DokumentySprzedazyCechy_InsertNietypowy
     {
@@ -25,13 +25,14 @@ BEGIN
 SET NOCOUNT ON
 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT DSC_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #DSC_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, DSC_ID FROM #DSC_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -59,8 +60,8 @@ BEGIN
        DSC_CechaR, 
        DSC_CechaK, 
        DSC_CzyWyslane 
-    FROM INSERTED 
-    WHERE ISNULL(DSC_ID, 0) = ISNULL(@id, 0)
+    FROM #DSC_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 END
 CLOSE Dodane
 DEALLOCATE Dodane
