@@ -11,9 +11,9 @@ namespace LorroVia
             a._Name = "Trigger_DSW_DokumentySprzedazyWysylkiTransakcji_InsertNietypowy";
             a._Typ = TortaDor.DBStoredObjectTypes.Trigger;
             // A cursor walks the incoming rows one by one. A DSW_ID that is NULL or not positive
-            // gets a new ID from spPodajIDDlaTabeli; any other ID is kept. The row is copied by
-            // matching on its original ID, so several rows sharing the same non-positive ID are
-            // each copied once per matching cursor pass, all under one new ID.
+            // gets a new ID from spPodajIDDlaTabeli; any other ID is kept. Each row is matched
+            // back by its number in a numbered copy of INSERTED, so it is inserted once, under
+            // its own ID.
             a._Text = @"CREATE TRIGGER [dbo].[Trigger_DSW_DokumentySprzedazyWysylkiTransakcji_InsertNietypowy]
 ON [dbo].[DSW_DokumentySprzedazyWysylkiTransakcji]
 INSTEAD OF INSERT
@@ -23,12 +23,13 @@ SET NOCOUNT ON
 
 DECLARE @Komunikat varchar(250)
 SET @Komunikat = ''
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT DSW_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #DSW_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, DSW_ID FROM #DSW_Dodane 
 OPEN Dodane
 WHILE 1=1
 BEGIN
-	FETCH NEXT FROM Dodane INTO @id
+	FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
 	IF @@FETCH_STATUS <> 0
 		BREAK
     SET @ustalony_id = NULL
@@ -68,8 +69,8 @@ BEGIN
 	DSW_TrybPunktowBasic,
 	DSW_NumerTransakcji,
 	DSW_CzyWyslane 
-	FROM INSERTED 
-	WHERE ISNULL(DSW_ID, 0) = ISNULL(@id, 0)
+	FROM #DSW_Dodane 
+	WHERE NrWiersza_Dodane = @nr_wiersza
 end	
 CLOSE Dodane
 DEALLOCATE Dodane
