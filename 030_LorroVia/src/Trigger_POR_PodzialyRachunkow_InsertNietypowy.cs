@@ -13,9 +13,9 @@ namespace LorroVia
 			tempVar._Name = "Trigger_POR_PodzialyRachunkow_InsertNietypowy";
 			tempVar._Typ = DBStoredObjectTypes.DBTrigger;
 			// POR_CzyWyslane is always stored as 0, whatever the caller sent. A POR_ID that is
-			// null, zero or negative is replaced by one from spPodajIDDlaTabeli. Rows are matched
-			// by ISNULL(POR_ID,0), so rows sharing an ID are inserted together once for each pass.
-			// No change is recorded in spTZM_ZapiszZmiane.
+			// null, zero or negative is replaced by one from spPodajIDDlaTabeli. Each row is
+			// matched back by its number in a numbered copy of INSERTED, so it is inserted once,
+			// under its own ID. No change is recorded in spTZM_ZapiszZmiane.
 			tempVar._Text = @"
 CREATE TRIGGER [dbo].[Trigger_POR_PodzialyRachunkow_InsertNietypowy]
 ON [dbo].[POR_PodzialyRachunkow]
@@ -89,13 +89,14 @@ BEGIN
     END
 
 
-    DECLARE @id BIGINT, @ustalony_id BIGINT 
-    DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT POR_ID FROM INSERTED 
+    DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+    SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #POR_Dodane FROM INSERTED 
+    DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, POR_ID FROM #POR_Dodane 
     OPEN Dodane
 
     WHILE 1=1
     BEGIN
-        FETCH NEXT FROM Dodane INTO @id
+        FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
         IF @@FETCH_STATUS <> 0
             BREAK
 
@@ -115,8 +116,8 @@ BEGIN
         SELECT
            @ustalony_id, POR_DSLIDSkadWzieto, POR_DSLIDDokadWlozono, 
            POR_Ilosc, 0 
-        FROM INSERTED 
-        WHERE ISNULL(POR_ID, 0) = ISNULL(@id, 0)
+        FROM #POR_Dodane 
+        WHERE NrWiersza_Dodane = @nr_wiersza
     END
 
     CLOSE Dodane
