@@ -16,9 +16,9 @@ namespace LorroVia
             // A row whose contractor and number pair already exists in TEL_Telefony is skipped
             // silently rather than rejected, and this happens for every app, service sessions
             // included. Validation (existing ID, null contractor or number, unknown contractor,
-            // head office rule) runs only outside the three service app names. An ID of zero or
-            // below, or null, gets a new one from spPodajIDDlaTabeli; rows that share such an ID
-            // in one statement are inserted together.
+            // head office rule) runs only outside the three service app names. Each row is
+            // matched back by its number in a numbered copy of INSERTED, so it is inserted once,
+            // under its own ID.
             obj._Text = @"
 CREATE TRIGGER [dbo].[Trigger_TEL_Telefony_Insert]
 ON [dbo].[TEL_Telefony]
@@ -111,13 +111,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT TEL_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #TEL_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, TEL_ID FROM #TEL_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -148,8 +149,8 @@ BEGIN
        TEL_KONID, 
        TEL_Numer, 
        TEL_CzyWysylac 
-    FROM INSERTED 
-    WHERE ISNULL(TEL_ID, 0) = ISNULL(@id, 0)
+    FROM #TEL_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
