@@ -13,9 +13,8 @@ namespace LorroVia {
             DBStoredObject objDBStoredObject = new DBStoredObject();
             objDBStoredObject._Name = "Trigger_ZXD_DzlXDml_InsertNietypowy";
             objDBStoredObject._Typ = DBStoredObjectTypes.SQLStatement;
-            // Each cursor pass copies every inserted row whose ZXD_ID matches the fetched one,
-            // with null read as 0. Several rows without an ID are therefore all inserted on every
-            // pass. For example, two rows with null ID give four rows.
+            // Each row is matched back by its number in a numbered copy of INSERTED, so it is
+            // inserted once, under its own ID.
             objDBStoredObject._Text = @"
 CREATE TRIGGER [dbo].[Trigger_ZXD_DzlXDml_InsertNietypowy]
 ON [dbo].[ZXD_DzlXDml]
@@ -26,13 +25,14 @@ SET NOCOUNT ON
 
 DECLARE @Komunikat varchar(250)
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT ZXD_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #ZXD_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, ZXD_ID FROM #ZXD_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -56,8 +56,8 @@ BEGIN
        ZXD_DZLID, 
        ZXD_DMLID, 
        ZXD_CzyWyslane 
-    FROM INSERTED 
-    WHERE ISNULL(ZXD_ID, 0) = ISNULL(@id, 0)
+    FROM #ZXD_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
 END
 
