@@ -565,13 +565,14 @@ BEGIN
 
 END 
 
-DECLARE @id BIGINT, @ustalony_id BIGINT 
-DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT WAL_ID FROM INSERTED 
+DECLARE @id BIGINT, @ustalony_id BIGINT, @nr_wiersza BIGINT 
+SELECT ROW_NUMBER() OVER (ORDER BY (SELECT NULL)) AS NrWiersza_Dodane, * INTO #WAL_Dodane FROM INSERTED 
+DECLARE Dodane CURSOR LOCAL FAST_FORWARD FOR SELECT NrWiersza_Dodane, WAL_ID FROM #WAL_Dodane 
 OPEN Dodane
 
 WHILE 1=1
 BEGIN
-    FETCH NEXT FROM Dodane INTO @id
+    FETCH NEXT FROM Dodane INTO @nr_wiersza, @id
     IF @@FETCH_STATUS <> 0
         BREAK
 
@@ -599,8 +600,8 @@ BEGIN
        WAL_KursZaIloscJednostek, 
        WAL_MinimalnaJednostka, 
        WAL_SymbolBankowy 
-    FROM INSERTED 
-    WHERE ISNULL(WAL_ID, 0) = ISNULL(@id, 0)
+    FROM #WAL_Dodane 
+    WHERE NrWiersza_Dodane = @nr_wiersza
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
@@ -608,8 +609,8 @@ BEGIN
         set @strObiekt = ''
         SELECT
             @strObiekt = WAL_Nazwa
-        FROM INSERTED 
-        WHERE ISNULL(WAL_ID, 0) = ISNULL(@id, 0)
+        FROM #WAL_Dodane 
+        WHERE NrWiersza_Dodane = @nr_wiersza
 
         DECLARE @strZapis NVARCHAR(1000)
         SET @strZapis = 'Dodano [' +  @strObiekt + '] w tabeli [' + @NazwaTabeliMianownik + ']'
