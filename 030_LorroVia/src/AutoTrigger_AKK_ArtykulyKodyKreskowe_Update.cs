@@ -19,8 +19,8 @@ namespace LorroVia
 			// code and tare must all be set. A changed article or type must exist in its lookup
 			// table. The branch-till rule works as in the ARN trigger: it blocks only when the
 			// host matches a branch row in STA_Stanowiska and the TAM_TabeleMetadane row marks the
-			// table as one-way, deletable and sent. NULL comparisons do not count as a change.
-			// Once any row is found changed, the flag stays set for the rest of the loop.
+			// table as one-way, deletable and sent. A change to or from NULL also counts as a
+			// change. Once any row is found changed, the flag stays set for the rest of the loop.
 			// spTZM_ZapiszZmiane runs once after all rows are written.
 			storedObject._Text = @"
 CREATE TRIGGER AutoTrigger_AKK_ArtykulyKodyKreskowe_Update
@@ -212,9 +212,9 @@ BEGIN
             @AKK_Zawartosc <> @AKK_Zawartosc_old or 
             @AKK_Kod <> @AKK_Kod_old or 
             @AKK_WagaOpakowania <> @AKK_WagaOpakowania_old or 
-            @AKK_CechaR <> @AKK_CechaR_old or 
-            @AKK_CechaK <> @AKK_CechaK_old or 
-            @AKK_Opis <> @AKK_Opis_old 
+            (@AKK_CechaR <> @AKK_CechaR_old or (@AKK_CechaR is null and @AKK_CechaR_old is not null) or (@AKK_CechaR is not null and @AKK_CechaR_old is null)) or 
+            (@AKK_CechaK <> @AKK_CechaK_old or (@AKK_CechaK is null and @AKK_CechaK_old is not null) or (@AKK_CechaK is not null and @AKK_CechaK_old is null)) or 
+            (@AKK_Opis <> @AKK_Opis_old or (@AKK_Opis is null and @AKK_Opis_old is not null) or (@AKK_Opis is not null and @AKK_Opis_old is null)) 
         )
         BEGIN 
             set @runCzyBylaZmianaIstotnychPol = 1 
