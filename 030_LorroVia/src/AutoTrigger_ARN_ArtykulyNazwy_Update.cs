@@ -26,11 +26,10 @@ namespace LorroVia
 			// till counts as a branch only when a row in STA_Stanowiska matches HOST_NAME();
 			// otherwise the centrala default of 1 stays and nothing is blocked. The branch block
 			// fires only if the table metadata marks the table as one-way, deletable and sent, and
-			// a compared field differs. Because a NULL on either side makes the comparison
-			// unknown, a change to or from NULL is not counted. The changed flag is never reset
-			// inside the loop, so once one row differs the later rows count as changed too. Each
-			// row is rewritten by ARN_ID, and spTZM_ZapiszZmiane runs once after all rows are
-			// done.
+			// a compared field differs. A change to or from NULL also counts as a change. The
+			// changed flag is never reset inside the loop, so once one row differs the later rows
+			// count as changed too. Each row is rewritten by ARN_ID, and spTZM_ZapiszZmiane runs
+			// once after all rows are done.
 			storedObject._Text = @"
 CREATE TRIGGER AutoTrigger_ARN_ArtykulyNazwy_Update
 ON ARN_ArtykulyNazwy
@@ -198,11 +197,11 @@ BEGIN
             @ARN_ID <> @ARN_ID_old or 
             @ARN_ARTID <> @ARN_ARTID_old or 
             @ARN_JEZID <> @ARN_JEZID_old or 
-            @ARN_NazwaArtykulu <> @ARN_NazwaArtykulu_old or 
-            @ARN_NazwaNaDrukarceZamowien <> @ARN_NazwaNaDrukarceZamowien_old or 
-            @ARN_NazwaNaDF <> @ARN_NazwaNaDF_old or 
-            @ARN_NazwaNaFV <> @ARN_NazwaNaFV_old or 
-            @ARN_OpisDlaKlienta <> @ARN_OpisDlaKlienta_old 
+            (@ARN_NazwaArtykulu <> @ARN_NazwaArtykulu_old or (@ARN_NazwaArtykulu is null and @ARN_NazwaArtykulu_old is not null) or (@ARN_NazwaArtykulu is not null and @ARN_NazwaArtykulu_old is null)) or 
+            (@ARN_NazwaNaDrukarceZamowien <> @ARN_NazwaNaDrukarceZamowien_old or (@ARN_NazwaNaDrukarceZamowien is null and @ARN_NazwaNaDrukarceZamowien_old is not null) or (@ARN_NazwaNaDrukarceZamowien is not null and @ARN_NazwaNaDrukarceZamowien_old is null)) or 
+            (@ARN_NazwaNaDF <> @ARN_NazwaNaDF_old or (@ARN_NazwaNaDF is null and @ARN_NazwaNaDF_old is not null) or (@ARN_NazwaNaDF is not null and @ARN_NazwaNaDF_old is null)) or 
+            (@ARN_NazwaNaFV <> @ARN_NazwaNaFV_old or (@ARN_NazwaNaFV is null and @ARN_NazwaNaFV_old is not null) or (@ARN_NazwaNaFV is not null and @ARN_NazwaNaFV_old is null)) or 
+            (@ARN_OpisDlaKlienta <> @ARN_OpisDlaKlienta_old or (@ARN_OpisDlaKlienta is null and @ARN_OpisDlaKlienta_old is not null) or (@ARN_OpisDlaKlienta is not null and @ARN_OpisDlaKlienta_old is null)) 
         )
         BEGIN 
             set @runCzyBylaZmianaIstotnychPol = 1 
