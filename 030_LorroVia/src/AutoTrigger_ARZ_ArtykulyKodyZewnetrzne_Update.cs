@@ -170,7 +170,7 @@ namespace LorroVia
                 "            @ARZ_ID <> @ARZ_ID_old or \r\n" +
                 "            @ARZ_ARTID <> @ARZ_ARTID_old or \r\n" +
                 "            @ARZ_KONID <> @ARZ_KONID_old or \r\n" +
-                "            @ARZ_Zawartosc <> @ARZ_Zawartosc_old or \r\n" +
+                "            (@ARZ_Zawartosc <> @ARZ_Zawartosc_old or (@ARZ_Zawartosc is null and @ARZ_Zawartosc_old is not null) or (@ARZ_Zawartosc is not null and @ARZ_Zawartosc_old is null)) or \r\n" +
                 "            @ARZ_Kod <> @ARZ_Kod_old \r\n" +
                 "        )\r\n" +
                 "        BEGIN \r\n" +
