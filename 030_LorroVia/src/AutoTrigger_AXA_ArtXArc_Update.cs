@@ -23,9 +23,7 @@ namespace LorroVia
             dbStoredObject._Typ = DBStoredObjectTypes.SQLTrigger;
             // Checks run in a fixed order: key change, duplicate pair, null fields, then parent
             // existence. The station and metadata lookups come after all of them, so a rejected
-            // row never reads those tables. Unchanged rows are detected by comparing each value
-            // with the stored row; a NULL on either side makes that comparison unknown, so it does
-            // not count as a change.
+            // row never reads those tables. A change to or from NULL also counts as a change.
             dbStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_AXA_ArtXArc_Update
 ON AXA_ArtXArc
@@ -187,7 +185,7 @@ BEGIN
             @AXA_ARTID <> @AXA_ARTID_old or 
             @AXA_ARCID <> @AXA_ARCID_old or 
             @AXA_Wartosc <> @AXA_Wartosc_old or 
-            @AXA_WartoscText <> @AXA_WartoscText_old 
+            (@AXA_WartoscText <> @AXA_WartoscText_old or (@AXA_WartoscText is null and @AXA_WartoscText_old is not null) or (@AXA_WartoscText is not null and @AXA_WartoscText_old is null)) 
         )
         BEGIN 
             set @runCzyBylaZmianaIstotnychPol = 1 
