@@ -23,12 +23,12 @@ namespace LorroVia
             // back. Station settings start as head office with two-way sending. If no
             // STA_Stanowiska row matches HOST_NAME(), the later rule can never fire. A change to
             // any field, even if nothing else differs, sets the change flag for the whole
-            // statement. NULL compared with <> gives unknown, so a change from or to NULL does not
-            // set it. Any rejection rolls back the whole caller transaction, not just one row. The
-            // block needs a non-head-office station, one-way and deletable metadata, sending
-            // enabled and last activity before now plus 11 months. Because the UPDATE rewrites
-            // every column from INSERTED, a column added to the table must also be added to the
-            // cursor and the SET list, or its new value is lost.
+            // statement. A change to or from NULL also counts as a change. Any rejection rolls
+            // back the whole caller transaction, not just one row. The block needs a non-head-
+            // office station, one-way and deletable metadata, sending enabled and last activity
+            // before now plus 11 months. Because the UPDATE rewrites every column from INSERTED, a
+            // column added to the table must also be added to the cursor and the SET list, or its
+            // new value is lost.
             toCreate._Text = @"
 CREATE TRIGGER AutoTrigger_BON_Bony_Update
 ON BON_Bony
@@ -265,17 +265,17 @@ BEGIN
             @BON_ID <> @BON_ID_old or 
             @BON_Kod <> @BON_Kod_old or 
             @BON_BTBID <> @BON_BTBID_old or 
-            @BON_KONID <> @BON_KONID_old or 
-            @BON_FRBID <> @BON_FRBID_old or 
-            @BON_FPLID <> @BON_FPLID_old or 
-            @BON_Wartosc <> @BON_Wartosc_old or 
-            @BON_DataWaznosci <> @BON_DataWaznosci_old or 
-            @BON_Opis <> @BON_Opis_old or 
-            @BON_CzasStworzenia <> @BON_CzasStworzenia_old or 
-            @BON_OPRID <> @BON_OPRID_old or 
-            @BON_STAID <> @BON_STAID_old or 
-            @BON_CzasWykorzystania <> @BON_CzasWykorzystania_old or 
-            @BON_DSRID <> @BON_DSRID_old 
+            (@BON_KONID <> @BON_KONID_old or (@BON_KONID is null and @BON_KONID_old is not null) or (@BON_KONID is not null and @BON_KONID_old is null)) or 
+            (@BON_FRBID <> @BON_FRBID_old or (@BON_FRBID is null and @BON_FRBID_old is not null) or (@BON_FRBID is not null and @BON_FRBID_old is null)) or 
+            (@BON_FPLID <> @BON_FPLID_old or (@BON_FPLID is null and @BON_FPLID_old is not null) or (@BON_FPLID is not null and @BON_FPLID_old is null)) or 
+            (@BON_Wartosc <> @BON_Wartosc_old or (@BON_Wartosc is null and @BON_Wartosc_old is not null) or (@BON_Wartosc is not null and @BON_Wartosc_old is null)) or 
+            (@BON_DataWaznosci <> @BON_DataWaznosci_old or (@BON_DataWaznosci is null and @BON_DataWaznosci_old is not null) or (@BON_DataWaznosci is not null and @BON_DataWaznosci_old is null)) or 
+            (@BON_Opis <> @BON_Opis_old or (@BON_Opis is null and @BON_Opis_old is not null) or (@BON_Opis is not null and @BON_Opis_old is null)) or 
+            (@BON_CzasStworzenia <> @BON_CzasStworzenia_old or (@BON_CzasStworzenia is null and @BON_CzasStworzenia_old is not null) or (@BON_CzasStworzenia is not null and @BON_CzasStworzenia_old is null)) or 
+            (@BON_OPRID <> @BON_OPRID_old or (@BON_OPRID is null and @BON_OPRID_old is not null) or (@BON_OPRID is not null and @BON_OPRID_old is null)) or 
+            (@BON_STAID <> @BON_STAID_old or (@BON_STAID is null and @BON_STAID_old is not null) or (@BON_STAID is not null and @BON_STAID_old is null)) or 
+            (@BON_CzasWykorzystania <> @BON_CzasWykorzystania_old or (@BON_CzasWykorzystania is null and @BON_CzasWykorzystania_old is not null) or (@BON_CzasWykorzystania is not null and @BON_CzasWykorzystania_old is null)) or 
+            (@BON_DSRID <> @BON_DSRID_old or (@BON_DSRID is null and @BON_DSRID_old is not null) or (@BON_DSRID is not null and @BON_DSRID_old is null)) 
         )
         BEGIN 
             set @runCzyBylaZmianaIstotnychPol = 1 
