@@ -331,14 +331,14 @@ BEGIN
             @BRA_Nazwa <> @BRA_Nazwa_old or 
             @BRA_BRTID <> @BRA_BRTID_old or 
             @BRA_STAID <> @BRA_STAID_old or 
-            @BRA_BRSIDSkad <> @BRA_BRSIDSkad_old or 
+            (@BRA_BRSIDSkad <> @BRA_BRSIDSkad_old or (@BRA_BRSIDSkad is null and @BRA_BRSIDSkad_old is not null) or (@BRA_BRSIDSkad is not null and @BRA_BRSIDSkad_old is null)) or 
             @BRA_BRSIDDokad <> @BRA_BRSIDDokad_old or 
             @BRA_IPWejscie <> @BRA_IPWejscie_old or 
             @BRA_PortWejscie <> @BRA_PortWejscie_old or 
-            @BRA_IPWyjscie <> @BRA_IPWyjscie_old or 
-            @BRA_PortWyjscie <> @BRA_PortWyjscie_old or 
-            @BRA_KomunikatBiletuWaznego <> @BRA_KomunikatBiletuWaznego_old or 
-            @BRA_KomunikatBiletuNiewaznego <> @BRA_KomunikatBiletuNiewaznego_old or 
+            (@BRA_IPWyjscie <> @BRA_IPWyjscie_old or (@BRA_IPWyjscie is null and @BRA_IPWyjscie_old is not null) or (@BRA_IPWyjscie is not null and @BRA_IPWyjscie_old is null)) or 
+            (@BRA_PortWyjscie <> @BRA_PortWyjscie_old or (@BRA_PortWyjscie is null and @BRA_PortWyjscie_old is not null) or (@BRA_PortWyjscie is not null and @BRA_PortWyjscie_old is null)) or 
+            (@BRA_KomunikatBiletuWaznego <> @BRA_KomunikatBiletuWaznego_old or (@BRA_KomunikatBiletuWaznego is null and @BRA_KomunikatBiletuWaznego_old is not null) or (@BRA_KomunikatBiletuWaznego is not null and @BRA_KomunikatBiletuWaznego_old is null)) or 
+            (@BRA_KomunikatBiletuNiewaznego <> @BRA_KomunikatBiletuNiewaznego_old or (@BRA_KomunikatBiletuNiewaznego is null and @BRA_KomunikatBiletuNiewaznego_old is not null) or (@BRA_KomunikatBiletuNiewaznego is not null and @BRA_KomunikatBiletuNiewaznego_old is null)) or 
             @BRA_Opis <> @BRA_Opis_old or 
             @BRA_CzyZablokowana <> @BRA_CzyZablokowana_old 
         )
