@@ -216,13 +216,13 @@ BEGIN
             @BTB_ID <> @BTB_ID_old or 
             @BTB_Skrot <> @BTB_Skrot_old or 
             @BTB_Nazwa <> @BTB_Nazwa_old or 
-            @BTB_FRBID <> @BTB_FRBID_old or 
-            @BTB_FPLID <> @BTB_FPLID_old or 
-            @BTB_Wartosc <> @BTB_Wartosc_old or 
-            @BTB_WaznoscMiesiecy <> @BTB_WaznoscMiesiecy_old or 
-            @BTB_WaznoscDni <> @BTB_WaznoscDni_old or 
-            @BTB_KluczPrywatny <> @BTB_KluczPrywatny_old or 
-            @BTB_Opis <> @BTB_Opis_old 
+            (@BTB_FRBID <> @BTB_FRBID_old or (@BTB_FRBID is null and @BTB_FRBID_old is not null) or (@BTB_FRBID is not null and @BTB_FRBID_old is null)) or 
+            (@BTB_FPLID <> @BTB_FPLID_old or (@BTB_FPLID is null and @BTB_FPLID_old is not null) or (@BTB_FPLID is not null and @BTB_FPLID_old is null)) or 
+            (@BTB_Wartosc <> @BTB_Wartosc_old or (@BTB_Wartosc is null and @BTB_Wartosc_old is not null) or (@BTB_Wartosc is not null and @BTB_Wartosc_old is null)) or 
+            (@BTB_WaznoscMiesiecy <> @BTB_WaznoscMiesiecy_old or (@BTB_WaznoscMiesiecy is null and @BTB_WaznoscMiesiecy_old is not null) or (@BTB_WaznoscMiesiecy is not null and @BTB_WaznoscMiesiecy_old is null)) or 
+            (@BTB_WaznoscDni <> @BTB_WaznoscDni_old or (@BTB_WaznoscDni is null and @BTB_WaznoscDni_old is not null) or (@BTB_WaznoscDni is not null and @BTB_WaznoscDni_old is null)) or 
+            (@BTB_KluczPrywatny <> @BTB_KluczPrywatny_old or (@BTB_KluczPrywatny is null and @BTB_KluczPrywatny_old is not null) or (@BTB_KluczPrywatny is not null and @BTB_KluczPrywatny_old is null)) or 
+            (@BTB_Opis <> @BTB_Opis_old or (@BTB_Opis is null and @BTB_Opis_old is not null) or (@BTB_Opis is not null and @BTB_Opis_old is null)) 
         )
         BEGIN 
             set @runCzyBylaZmianaIstotnychPol = 1 
