@@ -26,11 +26,10 @@ namespace LorroVia
             // the table as it stands, so two rows in one batch given the same new number are not
             // caught against each other. The branch-site block fires only when all of these hold:
             // the workstation is not at head office, the table metadata says no two-way sending,
-            // the table is deletable, data is sent, and a significant field differs. Because any
-            // NULL makes the <> comparison unknown, a change to or from NULL (for example in
-            // CEN_Opis) does not count as significant. Once set, @runCzyBylaZmianaIstotnychPol
-            // stays 1 for the remaining rows in the batch. The final spTZM_ZapiszZmiane call runs
-            // even when no rows changed.
+            // the table is deletable, data is sent, and a significant field differs. A change to
+            // or from NULL also counts as a change. Once set, @runCzyBylaZmianaIstotnychPol stays
+            // 1 for the remaining rows in the batch. The final spTZM_ZapiszZmiane call runs even
+            // when no rows changed.
             dBStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_CEN_Cenniki_Update
 ON CEN_Cenniki
@@ -286,7 +285,7 @@ BEGIN
             @CEN_Nr <> @CEN_Nr_old or 
             @CEN_Skrot <> @CEN_Skrot_old or 
             @CEN_Nazwa <> @CEN_Nazwa_old or 
-            @CEN_Opis <> @CEN_Opis_old or 
+            (@CEN_Opis <> @CEN_Opis_old or (@CEN_Opis is null and @CEN_Opis_old is not null) or (@CEN_Opis is not null and @CEN_Opis_old is null)) or 
             @CEN_CzyZablokowany <> @CEN_CzyZablokowany_old or 
             @CEN_CzyUproszczony <> @CEN_CzyUproszczony_old or 
             @CEN_WALID <> @CEN_WALID_old or 
