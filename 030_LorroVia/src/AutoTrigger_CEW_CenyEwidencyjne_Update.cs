@@ -13,10 +13,10 @@ namespace LorroVia
         /// Service sessions (by APP_NAME) skip all checks but still update. For others: a changed
         /// key, a NULL ARTID, Data or Wartosc, or an ARTID/MAGID not found in its parent table
         /// rolls back the whole statement. On a non-central site, once a compared field has
-        /// changed, that row and all later rows are rejected when the table metadata marks it
-        /// one-way, deletable and sent. Changes from or to NULL are not caught by &lt;&gt;. Wartosc
-        /// is decimal(9,2), so a value such as 1234567.89 fits and anything with more integer
-        /// digits fails on assignment.
+        /// changed, that row and all later rows are rejected when the table metadata marks it one-
+        /// way, deletable and sent. A change to or from NULL also counts as a change. Wartosc is
+        /// decimal(9,2), so a value such as 1234567.89 fits and anything with more integer digits
+        /// fails on assignment.
         /// </summary>
         public static DBStoredObject CreateStoredObject()
         {
@@ -173,7 +173,7 @@ BEGIN
         if (
             @CEW_ID <> @CEW_ID_old or 
             @CEW_ARTID <> @CEW_ARTID_old or 
-            @CEW_MAGID <> @CEW_MAGID_old or 
+            (@CEW_MAGID <> @CEW_MAGID_old or (@CEW_MAGID is null and @CEW_MAGID_old is not null) or (@CEW_MAGID is not null and @CEW_MAGID_old is null)) or 
             @CEW_Data <> @CEW_Data_old or 
             @CEW_Wartosc <> @CEW_Wartosc_old 
         )
