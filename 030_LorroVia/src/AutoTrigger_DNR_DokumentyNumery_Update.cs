@@ -22,12 +22,11 @@ namespace LorroVia
             // those sessions skip key, required-field, link and central-site checks but still get
             // the row update. A rejected check rolls back the whole statement, including rows that
             // passed. The branch-site rule blocks an edit only when the site is not central, the
-            // table is one-way, deletable and sent, a compared field changed, and the
-            // last-activity date is before now plus eleven months. Since the change flag is never
-            // reset, one changed row makes later unchanged rows in the same statement fail too.
-            // Comparisons use <>, so a change to or from NULL is not detected. Without a matching
-            // workstation or metadata row, the defaults (central, two-way, sent) let the edit
-            // through.
+            // table is one-way, deletable and sent, a compared field changed, and the last-
+            // activity date is before now plus eleven months. Since the change flag is never
+            // reset, one changed row makes later unchanged rows in the same statement fail too. A
+            // change to or from NULL also counts as a change. Without a matching workstation or
+            // metadata row, the defaults (central, two-way, sent) let the edit through.
             o._Text = @"
 CREATE TRIGGER AutoTrigger_DNR_DokumentyNumery_Update
 ON DNR_DokumentyNumery
@@ -186,9 +185,9 @@ BEGIN
 
         if (
             @DNR_ID <> @DNR_ID_old or 
-            @DNR_FVRID <> @DNR_FVRID_old or 
-            @DNR_SSPID <> @DNR_SSPID_old or 
-            @DNR_DORID <> @DNR_DORID_old or 
+            (@DNR_FVRID <> @DNR_FVRID_old or (@DNR_FVRID is null and @DNR_FVRID_old is not null) or (@DNR_FVRID is not null and @DNR_FVRID_old is null)) or 
+            (@DNR_SSPID <> @DNR_SSPID_old or (@DNR_SSPID is null and @DNR_SSPID_old is not null) or (@DNR_SSPID is not null and @DNR_SSPID_old is null)) or 
+            (@DNR_DORID <> @DNR_DORID_old or (@DNR_DORID is null and @DNR_DORID_old is not null) or (@DNR_DORID is not null and @DNR_DORID_old is null)) or 
             @DNR_Numer <> @DNR_Numer_old or 
             @DNR_DataZerowania <> @DNR_DataZerowania_old 
         )
