@@ -188,9 +188,9 @@ BEGIN
 
         if (
             @DXL_ID <> @DXL_ID_old or 
-            @DXL_DORID <> @DXL_DORID_old or 
+            (@DXL_DORID <> @DXL_DORID_old or (@DXL_DORID is null and @DXL_DORID_old is not null) or (@DXL_DORID is not null and @DXL_DORID_old is null)) or 
             @DXL_LOKID <> @DXL_LOKID_old or 
-            @DXL_OPRID <> @DXL_OPRID_old or 
+            (@DXL_OPRID <> @DXL_OPRID_old or (@DXL_OPRID is null and @DXL_OPRID_old is not null) or (@DXL_OPRID is not null and @DXL_OPRID_old is null)) or 
             @DXL_CzyUsuniete <> @DXL_CzyUsuniete_old or 
             @DXL_CzyEmail <> @DXL_CzyEmail_old 
         )
@@ -225,8 +225,8 @@ exec dbo.spTZM_ZapiszZmiane 'DXL_DORxLOK'
 END
 ";
 
-    // Each row is compared with its stored values one by one. A NULL on either side makes '<>'
-    // unknown, so a change to or from NULL alone does not count as an essential change. The flag
+    // Each row is compared with its stored values one by one. A change to or from NULL also
+    // counts as an essential change. The flag
     // is never reset, so once one row differs, every later row in the batch is treated as changed.
     // A branch (VSSP_CzyCentrala = 0) is refused when the table is one-way, deletable, sent,
     // changed and the last activity is before now plus 11 months. If the host has no STA row, the
