@@ -182,8 +182,8 @@ BEGIN
         if (
             @EKR_ID <> @EKR_ID_old or 
             @EKR_Nazwa <> @EKR_Nazwa_old or 
-            @EKR_EKRIDParent <> @EKR_EKRIDParent_old or 
-            @EKR_OBRID <> @EKR_OBRID_old or 
+            (@EKR_EKRIDParent <> @EKR_EKRIDParent_old or (@EKR_EKRIDParent is null and @EKR_EKRIDParent_old is not null) or (@EKR_EKRIDParent is not null and @EKR_EKRIDParent_old is null)) or 
+            (@EKR_OBRID <> @EKR_OBRID_old or (@EKR_OBRID is null and @EKR_OBRID_old is not null) or (@EKR_OBRID is not null and @EKR_OBRID_old is null)) or 
             @EKR_Szerokosc <> @EKR_Szerokosc_old or 
             @EKR_Wysokosc <> @EKR_Wysokosc_old 
         )
