@@ -238,13 +238,13 @@ BEGIN
         if (
             @EXS_ID <> @EXS_ID_old or 
             @EXS_STAID <> @EXS_STAID_old or 
-            @EXS_ESRID <> @EXS_ESRID_old or 
-            @EXS_ARTID <> @EXS_ARTID_old or 
-            @EXS_KATID <> @EXS_KATID_old or 
-            @EXS_ESTID <> @EXS_ESTID_old or 
-            @EXS_Opis <> @EXS_Opis_old or 
+            (@EXS_ESRID <> @EXS_ESRID_old or (@EXS_ESRID is null and @EXS_ESRID_old is not null) or (@EXS_ESRID is not null and @EXS_ESRID_old is null)) or 
+            (@EXS_ARTID <> @EXS_ARTID_old or (@EXS_ARTID is null and @EXS_ARTID_old is not null) or (@EXS_ARTID is not null and @EXS_ARTID_old is null)) or 
+            (@EXS_KATID <> @EXS_KATID_old or (@EXS_KATID is null and @EXS_KATID_old is not null) or (@EXS_KATID is not null and @EXS_KATID_old is null)) or 
+            (@EXS_ESTID <> @EXS_ESTID_old or (@EXS_ESTID is null and @EXS_ESTID_old is not null) or (@EXS_ESTID is not null and @EXS_ESTID_old is null)) or 
+            (@EXS_Opis <> @EXS_Opis_old or (@EXS_Opis is null and @EXS_Opis_old is not null) or (@EXS_Opis is not null and @EXS_Opis_old is null)) or 
             @EXS_Nr <> @EXS_Nr_old or 
-            @EXS_OBRID <> @EXS_OBRID_old 
+            (@EXS_OBRID <> @EXS_OBRID_old or (@EXS_OBRID is null and @EXS_OBRID_old is not null) or (@EXS_OBRID is not null and @EXS_OBRID_old is null)) 
         )
         BEGIN 
             set @runCzyBylaZmianaIstotnychPol = 1 
