@@ -444,19 +444,19 @@ BEGIN
             @FPL_Skrot <> @FPL_Skrot_old or 
             @FPL_Nazwa <> @FPL_Nazwa_old or 
             @FPL_FPTID <> @FPL_FPTID_old or 
-            @FPL_FRBID <> @FPL_FRBID_old or 
-            @FPL_TZRID <> @FPL_TZRID_old or 
+            (@FPL_FRBID <> @FPL_FRBID_old or (@FPL_FRBID is null and @FPL_FRBID_old is not null) or (@FPL_FRBID is not null and @FPL_FRBID_old is null)) or 
+            (@FPL_TZRID <> @FPL_TZRID_old or (@FPL_TZRID is null and @FPL_TZRID_old is not null) or (@FPL_TZRID is not null and @FPL_TZRID_old is null)) or 
             @FPL_TerminPlatnosciDni <> @FPL_TerminPlatnosciDni_old or 
             @FPL_CzyZablokowana <> @FPL_CzyZablokowana_old or 
-            @FPL_Opis <> @FPL_Opis_old or 
-            @FPL_WALID <> @FPL_WALID_old or 
+            (@FPL_Opis <> @FPL_Opis_old or (@FPL_Opis is null and @FPL_Opis_old is not null) or (@FPL_Opis is not null and @FPL_Opis_old is null)) or 
+            (@FPL_WALID <> @FPL_WALID_old or (@FPL_WALID is null and @FPL_WALID_old is not null) or (@FPL_WALID is not null and @FPL_WALID_old is null)) or 
             @FPL_CzyWymagaPodaniaNominalow <> @FPL_CzyWymagaPodaniaNominalow_old or 
-            @FPL_SAUID <> @FPL_SAUID_old or 
+            (@FPL_SAUID <> @FPL_SAUID_old or (@FPL_SAUID is null and @FPL_SAUID_old is not null) or (@FPL_SAUID is not null and @FPL_SAUID_old is null)) or 
             @FPL_CzyWymagaPodaniaNumeru <> @FPL_CzyWymagaPodaniaNumeru_old or 
             @FPL_CzyZastrzezona <> @FPL_CzyZastrzezona_old or 
-            @FPL_VATNr <> @FPL_VATNr_old or 
-            @FPL_IlePunktowKosztujeGrosz <> @FPL_IlePunktowKosztujeGrosz_old or 
-            @FPL_IleGroszyKosztujePunkt <> @FPL_IleGroszyKosztujePunkt_old or 
+            (@FPL_VATNr <> @FPL_VATNr_old or (@FPL_VATNr is null and @FPL_VATNr_old is not null) or (@FPL_VATNr is not null and @FPL_VATNr_old is null)) or 
+            (@FPL_IlePunktowKosztujeGrosz <> @FPL_IlePunktowKosztujeGrosz_old or (@FPL_IlePunktowKosztujeGrosz is null and @FPL_IlePunktowKosztujeGrosz_old is not null) or (@FPL_IlePunktowKosztujeGrosz is not null and @FPL_IlePunktowKosztujeGrosz_old is null)) or 
+            (@FPL_IleGroszyKosztujePunkt <> @FPL_IleGroszyKosztujePunkt_old or (@FPL_IleGroszyKosztujePunkt is null and @FPL_IleGroszyKosztujePunkt_old is not null) or (@FPL_IleGroszyKosztujePunkt is not null and @FPL_IleGroszyKosztujePunkt_old is null)) or 
             @FPL_CzyOpisujeStraty <> @FPL_CzyOpisujeStraty_old or 
             @FPL_CzyPytacOKwoteWPos <> @FPL_CzyPytacOKwoteWPos_old 
         )
@@ -517,8 +517,8 @@ exec dbo.spTZM_ZapiszZmiane 'FPL_FormyPlatnosci'
 
 END
 ";
-			// The old-versus-new test uses <>, so a change from or to NULL in nullable columns
-			// such as FPL_Opis or FPL_FRBID does not set the changed flag. The flag is never reset
+			// A change from or to NULL in nullable columns such as FPL_Opis or FPL_FRBID also sets
+			// the changed flag. The flag is never reset
 			// inside the loop. Once one row sets it, every later row counts as changed too.
 			return vResult;
 		}
