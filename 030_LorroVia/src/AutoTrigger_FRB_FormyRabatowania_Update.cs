@@ -364,16 +364,16 @@ BEGIN
             @FRB_Skrot <> @FRB_Skrot_old or 
             @FRB_Nazwa <> @FRB_Nazwa_old or 
             @FRB_FRTID <> @FRB_FRTID_old or 
-            @FRB_ProcentRabatu <> @FRB_ProcentRabatu_old or 
-            @FRB_Kwota <> @FRB_Kwota_old or 
-            @FRB_KosztPunktow <> @FRB_KosztPunktow_old or 
+            (@FRB_ProcentRabatu <> @FRB_ProcentRabatu_old or (@FRB_ProcentRabatu is null and @FRB_ProcentRabatu_old is not null) or (@FRB_ProcentRabatu is not null and @FRB_ProcentRabatu_old is null)) or 
+            (@FRB_Kwota <> @FRB_Kwota_old or (@FRB_Kwota is null and @FRB_Kwota_old is not null) or (@FRB_Kwota is not null and @FRB_Kwota_old is null)) or 
+            (@FRB_KosztPunktow <> @FRB_KosztPunktow_old or (@FRB_KosztPunktow is null and @FRB_KosztPunktow_old is not null) or (@FRB_KosztPunktow is not null and @FRB_KosztPunktow_old is null)) or 
             @FRB_CzyPytacOIloscPunktow <> @FRB_CzyPytacOIloscPunktow_old or 
             @FRB_CzyZaBon <> @FRB_CzyZaBon_old or 
             @FRB_CzyJednorazowy <> @FRB_CzyJednorazowy_old or 
             @FRB_CzyZablokowany <> @FRB_CzyZablokowany_old or 
             @FRB_CzyZastrzezona <> @FRB_CzyZastrzezona_old or 
             @FRB_CzyRabatujePromocje <> @FRB_CzyRabatujePromocje_old or 
-            @FRB_Opis <> @FRB_Opis_old or 
+            (@FRB_Opis <> @FRB_Opis_old or (@FRB_Opis is null and @FRB_Opis_old is not null) or (@FRB_Opis is not null and @FRB_Opis_old is null)) or 
             @FRB_CzyRabatujePobytHotelowy <> @FRB_CzyRabatujePobytHotelowy_old or 
             @FRB_CzyRabatujeWyzywienieHotelowe <> @FRB_CzyRabatujeWyzywienieHotelowe_old or 
             @FRB_CzyRabatujeUslugiDodatkoweHotelowe <> @FRB_CzyRabatujeUslugiDodatkoweHotelowe_old or 
