@@ -247,8 +247,8 @@ BEGIN
             @FVR_Nazwa <> @FVR_Nazwa_old or 
             @FVR_FVTID <> @FVR_FVTID_old or 
             @FVR_MaskaNumeracji <> @FVR_MaskaNumeracji_old or 
-            @FVR_MaskaNumeracjiKorekty <> @FVR_MaskaNumeracjiKorekty_old or 
-            @FVR_Opis <> @FVR_Opis_old or 
+            (@FVR_MaskaNumeracjiKorekty <> @FVR_MaskaNumeracjiKorekty_old or (@FVR_MaskaNumeracjiKorekty is null and @FVR_MaskaNumeracjiKorekty_old is not null) or (@FVR_MaskaNumeracjiKorekty is not null and @FVR_MaskaNumeracjiKorekty_old is null)) or 
+            (@FVR_Opis <> @FVR_Opis_old or (@FVR_Opis is null and @FVR_Opis_old is not null) or (@FVR_Opis is not null and @FVR_Opis_old is null)) or 
             @FVR_CzyZerowanieMiesieczne <> @FVR_CzyZerowanieMiesieczne_old or 
             @FVR_CZyNumeracjaWedlugPunktowSprzedazy <> @FVR_CZyNumeracjaWedlugPunktowSprzedazy_old 
         )
