@@ -188,7 +188,7 @@ BEGIN
 
         if (
             @HCS_ID <> @HCS_ID_old or 
-            @HCS_CENID <> @HCS_CENID_old or 
+            (@HCS_CENID <> @HCS_CENID_old or (@HCS_CENID is null and @HCS_CENID_old is not null) or (@HCS_CENID is not null and @HCS_CENID_old is null)) or 
             @HCS_ARTID <> @HCS_ARTID_old or 
             @HCS_Cena <> @HCS_Cena_old or 
             @HCS_ProcentVAT <> @HCS_ProcentVAT_old or 
