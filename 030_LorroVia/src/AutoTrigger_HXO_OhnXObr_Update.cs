@@ -166,7 +166,7 @@ namespace LorroVia
                +       "            @HXO_ID <> @HXO_ID_old or \r\n"
                +       "            @HXO_OHNID <> @HXO_OHNID_old or \r\n"
                +       "            @HXO_OBRID <> @HXO_OBRID_old or \r\n"
-               +       "            @HXO_Kolejnosc <> @HXO_Kolejnosc_old \r\n"
+               +       "            (@HXO_Kolejnosc <> @HXO_Kolejnosc_old or (@HXO_Kolejnosc is null and @HXO_Kolejnosc_old is not null) or (@HXO_Kolejnosc is not null and @HXO_Kolejnosc_old is null)) \r\n"
                +       "        )\r\n"
                +       "        BEGIN \r\n"
                +       "            set @runCzyBylaZmianaIstotnychPol = 1 \r\n"
