@@ -176,8 +176,8 @@ BEGIN
             @IXR_ISPID <> @IXR_ISPID_old or 
             @IXR_ROZID <> @IXR_ROZID_old or 
             @IXR_IndeksZewnetrzny <> @IXR_IndeksZewnetrzny_old or 
-            @IXR_Ilosc <> @IXR_Ilosc_old or 
-            @IXR_RodzajIndeksu <> @IXR_RodzajIndeksu_old 
+            (@IXR_Ilosc <> @IXR_Ilosc_old or (@IXR_Ilosc is null and @IXR_Ilosc_old is not null) or (@IXR_Ilosc is not null and @IXR_Ilosc_old is null)) or 
+            (@IXR_RodzajIndeksu <> @IXR_RodzajIndeksu_old or (@IXR_RodzajIndeksu is null and @IXR_RodzajIndeksu_old is not null) or (@IXR_RodzajIndeksu is not null and @IXR_RodzajIndeksu_old is null)) 
         )
         BEGIN 
             set @runCzyBylaZmianaIstotnychPol = 1 
