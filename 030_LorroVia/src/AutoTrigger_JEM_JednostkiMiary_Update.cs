@@ -23,9 +23,8 @@ namespace LorroVia
 			// the three service names, so those connections skip them. The key may never change,
 			// and Nazwa may be neither NULL nor empty. The head-office block fires only at a
 			// branch, for tables flagged one-way, deletable and sent, when a compared field
-			// differs. Rows with NULL old or new values never count as changed, because <> with
-			// NULL is not true. Each row is written back and logged separately, and
-			// spTZM_ZapiszZmiane then runs once per statement.
+			// differs. A change to or from NULL also counts as a change. Each row is written back
+			// and logged separately, and spTZM_ZapiszZmiane then runs once per statement.
 			obj._Text = @"
 CREATE TRIGGER AutoTrigger_JEM_JednostkiMiary_Update
 ON JEM_JednostkiMiary
@@ -161,10 +160,10 @@ BEGIN
         if (
             @JEM_ID <> @JEM_ID_old or 
             @JEM_Nazwa <> @JEM_Nazwa_old or 
-            @JEM_Opis <> @JEM_Opis_old or 
+            (@JEM_Opis <> @JEM_Opis_old or (@JEM_Opis is null and @JEM_Opis_old is not null) or (@JEM_Opis is not null and @JEM_Opis_old is null)) or 
             @JEM_Przelicznik100G <> @JEM_Przelicznik100G_old or 
-            @JEM_JednostkaPodzielonaPrzez1000 <> @JEM_JednostkaPodzielonaPrzez1000_old or 
-            @JEM_OpisDlaEDI <> @JEM_OpisDlaEDI_old 
+            (@JEM_JednostkaPodzielonaPrzez1000 <> @JEM_JednostkaPodzielonaPrzez1000_old or (@JEM_JednostkaPodzielonaPrzez1000 is null and @JEM_JednostkaPodzielonaPrzez1000_old is not null) or (@JEM_JednostkaPodzielonaPrzez1000 is not null and @JEM_JednostkaPodzielonaPrzez1000_old is null)) or 
+            (@JEM_OpisDlaEDI <> @JEM_OpisDlaEDI_old or (@JEM_OpisDlaEDI is null and @JEM_OpisDlaEDI_old is not null) or (@JEM_OpisDlaEDI is not null and @JEM_OpisDlaEDI_old is null)) 
         )
         BEGIN 
             set @runCzyBylaZmianaIstotnychPol = 1 
