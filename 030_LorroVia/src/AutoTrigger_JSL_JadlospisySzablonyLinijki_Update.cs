@@ -17,9 +17,8 @@ namespace LorroVia
         public static DBStoredObject CreateStoredObject()
         {
             // Only rows whose key or one of the listed columns changed count as a significant
-            // change. The comparison uses <>, so a change to or from NULL in a nullable column
-            // such as JSL_RENID or JSL_Wariant is not seen as significant and does not trip the
-            // head-office rule.
+            // change. A change to or from NULL in a nullable column such as JSL_RENID or
+            // JSL_Wariant is significant too.
             DBStoredObject _StoredObj = new DBStoredObject();
             // The trigger name in this field must match the name in the CREATE TRIGGER text below.
             _StoredObj._Name = @"AutoTrigger_JSL_JadlospisySzablonyLinijki_Update";
@@ -294,9 +293,9 @@ BEGIN
             @JSL_ZDIID <> @JSL_ZDIID_old or 
             @JSL_POSID <> @JSL_POSID_old or 
             @JSL_ARTID <> @JSL_ARTID_old or 
-            @JSL_RENID <> @JSL_RENID_old or 
+            (@JSL_RENID <> @JSL_RENID_old or (@JSL_RENID is null and @JSL_RENID_old is not null) or (@JSL_RENID is not null and @JSL_RENID_old is null)) or 
             @JSL_NrPozycji <> @JSL_NrPozycji_old or 
-            @JSL_Wariant <> @JSL_Wariant_old or 
+            (@JSL_Wariant <> @JSL_Wariant_old or (@JSL_Wariant is null and @JSL_Wariant_old is not null) or (@JSL_Wariant is not null and @JSL_Wariant_old is null)) or 
             @JSL_ILosc <> @JSL_ILosc_old or 
             @JSL_Zawartosc <> @JSL_Zawartosc_old 
         )
