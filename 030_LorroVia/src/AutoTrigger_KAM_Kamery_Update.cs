@@ -19,12 +19,11 @@ namespace LorroVia
             result._Typ = DBStoredObjectTypes.Trigger;
 
             // The flag that marks changed key fields starts at 0 and is set per row only when some
-            // column differs from the stored value. Comparisons use <>, so a change to or from
-            // NULL (e.g. KAM_Folder NULL to 'x') does not set it. Once set it stays 1 for later
-            // rows. Nr must be at least 1 only when that column is in the SET list; NULL Nr,
-            // Nazwa, IP or Port are rejected on every update. Service sessions skip validation,
-            // the branch lock and logging but still have their rows applied and spTZM_ZapiszZmiane
-            // called.
+            // column differs from the stored value. A change to or from NULL also counts as a
+            // change (e.g. KAM_Folder NULL to 'x'). Once set it stays 1 for later rows.
+            // Nr must be at least 1 only when that column is in the SET list; NULL Nr, Nazwa, IP
+            // or Port are rejected on every update. Service sessions skip validation, the branch
+            // lock and logging but still have their rows applied and spTZM_ZapiszZmiane called.
             result._Text = @"
 CREATE TRIGGER AutoTrigger_KAM_Kamery_Update
 ON KAM_Kamery
@@ -208,8 +207,8 @@ BEGIN
             @KAM_Nazwa <> @KAM_Nazwa_old or 
             @KAM_IP <> @KAM_IP_old or 
             @KAM_Port <> @KAM_Port_old or 
-            @KAM_Folder <> @KAM_Folder_old or 
-            @KAM_STAID <> @KAM_STAID_old 
+            (@KAM_Folder <> @KAM_Folder_old or (@KAM_Folder is null and @KAM_Folder_old is not null) or (@KAM_Folder is not null and @KAM_Folder_old is null)) or 
+            (@KAM_STAID <> @KAM_STAID_old or (@KAM_STAID is null and @KAM_STAID_old is not null) or (@KAM_STAID is not null and @KAM_STAID_old is null)) 
         )
         BEGIN 
             set @runCzyBylaZmianaIstotnychPol = 1 
