@@ -20,9 +20,9 @@ namespace LorroVia
             // each other. It also runs before the NULL checks, and NULL keys never match in an
             // equality join. Foreign keys to KAT_Kategorie and JEZ_Jezyki are checked only when
             // those columns appear in the SET list; NOT IN with a NULL in the subquery would match
-            // nothing. Changes are compared with <>, so NULL changes in KAN_Opis do not count.
-            // Once one row differs, the flag stays set for all later rows. The log text is built
-            // from KAN_Nazwa, which the earlier check keeps from being NULL.
+            // nothing. A change to or from NULL also counts as a change. Once one row differs, the
+            // flag stays set for all later rows. The log text is built from KAN_Nazwa, which the
+            // earlier check keeps from being NULL.
             DBStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_KAN_KategorieNazwy_Update
 ON KAN_KategorieNazwy
@@ -196,7 +196,7 @@ BEGIN
             @KAN_KATID <> @KAN_KATID_old or 
             @KAN_JEZID <> @KAN_JEZID_old or 
             @KAN_Nazwa <> @KAN_Nazwa_old or 
-            @KAN_Opis <> @KAN_Opis_old 
+            (@KAN_Opis <> @KAN_Opis_old or (@KAN_Opis is null and @KAN_Opis_old is not null) or (@KAN_Opis is not null and @KAN_Opis_old is null)) 
         )
         BEGIN 
             set @runCzyBylaZmianaIstotnychPol = 1 
