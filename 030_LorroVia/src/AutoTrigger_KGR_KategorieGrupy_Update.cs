@@ -28,11 +28,10 @@ namespace LorroVia
             // of 1 and the change is allowed. The blocking condition compares the last activity
             // date with now plus 11 months, so any date earlier than that passes, for example a
             // date one year back. @runCzyBylaZmianaIstotnychPol starts at 0 and is never reset
-            // inside the loop, so after one changed row it stays 1 for every later row. The <>
-            // comparisons yield unknown when either side is NULL, so a change from or to NULL in
-            // KGR_Opis does not set the flag. spTZM_ZapiszZmiane runs after the loop for every
-            // caller, including the service applications, so other locations see the table as
-            // changed.
+            // inside the loop, so after one changed row it stays 1 for every later row. A change
+            // to or from NULL also counts as a change. spTZM_ZapiszZmiane runs after the loop for
+            // every caller, including the service applications, so other locations see the table
+            // as changed.
             DBStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_KGR_KategorieGrupy_Update
 ON KGR_KategorieGrupy
@@ -206,7 +205,7 @@ BEGIN
             @KGR_Nazwa <> @KGR_Nazwa_old or 
             @KGR_CzyRozdzielna <> @KGR_CzyRozdzielna_old or 
             @KGR_CzyKonieczna <> @KGR_CzyKonieczna_old or 
-            @KGR_Opis <> @KGR_Opis_old 
+            (@KGR_Opis <> @KGR_Opis_old or (@KGR_Opis is null and @KGR_Opis_old is not null) or (@KGR_Opis is not null and @KGR_Opis_old is null)) 
         )
         BEGIN 
             set @runCzyBylaZmianaIstotnychPol = 1 
