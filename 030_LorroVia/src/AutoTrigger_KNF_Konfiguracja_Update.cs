@@ -18,16 +18,13 @@ namespace LorroVia
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_KNF_Konfiguracja_Update";
             obj._Typ = DBStoredObjectTypes.Trigger;
-            // Sessions named S4HSerwis, S4HSerwisApp or SQLRemoting skip every check, the
-            // old-value comparison and the log entry, but still get the write and the change mark.
-            // The workstation lookup picks the newest-active row for HOST_NAME(); if none matches,
-            // the defaults stay (head office, two-way sending) and the head-office block cannot
-            // fire. A NULL in any old or new value makes its <> test unknown, so that column never
-            // counts as a change. The change flag is never reset inside the loop, so once one row
-            // differs, every later row is treated as changed too. The block needs all five
-            // conditions together, and a NULL last-activity date is replaced by the current time
-            // before the comparison. spTZM_ZapiszZmiane runs once per statement, after the cursor
-            // is closed.
+            // Sessions named S4HSerwis, S4HSerwisApp or SQLRemoting skip every check, the old-
+            // value comparison and the log entry, but still get the write and the change mark. The
+            // workstation lookup picks the newest-active row for HOST_NAME(); if none matches, the
+            // defaults stay (head office, two-way sending) and the head-office block cannot fire.
+            // A change to or from NULL also counts as a change. The change flag is never reset
+            // inside the loop, so once one row differs, every later row is treated as changed too.
+            // spTZM_ZapiszZmiane runs once per statement, after the cursor is closed.
             obj._Text = @"
 CREATE TRIGGER AutoTrigger_KNF_Konfiguracja_Update
 ON KNF_Konfiguracja
@@ -166,7 +163,7 @@ BEGIN
         if (
             @KNF_ID <> @KNF_ID_old or 
             @KNF_Nazwa <> @KNF_Nazwa_old or 
-            @KNF_Opis <> @KNF_Opis_old or 
+            (@KNF_Opis <> @KNF_Opis_old or (@KNF_Opis is null and @KNF_Opis_old is not null) or (@KNF_Opis is not null and @KNF_Opis_old is null)) or 
             @KNF_Wartosc <> @KNF_Wartosc_old or 
             @KNF_CzyZablokowany <> @KNF_CzyZablokowany_old 
         )
