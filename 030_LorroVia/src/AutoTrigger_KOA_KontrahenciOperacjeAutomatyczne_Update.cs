@@ -342,14 +342,14 @@ BEGIN
             @KOA_DataStart <> @KOA_DataStart_old or 
             @KOA_InterwalMiesiecy <> @KOA_InterwalMiesiecy_old or 
             @KOA_InterwalDni <> @KOA_InterwalDni_old or 
-            @KOA_KwotaDodawana <> @KOA_KwotaDodawana_old or 
-            @KOA_KwotaUstawiana <> @KOA_KwotaUstawiana_old or 
-            @KOA_KosztujePunkty <> @KOA_KosztujePunkty_old or 
-            @KOA_ARTID <> @KOA_ARTID_old or 
-            @KOA_KATID <> @KOA_KATID_old or 
-            @KOA_KATIDZrodlo <> @KOA_KATIDZrodlo_old or 
+            (@KOA_KwotaDodawana <> @KOA_KwotaDodawana_old or (@KOA_KwotaDodawana is null and @KOA_KwotaDodawana_old is not null) or (@KOA_KwotaDodawana is not null and @KOA_KwotaDodawana_old is null)) or 
+            (@KOA_KwotaUstawiana <> @KOA_KwotaUstawiana_old or (@KOA_KwotaUstawiana is null and @KOA_KwotaUstawiana_old is not null) or (@KOA_KwotaUstawiana is not null and @KOA_KwotaUstawiana_old is null)) or 
+            (@KOA_KosztujePunkty <> @KOA_KosztujePunkty_old or (@KOA_KosztujePunkty is null and @KOA_KosztujePunkty_old is not null) or (@KOA_KosztujePunkty is not null and @KOA_KosztujePunkty_old is null)) or 
+            (@KOA_ARTID <> @KOA_ARTID_old or (@KOA_ARTID is null and @KOA_ARTID_old is not null) or (@KOA_ARTID is not null and @KOA_ARTID_old is null)) or 
+            (@KOA_KATID <> @KOA_KATID_old or (@KOA_KATID is null and @KOA_KATID_old is not null) or (@KOA_KATID is not null and @KOA_KATID_old is null)) or 
+            (@KOA_KATIDZrodlo <> @KOA_KATIDZrodlo_old or (@KOA_KATIDZrodlo is null and @KOA_KATIDZrodlo_old is not null) or (@KOA_KATIDZrodlo is not null and @KOA_KATIDZrodlo_old is null)) or 
             @KOA_CzyZablokowany <> @KOA_CzyZablokowany_old or 
-            @KOA_DataOstatniegoUruchomienia <> @KOA_DataOstatniegoUruchomienia_old 
+            (@KOA_DataOstatniegoUruchomienia <> @KOA_DataOstatniegoUruchomienia_old or (@KOA_DataOstatniegoUruchomienia is null and @KOA_DataOstatniegoUruchomienia_old is not null) or (@KOA_DataOstatniegoUruchomienia is not null and @KOA_DataOstatniegoUruchomienia_old is null)) 
         )
         BEGIN 
             set @runCzyBylaZmianaIstotnychPol = 1 
