@@ -267,14 +267,14 @@ BEGIN
         if (
             @KOD_ID <> @KOD_ID_old or 
             @KOD_Nazwa <> @KOD_Nazwa_old or 
-            @KOD_KwotaStala <> @KOD_KwotaStala_old or 
-            @KOD_WALIDStalej <> @KOD_WALIDStalej_old or 
+            (@KOD_KwotaStala <> @KOD_KwotaStala_old or (@KOD_KwotaStala is null and @KOD_KwotaStala_old is not null) or (@KOD_KwotaStala is not null and @KOD_KwotaStala_old is null)) or 
+            (@KOD_WALIDStalej <> @KOD_WALIDStalej_old or (@KOD_WALIDStalej is null and @KOD_WALIDStalej_old is not null) or (@KOD_WALIDStalej is not null and @KOD_WALIDStalej_old is null)) or 
             @KOD_CzyZaleznaOdTowaru <> @KOD_CzyZaleznaOdTowaru_old or 
             @KOD_CzyDoliczacDoCenyTowaru <> @KOD_CzyDoliczacDoCenyTowaru_old or 
             @KOD_CzyFakturaVAT <> @KOD_CzyFakturaVAT_old or 
-            @KOD_KONID <> @KOD_KONID_old or 
-            @KOD_ARTID <> @KOD_ARTID_old or 
-            @KOD_FPLID <> @KOD_FPLID_old or 
+            (@KOD_KONID <> @KOD_KONID_old or (@KOD_KONID is null and @KOD_KONID_old is not null) or (@KOD_KONID is not null and @KOD_KONID_old is null)) or 
+            (@KOD_ARTID <> @KOD_ARTID_old or (@KOD_ARTID is null and @KOD_ARTID_old is not null) or (@KOD_ARTID is not null and @KOD_ARTID_old is null)) or 
+            (@KOD_FPLID <> @KOD_FPLID_old or (@KOD_FPLID is null and @KOD_FPLID_old is not null) or (@KOD_FPLID is not null and @KOD_FPLID_old is null)) or 
             @KOD_TerminPlatnosciDni <> @KOD_TerminPlatnosciDni_old or 
             @KOD_CzyZablokowany <> @KOD_CzyZablokowany_old 
         )
