@@ -449,23 +449,23 @@ BEGIN
             @KOG_Skrot <> @KOG_Skrot_old or 
             @KOG_Nazwa <> @KOG_Nazwa_old or 
             @KOG_CzyZablokowana <> @KOG_CzyZablokowana_old or 
-            @KOG_Opis <> @KOG_Opis_old or 
+            (@KOG_Opis <> @KOG_Opis_old or (@KOG_Opis is null and @KOG_Opis_old is not null) or (@KOG_Opis is not null and @KOG_Opis_old is null)) or 
             @KOG_CzyWidocznaWDostawach <> @KOG_CzyWidocznaWDostawach_old or 
             @KOG_CzyDodawanieWPOS <> @KOG_CzyDodawanieWPOS_old or 
             @KOG_CzyPokazywacPrzyOtwarciuNaKontrahenta <> @KOG_CzyPokazywacPrzyOtwarciuNaKontrahenta_old or 
-            @KOG_FPLIDDlaWyplatZKartKlientow <> @KOG_FPLIDDlaWyplatZKartKlientow_old or 
-            @KOG_ProcentDotacji <> @KOG_ProcentDotacji_old or 
-            @KOG_EKRIDStartowy <> @KOG_EKRIDStartowy_old or 
+            (@KOG_FPLIDDlaWyplatZKartKlientow <> @KOG_FPLIDDlaWyplatZKartKlientow_old or (@KOG_FPLIDDlaWyplatZKartKlientow is null and @KOG_FPLIDDlaWyplatZKartKlientow_old is not null) or (@KOG_FPLIDDlaWyplatZKartKlientow is not null and @KOG_FPLIDDlaWyplatZKartKlientow_old is null)) or 
+            (@KOG_ProcentDotacji <> @KOG_ProcentDotacji_old or (@KOG_ProcentDotacji is null and @KOG_ProcentDotacji_old is not null) or (@KOG_ProcentDotacji is not null and @KOG_ProcentDotacji_old is null)) or 
+            (@KOG_EKRIDStartowy <> @KOG_EKRIDStartowy_old or (@KOG_EKRIDStartowy is null and @KOG_EKRIDStartowy_old is not null) or (@KOG_EKRIDStartowy is not null and @KOG_EKRIDStartowy_old is null)) or 
             @KOG_OkresNaliczaniaRabatuDni <> @KOG_OkresNaliczaniaRabatuDni_old or 
-            @KOG_IloscDniPrzedluzeniaKarencji <> @KOG_IloscDniPrzedluzeniaKarencji_old or 
-            @KOG_FRBIDWOkresieKarencji <> @KOG_FRBIDWOkresieKarencji_old or 
-            @KOG_KwotaObrotuBlokadyNaliczaniaRabatow <> @KOG_KwotaObrotuBlokadyNaliczaniaRabatow_old or 
+            (@KOG_IloscDniPrzedluzeniaKarencji <> @KOG_IloscDniPrzedluzeniaKarencji_old or (@KOG_IloscDniPrzedluzeniaKarencji is null and @KOG_IloscDniPrzedluzeniaKarencji_old is not null) or (@KOG_IloscDniPrzedluzeniaKarencji is not null and @KOG_IloscDniPrzedluzeniaKarencji_old is null)) or 
+            (@KOG_FRBIDWOkresieKarencji <> @KOG_FRBIDWOkresieKarencji_old or (@KOG_FRBIDWOkresieKarencji is null and @KOG_FRBIDWOkresieKarencji_old is not null) or (@KOG_FRBIDWOkresieKarencji is not null and @KOG_FRBIDWOkresieKarencji_old is null)) or 
+            (@KOG_KwotaObrotuBlokadyNaliczaniaRabatow <> @KOG_KwotaObrotuBlokadyNaliczaniaRabatow_old or (@KOG_KwotaObrotuBlokadyNaliczaniaRabatow is null and @KOG_KwotaObrotuBlokadyNaliczaniaRabatow_old is not null) or (@KOG_KwotaObrotuBlokadyNaliczaniaRabatow is not null and @KOG_KwotaObrotuBlokadyNaliczaniaRabatow_old is null)) or 
             @KOG_CzyKlientZewnetrznegoSystemuHotelowego <> @KOG_CzyKlientZewnetrznegoSystemuHotelowego_old or 
             @KOG_OplataKlimatycznaDorosli <> @KOG_OplataKlimatycznaDorosli_old or 
             @KOG_OplataKlimetycznaDzieci <> @KOG_OplataKlimetycznaDzieci_old or 
-            @KOG_FRBID <> @KOG_FRBID_old or 
-            @KOG_FPLID <> @KOG_FPLID_old or 
-            @KOG_CENID <> @KOG_CENID_old or 
+            (@KOG_FRBID <> @KOG_FRBID_old or (@KOG_FRBID is null and @KOG_FRBID_old is not null) or (@KOG_FRBID is not null and @KOG_FRBID_old is null)) or 
+            (@KOG_FPLID <> @KOG_FPLID_old or (@KOG_FPLID is null and @KOG_FPLID_old is not null) or (@KOG_FPLID is not null and @KOG_FPLID_old is null)) or 
+            (@KOG_CENID <> @KOG_CENID_old or (@KOG_CENID is null and @KOG_CENID_old is not null) or (@KOG_CENID is not null and @KOG_CENID_old is null)) or 
             @KOG_CzyZbieraPunkty <> @KOG_CzyZbieraPunkty_old or 
             @KOG_CzyOznaczacKontrahentowDoWysylki <> @KOG_CzyOznaczacKontrahentowDoWysylki_old or 
             @KOG_CzyZablokowaneWplatyNaSaldo <> @KOG_CzyZablokowaneWplatyNaSaldo_old or 
