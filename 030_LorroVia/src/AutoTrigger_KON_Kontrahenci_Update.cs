@@ -683,61 +683,61 @@ BEGIN
         if (
             @KON_ID <> @KON_ID_old or 
             @KON_Skrot <> @KON_Skrot_old or 
-            @KON_KONIDNadrzednego <> @KON_KONIDNadrzednego_old or 
+            (@KON_KONIDNadrzednego <> @KON_KONIDNadrzednego_old or (@KON_KONIDNadrzednego is null and @KON_KONIDNadrzednego_old is not null) or (@KON_KONIDNadrzednego is not null and @KON_KONIDNadrzednego_old is null)) or 
             @KON_KOTID <> @KON_KOTID_old or 
             @KON_KOGID <> @KON_KOGID_old or 
-            @KON_FPLID <> @KON_FPLID_old or 
-            @KON_FRBID <> @KON_FRBID_old or 
-            @KON_CENID <> @KON_CENID_old or 
-            @KON_OBRID <> @KON_OBRID_old or 
-            @KON_NIP <> @KON_NIP_old or 
-            @KON_EUNIP <> @KON_EUNIP_old or 
+            (@KON_FPLID <> @KON_FPLID_old or (@KON_FPLID is null and @KON_FPLID_old is not null) or (@KON_FPLID is not null and @KON_FPLID_old is null)) or 
+            (@KON_FRBID <> @KON_FRBID_old or (@KON_FRBID is null and @KON_FRBID_old is not null) or (@KON_FRBID is not null and @KON_FRBID_old is null)) or 
+            (@KON_CENID <> @KON_CENID_old or (@KON_CENID is null and @KON_CENID_old is not null) or (@KON_CENID is not null and @KON_CENID_old is null)) or 
+            (@KON_OBRID <> @KON_OBRID_old or (@KON_OBRID is null and @KON_OBRID_old is not null) or (@KON_OBRID is not null and @KON_OBRID_old is null)) or 
+            (@KON_NIP <> @KON_NIP_old or (@KON_NIP is null and @KON_NIP_old is not null) or (@KON_NIP is not null and @KON_NIP_old is null)) or 
+            (@KON_EUNIP <> @KON_EUNIP_old or (@KON_EUNIP is null and @KON_EUNIP_old is not null) or (@KON_EUNIP is not null and @KON_EUNIP_old is null)) or 
             @KON_Nazwa1 <> @KON_Nazwa1_old or 
-            @KON_Nazwa2 <> @KON_Nazwa2_old or 
-            @KON_Adres1 <> @KON_Adres1_old or 
-            @KON_Adres2 <> @KON_Adres2_old or 
-            @KON_Miasto <> @KON_Miasto_old or 
-            @KON_KodPocztowy <> @KON_KodPocztowy_old or 
-            @KON_Imie <> @KON_Imie_old or 
-            @KON_Nazwisko <> @KON_Nazwisko_old or 
-            @KON_Telefon <> @KON_Telefon_old or 
-            @KON_Email <> @KON_Email_old or 
-            @KON_KontoBankowe <> @KON_KontoBankowe_old or 
-            @KON_KontoBankowe2 <> @KON_KontoBankowe2_old or 
-            @KON_KontoBankowe3 <> @KON_KontoBankowe3_old or 
-            @KON_ZapisNaKarcie <> @KON_ZapisNaKarcie_old or 
-            @KON_DataWaznosciKarty <> @KON_DataWaznosciKarty_old or 
-            @KON_DataModyfikacji <> @KON_DataModyfikacji_old or 
+            (@KON_Nazwa2 <> @KON_Nazwa2_old or (@KON_Nazwa2 is null and @KON_Nazwa2_old is not null) or (@KON_Nazwa2 is not null and @KON_Nazwa2_old is null)) or 
+            (@KON_Adres1 <> @KON_Adres1_old or (@KON_Adres1 is null and @KON_Adres1_old is not null) or (@KON_Adres1 is not null and @KON_Adres1_old is null)) or 
+            (@KON_Adres2 <> @KON_Adres2_old or (@KON_Adres2 is null and @KON_Adres2_old is not null) or (@KON_Adres2 is not null and @KON_Adres2_old is null)) or 
+            (@KON_Miasto <> @KON_Miasto_old or (@KON_Miasto is null and @KON_Miasto_old is not null) or (@KON_Miasto is not null and @KON_Miasto_old is null)) or 
+            (@KON_KodPocztowy <> @KON_KodPocztowy_old or (@KON_KodPocztowy is null and @KON_KodPocztowy_old is not null) or (@KON_KodPocztowy is not null and @KON_KodPocztowy_old is null)) or 
+            (@KON_Imie <> @KON_Imie_old or (@KON_Imie is null and @KON_Imie_old is not null) or (@KON_Imie is not null and @KON_Imie_old is null)) or 
+            (@KON_Nazwisko <> @KON_Nazwisko_old or (@KON_Nazwisko is null and @KON_Nazwisko_old is not null) or (@KON_Nazwisko is not null and @KON_Nazwisko_old is null)) or 
+            (@KON_Telefon <> @KON_Telefon_old or (@KON_Telefon is null and @KON_Telefon_old is not null) or (@KON_Telefon is not null and @KON_Telefon_old is null)) or 
+            (@KON_Email <> @KON_Email_old or (@KON_Email is null and @KON_Email_old is not null) or (@KON_Email is not null and @KON_Email_old is null)) or 
+            (@KON_KontoBankowe <> @KON_KontoBankowe_old or (@KON_KontoBankowe is null and @KON_KontoBankowe_old is not null) or (@KON_KontoBankowe is not null and @KON_KontoBankowe_old is null)) or 
+            (@KON_KontoBankowe2 <> @KON_KontoBankowe2_old or (@KON_KontoBankowe2 is null and @KON_KontoBankowe2_old is not null) or (@KON_KontoBankowe2 is not null and @KON_KontoBankowe2_old is null)) or 
+            (@KON_KontoBankowe3 <> @KON_KontoBankowe3_old or (@KON_KontoBankowe3 is null and @KON_KontoBankowe3_old is not null) or (@KON_KontoBankowe3 is not null and @KON_KontoBankowe3_old is null)) or 
+            (@KON_ZapisNaKarcie <> @KON_ZapisNaKarcie_old or (@KON_ZapisNaKarcie is null and @KON_ZapisNaKarcie_old is not null) or (@KON_ZapisNaKarcie is not null and @KON_ZapisNaKarcie_old is null)) or 
+            (@KON_DataWaznosciKarty <> @KON_DataWaznosciKarty_old or (@KON_DataWaznosciKarty is null and @KON_DataWaznosciKarty_old is not null) or (@KON_DataWaznosciKarty is not null and @KON_DataWaznosciKarty_old is null)) or 
+            (@KON_DataModyfikacji <> @KON_DataModyfikacji_old or (@KON_DataModyfikacji is null and @KON_DataModyfikacji_old is not null) or (@KON_DataModyfikacji is not null and @KON_DataModyfikacji_old is null)) or 
             @KON_CzyKoniecznaKarta <> @KON_CzyKoniecznaKarta_old or 
             @KON_CzyZablokowany <> @KON_CzyZablokowany_old or 
             @KON_CzyUsuniety <> @KON_CzyUsuniety_old or 
-            @KON_Opis <> @KON_Opis_old or 
+            (@KON_Opis <> @KON_Opis_old or (@KON_Opis is null and @KON_Opis_old is not null) or (@KON_Opis is not null and @KON_Opis_old is null)) or 
             @KON_CzyCzarnaLista <> @KON_CzyCzarnaLista_old or 
             @KON_CzyRolnikRyczaltowy <> @KON_CzyRolnikRyczaltowy_old or 
-            @KON_DowodOsobisty <> @KON_DowodOsobisty_old or 
-            @KON_Wydany <> @KON_Wydany_old or 
-            @KON_DataWydania <> @KON_DataWydania_old or 
+            (@KON_DowodOsobisty <> @KON_DowodOsobisty_old or (@KON_DowodOsobisty is null and @KON_DowodOsobisty_old is not null) or (@KON_DowodOsobisty is not null and @KON_DowodOsobisty_old is null)) or 
+            (@KON_Wydany <> @KON_Wydany_old or (@KON_Wydany is null and @KON_Wydany_old is not null) or (@KON_Wydany is not null and @KON_Wydany_old is null)) or 
+            (@KON_DataWydania <> @KON_DataWydania_old or (@KON_DataWydania is null and @KON_DataWydania_old is not null) or (@KON_DataWydania is not null and @KON_DataWydania_old is null)) or 
             @KON_TerminPlatnosciDni <> @KON_TerminPlatnosciDni_old or 
-            @KON_TSZID <> @KON_TSZID_old or 
+            (@KON_TSZID <> @KON_TSZID_old or (@KON_TSZID is null and @KON_TSZID_old is not null) or (@KON_TSZID is not null and @KON_TSZID_old is null)) or 
             @KON_CzyPlatnikVAT <> @KON_CzyPlatnikVAT_old or 
-            @KON_PANID <> @KON_PANID_old or 
-            @KON_PESEL <> @KON_PESEL_old or 
-            @KON_DataUrodzenia <> @KON_DataUrodzenia_old or 
+            (@KON_PANID <> @KON_PANID_old or (@KON_PANID is null and @KON_PANID_old is not null) or (@KON_PANID is not null and @KON_PANID_old is null)) or 
+            (@KON_PESEL <> @KON_PESEL_old or (@KON_PESEL is null and @KON_PESEL_old is not null) or (@KON_PESEL is not null and @KON_PESEL_old is null)) or 
+            (@KON_DataUrodzenia <> @KON_DataUrodzenia_old or (@KON_DataUrodzenia is null and @KON_DataUrodzenia_old is not null) or (@KON_DataUrodzenia is not null and @KON_DataUrodzenia_old is null)) or 
             @KON_CzyMezczyzna <> @KON_CzyMezczyzna_old or 
             @KON_CzyDziecko <> @KON_CzyDziecko_old or 
-            @KON_IndeksZewnetrzny <> @KON_IndeksZewnetrzny_old or 
-            @KON_SAUID <> @KON_SAUID_old or 
-            @KON_LOKID <> @KON_LOKID_old or 
-            @KON_UstawienieImportuUniwersalnego <> @KON_UstawienieImportuUniwersalnego_old or 
+            (@KON_IndeksZewnetrzny <> @KON_IndeksZewnetrzny_old or (@KON_IndeksZewnetrzny is null and @KON_IndeksZewnetrzny_old is not null) or (@KON_IndeksZewnetrzny is not null and @KON_IndeksZewnetrzny_old is null)) or 
+            (@KON_SAUID <> @KON_SAUID_old or (@KON_SAUID is null and @KON_SAUID_old is not null) or (@KON_SAUID is not null and @KON_SAUID_old is null)) or 
+            (@KON_LOKID <> @KON_LOKID_old or (@KON_LOKID is null and @KON_LOKID_old is not null) or (@KON_LOKID is not null and @KON_LOKID_old is null)) or 
+            (@KON_UstawienieImportuUniwersalnego <> @KON_UstawienieImportuUniwersalnego_old or (@KON_UstawienieImportuUniwersalnego is null and @KON_UstawienieImportuUniwersalnego_old is not null) or (@KON_UstawienieImportuUniwersalnego is not null and @KON_UstawienieImportuUniwersalnego_old is null)) or 
             @KON_CzyBlokowacNaliczanieRabatu <> @KON_CzyBlokowacNaliczanieRabatu_old or 
-            @KON_KoniecOkresuKarencji <> @KON_KoniecOkresuKarencji_old or 
-            @KON_Haslo <> @KON_Haslo_old or 
-            @KON_OPRIDWprowadzil <> @KON_OPRIDWprowadzil_old or 
-            @KON_OPRIDEdytowal <> @KON_OPRIDEdytowal_old or 
+            (@KON_KoniecOkresuKarencji <> @KON_KoniecOkresuKarencji_old or (@KON_KoniecOkresuKarencji is null and @KON_KoniecOkresuKarencji_old is not null) or (@KON_KoniecOkresuKarencji is not null and @KON_KoniecOkresuKarencji_old is null)) or 
+            (@KON_Haslo <> @KON_Haslo_old or (@KON_Haslo is null and @KON_Haslo_old is not null) or (@KON_Haslo is not null and @KON_Haslo_old is null)) or 
+            (@KON_OPRIDWprowadzil <> @KON_OPRIDWprowadzil_old or (@KON_OPRIDWprowadzil is null and @KON_OPRIDWprowadzil_old is not null) or (@KON_OPRIDWprowadzil is not null and @KON_OPRIDWprowadzil_old is null)) or 
+            (@KON_OPRIDEdytowal <> @KON_OPRIDEdytowal_old or (@KON_OPRIDEdytowal is null and @KON_OPRIDEdytowal_old is not null) or (@KON_OPRIDEdytowal is not null and @KON_OPRIDEdytowal_old is null)) or 
             @KON_Plec <> @KON_Plec_old or 
             @KON_CzyOdmawiaPodaniaDanych <> @KON_CzyOdmawiaPodaniaDanych_old or 
-            @KON_DataWprowadzenia <> @KON_DataWprowadzenia_old or 
-            @KON_KPWID <> @KON_KPWID_old or 
+            (@KON_DataWprowadzenia <> @KON_DataWprowadzenia_old or (@KON_DataWprowadzenia is null and @KON_DataWprowadzenia_old is not null) or (@KON_DataWprowadzenia is not null and @KON_DataWprowadzenia_old is null)) or 
+            (@KON_KPWID <> @KON_KPWID_old or (@KON_KPWID is null and @KON_KPWID_old is not null) or (@KON_KPWID is not null and @KON_KPWID_old is null)) or 
             @KON_CzyWysylac <> @KON_CzyWysylac_old or 
             @KON_CzyAnonim <> @KON_CzyAnonim_old or 
             @KON_CzySplitPayment <> @KON_CzySplitPayment_old 
