@@ -173,7 +173,7 @@ namespace LorroVia
               "        if (\r\n" +
               "            @KOP_ID <> @KOP_ID_old or \r\n" +
               "            @KOP_KONID <> @KOP_KONID_old or \r\n" +
-              "            @KOP_SSGID <> @KOP_SSGID_old or \r\n" +
+              "            (@KOP_SSGID <> @KOP_SSGID_old or (@KOP_SSGID is null and @KOP_SSGID_old is not null) or (@KOP_SSGID is not null and @KOP_SSGID_old is null)) or \r\n" +
               "            @KOP_Saldo <> @KOP_Saldo_old or \r\n" +
               "            @KOP_OstatniaZmiana <> @KOP_OstatniaZmiana_old or \r\n" +
               "            @KOP_CzyWysylac <> @KOP_CzyWysylac_old \r\n" +
