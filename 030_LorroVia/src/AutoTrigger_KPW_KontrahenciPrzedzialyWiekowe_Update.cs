@@ -22,11 +22,10 @@ namespace LorroVia
             // The uniqueness checks on Nr and Nazwa exclude the row's own ID, so saving a row
             // unchanged still passes. They run only when UPDATE() reports that the column was in
             // the SET list. The head-office check sits inside the loop because it depends on
-            // whether a compared field really changed. A row whose compared fields hold NULL on
-            // either side never counts as changed, because <> with NULL is not true. Once one row
-            // counts as changed, the flag stays at 1 for every later row in the same statement.
-            // Service connections skip both the checks and the audit log, but still have their
-            // rows written. If Nazwa is NULL the log text becomes NULL.
+            // whether a compared field really changed. A change to or from NULL also counts as a
+            // change. Once one row counts as changed, the flag stays at 1 for every later row in
+            // the same statement. Service connections skip both the checks and the audit log, but
+            // still have their rows written. If Nazwa is NULL the log text becomes NULL.
             aAutoTrigger_KPW_KontrahenciPrzedzialyWiekowe_Update._Text = @"
 CREATE TRIGGER AutoTrigger_KPW_KontrahenciPrzedzialyWiekowe_Update
 ON KPW_KontrahenciPrzedzialyWiekowe
@@ -263,7 +262,7 @@ BEGIN
             @KPW_CzyDorosly <> @KPW_CzyDorosly_old or 
             @KPW_CzyEmeryt <> @KPW_CzyEmeryt_old or 
             @KPW_CzyZablokowany <> @KPW_CzyZablokowany_old or 
-            @KPW_KONSkrot <> @KPW_KONSkrot_old 
+            (@KPW_KONSkrot <> @KPW_KONSkrot_old or (@KPW_KONSkrot is null and @KPW_KONSkrot_old is not null) or (@KPW_KONSkrot is not null and @KPW_KONSkrot_old is null)) 
         )
         BEGIN 
             set @runCzyBylaZmianaIstotnychPol = 1 
