@@ -175,7 +175,7 @@ BEGIN
             @KRM_ID <> @KRM_ID_old or 
             @KRM_Skrot <> @KRM_Skrot_old or 
             @KRM_Nazwa <> @KRM_Nazwa_old or 
-            @KRM_Opis <> @KRM_Opis_old 
+            (@KRM_Opis <> @KRM_Opis_old or (@KRM_Opis is null and @KRM_Opis_old is not null) or (@KRM_Opis is not null and @KRM_Opis_old is null)) 
         )
         BEGIN 
             set @runCzyBylaZmianaIstotnychPol = 1 
