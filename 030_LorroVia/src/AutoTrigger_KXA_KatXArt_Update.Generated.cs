@@ -22,12 +22,11 @@ namespace LorroVia
             // same, so callers must not include KXA_ID. Reference checks on KATID, ARTID and CTLID
             // run only when that column is in SET. The head-office rule applies only while the
             // station's last activity is earlier than 11 months after now, and a missing activity
-            // date counts as now. The stored row is read again for each cursor row. Because the
-            // comparison uses <>, a change to or from NULL in KXA_CTLID is not detected.
-            // @runCzyBylaZmianaIstotnychPol is never reset, so after one changed row, every later
-            // row in the batch is treated as changed. Every column is written back from INSERTED,
-            // so whatever the caller's SET list held is kept. The change log runs once, after the
-            // cursor.
+            // date counts as now. The stored row is read again for each cursor row. A change to or
+            // from NULL also counts as a change. @runCzyBylaZmianaIstotnychPol is never reset, so
+            // after one changed row, every later row in the batch is treated as changed. Every
+            // column is written back from INSERTED, so whatever the caller's SET list held is
+            // kept. The change log runs once, after the cursor.
             DBStoredObjectRet._Text = @"
 CREATE TRIGGER AutoTrigger_KXA_KatXArt_Update
 ON KXA_KatXArt
@@ -230,7 +229,7 @@ BEGIN
             @KXA_ID <> @KXA_ID_old or 
             @KXA_KATID <> @KXA_KATID_old or 
             @KXA_ARTID <> @KXA_ARTID_old or 
-            @KXA_CTLID <> @KXA_CTLID_old or 
+            (@KXA_CTLID <> @KXA_CTLID_old or (@KXA_CTLID is null and @KXA_CTLID_old is not null) or (@KXA_CTLID is not null and @KXA_CTLID_old is null)) or 
             @KXA_GdyNaWynos <> @KXA_GdyNaWynos_old or 
             @KXA_GdyLokalnie <> @KXA_GdyLokalnie_old or 
             @KXA_GdyPizzaPodzielona <> @KXA_GdyPizzaPodzielona_old or 
