@@ -20,8 +20,8 @@ namespace LorroVia
             // rejects any key change and rejects null KXO_KNFID or KXO_CzyZablokowany. Each
             // foreign key is checked only when UPDATE() reports that its column was in the SET
             // list, and null links are allowed. The old values are read from the table before the
-            // trigger's own UPDATE, so they still hold the pre-update state. The change test uses
-            // <>, so a column going to or from NULL is not seen as a change.
+            // trigger's own UPDATE, so they still hold the pre-update state. A column going to or
+            // from NULL is also seen as a change.
             // @runCzyBylaZmianaIstotnychPol is never reset between rows: once one row changes,
             // every later row in the batch counts as changed. If the block is raised on a later
             // row, ROLLBACK also undoes the rows already written. Service connections skip these
@@ -236,12 +236,12 @@ BEGIN
         if (
             @KXO_ID <> @KXO_ID_old or 
             @KXO_KNFID <> @KXO_KNFID_old or 
-            @KXO_OPRID <> @KXO_OPRID_old or 
-            @KXO_LOKID <> @KXO_LOKID_old or 
-            @KXO_SSGID <> @KXO_SSGID_old or 
-            @KXO_SSPID <> @KXO_SSPID_old or 
-            @KXO_STAID <> @KXO_STAID_old or 
-            @KXO_Wartosc <> @KXO_Wartosc_old or 
+            (@KXO_OPRID <> @KXO_OPRID_old or (@KXO_OPRID is null and @KXO_OPRID_old is not null) or (@KXO_OPRID is not null and @KXO_OPRID_old is null)) or 
+            (@KXO_LOKID <> @KXO_LOKID_old or (@KXO_LOKID is null and @KXO_LOKID_old is not null) or (@KXO_LOKID is not null and @KXO_LOKID_old is null)) or 
+            (@KXO_SSGID <> @KXO_SSGID_old or (@KXO_SSGID is null and @KXO_SSGID_old is not null) or (@KXO_SSGID is not null and @KXO_SSGID_old is null)) or 
+            (@KXO_SSPID <> @KXO_SSPID_old or (@KXO_SSPID is null and @KXO_SSPID_old is not null) or (@KXO_SSPID is not null and @KXO_SSPID_old is null)) or 
+            (@KXO_STAID <> @KXO_STAID_old or (@KXO_STAID is null and @KXO_STAID_old is not null) or (@KXO_STAID is not null and @KXO_STAID_old is null)) or 
+            (@KXO_Wartosc <> @KXO_Wartosc_old or (@KXO_Wartosc is null and @KXO_Wartosc_old is not null) or (@KXO_Wartosc is not null and @KXO_Wartosc_old is null)) or 
             @KXO_CzyZablokowany <> @KXO_CzyZablokowany_old 
         )
         BEGIN 
