@@ -315,15 +315,15 @@ BEGIN
             @LOK_Nazwa <> @LOK_Nazwa_old or 
             @LOK_LGRID <> @LOK_LGRID_old or 
             @LOK_CzyZablokowany <> @LOK_CzyZablokowany_old or 
-            @LOK_Opis <> @LOK_Opis_old or 
+            (@LOK_Opis <> @LOK_Opis_old or (@LOK_Opis is null and @LOK_Opis_old is not null) or (@LOK_Opis is not null and @LOK_Opis_old is null)) or 
             @LOK_CzyCentrala <> @LOK_CzyCentrala_old or 
-            @LOK_CENIDPlanowanie <> @LOK_CENIDPlanowanie_old or 
+            (@LOK_CENIDPlanowanie <> @LOK_CENIDPlanowanie_old or (@LOK_CENIDPlanowanie is null and @LOK_CENIDPlanowanie_old is not null) or (@LOK_CENIDPlanowanie is not null and @LOK_CENIDPlanowanie_old is null)) or 
             @LOK_CzyGospodarkaMagazynowaWCentrali <> @LOK_CzyGospodarkaMagazynowaWCentrali_old or 
-            @LOK_Serwer <> @LOK_Serwer_old or 
-            @LOK_Uzytkownik <> @LOK_Uzytkownik_old or 
-            @LOK_Haslo <> @LOK_Haslo_old or 
-            @LOK_BazaDanych <> @LOK_BazaDanych_old or 
-            @LOK_MaksymalnyProcentZwrotow <> @LOK_MaksymalnyProcentZwrotow_old 
+            (@LOK_Serwer <> @LOK_Serwer_old or (@LOK_Serwer is null and @LOK_Serwer_old is not null) or (@LOK_Serwer is not null and @LOK_Serwer_old is null)) or 
+            (@LOK_Uzytkownik <> @LOK_Uzytkownik_old or (@LOK_Uzytkownik is null and @LOK_Uzytkownik_old is not null) or (@LOK_Uzytkownik is not null and @LOK_Uzytkownik_old is null)) or 
+            (@LOK_Haslo <> @LOK_Haslo_old or (@LOK_Haslo is null and @LOK_Haslo_old is not null) or (@LOK_Haslo is not null and @LOK_Haslo_old is null)) or 
+            (@LOK_BazaDanych <> @LOK_BazaDanych_old or (@LOK_BazaDanych is null and @LOK_BazaDanych_old is not null) or (@LOK_BazaDanych is not null and @LOK_BazaDanych_old is null)) or 
+            (@LOK_MaksymalnyProcentZwrotow <> @LOK_MaksymalnyProcentZwrotow_old or (@LOK_MaksymalnyProcentZwrotow is null and @LOK_MaksymalnyProcentZwrotow_old is not null) or (@LOK_MaksymalnyProcentZwrotow is not null and @LOK_MaksymalnyProcentZwrotow_old is null)) 
         )
         BEGIN 
             set @runCzyBylaZmianaIstotnychPol = 1 
