@@ -22,11 +22,10 @@ namespace LorroVia
             // in another row, and nulls in LALID, STAID, LATID or NrPortu. Foreign keys are
             // checked only for columns named in the SET clause. Unlike the inserts,
             // @runCzyBylaZmianaIstotnychPol starts at 0 and is set per row only when a stored
-            // value differs. Comparisons with <> against NULL are not true, so a change to or from
-            // NULL in LXS_NrLicznika or LXS_PredkoscPortu does not set the flag. Once set, the
-            // flag stays 1 for the later rows of the same statement. The head-office block is
-            // checked inside the cursor, so rows already written earlier in the loop are undone by
-            // the ROLLBACK. The same 11-month rule on the last activity date applies here.
+            // value differs. A change to or from NULL also counts as a change. Once set, the flag
+            // stays 1 for the later rows of the same statement. The head-office block is checked
+            // inside the cursor, so rows already written earlier in the loop are undone by the
+            // ROLLBACK. The same 11-month rule on the last activity date applies here.
             a._Text =  @"
 CREATE TRIGGER AutoTrigger_LXS_LalXSta_Update
 ON LXS_LalXSta
@@ -219,8 +218,8 @@ BEGIN
             @LXS_STAID <> @LXS_STAID_old or 
             @LXS_LATID <> @LXS_LATID_old or 
             @LXS_NrPortu <> @LXS_NrPortu_old or 
-            @LXS_NrLicznika <> @LXS_NrLicznika_old or 
-            @LXS_PredkoscPortu <> @LXS_PredkoscPortu_old 
+            (@LXS_NrLicznika <> @LXS_NrLicznika_old or (@LXS_NrLicznika is null and @LXS_NrLicznika_old is not null) or (@LXS_NrLicznika is not null and @LXS_NrLicznika_old is null)) or 
+            (@LXS_PredkoscPortu <> @LXS_PredkoscPortu_old or (@LXS_PredkoscPortu is null and @LXS_PredkoscPortu_old is not null) or (@LXS_PredkoscPortu is not null and @LXS_PredkoscPortu_old is null)) 
         )
         BEGIN 
             set @runCzyBylaZmianaIstotnychPol = 1 
