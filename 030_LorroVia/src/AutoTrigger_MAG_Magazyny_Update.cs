@@ -347,11 +347,11 @@ BEGIN
             @MAG_Nazwa <> @MAG_Nazwa_old or 
             @MAG_LOKID <> @MAG_LOKID_old or 
             @MAG_SSPID <> @MAG_SSPID_old or 
-            @MAG_Opis <> @MAG_Opis_old or 
+            (@MAG_Opis <> @MAG_Opis_old or (@MAG_Opis is null and @MAG_Opis_old is not null) or (@MAG_Opis is not null and @MAG_Opis_old is null)) or 
             @MAG_CzyZablokowany <> @MAG_CzyZablokowany_old or 
             @MAG_CzyDomyslny <> @MAG_CzyDomyslny_old or 
-            @MAG_DORIDPrzyjmowany <> @MAG_DORIDPrzyjmowany_old or 
-            @MAG_CENIDTransferow <> @MAG_CENIDTransferow_old or 
+            (@MAG_DORIDPrzyjmowany <> @MAG_DORIDPrzyjmowany_old or (@MAG_DORIDPrzyjmowany is null and @MAG_DORIDPrzyjmowany_old is not null) or (@MAG_DORIDPrzyjmowany is not null and @MAG_DORIDPrzyjmowany_old is null)) or 
+            (@MAG_CENIDTransferow <> @MAG_CENIDTransferow_old or (@MAG_CENIDTransferow is null and @MAG_CENIDTransferow_old is not null) or (@MAG_CENIDTransferow is not null and @MAG_CENIDTransferow_old is null)) or 
             @MAG_CzyCenaBrutto <> @MAG_CzyCenaBrutto_old or 
             @MAG_CzyDomyslnyMagazynDystrybucji <> @MAG_CzyDomyslnyMagazynDystrybucji_old or 
             @MAG_NumerGrupyMagazynow <> @MAG_NumerGrupyMagazynow_old 
