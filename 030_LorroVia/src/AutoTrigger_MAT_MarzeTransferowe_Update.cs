@@ -250,8 +250,8 @@ BEGIN
             @MAT_LOKIDPrzyjmujacy <> @MAT_LOKIDPrzyjmujacy_old or 
             @MAT_DataOd <> @MAT_DataOd_old or 
             @MAT_DataDo <> @MAT_DataDo_old or 
-            @MAT_DOGID <> @MAT_DOGID_old or 
-            @MAT_KATID <> @MAT_KATID_old or 
+            (@MAT_DOGID <> @MAT_DOGID_old or (@MAT_DOGID is null and @MAT_DOGID_old is not null) or (@MAT_DOGID is not null and @MAT_DOGID_old is null)) or 
+            (@MAT_KATID <> @MAT_KATID_old or (@MAT_KATID is null and @MAT_KATID_old is not null) or (@MAT_KATID is not null and @MAT_KATID_old is null)) or 
             @MAT_ProcentNarzutu <> @MAT_ProcentNarzutu_old 
         )
         BEGIN 
