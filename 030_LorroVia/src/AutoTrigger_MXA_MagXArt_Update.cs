@@ -24,9 +24,9 @@ namespace LorroVia
             t._Name = "AutoTrigger_MXA_MagXArt_Update";
             t._Typ = DBStoredObjectTypes.Trigger;
             // Within the loop, old values are read from the table before the row is rewritten,
-            // because an INSTEAD OF trigger has not applied the change yet. A NULL on either side
-            // makes '<>' unknown, so a change to or from NULL is not counted as a change. Once one
-            // row differs, the flag stays set for the rest of the rows.
+            // because an INSTEAD OF trigger has not applied the change yet. A change to or from
+            // NULL also counts as a change. Once one row differs, the flag stays set for the rest
+            // of the rows.
             t._Text =   @"
 CREATE TRIGGER AutoTrigger_MXA_MagXArt_Update
 ON MXA_MagXArt
@@ -194,8 +194,8 @@ BEGIN
             @MXA_ID <> @MXA_ID_old or 
             @MXA_ARTID <> @MXA_ARTID_old or 
             @MXA_MAGID <> @MXA_MAGID_old or 
-            @MXA_LOKID <> @MXA_LOKID_old or 
-            @MXA_MAGIDSurowcow <> @MXA_MAGIDSurowcow_old 
+            (@MXA_LOKID <> @MXA_LOKID_old or (@MXA_LOKID is null and @MXA_LOKID_old is not null) or (@MXA_LOKID is not null and @MXA_LOKID_old is null)) or 
+            (@MXA_MAGIDSurowcow <> @MXA_MAGIDSurowcow_old or (@MXA_MAGIDSurowcow is null and @MXA_MAGIDSurowcow_old is not null) or (@MXA_MAGIDSurowcow is not null and @MXA_MAGIDSurowcow_old is null)) 
         )
         BEGIN 
             set @runCzyBylaZmianaIstotnychPol = 1 
