@@ -28,11 +28,10 @@ namespace LorroVia
             // as head office and never blocked. The duplicate Skrót check compares against the
             // stored rows and runs only when UPDATE(OBS_Skrot) is true. The block applies only
             // when the table is one-way, deletable and sent, a compared field really changed, and
-            // the station's last activity is earlier than eleven months ahead. A column holding
-            // NULL on either side makes its <> comparison unknown, so that change alone does not
-            // count. The change flag is never reset between rows, so after the first changed row
-            // every later row counts as changed. The log text concatenates OBS_Nazwa, which the
-            // earlier rule keeps non-null.
+            // the station's last activity is earlier than eleven months ahead. A change to or
+            // from NULL also counts as a change. The change flag is never reset between rows, so
+            // after the first changed row every later row counts as changed. The log text
+            // concatenates OBS_Nazwa, which the earlier rule keeps non-null.
             result._Text = @"
 CREATE TRIGGER AutoTrigger_OBS_Obszary_Update
 ON OBS_Obszary
@@ -204,7 +203,7 @@ BEGIN
             @OBS_Skrot <> @OBS_Skrot_old or 
             @OBS_Nazwa <> @OBS_Nazwa_old or 
             @OBS_MIAID <> @OBS_MIAID_old or 
-            @OBS_Opis <> @OBS_Opis_old 
+            (@OBS_Opis <> @OBS_Opis_old or (@OBS_Opis is null and @OBS_Opis_old is not null) or (@OBS_Opis is not null and @OBS_Opis_old is null)) 
         )
         BEGIN 
             set @runCzyBylaZmianaIstotnychPol = 1 
