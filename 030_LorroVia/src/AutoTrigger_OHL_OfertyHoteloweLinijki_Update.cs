@@ -217,7 +217,7 @@ BEGIN
             @OHL_ARTID <> @OHL_ARTID_old or 
             @OHL_Ilosc <> @OHL_Ilosc_old or 
             @OHL_CenaBrutto <> @OHL_CenaBrutto_old or 
-            @OHL_VATNr <> @OHL_VATNr_old or 
+            (@OHL_VATNr <> @OHL_VATNr_old or (@OHL_VATNr is null and @OHL_VATNr_old is not null) or (@OHL_VATNr is not null and @OHL_VATNr_old is null)) or 
             @OHL_CzyLiczycZaKazdyDzienPobytu <> @OHL_CzyLiczycZaKazdyDzienPobytu_old or 
             @OHL_CzyLiczycZaKazdaOsobe <> @OHL_CzyLiczycZaKazdaOsobe_old 
         )
