@@ -204,7 +204,7 @@ BEGIN
             @OHM_JEZID <> @OHM_JEZID_old or 
             @OHM_Nazwa <> @OHM_Nazwa_old or 
             @OHM_Opis <> @OHM_Opis_old or 
-            @OHM_OpisRozszerzony <> @OHM_OpisRozszerzony_old 
+            (@OHM_OpisRozszerzony <> @OHM_OpisRozszerzony_old or (@OHM_OpisRozszerzony is null and @OHM_OpisRozszerzony_old is not null) or (@OHM_OpisRozszerzony is not null and @OHM_OpisRozszerzony_old is null)) 
         )
         BEGIN 
             set @runCzyBylaZmianaIstotnychPol = 1 
