@@ -467,7 +467,7 @@ BEGIN
         if (
             @OHN_ID <> @OHN_ID_old or 
             @OHN_Nazwa <> @OHN_Nazwa_old or 
-            @OHN_Opis <> @OHN_Opis_old or 
+            (@OHN_Opis <> @OHN_Opis_old or (@OHN_Opis is null and @OHN_Opis_old is not null) or (@OHN_Opis is not null and @OHN_Opis_old is null)) or 
             @OHN_ROPID <> @OHN_ROPID_old or 
             @OHN_CenaPobytu <> @OHN_CenaPobytu_old or 
             @OHN_CzyCenaLiczonaZaKazdaDobe <> @OHN_CzyCenaLiczonaZaKazdaDobe_old or 
@@ -476,11 +476,11 @@ BEGIN
             @OHN_WaznaOd <> @OHN_WaznaOd_old or 
             @OHN_WaznaDo <> @OHN_WaznaDo_old or 
             @OHN_RezerwacjiWgDatyWaznosciOferty <> @OHN_RezerwacjiWgDatyWaznosciOferty_old or 
-            @OHN_OPRID <> @OHN_OPRID_old or 
+            (@OHN_OPRID <> @OHN_OPRID_old or (@OHN_OPRID is null and @OHN_OPRID_old is not null) or (@OHN_OPRID is not null and @OHN_OPRID_old is null)) or 
             @OHN_KwotaZaliczki <> @OHN_KwotaZaliczki_old or 
             @OHN_ProcentZaliczki <> @OHN_ProcentZaliczki_old or 
-            @OHN_ARTID <> @OHN_ARTID_old or 
-            @OHN_OpisRozszerzony <> @OHN_OpisRozszerzony_old or 
+            (@OHN_ARTID <> @OHN_ARTID_old or (@OHN_ARTID is null and @OHN_ARTID_old is not null) or (@OHN_ARTID is not null and @OHN_ARTID_old is null)) or 
+            (@OHN_OpisRozszerzony <> @OHN_OpisRozszerzony_old or (@OHN_OpisRozszerzony is null and @OHN_OpisRozszerzony_old is not null) or (@OHN_OpisRozszerzony is not null and @OHN_OpisRozszerzony_old is null)) or 
             @OHN_CzyDostepnyOnline <> @OHN_CzyDostepnyOnline_old or 
             @OHN_CzyZablokowany <> @OHN_CzyZablokowany_old or 
             @OHN_CzyPn <> @OHN_CzyPn_old or 
