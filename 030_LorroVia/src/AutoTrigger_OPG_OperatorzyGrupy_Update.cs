@@ -196,7 +196,7 @@ BEGIN
             @OPG_Nr <> @OPG_Nr_old or 
             @OPG_Skrot <> @OPG_Skrot_old or 
             @OPG_Nazwa <> @OPG_Nazwa_old or 
-            @OPG_Opis <> @OPG_Opis_old or 
+            (@OPG_Opis <> @OPG_Opis_old or (@OPG_Opis is null and @OPG_Opis_old is not null) or (@OPG_Opis is not null and @OPG_Opis_old is null)) or 
             @OPG_RodzajOperatoraInternetowego <> @OPG_RodzajOperatoraInternetowego_old 
         )
         BEGIN 
