@@ -453,28 +453,28 @@ BEGIN
             @OPR_Skrot <> @OPR_Skrot_old or 
             @OPR_Imie <> @OPR_Imie_old or 
             @OPR_Nazwisko <> @OPR_Nazwisko_old or 
-            @OPR_Telefon <> @OPR_Telefon_old or 
+            (@OPR_Telefon <> @OPR_Telefon_old or (@OPR_Telefon is null and @OPR_Telefon_old is not null) or (@OPR_Telefon is not null and @OPR_Telefon_old is null)) or 
             @OPR_OPGID <> @OPR_OPGID_old or 
             @OPR_JEZID <> @OPR_JEZID_old or 
             @OPR_Login <> @OPR_Login_old or 
             @OPR_Haslo <> @OPR_Haslo_old or 
-            @OPR_Karta <> @OPR_Karta_old or 
-            @OPR_PIN <> @OPR_PIN_old or 
-            @OPR_MaxIloscRachunkow <> @OPR_MaxIloscRachunkow_old or 
-            @OPR_KolorNaEkranieRachunkow <> @OPR_KolorNaEkranieRachunkow_old or 
-            @OPR_SZUID <> @OPR_SZUID_old or 
+            (@OPR_Karta <> @OPR_Karta_old or (@OPR_Karta is null and @OPR_Karta_old is not null) or (@OPR_Karta is not null and @OPR_Karta_old is null)) or 
+            (@OPR_PIN <> @OPR_PIN_old or (@OPR_PIN is null and @OPR_PIN_old is not null) or (@OPR_PIN is not null and @OPR_PIN_old is null)) or 
+            (@OPR_MaxIloscRachunkow <> @OPR_MaxIloscRachunkow_old or (@OPR_MaxIloscRachunkow is null and @OPR_MaxIloscRachunkow_old is not null) or (@OPR_MaxIloscRachunkow is not null and @OPR_MaxIloscRachunkow_old is null)) or 
+            (@OPR_KolorNaEkranieRachunkow <> @OPR_KolorNaEkranieRachunkow_old or (@OPR_KolorNaEkranieRachunkow is null and @OPR_KolorNaEkranieRachunkow_old is not null) or (@OPR_KolorNaEkranieRachunkow is not null and @OPR_KolorNaEkranieRachunkow_old is null)) or 
+            (@OPR_SZUID <> @OPR_SZUID_old or (@OPR_SZUID is null and @OPR_SZUID_old is not null) or (@OPR_SZUID is not null and @OPR_SZUID_old is null)) or 
             @OPR_CzyCRM <> @OPR_CzyCRM_old or 
             @OPR_CzyZablokowany <> @OPR_CzyZablokowany_old or 
             @OPR_CzyUsuniety <> @OPR_CzyUsuniety_old or 
-            @OPR_Opis <> @OPR_Opis_old or 
-            @OPR_KodWSystemieKadrowym <> @OPR_KodWSystemieKadrowym_old or 
-            @OPR_GRKID <> @OPR_GRKID_old or 
-            @OPR_Email <> @OPR_Email_old or 
-            @OPR_UzytkownikWindows <> @OPR_UzytkownikWindows_old or 
-            @OPR_MENID <> @OPR_MENID_old or 
-            @OPR_StopkaMaila <> @OPR_StopkaMaila_old or 
-            @OPR_STAIDInternet <> @OPR_STAIDInternet_old or 
-            @OPR_NumerPagera <> @OPR_NumerPagera_old or 
+            (@OPR_Opis <> @OPR_Opis_old or (@OPR_Opis is null and @OPR_Opis_old is not null) or (@OPR_Opis is not null and @OPR_Opis_old is null)) or 
+            (@OPR_KodWSystemieKadrowym <> @OPR_KodWSystemieKadrowym_old or (@OPR_KodWSystemieKadrowym is null and @OPR_KodWSystemieKadrowym_old is not null) or (@OPR_KodWSystemieKadrowym is not null and @OPR_KodWSystemieKadrowym_old is null)) or 
+            (@OPR_GRKID <> @OPR_GRKID_old or (@OPR_GRKID is null and @OPR_GRKID_old is not null) or (@OPR_GRKID is not null and @OPR_GRKID_old is null)) or 
+            (@OPR_Email <> @OPR_Email_old or (@OPR_Email is null and @OPR_Email_old is not null) or (@OPR_Email is not null and @OPR_Email_old is null)) or 
+            (@OPR_UzytkownikWindows <> @OPR_UzytkownikWindows_old or (@OPR_UzytkownikWindows is null and @OPR_UzytkownikWindows_old is not null) or (@OPR_UzytkownikWindows is not null and @OPR_UzytkownikWindows_old is null)) or 
+            (@OPR_MENID <> @OPR_MENID_old or (@OPR_MENID is null and @OPR_MENID_old is not null) or (@OPR_MENID is not null and @OPR_MENID_old is null)) or 
+            (@OPR_StopkaMaila <> @OPR_StopkaMaila_old or (@OPR_StopkaMaila is null and @OPR_StopkaMaila_old is not null) or (@OPR_StopkaMaila is not null and @OPR_StopkaMaila_old is null)) or 
+            (@OPR_STAIDInternet <> @OPR_STAIDInternet_old or (@OPR_STAIDInternet is null and @OPR_STAIDInternet_old is not null) or (@OPR_STAIDInternet is not null and @OPR_STAIDInternet_old is null)) or 
+            (@OPR_NumerPagera <> @OPR_NumerPagera_old or (@OPR_NumerPagera is null and @OPR_NumerPagera_old is not null) or (@OPR_NumerPagera is not null and @OPR_NumerPagera_old is null)) or 
             @OPR_CzyMozliwaAutoryzacjaPrzezInternet <> @OPR_CzyMozliwaAutoryzacjaPrzezInternet_old or 
             @OPR_CzyNowyTrybLogowania <> @OPR_CzyNowyTrybLogowania_old or 
             @OPR_Pojazd <> @OPR_Pojazd_old 
