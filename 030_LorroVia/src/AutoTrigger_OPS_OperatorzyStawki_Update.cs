@@ -18,10 +18,9 @@ namespace LorroVia
             var result = new DBStoredObject();
             result._Name = "AutoTrigger_OPS_OperatorzyStawki_Update";
             result._Typ = DBStoredObjectTypes.Trigger;
-            // The column comparison uses <>, so a change to or from NULL, for example in OPS_SPOID
-            // or OPS_DataDo, does not count as significant. The branch refusal is checked per row,
-            // inside the cursor. The ROLLBACK also undoes rows already updated earlier in the same
-            // statement. Service callers skip the comparison and write every row.
+            // A change to or from NULL also counts as a change. The branch refusal is checked per
+            // row, inside the cursor. The ROLLBACK also undoes rows already updated earlier in the
+            // same statement. Service callers skip the comparison and write every row.
             result._Text = @"
 CREATE TRIGGER AutoTrigger_OPS_OperatorzyStawki_Update
 ON OPS_OperatorzyStawki
@@ -177,9 +176,9 @@ BEGIN
         if (
             @OPS_ID <> @OPS_ID_old or 
             @OPS_OPRID <> @OPS_OPRID_old or 
-            @OPS_SPOID <> @OPS_SPOID_old or 
+            (@OPS_SPOID <> @OPS_SPOID_old or (@OPS_SPOID is null and @OPS_SPOID_old is not null) or (@OPS_SPOID is not null and @OPS_SPOID_old is null)) or 
             @OPS_DataOd <> @OPS_DataOd_old or 
-            @OPS_DataDo <> @OPS_DataDo_old or 
+            (@OPS_DataDo <> @OPS_DataDo_old or (@OPS_DataDo is null and @OPS_DataDo_old is not null) or (@OPS_DataDo is not null and @OPS_DataDo_old is null)) or 
             @OPS_Stawka <> @OPS_Stawka_old 
         )
         BEGIN 
