@@ -26,13 +26,12 @@ namespace LorroVia
             // The checks and the head-office lookups run only when APP_NAME() is not one of the
             // three service names, so sync and service connections skip them; the row-by-row
             // UPDATE at the end runs for every caller. Defaults of head office = 1 and send data =
-            // 1 leave edits allowed when no STA_Stanowiska row matches HOST_NAME(). Inside the
-            // cursor, a NULL old or new value makes the <> comparison unknown, so a change to or
-            // from NULL does not set the significant-change flag. That flag is never reset, so
-            // once one row changes every later row in the same statement counts as changed. The
-            // last condition compares last activity with now plus 11 months, so a date already in
-            // the past always satisfies it. Because this is INSTEAD OF, the UPDATE inside the loop
-            // does not fire the trigger again; removing it would silently discard every update.
+            // 1 leave edits allowed when no STA_Stanowiska row matches HOST_NAME(). A change to or
+            // from NULL also counts as a change. That flag is never reset, so once one row changes
+            // every later row in the same statement counts as changed. The last condition compares
+            // last activity with now plus 11 months, so a date already in the past always
+            // satisfies it. Because this is INSTEAD OF, the UPDATE inside the loop does not fire
+            // the trigger again; removing it would silently discard every update.
             // spTZM_ZapiszZmiane is called once per statement, after the loop, even when no rows
             // were affected.
             dbProcedure._Text = @"
@@ -172,7 +171,7 @@ BEGIN
         if (
             @OPZ_ID <> @OPZ_ID_old or 
             @OPZ_SSPID <> @OPZ_SSPID_old or 
-            @OPZ_KATID <> @OPZ_KATID_old or 
+            (@OPZ_KATID <> @OPZ_KATID_old or (@OPZ_KATID is null and @OPZ_KATID_old is not null) or (@OPZ_KATID is not null and @OPZ_KATID_old is null)) or 
             @OPZ_Tekst <> @OPZ_Tekst_old 
         )
         BEGIN 
