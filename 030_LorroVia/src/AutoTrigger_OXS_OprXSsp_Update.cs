@@ -14,10 +14,9 @@ public class AutoTrigger_OXS_OprXSsp_Update
         TortaDor.DBStoredObject p = new TortaDor.DBStoredObject();
         p._Name = "AutoTrigger_OXS_OprXSsp_Update";
         p._Typ = TortaDor.DBStoredObjectTypes.SystemObject; // TRIGGER
-        // Each INSERTED row is compared with the stored row by ID, field by field. The change flag
-        // is sticky across the loop and ignores NULL transitions, because <> with NULL is not
-        // true. The UPDATE inside the loop writes to the base table and does not re-enter this
-        // INSTEAD OF trigger.
+        // Each INSERTED row is compared with the stored row by ID, field by field. A change to or
+        // from NULL also counts as a change. The UPDATE inside the loop writes to the base table
+        // and does not re-enter this INSTEAD OF trigger.
         p._Text = @"
 CREATE TRIGGER AutoTrigger_OXS_OprXSsp_Update
 ON OXS_OprXSsp
@@ -156,7 +155,7 @@ BEGIN
             @OXS_ID <> @OXS_ID_old or 
             @OXS_OPRID <> @OXS_OPRID_old or 
             @OXS_SSPID <> @OXS_SSPID_old or 
-            @OXS_Numer <> @OXS_Numer_old 
+            (@OXS_Numer <> @OXS_Numer_old or (@OXS_Numer is null and @OXS_Numer_old is not null) or (@OXS_Numer is not null and @OXS_Numer_old is null)) 
         )
         BEGIN 
             set @runCzyBylaZmianaIstotnychPol = 1 
