@@ -173,7 +173,7 @@ BEGIN
             @OXW_OBRID <> @OXW_OBRID_old or 
             @OXW_WYRID <> @OXW_WYRID_old or 
             @OXW_CzasWyswietlania <> @OXW_CzasWyswietlania_old or 
-            @OXW_KolejnoscWyswietlania <> @OXW_KolejnoscWyswietlania_old 
+            (@OXW_KolejnoscWyswietlania <> @OXW_KolejnoscWyswietlania_old or (@OXW_KolejnoscWyswietlania is null and @OXW_KolejnoscWyswietlania_old is not null) or (@OXW_KolejnoscWyswietlania is not null and @OXW_KolejnoscWyswietlania_old is null)) 
         )
         BEGIN 
             set @runCzyBylaZmianaIstotnychPol = 1 
