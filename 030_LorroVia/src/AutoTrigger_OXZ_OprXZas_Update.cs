@@ -14,8 +14,8 @@ public class AutoTrigger_OXZ_OprXZas_Update
         p._Typ = TortaDor.DBStoredObjectTypes.SystemObject; // TRIGGER
         // @runCzyBylaZmianaIstotnychPol starts at 0 and is set to 1 when any compared column
         // differs from the stored row. It is never reset, so once one row in a multi-row update
-        // differs, the branch lock also applies to every later row. A column going to or from NULL
-        // makes <> unknown and does not count as a change.
+        // differs, the branch lock also applies to every later row. A change to or from NULL also
+        // counts as a change.
         p._Text = @"
 CREATE TRIGGER AutoTrigger_OXZ_OprXZas_Update
 ON OXZ_OprXZas
@@ -154,7 +154,7 @@ BEGIN
             @OXZ_ID <> @OXZ_ID_old or 
             @OXZ_OPRID <> @OXZ_OPRID_old or 
             @OXZ_ZASID <> @OXZ_ZASID_old or 
-            @OXZ_Opis <> @OXZ_Opis_old 
+            (@OXZ_Opis <> @OXZ_Opis_old or (@OXZ_Opis is null and @OXZ_Opis_old is not null) or (@OXZ_Opis is not null and @OXZ_Opis_old is null)) 
         )
         BEGIN 
             set @runCzyBylaZmianaIstotnychPol = 1 
