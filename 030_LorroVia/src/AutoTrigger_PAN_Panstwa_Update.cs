@@ -32,11 +32,10 @@ namespace LorroVia
       // reads STA_Stanowiska. The branch-side block is checked per row, so rows fetched earlier
       // are already updated when ROLLBACK TRAN undoes them. The flag for a changed key field is
       // never reset, so once one row differs, every later row in the same statement counts as
-      // changed. Comparisons use <>, so a change from or to NULL does not set the flag. If no
-      // STA_Stanowiska row matches HOST_NAME(), the defaults stay in place: central is 1, so the
-      // branch block never fires. The block requires the last activity to be before now plus 11
-      // months. For example, an activity date of today passes, and a null date becomes getdate(),
-      // which also passes.
+      // changed. A change to or from NULL also counts as a change. If no STA_Stanowiska row
+      // matches HOST_NAME(), the defaults stay in place: central is 1, so the branch block never
+      // fires. The block requires the last activity to be before now plus 11 months. For example,
+      // an activity date of today passes, and a null date becomes getdate(), which also passes.
       _DBStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_PAN_Panstwa_Update
 ON PAN_Panstwa
@@ -221,7 +220,7 @@ BEGIN
             @PAN_Nazwa <> @PAN_Nazwa_old or 
             @PAN_CzyVAT <> @PAN_CzyVAT_old or 
             @PAN_WALID <> @PAN_WALID_old or 
-            @PAN_CzyDomyslne <> @PAN_CzyDomyslne_old or 
+            (@PAN_CzyDomyslne <> @PAN_CzyDomyslne_old or (@PAN_CzyDomyslne is null and @PAN_CzyDomyslne_old is not null) or (@PAN_CzyDomyslne is not null and @PAN_CzyDomyslne_old is null)) or 
             @PAN_Skrot <> @PAN_Skrot_old 
         )
         BEGIN 
