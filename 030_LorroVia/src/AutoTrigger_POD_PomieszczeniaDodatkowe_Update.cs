@@ -23,10 +23,10 @@ namespace LorroVia
             // rejects all rows of the statement. The headquarters rule blocks a change only if the
             // workstation is not headquarters, the table is not two-way, not undeletable, is sent,
             // and a compared field changed. Because the change flag is never reset inside the
-            // loop, once one row changes, later rows count as changed too. The <> comparisons
-            // ignore NULL on either side, so setting a field to or from NULL does not raise the
-            // flag. The name uniqueness check also compares against rows already in the table, so
-            // swapping names between two rows in one statement is rejected.
+            // loop, once one row changes, later rows count as changed too. A change to or from
+            // NULL also counts as a change. The name uniqueness check also compares against rows
+            // already in the table, so swapping names between two rows in one statement is
+            // rejected.
             dbStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_POD_PomieszczeniaDodatkowe_Update
 ON POD_PomieszczeniaDodatkowe
@@ -179,10 +179,10 @@ BEGIN
 
         if (
             @POD_ID <> @POD_ID_old or 
-            @POD_LOKID <> @POD_LOKID_old or 
+            (@POD_LOKID <> @POD_LOKID_old or (@POD_LOKID is null and @POD_LOKID_old is not null) or (@POD_LOKID is not null and @POD_LOKID_old is null)) or 
             @POD_Nazwa <> @POD_Nazwa_old or 
-            @POD_Zamek <> @POD_Zamek_old or 
-            @POD_ARTID <> @POD_ARTID_old 
+            (@POD_Zamek <> @POD_Zamek_old or (@POD_Zamek is null and @POD_Zamek_old is not null) or (@POD_Zamek is not null and @POD_Zamek_old is null)) or 
+            (@POD_ARTID <> @POD_ARTID_old or (@POD_ARTID is null and @POD_ARTID_old is not null) or (@POD_ARTID is not null and @POD_ARTID_old is null)) 
         )
         BEGIN 
             set @runCzyBylaZmianaIstotnychPol = 1 
