@@ -236,8 +236,8 @@ BEGIN
             @POS_Nazwa <> @POS_Nazwa_old or 
             @POS_CzyDoWybraniaWHotelu <> @POS_CzyDoWybraniaWHotelu_old or 
             @POS_CzyZablokowany <> @POS_CzyZablokowany_old or 
-            @POS_GodzOd <> @POS_GodzOd_old or 
-            @POS_GodzDo <> @POS_GodzDo_old 
+            (@POS_GodzOd <> @POS_GodzOd_old or (@POS_GodzOd is null and @POS_GodzOd_old is not null) or (@POS_GodzOd is not null and @POS_GodzOd_old is null)) or 
+            (@POS_GodzDo <> @POS_GodzDo_old or (@POS_GodzDo is null and @POS_GodzDo_old is not null) or (@POS_GodzDo is not null and @POS_GodzDo_old is null)) 
         )
         BEGIN 
             set @runCzyBylaZmianaIstotnychPol = 1 
