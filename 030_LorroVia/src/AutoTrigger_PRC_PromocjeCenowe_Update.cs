@@ -376,11 +376,11 @@ BEGIN
             @PRC_Nd <> @PRC_Nd_old or 
             @PRC_Sw <> @PRC_Sw_old or 
             @PRC_CzyZablokowana <> @PRC_CzyZablokowana_old or 
-            @PRC_ARTID <> @PRC_ARTID_old or 
-            @PRC_KATID <> @PRC_KATID_old or 
-            @PRC_CenaSprzedazy <> @PRC_CenaSprzedazy_old or 
-            @PRC_ProcentRabatu <> @PRC_ProcentRabatu_old or 
-            @PRC_KwotaRabatu <> @PRC_KwotaRabatu_old 
+            (@PRC_ARTID <> @PRC_ARTID_old or (@PRC_ARTID is null and @PRC_ARTID_old is not null) or (@PRC_ARTID is not null and @PRC_ARTID_old is null)) or 
+            (@PRC_KATID <> @PRC_KATID_old or (@PRC_KATID is null and @PRC_KATID_old is not null) or (@PRC_KATID is not null and @PRC_KATID_old is null)) or 
+            (@PRC_CenaSprzedazy <> @PRC_CenaSprzedazy_old or (@PRC_CenaSprzedazy is null and @PRC_CenaSprzedazy_old is not null) or (@PRC_CenaSprzedazy is not null and @PRC_CenaSprzedazy_old is null)) or 
+            (@PRC_ProcentRabatu <> @PRC_ProcentRabatu_old or (@PRC_ProcentRabatu is null and @PRC_ProcentRabatu_old is not null) or (@PRC_ProcentRabatu is not null and @PRC_ProcentRabatu_old is null)) or 
+            (@PRC_KwotaRabatu <> @PRC_KwotaRabatu_old or (@PRC_KwotaRabatu is null and @PRC_KwotaRabatu_old is not null) or (@PRC_KwotaRabatu is not null and @PRC_KwotaRabatu_old is null)) 
         )
         BEGIN 
             set @runCzyBylaZmianaIstotnychPol = 1 
