@@ -24,9 +24,9 @@ namespace LorroVia
             // two-way sending is off, the table is deletable, data sending is on, and a field
             // differs. The run flags default to headquarters and two-way, so a HOST_NAME() with no
             // STA_Stanowiska row is never blocked. Once one row differs, the changed-field flag
-            // stays set for the rows after it. The differs test uses <>, so a change to or from
-            // NULL does not set it. The log text concatenates PRG_Nazwa, which the earlier NOT
-            // NULL check guarantees for checked connections.
+            // stays set for the rows after it. A change to or from NULL also counts as a change.
+            // The log text concatenates PRG_Nazwa, which the earlier NOT NULL check guarantees for
+            // checked connections.
             obj._Text =
 @"
 CREATE TRIGGER AutoTrigger_PRG_PromocjeGrupy_Update
@@ -248,14 +248,14 @@ BEGIN
             @PRG_Nr <> @PRG_Nr_old or 
             @PRG_Skrot <> @PRG_Skrot_old or 
             @PRG_Nazwa <> @PRG_Nazwa_old or 
-            @PRG_DataOd <> @PRG_DataOd_old or 
-            @PRG_DataDo <> @PRG_DataDo_old or 
-            @PRG_SchematNazwy <> @PRG_SchematNazwy_old or 
-            @PRG_IloscDni <> @PRG_IloscDni_old or 
-            @PRG_IloscMiesiecy <> @PRG_IloscMiesiecy_old or 
+            (@PRG_DataOd <> @PRG_DataOd_old or (@PRG_DataOd is null and @PRG_DataOd_old is not null) or (@PRG_DataOd is not null and @PRG_DataOd_old is null)) or 
+            (@PRG_DataDo <> @PRG_DataDo_old or (@PRG_DataDo is null and @PRG_DataDo_old is not null) or (@PRG_DataDo is not null and @PRG_DataDo_old is null)) or 
+            (@PRG_SchematNazwy <> @PRG_SchematNazwy_old or (@PRG_SchematNazwy is null and @PRG_SchematNazwy_old is not null) or (@PRG_SchematNazwy is not null and @PRG_SchematNazwy_old is null)) or 
+            (@PRG_IloscDni <> @PRG_IloscDni_old or (@PRG_IloscDni is null and @PRG_IloscDni_old is not null) or (@PRG_IloscDni is not null and @PRG_IloscDni_old is null)) or 
+            (@PRG_IloscMiesiecy <> @PRG_IloscMiesiecy_old or (@PRG_IloscMiesiecy is null and @PRG_IloscMiesiecy_old is not null) or (@PRG_IloscMiesiecy is not null and @PRG_IloscMiesiecy_old is null)) or 
             @PRG_PrzyEdycjiUsuwaPoprzednie <> @PRG_PrzyEdycjiUsuwaPoprzednie_old or 
-            @PRG_NrOd <> @PRG_NrOd_old or 
-            @PRG_NrDo <> @PRG_NrDo_old or 
+            (@PRG_NrOd <> @PRG_NrOd_old or (@PRG_NrOd is null and @PRG_NrOd_old is not null) or (@PRG_NrOd is not null and @PRG_NrOd_old is null)) or 
+            (@PRG_NrDo <> @PRG_NrDo_old or (@PRG_NrDo is null and @PRG_NrDo_old is not null) or (@PRG_NrDo is not null and @PRG_NrDo_old is null)) or 
             @PRG_DostepneDlaOgraniczonejEdycji <> @PRG_DostepneDlaOgraniczonejEdycji_old 
         )
         BEGIN 
