@@ -379,22 +379,22 @@ BEGIN
             @PRI_Nr <> @PRI_Nr_old or 
             @PRI_Skrot <> @PRI_Skrot_old or 
             @PRI_Nazwa <> @PRI_Nazwa_old or 
-            @PRI_PRNID <> @PRI_PRNID_old or 
-            @PRI_PRTID <> @PRI_PRTID_old or 
+            (@PRI_PRNID <> @PRI_PRNID_old or (@PRI_PRNID is null and @PRI_PRNID_old is not null) or (@PRI_PRNID is not null and @PRI_PRNID_old is null)) or 
+            (@PRI_PRTID <> @PRI_PRTID_old or (@PRI_PRTID is null and @PRI_PRTID_old is not null) or (@PRI_PRTID is not null and @PRI_PRTID_old is null)) or 
             @PRI_Ilosc <> @PRI_Ilosc_old or 
-            @PRI_ARTID <> @PRI_ARTID_old or 
-            @PRI_KATID <> @PRI_KATID_old or 
-            @PRI_Zawartosc <> @PRI_Zawartosc_old or 
-            @PRI_CTLID <> @PRI_CTLID_old or 
-            @PRI_ARTIDNagrody <> @PRI_ARTIDNagrody_old or 
-            @PRI_KATIDNagrody <> @PRI_KATIDNagrody_old or 
-            @PRI_ZawartoscNagrody <> @PRI_ZawartoscNagrody_old or 
-            @PRI_CTLIDNagrody <> @PRI_CTLIDNagrody_old or 
+            (@PRI_ARTID <> @PRI_ARTID_old or (@PRI_ARTID is null and @PRI_ARTID_old is not null) or (@PRI_ARTID is not null and @PRI_ARTID_old is null)) or 
+            (@PRI_KATID <> @PRI_KATID_old or (@PRI_KATID is null and @PRI_KATID_old is not null) or (@PRI_KATID is not null and @PRI_KATID_old is null)) or 
+            (@PRI_Zawartosc <> @PRI_Zawartosc_old or (@PRI_Zawartosc is null and @PRI_Zawartosc_old is not null) or (@PRI_Zawartosc is not null and @PRI_Zawartosc_old is null)) or 
+            (@PRI_CTLID <> @PRI_CTLID_old or (@PRI_CTLID is null and @PRI_CTLID_old is not null) or (@PRI_CTLID is not null and @PRI_CTLID_old is null)) or 
+            (@PRI_ARTIDNagrody <> @PRI_ARTIDNagrody_old or (@PRI_ARTIDNagrody is null and @PRI_ARTIDNagrody_old is not null) or (@PRI_ARTIDNagrody is not null and @PRI_ARTIDNagrody_old is null)) or 
+            (@PRI_KATIDNagrody <> @PRI_KATIDNagrody_old or (@PRI_KATIDNagrody is null and @PRI_KATIDNagrody_old is not null) or (@PRI_KATIDNagrody is not null and @PRI_KATIDNagrody_old is null)) or 
+            (@PRI_ZawartoscNagrody <> @PRI_ZawartoscNagrody_old or (@PRI_ZawartoscNagrody is null and @PRI_ZawartoscNagrody_old is not null) or (@PRI_ZawartoscNagrody is not null and @PRI_ZawartoscNagrody_old is null)) or 
+            (@PRI_CTLIDNagrody <> @PRI_CTLIDNagrody_old or (@PRI_CTLIDNagrody is null and @PRI_CTLIDNagrody_old is not null) or (@PRI_CTLIDNagrody is not null and @PRI_CTLIDNagrody_old is null)) or 
             @PRI_Cena <> @PRI_Cena_old or 
             @PRI_WybierajNajtansze <> @PRI_WybierajNajtansze_old or 
-            @PRI_PRGID <> @PRI_PRGID_old or 
-            @PRI_DataOd <> @PRI_DataOd_old or 
-            @PRI_DataDo <> @PRI_DataDo_old 
+            (@PRI_PRGID <> @PRI_PRGID_old or (@PRI_PRGID is null and @PRI_PRGID_old is not null) or (@PRI_PRGID is not null and @PRI_PRGID_old is null)) or 
+            (@PRI_DataOd <> @PRI_DataOd_old or (@PRI_DataOd is null and @PRI_DataOd_old is not null) or (@PRI_DataOd is not null and @PRI_DataOd_old is null)) or 
+            (@PRI_DataDo <> @PRI_DataDo_old or (@PRI_DataDo is null and @PRI_DataDo_old is not null) or (@PRI_DataDo is not null and @PRI_DataDo_old is null)) 
         )
         BEGIN 
             set @runCzyBylaZmianaIstotnychPol = 1 
