@@ -211,12 +211,12 @@ BEGIN
         if (
             @PRL_ID <> @PRL_ID_old or 
             @PRL_PRNID <> @PRL_PRNID_old or 
-            @PRL_KATID <> @PRL_KATID_old or 
-            @PRL_ARTID <> @PRL_ARTID_old or 
+            (@PRL_KATID <> @PRL_KATID_old or (@PRL_KATID is null and @PRL_KATID_old is not null) or (@PRL_KATID is not null and @PRL_KATID_old is null)) or 
+            (@PRL_ARTID <> @PRL_ARTID_old or (@PRL_ARTID is null and @PRL_ARTID_old is not null) or (@PRL_ARTID is not null and @PRL_ARTID_old is null)) or 
             @PRL_SposobDzialania <> @PRL_SposobDzialania_old or 
             @PRL_Wartosc <> @PRL_Wartosc_old or 
-            @PRL_Zawartosc <> @PRL_Zawartosc_old or 
-            @PRL_CTLID <> @PRL_CTLID_old 
+            (@PRL_Zawartosc <> @PRL_Zawartosc_old or (@PRL_Zawartosc is null and @PRL_Zawartosc_old is not null) or (@PRL_Zawartosc is not null and @PRL_Zawartosc_old is null)) or 
+            (@PRL_CTLID <> @PRL_CTLID_old or (@PRL_CTLID is null and @PRL_CTLID_old is not null) or (@PRL_CTLID is not null and @PRL_CTLID_old is null)) 
         )
         BEGIN 
             set @runCzyBylaZmianaIstotnychPol = 1 
