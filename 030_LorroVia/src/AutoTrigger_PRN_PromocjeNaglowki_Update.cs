@@ -520,10 +520,10 @@ BEGIN
             @PRN_Nr <> @PRN_Nr_old or 
             @PRN_Skrot <> @PRN_Skrot_old or 
             @PRN_Nazwa <> @PRN_Nazwa_old or 
-            @PRN_DataOd <> @PRN_DataOd_old or 
-            @PRN_DataDo <> @PRN_DataDo_old or 
-            @PRN_OdGodz <> @PRN_OdGodz_old or 
-            @PRN_DoGodz <> @PRN_DoGodz_old or 
+            (@PRN_DataOd <> @PRN_DataOd_old or (@PRN_DataOd is null and @PRN_DataOd_old is not null) or (@PRN_DataOd is not null and @PRN_DataOd_old is null)) or 
+            (@PRN_DataDo <> @PRN_DataDo_old or (@PRN_DataDo is null and @PRN_DataDo_old is not null) or (@PRN_DataDo is not null and @PRN_DataDo_old is null)) or 
+            (@PRN_OdGodz <> @PRN_OdGodz_old or (@PRN_OdGodz is null and @PRN_OdGodz_old is not null) or (@PRN_OdGodz is not null and @PRN_OdGodz_old is null)) or 
+            (@PRN_DoGodz <> @PRN_DoGodz_old or (@PRN_DoGodz is null and @PRN_DoGodz_old is not null) or (@PRN_DoGodz is not null and @PRN_DoGodz_old is null)) or 
             @PRN_Pn <> @PRN_Pn_old or 
             @PRN_Wt <> @PRN_Wt_old or 
             @PRN_Sr <> @PRN_Sr_old or 
@@ -538,9 +538,9 @@ BEGIN
             @PRN_CzyWDostawie <> @PRN_CzyWDostawie_old or 
             @PRN_CzyWLokalu <> @PRN_CzyWLokalu_old or 
             @PRN_CzyNaWynos <> @PRN_CzyNaWynos_old or 
-            @PRN_MinimalnaWartoscRachunku <> @PRN_MinimalnaWartoscRachunku_old or 
-            @PRN_KOGID <> @PRN_KOGID_old or 
-            @PRN_Opis <> @PRN_Opis_old or 
+            (@PRN_MinimalnaWartoscRachunku <> @PRN_MinimalnaWartoscRachunku_old or (@PRN_MinimalnaWartoscRachunku is null and @PRN_MinimalnaWartoscRachunku_old is not null) or (@PRN_MinimalnaWartoscRachunku is not null and @PRN_MinimalnaWartoscRachunku_old is null)) or 
+            (@PRN_KOGID <> @PRN_KOGID_old or (@PRN_KOGID is null and @PRN_KOGID_old is not null) or (@PRN_KOGID is not null and @PRN_KOGID_old is null)) or 
+            (@PRN_Opis <> @PRN_Opis_old or (@PRN_Opis is null and @PRN_Opis_old is not null) or (@PRN_Opis is not null and @PRN_Opis_old is null)) or 
             @PRN_CzyNaliczacPunkty <> @PRN_CzyNaliczacPunkty_old or 
             @PRN_OR <> @PRN_OR_old or 
             @PRN_KrotnoscWRachunku <> @PRN_KrotnoscWRachunku_old or 
@@ -548,7 +548,7 @@ BEGIN
             @PRN_KrotnoscDziennieTotal <> @PRN_KrotnoscDziennieTotal_old or 
             @PRN_KrotnoscOkresowoKlient <> @PRN_KrotnoscOkresowoKlient_old or 
             @PRN_KrotnoscOkresowoTotal <> @PRN_KrotnoscOkresowoTotal_old or 
-            @PRN_PRGID <> @PRN_PRGID_old 
+            (@PRN_PRGID <> @PRN_PRGID_old or (@PRN_PRGID is null and @PRN_PRGID_old is not null) or (@PRN_PRGID is not null and @PRN_PRGID_old is null)) 
         )
         BEGIN 
             set @runCzyBylaZmianaIstotnychPol = 1 
