@@ -242,11 +242,11 @@ BEGIN
             @PRP_Nazwa <> @PRP_Nazwa_old or 
             @PRP_DataOd <> @PRP_DataOd_old or 
             @PRP_DataDo <> @PRP_DataDo_old or 
-            @PRP_ARTID <> @PRP_ARTID_old or 
-            @PRP_KATID <> @PRP_KATID_old or 
-            @PRP_Kwota <> @PRP_Kwota_old or 
-            @PRP_PrzelicznikWartosci <> @PRP_PrzelicznikWartosci_old or 
-            @PRP_StalaIloscPunktow <> @PRP_StalaIloscPunktow_old 
+            (@PRP_ARTID <> @PRP_ARTID_old or (@PRP_ARTID is null and @PRP_ARTID_old is not null) or (@PRP_ARTID is not null and @PRP_ARTID_old is null)) or 
+            (@PRP_KATID <> @PRP_KATID_old or (@PRP_KATID is null and @PRP_KATID_old is not null) or (@PRP_KATID is not null and @PRP_KATID_old is null)) or 
+            (@PRP_Kwota <> @PRP_Kwota_old or (@PRP_Kwota is null and @PRP_Kwota_old is not null) or (@PRP_Kwota is not null and @PRP_Kwota_old is null)) or 
+            (@PRP_PrzelicznikWartosci <> @PRP_PrzelicznikWartosci_old or (@PRP_PrzelicznikWartosci is null and @PRP_PrzelicznikWartosci_old is not null) or (@PRP_PrzelicznikWartosci is not null and @PRP_PrzelicznikWartosci_old is null)) or 
+            (@PRP_StalaIloscPunktow <> @PRP_StalaIloscPunktow_old or (@PRP_StalaIloscPunktow is null and @PRP_StalaIloscPunktow_old is not null) or (@PRP_StalaIloscPunktow is not null and @PRP_StalaIloscPunktow_old is null)) 
         )
         BEGIN 
             set @runCzyBylaZmianaIstotnychPol = 1 
