@@ -334,22 +334,22 @@ BEGIN
         if (
             @PRZ_ID <> @PRZ_ID_old or 
             @PRZ_EKRIDParent <> @PRZ_EKRIDParent_old or 
-            @PRZ_EKRID <> @PRZ_EKRID_old or 
-            @PRZ_ARTID <> @PRZ_ARTID_old or 
-            @PRZ_KATID <> @PRZ_KATID_old or 
+            (@PRZ_EKRID <> @PRZ_EKRID_old or (@PRZ_EKRID is null and @PRZ_EKRID_old is not null) or (@PRZ_EKRID is not null and @PRZ_EKRID_old is null)) or 
+            (@PRZ_ARTID <> @PRZ_ARTID_old or (@PRZ_ARTID is null and @PRZ_ARTID_old is not null) or (@PRZ_ARTID is not null and @PRZ_ARTID_old is null)) or 
+            (@PRZ_KATID <> @PRZ_KATID_old or (@PRZ_KATID is null and @PRZ_KATID_old is not null) or (@PRZ_KATID is not null and @PRZ_KATID_old is null)) or 
             @PRZ_PozycjaX <> @PRZ_PozycjaX_old or 
             @PRZ_PozycjaY <> @PRZ_PozycjaY_old or 
             @PRZ_Wysokosc <> @PRZ_Wysokosc_old or 
             @PRZ_Szerokosc <> @PRZ_Szerokosc_old or 
-            @PRZ_Opis <> @PRZ_Opis_old or 
-            @PRZ_Kolor <> @PRZ_Kolor_old or 
-            @PRZ_OBRID <> @PRZ_OBRID_old or 
-            @PRZ_FontName <> @PRZ_FontName_old or 
-            @PRZ_FontSize <> @PRZ_FontSize_old or 
+            (@PRZ_Opis <> @PRZ_Opis_old or (@PRZ_Opis is null and @PRZ_Opis_old is not null) or (@PRZ_Opis is not null and @PRZ_Opis_old is null)) or 
+            (@PRZ_Kolor <> @PRZ_Kolor_old or (@PRZ_Kolor is null and @PRZ_Kolor_old is not null) or (@PRZ_Kolor is not null and @PRZ_Kolor_old is null)) or 
+            (@PRZ_OBRID <> @PRZ_OBRID_old or (@PRZ_OBRID is null and @PRZ_OBRID_old is not null) or (@PRZ_OBRID is not null and @PRZ_OBRID_old is null)) or 
+            (@PRZ_FontName <> @PRZ_FontName_old or (@PRZ_FontName is null and @PRZ_FontName_old is not null) or (@PRZ_FontName is not null and @PRZ_FontName_old is null)) or 
+            (@PRZ_FontSize <> @PRZ_FontSize_old or (@PRZ_FontSize is null and @PRZ_FontSize_old is not null) or (@PRZ_FontSize is not null and @PRZ_FontSize_old is null)) or 
             @PRZ_CzyFontBold <> @PRZ_CzyFontBold_old or 
             @PRZ_CzyFontItalic <> @PRZ_CzyFontItalic_old or 
             @PRZ_CzyFontUnderline <> @PRZ_CzyFontUnderline_old or 
-            @PRZ_FontColor <> @PRZ_FontColor_old or 
+            (@PRZ_FontColor <> @PRZ_FontColor_old or (@PRZ_FontColor is null and @PRZ_FontColor_old is not null) or (@PRZ_FontColor is not null and @PRZ_FontColor_old is null)) or 
             @PRZ_CzyAutomatycznaNazwa <> @PRZ_CzyAutomatycznaNazwa_old or 
             @PRZ_CzyAutomatycznaCena <> @PRZ_CzyAutomatycznaCena_old 
         )
