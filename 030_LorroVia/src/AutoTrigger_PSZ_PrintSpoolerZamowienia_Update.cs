@@ -359,23 +359,23 @@ BEGIN
             @PSZ_ID <> @PSZ_ID_old or 
             @PSZ_Nazwa <> @PSZ_Nazwa_old or 
             @PSZ_PSTID <> @PSZ_PSTID_old or 
-            @PSZ_PLKID <> @PSZ_PLKID_old or 
+            (@PSZ_PLKID <> @PSZ_PLKID_old or (@PSZ_PLKID is null and @PSZ_PLKID_old is not null) or (@PSZ_PLKID is not null and @PSZ_PLKID_old is null)) or 
             @PSZ_PSKID <> @PSZ_PSKID_old or 
-            @PSZ_STAID <> @PSZ_STAID_old or 
+            (@PSZ_STAID <> @PSZ_STAID_old or (@PSZ_STAID is null and @PSZ_STAID_old is not null) or (@PSZ_STAID is not null and @PSZ_STAID_old is null)) or 
             @PSZ_Zasob <> @PSZ_Zasob_old or 
-            @PSZ_NazwaKomputeraObslugujacego <> @PSZ_NazwaKomputeraObslugujacego_old or 
+            (@PSZ_NazwaKomputeraObslugujacego <> @PSZ_NazwaKomputeraObslugujacego_old or (@PSZ_NazwaKomputeraObslugujacego is null and @PSZ_NazwaKomputeraObslugujacego_old is not null) or (@PSZ_NazwaKomputeraObslugujacego is not null and @PSZ_NazwaKomputeraObslugujacego_old is null)) or 
             @PSZ_CzyRazemZZestawamiWybieracSkladniki <> @PSZ_CzyRazemZZestawamiWybieracSkladniki_old or 
             @PSZ_CzyZablokowany <> @PSZ_CzyZablokowany_old or 
             @PSZ_CzyPrezentowacNaKDS <> @PSZ_CzyPrezentowacNaKDS_old or 
             @PSZ_CzyDlaRachunkowLokalnych <> @PSZ_CzyDlaRachunkowLokalnych_old or 
-            @PSZ_CzyDlaRachunkowNaStolik <> @PSZ_CzyDlaRachunkowNaStolik_old or 
+            (@PSZ_CzyDlaRachunkowNaStolik <> @PSZ_CzyDlaRachunkowNaStolik_old or (@PSZ_CzyDlaRachunkowNaStolik is null and @PSZ_CzyDlaRachunkowNaStolik_old is not null) or (@PSZ_CzyDlaRachunkowNaStolik is not null and @PSZ_CzyDlaRachunkowNaStolik_old is null)) or 
             @PSZ_CzyDlaRachunkowNaWynos <> @PSZ_CzyDlaRachunkowNaWynos_old or 
             @PSZ_CzyDlaRachunkowZDostawa <> @PSZ_CzyDlaRachunkowZDostawa_old or 
             @PSZ_CzyStorna <> @PSZ_CzyStorna_old or 
             @PSZ_CzyZwroty <> @PSZ_CzyZwroty_old or 
             @PSZ_CzyZwykle <> @PSZ_CzyZwykle_old or 
-            @PSZ_OdGodz <> @PSZ_OdGodz_old or 
-            @PSZ_DoGodz <> @PSZ_DoGodz_old 
+            (@PSZ_OdGodz <> @PSZ_OdGodz_old or (@PSZ_OdGodz is null and @PSZ_OdGodz_old is not null) or (@PSZ_OdGodz is not null and @PSZ_OdGodz_old is null)) or 
+            (@PSZ_DoGodz <> @PSZ_DoGodz_old or (@PSZ_DoGodz is null and @PSZ_DoGodz_old is not null) or (@PSZ_DoGodz is not null and @PSZ_DoGodz_old is null)) 
         )
         BEGIN 
             set @runCzyBylaZmianaIstotnychPol = 1 
