@@ -373,19 +373,19 @@ BEGIN
             @PUS_ID <> @PUS_ID_old or 
             @PUS_Nazwa <> @PUS_Nazwa_old or 
             @PUS_Nr <> @PUS_Nr_old or 
-            @PUS_PULIDPoZalogowaniu <> @PUS_PULIDPoZalogowaniu_old or 
-            @PUS_PULIDDomyslnyEkranSprzedazy <> @PUS_PULIDDomyslnyEkranSprzedazy_old or 
-            @PUS_PULIDPoOdlozeniuRachunku <> @PUS_PULIDPoOdlozeniuRachunku_old or 
-            @PUS_PULIDEkranListyRachunkow <> @PUS_PULIDEkranListyRachunkow_old or 
-            @PUS_PULIDEkranPoZamknieciuRachunku <> @PUS_PULIDEkranPoZamknieciuRachunku_old or 
+            (@PUS_PULIDPoZalogowaniu <> @PUS_PULIDPoZalogowaniu_old or (@PUS_PULIDPoZalogowaniu is null and @PUS_PULIDPoZalogowaniu_old is not null) or (@PUS_PULIDPoZalogowaniu is not null and @PUS_PULIDPoZalogowaniu_old is null)) or 
+            (@PUS_PULIDDomyslnyEkranSprzedazy <> @PUS_PULIDDomyslnyEkranSprzedazy_old or (@PUS_PULIDDomyslnyEkranSprzedazy is null and @PUS_PULIDDomyslnyEkranSprzedazy_old is not null) or (@PUS_PULIDDomyslnyEkranSprzedazy is not null and @PUS_PULIDDomyslnyEkranSprzedazy_old is null)) or 
+            (@PUS_PULIDPoOdlozeniuRachunku <> @PUS_PULIDPoOdlozeniuRachunku_old or (@PUS_PULIDPoOdlozeniuRachunku is null and @PUS_PULIDPoOdlozeniuRachunku_old is not null) or (@PUS_PULIDPoOdlozeniuRachunku is not null and @PUS_PULIDPoOdlozeniuRachunku_old is null)) or 
+            (@PUS_PULIDEkranListyRachunkow <> @PUS_PULIDEkranListyRachunkow_old or (@PUS_PULIDEkranListyRachunkow is null and @PUS_PULIDEkranListyRachunkow_old is not null) or (@PUS_PULIDEkranListyRachunkow is not null and @PUS_PULIDEkranListyRachunkow_old is null)) or 
+            (@PUS_PULIDEkranPoZamknieciuRachunku <> @PUS_PULIDEkranPoZamknieciuRachunku_old or (@PUS_PULIDEkranPoZamknieciuRachunku is null and @PUS_PULIDEkranPoZamknieciuRachunku_old is not null) or (@PUS_PULIDEkranPoZamknieciuRachunku is not null and @PUS_PULIDEkranPoZamknieciuRachunku_old is null)) or 
             @PUS_CzyPytanieOIloscGosci <> @PUS_CzyPytanieOIloscGosci_old or 
-            @PUS_PULIDPulpitBezLogowania <> @PUS_PULIDPulpitBezLogowania_old or 
-            @PUS_TORIDDomyslny <> @PUS_TORIDDomyslny_old or 
-            @PUS_UKSIDDomyslny <> @PUS_UKSIDDomyslny_old or 
-            @PUS_FRBIDDomyslny <> @PUS_FRBIDDomyslny_old or 
-            @PUS_NAPIDDomyslny <> @PUS_NAPIDDomyslny_old or 
-            @PUS_PULIDPoWydrukowaniuRachunkuWstepnego <> @PUS_PULIDPoWydrukowaniuRachunkuWstepnego_old or 
-            @PUS_SposobWylogowaniaAutomatycznego <> @PUS_SposobWylogowaniaAutomatycznego_old 
+            (@PUS_PULIDPulpitBezLogowania <> @PUS_PULIDPulpitBezLogowania_old or (@PUS_PULIDPulpitBezLogowania is null and @PUS_PULIDPulpitBezLogowania_old is not null) or (@PUS_PULIDPulpitBezLogowania is not null and @PUS_PULIDPulpitBezLogowania_old is null)) or 
+            (@PUS_TORIDDomyslny <> @PUS_TORIDDomyslny_old or (@PUS_TORIDDomyslny is null and @PUS_TORIDDomyslny_old is not null) or (@PUS_TORIDDomyslny is not null and @PUS_TORIDDomyslny_old is null)) or 
+            (@PUS_UKSIDDomyslny <> @PUS_UKSIDDomyslny_old or (@PUS_UKSIDDomyslny is null and @PUS_UKSIDDomyslny_old is not null) or (@PUS_UKSIDDomyslny is not null and @PUS_UKSIDDomyslny_old is null)) or 
+            (@PUS_FRBIDDomyslny <> @PUS_FRBIDDomyslny_old or (@PUS_FRBIDDomyslny is null and @PUS_FRBIDDomyslny_old is not null) or (@PUS_FRBIDDomyslny is not null and @PUS_FRBIDDomyslny_old is null)) or 
+            (@PUS_NAPIDDomyslny <> @PUS_NAPIDDomyslny_old or (@PUS_NAPIDDomyslny is null and @PUS_NAPIDDomyslny_old is not null) or (@PUS_NAPIDDomyslny is not null and @PUS_NAPIDDomyslny_old is null)) or 
+            (@PUS_PULIDPoWydrukowaniuRachunkuWstepnego <> @PUS_PULIDPoWydrukowaniuRachunkuWstepnego_old or (@PUS_PULIDPoWydrukowaniuRachunkuWstepnego is null and @PUS_PULIDPoWydrukowaniuRachunkuWstepnego_old is not null) or (@PUS_PULIDPoWydrukowaniuRachunkuWstepnego is not null and @PUS_PULIDPoWydrukowaniuRachunkuWstepnego_old is null)) or 
+            (@PUS_SposobWylogowaniaAutomatycznego <> @PUS_SposobWylogowaniaAutomatycznego_old or (@PUS_SposobWylogowaniaAutomatycznego is null and @PUS_SposobWylogowaniaAutomatycznego_old is not null) or (@PUS_SposobWylogowaniaAutomatycznego is not null and @PUS_SposobWylogowaniaAutomatycznego_old is null)) 
         )
         BEGIN 
             set @runCzyBylaZmianaIstotnychPol = 1 
