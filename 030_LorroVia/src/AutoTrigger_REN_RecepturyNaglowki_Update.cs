@@ -266,7 +266,7 @@ BEGIN
             @REN_Nazwa <> @REN_Nazwa_old or 
             @REN_IloscPorcji <> @REN_IloscPorcji_old or 
             @REN_WielkoscPorcjiWJMZ <> @REN_WielkoscPorcjiWJMZ_old or 
-            @REN_Opis <> @REN_Opis_old or 
+            (@REN_Opis <> @REN_Opis_old or (@REN_Opis is null and @REN_Opis_old is not null) or (@REN_Opis is not null and @REN_Opis_old is null)) or 
             @REN_DataModyfikacji <> @REN_DataModyfikacji_old or 
             @REN_CzyZablokowana <> @REN_CzyZablokowana_old or 
             @REN_CzyUsunieta <> @REN_CzyUsunieta_old or 
