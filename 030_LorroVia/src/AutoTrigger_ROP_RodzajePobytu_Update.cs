@@ -1027,10 +1027,10 @@ BEGIN
         if (
             @ROP_ID <> @ROP_ID_old or 
             @ROP_Nazwa <> @ROP_Nazwa_old or 
-            @ROP_ZDIID <> @ROP_ZDIID_old or 
+            (@ROP_ZDIID <> @ROP_ZDIID_old or (@ROP_ZDIID is null and @ROP_ZDIID_old is not null) or (@ROP_ZDIID is not null and @ROP_ZDIID_old is null)) or 
             @ROP_CzyZywienieOdDrugiegoDnia <> @ROP_CzyZywienieOdDrugiegoDnia_old or 
-            @ROP_POSIDPoczatek <> @ROP_POSIDPoczatek_old or 
-            @ROP_POSIDKoniec <> @ROP_POSIDKoniec_old or 
+            (@ROP_POSIDPoczatek <> @ROP_POSIDPoczatek_old or (@ROP_POSIDPoczatek is null and @ROP_POSIDPoczatek_old is not null) or (@ROP_POSIDPoczatek is not null and @ROP_POSIDPoczatek_old is null)) or 
+            (@ROP_POSIDKoniec <> @ROP_POSIDKoniec_old or (@ROP_POSIDKoniec is null and @ROP_POSIDKoniec_old is not null) or (@ROP_POSIDKoniec is not null and @ROP_POSIDKoniec_old is null)) or 
             @ROP_CzyOrganizatorPlaciZaNocleg <> @ROP_CzyOrganizatorPlaciZaNocleg_old or 
             @ROP_CzyOrganizatorPlaciZaZywienie <> @ROP_CzyOrganizatorPlaciZaZywienie_old or 
             @ROP_CzyOrganizatorPlaciZaUslugiDodatkoweWPakiecie <> @ROP_CzyOrganizatorPlaciZaUslugiDodatkoweWPakiecie_old or 
@@ -1051,32 +1051,32 @@ BEGIN
             @ROP_CzyOdraczacRachunkiSPA <> @ROP_CzyOdraczacRachunkiSPA_old or 
             @ROP_CzyOdraczacRachunkiZaliczki <> @ROP_CzyOdraczacRachunkiZaliczki_old or 
             @ROP_CzyDomyslny <> @ROP_CzyDomyslny_old or 
-            @ROP_CENID <> @ROP_CENID_old or 
-            @ROP_ObowiazujeOdDnia <> @ROP_ObowiazujeOdDnia_old or 
-            @ROP_ObowiazujeDoDnia <> @ROP_ObowiazujeDoDnia_old or 
-            @ROP_IloscDniPobytu <> @ROP_IloscDniPobytu_old or 
-            @ROP_SWHID <> @ROP_SWHID_old or 
+            (@ROP_CENID <> @ROP_CENID_old or (@ROP_CENID is null and @ROP_CENID_old is not null) or (@ROP_CENID is not null and @ROP_CENID_old is null)) or 
+            (@ROP_ObowiazujeOdDnia <> @ROP_ObowiazujeOdDnia_old or (@ROP_ObowiazujeOdDnia is null and @ROP_ObowiazujeOdDnia_old is not null) or (@ROP_ObowiazujeOdDnia is not null and @ROP_ObowiazujeOdDnia_old is null)) or 
+            (@ROP_ObowiazujeDoDnia <> @ROP_ObowiazujeDoDnia_old or (@ROP_ObowiazujeDoDnia is null and @ROP_ObowiazujeDoDnia_old is not null) or (@ROP_ObowiazujeDoDnia is not null and @ROP_ObowiazujeDoDnia_old is null)) or 
+            (@ROP_IloscDniPobytu <> @ROP_IloscDniPobytu_old or (@ROP_IloscDniPobytu is null and @ROP_IloscDniPobytu_old is not null) or (@ROP_IloscDniPobytu is not null and @ROP_IloscDniPobytu_old is null)) or 
+            (@ROP_SWHID <> @ROP_SWHID_old or (@ROP_SWHID is null and @ROP_SWHID_old is not null) or (@ROP_SWHID is not null and @ROP_SWHID_old is null)) or 
             @ROP_Cena <> @ROP_Cena_old or 
-            @ROP_ZGZID <> @ROP_ZGZID_old or 
-            @ROP_NazwaScalonaNocleg <> @ROP_NazwaScalonaNocleg_old or 
+            (@ROP_ZGZID <> @ROP_ZGZID_old or (@ROP_ZGZID is null and @ROP_ZGZID_old is not null) or (@ROP_ZGZID is not null and @ROP_ZGZID_old is null)) or 
+            (@ROP_NazwaScalonaNocleg <> @ROP_NazwaScalonaNocleg_old or (@ROP_NazwaScalonaNocleg is null and @ROP_NazwaScalonaNocleg_old is not null) or (@ROP_NazwaScalonaNocleg is not null and @ROP_NazwaScalonaNocleg_old is null)) or 
             @ROP_ScalonaStawkaVATNocleg <> @ROP_ScalonaStawkaVATNocleg_old or 
             @ROP_WyliczenieCenScaloneNocleg <> @ROP_WyliczenieCenScaloneNocleg_old or 
-            @ROP_NazwaScalonaWyzywienie <> @ROP_NazwaScalonaWyzywienie_old or 
+            (@ROP_NazwaScalonaWyzywienie <> @ROP_NazwaScalonaWyzywienie_old or (@ROP_NazwaScalonaWyzywienie is null and @ROP_NazwaScalonaWyzywienie_old is not null) or (@ROP_NazwaScalonaWyzywienie is not null and @ROP_NazwaScalonaWyzywienie_old is null)) or 
             @ROP_ScalonaStawkaVATWyzywienie <> @ROP_ScalonaStawkaVATWyzywienie_old or 
             @ROP_WyliczenieCenScaloneWyzywienie <> @ROP_WyliczenieCenScaloneWyzywienie_old or 
-            @ROP_NazwaScalonaRozmowyTelefoniczne <> @ROP_NazwaScalonaRozmowyTelefoniczne_old or 
+            (@ROP_NazwaScalonaRozmowyTelefoniczne <> @ROP_NazwaScalonaRozmowyTelefoniczne_old or (@ROP_NazwaScalonaRozmowyTelefoniczne is null and @ROP_NazwaScalonaRozmowyTelefoniczne_old is not null) or (@ROP_NazwaScalonaRozmowyTelefoniczne is not null and @ROP_NazwaScalonaRozmowyTelefoniczne_old is null)) or 
             @ROP_ScalonaStawkaVATRozmowyTelefoniczne <> @ROP_ScalonaStawkaVATRozmowyTelefoniczne_old or 
             @ROP_WyliczenieCenScaloneRozmowyTelefoniczne <> @ROP_WyliczenieCenScaloneRozmowyTelefoniczne_old or 
-            @ROP_NazwaScalonaUslugiDodatkowe <> @ROP_NazwaScalonaUslugiDodatkowe_old or 
+            (@ROP_NazwaScalonaUslugiDodatkowe <> @ROP_NazwaScalonaUslugiDodatkowe_old or (@ROP_NazwaScalonaUslugiDodatkowe is null and @ROP_NazwaScalonaUslugiDodatkowe_old is not null) or (@ROP_NazwaScalonaUslugiDodatkowe is not null and @ROP_NazwaScalonaUslugiDodatkowe_old is null)) or 
             @ROP_ScalonaStawkaVATUslugiDodatkowe <> @ROP_ScalonaStawkaVATUslugiDodatkowe_old or 
             @ROP_WyliczenieCenScaloneUslugiDodatkowe <> @ROP_WyliczenieCenScaloneUslugiDodatkowe_old or 
-            @ROP_NazwaScalonaInneZakupy <> @ROP_NazwaScalonaInneZakupy_old or 
+            (@ROP_NazwaScalonaInneZakupy <> @ROP_NazwaScalonaInneZakupy_old or (@ROP_NazwaScalonaInneZakupy is null and @ROP_NazwaScalonaInneZakupy_old is not null) or (@ROP_NazwaScalonaInneZakupy is not null and @ROP_NazwaScalonaInneZakupy_old is null)) or 
             @ROP_ScalonaStawkaVATInneZakupy <> @ROP_ScalonaStawkaVATInneZakupy_old or 
             @ROP_WyliczenieCenScaloneInneZakupy <> @ROP_WyliczenieCenScaloneInneZakupy_old or 
-            @ROP_NazwaScalonaSPA <> @ROP_NazwaScalonaSPA_old or 
+            (@ROP_NazwaScalonaSPA <> @ROP_NazwaScalonaSPA_old or (@ROP_NazwaScalonaSPA is null and @ROP_NazwaScalonaSPA_old is not null) or (@ROP_NazwaScalonaSPA is not null and @ROP_NazwaScalonaSPA_old is null)) or 
             @ROP_ScalonaStawkaVATSPA <> @ROP_ScalonaStawkaVATSPA_old or 
             @ROP_WyliczenieCenScaloneSPA <> @ROP_WyliczenieCenScaloneSPA_old or 
-            @ROP_NazwaScalonaOplKlim <> @ROP_NazwaScalonaOplKlim_old or 
+            (@ROP_NazwaScalonaOplKlim <> @ROP_NazwaScalonaOplKlim_old or (@ROP_NazwaScalonaOplKlim is null and @ROP_NazwaScalonaOplKlim_old is not null) or (@ROP_NazwaScalonaOplKlim is not null and @ROP_NazwaScalonaOplKlim_old is null)) or 
             @ROP_ScalonaStawkaVATOplKlim <> @ROP_ScalonaStawkaVATOplKlim_old or 
             @ROP_WyliczenieCenScaloneOplKlim <> @ROP_WyliczenieCenScaloneOplKlim_old or 
             @ROP_CzyScalanieNoclegWedlugGosci <> @ROP_CzyScalanieNoclegWedlugGosci_old or 
@@ -1092,7 +1092,7 @@ BEGIN
             @ROP_CzyPobytNaMiejsca <> @ROP_CzyPobytNaMiejsca_old or 
             @ROP_CzyZablokowany <> @ROP_CzyZablokowany_old or 
             @ROP_RestrykcjeLimitow <> @ROP_RestrykcjeLimitow_old or 
-            @ROP_NazwaScalonaWgVAT <> @ROP_NazwaScalonaWgVAT_old or 
+            (@ROP_NazwaScalonaWgVAT <> @ROP_NazwaScalonaWgVAT_old or (@ROP_NazwaScalonaWgVAT is null and @ROP_NazwaScalonaWgVAT_old is not null) or (@ROP_NazwaScalonaWgVAT is not null and @ROP_NazwaScalonaWgVAT_old is null)) or 
             @ROP_CzyScalanieWgVATWedlugGosci <> @ROP_CzyScalanieWgVATWedlugGosci_old or 
             @ROP_KwotaZaliczki <> @ROP_KwotaZaliczki_old or 
             @ROP_ProcentZaliczki <> @ROP_ProcentZaliczki_old or 
