@@ -550,7 +550,7 @@ BEGIN
 
         if (
             @ROZ_ID <> @ROZ_ID_old or 
-            @ROZ_LOKID <> @ROZ_LOKID_old or 
+            (@ROZ_LOKID <> @ROZ_LOKID_old or (@ROZ_LOKID is null and @ROZ_LOKID_old is not null) or (@ROZ_LOKID is not null and @ROZ_LOKID_old is null)) or 
             @ROZ_Nr <> @ROZ_Nr_old or 
             @ROZ_Nazwa <> @ROZ_Nazwa_old or 
             @ROZ_CzyDozwolonaSprzedazDlaEndUsera <> @ROZ_CzyDozwolonaSprzedazDlaEndUsera_old or 
@@ -567,20 +567,20 @@ BEGIN
             @ROZ_CzyCenaZaleznaOdDniaWykupienia <> @ROZ_CzyCenaZaleznaOdDniaWykupienia_old or 
             @ROZ_CzyPokojWHotelu <> @ROZ_CzyPokojWHotelu_old or 
             @ROZ_CzyAktywny <> @ROZ_CzyAktywny_old or 
-            @ROZ_ARTIDCalosc <> @ROZ_ARTIDCalosc_old or 
-            @ROZ_ARTIDMiejsce <> @ROZ_ARTIDMiejsce_old or 
+            (@ROZ_ARTIDCalosc <> @ROZ_ARTIDCalosc_old or (@ROZ_ARTIDCalosc is null and @ROZ_ARTIDCalosc_old is not null) or (@ROZ_ARTIDCalosc is not null and @ROZ_ARTIDCalosc_old is null)) or 
+            (@ROZ_ARTIDMiejsce <> @ROZ_ARTIDMiejsce_old or (@ROZ_ARTIDMiejsce is null and @ROZ_ARTIDMiejsce_old is not null) or (@ROZ_ARTIDMiejsce is not null and @ROZ_ARTIDMiejsce_old is null)) or 
             @ROZ_CzyWymagaObslugi <> @ROZ_CzyWymagaObslugi_old or 
-            @ROZ_IloscOverBookingu <> @ROZ_IloscOverBookingu_old or 
+            (@ROZ_IloscOverBookingu <> @ROZ_IloscOverBookingu_old or (@ROZ_IloscOverBookingu is null and @ROZ_IloscOverBookingu_old is not null) or (@ROZ_IloscOverBookingu is not null and @ROZ_IloscOverBookingu_old is null)) or 
             @ROZ_CzyKontrolowacGodzinyOtwarcia <> @ROZ_CzyKontrolowacGodzinyOtwarcia_old or 
             @ROZ_CzasInterwalu <> @ROZ_CzasInterwalu_old or 
             @ROZ_CzyWymagaWskazaniaZabiegu <> @ROZ_CzyWymagaWskazaniaZabiegu_old or 
-            @ROZ_Kolor <> @ROZ_Kolor_old or 
+            (@ROZ_Kolor <> @ROZ_Kolor_old or (@ROZ_Kolor is null and @ROZ_Kolor_old is not null) or (@ROZ_Kolor is not null and @ROZ_Kolor_old is null)) or 
             @ROZ_CzyDostepneOnline <> @ROZ_CzyDostepneOnline_old or 
-            @ROZ_Opis <> @ROZ_Opis_old or 
+            (@ROZ_Opis <> @ROZ_Opis_old or (@ROZ_Opis is null and @ROZ_Opis_old is not null) or (@ROZ_Opis is not null and @ROZ_Opis_old is null)) or 
             @ROZ_CzyPokojWirtualny <> @ROZ_CzyPokojWirtualny_old or 
             @ROZ_CzyBlokowacDostawkiDlaOnLine <> @ROZ_CzyBlokowacDostawkiDlaOnLine_old or 
             @ROZ_CzyRezerwacjaOnLineNaKonkretnyZasob <> @ROZ_CzyRezerwacjaOnLineNaKonkretnyZasob_old or 
-            @ROZ_SSPID <> @ROZ_SSPID_old 
+            (@ROZ_SSPID <> @ROZ_SSPID_old or (@ROZ_SSPID is null and @ROZ_SSPID_old is not null) or (@ROZ_SSPID is not null and @ROZ_SSPID_old is null)) 
         )
         BEGIN 
             set @runCzyBylaZmianaIstotnychPol = 1 
