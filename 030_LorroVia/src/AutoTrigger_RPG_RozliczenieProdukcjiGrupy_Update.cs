@@ -17,11 +17,10 @@ namespace LorroVia
 objDBStoredObject._Name = "AutoTrigger_RPG_RozliczenieProdukcjiGrupy_Update";
 objDBStoredObject._Typ = DBStoredObjectTypes.Trigger; //5
 // Each row is written back one at a time through a cursor. The old values are read before that
-// row's UPDATE, so the comparison sees the stored row. A change only trips the head-office block
-// when a compared value differs and neither side is null, because <> on a null yields unknown. The
-// flag is never reset, so once one row changes, every later row in the same statement is checked
-// as changed. The block also needs the last activity to be earlier than eleven months from now. A
-// null activity date falls back to getdate(), which always passes.
+// row's UPDATE, so the comparison sees the stored row. A change to or from NULL also counts as a
+// change. The flag is never reset, so once one row changes, every later row in the same statement
+// is checked as changed. The block also needs the last activity to be earlier than eleven months
+// from now. A null activity date falls back to getdate(), which always passes.
 objDBStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_RPG_RozliczenieProdukcjiGrupy_Update
 ON RPG_RozliczenieProdukcjiGrupy
@@ -179,7 +178,7 @@ BEGIN
             @RPG_ID <> @RPG_ID_old or 
             @RPG_Nr <> @RPG_Nr_old or 
             @RPG_Nazwa <> @RPG_Nazwa_old or 
-            @RPG_RPGIDNadrzednej <> @RPG_RPGIDNadrzednej_old 
+            (@RPG_RPGIDNadrzednej <> @RPG_RPGIDNadrzednej_old or (@RPG_RPGIDNadrzednej is null and @RPG_RPGIDNadrzednej_old is not null) or (@RPG_RPGIDNadrzednej is not null and @RPG_RPGIDNadrzednej_old is null)) 
         )
         BEGIN 
             set @runCzyBylaZmianaIstotnychPol = 1 
