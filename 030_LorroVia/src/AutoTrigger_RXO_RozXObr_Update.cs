@@ -17,15 +17,14 @@ namespace LorroVia
             
             // @runCzyBylaZmianaIstotnychPol starts at 0. It becomes 1 as soon as one cursor row
             // differs from the stored row and is never reset, so any later rows are also checked
-            // against the head-office rule. The <> comparisons yield unknown when either side is
-            // NULL, so a change to or from NULL does not set the flag. Updating RXO_ID, even to
-            // the same value, is rejected by IF UPDATE. Row lookups by ID and the final UPDATE
-            // depend on the key staying fixed. The validation blocks and the metadata lookup run
-            // only for application names other than S4HSerwis, S4HSerwisApp and SQLRemoting. Those
-            // three callers therefore skip validation and the head-office check, and their values
-            // are written as given. Because the trigger is INSTEAD OF, reading RXO_RozXObr inside
-            // the loop returns the values before the change. Every successful pass ends with
-            // spTZM_ZapiszZmiane.
+            // against the head-office rule. A change to or from NULL also counts as a change.
+            // Updating RXO_ID, even to the same value, is rejected by IF UPDATE. Row lookups by ID
+            // and the final UPDATE depend on the key staying fixed. The validation blocks and the
+            // metadata lookup run only for application names other than S4HSerwis, S4HSerwisApp
+            // and SQLRemoting. Those three callers therefore skip validation and the head-office
+            // check, and their values are written as given. Because the trigger is INSTEAD OF,
+            // reading RXO_RozXObr inside the loop returns the values before the change. Every
+            // successful pass ends with spTZM_ZapiszZmiane.
             dBStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_RXO_RozXObr_Update
 ON RXO_RozXObr
@@ -164,7 +163,7 @@ BEGIN
             @RXO_ID <> @RXO_ID_old or 
             @RXO_OBRID <> @RXO_OBRID_old or 
             @RXO_ROZID <> @RXO_ROZID_old or 
-            @RXO_Kolejnosc <> @RXO_Kolejnosc_old 
+            (@RXO_Kolejnosc <> @RXO_Kolejnosc_old or (@RXO_Kolejnosc is null and @RXO_Kolejnosc_old is not null) or (@RXO_Kolejnosc is not null and @RXO_Kolejnosc_old is null)) 
         )
         BEGIN 
             set @runCzyBylaZmianaIstotnychPol = 1 
