@@ -243,18 +243,18 @@ BEGIN
             @SAU_ID <> @SAU_ID_old or 
             @SAU_Nazwa <> @SAU_Nazwa_old or 
             @SAU_SATID <> @SAU_SATID_old or 
-            @SAU_Serwer <> @SAU_Serwer_old or 
-            @SAU_KatalogWymiany <> @SAU_KatalogWymiany_old or 
-            @SAU_Port <> @SAU_Port_old or 
-            @SAU_Baza <> @SAU_Baza_old or 
-            @SAU_User <> @SAU_User_old or 
-            @SAU_Haslo <> @SAU_Haslo_old or 
-            @SAU_DodatkoweParametry <> @SAU_DodatkoweParametry_old or 
+            (@SAU_Serwer <> @SAU_Serwer_old or (@SAU_Serwer is null and @SAU_Serwer_old is not null) or (@SAU_Serwer is not null and @SAU_Serwer_old is null)) or 
+            (@SAU_KatalogWymiany <> @SAU_KatalogWymiany_old or (@SAU_KatalogWymiany is null and @SAU_KatalogWymiany_old is not null) or (@SAU_KatalogWymiany is not null and @SAU_KatalogWymiany_old is null)) or 
+            (@SAU_Port <> @SAU_Port_old or (@SAU_Port is null and @SAU_Port_old is not null) or (@SAU_Port is not null and @SAU_Port_old is null)) or 
+            (@SAU_Baza <> @SAU_Baza_old or (@SAU_Baza is null and @SAU_Baza_old is not null) or (@SAU_Baza is not null and @SAU_Baza_old is null)) or 
+            (@SAU_User <> @SAU_User_old or (@SAU_User is null and @SAU_User_old is not null) or (@SAU_User is not null and @SAU_User_old is null)) or 
+            (@SAU_Haslo <> @SAU_Haslo_old or (@SAU_Haslo is null and @SAU_Haslo_old is not null) or (@SAU_Haslo is not null and @SAU_Haslo_old is null)) or 
+            (@SAU_DodatkoweParametry <> @SAU_DodatkoweParametry_old or (@SAU_DodatkoweParametry is null and @SAU_DodatkoweParametry_old is not null) or (@SAU_DodatkoweParametry is not null and @SAU_DodatkoweParametry_old is null)) or 
             @SAU_CzyBlokowacWydrukZamowien <> @SAU_CzyBlokowacWydrukZamowien_old or 
             @SAU_CzyBlokowacRozchod <> @SAU_CzyBlokowacRozchod_old or 
             @SAU_CzyBlokowacLimit <> @SAU_CzyBlokowacLimit_old or 
             @SAU_CzyAutoryzowacPrzyWejsciuWZamkniecie <> @SAU_CzyAutoryzowacPrzyWejsciuWZamkniecie_old or 
-            @SAU_ZmianaFormyPlatnosci <> @SAU_ZmianaFormyPlatnosci_old 
+            (@SAU_ZmianaFormyPlatnosci <> @SAU_ZmianaFormyPlatnosci_old or (@SAU_ZmianaFormyPlatnosci is null and @SAU_ZmianaFormyPlatnosci_old is not null) or (@SAU_ZmianaFormyPlatnosci is not null and @SAU_ZmianaFormyPlatnosci_old is null)) 
         )
         BEGIN 
             set @runCzyBylaZmianaIstotnychPol = 1 
