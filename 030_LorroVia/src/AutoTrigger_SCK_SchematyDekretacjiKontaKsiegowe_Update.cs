@@ -419,26 +419,26 @@ BEGIN
 
         if (
             @SCK_ID <> @SCK_ID_old or 
-            @SCK_LOKID <> @SCK_LOKID_old or 
-            @SCK_DORID <> @SCK_DORID_old or 
-            @SCK_KATID <> @SCK_KATID_old or 
-            @SCK_MAGID <> @SCK_MAGID_old or 
-            @SCK_KONID <> @SCK_KONID_old or 
-            @SCK_SSPID <> @SCK_SSPID_old or 
-            @SCK_VATID <> @SCK_VATID_old or 
-            @SCK_FPLID <> @SCK_FPLID_old or 
-            @SCK_DOGID <> @SCK_DOGID_old or 
-            @SCK_ZGZID <> @SCK_ZGZID_old or 
-            @SCK_ZDIID <> @SCK_ZDIID_old or 
-            @SCK_OPRID <> @SCK_OPRID_old or 
-            @SCK_MAGIDPrzyjecia <> @SCK_MAGIDPrzyjecia_old or 
-            @SCK_Miesiac <> @SCK_Miesiac_old or 
+            (@SCK_LOKID <> @SCK_LOKID_old or (@SCK_LOKID is null and @SCK_LOKID_old is not null) or (@SCK_LOKID is not null and @SCK_LOKID_old is null)) or 
+            (@SCK_DORID <> @SCK_DORID_old or (@SCK_DORID is null and @SCK_DORID_old is not null) or (@SCK_DORID is not null and @SCK_DORID_old is null)) or 
+            (@SCK_KATID <> @SCK_KATID_old or (@SCK_KATID is null and @SCK_KATID_old is not null) or (@SCK_KATID is not null and @SCK_KATID_old is null)) or 
+            (@SCK_MAGID <> @SCK_MAGID_old or (@SCK_MAGID is null and @SCK_MAGID_old is not null) or (@SCK_MAGID is not null and @SCK_MAGID_old is null)) or 
+            (@SCK_KONID <> @SCK_KONID_old or (@SCK_KONID is null and @SCK_KONID_old is not null) or (@SCK_KONID is not null and @SCK_KONID_old is null)) or 
+            (@SCK_SSPID <> @SCK_SSPID_old or (@SCK_SSPID is null and @SCK_SSPID_old is not null) or (@SCK_SSPID is not null and @SCK_SSPID_old is null)) or 
+            (@SCK_VATID <> @SCK_VATID_old or (@SCK_VATID is null and @SCK_VATID_old is not null) or (@SCK_VATID is not null and @SCK_VATID_old is null)) or 
+            (@SCK_FPLID <> @SCK_FPLID_old or (@SCK_FPLID is null and @SCK_FPLID_old is not null) or (@SCK_FPLID is not null and @SCK_FPLID_old is null)) or 
+            (@SCK_DOGID <> @SCK_DOGID_old or (@SCK_DOGID is null and @SCK_DOGID_old is not null) or (@SCK_DOGID is not null and @SCK_DOGID_old is null)) or 
+            (@SCK_ZGZID <> @SCK_ZGZID_old or (@SCK_ZGZID is null and @SCK_ZGZID_old is not null) or (@SCK_ZGZID is not null and @SCK_ZGZID_old is null)) or 
+            (@SCK_ZDIID <> @SCK_ZDIID_old or (@SCK_ZDIID is null and @SCK_ZDIID_old is not null) or (@SCK_ZDIID is not null and @SCK_ZDIID_old is null)) or 
+            (@SCK_OPRID <> @SCK_OPRID_old or (@SCK_OPRID is null and @SCK_OPRID_old is not null) or (@SCK_OPRID is not null and @SCK_OPRID_old is null)) or 
+            (@SCK_MAGIDPrzyjecia <> @SCK_MAGIDPrzyjecia_old or (@SCK_MAGIDPrzyjecia is null and @SCK_MAGIDPrzyjecia_old is not null) or (@SCK_MAGIDPrzyjecia is not null and @SCK_MAGIDPrzyjecia_old is null)) or 
+            (@SCK_Miesiac <> @SCK_Miesiac_old or (@SCK_Miesiac is null and @SCK_Miesiac_old is not null) or (@SCK_Miesiac is not null and @SCK_Miesiac_old is null)) or 
             @SCK_KontoKsiegowe <> @SCK_KontoKsiegowe_old or 
             @SCK_CzyStronaWinien <> @SCK_CzyStronaWinien_old or 
             @SCK_CzyStronaMa <> @SCK_CzyStronaMa_old or 
-            @SCK_KOGID <> @SCK_KOGID_old or 
-            @SCK_TWKID <> @SCK_TWKID_old or 
-            @SCK_WALID <> @SCK_WALID_old 
+            (@SCK_KOGID <> @SCK_KOGID_old or (@SCK_KOGID is null and @SCK_KOGID_old is not null) or (@SCK_KOGID is not null and @SCK_KOGID_old is null)) or 
+            (@SCK_TWKID <> @SCK_TWKID_old or (@SCK_TWKID is null and @SCK_TWKID_old is not null) or (@SCK_TWKID is not null and @SCK_TWKID_old is null)) or 
+            (@SCK_WALID <> @SCK_WALID_old or (@SCK_WALID is null and @SCK_WALID_old is not null) or (@SCK_WALID is not null and @SCK_WALID_old is null)) 
         )
         BEGIN 
             set @runCzyBylaZmianaIstotnychPol = 1 
