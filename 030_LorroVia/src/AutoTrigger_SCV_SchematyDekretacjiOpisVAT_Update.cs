@@ -22,8 +22,8 @@ namespace LorroVia
             // The head-office block needs every condition at once: not head office, not two-way
             // exchange, table not marked undeletable, exchange enabled, and at least one column
             // changed. In the cursor the changed-column flag is never reset, so once one row sets
-            // it, every later row in the same statement is judged as changed. The column
-            // comparisons use <>, so a change from or to NULL does not set the flag.
+            // it, every later row in the same statement is judged as changed. A change to or from
+            // NULL also counts as a change.
             storedObject._Text = @"
 CREATE TRIGGER AutoTrigger_SCV_SchematyDekretacjiOpisVAT_Update
 ON SCV_SchematyDekretacjiOpisVAT
@@ -238,10 +238,10 @@ BEGIN
             @SCV_ID <> @SCV_ID_old or 
             @SCV_Nazwa <> @SCV_Nazwa_old or 
             @SCV_DORID <> @SCV_DORID_old or 
-            @SCV_MAGID <> @SCV_MAGID_old or 
-            @SCV_SSPID <> @SCV_SSPID_old or 
-            @SCV_KATID <> @SCV_KATID_old or 
-            @SCV_TWKID <> @SCV_TWKID_old or 
+            (@SCV_MAGID <> @SCV_MAGID_old or (@SCV_MAGID is null and @SCV_MAGID_old is not null) or (@SCV_MAGID is not null and @SCV_MAGID_old is null)) or 
+            (@SCV_SSPID <> @SCV_SSPID_old or (@SCV_SSPID is null and @SCV_SSPID_old is not null) or (@SCV_SSPID is not null and @SCV_SSPID_old is null)) or 
+            (@SCV_KATID <> @SCV_KATID_old or (@SCV_KATID is null and @SCV_KATID_old is not null) or (@SCV_KATID is not null and @SCV_KATID_old is null)) or 
+            (@SCV_TWKID <> @SCV_TWKID_old or (@SCV_TWKID is null and @SCV_TWKID_old is not null) or (@SCV_TWKID is not null and @SCV_TWKID_old is null)) or 
             @SCV_OpisVAT <> @SCV_OpisVAT_old 
         )
         BEGIN 
