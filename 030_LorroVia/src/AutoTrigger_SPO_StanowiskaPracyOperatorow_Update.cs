@@ -18,9 +18,8 @@ namespace LorroVia
 			// Key changes are refused outright, because the row-by-row UPDATE finds old rows by
 			// SPO_ID. @runCzyBylaZmianaIstotnychPol starts at 0 and becomes 1 only when a compared
 			// field differs. It is never reset inside the loop, so once one row differs, later
-			// rows are treated as changed too. The <> comparisons are never true when either side
-			// is NULL, so changing SPO_KolorStanowiska to or from NULL does not count as a change.
-			// A duplicate Skrot is checked against the table before the update, so two rows in one
+			// rows are treated as changed too. A change to or from NULL also counts as a change. A
+			// duplicate Skrot is checked against the table before the update, so two rows in one
 			// statement given the same new Skrot pass the check. The log text concatenates
 			// SPO_Nazwa, which the earlier check requires to be non-NULL for non-service
 			// connections. Service connections bypass both the checks and the logging.
@@ -182,7 +181,7 @@ BEGIN
             @SPO_ID <> @SPO_ID_old or 
             @SPO_Skrot <> @SPO_Skrot_old or 
             @SPO_Nazwa <> @SPO_Nazwa_old or 
-            @SPO_KolorStanowiska <> @SPO_KolorStanowiska_old or 
+            (@SPO_KolorStanowiska <> @SPO_KolorStanowiska_old or (@SPO_KolorStanowiska is null and @SPO_KolorStanowiska_old is not null) or (@SPO_KolorStanowiska is not null and @SPO_KolorStanowiska_old is null)) or 
             @SPO_CzyZablokowane <> @SPO_CzyZablokowane_old 
         )
         BEGIN 
