@@ -174,8 +174,8 @@ BEGIN
             @SPR_ID <> @SPR_ID_old or 
             @SPR_Skrot <> @SPR_Skrot_old or 
             @SPR_Nazwa <> @SPR_Nazwa_old or 
-            @SPR_DlaZaliczki <> @SPR_DlaZaliczki_old or 
-            @SPR_Kolor <> @SPR_Kolor_old 
+            (@SPR_DlaZaliczki <> @SPR_DlaZaliczki_old or (@SPR_DlaZaliczki is null and @SPR_DlaZaliczki_old is not null) or (@SPR_DlaZaliczki is not null and @SPR_DlaZaliczki_old is null)) or 
+            (@SPR_Kolor <> @SPR_Kolor_old or (@SPR_Kolor is null and @SPR_Kolor_old is not null) or (@SPR_Kolor is not null and @SPR_Kolor_old is null)) 
         )
         BEGIN 
             set @runCzyBylaZmianaIstotnychPol = 1 
