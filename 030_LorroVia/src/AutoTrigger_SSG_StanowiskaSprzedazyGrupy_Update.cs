@@ -30,14 +30,14 @@ namespace LorroVia
             // trigger. The defaults treat the session as head office with two-way sending, so the
             // branch rule cannot fire unless a matching STA_Stanowiska row says otherwise. When no
             // row is found, the TOP 1 selects leave the defaults in place. The old row is read
-            // before the cursor's own UPDATE, so the comparison sees the stored values. Because a
-            // comparison with NULL is never true, a change to or from NULL, including in SSG_Opis,
-            // does not set the change flag. Once one row sets the change flag it stays set for the
-            // rest of the batch. The branch rule applies only when the row came from a branch, the
-            // table is one-way, deletable and sent, and something changed. The activity-date test
-            // against eleven months ahead holds for any past date, so it rarely excludes a row.
-            // Rows are written one at a time, each followed by a log entry. spTZM_ZapiszZmiane
-            // runs once per statement after the loop, even for internal sessions.
+            // before the cursor's own UPDATE, so the comparison sees the stored values. A change
+            // to or from NULL also counts as a change. Once one row sets the change flag it stays
+            // set for the rest of the batch. The branch rule applies only when the row came from a
+            // branch, the table is one-way, deletable and sent, and something changed. The
+            // activity-date test against eleven months ahead holds for any past date, so it rarely
+            // excludes a row. Rows are written one at a time, each followed by a log entry.
+            // spTZM_ZapiszZmiane runs once per statement after the loop, even for internal
+            // sessions.
             StoredTrigger._Text = @"
 CREATE TRIGGER AutoTrigger_SSG_StanowiskaSprzedazyGrupy_Update
 ON SSG_StanowiskaSprzedazyGrupy
@@ -270,7 +270,7 @@ BEGIN
             @SSG_LOKID <> @SSG_LOKID_old or 
             @SSG_CzyZablokowana <> @SSG_CzyZablokowana_old or 
             @SSG_CzyOperacjeAutomatyczneWHoteluNaOtwarcieZmiany <> @SSG_CzyOperacjeAutomatyczneWHoteluNaOtwarcieZmiany_old or 
-            @SSG_Opis <> @SSG_Opis_old 
+            (@SSG_Opis <> @SSG_Opis_old or (@SSG_Opis is null and @SSG_Opis_old is not null) or (@SSG_Opis is not null and @SSG_Opis_old is null)) 
         )
         BEGIN 
             set @runCzyBylaZmianaIstotnychPol = 1 
