@@ -23,10 +23,10 @@ namespace LorroVia
             // row rejects every row in the batch. The head-office guard allows edits at a branch
             // only while all of these hold: the site is not head office, the table is not two-way
             // and not undeletable, data sending is on, and a key field really changed. The final
-            // DATEADD test holds for any activity time earlier than eleven months ahead of now.
-            // The old values are compared with <>, so a change to or from NULL does not set the
-            // changed flag. The log text joins the name with +, so a NULL name gives a NULL entry.
-            // spTZM_ZapiszZmiane runs once per statement, after the loop.
+            // DATEADD test holds for any activity time earlier than eleven months ahead of now. A
+            // change to or from NULL also counts as a change. The log text joins the name with +,
+            // so a NULL name gives a NULL entry. spTZM_ZapiszZmiane runs once per statement, after
+            // the loop.
             storedObject._Text =  
                 @"
 CREATE TRIGGER AutoTrigger_SSN_SchematySurowcowNaglowki_Update
@@ -194,7 +194,7 @@ BEGIN
             @SSN_WaznyOd <> @SSN_WaznyOd_old or 
             @SSN_WaznyDo <> @SSN_WaznyDo_old or 
             @SSN_Opis <> @SSN_Opis_old or 
-            @SSN_KONID <> @SSN_KONID_old 
+            (@SSN_KONID <> @SSN_KONID_old or (@SSN_KONID is null and @SSN_KONID_old is not null) or (@SSN_KONID is not null and @SSN_KONID_old is null)) 
         )
         BEGIN 
             set @runCzyBylaZmianaIstotnychPol = 1 
