@@ -640,32 +640,32 @@ BEGIN
             @SSP_Nazwa <> @SSP_Nazwa_old or 
             @SSP_SSGID <> @SSP_SSGID_old or 
             @SSP_CENID <> @SSP_CENID_old or 
-            @SSP_FVRIDZakupu <> @SSP_FVRIDZakupu_old or 
-            @SSP_FVRIDSprzedazy <> @SSP_FVRIDSprzedazy_old or 
-            @SSP_EKRIDStartowy <> @SSP_EKRIDStartowy_old or 
-            @SSP_SSPIDZwiazane <> @SSP_SSPIDZwiazane_old or 
+            (@SSP_FVRIDZakupu <> @SSP_FVRIDZakupu_old or (@SSP_FVRIDZakupu is null and @SSP_FVRIDZakupu_old is not null) or (@SSP_FVRIDZakupu is not null and @SSP_FVRIDZakupu_old is null)) or 
+            (@SSP_FVRIDSprzedazy <> @SSP_FVRIDSprzedazy_old or (@SSP_FVRIDSprzedazy is null and @SSP_FVRIDSprzedazy_old is not null) or (@SSP_FVRIDSprzedazy is not null and @SSP_FVRIDSprzedazy_old is null)) or 
+            (@SSP_EKRIDStartowy <> @SSP_EKRIDStartowy_old or (@SSP_EKRIDStartowy is null and @SSP_EKRIDStartowy_old is not null) or (@SSP_EKRIDStartowy is not null and @SSP_EKRIDStartowy_old is null)) or 
+            (@SSP_SSPIDZwiazane <> @SSP_SSPIDZwiazane_old or (@SSP_SSPIDZwiazane is null and @SSP_SSPIDZwiazane_old is not null) or (@SSP_SSPIDZwiazane is not null and @SSP_SSPIDZwiazane_old is null)) or 
             @SSP_CzyZablokowane <> @SSP_CzyZablokowane_old or 
-            @SSP_Opis <> @SSP_Opis_old or 
+            (@SSP_Opis <> @SSP_Opis_old or (@SSP_Opis is null and @SSP_Opis_old is not null) or (@SSP_Opis is not null and @SSP_Opis_old is null)) or 
             @SSP_SSTID <> @SSP_SSTID_old or 
-            @SSP_OpisTypu <> @SSP_OpisTypu_old or 
-            @SSP_OpisPolaczenia <> @SSP_OpisPolaczenia_old or 
+            (@SSP_OpisTypu <> @SSP_OpisTypu_old or (@SSP_OpisTypu is null and @SSP_OpisTypu_old is not null) or (@SSP_OpisTypu is not null and @SSP_OpisTypu_old is null)) or 
+            (@SSP_OpisPolaczenia <> @SSP_OpisPolaczenia_old or (@SSP_OpisPolaczenia is null and @SSP_OpisPolaczenia_old is not null) or (@SSP_OpisPolaczenia is not null and @SSP_OpisPolaczenia_old is null)) or 
             @SSP_CzyAutomatyczneRozmieszczeniePrzyciskow <> @SSP_CzyAutomatyczneRozmieszczeniePrzyciskow_old or 
-            @SSP_FVRIDRR <> @SSP_FVRIDRR_old or 
-            @SSP_FVRIDProForma <> @SSP_FVRIDProForma_old or 
-            @SSP_LOKIDZamowien <> @SSP_LOKIDZamowien_old or 
-            @SSP_FVRIDFizycznych <> @SSP_FVRIDFizycznych_old or 
-            @SSP_FVRIDWewnetrzna <> @SSP_FVRIDWewnetrzna_old or 
-            @SSP_FVRIDMarza <> @SSP_FVRIDMarza_old or 
+            (@SSP_FVRIDRR <> @SSP_FVRIDRR_old or (@SSP_FVRIDRR is null and @SSP_FVRIDRR_old is not null) or (@SSP_FVRIDRR is not null and @SSP_FVRIDRR_old is null)) or 
+            (@SSP_FVRIDProForma <> @SSP_FVRIDProForma_old or (@SSP_FVRIDProForma is null and @SSP_FVRIDProForma_old is not null) or (@SSP_FVRIDProForma is not null and @SSP_FVRIDProForma_old is null)) or 
+            (@SSP_LOKIDZamowien <> @SSP_LOKIDZamowien_old or (@SSP_LOKIDZamowien is null and @SSP_LOKIDZamowien_old is not null) or (@SSP_LOKIDZamowien is not null and @SSP_LOKIDZamowien_old is null)) or 
+            (@SSP_FVRIDFizycznych <> @SSP_FVRIDFizycznych_old or (@SSP_FVRIDFizycznych is null and @SSP_FVRIDFizycznych_old is not null) or (@SSP_FVRIDFizycznych is not null and @SSP_FVRIDFizycznych_old is null)) or 
+            (@SSP_FVRIDWewnetrzna <> @SSP_FVRIDWewnetrzna_old or (@SSP_FVRIDWewnetrzna is null and @SSP_FVRIDWewnetrzna_old is not null) or (@SSP_FVRIDWewnetrzna is not null and @SSP_FVRIDWewnetrzna_old is null)) or 
+            (@SSP_FVRIDMarza <> @SSP_FVRIDMarza_old or (@SSP_FVRIDMarza is null and @SSP_FVRIDMarza_old is not null) or (@SSP_FVRIDMarza is not null and @SSP_FVRIDMarza_old is null)) or 
             @SSP_CzyProgramowacGrupyTowarowe <> @SSP_CzyProgramowacGrupyTowarowe_old or 
-            @SSP_PANID <> @SSP_PANID_old or 
+            (@SSP_PANID <> @SSP_PANID_old or (@SSP_PANID is null and @SSP_PANID_old is not null) or (@SSP_PANID is not null and @SSP_PANID_old is null)) or 
             @SSP_NumerWymuszanejDrukarkiFiskalnej <> @SSP_NumerWymuszanejDrukarkiFiskalnej_old or 
-            @SSP_MENID <> @SSP_MENID_old or 
+            (@SSP_MENID <> @SSP_MENID_old or (@SSP_MENID is null and @SSP_MENID_old is not null) or (@SSP_MENID is not null and @SSP_MENID_old is null)) or 
             @SSP_CzyWymusicKomunikacje <> @SSP_CzyWymusicKomunikacje_old or 
             @SSP_CzyDomyslneDlaOperacjiZInnychLokali <> @SSP_CzyDomyslneDlaOperacjiZInnychLokali_old or 
             @SSP_CzyStanowiskoDlaOperacjiZALTARENBooking <> @SSP_CzyStanowiskoDlaOperacjiZALTARENBooking_old or 
-            @SSP_FVRIDZaliczkiFirmy <> @SSP_FVRIDZaliczkiFirmy_old or 
-            @SSP_FVRIDZaliczkiOsoby <> @SSP_FVRIDZaliczkiOsoby_old or 
-            @SSP_SSSID <> @SSP_SSSID_old 
+            (@SSP_FVRIDZaliczkiFirmy <> @SSP_FVRIDZaliczkiFirmy_old or (@SSP_FVRIDZaliczkiFirmy is null and @SSP_FVRIDZaliczkiFirmy_old is not null) or (@SSP_FVRIDZaliczkiFirmy is not null and @SSP_FVRIDZaliczkiFirmy_old is null)) or 
+            (@SSP_FVRIDZaliczkiOsoby <> @SSP_FVRIDZaliczkiOsoby_old or (@SSP_FVRIDZaliczkiOsoby is null and @SSP_FVRIDZaliczkiOsoby_old is not null) or (@SSP_FVRIDZaliczkiOsoby is not null and @SSP_FVRIDZaliczkiOsoby_old is null)) or 
+            (@SSP_SSSID <> @SSP_SSSID_old or (@SSP_SSSID is null and @SSP_SSSID_old is not null) or (@SSP_SSSID is not null and @SSP_SSSID_old is null)) 
         )
         BEGIN 
             set @runCzyBylaZmianaIstotnychPol = 1 
