@@ -290,15 +290,15 @@ BEGIN
             @STA_Skrot <> @STA_Skrot_old or 
             @STA_Nazwa <> @STA_Nazwa_old or 
             @STA_SSPID <> @STA_SSPID_old or 
-            @STA_NazwaKomputera <> @STA_NazwaKomputera_old or 
-            @STA_DataOstatniejAktywnosci <> @STA_DataOstatniejAktywnosci_old or 
-            @STA_Opis <> @STA_Opis_old or 
+            (@STA_NazwaKomputera <> @STA_NazwaKomputera_old or (@STA_NazwaKomputera is null and @STA_NazwaKomputera_old is not null) or (@STA_NazwaKomputera is not null and @STA_NazwaKomputera_old is null)) or 
+            (@STA_DataOstatniejAktywnosci <> @STA_DataOstatniejAktywnosci_old or (@STA_DataOstatniejAktywnosci is null and @STA_DataOstatniejAktywnosci_old is not null) or (@STA_DataOstatniejAktywnosci is not null and @STA_DataOstatniejAktywnosci_old is null)) or 
+            (@STA_Opis <> @STA_Opis_old or (@STA_Opis is null and @STA_Opis_old is not null) or (@STA_Opis is not null and @STA_Opis_old is null)) or 
             @STA_CzyAutomatycznePobieranieDanych <> @STA_CzyAutomatycznePobieranieDanych_old or 
             @STA_CzyPobieracDane <> @STA_CzyPobieracDane_old or 
-            @STA_OPRIDOstatnioZalogowany <> @STA_OPRIDOstatnioZalogowany_old or 
-            @STA_STAIDNadrzedne <> @STA_STAIDNadrzedne_old or 
+            (@STA_OPRIDOstatnioZalogowany <> @STA_OPRIDOstatnioZalogowany_old or (@STA_OPRIDOstatnioZalogowany is null and @STA_OPRIDOstatnioZalogowany_old is not null) or (@STA_OPRIDOstatnioZalogowany is not null and @STA_OPRIDOstatnioZalogowany_old is null)) or 
+            (@STA_STAIDNadrzedne <> @STA_STAIDNadrzedne_old or (@STA_STAIDNadrzedne is null and @STA_STAIDNadrzedne_old is not null) or (@STA_STAIDNadrzedne is not null and @STA_STAIDNadrzedne_old is null)) or 
             @STA_CzyStanowiskoPowiadomienCRM <> @STA_CzyStanowiskoPowiadomienCRM_old or 
-            @STA_NumerSeryjnyTerminala <> @STA_NumerSeryjnyTerminala_old 
+            (@STA_NumerSeryjnyTerminala <> @STA_NumerSeryjnyTerminala_old or (@STA_NumerSeryjnyTerminala is null and @STA_NumerSeryjnyTerminala_old is not null) or (@STA_NumerSeryjnyTerminala is not null and @STA_NumerSeryjnyTerminala_old is null)) 
         )
         BEGIN 
             set @runCzyBylaZmianaIstotnychPol = 1 
