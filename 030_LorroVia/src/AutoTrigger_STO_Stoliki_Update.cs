@@ -440,13 +440,13 @@ BEGIN
 
         if (
             @STO_ID <> @STO_ID_old or 
-            @STO_Nr <> @STO_Nr_old or 
+            (@STO_Nr <> @STO_Nr_old or (@STO_Nr is null and @STO_Nr_old is not null) or (@STO_Nr is not null and @STO_Nr_old is null)) or 
             @STO_Skrot <> @STO_Skrot_old or 
-            @STO_Nazwa <> @STO_Nazwa_old or 
+            (@STO_Nazwa <> @STO_Nazwa_old or (@STO_Nazwa is null and @STO_Nazwa_old is not null) or (@STO_Nazwa is not null and @STO_Nazwa_old is null)) or 
             @STO_SSGID <> @STO_SSGID_old or 
             @STO_CzyZablokowany <> @STO_CzyZablokowany_old or 
             @STO_CzyUsuniety <> @STO_CzyUsuniety_old or 
-            @STO_UKSID <> @STO_UKSID_old or 
+            (@STO_UKSID <> @STO_UKSID_old or (@STO_UKSID is null and @STO_UKSID_old is not null) or (@STO_UKSID is not null and @STO_UKSID_old is null)) or 
             @STO_Ksztalt <> @STO_Ksztalt_old or 
             @STO_LiczbaMiejsc <> @STO_LiczbaMiejsc_old or 
             @STO_X <> @STO_X_old or 
@@ -455,7 +455,7 @@ BEGIN
             @STO_Wysokosc <> @STO_Wysokosc_old or 
             @STO_Szerokosc <> @STO_Szerokosc_old or 
             @STO_Kolor <> @STO_Kolor_old or 
-            @STO_OGTID <> @STO_OGTID_old or 
+            (@STO_OGTID <> @STO_OGTID_old or (@STO_OGTID is null and @STO_OGTID_old is not null) or (@STO_OGTID is not null and @STO_OGTID_old is null)) or 
             @STO_CzyRozmieszczenieReczne <> @STO_CzyRozmieszczenieReczne_old or 
             @STO_Gora <> @STO_Gora_old or 
             @STO_Dol <> @STO_Dol_old or 
