@@ -262,7 +262,7 @@ BEGIN
             @STP_MAGIDPobraniaSurowcow <> @STP_MAGIDPobraniaSurowcow_old or 
             @STP_MAGIDDostarczeniaPolproduktow <> @STP_MAGIDDostarczeniaPolproduktow_old or 
             @STP_MAGIDProduktowGotowych <> @STP_MAGIDProduktowGotowych_old or 
-            @STP_MAGIDSPrawdzaniaStanuProduktu <> @STP_MAGIDSPrawdzaniaStanuProduktu_old 
+            (@STP_MAGIDSPrawdzaniaStanuProduktu <> @STP_MAGIDSPrawdzaniaStanuProduktu_old or (@STP_MAGIDSPrawdzaniaStanuProduktu is null and @STP_MAGIDSPrawdzaniaStanuProduktu_old is not null) or (@STP_MAGIDSPrawdzaniaStanuProduktu is not null and @STP_MAGIDSPrawdzaniaStanuProduktu_old is null)) 
         )
         BEGIN 
             set @runCzyBylaZmianaIstotnychPol = 1 
