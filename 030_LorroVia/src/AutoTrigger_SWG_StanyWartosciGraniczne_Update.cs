@@ -26,9 +26,8 @@ namespace LorroVia
 			// office, the table is one-way, deletable and sent, some compared column differs, and
 			// the last activity is before now plus 11 months. The change flag is never reset
 			// inside the loop, so once one row differs, every later row in the same statement is
-			// tested as changed. A comparison with a NULL on either side is not true, so a
-			// NULL-to-value edit does not count as a change. The final spTZM_ZapiszZmiane call
-			// runs once per statement, after all rows are written.
+			// tested as changed. A change to or from NULL also counts as a change. The final
+			// spTZM_ZapiszZmiane call runs once per statement, after all rows are written.
 			o._Text = @"
 CREATE TRIGGER AutoTrigger_SWG_StanyWartosciGraniczne_Update
 ON SWG_StanyWartosciGraniczne
@@ -184,10 +183,10 @@ BEGIN
         if (
             @SWG_ID <> @SWG_ID_old or 
             @SWG_ARTID <> @SWG_ARTID_old or 
-            @SWG_MAGID <> @SWG_MAGID_old or 
+            (@SWG_MAGID <> @SWG_MAGID_old or (@SWG_MAGID is null and @SWG_MAGID_old is not null) or (@SWG_MAGID is not null and @SWG_MAGID_old is null)) or 
             @SWG_Maksymalny <> @SWG_Maksymalny_old or 
             @SWG_Minimalny <> @SWG_Minimalny_old or 
-            @SWG_Polozenie <> @SWG_Polozenie_old 
+            (@SWG_Polozenie <> @SWG_Polozenie_old or (@SWG_Polozenie is null and @SWG_Polozenie_old is not null) or (@SWG_Polozenie is not null and @SWG_Polozenie_old is null)) 
         )
         BEGIN 
             set @runCzyBylaZmianaIstotnychPol = 1 
