@@ -20,8 +20,8 @@ namespace LorroVia
             dbo._Name = @"AutoTrigger_SXB_SspXFeb_Update";
             dbo._Typ = DBStoredObjectTypes.Trigger;
             // Sync sessions skip validation and the branch-only rule. The row is then rewritten
-            // from INSERTED one cursor row at a time, and no log entry is written. Null-to-value
-            // changes are not seen by the <> comparison, so they do not set the changed flag.
+            // from INSERTED one cursor row at a time, and no log entry is written. A change to
+            // or from NULL also counts as a change.
             dbo._Text = @"
 CREATE TRIGGER AutoTrigger_SXB_SspXFeb_Update
 ON SXB_SspXFeb
@@ -177,8 +177,8 @@ BEGIN
             @SXB_ID <> @SXB_ID_old or 
             @SXB_SSPID <> @SXB_SSPID_old or 
             @SXB_FEBID <> @SXB_FEBID_old or 
-            @SXB_KSFID <> @SXB_KSFID_old or 
-            @SXB_Kolejnosc <> @SXB_Kolejnosc_old 
+            (@SXB_KSFID <> @SXB_KSFID_old or (@SXB_KSFID is null and @SXB_KSFID_old is not null) or (@SXB_KSFID is not null and @SXB_KSFID_old is null)) or 
+            (@SXB_Kolejnosc <> @SXB_Kolejnosc_old or (@SXB_Kolejnosc is null and @SXB_Kolejnosc_old is not null) or (@SXB_Kolejnosc is not null and @SXB_Kolejnosc_old is null)) 
         )
         BEGIN 
             set @runCzyBylaZmianaIstotnychPol = 1 
