@@ -295,7 +295,7 @@ BEGIN
             @SXC_SSPID <> @SXC_SSPID_old or 
             @SXC_CENID <> @SXC_CENID_old or 
             @SXC_DataOd <> @SXC_DataOd_old or 
-            @SXC_DataDo <> @SXC_DataDo_old or 
+            (@SXC_DataDo <> @SXC_DataDo_old or (@SXC_DataDo is null and @SXC_DataDo_old is not null) or (@SXC_DataDo is not null and @SXC_DataDo_old is null)) or 
             @SXC_CzyPn <> @SXC_CzyPn_old or 
             @SXC_CzyWt <> @SXC_CzyWt_old or 
             @SXC_CzySr <> @SXC_CzySr_old or 
