@@ -20,11 +20,10 @@ public class AutoTrigger_SXD_SSGXRAD_Update
         // The rows are processed one at a time: each row's old values are read by SXD_ID and
         // compared across all seven columns. On a branch station, a differing row in a one-way,
         // sent, deletable table rolls back the whole statement. SXD_SSGID is a smallint, so the
-        // cursor variables must keep that type to avoid conversion errors. Comparisons with NULL,
-        // for example an SXD_Zasob changing from NULL to text, yield unknown and do not count as a
-        // change. The flag stays at 1 for later rows once any row has changed. A host name that
-        // matches no station leaves the head-office flag at its default of 1, which allows the
-        // update.
+        // cursor variables must keep that type to avoid conversion errors. A change to or from
+        // NULL also counts as a change. The flag stays at 1 for later rows once any row has
+        // changed. A host name that matches no station leaves the head-office flag at its default
+        // of 1, which allows the update.
         dbso._Text = @"
 CREATE TRIGGER AutoTrigger_SXD_SSGXRAD_Update
 ON SXD_SSGXRAD
@@ -202,7 +201,7 @@ BEGIN
             @SXD_ID <> @SXD_ID_old or 
             @SXD_SSGID <> @SXD_SSGID_old or 
             @SXD_RADID <> @SXD_RADID_old or 
-            @SXD_Zasob <> @SXD_Zasob_old or 
+            (@SXD_Zasob <> @SXD_Zasob_old or (@SXD_Zasob is null and @SXD_Zasob_old is not null) or (@SXD_Zasob is not null and @SXD_Zasob_old is null)) or 
             @SXD_CzyPDF <> @SXD_CzyPDF_old or 
             @SXD_CzyXLS <> @SXD_CzyXLS_old or 
             @SXD_CzyPakowac <> @SXD_CzyPakowac_old 
