@@ -158,7 +158,7 @@ BEGIN
             @SXF_ID <> @SXF_ID_old or 
             @SXF_SSPID <> @SXF_SSPID_old or 
             @SXF_FPLID <> @SXF_FPLID_old or 
-            @SXF_Numer <> @SXF_Numer_old 
+            (@SXF_Numer <> @SXF_Numer_old or (@SXF_Numer is null and @SXF_Numer_old is not null) or (@SXF_Numer is not null and @SXF_Numer_old is null)) 
         )
         BEGIN 
             set @runCzyBylaZmianaIstotnychPol = 1 
