@@ -20,10 +20,10 @@ namespace LorroVia
 			// SXU_ID, a null SSPID or FERID, or an SSPID, FERID or KSFID that was changed to a
 			// value missing from its table. The head-office rule is tested per row against the
 			// stored values, not the values from DELETED. Once a row has a changed field, the rule
-			// stays set for the rest of the batch. Any null makes a comparison <> unknown, so a
-			// change to or from null does not count. A non-central workstation, with the table
-			// neither two-way nor undeletable, is refused only for a real change; rows earlier in
-			// the batch are rolled back with it.
+			// stays set for the rest of the batch. A change to or from NULL also counts as a
+			// change. A non-central workstation, with the table neither two-way nor undeletable,
+			// is refused only for a real change; rows earlier in the batch are rolled back with
+			// it.
 			_storedObject._Text = @"
 CREATE TRIGGER AutoTrigger_SXU_SspXFer_Update
 ON SXU_SspXFer
@@ -179,8 +179,8 @@ BEGIN
             @SXU_ID <> @SXU_ID_old or 
             @SXU_SSPID <> @SXU_SSPID_old or 
             @SXU_FERID <> @SXU_FERID_old or 
-            @SXU_KSFID <> @SXU_KSFID_old or 
-            @SXU_Kolejnosc <> @SXU_Kolejnosc_old 
+            (@SXU_KSFID <> @SXU_KSFID_old or (@SXU_KSFID is null and @SXU_KSFID_old is not null) or (@SXU_KSFID is not null and @SXU_KSFID_old is null)) or 
+            (@SXU_Kolejnosc <> @SXU_Kolejnosc_old or (@SXU_Kolejnosc is null and @SXU_Kolejnosc_old is not null) or (@SXU_Kolejnosc is not null and @SXU_Kolejnosc_old is null)) 
         )
         BEGIN 
             set @runCzyBylaZmianaIstotnychPol = 1 
