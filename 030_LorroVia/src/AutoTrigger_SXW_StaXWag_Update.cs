@@ -22,8 +22,7 @@ namespace LorroVia
             // from now. The defaults make the first test false, so with no matching STA_Stanowiska
             // row for HOST_NAME() the update is allowed. The change flag is never reset inside the
             // loop, so once one row differs, every later row in the same statement is tested as
-            // changed. A null on either side of the comparison leaves it unknown, so a change to
-            // or from null in SXW_AdresIP does not count.
+            // changed. A change to or from NULL also counts as a change.
             return new DBStoredObject { _Name = "AutoTrigger_SXW_StaXWag_Update", _Typ = DBStoredObjectTypes.Trigger, _Text=@"
 CREATE TRIGGER AutoTrigger_SXW_StaXWag_Update
 ON SXW_StaXWag
@@ -228,7 +227,7 @@ BEGIN
             @SXW_WAGID <> @SXW_WAGID_old or 
             @SXW_WATID <> @SXW_WATID_old or 
             @SXW_NrPortu <> @SXW_NrPortu_old or 
-            @SXW_AdresIP <> @SXW_AdresIP_old or 
+            (@SXW_AdresIP <> @SXW_AdresIP_old or (@SXW_AdresIP is null and @SXW_AdresIP_old is not null) or (@SXW_AdresIP is not null and @SXW_AdresIP_old is null)) or 
             @SXW_MnoznikWazenia <> @SXW_MnoznikWazenia_old or 
             @SXW_WartoscPustejWagi <> @SXW_WartoscPustejWagi_old 
         )
