@@ -30,13 +30,12 @@ namespace LorroVia
             thisSO._Name = "AutoTrigger_SZL_SchematyZywieniaLinijki_Update";
             thisSO._Typ = DBStoredObjectTypes.Trigger;
             // The change flag is set inside the cursor loop and never reset, so once one row
-            // differs, every later row in the same statement is also treated as changed. The <>
-            // comparisons are unknown when either side is NULL, so a move between NULL and a value
-            // in SZL_POSID, SZL_CenaNetto or SZL_CenaBrutto does not set the flag. The block
-            // applies only at a non-head-office site, and only when the table is one-way,
-            // deletable and flagged for sending. Because an INSTEAD OF trigger does not re-fire on
-            // its own table, the inner UPDATE writes each row directly. spTZM_ZapiszZmiane runs
-            // once per statement, after the cursor, and also runs when INSERTED is empty.
+            // differs, every later row in the same statement is also treated as changed. A change
+            // to or from NULL also counts as a change. The block applies only at a non-head-office
+            // site, and only when the table is one-way, deletable and flagged for sending. Because
+            // an INSTEAD OF trigger does not re-fire on its own table, the inner UPDATE writes
+            // each row directly. spTZM_ZapiszZmiane runs once per statement, after the cursor, and
+            // also runs when INSERTED is empty.
             thisSO._Text = @"
 CREATE TRIGGER AutoTrigger_SZL_SchematyZywieniaLinijki_Update
 ON SZL_SchematyZywieniaLinijki
@@ -249,12 +248,12 @@ BEGIN
             @SZL_ID <> @SZL_ID_old or 
             @SZL_SZNID <> @SZL_SZNID_old or 
             @SZL_ARTID <> @SZL_ARTID_old or 
-            @SZL_POSID <> @SZL_POSID_old or 
+            (@SZL_POSID <> @SZL_POSID_old or (@SZL_POSID is null and @SZL_POSID_old is not null) or (@SZL_POSID is not null and @SZL_POSID_old is null)) or 
             @SZL_NrPozycji <> @SZL_NrPozycji_old or 
             @SZL_ILosc <> @SZL_ILosc_old or 
             @SZL_JMS <> @SZL_JMS_old or 
-            @SZL_CenaNetto <> @SZL_CenaNetto_old or 
-            @SZL_CenaBrutto <> @SZL_CenaBrutto_old or 
+            (@SZL_CenaNetto <> @SZL_CenaNetto_old or (@SZL_CenaNetto is null and @SZL_CenaNetto_old is not null) or (@SZL_CenaNetto is not null and @SZL_CenaNetto_old is null)) or 
+            (@SZL_CenaBrutto <> @SZL_CenaBrutto_old or (@SZL_CenaBrutto is null and @SZL_CenaBrutto_old is not null) or (@SZL_CenaBrutto is not null and @SZL_CenaBrutto_old is null)) or 
             @SZL_CzyBrutto <> @SZL_CzyBrutto_old 
         )
         BEGIN 
