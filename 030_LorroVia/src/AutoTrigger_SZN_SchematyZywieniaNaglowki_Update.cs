@@ -198,8 +198,8 @@ BEGIN
             @SZN_ID <> @SZN_ID_old or 
             @SZN_Skrot <> @SZN_Skrot_old or 
             @SZN_Nazwa <> @SZN_Nazwa_old or 
-            @SZN_ZDIID <> @SZN_ZDIID_old or 
-            @SZN_Opis <> @SZN_Opis_old or 
+            (@SZN_ZDIID <> @SZN_ZDIID_old or (@SZN_ZDIID is null and @SZN_ZDIID_old is not null) or (@SZN_ZDIID is not null and @SZN_ZDIID_old is null)) or 
+            (@SZN_Opis <> @SZN_Opis_old or (@SZN_Opis is null and @SZN_Opis_old is not null) or (@SZN_Opis is not null and @SZN_Opis_old is null)) or 
             @SZN_CzyDoZamawianaSurowcow <> @SZN_CzyDoZamawianaSurowcow_old 
         )
         BEGIN 
