@@ -23,13 +23,12 @@ namespace LorroVia
             // @runCzyBylaZmianaIstotnychPol starts at 0 here, unlike the delete triggers, so a
             // non-head-office workstation is blocked only when a compared field really differs.
             // Once the flag is set to 1 it is never reset, so every later row in the same
-            // statement is also treated as changed. A comparison with <> against NULL is not true,
-            // so a change to or from NULL in DzienTygodnia or ImpulsCoSekund does not set the
-            // flag. The old values are read from the table before this trigger's own UPDATE runs,
-            // so they are still the stored values. The comparison of TAC_ID with itself can never
-            // differ, because the lookup is by that same ID. The trailing UPDATE writes every
-            // column from the cursor, and it is the only step that applies the change. If no row
-            // has that TAC_ID, the old variables keep the previous row's values.
+            // statement is also treated as changed. A change to or from NULL also counts as a
+            // change. The old values are read from the table before this trigger's own UPDATE
+            // runs, so they are still the stored values. The comparison of TAC_ID with itself can
+            // never differ, because the lookup is by that same ID. The trailing UPDATE writes
+            // every column from the cursor, and it is the only step that applies the change. If no
+            // row has that TAC_ID, the old variables keep the previous row's values.
             triggerobject._Text =
  @"
 CREATE TRIGGER AutoTrigger_TAC_TaryfyCeny_Update
@@ -201,10 +200,10 @@ BEGIN
             @TAC_ID <> @TAC_ID_old or 
             @TAC_TARID <> @TAC_TARID_old or 
             @TAC_PoczatekNumeruWybieranego <> @TAC_PoczatekNumeruWybieranego_old or 
-            @TAC_DzienTygodnia <> @TAC_DzienTygodnia_old or 
+            (@TAC_DzienTygodnia <> @TAC_DzienTygodnia_old or (@TAC_DzienTygodnia is null and @TAC_DzienTygodnia_old is not null) or (@TAC_DzienTygodnia is not null and @TAC_DzienTygodnia_old is null)) or 
             @TAC_OdGodziny <> @TAC_OdGodziny_old or 
             @TAC_DoGodziny <> @TAC_DoGodziny_old or 
-            @TAC_ImpulsCoSekund <> @TAC_ImpulsCoSekund_old or 
+            (@TAC_ImpulsCoSekund <> @TAC_ImpulsCoSekund_old or (@TAC_ImpulsCoSekund is null and @TAC_ImpulsCoSekund_old is not null) or (@TAC_ImpulsCoSekund is not null and @TAC_ImpulsCoSekund_old is null)) or 
             @TAC_Koszt1Impulsu <> @TAC_Koszt1Impulsu_old 
         )
         BEGIN 
