@@ -431,9 +431,9 @@ BEGIN
             @TOR_ID <> @TOR_ID_old or 
             @TOR_Skrot <> @TOR_Skrot_old or 
             @TOR_Nazwa <> @TOR_Nazwa_old or 
-            @TOR_FPLID <> @TOR_FPLID_old or 
-            @TOR_FRBID <> @TOR_FRBID_old or 
-            @TOR_CENID <> @TOR_CENID_old or 
+            (@TOR_FPLID <> @TOR_FPLID_old or (@TOR_FPLID is null and @TOR_FPLID_old is not null) or (@TOR_FPLID is not null and @TOR_FPLID_old is null)) or 
+            (@TOR_FRBID <> @TOR_FRBID_old or (@TOR_FRBID is null and @TOR_FRBID_old is not null) or (@TOR_FRBID is not null and @TOR_FRBID_old is null)) or 
+            (@TOR_CENID <> @TOR_CENID_old or (@TOR_CENID is null and @TOR_CENID_old is not null) or (@TOR_CENID is not null and @TOR_CENID_old is null)) or 
             @TOR_Kolor <> @TOR_Kolor_old or 
             @TOR_CzyWymagaWskazaniaStolika <> @TOR_CzyWymagaWskazaniaStolika_old or 
             @TOR_CzyGrupowy <> @TOR_CzyGrupowy_old or 
@@ -442,17 +442,17 @@ BEGIN
             @TOR_CzyWidocznyNaEkranie <> @TOR_CzyWidocznyNaEkranie_old or 
             @TOR_CzyZDostawa <> @TOR_CzyZDostawa_old or 
             @TOR_CzyWymagaWskazaniaKontrahenta <> @TOR_CzyWymagaWskazaniaKontrahenta_old or 
-            @TOR_CzyPozwalaNaOpis <> @TOR_CzyPozwalaNaOpis_old or 
+            (@TOR_CzyPozwalaNaOpis <> @TOR_CzyPozwalaNaOpis_old or (@TOR_CzyPozwalaNaOpis is null and @TOR_CzyPozwalaNaOpis_old is not null) or (@TOR_CzyPozwalaNaOpis is not null and @TOR_CzyPozwalaNaOpis_old is null)) or 
             @TOR_CzyZRezerwacji <> @TOR_CzyZRezerwacji_old or 
-            @TOR_VATNr <> @TOR_VATNr_old or 
+            (@TOR_VATNr <> @TOR_VATNr_old or (@TOR_VATNr is null and @TOR_VATNr_old is not null) or (@TOR_VATNr is not null and @TOR_VATNr_old is null)) or 
             @TOR_CzyZastrzezony <> @TOR_CzyZastrzezony_old or 
             @TOR_CzyZwiekszaLicznikDzienny <> @TOR_CzyZwiekszaLicznikDzienny_old or 
             @TOR_CzyZwiekszaLicznikNaWynos <> @TOR_CzyZwiekszaLicznikNaWynos_old or 
-            @TOR_CzyWymagaOpisu <> @TOR_CzyWymagaOpisu_old or 
+            (@TOR_CzyWymagaOpisu <> @TOR_CzyWymagaOpisu_old or (@TOR_CzyWymagaOpisu is null and @TOR_CzyWymagaOpisu_old is not null) or (@TOR_CzyWymagaOpisu is not null and @TOR_CzyWymagaOpisu_old is null)) or 
             @TOR_CzyWstrzymywacZamowienia <> @TOR_CzyWstrzymywacZamowienia_old or 
-            @TOR_IloscEgzemplarzyWydrukuRachunku <> @TOR_IloscEgzemplarzyWydrukuRachunku_old or 
-            @TOR_EKRID <> @TOR_EKRID_old or 
-            @TOR_SAUIDPrzedOtwarciem <> @TOR_SAUIDPrzedOtwarciem_old 
+            (@TOR_IloscEgzemplarzyWydrukuRachunku <> @TOR_IloscEgzemplarzyWydrukuRachunku_old or (@TOR_IloscEgzemplarzyWydrukuRachunku is null and @TOR_IloscEgzemplarzyWydrukuRachunku_old is not null) or (@TOR_IloscEgzemplarzyWydrukuRachunku is not null and @TOR_IloscEgzemplarzyWydrukuRachunku_old is null)) or 
+            (@TOR_EKRID <> @TOR_EKRID_old or (@TOR_EKRID is null and @TOR_EKRID_old is not null) or (@TOR_EKRID is not null and @TOR_EKRID_old is null)) or 
+            (@TOR_SAUIDPrzedOtwarciem <> @TOR_SAUIDPrzedOtwarciem_old or (@TOR_SAUIDPrzedOtwarciem is null and @TOR_SAUIDPrzedOtwarciem_old is not null) or (@TOR_SAUIDPrzedOtwarciem is not null and @TOR_SAUIDPrzedOtwarciem_old is null)) 
         )
         BEGIN 
             set @runCzyBylaZmianaIstotnychPol = 1 
