@@ -22,8 +22,8 @@ namespace LorroVia
 			// not two-way, is not marked undeletable, is sent, and at least one field really
 			// changed. Any failing check raises severity 16, rolls back the whole statement and
 			// returns, so one bad row blocks every row. Because the trigger replaces the update,
-			// the cursor loop must write each row back or nothing is stored. The change test uses
-			// <>, so a column moving to or from NULL does not count as a change. The activity date
+			// the cursor loop must write each row back or nothing is stored. A column moving to or
+			// from NULL also counts as a change. The activity date
 			// falls back to getdate(), which is always earlier than eleven months ahead, so that
 			// term only holds off a stored date that far in the future. If no workstation or
 			// metadata row matches, the preset defaults (head office, two-way, sent) stay in force
@@ -182,8 +182,8 @@ BEGIN
         if (
             @TRX_ID <> @TRX_ID_old or 
             @TRX_TRAID <> @TRX_TRAID_old or 
-            @TRX_LOKID <> @TRX_LOKID_old or 
-            @TRX_KONID <> @TRX_KONID_old or 
+            (@TRX_LOKID <> @TRX_LOKID_old or (@TRX_LOKID is null and @TRX_LOKID_old is not null) or (@TRX_LOKID is not null and @TRX_LOKID_old is null)) or 
+            (@TRX_KONID <> @TRX_KONID_old or (@TRX_KONID is null and @TRX_KONID_old is not null) or (@TRX_KONID is not null and @TRX_KONID_old is null)) or 
             @TRX_Kolejnosc <> @TRX_Kolejnosc_old 
         )
         BEGIN 
