@@ -243,8 +243,8 @@ BEGIN
             @UDH_IloscMiejsc <> @UDH_IloscMiejsc_old or 
             @UDH_Parking <> @UDH_Parking_old or 
             @UDH_CzyDostepneOnline <> @UDH_CzyDostepneOnline_old or 
-            @UDH_FRBID <> @UDH_FRBID_old or 
-            @UDH_WartoscMaksymalna <> @UDH_WartoscMaksymalna_old 
+            (@UDH_FRBID <> @UDH_FRBID_old or (@UDH_FRBID is null and @UDH_FRBID_old is not null) or (@UDH_FRBID is not null and @UDH_FRBID_old is null)) or 
+            (@UDH_WartoscMaksymalna <> @UDH_WartoscMaksymalna_old or (@UDH_WartoscMaksymalna is null and @UDH_WartoscMaksymalna_old is not null) or (@UDH_WartoscMaksymalna is not null and @UDH_WartoscMaksymalna_old is null)) 
         )
         BEGIN 
             set @runCzyBylaZmianaIstotnychPol = 1 
