@@ -192,8 +192,8 @@ BEGIN
             @ULI_Skrot <> @ULI_Skrot_old or 
             @ULI_Nazwa <> @ULI_Nazwa_old or 
             @ULI_OBSID <> @ULI_OBSID_old or 
-            @ULI_Uwagi <> @ULI_Uwagi_old or 
-            @ULI_Opis <> @ULI_Opis_old 
+            (@ULI_Uwagi <> @ULI_Uwagi_old or (@ULI_Uwagi is null and @ULI_Uwagi_old is not null) or (@ULI_Uwagi is not null and @ULI_Uwagi_old is null)) or 
+            (@ULI_Opis <> @ULI_Opis_old or (@ULI_Opis is null and @ULI_Opis_old is not null) or (@ULI_Opis is not null and @ULI_Opis_old is null)) 
         )
         BEGIN 
             set @runCzyBylaZmianaIstotnychPol = 1 
