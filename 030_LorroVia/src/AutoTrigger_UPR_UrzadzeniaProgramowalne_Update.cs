@@ -253,10 +253,10 @@ BEGIN
             @UPR_STAID <> @UPR_STAID_old or 
             @UPR_UPTID <> @UPR_UPTID_old or 
             @UPR_Port <> @UPR_Port_old or 
-            @UPR_Adres <> @UPR_Adres_old or 
+            (@UPR_Adres <> @UPR_Adres_old or (@UPR_Adres is null and @UPR_Adres_old is not null) or (@UPR_Adres is not null and @UPR_Adres_old is null)) or 
             @UPR_PoczatekKodu <> @UPR_PoczatekKodu_old or 
             @UPR_DlugoscKodu <> @UPR_DlugoscKodu_old or 
-            @UPR_AKTID <> @UPR_AKTID_old 
+            (@UPR_AKTID <> @UPR_AKTID_old or (@UPR_AKTID is null and @UPR_AKTID_old is not null) or (@UPR_AKTID is not null and @UPR_AKTID_old is null)) 
         )
         BEGIN 
             set @runCzyBylaZmianaIstotnychPol = 1 
