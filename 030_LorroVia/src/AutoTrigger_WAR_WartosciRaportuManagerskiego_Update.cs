@@ -376,16 +376,16 @@ BEGIN
             @WAR_ID <> @WAR_ID_old or 
             @WAR_Skrot <> @WAR_Skrot_old or 
             @WAR_Nazwa <> @WAR_Nazwa_old or 
-            @WAR_DORID <> @WAR_DORID_old or 
-            @WAR_KONID <> @WAR_KONID_old or 
+            (@WAR_DORID <> @WAR_DORID_old or (@WAR_DORID is null and @WAR_DORID_old is not null) or (@WAR_DORID is not null and @WAR_DORID_old is null)) or 
+            (@WAR_KONID <> @WAR_KONID_old or (@WAR_KONID is null and @WAR_KONID_old is not null) or (@WAR_KONID is not null and @WAR_KONID_old is null)) or 
             @WAR_TWKID <> @WAR_TWKID_old or 
-            @WAR_LOKID <> @WAR_LOKID_old or 
-            @WAR_MAGID <> @WAR_MAGID_old or 
-            @WAR_SSPID <> @WAR_SSPID_old or 
-            @WAR_KATID <> @WAR_KATID_old or 
-            @WAR_ARTID <> @WAR_ARTID_old or 
-            @WAR_ZGZID <> @WAR_ZGZID_old or 
-            @WAR_POSID <> @WAR_POSID_old or 
+            (@WAR_LOKID <> @WAR_LOKID_old or (@WAR_LOKID is null and @WAR_LOKID_old is not null) or (@WAR_LOKID is not null and @WAR_LOKID_old is null)) or 
+            (@WAR_MAGID <> @WAR_MAGID_old or (@WAR_MAGID is null and @WAR_MAGID_old is not null) or (@WAR_MAGID is not null and @WAR_MAGID_old is null)) or 
+            (@WAR_SSPID <> @WAR_SSPID_old or (@WAR_SSPID is null and @WAR_SSPID_old is not null) or (@WAR_SSPID is not null and @WAR_SSPID_old is null)) or 
+            (@WAR_KATID <> @WAR_KATID_old or (@WAR_KATID is null and @WAR_KATID_old is not null) or (@WAR_KATID is not null and @WAR_KATID_old is null)) or 
+            (@WAR_ARTID <> @WAR_ARTID_old or (@WAR_ARTID is null and @WAR_ARTID_old is not null) or (@WAR_ARTID is not null and @WAR_ARTID_old is null)) or 
+            (@WAR_ZGZID <> @WAR_ZGZID_old or (@WAR_ZGZID is null and @WAR_ZGZID_old is not null) or (@WAR_ZGZID is not null and @WAR_ZGZID_old is null)) or 
+            (@WAR_POSID <> @WAR_POSID_old or (@WAR_POSID is null and @WAR_POSID_old is not null) or (@WAR_POSID is not null and @WAR_POSID_old is null)) or 
             @WAR_CzySzczegoly <> @WAR_CzySzczegoly_old or 
             @WAR_StalyMnoznik <> @WAR_StalyMnoznik_old or 
             @WAR_StalyWspolczynnikDodawany <> @WAR_StalyWspolczynnikDodawany_old 
