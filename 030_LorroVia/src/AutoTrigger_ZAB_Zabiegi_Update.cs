@@ -32,15 +32,13 @@ namespace LorroVia
 			// same three-name test appears three times in the text and has to be changed in all
 			// three places together.
 			storedObject._Typ = DBStoredObjectTypes.Trigger;
-			// In the change comparison, <> against NULL is never true, so setting a nullable field
-			// such as ZAB_Opis or ZAB_ARTID from NULL to a value or back does not count as a
-			// change. An edit touching only such fields therefore passes the head-office rule.
-			// Once any row sets the change flag, it stays set for the later rows in the same
-			// batch. In the head-office rule, the activity date is compared with now plus 11
-			// months, which is true for any past date; for example, last activity yesterday is
-			// earlier than today plus 11 months. The log text joins ZAB_Nazwa, which cannot be
-			// NULL after the checks, unless the caller skipped them. spTZM_ZapiszZmiane runs once
-			// per statement, after the loop, even when no row really changed.
+			// A change to or from NULL also counts as a change. Once any row sets the change flag, it stays
+			// set for the later rows in the same batch. In the head-office rule, the activity date
+			// is compared with now plus 11 months, which is true for any past date; for example,
+			// last activity yesterday is earlier than today plus 11 months. The log text joins
+			// ZAB_Nazwa, which cannot be NULL after the checks, unless the caller skipped them.
+			// spTZM_ZapiszZmiane runs once per statement, after the loop, even when no row really
+			// changed.
 			storedObject._Text = @"
 CREATE TRIGGER AutoTrigger_ZAB_Zabiegi_Update
 ON ZAB_Zabiegi
@@ -313,11 +311,11 @@ BEGIN
             @ZAB_ID <> @ZAB_ID_old or 
             @ZAB_Skrot <> @ZAB_Skrot_old or 
             @ZAB_Nazwa <> @ZAB_Nazwa_old or 
-            @ZAB_Opis <> @ZAB_Opis_old or 
-            @ZAB_ARTID <> @ZAB_ARTID_old or 
-            @ZAB_ARTIDTylkoZasob <> @ZAB_ARTIDTylkoZasob_old or 
-            @ZAB_ARTIDTylkoObsluga <> @ZAB_ARTIDTylkoObsluga_old or 
-            @ZAB_KATID <> @ZAB_KATID_old or 
+            (@ZAB_Opis <> @ZAB_Opis_old or (@ZAB_Opis is null and @ZAB_Opis_old is not null) or (@ZAB_Opis is not null and @ZAB_Opis_old is null)) or 
+            (@ZAB_ARTID <> @ZAB_ARTID_old or (@ZAB_ARTID is null and @ZAB_ARTID_old is not null) or (@ZAB_ARTID is not null and @ZAB_ARTID_old is null)) or 
+            (@ZAB_ARTIDTylkoZasob <> @ZAB_ARTIDTylkoZasob_old or (@ZAB_ARTIDTylkoZasob is null and @ZAB_ARTIDTylkoZasob_old is not null) or (@ZAB_ARTIDTylkoZasob is not null and @ZAB_ARTIDTylkoZasob_old is null)) or 
+            (@ZAB_ARTIDTylkoObsluga <> @ZAB_ARTIDTylkoObsluga_old or (@ZAB_ARTIDTylkoObsluga is null and @ZAB_ARTIDTylkoObsluga_old is not null) or (@ZAB_ARTIDTylkoObsluga is not null and @ZAB_ARTIDTylkoObsluga_old is null)) or 
+            (@ZAB_KATID <> @ZAB_KATID_old or (@ZAB_KATID is null and @ZAB_KATID_old is not null) or (@ZAB_KATID is not null and @ZAB_KATID_old is null)) or 
             @ZAB_CzyNiewiazacy <> @ZAB_CzyNiewiazacy_old or 
             @ZAB_CzasTrwaniaMinut <> @ZAB_CzasTrwaniaMinut_old or 
             @ZAB_CzyRozliczanyWgMinut <> @ZAB_CzyRozliczanyWgMinut_old or 
