@@ -535,24 +535,24 @@ BEGIN
             @ZAS_Nr <> @ZAS_Nr_old or 
             @ZAS_Skrot <> @ZAS_Skrot_old or 
             @ZAS_Nazwa <> @ZAS_Nazwa_old or 
-            @ZAS_OPIS <> @ZAS_OPIS_old or 
+            (@ZAS_OPIS <> @ZAS_OPIS_old or (@ZAS_OPIS is null and @ZAS_OPIS_old is not null) or (@ZAS_OPIS is not null and @ZAS_OPIS_old is null)) or 
             @ZAS_ROZID <> @ZAS_ROZID_old or 
-            @ZAS_ARTIDCalosc <> @ZAS_ARTIDCalosc_old or 
-            @ZAS_ARTIDMiejsce <> @ZAS_ARTIDMiejsce_old or 
-            @ZAS_ZSTID <> @ZAS_ZSTID_old or 
-            @ZAS_Telefon <> @ZAS_Telefon_old or 
-            @ZAS_NrZamka <> @ZAS_NrZamka_old or 
-            @ZAS_KodKarty <> @ZAS_KodKarty_old or 
+            (@ZAS_ARTIDCalosc <> @ZAS_ARTIDCalosc_old or (@ZAS_ARTIDCalosc is null and @ZAS_ARTIDCalosc_old is not null) or (@ZAS_ARTIDCalosc is not null and @ZAS_ARTIDCalosc_old is null)) or 
+            (@ZAS_ARTIDMiejsce <> @ZAS_ARTIDMiejsce_old or (@ZAS_ARTIDMiejsce is null and @ZAS_ARTIDMiejsce_old is not null) or (@ZAS_ARTIDMiejsce is not null and @ZAS_ARTIDMiejsce_old is null)) or 
+            (@ZAS_ZSTID <> @ZAS_ZSTID_old or (@ZAS_ZSTID is null and @ZAS_ZSTID_old is not null) or (@ZAS_ZSTID is not null and @ZAS_ZSTID_old is null)) or 
+            (@ZAS_Telefon <> @ZAS_Telefon_old or (@ZAS_Telefon is null and @ZAS_Telefon_old is not null) or (@ZAS_Telefon is not null and @ZAS_Telefon_old is null)) or 
+            (@ZAS_NrZamka <> @ZAS_NrZamka_old or (@ZAS_NrZamka is null and @ZAS_NrZamka_old is not null) or (@ZAS_NrZamka is not null and @ZAS_NrZamka_old is null)) or 
+            (@ZAS_KodKarty <> @ZAS_KodKarty_old or (@ZAS_KodKarty is null and @ZAS_KodKarty_old is not null) or (@ZAS_KodKarty is not null and @ZAS_KodKarty_old is null)) or 
             @ZAS_CzyPowtarzacInterwal <> @ZAS_CzyPowtarzacInterwal_old or 
-            @ZAS_TARID <> @ZAS_TARID_old or 
+            (@ZAS_TARID <> @ZAS_TARID_old or (@ZAS_TARID is null and @ZAS_TARID_old is not null) or (@ZAS_TARID is not null and @ZAS_TARID_old is null)) or 
             @ZAS_NumerPietra <> @ZAS_NumerPietra_old or 
             @ZAS_CzyPosiadaWC <> @ZAS_CzyPosiadaWC_old or 
             @ZAS_CzyDlaInwalidy <> @ZAS_CzyDlaInwalidy_old or 
             @ZAS_CzyPokazywacWKT1 <> @ZAS_CzyPokazywacWKT1_old or 
             @ZAS_KolejnoscNaGrafiku <> @ZAS_KolejnoscNaGrafiku_old or 
-            @ZAS_Kolor <> @ZAS_Kolor_old or 
+            (@ZAS_Kolor <> @ZAS_Kolor_old or (@ZAS_Kolor is null and @ZAS_Kolor_old is not null) or (@ZAS_Kolor is not null and @ZAS_Kolor_old is null)) or 
             @ZAS_CzyZablokowany <> @ZAS_CzyZablokowany_old or 
-            @ZAS_Ogrzewanie <> @ZAS_Ogrzewanie_old or 
+            (@ZAS_Ogrzewanie <> @ZAS_Ogrzewanie_old or (@ZAS_Ogrzewanie is null and @ZAS_Ogrzewanie_old is not null) or (@ZAS_Ogrzewanie is not null and @ZAS_Ogrzewanie_old is null)) or 
             @ZAS_StanOgrzewania <> @ZAS_StanOgrzewania_old or 
             @ZAS_CzyGoscWPokoju <> @ZAS_CzyGoscWPokoju_old or 
             @ZAS_CzyOtwarteOkno <> @ZAS_CzyOtwarteOkno_old or 
@@ -561,8 +561,8 @@ BEGIN
             @ZAS_TemperaturaUstawiona <> @ZAS_TemperaturaUstawiona_old or 
             @ZAS_ZmierzonaTemperaturaWPokoju <> @ZAS_ZmierzonaTemperaturaWPokoju_old or 
             @ZAS_WymuszonyStanOgrzewania <> @ZAS_WymuszonyStanOgrzewania_old or 
-            @ZAS_HasloWiFi <> @ZAS_HasloWiFi_old or 
-            @ZAS_KONID <> @ZAS_KONID_old 
+            (@ZAS_HasloWiFi <> @ZAS_HasloWiFi_old or (@ZAS_HasloWiFi is null and @ZAS_HasloWiFi_old is not null) or (@ZAS_HasloWiFi is not null and @ZAS_HasloWiFi_old is null)) or 
+            (@ZAS_KONID <> @ZAS_KONID_old or (@ZAS_KONID is null and @ZAS_KONID_old is not null) or (@ZAS_KONID is not null and @ZAS_KONID_old is null)) 
         )
         BEGIN 
             set @runCzyBylaZmianaIstotnychPol = 1 
