@@ -20,11 +20,10 @@ namespace LorroVia
             obj._Typ = DBStoredObjectTypes.Trigger;
             // The uniqueness test on Skrot compares INSERTED against the table as it was before
             // the update. Two rows swapping symbols in one statement are therefore rejected.
-            // Because LEN ignores trailing spaces, an all-blank nchar(10) Skrot counts as empty.
-            // Any NULL old or new value makes its <> test unknown, so a change only to or from
-            // NULL in Opis does not set the changed flag. That flag also stays 1 for every later
-            // row once set. The audit text uses the new Nazwa for each row, and the log entry uses
-            // fixed LOTID 1 and LOPID 1.
+            // Because LEN ignores trailing spaces, an all-blank nchar(10) Skrot counts as empty. A
+            // change to or from NULL also counts as a change. That flag also stays 1 for every
+            // later row once set. The audit text uses the new Nazwa for each row, and the log
+            // entry uses fixed LOTID 1 and LOPID 1.
             obj._Text = @"
 CREATE TRIGGER AutoTrigger_ZDI_ZywienieDiety_Update
 ON ZDI_ZywienieDiety
@@ -196,7 +195,7 @@ BEGIN
             @ZDI_ID <> @ZDI_ID_old or 
             @ZDI_Skrot <> @ZDI_Skrot_old or 
             @ZDI_Nazwa <> @ZDI_Nazwa_old or 
-            @ZDI_Opis <> @ZDI_Opis_old or 
+            (@ZDI_Opis <> @ZDI_Opis_old or (@ZDI_Opis is null and @ZDI_Opis_old is not null) or (@ZDI_Opis is not null and @ZDI_Opis_old is null)) or 
             @ZDI_Stawka <> @ZDI_Stawka_old or 
             @ZDI_CzyIndywidualna <> @ZDI_CzyIndywidualna_old 
         )
