@@ -286,13 +286,13 @@ BEGIN
         if (
             @ZEL_ID <> @ZEL_ID_old or 
             @ZEL_ZENID <> @ZEL_ZENID_old or 
-            @ZEL_ZGMID <> @ZEL_ZGMID_old or 
-            @ZEL_ARTID <> @ZEL_ARTID_old or 
-            @ZEL_Cena <> @ZEL_Cena_old or 
+            (@ZEL_ZGMID <> @ZEL_ZGMID_old or (@ZEL_ZGMID is null and @ZEL_ZGMID_old is not null) or (@ZEL_ZGMID is not null and @ZEL_ZGMID_old is null)) or 
+            (@ZEL_ARTID <> @ZEL_ARTID_old or (@ZEL_ARTID is null and @ZEL_ARTID_old is not null) or (@ZEL_ARTID is not null and @ZEL_ARTID_old is null)) or 
+            (@ZEL_Cena <> @ZEL_Cena_old or (@ZEL_Cena is null and @ZEL_Cena_old is not null) or (@ZEL_Cena is not null and @ZEL_Cena_old is null)) or 
             @ZEL_Ilosc <> @ZEL_Ilosc_old or 
             @ZEL_Zawartosc <> @ZEL_Zawartosc_old or 
             @ZEL_CzyWybrany <> @ZEL_CzyWybrany_old or 
-            @ZEL_ProcentRabatu <> @ZEL_ProcentRabatu_old or 
+            (@ZEL_ProcentRabatu <> @ZEL_ProcentRabatu_old or (@ZEL_ProcentRabatu is null and @ZEL_ProcentRabatu_old is not null) or (@ZEL_ProcentRabatu is not null and @ZEL_ProcentRabatu_old is null)) or 
             @ZEL_CzyRabatGdyNajdrozszy <> @ZEL_CzyRabatGdyNajdrozszy_old or 
             @ZEL_CzyRabatGdyNajtanszy <> @ZEL_CzyRabatGdyNajtanszy_old or 
             @ZEL_CzyCenaDodawanaDoCenyArtykuluSprzedawanego <> @ZEL_CzyCenaDodawanaDoCenyArtykuluSprzedawanego_old or 
