@@ -19,12 +19,11 @@ namespace LorroVia
             // existence checks run only when that column is in the SET list.
             // @runCzyBylaZmianaIstotnychPol starts at 0 and is set to 1 when any column differs
             // from the stored value. It is never reset, so once one row differs, the head-office
-            // check also applies to every later row in the same statement. Comparisons with <>
-            // treat a change to or from NULL (for example in ZEN_Opis) as no change. The check
-            // sits inside the cursor loop, so rows updated before a refused row are undone by the
-            // ROLLBACK. The log message joins ZEN_Nazwa, which the null check ensures is present.
-            // The service application names skip validation, the branch check and logging, but
-            // still write the rows.
+            // check also applies to every later row in the same statement. A change to or from
+            // NULL also counts as a change. The check sits inside the cursor loop, so rows
+            // updated before a refused row are undone by the ROLLBACK. The log message joins
+            // ZEN_Nazwa, which the null check ensures is present. The service application names
+            // skip validation, the branch check and logging, but still write the rows.
             dbStoredObject1._Text = 
 @"
 CREATE TRIGGER AutoTrigger_ZEN_ZestawyNaglowki_Update
@@ -217,7 +216,7 @@ BEGIN
             @ZEN_Nazwa <> @ZEN_Nazwa_old or 
             @ZEN_ARTID <> @ZEN_ARTID_old or 
             @ZEN_DataModyfikacji <> @ZEN_DataModyfikacji_old or 
-            @ZEN_Opis <> @ZEN_Opis_old or 
+            (@ZEN_Opis <> @ZEN_Opis_old or (@ZEN_Opis is null and @ZEN_Opis_old is not null) or (@ZEN_Opis is not null and @ZEN_Opis_old is null)) or 
             @ZEN_CzyDomyslny <> @ZEN_CzyDomyslny_old 
         )
         BEGIN 
