@@ -17,14 +17,13 @@ namespace LorroVia
             SO._Name = "AutoTrigger_ZGM_ZestawyGrupyModyfikacji_Update";
             SO._Typ = TortaDor.DBStoredObjectTypes.Trigger;
             // The cursor loop's UPDATE performs the actual write, so it must stay after the
-            // checks. Skrot and Nazwa reject NULL on every update. The non-empty and
-            // unique-abbreviation checks run only when Skrot or Nazwa is in the SET list.
-            // Uniqueness is tested against existing rows with a different ID, so rewriting a row's
-            // own abbreviation passes. Min, Max and the voucher flag must be non-NULL; KATID may
-            // be NULL but must otherwise exist in KAT_Kategorie. The `<>` change test yields
-            // unknown when either side is NULL, so a change to or from NULL does not count as a
-            // change. If Nazwa is NULL, the concatenated log text becomes NULL. Log entries use
-            // LOTID 1 and LOPID 1 as in the code, plus the workstation and operator found by
+            // checks. Skrot and Nazwa reject NULL on every update. The non-empty and unique-
+            // abbreviation checks run only when Skrot or Nazwa is in the SET list. Uniqueness is
+            // tested against existing rows with a different ID, so rewriting a row's own
+            // abbreviation passes. Min, Max and the voucher flag must be non-NULL; KATID may be
+            // NULL but must otherwise exist in KAT_Kategorie. A change to or from NULL also counts
+            // as a change. If Nazwa is NULL, the concatenated log text becomes NULL. Log entries
+            // use LOTID 1 and LOPID 1 as in the code, plus the workstation and operator found by
             // HOST_NAME; they are written only for non-service connections.
             SO._Text = @"
 CREATE TRIGGER AutoTrigger_ZGM_ZestawyGrupyModyfikacji_Update
@@ -242,14 +241,14 @@ BEGIN
             @ZGM_ID <> @ZGM_ID_old or 
             @ZGM_Skrot <> @ZGM_Skrot_old or 
             @ZGM_Nazwa <> @ZGM_Nazwa_old or 
-            @ZGM_KATID <> @ZGM_KATID_old or 
+            (@ZGM_KATID <> @ZGM_KATID_old or (@ZGM_KATID is null and @ZGM_KATID_old is not null) or (@ZGM_KATID is not null and @ZGM_KATID_old is null)) or 
             @ZGM_MinIloscDoWybrania <> @ZGM_MinIloscDoWybrania_old or 
             @ZGM_MaxIloscDoWybrania <> @ZGM_MaxIloscDoWybrania_old or 
-            @ZGM_MinZawartoscDoWybrania <> @ZGM_MinZawartoscDoWybrania_old or 
-            @ZGM_MaxZawartoscDoWybrania <> @ZGM_MaxZawartoscDoWybrania_old or 
-            @ZGM_TolerancjaZawartosci <> @ZGM_TolerancjaZawartosci_old or 
+            (@ZGM_MinZawartoscDoWybrania <> @ZGM_MinZawartoscDoWybrania_old or (@ZGM_MinZawartoscDoWybrania is null and @ZGM_MinZawartoscDoWybrania_old is not null) or (@ZGM_MinZawartoscDoWybrania is not null and @ZGM_MinZawartoscDoWybrania_old is null)) or 
+            (@ZGM_MaxZawartoscDoWybrania <> @ZGM_MaxZawartoscDoWybrania_old or (@ZGM_MaxZawartoscDoWybrania is null and @ZGM_MaxZawartoscDoWybrania_old is not null) or (@ZGM_MaxZawartoscDoWybrania is not null and @ZGM_MaxZawartoscDoWybrania_old is null)) or 
+            (@ZGM_TolerancjaZawartosci <> @ZGM_TolerancjaZawartosci_old or (@ZGM_TolerancjaZawartosci is null and @ZGM_TolerancjaZawartosci_old is not null) or (@ZGM_TolerancjaZawartosci is not null and @ZGM_TolerancjaZawartosci_old is null)) or 
             @ZGM_CzyBonyDlaZawartosci <> @ZGM_CzyBonyDlaZawartosci_old or 
-            @ZGM_Opis <> @ZGM_Opis_old 
+            (@ZGM_Opis <> @ZGM_Opis_old or (@ZGM_Opis is null and @ZGM_Opis_old is not null) or (@ZGM_Opis is not null and @ZGM_Opis_old is null)) 
         )
         BEGIN 
             set @runCzyBylaZmianaIstotnychPol = 1 
