@@ -150,7 +150,7 @@ BEGIN
 
         if (
             @ZGO_ID <> @ZGO_ID_old or 
-            @ZGO_ZASID <> @ZGO_ZASID_old or 
+            (@ZGO_ZASID <> @ZGO_ZASID_old or (@ZGO_ZASID is null and @ZGO_ZASID_old is not null) or (@ZGO_ZASID is not null and @ZGO_ZASID_old is null)) or 
             @ZGO_OtwarteOd <> @ZGO_OtwarteOd_old or 
             @ZGO_OtwarteDo <> @ZGO_OtwarteDo_old 
         )
