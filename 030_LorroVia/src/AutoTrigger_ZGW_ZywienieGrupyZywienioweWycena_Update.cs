@@ -22,9 +22,8 @@ namespace LorroVia
             // SQLRemoting skip all checks but still get that write. Any rule failure rolls back
             // the whole statement, not just the offending row. The branch check only blocks when
             // the workstation is not head office, the table is not bidirectional, not undeletable,
-            // is sent, and a column really changed. The date test compares last activity with
-            // eleven months ahead, so a past date always passes it; a missing date becomes the
-            // current time through the isnull.
+            // is sent, and a column really changed. A change to or from NULL also counts as a
+            // change.
             SO._Text = @"
 CREATE TRIGGER AutoTrigger_ZGW_ZywienieGrupyZywienioweWycena_Update
 ON ZGW_ZywienieGrupyZywienioweWycena
@@ -210,12 +209,12 @@ BEGIN
         if (
             @ZGW_ID <> @ZGW_ID_old or 
             @ZGW_ZGZID <> @ZGW_ZGZID_old or 
-            @ZGW_POSID1 <> @ZGW_POSID1_old or 
-            @ZGW_POSID2 <> @ZGW_POSID2_old or 
-            @ZGW_POSID3 <> @ZGW_POSID3_old or 
-            @ZGW_Wspolczynnik <> @ZGW_Wspolczynnik_old or 
-            @ZGW_Cena <> @ZGW_Cena_old or 
-            @ZGW_ARTID <> @ZGW_ARTID_old 
+            (@ZGW_POSID1 <> @ZGW_POSID1_old or (@ZGW_POSID1 is null and @ZGW_POSID1_old is not null) or (@ZGW_POSID1 is not null and @ZGW_POSID1_old is null)) or 
+            (@ZGW_POSID2 <> @ZGW_POSID2_old or (@ZGW_POSID2 is null and @ZGW_POSID2_old is not null) or (@ZGW_POSID2 is not null and @ZGW_POSID2_old is null)) or 
+            (@ZGW_POSID3 <> @ZGW_POSID3_old or (@ZGW_POSID3 is null and @ZGW_POSID3_old is not null) or (@ZGW_POSID3 is not null and @ZGW_POSID3_old is null)) or 
+            (@ZGW_Wspolczynnik <> @ZGW_Wspolczynnik_old or (@ZGW_Wspolczynnik is null and @ZGW_Wspolczynnik_old is not null) or (@ZGW_Wspolczynnik is not null and @ZGW_Wspolczynnik_old is null)) or 
+            (@ZGW_Cena <> @ZGW_Cena_old or (@ZGW_Cena is null and @ZGW_Cena_old is not null) or (@ZGW_Cena is not null and @ZGW_Cena_old is null)) or 
+            (@ZGW_ARTID <> @ZGW_ARTID_old or (@ZGW_ARTID is null and @ZGW_ARTID_old is not null) or (@ZGW_ARTID is not null and @ZGW_ARTID_old is null)) 
         )
         BEGIN 
             set @runCzyBylaZmianaIstotnychPol = 1 
