@@ -266,15 +266,15 @@ BEGIN
             @ZGZ_ID <> @ZGZ_ID_old or 
             @ZGZ_Skrot <> @ZGZ_Skrot_old or 
             @ZGZ_Nazwa <> @ZGZ_Nazwa_old or 
-            @ZGZ_KONID <> @ZGZ_KONID_old or 
-            @ZGZ_ZDIID <> @ZGZ_ZDIID_old or 
+            (@ZGZ_KONID <> @ZGZ_KONID_old or (@ZGZ_KONID is null and @ZGZ_KONID_old is not null) or (@ZGZ_KONID is not null and @ZGZ_KONID_old is null)) or 
+            (@ZGZ_ZDIID <> @ZGZ_ZDIID_old or (@ZGZ_ZDIID is null and @ZGZ_ZDIID_old is not null) or (@ZGZ_ZDIID is not null and @ZGZ_ZDIID_old is null)) or 
             @ZGZ_Stawka <> @ZGZ_Stawka_old or 
-            @ZGZ_IloscOsob <> @ZGZ_IloscOsob_old or 
-            @ZGZ_DataRozpoczecia <> @ZGZ_DataRozpoczecia_old or 
-            @ZGZ_DataZakonczenia <> @ZGZ_DataZakonczenia_old or 
-            @ZGZ_Opis <> @ZGZ_Opis_old or 
-            @ZGZ_KosztOsobodnia <> @ZGZ_KosztOsobodnia_old or 
-            @ZGZ_ZGZIDNadrzedna <> @ZGZ_ZGZIDNadrzedna_old or 
+            (@ZGZ_IloscOsob <> @ZGZ_IloscOsob_old or (@ZGZ_IloscOsob is null and @ZGZ_IloscOsob_old is not null) or (@ZGZ_IloscOsob is not null and @ZGZ_IloscOsob_old is null)) or 
+            (@ZGZ_DataRozpoczecia <> @ZGZ_DataRozpoczecia_old or (@ZGZ_DataRozpoczecia is null and @ZGZ_DataRozpoczecia_old is not null) or (@ZGZ_DataRozpoczecia is not null and @ZGZ_DataRozpoczecia_old is null)) or 
+            (@ZGZ_DataZakonczenia <> @ZGZ_DataZakonczenia_old or (@ZGZ_DataZakonczenia is null and @ZGZ_DataZakonczenia_old is not null) or (@ZGZ_DataZakonczenia is not null and @ZGZ_DataZakonczenia_old is null)) or 
+            (@ZGZ_Opis <> @ZGZ_Opis_old or (@ZGZ_Opis is null and @ZGZ_Opis_old is not null) or (@ZGZ_Opis is not null and @ZGZ_Opis_old is null)) or 
+            (@ZGZ_KosztOsobodnia <> @ZGZ_KosztOsobodnia_old or (@ZGZ_KosztOsobodnia is null and @ZGZ_KosztOsobodnia_old is not null) or (@ZGZ_KosztOsobodnia is not null and @ZGZ_KosztOsobodnia_old is null)) or 
+            (@ZGZ_ZGZIDNadrzedna <> @ZGZ_ZGZIDNadrzedna_old or (@ZGZ_ZGZIDNadrzedna is null and @ZGZ_ZGZIDNadrzedna_old is not null) or (@ZGZ_ZGZIDNadrzedna is not null and @ZGZ_ZGZIDNadrzedna_old is null)) or 
             @ZGZ_CzyZablokowana <> @ZGZ_CzyZablokowana_old 
         )
         BEGIN 
