@@ -22,8 +22,8 @@ namespace LorroVia
             // head-office block and the logging. For other callers the stored row is read before
             // it is overwritten, so @runCzyBylaZmianaIstotnychPol turns on when any column
             // differs. The flag is never reset, so after one real change it stays set for the
-            // remaining rows. With <> a change to or from NULL does not count as a change. The log
-            // entry (type 1) is written after each row's update. When the cursor is done,
+            // remaining rows. A change to or from NULL also counts as a change. The log entry
+            // (type 1) is written after each row's update. When the cursor is done,
             // spTZM_ZapiszZmiane records the change for the table.
             strsql._Text = "\r\n" +
                 "CREATE TRIGGER AutoTrigger_ZMN_ZestawyModyfikacjeNazwy_Update\r\n" +
@@ -198,7 +198,7 @@ namespace LorroVia
                 "            @ZMN_ZGMID <> @ZMN_ZGMID_old or \r\n" +
                 "            @ZMN_JEZID <> @ZMN_JEZID_old or \r\n" +
                 "            @ZMN_Nazwa <> @ZMN_Nazwa_old or \r\n" +
-                "            @ZMN_Opis <> @ZMN_Opis_old \r\n" +
+                "            (@ZMN_Opis <> @ZMN_Opis_old or (@ZMN_Opis is null and @ZMN_Opis_old is not null) or (@ZMN_Opis is not null and @ZMN_Opis_old is null)) \r\n" +
                 "        )\r\n" +
                 "        BEGIN \r\n" +
                 "            set @runCzyBylaZmianaIstotnychPol = 1 \r\n" +
