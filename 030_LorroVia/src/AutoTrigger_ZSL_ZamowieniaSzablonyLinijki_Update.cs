@@ -16,10 +16,9 @@ namespace LorroVia
         /// NULL header, article, quantity or content, and links to missing headers or articles
         /// rejected, with the whole transaction rolled back. A branch workstation is refused when
         /// any compared field differs, unless TAM_TabeleMetadane allows two-way sending, marks the
-        /// table undeletable or turns sending off. The comparison uses &lt;&gt;, so a change to or
-        /// from NULL never counts as a change. The block only fires while the last activity is
-        /// earlier than eleven months ahead of now. spTZM_ZapiszZmiane is called once after all
-        /// rows are written.
+        /// table undeletable or turns sending off. A change to or from NULL also counts as a
+        /// change. The block only fires while the last activity is earlier than eleven months ahead
+        /// of now. spTZM_ZapiszZmiane is called once after all rows are written.
         /// </summary>
         public static DBStoredObject CreateStoredObject()
         {
@@ -197,7 +196,7 @@ BEGIN
             @ZSL_ARTID <> @ZSL_ARTID_old or 
             @ZSL_Ilosc <> @ZSL_Ilosc_old or 
             @ZSL_Zawartosc <> @ZSL_Zawartosc_old or 
-            @ZSL_Opis <> @ZSL_Opis_old 
+            (@ZSL_Opis <> @ZSL_Opis_old or (@ZSL_Opis is null and @ZSL_Opis_old is not null) or (@ZSL_Opis is not null and @ZSL_Opis_old is null)) 
         )
         BEGIN 
             set @runCzyBylaZmianaIstotnychPol = 1 
