@@ -18,14 +18,13 @@ namespace LorroVia
             // Checks and the branch lookup run only when APP_NAME() is none of the three service
             // names, so those connections skip validation, the headquarters block and logging but
             // still get the write-back and spTZM_ZapiszZmiane. The old row is read from the table
-            // before the UPDATE, because in an INSTEAD OF trigger the table still holds the
-            // pre-update values. @runCzyBylaZmianaIstotnychPol is never reset inside the loop, so
-            // once one row changes, every later row in the batch counts as changed. A comparison
-            // against NULL is not true, so a change to or from NULL does not set the flag. If no
-            // workstation row matches HOST_NAME(), @runCzyCentrala keeps its default of 1 and the
-            // block never fires. The block needs the branch flags all 0, the send flag 1, and a
-            // last activity before now plus 11 months. The log text concatenates ZTV_Nazwa, which
-            // the checks keep non-null.
+            // before the UPDATE, because in an INSTEAD OF trigger the table still holds the pre-
+            // update values. @runCzyBylaZmianaIstotnychPol is never reset inside the loop, so
+            // once one row changes, every later row in the batch counts as changed. A change to
+            // or from NULL also counts as a change. If no workstation row matches HOST_NAME(),
+            // @runCzyCentrala keeps its default of 1 and the block never fires. The block needs
+            // the branch flags all 0, the send flag 1, and a last activity before now plus 11
+            // months. The log text concatenates ZTV_Nazwa, which the checks keep non-null.
             obj._Text = @"
 CREATE TRIGGER AutoTrigger_ZTV_ZasobyTelewizory_Update
 ON ZTV_ZasobyTelewizory
@@ -181,8 +180,8 @@ BEGIN
             @ZTV_ID <> @ZTV_ID_old or 
             @ZTV_Nazwa <> @ZTV_Nazwa_old or 
             @ZTV_Identyfikator <> @ZTV_Identyfikator_old or 
-            @ZTV_ZASID <> @ZTV_ZASID_old or 
-            @ZTV_PODID <> @ZTV_PODID_old 
+            (@ZTV_ZASID <> @ZTV_ZASID_old or (@ZTV_ZASID is null and @ZTV_ZASID_old is not null) or (@ZTV_ZASID is not null and @ZTV_ZASID_old is null)) or 
+            (@ZTV_PODID <> @ZTV_PODID_old or (@ZTV_PODID is null and @ZTV_PODID_old is not null) or (@ZTV_PODID is not null and @ZTV_PODID_old is null)) 
         )
         BEGIN 
             set @runCzyBylaZmianaIstotnychPol = 1 
