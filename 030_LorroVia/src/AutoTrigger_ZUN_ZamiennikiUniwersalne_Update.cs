@@ -185,7 +185,7 @@ namespace LorroVia
 "\r\n" +
 "        if (\r\n" +
 "            @ZUN_ID <> @ZUN_ID_old or \r\n" +
-"            @ZUN_Nazwa <> @ZUN_Nazwa_old or \r\n" +
+"            (@ZUN_Nazwa <> @ZUN_Nazwa_old or (@ZUN_Nazwa is null and @ZUN_Nazwa_old is not null) or (@ZUN_Nazwa is not null and @ZUN_Nazwa_old is null)) or \r\n" +
 "            @ZUN_ARTIDCoZamieniamy <> @ZUN_ARTIDCoZamieniamy_old or \r\n" +
 "            @ZUN_ARTIDCzymZamieniamy <> @ZUN_ARTIDCzymZamieniamy_old or \r\n" +
 "            @ZUN_WspolczynnikIlosci <> @ZUN_WspolczynnikIlosci_old \r\n" +
