@@ -210,7 +210,7 @@ BEGIN
             @ZXO_ZABID <> @ZXO_ZABID_old or 
             @ZXO_OPRID <> @ZXO_OPRID_old or 
             @ZXO_MaksymalnaIloscDziennie <> @ZXO_MaksymalnaIloscDziennie_old or 
-            @ZXO_PKWID <> @ZXO_PKWID_old or 
+            (@ZXO_PKWID <> @ZXO_PKWID_old or (@ZXO_PKWID is null and @ZXO_PKWID_old is not null) or (@ZXO_PKWID is not null and @ZXO_PKWID_old is null)) or 
             @ZXO_CzasOdpoczynkuMinut <> @ZXO_CzasOdpoczynkuMinut_old or 
             @ZXO_CzySprzatanie <> @ZXO_CzySprzatanie_old 
         )
