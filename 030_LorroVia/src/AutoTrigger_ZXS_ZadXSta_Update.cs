@@ -168,7 +168,7 @@ BEGIN
             @ZXS_ID <> @ZXS_ID_old or 
             @ZXS_ZADID <> @ZXS_ZADID_old or 
             @ZXS_STAID <> @ZXS_STAID_old or 
-            @ZXS_OstatnioWykonano <> @ZXS_OstatnioWykonano_old 
+            (@ZXS_OstatnioWykonano <> @ZXS_OstatnioWykonano_old or (@ZXS_OstatnioWykonano is null and @ZXS_OstatnioWykonano_old is not null) or (@ZXS_OstatnioWykonano is not null and @ZXS_OstatnioWykonano_old is null)) 
         )
         BEGIN 
             set @runCzyBylaZmianaIstotnychPol = 1 
