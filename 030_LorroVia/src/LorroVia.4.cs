@@ -394,10 +394,10 @@ BEGIN
             @TUZ_ID <> @TUZ_ID_old or 
             @TUZ_Nr <> @TUZ_Nr_old or 
             @TUZ_Nazwa <> @TUZ_Nazwa_old or 
-            @TUZ_POSID <> @TUZ_POSID_old or 
+            (@TUZ_POSID <> @TUZ_POSID_old or (@TUZ_POSID is null and @TUZ_POSID_old is not null) or (@TUZ_POSID is not null and @TUZ_POSID_old is null)) or 
             @TUZ_IloscStolikow <> @TUZ_IloscStolikow_old or 
-            @TUZ_GodzinaOd <> @TUZ_GodzinaOd_old or 
-            @TUZ_GodzianDo <> @TUZ_GodzianDo_old 
+            (@TUZ_GodzinaOd <> @TUZ_GodzinaOd_old or (@TUZ_GodzinaOd is null and @TUZ_GodzinaOd_old is not null) or (@TUZ_GodzinaOd is not null and @TUZ_GodzinaOd_old is null)) or 
+            (@TUZ_GodzianDo <> @TUZ_GodzianDo_old or (@TUZ_GodzianDo is null and @TUZ_GodzianDo_old is not null) or (@TUZ_GodzianDo is not null and @TUZ_GodzianDo_old is null)) 
         )
         BEGIN 
             set @runCzyBylaZmianaIstotnychPol = 1 
