@@ -391,7 +391,7 @@ BEGIN
             @WYF_CzySo <> @WYF_CzySo_old or 
             @WYF_CzyNd <> @WYF_CzyNd_old or 
             @WYF_GodzinaWyswietlenia <> @WYF_GodzinaWyswietlenia_old or 
-            @WYF_IloscMinutOdtwarzaniaWPetli <> @WYF_IloscMinutOdtwarzaniaWPetli_old 
+            (@WYF_IloscMinutOdtwarzaniaWPetli <> @WYF_IloscMinutOdtwarzaniaWPetli_old or (@WYF_IloscMinutOdtwarzaniaWPetli is null and @WYF_IloscMinutOdtwarzaniaWPetli_old is not null) or (@WYF_IloscMinutOdtwarzaniaWPetli is not null and @WYF_IloscMinutOdtwarzaniaWPetli_old is null)) 
         )
         BEGIN 
             set @runCzyBylaZmianaIstotnychPol = 1 
