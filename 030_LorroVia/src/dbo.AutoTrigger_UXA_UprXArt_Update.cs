@@ -191,7 +191,7 @@ BEGIN
             @UXA_ARTID <> @UXA_ARTID_old or 
             @UXA_PLU <> @UXA_PLU_old or 
             @UXA_Tara <> @UXA_Tara_old or 
-            @UXA_Rodzaj <> @UXA_Rodzaj_old 
+            (@UXA_Rodzaj <> @UXA_Rodzaj_old or (@UXA_Rodzaj is null and @UXA_Rodzaj_old is not null) or (@UXA_Rodzaj is not null and @UXA_Rodzaj_old is null)) 
         )
         BEGIN 
             set @runCzyBylaZmianaIstotnychPol = 1 
