@@ -430,11 +430,15 @@ namespace ExportDoFK
 				Pisak.WriteLine("	}");
                 DodajIloscLinii(11);
             }
-            // Closes the last document. With no document rows, ID 0 and the sentinel date yield
-            // only a bare closing brace.
-            ZapisRejestruVAT(IDAktualnego, DaneSymfonia.Tables[3]);
-            ZapisRozrachunek(DataP, dKwota, sForma, DataP);
-            Pisak.WriteLine("}"); Pisak.Close();
+            // Closes the last document. With no document rows no block was opened, so none is
+            // closed.
+            if (!EtoPierwszy)
+            {
+                ZapisRejestruVAT(IDAktualnego, DaneSymfonia.Tables[3]);
+                ZapisRozrachunek(DataP, dKwota, sForma, DataP);
+                Pisak.WriteLine("}");
+            }
+            Pisak.Close();
             return true;
         }
     }
