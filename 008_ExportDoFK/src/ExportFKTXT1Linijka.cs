@@ -55,9 +55,9 @@ namespace ExportDoFK
     {
         private string TekstCSV(string Wejscie)
         {
-            // Quotes the trimmed text and adds a separator. Inner quotes are not escaped. Callers
+            // Quotes the trimmed text and adds a separator. Inner quotes are doubled. Callers
             // that append another comma produce an empty field after it.
-            return Convert.ToChar(34) + Wejscie.Trim() + Convert.ToChar(34) + ",";
+            return Convert.ToChar(34) + Wejscie.Trim().Replace("\"", "\"\"") + Convert.ToChar(34) + ",";
         }
         private string DataCSV(DateTime Wejscie)
         {
