@@ -1131,6 +1131,7 @@ namespace ExportDoFK
             catch (Exception Ex)
             {
                 MBox.PokazKomunikatBledu(Ex.Message);
+                return false;
             }
 
             return true;
