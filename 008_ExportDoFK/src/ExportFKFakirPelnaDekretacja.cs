@@ -56,7 +56,7 @@ namespace ExportDoFK
         /// Metoda zapisuje wygenerowane dane do pliku
         /// </summary>
         /// <param name="Sciezka">Ścieżka pliku wynikowego</param>
-        /// <returns>Zawsze TRUE; błąd zapisu pliku jest pokazywany w komunikacie</returns>
+        /// <returns>FALSE, gdy zapis pliku się nie udał; błąd jest pokazywany w komunikacie</returns>
         public override bool ZapiszWyniki(string Sciezka)
         {
 
@@ -1075,9 +1075,9 @@ namespace ExportDoFK
             }
             catch (Exception ex)
             {
-                // A write error is only shown in a message box. The method still returns true, as
-                // the summary above states.
+                // A write error is shown in a message box and the method returns false.
                 Kontrolki.MBox.PokazKomunikatBledu(ex.Message);
+                return false;
             }
 
             return true;
