@@ -698,8 +698,9 @@ namespace ExportDoFK
                 }
                 catch (Exception e)
                 {
-                    // A write error is only shown to the user. The method still returns true.
+                    // A write error is shown to the user and the method returns false.
                     Kontrolki.MBox.PokazKomunikatBledu(e.Message);
+                    return false;
                 }
             }
             #endregion
