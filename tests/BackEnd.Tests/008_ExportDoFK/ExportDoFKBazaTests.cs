@@ -218,6 +218,27 @@ namespace BackEnd.Tests
             Assert.All(xml.Tables["spFKPrzygotujDane"].Rows.Cast<DataRow>(), r => Assert.Equal("FVS 1/2024", r["PelnyNrDokumentu"]));
         }
 
+        /// <summary>
+        /// With ZamknijOkresPoWysylceDoFK on, an export whose file cannot be written (its folder is missing) reports the
+        /// error and closes no period: the March invoice stays unsent.
+        /// </summary>
+        [Fact]
+        public void NieudanyEksportNieZamykaOkresu()
+        {
+            Semafory.DodajSemaforZBazy("ZamknijOkresPoWysylceDoFK", "1");
+            try
+            {
+                List<string> okna = Eksport(1, Path.Combine(m_Katalog, "brak", "xcel.csv"));
+                Assert.DoesNotContain("Transmisja OK", string.Join("\n", okna));
+                Assert.Equal(false, m_serwer.Sql("select FVN_CzyWyslane from FVN_FakturyVATNaglowki where FVN_ID = 7").Rows[0][0]);
+            }
+            finally
+            {
+                Semafory.WyczyscOdczytane();
+                SqlCentrali("update FVN_FakturyVATNaglowki set FVN_CzyWyslane = 0");
+            }
+        }
+
         /// <summary>The export module FrmExportFK takes for the accounting system set in the parameters (TSFID, and for 40 the extra parameter).</summary>
         [Theory]
         [InlineData(16, "", typeof(ExportFKInsert))]
