@@ -77,6 +77,22 @@ namespace BackEnd.Tests
             Assert.Equal("", kod);
         }
 
+        [Fact]
+        public void TestServerZwracaBladOtwarcia()
+        {
+            try
+            {
+                using (RegistryKey r = Registry.LocalMachine.CreateSubKey(IntPtr.Size == 8 ? @"SOFTWARE\MELMEREL\EAC" : @"SOFTWARE\Wow6432Node\MELMEREL\EAC"))
+                    r.SetValue("AdressContractSymelorControleAcces", "pas une adresse");
+                Assert.Equal(-14, new APIControleAccess().TestServer());
+            }
+            finally
+            {
+                Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\MELMEREL", false);
+                if (IntPtr.Size != 8) Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Wow6432Node\MELMEREL", false);
+            }
+        }
+
         [Theory]
         [InlineData(null, "G1", ComHotelus.Err.ErrEntrer_null)]
         [InlineData("101", null, ComHotelus.Err.ErrEntrer_null)]
