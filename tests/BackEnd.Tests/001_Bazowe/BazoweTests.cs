@@ -151,6 +151,21 @@ namespace BackEnd.Tests
             }
         }
 
+        [Fact]
+        public void UstawAktywnaKontrolke_PomijaEtykieteIStawiaKursorWPolu()
+        {
+            using (Form frm = new Form())
+            {
+                Label lNazwa = new Label { Top = 0, Left = 0, Text = "Nazwa" };
+                TextBox tbNazwa = new TextBox { Top = 0, Left = 100 };
+                frm.Controls.AddRange(new Control[] { lNazwa, tbNazwa });
+                frm.Show();
+
+                Assert.True(KontrolkiHelper.UstawAktywnaKontrolke(frm));
+                Assert.Same(tbNazwa, frm.ActiveControl);
+            }
+        }
+
         /// <summary>
         /// Formatka jest pokazana niemodalnie: Mono zamyka okno modalne już przy nadaniu
         /// DialogResult przez przycisk Zapisz (przed jego Click), .NET dopiero po nim.
