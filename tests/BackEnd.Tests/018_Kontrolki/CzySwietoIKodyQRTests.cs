@@ -28,6 +28,13 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void CzySwieto_DzienZGodzina_WielkanocIBozeCialo()
+        {
+            Assert.True(CzySwieto.CzyJestSwietemWyliczonym(new DateTime(2024, 4, 1, 14, 30, 0)));
+            Assert.True(CzySwieto.CzyJestSwietemWyliczonym(new DateTime(2024, 5, 30, 8, 0, 0)));
+        }
+
+        [Fact]
         public void CzySwieto_WeekendyZParametrow_ALista_SwiatZastepujeWyliczenie()
         {
             try
