@@ -1,3 +1,5 @@
+using System.Drawing;
+using System.Linq;
 using System.Data;
 using System.Windows.Forms;
 using Kontrolki;
@@ -57,6 +59,22 @@ namespace BackEnd.Tests
 
                 Assert.Equal(DialogResult.Cancel, wynik);
                 Assert.Equal("Anuluj", frm.Wynik);
+            }
+        }
+
+        /// <summary>
+        /// Strona 2x2: P1 P2 P3 &gt;&gt; | &lt;&lt; P4 P5 &gt;&gt; | &lt;&lt; P6 P7 &gt;&gt; | &lt;&lt; P8 P9.
+        /// </summary>
+        [Fact]
+        public void BlpButtonLayoutPanel_Siatka_KazdaStronaKonczySiePrzyciskiemNastepny()
+        {
+            using (BlpButtonLayoutPanel blpPanel = new BlpButtonLayoutPanel { CzyTlp = true, Size = new Size(100, 100) })
+            {
+                blpPanel.DodajPanel();
+                blpPanel.WypelnijPanelZKlawiszamiNastepnyPoprzedni(0, 0, Enumerable.Range(1, 9).Select(i => (Control)new BtnButton { Text = "P" + i, Size = new Size(50, 50) }).ToList());
+
+                Assert.Equal(4, blpPanel.PobierzIloscPaneli());
+                Assert.Equal(new[] { "P1 P2 P3 >>", "<< P4 P5 >>", "<< P6 P7 >>" }, Enumerable.Range(1, 3).Select(n => string.Join(" ", blpPanel.PobierzPanelNr(n).Controls.Cast<Control>().Select(c => c.Text))));
             }
         }
     }
