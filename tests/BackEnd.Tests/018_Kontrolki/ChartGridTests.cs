@@ -49,5 +49,26 @@ namespace BackEnd.Tests
                 Assert.NotNull(cg.DataSource);
             }
         }
+
+        [Fact]
+        public void ChartGrid_InterwalGodzinny_PrzycinaRezerwacjeDoGodzinyKonca()
+        {
+            DateTime dzien = new DateTime(2024, 6, 10);
+            ZrodloRezerwacji zrodlo = new ZrodloRezerwacji();
+            zrodlo.Komorki.Add(new KomorkaGrafikaDane { ZASID = 1, ZAS_Nazwa = "Sala", Period = dzien });
+            zrodlo.Komorki.Add(new KomorkaGrafikaDane { ZASID = 1, ZAS_Nazwa = "Sala", Period = dzien, SortOrder = 100, IsBooked = true, BookedFrom = dzien.AddHours(9), BookedTo = dzien.AddHours(12) });
+
+            using (Form frm = new Form())
+            {
+                ChartGrid cg = new ChartGrid { MaxDays = 1, ChartInterval = 60, BeginHour = 9, EndHour = 10 };
+                cg.ZrodloDanychObiektUniwersalny = zrodlo;
+                frm.Controls.Add(cg);
+                frm.Show();
+                cg.Initialize(dzien, dzien.AddDays(1), EnumRodzajWidokuDiagramu.Zasoby, default(EnumRodzajKolorowNaGrafiku));
+
+                List<KomorkaGrafikaDane> komorki = Enumerable.Range(0, 5).Select(i => cg.DaneWedlugID(i)).Where(k => k != null).ToList();
+                Assert.Equal(new[] { "09:00", "10:00" }, komorki.Where(k => k.IsBooked).Select(k => k.BookingDate.ToString("HH:mm")).OrderBy(t => t));
+            }
+        }
     }
 }
