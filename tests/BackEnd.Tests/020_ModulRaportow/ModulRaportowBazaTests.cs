@@ -90,5 +90,25 @@ namespace BackEnd.Tests
             DataTable lxr = m_serwer.Sql("select LXR_LOKID, LXR_RADID, LXR_CzyDomyslny, LXR_CzyUkryty from LXR_LokXRad order by LXR_LOKID, LXR_RADID");
             Assert.Equal(new[] { "1 1 True False", "1 2 False True", "2 1 False True", "2 2 False True" }, lxr.Rows.Cast<DataRow>().Select(w => string.Join(" ", w.ItemArray)));
         }
+
+        // Job 8: "Anuluj" drops the flags changed in edit mode, so a later "Modyfikuj" and "Zapisz" sends none of them.
+        [Fact]
+        public void RaportyDlaLokaliAnulujOdrzucaZmiany()
+        {
+            using (FrmRaportyDlaLokali frm = new FrmRaportyDlaLokali("Rachunek"))
+            {
+                frm.Show();
+                DataSet ds = (DataSet)typeof(FrmRaportyDlaLokali).GetField("dsListaRaportow", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm);
+                DataRow maly = ds.Tables[0].Select("LOK_ID = 2 and RAD_ID = 2").Single();
+                object ukryty = maly["RAD_CzyUkryty"];
+
+                Wywolaj(frm, "btnModyfikuj_Click");
+                maly["RAD_CzyUkryty"] = WalkaZNullami.Int2Int(ukryty) == 1 ? 0 : 1;
+                Wywolaj(frm, "btnAnuluj_Click");
+
+                Assert.Null(ds.GetChanges());
+                Assert.Equal(ukryty, maly["RAD_CzyUkryty"]);
+            }
+        }
     }
 }
