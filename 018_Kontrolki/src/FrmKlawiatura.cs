@@ -104,6 +104,7 @@ namespace Kontrolki
                 }
 
             this.m_wartoscpoczatkowa = strWartoscPoczatkowa;
+            this.bCzyZapisacDane = false;
             this.tbTekst.Text = this.m_wartoscpoczatkowa;
 
             this.m_stropis = strOpis;
