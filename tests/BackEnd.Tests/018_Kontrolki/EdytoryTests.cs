@@ -126,5 +126,22 @@ namespace BackEnd.Tests
                 Assert.True(bFokusDalej);
             }
         }
+
+        [Fact]
+        public void CbComboBoxNull_PrzyciskZerowania_ZerujePolePowiazaneZTabela()
+        {
+            DataTable dt = ListaJedenDwa();
+            using (Form frm = new Form())
+            {
+                CbComboBoxNull cbLista = new CbComboBoxNull();
+                frm.Controls.Add(cbLista);
+                cbLista.DataBindings.Add("EditValue", new BindingSource(dt, ""), "ID");
+                frm.Show();
+
+                cbLista.PerformClick(cbLista.Properties.Buttons[cbLista.Properties.Buttons.Count - 1]);
+
+                Assert.Equal(0, cbLista.EditValue);
+            }
+        }
     }
 }
