@@ -102,6 +102,15 @@ namespace BackEnd.Tests
             Assert.Equal(new object[] { "Mleko", 12.25m, new DateTime(2024, 12, 31) }, t.Rows[1].ItemArray);
         }
 
+        // A record with a blank date is read with its other fields; the date stays empty.
+        [Fact]
+        public void DBFPustaData()
+        {
+            string s = PlikDBF(Rekord(' ', Encoding.ASCII.GetBytes("Chleb"), "4.50", "        "));
+
+            Assert.Equal(new object[] { "Chleb", 4.50m, DBNull.Value }, DBF.PobierzPlikDBF(s, "T", EnumRodzajKodowania.Brak).Tables[0].Rows[0].ItemArray);
+        }
+
         // Texts in DOS code pages are turned into Polish letters; a file that isn't there gives no tables.
         [Theory]
         [InlineData(EnumRodzajKodowania.Latin2, new byte[] { 0xBD, 0xA2, 0x88, (byte)'w' })]
