@@ -103,5 +103,21 @@ namespace BackEnd.Tests
                 Assert.Equal(System.Data.ConnectionState.Closed, polaczenie.Connection.State);
             }
         }
+
+        // A database changed while the connection is closed is the one the next Open asks for.
+        [Fact]
+        public void OpenPoZmianieBazyUzywaNowej()
+        {
+            using (UrzadzenieTestowe serwer = new UrzadzenieTestowe(s => { }))
+            {
+                SqlPolaczenie polaczenie = new SqlPolaczenie("127.0.0.1," + serwer.Port, "h1", "sa", "DB", true);
+                polaczenie.mCzasPolaczenia = 3;
+                Assert.Throws<SqlException>(() => polaczenie.Open(false));
+
+                polaczenie.mBazaDanych = "DB2";
+                Assert.Throws<SqlException>(() => polaczenie.Open(false));
+                Assert.Contains("Database=DB2;", polaczenie.Connection.ConnectionString);
+            }
+        }
     }
 }
