@@ -82,5 +82,17 @@ namespace BackEnd.Tests
             Assert.Equal("2", e.GetVariable(10));
             Assert.Equal(p_Komunikat, e.GetVariable(11));
         }
+
+        // An amount in whole units goes to the terminal in minor units: 12 as 1200.
+        [Fact]
+        public void SprzedazKwotaWGroszach()
+        {
+            Ustawienia("/nonexistent/ttyPAX");
+            ePOS e = new ePOS();
+            e.SetVariable(1, "INV1");
+            e.SetVariable(2, "12");
+            Assert.False(e.PAX_Sale());
+            Assert.Equal("1200", e.GetVariable(2));
+        }
     }
 }
