@@ -313,7 +313,10 @@ namespace InstallHelper
                     return Blad(Wspolne.Napis("Baza danych o tej nazwie już istnieje") + ": " + opisBazy.NazwaBazyDanych);
                 }
                 PokazKomunikat(Wspolne.Napis("Tworzenie bazy danych") + ": " + opisBazy.NazwaBazyDanych);
-                instalacjaBazy.InstalujBaze(opisBazy, string.Empty);
+                if (instalacjaBazy.InstalujBaze(opisBazy, string.Empty) == null)
+                {
+                    return Blad(Wspolne.Napis("Tworzenie bazy danych nie powiodło się") + ": " + opisBazy.NazwaBazyDanych);
+                }
             }
             else if (rodzajBazy == RodzajBazyDanych.Demonstracyjna)
             {
