@@ -161,6 +161,17 @@ namespace BackEnd.Tests
             m_serwer.Sql("update ZMI_Zmienne set ZMI_DataZas = null where ZMI_ID = 1");
         }
 
+        // Job 1, T_RAH: a hotel discount inserted without its dates takes the defaults the
+        // database was created with, valid from 2015-01-01 to 2049-12-31.
+        [Fact]
+        public void DomyslneDatyRabatuHotelowego()
+        {
+            DataTable domyslne = m_serwer.Sql("select c.name, d.definition from sys.default_constraints d join sys.columns c on c.object_id = d.parent_object_id and c.column_id = d.parent_column_id where d.parent_object_id = object_id('RAH_RabatyHotelowe') and c.name like 'RAH_Data%' order by c.name");
+            Assert.Equal(2, domyslne.Rows.Count);
+            Assert.Equal(new DateTime(2049, 12, 31), m_serwer.Sql("select cast(" + domyslne.Rows[0][1] + " as smalldatetime)").Rows[0][0]);
+            Assert.Equal(new DateTime(2015, 1, 1), m_serwer.Sql("select cast(" + domyslne.Rows[1][1] + " as smalldatetime)").Rows[0][0]);
+        }
+
         private int S4HdbStartZ(string p_strArgumenty)
         {
             return m_serwer.S4HdbStart(p_strArgumenty);
