@@ -21,6 +21,18 @@ namespace BackEnd.Tests
             }
         }
 
+        // A language with no captions of its own (-l DE) gets the English ones.
+        [Fact]
+        public void NieznanyJezykDajeNapisyAngielskie()
+        {
+            using (var program = new ProgramNaEkranie("-s 127.0.0.1,1 -d S4HTest -l DE"))
+            {
+                Assert.True(program.CzekajNaOkno("^S4H Database", 30));
+                Assert.Contains("Server", program.Okna());
+                Assert.Equal(0, program.CzekajNaKoniec(20));
+            }
+        }
+
         // Command line: options are -x or /x in any case, each with a value; an unknown option or
         // one without its value shows the help and ends with -1 without opening the main window.
         [Theory]
