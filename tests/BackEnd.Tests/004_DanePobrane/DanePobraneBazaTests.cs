@@ -355,6 +355,27 @@ namespace BackEnd.Tests
             Assert.Equal(EnumMocUprawnien.brak, ZalogowanyUzytkownik.ListaUprawnien.JakaMocUprawnienia(EnumUprawnienia.TransmisjaZFK));
         }
 
+        // Job 2 in the API mode: an operator not assigned to this sales station is refused with the code's message, and
+        // nobody stays signed in.
+        [Fact]
+        public void OperatorBezStanowiskaWTrybieApiNieZostajeZalogowany()
+        {
+            global::Kontrolki.EnumRodzajAplikacji rodzaj = DaneStale.RodzajAplikacjiPoPrzelaczeniu;
+            DaneStale.RodzajAplikacjiPoPrzelaczeniu = global::Kontrolki.EnumRodzajAplikacji.API;
+            try
+            {
+                int iWynik = 0;
+                List<string> okna = ZOknami(() => iWynik = LogowanieOperatora.Get().Zaloguj("anna", "tajne", string.Empty, 0));
+                Assert.Equal(-1, iWynik);
+                Assert.Contains(okna, o => o.Contains("Operator nie jest przypisany do tego stanowiska sprzedaży"));
+                Assert.Equal(-1, ZalogowanyUzytkownik.IDPracownika);
+            }
+            finally
+            {
+                DaneStale.RodzajAplikacjiPoPrzelaczeniu = rodzaj;
+            }
+        }
+
         // Rights: full strength passes, approval needed passes only once approved for the operator, none and a right the
         // group lacks don't, a blocked one never; approval (Autoryzacja) asks for the approving strength, not the full one.
         [Fact]
