@@ -31,9 +31,10 @@ namespace BackEnd.Tests
         [InlineData("019590123456789010987654321", "5901234567890", "987654321", null, false)]
         [InlineData("0195901234567890100987654321", "5901234567890", "987654321", null, false)]
         [InlineData("0195901234567890" + "10987654321" + "3000000042", "5901234567890", "987654321", "42", false)]
-        // quantity: only position 03 divides by 1000; field 31 marks the code as weighed, 30 does not
+        // quantity: the position's second digit is the number of decimals; field 31 marks the code as weighed, 30 does not
         [InlineData("01959012345678903100001250", "5901234567890", "", "1250", true)]
         [InlineData("01959012345678903003001250", "5901234567890", "", "1.25", false)]
+        [InlineData("01959012345678903102001250", "5901234567890", "", "12.5", true)]
         // unknown field code is skipped, a single trailing character ignored
         [InlineData("0195901234567890997", "5901234567890", "", null, false)]
         // without the 019 prefix the whole input is the EAN13
