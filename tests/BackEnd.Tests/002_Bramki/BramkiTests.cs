@@ -133,6 +133,17 @@ namespace BackEnd.Tests
             Assert.Equal(new[] { "otworz_bramke", "zamknij_bramke" }, m_wejscie.Rozkazy);
         }
 
+        // A swing gate refusing a ticket closes: the controller gets the close command, not an opening.
+        [Fact]
+        public void UchylnaZamykaSie()
+        {
+            ITicketGate bramka = Bramka(TicketGateType.ObvolioUchylna, m_wejscie.Port, 0);
+
+            Assert.Equal(TicketGateResponseType.Ok, BezKontekstu(() => bramka.CloseGate(true)).Result);
+
+            Assert.Equal(new[] { "zamknij_bramke" }, m_wejscie.Rozkazy);
+        }
+
         // The mode goes to both controllers; the gate's mode is the one both confirmed.
         [Theory]
         [InlineData(true, "pozycja_serwisowa", TicketGateModeType.Serivce)]
