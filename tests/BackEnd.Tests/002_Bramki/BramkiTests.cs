@@ -26,10 +26,8 @@ namespace BackEnd.Tests
 
         public void Dispose()
         {
-            // Only CancelListening: the drivers' Dispose cancels a BackgroundWorker made without
-            // WorkerSupportsCancellation, which throws.
             if (m_bramka != null)
-                m_bramka.CancelListening();
+                m_bramka.Dispose();
             m_wejscie.Dispose();
             m_wyjscie.Dispose();
         }
