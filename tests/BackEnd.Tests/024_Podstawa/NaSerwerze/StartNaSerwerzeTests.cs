@@ -191,6 +191,46 @@ namespace BackEnd.Tests
             }
         }
 
+        // NOUPGRADE with a file in PLK_Pliki that the program's folder lacks: nothing is offered or downloaded and the
+        // program does not start anew, it goes on to the sign-in on the files it has.
+        [Fact]
+        public void BezAktualizacjiStartTrwaNaObecnychPlikach()
+        {
+            string katalog = StartZALTARENGastronomiaTests.KatalogTymczasowy();
+            string strPlik = Path.Combine(Path.GetDirectoryName(StartTestowy.Exe), "PlikBezAktualizacji.txt");
+            string strTakiSam = Path.GetFileName(StartTestowy.Exe) + ".config";
+            string strSkrot = GeneratorSkrotuPlikow.PobierzSkrotPliku(Path.Combine(Path.GetDirectoryName(StartTestowy.Exe), strTakiSam));
+            File.Delete(strPlik);
+            try
+            {
+                m_serwer.Sql("exec spPLK_UsunTymczasowePlikiAktualizacji");
+                m_serwer.Sql("exec spPLK_EdytujPlik 0, @0, 4, @1, @2, @3", strTakiSam, new byte[] { 1 }, strSkrot, strSkrot);
+                m_serwer.Sql("exec spPLK_EdytujPlik 0, @0, 4, @1, @2, @3", "PlikBezAktualizacji.txt", new byte[] { 65, 66, 67 }, "198", "198");
+                m_serwer.Sql("exec spPLK_ZatwierdzPlikiTymczasoweAktualizacji");
+
+                StartTestowy.Uruchom(m_serwer.Serwer, SerwerSqlTestowy.Baza, SerwerSqlTestowy.HasloSa, "NOUPGRADE", katalog, program =>
+                {
+                    for (int i = 0; i < 480 && !program.Okna().Contains("^Logowanie"); i++)
+                    {
+                        program.ZamknijOkna("");
+                        program.ZamknijOkna("Kontrola spójności programu");
+                        System.Threading.Thread.Sleep(250);
+                    }
+                    Assert.Contains("^Logowanie", program.Okna());
+                    StartTestowy.ZakonczUruchomione(katalog);
+                });
+
+                Assert.False(File.Exists(strPlik));
+            }
+            finally
+            {
+                StartTestowy.ZakonczUruchomione(katalog);
+                m_serwer.Sql("delete from PLK_Pliki where PLK_Nazwa in (@0, @1)", "PlikBezAktualizacji.txt", strTakiSam);
+                File.Delete(strPlik);
+                Directory.Delete(katalog, true);
+            }
+        }
+
         private int ZalozBlokade()
         {
             using (var polaczenie = new SqlConnection(m_serwer.Polaczenie()))
