@@ -15,7 +15,7 @@ namespace Aplikacja
         {
         }
 
-        public TTimer(IContainer o)
+        public TTimer(IContainer o) : base(o)
         {
         }
 
