@@ -299,12 +299,12 @@ namespace Aplikacja
                     {
                         // The grid size comes from the first control only, and every control is
                         // assumed to be that size. For example, a 300 x 500 panel with 70 x 120
-                        // buttons gives round(4.29) = 4 rows and round(4.17) = 4 columns, so 16
+                        // buttons gives floor(4.29) = 4 rows and floor(4.17) = 4 columns, so 16
                         // cells per page.
                         int iRozX = p_kontrolki[0].Width;
                         int iRozY = p_kontrolki[0].Height;
-                        int iWiersze = (int)Math.Round((decimal)base.Height / (decimal)iRozY);
-                        int iKolumny = (int)Math.Round((decimal)base.Width / (decimal)iRozX);
+                        int iWiersze = Math.Max(1, (int)Math.Floor((decimal)base.Height / (decimal)iRozY));
+                        int iKolumny = Math.Max(1, (int)Math.Floor((decimal)base.Width / (decimal)iRozX));
 
                         TlpTableLayoutPanel tlpTempTlp = (TlpTableLayoutPanel)PobierzOstatniPanel();
                         tlpTempTlp.RowCount = iWiersze;
@@ -368,9 +368,9 @@ namespace Aplikacja
                     // Layout goes left to right. When a control does not fit the width, the row
                     // wraps. When it does not fit the height, a new page starts at 0,0. i advances
                     // only once a control has been placed.
-                    if (ptLokalizacja.X + (p_kontrolki[i].Size.Width) <= base.Width)
+                    if (ptLokalizacja.X + (p_kontrolki[i].Size.Width) <= base.Width || ptLokalizacja.X == 0)
                     {
-                        if (ptLokalizacja.Y + (p_kontrolki[i].Size.Height) <= base.Height)
+                        if (ptLokalizacja.Y + (p_kontrolki[i].Size.Height) <= base.Height || ptLokalizacja.Y == 0)
                         {
                             p_kontrolki[i].Location = ptLokalizacja;
                             PobierzOstatniPanel().Controls.Add(p_kontrolki[i]);
@@ -514,8 +514,8 @@ namespace Aplikacja
                 int iHeight = base.Height;
                 int iWidth = base.Width;
 
-                int iIlePolWiersze = (int)Math.Round((decimal)((decimal)iHeight / (decimal)iRozY), 0);
-                int iIlePolKolumny = (int)Math.Round((decimal)((decimal)iWidth / (decimal)iRozX), 0);
+                int iIlePolWiersze = Math.Max(1, (int)Math.Floor((decimal)iHeight / (decimal)iRozY));
+                int iIlePolKolumny = Math.Max(1, (int)Math.Floor((decimal)iWidth / (decimal)iRozX));
 
                 List<Control> alTemp = new List<Control>();
                 int count = 0;
@@ -523,10 +523,10 @@ namespace Aplikacja
                 foreach (Control controlTemp in kontrolki)
                 {
                     count++;
-                    // Before every control whose position is a multiple of the cell count, ">>"
-                    // and then "<<" are inserted. With 16 cells, 15 controls and ">>" fill page 1,
-                    // and "<<" opens page 2 when WypelnijPanel splits the list.
-                    if (count % (iIlePolWiersze * iIlePolKolumny) == 0)
+                    // Whenever the next free cell is the last one of a page, ">>" and then "<<" are
+                    // inserted. With 16 cells, 15 controls and ">>" fill page 1, and "<<" opens
+                    // page 2 when WypelnijPanel splits the list.
+                    if ((alTemp.Count + 1) % (iIlePolWiersze * iIlePolKolumny) == 0)
                     {
                         Control btnTempNext;
                         Control btnTempPrev;
@@ -582,6 +582,7 @@ namespace Aplikacja
                 int iMaksWys = 0;
 
                 int iLicznikWierszy = 0;
+                bool bKontrolkaNaPanelu = false;
 
                 Control panelTemp;
 
@@ -601,9 +602,10 @@ namespace Aplikacja
                     {
                         Control controlTemp = kontrolki[iLicznikWierszy];
                         // A page break is made only when there is no room for two more items
-                        // across and two more rows down, and more controls remain. ">>" then takes
-                        // the current spot and "<<" starts the new page.
-                        if ((poTemp.X) + (2 * iRozX) + iOdstepX > iWidth && (poTemp.Y) + (2 * iRozY) + iOdstepY > iHeight && (iLicznikWierszy + 1) < kontrolki.Count)
+                        // across and two more rows down, and more controls remain. Each page first
+                        // takes at least one control. ">>" then takes the current spot and "<<"
+                        // starts the new page.
+                        if ((poTemp.X) + (2 * iRozX) + iOdstepX > iWidth && (poTemp.Y) + (2 * iRozY) + iOdstepY > iHeight && (iLicznikWierszy + 1) < kontrolki.Count && bKontrolkaNaPanelu)
                         {
                             // Tworzymy przyciski << >>
                             Control btnTempNext;
@@ -654,6 +656,7 @@ namespace Aplikacja
 
                             panelTemp = PobierzOstatniPanel();
                             poTemp = new System.Drawing.Point(0, 0);
+                            bKontrolkaNaPanelu = false;
 
                             btnTempPrev.Location = poTemp;
                             btnTempPrev.Font = kontrolki[iLicznikWierszy - 1].Font; // wyrownujemy do czcionki na przyciskach...
@@ -670,12 +673,13 @@ namespace Aplikacja
                             // Ordinary placement, the same as the absolute layout in
                             // WypelnijPanel, but every control is taken to be the size of the
                             // first one.
-                            if (poTemp.X + iRozX <= iWidth)
+                            if (poTemp.X + iRozX <= iWidth || poTemp.X == 0)
                             {
-                                if ((poTemp.Y) + iRozY <= iHeight)
+                                if ((poTemp.Y) + iRozY <= iHeight || poTemp.Y == 0)
                                 {
                                     controlTemp.Location = poTemp;
                                     panelTemp.Controls.Add(controlTemp);
+                                    bKontrolkaNaPanelu = true;
                                     poTemp.X += iRozX + iOdstepX;
 
                                     if (iRozY >= iMaksWys)
