@@ -568,7 +568,7 @@ namespace Aplikacja
                     // cbeListaStanowisk_ButtonPressed exactly. For example, a row with Nazwa
                     // "Kasa" and Numer 3 gives "Kasa  [ 3]", with two spaces before the bracket.
                     // The first row whose text is contained wins.
-                    if (cbeListaStanowisk.Text.Contains(Convert.ToString(r["Nazwa"]) + "  [ " + Convert.ToString(Convert.ToInt32(r["Numer"])) + "]"))
+                    if (Convert.ToString(e.NewValue).Contains(Convert.ToString(r["Nazwa"]) + "  [ " + Convert.ToString(Convert.ToInt32(r["Numer"])) + "]"))
                     {
                         numStanowisko.Value = Convert.ToInt32(r["Numer"]);
                         return;
