@@ -239,13 +239,13 @@ namespace TortaDor
 
         public static bool OdczytajPlikNapisow()
         {
-            if (m_dsNapisy == null)
+            if (m_dsNapisy == null || !m_dsNapisy.Tables.Contains(_Jezyk))
                 UtworzDataSet();
 
             try
             {
-                // The data set is created only once. A language change reads the new file into the
-                // existing table named after the first language.
+                // ReadXml merges into the table of the current language; a new data set is created
+                // when the language has no table yet.
                 m_dsNapisy.ReadXml(UstalNazwePliku());
             }
             catch
@@ -354,14 +354,17 @@ namespace TortaDor
                     {
                         bBylaZmienna = true;
                     }
-                    else if (znak == "]")
+                    else if (znak == "]" && bBylaZmienna)
                     {
                         bBylaZmienna = false;
-                        // The translation must keep numeric placeholders that are valid indexes.
-                        // Anything else makes this throw while the semaphore is held.
-                        int iZmienna = Convert.ToInt32(strZmienna);
+                        // A bracketed part of the translation that is a valid index into the
+                        // variables is replaced; anything else is kept as written.
+                        int iZmienna;
+                        if (int.TryParse(strZmienna, out iZmienna) && iZmienna >= 0 && iZmienna < lstZmienne.Count)
+                            strWyjsciowy1 = strWyjsciowy1 + lstZmienne[iZmienna];
+                        else
+                            strWyjsciowy1 = strWyjsciowy1 + "[" + strZmienna + "]";
                         strZmienna = string.Empty;
-                        strWyjsciowy1 = strWyjsciowy1 + lstZmienne[iZmienna];
                     }
                     else if (bBylaZmienna)
                     {
