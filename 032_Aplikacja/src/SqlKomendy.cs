@@ -418,7 +418,6 @@ namespace Aplikacja
                 LogowanieSQL.Get().Zapisz( "Przekroczony czas oczekiwania 3 sekundy. Komenda " + p_strKomenda, EnumRezultatSQL.NiePolaczono );
                 if( !m_semafor.WaitOne( 300000, true ) )
                 {
-                    m_semafor.Release();
                     LogowanieSQL.Get().Zapisz( "Przekroczony czas oczekiwania 5 minut. Komenda " + p_strKomenda, EnumRezultatSQL.NiePolaczono );
                     return null;
                 }
