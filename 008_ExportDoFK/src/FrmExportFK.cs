@@ -346,21 +346,20 @@ namespace ExportDoFK
         /// </summary>
         private void Handler_worker_DoWork(object sender, DoWorkEventArgs e)
         {
-			Func<bool> pobierzDane = null;
-			string sciezka = null;
+			string magazyny = null, stanowiska = null, rodzaje = null, daty = null, parametr = null, sciezka = null;
+			bool czyWszystkie = false;
 			Invoke((MethodInvoker)delegate
 			{
 				ModulExportu.CzyZaznaczacJPK = chCzyJPK.Checked;
-				var magazyny = listaWyboruMagazynow1.WybraneID;
-				var stanowiska = listaWyboruStanowiskSprzedazy1.WybraneID;
-				var rodzaje = listaWyboruRodzajuDokumentu1.WybraneID;
-				var daty = wyborDat1.WybraneDaty;
-				var czyWszystkie = chCzyWszystkie.Checked;
-				var parametr = tbParametr.Text;
+				magazyny = listaWyboruMagazynow1.WybraneID;
+				stanowiska = listaWyboruStanowiskSprzedazy1.WybraneID;
+				rodzaje = listaWyboruRodzajuDokumentu1.WybraneID;
+				daty = wyborDat1.WybraneDaty;
+				czyWszystkie = chCzyWszystkie.Checked;
+				parametr = tbParametr.Text;
 				sciezka = tbLokalizacja.Text;
-				pobierzDane = () => ModulExportu.PobierzDane(magazyny, stanowiska, rodzaje, daty, czyWszystkie, parametr);
 			});
-			if (pobierzDane())
+			if (ModulExportu.PobierzDane(magazyny, stanowiska, rodzaje, daty, czyWszystkie, parametr))
             {
 				if (ModulExportu.ZapiszWyniki(sciezka))
 				{
