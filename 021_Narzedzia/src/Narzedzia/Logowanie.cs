@@ -9,6 +9,8 @@ namespace Narzedzia
 	{
 		private string m_strKatalog;
 		static Logowanie m_LogBiezacy;
+		// The threads of one program write the same monthly file: one at a time, or the second open fails and its line is lost.
+		static readonly object m_oZapisLock = new object();
 
 		/// <summary>
 		/// An empty path falls back to Katalogi.DebugLog; if the directory cannot be created the
@@ -50,6 +52,7 @@ namespace Narzedzia
 			string strPelnaNazwaPliku = Path.Combine(m_strKatalog, strNazwaPliku);
 			
 
+			lock (m_oZapisLock)
 			try
 			{
 

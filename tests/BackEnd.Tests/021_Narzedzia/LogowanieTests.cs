@@ -31,6 +31,28 @@ namespace BackEnd.Tests
             }
         }
 
+        // The program's threads write the same file at once (the fiscal loop, the VTECH feed, the window): no entry is lost.
+        [Fact]
+        public void ZapisyZWieluWatkowWszystkieWPliku()
+        {
+            string strKatalog = Path.Combine(Path.GetTempPath(), "log021_" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                Logowanie log = new Logowanie(strKatalog);
+                int iNieudane = 0;
+                System.Threading.Tasks.Parallel.For(0, 800, new System.Threading.Tasks.ParallelOptions { MaxDegreeOfParallelism = 4 }, i =>
+                {
+                    if (!log.Zapisz("wpis " + i)) System.Threading.Interlocked.Increment(ref iNieudane);
+                });
+                Assert.Equal(0, iNieudane);
+                Assert.Equal(800, File.ReadAllLines(Path.Combine(strKatalog, "LOG" + DateTime.Now.ToString("yyyyMM") + ".TXT")).Length);
+            }
+            finally
+            {
+                Directory.Delete(strKatalog, true);
+            }
+        }
+
         // A folder that can't be created (a file stands in its way) makes every write return false.
         [Fact]
         public void KatalogNieDoUtworzeniaZapisZwracaFalse()
