@@ -78,7 +78,7 @@ namespace BackEnd.Tests
             }
         }
 
-        private sealed class KontekstOkna : SynchronizationContext
+        internal sealed class KontekstOkna : SynchronizationContext
         {
             private readonly Control m_okno;
 

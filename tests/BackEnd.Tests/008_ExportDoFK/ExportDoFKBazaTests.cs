@@ -167,18 +167,29 @@ namespace BackEnd.Tests
                 daty._DataDo = new DateTime(2024, 3, 31);
                 ((Control)Pole(frm, "tbLokalizacja")).Text = p_strPlik;
                 BackgroundWorker praca = (BackgroundWorker)Pole(frm, "_worker");
-                List<string> okna = ZOknami(() =>
+                // The worker's completion comes back through the window, on this thread (as in the program's own loop):
+                // Mono's WindowsFormsSynchronizationContext posts to the thread that first made one, maybe another test's.
+                SynchronizationContext kontekst = SynchronizationContext.Current;
+                SynchronizationContext.SetSynchronizationContext(new BramkiBazaTests.KontekstOkna(frm));
+                try
                 {
-                    Wywolaj(frm, "btnPobierzDane_Click_1");
-                    DateTime koniec = DateTime.Now.AddSeconds(120);
-                    while (praca.IsBusy && DateTime.Now < koniec)
+                    List<string> okna = ZOknami(() =>
                     {
-                        Application.DoEvents();
-                        Thread.Sleep(50);
-                    }
-                });
-                frm.Close();
-                return okna;
+                        Wywolaj(frm, "btnPobierzDane_Click_1");
+                        DateTime koniec = DateTime.Now.AddSeconds(120);
+                        while (praca.IsBusy && DateTime.Now < koniec)
+                        {
+                            Application.DoEvents();
+                            Thread.Sleep(50);
+                        }
+                    });
+                    frm.Close();
+                    return okna;
+                }
+                finally
+                {
+                    SynchronizationContext.SetSynchronizationContext(kontekst);
+                }
             }
         }
 
