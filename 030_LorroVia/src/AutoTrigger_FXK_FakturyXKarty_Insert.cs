@@ -13,9 +13,8 @@ namespace LorroVia
       ret._Typ = TortaDor.DBStoredObjectTypes.Trigger;
       // The first INSERT copies every row from Inserted in one pass. The cursor loop then
       // re-inserts each row only if no row with all four matching columns exists. Because the bulk
-      // insert has already run, that check finds the copied rows, and the loop adds nothing for
-      // non-null values. A null in any column fails the equality test, so such a row passes NOT
-      // EXISTS and is inserted a second time.
+      // insert has already run, that check finds the copied rows, and the loop adds nothing. The
+      // check treats two nulls in a column as equal, so rows with null values are found as well.
       ret._Text = 
 "\r\n" +
 "CREATE TRIGGER AutoTrigger_FXK_FakturyXKarty_Insert \r\n" +
@@ -72,10 +71,10 @@ namespace LorroVia
 "        SET @AppName = @AppName\r\n" +
 "    END\r\n" +
 "    IF NOT EXISTS (SELECT * FROM FXK_FakturyXKarty F WHERE\r\n" +
-"        F.FXK_ID= @FXK_ID AND \r\n" +
-"        F.FXK_FAKID= @FXK_FAKID AND \r\n" +
-"        F.FXK_LOGNumer= @FXK_LOGNumer AND \r\n" +
-"        F.FXK_CESID= @FXK_CESID )\r\n" +
+"        (F.FXK_ID= @FXK_ID OR (F.FXK_ID IS NULL AND @FXK_ID IS NULL)) AND \r\n" +
+"        (F.FXK_FAKID= @FXK_FAKID OR (F.FXK_FAKID IS NULL AND @FXK_FAKID IS NULL)) AND \r\n" +
+"        (F.FXK_LOGNumer= @FXK_LOGNumer OR (F.FXK_LOGNumer IS NULL AND @FXK_LOGNumer IS NULL)) AND \r\n" +
+"        (F.FXK_CESID= @FXK_CESID OR (F.FXK_CESID IS NULL AND @FXK_CESID IS NULL)) )\r\n" +
 "    INSERT INTO FXK_FakturyXKarty with (ROWLOCK) ( \r\n" +
 "        FXK_ID, \r\n" +
 "        FXK_FAKID, \r\n" +
