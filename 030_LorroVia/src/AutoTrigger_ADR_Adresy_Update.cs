@@ -256,7 +256,7 @@ BEGIN
        ADR_CzyWysylac = @ADR_CzyWysylac, 
        ADR_Dlugosc = @ADR_Dlugosc, 
        ADR_Szerokosc = @ADR_Szerokosc 
-    WHERE ADR_ID = @ADR_ID
+    WHERE ADR_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT ADR_ID FROM DELETED) ELSE @ADR_ID END
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
