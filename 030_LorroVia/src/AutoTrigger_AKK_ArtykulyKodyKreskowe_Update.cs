@@ -238,7 +238,7 @@ BEGIN
        AKK_CechaR = @AKK_CechaR, 
        AKK_CechaK = @AKK_CechaK, 
        AKK_Opis = @AKK_Opis 
-    WHERE AKK_ID = @AKK_ID
+    WHERE AKK_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT AKK_ID FROM DELETED) ELSE @AKK_ID END
 
 END
 
