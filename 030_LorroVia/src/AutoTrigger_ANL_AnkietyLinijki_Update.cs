@@ -209,7 +209,7 @@ BEGIN
        ANL_ZakresOdpowiedziOd = @ANL_ZakresOdpowiedziOd, 
        ANL_ZakresOdpowiedziDo = @ANL_ZakresOdpowiedziDo, 
        ANL_CzyOdpowiedzOpisowa = @ANL_CzyOdpowiedzOpisowa 
-    WHERE ANL_ID = @ANL_ID
+    WHERE ANL_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT ANL_ID FROM DELETED) ELSE @ANL_ID END
 
 END
 
