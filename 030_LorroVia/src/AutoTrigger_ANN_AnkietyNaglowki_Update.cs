@@ -232,7 +232,7 @@ BEGIN
        ANN_CzyWysylacPoWymeldowaniu = @ANN_CzyWysylacPoWymeldowaniu, 
        ANN_CzyPokazywacKlientowi = @ANN_CzyPokazywacKlientowi, 
        ANN_LOKID = @ANN_LOKID 
-    WHERE ANN_ID = @ANN_ID
+    WHERE ANN_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT ANN_ID FROM DELETED) ELSE @ANN_ID END
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
