@@ -316,7 +316,7 @@ BEGIN
        ARC_CzyPrezentowacNaWydrukach = @ARC_CzyPrezentowacNaWydrukach, 
        ARC_NumerZewnetrzny = @ARC_NumerZewnetrzny, 
        ARC_JM = @ARC_JM 
-    WHERE ARC_ID = @ARC_ID
+    WHERE ARC_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT ARC_ID FROM DELETED) ELSE @ARC_ID END
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
