@@ -224,7 +224,7 @@ BEGIN
        ARN_NazwaNaDF = @ARN_NazwaNaDF, 
        ARN_NazwaNaFV = @ARN_NazwaNaFV, 
        ARN_OpisDlaKlienta = @ARN_OpisDlaKlienta 
-    WHERE ARN_ID = @ARN_ID
+    WHERE ARN_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT ARN_ID FROM DELETED) ELSE @ARN_ID END
 
 END
 
