@@ -211,7 +211,7 @@ BEGIN
        ARO_JEMID = @ARO_JEMID, 
        ARO_Zawartosc = @ARO_Zawartosc, 
        ARO_WielkoscOpakowania = @ARO_WielkoscOpakowania 
-    WHERE ARO_ID = @ARO_ID
+    WHERE ARO_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT ARO_ID FROM DELETED) ELSE @ARO_ID END
 
 END
 
