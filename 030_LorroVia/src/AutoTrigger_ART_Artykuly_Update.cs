@@ -968,7 +968,7 @@ BEGIN
        ART_KosztSzacunkowy = @ART_KosztSzacunkowy, 
        ART_OgraniczenieSprzedazy = @ART_OgraniczenieSprzedazy, 
        ART_MarzaMaksymalnaProcent = @ART_MarzaMaksymalnaProcent 
-    WHERE ART_ID = @ART_ID
+    WHERE ART_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT ART_ID FROM DELETED) ELSE @ART_ID END
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
