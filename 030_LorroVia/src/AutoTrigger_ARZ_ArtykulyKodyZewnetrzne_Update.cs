@@ -191,7 +191,7 @@ namespace LorroVia
                 "       ARZ_KONID = @ARZ_KONID, \r\n" +
                 "       ARZ_Zawartosc = @ARZ_Zawartosc, \r\n" +
                 "       ARZ_Kod = @ARZ_Kod \r\n" +
-                "    WHERE ARZ_ID = @ARZ_ID\r\n" +
+                "    WHERE ARZ_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT ARZ_ID FROM DELETED) ELSE @ARZ_ID END\r\n" +
                 "\r\n" +
                 "END\r\n" +
                 "\r\n" +
