@@ -205,7 +205,7 @@ BEGIN
        AXA_ARCID = @AXA_ARCID, 
        AXA_Wartosc = @AXA_Wartosc, 
        AXA_WartoscText = @AXA_WartoscText 
-    WHERE AXA_ID = @AXA_ID
+    WHERE AXA_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT AXA_ID FROM DELETED) ELSE @AXA_ID END
 
 END
 
