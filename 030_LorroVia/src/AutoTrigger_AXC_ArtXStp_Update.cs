@@ -318,7 +318,7 @@ namespace LorroVia
             sb.AppendLine();
             sb.Append("       AXC_STPID = @AXC_STPID ");
             sb.AppendLine();
-            sb.Append("    WHERE AXC_ID = @AXC_ID");
+            sb.Append("    WHERE AXC_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT AXC_ID FROM DELETED) ELSE @AXC_ID END");
             sb.AppendLine();
             sb.AppendLine();
             sb.Append("END");
