@@ -191,7 +191,7 @@ BEGIN
        AXM_ARTID = @AXM_ARTID, 
        AXM_MAGID = @AXM_MAGID, 
        AXM_CzyDoBiezacejKontroliStanow = @AXM_CzyDoBiezacejKontroliStanow 
-    WHERE AXM_ID = @AXM_ID
+    WHERE AXM_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT AXM_ID FROM DELETED) ELSE @AXM_ID END
 
 END
 
