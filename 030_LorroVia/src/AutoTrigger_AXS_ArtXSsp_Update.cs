@@ -219,7 +219,7 @@ BEGIN
        AXS_Numer = @AXS_Numer, 
        AXS_NumerKlawisza = @AXS_NumerKlawisza, 
        AXS_PoziomMenu = @AXS_PoziomMenu 
-    WHERE AXS_ID = @AXS_ID
+    WHERE AXS_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT AXS_ID FROM DELETED) ELSE @AXS_ID END
 
 END
 
