@@ -370,7 +370,7 @@ BEGIN
        BRA_KomunikatBiletuNiewaznego = @BRA_KomunikatBiletuNiewaznego, 
        BRA_Opis = @BRA_Opis, 
        BRA_CzyZablokowana = @BRA_CzyZablokowana 
-    WHERE BRA_ID = @BRA_ID
+    WHERE BRA_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT BRA_ID FROM DELETED) ELSE @BRA_ID END
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
