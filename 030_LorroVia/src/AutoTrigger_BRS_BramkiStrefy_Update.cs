@@ -163,7 +163,7 @@ BEGIN
        BRS_ID = @BRS_ID, 
        BRS_Nazwa = @BRS_Nazwa, 
        BRS_CzyWpuszcza = @BRS_CzyWpuszcza 
-    WHERE BRS_ID = @BRS_ID
+    WHERE BRS_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT BRS_ID FROM DELETED) ELSE @BRS_ID END
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
