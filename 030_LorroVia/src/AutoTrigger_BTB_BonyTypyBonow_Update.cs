@@ -247,7 +247,7 @@ BEGIN
        BTB_WaznoscDni = @BTB_WaznoscDni, 
        BTB_KluczPrywatny = @BTB_KluczPrywatny, 
        BTB_Opis = @BTB_Opis 
-    WHERE BTB_ID = @BTB_ID
+    WHERE BTB_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT BTB_ID FROM DELETED) ELSE @BTB_ID END
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
