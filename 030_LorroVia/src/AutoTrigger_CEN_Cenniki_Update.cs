@@ -315,7 +315,7 @@ BEGIN
        CEN_WALID = @CEN_WALID, 
        CEN_MaksymalnaIloscWielkosci = @CEN_MaksymalnaIloscWielkosci, 
        CEN_CzyZastrzezony = @CEN_CzyZastrzezony 
-    WHERE CEN_ID = @CEN_ID
+    WHERE CEN_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT CEN_ID FROM DELETED) ELSE @CEN_ID END
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
