@@ -216,7 +216,7 @@ BEGIN
        CTL_Nr = @CTL_Nr, 
        CTL_Skrot = @CTL_Skrot, 
        CTL_Nazwa = @CTL_Nazwa 
-    WHERE CTL_ID = @CTL_ID
+    WHERE CTL_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT CTL_ID FROM DELETED) ELSE @CTL_ID END
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
