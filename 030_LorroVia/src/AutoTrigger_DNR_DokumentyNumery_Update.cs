@@ -210,7 +210,7 @@ BEGIN
        DNR_DORID = @DNR_DORID, 
        DNR_Numer = @DNR_Numer, 
        DNR_DataZerowania = @DNR_DataZerowania 
-    WHERE DNR_ID = @DNR_ID
+    WHERE DNR_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT DNR_ID FROM DELETED) ELSE @DNR_ID END
 
 END
 
