@@ -210,7 +210,7 @@ BEGIN
        DOG_Skrot = @DOG_Skrot, 
        DOG_Nazwa = @DOG_Nazwa, 
        DOG_DOTID = @DOG_DOTID 
-    WHERE DOG_ID = @DOG_ID
+    WHERE DOG_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT DOG_ID FROM DELETED) ELSE @DOG_ID END
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
