@@ -213,7 +213,7 @@ BEGIN
        DXL_OPRID = @DXL_OPRID, 
        DXL_CzyUsuniete = @DXL_CzyUsuniete, 
        DXL_CzyEmail = @DXL_CzyEmail 
-    WHERE DXL_ID = @DXL_ID
+    WHERE DXL_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT DXL_ID FROM DELETED) ELSE @DXL_ID END
 
 END
 
