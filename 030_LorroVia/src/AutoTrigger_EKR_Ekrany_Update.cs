@@ -206,7 +206,7 @@ BEGIN
        EKR_OBRID = @EKR_OBRID, 
        EKR_Szerokosc = @EKR_Szerokosc, 
        EKR_Wysokosc = @EKR_Wysokosc 
-    WHERE EKR_ID = @EKR_ID
+    WHERE EKR_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT EKR_ID FROM DELETED) ELSE @EKR_ID END
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
