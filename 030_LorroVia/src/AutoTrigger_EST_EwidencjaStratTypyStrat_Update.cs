@@ -166,7 +166,7 @@ BEGIN
        EST_ID = @EST_ID, 
        EST_Nazwa = @EST_Nazwa, 
        EST_Cena = @EST_Cena 
-    WHERE EST_ID = @EST_ID
+    WHERE EST_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT EST_ID FROM DELETED) ELSE @EST_ID END
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
