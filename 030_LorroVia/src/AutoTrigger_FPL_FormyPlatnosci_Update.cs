@@ -493,7 +493,7 @@ BEGIN
        FPL_IleGroszyKosztujePunkt = @FPL_IleGroszyKosztujePunkt, 
        FPL_CzyOpisujeStraty = @FPL_CzyOpisujeStraty, 
        FPL_CzyPytacOKwoteWPos = @FPL_CzyPytacOKwoteWPos 
-    WHERE FPL_ID = @FPL_ID
+    WHERE FPL_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT FPL_ID FROM DELETED) ELSE @FPL_ID END
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
