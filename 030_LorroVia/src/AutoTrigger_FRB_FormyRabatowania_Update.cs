@@ -411,7 +411,7 @@ BEGIN
        FRB_CzyRabatujeWyzywienieHotelowe = @FRB_CzyRabatujeWyzywienieHotelowe, 
        FRB_CzyRabatujeUslugiDodatkoweHotelowe = @FRB_CzyRabatujeUslugiDodatkoweHotelowe, 
        FRB_CzyRabatujeInneHotel = @FRB_CzyRabatujeInneHotel 
-    WHERE FRB_ID = @FRB_ID
+    WHERE FRB_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT FRB_ID FROM DELETED) ELSE @FRB_ID END
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
