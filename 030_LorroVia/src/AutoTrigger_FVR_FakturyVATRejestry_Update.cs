@@ -274,7 +274,7 @@ BEGIN
        FVR_Opis = @FVR_Opis, 
        FVR_CzyZerowanieMiesieczne = @FVR_CzyZerowanieMiesieczne, 
        FVR_CZyNumeracjaWedlugPunktowSprzedazy = @FVR_CZyNumeracjaWedlugPunktowSprzedazy 
-    WHERE FVR_ID = @FVR_ID
+    WHERE FVR_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT FVR_ID FROM DELETED) ELSE @FVR_ID END
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
