@@ -651,7 +651,7 @@ BEGIN
        GRK_KolorRezerwacjiOnlineTekst = @GRK_KolorRezerwacjiOnlineTekst, 
        GRK_KolorTlaGrafika = @GRK_KolorTlaGrafika, 
        GRK_KolorTlaRezerwacjiNiezaplaconej = @GRK_KolorTlaRezerwacjiNiezaplaconej 
-    WHERE GRK_ID = @GRK_ID
+    WHERE GRK_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT GRK_ID FROM DELETED) ELSE @GRK_ID END
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
