@@ -213,7 +213,7 @@ BEGIN
        HCS_Cena = @HCS_Cena, 
        HCS_ProcentVAT = @HCS_ProcentVAT, 
        HCS_Data = @HCS_Data 
-    WHERE HCS_ID = @HCS_ID
+    WHERE HCS_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT HCS_ID FROM DELETED) ELSE @HCS_ID END
 
 END
 
