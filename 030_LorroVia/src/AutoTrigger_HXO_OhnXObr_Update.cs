@@ -185,7 +185,7 @@ namespace LorroVia
                +       "       HXO_OHNID = @HXO_OHNID, \r\n"
                +       "       HXO_OBRID = @HXO_OBRID, \r\n"
                +       "       HXO_Kolejnosc = @HXO_Kolejnosc \r\n"
-               +       "    WHERE HXO_ID = @HXO_ID\r\n"
+               +       "    WHERE HXO_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT HXO_ID FROM DELETED) ELSE @HXO_ID END\r\n"
                +       "\r\n"
                +       "END\r\n"
                +       "\r\n"
