@@ -198,7 +198,7 @@ BEGIN
        IXR_IndeksZewnetrzny = @IXR_IndeksZewnetrzny, 
        IXR_Ilosc = @IXR_Ilosc, 
        IXR_RodzajIndeksu = @IXR_RodzajIndeksu 
-    WHERE IXR_ID = @IXR_ID
+    WHERE IXR_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT IXR_ID FROM DELETED) ELSE @IXR_ID END
 
 END
 
