@@ -184,7 +184,7 @@ BEGIN
        JEM_Przelicznik100G = @JEM_Przelicznik100G, 
        JEM_JednostkaPodzielonaPrzez1000 = @JEM_JednostkaPodzielonaPrzez1000, 
        JEM_OpisDlaEDI = @JEM_OpisDlaEDI 
-    WHERE JEM_ID = @JEM_ID
+    WHERE JEM_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT JEM_ID FROM DELETED) ELSE @JEM_ID END
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
