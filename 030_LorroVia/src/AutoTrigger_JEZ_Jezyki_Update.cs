@@ -240,7 +240,7 @@ namespace LorroVia
                +       "       JEZ_KODISO = @JEZ_KODISO, \r\n"
                +       "       JEZ_DataAktualizacji = @JEZ_DataAktualizacji, \r\n"
                +       "       JEZ_CzyDlaOnline = @JEZ_CzyDlaOnline \r\n"
-               +       "    WHERE JEZ_ID = @JEZ_ID\r\n"
+               +       "    WHERE JEZ_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT JEZ_ID FROM DELETED) ELSE @JEZ_ID END\r\n"
                +       "\r\n"
                +       "    IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')\r\n"
                +       "    BEGIN\r\n"
