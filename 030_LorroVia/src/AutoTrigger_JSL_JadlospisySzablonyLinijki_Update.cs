@@ -323,7 +323,7 @@ BEGIN
        JSL_Wariant = @JSL_Wariant, 
        JSL_ILosc = @JSL_ILosc, 
        JSL_Zawartosc = @JSL_Zawartosc 
-    WHERE JSL_ID = @JSL_ID
+    WHERE JSL_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT JSL_ID FROM DELETED) ELSE @JSL_ID END
 
 END
 
