@@ -149,7 +149,7 @@ BEGIN
        KAL_ID = @KAL_ID, 
        KAL_Data = @KAL_Data, 
        KAL_CzySwieto = @KAL_CzySwieto 
-    WHERE KAL_ID = @KAL_ID
+    WHERE KAL_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT KAL_ID FROM DELETED) ELSE @KAL_ID END
 
 END
 
