@@ -230,7 +230,7 @@ BEGIN
        KAM_Port = @KAM_Port, 
        KAM_Folder = @KAM_Folder, 
        KAM_STAID = @KAM_STAID 
-    WHERE KAM_ID = @KAM_ID
+    WHERE KAM_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT KAM_ID FROM DELETED) ELSE @KAM_ID END
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
