@@ -216,7 +216,7 @@ BEGIN
        KAN_JEZID = @KAN_JEZID, 
        KAN_Nazwa = @KAN_Nazwa, 
        KAN_Opis = @KAN_Opis 
-    WHERE KAN_ID = @KAN_ID
+    WHERE KAN_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT KAN_ID FROM DELETED) ELSE @KAN_ID END
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
