@@ -226,7 +226,7 @@ BEGIN
        KGR_CzyRozdzielna = @KGR_CzyRozdzielna, 
        KGR_CzyKonieczna = @KGR_CzyKonieczna, 
        KGR_Opis = @KGR_Opis 
-    WHERE KGR_ID = @KGR_ID
+    WHERE KGR_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT KGR_ID FROM DELETED) ELSE @KGR_ID END
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
