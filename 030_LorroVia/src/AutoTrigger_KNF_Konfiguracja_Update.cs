@@ -185,7 +185,7 @@ BEGIN
        KNF_Opis = @KNF_Opis, 
        KNF_Wartosc = @KNF_Wartosc, 
        KNF_CzyZablokowany = @KNF_CzyZablokowany 
-    WHERE KNF_ID = @KNF_ID
+    WHERE KNF_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT KNF_ID FROM DELETED) ELSE @KNF_ID END
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
