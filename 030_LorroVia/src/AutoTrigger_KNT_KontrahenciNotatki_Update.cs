@@ -257,7 +257,7 @@ BEGIN
        KNT_Tresc = @KNT_Tresc, 
        KNT_CzyWysylac = @KNT_CzyWysylac, 
        KNT_CzyHotelowa = @KNT_CzyHotelowa 
-    WHERE KNT_ID = @KNT_ID
+    WHERE KNT_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT KNT_ID FROM DELETED) ELSE @KNT_ID END
 
 END
 
