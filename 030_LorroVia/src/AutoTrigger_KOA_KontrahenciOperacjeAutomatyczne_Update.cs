@@ -380,7 +380,7 @@ BEGIN
        KOA_KATIDZrodlo = @KOA_KATIDZrodlo, 
        KOA_CzyZablokowany = @KOA_CzyZablokowany, 
        KOA_DataOstatniegoUruchomienia = @KOA_DataOstatniegoUruchomienia 
-    WHERE KOA_ID = @KOA_ID
+    WHERE KOA_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT KOA_ID FROM DELETED) ELSE @KOA_ID END
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
