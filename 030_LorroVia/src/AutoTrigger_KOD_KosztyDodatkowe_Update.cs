@@ -303,7 +303,7 @@ BEGIN
        KOD_FPLID = @KOD_FPLID, 
        KOD_TerminPlatnosciDni = @KOD_TerminPlatnosciDni, 
        KOD_CzyZablokowany = @KOD_CzyZablokowany 
-    WHERE KOD_ID = @KOD_ID
+    WHERE KOD_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT KOD_ID FROM DELETED) ELSE @KOD_ID END
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
