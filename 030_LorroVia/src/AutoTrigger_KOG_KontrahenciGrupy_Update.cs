@@ -509,7 +509,7 @@ BEGIN
        KOG_CzyOznaczacKontrahentowDoWysylki = @KOG_CzyOznaczacKontrahentowDoWysylki, 
        KOG_CzyZablokowaneWplatyNaSaldo = @KOG_CzyZablokowaneWplatyNaSaldo, 
        KOG_CzyWidocznaWHotelu = @KOG_CzyWidocznaWHotelu 
-    WHERE KOG_ID = @KOG_ID
+    WHERE KOG_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT KOG_ID FROM DELETED) ELSE @KOG_ID END
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
