@@ -815,7 +815,7 @@ BEGIN
        KON_CzyWysylac = @KON_CzyWysylac, 
        KON_CzyAnonim = @KON_CzyAnonim, 
        KON_CzySplitPayment = @KON_CzySplitPayment 
-    WHERE KON_ID = @KON_ID
+    WHERE KON_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT KON_ID FROM DELETED) ELSE @KON_ID END
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
