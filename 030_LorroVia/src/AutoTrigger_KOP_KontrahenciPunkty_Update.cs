@@ -197,7 +197,7 @@ namespace LorroVia
              "       KOP_Saldo = @KOP_Saldo, \r\n" +
              "       KOP_OstatniaZmiana = @KOP_OstatniaZmiana, \r\n" +
              "       KOP_CzyWysylac = @KOP_CzyWysylac \r\n" +
-             "    WHERE KOP_ID = @KOP_ID\r\n" +
+             "    WHERE KOP_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT KOP_ID FROM DELETED) ELSE @KOP_ID END\r\n" +
              "\r\n" +
              "END\r\n" +
              "\r\n" +
