@@ -155,7 +155,7 @@ BEGIN
     UPDATE KPD_KontrahenciPowiazaniaDefinicje with (ROWLOCK) SET 
        KPD_ID = @KPD_ID, 
        KPD_Nazwa = @KPD_Nazwa 
-    WHERE KPD_ID = @KPD_ID
+    WHERE KPD_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT KPD_ID FROM DELETED) ELSE @KPD_ID END
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
