@@ -287,7 +287,7 @@ BEGIN
        KPW_CzyEmeryt = @KPW_CzyEmeryt, 
        KPW_CzyZablokowany = @KPW_CzyZablokowany, 
        KPW_KONSkrot = @KPW_KONSkrot 
-    WHERE KPW_ID = @KPW_ID
+    WHERE KPW_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT KPW_ID FROM DELETED) ELSE @KPW_ID END
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
