@@ -194,7 +194,7 @@ BEGIN
        KRM_Skrot = @KRM_Skrot, 
        KRM_Nazwa = @KRM_Nazwa, 
        KRM_Opis = @KRM_Opis 
-    WHERE KRM_ID = @KRM_ID
+    WHERE KRM_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT KRM_ID FROM DELETED) ELSE @KRM_ID END
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
