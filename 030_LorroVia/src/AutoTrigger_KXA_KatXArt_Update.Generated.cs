@@ -256,7 +256,7 @@ BEGIN
        KXA_GdyLokalnie = @KXA_GdyLokalnie, 
        KXA_GdyPizzaPodzielona = @KXA_GdyPizzaPodzielona, 
        KXA_GdyPizzaCala = @KXA_GdyPizzaCala 
-    WHERE KXA_ID = @KXA_ID
+    WHERE KXA_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT KXA_ID FROM DELETED) ELSE @KXA_ID END
 
 END
 
