@@ -266,7 +266,7 @@ BEGIN
        KXO_STAID = @KXO_STAID, 
        KXO_Wartosc = @KXO_Wartosc, 
        KXO_CzyZablokowany = @KXO_CzyZablokowany 
-    WHERE KXO_ID = @KXO_ID
+    WHERE KXO_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT KXO_ID FROM DELETED) ELSE @KXO_ID END
 
 END
 
