@@ -146,7 +146,7 @@ namespace LorroVia
 "       KZK_ID = @KZK_ID, \r\n" +
 "       KZK_KONIDUsuwany = @KZK_KONIDUsuwany, \r\n" +
 "       KZK_KONIDZastepujacy = @KZK_KONIDZastepujacy \r\n" +
-"    WHERE KZK_ID = @KZK_ID\r\n" +
+"    WHERE KZK_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT KZK_ID FROM DELETED) ELSE @KZK_ID END\r\n" +
 "\r\n" +
 "END\r\n" +
 "\r\n" +
