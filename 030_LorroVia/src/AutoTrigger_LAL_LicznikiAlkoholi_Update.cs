@@ -182,7 +182,7 @@ BEGIN
        LAL_ID = @LAL_ID, 
        LAL_Skrot = @LAL_Skrot, 
        LAL_Nazwa = @LAL_Nazwa 
-    WHERE LAL_ID = @LAL_ID
+    WHERE LAL_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT LAL_ID FROM DELETED) ELSE @LAL_ID END
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
