@@ -353,7 +353,7 @@ BEGIN
        LOK_Haslo = @LOK_Haslo, 
        LOK_BazaDanych = @LOK_BazaDanych, 
        LOK_MaksymalnyProcentZwrotow = @LOK_MaksymalnyProcentZwrotow 
-    WHERE LOK_ID = @LOK_ID
+    WHERE LOK_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT LOK_ID FROM DELETED) ELSE @LOK_ID END
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
