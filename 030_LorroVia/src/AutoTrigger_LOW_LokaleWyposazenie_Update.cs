@@ -236,7 +236,7 @@ namespace LorroVia
 "       LOW_PozycjaKT1 = @LOW_PozycjaKT1, " + System.Environment.NewLine +
 "       LOW_Ilosc = @LOW_Ilosc, " + System.Environment.NewLine +
 "       LOW_IloscMiejsc = @LOW_IloscMiejsc " + System.Environment.NewLine +
-"    WHERE LOW_ID = @LOW_ID" + System.Environment.NewLine +
+"    WHERE LOW_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT LOW_ID FROM DELETED) ELSE @LOW_ID END" + System.Environment.NewLine +
 "" + System.Environment.NewLine +
 "    IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')" + System.Environment.NewLine +
 "    BEGIN" + System.Environment.NewLine +
