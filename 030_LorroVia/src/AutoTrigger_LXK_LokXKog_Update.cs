@@ -255,7 +255,7 @@ BEGIN
        LXK_DzienOdJakiegoNaliczamyOplate = @LXK_DzienOdJakiegoNaliczamyOplate, 
        LXK_CzyOplataWedlugDobHotelowych = @LXK_CzyOplataWedlugDobHotelowych, 
        LXK_CzyPoPrzekroczeniuLimituLiczycCalyPObyt = @LXK_CzyPoPrzekroczeniuLimituLiczycCalyPObyt 
-    WHERE LXK_ID = @LXK_ID
+    WHERE LXK_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT LXK_ID FROM DELETED) ELSE @LXK_ID END
 
 END
 
