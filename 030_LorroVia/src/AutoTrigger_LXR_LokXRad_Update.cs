@@ -182,7 +182,7 @@ BEGIN
        LXR_RADID = @LXR_RADID, 
        LXR_CzyDomyslny = @LXR_CzyDomyslny, 
        LXR_CzyUkryty = @LXR_CzyUkryty 
-    WHERE LXR_ID = @LXR_ID
+    WHERE LXR_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT LXR_ID FROM DELETED) ELSE @LXR_ID END
 
 END
 
