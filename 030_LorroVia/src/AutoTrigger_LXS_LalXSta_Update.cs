@@ -241,7 +241,7 @@ BEGIN
        LXS_NrPortu = @LXS_NrPortu, 
        LXS_NrLicznika = @LXS_NrLicznika, 
        LXS_PredkoscPortu = @LXS_PredkoscPortu 
-    WHERE LXS_ID = @LXS_ID
+    WHERE LXS_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT LXS_ID FROM DELETED) ELSE @LXS_ID END
 
 END
 
