@@ -383,7 +383,7 @@ BEGIN
        MAG_CzyCenaBrutto = @MAG_CzyCenaBrutto, 
        MAG_CzyDomyslnyMagazynDystrybucji = @MAG_CzyDomyslnyMagazynDystrybucji, 
        MAG_NumerGrupyMagazynow = @MAG_NumerGrupyMagazynow 
-    WHERE MAG_ID = @MAG_ID
+    WHERE MAG_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT MAG_ID FROM DELETED) ELSE @MAG_ID END
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
