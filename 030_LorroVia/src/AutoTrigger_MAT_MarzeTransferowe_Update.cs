@@ -276,7 +276,7 @@ BEGIN
        MAT_DOGID = @MAT_DOGID, 
        MAT_KATID = @MAT_KATID, 
        MAT_ProcentNarzutu = @MAT_ProcentNarzutu 
-    WHERE MAT_ID = @MAT_ID
+    WHERE MAT_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT MAT_ID FROM DELETED) ELSE @MAT_ID END
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
