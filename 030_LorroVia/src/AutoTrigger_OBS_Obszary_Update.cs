@@ -223,7 +223,7 @@ BEGIN
        OBS_Nazwa = @OBS_Nazwa, 
        OBS_MIAID = @OBS_MIAID, 
        OBS_Opis = @OBS_Opis 
-    WHERE OBS_ID = @OBS_ID
+    WHERE OBS_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT OBS_ID FROM DELETED) ELSE @OBS_ID END
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
