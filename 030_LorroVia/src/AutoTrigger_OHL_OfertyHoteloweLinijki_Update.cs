@@ -242,7 +242,7 @@ BEGIN
        OHL_VATNr = @OHL_VATNr, 
        OHL_CzyLiczycZaKazdyDzienPobytu = @OHL_CzyLiczycZaKazdyDzienPobytu, 
        OHL_CzyLiczycZaKazdaOsobe = @OHL_CzyLiczycZaKazdaOsobe 
-    WHERE OHL_ID = @OHL_ID
+    WHERE OHL_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT OHL_ID FROM DELETED) ELSE @OHL_ID END
 
 END
 
