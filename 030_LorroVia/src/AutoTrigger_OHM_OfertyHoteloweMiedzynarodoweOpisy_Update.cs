@@ -225,7 +225,7 @@ BEGIN
        OHM_Nazwa = @OHM_Nazwa, 
        OHM_Opis = @OHM_Opis, 
        OHM_OpisRozszerzony = @OHM_OpisRozszerzony 
-    WHERE OHM_ID = @OHM_ID
+    WHERE OHM_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT OHM_ID FROM DELETED) ELSE @OHM_ID END
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
