@@ -533,7 +533,7 @@ BEGIN
        OHN_CzyNd = @OHN_CzyNd, 
        OHN_CzySw = @OHN_CzySw, 
        OHN_CzyDostepnyDlaAgenta = @OHN_CzyDostepnyDlaAgenta 
-    WHERE OHN_ID = @OHN_ID
+    WHERE OHN_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT OHN_ID FROM DELETED) ELSE @OHN_ID END
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
