@@ -181,7 +181,7 @@ BEGIN
        OKL_SSGID = @OKL_SSGID, 
        OKL_Kolejnosc = @OKL_Kolejnosc, 
        OKL_Opoznienie = @OKL_Opoznienie 
-    WHERE OKL_ID = @OKL_ID
+    WHERE OKL_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT OKL_ID FROM DELETED) ELSE @OKL_ID END
 
 END
 
