@@ -218,7 +218,7 @@ BEGIN
        OPG_Nazwa = @OPG_Nazwa, 
        OPG_Opis = @OPG_Opis, 
        OPG_RodzajOperatoraInternetowego = @OPG_RodzajOperatoraInternetowego 
-    WHERE OPG_ID = @OPG_ID
+    WHERE OPG_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT OPG_ID FROM DELETED) ELSE @OPG_ID END
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
