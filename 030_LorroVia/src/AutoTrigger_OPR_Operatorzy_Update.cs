@@ -521,7 +521,7 @@ BEGIN
        OPR_CzyMozliwaAutoryzacjaPrzezInternet = @OPR_CzyMozliwaAutoryzacjaPrzezInternet, 
        OPR_CzyNowyTrybLogowania = @OPR_CzyNowyTrybLogowania, 
        OPR_Pojazd = @OPR_Pojazd 
-    WHERE OPR_ID = @OPR_ID
+    WHERE OPR_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT OPR_ID FROM DELETED) ELSE @OPR_ID END
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
