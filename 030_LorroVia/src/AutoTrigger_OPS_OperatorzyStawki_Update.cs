@@ -200,7 +200,7 @@ BEGIN
        OPS_DataOd = @OPS_DataOd, 
        OPS_DataDo = @OPS_DataDo, 
        OPS_Stawka = @OPS_Stawka 
-    WHERE OPS_ID = @OPS_ID
+    WHERE OPS_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT OPS_ID FROM DELETED) ELSE @OPS_ID END
 
 END
 
