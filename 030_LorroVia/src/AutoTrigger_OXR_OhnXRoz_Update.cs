@@ -203,7 +203,7 @@ BEGIN
        OXR_ROZID = @OXR_ROZID, 
        OXR_CenaBrutto = @OXR_CenaBrutto, 
        OXR_Kolejnosc = @OXR_Kolejnosc 
-    WHERE OXR_ID = @OXR_ID
+    WHERE OXR_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT OXR_ID FROM DELETED) ELSE @OXR_ID END
 
 END
 
