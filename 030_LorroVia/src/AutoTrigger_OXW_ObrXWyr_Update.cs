@@ -193,7 +193,7 @@ BEGIN
        OXW_WYRID = @OXW_WYRID, 
        OXW_CzasWyswietlania = @OXW_CzasWyswietlania, 
        OXW_KolejnoscWyswietlania = @OXW_KolejnoscWyswietlania 
-    WHERE OXW_ID = @OXW_ID
+    WHERE OXW_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT OXW_ID FROM DELETED) ELSE @OXW_ID END
 
 END
 
