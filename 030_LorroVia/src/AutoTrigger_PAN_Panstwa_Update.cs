@@ -242,7 +242,7 @@ BEGIN
        PAN_WALID = @PAN_WALID, 
        PAN_CzyDomyslne = @PAN_CzyDomyslne, 
        PAN_Skrot = @PAN_Skrot 
-    WHERE PAN_ID = @PAN_ID
+    WHERE PAN_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT PAN_ID FROM DELETED) ELSE @PAN_ID END
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
