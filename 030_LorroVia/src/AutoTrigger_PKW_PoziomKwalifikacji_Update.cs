@@ -195,7 +195,7 @@ BEGIN
        PKW_ID = @PKW_ID, 
        PKW_Nr = @PKW_Nr, 
        PKW_Nazwa = @PKW_Nazwa 
-    WHERE PKW_ID = @PKW_ID
+    WHERE PKW_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT PKW_ID FROM DELETED) ELSE @PKW_ID END
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
