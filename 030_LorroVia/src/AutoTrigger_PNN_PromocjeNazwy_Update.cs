@@ -206,7 +206,7 @@ BEGIN
        PNN_PRNID = @PNN_PRNID, 
        PNN_JEZID = @PNN_JEZID, 
        PNN_Nazwa = @PNN_Nazwa 
-    WHERE PNN_ID = @PNN_ID
+    WHERE PNN_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT PNN_ID FROM DELETED) ELSE @PNN_ID END
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
