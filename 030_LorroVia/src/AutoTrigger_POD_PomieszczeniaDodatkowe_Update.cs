@@ -202,7 +202,7 @@ BEGIN
        POD_Nazwa = @POD_Nazwa, 
        POD_Zamek = @POD_Zamek, 
        POD_ARTID = @POD_ARTID 
-    WHERE POD_ID = @POD_ID
+    WHERE POD_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT POD_ID FROM DELETED) ELSE @POD_ID END
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
