@@ -200,7 +200,7 @@ BEGIN
        PON_POSID = @PON_POSID, 
        PON_JEZID = @PON_JEZID, 
        PON_Nazwa = @PON_Nazwa 
-    WHERE PON_ID = @PON_ID
+    WHERE PON_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT PON_ID FROM DELETED) ELSE @PON_ID END
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
