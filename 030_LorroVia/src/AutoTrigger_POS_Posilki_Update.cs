@@ -260,7 +260,7 @@ BEGIN
        POS_CzyZablokowany = @POS_CzyZablokowany, 
        POS_GodzOd = @POS_GodzOd, 
        POS_GodzDo = @POS_GodzDo 
-    WHERE POS_ID = @POS_ID
+    WHERE POS_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT POS_ID FROM DELETED) ELSE @POS_ID END
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
