@@ -147,7 +147,7 @@ BEGIN
     UPDATE PPS_ProcesyProdukcyjneStatusy with (ROWLOCK) SET 
        PPS_ID = @PPS_ID, 
        PPS_Nazwa = @PPS_Nazwa 
-    WHERE PPS_ID = @PPS_ID
+    WHERE PPS_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT PPS_ID FROM DELETED) ELSE @PPS_ID END
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
