@@ -416,7 +416,7 @@ BEGIN
        PRC_CenaSprzedazy = @PRC_CenaSprzedazy, 
        PRC_ProcentRabatu = @PRC_ProcentRabatu, 
        PRC_KwotaRabatu = @PRC_KwotaRabatu 
-    WHERE PRC_ID = @PRC_ID
+    WHERE PRC_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT PRC_ID FROM DELETED) ELSE @PRC_ID END
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
