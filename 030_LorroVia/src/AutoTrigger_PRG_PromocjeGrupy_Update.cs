@@ -284,7 +284,7 @@ BEGIN
        PRG_NrOd = @PRG_NrOd, 
        PRG_NrDo = @PRG_NrDo, 
        PRG_DostepneDlaOgraniczonejEdycji = @PRG_DostepneDlaOgraniczonejEdycji 
-    WHERE PRG_ID = @PRG_ID
+    WHERE PRG_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT PRG_ID FROM DELETED) ELSE @PRG_ID END
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
