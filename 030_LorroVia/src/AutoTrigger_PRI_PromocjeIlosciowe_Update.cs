@@ -429,7 +429,7 @@ BEGIN
        PRI_PRGID = @PRI_PRGID, 
        PRI_DataOd = @PRI_DataOd, 
        PRI_DataDo = @PRI_DataDo 
-    WHERE PRI_ID = @PRI_ID
+    WHERE PRI_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT PRI_ID FROM DELETED) ELSE @PRI_ID END
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
