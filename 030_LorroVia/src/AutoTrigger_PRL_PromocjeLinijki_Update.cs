@@ -239,7 +239,7 @@ BEGIN
        PRL_Wartosc = @PRL_Wartosc, 
        PRL_Zawartosc = @PRL_Zawartosc, 
        PRL_CTLID = @PRL_CTLID 
-    WHERE PRL_ID = @PRL_ID
+    WHERE PRL_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT PRL_ID FROM DELETED) ELSE @PRL_ID END
 
 END
 
