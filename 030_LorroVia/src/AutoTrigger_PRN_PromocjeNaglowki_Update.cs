@@ -596,7 +596,7 @@ BEGIN
        PRN_KrotnoscOkresowoKlient = @PRN_KrotnoscOkresowoKlient, 
        PRN_KrotnoscOkresowoTotal = @PRN_KrotnoscOkresowoTotal, 
        PRN_PRGID = @PRN_PRGID 
-    WHERE PRN_ID = @PRN_ID
+    WHERE PRN_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT PRN_ID FROM DELETED) ELSE @PRN_ID END
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
