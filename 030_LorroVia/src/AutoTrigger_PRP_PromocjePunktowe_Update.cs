@@ -271,7 +271,7 @@ BEGIN
        PRP_Kwota = @PRP_Kwota, 
        PRP_PrzelicznikWartosci = @PRP_PrzelicznikWartosci, 
        PRP_StalaIloscPunktow = @PRP_StalaIloscPunktow 
-    WHERE PRP_ID = @PRP_ID
+    WHERE PRP_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT PRP_ID FROM DELETED) ELSE @PRP_ID END
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
