@@ -386,7 +386,7 @@ BEGIN
        PRZ_FontColor = @PRZ_FontColor, 
        PRZ_CzyAutomatycznaNazwa = @PRZ_CzyAutomatycznaNazwa, 
        PRZ_CzyAutomatycznaCena = @PRZ_CzyAutomatycznaCena 
-    WHERE PRZ_ID = @PRZ_ID
+    WHERE PRZ_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT PRZ_ID FROM DELETED) ELSE @PRZ_ID END
 
 END
 
