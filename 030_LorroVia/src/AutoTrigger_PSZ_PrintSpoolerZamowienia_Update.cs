@@ -410,7 +410,7 @@ BEGIN
        PSZ_CzyZwykle = @PSZ_CzyZwykle, 
        PSZ_OdGodz = @PSZ_OdGodz, 
        PSZ_DoGodz = @PSZ_DoGodz 
-    WHERE PSZ_ID = @PSZ_ID
+    WHERE PSZ_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT PSZ_ID FROM DELETED) ELSE @PSZ_ID END
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
