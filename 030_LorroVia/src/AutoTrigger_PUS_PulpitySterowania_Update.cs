@@ -416,7 +416,7 @@ BEGIN
        PUS_NAPIDDomyslny = @PUS_NAPIDDomyslny, 
        PUS_PULIDPoWydrukowaniuRachunkuWstepnego = @PUS_PULIDPoWydrukowaniuRachunkuWstepnego, 
        PUS_SposobWylogowaniaAutomatycznego = @PUS_SposobWylogowaniaAutomatycznego 
-    WHERE PUS_ID = @PUS_ID
+    WHERE PUS_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT PUS_ID FROM DELETED) ELSE @PUS_ID END
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
