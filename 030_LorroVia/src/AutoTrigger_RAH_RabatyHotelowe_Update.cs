@@ -309,7 +309,7 @@ BEGIN
        RAH_CzyZablokowany = @RAH_CzyZablokowany, 
        RAH_KwotaZmianyCeny = @RAH_KwotaZmianyCeny, 
        RAH_CzyLiczycTylkoPrzekroczone = @RAH_CzyLiczycTylkoPrzekroczone 
-    WHERE RAH_ID = @RAH_ID
+    WHERE RAH_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT RAH_ID FROM DELETED) ELSE @RAH_ID END
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
