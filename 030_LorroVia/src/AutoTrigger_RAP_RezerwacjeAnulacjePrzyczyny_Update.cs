@@ -142,7 +142,7 @@ BEGIN
     UPDATE RAP_RezerwacjeAnulacjePrzyczyny with (ROWLOCK) SET 
        RAP_ID = @RAP_ID, 
        RAP_Nazwa = @RAP_Nazwa 
-    WHERE RAP_ID = @RAP_ID
+    WHERE RAP_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT RAP_ID FROM DELETED) ELSE @RAP_ID END
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
