@@ -296,7 +296,7 @@ BEGIN
        REN_CzyZablokowana = @REN_CzyZablokowana, 
        REN_CzyUsunieta = @REN_CzyUsunieta, 
        REN_CzyDomyslna = @REN_CzyDomyslna 
-    WHERE REN_ID = @REN_ID
+    WHERE REN_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT REN_ID FROM DELETED) ELSE @REN_ID END
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
