@@ -148,7 +148,7 @@ BEGIN
     UPDATE RKA_RezerwacjeKanaly with (ROWLOCK) SET 
        RKA_ID = @RKA_ID, 
        RKA_Nazwa = @RKA_Nazwa 
-    WHERE RKA_ID = @RKA_ID
+    WHERE RKA_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT RKA_ID FROM DELETED) ELSE @RKA_ID END
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
