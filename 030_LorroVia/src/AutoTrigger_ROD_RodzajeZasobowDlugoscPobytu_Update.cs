@@ -189,7 +189,7 @@ BEGIN
        ROD_DataOd = @ROD_DataOd, 
        ROD_DataDo = @ROD_DataDo, 
        ROD_MinDlugoscPobytu = @ROD_MinDlugoscPobytu 
-    WHERE ROD_ID = @ROD_ID
+    WHERE ROD_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT ROD_ID FROM DELETED) ELSE @ROD_ID END
 
 END
 
