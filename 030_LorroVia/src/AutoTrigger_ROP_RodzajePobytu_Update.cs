@@ -1189,7 +1189,7 @@ BEGIN
        ROP_WysylanieObciazenNaPokoj = @ROP_WysylanieObciazenNaPokoj, 
        ROP_LimitObciazen = @ROP_LimitObciazen, 
        ROP_OdliczajWarotscWyzywieniaOdCenyPobytu = @ROP_OdliczajWarotscWyzywieniaOdCenyPobytu 
-    WHERE ROP_ID = @ROP_ID
+    WHERE ROP_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT ROP_ID FROM DELETED) ELSE @ROP_ID END
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
