@@ -627,7 +627,7 @@ BEGIN
        ROZ_CzyBlokowacDostawkiDlaOnLine = @ROZ_CzyBlokowacDostawkiDlaOnLine, 
        ROZ_CzyRezerwacjaOnLineNaKonkretnyZasob = @ROZ_CzyRezerwacjaOnLineNaKonkretnyZasob, 
        ROZ_SSPID = @ROZ_SSPID 
-    WHERE ROZ_ID = @ROZ_ID
+    WHERE ROZ_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT ROZ_ID FROM DELETED) ELSE @ROZ_ID END
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
