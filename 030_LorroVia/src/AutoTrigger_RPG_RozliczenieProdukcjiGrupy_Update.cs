@@ -197,7 +197,7 @@ BEGIN
        RPG_Nr = @RPG_Nr, 
        RPG_Nazwa = @RPG_Nazwa, 
        RPG_RPGIDNadrzednej = @RPG_RPGIDNadrzednej 
-    WHERE RPG_ID = @RPG_ID
+    WHERE RPG_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT RPG_ID FROM DELETED) ELSE @RPG_ID END
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
