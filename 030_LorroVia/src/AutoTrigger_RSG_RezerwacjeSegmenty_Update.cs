@@ -150,7 +150,7 @@ BEGIN
     UPDATE RSG_RezerwacjeSegmenty with (ROWLOCK) SET 
        RSG_ID = @RSG_ID, 
        RSG_Nazwa = @RSG_Nazwa 
-    WHERE RSG_ID = @RSG_ID
+    WHERE RSG_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT RSG_ID FROM DELETED) ELSE @RSG_ID END
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
