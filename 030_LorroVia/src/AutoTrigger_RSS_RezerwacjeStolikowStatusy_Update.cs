@@ -235,7 +235,7 @@ BEGIN
        RSS_Skrot = @RSS_Skrot, 
        RSS_Nazwa = @RSS_Nazwa, 
        RSS_Kolor = @RSS_Kolor 
-    WHERE RSS_ID = @RSS_ID
+    WHERE RSS_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT RSS_ID FROM DELETED) ELSE @RSS_ID END
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
