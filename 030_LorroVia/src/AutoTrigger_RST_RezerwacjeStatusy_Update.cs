@@ -165,7 +165,7 @@ BEGIN
        RST_ID = @RST_ID, 
        RST_Nazwa = @RST_Nazwa, 
        RST_CzyDomyslny = @RST_CzyDomyslny 
-    WHERE RST_ID = @RST_ID
+    WHERE RST_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT RST_ID FROM DELETED) ELSE @RST_ID END
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
