@@ -185,7 +185,7 @@ BEGIN
        RXS_RADID = @RXS_RADID, 
        RXS_CzyDomyslny = @RXS_CzyDomyslny, 
        RXS_CzyUkryty = @RXS_CzyUkryty 
-    WHERE RXS_ID = @RXS_ID
+    WHERE RXS_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT RXS_ID FROM DELETED) ELSE @RXS_ID END
 
 END
 
