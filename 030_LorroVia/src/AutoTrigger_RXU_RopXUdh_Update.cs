@@ -209,7 +209,7 @@ BEGIN
        RXU_UDHID = @RXU_UDHID, 
        RXU_Ilosc = @RXU_Ilosc, 
        RXU_CzyDlaKazdejOsoby = @RXU_CzyDlaKazdejOsoby 
-    WHERE RXU_ID = @RXU_ID
+    WHERE RXU_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT RXU_ID FROM DELETED) ELSE @RXU_ID END
 
 END
 
