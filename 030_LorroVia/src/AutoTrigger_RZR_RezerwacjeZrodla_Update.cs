@@ -158,7 +158,7 @@ BEGIN
     UPDATE RZR_RezerwacjeZrodla with (ROWLOCK) SET 
        RZR_ID = @RZR_ID, 
        RZR_Nazwa = @RZR_Nazwa 
-    WHERE RZR_ID = @RZR_ID
+    WHERE RZR_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT RZR_ID FROM DELETED) ELSE @RZR_ID END
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
