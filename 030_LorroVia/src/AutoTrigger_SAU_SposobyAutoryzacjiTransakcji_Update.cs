@@ -284,7 +284,7 @@ BEGIN
        SAU_CzyBlokowacLimit = @SAU_CzyBlokowacLimit, 
        SAU_CzyAutoryzowacPrzyWejsciuWZamkniecie = @SAU_CzyAutoryzowacPrzyWejsciuWZamkniecie, 
        SAU_ZmianaFormyPlatnosci = @SAU_ZmianaFormyPlatnosci 
-    WHERE SAU_ID = @SAU_ID
+    WHERE SAU_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT SAU_ID FROM DELETED) ELSE @SAU_ID END
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
