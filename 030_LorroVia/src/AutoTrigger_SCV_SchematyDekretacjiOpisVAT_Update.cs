@@ -265,7 +265,7 @@ BEGIN
        SCV_KATID = @SCV_KATID, 
        SCV_TWKID = @SCV_TWKID, 
        SCV_OpisVAT = @SCV_OpisVAT 
-    WHERE SCV_ID = @SCV_ID
+    WHERE SCV_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT SCV_ID FROM DELETED) ELSE @SCV_ID END
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
