@@ -202,7 +202,7 @@ BEGIN
        SPO_Nazwa = @SPO_Nazwa, 
        SPO_KolorStanowiska = @SPO_KolorStanowiska, 
        SPO_CzyZablokowane = @SPO_CzyZablokowane 
-    WHERE SPO_ID = @SPO_ID
+    WHERE SPO_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT SPO_ID FROM DELETED) ELSE @SPO_ID END
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
