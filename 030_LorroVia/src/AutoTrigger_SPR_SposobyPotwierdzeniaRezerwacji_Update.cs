@@ -195,7 +195,7 @@ BEGIN
        SPR_Nazwa = @SPR_Nazwa, 
        SPR_DlaZaliczki = @SPR_DlaZaliczki, 
        SPR_Kolor = @SPR_Kolor 
-    WHERE SPR_ID = @SPR_ID
+    WHERE SPR_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT SPR_ID FROM DELETED) ELSE @SPR_ID END
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
