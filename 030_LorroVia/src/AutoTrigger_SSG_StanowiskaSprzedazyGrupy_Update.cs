@@ -293,7 +293,7 @@ BEGIN
        SSG_CzyZablokowana = @SSG_CzyZablokowana, 
        SSG_CzyOperacjeAutomatyczneWHoteluNaOtwarcieZmiany = @SSG_CzyOperacjeAutomatyczneWHoteluNaOtwarcieZmiany, 
        SSG_Opis = @SSG_Opis 
-    WHERE SSG_ID = @SSG_ID
+    WHERE SSG_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT SSG_ID FROM DELETED) ELSE @SSG_ID END
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
