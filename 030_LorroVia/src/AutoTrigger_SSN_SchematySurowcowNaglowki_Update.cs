@@ -215,7 +215,7 @@ BEGIN
        SSN_WaznyDo = @SSN_WaznyDo, 
        SSN_Opis = @SSN_Opis, 
        SSN_KONID = @SSN_KONID 
-    WHERE SSN_ID = @SSN_ID
+    WHERE SSN_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT SSN_ID FROM DELETED) ELSE @SSN_ID END
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
