@@ -712,7 +712,7 @@ BEGIN
        SSP_FVRIDZaliczkiFirmy = @SSP_FVRIDZaliczkiFirmy, 
        SSP_FVRIDZaliczkiOsoby = @SSP_FVRIDZaliczkiOsoby, 
        SSP_SSSID = @SSP_SSSID 
-    WHERE SSP_ID = @SSP_ID
+    WHERE SSP_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT SSP_ID FROM DELETED) ELSE @SSP_ID END
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
