@@ -261,7 +261,7 @@ BEGIN
        SSS_Nr = @SSS_Nr, 
        SSS_Skrot = @SSS_Skrot, 
        SSS_Opis = @SSS_Opis 
-    WHERE SSS_ID = @SSS_ID
+    WHERE SSS_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT SSS_ID FROM DELETED) ELSE @SSS_ID END
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
