@@ -327,7 +327,7 @@ BEGIN
        STA_STAIDNadrzedne = @STA_STAIDNadrzedne, 
        STA_CzyStanowiskoPowiadomienCRM = @STA_CzyStanowiskoPowiadomienCRM, 
        STA_NumerSeryjnyTerminala = @STA_NumerSeryjnyTerminala 
-    WHERE STA_ID = @STA_ID
+    WHERE STA_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT STA_ID FROM DELETED) ELSE @STA_ID END
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
