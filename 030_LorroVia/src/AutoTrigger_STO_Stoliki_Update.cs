@@ -499,7 +499,7 @@ BEGIN
        STO_Lewo = @STO_Lewo, 
        STO_Prawo = @STO_Prawo, 
        STO_KolorKrzeselek = @STO_KolorKrzeselek 
-    WHERE STO_ID = @STO_ID
+    WHERE STO_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT STO_ID FROM DELETED) ELSE @STO_ID END
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
