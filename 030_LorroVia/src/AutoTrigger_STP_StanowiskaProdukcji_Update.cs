@@ -284,7 +284,7 @@ BEGIN
        STP_MAGIDDostarczeniaPolproduktow = @STP_MAGIDDostarczeniaPolproduktow, 
        STP_MAGIDProduktowGotowych = @STP_MAGIDProduktowGotowych, 
        STP_MAGIDSPrawdzaniaStanuProduktu = @STP_MAGIDSPrawdzaniaStanuProduktu 
-    WHERE STP_ID = @STP_ID
+    WHERE STP_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT STP_ID FROM DELETED) ELSE @STP_ID END
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
