@@ -207,7 +207,7 @@ BEGIN
        SWG_Maksymalny = @SWG_Maksymalny, 
        SWG_Minimalny = @SWG_Minimalny, 
        SWG_Polozenie = @SWG_Polozenie 
-    WHERE SWG_ID = @SWG_ID
+    WHERE SWG_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT SWG_ID FROM DELETED) ELSE @SWG_ID END
 
 END
 
