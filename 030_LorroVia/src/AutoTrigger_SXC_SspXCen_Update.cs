@@ -335,7 +335,7 @@ BEGIN
        SXC_CzySw = @SXC_CzySw, 
        SXC_OdGodz = @SXC_OdGodz, 
        SXC_DoGodz = @SXC_DoGodz 
-    WHERE SXC_ID = @SXC_ID
+    WHERE SXC_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT SXC_ID FROM DELETED) ELSE @SXC_ID END
 
 END
 
