@@ -221,7 +221,7 @@ BEGIN
        SXE_PozycjaX = @SXE_PozycjaX, 
        SXE_PozycjaY = @SXE_PozycjaY, 
        SXE_CzyUkryty = @SXE_CzyUkryty 
-    WHERE SXE_ID = @SXE_ID
+    WHERE SXE_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT SXE_ID FROM DELETED) ELSE @SXE_ID END
 
 END
 
