@@ -252,7 +252,7 @@ BEGIN
        SXW_AdresIP = @SXW_AdresIP, 
        SXW_MnoznikWazenia = @SXW_MnoznikWazenia, 
        SXW_WartoscPustejWagi = @SXW_WartoscPustejWagi 
-    WHERE SXW_ID = @SXW_ID
+    WHERE SXW_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT SXW_ID FROM DELETED) ELSE @SXW_ID END
 
 END
 
