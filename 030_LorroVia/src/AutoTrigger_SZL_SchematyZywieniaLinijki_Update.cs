@@ -279,7 +279,7 @@ BEGIN
        SZL_CenaNetto = @SZL_CenaNetto, 
        SZL_CenaBrutto = @SZL_CenaBrutto, 
        SZL_CzyBrutto = @SZL_CzyBrutto 
-    WHERE SZL_ID = @SZL_ID
+    WHERE SZL_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT SZL_ID FROM DELETED) ELSE @SZL_ID END
 
 END
 
