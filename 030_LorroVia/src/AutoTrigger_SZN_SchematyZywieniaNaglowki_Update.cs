@@ -221,7 +221,7 @@ BEGIN
        SZN_ZDIID = @SZN_ZDIID, 
        SZN_Opis = @SZN_Opis, 
        SZN_CzyDoZamawianaSurowcow = @SZN_CzyDoZamawianaSurowcow 
-    WHERE SZN_ID = @SZN_ID
+    WHERE SZN_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT SZN_ID FROM DELETED) ELSE @SZN_ID END
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
