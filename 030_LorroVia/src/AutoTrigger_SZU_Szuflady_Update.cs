@@ -180,7 +180,7 @@ BEGIN
        SZU_ID = @SZU_ID, 
        SZU_Skrot = @SZU_Skrot, 
        SZU_Nazwa = @SZU_Nazwa 
-    WHERE SZU_ID = @SZU_ID
+    WHERE SZU_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT SZU_ID FROM DELETED) ELSE @SZU_ID END
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
