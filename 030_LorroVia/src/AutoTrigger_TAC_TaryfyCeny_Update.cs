@@ -227,7 +227,7 @@ BEGIN
        TAC_DoGodziny = @TAC_DoGodziny, 
        TAC_ImpulsCoSekund = @TAC_ImpulsCoSekund, 
        TAC_Koszt1Impulsu = @TAC_Koszt1Impulsu 
-    WHERE TAC_ID = @TAC_ID
+    WHERE TAC_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT TAC_ID FROM DELETED) ELSE @TAC_ID END
 
 END
 
