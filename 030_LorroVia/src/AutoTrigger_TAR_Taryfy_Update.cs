@@ -158,7 +158,7 @@ BEGIN
        TAR_ID = @TAR_ID, 
        TAR_Nazwa = @TAR_Nazwa, 
        TAR_Narzut = @TAR_Narzut 
-    WHERE TAR_ID = @TAR_ID
+    WHERE TAR_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT TAR_ID FROM DELETED) ELSE @TAR_ID END
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
