@@ -164,7 +164,7 @@ BEGIN
        TNP_ID = @TNP_ID, 
        TNP_Nazwa = @TNP_Nazwa, 
        TNP_Przyjazna = @TNP_Przyjazna 
-    WHERE TNP_ID = @TNP_ID
+    WHERE TNP_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT TNP_ID FROM DELETED) ELSE @TNP_ID END
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
