@@ -492,7 +492,7 @@ BEGIN
        TOR_IloscEgzemplarzyWydrukuRachunku = @TOR_IloscEgzemplarzyWydrukuRachunku, 
        TOR_EKRID = @TOR_EKRID, 
        TOR_SAUIDPrzedOtwarciem = @TOR_SAUIDPrzedOtwarciem 
-    WHERE TOR_ID = @TOR_ID
+    WHERE TOR_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT TOR_ID FROM DELETED) ELSE @TOR_ID END
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
