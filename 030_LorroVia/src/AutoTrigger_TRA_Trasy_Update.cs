@@ -205,7 +205,7 @@ BEGIN
        TRA_Nr = @TRA_Nr, 
        TRA_Nazwa = @TRA_Nazwa, 
        TRA_CzyZablokowany = @TRA_CzyZablokowany 
-    WHERE TRA_ID = @TRA_ID
+    WHERE TRA_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT TRA_ID FROM DELETED) ELSE @TRA_ID END
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
