@@ -268,7 +268,7 @@ BEGIN
        UDH_CzyDostepneOnline = @UDH_CzyDostepneOnline, 
        UDH_FRBID = @UDH_FRBID, 
        UDH_WartoscMaksymalna = @UDH_WartoscMaksymalna 
-    WHERE UDH_ID = @UDH_ID
+    WHERE UDH_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT UDH_ID FROM DELETED) ELSE @UDH_ID END
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
