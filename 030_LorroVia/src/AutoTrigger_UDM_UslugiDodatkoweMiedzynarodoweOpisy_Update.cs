@@ -214,7 +214,7 @@ BEGIN
        UDM_JEZID = @UDM_JEZID, 
        UDM_Nazwa = @UDM_Nazwa, 
        UDM_Opis = @UDM_Opis 
-    WHERE UDM_ID = @UDM_ID
+    WHERE UDM_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT UDM_ID FROM DELETED) ELSE @UDM_ID END
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
