@@ -258,7 +258,7 @@ BEGIN
        UKS_SzerokoscKrzesla = @UKS_SzerokoscKrzesla, 
        UKS_SkalaX = @UKS_SkalaX, 
        UKS_SkalaY = @UKS_SkalaY 
-    WHERE UKS_ID = @UKS_ID
+    WHERE UKS_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT UKS_ID FROM DELETED) ELSE @UKS_ID END
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
