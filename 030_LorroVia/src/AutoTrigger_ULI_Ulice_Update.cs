@@ -214,7 +214,7 @@ BEGIN
        ULI_OBSID = @ULI_OBSID, 
        ULI_Uwagi = @ULI_Uwagi, 
        ULI_Opis = @ULI_Opis 
-    WHERE ULI_ID = @ULI_ID
+    WHERE ULI_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT ULI_ID FROM DELETED) ELSE @ULI_ID END
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
