@@ -281,7 +281,7 @@ BEGIN
        UPR_PoczatekKodu = @UPR_PoczatekKodu, 
        UPR_DlugoscKodu = @UPR_DlugoscKodu, 
        UPR_AKTID = @UPR_AKTID 
-    WHERE UPR_ID = @UPR_ID
+    WHERE UPR_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT UPR_ID FROM DELETED) ELSE @UPR_ID END
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
