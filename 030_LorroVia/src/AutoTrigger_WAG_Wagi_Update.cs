@@ -214,7 +214,7 @@ BEGIN
        WAG_Nazwa = @WAG_Nazwa, 
        WAG_CzyOdczytCiagly = @WAG_CzyOdczytCiagly, 
        WAG_CzasBezczynnosciSekund = @WAG_CzasBezczynnosciSekund 
-    WHERE WAG_ID = @WAG_ID
+    WHERE WAG_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT WAG_ID FROM DELETED) ELSE @WAG_ID END
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
