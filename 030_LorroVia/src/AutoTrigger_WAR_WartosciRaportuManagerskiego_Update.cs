@@ -419,7 +419,7 @@ BEGIN
        WAR_CzySzczegoly = @WAR_CzySzczegoly, 
        WAR_StalyMnoznik = @WAR_StalyMnoznik, 
        WAR_StalyWspolczynnikDodawany = @WAR_StalyWspolczynnikDodawany 
-    WHERE WAR_ID = @WAR_ID
+    WHERE WAR_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT WAR_ID FROM DELETED) ELSE @WAR_ID END
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
