@@ -220,7 +220,7 @@ BEGIN
        WOP_Nazwa = @WOP_Nazwa, 
        WOP_WAGID = @WOP_WAGID, 
        WOP_Masa = @WOP_Masa 
-    WHERE WOP_ID = @WOP_ID
+    WHERE WOP_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT WOP_ID FROM DELETED) ELSE @WOP_ID END
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
