@@ -230,7 +230,7 @@ BEGIN
        WYR_KatalogReklam = @WYR_KatalogReklam, 
        WYR_KatalogFilmow = @WYR_KatalogFilmow, 
        WYR_CzyWyciszony = @WYR_CzyWyciszony 
-    WHERE WYR_ID = @WYR_ID
+    WHERE WYR_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT WYR_ID FROM DELETED) ELSE @WYR_ID END
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
