@@ -346,7 +346,7 @@ BEGIN
        ZAB_CzasTrwaniaMinut = @ZAB_CzasTrwaniaMinut, 
        ZAB_CzyRozliczanyWgMinut = @ZAB_CzyRozliczanyWgMinut, 
        ZAB_CzyZablokowany = @ZAB_CzyZablokowany 
-    WHERE ZAB_ID = @ZAB_ID
+    WHERE ZAB_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT ZAB_ID FROM DELETED) ELSE @ZAB_ID END
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
