@@ -609,7 +609,7 @@ BEGIN
        ZAS_WymuszonyStanOgrzewania = @ZAS_WymuszonyStanOgrzewania, 
        ZAS_HasloWiFi = @ZAS_HasloWiFi, 
        ZAS_KONID = @ZAS_KONID 
-    WHERE ZAS_ID = @ZAS_ID
+    WHERE ZAS_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT ZAS_ID FROM DELETED) ELSE @ZAS_ID END
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
