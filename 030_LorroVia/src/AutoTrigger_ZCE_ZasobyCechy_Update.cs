@@ -172,7 +172,7 @@ namespace LorroVia
 "\r\n    UPDATE ZCE_ZasobyCechy with (ROWLOCK) SET " +
 "\r\n       ZCE_ID = @ZCE_ID, " +
 "\r\n       ZCE_Nazwa = @ZCE_Nazwa " +
-"\r\n    WHERE ZCE_ID = @ZCE_ID" +
+"\r\n    WHERE ZCE_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT ZCE_ID FROM DELETED) ELSE @ZCE_ID END" +
 
 
 "\r\n" +
