@@ -218,7 +218,7 @@ BEGIN
        ZDI_Opis = @ZDI_Opis, 
        ZDI_Stawka = @ZDI_Stawka, 
        ZDI_CzyIndywidualna = @ZDI_CzyIndywidualna 
-    WHERE ZDI_ID = @ZDI_ID
+    WHERE ZDI_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT ZDI_ID FROM DELETED) ELSE @ZDI_ID END
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
