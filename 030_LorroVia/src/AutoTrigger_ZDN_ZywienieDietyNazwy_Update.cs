@@ -201,7 +201,7 @@ BEGIN
        ZDN_ZDIID = @ZDN_ZDIID, 
        ZDN_JEZID = @ZDN_JEZID, 
        ZDN_Nazwa = @ZDN_Nazwa 
-    WHERE ZDN_ID = @ZDN_ID
+    WHERE ZDN_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT ZDN_ID FROM DELETED) ELSE @ZDN_ID END
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
