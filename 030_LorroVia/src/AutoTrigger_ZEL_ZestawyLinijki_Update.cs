@@ -326,7 +326,7 @@ BEGIN
        ZEL_CzyCenaDodawanaDoCenyArtykuluSprzedawanego = @ZEL_CzyCenaDodawanaDoCenyArtykuluSprzedawanego, 
        ZEL_CzyCenaOdejmowanaOdCenyArtykuluSprzedawanego = @ZEL_CzyCenaOdejmowanaOdCenyArtykuluSprzedawanego, 
        ZEL_CzyCenaOdejmowanaPonizejCenySprzedazyArtykulu = @ZEL_CzyCenaOdejmowanaPonizejCenySprzedazyArtykulu 
-    WHERE ZEL_ID = @ZEL_ID
+    WHERE ZEL_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT ZEL_ID FROM DELETED) ELSE @ZEL_ID END
 
 END
 
