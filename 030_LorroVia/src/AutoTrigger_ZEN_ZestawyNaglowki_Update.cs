@@ -239,7 +239,7 @@ BEGIN
        ZEN_DataModyfikacji = @ZEN_DataModyfikacji, 
        ZEN_Opis = @ZEN_Opis, 
        ZEN_CzyDomyslny = @ZEN_CzyDomyslny 
-    WHERE ZEN_ID = @ZEN_ID
+    WHERE ZEN_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT ZEN_ID FROM DELETED) ELSE @ZEN_ID END
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
