@@ -274,7 +274,7 @@ BEGIN
        ZGM_TolerancjaZawartosci = @ZGM_TolerancjaZawartosci, 
        ZGM_CzyBonyDlaZawartosci = @ZGM_CzyBonyDlaZawartosci, 
        ZGM_Opis = @ZGM_Opis 
-    WHERE ZGM_ID = @ZGM_ID
+    WHERE ZGM_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT ZGM_ID FROM DELETED) ELSE @ZGM_ID END
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
