@@ -193,7 +193,7 @@ BEGIN
        ZGN_ZGZID = @ZGN_ZGZID, 
        ZGN_JEZID = @ZGN_JEZID, 
        ZGN_Nazwa = @ZGN_Nazwa 
-    WHERE ZGN_ID = @ZGN_ID
+    WHERE ZGN_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT ZGN_ID FROM DELETED) ELSE @ZGN_ID END
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
