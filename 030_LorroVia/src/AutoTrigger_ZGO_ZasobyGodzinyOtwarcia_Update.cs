@@ -171,7 +171,7 @@ BEGIN
        ZGO_ZASID = @ZGO_ZASID, 
        ZGO_OtwarteOd = @ZGO_OtwarteOd, 
        ZGO_OtwarteDo = @ZGO_OtwarteDo 
-    WHERE ZGO_ID = @ZGO_ID
+    WHERE ZGO_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT ZGO_ID FROM DELETED) ELSE @ZGO_ID END
 
 END
 
