@@ -222,7 +222,7 @@ BEGIN
        ZGR_Nazwa = @ZGR_Nazwa, 
        ZGR_Klauzula = @ZGR_Klauzula, 
        ZGR_CzyZablokowana = @ZGR_CzyZablokowana 
-    WHERE ZGR_ID = @ZGR_ID
+    WHERE ZGR_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT ZGR_ID FROM DELETED) ELSE @ZGR_ID END
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
