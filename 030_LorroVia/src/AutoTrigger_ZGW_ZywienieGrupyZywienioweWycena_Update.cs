@@ -237,7 +237,7 @@ BEGIN
        ZGW_Wspolczynnik = @ZGW_Wspolczynnik, 
        ZGW_Cena = @ZGW_Cena, 
        ZGW_ARTID = @ZGW_ARTID 
-    WHERE ZGW_ID = @ZGW_ID
+    WHERE ZGW_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT ZGW_ID FROM DELETED) ELSE @ZGW_ID END
 
 END
 
