@@ -303,7 +303,7 @@ BEGIN
        ZGZ_KosztOsobodnia = @ZGZ_KosztOsobodnia, 
        ZGZ_ZGZIDNadrzedna = @ZGZ_ZGZIDNadrzedna, 
        ZGZ_CzyZablokowana = @ZGZ_CzyZablokowana 
-    WHERE ZGZ_ID = @ZGZ_ID
+    WHERE ZGZ_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT ZGZ_ID FROM DELETED) ELSE @ZGZ_ID END
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
