@@ -212,7 +212,7 @@ BEGIN
        ZHL_DataOd = @ZHL_DataOd, 
        ZHL_DataDo = @ZHL_DataDo, 
        ZHL_Kolejnosc = @ZHL_Kolejnosc 
-    WHERE ZHL_ID = @ZHL_ID
+    WHERE ZHL_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT ZHL_ID FROM DELETED) ELSE @ZHL_ID END
 
 END
 
