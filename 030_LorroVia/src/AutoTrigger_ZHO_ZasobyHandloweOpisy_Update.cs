@@ -218,7 +218,7 @@ BEGIN
        ZHO_JEZID = @ZHO_JEZID, 
        ZHO_Nazwa = @ZHO_Nazwa, 
        ZHO_Opis = @ZHO_Opis 
-    WHERE ZHO_ID = @ZHO_ID
+    WHERE ZHO_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT ZHO_ID FROM DELETED) ELSE @ZHO_ID END
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
