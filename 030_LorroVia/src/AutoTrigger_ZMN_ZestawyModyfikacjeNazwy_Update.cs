@@ -218,7 +218,7 @@ namespace LorroVia
                 "       ZMN_JEZID = @ZMN_JEZID, \r\n" +
                 "       ZMN_Nazwa = @ZMN_Nazwa, \r\n" +
                 "       ZMN_Opis = @ZMN_Opis \r\n" +
-                "    WHERE ZMN_ID = @ZMN_ID\r\n" +
+                "    WHERE ZMN_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT ZMN_ID FROM DELETED) ELSE @ZMN_ID END\r\n" +
                 "\r\n" +
                 "    IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')\r\n" +
                 "    BEGIN\r\n" +
