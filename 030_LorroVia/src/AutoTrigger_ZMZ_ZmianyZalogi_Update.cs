@@ -153,7 +153,7 @@ BEGIN
     UPDATE ZMZ_ZmianyZalogi with (ROWLOCK) SET 
        ZMZ_ID = @ZMZ_ID, 
        ZMZ_Nazwa = @ZMZ_Nazwa 
-    WHERE ZMZ_ID = @ZMZ_ID
+    WHERE ZMZ_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT ZMZ_ID FROM DELETED) ELSE @ZMZ_ID END
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
