@@ -217,7 +217,7 @@ BEGIN
        ZSL_Ilosc = @ZSL_Ilosc, 
        ZSL_Zawartosc = @ZSL_Zawartosc, 
        ZSL_Opis = @ZSL_Opis 
-    WHERE ZSL_ID = @ZSL_ID
+    WHERE ZSL_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT ZSL_ID FROM DELETED) ELSE @ZSL_ID END
 
 END
 
