@@ -220,7 +220,7 @@ BEGIN
        ZSM_JEZID = @ZSM_JEZID, 
        ZSM_Nazwa = @ZSM_Nazwa, 
        ZSM_Opis = @ZSM_Opis 
-    WHERE ZSM_ID = @ZSM_ID
+    WHERE ZSM_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT ZSM_ID FROM DELETED) ELSE @ZSM_ID END
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
