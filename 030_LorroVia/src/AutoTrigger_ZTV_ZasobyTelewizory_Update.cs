@@ -201,7 +201,7 @@ BEGIN
        ZTV_Identyfikator = @ZTV_Identyfikator, 
        ZTV_ZASID = @ZTV_ZASID, 
        ZTV_PODID = @ZTV_PODID 
-    WHERE ZTV_ID = @ZTV_ID
+    WHERE ZTV_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT ZTV_ID FROM DELETED) ELSE @ZTV_ID END
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
