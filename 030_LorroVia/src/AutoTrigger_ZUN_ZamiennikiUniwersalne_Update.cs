@@ -208,7 +208,7 @@ namespace LorroVia
 "       ZUN_ARTIDCoZamieniamy = @ZUN_ARTIDCoZamieniamy, \r\n" +
 "       ZUN_ARTIDCzymZamieniamy = @ZUN_ARTIDCzymZamieniamy, \r\n" +
 "       ZUN_WspolczynnikIlosci = @ZUN_WspolczynnikIlosci \r\n" +
-"    WHERE ZUN_ID = @ZUN_ID\r\n" +
+"    WHERE ZUN_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT ZUN_ID FROM DELETED) ELSE @ZUN_ID END\r\n" +
 "\r\n" +
 "    IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')\r\n" +
 "    BEGIN\r\n" +
