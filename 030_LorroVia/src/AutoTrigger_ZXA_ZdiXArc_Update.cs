@@ -204,7 +204,7 @@ BEGIN
        ZXA_ARCID = @ZXA_ARCID, 
        ZXA_Wartosc = @ZXA_Wartosc, 
        ZXA_WartoscText = @ZXA_WartoscText 
-    WHERE ZXA_ID = @ZXA_ID
+    WHERE ZXA_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT ZXA_ID FROM DELETED) ELSE @ZXA_ID END
 
 END
 
