@@ -234,7 +234,7 @@ BEGIN
        ZXO_PKWID = @ZXO_PKWID, 
        ZXO_CzasOdpoczynkuMinut = @ZXO_CzasOdpoczynkuMinut, 
        ZXO_CzySprzatanie = @ZXO_CzySprzatanie 
-    WHERE ZXO_ID = @ZXO_ID
+    WHERE ZXO_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT ZXO_ID FROM DELETED) ELSE @ZXO_ID END
 
 END
 
