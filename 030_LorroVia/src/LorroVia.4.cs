@@ -419,7 +419,7 @@ BEGIN
        TUZ_IloscStolikow = @TUZ_IloscStolikow, 
        TUZ_GodzinaOd = @TUZ_GodzinaOd, 
        TUZ_GodzianDo = @TUZ_GodzianDo 
-    WHERE TUZ_ID = @TUZ_ID
+    WHERE TUZ_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT TUZ_ID FROM DELETED) ELSE @TUZ_ID END
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
