@@ -618,7 +618,7 @@ BEGIN
        PWM_KPWID = @PWM_KPWID, 
        PWM_JEZID = @PWM_JEZID, 
        PWM_Nazwa = @PWM_Nazwa 
-    WHERE PWM_ID = @PWM_ID
+    WHERE PWM_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT PWM_ID FROM DELETED) ELSE @PWM_ID END
 
     IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
