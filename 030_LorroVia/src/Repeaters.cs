@@ -488,7 +488,7 @@ BEGIN
     UPDATE POP_PowodyPrzyjazduDoHotelu with (ROWLOCK) SET 
        POP_ID = @POP_ID, 
        POP_Nazwa = @POP_Nazwa 
-    WHERE POP_ID = @POP_ID
+    WHERE POP_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT POP_ID FROM DELETED) ELSE @POP_ID END
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
