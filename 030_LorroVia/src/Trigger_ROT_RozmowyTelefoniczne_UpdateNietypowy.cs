@@ -213,7 +213,7 @@ BEGIN
     ROT_CzyWyslane = CASE when @czyWycena=1 THEN 0 ELSE @ROT_CzyWyslane end, 
     ROT_STAID = @ROT_STAID,
 	ROT_CzyZawieszona=@CzyZawieszona 
-    WHERE ROT_ID = @ROT_ID
+    WHERE ROT_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT ROT_ID FROM DELETED) ELSE @ROT_ID END
 END
 CLOSE Zmienione
 DEALLOCATE Zmienione
