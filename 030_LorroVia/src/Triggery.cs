@@ -418,7 +418,7 @@ BEGIN
        WYF_CzyNd = @WYF_CzyNd, 
        WYF_GodzinaWyswietlenia = @WYF_GodzinaWyswietlenia, 
        WYF_IloscMinutOdtwarzaniaWPetli = @WYF_IloscMinutOdtwarzaniaWPetli 
-    WHERE WYF_ID = @WYF_ID
+    WHERE WYF_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT WYF_ID FROM DELETED) ELSE @WYF_ID END
 
     IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting')
     BEGIN
