@@ -195,7 +195,7 @@ BEGIN
        ZAP_Pin = @ZAP_Pin, 
        ZAP_NumerTelefonuWCentrali = @ZAP_NumerTelefonuWCentrali, 
        ZAP_NumerMiejsca = @ZAP_NumerMiejsca 
-    WHERE ZAP_ID = @ZAP_ID
+    WHERE ZAP_ID = CASE WHEN (SELECT COUNT(*) FROM DELETED) = 1 THEN (SELECT ZAP_ID FROM DELETED) ELSE @ZAP_ID END
 
 END
 
