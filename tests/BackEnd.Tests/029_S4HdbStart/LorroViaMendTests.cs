@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Data.SqlClient;
 using System.Linq;
 using Xunit;
 
@@ -36,6 +37,22 @@ namespace BackEnd.Tests
             m_serwer.Sql("insert into URE_UsunieteRekordy (URE_TabelaNazwa, URE_TabelaID, URE_CzyWyslane) values ('ARC_ArtykulyCechy', 9101, 0)");
             m_serwer.Sql("delete from ARC_ArtykulyCechy where ARC_ID in (9101, 9102)");
             Assert.Equal(1, m_serwer.Sql("select count(*) from URE_UsunieteRekordy where URE_TabelaNazwa = 'ARC_ArtykulyCechy' and URE_TabelaID = 9102").Rows[0][0]);
+        }
+
+        // The service changes the key of one denomination: the row moves to the new key.
+        [Fact]
+        public void SerwisZmieniaKluczNominalu()
+        {
+            using (var polaczenie = new SqlConnection(m_serwer.Polaczenie() + ";Application Name=S4HSerwis"))
+            using (var polecenie = new SqlCommand(@"insert into FPT_FormyPlatnosciTypy (FPT_ID, FPT_Skrot, FPT_Nazwa) values (1, 'G', 'Gotówka')
+                insert into FPL_FormyPlatnosci (FPL_ID, FPL_Nr, FPL_Skrot, FPL_Nazwa, FPL_FPTID, FPL_TerminPlatnosciDni) values (1, 1, 'GOT', 'Gotówka', 1, 0)
+                insert into FPN_FormyPlatnosciNominaly (FPN_ID, FPN_FPLID, FPN_Nominal) values (9201, 1, 50)
+                update FPN_FormyPlatnosciNominaly set FPN_ID = 9202 where FPN_ID = 9201", polaczenie))
+            {
+                polaczenie.Open();
+                polecenie.ExecuteNonQuery();
+            }
+            Assert.Equal("9202", string.Join(",", m_serwer.Sql("select FPN_ID from FPN_FormyPlatnosciNominaly").Rows.Cast<DataRow>().Select(r => r[0])));
         }
     }
 }
