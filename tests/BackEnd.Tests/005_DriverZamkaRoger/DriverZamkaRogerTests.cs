@@ -34,7 +34,9 @@ namespace BackEnd.Tests
             File.Delete(plik);
             string baza = "PRMASTER_BAZA=" + Path.Combine(m_Katalog, "PRMaster.xml");
             ProgramTestowy.Uruchom(Path.Combine(bin, "DriverZamkaRoger.exe"), p_Argumenty, m_Katalog,
-                p_bSerwer ? new[] { baza, "LD_LIBRARY_PATH=" + bin } : new[] { baza });
+                // without the server, Mono's interpreter: Debian's Mono 6.8 JIT aborts on a failed COM activation
+                // (an assertion in mono_runtime_try_invoke_array) where Windows and the interpreter throw
+                p_bSerwer ? new[] { baza, "LD_LIBRARY_PATH=" + bin } : new[] { baza, "MONO_ENV_OPTIONS=--interpreter" });
             return File.Exists(plik) ? File.ReadAllText(plik) : null;
         }
 
