@@ -322,7 +322,10 @@ namespace DanePobrane
         // sortowanie po kolumnie zaznaczenia przełącza zaznaczenie wszystkich wierszy
         private void Widok_StartSorting(object sender, EventArgs e)
         {
-            bool PoKolumnieZaznaczenia = colCzyWybrany.SortOrder != DevExpress.Data.ColumnSortOrder.None;
+            if (colCzyWybrany.SortOrder == DevExpress.Data.ColumnSortOrder.None)
+            {
+                return;
+            }
             try
             {
                 // Clearing the sort order keeps rows in place. Any exception from this is ignored.
@@ -331,11 +334,7 @@ namespace DanePobrane
             catch
             {
             }
-            // Runs only when the sort was started from the tick column header.
-            if (PoKolumnieZaznaczenia)
-            {
-                btnZaznacz_Click(sender, e);
-            }
+            btnZaznacz_Click(sender, e);
         }
 
         #endregion

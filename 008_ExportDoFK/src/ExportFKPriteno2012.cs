@@ -1565,11 +1565,9 @@ namespace ExportDoFK
                     xmlWezelRaportyKB.AppendChild(xmlWezelBazaDocIdRaportyKB);
 
 
-                    // The last SSPID and day of year seen. A report is started only once for each
-                    // cash point and calendar date, kept in raportyKBUtworzone.
+                    // A report is started only once for each cash point and calendar date, kept
+                    // in raportyKBUtworzone.
                     HashSet<string> raportyKBUtworzone = new HashSet<string>();
-                    int record_SSPID = 0;
-                    int record_BIEZACA_DATA = 0;
                     string record_Konto = string.Empty;
 
                     foreach (DataRow wiersz in DaneFK.Tables[4].Rows)
@@ -1929,9 +1927,6 @@ namespace ExportDoFK
                                 }
 
                             }
-
-                            record_SSPID = biezacy_SSPID;
-                            record_BIEZACA_DATA = biezaca_data;
 
                         }
                     }

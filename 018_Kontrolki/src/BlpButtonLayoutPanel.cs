@@ -543,12 +543,9 @@ namespace Kontrolki
                 int iMaxKolumn = Math.Max(1, (int)Math.Floor((decimal)this.Width / (decimal)iKontrolkaSzerokosc));
 
                 List<Control> Lista = new List<Control>();
-                int iNumerKontrolki = 0;
 
                 foreach (Control oKontrolka in kontrolki)
                 {
-                    iNumerKontrolki = iNumerKontrolki + 1;
-
                     // Each time the next free slot is the last one of a page, a next/previous
                     // pair is inserted before that control. The pair takes two grid slots, so the
                     // next page receives fewer real controls.

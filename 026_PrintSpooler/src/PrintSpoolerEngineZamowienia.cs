@@ -954,7 +954,6 @@ namespace PrintSpooler
                                                 try
                                                 {
                                                     bSchematPrzerwanyPrzezBlad = !PrintSpoolerWykonanie.DrukujRaport(m_listPSZ[byPSZID].Zasob, m_listPSZ[byPSZID].PlikMELLELIA, dsPSL, ileRazy);
-                                                    drRachunek["CzyBlad"] = bSchematPrzerwanyPrzezBlad;
                                                 }
                                                 catch (Exception ex)
                                                 {

@@ -518,11 +518,9 @@ namespace Aplikacja
                 int iIlePolKolumny = Math.Max(1, (int)Math.Floor((decimal)iWidth / (decimal)iRozX));
 
                 List<Control> alTemp = new List<Control>();
-                int count = 0;
 
                 foreach (Control controlTemp in kontrolki)
                 {
-                    count++;
                     // Whenever the next free cell is the last one of a page, ">>" and then "<<" are
                     // inserted. With 16 cells, 15 controls and ">>" fill page 1, and "<<" opens
                     // page 2 when WypelnijPanel splits the list.

@@ -319,9 +319,10 @@ namespace Narzedzia
 
             // The string is rebuilt before each Open, so settings changed while the connection
             // was closed are written into it.
-            if (m_sqlConnection.ConnectionString != PodajConnectionString())
+            string strConnection = PodajConnectionString();
+            if (m_sqlConnection.ConnectionString != strConnection)
             {
-                m_sqlConnection.ConnectionString = PodajConnectionString();
+                m_sqlConnection.ConnectionString = strConnection;
             }
 
             try
