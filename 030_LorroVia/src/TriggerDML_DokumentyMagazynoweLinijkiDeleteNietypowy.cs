@@ -22,9 +22,8 @@ namespace LorroVia
             // took is summed back onto its source DMP row, and the row is marked unsent. If that
             // update fails, the catch builds a message listing the deleted ids separated by "|",
             // the article name with % replaced by _ so RAISERROR does not read it as a format
-            // mark, and the earliest other document using that batch. INSERTED is always empty in
-            // a delete trigger, so the production price block runs only when that EXISTS finds
-            // rows.
+            // mark, and the earliest other document using that batch. The production price block
+            // runs only when a deleted line has a parent line.
             myDBStoredObject._Text = @"
 CREATE TRIGGER [dbo].[TriggerDML_DokumentyMagazynoweLinijkiDeleteNietypowy]
    ON  [dbo].[DML_DokumentyMagazynoweLinijki]
@@ -197,7 +196,7 @@ BEGIN
 			END catch
 			
 			IF dbo.fnROC_RodzajCenPrzyjeciaZProdukcji()=5 AND 
-			EXISTS (SELECT * FROM INSERTED WHERE DML_DMLIDNadrzedny IS NOT NULL)
+			EXISTS (SELECT * FROM DELETED WHERE DML_DMLIDNadrzedny IS NOT NULL)
 			BEGIN
 				UPDATE dbo.PTM_PartieTowarowMagazynowych with (rowlock)
 				 SET PTM_CenaNettoJMM=CASE WHEN DML_IloscJMZ<>0 THEN ISNULL(ABS(ROUND(VKOP_KosztRzeczywisty/DML_IloscJMZ*PTM_Zawartosc,4)),0) ELSE 0 END
