@@ -52,7 +52,7 @@ BEGIN
 			FETCH KursorZapisu INTO @MAG,@ART,@CZYDOSTAWA
 			IF @@fetch_status<>0 BREAK
 			SET @DATA = null
-			SELECT TOP 1 @DATA=DMN_DataDokumentu,@DMPID=DMN_ID,
+			SELECT TOP 1 @DATA=DMN_DataDokumentu,@DMPID=DMP_ID,
 			@PTMID=PTM_ID,@CENA=PTM_CenaNettoJMM/PTM_Zawartosc
 			FROM dbo.DMP_DokumentyMagazynowePartie with (NOLOCK)
 			JOIN dbo.DMN_DokumentyMagazynoweNaglowki with (NOLOCK) ON DMP_DMNID = DMN_ID AND DMN_MAGID=@MAG
