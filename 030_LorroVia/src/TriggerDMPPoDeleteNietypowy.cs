@@ -4,8 +4,8 @@ namespace LorroVia
 {
     /// <summary>
     /// After DMP_DokumentyMagazynowePartie rows are deleted, this trigger refreshes
-    /// DAK_DatyKalkulacji for every distinct warehouse and article pair the deleted rows touched,
-    /// so DAK points at the newest remaining priced batch.
+    /// DAK_DatyKalkulacji for every distinct warehouse, article and delivery flag the deleted rows
+    /// touched, so DAK points at the newest remaining priced batch.
     /// </summary>
     public class TriggerDMPPoDeleteNietypowy
     {
@@ -17,10 +17,10 @@ namespace LorroVia
             adbObj._Name = "TriggerDMPPoDeleteNietypowy";
             adbObj._Typ = DBStoredObjectTypes.Trigger;
 
-            // For each pair there are two passes. The first considers only documents with
+            // For each cursor row there are two passes. The first considers only documents with
             // DMN_DORID 1 or 15; the second considers any document type. Each pass either updates
-            // the DAK row whose DAK_CzyDostawa matches that document's flag, or deletes it when no
-            // priced batch remains.
+            // the DAK row whose DAK_CzyDostawa matches that document's flag, or deletes the deleted
+            // line's row when no priced batch remains.
             adbObj._Text = @"
 CREATE TRIGGER [dbo].[TriggerDMPPoDeleteNietypowy]
    ON  [dbo].[DMP_DokumentyMagazynowePartie]
@@ -31,19 +31,19 @@ BEGIN
 	DECLARE @MAG INT,@ART INT,@Data SMALLDATETIME,@PTMID BIGINT,@DMPID BIGINT,@Cena DECIMAL (19,9),
 	@CZYDOSTAWA tinyint
 	DECLARE KursorZapisu CURSOR LOCAL FAST_FORWARD FOR 
-	SELECT distinct DMN_MAGID,PTM_ARTID
+	SELECT distinct DMN_MAGID,PTM_ARTID,case when DMN_DORID=1 then 1 else 0 end
 	FROM Deleted
 	JOIN dbo.DMN_DokumentyMagazynoweNaglowki with (NOLOCK) ON DMP_DMNID=DMN_ID
 	JOIN dbo.PTM_PartieTowarowMagazynowych with (NOLOCK) ON DMP_PTMID=PTM_ID
 	OPEN KursorZapisu
 	WHILE 1=1
 	BEGIN
-		FETCH KursorZapisu INTO @MAG,@ART
+		FETCH KursorZapisu INTO @MAG,@ART,@CZYDOSTAWA
 		IF @@fetch_status<>0 
             BREAK
 		
         SET @DATA = null
-		SELECT TOP 1 @DATA=DMN_DataDokumentu,@DMPID=DMN_ID,
+		SELECT TOP 1 @DATA=DMN_DataDokumentu,@DMPID=DMP_ID,
 		@PTMID=PTM_ID,@CENA=PTM_CenaNettoJMM/PTM_Zawartosc,
 		@CZYDOSTAWA =case when DMN_DORID=1 then 1 else 0 end
 		FROM dbo.DMP_DokumentyMagazynowePartie with (NOLOCK)
@@ -65,7 +65,7 @@ BEGIN
 			DAK_Cena=@Cena
 			WHERE DAK_MAGID=@MAG AND DAK_ARTID=@ART and DAK_CzyDostawa=@CZYDOSTAWA
 		SET @DATA = null
-		SELECT TOP 1 @DATA=DMN_DataDokumentu,@DMPID=DMN_ID,
+		SELECT TOP 1 @DATA=DMN_DataDokumentu,@DMPID=DMP_ID,
 		@PTMID=PTM_ID,@CENA=PTM_CenaNettoJMM/PTM_Zawartosc,
 		@CZYDOSTAWA =case when DMN_DORID=1 then 1 else 0 end
 		FROM dbo.DMP_DokumentyMagazynowePartie with (NOLOCK)
