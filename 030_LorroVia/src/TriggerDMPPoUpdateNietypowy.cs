@@ -24,7 +24,7 @@ namespace LorroVia
             // non-delivery dates are kept apart. The second cursor finds the newest remaining line
             // for each old warehouse and article, deletes the DAK row when none is left, or
             // otherwise overwrites it. When none is found, the CzyDostawa used in the delete still
-            // holds the value from the previous step.
+            // holds the old line's value fetched by the cursor.
             storedObject._Text = @"
 CREATE TRIGGER [dbo].[TriggerDMPPoUpdateNietypowy]
    ON  [dbo].[DMP_DokumentyMagazynowePartie]
@@ -126,7 +126,8 @@ BEGIN
 
 		DECLARE KursorZapisu CURSOR LOCAL FAST_FORWARD FOR SELECT 
 			DMN_MAGID,
-			PTM_ARTID
+			PTM_ARTID,
+			case when DMN_DORID=1 then 1 else 0 end
 		FROM Deleted
 			JOIN dbo.DMN_DokumentyMagazynoweNaglowki WITH (NOLOCK) ON DMP_DMNID=DMN_ID
 			JOIN dbo.PTM_PartieTowarowMagazynowych WITH (NOLOCK) ON DMP_PTMID=PTM_ID
@@ -134,7 +135,7 @@ BEGIN
 		OPEN KursorZapisu
 		WHILE 1=1
 		BEGIN
-			FETCH KursorZapisu INTO @MAG,@ART
+			FETCH KursorZapisu INTO @MAG,@ART,@CzyDostawa
 			IF @@fetch_status<>0 
 				BREAK
 			
