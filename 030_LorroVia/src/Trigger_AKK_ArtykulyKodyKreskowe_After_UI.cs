@@ -15,8 +15,9 @@ namespace LorroVia
             stoObj._Typ = DBStoredObjectTypes.Trigger;
             // Uniqueness is enforced only when no PAR_Parametry row allows non-unique barcodes.
             // The table already holds the new rows at this point, so a row is excluded from
-            // matching itself by ID. A duplicate AKK_AKTID 1 code fails the statement, rolls back
-            // the caller's transaction and names the code in the error message.
+            // matching itself by ID. A duplicate AKK_AKTID 1 code, else a type 3 or 4 code whose
+            // first seven characters match another type 3 or 4 code, fails the statement, rolls
+            // back the caller's transaction and names the code in the error message.
             stoObj._Text = @"CREATE TRIGGER [dbo].[Trigger_AKK_ArtykulyKodyKreskowe_After_UI]
 ON [dbo].[AKK_ArtykulyKodyKreskowe]
 AFTER UPDATE, INSERT
@@ -55,7 +56,7 @@ BEGIN
 				AND i.AKK_AKTID=1 
 				and x.AKK_AKTID=1
 
-			if len(isnull(@Komunikat,'')) > 0
+			if len(isnull(@Komunikat,'')) = 0
 			begin
 				select top 1 @Komunikat = isnull(i.[AKK_Kod],'')
 				from INSERTED i 
