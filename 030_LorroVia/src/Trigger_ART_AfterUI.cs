@@ -132,7 +132,7 @@ BEGIN
 
 
 		UPDATE KON_Kontrahenci WITH (ROWLOCK) SET KON_CzyWysylac = 1
-		WHERE KON_ID IN (SELECT TOP 1 isnull(ART_KONIDProducenta,0) FROM INSERTED) 
+		WHERE KON_ID IN (SELECT isnull(ART_KONIDProducenta,0) FROM INSERTED) 
 		AND KON_CzyWysylac = 0
 
 	
