@@ -12,7 +12,7 @@ namespace LorroVia
 			DBStoredObject tempVar = new DBStoredObject();
 			tempVar._Name = "Trigger_ARZ_ArtykulyKodyZewnetrzne_AfterUI";
 			tempVar._Typ = DBStoredObjectTypes.DBTrigger;
-			// TOP 1 without ORDER BY marks just one contractor per statement, even when the batch
+			// Every contractor whose codes the statement touches is marked, even when the batch
 			// touches codes of several contractors.
 			tempVar._Text = @"-- =============================================
 -- Author:		<Author,,Name>
@@ -30,7 +30,7 @@ BEGIN
 	IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting') 
 	BEGIN 
 		UPDATE KON_Kontrahenci WITH (ROWLOCK) SET KON_CzyWysylac = 1
-		WHERE KON_ID IN (SELECT TOP 1 ARZ_KONID FROM INSERTED) 
+		WHERE KON_ID IN (SELECT ARZ_KONID FROM INSERTED) 
 		AND KON_CzyWysylac = 0
 	END
 END
