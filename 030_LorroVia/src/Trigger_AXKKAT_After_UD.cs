@@ -47,7 +47,7 @@ BEGIN
 		select @ListaART = @ListaART + ART_Artykuly.ART_Nazwa  + ','
 		FROM  dbo.ART_Artykuly 
 		JOIN dbo.VKAT_KategorieArtykulowWyplaszczone ON dbo.VKAT_KategorieArtykulowWyplaszczone.ART_ID = dbo.ART_Artykuly.ART_ID AND dbo.VKAT_KategorieArtykulowWyplaszczone.KGR_ID = 1
-		GROUP BY dbo.ART_Artykuly.ART_Nazwa
+		GROUP BY dbo.ART_Artykuly.ART_ID, dbo.ART_Artykuly.ART_Nazwa
 		HAVING COUNT(*) > 1
 		IF len(@ListaART) > 0
         BEGIN
