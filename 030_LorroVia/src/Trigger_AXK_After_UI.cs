@@ -168,6 +168,8 @@ BEGIN
 
             DECLARE @AUX TABLE(NazwaArtykulu NVARCHAR(500))
 	
+            DELETE FROM @AUX
+
             INSERT @AUX ( NazwaArtykulu )
             select ART_Nazwa + ' (' + KAT_NAzwa +')'  from VKAT_KategorieArtykulowWyplaszczone V 
             JOIN ART_Artykuly A ON V.ART_ID = A.ART_ID AND V.KGR_ID = 1 
@@ -192,6 +194,9 @@ BEGIN
 
 		        SET @Komunikat = 'Artykuł należy do wielu kategorii podstawowych' + char(13) + char(10) + @Komunikat
                 RAISERROR(@Komunikat, 16, 1)
+		        ROLLBACK TRAN
+		        
+		        RETURN
             end
 	    end
 	    close Ku
