@@ -5,9 +5,9 @@ namespace LorroVia
 {
     /// <summary>
     /// For non-service callers, stamps SEM_Semafor with the price-change time and records the
-    /// deleted price lines for external systems. If any deleted ID is already listed, only the
-    /// existing entries are reset to 0. In that case the other deleted IDs from the same statement
-    /// get no new entry.
+    /// deleted price lines for external systems. Deleted IDs that are already listed have their
+    /// existing entries reset to 0. The other deleted IDs from the same statement
+    /// get a new entry.
     /// </summary>
     public class Trigger_CEL_AfterDelete_API
     {
@@ -48,10 +48,10 @@ BEGIN
 			update UDS_UsunieteDlaSystemowZewnetrznych with (rowlock) set UDS_StanWysylki = 0
 			where UDS_TabelaID in (select CEL_ID from Deleted) and UDS_TabelaNazwa = 'CEL_CennikiLinijki'
 		end
-		else
 		begin
 			Insert  UDS_UsunieteDlaSystemowZewnetrznych with (rowlock)	(UDS_TabelaID, UDS_TabelaNazwa, UDS_StanWysylki)
 			select  CEL_ID, 'CEL_CennikiLinijki',0 FROM Deleted 
+			where not exists (select * from UDS_UsunieteDlaSystemowZewnetrznych u where u.UDS_TabelaID = Deleted.CEL_ID and u.UDS_TabelaNazwa = 'CEL_CennikiLinijki')
 		end
 
       
