@@ -12,8 +12,8 @@ namespace LorroVia
 			DBStoredObject tempVar = new DBStoredObject();
 			tempVar._Name = "Trigger_KAT_AfterDelete_API";
 			tempVar._Typ = DBStoredObjectTypes.DBTrigger;
-			// If any deleted ID is already logged, only the existing entries are reset and no new
-			// rows are added for the other IDs in the same batch. Deletes from the service
+			// Deleted IDs that are already logged have their existing entries reset, and the other
+			// IDs in the same batch are added as new rows. Deletes from the service
 			// applications are not logged.
 			tempVar._Text = @"CREATE TRIGGER [dbo].[Trigger_KAT_AfterDelete_API]
 ON dbo.KAT_Kategorie
@@ -35,6 +35,12 @@ BEGIN
 				set UDS_StanWysylki = 0
 			where
 				UDS_TabelaID in (select KAT_ID from Deleted) and UDS_TabelaNazwa = 'KAT_Kategorie'
+			Insert  UDS_UsunieteDlaSystemowZewnetrznych with (rowlock)
+				(UDS_TabelaID, UDS_TabelaNazwa, UDS_StanWysylki)
+			select  
+				KAT_ID, 'KAT_Kategorie',0 FROM Deleted 
+			where not exists (select 1 from UDS_UsunieteDlaSystemowZewnetrznych u
+				where u.UDS_TabelaID = Deleted.KAT_ID and u.UDS_TabelaNazwa = 'KAT_Kategorie')
 		end
 		else
 		begin
