@@ -12,7 +12,7 @@ namespace LorroVia
             TortaDor.DBStoredObject a = new TortaDor.DBStoredObject();
             a._Name = "Trigger_KXS_KonXBrs_AfterUI";
             a._Typ = TortaDor.DBStoredObjectTypes.Trigger;
-            // Only one contractor, taken from an arbitrary inserted row, gets KON_CzyWysylac set
+            // Every contractor referenced by an inserted row gets KON_CzyWysylac set
             // to 1. The filter KON_CzyWysylac = 0 avoids rewriting rows that are already flagged.
             // Service sessions are excluded by APP_NAME().
             a._Text = @"-- =============================================
@@ -31,7 +31,7 @@ BEGIN
 	IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting') 
 	BEGIN 
 		UPDATE KON_Kontrahenci WITH (ROWLOCK) SET KON_CzyWysylac = 1
-		WHERE KON_ID IN (SELECT TOP 1 KXS_KONID FROM INSERTED) 
+		WHERE KON_ID IN (SELECT KXS_KONID FROM INSERTED) 
 		AND KON_CzyWysylac = 0
 	END
 END
