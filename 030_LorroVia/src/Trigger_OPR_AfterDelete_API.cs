@@ -12,9 +12,8 @@ namespace LorroVia {
             DBStoredObject objDBStoredObject = new DBStoredObject();
             objDBStoredObject._Name = "Trigger_OPR_AfterDelete_API";
             objDBStoredObject._Typ = DBStoredObjectTypes.SQLStatement;
-            // The choice between update and insert is made for the whole batch. If any deleted ID
-            // already has a row, no operator in the batch gets a new row: only the existing rows
-            // are reset to 0.
+            // Deleted IDs that already have a row are reset to 0; every other deleted ID in the
+            // batch gets a new row.
             objDBStoredObject._Text = @"CREATE TRIGGER [dbo].[Trigger_OPR_AfterDelete_API]
 ON dbo.OPR_Operatorzy
 AFTER DELETE
@@ -36,12 +35,13 @@ BEGIN
 			where
 				UDS_TabelaID in (select OPR_ID from Deleted) and UDS_TabelaNazwa = 'OPR_Operatorzy'
 		end
-		else
 		begin
 			Insert  UDS_UsunieteDlaSystemowZewnetrznych with (rowlock)
 				(UDS_TabelaID, UDS_TabelaNazwa, UDS_StanWysylki)
 			select  
 				OPR_ID, 'OPR_Operatorzy',0 FROM Deleted 
+			where OPR_ID not in (select UDS_TabelaID from UDS_UsunieteDlaSystemowZewnetrznych
+				where UDS_TabelaNazwa = 'OPR_Operatorzy')
 		end
     END
     
