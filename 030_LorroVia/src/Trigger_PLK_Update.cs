@@ -54,7 +54,7 @@ BEGIN
         RETURN
     END
 
-    IF UPDATE (PLK_Nazwa)
+    IF UPDATE (PLK_Nazwa) OR UPDATE (PLK_PLRID)
     BEGIN
         IF EXISTS (SELECT i.PLK_ID FROM INSERTED i WHERE LEN(i.PLK_Nazwa) < 1)
         BEGIN
