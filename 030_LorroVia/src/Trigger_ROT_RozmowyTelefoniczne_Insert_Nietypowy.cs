@@ -215,7 +215,8 @@ BEGIN
 
 
         SELECT @Narzut=0,@ZASID=0,@TARID=0, @ROT_CzySluzbowa=0,
-        @ROT_RZMID = NULL,@ROT_RZLID = NULL,@ROT_RZNID = NULL,@Miejsce=1
+        @ROT_RZMID = NULL,@ROT_RZLID = NULL,@ROT_RZNID = NULL,@Miejsce=1,
+        @TACID = NULL,@TACKosztImpulsu = NULL,@TACImpulsCoSekund = NULL,@ROT_CzyZawieszona=0
             
         SELECT  TOP 1
 			@ZASID=ZAS_ID,
