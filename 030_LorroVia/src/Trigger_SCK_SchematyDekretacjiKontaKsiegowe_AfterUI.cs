@@ -11,8 +11,8 @@ namespace LorroVia
     public class Trigger_SCK_SchematyDekretacjiKontaKsiegowe_AfterUI
     {
         /// <summary>
-        /// Only one arbitrary row of INSERTED is used, so a multi-row change flags at most one
-        /// contractor. A null SCK_KONID becomes 0, which is expected to match no contractor.
+        /// Every row of INSERTED is used, so a multi-row change flags each contractor it
+        /// touches. A null SCK_KONID becomes 0, which is expected to match no contractor.
         /// </summary>
         public static DBStoredObject CreateStoredObject()
         {
@@ -35,7 +35,7 @@ BEGIN
 	IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting') 
 	BEGIN 
 		UPDATE KON_Kontrahenci WITH (ROWLOCK) SET KON_CzyWysylac = 1
-		WHERE KON_ID IN (SELECT TOP 1 isnull(SCK_KONID,0) FROM INSERTED) 
+		WHERE KON_ID IN (SELECT isnull(SCK_KONID,0) FROM INSERTED) 
 		AND KON_CzyWysylac = 0
 	END
 END
