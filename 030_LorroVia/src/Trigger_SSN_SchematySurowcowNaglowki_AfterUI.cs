@@ -31,9 +31,9 @@ namespace LorroVia
             myDBStoredObject._Text += "	IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting') " + System.Environment.NewLine;
             myDBStoredObject._Text += "	BEGIN " + System.Environment.NewLine;
             myDBStoredObject._Text += "		UPDATE KON_Kontrahenci WITH (ROWLOCK) SET KON_CzyWysylac = 1" + System.Environment.NewLine;
-            // TOP 1 with no ORDER BY picks one arbitrary row of INSERTED, so a multi-row statement
-            // flags only one contractor. A null SSN_KONID is turned into 0.
-            myDBStoredObject._Text += "		WHERE KON_ID IN (SELECT TOP 1 isnull(SSN_KONID,0) FROM INSERTED) " + System.Environment.NewLine;
+            // Every row of INSERTED is taken, so a multi-row statement
+            // flags each contractor it touches. A null SSN_KONID is turned into 0.
+            myDBStoredObject._Text += "		WHERE KON_ID IN (SELECT isnull(SSN_KONID,0) FROM INSERTED) " + System.Environment.NewLine;
             // Only contractors not yet flagged are written, which avoids a needless update.
             myDBStoredObject._Text += "		AND KON_CzyWysylac = 0" + System.Environment.NewLine;
             myDBStoredObject._Text += "	END" + System.Environment.NewLine;
