@@ -122,7 +122,7 @@ BEGIN
     IF @@FETCH_STATUS <> 0
         BREAK
 
-    if exists(select 1 from TEL_Telefony t join inserted i on t.TEL_KONID = i.TEL_KONID and t.TEL_Numer = i.TEL_Numer and i.TEL_ID = @id)
+    if exists(select 1 from TEL_Telefony t join #TEL_Dodane i on t.TEL_KONID = i.TEL_KONID and t.TEL_Numer = i.TEL_Numer and i.NrWiersza_Dodane = @nr_wiersza)
     begin
         continue
     end
