@@ -11,8 +11,8 @@ namespace LorroVia
             TortaDor.DBStoredObject obj = new TortaDor.DBStoredObject();
             obj._Name = "Trigger_TRX_TrasyPowiazania_AfterUI";
             obj._Typ = TortaDor.DBStoredObjectTypes.Trigger;
-            // TOP 1 without ORDER BY takes a single, arbitrary row from INSERTED, so in a
-            // multi-row statement only one contractor is flagged. A null TRX_KONID becomes 0.
+            // Every row in INSERTED is taken, so in a multi-row statement each contractor
+            // is flagged. A null TRX_KONID becomes 0.
             obj._Text = @"-- =============================================
 -- Author:		<Author,,Name>
 -- Create date: <Create Date,,>
@@ -29,7 +29,7 @@ BEGIN
 	IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting') 
 	BEGIN 
 		UPDATE KON_Kontrahenci WITH (ROWLOCK) SET KON_CzyWysylac = 1
-		WHERE KON_ID IN (SELECT TOP 1 isnull(TRX_KONID,0) FROM INSERTED) 
+		WHERE KON_ID IN (SELECT isnull(TRX_KONID,0) FROM INSERTED) 
 		AND KON_CzyWysylac = 0
 	END
 END
