@@ -14,8 +14,7 @@ namespace LorroVia
 			o._Name = "Trigger_VAT_AfterDelete_API";
 			o._Typ = DBStoredObjectTypes.Trigger;
 			// If any deleted id already has an entry, existing entries are reset to
-			// UDS_StanWysylki 0 and no new rows are added. So when one of two deleted ids is
-			// already present, the other id is not recorded.
+			// UDS_StanWysylki 0 and the deleted ids without an entry are added as new rows.
 			o._Text = 
 @"CREATE TRIGGER [dbo].[Trigger_VAT_AfterDelete_API]
 ON [dbo].[VAT_VAT]
@@ -37,6 +36,12 @@ BEGIN
 				set UDS_StanWysylki = 0
 			where
 				UDS_TabelaID in (select VAT_ID from Deleted) and UDS_TabelaNazwa = 'VAT_VAT'
+			Insert  UDS_UsunieteDlaSystemowZewnetrznych with (rowlock)
+				(UDS_TabelaID, UDS_TabelaNazwa, UDS_StanWysylki)
+			select  
+				d.VAT_ID, 'VAT_VAT',0 FROM Deleted d
+			where not exists (select * from UDS_UsunieteDlaSystemowZewnetrznych u
+				where u.UDS_TabelaID = d.VAT_ID and u.UDS_TabelaNazwa = 'VAT_VAT')
 		end
 		else
 		begin
