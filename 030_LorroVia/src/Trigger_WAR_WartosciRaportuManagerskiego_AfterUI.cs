@@ -3,8 +3,8 @@ namespace LorroVia
     using TortaDor;
 
     /// <summary>
-    /// Builds an AFTER INSERT/UPDATE trigger that marks the referenced contractor for sending. Only
-    /// one row of INSERTED is looked at (TOP 1), so a multi-row statement flags a single
+    /// Builds an AFTER INSERT/UPDATE trigger that marks the referenced contractor for sending. Every
+    /// row of INSERTED is looked at, so a multi-row statement flags each referenced
     /// contractor. A null WAR_KONID maps to 0.
     /// </summary>
     public class Trigger_WAR_WartosciRaportuManagerskiego_AfterUI
@@ -31,7 +31,7 @@ BEGIN
 	IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting') 
 	BEGIN 
 		UPDATE KON_Kontrahenci WITH (ROWLOCK) SET KON_CzyWysylac = 1
-		WHERE KON_ID IN (SELECT TOP 1 isnull(WAR_KONID,0) FROM INSERTED) 
+		WHERE KON_ID IN (SELECT isnull(WAR_KONID,0) FROM INSERTED) 
 		AND KON_CzyWysylac = 0
 	END
 END
