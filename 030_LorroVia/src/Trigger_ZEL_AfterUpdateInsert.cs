@@ -12,8 +12,8 @@ namespace LorroVia
             var dbStoredObject = new DBStoredObject();
             dbStoredObject._Name = "Trigger_ZEL_AfterUpdateInsert";
             dbStoredObject._Typ = DBStoredObjectTypes.SQLTrigger;
-            // @ZEL_ZENID is taken from a single INSERTED row, so a multi-row statement is handled
-            // as one set. Within that set, every line in a ZEL_ZGMID group gets the price-added
+            // Every set in INSERTED is handled; the cursor yields @ZEL_ZENID with each group.
+            // Within each set, every line in a ZEL_ZGMID group gets the price-added
             // flag if any line in the group has it. The union covers the groups touched by the
             // statement and the other stored groups. After that, lines not chosen lose both
             // subtract flags. Then a line with the below-sale-price flag also gets the
@@ -44,32 +44,32 @@ BEGIN
 		DECLARE 
 			   @ZEL_ZENID INT, @ZEL_ID int, @ZEL_ZGMID int, @Dodawany int 
 	    
-		SELECT @ZEL_ZENID = ZEL_ZENID FROM INSERTED 
-	    
 	    
 		DECLARE ZGM CURSOR LOCAL FAST_FORWARD FOR 
 			select 
 				ZEL_ZGMID,
-				MAX(CASE WHEN ZEL_CzyCenaDodawanaDoCenyArtykuluSprzedawanego = 1 THEN 1 ELSE 0 END) AS dodawany
+				MAX(CASE WHEN ZEL_CzyCenaDodawanaDoCenyArtykuluSprzedawanego = 1 THEN 1 ELSE 0 END) AS dodawany,
+				ZEL_ZENID
 			FROM INSERTED
 			WHERE isnull(ZEL_ZGMID,0) <> 0                                                                                          
-			GROUP BY ZEL_ZGMID
+			GROUP BY ZEL_ZGMID, ZEL_ZENID
 			union ALL
 			SELECT  
 				ZEL_ZGMID, 
-				MAX(CASE WHEN ZEL_CzyCenaDodawanaDoCenyArtykuluSprzedawanego = 1 THEN 1 ELSE 0 END) AS dodawany
-			FROM dbo.ZEL_ZestawyLinijki
-			WHERE ZEL_ZENID = @ZEL_ZENID 
+				MAX(CASE WHEN ZEL_CzyCenaDodawanaDoCenyArtykuluSprzedawanego = 1 THEN 1 ELSE 0 END) AS dodawany,
+				ZEL_ZENID
+			FROM dbo.ZEL_ZestawyLinijki Z
+			WHERE ZEL_ZENID IN (SELECT ZEL_ZENID FROM INSERTED) 
 			and isnull(ZEL_ZGMID,0) <> 0         
-			and ZEL_ZGMID not in (select isnull(ZEL_ZGMID,0)  FROM INSERTED)                                                                                 
-			GROUP BY ZEL_ZGMID
+			and NOT EXISTS (SELECT 1 FROM INSERTED I WHERE I.ZEL_ZENID = Z.ZEL_ZENID AND isnull(I.ZEL_ZGMID,0) = Z.ZEL_ZGMID)
+			GROUP BY ZEL_ZGMID, ZEL_ZENID
 
 		OPEN ZGM
 
 		WHILE 1=1
 		BEGIN
 			FETCH NEXT FROM ZGM INTO 
-			   @ZEL_ZGMID, @Dodawany
+			   @ZEL_ZGMID, @Dodawany, @ZEL_ZENID
 	           
 			IF @@FETCH_STATUS <> 0
 				BREAK
@@ -85,13 +85,13 @@ BEGIN
 		UPDATE ZEL_ZestawyLinijki 
 		SET ZEL_CzyCenaOdejmowanaOdCenyArtykuluSprzedawanego = 0,
 		ZEL_CzyCenaOdejmowanaPonizejCenySprzedazyArtykulu = 0
-		WHERE ZEL_ZENID = @ZEL_ZENID
+		WHERE ZEL_ZENID IN (SELECT ZEL_ZENID FROM INSERTED)
 			AND ZEL_CzyWybrany = 0
 			AND (ZEL_CzyCenaOdejmowanaOdCenyArtykuluSprzedawanego = 1 OR ZEL_CzyCenaOdejmowanaPonizejCenySprzedazyArtykulu = 1)
 	        
 		UPDATE ZEL_ZestawyLinijki 
 		SET ZEL_CzyCenaOdejmowanaOdCenyArtykuluSprzedawanego = 1
-		WHERE ZEL_ZENID = @ZEL_ZENID
+		WHERE ZEL_ZENID IN (SELECT ZEL_ZENID FROM INSERTED)
 			AND ZEL_CzyCenaOdejmowanaPonizejCenySprzedazyArtykulu = 1 
 			AND ZEL_CzyCenaOdejmowanaOdCenyArtykuluSprzedawanego = 0       
 
