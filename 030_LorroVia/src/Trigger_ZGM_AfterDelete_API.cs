@@ -11,8 +11,8 @@ namespace LorroVia
     public class Trigger_ZGM_AfterDelete_API
     {
         /// <summary>
-        /// If any deleted ID already has a UDS row, only the existing rows are reset to send state
-        /// 0. Deleted IDs with no UDS row then get no row at all.
+        /// Existing UDS rows for deleted IDs are reset to send state 0; deleted IDs
+        /// with no UDS row get a new row with send state 0.
         /// </summary>
         public static DBStoredObject CreateStoredObject()
         {
@@ -39,6 +39,12 @@ BEGIN
 				set UDS_StanWysylki = 0
 			where
 				UDS_TabelaID in (select ZGM_ID from Deleted) and UDS_TabelaNazwa = 'ZGM_ZestawyGrupyModyfikacji'
+			Insert  UDS_UsunieteDlaSystemowZewnetrznych with (rowlock)
+				(UDS_TabelaID, UDS_TabelaNazwa, UDS_StanWysylki)
+			select  
+				d.ZGM_ID, 'ZGM_ZestawyGrupyModyfikacji',0 FROM Deleted d
+			where not exists (select 1 from UDS_UsunieteDlaSystemowZewnetrznych u
+				where u.UDS_TabelaID = d.ZGM_ID and u.UDS_TabelaNazwa = 'ZGM_ZestawyGrupyModyfikacji')
 		end
 		else
 		begin
