@@ -13,7 +13,7 @@ DBStoredObject res = new DBStoredObject();
 // Brak deklaracji tabel
 res._Name = "Trigger_ZXL_ZsnXKonXLok_AfterUI";
 res._Typ = DBStoredObjectTypes.TRIGGER;
-// Only one contractor, taken by TOP 1 from INSERTED with no ORDER BY, is flagged per statement. A
+// Every contractor referenced in INSERTED is flagged per statement. A
 // null ZXL_KONID becomes 0 and matches nothing unless KON_ID 0 exists.
 res._Text = @"-- =============================================
 -- Author:		<Author,,Name>
@@ -31,7 +31,7 @@ BEGIN
 	IF(@AppName <> 'ZALTARENSerwis' AND @AppName <> 'ZALTARENSerwisApp' AND @AppName <> 'SQLRemoting') 
 	BEGIN 
 		UPDATE KON_Kontrahenci WITH (ROWLOCK) SET KON_CzyWysylac = 1
-		WHERE KON_ID IN (SELECT TOP 1 isnull(ZXL_KONID,0) FROM INSERTED) 
+		WHERE KON_ID IN (SELECT isnull(ZXL_KONID,0) FROM INSERTED) 
 		AND KON_CzyWysylac = 0
 	END
 END
