@@ -75,7 +75,8 @@ namespace RalvoLia.S4HISAK
             }
 
             // The shared instance keeps only the most recent caller's operator ID.
-            m_ISAK.m_iZalogowanyOPR = p_iZalogowanyOPR;
+            if (m_ISAK != null)
+                m_ISAK.m_iZalogowanyOPR = p_iZalogowanyOPR;
             return m_ISAK;
         }
     }
