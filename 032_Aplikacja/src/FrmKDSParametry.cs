@@ -109,7 +109,8 @@ namespace Aplikacja
                 this.cbRodzajKDS.SelectedIndex = (int)KDSParametry._KDSRodzaj;                                                                          
                 this.numSSGNr.Value = KDSParametry._KDSSSGNr;                
                 this.tbPSZNazwa.Text = KDSParametry._KDSPSZNazwa;
-                this.cbSortowanieDSR.SelectedIndex = KDSParametry._KDSKolejnoscDSR;
+                if (KDSParametry._KDSKolejnoscDSR < this.cbSortowanieDSR.Items.Count)
+                    this.cbSortowanieDSR.SelectedIndex = KDSParametry._KDSKolejnoscDSR;
                 this.chPokazujCzasKtoryUplynal.Checked = KDSParametry._KDSPokazujCzasKtoryUplynal;
                 this.numSredniCzasRealizacjiMinuty.Value = KDSParametry._KDSSredniCzasWydawkiMinuty;
                 this.numSredniCzasRealizacjiRachunki.Value = KDSParametry._KDSSredniCzasWydawkiRachunki;
@@ -150,12 +151,14 @@ namespace Aplikacja
             KDSParametry._KDSZnakSzczegolow = this.numZnakSzczegolow.Value;
             KDSParametry._KDSZnakNaglowka = this.numZnakNaglowka.Value;
             KDSParametry._KDSZnakSubNaglowka = this.numZnakSubNaglowka.Value;
-            KDSParametry._KDSRodzaj = (EnumKDSRodzaje)this.cbRodzajKDS.SelectedIndex;                                                   
+            if (this.cbRodzajKDS.SelectedIndex >= 0)
+                KDSParametry._KDSRodzaj = (EnumKDSRodzaje)this.cbRodzajKDS.SelectedIndex;                                                   
             KDSParametry._KDSSSGNr = (int)this.numSSGNr.Value;                      
             // Surrounding spaces are removed so that a name typed with stray blanks is stored
             // bare.
             KDSParametry._KDSPSZNazwa = this.tbPSZNazwa.Text.Trim();
-            KDSParametry._KDSKolejnoscDSR = this.cbSortowanieDSR.SelectedIndex;
+            if (this.cbSortowanieDSR.SelectedIndex >= 0)
+                KDSParametry._KDSKolejnoscDSR = this.cbSortowanieDSR.SelectedIndex;
             KDSParametry._KDSPokazujCzasKtoryUplynal = this.chPokazujCzasKtoryUplynal.Checked;
             KDSParametry._KDSSredniCzasWydawkiMinuty = (int)this.numSredniCzasRealizacjiMinuty.Value;
             KDSParametry._KDSSredniCzasWydawkiRachunki = (int)this.numSredniCzasRealizacjiRachunki.Value;
