@@ -215,9 +215,9 @@ namespace Aplikacja
                 {
                     try
                     {
-                        // The character code is used directly as the Keys value, so '0'–'9' equal
+                        // The upper-cased character code is used as the Keys value, so '0'–'9' equal
                         // Keys.D0–D9 and 'A'–'Z' equal Keys.A–Z.
-                        Keys key = (Keys)Convert.ToChar(strTekst.Substring(strTekst.LastIndexOf("&") + 1, 1));
+                        Keys key = (Keys)char.ToUpperInvariant(Convert.ToChar(strTekst.Substring(strTekst.LastIndexOf("&") + 1, 1)));
                         if (key == Keys.D0)
                         {
                             this.m_listShortcuts.Add(Keys.NumPad0, i);
