@@ -428,7 +428,6 @@ namespace Aplikacja
             }
             m_bTrwaLadowanieDanych = true;
             m_bOdswiezaj = false;
-            m_bSemaforOldQuery = false;
 
             // After a change made from this screen, the current semaphore time is recorded and the
             // timer clock restarted. The next tick therefore does not treat this screen's own
@@ -1000,7 +999,9 @@ namespace Aplikacja
         {
             if (m_dictOczekujace.ContainsKey(p_strWe))
             {
+                LLabel labelStary = m_dictOczekujace[p_strWe];
                 m_dictOczekujace.Remove(p_strWe);
+                this.BeginInvoke(new MethodInvoker(labelStary.Dispose));
                 Queue<string> pomQ = new Queue<string>();
                 // The queue is rebuilt without the removed number, keeping the order of all the
                 // others.
@@ -1061,7 +1062,9 @@ namespace Aplikacja
         {
             if (m_dictWolane.ContainsKey(p_strWe))
             {
+                LLabel labelStary = m_dictWolane[p_strWe];
                 m_dictWolane.Remove(p_strWe);
+                this.BeginInvoke(new MethodInvoker(labelStary.Dispose));
                 Queue<string> pomQ = new Queue<string>();
                 while (m_queueWolane.Count > 0)
                 {
@@ -1660,6 +1663,7 @@ namespace Aplikacja
                 {
                     return fontTestowy;
                 }
+                fontTestowy.Dispose();
             }
 
             return new Font(p_fontObecny.Name, p_iMinFontSize, p_fontObecny.Style);
@@ -1689,13 +1693,19 @@ namespace Aplikacja
         {
             LLabel label = (LLabel)sender;
             // Each resize refits the font to the label's new box.
-            label.Font = DostosowanyFont(label.CreateGraphics(), label.Text, label.Font, label.Width, label.Height, m_iMaxFontSize, m_iMinFontSize);
+            using (Graphics g = label.CreateGraphics())
+            {
+                label.Font = DostosowanyFont(g, label.Text, label.Font, label.Width, label.Height, m_iMaxFontSize, m_iMinFontSize);
+            }
         }
 
         void label_TextChanged(object sender, EventArgs e)
         {
             LLabel label = (LLabel)sender;
-            label.Font = DostosowanyFont(label.CreateGraphics(), label.Text, label.Font, label.Width, label.Height, m_iMaxFontSize, m_iMinFontSize);
+            using (Graphics g = label.CreateGraphics())
+            {
+                label.Font = DostosowanyFont(g, label.Text, label.Font, label.Width, label.Height, m_iMaxFontSize, m_iMinFontSize);
+            }
         }
 
         private void backColorToolStripMenuItem_Click(object sender, EventArgs e)
