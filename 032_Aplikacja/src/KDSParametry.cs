@@ -111,7 +111,10 @@ namespace Aplikacja
                 Aplikacja.Properties.Settings.Default.Save();
                 dsTemp.WriteXml(System.IO.Path.Combine(Katalogi.Startup, "KDSConf.xml"));
             }
-            catch { }
+            catch (Exception e)
+            {
+                MessageBox.Show(Napisy.Napis("Błąd zapisu konfiguracji") + "\r\n" + e.Message, Napisy.Napis("Konfiguracja"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+            }
 
         }
 
