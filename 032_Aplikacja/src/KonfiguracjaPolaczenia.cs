@@ -220,7 +220,7 @@ namespace Aplikacja
                 p_strKonfiguracja = p_strKonfiguracja.Substring(i32Kropka, p_strKonfiguracja.Length - i32Kropka);
 
                 strTmp = "Serwer: ";
-                i32Kropka = p_strKonfiguracja.IndexOf(';');
+                i32Kropka = p_strKonfiguracja.IndexOf("; Uzytkownik: ", StringComparison.Ordinal);
                 m_strSerwer = p_strKonfiguracja.Substring(strTmp.Length, i32Kropka - strTmp.Length);
                 i32Kropka += 2;
                 p_strKonfiguracja = p_strKonfiguracja.Substring(i32Kropka, p_strKonfiguracja.Length - i32Kropka);
@@ -232,7 +232,7 @@ namespace Aplikacja
                 p_strKonfiguracja = p_strKonfiguracja.Substring(i32Kropka, p_strKonfiguracja.Length - i32Kropka);
 
                 strTmp = "Haslo: ";
-                i32Kropka = p_strKonfiguracja.IndexOf(';');
+                i32Kropka = p_strKonfiguracja.IndexOf("; BazaDanych: ", StringComparison.Ordinal);
                 m_strHaslo = p_strKonfiguracja.Substring(strTmp.Length, i32Kropka - strTmp.Length);
                 i32Kropka += 2;
                 p_strKonfiguracja = p_strKonfiguracja.Substring(i32Kropka, p_strKonfiguracja.Length - i32Kropka);
