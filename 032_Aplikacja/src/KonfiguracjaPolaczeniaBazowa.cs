@@ -97,6 +97,7 @@ namespace Aplikacja
             }
             catch (Exception _e)
             {
+                fs.Close();
                 Wyjatki.Obsluz(_e, Napisy.Napis("Nie udało się odszyfrować konfiguracji połączenia"));
                 return false;
             }
@@ -162,7 +163,9 @@ namespace Aplikacja
             catch (Exception _e)
             {
                 Wyjatki.Obsluz(_e, "Nie udało się zapisać konfiguracji połączenia");
-                return true;
+                // When only the local file fails, the settings are still written to the main file.
+                if (fs == null)
+                    return true;
             }
 
 
