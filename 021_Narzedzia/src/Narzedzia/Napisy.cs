@@ -225,6 +225,8 @@ namespace Narzedzia
             }
 
             semafor.WaitOne();
+            try
+            {
             if (strJezykOdczytany != _Jezyk)
             {
                 UtworzDataSet();
@@ -271,7 +273,7 @@ namespace Narzedzia
                     {
                         bWycinacFraze = true;
                     }
-                    else if (strZnak == "]")
+                    else if (strZnak == "]" && bWycinacFraze)
                     {
                         bWycinacFraze = false;
                         ListaPodfraz.Add(strWycinanaFraza);
@@ -327,7 +329,7 @@ namespace Narzedzia
                         bOdczytywacBlok = true;
 
                     }
-                    else if (strZnak == "]")
+                    else if (strZnak == "]" && bOdczytywacBlok)
                     {
                         bOdczytywacBlok = false;
                         Int32 blok = Convert.ToInt32(strBlokadoZamiany);
@@ -350,6 +352,12 @@ namespace Narzedzia
             semafor.Release();
 
             return strNapis;
+            }
+            catch
+            {
+                semafor.Release();
+                throw;
+            }
         }
 
         public static void LokalizujWszystkieKontrolki(Control p_c)
