@@ -52,6 +52,7 @@ namespace Aplikacja
 
             m_workerPager = new BackgroundWorker();
             m_workerPager.DoWork += new DoWorkEventHandler(workerPager_DoWork);
+            m_workerPager.RunWorkerCompleted += new RunWorkerCompletedEventHandler(workerPager_RunWorkerCompleted);
 
         }
 
@@ -135,9 +136,21 @@ namespace Aplikacja
             // This is set before the IsBusy check, so a worker that is already running picks up
             // the watch mode without being restarted.
             m_bCzuwaj = true;
-            if (m_workerPager.IsBusy)
-                return;
-            m_workerPager.RunWorkerAsync();
+            lock (m_listSMSy)
+            {
+                if (m_workerPager.IsBusy)
+                    return;
+                m_workerPager.RunWorkerAsync();
+            }
+        }
+        //**************************************************************************
+        private void workerPager_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            lock (m_listSMSy)
+            {
+                if (m_listSMSy.Count > 0 && !m_workerPager.IsBusy)
+                    m_workerPager.RunWorkerAsync();
+            }
         }
         //**************************************************************************
         public void ZakonczCzuwanie()
@@ -386,9 +399,15 @@ namespace Aplikacja
                     m_PortRS.Write("AT+cmgs=\"" + strNumer + "\"\r\n");
                     System.Threading.Thread.Sleep(100);
                     bool blBOK = true;
-                    // The reply is read only once, after 100 ms. If the ">" prompt arrives later,
-                    // the text is not sent, and the wait for OK that follows decides the outcome.
-                    wynik += m_PortRS.ReadExisting();
+                    // The reply is read for up to 1 s until the ">" prompt or an error arrives.
+                    // Without the prompt the input is cancelled and the send is reported as failed.
+                    for (zagINDyt = 10; zagINDyt > 0; zagINDyt--)
+                    {
+                        wynik += m_PortRS.ReadExisting();
+                        if (wynik.Contains(">") || wynik.Contains("BUSY") || wynik.Contains("DELAYED") || wynik.Contains("NO CARRIER") || wynik.Contains("ERROR"))
+                            break;
+                        System.Threading.Thread.Sleep(100);
+                    }
                     if (wynik.Contains("BUSY") || wynik.Contains("DELAYED") || wynik.Contains("NO CARRIER") || wynik.Contains("ERROR"))
                         blBOK = false;
                     if (wynik.Contains(">"))
@@ -410,6 +429,13 @@ namespace Aplikacja
                         m_PortRS.Write("\r\n");
                         System.Threading.Thread.Sleep(100);
                     } // if (wynik.Contains(">"))
+                    else
+                    {
+                        blBOK = false;
+                        byte[] tab_byEsc = { (byte)27 };
+                        m_PortRS.Write(tab_byEsc, 0, 1);
+                        System.Threading.Thread.Sleep(100);
+                    }
                     zagINDyt = 10;
                     wynik = "";
                     for (; zagINDyt > 0; zagINDyt--)
@@ -458,11 +484,14 @@ namespace Aplikacja
                 if (!m_listSMSy.Contains(new System.Collections.Generic.KeyValuePair<string, string>(p_strNumer, p_strTresc)))
                     m_listSMSy.Add(new System.Collections.Generic.KeyValuePair<string, string>(p_strNumer, p_strTresc));
             }
-            // If the worker is about to finish, this check can see IsBusy still true, and the new
-            // message then waits until the worker is started again.
-            if (m_workerPager.IsBusy)
-                return;
-            m_workerPager.RunWorkerAsync();
+            lock (m_listSMSy)
+            {
+                // If the worker is about to finish, this check can see IsBusy still true, and the
+                // completion handler then starts the worker again for the new message.
+                if (m_workerPager.IsBusy)
+                    return;
+                m_workerPager.RunWorkerAsync();
+            }
         }
     }
 }
