@@ -66,13 +66,13 @@ namespace Aplikacja
 
                         string strAdres = "https://api.smsapi.pl/sms.do?access_token=" + Parametry.Get().SMSAPIHaslo;
                         strAdres = strAdres + "&to=" + p_strNumerTelefonu;
-                        p_strTekstSMS = p_strTekstSMS.Trim().Replace(" ", "%20").Replace("\r", "%0D").Replace("\n", "%0A");
+                        p_strTekstSMS = p_strTekstSMS.Trim();
                         p_strTekstSMS = KodowanieZnakow.ZmienKodowanieCiaguZnakow(p_strTekstSMS, EnumKodowanieZnakow.WindowsPL, EnumKodowanieZnakow.ASCII);
                         if (p_strTekstSMS.Length > 150)
                         {
                             p_strTekstSMS = p_strTekstSMS.Substring(0, 150) + "...";
                         }
-                        strAdres = strAdres + "&message=" + p_strTekstSMS.Trim().Replace(" ", "%20").Replace("\r", "%0D").Replace("\n", "%0A"); ;
+                        strAdres = strAdres + "&message=" + Uri.EscapeDataString(p_strTekstSMS.Trim());
                         if (Parametry.Get().SMSAPINazwaKlienta.Length > 0)
                         {
                             strAdres = strAdres + "&from=" + Parametry.Get().SMSAPINazwaKlienta.Trim().Replace(" ", "%20");
@@ -152,7 +152,7 @@ namespace Aplikacja
                         string strAdres = "http://api-server3.com/api/send.aspx?username=" + Parametry.Get().SMSAPINazwaKlienta;
                         strAdres = strAdres + "&password=" + Parametry.Get().SMSAPIHaslo + "&language=1&sender=";
                         strAdres = strAdres + Parametry.Get().SMSAPITelefonZwrotny + "&mobile=" + p_strNumerTelefonu + "&message=";
-                        strAdres = strAdres + p_strTekstSMS.Trim().Replace(' ', '+');
+                        strAdres = strAdres + Uri.EscapeDataString(p_strTekstSMS.Trim());
 
                         if (Uri.TryCreate(strAdres, UriKind.Absolute, out uri) == false) return false;
                         HttpWebRequest request = WebRequest.CreateDefault(uri) as HttpWebRequest;
