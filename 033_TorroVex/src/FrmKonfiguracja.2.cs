@@ -126,10 +126,10 @@ namespace TorroVex
         {
             if (gvWysylajDane.FocusedRowHandle >= 0) //jeżeli coś by wybrane w tabeli
             {
-                // The focused row handle is used directly as a list index, so this holds only
-                // while the grid rows keep the list order (no sorting, grouping or filtering). The
+                // The focused row handle is mapped to its list index, so sorting, grouping or
+                // filtering the grid does not change which entry is edited. The
                 // DataSource must be a List<KonfiguracjaSerwera>, or the cast throws.
-                KonfiguracjaSerwera konfiguracjaSerwera = (KonfiguracjaSerwera)((List<KonfiguracjaSerwera>) ddWysylajDane.DataSource)[gvWysylajDane.FocusedRowHandle];
+                KonfiguracjaSerwera konfiguracjaSerwera = (KonfiguracjaSerwera)((List<KonfiguracjaSerwera>) ddWysylajDane.DataSource)[gvWysylajDane.GetDataSourceRowIndex(gvWysylajDane.FocusedRowHandle)];
                 FrmKonfiguracjaWysylkaDanych frmKonfiguracjaWysylkaDanych = new FrmKonfiguracjaWysylkaDanych(m_strJezyk);
 				mInicjalizujFrmKonfiguracjaWysylkaDanych (frmKonfiguracjaWysylkaDanych,konfiguracjaSerwera);
 
