@@ -216,10 +216,10 @@ namespace TorroVex
 
     public short Port
     {
-      // The control allows 1024 to 65535, but a short holds only up to 32767, so the decimal
-      // conversion throws for larger ports such as 40000.
-      get { return (short)this.numInterfejsRemotingPort.Value; }
-      set { this.numInterfejsRemotingPort.Value = value; }
+      // The control allows 1024 to 65535, but a short holds only up to 32767, so larger ports such
+      // as 40000 are carried as the same 16 bits and appear here as negative values.
+      get { return unchecked((short)(ushort)this.numInterfejsRemotingPort.Value); }
+      set { this.numInterfejsRemotingPort.Value = unchecked((ushort)value); }
     }
 
     public string Klucz
