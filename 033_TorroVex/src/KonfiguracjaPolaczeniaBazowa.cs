@@ -167,7 +167,7 @@ namespace TorroVex
             catch (Exception ex)
             {
                 System.Windows.Forms.MessageBox.Show(ex.Message);
-                return true;
+                return false;
             }
 
             DESCryptoServiceProvider t_CSP = null;
