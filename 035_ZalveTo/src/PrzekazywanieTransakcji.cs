@@ -72,12 +72,12 @@ namespace ZalveTo
         {
             string Wynik = string.Format("reservation_id={0}&customer_name={1}&customer_last_name={2}&room_name={3}&date_from={4}&date_to={5}&email={6}",
                 reservation_id,
-                customer_name,
-                customer_last_name,
-                room_name,
-                date_from,
-                date_to,
-                email);
+                WebUtility.UrlEncode(customer_name),
+                WebUtility.UrlEncode(customer_last_name),
+                WebUtility.UrlEncode(room_name),
+                WebUtility.UrlEncode(date_from),
+                WebUtility.UrlEncode(date_to),
+                WebUtility.UrlEncode(email));
             return Wynik;
         }
     }
