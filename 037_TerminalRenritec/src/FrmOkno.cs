@@ -23,7 +23,7 @@ namespace TerminalRenritec {
         }
 
         private bool Processing;
-        private bool UserClosed;
+        private int Zakonczono;
         private Thread TransThread;
 
         private string NazwaPliku {
@@ -84,7 +84,6 @@ namespace TerminalRenritec {
                     );
 
                 Thread.Sleep(100);
-                UserClosed = false;
 
                 if(result != null && result.Length > 0) {
 
@@ -196,7 +195,7 @@ namespace TerminalRenritec {
             } finally {
                 // After a user close, BtnClose_Click has already written Wynik and closed the
                 // form, so this block must not overwrite the result or close again.
-                if(!UserClosed) {
+                if(Interlocked.CompareExchange(ref Zakonczono, 1, 0) == 0) {
                     Processing = false;
                     if(!string.IsNullOrEmpty(bledy)) {
                         Wynik = "0|" + bledy;
@@ -260,10 +259,12 @@ namespace TerminalRenritec {
                             MessageBoxButtons.YesNo,
                             MessageBoxIcon.Warning) == DialogResult.Yes
                 ) {
-                // This is set before Abort so the worker's finally block leaves the "Window closed
-                // by user" result in place.
-                UserClosed = true;
-                Wynik = "0|Window closed by user.";
+                // The result is claimed before Abort so the worker's finally block leaves the "Window
+                // closed by user" result in place. If the worker finished first, its result stays.
+                if(Interlocked.CompareExchange(ref Zakonczono, 1, 0) != 0) {
+                    return;
+                }
+                Wynik = Wynik ?? "0|Window closed by user.";
                 try {
                     // Abort can throw, for example if the thread is not running, and a failure
                     // here must not stop the window closing.
