@@ -276,7 +276,7 @@ namespace TerminalPepAPI
         public static extern PB_FN_RES PayAppReadCardData(FnPayAppTrxEnd trx_end_callback, uint flags = (uint)PB_APPTRX_FLAGS.PB_TF_DEAFULT, int operator_code = PB_NO_OPER_CODE);
 
         public delegate void FnAppsProcessInfo(PB_POS_APPS application, uint phase_id,
-           string phase_description);
+           [MarshalAs(UnmanagedType.LPWStr)] string phase_description);
         public delegate void FnPayAppTrxEnd(PB_TRX_STATUS trx_status, PB_PAYAPP_TRXEND trx_details);
 
         /// <summary>
