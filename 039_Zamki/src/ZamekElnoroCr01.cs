@@ -165,8 +165,8 @@ namespace Zamki
         }
 
         /// <summary>
-        /// Failures are logged and rethrown. The result of Write24 is not checked, so only
-        /// authorization failures or exceptions show up.
+        /// Failures are logged and rethrown. A failed authorization or a failed Write24 throws
+        /// ArgumentException.
         /// </summary>
         public override void KasujKarte()
         {
@@ -183,7 +183,12 @@ namespace Zamki
 
                 u_ComSet(ComPort, (Int32)BaudRate);
                 
-                u_E555_Write24(comdata, data);
+                Int16 returnValue = u_E555_Write24(comdata, data);
+
+                if (returnValue != 'S')
+                {
+                    throw new ArgumentException(Napisy.Napis("Błąd programowania karty"));
+                }
             }
             catch (Exception ex)
             {
