@@ -292,6 +292,10 @@ namespace Zamki
             if (icdev > 0)
             {
                 check = CheckIcDev(icdev);
+                if (check < 0)
+                {
+                    CloseIcDev(icdev);
+                }
             }
             
             icdev = icdev > 0 && check >= 0 ? icdev : 0;
