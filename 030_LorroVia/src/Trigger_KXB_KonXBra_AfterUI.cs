@@ -4,8 +4,8 @@ namespace LorroVia
 {
     /// <summary>
     /// Marks the linked contractor for sending after KXB_KonXBra changes, except for service
-    /// callers. TOP 1 without ORDER BY means a multi-row statement flags only one arbitrary
-    /// contractor. The KON_CzyWysylac = 0 filter avoids rewriting rows that are already flagged.
+    /// callers. A multi-row statement flags every contractor it touches. The KON_CzyWysylac = 0
+    /// filter avoids rewriting rows that are already flagged.
     /// </summary>
     public class Trigger_KXB_KonXBra_AfterUI
     {
@@ -31,7 +31,7 @@ BEGIN
 	IF(@AppName <> 'S4HSerwis' AND @AppName <> 'S4HSerwisApp' AND @AppName <> 'SQLRemoting') 
 	BEGIN 
 		UPDATE KON_Kontrahenci WITH (ROWLOCK) SET KON_CzyWysylac = 1
-		WHERE KON_ID IN (SELECT TOP 1 KXB_KONID FROM INSERTED) 
+		WHERE KON_ID IN (SELECT KXB_KONID FROM INSERTED) 
 		AND KON_CzyWysylac = 0
 	END
 END
