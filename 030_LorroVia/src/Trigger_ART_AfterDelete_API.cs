@@ -13,9 +13,8 @@ namespace LorroVia
             DBStoredObject stoObj = new DBStoredObject();
             stoObj._Name = "Trigger_ART_AfterDelete_API";
             stoObj._Typ = DBStoredObjectTypes.Trigger;
-            // The three service applications are skipped. When none of the deleted IDs has a UDS
-            // row yet, one row per article is inserted with state 0; otherwise the existing rows
-            // are reset to 0.
+            // The three service applications are skipped. Deleted IDs that already have a UDS row
+            // are reset to 0; every other deleted article gets a new row with state 0.
             stoObj._Text = @"CREATE TRIGGER [dbo].[Trigger_ART_AfterDelete_API]
 ON dbo.ART_Artykuly
 AFTER DELETE
@@ -37,12 +36,13 @@ BEGIN
 			where
 				UDS_TabelaID in (select ART_ID from Deleted) and UDS_TabelaNazwa = 'ART_Artykuly'
 		end
-		else
 		begin
 			Insert  UDS_UsunieteDlaSystemowZewnetrznych with (rowlock)
 				(UDS_TabelaID, UDS_TabelaNazwa, UDS_StanWysylki)
 			select  
 				ART_ID, 'ART_Artykuly',0 FROM Deleted 
+			where ART_ID not in (select UDS_TabelaID from UDS_UsunieteDlaSystemowZewnetrznych
+				where UDS_TabelaNazwa = 'ART_Artykuly')
 		end
     END
     
