@@ -21,9 +21,8 @@ namespace LorroVia
             // only on the workstation and the metadata. Each row is matched back by its number in
             // a numbered copy of INSERTED, so it is inserted once, under its own ID. Rows whose ID
             // is NULL, zero or negative get a new ID from spPodajIDDlaTabeli; positive IDs are
-            // kept as given. Each cursor step copies the rows from INSERTED whose ID equals the
-            // fetched ID, with NULL treated as 0. The block that sets @strObiekt writes no log
-            // entry. As in the update trigger, service sessions bypass all checks, and
+            // kept as given. The block that sets @strObiekt writes no log entry. As in the update
+            // trigger, service sessions bypass all checks, and
             // spTZM_ZapiszZmiane runs once at the end of the statement.
             dbStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_ZGW_ZywienieGrupyZywienioweWycena_Insert
