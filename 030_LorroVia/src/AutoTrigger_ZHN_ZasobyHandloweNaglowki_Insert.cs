@@ -25,9 +25,10 @@ namespace LorroVia
             // It blocks only when the station is a branch and the table is one-way, deletable and
             // sent. IDs that are null or at most 0 get a value from spPodajIDDlaTabeli. For
             // example, two inserted rows with IDs 0 and 57 become one new generated ID and 57.
-            // Rows sharing the same input ID, such as several zeros, are all inserted on each
-            // matching cursor pass. spTZM_ZapiszZmiane registers the change once, after all rows
-            // are written.
+            // Each row is matched back by its number in a numbered copy of INSERTED, so rows
+            // sharing the same input ID, such as several zeros, are each inserted once, under
+            // their own ID. spTZM_ZapiszZmiane registers the change once, after all rows are
+            // written.
             dbStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_ZHN_ZasobyHandloweNaglowki_Insert
 ON ZHN_ZasobyHandloweNaglowki
