@@ -16,8 +16,7 @@ namespace LorroVia
             // pass. Here the headquarters block fires whenever a branch has the flags set, because
             // the changed-fields flag starts at 1. An id that is NULL or at most 0 gets a new
             // value from spPodajIDDlaTabeli. Each row is matched back by its number in a numbered
-            // copy of INSERTED, so it is inserted once, under its own ID. For example, two such
-            // rows give 4 inserted rows with two new ids.
+            // copy of INSERTED, so it is inserted once, under its own ID.
             obj._Text = @"
 CREATE TRIGGER AutoTrigger_ZMN_ZestawyModyfikacjeNazwy_Insert
 ON ZMN_ZestawyModyfikacjeNazwy
