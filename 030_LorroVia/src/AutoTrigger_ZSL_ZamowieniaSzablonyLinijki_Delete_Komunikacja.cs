@@ -7,7 +7,7 @@ namespace LorroVia
     public class AutoTrigger_ZSL_ZamowieniaSzablonyLinijki_Delete_Komunikacja
     {
         /// <summary>
-        /// Builds the AFTER DELETE trigger for ZSL_ZamowieniaSzablonyLinijki. The IF NOT EXISTS
+        /// Builds the AFTER DELETE trigger for ZSL_ZamowieniaSzablonyLinijki. The per-row NOT EXISTS
         /// guards only the INSERT into URE_UsunieteRekordy, so a deletion is queued for sync at
         /// most once per ID. The KMR_KomunikacjaRekordy cleanup runs on every delete and matches on
         /// the short prefix 'ZSL', not the full table name.
