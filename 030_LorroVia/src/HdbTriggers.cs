@@ -170,8 +170,7 @@ public static DBStoredObject CreateStoredObject() {
 DBStoredObject dbObj = new DBStoredObject();
 dbObj._Name = "AutoTrigger_RXZ_RopXZab_Delete_Komunikacja";
 dbObj._Typ	= DBStoredObjectTypes.UserTrigger;
-// Without BEGIN/END only the INSERT depends on the IF NOT EXISTS check, so the
-// KMR_KomunikacjaRekordy cleanup always runs. Only deleted IDs not already in
+// The KMR_KomunikacjaRekordy cleanup always runs. Only deleted IDs not already in
 // URE_UsunieteRekordy are inserted.
 dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_RXZ_RopXZab_Delete_Komunikacja 
