@@ -289,9 +289,9 @@ END
       
 result._Name = "AutoTrigger_BRS_BramkiStrefy_Delete_Komunikacja";
 result._Typ = DBStoredObjectTypes.Trigger;
-// The IF NOT EXISTS has no BEGIN/END, so it guards only the INSERT. The KMR_KomunikacjaRekordy
-// cleanup always runs. Only deleted IDs not already in URE_UsunieteRekordy are inserted. KMR rows
-// are matched on the short prefix 'BRS', while URE rows use the full table name.
+// The KMR_KomunikacjaRekordy cleanup always runs. Only deleted IDs not already in
+// URE_UsunieteRekordy are inserted. KMR rows are matched on the short prefix 'BRS', while URE
+// rows use the full table name.
 result._Text =@"
 CREATE TRIGGER AutoTrigger_BRS_BramkiStrefy_Delete_Komunikacja 
     ON BRS_BramkiStrefy AFTER DELETE 
