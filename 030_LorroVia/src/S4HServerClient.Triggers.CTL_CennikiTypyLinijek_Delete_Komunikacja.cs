@@ -12,8 +12,8 @@ namespace LorroVia
             DBStoredObject oStoredProcedure = new TortaDor.DBStoredObject();
             oStoredProcedure._Name = @"AutoTrigger_CTL_CennikiTypyLinijek_Delete_Komunikacja";
             oStoredProcedure._Typ = TortaDor.DBStoredObjectTypes.StoredProcedure;
-            // Only deleted IDs not already in URE_UsunieteRekordy are inserted. Without
-            // BEGIN/END, the IF governs only the INSERT, so the KMR delete always runs.
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted. The KMR delete
+            // always runs.
             oStoredProcedure._Text = 
 @"
 CREATE TRIGGER AutoTrigger_CTL_CennikiTypyLinijek_Delete_Komunikacja 
