@@ -13,9 +13,9 @@ namespace LorroVia
             sobj._Typ = DBStoredObjectTypes.TRIGGER;
             // The trigger text is an AFTER DELETE on UPR_UrzadzeniaProgramowalne. Removed IDs go
             // into URE_UsunieteRekordy with URE_CzyWyslane = 0 so they can be sent to other sites.
-            // The IF covers only the INSERT. Only deleted IDs not already in URE_UsunieteRekordy
-            // are inserted. The KMR_KomunikacjaRekordy cleanup always runs, keyed by the short
-            // prefix 'UPR' rather than the full table name.
+            // Only deleted IDs not already in URE_UsunieteRekordy are inserted. The
+            // KMR_KomunikacjaRekordy cleanup always runs, keyed by the short prefix 'UPR' rather
+            // than the full table name.
             sobj._Text = @"
 CREATE TRIGGER AutoTrigger_UPR_UrzadzeniaProgramowalne_Delete_Komunikacja 
     ON UPR_UrzadzeniaProgramowalne AFTER DELETE 
