@@ -122,7 +122,7 @@ namespace Narzedzia
 				stm = new FileStream(m_strPlik, FileMode.Create, FileAccess.Write);
 				if (m_strPlikLokalny.Length > 0) stmDoStandKon = new FileStream(m_strPlikLokalny, FileMode.Create, FileAccess.Write);
 			}
-			catch (Exception ex) { Wyjatki.Obsluz(ex, "Nie udało się zapisać konfiguracji połączenia"); return true; }
+			catch (Exception ex) { Wyjatki.Obsluz(ex, "Nie udało się zapisać konfiguracji połączenia"); if (stm == null) return true; }
 
 			System.Security.Cryptography.DESCryptoServiceProvider desCrypto = null;
 			System.Security.Cryptography.ICryptoTransform ctencryptor;
@@ -384,7 +384,7 @@ namespace Narzedzia
 				p_strKonfiguracja = p_strKonfiguracja.Substring(iPoz, p_strKonfiguracja.Length - iPoz);
 
 				strTest = "Serwer: ";
-				iPoz = p_strKonfiguracja.IndexOf(';');
+				iPoz = p_strKonfiguracja.IndexOf("; Uzytkownik: ", StringComparison.Ordinal);
 				m_strSerwer = p_strKonfiguracja.Substring(strTest.Length, iPoz - strTest.Length);
 				iPoz += 2;
 				p_strKonfiguracja = p_strKonfiguracja.Substring(iPoz, p_strKonfiguracja.Length - iPoz);
@@ -396,7 +396,7 @@ namespace Narzedzia
 				p_strKonfiguracja = p_strKonfiguracja.Substring(iPoz, p_strKonfiguracja.Length - iPoz);
 
 				strTest = "Haslo: ";
-				iPoz = p_strKonfiguracja.IndexOf(';');
+				iPoz = p_strKonfiguracja.IndexOf("; BazaDanych: ", StringComparison.Ordinal);
 				m_strHaslo = p_strKonfiguracja.Substring(strTest.Length, iPoz - strTest.Length);
 				iPoz += 2;
 				p_strKonfiguracja = p_strKonfiguracja.Substring(iPoz, p_strKonfiguracja.Length - iPoz);
