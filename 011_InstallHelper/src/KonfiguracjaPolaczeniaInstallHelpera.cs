@@ -142,9 +142,10 @@ namespace InstallHelper
 
                 strCzesc = "NrStanowiska: ";
                 iCzesc = p_strKonfiguracja.IndexOf(';');
-                // Each field is read as the text after its label up to the next ';', with the
-                // label assumed to sit at the start; the label text itself is never compared, so
-                // fields must appear in exactly this order.
+                // Each field is read as the text after its label up to the next ';' (the server and
+                // password, which may hold one, up to the next label), with the label assumed to sit
+                // at the start; the label text itself is never compared, so fields must appear in
+                // exactly this order.
                 m_iNrStanowiska = Convert.ToInt32(p_strKonfiguracja.Substring(strCzesc.Length, iCzesc - strCzesc.Length));
                 // Skips the ';' and the following space written by mPodajKonfiguracje, e.g.
                 // "NrStanowiska: 3; Rodzaj..." leaves "Rodzaj...".
@@ -158,7 +159,7 @@ namespace InstallHelper
                 p_strKonfiguracja = p_strKonfiguracja.Substring(iCzesc, p_strKonfiguracja.Length - iCzesc);
 
                 strCzesc = "Serwer: ";
-                iCzesc = p_strKonfiguracja.IndexOf(';');
+                iCzesc = p_strKonfiguracja.IndexOf("; Uzytkownik: ", StringComparison.Ordinal);
                 m_strSerwer = p_strKonfiguracja.Substring(strCzesc.Length, iCzesc - strCzesc.Length);
                 iCzesc += 2;
                 p_strKonfiguracja = p_strKonfiguracja.Substring(iCzesc, p_strKonfiguracja.Length - iCzesc);
@@ -170,7 +171,7 @@ namespace InstallHelper
                 p_strKonfiguracja = p_strKonfiguracja.Substring(iCzesc, p_strKonfiguracja.Length - iCzesc);
 
                 strCzesc = "Haslo: ";
-                iCzesc = p_strKonfiguracja.IndexOf(';');
+                iCzesc = p_strKonfiguracja.IndexOf("; BazaDanych: ", StringComparison.Ordinal);
                 m_strHaslo = p_strKonfiguracja.Substring(strCzesc.Length, iCzesc - strCzesc.Length);
                 iCzesc += 2;
                 p_strKonfiguracja = p_strKonfiguracja.Substring(iCzesc, p_strKonfiguracja.Length - iCzesc);
