@@ -385,9 +385,9 @@ namespace DanePobrane
                             try
                             {
                                 string strSkrot = strPrzycisk.Substring(strPrzycisk.LastIndexOf("&") + 1, 1);
-                                // The character code is reused directly as a Keys value, so digits
-                                // match D0..D9 and upper-case letters match Keys.A..Keys.Z.
-                                System.Windows.Forms.Keys k = (Keys)Convert.ToChar(strSkrot);
+                                // The upper-cased character code is used as a Keys value, so digits
+                                // match D0..D9 and letters match Keys.A..Keys.Z.
+                                System.Windows.Forms.Keys k = (Keys)char.ToUpperInvariant(Convert.ToChar(strSkrot));
 
                                 // Each digit also binds its numpad key and the navigation key
                                 // sharing that numpad position when NumLock is off, e.g. 8 with Up
