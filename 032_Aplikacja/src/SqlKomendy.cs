@@ -394,7 +394,7 @@ namespace Aplikacja
             return PobierzDataSet( p_sqlPolaczenie, strSQL, false, false );
         }
 
-        private static int CzasWykonaniaKomendy = 90000; // 90 sekund.
+        private static int CzasWykonaniaKomendy = 90; // 90 sekund.
         private static string TrescKomendy = String.Empty;
 
         #region PobierzDataSet
@@ -432,7 +432,17 @@ namespace Aplikacja
             bool bCzyZamknac = false;
             if( p_sqlPolaczenie.Connection.State != ConnectionState.Open )
             {
-                if( !p_sqlPolaczenie.Open( p_bCzyObsluzycWyjatek ) )
+                bool bOtwarte;
+                try
+                {
+                    bOtwarte = p_sqlPolaczenie.Open( p_bCzyObsluzycWyjatek );
+                }
+                catch
+                {
+                    m_semafor.Release();
+                    throw;
+                }
+                if( !bOtwarte )
                 {
                     m_semafor.Release();
                     LogowanieSQL.Get().Zapisz( p_strKomenda, EnumRezultatSQL.NiePolaczono );
@@ -472,6 +482,11 @@ namespace Aplikacja
                 LogowanieSQL.Get().Zapisz( p_strKomenda, EnumRezultatSQL.BladWykonania, ex.Message );
                 ObsluzWyjatek( ex, Napisy.Napis( "Pobranie danych z bazy" ), p_bCzyObsluzycWyjatek );
                 return null;
+            }
+            catch
+            {
+                m_semafor.Release();
+                throw;
             }
             finally
             {
