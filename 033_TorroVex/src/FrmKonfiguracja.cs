@@ -251,9 +251,9 @@ namespace TorroVex
 
 		public short WDTPort
 		{
-			// Narrowed to short; a control value above 32767 would not fit.
-			get { return (short)numInterfejsRemotingPort.Value; }
-			set { numInterfejsRemotingPort.Value = value; }
+			// Carried in a short: ports above 32767 keep their 16 bits and appear as negative values.
+			get { return unchecked((short)(ushort)numInterfejsRemotingPort.Value); }
+			set { numInterfejsRemotingPort.Value = unchecked((ushort)value); }
 		}
 
 		public string WDTKlucz
