@@ -54,6 +54,18 @@ namespace BackEnd.Tests
             Assert.Equal(new[] { "Test text 021", "Paid 12,50 PLN 021", "Bez tłumaczenia 021" }, wynik);
         }
 
+        // A ']' before the first '[' is plain text: the text is translated as any other and the next one as well.
+        [Fact]
+        public void NapisZNawiasemZamykajacymNaPoczatku()
+        {
+            string strPlik = "<NewDataSet><PL><x>Napis testowy 021</x><y>Test text 021</y><id>1</id><v>false</v></PL></NewDataSet>";
+
+            string[] wynik = WNowejDomenie(new[] { "CzytajNapisy.sem", "PLtxt.xml" }, new[] { "", strPlik },
+                d => d.Napisz(new[] { "Stolik 5] [12] 021", "Napis testowy 021" }));
+
+            Assert.Equal(new[] { "Stolik 5] 12 021", "Test text 021" }, wynik);
+        }
+
         // Semafory.ini: comments skipped, names without case and dots, value after '='; a value from the
         // database (DodajSemaforZBazy) overrides the file.
         [Fact]
