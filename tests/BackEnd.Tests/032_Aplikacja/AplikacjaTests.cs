@@ -366,6 +366,24 @@ namespace BackEnd.Tests
             }
         }
 
+        // A query whose connection does not open (the caller takes the error) hands the error on and frees the
+        // lock, so the next query runs at once instead of waiting five minutes and failing.
+        [Fact]
+        public void Sql_NieudaneOtwarcieNieBlokujeKolejnegoZapytania()
+        {
+            KonfiguracjaKDS.Uzytkownik = "sa";
+            KonfiguracjaKDS.Haslo = SerwerSqlTestowy.HasloSa;
+            KonfiguracjaKDS.BazaDanych = SerwerSqlTestowy.Baza;
+            using (UrzadzenieTestowe serwer = new UrzadzenieTestowe(s => { }))
+            {
+                KonfiguracjaKDS.Serwer = "127.0.0.1," + serwer.Port;
+                Assert.ThrowsAny<Exception>(() => Aplikacja.SqlKomendy.PobierzDataSet(new Aplikacja.SqlPolaczenie { mCzasPolaczenia = 3 }, "select 1", false, false));
+            }
+            KonfiguracjaKDS.Serwer = m_serwer.Serwer;
+            DataSet ds = Aplikacja.SqlKomendy.PobierzDataSet(new Aplikacja.SqlPolaczenie(), "select 1", false, false);
+            Assert.Equal(1, Convert.ToInt32(ds.Tables[0].Rows[0][0]));
+        }
+
         #endregion
     }
 }
