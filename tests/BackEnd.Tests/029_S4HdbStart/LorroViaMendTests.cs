@@ -54,5 +54,17 @@ namespace BackEnd.Tests
             }
             Assert.Equal("9202", string.Join(",", m_serwer.Sql("select FPN_ID from FPN_FormyPlatnosciNominaly").Rows.Cast<DataRow>().Select(r => r[0])));
         }
+
+        // One insert of two phones without an ID, one number already saved: that one is skipped, the other is inserted.
+        [Fact]
+        public void WstawienieTelefonowBezIdPomijaZapisanyNumer()
+        {
+            m_serwer.Sql(@"insert into KOT_KontrahenciTypy (KOT_ID, KOT_Skrot, KOT_Nazwa) values (96, 'F96', 'Firma')
+                insert into KOG_KontrahenciGrupy (KOG_ID, KOG_Skrot, KOG_Nazwa) values (9601, 'G9601', 'Grupa')
+                insert into KON_Kontrahenci (KON_ID, KON_Skrot, KON_KOTID, KON_KOGID, KON_Nazwa1) values (9601, 'K9601', 96, 9601, 'Kontrahent')
+                insert into TEL_Telefony (TEL_ID, TEL_KONID, TEL_Numer) values (9611, 9601, '111')");
+            m_serwer.Sql("insert into TEL_Telefony (TEL_KONID, TEL_Numer) values (9601, '111'), (9601, '222')");
+            Assert.Equal("111,222", string.Join(",", m_serwer.Sql("select TEL_Numer from TEL_Telefony where TEL_KONID = 9601 order by TEL_Numer").Rows.Cast<DataRow>().Select(r => r[0])));
+        }
     }
 }
