@@ -66,5 +66,19 @@ namespace BackEnd.Tests
             m_serwer.Sql("insert into TEL_Telefony (TEL_KONID, TEL_Numer) values (9601, '111'), (9601, '222')");
             Assert.Equal("111,222", string.Join(",", m_serwer.Sql("select TEL_Numer from TEL_Telefony where TEL_KONID = 9601 order by TEL_Numer").Rows.Cast<DataRow>().Select(r => r[0])));
         }
+
+        // Two calls in one insert, the second with no price in the tariff: it does not take the first call's price.
+        [Fact]
+        public void RozmowaBezCenyTaryfyNieBierzeCenyPoprzedniej()
+        {
+            m_serwer.Sql(@"insert into TAR_Taryfy (TAR_ID, TAR_Nazwa, TAR_Narzut) values (94, 'Taryfa', 0)
+                insert into TAC_TaryfyCeny (TAC_ID, TAC_TARID, TAC_PoczatekNumeruWybieranego, TAC_OdGodziny, TAC_DoGodziny, TAC_Koszt1Impulsu, TAC_ImpulsCoSekund) values (9401, 94, '0', 0, 0, 0.5, 60)
+                insert into DIR_DlugoscInterwaluRezerwacji (DIR_ID, DIR_Skrot, DIR_Nazwa, DIR_IloscMinut) values (9401, 'D9401', 'Doba', 1440)
+                insert into ROZ_RodzajeZasobow (ROZ_ID, ROZ_Nr, ROZ_Nazwa, ROZ_DIRID, ROZ_StandardowaIloscMiejsc, ROZ_MaksymalnaIloscMiejsc, ROZ_KolejnoscNaGrafiku, ROZ_CzasPrzygotowaniaMinut, ROZ_CzasSprzataniaMinut) values (9401, 9401, 'Pokoje', 9401, 1, 1, 1, 0, 0)
+                insert into ZAS_Zasoby (ZAS_ID, ZAS_Nr, ZAS_Skrot, ZAS_Nazwa, ZAS_ROZID, ZAS_TARID, ZAS_Telefon) values (9401, 9401, 'P9401', 'Pokoj', 9401, 94, '9401')");
+            m_serwer.Sql(@"insert into ROT_RozmowyTelefoniczne (ROT_ID, ROT_NumerWybierany, ROT_NumerDzwoniacy, ROT_RozpoczecieRozmowy, ROT_KoniecRozmowy, ROT_CzyWyslane)
+                values (0, '0221234567', '9401', '2026-03-02 10:00', '2026-03-02 10:02', 0), (0, '5551234', '9401', '2026-03-02 11:00', '2026-03-02 11:02', 0)");
+            Assert.Equal("0221234567 1.00,5551234 0.00", string.Join(",", m_serwer.Sql("select ROT_NumerWybierany, ROT_Koszt from ROT_RozmowyTelefoniczne where ROT_NumerDzwoniacy = '9401' order by ROT_NumerWybierany").Rows.Cast<DataRow>().Select(r => r[0] + " " + r[1])));
+        }
     }
 }
