@@ -80,5 +80,35 @@ namespace BackEnd.Tests
                 values (0, '0221234567', '9401', '2026-03-02 10:00', '2026-03-02 10:02', 0), (0, '5551234', '9401', '2026-03-02 11:00', '2026-03-02 11:02', 0)");
             Assert.Equal("0221234567 1.00,5551234 0.00", string.Join(",", m_serwer.Sql("select ROT_NumerWybierany, ROT_Koszt from ROT_RozmowyTelefoniczne where ROT_NumerDzwoniacy = '9401' order by ROT_NumerWybierany").Rows.Cast<DataRow>().Select(r => r[0] + " " + r[1])));
         }
+
+        // An article put into a second base category: the error comes and the row does not stay.
+        [Fact]
+        public void ArtykulWDrugiejKategoriiPodstawowejNieZostaje()
+        {
+            DodajArtykuly();
+            m_serwer.Sql("insert into KAT_Kategorie (KAT_ID, KAT_Nr, KAT_Skrot, KAT_Nazwa, KAT_KGRID) values (9311, 9311, 'K9311', 'Napoje', 1), (9312, 9312, 'K9312', 'Desery', 1)");
+            m_serwer.Sql("insert into AXK_ArtXKat (AXK_ID, AXK_ARTID, AXK_KATID) values (9301, 9301, 9311)");
+            Assert.Throws<SqlException>(() => m_serwer.Sql("insert into AXK_ArtXKat (AXK_ID, AXK_ARTID, AXK_KATID) values (9302, 9301, 9312)"));
+            Assert.Equal(1, m_serwer.Sql("select count(*) from AXK_ArtXKat where AXK_ARTID = 9301").Rows[0][0]);
+        }
+
+        /// <summary>The articles of the cases above and the dictionaries they need, written once as the service writes them.</summary>
+        private void DodajArtykuly()
+        {
+            using (var polaczenie = new SqlConnection(m_serwer.Polaczenie() + ";Application Name=SQLRemoting"))
+            using (var polecenie = new SqlCommand(@"if exists (select 1 from ART_Artykuly where ART_ID = 9301) return
+                if not exists (select 1 from JEM_JednostkiMiary) insert into JEM_JednostkiMiary (JEM_ID, JEM_Nazwa) values (1, 'szt')
+                if not exists (select 1 from ARR_ArtykulyRodzaje) insert into ARR_ArtykulyRodzaje (ARR_ID, ARR_Skrot, ARR_Nazwa) values (1, 'T', 'Towar')
+                if not exists (select 1 from ATC_ArtykulyTypCeny) insert into ATC_ArtykulyTypCeny (ATC_ID, ATC_Skrot, ATC_Nazwa) values (1, 'B', 'Brutto')
+                if not exists (select 1 from KRM_KierunkiRozchodowMagazynowych) insert into KRM_KierunkiRozchodowMagazynowych (KRM_ID, KRM_Skrot, KRM_Nazwa) values (1, 'K', 'Kuchnia')
+                if not exists (select 1 from KGR_KategorieGrupy) insert into KGR_KategorieGrupy (KGR_ID, KGR_Skrot, KGR_Nazwa) values (1, 'P', 'Podstawowe')
+                if not exists (select 1 from AKT_ArtykulyKodyKreskoweTypy) insert into AKT_ArtykulyKodyKreskoweTypy (AKT_ID, AKT_Skrot, AKT_Nazwa) values (1, 'E', 'EAN'), (3, 'W', 'Wagowy'), (4, 'C', 'Cenowy')
+                insert into ART_Artykuly (ART_ID, ART_Nr, ART_Skrot, ART_Nazwa, ART_JEMIDZawartosci, ART_JEMIDSprzedazy) values (9301, 9301, 'A9301', 'Herbata', 1, 1),
+                    (9401, 9401, 'A9401', 'Kawa', 1, 1), (9402, 9402, 'A9402', 'Kawa', 1, 1), (9501, 9501, 'A9501', 'Ser', 1, 1), (9502, 9502, 'A9502', 'Szynka', 1, 1)", polaczenie))
+            {
+                polaczenie.Open();
+                polecenie.ExecuteNonQuery();
+            }
+        }
     }
 }
