@@ -92,6 +92,17 @@ namespace BackEnd.Tests
             Assert.Equal(1, m_serwer.Sql("select count(*) from AXK_ArtXKat where AXK_ARTID = 9301").Rows[0][0]);
         }
 
+        // Two articles of one name, each in its own base category: a category can still be changed.
+        [Fact]
+        public void KategoriaZmieniaSieGdyDwaArtykulyMajaTeSamaNazwe()
+        {
+            DodajArtykuly();
+            m_serwer.Sql("insert into KAT_Kategorie (KAT_ID, KAT_Nr, KAT_Skrot, KAT_Nazwa, KAT_KGRID) values (9411, 9411, 'K9411', 'Kawy', 1), (9412, 9412, 'K9412', 'Kawy mrożone', 1)");
+            m_serwer.Sql("insert into AXK_ArtXKat (AXK_ID, AXK_ARTID, AXK_KATID) values (9401, 9401, 9411), (9402, 9402, 9412)");
+            m_serwer.Sql("update KAT_Kategorie set KAT_Nazwa = 'Kawy gorące' where KAT_ID = 9411");
+            Assert.Equal("Kawy gorące", m_serwer.Sql("select KAT_Nazwa from KAT_Kategorie where KAT_ID = 9411").Rows[0][0]);
+        }
+
         /// <summary>The articles of the cases above and the dictionaries they need, written once as the service writes them.</summary>
         private void DodajArtykuly()
         {
