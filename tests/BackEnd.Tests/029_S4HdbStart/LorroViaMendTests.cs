@@ -103,6 +103,16 @@ namespace BackEnd.Tests
             Assert.Equal("Kawy gorące", m_serwer.Sql("select KAT_Nazwa from KAT_Kategorie where KAT_ID = 9411").Rows[0][0]);
         }
 
+        // A price barcode (type 4) with the first seven characters of another article's weight barcode (type 3) is refused.
+        [Fact]
+        public void KodCenowyZTymSamymPoczatkiemCoKodWagowyJestOdrzucany()
+        {
+            DodajArtykuly();
+            m_serwer.Sql("insert into AKK_ArtykulyKodyKreskowe (AKK_ID, AKK_ARTID, AKK_AKTID, AKK_Zawartosc, AKK_Kod, AKK_WagaOpakowania) values (9501, 9501, 3, 1, '2095010000000', 0)");
+            Assert.Throws<SqlException>(() => m_serwer.Sql("insert into AKK_ArtykulyKodyKreskowe (AKK_ID, AKK_ARTID, AKK_AKTID, AKK_Zawartosc, AKK_Kod, AKK_WagaOpakowania) values (9502, 9502, 4, 1, '2095010123456', 0)"));
+            Assert.Equal(0, m_serwer.Sql("select count(*) from AKK_ArtykulyKodyKreskowe where AKK_ID = 9502").Rows[0][0]);
+        }
+
         /// <summary>The articles of the cases above and the dictionaries they need, written once as the service writes them.</summary>
         private void DodajArtykuly()
         {
