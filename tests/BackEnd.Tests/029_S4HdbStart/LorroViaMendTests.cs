@@ -39,6 +39,20 @@ namespace BackEnd.Tests
             Assert.Equal(1, m_serwer.Sql("select count(*) from URE_UsunieteRekordy where URE_TabelaNazwa = 'ARC_ArtykulyCechy' and URE_TabelaID = 9102").Rows[0][0]);
         }
 
+        // One update of the links of two contractors: both contractors are flagged for sending.
+        [Fact]
+        public void ZmianaPowiazanDwochKontrahentowOznaczaObuDoWysylki()
+        {
+            m_serwer.Sql("insert into KOT_KontrahenciTypy (KOT_ID, KOT_Skrot, KOT_Nazwa) values (93, 'F93', 'Firma')");
+            m_serwer.Sql("insert into KOG_KontrahenciGrupy (KOG_ID, KOG_Skrot, KOG_Nazwa) values (9301, 'G9301', 'Grupa')");
+            m_serwer.Sql("insert into KON_Kontrahenci (KON_ID, KON_Skrot, KON_KOTID, KON_KOGID, KON_Nazwa1) values (9301, 'K9301', 93, 9301, 'Kontrahent 9301'), (9302, 'K9302', 93, 9301, 'Kontrahent 9302')");
+            m_serwer.Sql("insert into BRS_BramkiStrefy (BRS_ID, BRS_Nazwa) values (9331, 'Strefa 9331')");
+            m_serwer.Sql("insert into KXS_KonXBrs (KXS_ID, KXS_KONID) values (9311, 9301), (9312, 9302)");
+            m_serwer.Sql("update KON_Kontrahenci set KON_CzyWysylac = 0 where KON_ID in (9301, 9302)");
+            m_serwer.Sql("update KXS_KonXBrs set KXS_BRSID = 9331 where KXS_ID in (9311, 9312)");
+            Assert.Equal(2, m_serwer.Sql("select count(*) from KON_Kontrahenci where KON_ID in (9301, 9302) and KON_CzyWysylac = 1").Rows[0][0]);
+        }
+
         // The service changes the key of one denomination: the row moves to the new key.
         [Fact]
         public void SerwisZmieniaKluczNominalu()
