@@ -53,6 +53,16 @@ namespace BackEnd.Tests
             Assert.Equal(2, m_serwer.Sql("select count(*) from KON_Kontrahenci where KON_ID in (9301, 9302) and KON_CzyWysylac = 1").Rows[0][0]);
         }
 
+        // One delete of two sets, one of them already listed for external systems: the other one is listed too.
+        [Fact]
+        public void UsuniecieDwochZestawowZapisujeTenJeszczeNiezapisany()
+        {
+            m_serwer.Sql("insert into ZGM_ZestawyGrupyModyfikacji (ZGM_ID, ZGM_Skrot, ZGM_Nazwa, ZGM_MinIloscDoWybrania, ZGM_MaxIloscDoWybrania) values (9321, 'Z9321', 'Zestaw 9321', 0, 1), (9322, 'Z9322', 'Zestaw 9322', 0, 1)");
+            m_serwer.Sql("insert into UDS_UsunieteDlaSystemowZewnetrznych (UDS_TabelaNazwa, UDS_TabelaID, UDS_StanWysylki) values ('ZGM_ZestawyGrupyModyfikacji', 9321, 1)");
+            m_serwer.Sql("delete from ZGM_ZestawyGrupyModyfikacji where ZGM_ID in (9321, 9322)");
+            Assert.Equal(1, m_serwer.Sql("select count(*) from UDS_UsunieteDlaSystemowZewnetrznych where UDS_TabelaNazwa = 'ZGM_ZestawyGrupyModyfikacji' and UDS_TabelaID = 9322").Rows[0][0]);
+        }
+
         // The service changes the key of one denomination: the row moves to the new key.
         [Fact]
         public void SerwisZmieniaKluczNominalu()
