@@ -35,19 +35,14 @@ BEGIN
 				set UDS_StanWysylki = 0
 			where
 				UDS_TabelaID in (select KAT_ID from Deleted) and UDS_TabelaNazwa = 'KAT_Kategorie'
+		end
+		begin
 			Insert  UDS_UsunieteDlaSystemowZewnetrznych with (rowlock)
 				(UDS_TabelaID, UDS_TabelaNazwa, UDS_StanWysylki)
 			select  
 				KAT_ID, 'KAT_Kategorie',0 FROM Deleted 
 			where not exists (select 1 from UDS_UsunieteDlaSystemowZewnetrznych u
 				where u.UDS_TabelaID = Deleted.KAT_ID and u.UDS_TabelaNazwa = 'KAT_Kategorie')
-		end
-		else
-		begin
-			Insert  UDS_UsunieteDlaSystemowZewnetrznych with (rowlock)
-				(UDS_TabelaID, UDS_TabelaNazwa, UDS_StanWysylki)
-			select  
-				KAT_ID, 'KAT_Kategorie',0 FROM Deleted 
 		end
     END
     

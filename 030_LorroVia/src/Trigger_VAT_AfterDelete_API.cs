@@ -36,19 +36,14 @@ BEGIN
 				set UDS_StanWysylki = 0
 			where
 				UDS_TabelaID in (select VAT_ID from Deleted) and UDS_TabelaNazwa = 'VAT_VAT'
-			Insert  UDS_UsunieteDlaSystemowZewnetrznych with (rowlock)
-				(UDS_TabelaID, UDS_TabelaNazwa, UDS_StanWysylki)
-			select  
-				d.VAT_ID, 'VAT_VAT',0 FROM Deleted d
-			where not exists (select * from UDS_UsunieteDlaSystemowZewnetrznych u
-				where u.UDS_TabelaID = d.VAT_ID and u.UDS_TabelaNazwa = 'VAT_VAT')
 		end
-		else
 		begin
 			Insert  UDS_UsunieteDlaSystemowZewnetrznych with (rowlock)
 				(UDS_TabelaID, UDS_TabelaNazwa, UDS_StanWysylki)
 			select  
 				VAT_ID, 'VAT_VAT',0 FROM Deleted 
+			where not exists (select * from UDS_UsunieteDlaSystemowZewnetrznych u
+				where u.UDS_TabelaID = Deleted.VAT_ID and u.UDS_TabelaNazwa = 'VAT_VAT')
 		end
     END
     

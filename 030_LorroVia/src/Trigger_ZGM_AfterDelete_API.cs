@@ -39,19 +39,14 @@ BEGIN
 				set UDS_StanWysylki = 0
 			where
 				UDS_TabelaID in (select ZGM_ID from Deleted) and UDS_TabelaNazwa = 'ZGM_ZestawyGrupyModyfikacji'
-			Insert  UDS_UsunieteDlaSystemowZewnetrznych with (rowlock)
-				(UDS_TabelaID, UDS_TabelaNazwa, UDS_StanWysylki)
-			select  
-				d.ZGM_ID, 'ZGM_ZestawyGrupyModyfikacji',0 FROM Deleted d
-			where not exists (select 1 from UDS_UsunieteDlaSystemowZewnetrznych u
-				where u.UDS_TabelaID = d.ZGM_ID and u.UDS_TabelaNazwa = 'ZGM_ZestawyGrupyModyfikacji')
 		end
-		else
 		begin
 			Insert  UDS_UsunieteDlaSystemowZewnetrznych with (rowlock)
 				(UDS_TabelaID, UDS_TabelaNazwa, UDS_StanWysylki)
 			select  
 				ZGM_ID, 'ZGM_ZestawyGrupyModyfikacji',0 FROM Deleted 
+			where not exists (select 1 from UDS_UsunieteDlaSystemowZewnetrznych u
+				where u.UDS_TabelaID = Deleted.ZGM_ID and u.UDS_TabelaNazwa = 'ZGM_ZestawyGrupyModyfikacji')
 		end
     END
     
