@@ -1,4 +1,4 @@
-// Stand-in for a Base ticket reader (TicketGateBase of 002_Bramki): binary frames 0xFE, payload, CRC, 0xFF, where a
+// Stand-in for a Base ticket reader (TicketGateBase of Bramki): binary frames 0xFE, payload, CRC, 0xFF, where a
 // byte of 0xFD or more goes as 0xFD, byte-0xFD; the CRC is CRC16-CCITT (poly 0x1021, start 0xFFFF, result xor 0xFFFF)
 // of the payload, high byte first. A frame whose CRC does not match is recorded ("bledna suma") and not answered.
 // Payload: reader number (2 bytes, high first), 0x00, length, command:

@@ -1,4 +1,4 @@
-// Stand-in for one ticket-gate controller on TCP, as 002_Bramki's providers reach it (one connection a command),
+// Stand-in for one ticket-gate controller on TCP, as Bramki's providers reach it (one connection a command),
 // on 127.0.0.1 and a free port. It speaks one of three protocols:
 //   Obvolio (TicketGateObvolio, ObvolioUchylna, ObvolioTester, ProparkNPort): ASCII `command\r, answered text\r:
 //     aktualny_tryb -> aktualny_tryb_NORMALNY|aktualny_tryb_SERWISOWY, otworz_bramke/zamknij_bramke -> ..._ok,

@@ -1,9 +1,9 @@
 /* Stand-in for CUSTOMDLL.dll, the native driver of the Renritec (AUC ECR / mada) payment terminal that
-   010_CSHARPDLL wraps for 037_TerminalRenritec. A plain terminal simulator: a terminal answers on every port
+   CSHARPDLL wraps for TerminalRenritec. A plain terminal simulator: a terminal answers on every port
    or address except 0; it takes a purchase (PUR) from the card's balance, declining with code 051 when the
    balance is short, and puts a refund (REF) back. The card presented and the terminal's counter live in the
    file CUSTOMDLL.dat in the current folder, one line "<PAN> <balance> <sequence>"; without it the terminal
-   starts with its test card holding 100000. Built by 037_TerminalRenritec/TerminalRenritec.csproj into
+   starts with its test card holding 100000. Built by TerminalRenritec/TerminalRenritec.csproj into
    libCUSTOMDLL.so next to the exe. */
 #include <stdio.h>
 #include <string.h>

@@ -1,4 +1,4 @@
-// Stand-in for an RFID R11C-232 card reader on a serial line (reader CzytnikRFIDR11C of 006_DrukarkaFiskalna): opens a
+// Stand-in for an RFID R11C-232 card reader on a serial line (reader CzytnikRFIDR11C of DrukarkaFiskalna): opens a
 // pseudo-terminal, prints the port name (/dev/pts/N) on its first output line, and takes from its standard input the
 // cards put on it: a line with the card's number (decimal) puts that card on the reader, an empty line takes it off.
 // While a card lies on the reader it sends the card's frame every 300 ms, as long as the port is open on the other

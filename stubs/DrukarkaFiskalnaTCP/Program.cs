@@ -1,5 +1,5 @@
 // Stand-in for a fiscal printer on TCP (the drivers DFProtokolPOSNET/DFPosnetNowyProtokolEthernet and DFNovitusHDeXML of
-// 006_DrukarkaFiskalna). Start: mono DrukarkaFiskalnaTCP.exe <posnet|novitus> <port, 0 = any free> <record file> [unique number].
+// DrukarkaFiskalna). Start: mono DrukarkaFiskalnaTCP.exe <posnet|novitus> <port, 0 = any free> <record file> [unique number].
 // It listens on 127.0.0.1, prints the port on its first output line, answers in the chosen protocol and appends each
 // document it printed to the record file (PamiecFiskalna). It stops when its standard input closes, once the connections
 // open then have ended (a packet that needs no answer is still carried out), or 3 s later.

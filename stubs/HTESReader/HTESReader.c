@@ -1,9 +1,9 @@
-/* Stand-in for HTESReader.dll, the native driver of the E555 hotel door-lock card encoder (036_ZalveTo).
+/* Stand-in for HTESReader.dll, the native driver of the E555 hotel door-lock card encoder (ZalveTo).
    A plain encoder simulator: the card lying on the encoder is the 24-byte file HTESReader.card in $TMPDIR
    (or /tmp). Each Write...Card call writes the card: bytes 0-2 system ID, byte 3 card kind (the program's
    numbers: 1 guest, 2 init, 3 clock, 4 address, 5 floor, 6 emergency, 10 gate, 11 semi-gate, 12 cancel-gate),
    then that card's data in the order it is given. ReadCard gives the 24 bytes back; it answers 1001 when no card
-   lies on the encoder and 1002 for a card of another system. Built by 036_ZalveTo/ZalveTo.csproj into
+   lies on the encoder and 1002 for a card of another system. Built by ZalveTo/ZalveTo.csproj into
    libHTESReader.so next to the exe. */
 #include <stdio.h>
 #include <stdlib.h>

@@ -1,8 +1,8 @@
-/* Stand-in for HTReader.dll, the native driver of the Elnoro CR01 RF card encoder on a COM port (039_Zamki,
+/* Stand-in for HTReader.dll, the native driver of the Elnoro CR01 RF card encoder on a COM port (Zamki,
    ZamekElnoroCr01). A plain encoder simulator: the card lying on the encoder is the file HTReader.card in
    $TMPDIR (or /tmp), its 24 bytes in the order of Zamki.CardStructData; no file means no card. The card's
    3-byte password is HTReader.psw beside it; a card without one has the factory password FF FF FF.
-   The calls answer 'S' on success as the driver does, 'E' otherwise. Built by 039_Zamki/Zamki.csproj into
+   The calls answer 'S' on success as the driver does, 'E' otherwise. Built by Zamki/Zamki.csproj into
    libHTReader.so, the name Mono looks up for "HTReader.dll". */
 #include <stdio.h>
 #include <stdlib.h>

@@ -1,4 +1,4 @@
-// Stand-in for HotelReaderPack.exe, the service program of the Orbita RF lock encoder that 039_Zamki's
+// Stand-in for HotelReaderPack.exe, the service program of the Orbita RF lock encoder that Zamki's
 // ZamekOrbitaRf runs from the application folder. A plain encoder simulator: the card lying on the encoder is
 // the text file OrbitaRf.card in $TMPDIR (or /tmp); no file means no card, an empty file a blank card.
 // Arguments: <lock type> <authorisation code> <mode> [...]:

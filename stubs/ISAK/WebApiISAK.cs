@@ -1,4 +1,4 @@
-// Stand-in for the ISAK server's web API (ISAKNewKomunikacjaWebAPI of 031_RalvoLia) on http://127.0.0.1:<port>/svr/,
+// Stand-in for the ISAK server's web API (ISAKNewKomunikacjaWebAPI of RalvoLia) on http://127.0.0.1:<port>/svr/,
 // over the ISAK database (BazaISAK): only what the code's report calls need.
 //   POST svr/command?type=LOGIN   {"LoginType":2,"Email":"<terminal>","Password":"<password>"} -> the token as JSON
 //                                 (UZYID, TERID, TOKEN, WaznyDo), from spLogin with the password's MD5

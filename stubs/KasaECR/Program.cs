@@ -1,4 +1,4 @@
-// Stand-in for the cash registers that 016_KasyECR talks to directly (ECRBingo, ECREmar, ECRBingoHS): a register that
+// Stand-in for the cash registers that KasyECR talks to directly (ECRBingo, ECREmar, ECRBingoHS): a register that
 // answers as the register does from the goods and sales it holds (Pamiec.cs, kept in a text file) and takes the goods
 // programmed onto it.
 //   mono KasaECR.exe bingo <file>     POSNET Bingo (ESC R ... ESC \ frames, Mazovia) on a pseudo-terminal

@@ -1,4 +1,4 @@
-// Stand-in for a POSNET Bingo MIX register on a serial line (ECRBingo of 016_KasyECR): frames ESC 'R' command checksum
+// Stand-in for a POSNET Bingo MIX register on a serial line (ECRBingo of KasyECR): frames ESC 'R' command checksum
 // ESC '\' (checksum: XOR of the command's bytes from 0xFF, two hex digits; a frame with a wrong one is not answered),
 // text in Mazovia, fields separated by LF, TAB and 0xFE. Commands: $z status, $b PLU read (chained by the next PLU
 // number, "#Z20" past the end), $d zeroing of the sales, #p5 programming and #d5 deletion of a PLU, #p1 a key.

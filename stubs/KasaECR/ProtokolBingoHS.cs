@@ -1,4 +1,4 @@
-// Stand-in for a POSNET Bingo HS register on TCP (ECRBingoHS of 016_KasyECR): one frame each way per connection.
+// Stand-in for a POSNET Bingo HS register on TCP (ECRBingoHS of KasyECR): one frame each way per connection.
 // Frame DLE STX, header (flags 2, token 4, length 2, number of fields 2, command 2; little endian), fields (a tag and a
 // value: 'B' byte, 'V' 2 bytes, 'L' 4 bytes, 'N' 6 BCD bytes, 'S' text ending in 0, Mazovia), CRC-16/CCITT (start 0) of
 // header and fields, DLE ETX; each DLE inside doubled. An answer repeats the command; an error answer has command 0 and

@@ -1,4 +1,4 @@
-// Stand-in for an EMAR solo register on a serial line (ECREmar of 016_KasyECR): frames STX 0x01, length (2 bytes, the
+// Stand-in for an EMAR solo register on a serial line (ECREmar of KasyECR): frames STX 0x01, length (2 bytes, the
 // whole frame), packet number (2 bytes, the register sets bit 15 on the last frame of an answer), command, XOR of the
 // bytes from the 0x01 to the command's end, ETX. A base read (command, 0, 0) is answered frame by frame, each frame
 // acknowledged by the computer (ACK frame) before the next: 0x49 identity, 0x59 sales of goods, 0x54 goods,

@@ -1,4 +1,4 @@
-// Stand-in for the HTTP fiscal service that DFWirtualnaKasaFiskalna (006_DrukarkaFiskalna) prints through, on
+// Stand-in for the HTTP fiscal service that DFWirtualnaKasaFiskalna (DrukarkaFiskalna) prints through, on
 // loopback. Start: mono KasaFiskalnaHTTP.exe <port, 0 = any free> <record file> [unique number]; it prints the port on
 // its first output line and serves http://127.0.0.1:<port>/API/print, the address the driver takes from the connection
 // setting "127.0.0.1:<port>/API/print". It stops when its standard input closes.

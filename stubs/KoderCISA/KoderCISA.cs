@@ -1,4 +1,4 @@
-// Stand-in for the CISA hotel-lock card encoder that 039_Zamki's ZamekCISA reaches over the network at the
+// Stand-in for the CISA hotel-lock card encoder that Zamki's ZamekCISA reaches over the network at the
 // address of the lock programmer port setting ("host:port"); it listens on 127.0.0.1 only. It speaks what
 // ZamekCISA speaks: one command line, one answer line, "OK[|data]" or "ERR|reason".
 //   R - read the card: OK|building|floor|room|from|to|code (dates yyyyMMddHHmm)

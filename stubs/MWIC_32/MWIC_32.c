@@ -1,10 +1,10 @@
 /* Stand-in for MWIC_32.dll, the native driver of the Elnoro CR02 contact card encoder for SLE4442 cards, on a
-   COM port or USB (039_Zamki, ZamekElnoroCr02). A plain encoder simulator: the card in the encoder is the file
+   COM port or USB (Zamki, ZamekElnoroCr02). A plain encoder simulator: the card in the encoder is the file
    MWIC_32.card in $TMPDIR (or /tmp), the 24 bytes of card memory from address 48 that the encoder reads and
    writes (Zamki.CardStructData); no file means no card. The card's 3-byte security code is MWIC_32.psc beside
    it; a card without one has the factory code FF FF FF. As on the card, writing (memory or code) needs the
    code verified first on the open device. Calls answer 0 on success, a negative number otherwise; auto_init
-   gives a device number above 0. Built by 039_Zamki/Zamki.csproj into libMWIC_32.so, the name Mono looks up
+   gives a device number above 0. Built by Zamki/Zamki.csproj into libMWIC_32.so, the name Mono looks up
    for "MWIC_32.dll". */
 #include <stdio.h>
 #include <stdlib.h>

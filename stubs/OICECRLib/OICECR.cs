@@ -1,5 +1,5 @@
 // Stand-in for the Novitus OICECR ActiveX (COM server OICECRLib, its interop assembly Interop.OICECRLib): the members
-// ECRNovitus of 016_KasyECR calls. A plain register in memory, one per device address and port: Connect always
+// ECRNovitus of KasyECR calls. A plain register in memory, one per device address and port: Connect always
 // succeeds, a PLU written is held and read back (read kind 8), a unit of measure written is held, the identifier is
 // fixed, the sales records (read kinds 22 and 27) are none, flags are 0.
 using System.Collections.Generic;

@@ -1,9 +1,9 @@
-/* Stand-in for PosBridge.dll, the native library of the PEP card-payment terminal (038_TerminalPepAPI).
+/* Stand-in for PosBridge.dll, the native library of the PEP card-payment terminal (TerminalPepAPI).
    A plain terminal simulator: it approves every transaction it is asked for and calls the transaction-end
    callback from its own thread, as a terminal answering later would. The terminal's state (last STAN and the
    card presented to it) lives in the file PosBridge.dat inside the storage folder given to Initialization:
    one line "<STAN> <PAN>"; without it the terminal starts at STAN 0 with its test card. Strings cross as UTF-16.
-   Built by 038_TerminalPepAPI/TerminalPepAPI.csproj into libPosBridge.so next to the exe. */
+   Built by TerminalPepAPI/TerminalPepAPI.csproj into libPosBridge.so next to the exe. */
 #include <stdio.h>
 #include <stdint.h>
 #include <string.h>

@@ -1,4 +1,4 @@
-// Stand-in for the online payments and balances web site that 031_RalvoLia's SaldaOnline talks to, on
+// Stand-in for the online payments and balances web site that RalvoLia's SaldaOnline talks to, on
 // http://127.0.0.1:<port>/ (Adres is what the code's setting SaldaOnlineAdres holds):
 //   GET  api.php?site=<site>&API_KEY=<key>&route=get_transactions  the payments made on the site and not yet
 //        fetched: <document><transaction><UserID>..</UserID><OnlineAmount>grosze</OnlineAmount><OnlineTranID>..

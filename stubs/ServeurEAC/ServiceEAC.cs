@@ -1,5 +1,5 @@
-// Stand-in for the key-encoding server that hosts the WCF contract TorleVik.IServiceEAC (015_TorleVik),
-// the server the 014_BeltaLix client calls. It holds one access-control type, its sites and their locks (rooms)
+// Stand-in for the key-encoding server that hosts the WCF contract TorleVik.IServiceEAC (TorleVik),
+// the server the BeltaLix client calls. It holds one access-control type, its sites and their locks (rooms)
 // in memory, issues, reissues and deletes room keys, and lists them. Written from the client's calls only;
 // the operations the client never calls answer NotSupportedException.
 using System;

@@ -1,5 +1,5 @@
 // Stand-in for a Slican hotel telephone exchange on Ethernet: the TCP service CentralaSlicanEthernet
-// (003_Centralki) talks to, on 127.0.0.1 and a free port (Adres gives the "ip:port" the code's setting holds).
+// (Centralki) talks to, on 127.0.0.1 and a free port (Adres gives the "ip:port" the code's setting holds).
 // One request a connection, framed `CMD\r\n, answered in the same frame:
 //   WHO             `WHO <model> <serial> YYYY.MM.DD hh.mm.ss   the exchange clock (this machine's + PrzesuniecieZegara)
 //   GNC             the next records of the call log from the read pointer (`COR call, `HSR room status), or `EMPTY

@@ -1,4 +1,4 @@
-// Stand-in for NIST's time web server (nist.time.gov), which 035_ZalveTo's CzasInternetowy.GetNistTime asks for
+// Stand-in for NIST's time web server (nist.time.gov), which ZalveTo.Przekazywanie's CzasInternetowy.GetNistTime asks for
 // the current time (the Date header of its answer) before Espondi forwarding; its address is fixed in the code,
 // so a test points that name here. It answers every request with this machine's current time.
 namespace UslugiHttp

@@ -1,4 +1,4 @@
-// Stand-in for the ePoints loyalty service (EpointsWebIntegrationService at ws.e-points.net), which 035_ZalveTo's
+// Stand-in for the ePoints loyalty service (EpointsWebIntegrationService at ws.e-points.net), which ZalveTo.Przekazywanie's
 // PrzekazywanieTransakcjiEpointsWebIntegrationService calls; its address is fixed in the code, so a test points
 // that name here. It answers the three XML actions the code posts to .../EpointsWebIntegrationService/<action>
 // (root <action>Input with one element per value, answer <action>Output likewise), from what it is sent:

@@ -1,4 +1,4 @@
-// Stand-in for the Espondi reservation API (v1.7.0), which 035_ZalveTo's PrzekazywanieRezerwacjiEspondi posts to at
+// Stand-in for the Espondi reservation API (v1.7.0), which ZalveTo.Przekazywanie's PrzekazywanieRezerwacjiEspondi posts to at
 // the server address of its settings: form posts to /api/residence/in.json (new stay), change.json (changed stay)
 // and out.json (checkout or cancellation) with an Access-Token header, answered in JSON from what they carry.
 // A wrong token answers 401; a stay without reservation_id, or a change or checkout of an unknown one, 422.

@@ -1,5 +1,5 @@
 /*
- * Stand-in for the raw-printing calls of the Windows spooler, winspool.drv (Narzedzia.PrintDirect of 021_Narzedzia):
+ * Stand-in for the raw-printing calls of the Windows spooler, winspool.drv (Narzedzia.PrintDirect of Narzedzia):
  * OpenPrinterW, StartDocPrinterW, StartPagePrinter, WritePrinter, EndPagePrinter, EndDocPrinter, ClosePrinter and
  * GetPrinterA (level 2). The printers are the subfolders of the folder named by the environment variable
  * WINSPOOL_KATALOG (a printer name's '\' and '/' become '_'); a printer without its folder can't be opened. Each

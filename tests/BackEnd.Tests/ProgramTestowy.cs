@@ -18,7 +18,7 @@ namespace BackEnd.Tests
             return Path.Combine(katalog, Path.Combine(p_tab_strCzesci));
         }
 
-        /// <summary>Folder of a part's built program, e.g. Bin("036_ZalveTo").</summary>
+        /// <summary>Folder of a part's built program, e.g. Bin("ZalveTo").</summary>
         public static string Bin(string p_strCzesc)
         {
             return Sciezka(p_strCzesc, "bin", "Debug", "net48");
