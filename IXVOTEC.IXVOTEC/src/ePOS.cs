@@ -112,9 +112,8 @@ namespace IXVOTEC.IXVOTEC
                 if (VAR_EMV_Version == I) PAX_EMV_Version = Data;
                 functionReturnValue = true;
             }
-            catch (Exception exception)
+            catch (Exception Exp)
             {
-                Exception Exp = exception;
                 ePOSErrorMsg(Exp.Message);
                 functionReturnValue = false;
             }
@@ -374,9 +373,8 @@ namespace IXVOTEC.IXVOTEC
 
                 result = true;
             }
-            catch (Exception exception)
+            catch (Exception Exp)
             {
-                Exception Exp = exception;
                 ePOSErrorMsg(Exp.Message);
                 result = false;
             }
@@ -475,9 +473,8 @@ namespace IXVOTEC.IXVOTEC
 
                 result = true;
             }
-            catch (Exception exception)
+            catch (Exception Exp)
             {
-                Exception Exp = exception;
                 ePOSErrorMsg(Exp.Message);
                 Trace("PAX_GetVersion : " + Exp.Message);
                 result = false;
@@ -496,9 +493,8 @@ namespace IXVOTEC.IXVOTEC
                 PAX_ResponseMsg = "Successfully Processed !!!";
                 result = true;
             }
-            catch (Exception exception)
+            catch (Exception Exp)
             {
-                Exception Exp = exception;
                 ePOSErrorMsg(Exp.Message);
                 result = false;
             }
@@ -654,9 +650,8 @@ namespace IXVOTEC.IXVOTEC
 
                 result = true;
             }
-            catch (Exception exception)
+            catch (Exception Exp)
             {
-                Exception Exp = exception;
                 ePOSErrorMsg(Exp.Message);
                 Trace("PAX_Sale : " + Exp.Message);
                 result = false;
@@ -881,9 +876,8 @@ namespace IXVOTEC.IXVOTEC
 
                 result = true;
             }
-            catch (Exception exception)
+            catch (Exception Exp)
             {
-                Exception Exp = exception;
                 ePOSErrorMsg(Exp.Message);
                 Trace("PAX_ManualAuth : " + Exp.Message);
                 result = false;
@@ -1081,9 +1075,8 @@ namespace IXVOTEC.IXVOTEC
 
                 result = true;
             }
-            catch (Exception exception)
+            catch (Exception Exp)
             {
-                Exception Exp = exception;
                 ePOSErrorMsg(Exp.Message);
                 Trace("PAX_SaleWithTip : " + Exp.Message);
                 result = false;
@@ -1241,9 +1234,8 @@ namespace IXVOTEC.IXVOTEC
 
                 result = true;
             }
-            catch (Exception exception)
+            catch (Exception Exp)
             {
-                Exception Exp = exception;
                 ePOSErrorMsg(Exp.Message);
                 Trace("PAX_PreReceipt : " + Exp.Message);
                 result = false;
@@ -1400,9 +1392,8 @@ namespace IXVOTEC.IXVOTEC
 
                 result = true;
             }
-            catch (Exception exception)
+            catch (Exception Exp)
             {
-                Exception Exp = exception;
                 ePOSErrorMsg(Exp.Message);
                 Trace("PAX_Refund : " + Exp.Message);
                 result = false;
@@ -1560,9 +1551,8 @@ namespace IXVOTEC.IXVOTEC
 
                 result = true;
             }
-            catch (Exception exception)
+            catch (Exception Exp)
             {
-                Exception Exp = exception;
                 ePOSErrorMsg(Exp.Message);
                 Trace("PAX_Preauth : " + Exp.Message);
                 result = false;
@@ -1762,9 +1752,8 @@ namespace IXVOTEC.IXVOTEC
 
                 result = true;
             }
-            catch (Exception exception)
+            catch (Exception Exp)
             {
-                Exception Exp = exception;
                 ePOSErrorMsg(Exp.Message);
                 Trace("PAX_TipAdjust : " + Exp.Message);
                 result = false;
@@ -1962,9 +1951,8 @@ namespace IXVOTEC.IXVOTEC
 
                 result = true;
             }
-            catch (Exception exception)
+            catch (Exception Exp)
             {
-                Exception Exp = exception;
                 ePOSErrorMsg(Exp.Message);
                 Trace("PAX_PreauthCompletion : " + Exp.Message);
                 result = false;
@@ -2126,9 +2114,8 @@ namespace IXVOTEC.IXVOTEC
 
                 result = true;
             }
-            catch (Exception exception)
+            catch (Exception Exp)
             {
-                Exception Exp = exception;
                 ePOSErrorMsg(Exp.Message);
                 Trace("PAX_Void : " + Exp.Message);
                 result = false;
@@ -2228,9 +2215,8 @@ namespace IXVOTEC.IXVOTEC
 
                 result = true;
             }
-            catch (Exception exception)
+            catch (Exception Exp)
             {
-                Exception Exp = exception;
                 ePOSErrorMsg(Exp.Message);
                 Trace("PAX_Settle : " + Exp.Message);
                 result = false;
@@ -2320,9 +2306,8 @@ namespace IXVOTEC.IXVOTEC
 
                 result = true;
             }
-            catch (Exception exception)
+            catch (Exception Exp)
             {
-                Exception Exp = exception;
                 ePOSErrorMsg(Exp.Message);
                 Trace("PAX_Restart : " + Exp.Message);
                 result = false;
@@ -2407,9 +2392,8 @@ namespace IXVOTEC.IXVOTEC
 
                 result = true;
             }
-            catch (Exception exception)
+            catch (Exception Exp)
             {
-                Exception Exp = exception;
                 ePOSErrorMsg(Exp.Message);
                 Trace("PAX_DownloadApp : " + Exp.Message);
                 result = false;
@@ -2508,9 +2492,8 @@ namespace IXVOTEC.IXVOTEC
 
                 result = true;
             }
-            catch (Exception exception)
+            catch (Exception Exp)
             {
-                Exception Exp = exception;
                 ePOSErrorMsg(Exp.Message);
                 Trace("PAX_DownloadApp : " + Exp.Message);
                 result = false;
@@ -2610,9 +2593,8 @@ namespace IXVOTEC.IXVOTEC
 
                 result = true;
             }
-            catch (Exception exception)
+            catch (Exception Exp)
             {
-                Exception Exp = exception;
                 ePOSErrorMsg(Exp.Message);
                 Trace("PAX_DownloadADK : " + Exp.Message);
                 result = false;
@@ -2711,9 +2693,8 @@ namespace IXVOTEC.IXVOTEC
 
                 result = true;
             }
-            catch (Exception exception)
+            catch (Exception Exp)
             {
-                Exception Exp = exception;
                 ePOSErrorMsg(Exp.Message);
                 Trace("PAX_DownloadTPK : " + Exp.Message);
                 result = false;
@@ -2813,9 +2794,8 @@ namespace IXVOTEC.IXVOTEC
 
                 result = true;
             }
-            catch (Exception exception)
+            catch (Exception Exp)
             {
-                Exception Exp = exception;
                 ePOSErrorMsg(Exp.Message);
                 Trace("PAX_SyncTMS : " + Exp.Message);
                 result = false;
@@ -2976,9 +2956,8 @@ namespace IXVOTEC.IXVOTEC
 
                 result = true;
             }
-            catch (Exception exception)
+            catch (Exception Exp)
             {
-                Exception Exp = exception;
                 ePOSErrorMsg(Exp.Message);
                 Trace("PAX_GenericFunction : " + Exp.Message);
                 result = false;
@@ -3077,9 +3056,8 @@ namespace IXVOTEC.IXVOTEC
 
                 result = true;
             }
-            catch (Exception exception)
+            catch (Exception Exp)
             {
-                Exception Exp = exception;
                 ePOSErrorMsg(Exp.Message);
                 Trace("PAX_LastReceipt : " + Exp.Message);
                 result = false;
@@ -3205,9 +3183,8 @@ namespace IXVOTEC.IXVOTEC
 
                 result = true;
             }
-            catch (Exception exception)
+            catch (Exception Exp)
             {
-                Exception Exp = exception;
                 ePOSErrorMsg(Exp.Message);
                 Trace("PAX_DuplicateReceipt : " + Exp.Message);
                 result = false;
@@ -3295,9 +3272,8 @@ namespace IXVOTEC.IXVOTEC
 
                 result = true;
             }
-            catch (Exception exception)
+            catch (Exception Exp)
             {
-                Exception Exp = exception;
                 ePOSErrorMsg(Exp.Message);
                 Trace("PAX_DetailReport : " + Exp.Message);
                 result = false;
@@ -3464,9 +3440,8 @@ namespace IXVOTEC.IXVOTEC
 
                 result = true;
             }
-            catch (Exception exception)
+            catch (Exception Exp)
             {
-            Exception Exp = exception;
                 ePOSErrorMsg(Exp.Message);
                 Trace("Respose_DataUnPack : " + Exp.Message);
                 result = false;
@@ -3493,9 +3468,8 @@ namespace IXVOTEC.IXVOTEC
 
                 result = true;
             }
-            catch (Exception exception)
+            catch (Exception Exp)
             {
-                Exception Exp = exception;
                 ePOSErrorMsg(Exp.Message);
                 Trace("OpenPort : " + Exp.Message);
                 result = false;
@@ -3516,9 +3490,8 @@ namespace IXVOTEC.IXVOTEC
                 ComPort = new SerialPort();
                 result = true;
             }
-            catch (Exception exception)
+            catch (Exception Exp)
             {
-                Exception Exp = exception;
                 result = false;
                 ePOSErrorMsg(Exp.Message);
                 Trace("ClosePort : " + Exp.Message);
@@ -3599,9 +3572,8 @@ namespace IXVOTEC.IXVOTEC
                 ResLen = 0;
                 result = false;
             }
-            catch (Exception exception)
+            catch (Exception Exp)
             {
-                Exception Exp = exception;
                 result = false;
                 ResLen = -1;
                 ePOSErrorMsg(Exp.Message);
@@ -3681,9 +3653,8 @@ namespace IXVOTEC.IXVOTEC
                 Trace("OUT : No Response from POS");
                 result = false;
             }
-            catch (Exception exception)
+            catch (Exception Exp)
             {
-            Exception Exp = exception;
                 result = false;
                 ePOSErrorMsg(Exp.Message);
                 Trace("OUT : " + Exp.Message);
@@ -3712,9 +3683,9 @@ namespace IXVOTEC.IXVOTEC
                 result = LRC;
 
             }
-            catch (Exception exception)
+            catch (Exception Exp)
             {
-                Exception Exp = exception; ePOSErrorMsg(Exp.Message);
+                ePOSErrorMsg(Exp.Message);
                 Trace("Calculatelrc " + Exp.Message);
                 result = 0;
             }
@@ -3756,9 +3727,8 @@ namespace IXVOTEC.IXVOTEC
                 ePOSErrorMsg("No Response From Terminal");
                 result = false;
             }
-            catch (Exception exception)
+            catch (Exception Exp)
             {
-                Exception Exp = exception;
                 ePOSErrorMsg(Exp.Message);
                 Trace("Wait for Data " + Exp.Message);
                 result = false;
@@ -3863,9 +3833,8 @@ namespace IXVOTEC.IXVOTEC
                 writer.AutoFlush = true;
                 writer.WriteLine(Strings.Format(DateAndTime.Now, "hh:mm:ss ") + Msg);
             }
-            catch (Exception exception)
+            catch (Exception ex)
             {
-                var ex = exception;
                 Interaction.MsgBox(ex.Message);
             }
             finally
@@ -3893,9 +3862,8 @@ namespace IXVOTEC.IXVOTEC
                 }
                 Trace(HedMsg + Msg);
             }
-            catch (Exception exception)
+            catch (Exception Exp)
             {
-                Exception Exp = exception;
                 Interaction.MsgBox(Exp.Message);
             }
 
@@ -3926,9 +3894,8 @@ namespace IXVOTEC.IXVOTEC
                 cipherText = outBlock;
                 functionReturnValue = BitConverter.ToString(cipherText, 0, cipherText.Length).Replace("-", "");
             }
-            catch (Exception exception)
+            catch (Exception Exp)
             {
-                Exception Exp = exception;
                 Interaction.MsgBox(Exp.Message);
             }
 
