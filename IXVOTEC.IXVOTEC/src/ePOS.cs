@@ -3739,11 +3739,9 @@ namespace IXVOTEC.IXVOTEC
         private object ePOSErrorMsg(string ErrMsg)
 
         {
-            object functionReturnValue;
             PAX_ActionCode = Conversions.ToString(2);
             PAX_ResponseMsg = ErrMsg;
-            functionReturnValue = null;
-            return functionReturnValue;
+            return null;
         }
 
         private string HexStr2Str(string Istr)
@@ -3762,7 +3760,6 @@ namespace IXVOTEC.IXVOTEC
 
         private object HEX2DSP(byte[] Hin, int sloc, ref string Dout, int length)
         {
-            object functionReturnValue = null;
             int i;
 
             Dout = "";
@@ -3786,12 +3783,11 @@ namespace IXVOTEC.IXVOTEC
                     Dout = Dout + Conversion.Hex(Hin[sloc + i]);
                 }
             }
-            return functionReturnValue;
+            return null;
         }
 
         private object DSP2HEX(byte[] Hout, int sloc, string Din, int length)
         {
-            object functionReturnValue = null;
             int i;
             byte HexValue;
 
@@ -3811,16 +3807,15 @@ namespace IXVOTEC.IXVOTEC
                 Hout[sloc + i] = (byte)(Hout[sloc + i] | HexValue & 0xf);
             }
 
-            return functionReturnValue;
+            return null;
         }
 
         private bool Trace(string Msg)
         {
-            bool result = false;
             FileStream traceFile = default(FileStream);
             StreamWriter writer = default(StreamWriter);
 
-            if (Setting.TraceLog == 0) return result;
+            if (Setting.TraceLog == 0) return false;
 
             try
             {
@@ -3843,17 +3838,16 @@ namespace IXVOTEC.IXVOTEC
                 if (traceFile != null) traceFile.Close();
             }
 
-            return result;
+            return false;
         }
 
         private string DataTrace(string HedMsg, byte[] Data, int length)
         {
-            string functionReturnValue = null;
             int i;
             string Msg = "";
             try
             {
-                if (Setting.TraceLog == 0) return functionReturnValue;
+                if (Setting.TraceLog == 0) return null;
 
                 for (i = 0; i <= length - 1; i++)
                 {
@@ -3867,7 +3861,7 @@ namespace IXVOTEC.IXVOTEC
                 Interaction.MsgBox(Exp.Message);
             }
 
-            return functionReturnValue;
+            return null;
         }
 
         private string CalculateSign(string MacData)
