@@ -10,9 +10,7 @@ namespace DrukarkaFiskalna
         {
             // The data is read so the port buffer is emptied, but it is always thrown away.
             OdbierzRS();
-            string tmp = string.Empty;
-
-            return tmp;
+            return string.Empty;
         }
 
         public override string NazwaCzytnika()
