@@ -137,8 +137,7 @@ namespace KasyECR
             // The reply is cut on every protocol separator at once (LF, TAB, FE, backslash and
             // ESC), so one field list holds both framing pieces and data. The fixed indices used
             // by the callers depend on this exact set.
-            string[] TrescOdczytana = tmpStr.Split(new char[] { DaneStale.LF, DaneStale.TAB, DaneStale.FE, (char)0x5C, DaneStale.ESC });
-            return TrescOdczytana;
+            return tmpStr.Split(new char[] { DaneStale.LF, DaneStale.TAB, DaneStale.FE, (char)0x5C, DaneStale.ESC });
         }
 
         #region Metody publiczne abstrakcyjne
