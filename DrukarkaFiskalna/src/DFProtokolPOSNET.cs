@@ -124,7 +124,7 @@ namespace DrukarkaFiskalna
                     }
                 return false;
             }
-            BladWykonaniaRozkazu = OdczytajBladPosnet((string[])WynikWykonaniaOdOtrzymanegoObiektu);
+            BladWykonaniaRozkazu = OdczytajBladPosnet(WynikWykonaniaOdOtrzymanegoObiektu);
             if (BladWykonaniaRozkazu != 0)
             {
                 AnulujParagon();
@@ -704,7 +704,7 @@ namespace DrukarkaFiskalna
                         }
                     return false;
                 }
-                BladWykonaniaRozkazu = OdczytajBladPosnet((string[])WynikWykonaniaOdOtrzymanegoObiektu);
+                BladWykonaniaRozkazu = OdczytajBladPosnet(WynikWykonaniaOdOtrzymanegoObiektu);
                 if (BladWykonaniaRozkazu != 0)
                 {
                     AnulujParagon();
@@ -961,7 +961,7 @@ namespace DrukarkaFiskalna
                 WyslijKomunikatBledu("Błąd wysłania stawek VAT");
                 return false;
             }
-            BladWykonaniaRozkazu = OdczytajBladPosnet((string[])WynikWykonaniaOdOtrzymanegoObiektu);
+            BladWykonaniaRozkazu = OdczytajBladPosnet(WynikWykonaniaOdOtrzymanegoObiektu);
             if (BladWykonaniaRozkazu != 0)
             {
                 // Error 2035 gets its own message. The device table calls it non-zero totalizers,
@@ -1430,7 +1430,7 @@ namespace DrukarkaFiskalna
                 WyslijKomunikatBledu("Błąd wydruku linijki faktury ogólny");
                 return false;
             }
-            BladWykonaniaRozkazu = OdczytajBladPosnet((string[])WynikWykonaniaOdOtrzymanegoObiektu);
+            BladWykonaniaRozkazu = OdczytajBladPosnet(WynikWykonaniaOdOtrzymanegoObiektu);
             if (BladWykonaniaRozkazu == 0)// Na drukarce polega wykonecna instrukcja - nie ma błędu
             {
                 return true;
@@ -1529,7 +1529,7 @@ namespace DrukarkaFiskalna
 
             }
 
-            BladWykonaniaRozkazu = OdczytajBladPosnet((string[])WynikWykonaniaOdOtrzymanegoObiektu);
+            BladWykonaniaRozkazu = OdczytajBladPosnet(WynikWykonaniaOdOtrzymanegoObiektu);
             if (BladWykonaniaRozkazu == 0)// Na drukarce polega wykonecna instrukcja - nie ma błędu
             {
                 return EnumWynikLinijki.Poprawnie;
@@ -1635,7 +1635,7 @@ namespace DrukarkaFiskalna
                 WyslijKomunikatBledu("Błąd wydruku nagłówka faktury ogólny");
                 return false;
             }
-            BladWykonaniaRozkazu = OdczytajBladPosnet((string[])WynikWykonaniaOdOtrzymanegoObiektu);
+            BladWykonaniaRozkazu = OdczytajBladPosnet(WynikWykonaniaOdOtrzymanegoObiektu);
             if (BladWykonaniaRozkazu == 0)// Na drukarce polega wykonecna instrukcja - nie ma błędu
             {
                 return true;
@@ -1737,7 +1737,7 @@ namespace DrukarkaFiskalna
             // An empty reply, as after a mechanism timeout, skips the error parse.
             if (WynikWykonaniaOdOtrzymanegoObiektu.Length > 0)
             {
-                BladWykonaniaRozkazu = OdczytajBladPosnet((string[])WynikWykonaniaOdOtrzymanegoObiektu);
+                BladWykonaniaRozkazu = OdczytajBladPosnet(WynikWykonaniaOdOtrzymanegoObiektu);
                 if (BladWykonaniaRozkazu != 0)
                 {
                     AnulujParagon();
@@ -1795,7 +1795,7 @@ namespace DrukarkaFiskalna
             }
             if (WynikWykonaniaOdOtrzymanegoObiektu.Length > 0)
             {
-                BladWykonaniaRozkazu = OdczytajBladPosnet((string[])WynikWykonaniaOdOtrzymanegoObiektu);
+                BladWykonaniaRozkazu = OdczytajBladPosnet(WynikWykonaniaOdOtrzymanegoObiektu);
                 if (BladWykonaniaRozkazu != 0)
                 {
                     AnulujParagon();
@@ -1853,7 +1853,7 @@ namespace DrukarkaFiskalna
             }
             if (WynikWykonaniaOdOtrzymanegoObiektu.Length > 0)
             {
-                BladWykonaniaRozkazu = OdczytajBladPosnet((string[])WynikWykonaniaOdOtrzymanegoObiektu);
+                BladWykonaniaRozkazu = OdczytajBladPosnet(WynikWykonaniaOdOtrzymanegoObiektu);
                 if (BladWykonaniaRozkazu != 0)
                 {
                     AnulujParagon();
@@ -1918,7 +1918,7 @@ namespace DrukarkaFiskalna
                 WyslijKomunikatBledu("Błąd wydruku nagłówka paragonu ogólny");
                 return false;
             }
-            BladWykonaniaRozkazu = OdczytajBladPosnet((string[])WynikWykonaniaOdOtrzymanegoObiektu);
+            BladWykonaniaRozkazu = OdczytajBladPosnet(WynikWykonaniaOdOtrzymanegoObiektu);
             if (BladWykonaniaRozkazu == 0)// Na drukarce polega wykonecna instrukcja - nie ma błędu
             {
                 // A refused trnipset clears CzyMozeDrukowacNIP, so the summary prints the NIP as a
@@ -1960,7 +1960,7 @@ namespace DrukarkaFiskalna
                 WyslijKomunikatBledu("Błąd wydruku nagłówka paragonu ogólny");
                 return false;
             }
-            BladWykonaniaRozkazu = OdczytajBladPosnet((string[])WynikWykonaniaOdOtrzymanegoObiektu);
+            BladWykonaniaRozkazu = OdczytajBladPosnet(WynikWykonaniaOdOtrzymanegoObiektu);
             if (BladWykonaniaRozkazu == 0)// Na drukarce polega wykonecna instrukcja - nie ma błędu
             {
                 if (!Narzedzia.Parametry.CzyParagonyZOszukanymNipem)
@@ -2002,7 +2002,7 @@ namespace DrukarkaFiskalna
             }
             if (WynikWykonaniaOdOtrzymanegoObiektu.Length > 0)
             {
-                BladWykonaniaRozkazu = OdczytajBladPosnet((string[])WynikWykonaniaOdOtrzymanegoObiektu);
+                BladWykonaniaRozkazu = OdczytajBladPosnet(WynikWykonaniaOdOtrzymanegoObiektu);
                 if (BladWykonaniaRozkazu != 0)
                 {
                     WyslijKomunikatBledu("Błąd wydruku podsumowania faktury numer " + BladWykonaniaRozkazu.ToString().Trim());
@@ -2070,7 +2070,7 @@ namespace DrukarkaFiskalna
                     }
                     if (WynikWykonaniaOdOtrzymanegoObiektu.Length > 0)
                     {
-                        BladWykonaniaRozkazu = OdczytajBladPosnet((string[])WynikWykonaniaOdOtrzymanegoObiektu);
+                        BladWykonaniaRozkazu = OdczytajBladPosnet(WynikWykonaniaOdOtrzymanegoObiektu);
                         if (BladWykonaniaRozkazu != 0)
                         {
                             ZapiszDoLogu("Błąd wydruku wpłaty " + BladWykonaniaRozkazu.ToString().Trim());
@@ -2088,7 +2088,7 @@ namespace DrukarkaFiskalna
                     }
                     if (WynikWykonaniaOdOtrzymanegoObiektu.Length > 0)
                     {
-                        BladWykonaniaRozkazu = OdczytajBladPosnet((string[])WynikWykonaniaOdOtrzymanegoObiektu);
+                        BladWykonaniaRozkazu = OdczytajBladPosnet(WynikWykonaniaOdOtrzymanegoObiektu);
                         if (BladWykonaniaRozkazu != 0)
                         {
                             ZapiszDoLogu("Błąd wydruku wpłaty " + BladWykonaniaRozkazu.ToString().Trim());
@@ -2167,7 +2167,7 @@ namespace DrukarkaFiskalna
                     {
                         ZapiszDoLogu("Błąd wydruku wpłaty kartą");
                     }
-                    BladWykonaniaRozkazu = OdczytajBladPosnet((string[])WynikWykonaniaOdOtrzymanegoObiektu);
+                    BladWykonaniaRozkazu = OdczytajBladPosnet(WynikWykonaniaOdOtrzymanegoObiektu);
                     if (BladWykonaniaRozkazu != 0)
                     {
                         ZapiszDoLogu("Błąd wydruku wpłaty kartą " + BladWykonaniaRozkazu.ToString().Trim());
@@ -2187,7 +2187,7 @@ namespace DrukarkaFiskalna
                         {
                             ZapiszDoLogu("Błąd wydruku dodatkowej płatności kartą");
                         }
-                        BladWykonaniaRozkazu = OdczytajBladPosnet((string[])WynikWykonaniaOdOtrzymanegoObiektu);
+                        BladWykonaniaRozkazu = OdczytajBladPosnet(WynikWykonaniaOdOtrzymanegoObiektu);
                         if (BladWykonaniaRozkazu != 0)
                         {
                             ZapiszDoLogu("Błąd wydruku wpłaty kartą " + BladWykonaniaRozkazu.ToString().Trim());
@@ -2223,13 +2223,13 @@ namespace DrukarkaFiskalna
             // may already be printed.
             if (!KomendaProtokolPOSNET("trend", DataSetKomendy, ref WynikWykonaniaOdOtrzymanegoObiektu, 0) && NumerBleduMechanizmuDrukujacego == 0)
             {
-                BladWykonaniaRozkazu = OdczytajBladPosnet((string[])WynikWykonaniaOdOtrzymanegoObiektu);
+                BladWykonaniaRozkazu = OdczytajBladPosnet(WynikWykonaniaOdOtrzymanegoObiektu);
                 WyslijKomunikatBledu("Błąd wydruku podsumowania paragonu " + BladWykonaniaRozkazu.ToString().Trim());
                 return false;
             }
             if (WynikWykonaniaOdOtrzymanegoObiektu.Length > 0)
             {
-                BladWykonaniaRozkazu = OdczytajBladPosnet((string[])WynikWykonaniaOdOtrzymanegoObiektu);
+                BladWykonaniaRozkazu = OdczytajBladPosnet(WynikWykonaniaOdOtrzymanegoObiektu);
                 if (BladWykonaniaRozkazu != 0)
                 {
                     WyslijKomunikatBledu("Błąd wydruku podsumowania paragonu " + BladWykonaniaRozkazu.ToString().Trim());
@@ -2269,7 +2269,7 @@ namespace DrukarkaFiskalna
             {
                 ZapiszDoLogu("Błąd wydruku informacji o numerze paragonu ogólny");
             }
-            BladWykonaniaRozkazu = OdczytajBladPosnet((string[])WynikWykonaniaOdOtrzymanegoObiektu);
+            BladWykonaniaRozkazu = OdczytajBladPosnet(WynikWykonaniaOdOtrzymanegoObiektu);
             if (BladWykonaniaRozkazu != 0)
             {
                 ZapiszDoLogu("Błąd wydruku informacji o numerze paragonu numer " + BladWykonaniaRozkazu.ToString().Trim());
@@ -2291,7 +2291,7 @@ namespace DrukarkaFiskalna
                         {
                             ZapiszDoLogu("Błąd wydruku tekstu reklamowego ogólny");
                         }
-                        BladWykonaniaRozkazu = OdczytajBladPosnet((string[])WynikWykonaniaOdOtrzymanegoObiektu);
+                        BladWykonaniaRozkazu = OdczytajBladPosnet(WynikWykonaniaOdOtrzymanegoObiektu);
                         if (BladWykonaniaRozkazu != 0)
                         {
                             ZapiszDoLogu("Błąd wydruku tekstu reklamowego numer " + BladWykonaniaRozkazu.ToString().Trim());
@@ -2343,7 +2343,7 @@ namespace DrukarkaFiskalna
             }
             // This reads only the last footer reply that was kept, which may belong to an earlier
             // command if the later blocks were skipped.
-            BladWykonaniaRozkazu = OdczytajBladPosnet((string[])WynikWykonaniaOdOtrzymanegoObiektu);
+            BladWykonaniaRozkazu = OdczytajBladPosnet(WynikWykonaniaOdOtrzymanegoObiektu);
             if (BladWykonaniaRozkazu != 0)
             {
                 ZapiszDoLogu("Błąd wydruku informacji o numerze paragonu numer " + BladWykonaniaRozkazu.ToString().Trim());
@@ -2356,7 +2356,7 @@ namespace DrukarkaFiskalna
             {
                 ZapiszDoLogu("Błąd wydruku informacji o numerze paragonu ogólny");
             }
-            BladWykonaniaRozkazu = OdczytajBladPosnet((string[])WynikWykonaniaOdOtrzymanegoObiektu);
+            BladWykonaniaRozkazu = OdczytajBladPosnet(WynikWykonaniaOdOtrzymanegoObiektu);
             if (BladWykonaniaRozkazu != 0)
             {
                 ZapiszDoLogu("Błąd wydruku informacji o numerze paragonu numer " + BladWykonaniaRozkazu.ToString().Trim());
@@ -2371,7 +2371,7 @@ namespace DrukarkaFiskalna
             }
             if (WynikWykonaniaOdOtrzymanegoObiektu.Length > 0)
             {
-                BladWykonaniaRozkazu = OdczytajBladPosnet((string[])WynikWykonaniaOdOtrzymanegoObiektu);
+                BladWykonaniaRozkazu = OdczytajBladPosnet(WynikWykonaniaOdOtrzymanegoObiektu);
                 if (BladWykonaniaRozkazu != 0)
                 {
                     ZapiszDoLogu("Bład zakończenia paragonu " + BladWykonaniaRozkazu.ToString().Trim() + " zigonorowany");
@@ -2585,7 +2585,7 @@ namespace DrukarkaFiskalna
                 WyslijKomunikatBledu("Błąd linijki potwierdzenia KK ogólny");
                 return false;
             }
-            BladWykonaniaRozkazu = OdczytajBladPosnet((string[])WynikWykonaniaOdOtrzymanegoObiektu);
+            BladWykonaniaRozkazu = OdczytajBladPosnet(WynikWykonaniaOdOtrzymanegoObiektu);
             if (BladWykonaniaRozkazu == 0)// Na drukarce polega wykonecna instrukcja - nie ma błędu
             {
                 return true;
@@ -2631,7 +2631,7 @@ namespace DrukarkaFiskalna
                 WyslijKomunikatBledu("Błąd linijki zamówienia ogólny");
                 return false;
             }
-            BladWykonaniaRozkazu = OdczytajBladPosnet((string[])WynikWykonaniaOdOtrzymanegoObiektu);
+            BladWykonaniaRozkazu = OdczytajBladPosnet(WynikWykonaniaOdOtrzymanegoObiektu);
             if (BladWykonaniaRozkazu == 0)// Na drukarce polega wykonecna instrukcja - nie ma błędu
             {
                 return true;
@@ -2700,7 +2700,7 @@ namespace DrukarkaFiskalna
                 }
                 return false;
             }
-            BladWykonaniaRozkazu = OdczytajBladPosnet((string[])WynikWykonaniaOdOtrzymanegoObiektu);
+            BladWykonaniaRozkazu = OdczytajBladPosnet(WynikWykonaniaOdOtrzymanegoObiektu);
             if (BladWykonaniaRozkazu != 0)
             {
                 AnulujParagon();
@@ -2826,7 +2826,7 @@ namespace DrukarkaFiskalna
                     }
                 return false;
             }
-            BladWykonaniaRozkazu = OdczytajBladPosnet((string[])WynikWykonaniaOdOtrzymanegoObiektu);
+            BladWykonaniaRozkazu = OdczytajBladPosnet(WynikWykonaniaOdOtrzymanegoObiektu);
             if (BladWykonaniaRozkazu != 0)
             {
                 AnulujParagon();
@@ -2945,7 +2945,7 @@ namespace DrukarkaFiskalna
                 WyslijKomunikatBledu("Błąd końca raportu zmiany ogólny");
                 return false;
             }
-            BladWykonaniaRozkazu = OdczytajBladPosnet((string[])WynikWykonaniaOdOtrzymanegoObiektu);
+            BladWykonaniaRozkazu = OdczytajBladPosnet(WynikWykonaniaOdOtrzymanegoObiektu);
             if (BladWykonaniaRozkazu != 0)
             {
                 AnulujParagon();
@@ -2986,7 +2986,7 @@ namespace DrukarkaFiskalna
                 WyslijKomunikatBledu("Błąd otwarcia szuflady ogólny");
                 return false;
             }
-            BladWykonaniaRozkazu = OdczytajBladPosnet((string[])WynikWykonaniaOdOtrzymanegoObiektu);
+            BladWykonaniaRozkazu = OdczytajBladPosnet(WynikWykonaniaOdOtrzymanegoObiektu);
             if (BladWykonaniaRozkazu != 0)
             {
                 WyslijKomunikatBledu("Błąd otwarcia szuflady numer " + BladWykonaniaRozkazu.ToString().Trim());
@@ -3011,7 +3011,7 @@ namespace DrukarkaFiskalna
                 return false;
             }
 
-            BladWykonaniaRozkazu = OdczytajBladPosnet((string[])WynikWykonaniaOdOtrzymanegoObiektu);
+            BladWykonaniaRozkazu = OdczytajBladPosnet(WynikWykonaniaOdOtrzymanegoObiektu);
             if (BladWykonaniaRozkazu != 0)
             {
                 int kodnotrr = 382;

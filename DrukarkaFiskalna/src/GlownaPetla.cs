@@ -418,7 +418,7 @@ namespace DrukarkaFiskalna
                                         {
                                             //w tym miejscu trzeba sprawdzić czy nie jest to REJ i wtedy zapisać do tabeli SSC, inaczej znaczy to że jest kelnerem
                                             //wygodną opcją jet zapis tego w SSC- w pozostałych przypadkach jest zapisany SSH ale tutaj nie ma SSH a jest tylko SSC
-                                            SqlKomendy.spDSR_PrzywolajKelnera(m_PolaczenieOdczytNaganiacza, Parametry.STAID, (int)0, (long)0, (int)AktualnyNumer, (byte)0);
+                                            SqlKomendy.spDSR_PrzywolajKelnera(m_PolaczenieOdczytNaganiacza, Parametry.STAID, 0, (long)0, (int)AktualnyNumer, (byte)0);
                                             string DoEventu = Convert.ToString(PoprzedniNumer);
                                             Naganiacz_WyslanieKomunikatu(DoEventu, new System.EventArgs());
                                         }
@@ -1521,7 +1521,7 @@ namespace DrukarkaFiskalna
                                     break;
                                 }
                                 BufroRozkazu.PFNID = R.PFNID;
-                                BufroRozkazu.NumerParagonu = (int)Drukarka1.NumerParagonu;
+                                BufroRozkazu.NumerParagonu = Drukarka1.NumerParagonu;
                                 // A receipt number of zero or less from the printer is stored as
                                 // 1, so the saved record always has a positive number.
                                 if (BufroRozkazu.NumerParagonu <= 0) BufroRozkazu.NumerParagonu = 1;
@@ -1573,7 +1573,7 @@ namespace DrukarkaFiskalna
                                 KomunikatBledu = "OK";
                                 var NumerParagonuDF2 = Drukarka2.NumerParagonu;
                                 KodyKontrolne += Drukarka2.KodKontrolnyParagonu;
-                                BufroRozkazu.NumerParagonu = (int)Drukarka2.NumerParagonu;
+                                BufroRozkazu.NumerParagonu = Drukarka2.NumerParagonu;
                                 if (BufroRozkazu.NumerParagonu <= 0) BufroRozkazu.NumerParagonu = 1;
                                 BufroRozkazu.KodKontrolny = Drukarka2.KodKontrolnyParagonu;
                                 BufroRozkazu.Wynik = "OK";
