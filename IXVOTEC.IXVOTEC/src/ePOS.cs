@@ -583,8 +583,8 @@ namespace IXVOTEC.IXVOTEC
                 ComData[SerialLen] = (byte)tmp;
                 SerialLen = SerialLen + 1;
 
-                DSP2HEX(ComData, SerialLen, HEXStr, (int)tmp);
-                SerialLen += (int)tmp;
+                DSP2HEX(ComData, SerialLen, HEXStr, tmp);
+                SerialLen += tmp;
 
 
 
@@ -767,8 +767,8 @@ namespace IXVOTEC.IXVOTEC
                 ComData[SerialLen] = (byte)tmp;
                 SerialLen = SerialLen + 1;
 
-                DSP2HEX(ComData, SerialLen, HEXStr, (int)tmp);
-                SerialLen += (int)tmp;
+                DSP2HEX(ComData, SerialLen, HEXStr, tmp);
+                SerialLen += tmp;
 
                 HEXStr = Strings.Trim(PAX_Expiry);
 
@@ -782,8 +782,8 @@ namespace IXVOTEC.IXVOTEC
                 ComData[SerialLen] = (byte)tmp;
                 SerialLen = SerialLen + 1;
 
-                DSP2HEX(ComData, SerialLen, HEXStr, (int)tmp);
-                SerialLen += (int)tmp;
+                DSP2HEX(ComData, SerialLen, HEXStr, tmp);
+                SerialLen += tmp;
 
                 HEXStr = Strings.Trim(PAX_TxnAmount);
                 HEXStr = HEXStr.PadLeft(VAR_AuthCode, '0');
@@ -798,8 +798,8 @@ namespace IXVOTEC.IXVOTEC
                 ComData[SerialLen] = (byte)tmp;
                 SerialLen = SerialLen + 1;
 
-                DSP2HEX(ComData, SerialLen, HEXStr, (int)tmp);
-                SerialLen += (int)tmp;
+                DSP2HEX(ComData, SerialLen, HEXStr, tmp);
+                SerialLen += tmp;
 
                 HEXStr = Strings.Trim(PAX_AuthCode);
                 HEXStr = HEXStr.PadLeft(6, '0');
@@ -992,8 +992,8 @@ namespace IXVOTEC.IXVOTEC
                 ComData[SerialLen] = (byte)tmp;
                 SerialLen = SerialLen + 1;
 
-                DSP2HEX(ComData, SerialLen, HEXStr, (int)tmp);
-                SerialLen += (int)tmp;
+                DSP2HEX(ComData, SerialLen, HEXStr, tmp);
+                SerialLen += tmp;
 
 
                 HEXStr = Strings.Trim(PAX_ExtraAmount);
@@ -1009,8 +1009,8 @@ namespace IXVOTEC.IXVOTEC
                 ComData[SerialLen] = (byte)tmp;
                 SerialLen = SerialLen + 1;
 
-                DSP2HEX(ComData, SerialLen, HEXStr, (int)tmp);
-                SerialLen += (int)tmp;
+                DSP2HEX(ComData, SerialLen, HEXStr, tmp);
+                SerialLen += tmp;
 
 
                 if (!SerialTX(ComData, SerialLen, Setting.AckTimeout))
@@ -1167,8 +1167,8 @@ namespace IXVOTEC.IXVOTEC
                 ComData[SerialLen] = (byte)tmp;
                 SerialLen = SerialLen + 1;
 
-                DSP2HEX(ComData, SerialLen, HEXStr, (int)tmp);
-                SerialLen += (int)tmp;
+                DSP2HEX(ComData, SerialLen, HEXStr, tmp);
+                SerialLen += tmp;
 
 
 
@@ -1326,8 +1326,8 @@ namespace IXVOTEC.IXVOTEC
                 ComData[SerialLen] = (byte)tmp;
                 SerialLen = SerialLen + 1;
 
-                DSP2HEX(ComData, SerialLen, HEXStr, (int)tmp);
-                SerialLen += (int)tmp;
+                DSP2HEX(ComData, SerialLen, HEXStr, tmp);
+                SerialLen += tmp;
 
 
 
@@ -1484,8 +1484,8 @@ namespace IXVOTEC.IXVOTEC
                 ComData[SerialLen] = (byte)tmp;
                 SerialLen = SerialLen + 1;
 
-                DSP2HEX(ComData, SerialLen, HEXStr, (int)tmp);
-                SerialLen += (int)tmp;
+                DSP2HEX(ComData, SerialLen, HEXStr, tmp);
+                SerialLen += tmp;
 
 
 
@@ -1657,8 +1657,8 @@ namespace IXVOTEC.IXVOTEC
                 ComData[SerialLen] = (byte)tmp;
                 SerialLen = SerialLen + 1;
 
-                DSP2HEX(ComData, SerialLen, HEXStr, (int)tmp);
-                SerialLen += (int)tmp;
+                DSP2HEX(ComData, SerialLen, HEXStr, tmp);
+                SerialLen += tmp;
 
 
                 HEXStr = Strings.Trim(PAX_ExtraAmount);
@@ -1674,8 +1674,8 @@ namespace IXVOTEC.IXVOTEC
                 ComData[SerialLen] = (byte)tmp;
                 SerialLen = SerialLen + 1;
 
-                DSP2HEX(ComData, SerialLen, HEXStr, (int)tmp);
-                SerialLen += (int)tmp;
+                DSP2HEX(ComData, SerialLen, HEXStr, tmp);
+                SerialLen += tmp;
 
 
                 HEXStr = Strings.Trim(PAX_RRN);
@@ -1857,8 +1857,8 @@ namespace IXVOTEC.IXVOTEC
                 ComData[SerialLen] = (byte)tmp;
                 SerialLen = SerialLen + 1;
 
-                DSP2HEX(ComData, SerialLen, HEXStr, (int)tmp);
-                SerialLen += (int)tmp;
+                DSP2HEX(ComData, SerialLen, HEXStr, tmp);
+                SerialLen += tmp;
 
 
                 HEXStr = Strings.Trim(PAX_TxnAmount);
@@ -1874,8 +1874,8 @@ namespace IXVOTEC.IXVOTEC
                 ComData[SerialLen] = (byte)tmp;
                 SerialLen = SerialLen + 1;
 
-                DSP2HEX(ComData, SerialLen, HEXStr, (int)tmp);
-                SerialLen += (int)tmp;
+                DSP2HEX(ComData, SerialLen, HEXStr, tmp);
+                SerialLen += tmp;
 
                 HEXStr = Strings.Trim(PAX_RRN);
                 HEXStr = HEXStr.PadLeft(VAR_AuthCode, '0');
@@ -2034,8 +2034,8 @@ namespace IXVOTEC.IXVOTEC
                 ComData[SerialLen] = (byte)tmp;
                 SerialLen = SerialLen + 1;
 
-                DSP2HEX(ComData, SerialLen, HEXStr, (int)tmp);
-                SerialLen += (int)tmp;
+                DSP2HEX(ComData, SerialLen, HEXStr, tmp);
+                SerialLen += tmp;
 
 
                 HEXStr = Strings.Trim(PAX_RRN);
@@ -3115,8 +3115,8 @@ namespace IXVOTEC.IXVOTEC
                 ComData[SerialLen] = (byte)tmp;
                 SerialLen = SerialLen + 1;
 
-                DSP2HEX(ComData, SerialLen, HEXStr, (int)tmp);
-                SerialLen += (int)tmp;
+                DSP2HEX(ComData, SerialLen, HEXStr, tmp);
+                SerialLen += tmp;
 
 
 
