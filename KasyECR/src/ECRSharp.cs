@@ -1615,7 +1615,7 @@ namespace KasyECR
             {
                 if (TowaryRow.NumerKlawisza > 0)
                 {
-                    if (SLKlawisze.TryGetValue((int)TowaryRow.NumerKlawisza, out Wiersz2) == false)
+                    if (SLKlawisze.TryGetValue(TowaryRow.NumerKlawisza, out Wiersz2) == false)
                     {
                         // Key numbers missing from the register's table are collected, then
                         // reported together as one warning.
@@ -1628,7 +1628,7 @@ namespace KasyECR
                         // The line keeps its original first field and is given the product's PLU
                         // plus a fixed ",2".
                         NapisDoKlawisza = DaneWiersza[0] + "," + TowaryRow.Numer.ToString().Trim() + ",2";
-                        SLKlawisze[(int)TowaryRow.NumerKlawisza] = NapisDoKlawisza;
+                        SLKlawisze[TowaryRow.NumerKlawisza] = NapisDoKlawisza;
                     }
                 }
             }
