@@ -297,7 +297,7 @@ namespace PrintSpooler
 
             try
             {
-                strTrescWydruku += PodajTrescDlaTypu((DataRow)m_dsDaneDoWydruku.Tables["fnDSR_NaglowekRachunkuDoWydruku"].Rows[0], "NAGLOWEK");
+                strTrescWydruku += PodajTrescDlaTypu(m_dsDaneDoWydruku.Tables["fnDSR_NaglowekRachunkuDoWydruku"].Rows[0], "NAGLOWEK");
             }
             catch (Exception ex)
             {
@@ -329,7 +329,7 @@ namespace PrintSpooler
 
             try
             {
-                strTrescWydruku += PodajTrescDlaTypu((DataRow)m_dsDaneDoWydruku.Tables["fnDSR_NaglowekRachunkuDoWydruku"].Rows[0], "STOPKA");
+                strTrescWydruku += PodajTrescDlaTypu(m_dsDaneDoWydruku.Tables["fnDSR_NaglowekRachunkuDoWydruku"].Rows[0], "STOPKA");
             }
             catch (Exception ex)
             {
