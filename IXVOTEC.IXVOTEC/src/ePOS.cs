@@ -508,7 +508,7 @@ namespace IXVOTEC.IXVOTEC
             string TxnRes;
             int SerialLen;
             string HEXStr;
-            int tmp;
+            int HexLen;
             byte[] ComData = new byte[1025];
             byte[] ResData = new byte[1025];
 
@@ -578,13 +578,13 @@ namespace IXVOTEC.IXVOTEC
                 ComData[SerialLen] = VAR_TxnAmount;
                 SerialLen = SerialLen + 1;
 
-                tmp = (int)Math.Round(HEXStr.Length / (double)2);
+                HexLen = (int)Math.Round(HEXStr.Length / (double)2);
 
-                ComData[SerialLen] = (byte)tmp;
+                ComData[SerialLen] = (byte)HexLen;
                 SerialLen = SerialLen + 1;
 
-                DSP2HEX(ComData, SerialLen, HEXStr, tmp);
-                SerialLen += tmp;
+                DSP2HEX(ComData, SerialLen, HEXStr, HexLen);
+                SerialLen += HexLen;
 
 
 
@@ -667,7 +667,7 @@ namespace IXVOTEC.IXVOTEC
             string TxnRes;
             int SerialLen;
             string HEXStr;
-            int tmp;
+            int HexLen;
             byte[] ComData = new byte[1025];
             byte[] ResData = new byte[1025];
 
@@ -762,13 +762,13 @@ namespace IXVOTEC.IXVOTEC
                 ComData[SerialLen] = VAR_CardNumber;
                 SerialLen = SerialLen + 1;
 
-                tmp = (int)Math.Round(HEXStr.Length / (double)2);
+                HexLen = (int)Math.Round(HEXStr.Length / (double)2);
 
-                ComData[SerialLen] = (byte)tmp;
+                ComData[SerialLen] = (byte)HexLen;
                 SerialLen = SerialLen + 1;
 
-                DSP2HEX(ComData, SerialLen, HEXStr, tmp);
-                SerialLen += tmp;
+                DSP2HEX(ComData, SerialLen, HEXStr, HexLen);
+                SerialLen += HexLen;
 
                 HEXStr = Strings.Trim(PAX_Expiry);
 
@@ -777,13 +777,13 @@ namespace IXVOTEC.IXVOTEC
                 ComData[SerialLen] = VAR_Expiry;
                 SerialLen = SerialLen + 1;
 
-                tmp = (int)Math.Round(HEXStr.Length / (double)2);
+                HexLen = (int)Math.Round(HEXStr.Length / (double)2);
 
-                ComData[SerialLen] = (byte)tmp;
+                ComData[SerialLen] = (byte)HexLen;
                 SerialLen = SerialLen + 1;
 
-                DSP2HEX(ComData, SerialLen, HEXStr, tmp);
-                SerialLen += tmp;
+                DSP2HEX(ComData, SerialLen, HEXStr, HexLen);
+                SerialLen += HexLen;
 
                 HEXStr = Strings.Trim(PAX_TxnAmount);
                 HEXStr = HEXStr.PadLeft(VAR_AuthCode, '0');
@@ -793,13 +793,13 @@ namespace IXVOTEC.IXVOTEC
                 ComData[SerialLen] = VAR_TxnAmount;
                 SerialLen = SerialLen + 1;
 
-                tmp = (int)Math.Round(HEXStr.Length / (double)2);
+                HexLen = (int)Math.Round(HEXStr.Length / (double)2);
 
-                ComData[SerialLen] = (byte)tmp;
+                ComData[SerialLen] = (byte)HexLen;
                 SerialLen = SerialLen + 1;
 
-                DSP2HEX(ComData, SerialLen, HEXStr, tmp);
-                SerialLen += tmp;
+                DSP2HEX(ComData, SerialLen, HEXStr, HexLen);
+                SerialLen += HexLen;
 
                 HEXStr = Strings.Trim(PAX_AuthCode);
                 HEXStr = HEXStr.PadLeft(6, '0');
@@ -892,7 +892,7 @@ namespace IXVOTEC.IXVOTEC
             string TxnRes;
             int SerialLen;
             string HEXStr;
-            int tmp;
+            int HexLen;
             byte[] ComData = new byte[1025];
             byte[] ResData = new byte[1025];
 
@@ -987,13 +987,13 @@ namespace IXVOTEC.IXVOTEC
                 ComData[SerialLen] = VAR_TxnAmount;
                 SerialLen = SerialLen + 1;
 
-                tmp = (int)Math.Round(HEXStr.Length / (double)2);
+                HexLen = (int)Math.Round(HEXStr.Length / (double)2);
 
-                ComData[SerialLen] = (byte)tmp;
+                ComData[SerialLen] = (byte)HexLen;
                 SerialLen = SerialLen + 1;
 
-                DSP2HEX(ComData, SerialLen, HEXStr, tmp);
-                SerialLen += tmp;
+                DSP2HEX(ComData, SerialLen, HEXStr, HexLen);
+                SerialLen += HexLen;
 
 
                 HEXStr = Strings.Trim(PAX_ExtraAmount);
@@ -1004,13 +1004,13 @@ namespace IXVOTEC.IXVOTEC
                 ComData[SerialLen] = VAR_ExtraAmount;
                 SerialLen = SerialLen + 1;
 
-                tmp = (int)Math.Round(HEXStr.Length / (double)2);
+                HexLen = (int)Math.Round(HEXStr.Length / (double)2);
 
-                ComData[SerialLen] = (byte)tmp;
+                ComData[SerialLen] = (byte)HexLen;
                 SerialLen = SerialLen + 1;
 
-                DSP2HEX(ComData, SerialLen, HEXStr, tmp);
-                SerialLen += tmp;
+                DSP2HEX(ComData, SerialLen, HEXStr, HexLen);
+                SerialLen += HexLen;
 
 
                 if (!SerialTX(ComData, SerialLen, Setting.AckTimeout))
@@ -1091,7 +1091,7 @@ namespace IXVOTEC.IXVOTEC
             string TxnRes;
             int SerialLen;
             string HEXStr;
-            int tmp;
+            int HexLen;
             byte[] ComData = new byte[1025];
             byte[] ResData = new byte[1025];
 
@@ -1162,13 +1162,13 @@ namespace IXVOTEC.IXVOTEC
                 ComData[SerialLen] = VAR_TxnAmount;
                 SerialLen = SerialLen + 1;
 
-                tmp = (int)Math.Round(HEXStr.Length / (double)2);
+                HexLen = (int)Math.Round(HEXStr.Length / (double)2);
 
-                ComData[SerialLen] = (byte)tmp;
+                ComData[SerialLen] = (byte)HexLen;
                 SerialLen = SerialLen + 1;
 
-                DSP2HEX(ComData, SerialLen, HEXStr, tmp);
-                SerialLen += tmp;
+                DSP2HEX(ComData, SerialLen, HEXStr, HexLen);
+                SerialLen += HexLen;
 
 
 
@@ -1250,7 +1250,7 @@ namespace IXVOTEC.IXVOTEC
             string TxnRes;
             int SerialLen;
             string HEXStr;
-            int tmp;
+            int HexLen;
             byte[] ComData = new byte[1025];
             byte[] ResData = new byte[1025];
 
@@ -1321,13 +1321,13 @@ namespace IXVOTEC.IXVOTEC
                 ComData[SerialLen] = VAR_TxnAmount;
                 SerialLen = SerialLen + 1;
 
-                tmp = (int)Math.Round(HEXStr.Length / (double)2);
+                HexLen = (int)Math.Round(HEXStr.Length / (double)2);
 
-                ComData[SerialLen] = (byte)tmp;
+                ComData[SerialLen] = (byte)HexLen;
                 SerialLen = SerialLen + 1;
 
-                DSP2HEX(ComData, SerialLen, HEXStr, tmp);
-                SerialLen += tmp;
+                DSP2HEX(ComData, SerialLen, HEXStr, HexLen);
+                SerialLen += HexLen;
 
 
 
@@ -1408,7 +1408,7 @@ namespace IXVOTEC.IXVOTEC
             string TxnRes;
             int SerialLen;
             string HEXStr;
-            int tmp;
+            int HexLen;
             byte[] ComData = new byte[1025];
             byte[] ResData = new byte[1025];
 
@@ -1479,13 +1479,13 @@ namespace IXVOTEC.IXVOTEC
                 ComData[SerialLen] = VAR_TxnAmount;
                 SerialLen = SerialLen + 1;
 
-                tmp = (int)Math.Round(HEXStr.Length / (double)2);
+                HexLen = (int)Math.Round(HEXStr.Length / (double)2);
 
-                ComData[SerialLen] = (byte)tmp;
+                ComData[SerialLen] = (byte)HexLen;
                 SerialLen = SerialLen + 1;
 
-                DSP2HEX(ComData, SerialLen, HEXStr, tmp);
-                SerialLen += tmp;
+                DSP2HEX(ComData, SerialLen, HEXStr, HexLen);
+                SerialLen += HexLen;
 
 
 
@@ -1567,7 +1567,7 @@ namespace IXVOTEC.IXVOTEC
             string TxnRes;
             int SerialLen;
             string HEXStr;
-            int tmp;
+            int HexLen;
             byte[] ComData = new byte[1025];
             byte[] ResData = new byte[1025];
 
@@ -1652,13 +1652,13 @@ namespace IXVOTEC.IXVOTEC
                 ComData[SerialLen] = VAR_PosInvoice;
                 SerialLen = SerialLen + 1;
 
-                tmp = (int)Math.Round(HEXStr.Length / (double)2);
+                HexLen = (int)Math.Round(HEXStr.Length / (double)2);
 
-                ComData[SerialLen] = (byte)tmp;
+                ComData[SerialLen] = (byte)HexLen;
                 SerialLen = SerialLen + 1;
 
-                DSP2HEX(ComData, SerialLen, HEXStr, tmp);
-                SerialLen += tmp;
+                DSP2HEX(ComData, SerialLen, HEXStr, HexLen);
+                SerialLen += HexLen;
 
 
                 HEXStr = Strings.Trim(PAX_ExtraAmount);
@@ -1669,13 +1669,13 @@ namespace IXVOTEC.IXVOTEC
                 ComData[SerialLen] = VAR_ExtraAmount;
                 SerialLen = SerialLen + 1;
 
-                tmp = (int)Math.Round(HEXStr.Length / (double)2);
+                HexLen = (int)Math.Round(HEXStr.Length / (double)2);
 
-                ComData[SerialLen] = (byte)tmp;
+                ComData[SerialLen] = (byte)HexLen;
                 SerialLen = SerialLen + 1;
 
-                DSP2HEX(ComData, SerialLen, HEXStr, tmp);
-                SerialLen += tmp;
+                DSP2HEX(ComData, SerialLen, HEXStr, HexLen);
+                SerialLen += HexLen;
 
 
                 HEXStr = Strings.Trim(PAX_RRN);
@@ -1768,7 +1768,7 @@ namespace IXVOTEC.IXVOTEC
             string TxnRes;
             int SerialLen;
             string HEXStr;
-            int tmp;
+            int HexLen;
             byte[] ComData = new byte[1025];
             byte[] ResData = new byte[1025];
 
@@ -1852,13 +1852,13 @@ namespace IXVOTEC.IXVOTEC
                 ComData[SerialLen] = VAR_PosInvoice;
                 SerialLen = SerialLen + 1;
 
-                tmp = (int)Math.Round(HEXStr.Length / (double)2);
+                HexLen = (int)Math.Round(HEXStr.Length / (double)2);
 
-                ComData[SerialLen] = (byte)tmp;
+                ComData[SerialLen] = (byte)HexLen;
                 SerialLen = SerialLen + 1;
 
-                DSP2HEX(ComData, SerialLen, HEXStr, tmp);
-                SerialLen += tmp;
+                DSP2HEX(ComData, SerialLen, HEXStr, HexLen);
+                SerialLen += HexLen;
 
 
                 HEXStr = Strings.Trim(PAX_TxnAmount);
@@ -1869,13 +1869,13 @@ namespace IXVOTEC.IXVOTEC
                 ComData[SerialLen] = VAR_TxnAmount;
                 SerialLen = SerialLen + 1;
 
-                tmp = (int)Math.Round(HEXStr.Length / (double)2);
+                HexLen = (int)Math.Round(HEXStr.Length / (double)2);
 
-                ComData[SerialLen] = (byte)tmp;
+                ComData[SerialLen] = (byte)HexLen;
                 SerialLen = SerialLen + 1;
 
-                DSP2HEX(ComData, SerialLen, HEXStr, tmp);
-                SerialLen += tmp;
+                DSP2HEX(ComData, SerialLen, HEXStr, HexLen);
+                SerialLen += HexLen;
 
                 HEXStr = Strings.Trim(PAX_RRN);
                 HEXStr = HEXStr.PadLeft(VAR_AuthCode, '0');
@@ -1967,7 +1967,7 @@ namespace IXVOTEC.IXVOTEC
             string TxnRes;
             int SerialLen;
             string HEXStr;
-            int tmp;
+            int HexLen;
             byte[] ComData = new byte[1025];
             byte[] ResData = new byte[1025];
 
@@ -2029,13 +2029,13 @@ namespace IXVOTEC.IXVOTEC
                 ComData[SerialLen] = VAR_PosInvoice;
                 SerialLen = SerialLen + 1;
 
-                tmp = (int)Math.Round(HEXStr.Length / (double)2);
+                HexLen = (int)Math.Round(HEXStr.Length / (double)2);
 
-                ComData[SerialLen] = (byte)tmp;
+                ComData[SerialLen] = (byte)HexLen;
                 SerialLen = SerialLen + 1;
 
-                DSP2HEX(ComData, SerialLen, HEXStr, tmp);
-                SerialLen += tmp;
+                DSP2HEX(ComData, SerialLen, HEXStr, HexLen);
+                SerialLen += HexLen;
 
 
                 HEXStr = Strings.Trim(PAX_RRN);
@@ -3072,7 +3072,7 @@ namespace IXVOTEC.IXVOTEC
             string TxnRes;
             int SerialLen;
             string HEXStr;
-            int tmp;
+            int HexLen;
             byte[] ComData = new byte[1025];
             byte[] ResData = new byte[1025];
 
@@ -3110,13 +3110,13 @@ namespace IXVOTEC.IXVOTEC
                 ComData[SerialLen] = VAR_PosInvoice;
                 SerialLen = SerialLen + 1;
 
-                tmp = (int)Math.Round(HEXStr.Length / (double)2);
+                HexLen = (int)Math.Round(HEXStr.Length / (double)2);
 
-                ComData[SerialLen] = (byte)tmp;
+                ComData[SerialLen] = (byte)HexLen;
                 SerialLen = SerialLen + 1;
 
-                DSP2HEX(ComData, SerialLen, HEXStr, tmp);
-                SerialLen += tmp;
+                DSP2HEX(ComData, SerialLen, HEXStr, HexLen);
+                SerialLen += HexLen;
 
 
 
