@@ -29,25 +29,25 @@ namespace DrukarkaFiskalna
 
             var pp = ObiektXML.CreateElement("raport");
             pp.InnerText = string.Empty;
-            var zz = ObiektXML.CreateAttribute("typ");
-            zz.Value = "pamiec_chroniona";
-            pp.Attributes.Append(zz);
+            var Atrybut = ObiektXML.CreateAttribute("typ");
+            Atrybut.Value = "pamiec_chroniona";
+            pp.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("od");
-            zz.Value = Numer.ToString();
-            pp.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("od");
+            Atrybut.Value = Numer.ToString();
+            pp.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("do");
-            zz.Value = Numer.ToString();
-            pp.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("do");
+            Atrybut.Value = Numer.ToString();
+            pp.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("rodzaj");
-            zz.Value = CzyParagon ? "paragon" : "faktura";
-            pp.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("rodzaj");
+            Atrybut.Value = CzyParagon ? "paragon" : "faktura";
+            pp.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("numer_unikatowy");
-            zz.Value = NumerUnikatowy;
-            pp.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("numer_unikatowy");
+            Atrybut.Value = NumerUnikatowy;
+            pp.Attributes.Append(Atrybut);
 
             Glowny.AppendChild(pp);
 
@@ -148,16 +148,16 @@ namespace DrukarkaFiskalna
 
             var pp = ObiektXML.CreateElement("wydruk_niefiskalny");
             pp.InnerText = string.Empty;
-            var zz = ObiektXML.CreateAttribute("naglowek_wydruku_niefiskalnego");
-            zz.Value = "nie";
-            pp.Attributes.Append(zz);
+            var Atrybut = ObiektXML.CreateAttribute("naglowek_wydruku_niefiskalnego");
+            Atrybut.Value = "nie";
+            pp.Attributes.Append(Atrybut);
 
             XmlNode dd = null;
 
             dd = ObiektXML.CreateElement("linia");
-            zz = ObiektXML.CreateAttribute("typ");
-            zz.Value = "qr_kod";
-            dd.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("typ");
+            Atrybut.Value = "qr_kod";
+            dd.Attributes.Append(Atrybut);
             dd.InnerText = StringNieDluzszyNiz(Kod, 120);
 
             pp.AppendChild(dd);
@@ -535,25 +535,25 @@ namespace DrukarkaFiskalna
             {
                 if (OdpowiedzXML.ChildNodes[0].ChildNodes.Count > 0)
                 {
-                    foreach (XmlAttribute zz in OdpowiedzXML.ChildNodes[0].ChildNodes[0].Attributes)
+                    foreach (XmlAttribute Atrybut in OdpowiedzXML.ChildNodes[0].ChildNodes[0].Attributes)
                     {
-                        switch (zz.Name)
+                        switch (Atrybut.Name)
                         {
                             case "online":
                                 {
-                                    if (zz.Value != "tak")
+                                    if (Atrybut.Value != "tak")
                                     {KomunikatBledu = "Drukarka nie jest w trybie on-line"; return false;}
                                     break;
                                 }
                             case "brak_papieru":
                                 {
-                                    if (zz.Value != "nie")
+                                    if (Atrybut.Value != "nie")
                                         {KomunikatBledu = "Brak papieru"; return false;}
                                     break;
                                 }
                             case "blad_urzadzenia":
                                 {
-                                    if (zz.Value != "nie")
+                                    if (Atrybut.Value != "nie")
                                         {KomunikatBledu = "Błąd urządzenia"; return false; }
                                     break;
                                 }
@@ -615,9 +615,9 @@ namespace DrukarkaFiskalna
 
             var pp = ObiektXML.CreateElement("wydruk_niefiskalny");
             pp.InnerText = string.Empty;
-            var zz = ObiektXML.CreateAttribute("naglowek_wydruku_niefiskalnego");
-            zz.Value = "nie";
-            pp.Attributes.Append(zz);
+            var Atrybut = ObiektXML.CreateAttribute("naglowek_wydruku_niefiskalnego");
+            Atrybut.Value = "nie";
+            pp.Attributes.Append(Atrybut);
             XmlNode dd = null;
             string Tekst;
 
@@ -642,13 +642,13 @@ namespace DrukarkaFiskalna
 
                 dd.InnerText = Tekst;
 
-                zz = ObiektXML.CreateAttribute("numer_czcionki");
-                zz.Value = "1";
-                dd.Attributes.Append(zz);
+                Atrybut = ObiektXML.CreateAttribute("numer_czcionki");
+                Atrybut.Value = "1";
+                dd.Attributes.Append(Atrybut);
 
-                zz = ObiektXML.CreateAttribute("negatyw");
-                zz.Value = "nie";
-                dd.Attributes.Append(zz);
+                Atrybut = ObiektXML.CreateAttribute("negatyw");
+                Atrybut.Value = "nie";
+                dd.Attributes.Append(Atrybut);
 
 
 
@@ -668,9 +668,9 @@ namespace DrukarkaFiskalna
 
             var pp = ObiektXML.CreateElement("sterowanie");
             pp.InnerText = string.Empty;
-            var zz = ObiektXML.CreateAttribute("akcja");
-            zz.Value = "wyswietlanie";
-            pp.Attributes.Append(zz);
+            var Atrybut = ObiektXML.CreateAttribute("akcja");
+            Atrybut.Value = "wyswietlanie";
+            pp.Attributes.Append(Atrybut);
 
             // Display text is split on newlines, blank lines are dropped, and each line is cut
             // into 20-character pieces. For example, a 45-character line becomes 20, 20 and 5
@@ -700,15 +700,15 @@ namespace DrukarkaFiskalna
             // sent empty, and pieces beyond the eighth are dropped.
             for (Dlugosc = 1; Dlugosc < 9; Dlugosc++)
             {
-                zz = ObiektXML.CreateAttribute("linia_" + Dlugosc.ToString().Trim());
+                Atrybut = ObiektXML.CreateAttribute("linia_" + Dlugosc.ToString().Trim());
 
                 if (NoweLinijki.Count >= Dlugosc)
                 {
-                    zz.Value = NoweLinijki[Dlugosc-1];
+                    Atrybut.Value = NoweLinijki[Dlugosc-1];
                 }
                 else
-                    zz.Value = string.Empty;
-                pp.Attributes.Append(zz);
+                    Atrybut.Value = string.Empty;
+                pp.Attributes.Append(Atrybut);
             }
 
             Glowny.AppendChild(pp);
@@ -841,25 +841,25 @@ namespace DrukarkaFiskalna
             dd = ObiektXML.CreateElement("platnosc");
             dd.InnerText = string.Empty;
 
-            var zz = ObiektXML.CreateAttribute("typ");
-            zz.Value = NazwaFpDlaDF(DaneParagonu.FormaPlatnosci);
-            dd.Attributes.Append(zz);
+            var Atrybut = ObiektXML.CreateAttribute("typ");
+            Atrybut.Value = NazwaFpDlaDF(DaneParagonu.FormaPlatnosci);
+            dd.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("akcja");
-            zz.Value = "dodaj";
-            dd.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("akcja");
+            Atrybut.Value = "dodaj";
+            dd.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("wartosc");
-            zz.Value = Narzedzia.SqlKonw.Dec(Suma);
-            dd.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("wartosc");
+            Atrybut.Value = Narzedzia.SqlKonw.Dec(Suma);
+            dd.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("kurs");
-            zz.Value = "1";
-            dd.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("kurs");
+            Atrybut.Value = "1";
+            dd.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("tryb");
-            zz.Value = "platnosc";
-            dd.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("tryb");
+            Atrybut.Value = "platnosc";
+            dd.Attributes.Append(Atrybut);
 
             Glowny.AppendChild(dd);
 
@@ -872,25 +872,25 @@ namespace DrukarkaFiskalna
                 dd = ObiektXML.CreateElement("platnosc");
                 dd.InnerText = string.Empty;
 
-                zz = ObiektXML.CreateAttribute("typ");
-                zz.Value = NazwaFpDlaDF(DaneParagonu.DrugaFormaPlatnosci);
-                dd.Attributes.Append(zz);
+                Atrybut = ObiektXML.CreateAttribute("typ");
+                Atrybut.Value = NazwaFpDlaDF(DaneParagonu.DrugaFormaPlatnosci);
+                dd.Attributes.Append(Atrybut);
 
-                zz = ObiektXML.CreateAttribute("akcja");
-                zz.Value = "dodaj";
-                dd.Attributes.Append(zz);
+                Atrybut = ObiektXML.CreateAttribute("akcja");
+                Atrybut.Value = "dodaj";
+                dd.Attributes.Append(Atrybut);
 
-                zz = ObiektXML.CreateAttribute("wartosc");
-                zz.Value = Narzedzia.SqlKonw.Dec(RoznicaWKwotach);
-                dd.Attributes.Append(zz);
+                Atrybut = ObiektXML.CreateAttribute("wartosc");
+                Atrybut.Value = Narzedzia.SqlKonw.Dec(RoznicaWKwotach);
+                dd.Attributes.Append(Atrybut);
 
-                zz = ObiektXML.CreateAttribute("kurs");
-                zz.Value = "1";
-                dd.Attributes.Append(zz);
+                Atrybut = ObiektXML.CreateAttribute("kurs");
+                Atrybut.Value = "1";
+                dd.Attributes.Append(Atrybut);
 
-                zz = ObiektXML.CreateAttribute("tryb");
-                zz.Value = "platnosc";
-                dd.Attributes.Append(zz);
+                Atrybut = ObiektXML.CreateAttribute("tryb");
+                Atrybut.Value = "platnosc";
+                dd.Attributes.Append(Atrybut);
 
                 Glowny.AppendChild(dd);
             }
@@ -920,67 +920,67 @@ namespace DrukarkaFiskalna
             // present.
             dd = ObiektXML.CreateElement("paragon");
 
-            zz = ObiektXML.CreateAttribute("akcja");
+            Atrybut = ObiektXML.CreateAttribute("akcja");
 
             dd.InnerText = string.Empty;
-            zz = ObiektXML.CreateAttribute("akcja");
-            zz.Value = "zamknij";
-            dd.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("akcja");
+            Atrybut.Value = "zamknij";
+            dd.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("numer_systemowy");
-            zz.Value = DaneParagonu.NumerRachunku;
-            dd.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("numer_systemowy");
+            Atrybut.Value = DaneParagonu.NumerRachunku;
+            dd.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("numer_kasy");
-            zz.Value = Narzedzia.Parametry.SSP_Nr.ToString().Trim();
-            dd.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("numer_kasy");
+            Atrybut.Value = Narzedzia.Parametry.SSP_Nr.ToString().Trim();
+            dd.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("kasjer");
-            zz.Value = StringNieDluzszyNiz(DaneParagonu.Operator, 30);
-            dd.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("kasjer");
+            Atrybut.Value = StringNieDluzszyNiz(DaneParagonu.Operator, 30);
+            dd.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("kwota");
-            zz.Value = Narzedzia.SqlKonw.Dec(SumaP);
-            dd.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("kwota");
+            Atrybut.Value = Narzedzia.SqlKonw.Dec(SumaP);
+            dd.Attributes.Append(Atrybut);
 
             if (DaneParagonu.NIP.Trim().Length > 0)
             {
-                zz = ObiektXML.CreateAttribute("nip");
-                zz.Value = DaneParagonu.NIP.Trim();
-                dd.Attributes.Append(zz);
+                Atrybut = ObiektXML.CreateAttribute("nip");
+                Atrybut.Value = DaneParagonu.NIP.Trim();
+                dd.Attributes.Append(Atrybut);
             }
 
             // The payment names are printed as non-fiscal lines with identifier 11. The second is
             // added only when a second form exists.
             XmlNode ee = ObiektXML.CreateElement("linia_niefiskalna");
-            zz = ObiektXML.CreateAttribute("typ");
-            zz.Value = "linia";
-            ee.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("typ");
+            Atrybut.Value = "linia";
+            ee.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("identyfikator");
-            zz.Value = "11";
-            ee.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("identyfikator");
+            Atrybut.Value = "11";
+            ee.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("wartosc");
-            zz.Value = DaneParagonu.FormaPlatnosci.Trim();
-            ee.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("wartosc");
+            Atrybut.Value = DaneParagonu.FormaPlatnosci.Trim();
+            ee.Attributes.Append(Atrybut);
 
             dd.AppendChild(ee);
 
             if (DaneParagonu.DrugaFormaPlatnosci.Length > 0)
             {
                 ee = ObiektXML.CreateElement("linia_niefiskalna");
-                zz = ObiektXML.CreateAttribute("typ");
-                zz.Value = "linia";
-                ee.Attributes.Append(zz);
+                Atrybut = ObiektXML.CreateAttribute("typ");
+                Atrybut.Value = "linia";
+                ee.Attributes.Append(Atrybut);
 
-                zz = ObiektXML.CreateAttribute("identyfikator");
-                zz.Value = "11";
-                ee.Attributes.Append(zz);
+                Atrybut = ObiektXML.CreateAttribute("identyfikator");
+                Atrybut.Value = "11";
+                ee.Attributes.Append(Atrybut);
 
-                zz = ObiektXML.CreateAttribute("wartosc");
-                zz.Value = DaneParagonu.DrugaFormaPlatnosci.Trim();
-                ee.Attributes.Append(zz);
+                Atrybut = ObiektXML.CreateAttribute("wartosc");
+                Atrybut.Value = DaneParagonu.DrugaFormaPlatnosci.Trim();
+                ee.Attributes.Append(Atrybut);
 
                 dd.AppendChild(ee);
             }
@@ -1050,17 +1050,17 @@ namespace DrukarkaFiskalna
             XmlNode dd = ObiektXML.CreateElement("paragon");
             dd.InnerText = string.Empty;
 
-            XmlAttribute zz = ObiektXML.CreateAttribute("akcja");
-            zz.Value = "poczatek";
-            dd.Attributes.Append(zz);
+            XmlAttribute Atrybut = ObiektXML.CreateAttribute("akcja");
+            Atrybut.Value = "poczatek";
+            dd.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("tryb");
-            zz.Value = "online";
-            dd.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("tryb");
+            Atrybut.Value = "online";
+            dd.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("apteczny");
-            zz.Value = "nie";
-            dd.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("apteczny");
+            Atrybut.Value = "nie";
+            dd.Attributes.Append(Atrybut);
 
             Glowny.AppendChild(dd);
 
@@ -1095,7 +1095,7 @@ namespace DrukarkaFiskalna
             XmlNode dd = ObiektXML.CreateElement("pozycja");
             dd.InnerText = string.Empty;
 
-            XmlAttribute zz = ObiektXML.CreateAttribute("akcja");
+            XmlAttribute Atrybut = ObiektXML.CreateAttribute("akcja");
 
             string Litera = "A";
 
@@ -1156,49 +1156,49 @@ namespace DrukarkaFiskalna
                 }
 
 
-            zz = ObiektXML.CreateAttribute("nazwa");
+            Atrybut = ObiektXML.CreateAttribute("nazwa");
                 // Unless CzyKontrolaSchodkaPodatkowego is set, the VAT letter is prefixed to the
                 // name. The 38-character limit applies to the name including that letter.
-                zz.Value = StringNieDluzszyNiz((Narzedzia.Parametry.CzyKontrolaSchodkaPodatkowego ? string.Empty : Litera) +
+                Atrybut.Value = StringNieDluzszyNiz((Narzedzia.Parametry.CzyKontrolaSchodkaPodatkowego ? string.Empty : Litera) +
                     LinijkaParagonu.NazwaTowaru.Trim(), 38);
-                        dd.Attributes.Append(zz);
+                        dd.Attributes.Append(Atrybut);
 
           
-            zz = ObiektXML.CreateAttribute("ilosc");
-            zz.Value = Narzedzia.SqlKonw.Dec(LinijkaParagonu.Ilosc);
-            dd.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("ilosc");
+            Atrybut.Value = Narzedzia.SqlKonw.Dec(LinijkaParagonu.Ilosc);
+            dd.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("jednostka");
-            zz.Value = LinijkaParagonu.JM;
-            dd.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("jednostka");
+            Atrybut.Value = LinijkaParagonu.JM;
+            dd.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("stawka");
-            zz.Value = Litera;
-            dd.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("stawka");
+            Atrybut.Value = Litera;
+            dd.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("cena");
-            zz.Value = Narzedzia.SqlKonw.Dec(LinijkaParagonu.CenaBrutto);
-            dd.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("cena");
+            Atrybut.Value = Narzedzia.SqlKonw.Dec(LinijkaParagonu.CenaBrutto);
+            dd.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("recepta");
-            zz.Value = string.Empty;
-            dd.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("recepta");
+            Atrybut.Value = string.Empty;
+            dd.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("oplata");
-            zz.Value = string.Empty;
-            dd.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("oplata");
+            Atrybut.Value = string.Empty;
+            dd.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("plu");
-            zz.Value = string.Empty;
-            dd.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("plu");
+            Atrybut.Value = string.Empty;
+            dd.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("opis");
-            zz.Value = OpisRabatu.Trim();
-            dd.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("opis");
+            Atrybut.Value = OpisRabatu.Trim();
+            dd.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("akcja");
-            zz.Value = "sprzedaz";
-            dd.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("akcja");
+            Atrybut.Value = "sprzedaz";
+            dd.Attributes.Append(Atrybut);
 
             Glowny.AppendChild(dd);
             }
@@ -1207,31 +1207,31 @@ namespace DrukarkaFiskalna
                 dd = ObiektXML.CreateElement("kaucja");
                 dd.InnerText = string.Empty;
 
-                zz = ObiektXML.CreateAttribute("akcja");
-                zz.Value = "sprzedaz";
-                dd.Attributes.Append(zz);
+                Atrybut = ObiektXML.CreateAttribute("akcja");
+                Atrybut.Value = "sprzedaz";
+                dd.Attributes.Append(Atrybut);
 
-                zz = ObiektXML.CreateAttribute("cena");
-                zz.Value = Narzedzia.SqlKonw.Dec(LinijkaParagonu.CenaBrutto);
-                dd.Attributes.Append(zz);
+                Atrybut = ObiektXML.CreateAttribute("cena");
+                Atrybut.Value = Narzedzia.SqlKonw.Dec(LinijkaParagonu.CenaBrutto);
+                dd.Attributes.Append(Atrybut);
 
-                zz = ObiektXML.CreateAttribute("typ");
+                Atrybut = ObiektXML.CreateAttribute("typ");
                 // The sign of Ilosc chooses a deposit taken (positive) or returned (zero or
                 // negative). The quantity itself is always sent as a positive number.
                 if (LinijkaParagonu.Ilosc > 0)
                 {
-                    zz.Value = "pobrana";
+                    Atrybut.Value = "pobrana";
                 }
                 else
                 {
-                    zz.Value = "zwrocona";
+                    Atrybut.Value = "zwrocona";
                 }
 
-                dd.Attributes.Append(zz);
+                dd.Attributes.Append(Atrybut);
 
-                zz = ObiektXML.CreateAttribute("ilosc");
-                zz.Value = Narzedzia.SqlKonw.Dec(Math.Abs(LinijkaParagonu.Ilosc));
-                dd.Attributes.Append(zz);
+                Atrybut = ObiektXML.CreateAttribute("ilosc");
+                Atrybut.Value = Narzedzia.SqlKonw.Dec(Math.Abs(LinijkaParagonu.Ilosc));
+                dd.Attributes.Append(Atrybut);
 
                 Glowny.AppendChild(dd);
             }
@@ -1254,17 +1254,17 @@ namespace DrukarkaFiskalna
             XmlNode dd = ObiektXML.CreateElement("stawki_ptu");
             dd.InnerText = string.Empty;
 
-            XmlAttribute zz = ObiektXML.CreateAttribute("akcja");
-            zz.Value = "ustaw";
-            dd.Attributes.Append(zz);
+            XmlAttribute Atrybut = ObiektXML.CreateAttribute("akcja");
+            Atrybut.Value = "ustaw";
+            dd.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("numer_kasy");
-            zz.Value = Narzedzia.Parametry.SSP_Nr.ToString().Trim();
-            dd.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("numer_kasy");
+            Atrybut.Value = Narzedzia.Parametry.SSP_Nr.ToString().Trim();
+            dd.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("data");
-            zz.Value = DateTime.Now.ToString("dd-MM-yyyy HH:mm");
-            dd.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("data");
+            Atrybut.Value = DateTime.Now.ToString("dd-MM-yyyy HH:mm");
+            dd.Attributes.Append(Atrybut);
 
             XmlNode ff;
             int Numer = 0;
@@ -1279,37 +1279,37 @@ namespace DrukarkaFiskalna
                 ff = ObiektXML.CreateElement("stawka");
                 ff.InnerText = string.Empty;
 
-                zz = ObiektXML.CreateAttribute("nazwa");
+                Atrybut = ObiektXML.CreateAttribute("nazwa");
                 // The same 1 to 7 to A to G mapping as the sale lines, with A as the fallback. A
                 // rate outside 1 to 7 therefore sets A.
                 switch (Numer)
                 {
                     case 1:
-                        zz.Value = "A";
+                        Atrybut.Value = "A";
                         break;
                     case 2:
-                        zz.Value = "B";
+                        Atrybut.Value = "B";
                         break;
                     case 3:
-                        zz.Value = "C";
+                        Atrybut.Value = "C";
                         break;
                     case 4:
-                        zz.Value = "D";
+                        Atrybut.Value = "D";
                         break;
                     case 5:
-                        zz.Value = "E";
+                        Atrybut.Value = "E";
                         break;
                     case 6:
-                        zz.Value = "F";
+                        Atrybut.Value = "F";
                         break;
                     case 7:
-                        zz.Value = "G";
+                        Atrybut.Value = "G";
                         break;
                     default:
-                        zz.Value = "A";
+                        Atrybut.Value = "A";
                         break;
                 }
-                ff.Attributes.Append(zz);
+                ff.Attributes.Append(Atrybut);
 
                 // Exempt rates are sent as "wolny". Others are sent as a whole percent rounded by
                 // "f0", so 23.00 gives "23%".
@@ -1339,13 +1339,13 @@ namespace DrukarkaFiskalna
 
             var pp = ObiektXML.CreateElement("raport");
             pp.InnerText = string.Empty;
-            var zz = ObiektXML.CreateAttribute("typ");
-            zz.Value = "dobowy";
-            pp.Attributes.Append(zz);
+            var Atrybut = ObiektXML.CreateAttribute("typ");
+            Atrybut.Value = "dobowy";
+            pp.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("data");
-            zz.Value = DateTime.Today.ToString("dd-MM-yyyy");
-            pp.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("data");
+            Atrybut.Value = DateTime.Today.ToString("dd-MM-yyyy");
+            pp.Attributes.Append(Atrybut);
 
             Glowny.AppendChild(pp);
 
@@ -1360,9 +1360,9 @@ namespace DrukarkaFiskalna
             XmlNode dd = ObiektXML.CreateElement("paragon");
             dd.InnerText = string.Empty;
 
-            XmlAttribute zz = ObiektXML.CreateAttribute("akcja");
-            zz.Value = "anuluj";
-            dd.Attributes.Append(zz);
+            XmlAttribute Atrybut = ObiektXML.CreateAttribute("akcja");
+            Atrybut.Value = "anuluj";
+            dd.Attributes.Append(Atrybut);
 
             Glowny.AppendChild(dd);
 
@@ -1384,65 +1384,65 @@ namespace DrukarkaFiskalna
             var pp = ObiektXML.CreateElement("faktura");
             pp.InnerText = string.Empty;
 
-            var zz = ObiektXML.CreateAttribute("akcja");
-            zz.Value = "poczatek";
-            pp.Attributes.Append(zz);
+            var Atrybut = ObiektXML.CreateAttribute("akcja");
+            Atrybut.Value = "poczatek";
+            pp.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("numer");
-            zz.Value = DaneParagonu.NumerFaktury.Trim();
-            pp.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("numer");
+            Atrybut.Value = DaneParagonu.NumerFaktury.Trim();
+            pp.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("nip");
-            zz.Value = string.Empty;
-            pp.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("nip");
+            Atrybut.Value = string.Empty;
+            pp.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("opis");
-            zz.Value = "obie";
-            pp.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("opis");
+            Atrybut.Value = "obie";
+            pp.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("nazwa_platnosci");
-            zz.Value = DaneParagonu.FormaPlatnosci.Trim() + " " + DaneParagonu.DrugaFormaPlatnosci.Trim();
-            pp.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("nazwa_platnosci");
+            Atrybut.Value = DaneParagonu.FormaPlatnosci.Trim() + " " + DaneParagonu.DrugaFormaPlatnosci.Trim();
+            pp.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("data_platnosci");
-            zz.Value = DaneParagonu.Termin.ToString("dd-MM-yyyy");
-            pp.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("data_platnosci");
+            Atrybut.Value = DaneParagonu.Termin.ToString("dd-MM-yyyy");
+            pp.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("odbiorca");
-            zz.Value = string.Empty;
-            pp.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("odbiorca");
+            Atrybut.Value = string.Empty;
+            pp.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("wystawiajacy");
-            zz.Value = string.Empty;
-            pp.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("wystawiajacy");
+            Atrybut.Value = string.Empty;
+            pp.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("ilosc_kopii");
-            zz.Value = "0";
-            pp.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("ilosc_kopii");
+            Atrybut.Value = "0";
+            pp.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("marginesy");
-            zz.Value = "tak";
-            pp.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("marginesy");
+            Atrybut.Value = "tak";
+            pp.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("miejsce_na_podpis");
-            zz.Value = "tak";
-            pp.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("miejsce_na_podpis");
+            Atrybut.Value = "tak";
+            pp.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("opcje_nazwy_kupujacego");
-            zz.Value = "informacja";
-            pp.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("opcje_nazwy_kupujacego");
+            Atrybut.Value = "informacja";
+            pp.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("opcje_nazwy_sprzedajacego");
-            zz.Value = "brak";
-            pp.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("opcje_nazwy_sprzedajacego");
+            Atrybut.Value = "brak";
+            pp.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("zaplacono");
-            zz.Value = "";
-            pp.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("zaplacono");
+            Atrybut.Value = "";
+            pp.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("data_sprzedazy");
-            zz.Value = DaneParagonu.DataWystawienia.ToString("dd-MM-yyyy");
-            pp.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("data_sprzedazy");
+            Atrybut.Value = DaneParagonu.DataWystawienia.ToString("dd-MM-yyyy");
+            pp.Attributes.Append(Atrybut);
 
             var cc = ObiektXML.CreateElement("klient");
             cc.InnerText = string.Empty;
@@ -1524,45 +1524,45 @@ namespace DrukarkaFiskalna
 
                 pp.InnerText = string.Empty;
 
-                zz = ObiektXML.CreateAttribute("nazwa");
-                zz.Value = StringNieDluzszyNiz(Opis + Pozycja.NazwaTowaru.Trim(), 38);
-                pp.Attributes.Append(zz);
+                Atrybut = ObiektXML.CreateAttribute("nazwa");
+                Atrybut.Value = StringNieDluzszyNiz(Opis + Pozycja.NazwaTowaru.Trim(), 38);
+                pp.Attributes.Append(Atrybut);
 
-                zz = ObiektXML.CreateAttribute("ilosc");
-                zz.Value = Narzedzia.SqlKonw.Dec(Pozycja.Ilosc);
-                pp.Attributes.Append(zz);
+                Atrybut = ObiektXML.CreateAttribute("ilosc");
+                Atrybut.Value = Narzedzia.SqlKonw.Dec(Pozycja.Ilosc);
+                pp.Attributes.Append(Atrybut);
 
-                zz = ObiektXML.CreateAttribute("jednostka");
-                zz.Value = "szt";
-                pp.Attributes.Append(zz);
+                Atrybut = ObiektXML.CreateAttribute("jednostka");
+                Atrybut.Value = "szt";
+                pp.Attributes.Append(Atrybut);
 
-                zz = ObiektXML.CreateAttribute("stawka");
-                zz.Value = Opis;
-                pp.Attributes.Append(zz);
+                Atrybut = ObiektXML.CreateAttribute("stawka");
+                Atrybut.Value = Opis;
+                pp.Attributes.Append(Atrybut);
 
-                zz = ObiektXML.CreateAttribute("cena");
-                zz.Value = Narzedzia.SqlKonw.Dec(Pozycja.CenaBrutto);
-                pp.Attributes.Append(zz);
+                Atrybut = ObiektXML.CreateAttribute("cena");
+                Atrybut.Value = Narzedzia.SqlKonw.Dec(Pozycja.CenaBrutto);
+                pp.Attributes.Append(Atrybut);
 
-                zz = ObiektXML.CreateAttribute("recepta");
-                zz.Value = string.Empty;
-                pp.Attributes.Append(zz);
+                Atrybut = ObiektXML.CreateAttribute("recepta");
+                Atrybut.Value = string.Empty;
+                pp.Attributes.Append(Atrybut);
 
-                zz = ObiektXML.CreateAttribute("oplata");
-                zz.Value = string.Empty;
-                pp.Attributes.Append(zz);
+                Atrybut = ObiektXML.CreateAttribute("oplata");
+                Atrybut.Value = string.Empty;
+                pp.Attributes.Append(Atrybut);
 
-                zz = ObiektXML.CreateAttribute("plu");
-                zz.Value = string.Empty;
-                pp.Attributes.Append(zz);
+                Atrybut = ObiektXML.CreateAttribute("plu");
+                Atrybut.Value = string.Empty;
+                pp.Attributes.Append(Atrybut);
 
-                zz = ObiektXML.CreateAttribute("opis");
-                zz.Value = string.Empty;
-                pp.Attributes.Append(zz);
+                Atrybut = ObiektXML.CreateAttribute("opis");
+                Atrybut.Value = string.Empty;
+                pp.Attributes.Append(Atrybut);
 
-                zz = ObiektXML.CreateAttribute("akcja");
-                zz.Value = "sprzedaz";
-                pp.Attributes.Append(zz);
+                Atrybut = ObiektXML.CreateAttribute("akcja");
+                Atrybut.Value = "sprzedaz";
+                pp.Attributes.Append(Atrybut);
 
                 Glowny.AppendChild(pp);
             }
@@ -1570,25 +1570,25 @@ namespace DrukarkaFiskalna
             pp = ObiektXML.CreateElement("faktura");
             pp.InnerText = string.Empty;
 
-            zz = ObiektXML.CreateAttribute("akcja");
-            zz.Value = "zamknij";
-            pp.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("akcja");
+            Atrybut.Value = "zamknij";
+            pp.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("kwota");
-            zz.Value = Narzedzia.SqlKonw.Dec(Sprzedaż);
-            pp.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("kwota");
+            Atrybut.Value = Narzedzia.SqlKonw.Dec(Sprzedaż);
+            pp.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("numer_systemowy");
-            zz.Value = DaneParagonu.NumerRachunku;
-            pp.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("numer_systemowy");
+            Atrybut.Value = DaneParagonu.NumerRachunku;
+            pp.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("numer_kasy");
-            zz.Value = Narzedzia.Parametry.SSP_Nr.ToString().Trim();
-            pp.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("numer_kasy");
+            Atrybut.Value = Narzedzia.Parametry.SSP_Nr.ToString().Trim();
+            pp.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("kasjer");
-            zz.Value = "";
-            pp.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("kasjer");
+            Atrybut.Value = "";
+            pp.Attributes.Append(Atrybut);
 
             Glowny.AppendChild(pp);
 
@@ -1610,25 +1610,25 @@ namespace DrukarkaFiskalna
             XmlNode dd = ObiektXML.CreateElement("raport");
             dd.InnerText = string.Empty;
 
-            XmlAttribute zz = ObiektXML.CreateAttribute("typ");
-            zz.Value = "okresowy";
-            dd.Attributes.Append(zz);
+            XmlAttribute Atrybut = ObiektXML.CreateAttribute("typ");
+            Atrybut.Value = "okresowy";
+            dd.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("od");
-            zz.Value = OdDnia.ToString("dd-MM-yyyy");
-            dd.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("od");
+            Atrybut.Value = OdDnia.ToString("dd-MM-yyyy");
+            dd.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("do");
-            zz.Value = DoDnia.ToString("dd-MM-yyyy");
-            dd.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("do");
+            Atrybut.Value = DoDnia.ToString("dd-MM-yyyy");
+            dd.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("numer_kasy");
-            zz.Value = Narzedzia.Parametry.SSP_Nr.ToString().Trim();
-            dd.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("numer_kasy");
+            Atrybut.Value = Narzedzia.Parametry.SSP_Nr.ToString().Trim();
+            dd.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("rodzaj");
-            zz.Value = "pelny";
-            dd.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("rodzaj");
+            Atrybut.Value = "pelny";
+            dd.Attributes.Append(Atrybut);
 
             Glowny.AppendChild(dd);
 
@@ -1645,9 +1645,9 @@ namespace DrukarkaFiskalna
             XmlNode dd = ObiektXML.CreateElement("sterowanie");
             dd.InnerText = string.Empty;
 
-            XmlAttribute zz = ObiektXML.CreateAttribute("akcja");
-            zz.Value = "szuflada";
-            dd.Attributes.Append(zz);
+            XmlAttribute Atrybut = ObiektXML.CreateAttribute("akcja");
+            Atrybut.Value = "szuflada";
+            dd.Attributes.Append(Atrybut);
 
             Glowny.AppendChild(dd);
 
@@ -1702,9 +1702,9 @@ namespace DrukarkaFiskalna
             XmlNode dd = ObiektXML.CreateElement("wydruk_niefiskalny");
             dd.InnerText = string.Empty;
 
-            XmlAttribute zz = ObiektXML.CreateAttribute("naglowek_wydruku_niefiskalnego");
-            zz.Value = "nie";
-            dd.Attributes.Append(zz);
+            XmlAttribute Atrybut = ObiektXML.CreateAttribute("naglowek_wydruku_niefiskalnego");
+            Atrybut.Value = "nie";
+            dd.Attributes.Append(Atrybut);
 
             XmlNode ee = null;
             string Tekst;
@@ -1743,9 +1743,9 @@ namespace DrukarkaFiskalna
             XmlNode dd = ObiektXML.CreateElement("zegar");
             dd.InnerText = string.Empty;
 
-            XmlAttribute zz = ObiektXML.CreateAttribute("data");
-            zz.Value = DateTime.Now.ToString("dd-MM-yyyy HH:mm");
-            dd.Attributes.Append(zz);
+            XmlAttribute Atrybut = ObiektXML.CreateAttribute("data");
+            Atrybut.Value = DateTime.Now.ToString("dd-MM-yyyy HH:mm");
+            dd.Attributes.Append(Atrybut);
             
             Glowny.AppendChild(dd);
 
@@ -1769,61 +1769,61 @@ namespace DrukarkaFiskalna
             XmlNode dd = ObiektXML.CreateElement("informacja");
             dd.InnerText = string.Empty;
 
-            XmlAttribute zz = ObiektXML.CreateAttribute("akcja");
-            zz.Value = "urzadzenie";
-            dd.Attributes.Append(zz);
+            XmlAttribute Atrybut = ObiektXML.CreateAttribute("akcja");
+            Atrybut.Value = "urzadzenie";
+            dd.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("typ");
-            zz.Value = "paragon";
-            dd.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("typ");
+            Atrybut.Value = "paragon";
+            dd.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("ostatni_blad");
-            zz.Value = "?";
-            dd.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("ostatni_blad");
+            Atrybut.Value = "?";
+            dd.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("zafiskalizowana");
-            zz.Value = "?";
-            dd.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("zafiskalizowana");
+            Atrybut.Value = "?";
+            dd.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("ostatnia_transakcja");
-            zz.Value = "?";
-            dd.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("ostatnia_transakcja");
+            Atrybut.Value = "?";
+            dd.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("ostatnia_transakcja_bledna");
-            zz.Value = "?";
-            dd.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("ostatnia_transakcja_bledna");
+            Atrybut.Value = "?";
+            dd.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("ilosc_zerowan_pamieci");
-            zz.Value = "?";
-            dd.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("ilosc_zerowan_pamieci");
+            Atrybut.Value = "?";
+            dd.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("data");
-            zz.Value = "?";
-            dd.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("data");
+            Atrybut.Value = "?";
+            dd.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("ilosc_paragonow");
-            zz.Value = "?";
-            dd.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("ilosc_paragonow");
+            Atrybut.Value = "?";
+            dd.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("gotowka");
-            zz.Value = "?";
-            dd.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("gotowka");
+            Atrybut.Value = "?";
+            dd.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("numer_unikatowy");
-            zz.Value = "?";
-            dd.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("numer_unikatowy");
+            Atrybut.Value = "?";
+            dd.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("numer_ostatniego_paragonu");
-            zz.Value = "?";
-            dd.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("numer_ostatniego_paragonu");
+            Atrybut.Value = "?";
+            dd.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("numer_ostatniej_faktury");
-            zz.Value = "?";
-            dd.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("numer_ostatniej_faktury");
+            Atrybut.Value = "?";
+            dd.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("numer_ostatniego_wydruku");
-            zz.Value = "?";
-            dd.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("numer_ostatniego_wydruku");
+            Atrybut.Value = "?";
+            dd.Attributes.Append(Atrybut);
 
             Glowny.AppendChild(dd);
 
@@ -1918,61 +1918,61 @@ namespace DrukarkaFiskalna
             XmlNode dd = ObiektXML.CreateElement("informacja");
             dd.InnerText = string.Empty;
 
-            XmlAttribute zz = ObiektXML.CreateAttribute("akcja");
-            zz.Value = "urzadzenie";
-            dd.Attributes.Append(zz);
+            XmlAttribute Atrybut = ObiektXML.CreateAttribute("akcja");
+            Atrybut.Value = "urzadzenie";
+            dd.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("typ");
-            zz.Value = "paragon";
-            dd.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("typ");
+            Atrybut.Value = "paragon";
+            dd.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("ostatni_blad");
-            zz.Value = "?";
-            dd.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("ostatni_blad");
+            Atrybut.Value = "?";
+            dd.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("zafiskalizowana");
-            zz.Value = "?";
-            dd.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("zafiskalizowana");
+            Atrybut.Value = "?";
+            dd.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("ostatnia_transakcja");
-            zz.Value = "?";
-            dd.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("ostatnia_transakcja");
+            Atrybut.Value = "?";
+            dd.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("ostatnia_transakcja_bledna");
-            zz.Value = "?";
-            dd.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("ostatnia_transakcja_bledna");
+            Atrybut.Value = "?";
+            dd.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("ilosc_zerowan_pamieci");
-            zz.Value = "?";
-            dd.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("ilosc_zerowan_pamieci");
+            Atrybut.Value = "?";
+            dd.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("data");
-            zz.Value = "?";
-            dd.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("data");
+            Atrybut.Value = "?";
+            dd.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("ilosc_paragonow");
-            zz.Value = "?";
-            dd.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("ilosc_paragonow");
+            Atrybut.Value = "?";
+            dd.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("gotowka");
-            zz.Value = "?";
-            dd.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("gotowka");
+            Atrybut.Value = "?";
+            dd.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("numer_unikatowy");
-            zz.Value = "?";
-            dd.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("numer_unikatowy");
+            Atrybut.Value = "?";
+            dd.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("numer_ostatniego_paragonu");
-            zz.Value = "?";
-            dd.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("numer_ostatniego_paragonu");
+            Atrybut.Value = "?";
+            dd.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("numer_ostatniej_faktury");
-            zz.Value = "?";
-            dd.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("numer_ostatniej_faktury");
+            Atrybut.Value = "?";
+            dd.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("numer_ostatniego_wydruku");
-            zz.Value = "?";
-            dd.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("numer_ostatniego_wydruku");
+            Atrybut.Value = "?";
+            dd.Attributes.Append(Atrybut);
 
             Glowny.AppendChild(dd);
 
@@ -2041,17 +2041,17 @@ namespace DrukarkaFiskalna
             dd = ObiektXML.CreateElement("informacja");
             dd.InnerText = string.Empty;
 
-            zz = ObiektXML.CreateAttribute("akcja");
-            zz.Value = "wersja";
-            dd.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("akcja");
+            Atrybut.Value = "wersja";
+            dd.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("wersja");
-            zz.Value = string.Empty;
-            dd.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("wersja");
+            Atrybut.Value = string.Empty;
+            dd.Attributes.Append(Atrybut);
 
-            zz = ObiektXML.CreateAttribute("data");
-            zz.Value = string.Empty;
-            dd.Attributes.Append(zz);
+            Atrybut = ObiektXML.CreateAttribute("data");
+            Atrybut.Value = string.Empty;
+            dd.Attributes.Append(Atrybut);
 
 
             Glowny.AppendChild(dd);
