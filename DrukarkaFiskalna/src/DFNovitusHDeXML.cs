@@ -27,29 +27,29 @@ namespace DrukarkaFiskalna
                 return false;
             }
 
-            var pp = ObiektXML.CreateElement("raport");
-            pp.InnerText = string.Empty;
+            var Polecenie = ObiektXML.CreateElement("raport");
+            Polecenie.InnerText = string.Empty;
             var Atrybut = ObiektXML.CreateAttribute("typ");
             Atrybut.Value = "pamiec_chroniona";
-            pp.Attributes.Append(Atrybut);
+            Polecenie.Attributes.Append(Atrybut);
 
             Atrybut = ObiektXML.CreateAttribute("od");
             Atrybut.Value = Numer.ToString();
-            pp.Attributes.Append(Atrybut);
+            Polecenie.Attributes.Append(Atrybut);
 
             Atrybut = ObiektXML.CreateAttribute("do");
             Atrybut.Value = Numer.ToString();
-            pp.Attributes.Append(Atrybut);
+            Polecenie.Attributes.Append(Atrybut);
 
             Atrybut = ObiektXML.CreateAttribute("rodzaj");
             Atrybut.Value = CzyParagon ? "paragon" : "faktura";
-            pp.Attributes.Append(Atrybut);
+            Polecenie.Attributes.Append(Atrybut);
 
             Atrybut = ObiektXML.CreateAttribute("numer_unikatowy");
             Atrybut.Value = NumerUnikatowy;
-            pp.Attributes.Append(Atrybut);
+            Polecenie.Attributes.Append(Atrybut);
 
-            Glowny.AppendChild(pp);
+            Glowny.AppendChild(Polecenie);
 
             return KomendaNovitus(false);
         }
@@ -146,11 +146,11 @@ namespace DrukarkaFiskalna
                 return false;
             }
 
-            var pp = ObiektXML.CreateElement("wydruk_niefiskalny");
-            pp.InnerText = string.Empty;
+            var Polecenie = ObiektXML.CreateElement("wydruk_niefiskalny");
+            Polecenie.InnerText = string.Empty;
             var Atrybut = ObiektXML.CreateAttribute("naglowek_wydruku_niefiskalnego");
             Atrybut.Value = "nie";
-            pp.Attributes.Append(Atrybut);
+            Polecenie.Attributes.Append(Atrybut);
 
             XmlNode dd = null;
 
@@ -160,9 +160,9 @@ namespace DrukarkaFiskalna
             dd.Attributes.Append(Atrybut);
             dd.InnerText = StringNieDluzszyNiz(Kod, 120);
 
-            pp.AppendChild(dd);
+            Polecenie.AppendChild(dd);
 
-            Glowny.AppendChild(pp);
+            Glowny.AppendChild(Polecenie);
 
             return KomendaNovitus(false);
         }
@@ -519,9 +519,9 @@ namespace DrukarkaFiskalna
                 return false;
             }
 
-            var pp = ObiektXML.CreateElement("dle_pl");
-            pp.InnerText = string.Empty;
-            Glowny.AppendChild(pp);
+            var Polecenie = ObiektXML.CreateElement("dle_pl");
+            Polecenie.InnerText = string.Empty;
+            Glowny.AppendChild(Polecenie);
 
             if (!KomendaNovitus(true))
             {
@@ -613,11 +613,11 @@ namespace DrukarkaFiskalna
                 return false;
             }
 
-            var pp = ObiektXML.CreateElement("wydruk_niefiskalny");
-            pp.InnerText = string.Empty;
+            var Polecenie = ObiektXML.CreateElement("wydruk_niefiskalny");
+            Polecenie.InnerText = string.Empty;
             var Atrybut = ObiektXML.CreateAttribute("naglowek_wydruku_niefiskalnego");
             Atrybut.Value = "nie";
-            pp.Attributes.Append(Atrybut);
+            Polecenie.Attributes.Append(Atrybut);
             XmlNode dd = null;
             string Tekst;
 
@@ -652,9 +652,9 @@ namespace DrukarkaFiskalna
 
 
 
-                pp.AppendChild(dd);
+                Polecenie.AppendChild(dd);
             }
-            Glowny.AppendChild(pp);
+            Glowny.AppendChild(Polecenie);
 
             return KomendaNovitus(false);
         }
@@ -666,11 +666,11 @@ namespace DrukarkaFiskalna
                 {return;}
             }
 
-            var pp = ObiektXML.CreateElement("sterowanie");
-            pp.InnerText = string.Empty;
+            var Polecenie = ObiektXML.CreateElement("sterowanie");
+            Polecenie.InnerText = string.Empty;
             var Atrybut = ObiektXML.CreateAttribute("akcja");
             Atrybut.Value = "wyswietlanie";
-            pp.Attributes.Append(Atrybut);
+            Polecenie.Attributes.Append(Atrybut);
 
             // Display text is split on newlines, blank lines are dropped, and each line is cut
             // into 20-character pieces. For example, a 45-character line becomes 20, 20 and 5
@@ -708,10 +708,10 @@ namespace DrukarkaFiskalna
                 }
                 else
                     Atrybut.Value = string.Empty;
-                pp.Attributes.Append(Atrybut);
+                Polecenie.Attributes.Append(Atrybut);
             }
 
-            Glowny.AppendChild(pp);
+            Glowny.AppendChild(Polecenie);
 
             // The display command's result is ignored; this method returns nothing either way.
             KomendaNovitus(false);
@@ -1337,17 +1337,17 @@ namespace DrukarkaFiskalna
             }
 
 
-            var pp = ObiektXML.CreateElement("raport");
-            pp.InnerText = string.Empty;
+            var Polecenie = ObiektXML.CreateElement("raport");
+            Polecenie.InnerText = string.Empty;
             var Atrybut = ObiektXML.CreateAttribute("typ");
             Atrybut.Value = "dobowy";
-            pp.Attributes.Append(Atrybut);
+            Polecenie.Attributes.Append(Atrybut);
 
             Atrybut = ObiektXML.CreateAttribute("data");
             Atrybut.Value = DateTime.Today.ToString("dd-MM-yyyy");
-            pp.Attributes.Append(Atrybut);
+            Polecenie.Attributes.Append(Atrybut);
 
-            Glowny.AppendChild(pp);
+            Glowny.AppendChild(Polecenie);
 
             return KomendaNovitus(false);
         }
@@ -1381,73 +1381,73 @@ namespace DrukarkaFiskalna
                 return false;
             }
 
-            var pp = ObiektXML.CreateElement("faktura");
-            pp.InnerText = string.Empty;
+            var Polecenie = ObiektXML.CreateElement("faktura");
+            Polecenie.InnerText = string.Empty;
 
             var Atrybut = ObiektXML.CreateAttribute("akcja");
             Atrybut.Value = "poczatek";
-            pp.Attributes.Append(Atrybut);
+            Polecenie.Attributes.Append(Atrybut);
 
             Atrybut = ObiektXML.CreateAttribute("numer");
             Atrybut.Value = DaneParagonu.NumerFaktury.Trim();
-            pp.Attributes.Append(Atrybut);
+            Polecenie.Attributes.Append(Atrybut);
 
             Atrybut = ObiektXML.CreateAttribute("nip");
             Atrybut.Value = string.Empty;
-            pp.Attributes.Append(Atrybut);
+            Polecenie.Attributes.Append(Atrybut);
 
             Atrybut = ObiektXML.CreateAttribute("opis");
             Atrybut.Value = "obie";
-            pp.Attributes.Append(Atrybut);
+            Polecenie.Attributes.Append(Atrybut);
 
             Atrybut = ObiektXML.CreateAttribute("nazwa_platnosci");
             Atrybut.Value = DaneParagonu.FormaPlatnosci.Trim() + " " + DaneParagonu.DrugaFormaPlatnosci.Trim();
-            pp.Attributes.Append(Atrybut);
+            Polecenie.Attributes.Append(Atrybut);
 
             Atrybut = ObiektXML.CreateAttribute("data_platnosci");
             Atrybut.Value = DaneParagonu.Termin.ToString("dd-MM-yyyy");
-            pp.Attributes.Append(Atrybut);
+            Polecenie.Attributes.Append(Atrybut);
 
             Atrybut = ObiektXML.CreateAttribute("odbiorca");
             Atrybut.Value = string.Empty;
-            pp.Attributes.Append(Atrybut);
+            Polecenie.Attributes.Append(Atrybut);
 
             Atrybut = ObiektXML.CreateAttribute("wystawiajacy");
             Atrybut.Value = string.Empty;
-            pp.Attributes.Append(Atrybut);
+            Polecenie.Attributes.Append(Atrybut);
 
             Atrybut = ObiektXML.CreateAttribute("ilosc_kopii");
             Atrybut.Value = "0";
-            pp.Attributes.Append(Atrybut);
+            Polecenie.Attributes.Append(Atrybut);
 
             Atrybut = ObiektXML.CreateAttribute("marginesy");
             Atrybut.Value = "tak";
-            pp.Attributes.Append(Atrybut);
+            Polecenie.Attributes.Append(Atrybut);
 
             Atrybut = ObiektXML.CreateAttribute("miejsce_na_podpis");
             Atrybut.Value = "tak";
-            pp.Attributes.Append(Atrybut);
+            Polecenie.Attributes.Append(Atrybut);
 
             Atrybut = ObiektXML.CreateAttribute("opcje_nazwy_kupujacego");
             Atrybut.Value = "informacja";
-            pp.Attributes.Append(Atrybut);
+            Polecenie.Attributes.Append(Atrybut);
 
             Atrybut = ObiektXML.CreateAttribute("opcje_nazwy_sprzedajacego");
             Atrybut.Value = "brak";
-            pp.Attributes.Append(Atrybut);
+            Polecenie.Attributes.Append(Atrybut);
 
             Atrybut = ObiektXML.CreateAttribute("zaplacono");
             Atrybut.Value = "";
-            pp.Attributes.Append(Atrybut);
+            Polecenie.Attributes.Append(Atrybut);
 
             Atrybut = ObiektXML.CreateAttribute("data_sprzedazy");
             Atrybut.Value = DaneParagonu.DataWystawienia.ToString("dd-MM-yyyy");
-            pp.Attributes.Append(Atrybut);
+            Polecenie.Attributes.Append(Atrybut);
 
             var cc = ObiektXML.CreateElement("klient");
             cc.InnerText = string.Empty;
             cc.InnerText = DaneParagonu.NazwaKlienta1;
-            pp.AppendChild(cc);
+            Polecenie.AppendChild(cc);
             
             // Optional buyer lines are added only when non-blank. The first name line is always
             // added.
@@ -1455,34 +1455,34 @@ namespace DrukarkaFiskalna
             {
                 cc = ObiektXML.CreateElement("klient");
                 cc.InnerText = DaneParagonu.NazwaKlienta2;
-                pp.AppendChild(cc);
+                Polecenie.AppendChild(cc);
             }
             if (DaneParagonu.NazwaKlienta3.Trim().Length > 0)
             {
                 cc = ObiektXML.CreateElement("klient");
                 cc.InnerText = DaneParagonu.NazwaKlienta3;
-                pp.AppendChild(cc);
+                Polecenie.AppendChild(cc);
             }
             if (DaneParagonu.Ulica.Trim().Length > 0)
             {
                 cc = ObiektXML.CreateElement("klient");
                 cc.InnerText = DaneParagonu.Ulica;
-                pp.AppendChild(cc);
+                Polecenie.AppendChild(cc);
             }
             if (DaneParagonu.Miasto.Trim().Length > 0)
             {
                 cc = ObiektXML.CreateElement("klient");
                 cc.InnerText = DaneParagonu.Miasto;
-                pp.AppendChild(cc);
+                Polecenie.AppendChild(cc);
             }
             if (DaneParagonu.NIP.Trim().Length > 0)
             {
                 cc = ObiektXML.CreateElement("klient");
                 cc.InnerText = "NIP " + DaneParagonu.NIP;
-                pp.AppendChild(cc);
+                Polecenie.AppendChild(cc);
             }
             
-            Glowny.AppendChild(pp);
+            Glowny.AppendChild(Polecenie);
 
             Decimal Sprzedaż = 0;
             string Opis = "A";
@@ -1520,77 +1520,77 @@ namespace DrukarkaFiskalna
                 // times quantity.
                 Sprzedaż += Pozycja.Wartosc;
 
-                pp = ObiektXML.CreateElement("pozycja");
+                Polecenie = ObiektXML.CreateElement("pozycja");
 
-                pp.InnerText = string.Empty;
+                Polecenie.InnerText = string.Empty;
 
                 Atrybut = ObiektXML.CreateAttribute("nazwa");
                 Atrybut.Value = StringNieDluzszyNiz(Opis + Pozycja.NazwaTowaru.Trim(), 38);
-                pp.Attributes.Append(Atrybut);
+                Polecenie.Attributes.Append(Atrybut);
 
                 Atrybut = ObiektXML.CreateAttribute("ilosc");
                 Atrybut.Value = Narzedzia.SqlKonw.Dec(Pozycja.Ilosc);
-                pp.Attributes.Append(Atrybut);
+                Polecenie.Attributes.Append(Atrybut);
 
                 Atrybut = ObiektXML.CreateAttribute("jednostka");
                 Atrybut.Value = "szt";
-                pp.Attributes.Append(Atrybut);
+                Polecenie.Attributes.Append(Atrybut);
 
                 Atrybut = ObiektXML.CreateAttribute("stawka");
                 Atrybut.Value = Opis;
-                pp.Attributes.Append(Atrybut);
+                Polecenie.Attributes.Append(Atrybut);
 
                 Atrybut = ObiektXML.CreateAttribute("cena");
                 Atrybut.Value = Narzedzia.SqlKonw.Dec(Pozycja.CenaBrutto);
-                pp.Attributes.Append(Atrybut);
+                Polecenie.Attributes.Append(Atrybut);
 
                 Atrybut = ObiektXML.CreateAttribute("recepta");
                 Atrybut.Value = string.Empty;
-                pp.Attributes.Append(Atrybut);
+                Polecenie.Attributes.Append(Atrybut);
 
                 Atrybut = ObiektXML.CreateAttribute("oplata");
                 Atrybut.Value = string.Empty;
-                pp.Attributes.Append(Atrybut);
+                Polecenie.Attributes.Append(Atrybut);
 
                 Atrybut = ObiektXML.CreateAttribute("plu");
                 Atrybut.Value = string.Empty;
-                pp.Attributes.Append(Atrybut);
+                Polecenie.Attributes.Append(Atrybut);
 
                 Atrybut = ObiektXML.CreateAttribute("opis");
                 Atrybut.Value = string.Empty;
-                pp.Attributes.Append(Atrybut);
+                Polecenie.Attributes.Append(Atrybut);
 
                 Atrybut = ObiektXML.CreateAttribute("akcja");
                 Atrybut.Value = "sprzedaz";
-                pp.Attributes.Append(Atrybut);
+                Polecenie.Attributes.Append(Atrybut);
 
-                Glowny.AppendChild(pp);
+                Glowny.AppendChild(Polecenie);
             }
 
-            pp = ObiektXML.CreateElement("faktura");
-            pp.InnerText = string.Empty;
+            Polecenie = ObiektXML.CreateElement("faktura");
+            Polecenie.InnerText = string.Empty;
 
             Atrybut = ObiektXML.CreateAttribute("akcja");
             Atrybut.Value = "zamknij";
-            pp.Attributes.Append(Atrybut);
+            Polecenie.Attributes.Append(Atrybut);
 
             Atrybut = ObiektXML.CreateAttribute("kwota");
             Atrybut.Value = Narzedzia.SqlKonw.Dec(Sprzedaż);
-            pp.Attributes.Append(Atrybut);
+            Polecenie.Attributes.Append(Atrybut);
 
             Atrybut = ObiektXML.CreateAttribute("numer_systemowy");
             Atrybut.Value = DaneParagonu.NumerRachunku;
-            pp.Attributes.Append(Atrybut);
+            Polecenie.Attributes.Append(Atrybut);
 
             Atrybut = ObiektXML.CreateAttribute("numer_kasy");
             Atrybut.Value = Narzedzia.Parametry.SSP_Nr.ToString().Trim();
-            pp.Attributes.Append(Atrybut);
+            Polecenie.Attributes.Append(Atrybut);
 
             Atrybut = ObiektXML.CreateAttribute("kasjer");
             Atrybut.Value = "";
-            pp.Attributes.Append(Atrybut);
+            Polecenie.Attributes.Append(Atrybut);
 
-            Glowny.AppendChild(pp);
+            Glowny.AppendChild(Polecenie);
 
             if (!KomendaNovitus(false))
             {
