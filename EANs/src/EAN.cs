@@ -215,13 +215,13 @@ namespace EANs
                             {
                                 String m_strIlosc = m_strRozwazanyEAN.Substring(0, 6);
                                 m_strRozwazanyEAN = m_strRozwazanyEAN.Substring(6);
-                                decimal o_iIlosc = 0;
+                                decimal o_decIlosc = 0;
 
-                                if (Decimal.TryParse(m_strIlosc, out o_iIlosc))
+                                if (Decimal.TryParse(m_strIlosc, out o_decIlosc))
                                 {
                                     // If a field repeats, a later occurrence overwrites the
                                     // earlier quantity or type.
-                                    m_decIlosc = o_iIlosc / podzial;
+                                    m_decIlosc = o_decIlosc / podzial;
 
                                     // The weight flag is set only for field "31", and only after
                                     // the quantity parses. Field "30" leaves it false.
