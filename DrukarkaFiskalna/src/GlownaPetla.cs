@@ -73,7 +73,7 @@ namespace DrukarkaFiskalna
         //bufor komunikatów błędów
         private static string m_strKomunikatBledu = string.Empty;
         //adres log
-        private static string m_iPlikLogu = string.Empty;
+        private static string m_strPlikLogu = string.Empty;
         //wersja Programu
         private static string m_strWersjaProgramu = (Parametry.JezykKlawiaturyEkranowej == 1 ? DaneStale.WersjaProgramuDoPrezentacji : DaneStale.WersjaProgramu);
         //string powitalny wysyłany do wyświetlaczy
@@ -178,7 +178,7 @@ namespace DrukarkaFiskalna
                     File.Delete(LogUsuwany);
                 }
             }
-            m_iPlikLogu = NazwaPlikuLogu(DateTime.Today);
+            m_strPlikLogu = NazwaPlikuLogu(DateTime.Today);
         }
         //wystartowanie serwisu drukarek
         #region wystartowanie serwisu
@@ -1869,7 +1869,7 @@ namespace DrukarkaFiskalna
                 {
                     try
                     {
-                        SW = new StreamWriter(m_iPlikLogu, true);
+                        SW = new StreamWriter(m_strPlikLogu, true);
                     }
                     catch (Exception e)
                     {
