@@ -73,13 +73,13 @@ namespace KomunikatorCentrali
 		[Serializable]
 		private struct ST_CENTRALA_INFO
 		{
-			[MarshalAs(UnmanagedType.ByValArray, SizeConst = 31)]
+			[MarshalAs(UnmanagedType.ByValArray, SizeConst = CENINFO_TEXT_SIZE)]
 			public char[] sNazwa;
 			public UInt16 nCLiniiWewn;
 			public UInt16 nCLiniiZewn;
-			[MarshalAs(UnmanagedType.ByValArray, SizeConst = 31)]
+			[MarshalAs(UnmanagedType.ByValArray, SizeConst = CENINFO_TEXT_SIZE)]
 			public char[] sWersjaProg;
-			[MarshalAs(UnmanagedType.ByValArray, SizeConst = 31)]
+			[MarshalAs(UnmanagedType.ByValArray, SizeConst = CENINFO_TEXT_SIZE)]
 			public char[] sWersjaHard;
 		}
 
@@ -1321,15 +1321,15 @@ namespace KomunikatorCentrali
 		}
 
 		/// <summary>
-		/// Packs a DateTime in the same layout that PodajCzasZaInt reads. The literal 1980 has to
-		/// stay equal to DOSDATE_BASE_YEAR. Each shift makes room for the next field: 4 bits month,
+		/// Packs a DateTime in the same layout that PodajCzasZaInt reads, with years counted from
+		/// DOSDATE_BASE_YEAR. Each shift makes room for the next field: 4 bits month,
 		/// 5 day, 5 hour, 6 minute, 5 second.
 		/// </summary>
 		private UInt32 PodajIntZaCzas(DateTime p_dt)
 		{
 			UInt32 iCzas = 0;
 
-			iCzas = (UInt32)(p_dt.Year - 1980); //iBaseYear
+			iCzas = (UInt32)(p_dt.Year - DOSDATE_BASE_YEAR); //iBaseYear
 			iCzas = iCzas << 4;
 			iCzas += (UInt32)p_dt.Month;
 			iCzas = iCzas << 5;
