@@ -709,7 +709,7 @@ namespace KomunikatorCentrali
 			{
 				throw new Exception("Nie udało się odczytać informacji o czasie ustawionym w centrali");
 			}
-			DateTime dt = PodajCzasZaInt((UInt32)lTime);
+			DateTime dt = PodajCzasZaInt(lTime);
 
 			ZapiszDoLogu("Czas centrali: " + dt.ToShortDateString() + " " + dt.ToShortTimeString());
 
