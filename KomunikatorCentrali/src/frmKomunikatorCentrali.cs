@@ -618,20 +618,20 @@ namespace KomunikatorCentrali
 			// Files in the work folder whose creation time is more than 10 minutes old are
 			// deleted, including unanswered requests and uncollected answers. This happens only on
 			// a successful library load.
-			string[] arrAstwa = Directory.GetFiles(m_strKatalogRoboczy);
-			for (int i = 0; i < arrAstwa.Length; i++)
+			string[] arrPliki = Directory.GetFiles(m_strKatalogRoboczy);
+			for (int i = 0; i < arrPliki.Length; i++)
 			{
 				try
 				{
-					if (DateTime.Now.Subtract(File.GetCreationTime(arrAstwa[i])).TotalMinutes > 10)
+					if (DateTime.Now.Subtract(File.GetCreationTime(arrPliki[i])).TotalMinutes > 10)
 					{
-						ZapiszDoLogu("Usuwanie pliku:" + arrAstwa[i]);
-						File.Delete(arrAstwa[i]);
+						ZapiszDoLogu("Usuwanie pliku:" + arrPliki[i]);
+						File.Delete(arrPliki[i]);
 					}
 				}
 				catch
 				{
-					ZapiszDoLogu("Nie można usunąć pliku:" + arrAstwa[i]);
+					ZapiszDoLogu("Nie można usunąć pliku:" + arrPliki[i]);
 				}
 			}
 			return true;
