@@ -45,11 +45,11 @@ namespace Centralki
         [StructLayout(LayoutKind.Sequential, Pack = 1, Size = 40)]
         struct ST_REKTAR
         {
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 5)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = REKTAR_AB_SIZE)]
             public char[] sNumKat; // Numer telefonu 
             public uint nDataBegt; // Data rozpoczecia [dosDateTime jako uint]
             public ushort nTimeTrw;  // Czas trwania [czas jak int; bez odnosnikow czasowych]
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 21)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = REKTAR_NUM_SIZE)]
             public char[] sWybNum; // Numer wybierany
             public uint nCountImpl;  // Ilosc impulsow
             public uint nCostGR;    // Koszt rozmowy
@@ -63,7 +63,7 @@ namespace Centralki
         [StructLayout(LayoutKind.Sequential, Pack = 1, Size = 7)]
         struct ST_REKROOM
         {
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 5)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = REKTAR_AB_SIZE)]
             public char[] sNumKat;   // Numer telefonu [5 bajtow lancuch] 
             public ushort nServiceTab; //  nStatus ; BIT 0=U; BIT 1=MU 
         }
