@@ -457,7 +457,7 @@ namespace Centralki
                                 // End time = start + decoded duration. Cost arrives in hundredths,
                                 // so 1250 is stored as 12.50. A failed save marks the whole read
                                 // as failed but the loop goes on to the remaining records.
-                                if (!ZapiszRozmowe(strWybierany, strWybierajacy, PodajCzasZaInt(nDataBegt), PodajCzasZaInt((uint)nDataBegt).AddSeconds(PodajCzasTrwania(nTimeTrw)), (int)nCountImpl, (decimal)nCostGR / 100M))
+                                if (!ZapiszRozmowe(strWybierany, strWybierajacy, PodajCzasZaInt(nDataBegt), PodajCzasZaInt(nDataBegt).AddSeconds(PodajCzasTrwania(nTimeTrw)), (int)nCountImpl, (decimal)nCostGR / 100M))
                                 {
                                     String strTxt = "Nie udało się zapisać rozmowy do bazy danych \r\n";
                                     strTxt += "Numer wybierajacy: " + strWybierajacy + "\r\n";
@@ -937,7 +937,7 @@ namespace Centralki
         /// </summary>
         private int PodajCzasTrwania(ushort p_short)
         {
-            int iWynik = (int)p_short;
+            int iWynik = p_short;
             int iSek = iWynik % 32;
             iWynik >>= 5;
             int iMin = iWynik % 64;
