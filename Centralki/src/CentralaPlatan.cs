@@ -534,48 +534,48 @@ namespace Centralki
                     {
                         ZapiszDoLogu("Ilość odczytanych statusow: " + nIloscOdczytanychStatusow);
                     }
-                    for (ushort iTemp = 0; iTemp < nIloscOdczytanychStatusow; iTemp++)
+                    for (ushort iRekord = 0; iRekord < nIloscOdczytanychStatusow; iRekord++)
                     {
-                        UInt16 iTemp1 = srStatusyTab[iTemp].nServiceTab;
+                        UInt16 nZestawStatusow = srStatusyTab[iRekord].nServiceTab;
                         // A status of 0 is ignored, so entries with no service flags produce
                         // nothing.
-                        if (iTemp1 != 0)
+                        if (nZestawStatusow != 0)
                         {
                             String strNumerKat = string.Empty;
-                            for (int iTemp2 = 0; iTemp2 < REKTAR_AB_SIZE; iTemp2++)
-                                if (srStatusyTab[iTemp].sNumKat[iTemp2] != 0)
-                                    strNumerKat += srStatusyTab[iTemp].sNumKat[iTemp2].ToString();
+                            for (int j = 0; j < REKTAR_AB_SIZE; j++)
+                                if (srStatusyTab[iRekord].sNumKat[j] != 0)
+                                    strNumerKat += srStatusyTab[iRekord].sNumKat[j].ToString();
                             strNumerKat = strNumerKat.Trim();
                             if (strNumerKat.Length == 0)
-                                ZapiszDoLogu("Brak informacji o numerze wybierającym dla statusu: " + iTemp1);
+                                ZapiszDoLogu("Brak informacji o numerze wybierającym dla statusu: " + nZestawStatusow);
                             else
                             {
-                                Int32 iTemp3 = 0;
+                                Int32 iStatus = 0;
                                 // OR-ing a bit into the value leaves it unchanged only if the bit
                                 // is already set, so this tests bit 1 (MU). The XOR then clears
                                 // that bit, and the remainder is passed on as the second argument.
-                                if ((srStatusyTab[iTemp].nServiceTab | 0x02) == srStatusyTab[iTemp].nServiceTab) // MU
+                                if ((srStatusyTab[iRekord].nServiceTab | 0x02) == srStatusyTab[iRekord].nServiceTab) // MU
                                 {
-                                    iTemp3 = 0x02;
-                                    srStatusyTab[iTemp].nServiceTab = (ushort)(srStatusyTab[iTemp].nServiceTab ^ 0x02);
+                                    iStatus = 0x02;
+                                    srStatusyTab[iRekord].nServiceTab = (ushort)(srStatusyTab[iRekord].nServiceTab ^ 0x02);
                                 }
-                                // Bit 0 (U) is tested after MU. If both bits are set, iTemp3 ends
+                                // Bit 0 (U) is tested after MU. If both bits are set, iStatus ends
                                 // as 0x01 and the remainder passed on is 0.
-                                if ((srStatusyTab[iTemp].nServiceTab | 0x01) == srStatusyTab[iTemp].nServiceTab) // U
+                                if ((srStatusyTab[iRekord].nServiceTab | 0x01) == srStatusyTab[iRekord].nServiceTab) // U
                                 {
-                                    iTemp3 = 0x01;
-                                    srStatusyTab[iTemp].nServiceTab = (ushort)(srStatusyTab[iTemp].nServiceTab ^ 0x01);
+                                    iStatus = 0x01;
+                                    srStatusyTab[iRekord].nServiceTab = (ushort)(srStatusyTab[iRekord].nServiceTab ^ 0x01);
                                 }
                                 // Reaching here with 0 means only bits other than 0 and 1 were
                                 // set, so nothing is stored for this entry.
-                                if (iTemp3 == 0)
-                                    ZapiszDoLogu("Nieakceptowalna wartość statusu: " + iTemp1);
+                                if (iStatus == 0)
+                                    ZapiszDoLogu("Nieakceptowalna wartość statusu: " + nZestawStatusow);
                                 else
                                 {
                                     // The change is stamped with the computer's clock, because the
                                     // record carries no time of its own.
-                                    DateTime dtTemp4 = DateTime.Now;
-                                    if (!ZapiszZmianeStatusu(iTemp3, srStatusyTab[iTemp].nServiceTab, strNumerKat, dtTemp4))
+                                    DateTime dtCzasZmiany = DateTime.Now;
+                                    if (!ZapiszZmianeStatusu(iStatus, srStatusyTab[iRekord].nServiceTab, strNumerKat, dtCzasZmiany))
                                         ZapiszDoLogu(Napisy.Napis("Nie udało się zapisać zmiany statusu do bazy danych"));
                                 }
                             }
