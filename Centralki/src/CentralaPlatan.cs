@@ -291,31 +291,31 @@ namespace Centralki
                 // The computer time is captured before the exchange is queried, so the comparison
                 // includes the time the query takes.
                 DateTime dtNow = DateTime.Now;
-                uint daca = 0;
+                uint nCzasCentrali = 0;
                 ZapiszDoLogu("Pobranie czasu z centrali");
                 FUN_RESULT result = CentralaPlatan.FUN_RESULT.nFunOK;
                 if (m_bCzyOdslugaPrzezDelegatow)
                 {
                     IntPtr Handle = GetProcAddress(m_dll, @"odczyt_daty");
                     fn_odczyt_daty fn = (fn_odczyt_daty)Marshal.GetDelegateForFunctionPointer(Handle, typeof(fn_odczyt_daty));
-                    result = fn.Invoke(out daca);
+                    result = fn.Invoke(out nCzasCentrali);
                 }
                 else
-                    result = odczyt_daty(out daca);
+                    result = odczyt_daty(out nCzasCentrali);
 
                 if (result != CentralaPlatan.FUN_RESULT.nFunOK)
                     throw new Exception(Napisy.Napis("Nie udało się odczytać informacji o czasie ustawionym w centrali"));
 
 
-                DateTime cda = PodajCzasZaInt(daca);
-                ZapiszDoLogu("Czas centrali: " + cda.ToShortDateString() + " " + cda.ToShortTimeString());
+                DateTime dtCzasCentrali = PodajCzasZaInt(nCzasCentrali);
+                ZapiszDoLogu("Czas centrali: " + dtCzasCentrali.ToShortDateString() + " " + dtCzasCentrali.ToShortTimeString());
                 // A difference of more than 180 s either way stops initialisation with an
                 // exception that shows both clocks. A difference of exactly 180 s passes.
-                if (Math.Abs(cda.Subtract(dtNow).TotalSeconds) > 180)
+                if (Math.Abs(dtCzasCentrali.Subtract(dtNow).TotalSeconds) > 180)
                 {
                     string strMsg = Napisy.Napis("Występuje znacząca różnica czasu między komputerem, a centralą.") + "\r\n" +
                                          dtNow.ToShortDateString() + " " + dtNow.ToShortTimeString() + " <- " + Napisy.Napis("Czas komputera") + "\r\n" +
-                                         cda.ToShortDateString() + " " + cda.ToShortTimeString() + " <- " + Napisy.Napis("Czas centrali") + "\r\n" +
+                                         dtCzasCentrali.ToShortDateString() + " " + dtCzasCentrali.ToShortTimeString() + " <- " + Napisy.Napis("Czas centrali") + "\r\n" +
                                          Napisy.Napis("Proszę zsynchronizować zegary.");
                     throw new Exception(strMsg);
                 }
@@ -372,18 +372,18 @@ namespace Centralki
                     }
                     UInt16 iIloscOdczytanychRozmow = 0;
 
-                    FUN_RESULT sutat = CentralaPlatan.FUN_RESULT.nFunOK;
+                    FUN_RESULT wynikOdczytuRozmow = CentralaPlatan.FUN_RESULT.nFunOK;
                     if (m_bCzyOdslugaPrzezDelegatow)
                     {
                         IntPtr Handle = GetProcAddress(m_dll, @"odczyt_rektar");
                         fn_odczyt_rektar fn = (fn_odczyt_rektar)Marshal.GetDelegateForFunctionPointer(Handle, typeof(fn_odczyt_rektar));
-                        sutat = fn.Invoke(sRektarTab, (ushort)sRektarTab.Length, out iIloscOdczytanychRozmow);
+                        wynikOdczytuRozmow = fn.Invoke(sRektarTab, (ushort)sRektarTab.Length, out iIloscOdczytanychRozmow);
 
                     }
                     else
-                        sutat = odczyt_rektar(sRektarTab, (ushort)sRektarTab.Length, out iIloscOdczytanychRozmow);
+                        wynikOdczytuRozmow = odczyt_rektar(sRektarTab, (ushort)sRektarTab.Length, out iIloscOdczytanychRozmow);
 
-                    if (sutat != CentralaPlatan.FUN_RESULT.nFunOK)
+                    if (wynikOdczytuRozmow != CentralaPlatan.FUN_RESULT.nFunOK)
                     {
                         ZapiszDoLogu("Porazka");
                         bWynik = false;
@@ -509,18 +509,18 @@ namespace Centralki
                 }
                 UInt16 nIloscOdczytanychStatusow = 0;
 
-                FUN_RESULT sut = CentralaPlatan.FUN_RESULT.nFunOK;
+                FUN_RESULT wynikOdczytuStatusow = CentralaPlatan.FUN_RESULT.nFunOK;
                 if (m_bCzyOdslugaPrzezDelegatow)
                 {
                     IntPtr Handle = GetProcAddress(m_dll, @"statusy_pokoi");
                     fn_statusy_pokoi fn = (fn_statusy_pokoi)Marshal.GetDelegateForFunctionPointer(Handle, typeof(fn_statusy_pokoi));
                     
-                    sut = fn.Invoke(srStatusyTab, (ushort)(srStatusyTab.Length), out nIloscOdczytanychStatusow);
+                    wynikOdczytuStatusow = fn.Invoke(srStatusyTab, (ushort)(srStatusyTab.Length), out nIloscOdczytanychStatusow);
                 }
                 else
-                    sut = statusy_pokoi(srStatusyTab, (ushort)(srStatusyTab.Length), out nIloscOdczytanychStatusow);
+                    wynikOdczytuStatusow = statusy_pokoi(srStatusyTab, (ushort)(srStatusyTab.Length), out nIloscOdczytanychStatusow);
 
-                if (sut != CentralaPlatan.FUN_RESULT.nFunOK)
+                if (wynikOdczytuStatusow != CentralaPlatan.FUN_RESULT.nFunOK)
                 {
                     ZapiszDoLogu("Porazka");
                     bWynik = false;
@@ -802,18 +802,18 @@ namespace Centralki
 
                 UInt16 nIlosc = 0;
                 ZapiszDoLogu("Odczyt blokady >>>");
-                FUN_RESULT sut = CentralaPlatan.FUN_RESULT.nFunOK;
+                FUN_RESULT fun_result = CentralaPlatan.FUN_RESULT.nFunOK;
                 if (m_bCzyOdslugaPrzezDelegatow)
                 {
                     IntPtr Handle = GetProcAddress(m_dll, @"odczyt_blokad");
                     fn_odczyt_blokad fn = (fn_odczyt_blokad)Marshal.GetDelegateForFunctionPointer(Handle, typeof(fn_odczyt_blokad));
-                    sut = fn.Invoke(stTablicaBlokad, (ushort)(stTablicaBlokad.Length), out nIlosc);
+                    fun_result = fn.Invoke(stTablicaBlokad, (ushort)(stTablicaBlokad.Length), out nIlosc);
 
                 }
                 else
-                    sut = odczyt_blokad(stTablicaBlokad, (ushort)(stTablicaBlokad.Length), out nIlosc);
+                    fun_result = odczyt_blokad(stTablicaBlokad, (ushort)(stTablicaBlokad.Length), out nIlosc);
 
-                if (sut == CentralaPlatan.FUN_RESULT.nFunOK)
+                if (fun_result == CentralaPlatan.FUN_RESULT.nFunOK)
                 {
                     bZablokowany = false;
                     ZapiszDoLogu("Sukces");
@@ -836,17 +836,17 @@ namespace Centralki
                     ZapiszDoLogu("Porażka");
                 UInt16 nIloscOdczytaneBudzenia = 0;
                 ZapiszDoLogu("Odczyt budzenia >>>");
-                sut = CentralaPlatan.FUN_RESULT.nFunOK;
+                fun_result = CentralaPlatan.FUN_RESULT.nFunOK;
                 if (m_bCzyOdslugaPrzezDelegatow)
                 {
                     IntPtr Handle = GetProcAddress(m_dll, @"odczyt_budzenia");
                     fn_odczyt_budzenia fn = (fn_odczyt_budzenia)Marshal.GetDelegateForFunctionPointer(Handle, typeof(fn_odczyt_budzenia));
-                    sut = fn.Invoke(stBudzenie, (ushort)(stBudzenie.Length), out nIloscOdczytaneBudzenia);
+                    fun_result = fn.Invoke(stBudzenie, (ushort)(stBudzenie.Length), out nIloscOdczytaneBudzenia);
 
                 }
                 else
-                    sut = odczyt_budzenia(stBudzenie, (ushort)(stBudzenie.Length), out nIloscOdczytaneBudzenia);
-                if (sut == CentralaPlatan.FUN_RESULT.nFunOK)
+                    fun_result = odczyt_budzenia(stBudzenie, (ushort)(stBudzenie.Length), out nIloscOdczytaneBudzenia);
+                if (fun_result == CentralaPlatan.FUN_RESULT.nFunOK)
                 {
                     ZapiszDoLogu("Sukces");
                     for (int i = 0; i < nIloscOdczytaneBudzenia; i++)
