@@ -492,10 +492,10 @@ namespace Centralki
                     }
                     System.Threading.Thread.Sleep(100);
 
-                    bool bWyjscie = true;
-                    while (bWyjscie)
+                    bool bCzytajPonownie = true;
+                    while (bCzytajPonownie)
                     {
-                        bWyjscie = false;
+                        bCzytajPonownie = false;
                         string strOdp = Czytaj();
                         // BUSY restarts from a new connection and resends the request. WAIT and an
                         // empty read only read again on the same connection.
@@ -509,13 +509,13 @@ namespace Centralki
                         {
                             System.Threading.Thread.Sleep(5000);
                             i -= 5;
-                            bWyjscie = true;
+                            bCzytajPonownie = true;
                         }
                         else if (strOdp.Length == 0)
                         {
                             System.Threading.Thread.Sleep(5000);
                             i -= 10;
-                            bWyjscie = true;
+                            bCzytajPonownie = true;
                         }
                         else
                         {
