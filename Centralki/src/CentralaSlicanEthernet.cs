@@ -205,7 +205,7 @@ namespace Centralki
                         DateTime dtPoczatek = DateTime.MinValue;
                         int iCzasTrwania = 0;
                         int iIleImp = 0;
-                        Decimal iRozmowaKoszt = 0;
+                        Decimal decRozmowaKoszt = 0;
                         try
                         {
                             dtPoczatek = new DateTime(
@@ -236,7 +236,7 @@ namespace Centralki
 
                         // Both '.' and ',' are replaced with DaneStale.KROPKA before parsing, so
                         // the cost parses whatever the decimal separator in the reply.
-                        if (!decimal.TryParse(strKomunikatCzesci[8].Replace(".", Narzedzia.DaneStale.KROPKA).Replace(",", Narzedzia.DaneStale.KROPKA), out iRozmowaKoszt))
+                        if (!decimal.TryParse(strKomunikatCzesci[8].Replace(".", Narzedzia.DaneStale.KROPKA).Replace(",", Narzedzia.DaneStale.KROPKA), out decRozmowaKoszt))
                         {
                             ZapiszDoLogu(Narzedzia.Napisy.Napis("Błędna odpowiedź") + " COR " + Narzedzia.Napisy.Napis("Koszt rozmowy"));
                             return false;
@@ -246,7 +246,7 @@ namespace Centralki
                         // back by the duration, e.g. an end of 10:05 with 90 s gives a start of
                         // 10:03:30. Underscores used as padding are removed from both numbers.
                         if (!ZapiszRozmowe(strKomunikatCzesci[5].Replace("_", ""), strKomunikatCzesci[4].Replace("_", ""),
-                            dtPoczatek.AddSeconds(-1 * iCzasTrwania), dtPoczatek, iIleImp, iRozmowaKoszt))
+                            dtPoczatek.AddSeconds(-1 * iCzasTrwania), dtPoczatek, iIleImp, decRozmowaKoszt))
                         {
                             ZapiszDoLogu(Narzedzia.Napisy.Napis("Nie udało się zapisać rozmowy do bazy danych"));
                             return false;

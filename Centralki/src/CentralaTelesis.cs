@@ -80,7 +80,7 @@ namespace Centralki
 
                 System.IO.StreamReader srOdczyt;
                 string strWszystko = string.Empty;
-                decimal iRozmowaKoszt = 0;
+                decimal decRozmowaKoszt = 0;
                 string strTmpTypRozmowy = string.Empty;
                 string strLokalnyNr = string.Empty;
                 bool bCzyOK = false;
@@ -257,14 +257,14 @@ namespace Centralki
                                 }
                                 if (strTmpTypRozmowy.Length > 70)
                                 {
-                                    if (!decimal.TryParse(strTmpTypRozmowy.Substring(62, 8).Trim(), out iRozmowaKoszt))
+                                    if (!decimal.TryParse(strTmpTypRozmowy.Substring(62, 8).Trim(), out decRozmowaKoszt))
                                     {
-                                        iRozmowaKoszt = 0;
+                                        decRozmowaKoszt = 0;
                                     }
                                 }
                                 else
                                 {
-                                    iRozmowaKoszt = 0;
+                                    decRozmowaKoszt = 0;
                                 }
                                 switch (strTmpTypRozmowy.ToUpper()[0])
                                 {
@@ -276,7 +276,7 @@ namespace Centralki
                                             break;
                                         ZapiszRozmowe(strLokalnyNr, iTelefon.ToString(),
                                             dtRozpoczecie.AddHours(-iCzasTrwaniaGodzina).AddMinutes(-iCzasTrwaniaMinuta).AddSeconds(-iCzasTrwaniaSekunda)
-                                            , dtRozpoczecie, 0, iRozmowaKoszt);
+                                            , dtRozpoczecie, 0, decRozmowaKoszt);
                                         break;
                                     case 'B':
                                         // Informacja o ustawieniu budzenia
