@@ -292,12 +292,12 @@ namespace Centralki
 
         #endregion
 
-        foreach (string strAux3 in strDaneOdczytuSurowe)
+        foreach (string strLinia in strDaneOdczytuSurowe)
         {
           // Lines of 20 characters or fewer after trimming are skipped.
-          if (strAux3.Trim().Length > 20)
+          if (strLinia.Trim().Length > 20)
           {
-            strDaneRozmowy = strAux3.Split(strSeparatory, StringSplitOptions.RemoveEmptyEntries);
+            strDaneRozmowy = strLinia.Split(strSeparatory, StringSplitOptions.RemoveEmptyEntries);
             
             // At least 10 fields are needed because field 9 (the cost) is read.
             if (strDaneRozmowy.Length > 9)
@@ -400,8 +400,8 @@ namespace Centralki
               #endregion
 
             }
-          } // if (strAux3.Trim().Length > 20)
-        } // foreach (string strAux3 in strDaneOdczytuSurowe)
+          } // if (strLinia.Trim().Length > 20)
+        } // foreach (string strLinia in strDaneOdczytuSurowe)
 
         #region przerzut pliku do archiwum
 
