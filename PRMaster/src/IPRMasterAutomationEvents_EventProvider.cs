@@ -30,7 +30,7 @@ namespace PRMaster
             IConnectionPoint pCP = null;
             Guid id = new Guid(new byte[] { 0x60, 6, 0xf1, 200, 0x40, 0xc4, 0xad, 0x43, 0x9e, 5, 9, 0xf9, 20, 0xa4, 0xf4, 0x83 });
             m_ConnectionPointContainer.FindConnectionPoint(ref id, out pCP);
-            this.m_ConnectionPoint = (IConnectionPoint)pCP;
+            this.m_ConnectionPoint = pCP;
             this.m_aEventSinkHelpers = new ArrayList();
         }
 
