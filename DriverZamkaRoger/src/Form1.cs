@@ -161,7 +161,7 @@ namespace DriverZamkaRoger
             // inside the switch still log out and close the form.
             try
             {
-                string UserID = "";
+                string UserGUID = "";
                 XmlDocument Odp;
                 try
                 {
@@ -180,14 +180,14 @@ namespace DriverZamkaRoger
                     Logowanie.ZapiszDoLogu("xmldocument1: " + Odp.OuterXml);
                 }
                 // The result is read by position: root, first table, second child (rows). A rows
-                // element with no children means no user holds this card, and UserID then stays
+                // element with no children means no user holds this card, and UserGUID then stays
                 // empty.
                 if (Odp.ChildNodes[0].ChildNodes[0].ChildNodes[1].ChildNodes.Count > 0)
                 {
                     // This takes the second field of the first row. If the columns come back in
                     // the order of the layouts built in case 2, that slot is the user's GUID
                     // column.
-                    UserID = Odp.ChildNodes[0].ChildNodes[0].ChildNodes[1].ChildNodes[0].ChildNodes[1].InnerText;
+                    UserGUID = Odp.ChildNodes[0].ChildNodes[0].ChildNodes[1].ChildNodes[0].ChildNodes[1].InnerText;
                 }
                 var UserTyp = PRMaster.UserTypesEnum.Normal;
                 var ZakresCzasowy = EventsBuffersAction.None;
@@ -199,9 +199,9 @@ namespace DriverZamkaRoger
                     // Reads the guest on the card. The success result is "||first
                     // last|group|since|until".
                     case 1:
-                        if (UserID.Trim().Length > 0)
+                        if (UserGUID.Trim().Length > 0)
                         {
-                            XmlDocument xml = Przetworz(ObiektKomunikacji.GetUserXml(UserID));
+                            XmlDocument xml = Przetworz(ObiektKomunikacji.GetUserXml(UserGUID));
                             if (CzyDebug)
                             {
                                 Logowanie.ZapiszDoLogu("Xml usera: " + xml.OuterXml);
@@ -303,11 +303,11 @@ namespace DriverZamkaRoger
                             return;
                         }
                         //najpierw czyścimy karte
-                        if (UserID.Length > 0)
+                        if (UserGUID.Length > 0)
                         {
                             // The old user bound to this card is removed before the new one is
                             // added, so the card does not stay attached to a previous guest.
-                            ObiektKomunikacji.DeleteUser(UserID);
+                            ObiektKomunikacji.DeleteUser(UserGUID);
                         }
                         string n = "\r\n";
                         // Each <f> value matches the <field> at the same position: 33 fields and
@@ -431,7 +431,7 @@ namespace DriverZamkaRoger
                             Logowanie.ZapiszDoLogu("UserID=" + NoweID.ToString());
                             try
                             {
-                                // The new user is read back by its numeric id so that UserID holds
+                                // The new user is read back by its numeric id so that UserGUID holds
                                 // the value from the second column, which is what the later calls
                                 // take.
                                 Odp =
@@ -450,7 +450,7 @@ namespace DriverZamkaRoger
                             }
                             if (Odp.ChildNodes[0].ChildNodes[0].ChildNodes[1].ChildNodes.Count > 0)
                             {
-                                UserID = Odp.ChildNodes[0].ChildNodes[0].ChildNodes[1].ChildNodes[0].ChildNodes[1].InnerText;
+                                UserGUID = Odp.ChildNodes[0].ChildNodes[0].ChildNodes[1].ChildNodes[0].ChildNodes[1].InnerText;
                             }
                             // At most 3 attempts to push the user config; the loop stops after the
                             // first call that does not throw.
@@ -461,7 +461,7 @@ namespace DriverZamkaRoger
                                 Ile--;
                                 try
                                 {
-                                    ObiektKomunikacji.SendUserConfigToSystem(UserID, ZakresCzasowy);
+                                    ObiektKomunikacji.SendUserConfigToSystem(UserGUID, ZakresCzasowy);
                                 }
                                 catch (Exception)
                                 {
@@ -496,7 +496,7 @@ namespace DriverZamkaRoger
                             Blad.Obsluz(excx, true);
                             return;
                         }
-                        if (UserID.Length > 0)
+                        if (UserGUID.Length > 0)
                         {
                             // The config is pushed while the user still exists and only then is
                             // the user deleted. Same 3-attempt limit as in case 2.
@@ -507,7 +507,7 @@ namespace DriverZamkaRoger
                                 Ile--;
                                 try
                                 {
-                                    ObiektKomunikacji.SendUserConfigToSystem(UserID, ZakresCzasowy);
+                                    ObiektKomunikacji.SendUserConfigToSystem(UserGUID, ZakresCzasowy);
                                 }
                                 catch (Exception)
                                 {
@@ -521,7 +521,7 @@ namespace DriverZamkaRoger
                                 Logowanie.ZapiszDoLogu(m_Wynik);
                                 return;
                             }
-                            ObiektKomunikacji.DeleteUser(UserID);
+                            ObiektKomunikacji.DeleteUser(UserGUID);
                             m_Wynik = "||Usunięto";
                             return;
                         }
