@@ -190,7 +190,7 @@ namespace DriverZamkaRoger
                     UserGUID = Odp.ChildNodes[0].ChildNodes[0].ChildNodes[1].ChildNodes[0].ChildNodes[1].InnerText;
                 }
                 var UserTyp = PRMaster.UserTypesEnum.Normal;
-                var ZakresCzasowy = EventsBuffersAction.None;
+                var AkcjaBufora = EventsBuffersAction.None;
                 string GrupaID = null;
                 // A Rozkaz other than 1, 2 or 3 matches no case, so Wynik keeps whatever the
                 // caller set.
@@ -461,7 +461,7 @@ namespace DriverZamkaRoger
                                 Ile--;
                                 try
                                 {
-                                    ObiektKomunikacji.SendUserConfigToSystem(UserGUID, ZakresCzasowy);
+                                    ObiektKomunikacji.SendUserConfigToSystem(UserGUID, AkcjaBufora);
                                 }
                                 catch (Exception)
                                 {
@@ -507,7 +507,7 @@ namespace DriverZamkaRoger
                                 Ile--;
                                 try
                                 {
-                                    ObiektKomunikacji.SendUserConfigToSystem(UserGUID, ZakresCzasowy);
+                                    ObiektKomunikacji.SendUserConfigToSystem(UserGUID, AkcjaBufora);
                                 }
                                 catch (Exception)
                                 {
