@@ -170,9 +170,9 @@ namespace DriverZamkaRoger
                             ObiektKomunikacji.ExecuteSelectSQL("Select * from  'Transponder Codes' where Code='" + Zabezpiecz(Karta) +
                                                                "' and UserID >0"));
                 }
-                catch (Exception exx)
+                catch (Exception ex)
                 {
-                    Blad.Obsluz(exx, true);
+                    Blad.Obsluz(ex, true);
                     return;
                 }
                 if (CzyDebug)
@@ -221,10 +221,10 @@ namespace DriverZamkaRoger
                                 {
                                     //ignorujemy wyjątek
                                 }
-                                int Tmp = 0;
-                                if (int.TryParse(GrupaID, out Tmp))
+                                int NumerGrupy = 0;
+                                if (int.TryParse(GrupaID, out NumerGrupy))
                                 {
-                                    XmlDocument XGrupa = Przetworz(ObiektKomunikacji.GetGroupXml(Tmp));
+                                    XmlDocument XGrupa = Przetworz(ObiektKomunikacji.GetGroupXml(NumerGrupy));
                                     if (CzyDebug)
                                     {
                                         Logowanie.ZapiszDoLogu("Xml grupy: " + XGrupa.OuterXml);
@@ -269,9 +269,9 @@ namespace DriverZamkaRoger
                             opis = Przetworz(ObiektKomunikacji.ExecuteSelectSQL("Select * from Groups where Name='" + Zabezpiecz(Pokoj) +
                                                                   "' and GroupID > 0"));
                         }
-                        catch (Exception exxx)
+                        catch (Exception ex)
                         {
-                            Blad.Obsluz(exxx, true);
+                            Blad.Obsluz(ex, true);
                             return;
                         }
                         if (CzyDebug)
@@ -288,9 +288,9 @@ namespace DriverZamkaRoger
                                 GrupaID = opis.ChildNodes[0].ChildNodes[0].ChildNodes[1].ChildNodes[0].ChildNodes[0].InnerText;
                             }
                         }
-                        catch (Exception exxxx)
+                        catch (Exception ex)
                         {
-                            m_Wynik = "Błąd pobierania ID grupy, "+exxxx.Message;
+                            m_Wynik = "Błąd pobierania ID grupy, "+ex.Message;
                             Logowanie.ZapiszDoLogu(m_Wynik);
                             return;
                         }
@@ -439,9 +439,9 @@ namespace DriverZamkaRoger
                                         ObiektKomunikacji.ExecuteSelectSQL("Select * from  Users where Deleted=False and UserID=" +
                                                                            NoweID.ToString()));
                             }
-                            catch (Exception exx)
+                            catch (Exception ex)
                             {
-                                Blad.Obsluz(exx, true);
+                                Blad.Obsluz(ex, true);
                                 return;
                             }
                             if (CzyDebug)
@@ -491,9 +491,9 @@ namespace DriverZamkaRoger
                             // already gone.
                             ObiektKomunikacji.ExecuteChangeSQL("delete from  'Transponder Codes' where Code='" + Zabezpiecz(Karta) + "'");
                         }
-                        catch (Exception excx)
+                        catch (Exception ex)
                         {
-                            Blad.Obsluz(excx, true);
+                            Blad.Obsluz(ex, true);
                             return;
                         }
                         if (UserGUID.Length > 0)
