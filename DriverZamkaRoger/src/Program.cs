@@ -14,7 +14,7 @@ namespace DriverZamkaRoger
         [STAThread]
         static void Main(string[] args)
         {
-            Form1 Okno = new Form1();
+            FrmDriver Okno = new FrmDriver();
             Okno.Rozkaz = Byte.Parse(args[0]);
             Okno.User = args[1];
             Okno.Haslo = args[2];

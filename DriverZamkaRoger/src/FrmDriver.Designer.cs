@@ -1,6 +1,6 @@
 namespace DriverZamkaRoger
 {
-    partial class Form1
+    partial class FrmDriver
     {
         private System.ComponentModel.IContainer components = null;
 
@@ -16,7 +16,7 @@ namespace DriverZamkaRoger
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Form1));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FrmDriver));
             this.Zegar = new System.Windows.Forms.Timer(this.components);
             this.SuspendLayout();
             // 
@@ -26,7 +26,7 @@ namespace DriverZamkaRoger
             this.Zegar.Interval = 300;
             this.Zegar.Tick += new System.EventHandler(this.Zegar_Tick);
             // 
-            // Form1
+            // FrmDriver
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -35,7 +35,7 @@ namespace DriverZamkaRoger
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.MaximizeBox = false;
             this.MinimizeBox = false;
-            this.Name = "Form1";
+            this.Name = "FrmDriver";
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;

@@ -6,7 +6,7 @@ using System.Xml;
 using System.Threading;
 namespace DriverZamkaRoger
 {
-    public partial class Form1 : Form
+    public partial class FrmDriver : Form
     {
         /// <summary>
         /// Form that runs one lock command on its first timer tick, leaves the outcome in Wynik and
@@ -72,7 +72,7 @@ namespace DriverZamkaRoger
         }
 
         public bool CzyDebug { get; set; }
-        public Form1()
+        public FrmDriver()
         {
             InitializeComponent();
         }
