@@ -106,8 +106,7 @@ namespace Narzedzia
 			get
 			{
 				string[] strTab = WersjaProgramu.Split(new char[] { '.' });
-				string strWersja = strTab[0] + "." + strTab[1];
-				return strWersja;
+				return strTab[0] + "." + strTab[1];
 			}
 		}
 		public static char Separator = '|';
@@ -220,8 +219,7 @@ namespace Narzedzia
 				}
 				// A new Font is created on every call, so each caller owns and disposes its own
 				// instance.
-				Font CzcionkaNaKlawiszachPOS = new Font("Microsoft Sans Serif", fDomyslnaWielkosc, FontStyle.Bold);
-				return CzcionkaNaKlawiszachPOS;
+				return new Font("Microsoft Sans Serif", fDomyslnaWielkosc, FontStyle.Bold);
 			}
 		}
 		

@@ -103,9 +103,7 @@ namespace Narzedzia
 
             // The response is not closed here, and an image that cannot be decoded throws out of
             // this method instead of being recorded in m_strBlad.
-            Image obrazek = Image.FromStream(response.GetResponseStream());
-
-            return obrazek;
+            return Image.FromStream(response.GetResponseStream());
         }
     }
 }
