@@ -86,7 +86,7 @@ namespace Narzedzia
             string[] SlowaZdania = KomendaTekstem.Split(Separator);
             int Ilosc = 0;
             int Liczba = 0;
-            SqlParameter RookParametr = new SqlParameter();
+            SqlParameter Parametr = new SqlParameter();
             Komenda.CommandText = SlowaZdania[0].Trim();
             // Any code other than 1 or 2, including 3, gives a text command.
             switch (SlowaZdania[1])
@@ -106,128 +106,128 @@ namespace Narzedzia
             Ilosc = Convert.ToInt16(SlowaZdania[2]);
             for (Liczba = 0; Liczba < Ilosc; Liczba++)
             {
-                RookParametr = new SqlParameter();
+                Parametr = new SqlParameter();
                 // Parameter i starts at index 3 + 7 * i. With two parameters, the second one's
                 // name is at 10, its type at 11 and its value at 16.
-                RookParametr.ParameterName = SlowaZdania[3 + Liczba * 7].Trim();
+                Parametr.ParameterName = SlowaZdania[3 + Liczba * 7].Trim();
                 // A type name not listed here leaves SqlDbType at the new parameter's default.
                 switch (SlowaZdania[4 + Liczba * 7])
                 {
                     case "BigInt":
-                        RookParametr.SqlDbType = SqlDbType.BigInt;
+                        Parametr.SqlDbType = SqlDbType.BigInt;
                         break;
                     case "Binary":
-                        RookParametr.SqlDbType = SqlDbType.Binary;
+                        Parametr.SqlDbType = SqlDbType.Binary;
                         break;
                     case "Bit":
-                        RookParametr.SqlDbType = SqlDbType.Bit;
+                        Parametr.SqlDbType = SqlDbType.Bit;
                         break;
                     case "Char":
-                        RookParametr.SqlDbType = SqlDbType.Char;
+                        Parametr.SqlDbType = SqlDbType.Char;
                         break;
                     case "Date":
-                        RookParametr.SqlDbType = SqlDbType.Date;
+                        Parametr.SqlDbType = SqlDbType.Date;
                         break;
                     case "DateTime":
-                        RookParametr.SqlDbType = SqlDbType.DateTime;
+                        Parametr.SqlDbType = SqlDbType.DateTime;
                         break;
                     case "DateTime2":
-                        RookParametr.SqlDbType = SqlDbType.DateTime2;
+                        Parametr.SqlDbType = SqlDbType.DateTime2;
                         break;
                     case "DateTimeOffset":
-                        RookParametr.SqlDbType = SqlDbType.DateTimeOffset;
+                        Parametr.SqlDbType = SqlDbType.DateTimeOffset;
                         break;
                     case "Decimal":
-                        RookParametr.SqlDbType = SqlDbType.Decimal;
+                        Parametr.SqlDbType = SqlDbType.Decimal;
                         break;
                     case "Float":
-                        RookParametr.SqlDbType = SqlDbType.Float;
+                        Parametr.SqlDbType = SqlDbType.Float;
                         break;
                     case "Image":
-                        RookParametr.SqlDbType = SqlDbType.Image;
+                        Parametr.SqlDbType = SqlDbType.Image;
                         break;
                     case "Int":
-                        RookParametr.SqlDbType = SqlDbType.Int;
+                        Parametr.SqlDbType = SqlDbType.Int;
                         break;
                     case "Money":
-                        RookParametr.SqlDbType = SqlDbType.Money;
+                        Parametr.SqlDbType = SqlDbType.Money;
                         break;
                     case "NChar":
-                        RookParametr.SqlDbType = SqlDbType.NChar;
+                        Parametr.SqlDbType = SqlDbType.NChar;
                         break;
                     case "NText":
-                        RookParametr.SqlDbType = SqlDbType.NText;
+                        Parametr.SqlDbType = SqlDbType.NText;
                         break;
                     case "NVarChar":
-                        RookParametr.SqlDbType = SqlDbType.NVarChar;
+                        Parametr.SqlDbType = SqlDbType.NVarChar;
                         break;
                     case "Real":
-                        RookParametr.SqlDbType = SqlDbType.Real;
+                        Parametr.SqlDbType = SqlDbType.Real;
                         break;
                     case "SmallDateTime":
-                        RookParametr.SqlDbType = SqlDbType.SmallDateTime;
+                        Parametr.SqlDbType = SqlDbType.SmallDateTime;
                         break;
                     case "SmallInt":
-                        RookParametr.SqlDbType = SqlDbType.SmallInt;
+                        Parametr.SqlDbType = SqlDbType.SmallInt;
                         break;
                     case "SmallMoney":
-                        RookParametr.SqlDbType = SqlDbType.SmallMoney;
+                        Parametr.SqlDbType = SqlDbType.SmallMoney;
                         break;
                     case "Text":
-                        RookParametr.SqlDbType = SqlDbType.Text;
+                        Parametr.SqlDbType = SqlDbType.Text;
                         break;
                     case "Timestamp":
-                        RookParametr.SqlDbType = SqlDbType.Timestamp;
+                        Parametr.SqlDbType = SqlDbType.Timestamp;
                         break;
                     case "TinyInt":
-                        RookParametr.SqlDbType = SqlDbType.TinyInt;
+                        Parametr.SqlDbType = SqlDbType.TinyInt;
                         break;
                     case "Udt":
-                        RookParametr.SqlDbType = SqlDbType.Udt;
+                        Parametr.SqlDbType = SqlDbType.Udt;
                         break;
                     case "UniqueIdentifier":
-                        RookParametr.SqlDbType = SqlDbType.UniqueIdentifier;
+                        Parametr.SqlDbType = SqlDbType.UniqueIdentifier;
                         break;
                     case "VarBinary":
-                        RookParametr.SqlDbType = SqlDbType.VarBinary;
+                        Parametr.SqlDbType = SqlDbType.VarBinary;
                         break;
                     case "VarChar":
-                        RookParametr.SqlDbType = SqlDbType.VarChar;
+                        Parametr.SqlDbType = SqlDbType.VarChar;
                         break;
                     case "Variant":
-                        RookParametr.SqlDbType = SqlDbType.Variant;
+                        Parametr.SqlDbType = SqlDbType.Variant;
                         break;
                     case "Xml":
-                        RookParametr.SqlDbType = SqlDbType.Xml;
+                        Parametr.SqlDbType = SqlDbType.Xml;
                         break;
                     case "Structured":
-                        RookParametr.SqlDbType = SqlDbType.Structured;
+                        Parametr.SqlDbType = SqlDbType.Structured;
                         break;
                     case "Time":
-                        RookParametr.SqlDbType = SqlDbType.Time;
+                        Parametr.SqlDbType = SqlDbType.Time;
                         break;
                     default:
                         break;
                 }
 
                 // Scale and Precision must fit in a byte (0 to 255), or Convert.ToByte throws.
-                RookParametr.Size = Convert.ToInt32(SlowaZdania[5 + Liczba * 7]);
-                RookParametr.Scale = Convert.ToByte(SlowaZdania[6 + Liczba * 7]);
-                RookParametr.Precision = Convert.ToByte(SlowaZdania[7 + Liczba * 7]);
+                Parametr.Size = Convert.ToInt32(SlowaZdania[5 + Liczba * 7]);
+                Parametr.Scale = Convert.ToByte(SlowaZdania[6 + Liczba * 7]);
+                Parametr.Precision = Convert.ToByte(SlowaZdania[7 + Liczba * 7]);
                 // An unknown direction name leaves the parameter's default direction.
                 switch (SlowaZdania[8 + Liczba * 7])
                 {
                     case "Input":
-                        RookParametr.Direction = ParameterDirection.Input;
+                        Parametr.Direction = ParameterDirection.Input;
                         break;
                     case "InputOutput":
-                        RookParametr.Direction = ParameterDirection.InputOutput;
+                        Parametr.Direction = ParameterDirection.InputOutput;
                         break;
                     case "Output":
-                        RookParametr.Direction = ParameterDirection.Output;
+                        Parametr.Direction = ParameterDirection.Output;
                         break;
                     case "ReturnValue":
-                        RookParametr.Direction = ParameterDirection.ReturnValue;
+                        Parametr.Direction = ParameterDirection.ReturnValue;
                         break;
                     default:
                         break;
@@ -236,111 +236,111 @@ namespace Narzedzia
                 // The value is chosen by the same type text read above, not by the SqlDbType just
                 // set.
                 if (SlowaZdania[9 + Liczba * 7] == "null")
-                    RookParametr.Value = Convert.DBNull;
+                    Parametr.Value = Convert.DBNull;
                 else
                     switch (SlowaZdania[4 + Liczba * 7])
                     {
                         case "BigInt":
-                            RookParametr.Value = Int64.Parse(SlowaZdania[9 + Liczba * 7]);
+                            Parametr.Value = Int64.Parse(SlowaZdania[9 + Liczba * 7]);
                             break;
                         case "Binary":
-                            RookParametr.Value = ZamianaStringiBajty.StringNaBajty(SlowaZdania[9 + Liczba * 7]);
+                            Parametr.Value = ZamianaStringiBajty.StringNaBajty(SlowaZdania[9 + Liczba * 7]);
                             break;
                         case "Bit":
-                            RookParametr.Value = Boolean.Parse(SlowaZdania[9 + Liczba * 7]);
+                            Parametr.Value = Boolean.Parse(SlowaZdania[9 + Liczba * 7]);
                             break;
                         case "Char":
-                            RookParametr.Value = SlowaZdania[9 + Liczba * 7];
+                            Parametr.Value = SlowaZdania[9 + Liczba * 7];
                             break;
                         case "Date":
-                            RookParametr.Value = DateTime.Parse(SlowaZdania[9 + Liczba * 7]);
+                            Parametr.Value = DateTime.Parse(SlowaZdania[9 + Liczba * 7]);
                             break;
                         case "DateTime":
-                            RookParametr.Value = DateTime.Parse(SlowaZdania[9 + Liczba * 7]);
+                            Parametr.Value = DateTime.Parse(SlowaZdania[9 + Liczba * 7]);
                             break;
                         case "DateTime2":
-                            RookParametr.Value = DateTime.Parse(SlowaZdania[9 + Liczba * 7]);
+                            Parametr.Value = DateTime.Parse(SlowaZdania[9 + Liczba * 7]);
                             break;
                         case "DateTimeOffset":
-                            RookParametr.Value = SlowaZdania[9 + Liczba * 7];
+                            Parametr.Value = SlowaZdania[9 + Liczba * 7];
                             break;
                         case "Decimal":
                             // Points are turned into commas before parsing, so these parses expect
                             // a culture whose decimal separator is a comma.
-                            RookParametr.Value = Decimal.Parse(SlowaZdania[9 + Liczba * 7].Replace('.', ','));
+                            Parametr.Value = Decimal.Parse(SlowaZdania[9 + Liczba * 7].Replace('.', ','));
                             break;
                         case "Float":
-                            RookParametr.Value = Double.Parse(SlowaZdania[9 + Liczba * 7].Replace('.', ','));
+                            Parametr.Value = Double.Parse(SlowaZdania[9 + Liczba * 7].Replace('.', ','));
                             break;
                         case "Image":
-                            RookParametr.Value = ZamianaStringiBajty.StringNaBajty(SlowaZdania[9 + Liczba * 7]);
+                            Parametr.Value = ZamianaStringiBajty.StringNaBajty(SlowaZdania[9 + Liczba * 7]);
                             break;
                         case "Int":
-                            RookParametr.Value = int.Parse(SlowaZdania[9 + Liczba * 7]);
+                            Parametr.Value = int.Parse(SlowaZdania[9 + Liczba * 7]);
                             break;
                         case "Money":
-                            RookParametr.Value = Decimal.Parse(SlowaZdania[9 + Liczba * 7].Replace('.', ','));
+                            Parametr.Value = Decimal.Parse(SlowaZdania[9 + Liczba * 7].Replace('.', ','));
                             break;
                         case "NChar":
-                            RookParametr.Value = SlowaZdania[9 + Liczba * 7];
+                            Parametr.Value = SlowaZdania[9 + Liczba * 7];
                             break;
                         case "NText":
-                            RookParametr.Value = SlowaZdania[9 + Liczba * 7];
+                            Parametr.Value = SlowaZdania[9 + Liczba * 7];
                             break;
                         case "NVarChar":
-                            RookParametr.Value = SlowaZdania[9 + Liczba * 7];
+                            Parametr.Value = SlowaZdania[9 + Liczba * 7];
                             break;
                         case "Real":
-                            RookParametr.Value = Decimal.Parse(SlowaZdania[9 + Liczba * 7].Replace('.', ','));
+                            Parametr.Value = Decimal.Parse(SlowaZdania[9 + Liczba * 7].Replace('.', ','));
                             break;
                         case "SmallDateTime":
-                            RookParametr.Value = DateTime.Parse(SlowaZdania[9 + Liczba * 7]);
+                            Parametr.Value = DateTime.Parse(SlowaZdania[9 + Liczba * 7]);
                             break;
                         case "SmallInt":
-                            RookParametr.Value = Int16.Parse(SlowaZdania[9 + Liczba * 7]);
+                            Parametr.Value = Int16.Parse(SlowaZdania[9 + Liczba * 7]);
                             break;
                         case "SmallMoney":
-                            RookParametr.Value = Decimal.Parse(SlowaZdania[9 + Liczba * 7].Replace('.', ','));
+                            Parametr.Value = Decimal.Parse(SlowaZdania[9 + Liczba * 7].Replace('.', ','));
                             break;
                         case "Structured":
-                            RookParametr.Value = SlowaZdania[9 + Liczba * 7];
+                            Parametr.Value = SlowaZdania[9 + Liczba * 7];
                             break;
                         case "Text":
-                            RookParametr.Value = SlowaZdania[9 + Liczba * 7];
+                            Parametr.Value = SlowaZdania[9 + Liczba * 7];
                             break;
                         case "Time":
-                            RookParametr.Value = DateTime.Parse(SlowaZdania[9 + Liczba * 7]).TimeOfDay;
+                            Parametr.Value = DateTime.Parse(SlowaZdania[9 + Liczba * 7]).TimeOfDay;
                             break;
                         case "Timestamp":
-                            RookParametr.Value = ZamianaStringiBajty.StringNaBajty(SlowaZdania[9 + Liczba * 7]);
+                            Parametr.Value = ZamianaStringiBajty.StringNaBajty(SlowaZdania[9 + Liczba * 7]);
                             break;
                         case "TinyInt":
-                            RookParametr.Value = Byte.Parse(SlowaZdania[9 + Liczba * 7]);
+                            Parametr.Value = Byte.Parse(SlowaZdania[9 + Liczba * 7]);
                             break;
                         case "Udt":
-                            RookParametr.Value = SlowaZdania[9 + Liczba * 7];
+                            Parametr.Value = SlowaZdania[9 + Liczba * 7];
                             break;
                         case "UniqueIdentifier":
-                            RookParametr.Value = SlowaZdania[9 + Liczba * 7];
+                            Parametr.Value = SlowaZdania[9 + Liczba * 7];
                             break;
                         case "VarBinary":
-                            RookParametr.Value = ZamianaStringiBajty.StringNaBajty(SlowaZdania[9 + Liczba * 7]);
+                            Parametr.Value = ZamianaStringiBajty.StringNaBajty(SlowaZdania[9 + Liczba * 7]);
                             break;
                         case "VarChar":
-                            RookParametr.Value = SlowaZdania[9 + Liczba * 7];
+                            Parametr.Value = SlowaZdania[9 + Liczba * 7];
                             break;
                         case "Variant":
-                            RookParametr.Value = SlowaZdania[9 + Liczba * 7];
+                            Parametr.Value = SlowaZdania[9 + Liczba * 7];
                             break;
                         case "Xml":
-                            RookParametr.Value = SlowaZdania[9 + Liczba * 7];
+                            Parametr.Value = SlowaZdania[9 + Liczba * 7];
                             break;
                         // An unknown type name leaves Value unset, but the parameter is still
                         // added.
                         default:
                             break;
                     }
-                Komenda.Parameters.Add(RookParametr);
+                Komenda.Parameters.Add(Parametr);
             }
             return Komenda;
         }
