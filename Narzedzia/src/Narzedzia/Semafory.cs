@@ -33,10 +33,10 @@ namespace Narzedzia
                 if (fileInfo.LastWriteTime != m_dtOstatniZapis)
                 {
                     m_lista.Clear();
-                    string[] ss = File.ReadAllLines(fileInfo.FullName);
-                    for (int n = 0; n < ss.Length; n++)
+                    string[] arrLinie = File.ReadAllLines(fileInfo.FullName);
+                    for (int n = 0; n < arrLinie.Length; n++)
                     {
-                        string sTemp = ss[n].ToUpper().Trim();
+                        string sTemp = arrLinie[n].ToUpper().Trim();
                         if (sTemp.Length == 0)
                         {
                             continue;
@@ -48,16 +48,16 @@ namespace Narzedzia
                         else
                         {
                             string sWartoscZmiennej = string.Empty;
-                            if (ss[n].Contains("=") == true)
+                            if (arrLinie[n].Contains("=") == true)
                             {
-                                sTemp = (ss[n].Substring(0, ss[n].IndexOf('='))).ToUpper().Replace(".", String.Empty).Trim();
+                                sTemp = (arrLinie[n].Substring(0, arrLinie[n].IndexOf('='))).ToUpper().Replace(".", String.Empty).Trim();
 
                                 if (sTemp.Length == 0)
                                 {
                                     continue;
                                 }
 
-                                sWartoscZmiennej = ss[n].Substring(ss[n].IndexOf('=') + 1).Trim();
+                                sWartoscZmiennej = arrLinie[n].Substring(arrLinie[n].IndexOf('=') + 1).Trim();
                             }
                             if (m_lista.ContainsKey(sTemp) == false)
                             {
