@@ -8,19 +8,19 @@ namespace Narzedzia
     {
         public static Boolean Sprawdz(String NazwaDrukarki)
         {
-            Boolean dano = false;
+            Boolean bZnaleziona = false;
             foreach (String sDrukarka in System.Drawing.Printing.PrinterSettings.InstalledPrinters)
             {
                 // The match is exact and case-sensitive after trimming both sides. A null name
                 // throws on Trim.
                 if (NazwaDrukarki.Trim() == sDrukarka.Trim())
                 {
-                    dano = true;
+                    bZnaleziona = true;
                     break;
                 }
             }
 
-            return dano;
+            return bZnaleziona;
         }
     }
 }
