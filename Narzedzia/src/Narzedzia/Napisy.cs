@@ -127,10 +127,10 @@ namespace Narzedzia
             catch
             {
                 // uszkodzony plik
-                string strSourcee = UstalNazwePliku();
-                string strDestinationn = strSourcee + "." + DateTime.Now.Year + DateTime.Now.Month + DateTime.Now.Day
+                string strSource = UstalNazwePliku();
+                string strDestination = strSource + "." + DateTime.Now.Year + DateTime.Now.Month + DateTime.Now.Day
                         + DateTime.Now.Hour + DateTime.Now.Minute + ".bak";
-                if (System.IO.File.Exists(strDestinationn))
+                if (System.IO.File.Exists(strDestination))
                 {
                     MessageBox.Show("File: \n\n" + UstalNazwePliku() + "\n\nis damaged and will be deleted because copy already exists.");
                     System.IO.File.Delete(UstalNazwePliku());
