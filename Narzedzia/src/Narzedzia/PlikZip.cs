@@ -28,15 +28,15 @@ namespace Narzedzia
                 // This knows how to decompress the file.
                 FileStream fout = new FileStream(NazwaPliku, FileMode.Create);
                 ZipFile ZF = ZipFile.Read(S);
-                ZipEntry[] c = new ZipEntry[0];
+                ZipEntry[] Wpisy = new ZipEntry[0];
                 if (ZF.Entries.Count > 0)
                 {
-                    c = new ZipEntry[ZF.Count];
-                    ZF.Entries.CopyTo(c, 0);
+                    Wpisy = new ZipEntry[ZF.Count];
+                    ZF.Entries.CopyTo(Wpisy, 0);
                     // Only the first entry is written to the output file. An archive with no
                     // entries leaves the file created above at zero length.
-                    c[0].Extract(fout);
-                    c = new ZipEntry[0];
+                    Wpisy[0].Extract(fout);
+                    Wpisy = new ZipEntry[0];
                 }
                 fout.Close();
                 ZF.Dispose();
