@@ -127,9 +127,9 @@ ORDER BY STA_Nr";
 
      
 
-            SqlCommand comm2 = new SqlCommand(strQuery, conn);
+            SqlCommand comm = new SqlCommand(strQuery, conn);
 			
-			comm2.CommandType = System.Data.CommandType.Text;
+			comm.CommandType = System.Data.CommandType.Text;
 			try
 			{
 				conn.Open();
@@ -143,7 +143,7 @@ ORDER BY STA_Nr";
 			try
 			{
 				// The reader is not closed on its own; only the connection is closed afterwards.
-				reader = comm2.ExecuteReader();
+				reader = comm.ExecuteReader();
 			}
 			catch(Exception ex)
 			{
@@ -200,14 +200,14 @@ ORDER BY STA_Nr";
 				Wyjatki.Obsluz(ex);
 				return false;
 			}
-			SqlCommand comm2 = new SqlCommand("SELECT name FROM sys.databases", conn);			
-			comm2.CommandType = System.Data.CommandType.Text;
+			SqlCommand comm = new SqlCommand("SELECT name FROM sys.databases", conn);			
+			comm.CommandType = System.Data.CommandType.Text;
             // CommandTimeout is in seconds, so 60000 is about 16.7 hours.
-            comm2.CommandTimeout = 60000;
+            comm.CommandTimeout = 60000;
             SqlDataReader reader;
 			try
 			{
-				reader = comm2.ExecuteReader();
+				reader = comm.ExecuteReader();
 				t.Load(reader);
 			}
 			catch(Exception ex)
