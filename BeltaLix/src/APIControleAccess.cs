@@ -331,7 +331,7 @@ namespace BeltaLix
         {
             stCode = "";
             int iRC = 0;
-            string User, Pwd, stIntKey; /* assignation des valeurs liés a : AccessControleKey */
+            string User, Pwd; /* assignation des valeurs liés a : AccessControleKey */
             string[] IdClefOrSerrure;  /* partie cle ou barillet */
             string[] Option;            /* partie option */
             string stClef;              /* retour clef chargé */
@@ -351,7 +351,6 @@ namespace BeltaLix
             stConfirmation = "";
             ListEtatTransaction = null;
             DataOption = null;
-            stIntKey = "";
             string xIdTypeCA = "";
             string xIdSite = "";
             NumConfirmation= "";
@@ -375,7 +374,7 @@ namespace BeltaLix
         public int CurentKeyEasy(string stArdServer, string stKey, ref String stCode)
         {
             int iRC = 0;
-            string User, Pwd, stIntKey; /* assignation des valeurs liés a : AccessControleKey */
+            string User, Pwd; /* assignation des valeurs liés a : AccessControleKey */
             string[] IdClefOrSerrure;  /* partie cle ou barillet */
             string[] Option;            /* partie option */
             string stClef;              /* retour clef chargé */
@@ -400,7 +399,6 @@ namespace BeltaLix
             NumConfirmation = "";
             ListEtatTransaction = null;
             DataOption = null;
-            stIntKey = "";
             string xIdTypeCA = "";
             string xIdSite = "";
 

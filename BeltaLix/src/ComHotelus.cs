@@ -440,7 +440,6 @@ namespace BeltaLix
                 string[] IdClefOrSerrure;  /* partie cle ou barillet */
                 string[] Option;            /* partie option */
                 int EtatTransaction;
-                string stConfirmation;
                 string[] ListEtatTransaction;
                 string[] DataOption;
                 string InformationAffichage;

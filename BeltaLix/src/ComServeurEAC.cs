@@ -30,7 +30,7 @@ namespace BeltaLix
         {
             stCode = "";
             int iRC = 0;
-            string User, Pwd,  stIntKey; /* assignation des valeurs liés a : AccessControleKey */
+            string User, Pwd; /* assignation des valeurs liés a : AccessControleKey */
             string[] IdClefOrSerrure;  /* partie cle ou barillet */
             string[] Option;            /* partie option */
             string stClef;              /* retour clef chargé */
@@ -51,7 +51,6 @@ namespace BeltaLix
             NumConfirmation = "";
             ListEtatTransaction = null;
             DataOption = null;
-            stIntKey = "";
             string xIdTypeCA = "";
             string xIdSite = "";
             iRC = MyServer.AccessControleKey(stArdServer, User, Pwd,  ref xIdTypeCA, ref xIdSite, "GETKEY", 1, ref  IdClefOrSerrure, "", ref stConfirmation, stKey, ref dtStartCode, ref dtEndCode, 1, ref Option, ref DataOption,ref NumConfirmation, ref stClef,  ref lEtat, ref ListEtatTransaction);
@@ -69,7 +68,7 @@ namespace BeltaLix
         public int CurentKeyEasy(string stArdServer, string stKey, ref String stCode)
         {
             int iRC = 0;
-            string User, Pwd, stIntKey; /* assignation des valeurs liés a : AccessControleKey */
+            string User, Pwd; /* assignation des valeurs liés a : AccessControleKey */
             string[] IdClefOrSerrure;  /* partie cle ou barillet */
             string[] Option;            /* partie option */
             string stClef;              /* retour clef chargé */
@@ -93,7 +92,6 @@ namespace BeltaLix
             NumConfirmation = "";
             ListEtatTransaction = null;
             DataOption = null;
-            stIntKey = "";
             string xIdTypeCA = "";
             string xIdSite = "";
 
@@ -115,7 +113,7 @@ namespace BeltaLix
         public int CreeClefLocaux(string stNomServeur, string stNomHotel, string stLocaux, System.DateTime dJour, int lDuree, string stIdentifiant, ref String stClef, int Application, ref string Param)
         {
             int iRC = 0;
-            string User, Pwd, stIntKey;
+            string User, Pwd;
             string[] IdClefOrSerrure;
             string[] Option;
             int lEtat;
@@ -132,7 +130,6 @@ namespace BeltaLix
             string[] DataOption;
             ListEtatTransaction = null;
             DataOption = null;
-            stIntKey = "";
             System.DateTime dtEnd = System.DateTime.Now;
             // A negative lDuree gives an end date before the start date, which is sent unchecked.
             dtEnd = dJour.AddDays(lDuree);
@@ -155,7 +152,7 @@ namespace BeltaLix
         public int CreeClefLocaux(string stNomServeur, string stNomHotel, string stLocaux, System.DateTime dJour, int lDuree, string stIdentifiant, ref String stClef, int Application)
         {
             int iRC = 0;
-            string User, Pwd, stIntKey;
+            string User, Pwd;
             string[] IdClefOrSerrure;
             string[] Option;
             int lEtat;
@@ -174,7 +171,6 @@ namespace BeltaLix
             string[] DataOption;
             ListEtatTransaction = null;
             DataOption = null;
-            stIntKey = "";
             dtEnd = dJour.AddDays(lDuree);
             stConfirmation = "";
             NumConfirmation = "";
@@ -235,7 +231,7 @@ namespace BeltaLix
         public int ClefFuture(string stNomServeur, string stNomHotel, string stLocaux, System.DateTime dJour, int lDuree, ref String stClef, int Application, ref string Param)
         {
             int iRC = 0;
-            string User, Pwd, stIntKey;
+            string User, Pwd;
             string[] Option;
             int lEtat;
             string [] IdClefOrSerrure = new string[1];
@@ -253,7 +249,6 @@ namespace BeltaLix
             string[] DataOption;
             ListEtatTransaction = null;
             DataOption = null;
-            stIntKey = "";
             dtEnd = dJour.AddDays(lDuree);
             stConfirmation = "";
             NumConfirmation = "";
