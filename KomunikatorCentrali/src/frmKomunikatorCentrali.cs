@@ -933,9 +933,9 @@ namespace KomunikatorCentrali
 						}
 						for (int i = 0; i < pReadRecStatusy; i++)
 						{
-							UInt16 c = lpRecTableStatusy[i].nServiceTab;
+							UInt16 nZestawStatusow = lpRecTableStatusy[i].nServiceTab;
 							// A zero set of statuses carries nothing to report and is skipped.
-							if (c == 0) continue;
+							if (nZestawStatusow == 0) continue;
 
 							string numerPokoju = string.Empty;
 							for (int j = 0; j < REKTAR_AB_SIZE; j++)
@@ -948,7 +948,7 @@ namespace KomunikatorCentrali
 							numerPokoju = numerPokoju.Trim();
 							if (numerPokoju.Length == 0)
 							{
-								ZapiszDoLogu("Brak informacji o numerze wybierającym dla statusu: " + c);
+								ZapiszDoLogu("Brak informacji o numerze wybierającym dla statusu: " + nZestawStatusow);
 								continue;
 							}
 
@@ -972,7 +972,7 @@ namespace KomunikatorCentrali
 
 							if(status == 0)
 							{
-								ZapiszDoLogu("Nieakceptowalna wartość statusu: " + c); ;
+								ZapiszDoLogu("Nieakceptowalna wartość statusu: " + nZestawStatusow); ;
 								continue;
 							}
 
