@@ -228,7 +228,7 @@ namespace ECRTestCSharp
                     if (buf1[pos1] > buf2[pos2])
                         result = 1;
                     else
-                        result = (int)-1;
+                        result = -1;
                     break;
                 }
 
@@ -246,7 +246,7 @@ namespace ECRTestCSharp
                 if (buf1 > buf2)
                     retval = 1;
                 else
-                    retval = (int)-1;
+                    retval = -1;
             }
 
             return retval;
@@ -666,7 +666,7 @@ namespace ECRTestCSharp
             byte[] ret = { 0, 0 };
 
             for (int i = 0; i < 3; i++)
-                j += (int)tbp[i] * (int)(arr[i] & 0XF);
+                j += tbp[i] * (arr[i] & 0XF);
 
 
             ret[0] = base36[j / 36];
@@ -687,7 +687,7 @@ namespace ECRTestCSharp
             byte[] tbp = { 0, 0, 0 };
 
             for (int i = 0; i < 2; i++)
-                res += (int)factors[i] * (arr[i] <= '9' ? (int)(arr[i] - '0') : (int)(arr[i] - 'A' + 10));
+                res += factors[i] * (arr[i] <= '9' ? arr[i] - '0' : arr[i] - 'A' + 10);
 
             tbp[0] = (byte)(res / 100);
             tbp[1] = (byte)((res % 100) / 10);
@@ -710,7 +710,7 @@ namespace ECRTestCSharp
             for (byte bCtr = 0; bCtr < ShiftPos; bCtr++)
             {
                 MoveIt(arrtemp, arr2, 0, 0, arrLen);
-                ChrIt(arr2, (byte)0, 0, arrLen);
+                ChrIt(arr2, 0, 0, arrLen);
 
                 if (Rght == 1)
                 {
@@ -776,10 +776,10 @@ namespace ECRTestCSharp
                 uwBCD = (Int16)(uwBCD << 8);
 
                 //extract 10's digit in temp
-                temp8 = (byte)((byte)(temp8_1) / 10);
+                temp8 = (byte)(temp8_1 / 10);
 
                 //extract 1's in temp_1
-                temp8_1 = (byte)((byte)(temp8_1) % 10);
+                temp8_1 = (byte)(temp8_1 % 10);
 
                 //add 10's digit in uwBCD
                 uwBCD = (Int16)(uwBCD | ((Int16)(temp8) << 4));
@@ -812,10 +812,10 @@ namespace ECRTestCSharp
                 uwBCD = (Int16)(uwBCD | (Int16)(temp8 << 8));
 
                 //extract 10's digit in temp
-                temp8 = (byte)((byte)(temp8_1) / 10);
+                temp8 = (byte)(temp8_1 / 10);
 
                 //extract 1's in temp_1
-                temp8_1 = (byte)((byte)(temp8_1) % 10);
+                temp8_1 = (byte)(temp8_1 % 10);
 
                 //add 10's digit in uwBCD
                 uwBCD = (Int16)(uwBCD | (Int16)(temp8 << 4));
@@ -894,16 +894,16 @@ namespace ECRTestCSharp
             data[0] = ser[6];
             data[1] = ser[4];
             data[2] = ser[2];
-            data[3] = (byte)(rnd[3]);
+            data[3] = rnd[3];
             data[4] = (byte)(ser[2] ^ (rnd[3]));
             data[5] = (byte)(ser[3] ^ (rnd[3]));
             data[6] = (byte)(ser[6] ^ (rnd[1]));
-            data[7] = (byte)(rnd[1]);
-            data[8] = (byte)(rnd[0]);
+            data[7] = rnd[1];
+            data[8] = rnd[0];
             data[9] = (byte)(ser[4] ^ (rnd[2]));
             data[10] = (byte)(ser[5] ^ (rnd[2]));
             data[11] = (byte)(ser[7] ^ (rnd[0]));
-            data[12] = (byte)(rnd[2]);
+            data[12] = rnd[2];
             data[13] = ser[7];
             data[14] = ser[3];
             data[15] = ser[5];
