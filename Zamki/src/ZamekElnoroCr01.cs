@@ -48,7 +48,7 @@ namespace Zamki
         /// </summary>
         private Boolean CheckIcDev()
         {
-            Int16 returnValue = u_ComSet(ComPort, (Int32)BaudRate);
+            Int16 returnValue = u_ComSet(ComPort, BaudRate);
 
             COMDATA comdata = new COMDATA();
             comdata.sComport = ComPort;
@@ -73,7 +73,7 @@ namespace Zamki
             comdata.sComport = ComPort;
 
             Byte[] btPs = GetHotelId();
-            u_ComSet(ComPort, (Int32)BaudRate);
+            u_ComSet(ComPort, BaudRate);
 
             Int16 returnValue = u_E555_CheckPsw(comdata, mode, btPs);
             
@@ -88,7 +88,7 @@ namespace Zamki
             btPs[1] = 0xff;
             btPs[2] = 0xff;
             
-            u_ComSet(ComPort, (Int32)BaudRate);
+            u_ComSet(ComPort, BaudRate);
 
             returnValue = u_E555_CheckPsw(comdata, mode, btPs);
             
@@ -101,7 +101,7 @@ namespace Zamki
 
             btPs = GetHotelId();
 
-            u_ComSet(ComPort, (Int32)BaudRate);
+            u_ComSet(ComPort, BaudRate);
 
             // The result of SetPsw is ignored. The final CheckPsw with the hotel ID decides
             // success.
@@ -110,7 +110,7 @@ namespace Zamki
 
             btPs = GetHotelId();
             
-            u_ComSet(ComPort, (Int32)BaudRate);
+            u_ComSet(ComPort, BaudRate);
             
             returnValue = u_E555_CheckPsw(comdata, mode, btPs);
             
@@ -149,7 +149,7 @@ namespace Zamki
             CardStructData data = GetCardStructData(kartaInfo);
             InsertLogInfo(data);
 
-            u_ComSet(ComPort, (Int32)BaudRate);
+            u_ComSet(ComPort, BaudRate);
             
             COMDATA comdata = new COMDATA();
             comdata.sComport = ComPort;
@@ -181,7 +181,7 @@ namespace Zamki
                     throw new ArgumentException(Napisy.Napis("Brak karty przy czytniku lub jej błędna autoryzacja"));
                 }
 
-                u_ComSet(ComPort, (Int32)BaudRate);
+                u_ComSet(ComPort, BaudRate);
                 
                 Int16 returnValue = u_E555_Write24(comdata, data);
 
@@ -210,7 +210,7 @@ namespace Zamki
                 throw new ArgumentException(Napisy.Napis("Brak karty przy czytniku lub jej błędna autoryzacja"));
             }
 
-            u_ComSet(ComPort, (Int32)BaudRate);
+            u_ComSet(ComPort, BaudRate);
 
             COMDATA comdata = new COMDATA();
             comdata.sComport = ComPort;
@@ -266,10 +266,10 @@ namespace Zamki
                 kartaInfo.RodzajKarty == EnumRodzajKartyZamka.KartaDostepuPietra ||
                 kartaInfo.RodzajKarty == EnumRodzajKartyZamka.KartaGoscia)
             {
-                cardStructData.AreaID = (Byte)kartaInfo.Budynek;
+                cardStructData.AreaID = kartaInfo.Budynek;
                 cardStructData.FloorID = kartaInfo.RodzajKarty == EnumRodzajKartyZamka.KartaDostepuPietra
-                                             ? (Byte)kartaInfo.PietroOd
-                                             : (Byte)kartaInfo.Pietro;
+                                             ? kartaInfo.PietroOd
+                                             : kartaInfo.Pietro;
 
                 if (kartaInfo.RodzajKarty == EnumRodzajKartyZamka.KartaAdresuPokoju ||
                     kartaInfo.RodzajKarty == EnumRodzajKartyZamka.KartaGoscia)

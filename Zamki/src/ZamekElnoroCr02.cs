@@ -286,7 +286,7 @@ namespace Zamki
         private Int32 OpenIcDev()
         {
             Int16 port = (Int16) (CzyUsb ? 100 : ComPort);
-            Int32 icdev = auto_init(port, CzyUsb ? 9600 : (Int32)BaudRate);
+            Int32 icdev = auto_init(port, CzyUsb ? 9600 : BaudRate);
             
             Int16 check = 0;
             if (icdev > 0)
@@ -378,12 +378,12 @@ namespace Zamki
                 kartaInfo.RodzajKarty == EnumRodzajKartyZamka.KartaDostepuPietra ||
                 kartaInfo.RodzajKarty == EnumRodzajKartyZamka.KartaGoscia)
             {
-                cardStructData.AreaID = (byte)kartaInfo.Budynek;
+                cardStructData.AreaID = kartaInfo.Budynek;
                 // Floor access cards store the first floor of the range. Other cards store their
                 // own floor.
                 cardStructData.FloorID = kartaInfo.RodzajKarty == EnumRodzajKartyZamka.KartaDostepuPietra
-                                             ? (byte)kartaInfo.PietroOd
-                                             : (byte)kartaInfo.Pietro;
+                                             ? kartaInfo.PietroOd
+                                             : kartaInfo.Pietro;
 
                 if (kartaInfo.RodzajKarty == EnumRodzajKartyZamka.KartaAdresuPokoju ||
                     kartaInfo.RodzajKarty == EnumRodzajKartyZamka.KartaGoscia)
