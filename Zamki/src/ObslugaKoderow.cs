@@ -78,8 +78,7 @@ namespace Zamki
         {
             if (Debugger.IsAttached) Loguj(String.Format("Adding request information for #{0} with parameters {1}", Typ, Dane));
             Byte id = (Byte) Typ;
-            Int64 key = SqlKomendy.POZ_Dodaj(Polaczenie, id, Dane);
-            return key;
+            return SqlKomendy.POZ_Dodaj(Polaczenie, id, Dane);
         }
 
         private static Boolean Zapisz(Int64 Id, String Odpowiedz)

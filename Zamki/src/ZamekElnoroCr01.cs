@@ -129,9 +129,7 @@ namespace Zamki
                 return;
             }
 
-            Boolean returnValue = CheckIcDev();
-
-            _isInitialized = returnValue;
+            _isInitialized = CheckIcDev();
         }
 
 

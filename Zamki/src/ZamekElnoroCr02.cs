@@ -306,8 +306,7 @@ namespace Zamki
         private Int16 CheckIcDev(Int32 icdev)
         {
             Int16 status = 0;
-            Int16 auto_init = get_status(icdev, ref status);
-            return auto_init;
+            return get_status(icdev, ref status);
         }
 
         void CloseIcDev(Int32 icdev)
