@@ -71,9 +71,9 @@ namespace Zamki
 
                 // Writes 24 bytes from offset 48. CzytajKarte reads the same range, so both must
                 // change together.
-                Int32 auto_init = swr_4442(icdev, 48, 24, data);
+                Int32 returnValue = swr_4442(icdev, 48, 24, data);
 
-                if (auto_init < 0)
+                if (returnValue < 0)
                 {
                     throw new InvalidOperationException("Wystąpił błąd podczas zapisu na kracie");
                 }
@@ -107,9 +107,9 @@ namespace Zamki
                 }
 
                 CardStructData data = GetEmptyCardStructData();
-                Int32 auto_init = swr_4442(icdev, 48, 24, data);
+                Int32 returnValue = swr_4442(icdev, 48, 24, data);
 
-                if (auto_init < 0)
+                if (returnValue < 0)
                 {
                     throw new InvalidOperationException("Wystąpił błąd podczas zapisu na kracie");
                 }
@@ -244,8 +244,8 @@ namespace Zamki
         private Boolean PassIcDev(Int32 icdev)
         {
             Byte[] psw = GetHotelId();
-            Int32 auto_init = csc_4442(icdev, 3, psw);
-            if (auto_init >= 0)
+            Int32 returnValue = csc_4442(icdev, 3, psw);
+            if (returnValue >= 0)
             {
                 return true;
             }
@@ -264,19 +264,19 @@ namespace Zamki
             psw[1] = 0xff;
             psw[2] = 0xff;
 
-            Int16 autoInit = csc_4442(icdev, 3, psw);
+            Int16 returnValue = csc_4442(icdev, 3, psw);
 
-            if (autoInit < 0)
+            if (returnValue < 0)
             {
                 return false;
             }
 
             psw = GetHotelId();
             // The write result is overwritten. Only the check that follows decides the outcome.
-            autoInit = wsc_4442(icdev, 3, psw);
-            autoInit = csc_4442(icdev, 3, psw);
+            returnValue = wsc_4442(icdev, 3, psw);
+            returnValue = csc_4442(icdev, 3, psw);
 
-            return autoInit >= 0;
+            return returnValue >= 0;
         }
 
         /// <summary>
