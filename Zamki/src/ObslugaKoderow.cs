@@ -177,7 +177,7 @@ namespace Zamki
             // poniżej obsługiwany rodzaj zamków przez mechanizm wątku obsługi 
             Byte[] cats =
                 {
-                    23 // CISA
+                    (Byte)EnumRodzajZamka.CISA
                 };
             // Only lock types listed in cats get a worker. 23 corresponds to CISA in the loop's
             // switch.
