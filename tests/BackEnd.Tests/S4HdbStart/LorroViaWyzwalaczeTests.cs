@@ -10,11 +10,11 @@ namespace BackEnd.Tests
     /// LorroVia's triggers on the database S4HdbStart created (the SQL Server stand-in): a
     /// multi-row insert and delete as the back office sends them.
     /// </summary>
-    public class LorroViaMendTests : IClassFixture<SerwerSqlTestowy>
+    public class LorroViaWyzwalaczeTests : IClassFixture<SerwerSqlTestowy>
     {
         private readonly SerwerSqlTestowy m_serwer;
 
-        public LorroViaMendTests(SerwerSqlTestowy p_serwer)
+        public LorroViaWyzwalaczeTests(SerwerSqlTestowy p_serwer)
         {
             m_serwer = p_serwer;
         }
