@@ -151,7 +151,7 @@ namespace BackEnd.Tests
         }
         #endregion
 
-        // Job 1: the start-up load on a new database with no licence: the dictionaries come in, and the code's own grace
+        // The start-up load on a new database with no licence: the dictionaries come in, and the code's own grace
         // period applies (30 days from the first start of the system, ZMI_US); no key is written.
         [Fact]
         public void PobierzNaNowejBazieBezLicencjiDzialaWOkresieProbnym()
@@ -187,7 +187,7 @@ namespace BackEnd.Tests
             }
         }
 
-        // Job 1, the start-up's housekeeping: the duplicates listed for merging (AZA articles, KZK contractors, UZU
+        // The start-up's housekeeping: the duplicates listed for merging (AZA articles, KZK contractors, UZU
         // streets) are merged into the replacing ones, a KZK contractor with no replacement loses his personal data, a
         // payment form authorized through TORVADOR (system 49) is noticed; with translations kept in the database the
         // station's language file gives its new texts as candidates and is rewritten with the stored translations.
@@ -261,7 +261,7 @@ namespace BackEnd.Tests
             Assert.Equal(new[] { "Anuluj=Cancel=true" }, dsPlik.Tables[0].Rows.Cast<DataRow>().Select(r => r["x"] + "=" + r["y"] + "=" + r["v"]).ToArray());
         }
 
-        // Job 1, past the grace period: the program's start (the launcher, POS station 1) shows the licence screen and
+        // Past the grace period: the program's start (the launcher, POS station 1) shows the licence screen and
         // then ends; no key is written.
         [Fact]
         public void PoOkresieProbnymStartProgramuJestOdmowiony()
@@ -300,7 +300,7 @@ namespace BackEnd.Tests
             }
         }
 
-        // Job 7: a .lic file whose signature isn't the producer's, picked on the licence screen, is refused with the code's
+        // A .lic file whose signature isn't the producer's, picked on the licence screen, is refused with the code's
         // message; saving then writes nothing (the licence check stays in force).
         [Fact]
         public void InstalacjaLicencjiOdrzucaPlikBezPoprawnegoPodpisu()
@@ -329,7 +329,7 @@ namespace BackEnd.Tests
             p_Obiekt.GetType().GetMethod(p_strMetoda, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(p_Obiekt, new object[] { null, EventArgs.Empty });
         }
 
-        // Job 2: a wrong password is refused (the sign-in screen's check with the code's message); the operator signs in
+        // A wrong password is refused (the sign-in screen's check with the code's message); the operator signs in
         // with the right one and gets their rights and the contractors of her groups; signing out clears the operator.
         [Fact]
         public void OperatorLogujeSieZUprawnieniamiAZleHasloJestOdrzucone()
@@ -355,7 +355,7 @@ namespace BackEnd.Tests
             Assert.Equal(EnumMocUprawnien.brak, ZalogowanyUzytkownik.ListaUprawnien.JakaMocUprawnienia(EnumUprawnienia.TransmisjaZFK));
         }
 
-        // Job 2 in the API mode: an operator not assigned to this sales station is refused with the code's message, and
+        // The sign-in in the API mode: an operator not assigned to this sales station is refused with the code's message, and
         // nobody stays signed in.
         [Fact]
         public void OperatorBezStanowiskaWTrybieApiNieZostajeZalogowany()
@@ -400,7 +400,7 @@ namespace BackEnd.Tests
             }
         }
 
-        // Job 3: the station's configuration: KNF switches come into Semafory and the station's place into Parametry.
+        // The station's configuration: KNF switches come into Semafory and the station's place into Parametry.
         [Fact]
         public void OdczytKonfiguracjiWypelniaParametryStanowiska()
         {
@@ -413,7 +413,7 @@ namespace BackEnd.Tests
             Assert.Equal(1, Parametry.LOKID);
         }
 
-        // Job 4 and the rule of semaphore changes: after the start-up pass a change of the prices' marker raises the
+        // The rule of semaphore changes: after the start-up pass a change of the prices' marker raises the
         // prices' event once, and not the event of an area that didn't change.
         [Fact]
         public void ZmianaSemaforaWywolujeZdarzenie()
@@ -454,7 +454,7 @@ namespace BackEnd.Tests
             return p_warunek();
         }
 
-        // Job 5: the pick lists list the database's rows (the operator's warehouses and price analyses only) and give the
+        // The pick lists list the database's rows (the operator's warehouses and price analyses only) and give the
         // chosen IDs; with nothing chosen every ID counts. WyborDat's month covers its first to its last day (February of
         // a leap year).
         [Fact]
@@ -501,7 +501,7 @@ namespace BackEnd.Tests
             cb.Wartosc = p_iWartosc;
         }
 
-        // Job 6 and the rule of currency conversion: the rate of the latest day not after today (not tomorrow's, not an
+        // The rule of currency conversion: the rate of the latest day not after today (not tomorrow's, not an
         // older one), per the currency's unit count, rounded to the grosz; the base currency stays as it is.
         [Fact]
         public void WalutyPrzeliczajaKursemDnia()
@@ -514,7 +514,7 @@ namespace BackEnd.Tests
             Assert.Equal(12.34m, waluty.PrzeliczKwoteZWaluty(12.34m, 1));
         }
 
-        // Job 6 and the rule of VAT date ranges: the row valid on the date (B is 8% from 2011, 7% until its last day of
+        // The rule of VAT date ranges: the row valid on the date (B is 8% from 2011, 7% until its last day of
         // 2010, that day included at any hour); a date before every rate finds none.
         [Fact]
         public void WyszukiwarkaVatZnajdujeStawkeNaDzien()

@@ -14,7 +14,7 @@ namespace BackEnd.Tests
 {
     public class SchematBazyTests
     {
-        // Job 2: the schema model loads and gives the T-SQL that create/update run.
+        // The schema model loads and gives the T-SQL that create/update run.
         [Fact]
         public void ModelBazyLadujeTabeleWidokiTriggeryISkrypty()
         {
@@ -44,7 +44,7 @@ namespace BackEnd.Tests
             Assert.Contains("DSL_KolejnoscPodawania", widok);
         }
 
-        // Job 3 (engine side): no SQL server answers on the port (a loopback socket that closes
+        // Engine side: no SQL server answers on the port (a loopback socket that closes
         // at once; a port where nothing listens gives the same failure after the code's fixed
         // 30 s Connect Timeout), so create and update log the failure and return false.
         [Fact]

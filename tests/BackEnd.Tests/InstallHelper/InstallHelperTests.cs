@@ -29,7 +29,7 @@ namespace BackEnd.Tests
             return katalog;
         }
 
-        // Job 5: with two arguments the folder given second is listed into Aktualizacja.xml of the
+        // With two arguments the folder given second is listed into Aktualizacja.xml of the
         // folder given first: each file by its path under the folder, with its checksum (the sum of its
         // bytes) as the version of a file without one; the launcher itself is left out.
         [Fact]
@@ -61,7 +61,7 @@ namespace BackEnd.Tests
             }
         }
 
-        // Job 5: UK deletes the installer's connection file (CommonAppData\S4H\configZALTAREN.dat).
+        // UK deletes the installer's connection file (CommonAppData\S4H\configZALTAREN.dat).
         [Fact]
         public void UKUsuwaPlikKonfiguracjiPolaczenia()
         {
@@ -82,7 +82,7 @@ namespace BackEnd.Tests
             }
         }
 
-        // Job 6: with no arguments the installer's window opens: the SQL Server setup, and the database
+        // With no arguments the installer's window opens: the SQL Server setup, and the database
         // by server, login, kind and name, with the defaults; it ends when the window is closed. LITE
         // opens it without the SQL Server setup; any other argument ends at once without a window.
         [Theory]
@@ -126,7 +126,7 @@ namespace BackEnd.Tests
             }
         }
 
-        // Job 6: installing SQL Server itself runs its setup from the program's folder; where the host
+        // Installing SQL Server itself runs its setup from the program's folder; where the host
         // has none the installation stops with the code's own error (a box without a title).
         [Fact]
         public void InstalacjaSerweraSqlBezInstalatoraKonczySieBledem()

@@ -48,7 +48,7 @@ namespace BackEnd.Tests
             p_Obiekt.GetType().GetMethod(p_strMetoda, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(p_Obiekt, new object[] { null, EventArgs.Empty });
         }
 
-        // Job 8: a new report named as one in the database is refused with the code's message and the dialog keeps no
+        // A new report named as one in the database is refused with the code's message and the dialog keeps no
         // name; a new name (slashes turned into underscores) is taken.
         [Fact]
         public void NowyRaportOdrzucaIstniejacaNazwe()
@@ -69,7 +69,7 @@ namespace BackEnd.Tests
             }
         }
 
-        // Job 8: the per-site flags of the report type are loaded (every site against every report of the type); in edit
+        // The per-site flags of the report type are loaded (every site against every report of the type); in edit
         // mode "Ustaw widoczne jako ukryte" hides the reports cell by cell (Hotel, then Restauracja) until the default of
         // Restauracja, whose warning is cancelled, which ends the pass; "Zapisz" saves the rows changed.
         [Fact]
@@ -91,7 +91,7 @@ namespace BackEnd.Tests
             Assert.Equal(new[] { "1 1 True False", "1 2 False True", "2 1 False True", "2 2 False True" }, lxr.Rows.Cast<DataRow>().Select(w => string.Join(" ", w.ItemArray)));
         }
 
-        // Job 8: "Anuluj" drops the flags changed in edit mode, so a later "Modyfikuj" and "Zapisz" sends none of them.
+        // "Anuluj" drops the flags changed in edit mode, so a later "Modyfikuj" and "Zapisz" sends none of them.
         [Fact]
         public void RaportyDlaLokaliAnulujOdrzucaZmiany()
         {

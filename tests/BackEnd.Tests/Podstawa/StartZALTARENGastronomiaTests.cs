@@ -64,7 +64,7 @@ namespace BackEnd.Tests
             return katalog;
         }
 
-        // Job 1: a parameter the procedure does not know: "Nieprawidłowe parametry uruchomieniowe", code -1.
+        // A parameter the procedure does not know: "Nieprawidłowe parametry uruchomieniowe", code -1.
         [Fact]
         public void NieprawidlowyParametr()
         {

@@ -7,7 +7,7 @@ using Xunit;
 namespace BackEnd.Tests
 {
     /// <summary>
-    /// Job 3: create, update, backup, restore (and the profiler) go as far as connecting to the
+    /// Create, update, backup, restore (and the profiler) go as far as connecting to the
     /// server named by -s; nothing listens there, so each reports the failure its own way. The
     /// client tries to connect for the code's whole Connect Timeout (30 s), so the runs go side by side.
     /// </summary>

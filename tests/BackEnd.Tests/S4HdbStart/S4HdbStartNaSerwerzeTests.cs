@@ -30,7 +30,7 @@ namespace BackEnd.Tests
             return m_serwer.Sql("select name from sysobjects where xtype = @0", p_strTyp).Rows.Cast<DataRow>().Select(r => (string)r[0]).ToList();
         }
 
-        // Job 1: CREATE made every table and view of the model and every stored object of
+        // CREATE made every table and view of the model and every stored object of
         // LoadStoredObjects, and spStartBazyDanych put in the rows a new database starts with.
         [Fact]
         public void UtworzenieZakladaObiektyModelu()
@@ -44,7 +44,7 @@ namespace BackEnd.Tests
             Assert.Equal(1, m_serwer.Sql("select count(*) from SEM_Semafor").Rows[0][0]);
         }
 
-        // Job 2: a table read back from the database (as FrmGetTable's Read does) has the
+        // A table read back from the database (as FrmGetTable's Read does) has the
         // model's structure, which is what UPDATE compares.
         [Fact]
         public void OdczytTabeliDajeStruktureModelu()
@@ -59,7 +59,7 @@ namespace BackEnd.Tests
             }
         }
 
-        // Job 3: UPDATE brings back a table, a column and an index the database lost, and the
+        // UPDATE brings back a table, a column and an index the database lost, and the
         // rows already there stay.
         [Fact]
         public void AktualizacjaUzupelniaBrakiIZachowujeWiersze()
@@ -75,7 +75,7 @@ namespace BackEnd.Tests
             Assert.Equal(1, m_serwer.Sql("select count(*) from ZMI_Zmienne").Rows[0][0]);
         }
 
-        // Job 4: a backup, then a restore after the rows changed, gives back the backed-up rows.
+        // A backup, then a restore after the rows changed, gives back the backed-up rows.
         [Fact]
         public void KopiaIOdtworzenieZKopiiPrzywracajaWiersze()
         {
@@ -90,7 +90,7 @@ namespace BackEnd.Tests
             Assert.Equal(new DateTime(1900, 1, 1, 1, 0, 0), m_serwer.Sql("select ZMI_DataZas from ZMI_Zmienne where ZMI_ID = 1").Rows[0][0]);
         }
 
-        // Job 5: the query window runs a SELECT and shows its rows; the profiler lists the
+        // The query window runs a SELECT and shows its rows; the profiler lists the
         // statements run meanwhile on the database (both opened as their buttons open them).
         [Fact]
         public void ZapytanieIProfilerPokazujaWiersze()
@@ -126,7 +126,7 @@ namespace BackEnd.Tests
             }
         }
 
-        // Job 6: a wrong password ends in the code's login failure (logged by the update thread; the
+        // A wrong password ends in the code's login failure (logged by the update thread; the
         // exit code stays the thread's start); a restore from a file that isn't there ends in the code's restore error.
         [Fact]
         public void ZleHasloIBrakPlikuKopii()
@@ -143,7 +143,7 @@ namespace BackEnd.Tests
             Assert.Equal(256 - 22, S4HdbStartZ("-a RESTORENOMSG -b " + Path.Combine(m_serwer.KatalogDanych, "brak.bak")));
         }
 
-        // Job 7: the ZAS licence trigger of the first commit refuses one more unblocked resource
+        // The ZAS licence trigger refuses one more unblocked resource
         // than the limit ZMI_DataZas holds (hour * 60 + minute), and the insert is undone.
         [Fact]
         public void LicencjaZasobowOdmawiaZasobuPonadLimit()
@@ -161,7 +161,7 @@ namespace BackEnd.Tests
             m_serwer.Sql("update ZMI_Zmienne set ZMI_DataZas = null where ZMI_ID = 1");
         }
 
-        // Job 1, T_RAH: a hotel discount inserted without its dates takes the defaults the
+        // T_RAH: a hotel discount inserted without its dates takes the defaults the
         // database was created with, valid from 2015-01-01 to 2049-12-31.
         [Fact]
         public void DomyslneDatyRabatuHotelowego()

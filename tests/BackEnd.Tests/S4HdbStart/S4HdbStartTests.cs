@@ -8,7 +8,7 @@ namespace BackEnd.Tests
     /// <summary>S4HdbStart.exe run from its start, each run on its own Xvfb display.</summary>
     public class S4HdbStartTests
     {
-        // Job 1: the program opens its main window; -l picks the captions' language.
+        // The program opens its main window; -l picks the captions' language.
         [Fact]
         public void StartOtwieraOknoGlowneWJezykuZParametru()
         {
@@ -68,7 +68,7 @@ namespace BackEnd.Tests
             }
         }
 
-        // Job 4: the log view opens from its button; with -profiler button the profiler button shows.
+        // The log view opens from its button; with -profiler button the profiler button shows.
         [Fact]
         public void PrzyciskPokazLogOtwieraPodgladLogu()
         {

@@ -58,7 +58,7 @@ namespace BackEnd.Tests
             return new ZamekKartaInfo { RodzajKarty = EnumRodzajKartyZamka.KartaGoscia, Budynek = 1, Pietro = 2, Pokoj = 15, DataOd = Od, DataDo = Do };
         }
 
-        #region Jobs
+        #region Cards written, read and erased
 
         [Theory]
         [InlineData(EnumRodzajZamka.ElnoroCr01)]

@@ -41,7 +41,7 @@ namespace BackEnd.Tests
             Directory.Delete(m_Katalog, true);
         }
 
-        // Job: a desk queues a guest card (ObslugaKoderow.Dodaj); the lock-handling station with the CISA encoder's
+        // A desk queues a guest card (ObslugaKoderow.Dodaj); the lock-handling station with the CISA encoder's
         // address runs the queue's worker, which writes the card on the encoder and stores the answer at the command.
         [Fact]
         public void PolecenieZKolejkiPOZWykonaneNaKoderzeCISA()
@@ -82,7 +82,7 @@ namespace BackEnd.Tests
             return m_serwer.Sql("select POZ_Typ, POZ_Wykonane, POZ_Odpowiedz from POZ_PoleceniaZamkow where POZ_ID = @0", p_ID).Rows[0];
         }
 
-        // Job: Orbita's first card of a room stores the code the encoder gives in the database; a duplicate card for
+        // Orbita's first card of a room stores the code the encoder gives in the database; a duplicate card for
         // the same room is written with that code.
         [Fact]
         public void DuplikatKartyOrbitaDostajeKodZBazy()

@@ -6,7 +6,7 @@ namespace BackEnd.Tests
 {
     public class ZasobyTests
     {
-        // Job: every resource property of Zasoby.Properties.Resources returns its object
+        // Every resource property of Zasoby.Properties.Resources returns its object
         // (bitmaps, icons and the Alarm sound stream), door_32 included.
         [Fact]
         public void KazdaWlasciwoscZasobuZwracaObiekt()

@@ -23,7 +23,7 @@ namespace BackEnd.Tests
             return wiersz;
         }
 
-        // Job: each DataSet is created with its tables and typed rows, filled and read back.
+        // Each DataSet is created with its tables and typed rows, filled and read back.
         [Theory]
         [InlineData(typeof(DSRachunek), 3)]
         [InlineData(typeof(DSRezerwacja), 3)]

@@ -18,7 +18,7 @@ namespace BackEnd.Tests
             m_serwer = p_serwer;
         }
 
-        // Job 4: with five arguments (server, login, password, database, folder) the built-in report
+        // With five arguments (server, login, password, database, folder) the built-in report
         // layouts of the database and its application files that carry a version go to Raporty.dat in the
         // folder, with the program's version.
         [Fact]
@@ -54,7 +54,7 @@ namespace BackEnd.Tests
             }
         }
 
-        // Job 6: the installer's window (InstallHelper.exe with no arguments) on the server and login an
+        // The installer's window (InstallHelper.exe with no arguments) on the server and login an
         // earlier installation saved, kind "Baza nowa": S4HdbStart.exe beside the program creates the
         // database, spStartBazyDanych puts in its first rows, and the files of bin beside the program go
         // into PLK_Pliki through FrmAktualizacjaBinariow, committed as application files.

@@ -22,7 +22,7 @@ namespace BackEnd.Tests
             new StartNaSerwerzeTests(p_serwer);
         }
 
-        // Job 1: with the CISA lock type and the encoder's address, a guest card another station queued in POZ is
+        // With the CISA lock type and the encoder's address, a guest card another station queued in POZ is
         // written on the encoder and the command marked done; without the lock type it stays queued.
         [Fact]
         public void KolejkaKoderowCISAZapisujeKarteZPOZ()
@@ -55,7 +55,7 @@ namespace BackEnd.Tests
             }
         }
 
-        // Job 2: with the semaphore VTECHFK (minutes|days) the feed writes the invoices of the last days to VFK_VtechFK;
+        // With the semaphore VTECHFK (minutes|days) the feed writes the invoices of the last days to VFK_VtechFK;
         // without it the log says "Brak semafora".
         [Fact]
         public void PetlaMuchyZapisujeDaneVtechAlboBrakSemafora()

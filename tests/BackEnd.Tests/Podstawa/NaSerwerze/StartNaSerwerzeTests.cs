@@ -42,7 +42,7 @@ namespace BackEnd.Tests
                 }
         }
 
-        // Job 1: CONFIG opens the connection dialog with the saved connection; confirmed (the station is on the
+        // CONFIG opens the connection dialog with the saved connection; confirmed (the station is on the
         // database's list), it saves the connection file again and the start goes on: the station lock is taken.
         [Fact]
         public void KonfigZapisujePlikPolaczeniaIStartTrwaDalej()
@@ -67,7 +67,7 @@ namespace BackEnd.Tests
             }
         }
 
-        // Job 2: POS signs the operator in from L:login/H:password and reaches the module (its window is not
+        // POS signs the operator in from L:login/H:password and reaches the module (its window is not
         // in this tree: the box "Start aplikacji" says so), holding station 1's lock, so a second start of the
         // station is refused (its days of grace are over); on exit the lock is released. A wrong password is
         // refused before the module.
@@ -127,7 +127,7 @@ namespace BackEnd.Tests
             }
         }
 
-        // Job 3: files stored in PLK_Pliki that the program's folder lacks (one in a subfolder) are offered; once
+        // Files stored in PLK_Pliki that the program's folder lacks (one in a subfolder) are offered; once
         // accepted they are downloaded into the upgrade folder and the program starts anew (processes that end
         // meanwhile don't stop it), puts them in its folder and goes on to the sign-in without asking again; one the
         // folder holds with the same checksum is left alone.
