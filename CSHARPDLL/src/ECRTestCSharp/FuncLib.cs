@@ -782,10 +782,10 @@ namespace ECRTestCSharp
                 temp8_1 = (byte)(temp8_1 % 10);
 
                 //add 10's digit in uwBCD
-                uwBCD = (Int16)(uwBCD | ((Int16)(temp8) << 4));
+                uwBCD = (Int16)(uwBCD | (temp8 << 4));
 
                 //add 1's digit in uwBCD
-                uwBCD = (Int16)(uwBCD | (Int16)(temp8_1));
+                uwBCD = (Int16)(uwBCD | temp8_1);
             }
             else if (uwBIN <= 9999)
             {
