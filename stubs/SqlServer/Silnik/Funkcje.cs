@@ -450,8 +450,8 @@ namespace SqlServerZastepczy
                 case "minute": return (long)d.Minute;
                 case "second": return (long)d.Second;
                 case "millisecond": return (long)d.Millisecond;
-                case "microsecond": return (long)(d.Ticks % TimeSpan.TicksPerSecond / 10);
-                default: return (long)(d.Ticks % TimeSpan.TicksPerSecond * 100);
+                case "microsecond": return d.Ticks % TimeSpan.TicksPerSecond / 10;
+                default: return d.Ticks % TimeSpan.TicksPerSecond * 100;
             }
         }
 

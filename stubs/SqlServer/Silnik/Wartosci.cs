@@ -309,7 +309,7 @@ namespace SqlServerZastepczy
             {
                 switch (t.Typ)
                 {
-                    case SqlDbType.BigInt: return (long)Calkowita(v, t);
+                    case SqlDbType.BigInt: return Calkowita(v, t);
                     case SqlDbType.Int: return checked((int)Calkowita(v, t));
                     case SqlDbType.SmallInt: return checked((short)Calkowita(v, t));
                     case SqlDbType.TinyInt: return checked((byte)Calkowita(v, t));
