@@ -58,7 +58,7 @@ namespace BackEnd.Tests
         public void ParagonZBazyInnegoKomputeraZapisanyDlaRachunku()
         {
             var paragon = new RozkazDF(EnumRodzajOperacji.Paragon) { NumerRachunku = "R/7", Operator = "Anna", FormaPlatnosci = "Gotowka", DSRID = 1 };
-            paragon.Linijki.Add(new RozkazDFLinijka("Kawa latte", "", 2, 12.50m, 12.50m, (byte)EnumNumerDrukarkiFiskalnej.Jedynka, 1, false));
+            paragon.Linijki.Add(new RozkazDFLinijka("Kawa latte", "", 2, 12.50m, 12.50m, EnumNumerDrukarkiFiskalnej.Jedynka, 1, false));
             m_serwer.Sql("insert into DFN_DrukarkiFiskalneNaglowkiRozkazow (DFN_ID, DFN_Rozkaz, DFN_CzyPobrany, DFN_DataWystawienia, DFN_NazwaKomputera) values (5, @0, 0, getdate(), @1)",
                 JsonConvert.SerializeObject(paragon), Environment.MachineName);
             string wyjscie;
