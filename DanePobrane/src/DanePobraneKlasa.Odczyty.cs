@@ -649,7 +649,7 @@ namespace DanePobrane
             {
                 throw new ArgumentException("Brak wskazanej delegatki do zawołania podczas pobierania danych");
             }
-            for (i = 0; i < (int)delegatki.Length; i++)
+            for (i = 0; i < delegatki.Length; i++)
             {
                 flag = false;
                 // One lock covers every delegate step, because the shared connection and both
@@ -659,10 +659,10 @@ namespace DanePobrane
                 {
                     strArrays = DanePobraneKlasa.PobierzNazweTabeliWBazieDanych(delegatki[i]);
                     flag1 = false;
-                    if ((strArrays == null ? false : (int)strArrays.Length > 0))
+                    if ((strArrays == null ? false : strArrays.Length > 0))
                     {
                         string[] strArrays1 = strArrays;
-                        for (int j = 0; j < (int)strArrays1.Length; j++)
+                        for (int j = 0; j < strArrays1.Length; j++)
                         {
                             string str1 = strArrays1[j];
                             string str2 = string.Concat(str, str1);
@@ -737,10 +737,10 @@ namespace DanePobrane
                             DanePobraneKlasa.UzupelnijDane(dataTable, item);
                         }
                     }
-                    if ((strArrays == null ? false : (int)strArrays.Length > 0))
+                    if ((strArrays == null ? false : strArrays.Length > 0))
                     {
                         string[] strArrays2 = strArrays;
-                        for (int k = 0; k < (int)strArrays2.Length; k++)
+                        for (int k = 0; k < strArrays2.Length; k++)
                         {
                             string str4 = string.Concat(str, strArrays2[k]);
                             DateTime minValue1 = DateTime.MinValue;
@@ -795,7 +795,7 @@ namespace DanePobrane
             string fullName = typeof(T).FullName;
             SqlKomendyDelegate[] sqlKomendyDelegateArray = delegatki;
             int i;
-            for (i = 0; i < (int)sqlKomendyDelegateArray.Length; i++)
+            for (i = 0; i < sqlKomendyDelegateArray.Length; i++)
             {
                 SqlKomendyDelegate sqlKomendyDelegate = sqlKomendyDelegateArray[i];
                 fullName = string.Concat(fullName, " ", sqlKomendyDelegate.Method.Name);
