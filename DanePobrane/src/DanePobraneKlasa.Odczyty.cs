@@ -83,8 +83,7 @@ namespace DanePobrane
             {
                 return 0;
             }
-            bool count = DanePobraneKlasa.RodzajePobytu.Pobyty.Rows.Count == 0;
-            if (count)
+            if (DanePobraneKlasa.RodzajePobytu.Pobyty.Rows.Count == 0)
             {
                 return 0;
             }
@@ -111,7 +110,6 @@ namespace DanePobrane
         /// </summary>
         public static int PobierzIdDomyslnegoRST()
         {
-            int num;
             if (DanePobraneKlasa.ListaRST_RezerwacjeStatusy == null)
             {
                 return 0;
@@ -126,8 +124,7 @@ namespace DanePobrane
                 {
                     continue;
                 }
-                num = WalkaZNullami.Int2Int(r["ID"]);
-                return num;
+                return WalkaZNullami.Int2Int(r["ID"]);
             }
             return 0;
         }
@@ -144,7 +141,6 @@ namespace DanePobrane
 
         public static byte PobierzIdDomyslnegoTypuKontrahentow()
         {
-            byte num;
             byte num1 = 0;
             // A missing or non-numeric setting leaves 0, and parsing cannot give a negative byte,
             // so the result is always at least 1.
@@ -153,8 +149,7 @@ namespace DanePobrane
             {
                 num1 = 1;
             }
-            num = num1;
-            return num;
+            return num1;
         }
 
         public static byte PobierzIdDomyslnejATC()
@@ -179,7 +174,6 @@ namespace DanePobrane
         /// </summary>
         public static short PobierzIdDomyslnegoPanstwa()
         {
-            short pANID;
             if (DanePobraneKlasa.m_sDomyslnePanstow != 0)
             {
                 return DanePobraneKlasa.m_sDomyslnePanstow;
@@ -190,8 +184,7 @@ namespace DanePobrane
                 {
                     if ((pAnPanstwa.IsPAN_CzyDomyslneNull() ? false : pAnPanstwa.PAN_CzyDomyslne))
                     {
-                        pANID = DanePobraneKlasa.m_sDomyslnePanstow = pAnPanstwa.PAN_ID;
-                        return pANID;
+                        return DanePobraneKlasa.m_sDomyslnePanstow = pAnPanstwa.PAN_ID;
                     }
                 }
                 if (DanePobraneKlasa.Panstwa.PAN_Panstwa.Rows.Count > 0)
@@ -334,32 +327,31 @@ namespace DanePobrane
                 return "A";
             }
             int num = WalkaZNullami.Int2Int(dataRow["VAT_Nr"]);
-            int num1 = num;
-            if (num1 == 1)
+            if (num == 1)
             {
                 return "A";
             }
-            else if (num1 == 2)
+            else if (num == 2)
             {
                 return "B";
             }
-            else if (num1 == 3)
+            else if (num == 3)
             {
                 return "C";
             }
-            else if (num1 == 4)
+            else if (num == 4)
             {
                 return "D";
             }
-            else if (num1 == 5)
+            else if (num == 5)
             {
                 return "E";
             }
-            else if (num1 == 6)
+            else if (num == 6)
             {
                 return "F";
             }
-            else if (num1 == 7)
+            else if (num == 7)
             {
                 return "G";
             }
@@ -444,7 +436,6 @@ namespace DanePobrane
         /// </summary>
         public static bool CzyStawkaVATPodlegaOpodatkowaniu(string Kod, DateTime Data)
         {
-            bool vATCzyNiePodlega;
             DSVAT.VAT_VATDataTable vATVAT = DanePobraneKlasa.ListaStawekVATNaDzien(Data);
             if (vATVAT.Rows.Count == 0)
             {
@@ -456,8 +447,7 @@ namespace DanePobrane
                 {
                     continue;
                 }
-                vATCzyNiePodlega = !row.VAT_CzyNiePodlega;
-                return vATCzyNiePodlega;
+                return !row.VAT_CzyNiePodlega;
             }
             return true;
         }
@@ -467,7 +457,6 @@ namespace DanePobrane
         /// </summary>
         public static byte StawkaVAT(string Kod, DateTime Data)
         {
-            byte vATNr;
             DSVAT.VAT_VATDataTable vATVAT = DanePobraneKlasa.ListaStawekVATNaDzien(Data);
             if (vATVAT.Rows.Count == 0)
             {
@@ -479,8 +468,7 @@ namespace DanePobrane
                 {
                     continue;
                 }
-                vATNr = row.VAT_Nr;
-                return vATNr;
+                return row.VAT_Nr;
             }
             return 1;
         }
@@ -809,15 +797,13 @@ namespace DanePobrane
         /// </summary>
         private static string PobierzNazweKolumnyId(DataTable tabela)
         {
-            string columnName;
             foreach (DataColumn column in tabela.Columns)
             {
                 if (!column.ColumnName.Contains("_ID"))
                 {
                     continue;
                 }
-                columnName = column.ColumnName;
-                return columnName;
+                return column.ColumnName;
             }
             return string.Empty;
         }        
