@@ -50,10 +50,10 @@ namespace DanePobrane
         public static DSFormyRabatowania.FRB_FormyRabatowaniaRow PobierzFormeRabatowaniaZBufora(int frbId)
         {
             DanePobraneKlasa.SqlKomendyDelegate sqlKomendyDelegate = SqlKomendy.ListaFormRabatowania;
-            string str = DanePobraneKlasa.PobierzKluczDelegatow<DSFormyRabatowania>(new DanePobraneKlasa.SqlKomendyDelegate[] { sqlKomendyDelegate });
-            if (DanePobraneKlasa.m_dicSlownikDS.ContainsKey(str))
+            string klucz = DanePobraneKlasa.PobierzKluczDelegatow<DSFormyRabatowania>(new DanePobraneKlasa.SqlKomendyDelegate[] { sqlKomendyDelegate });
+            if (DanePobraneKlasa.m_dicSlownikDS.ContainsKey(klucz))
             {
-                DSFormyRabatowania dSFormyRabatowania = DanePobraneKlasa.m_dicSlownikDS[str] as DSFormyRabatowania;
+                DSFormyRabatowania dSFormyRabatowania = DanePobraneKlasa.m_dicSlownikDS[klucz] as DSFormyRabatowania;
                 if (dSFormyRabatowania != null)
                 {
                     DSFormyRabatowania.FRB_FormyRabatowaniaRow fRBFormyRabatowania2 = dSFormyRabatowania.FRB_FormyRabatowania.FindByFRB_ID(frbId);
@@ -253,10 +253,10 @@ namespace DanePobrane
         public static DSPunktySprzedazy.SSP_StanowiskaSprzedazyRow PobierzStanowiskoZBufora(int sspId)
         {
             DanePobraneKlasa.SqlKomendyDelegate sqlKomendyDelegate = SqlKomendy.ListaPunktowSprzedazy;
-            string str = DanePobraneKlasa.PobierzKluczDelegatow<DSPunktySprzedazy>(new DanePobraneKlasa.SqlKomendyDelegate[] { sqlKomendyDelegate });
-            if (DanePobraneKlasa.m_dicSlownikDS.ContainsKey(str))
+            string klucz = DanePobraneKlasa.PobierzKluczDelegatow<DSPunktySprzedazy>(new DanePobraneKlasa.SqlKomendyDelegate[] { sqlKomendyDelegate });
+            if (DanePobraneKlasa.m_dicSlownikDS.ContainsKey(klucz))
             {
-                DSPunktySprzedazy dSPunktySprzedazy = DanePobraneKlasa.m_dicSlownikDS[str] as DSPunktySprzedazy;
+                DSPunktySprzedazy dSPunktySprzedazy = DanePobraneKlasa.m_dicSlownikDS[klucz] as DSPunktySprzedazy;
                 if (dSPunktySprzedazy != null)
                 {
                     DSPunktySprzedazy.SSP_StanowiskaSprzedazyRow sSPStanowiskaSprzedazy2 = dSPunktySprzedazy.SSP_StanowiskaSprzedazy.FindBySSP_ID(sspId);
@@ -276,10 +276,10 @@ namespace DanePobrane
         public static DSTypyZamknieciaRachunku.TZR_TypyZamknieciaRachunkuRow PobierzTypZamknieciaRachunkuZBufora(byte tzrId)
         {
             DanePobraneKlasa.SqlKomendyDelegate sqlKomendyDelegate = SqlKomendy.ListaTypowZamknieciaRachunku;
-            string str = DanePobraneKlasa.PobierzKluczDelegatow<DSTypyZamknieciaRachunku>(new DanePobraneKlasa.SqlKomendyDelegate[] { sqlKomendyDelegate });
-            if (DanePobraneKlasa.m_dicSlownikDS.ContainsKey(str))
+            string klucz = DanePobraneKlasa.PobierzKluczDelegatow<DSTypyZamknieciaRachunku>(new DanePobraneKlasa.SqlKomendyDelegate[] { sqlKomendyDelegate });
+            if (DanePobraneKlasa.m_dicSlownikDS.ContainsKey(klucz))
             {
-                DSTypyZamknieciaRachunku dSTypyZamknieciaRachunku = DanePobraneKlasa.m_dicSlownikDS[str] as DSTypyZamknieciaRachunku;
+                DSTypyZamknieciaRachunku dSTypyZamknieciaRachunku = DanePobraneKlasa.m_dicSlownikDS[klucz] as DSTypyZamknieciaRachunku;
                 if (dSTypyZamknieciaRachunku != null)
                 {
                     DSTypyZamknieciaRachunku.TZR_TypyZamknieciaRachunkuRow tZRTypyZamknieciaRachunku2 = dSTypyZamknieciaRachunku.TZR_TypyZamknieciaRachunku.FindByTZR_ID(tzrId);
@@ -622,16 +622,16 @@ namespace DanePobrane
         private static T DSDanePobrane<T>(DanePobraneKlasa.SqlKomendyDelegate[] delegatki, string[] nazwyTabel)
         where T : DataSet, new()
         {
-            bool flag;
+            bool czyZablokowano;
             int i;
             string[] strArrays;
-            bool flag1;
-            string str = DanePobraneKlasa.PobierzKluczDelegatow<T>(delegatki);
+            bool czyTabelaZmieniona;
+            string klucz = DanePobraneKlasa.PobierzKluczDelegatow<T>(delegatki);
             // The empty DataSet is registered before the delegate check, so a failing call still
             // leaves an entry under this key.
-            if (!DanePobraneKlasa.m_dicSlownikDS.ContainsKey(str))
+            if (!DanePobraneKlasa.m_dicSlownikDS.ContainsKey(klucz))
             {
-                DanePobraneKlasa.m_dicSlownikDS.Add(str, Activator.CreateInstance<T>());
+                DanePobraneKlasa.m_dicSlownikDS.Add(klucz, Activator.CreateInstance<T>());
             }
             if (delegatki == null || delegatki.Length == 0)
             {
@@ -639,35 +639,35 @@ namespace DanePobrane
             }
             for (i = 0; i < delegatki.Length; i++)
             {
-                flag = false;
+                czyZablokowano = false;
                 // One lock covers every delegate step, because the shared connection and both
                 // dictionaries are changed inside it.
-                Monitor.Enter(DanePobraneKlasa.m_lock, ref flag);
+                Monitor.Enter(DanePobraneKlasa.m_lock, ref czyZablokowano);
                 try
                 {
                     strArrays = DanePobraneKlasa.PobierzNazweTabeliWBazieDanych(delegatki[i]);
-                    flag1 = false;
+                    czyTabelaZmieniona = false;
                     if ((strArrays == null ? false : strArrays.Length > 0))
                     {
                         string[] strArrays1 = strArrays;
                         for (int j = 0; j < strArrays1.Length; j++)
                         {
-                            string str1 = strArrays1[j];
-                            string str2 = string.Concat(str, str1);
-                            DateTime minValue = DateTime.MinValue;
+                            string nazwaTabeli = strArrays1[j];
+                            string kluczTabeli = string.Concat(klucz, nazwaTabeli);
+                            DateTime dataOdczytu = DateTime.MinValue;
                             // A table with no recorded read time compares against
                             // DateTime.MinValue, so its first pass always counts as changed.
-                            if (DanePobraneKlasa.m_dicSlownikDatyOdczytuDS.ContainsKey(str2))
+                            if (DanePobraneKlasa.m_dicSlownikDatyOdczytuDS.ContainsKey(kluczTabeli))
                             {
-                                minValue = DanePobraneKlasa.m_dicSlownikDatyOdczytuDS[str2];
+                                dataOdczytu = DanePobraneKlasa.m_dicSlownikDatyOdczytuDS[kluczTabeli];
                             }
                             DanePobraneKlasa.m_polaczenie = SqlExec.Polacz(DanePobraneKlasa.m_polaczenie);
                             try
                             {
-                                DateTime dateTime = SqlKomendy.DataZmianyTabeli(DanePobraneKlasa.m_polaczenie, str1);
-                                if (dateTime > minValue)
+                                DateTime dateTime = SqlKomendy.DataZmianyTabeli(DanePobraneKlasa.m_polaczenie, nazwaTabeli);
+                                if (dateTime > dataOdczytu)
                                 {
-                                    flag1 = true;
+                                    czyTabelaZmieniona = true;
                                     // One changed table is enough to rerun the delegate, so the
                                     // remaining tables are not checked.
                                     break;
@@ -679,13 +679,13 @@ namespace DanePobrane
                                 // entry was removed since then. Otherwise the error is logged and
                                 // the read times are left unchanged, so the table is checked again
                                 // on the next call.
-                                if (!DanePobraneKlasa.m_dicSlownikDS.ContainsKey(str))
+                                if (!DanePobraneKlasa.m_dicSlownikDS.ContainsKey(klucz))
                                 {
                                     if (DanePobraneKlasa.m_logBiezacy != null)
                                     {
                                         DanePobraneKlasa.m_logBiezacy.Zapisz(string.Concat("Problem połączenia ale brak tabeli - force odczytu ", typeof(T).Name));
                                     }
-                                    flag1 = true;
+                                    czyTabelaZmieniona = true;
                                     break;
                                 }
                                 else
@@ -701,10 +701,10 @@ namespace DanePobrane
                             }
                         }
                     }
-                    if (flag1)
+                    if (czyTabelaZmieniona)
                     {
                         // The delegate receives the connection opened during the change check. If
-                        // the delegate has no tables to check, flag1 stays false and the delegate
+                        // the delegate has no tables to check, czyTabelaZmieniona stays false and the delegate
                         // is never run.
                         DataSet dataSet = delegatki[i](DanePobraneKlasa.m_polaczenie);
                         if ((dataSet == null ? false : dataSet.Tables.Count > 0))
@@ -716,11 +716,11 @@ namespace DanePobrane
                             // table of the cached DataSet.
                             if (nazwyTabel != null)
                             {
-                                dataTable = DanePobraneKlasa.m_dicSlownikDS[str].Tables[nazwyTabel[i]];
+                                dataTable = DanePobraneKlasa.m_dicSlownikDS[klucz].Tables[nazwyTabel[i]];
                             }
                             else
                             {
-                                dataTable = DanePobraneKlasa.m_dicSlownikDS[str].Tables[0];
+                                dataTable = DanePobraneKlasa.m_dicSlownikDS[klucz].Tables[0];
                             }
                             DanePobraneKlasa.UzupelnijDane(dataTable, item);
                         }
@@ -730,8 +730,8 @@ namespace DanePobrane
                         string[] strArrays2 = strArrays;
                         for (int k = 0; k < strArrays2.Length; k++)
                         {
-                            string str4 = string.Concat(str, strArrays2[k]);
-                            DateTime minValue1 = DateTime.MinValue;
+                            string kluczTabeli = string.Concat(klucz, strArrays2[k]);
+                            DateTime nowaDataOdczytu = DateTime.MinValue;
                             // The recorded read time is the server time minus two minutes unless a
                             // fixed read time has been set. The two-minute margin makes a change
                             // committed shortly before the read still count as newer on the next
@@ -739,26 +739,26 @@ namespace DanePobrane
                             // stamped 11:59 triggers another reload.
                             if (DanePobraneKlasa.m_dtUstawionaDataOdczytuTabeli == DateTime.MinValue)
                             {
-                                minValue1 = SqlKomendy.CzasSQLMinus2Minuty(DanePobraneKlasa.m_polaczenie);
+                                nowaDataOdczytu = SqlKomendy.CzasSQLMinus2Minuty(DanePobraneKlasa.m_polaczenie);
                             }
                             else
                             {
-                                minValue1 = DanePobraneKlasa.m_dtUstawionaDataOdczytuTabeli;
+                                nowaDataOdczytu = DanePobraneKlasa.m_dtUstawionaDataOdczytuTabeli;
                             }
-                            if (!DanePobraneKlasa.m_dicSlownikDatyOdczytuDS.ContainsKey(str4))
+                            if (!DanePobraneKlasa.m_dicSlownikDatyOdczytuDS.ContainsKey(kluczTabeli))
                             {
-                                DanePobraneKlasa.m_dicSlownikDatyOdczytuDS.Add(str4, minValue1);
+                                DanePobraneKlasa.m_dicSlownikDatyOdczytuDS.Add(kluczTabeli, nowaDataOdczytu);
                             }
                             else
                             {
-                                DanePobraneKlasa.m_dicSlownikDatyOdczytuDS[str4] = minValue1;
+                                DanePobraneKlasa.m_dicSlownikDatyOdczytuDS[kluczTabeli] = nowaDataOdczytu;
                             }
                         }
                     }
                 }
                 finally
                 {
-                    if (flag)
+                    if (czyZablokowano)
                     {
                         Monitor.Exit(DanePobraneKlasa.m_lock);
                     }
@@ -770,7 +770,7 @@ namespace DanePobrane
             }
             // The result is always the cached instance, so callers share one DataSet and must not
             // treat it as a private copy.
-            return DanePobraneKlasa.m_dicSlownikDS[str] as T;
+            return DanePobraneKlasa.m_dicSlownikDS[klucz] as T;
         }
 
         /// <summary>
