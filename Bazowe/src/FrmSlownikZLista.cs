@@ -1577,7 +1577,7 @@ namespace Bazowe
 
         private void mOnBtnUsunClick()
         {
-            bool flag = false;
+            bool bUsunieto = false;
             if (!this.mbCzyMoznaUsuwac())
             {
                 return;
@@ -1596,12 +1596,12 @@ namespace Bazowe
                         {
                             // mUsunieto runs before mUsuwanie and before the last operation is set
                             // to Usuwanie. A refresh follows only when the whole block completed
-                            // (flag is true). An exception leaves the grid unrefreshed.
+                            // (bUsunieto is true). An exception leaves the grid unrefreshed.
                             this.mUsunieto();
                             this.m_eOstatniaOperacja = Operacja.Usuwanie;
                             this.mPrzyciskiDoEdycji();
                             this.mUsuwanie();
-                            flag = true;
+                            bUsunieto = true;
                         }
                     }
                     catch (Exception exception)
@@ -1616,7 +1616,7 @@ namespace Bazowe
                     this.m_bUsuwanie = false;
                     this.mPrzyciskiDoEdycji();
                     this.mPoEdycji();
-                    if (flag)
+                    if (bUsunieto)
                     {
                         this.mOdswiez();
                     }
@@ -2059,16 +2059,16 @@ namespace Bazowe
                 {
                     Cursor cursor = Cursor.Current;
                     Cursor.Current = Cursors.WaitCursor;
-                    bool flag = false;
+                    bool bZapisano = false;
                     try
                     {
                         if (this.mSprawdzDane())
                         {
-                            flag = this.mZapiszDane();
+                            bZapisano = this.mZapiszDane();
                         }
                         // A failed validation or save cancels the close, so the user stays in the
                         // form with the data unsaved.
-                        if (!flag)
+                        if (!bZapisano)
                         {
                             cea.Cancel = true;
                         }
@@ -2086,7 +2086,7 @@ namespace Bazowe
                         this.m_bZamykanieAwaryjne = true;
                         try
                         {
-                            if (flag)
+                            if (bZapisano)
                             {
                                 this.mPoEdycji();
                             }
