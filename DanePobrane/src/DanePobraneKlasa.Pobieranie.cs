@@ -356,7 +356,7 @@ namespace DanePobrane
                 zawartoscFPL_ds = TypyOtwarcRachunkow;
                 if (zawartoscFPL_ds != null && zawartoscFPL_ds.Tables.Count > 0)
                 {
-                    DataRow[] rows = ((DataTable)(((Zestawienia.DataSety.DSTypyOtwarcRachunkow)zawartoscFPL_ds).TOR_TypyOtwarciaRachunku)).Select("isnull(TOR_IloscEgzemplarzyWydrukuRachunku,0) > 0");
+                    DataRow[] rows = ((Zestawienia.DataSety.DSTypyOtwarcRachunkow)zawartoscFPL_ds).TOR_TypyOtwarciaRachunku.Select("isnull(TOR_IloscEgzemplarzyWydrukuRachunku,0) > 0");
                     if (rows.Length > 0)
                         _CzyIloscWydrukowRachunkowZaleznaOdTOR = true;
 
@@ -426,7 +426,7 @@ namespace DanePobrane
                                             Narzedzia.WalkaZNullami.Bool2Bool(drv["VAT_CzyNiePodlega"]),
                                             Narzedzia.WalkaZNullami.Bool2Bool(drv["VAT_CzyStawkaDlaRolnika"]));
                     }
-                    if (((DataTable)vat.VAT_VAT).Rows.Count > 0)
+                    if (vat.VAT_VAT.Rows.Count > 0)
                     {
                         ListaStawekVATDlaInnychPanstw.Add(liczbaKrajow, vat);
                         vat = new Zestawienia.DataSety.DSVAT();
@@ -483,19 +483,19 @@ namespace DanePobrane
                 PrzyczynyPobytu = SQLDostep.SqlKomendy.PobierzPOP(m_polaczenie);
 
                 RodzajePobytu = new Zestawienia.DataSety.DSRodzajePobytu();
-                ((DataTable)RodzajePobytu.Pobyty).Merge(SQLDostep.SqlKomendy.PobierzROP(m_polaczenie).Tables[0]);
-                ((DataTable)RodzajePobytu.PosilkiPobytu).Merge(SQLDostep.SqlKomendy.PobierzRXP(m_polaczenie, 0).Tables[0]);
-                ((DataTable)RodzajePobytu.UslugiPobytu).Merge(SQLDostep.SqlKomendy.PobierzRXU(m_polaczenie, 0).Tables[0]);
-                ((DataTable)RodzajePobytu.Zabiegi).Merge(SQLDostep.SqlKomendy.PobierzRXZ(m_polaczenie, 0).Tables[0]); // (2010-01-12) nie okreslone dokladnie skad pobrac ID Dlateg Z0!
-                ((DataTable)RodzajePobytu.RXL).Merge(SQLDostep.SqlKomendy.PobierzRXL(m_polaczenie, 0).Tables[0]);
-                ((DataTable)RodzajePobytu.RXB).Merge(SQLDostep.SqlKomendy.PobierzRXB(m_polaczenie).Tables[0]);
-                Narzedzia.Parametry.CzyUzywamWyjatkowArtykulowWRezerwacjach = ((DataTable)RodzajePobytu.RXB).Rows.Count > 0;
+                RodzajePobytu.Pobyty.Merge(SQLDostep.SqlKomendy.PobierzROP(m_polaczenie).Tables[0]);
+                RodzajePobytu.PosilkiPobytu.Merge(SQLDostep.SqlKomendy.PobierzRXP(m_polaczenie, 0).Tables[0]);
+                RodzajePobytu.UslugiPobytu.Merge(SQLDostep.SqlKomendy.PobierzRXU(m_polaczenie, 0).Tables[0]);
+                RodzajePobytu.Zabiegi.Merge(SQLDostep.SqlKomendy.PobierzRXZ(m_polaczenie, 0).Tables[0]); // (2010-01-12) nie okreslone dokladnie skad pobrac ID Dlateg Z0!
+                RodzajePobytu.RXL.Merge(SQLDostep.SqlKomendy.PobierzRXL(m_polaczenie, 0).Tables[0]);
+                RodzajePobytu.RXB.Merge(SQLDostep.SqlKomendy.PobierzRXB(m_polaczenie).Tables[0]);
+                Narzedzia.Parametry.CzyUzywamWyjatkowArtykulowWRezerwacjach = RodzajePobytu.RXB.Rows.Count > 0;
 
                 m_dtUstawionaDataOdczytuTabeli = DateTime.MinValue;
 
                 #region definiowanie listy pobytow zwiazanych z danym lokalem
                 RodzajePobytuZwiazaneZLokalem.Clear();
-                if (((DataTable)RodzajePobytu.RXL).Rows.Count==0)
+                if (RodzajePobytu.RXL.Rows.Count==0)
                     foreach (Zestawienia.DataSety.DSRodzajePobytu.PobytyRow pobyt in RodzajePobytu.Pobyty)
                     {
                         RodzajePobytuZwiazaneZLokalem.Add(pobyt.ROP_ID);
@@ -567,18 +567,18 @@ namespace DanePobrane
             if (Narzedzia.Parametry.CzyObslugujemyCecheK)
             {
                 ListaKolorow.Clear();
-                ((DataTable)ListaKolorow.Lista).Merge(SQLDostep.SqlKomendy.PobierzKolory(m_polaczenie).Tables[0]);
+                ListaKolorow.Lista.Merge(SQLDostep.SqlKomendy.PobierzKolory(m_polaczenie).Tables[0]);
             }
 
             // adprowadzenie listy ListaRozmiarow do porzadku
             if (Narzedzia.Parametry.CzyObslugujemyCecheR)
             {
                 ListaRozmiarow.Clear();
-                ((DataTable)ListaRozmiarow.Lista).Merge(SQLDostep.SqlKomendy.PobierzRozmiary(m_polaczenie).Tables[0]);
+                ListaRozmiarow.Lista.Merge(SQLDostep.SqlKomendy.PobierzRozmiary(m_polaczenie).Tables[0]);
             }
 
             // rozpoznaj czy mamy obsługę kas fiskalnych
-            foreach (Zestawienia.DataSety.DSPunktySprzedazy.SSP_StanowiskaSprzedazyRow drStanowiskoSprzedazy in ((DataTable)StanowiskaSprzedazy.SSP_StanowiskaSprzedazy).Rows)
+            foreach (Zestawienia.DataSety.DSPunktySprzedazy.SSP_StanowiskaSprzedazyRow drStanowiskoSprzedazy in StanowiskaSprzedazy.SSP_StanowiskaSprzedazy.Rows)
             {
                 if (drStanowiskoSprzedazy.SSP_SSTID == 3 || drStanowiskoSprzedazy.SSP_SSTID == 4 || drStanowiskoSprzedazy.SSP_SSTID == 5 || drStanowiskoSprzedazy.SSP_SSTID == 6
                     || drStanowiskoSprzedazy.SSP_SSTID == 8 || drStanowiskoSprzedazy.SSP_SSTID == 10 || drStanowiskoSprzedazy.SSP_SSTID == 11 || drStanowiskoSprzedazy.SSP_SSTID == 12
@@ -590,7 +590,7 @@ namespace DanePobrane
 
 
             ListaInnychObiektowHotelowych = new Zestawienia.DataSety.DSProsteWyswietlanieCombo();
-            foreach (Zestawienia.DataSety.DSLokale.LOK_LokaleRow dr in ((DataTable)Lokale.LOK_Lokale).Rows)
+            foreach (Zestawienia.DataSety.DSLokale.LOK_LokaleRow dr in Lokale.LOK_Lokale.Rows)
             {
                 if (dr.LOK_ID == Narzedzia.Parametry.LOKID && dr.LOK_CzyCentrala)
                     _CzyLokalCentralny = true;
@@ -603,7 +603,7 @@ namespace DanePobrane
             }
 
             #region definiowanie kolorow dla grafu
-            foreach (Zestawienia.DataSety.DSRodzajeZasobow.ROZ_RodzajeZasobowRow dr in ((DataTable)RodzajeZasobow.ROZ_RodzajeZasobow).Rows)
+            foreach (Zestawienia.DataSety.DSRodzajeZasobow.ROZ_RodzajeZasobowRow dr in RodzajeZasobow.ROZ_RodzajeZasobow.Rows)
             {
                 if (dr.ROZ_CzyAktywny)
                 {
@@ -881,7 +881,7 @@ namespace DanePobrane
 
             #region definiowanie CzyZdalneLogowanie
 
-            CzyZdalneLogowanie = ((DataTable)Operatorzy.OPR_Operatorzy).Select("OPR_CzyMozliwaAutoryzacjaPrzezInternet=true").Length > 0;
+            CzyZdalneLogowanie = Operatorzy.OPR_Operatorzy.Select("OPR_CzyMozliwaAutoryzacjaPrzezInternet=true").Length > 0;
 
             #endregion
 

@@ -446,14 +446,14 @@ namespace DanePobrane {
             #region Ustawienie wartości na combo
 
             // The combo shows OdDo and returns the row ID as its value.
-            cbTydzien.PowiazZKolumnaDataSeta((System.Data.DataTable)Tygodnie.Lista, "OdDo", "ID", 100, "");
+            cbTydzien.PowiazZKolumnaDataSeta(Tygodnie.Lista, "OdDo", "ID", 100, "");
 
             cbTydzien.Wartosc = ZaznaczonyIndex;
             cbTydzien.ItemIndex = ZaznaczonyIndex;
 
 
-            cbMiesiac.PowiazZKolumnaDataSeta((System.Data.DataTable)Miesiac.ListaWartosci, "OpisPola", "ID", 100, "");
-            cbRok.PowiazZKolumnaDataSeta((DataTable)Rok.ListaWartosci, "OpisPola", "ID", 100, "");
+            cbMiesiac.PowiazZKolumnaDataSeta(Miesiac.ListaWartosci, "OpisPola", "ID", 100, "");
+            cbRok.PowiazZKolumnaDataSeta(Rok.ListaWartosci, "OpisPola", "ID", 100, "");
 
 
             cbTydzien.ItemIndex = ZaznaczonyIndex;
