@@ -557,19 +557,18 @@ public sealed partial class TTapi : Component
         switch (te) 
         {
             case TAPI_EVENT.TE_TAPIOBJECT: 
-                raise_TE_TAPIOBJECT(this, (TapiObjectEventArgs)(object)ea); 
+                raise_TE_TAPIOBJECT(this, (TapiObjectEventArgs)ea); 
                 break;
             case TAPI_EVENT.TE_ADDRESS: 
-                raise_TE_ADDRESS(this, (TapiAddressChangedEventArgs)(object)ea); 
+                raise_TE_ADDRESS(this, (TapiAddressChangedEventArgs)ea); 
                 break;
             case TAPI_EVENT.TE_CALLNOTIFICATION: 
-                raise_TE_CALLNOTIFICATION(this, (TapiCallNotificationEventArgs)(object)ea); 
+                raise_TE_CALLNOTIFICATION(this, (TapiCallNotificationEventArgs)ea); 
                 break;
             case TAPI_EVENT.TE_CALLSTATE: 
-                // The cast goes through object so any EventArgs can be passed in; a mismatched
-                // type throws InvalidCastException here, before any handler runs and before the
-                // auto-dispose step.
-                tcs = (TapiCallStateEventArgs)(object)ea;
+                // A mismatched type throws InvalidCastException here, before any handler runs
+                // and before the auto-dispose step.
+                tcs = (TapiCallStateEventArgs)ea;
                 try
                 {
                     raise_TE_CALLSTATE(this, tcs);
@@ -586,49 +585,49 @@ public sealed partial class TTapi : Component
                 }
                 break;
             case TAPI_EVENT.TE_CALLMEDIA: 
-                raise_TE_CALLMEDIA(this, (TapiCallMediaEventArgs)(object)ea); 
+                raise_TE_CALLMEDIA(this, (TapiCallMediaEventArgs)ea); 
                 break;
             case TAPI_EVENT.TE_CALLHUB: 
-                raise_TE_CALLHUB(this, (TapiCallHubEventArgs)(object)ea); 
+                raise_TE_CALLHUB(this, (TapiCallHubEventArgs)ea); 
                 break;
             case TAPI_EVENT.TE_CALLINFOCHANGE: 
-                raise_TE_CALLINFOCHANGE(this, (TapiCallInfoChangeEventArgs)(object)ea); 
+                raise_TE_CALLINFOCHANGE(this, (TapiCallInfoChangeEventArgs)ea); 
                 break;
             case TAPI_EVENT.TE_DIGITEVENT: 
-                raise_TE_DIGITEVENT(this, (TapiDigitDetectionEventArgs)(object)ea); 
+                raise_TE_DIGITEVENT(this, (TapiDigitDetectionEventArgs)ea); 
                 break;
             case TAPI_EVENT.TE_GENERATEEVENT: 
-                raise_TE_GENERATEEVENT(this, (TapiDigitGenerationEventArgs)(object)ea); 
+                raise_TE_GENERATEEVENT(this, (TapiDigitGenerationEventArgs)ea); 
                 break;
             case TAPI_EVENT.TE_TONEEVENT: 
-                raise_TE_TONEEVENT(this, (TapiToneDetectionEventArgs)(object)ea); 
+                raise_TE_TONEEVENT(this, (TapiToneDetectionEventArgs)ea); 
                 break;
             case TAPI_EVENT.TE_GATHERDIGITS: 
-                raise_TE_GATHERDIGITS(this, (TapiDigitsGatheredEventArgs)(object)ea); 
+                raise_TE_GATHERDIGITS(this, (TapiDigitsGatheredEventArgs)ea); 
                 break;
             case TAPI_EVENT.TE_QOSEVENT: 
-                raise_TE_QOSEVENT(this, (TapiQOSEventArgs)(object)ea); 
+                raise_TE_QOSEVENT(this, (TapiQOSEventArgs)ea); 
                 break;
             case TAPI_EVENT.TE_TTSTERMINAL: 
-                raise_TE_TTSTERMINAL(this, (TapiTTSTerminalEventArgs)(object)ea); 
+                raise_TE_TTSTERMINAL(this, (TapiTTSTerminalEventArgs)ea); 
                 break;
             case TAPI_EVENT.TE_ASRTERMINAL: 
-                raise_TE_ASRTERMINAL(this, (TapiASRTerminalEventArgs)(object)ea); 
+                raise_TE_ASRTERMINAL(this, (TapiASRTerminalEventArgs)ea); 
                 break;
             case TAPI_EVENT.TE_TONETERMINAL: 
-                raise_TE_TONETERMINAL(this, (TapiToneTerminalEventArgs)(object)ea); 
+                raise_TE_TONETERMINAL(this, (TapiToneTerminalEventArgs)ea); 
                 break;
             case TAPI_EVENT.TE_FILETERMINAL: 
-                raise_TE_FILETERMINAL(this, (TapiFileTerminalEventArgs)(object)ea); 
+                raise_TE_FILETERMINAL(this, (TapiFileTerminalEventArgs)ea); 
                 break;
             case TAPI_EVENT.TE_ADDRESSDEVSPECIFIC: 
-                raise_TE_ADDRESSDEVSPECIFIC(this, (TapiAddressDeviceSpecificEventArgs)(object)ea); 
+                raise_TE_ADDRESSDEVSPECIFIC(this, (TapiAddressDeviceSpecificEventArgs)ea); 
                 break;
             case TAPI_EVENT.TE_PRIVATE: 
-                raise_TE_PRIVATE(this, (TapiDeviceSpecificEventArgs)(object)ea); 
+                raise_TE_PRIVATE(this, (TapiDeviceSpecificEventArgs)ea); 
                 break;
             case TAPI_EVENT.TE_REQUEST: 
-                raise_TE_REQUEST(this, (TapiRequestEventArgs)(object)ea); 
+                raise_TE_REQUEST(this, (TapiRequestEventArgs)ea); 
                 break;
         }
     }
