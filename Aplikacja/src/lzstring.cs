@@ -120,7 +120,7 @@ namespace Aplikacja
             int wynik = 0;
             for (; indes >= 0; indes--)
             {
-                switch (wejscie.Substring((int)indes, 1))
+                switch (wejscie.Substring(indes, 1))
                 {
                     case "0": zaginolem1 = 0; break;
                     case "1": zaginolem1 = 1; break;
