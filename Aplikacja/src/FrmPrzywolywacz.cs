@@ -1561,7 +1561,7 @@ namespace Aplikacja
 
             // The customer is notified only for target state value 10, and only when the receipt
             // row exists and the set has a DSR_Telefon column.
-            if ((byte)p_stan == 10)
+            if (p_stan == EnumStanZamowieniaLinijekSprzedazy.Podany)
             {
                 DataRow[] drfilteredRows = m_dsDSR.Tables[0].Select("DSR_ID=" + p_lDSRID.ToString());
                 if (drfilteredRows.Length > 0 && m_dsDSR.Tables[0].Columns.Contains("DSR_Telefon"))
