@@ -186,14 +186,14 @@ namespace Aplikacja
         /// </summary>
         private void btnPoprzedniDSL_Click(object sender, EventArgs e)
         {
-            int tmp = advDSL.FocusedRowHandle;
+            int iWierszPrzed = advDSL.FocusedRowHandle;
             // A single step may leave focus unchanged, so it is retried up to 10 times and stops
             // at the first change. At the list edge all 10 steps run without effect.
             for (int i = 0; i < 10; i++)
             {
                 dgDSL.EmbeddedNavigator.NavigatableControl.
                     DoAction(DevExpress.XtraEditors.NavigatorButtonType.Prev);
-                if (advDSL.FocusedRowHandle != tmp) break;
+                if (advDSL.FocusedRowHandle != iWierszPrzed) break;
             }
             advDSL.Focus();
         }
@@ -202,12 +202,12 @@ namespace Aplikacja
         /// </summary>
         private void btnNastepnyDSL_Click(object sender, EventArgs e)
         {
-            int tmp = advDSL.FocusedRowHandle;
+            int iWierszPrzed = advDSL.FocusedRowHandle;
             for (int i = 0; i < 10; i++)
             {
                 dgDSL.EmbeddedNavigator.NavigatableControl.
                     DoAction(DevExpress.XtraEditors.NavigatorButtonType.Next);
-                if (advDSL.FocusedRowHandle != tmp) break;
+                if (advDSL.FocusedRowHandle != iWierszPrzed) break;
             }
             advDSL.Focus();
         }
@@ -232,12 +232,12 @@ namespace Aplikacja
         /// </summary>
         private void btnPoprzedniDSR_Click(object sender, EventArgs e)
         {
-            int tmp = advDSR.FocusedRowHandle;
+            int iWierszPrzed = advDSR.FocusedRowHandle;
             for (int i = 0; i < 10; i++)
             {
                 dgDSR.EmbeddedNavigator.NavigatableControl.
                     DoAction(DevExpress.XtraEditors.NavigatorButtonType.Prev);
-                if (advDSR.FocusedRowHandle != tmp) break;
+                if (advDSR.FocusedRowHandle != iWierszPrzed) break;
             }
             advDSR.Focus();
         }
@@ -246,12 +246,12 @@ namespace Aplikacja
         /// </summary>
         private void btnNastepnyDSR_Click(object sender, EventArgs e)
         {
-            int tmp = advDSR.FocusedRowHandle;
+            int iWierszPrzed = advDSR.FocusedRowHandle;
             for (int i = 0; i < 10; i++)
             {
                 dgDSR.EmbeddedNavigator.NavigatableControl.
                     DoAction(DevExpress.XtraEditors.NavigatorButtonType.Next);
-                if (advDSR.FocusedRowHandle != tmp) break;
+                if (advDSR.FocusedRowHandle != iWierszPrzed) break;
             }
             advDSR.Focus();
         }
