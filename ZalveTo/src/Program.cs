@@ -151,14 +151,10 @@ namespace ZalveTo
 
         private static byte Int2BCD(int i)
         {
-            byte BCDInt = 0;
-
             // Packs a two-digit number into BCD: tens in the high nibble and units in the low one.
             // For example, 47 gives 7 + 4*16 = 0x47. It holds only for 0..99; larger values do not
             // give valid BCD.
-            BCDInt = (byte)(i % 10 + ((i - i % 10) / 10) * 16);
-
-            return BCDInt;
+            return (byte)(i % 10 + ((i - i % 10) / 10) * 16);
         }
 
         static unsafe void Main(string[] Parametry)
