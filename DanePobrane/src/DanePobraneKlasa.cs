@@ -818,8 +818,7 @@ namespace DanePobrane
         public static DSRodzajePobytu.PobytyRow PobierzWierszRodzajuPobytu(int ROPID)
         {
             // Returns null when the id is not in the cached table.
-            DSRodzajePobytu.PobytyRow w = DanePobraneKlasa.RodzajePobytu.Pobyty.FindByROP_ID(ROPID);            
-            return w;
+            return DanePobraneKlasa.RodzajePobytu.Pobyty.FindByROP_ID(ROPID);            
         }
         #endregion
 

@@ -37,8 +37,7 @@ namespace DanePobrane {
                 if (rbMiesiac.Checked) {
                     // Month mode requires a month of 1–12 and a valid year in the combos,
                     // otherwise the DateTime constructor throws.
-                    DateTime WstawiaData = new DateTime((int)cbRok.Wartosc, (int)cbMiesiac.Wartosc, 1);
-                    return WstawiaData;
+                    return new DateTime((int)cbRok.Wartosc, (int)cbMiesiac.Wartosc, 1);
                 } else if (rbTydzien.Checked) {
                     Zestawienia.DataSety.DSTygodnie.ListaRow ta = Tygodnie.Lista.FindByID((short)cbTydzien.Wartosc);
                     if (ta != null) {
@@ -62,8 +61,7 @@ namespace DanePobrane {
                 if (rbMiesiac.Checked) {
                     // Ostatni returns the day with a trailing dot, for example "29." for February
                     // 2024, so the dot is stripped before conversion to 29.
-                    DateTime WstawiaData = new DateTime((int)cbRok.Wartosc, (int)cbMiesiac.Wartosc, Convert.ToInt32(Ostatni((int)cbMiesiac.Wartosc, (int)cbRok.Wartosc).Replace(".", "")));
-                    return WstawiaData;
+                    return new DateTime((int)cbRok.Wartosc, (int)cbMiesiac.Wartosc, Convert.ToInt32(Ostatni((int)cbMiesiac.Wartosc, (int)cbRok.Wartosc).Replace(".", "")));
                 } else if (rbTydzien.Checked) {
                     Zestawienia.DataSety.DSTygodnie.ListaRow ta = Tygodnie.Lista.FindByID((short)cbTydzien.Wartosc);
                     if (ta != null) {
@@ -88,8 +86,7 @@ namespace DanePobrane {
         public DateTime PoczatekOkresu {
             get {
                 if (rbMiesiac.Checked) {
-                    DateTime WstawiaData = new DateTime((int)cbRok.Wartosc, (int)cbMiesiac.Wartosc, 1);
-                    return WstawiaData;
+                    return new DateTime((int)cbRok.Wartosc, (int)cbMiesiac.Wartosc, 1);
                 } else if (rbTydzien.Checked) {
                     Zestawienia.DataSety.DSTygodnie.ListaRow ta = Tygodnie.Lista.FindByID((short)cbTydzien.Wartosc);
                     if (ta != null) {
@@ -107,8 +104,7 @@ namespace DanePobrane {
             get {
                 if (rbMiesiac.Checked) {
                     // Same end date as _DataDo, taken from the numeric helper directly.
-                    DateTime WstawiaData = new DateTime((int)cbRok.Wartosc, (int)cbMiesiac.Wartosc, OstatniByte((int)cbMiesiac.Wartosc, (int)cbRok.Wartosc));
-                    return WstawiaData;
+                    return new DateTime((int)cbRok.Wartosc, (int)cbMiesiac.Wartosc, OstatniByte((int)cbMiesiac.Wartosc, (int)cbRok.Wartosc));
                 } else if (rbTydzien.Checked) {
                     Zestawienia.DataSety.DSTygodnie.ListaRow ta = Tygodnie.Lista.FindByID((short)cbTydzien.Wartosc);
                     if (ta != null) {
