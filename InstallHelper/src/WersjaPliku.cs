@@ -78,9 +78,7 @@ namespace InstallHelper
                         string linia = linie[i];
                         // 8 is the length of "<Wersja>"; for "<Wersja>1.2</Wersja>" this gives
                         // "1.2". Both tags must sit on one line.
-                        string wersja = linia.Substring(linia.IndexOf("<Wersja>") + 8, linia.IndexOf("</Wersja>") - linia.IndexOf("<Wersja>") - 8);
-
-                        return wersja;
+                        return linia.Substring(linia.IndexOf("<Wersja>") + 8, linia.IndexOf("</Wersja>") - linia.IndexOf("<Wersja>") - 8);
                     }
                 }
             }
