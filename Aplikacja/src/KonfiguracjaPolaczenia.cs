@@ -102,8 +102,7 @@ namespace Aplikacja
 
         public static Boolean CzyJestKonfiguracja()
         {
-            Boolean bCzyJest = konfiguracja.mOdczytajKonfiguracje();
-            return bCzyJest;
+            return konfiguracja.mOdczytajKonfiguracje();
         }
 
         /// <summary>
