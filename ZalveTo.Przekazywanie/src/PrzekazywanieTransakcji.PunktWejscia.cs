@@ -33,7 +33,7 @@ namespace ZalveTo
             return true;
         }
 
-        public static bool Wyslij(DSRachunek X)
+        public static bool Wyslij(DSRachunek rachunek)
         {
             // With no type configured, creation is attempted again on every bill and false is
             // returned.
@@ -41,7 +41,7 @@ namespace ZalveTo
             {
                 return false;
             }
-            return _PrzekazywanieTransakcjiBazowe.Wyslij(X);
+            return _PrzekazywanieTransakcjiBazowe.Wyslij(rachunek);
         }
 
         /// <summary>

@@ -99,7 +99,7 @@ namespace ZalveTo
         /// <summary>
         /// Returns false by default; derived types take a parameter string from configuration.
         /// </summary>
-        public virtual bool UstawParametry(string P)
+        public virtual bool UstawParametry(string parametry)
         {
             return false;
         }
@@ -107,7 +107,7 @@ namespace ZalveTo
         /// <summary>
         /// Returns false by default, meaning nothing was forwarded for the bill.
         /// </summary>
-        public virtual bool Wyslij(DSRachunek X)
+        public virtual bool Wyslij(DSRachunek rachunek)
         {
             return false;
         }
@@ -204,11 +204,11 @@ namespace ZalveTo
         /*
          * Settings: CountryID|OwnerID|StationID
          */
-        public override bool UstawParametry(string P)
+        public override bool UstawParametry(string parametry)
         {
             // Any of '|', ',' or ';' separates the values and empty entries are dropped, so
             // "1||2|3" still yields three values.
-            String[] settings = P.Split(new char[] { '|', ',', ';' }, StringSplitOptions.RemoveEmptyEntries);
+            String[] settings = parametry.Split(new char[] { '|', ',', ';' }, StringSplitOptions.RemoveEmptyEntries);
             if (settings.Length == 0)
             {
                 Loguj("No parameters set");
@@ -243,9 +243,9 @@ namespace ZalveTo
         /// <summary>
         /// Szczegóły działania usługi można znaleźć w podręczniku WebIntegrationService
         /// </summary>
-        /// <param name="X"></param>
+        /// <param name="rachunek"></param>
         /// <returns></returns>
-        public override bool Wyslij(DSRachunek X)
+        public override bool Wyslij(DSRachunek rachunek)
         {
             // All three IDs are needed by the service calls; without them nothing is sent.
             if (country_id.Length == 0 ||
@@ -255,7 +255,7 @@ namespace ZalveTo
 
             int SumaPunktow = 0;
             long DSR_ID = 0;
-            foreach (DSRachunek.fnDSL_LinijkiOtwartegoRachunkuBezStornRow DSL in X.fnDSL_LinijkiOtwartegoRachunkuBezStorn)
+            foreach (DSRachunek.fnDSL_LinijkiOtwartegoRachunkuBezStornRow DSL in rachunek.fnDSL_LinijkiOtwartegoRachunkuBezStorn)
             {
                 // Net points per bill line: points granted minus points taken. Lines whose values
                 // cancel out leave a total of zero, which skips the bill.
