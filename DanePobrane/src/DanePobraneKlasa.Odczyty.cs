@@ -141,15 +141,15 @@ namespace DanePobrane
 
         public static byte PobierzIdDomyslnegoTypuKontrahentow()
         {
-            byte num1 = 0;
+            byte idTypu = 0;
             // A missing or non-numeric setting leaves 0, and parsing cannot give a negative byte,
             // so the result is always at least 1.
-            byte.TryParse(Semafory._WartoscSemafora("KON.KOTDefault"), out num1);
-            if (num1 <= 0)
+            byte.TryParse(Semafory._WartoscSemafora("KON.KOTDefault"), out idTypu);
+            if (idTypu <= 0)
             {
-                num1 = 1;
+                idTypu = 1;
             }
-            return num1;
+            return idTypu;
         }
 
         public static byte PobierzIdDomyslnejATC()
@@ -326,32 +326,32 @@ namespace DanePobrane
             {
                 return "A";
             }
-            int num = WalkaZNullami.Int2Int(dataRow["VAT_Nr"]);
-            if (num == 1)
+            int nrVat = WalkaZNullami.Int2Int(dataRow["VAT_Nr"]);
+            if (nrVat == 1)
             {
                 return "A";
             }
-            else if (num == 2)
+            else if (nrVat == 2)
             {
                 return "B";
             }
-            else if (num == 3)
+            else if (nrVat == 3)
             {
                 return "C";
             }
-            else if (num == 4)
+            else if (nrVat == 4)
             {
                 return "D";
             }
-            else if (num == 5)
+            else if (nrVat == 5)
             {
                 return "E";
             }
-            else if (num == 6)
+            else if (nrVat == 6)
             {
                 return "F";
             }
-            else if (num == 7)
+            else if (nrVat == 7)
             {
                 return "G";
             }
@@ -509,7 +509,7 @@ namespace DanePobrane
         /// </summary>
         public static decimal ObliczKwoteZRabatem(int DSL_FRBID, decimal CenaSprzedazyPrzedRabatem, decimal Wspolczynnik, decimal wspPodzialuKwoty, byte RodzajObciazenHotelowych)
         {
-            decimal num;
+            decimal zmianaCeny;
             if (CenaSprzedazyPrzedRabatem <= new decimal(0))
             {
                 return CenaSprzedazyPrzedRabatem;
@@ -519,7 +519,7 @@ namespace DanePobrane
             {
                 return CenaSprzedazyPrzedRabatem;
             }
-            num = new decimal(0);
+            zmianaCeny = new decimal(0);
             if (RodzajObciazenHotelowych > 0)
             {
                 if ((RodzajObciazenHotelowych != 1 ? false : !fRBFormyRabatowania.FRB_CzyRabatujePobytHotelowy))
@@ -543,7 +543,7 @@ namespace DanePobrane
             {
                 // This is the rounded price change. For example, a price of 200, a percentage of
                 // -10 and a factor of 1 give 200*0.9-200 = -20.
-                num = ZaokraglanieLiczb.ZaokraglijKwote(CenaSprzedazyPrzedRabatem * ((new decimal(100) + fRBFormyRabatowania.FRB_ProcentRabatu * Wspolczynnik) / new decimal(100)) - CenaSprzedazyPrzedRabatem);
+                zmianaCeny = ZaokraglanieLiczb.ZaokraglijKwote(CenaSprzedazyPrzedRabatem * ((new decimal(100) + fRBFormyRabatowania.FRB_ProcentRabatu * Wspolczynnik) / new decimal(100)) - CenaSprzedazyPrzedRabatem);
             }
             // When both a percentage and an amount are set, the amount times wspPodzialuKwoty acts
             // as a floor on the change. For a negative percentage, the change is raised to at
@@ -556,28 +556,28 @@ namespace DanePobrane
                 {
                     if (fRBFormyRabatowania.FRB_ProcentRabatu < new decimal(0))
                     {
-                        if (num < new decimal(-1) * Math.Abs(fRBFormyRabatowania.FRB_Kwota) * wspPodzialuKwoty)
+                        if (zmianaCeny < new decimal(-1) * Math.Abs(fRBFormyRabatowania.FRB_Kwota) * wspPodzialuKwoty)
                         {
-                            num = ZaokraglanieLiczb.ZaokraglijKwote(new decimal(-1) * Math.Abs(fRBFormyRabatowania.FRB_Kwota) * wspPodzialuKwoty);
+                            zmianaCeny = ZaokraglanieLiczb.ZaokraglijKwote(new decimal(-1) * Math.Abs(fRBFormyRabatowania.FRB_Kwota) * wspPodzialuKwoty);
                         }
                     }
-                    else if (num < Math.Abs(fRBFormyRabatowania.FRB_Kwota) * wspPodzialuKwoty)
+                    else if (zmianaCeny < Math.Abs(fRBFormyRabatowania.FRB_Kwota) * wspPodzialuKwoty)
                     {
-                        num = ZaokraglanieLiczb.ZaokraglijKwote(Math.Abs(fRBFormyRabatowania.FRB_Kwota) * wspPodzialuKwoty);
+                        zmianaCeny = ZaokraglanieLiczb.ZaokraglijKwote(Math.Abs(fRBFormyRabatowania.FRB_Kwota) * wspPodzialuKwoty);
                     }
                 }
                 else
                 {
-                    num = ZaokraglanieLiczb.ZaokraglijKwote(fRBFormyRabatowania.FRB_Kwota * wspPodzialuKwoty);
+                    zmianaCeny = ZaokraglanieLiczb.ZaokraglijKwote(fRBFormyRabatowania.FRB_Kwota * wspPodzialuKwoty);
                 }
             }
-            decimal num1 = num + CenaSprzedazyPrzedRabatem;
+            decimal cenaPoRabacie = zmianaCeny + CenaSprzedazyPrzedRabatem;
             // The discounted price is never below zero.
-            if (num1 < new decimal(0))
+            if (cenaPoRabacie < new decimal(0))
             {
                 return new decimal(0);
             }
-            return num1;
+            return cenaPoRabacie;
         }
 
         /// <summary>
