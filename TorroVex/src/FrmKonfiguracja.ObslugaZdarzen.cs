@@ -129,7 +129,7 @@ namespace TorroVex
                 // The focused row handle is mapped to its list index, so sorting, grouping or
                 // filtering the grid does not change which entry is edited. The
                 // DataSource must be a List<KonfiguracjaSerwera>, or the cast throws.
-                KonfiguracjaSerwera konfiguracjaSerwera = (KonfiguracjaSerwera)((List<KonfiguracjaSerwera>) ddWysylajDane.DataSource)[gvWysylajDane.GetDataSourceRowIndex(gvWysylajDane.FocusedRowHandle)];
+                KonfiguracjaSerwera konfiguracjaSerwera = ((List<KonfiguracjaSerwera>) ddWysylajDane.DataSource)[gvWysylajDane.GetDataSourceRowIndex(gvWysylajDane.FocusedRowHandle)];
                 FrmKonfiguracjaWysylkaDanych frmKonfiguracjaWysylkaDanych = new FrmKonfiguracjaWysylkaDanych(m_strJezyk);
 				mInicjalizujFrmKonfiguracjaWysylkaDanych (frmKonfiguracjaWysylkaDanych,konfiguracjaSerwera);
 
