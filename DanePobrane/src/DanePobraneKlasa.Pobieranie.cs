@@ -23,7 +23,7 @@ namespace DanePobrane
                 if ( Narzedzia.Semafory._WartoscSemafora("NOVERCHECK").Length == 0 )
                 {
                     m_logBiezacy.Zapisz(wersjaKasy);
-                    SQLDostep.SqlKomendy.spLOG_Zapisz(m_polaczenie, 0, (byte)255, (byte)1, Narzedzia.Parametry.STAID, 0, string.Empty, wersjaKasy); 
+                    SQLDostep.SqlKomendy.spLOG_Zapisz(m_polaczenie, 0, 255, 1, Narzedzia.Parametry.STAID, 0, string.Empty, wersjaKasy); 
 
                     string bledne = string.Empty;
                     bledne += PorownajWersjePliku("Aplikacja.dll", wersjaKasy);
@@ -524,7 +524,7 @@ namespace DanePobrane
                     string Opis = dsVerMSSQL.Tables[0].Rows[0]["Opis"].ToString(); // Microsoft SQL Server 2008 R2 (SP1) - 10.50.2500.0 (X64) 
                     string Wersja = dsVerMSSQL.Tables[0].Rows[0]["Wersja"].ToString();
                     m_logBiezacy.Zapisz(Opis);
-                    SQLDostep.SqlKomendy.spLOG_Zapisz(m_polaczenie, 0, (byte)255, (byte)1, Narzedzia.Parametry.STAID, 0, string.Empty, Opis);
+                    SQLDostep.SqlKomendy.spLOG_Zapisz(m_polaczenie, 0, 255, 1, Narzedzia.Parametry.STAID, 0, string.Empty, Opis);
 
                     if ((Wersja.Contains("10.00.5500") && !Opis.Contains("Express")) || Wersja.Contains("10.50.2500") || Wersja.Contains("10.50.4000") || Wersja.Contains("11.00.2100") || Wersja.Contains("11.00.3000"))
                     {
@@ -539,7 +539,7 @@ namespace DanePobrane
                             SQLDostep.SqlKomendy.KontrolaIndeksuWidokuStany(m_polaczenie);
                             m_logBiezacy.Zapisz("Po kontroli stanów");
                             DateTime dt1 = DateTime.Now;
-                            SQLDostep.SqlKomendy.spLOG_Zapisz(m_polaczenie, 0, (byte)255, (byte)1, Narzedzia.Parametry.STAID, 0, string.Empty, Narzedzia.Napisy.Napis("Kontrolą stanów") + ": " + dt0.ToLongTimeString() + " - " + dt1.ToLongTimeString());
+                            SQLDostep.SqlKomendy.spLOG_Zapisz(m_polaczenie, 0, 255, 1, Narzedzia.Parametry.STAID, 0, string.Empty, Narzedzia.Napisy.Napis("Kontrolą stanów") + ": " + dt0.ToLongTimeString() + " - " + dt1.ToLongTimeString());
                         }
                     }
                 }
@@ -980,7 +980,7 @@ namespace DanePobrane
                                                "NIP " + Narzedzia.Parametry.FirmaNIP + Narzedzia.DaneStale.ENTER + Narzedzia.DaneStale.LF;
             SQLDostep.SqlExec.OpisKlienta[2] = "ver.:" + Narzedzia.DaneStale.WersjaProgramu;
             m_logBiezacy.Zapisz(SQLDostep.SqlExec.OpisKlienta[1]);
-            SQLDostep.SqlKomendy.spLOG_Zapisz(m_polaczenie, 0, (byte)255, (byte)1, Narzedzia.Parametry.STAID, 0, string.Empty, SQLDostep.SqlExec.OpisKlienta[1]); 
+            SQLDostep.SqlKomendy.spLOG_Zapisz(m_polaczenie, 0, 255, 1, Narzedzia.Parametry.STAID, 0, string.Empty, SQLDostep.SqlExec.OpisKlienta[1]); 
 
             // definicja procesow produkcyjnych
             if (PobranaLicencja.StanFunkcjonalnosci(Licencja.Funkcje.PROEnabled).Ilosc > 0)
