@@ -423,7 +423,7 @@ namespace Aplikacja
                             System.Threading.Thread.Sleep(100);
                         } // for (int i = 0; i < tab_strLinie.Length; i++)
                         // Byte 26 is Ctrl-Z, which ends the message text for AT+CMGS in text mode.
-                        byte[] tab_byDane = { (byte)26 };
+                        byte[] tab_byDane = { 26 };
                         m_PortRS.Write(tab_byDane, 0, 1); //wstukanie ctrl-Z
                         System.Threading.Thread.Sleep(100);
                         m_PortRS.Write("\r\n");
@@ -432,7 +432,7 @@ namespace Aplikacja
                     else
                     {
                         blBOK = false;
-                        byte[] tab_byEsc = { (byte)27 };
+                        byte[] tab_byEsc = { 27 };
                         m_PortRS.Write(tab_byEsc, 0, 1);
                         System.Threading.Thread.Sleep(100);
                     }
