@@ -17,7 +17,7 @@ namespace GarleVia
     {
         // Kod generowany automatycznie
         // nie wykonywac zmian
-        // (LoadTables, LoadViews i _Year sa w DBCreator.cs, DBCreator.2.cs i DBCreator.5.cs)
+        // (LoadTables, LoadViews i _Year sa w DBCreator.cs, DBCreator.WidokiITworzenieBazy.cs i DBCreator.LogWersjaIProcedury.cs)
 
         public static SortedList<string, DBStoredObject> LoadStoredObjects()
         {
