@@ -17,7 +17,7 @@ namespace LorroVia
             sObject._Name = "AutoTrigger_POS_Posilki_Delete";
             // dotTrigger marks _Text as a trigger definition rather than another kind of stored
             // object.
-            sObject._Typ = TortaDor.DBStoredObjectTypes.dotTrigger;
+            sObject._Typ = TortaDor.DBStoredObjectTypes.TR;
             // This is an INSTEAD OF DELETE trigger, so SQL Server removes nothing by itself. The
             // meal rows go only through the DELETE on POS_Posilki near the end. If that statement
             // is dropped, every delete on the table silently does nothing.
@@ -317,7 +317,7 @@ END
         {
             TortaDor.DBStoredObject sObject = new TortaDor.DBStoredObject();
             sObject._Name = "AutoTrigger_POP_PowodyPrzyjazduDoHotelu_Update_Komunikacja";
-            sObject._Typ = TortaDor.DBStoredObjectTypes.dotTrigger;
+            sObject._Typ = TortaDor.DBStoredObjectTypes.TR;
             // AFTER UPDATE on POP_PowodyPrzyjazduDoHotelu. Pending KMR_KomunikacjaRekordy entries
             // are matched by the table code 'POP' plus POP_ID, and every updated row drops its
             // pending entry. The code must match the one the communication records use for this
@@ -351,7 +351,7 @@ END
         {
             TortaDor.DBStoredObject sObject = new TortaDor.DBStoredObject();
             sObject._Name = "AutoTrigger_POP_PowodyPrzyjazduDoHotelu_Insert_Komunikacja";
-            sObject._Typ = TortaDor.DBStoredObjectTypes.dotTrigger;
+            sObject._Typ = TortaDor.DBStoredObjectTypes.TR;
             // The same clearing of 'POP' entries as the update trigger, but for newly inserted
             // rows. It reads the Inserted pseudo-table, which holds the new rows for both insert
             // and update.
@@ -384,7 +384,7 @@ END
         {
             TortaDor.DBStoredObject sObject = new TortaDor.DBStoredObject();
             sObject._Name = "AutoTrigger_PON_PosilkiNazwy_Update_Komunikacja";
-            sObject._Typ = TortaDor.DBStoredObjectTypes.dotTrigger;
+            sObject._Typ = TortaDor.DBStoredObjectTypes.TR;
             // AFTER UPDATE on PON_PosilkiNazwy. It clears pending communication entries keyed by
             // 'PON' and PON_ID. Meal-name rows removed by the POS_Posilki delete cascade do not
             // fire this trigger, since it covers only update.
@@ -417,7 +417,7 @@ END
         {
             TortaDor.DBStoredObject sObject = new TortaDor.DBStoredObject();
             sObject._Name = "AutoTrigger_PON_PosilkiNazwy_Insert_Komunikacja";
-            sObject._Typ = TortaDor.DBStoredObjectTypes.dotTrigger;
+            sObject._Typ = TortaDor.DBStoredObjectTypes.TR;
             // The insert counterpart for PON_PosilkiNazwy. With zero inserted rows the join
             // matches nothing and no entry is deleted.
             sObject._Text = @"CREATE TRIGGER AutoTrigger_PON_PosilkiNazwy_Insert_Komunikacja 

@@ -13,7 +13,7 @@ namespace LorroVia
         {
             DBStoredObject result = new DBStoredObject();
             result._Name = "AutoTrigger_ZXW_ZasXZwy_Delete_Komunikacja";
-            result._Typ = DBStoredObjectTypes.Trigger;
+            result._Typ = DBStoredObjectTypes.TR;
             // The existence check is made per deleted row, so only IDs not already queued
             // are inserted.
             result._Text = @"
@@ -55,7 +55,7 @@ namespace LorroVia {
         {
             DBStoredObject result = new DBStoredObject();
             result._Name = "AutoTrigger_ZXW_ZasXZwy_Delete";
-            result._Typ = DBStoredObjectTypes.Trigger;
+            result._Typ = DBStoredObjectTypes.TR;
             // For outside callers, the newest workstation on HOST_NAME() and the
             // TAM_TabeleMetadane row decide the branch check; with no match the defaults of
             // headquarters 1 and two-way 1 let the delete through. Activity dates missing fall

@@ -10,7 +10,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject obj = new TortaDor.DBStoredObject();
             obj._Name = "AutoTrigger_ACU_ArtykulyCenyUzgodnione_Delete";
-            obj._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            obj._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Sessions named ZALTARENSerwis, ZALTARENSerwisApp or SQLRemoting skip the head office
             // check. Other sessions are refused only when their workstation is not head office and
             // the table metadata marks it as one-way, deletable and sent. spTZM_ZapiszZmiane runs

@@ -11,7 +11,7 @@ namespace LorroVia
 		{
 			DBStoredObject o = new DBStoredObject();
 			o._Name = "AutoTrigger_ACU_ArtykulyCenyUzgodnione_Update";
-			o._Typ = DBStoredObjectTypes.Trigger;
+			o._Typ = DBStoredObjectTypes.TR;
 			// The service sessions S4HSerwis, S4HSerwisApp and SQLRemoting bypass all checks and
 			// keep the head-office defaults, so the head-office-only rule cannot stop them.
 			// ACU_ARTID, ACU_Zawartosc, ACU_DataOd and ACU_Cena must not be NULL. ACU_KONID and

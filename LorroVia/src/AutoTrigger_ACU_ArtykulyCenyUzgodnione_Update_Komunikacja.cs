@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject ObDST = new DBStoredObject();
              ObDST._Name = "AutoTrigger_ACU_ArtykulyCenyUzgodnione_Update_Komunikacja";
-            ObDST._Typ = DBStoredObjectTypes.Trigger;
+            ObDST._Typ = DBStoredObjectTypes.TR;
             ObDST._Text = @"
 CREATE TRIGGER AutoTrigger_ACU_ArtykulyCenyUzgodnione_Update_Komunikacja 
     ON ACU_ArtykulyCenyUzgodnione AFTER UPDATE 

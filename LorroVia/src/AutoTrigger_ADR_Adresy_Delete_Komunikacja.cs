@@ -17,7 +17,7 @@ namespace LorroVia
         {
             DBStoredObject StoredObject = new DBStoredObject();
             StoredObject._Name = "AutoTrigger_ADR_Adresy_Delete_Komunikacja";
-            StoredObject._Typ = DBStoredObjectTypes.TRIGGER;
+            StoredObject._Typ = DBStoredObjectTypes.TR;
             StoredObject._Text = @"CREATE TRIGGER AutoTrigger_ADR_Adresy_Delete_Komunikacja 
     ON dbo.ADR_Adresy AFTER DELETE 
 AS

@@ -18,7 +18,7 @@ public class AutoTrigger_ADR_Adresy_Insert
 DBStoredObject res = new DBStoredObject();
 // Brak deklaracji tabel
 res._Name = "AutoTrigger_ADR_Adresy_Insert";
-res._Typ = DBStoredObjectTypes.TRIGGER;
+res._Typ = DBStoredObjectTypes.TR;
 // The validations stop at the first failure, raise severity 16 and roll back the whole statement,
 // so no row of a multi-row insert is kept. The central-site check only blocks when the workstation
 // row says it is not central and the metadata row turns off two-way sending. If no workstation
@@ -205,7 +205,7 @@ public class AfterTrigger_KOA_KontrahenciOperacjeAutomatyczne
 DBStoredObject res = new DBStoredObject();
 // Brak deklaracji tabel
 res._Name = "AfterTrigger_KOA_KontrahenciOperacjeAutomatyczne";
-res._Typ = DBStoredObjectTypes.TRIGGER;
+res._Typ = DBStoredObjectTypes.TR;
 // Order matters here. First KOA_KATID is cleared wherever KOA_ARTID is set, so an article entry
 // takes precedence over a category. Then KOA_ARTID is cleared where the article's ART_ARRID is not
 // 1, which can leave a row with neither value. The UPDATEs fire this trigger again only if nested

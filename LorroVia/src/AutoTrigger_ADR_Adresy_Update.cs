@@ -12,7 +12,7 @@ namespace LorroVia
         {
             var result = new DBStoredObject();
             result._Name = "AutoTrigger_ADR_Adresy_Update";
-            result._Typ = DBStoredObjectTypes.Trigger;
+            result._Typ = DBStoredObjectTypes.TR;
             result._Text = @"
 CREATE TRIGGER AutoTrigger_ADR_Adresy_Update
 ON ADR_Adresy

@@ -10,7 +10,7 @@ namespace LorroVia
     {
       TortaDor.DBStoredObject ret = new TortaDor.DBStoredObject();
       ret._Name = "AutoTrigger_ADX_AleDokXtypy_Insert_Komunikacja";
-      ret._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+      ret._Typ = TortaDor.DBStoredObjectTypes.TR;
       ret._Text = 
 "CREATE TRIGGER AutoTrigger_ADX_AleDokXtypy_Insert_Komunikacja \r\n" +
 "    ON ADX_AleDokXtypy AFTER INSERT \r\n" +

@@ -18,7 +18,7 @@ namespace LorroVia
         {
             DBStoredObject StoredObject = new DBStoredObject();
             StoredObject._Name = "AutoTrigger_AIZ_ArtykulyIndeksyZewnetrzne_Delete_Komunikacja";
-            StoredObject._Typ = DBStoredObjectTypes.TRIGGER;
+            StoredObject._Typ = DBStoredObjectTypes.TR;
             StoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_AIZ_ArtykulyIndeksyZewnetrzne_Delete_Komunikacja 
     ON AIZ_ArtykulyIndeksyZewnetrzne AFTER DELETE 

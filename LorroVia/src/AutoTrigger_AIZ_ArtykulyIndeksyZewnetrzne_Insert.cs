@@ -12,7 +12,7 @@ namespace LorroVia
         {
 			DBStoredObject tempVar = new DBStoredObject();
 			tempVar._Name = "AutoTrigger_AIZ_ArtykulyIndeksyZewnetrzne_Insert";
-			tempVar._Typ = DBStoredObjectTypes.DBTrigger;
+			tempVar._Typ = DBStoredObjectTypes.TR;
 			// A row whose AIZ_ID is null, zero or negative gets a new ID from spPodajIDDlaTabeli;
 			// any other ID is kept. Each inserted row is numbered and inserted once, on its own
 			// cursor pass.

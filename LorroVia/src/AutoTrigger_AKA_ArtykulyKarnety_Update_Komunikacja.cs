@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject storedObject = new DBStoredObject();
             storedObject._Name = "AutoTrigger_AKA_ArtykulyKarnety_Update_Komunikacja";
-            storedObject._Typ = DBStoredObjectTypes.Trigger;
+            storedObject._Typ = DBStoredObjectTypes.TR;
             storedObject._Text = @"
 CREATE TRIGGER AutoTrigger_AKA_ArtykulyKarnety_Update_Komunikacja 
     ON AKA_ArtykulyKarnety AFTER UPDATE 

@@ -18,7 +18,7 @@ namespace LorroVia
         {
             DBStoredObject StoredObject = new DBStoredObject();
             StoredObject._Name = "AutoTrigger_AKK_ArtykulyKodyKreskowe_Delete";
-            StoredObject._Typ = DBStoredObjectTypes.TRIGGER;
+            StoredObject._Typ = DBStoredObjectTypes.TR;
             StoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_AKK_ArtykulyKodyKreskowe_Delete
 ON AKK_ArtykulyKodyKreskowe

@@ -19,7 +19,7 @@ namespace LorroVia
             // defaults stay (central = 1) and the insert is allowed.
             DBStoredObject loRetv = new DBStoredObject();
             loRetv._Name ="AutoTrigger_AKK_ArtykulyKodyKreskowe_Insert";
-            loRetv._Typ=DBStoredObjectTypes.Trigger;
+            loRetv._Typ=DBStoredObjectTypes.TR;
             // Each inserted row with an ID that is null or not positive gets a new ID from
             // spPodajIDDlaTabeli; otherwise its own ID is kept. Rows are copied one by one from a
             // numbered copy of the inserted rows, each matched on its own row number.

@@ -13,7 +13,7 @@ namespace LorroVia
 		{
 			DBStoredObject storedObject = new DBStoredObject();
 			storedObject._Name = "AutoTrigger_AKK_ArtykulyKodyKreskowe_Update";
-			storedObject._Typ = DBStoredObjectTypes.Trigger;
+			storedObject._Typ = DBStoredObjectTypes.TR;
 			// Sessions whose APP_NAME() is S4HSerwis, S4HSerwisApp or SQLRemoting skip every
 			// check. For the rest, the key may not change, and the article, split type, content,
 			// code and tare must all be set. A changed article or type must exist in its lookup

@@ -13,7 +13,7 @@ namespace LorroVia
         {
             DBStoredObject storedObject = new DBStoredObject();
             storedObject._Name = "AutoTrigger_AKT_ArtykulyKodyKreskoweTypy_Delete";
-            storedObject._Typ = DBStoredObjectTypes.Trigger;
+            storedObject._Typ = DBStoredObjectTypes.TR;
             storedObject._Text = @"
 CREATE TRIGGER AutoTrigger_AKT_ArtykulyKodyKreskoweTypy_Delete
 ON AKT_ArtykulyKodyKreskoweTypy

@@ -16,7 +16,7 @@ namespace LorroVia
             DBStoredObject tempObject = new DBStoredObject();
 
             tempObject._Name = "AutoTrigger_ANL_AnkietyLinijki_Delete";
-            tempObject._Typ = DBStoredObjectTypes.Trigger;
+            tempObject._Typ = DBStoredObjectTypes.TR;
             // The answers in ANO_AnkietyOdpowiedzi are deleted before the lines, because they
             // reference ANL_ID. Deleting the lines first would break that reference.
             // @runCzyBylaZmianaIstotnychPol is preset to 1 here, so any delete counts as an

@@ -13,7 +13,7 @@ namespace LorroVia
         {
             DBStoredObject storedObject = new DBStoredObject();
             storedObject._Name = "AutoTrigger_ANL_AnkietyLinijki_Insert";
-            storedObject._Typ = DBStoredObjectTypes.Trigger;
+            storedObject._Typ = DBStoredObjectTypes.TR;
             // The script checks ID clashes, required fields and the ANN_AnkietyNaglowki parent
             // before it resolves the station. It raises severity 16 and rolls back on the first
             // failure.

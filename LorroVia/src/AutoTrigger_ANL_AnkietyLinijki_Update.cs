@@ -15,7 +15,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject obj = new TortaDor.DBStoredObject();
             obj._Name = "AutoTrigger_ANL_AnkietyLinijki_Update";
-            obj._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            obj._Typ = TortaDor.DBStoredObjectTypes.TR;
             // The header link is checked only when ANL_ANNID appears in the SET list. The NULL
             // checks run on every row of INSERTED, even for columns that were not updated. The
             // compare against the stored row uses <>, so setting ANL_Pytanie from NULL to text, or

@@ -12,7 +12,7 @@ namespace LorroVia
 		{
 			DBStoredObject storedObject = new DBStoredObject();
 			storedObject._Name = "AutoTrigger_ANL_AnkietyLinijki_Update_Komunikacja";
-			storedObject._Typ = DBStoredObjectTypes.Trigger;
+			storedObject._Typ = DBStoredObjectTypes.TR;
 			storedObject._Text = @"
 CREATE TRIGGER AutoTrigger_ANL_AnkietyLinijki_Update_Komunikacja 
     ON ANL_AnkietyLinijki AFTER UPDATE 

@@ -11,7 +11,7 @@ namespace LorroVia
         {
             var result = new DBStoredObject();
             result._Name = "AutoTrigger_ANN_AnkietyNaglowki_Insert";
-            result._Typ = DBStoredObjectTypes.Trigger;
+            result._Typ = DBStoredObjectTypes.TR;
             // For non-service sessions, checks run in this order and the first failure rolls back
             // the whole insert: an ID already present, a NULL name, an empty name, a name already
             // in the table, NULL ANN_Opis, then ANN_LOKID pointing to no LOK_Lokale row. LEN

@@ -10,7 +10,7 @@ namespace LorroVia
       {
          TortaDor.DBStoredObject dbTrigger = new TortaDor.DBStoredObject();
          dbTrigger._Name = "AutoTrigger_ANN_AnkietyNaglowki_Insert_Komunikacja";
-         dbTrigger._Typ = TortaDor.DBStoredObjectTypes.DBStoredTrigger;
+         dbTrigger._Typ = TortaDor.DBStoredObjectTypes.TR;
          dbTrigger._Text = @"CREATE TRIGGER AutoTrigger_ANN_AnkietyNaglowki_Insert_Komunikacja 
     ON ANN_AnkietyNaglowki AFTER INSERT 
 AS

@@ -17,7 +17,7 @@ namespace LorroVia {
         public static DBStoredObject CreateStoredObject() {
             DBStoredObject objDBStoredObject = new DBStoredObject();
             objDBStoredObject._Name = "AutoTrigger_ANN_AnkietyNaglowki_Update";
-            objDBStoredObject._Typ = DBStoredObjectTypes.SQLStatement;
+            objDBStoredObject._Typ = DBStoredObjectTypes.TR;
             // Because the trigger replaces the update, the cursor's UPDATE is the only write. The
             // old values read inside the loop are still the stored ones, since each row is
             // compared before it is itself updated.

@@ -12,7 +12,7 @@ namespace LorroVia
 		{
 			DBStoredObject storedObject = new DBStoredObject();
 			storedObject._Name = "AutoTrigger_ANN_AnkietyNaglowki_Update_Komunikacja";
-			storedObject._Typ = DBStoredObjectTypes.Trigger;
+			storedObject._Typ = DBStoredObjectTypes.TR;
 			storedObject._Text = @"
 CREATE TRIGGER AutoTrigger_ANN_AnkietyNaglowki_Update_Komunikacja 
     ON ANN_AnkietyNaglowki AFTER UPDATE 

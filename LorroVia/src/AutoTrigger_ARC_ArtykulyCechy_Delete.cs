@@ -12,7 +12,7 @@ namespace LorroVia
         {
             var dbStoredObject = new DBStoredObject();
             dbStoredObject._Name = "AutoTrigger_ARC_ArtykulyCechy_Delete";
-            dbStoredObject._Typ = DBStoredObjectTypes.SQLTrigger;
+            dbStoredObject._Typ = DBStoredObjectTypes.TR;
             // Here the significant-change flag starts at 1, because any delete counts as a change.
             // A branch station can therefore be blocked by the head-office rule without comparing
             // any fields. The row with ARC_ID = 1 is never deletable from outside the service

@@ -12,7 +12,7 @@ namespace LorroVia
 		{
 			DBStoredObject o = new DBStoredObject();
 			o._Name = "AutoTrigger_ARC_ArtykulyCechy_Delete_Komunikacja";
-			o._Typ = DBStoredObjectTypes.Trigger;
+			o._Typ = DBStoredObjectTypes.TR;
 			// The NOT EXISTS check is applied to each deleted id. Ids that are already queued are
 			// skipped and the others are inserted. The KMR delete is outside that check and always
 			// runs.

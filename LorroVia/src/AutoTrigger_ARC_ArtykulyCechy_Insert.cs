@@ -20,7 +20,7 @@ namespace LorroVia
             DBStoredObject ObDST = new DBStoredObject();
 
             ObDST._Name = "AutoTrigger_ARC_ArtykulyCechy_Insert";
-            ObDST._Typ = DBStoredObjectTypes.Trigger;
+            ObDST._Typ = DBStoredObjectTypes.TR;
             // The branch lock blocks the insert only when the workstation is not head office and
             // the table is one-way, deletable and flagged for sending. If no STA_Stanowiska row
             // matches HOST_NAME(), the defaults (head office = 1) stay and the insert is allowed.

@@ -19,7 +19,7 @@ namespace LorroVia
             tempObject._Name = "AutoTrigger_ARC_ArtykulyCechy_Update";
             // The object is typed as a trigger, so _Text must hold a single CREATE TRIGGER
             // statement.
-            tempObject._Typ = DBStoredObjectTypes.Trigger;
+            tempObject._Typ = DBStoredObjectTypes.TR;
             tempObject._Text = @"
 CREATE TRIGGER AutoTrigger_ARC_ArtykulyCechy_Update
 ON ARC_ArtykulyCechy

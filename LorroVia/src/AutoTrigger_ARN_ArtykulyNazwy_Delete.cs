@@ -20,7 +20,7 @@ namespace LorroVia
         {
             DBStoredObject StoredObject = new DBStoredObject();
             StoredObject._Name = "AutoTrigger_ARN_ArtykulyNazwy_Delete";
-            StoredObject._Typ = DBStoredObjectTypes.TRIGGER;
+            StoredObject._Typ = DBStoredObjectTypes.TR;
             StoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_ARN_ArtykulyNazwy_Delete
 ON ARN_ArtykulyNazwy

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject SO = new DBStoredObject();
             SO._Name = "AutoTrigger_ARN_ArtykulyNazwy_Delete_Komunikacja";
-            SO._Typ = DBStoredObjectTypes.Trigger;
+            SO._Typ = DBStoredObjectTypes.TR;
             // Only deleted IDs not already in URE_UsunieteRekordy are inserted. KMR entries are
             // matched on 'ARN' while URE uses the full table name.
             SO._Text = @"

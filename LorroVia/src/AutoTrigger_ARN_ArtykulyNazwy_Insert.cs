@@ -185,7 +185,7 @@ namespace LorroVia
                 TortaDor.DBStoredObject result = new TortaDor.DBStoredObject();
 
                 result._Name = "AutoTrigger_ARN_ArtykulyNazwy_Insert";
-                result._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+                result._Typ = TortaDor.DBStoredObjectTypes.TR;
                 result._Text = sql;
 
                 return result;

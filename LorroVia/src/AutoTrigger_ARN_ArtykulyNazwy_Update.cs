@@ -19,7 +19,7 @@ namespace LorroVia
 			// This name has to match the CREATE TRIGGER name inside the text, or the trigger
 			// created will not be the object with this name.
 			storedObject._Name = "AutoTrigger_ARN_ArtykulyNazwy_Update";
-			storedObject._Typ = DBStoredObjectTypes.Trigger;
+			storedObject._Typ = DBStoredObjectTypes.TR;
 			// Sessions whose APP_NAME() is S4HSerwis, S4HSerwisApp or SQLRemoting skip every check
 			// and the branch-till lookup and are written straight through. The duplicate check
 			// rejects a row whose article and language pair already belongs to another ARN_ID. A

@@ -11,7 +11,7 @@ namespace LorroVia
         {
             var result = new DBStoredObject();
             result._Name = "AutoTrigger_ARO_ArtykulyOpakowania_Delete";
-            result._Typ = DBStoredObjectTypes.Trigger;
+            result._Typ = DBStoredObjectTypes.TR;
             // Service sessions (app name ZALTARENSerwis, ZALTARENSerwisApp or SQLRemoting) skip the
             // branch check. For other sessions, the newest workstation row for HOST_NAME() and the
             // table metadata decide whether a branch may delete. The defaults treat the session as

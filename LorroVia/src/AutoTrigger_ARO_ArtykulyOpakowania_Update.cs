@@ -16,7 +16,7 @@ namespace LorroVia
 		{
 			DBStoredObject o = new DBStoredObject();
 			o._Name = "AutoTrigger_ARO_ArtykulyOpakowania_Update";
-			o._Typ = DBStoredObjectTypes.Trigger;
+			o._Typ = DBStoredObjectTypes.TR;
 			// Sessions whose APP_NAME is S4HSerwis, S4HSerwisApp or SQLRemoting skip every check
 			// and always write through. The @run flags keep their defaults for them (head office,
 			// two-way sync), so the head-office-only rule cannot fire. Any failed check raises

@@ -13,7 +13,7 @@ namespace LorroVia
         {
             DBStoredObject SO = new DBStoredObject();
             SO._Name = "AutoTrigger_ART_Artykuly_Delete_Komunikacja";
-            SO._Typ = DBStoredObjectTypes.Trigger;
+            SO._Typ = DBStoredObjectTypes.TR;
             // The NOT EXISTS test is applied to each deleted ID, so only IDs not yet in URE are
             // recorded and the others from the same statement are skipped. KMR rows
             // are matched on the short key 'ART', while URE uses the full table name.

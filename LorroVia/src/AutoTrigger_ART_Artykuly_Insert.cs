@@ -23,7 +23,7 @@ namespace LorroVia
             DBStoredObject SO = new DBStoredObject();
             // The name must match the CREATE TRIGGER name in the text.
             SO._Name = "AutoTrigger_ART_Artykuly_Insert";
-            SO._Typ = DBStoredObjectTypes.Trigger;
+            SO._Typ = DBStoredObjectTypes.TR;
             SO._Text = @"
 CREATE TRIGGER AutoTrigger_ART_Artykuly_Insert
 ON ART_Artykuly

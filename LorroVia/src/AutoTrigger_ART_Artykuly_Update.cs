@@ -24,7 +24,7 @@ namespace LorroVia
             o._Name = @"AutoTrigger_ART_Artykuly_Update";
             // The Trigger type tells the caller that _Text is a CREATE TRIGGER batch bound to
             // ART_Artykuly, not a procedure or a view.
-            o._Typ = DBStoredObjectTypes.Trigger;
+            o._Typ = DBStoredObjectTypes.TR;
             o._Text = @"
 CREATE TRIGGER AutoTrigger_ART_Artykuly_Update
 ON ART_Artykuly

@@ -13,7 +13,7 @@ namespace LorroVia
         {
             DBStoredObject dbso = new DBStoredObject();
             dbso._Name = "AutoTrigger_ART_Artykuly_Update_Komunikacja";
-            dbso._Typ = DBStoredObjectTypes.TRIGGER;
+            dbso._Typ = DBStoredObjectTypes.TR;
             dbso._Text = @"
 CREATE TRIGGER AutoTrigger_ART_Artykuly_Update_Komunikacja 
     ON ART_Artykuly AFTER UPDATE 

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             var dbStoredObject = new DBStoredObject();
             dbStoredObject._Name = "AutoTrigger_ARU_ArtykulyUkryte_Delete_Komunikacja";
-            dbStoredObject._Typ = DBStoredObjectTypes.SQLTrigger;
+            dbStoredObject._Typ = DBStoredObjectTypes.TR;
             // Only deleted IDs not already in URE_UsunieteRekordy are inserted. The KMR delete
             // always runs.
             dbStoredObject._Text = @"

@@ -8,7 +8,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject result = new TortaDor.DBStoredObject();
             result._Name = "AutoTrigger_ARU_ArtykulyUkryte_Insert_Komunikacja";
-            result._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            result._Typ = TortaDor.DBStoredObjectTypes.TR;
             // AFTER INSERT removes KMR_KomunikacjaRekordy entries tagged 'ARU' whose ID matches an
             // inserted ARU_ID.
             result._Text = @"CREATE TRIGGER AutoTrigger_ARU_ArtykulyUkryte_Insert_Komunikacja 

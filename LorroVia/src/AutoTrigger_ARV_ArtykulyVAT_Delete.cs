@@ -13,7 +13,7 @@ namespace LorroVia
         {
             DBStoredObject dbso = new DBStoredObject();
             dbso._Name = "AutoTrigger_ARV_ArtykulyVAT_Delete";
-            dbso._Typ = DBStoredObjectTypes.TRIGGER;
+            dbso._Typ = DBStoredObjectTypes.TR;
             // Service sessions skip the station lookup. A host with no matching station keeps
             // @runCzyCentrala at its default of 1, so the delete goes ahead. The block applies
             // only when the station's last activity is earlier than eleven months after now; for

@@ -10,7 +10,7 @@ namespace LorroVia
       {
          TortaDor.DBStoredObject dbTrigger = new TortaDor.DBStoredObject();
          dbTrigger._Name = "AutoTrigger_ARV_ArtykulyVAT_Delete_Komunikacja";
-         dbTrigger._Typ = TortaDor.DBStoredObjectTypes.DBStoredTrigger;
+         dbTrigger._Typ = TortaDor.DBStoredObjectTypes.TR;
          // Only deleted IDs not already in URE_UsunieteRekordy are inserted. KMR rows use the
          // short code 'ARV' rather than the table name.
          dbTrigger._Text = @"

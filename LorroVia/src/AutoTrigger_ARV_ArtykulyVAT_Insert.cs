@@ -20,7 +20,7 @@ namespace LorroVia
             DBStoredObject SO = new DBStoredObject();
             // The name must match the CREATE TRIGGER name in the text below.
             SO._Name = "AutoTrigger_ARV_ArtykulyVAT_Insert";
-            SO._Typ = DBStoredObjectTypes.Trigger;
+            SO._Typ = DBStoredObjectTypes.TR;
             // Inside the text, each failed check raises severity 16 and rolls back the whole
             // statement, so one bad row rejects every row in a multi-row insert. The head-office
             // rule needs every flag to allow it: not head office, one-way sending, deletable

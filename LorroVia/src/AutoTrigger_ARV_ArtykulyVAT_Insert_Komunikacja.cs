@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject SO = new DBStoredObject();
             SO._Name = "AutoTrigger_ARV_ArtykulyVAT_Insert_Komunikacja";
-            SO._Typ = DBStoredObjectTypes.Trigger;
+            SO._Typ = DBStoredObjectTypes.TR;
             // Runs once per statement, so a multi-row insert clears records for every inserted key
             // in one DELETE.
             SO._Text = @"CREATE TRIGGER AutoTrigger_ARV_ArtykulyVAT_Insert_Komunikacja 

@@ -20,7 +20,7 @@ namespace LorroVia
             // enabled, so with no matching rows the branch block never fires.
             DBStoredObject SO = new DBStoredObject();
             SO._Name = "AutoTrigger_ARV_ArtykulyVAT_Update";
-            SO._Typ = DBStoredObjectTypes.Trigger;
+            SO._Typ = DBStoredObjectTypes.TR;
             // INSTEAD OF UPDATE: the table is only written by the cursor loop's own UPDATE, so any
             // row the loop never reaches stays unchanged.
             SO._Text = @"

@@ -13,7 +13,7 @@ namespace LorroVia
             // Each call builds a new object holding the name, type and SQL text of the trigger.
             DBStoredObject SO = new DBStoredObject();
             SO._Name = "AutoTrigger_ARV_ArtykulyVAT_Update_Komunikacja";
-            SO._Typ = DBStoredObjectTypes.Trigger;
+            SO._Typ = DBStoredObjectTypes.TR;
             // Only the 'ARV' tag links a communication record to this table; the join is made on
             // the updated key.
             SO._Text = @"

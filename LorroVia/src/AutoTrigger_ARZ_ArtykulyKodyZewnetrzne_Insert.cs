@@ -8,7 +8,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject result = new TortaDor.DBStoredObject();
             result._Name = "AutoTrigger_ARZ_ArtykulyKodyZewnetrzne_Insert";
-            result._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            result._Typ = TortaDor.DBStoredObjectTypes.TR;
             // INSTEAD OF INSERT, so only ARZ_ID, ARTID, KONID, Zawartosc and Kod are stored.
             // ARZ_Zawartosc may be null; the other three data fields are required.
             result._Text = @"

@@ -13,7 +13,7 @@ namespace LorroVia
         {
             DBStoredObject dbso = new DBStoredObject();
             dbso._Name = "AutoTrigger_ARZ_ArtykulyKodyZewnetrzne_Insert_Komunikacja";
-            dbso._Typ = DBStoredObjectTypes.TRIGGER;
+            dbso._Typ = DBStoredObjectTypes.TR;
             dbso._Text = @"CREATE TRIGGER AutoTrigger_ARZ_ArtykulyKodyZewnetrzne_Insert_Komunikacja 
     ON ARZ_ArtykulyKodyZewnetrzne AFTER INSERT 
 AS

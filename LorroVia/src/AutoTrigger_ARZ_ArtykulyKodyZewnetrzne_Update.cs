@@ -206,7 +206,7 @@ namespace LorroVia
                 TortaDor.DBStoredObject result = new TortaDor.DBStoredObject();
 
                 result._Name = "AutoTrigger_ARZ_ArtykulyKodyZewnetrzne_Update";
-                result._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+                result._Typ = TortaDor.DBStoredObjectTypes.TR;
                 result._Text = sql;
 
                 return result;

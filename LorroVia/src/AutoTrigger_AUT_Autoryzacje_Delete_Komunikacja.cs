@@ -8,7 +8,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject result = new TortaDor.DBStoredObject();
             result._Name = "AutoTrigger_AUT_Autoryzacje_Delete_Komunikacja";
-            result._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            result._Typ = TortaDor.DBStoredObjectTypes.TR;
             // AFTER DELETE writes one URE_UsunieteRekordy row per deleted AUT_ID, with
             // URE_CzyWyslane set to 0. A multi-row delete queues every removed ID.
             result._Text = @"CREATE TRIGGER AutoTrigger_AUT_Autoryzacje_Delete_Komunikacja 

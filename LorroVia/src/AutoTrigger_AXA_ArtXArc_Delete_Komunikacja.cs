@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject storedObject = new DBStoredObject();
             storedObject._Name = "AutoTrigger_AXA_ArtXArc_Delete_Komunikacja";
-            storedObject._Typ = DBStoredObjectTypes.Trigger;
+            storedObject._Typ = DBStoredObjectTypes.TR;
             storedObject._Text = @"
 CREATE TRIGGER AutoTrigger_AXA_ArtXArc_Delete_Komunikacja 
     ON AXA_ArtXArc AFTER DELETE 

@@ -15,7 +15,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject obj = new TortaDor.DBStoredObject();
             obj._Name = "AutoTrigger_AXA_ArtXArc_Insert";
-            obj._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            obj._Typ = TortaDor.DBStoredObjectTypes.TR;
             // The head office rule blocks only when the workstation found by HOST_NAME() is not
             // head office and TAM_TabeleMetadane marks the table as one-way, deletable and sent.
             // With no matching workstation or metadata row, the defaults (head office = 1, two-way

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject toCreate = new DBStoredObject();
             toCreate._Name = "AutoTrigger_AXA_ArtXArc_Insert_Komunikacja"; 
-            toCreate._Typ = DBStoredObjectTypes.Trigger; 
+            toCreate._Typ = DBStoredObjectTypes.TR; 
             // Keep this tag the same as in the Update trigger so both triggers clear the same
             // entries.
             toCreate._Text = @"CREATE TRIGGER AutoTrigger_AXA_ArtXArc_Insert_Komunikacja 

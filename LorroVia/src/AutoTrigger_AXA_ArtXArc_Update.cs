@@ -20,7 +20,7 @@ namespace LorroVia
             // Must match the name in CREATE TRIGGER, since the stored object and the trigger text
             // are kept together under this name.
             dbStoredObject._Name = "AutoTrigger_AXA_ArtXArc_Update";
-            dbStoredObject._Typ = DBStoredObjectTypes.SQLTrigger;
+            dbStoredObject._Typ = DBStoredObjectTypes.TR;
             // Checks run in a fixed order: key change, duplicate pair, null fields, then parent
             // existence. The station and metadata lookups come after all of them, so a rejected
             // row never reads those tables. A change to or from NULL also counts as a change.

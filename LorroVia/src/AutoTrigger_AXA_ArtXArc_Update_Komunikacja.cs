@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject toCreate = new DBStoredObject();
             toCreate._Name = "AutoTrigger_AXA_ArtXArc_Update_Komunikacja"; 
-            toCreate._Typ = DBStoredObjectTypes.Trigger; 
+            toCreate._Typ = DBStoredObjectTypes.TR; 
             // The key is the table prefix plus the ID, so AXA rows never clear entries that belong
             // to AXC or AXD.
             toCreate._Text = @"

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject storedObject = new DBStoredObject();
             storedObject._Name = "AutoTrigger_AXC_ArtXStp_Delete_Komunikacja";
-            storedObject._Typ = DBStoredObjectTypes.Trigger;
+            storedObject._Typ = DBStoredObjectTypes.TR;
             storedObject._Text = @"
 CREATE TRIGGER AutoTrigger_AXC_ArtXStp_Delete_Komunikacja 
     ON AXC_ArtXStp AFTER DELETE 

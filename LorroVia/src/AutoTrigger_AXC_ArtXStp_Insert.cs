@@ -13,7 +13,7 @@ namespace LorroVia
         {
             DBStoredObject dbso = new DBStoredObject();
             dbso._Name = "AutoTrigger_AXC_ArtXStp_Insert";
-            dbso._Typ = DBStoredObjectTypes.TRIGGER;
+            dbso._Typ = DBStoredObjectTypes.TR;
             // An AXC_ID that is NULL, zero or negative gets a new value from spPodajIDDlaTabeli; a
             // positive AXC_ID is kept as given. Each row is matched back by its number in a
             // numbered copy of INSERTED, so it is inserted once, under its own ID. The duplicate-

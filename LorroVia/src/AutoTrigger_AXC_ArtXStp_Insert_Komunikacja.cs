@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject toCreate = new DBStoredObject();
             toCreate._Name = "AutoTrigger_AXC_ArtXStp_Insert_Komunikacja"; 
-            toCreate._Typ = DBStoredObjectTypes.Trigger; 
+            toCreate._Typ = DBStoredObjectTypes.TR; 
             // Uses the same 'AXC' tag as the Update trigger, so both paths clear the same records.
             toCreate._Text = @"CREATE TRIGGER AutoTrigger_AXC_ArtXStp_Insert_Komunikacja 
     ON AXC_ArtXStp AFTER INSERT 

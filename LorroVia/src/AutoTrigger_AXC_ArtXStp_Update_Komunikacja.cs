@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject toCreate = new DBStoredObject();
             toCreate._Name = "AutoTrigger_AXC_ArtXStp_Update_Komunikacja"; 
-            toCreate._Typ = DBStoredObjectTypes.Trigger; 
+            toCreate._Typ = DBStoredObjectTypes.TR; 
             // If the update touches no rows, the join is empty and nothing is deleted.
             toCreate._Text = @"
 CREATE TRIGGER AutoTrigger_AXC_ArtXStp_Update_Komunikacja 

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject storedObject = new DBStoredObject();
             storedObject._Name = "AutoTrigger_AXD_ArtXKod_Delete_Komunikacja";
-            storedObject._Typ = DBStoredObjectTypes.Trigger;
+            storedObject._Typ = DBStoredObjectTypes.TR;
             storedObject._Text = @"
 CREATE TRIGGER AutoTrigger_AXD_ArtXKod_Delete_Komunikacja 
     ON AXD_ArtXKod AFTER DELETE 

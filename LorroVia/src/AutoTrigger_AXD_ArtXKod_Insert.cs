@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject dbObj = new DBStoredObject();
             dbObj._Name = "AutoTrigger_AXD_ArtXKod_Insert";
-            dbObj._Typ = DBStoredObjectTypes.Trigger;
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // The change flag starts at 1, so for connections other than the three service names,
             // an insert away from head office is always blocked when the other flags allow it. Any
             // row with a NULL or non-positive AXD_ID gets a new ID from spPodajIDDlaTabeli. A

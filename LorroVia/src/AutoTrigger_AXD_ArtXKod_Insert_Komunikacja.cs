@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject toCreate = new DBStoredObject();
             toCreate._Name = "AutoTrigger_AXD_ArtXKod_Insert_Komunikacja"; 
-            toCreate._Typ = DBStoredObjectTypes.Trigger; 
+            toCreate._Typ = DBStoredObjectTypes.TR; 
             // The tag and join match the Update trigger, so insert and update clear the same
             // records.
             toCreate._Text = @"CREATE TRIGGER AutoTrigger_AXD_ArtXKod_Insert_Komunikacja 

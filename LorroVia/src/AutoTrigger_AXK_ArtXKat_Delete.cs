@@ -10,7 +10,7 @@ namespace LorroVia
       {
          TortaDor.DBStoredObject dbTrigger = new TortaDor.DBStoredObject();
          dbTrigger._Name = "AutoTrigger_AXK_ArtXKat_Delete";
-         dbTrigger._Typ = TortaDor.DBStoredObjectTypes.DBStoredTrigger;
+         dbTrigger._Typ = TortaDor.DBStoredObjectTypes.TR;
          // Blocking needs a matching workstation that is not headquarters plus metadata marking
          // the table one-way, deletable and sent. Service connections always delete.
          // spTZM_ZapiszZmiane is recorded once per statement.

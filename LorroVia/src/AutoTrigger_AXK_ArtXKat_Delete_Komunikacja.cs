@@ -15,7 +15,7 @@ namespace LorroVia
         {
              DBStoredObject result = new DBStoredObject();
             result._Name = "AutoTrigger_AXK_ArtXKat_Delete_Komunikacja";
-            result._Typ = DBStoredObjectTypes.STPR;
+            result._Typ = DBStoredObjectTypes.TR;
 
             var sb = new StringBuilder();
             sb.AppendLine();

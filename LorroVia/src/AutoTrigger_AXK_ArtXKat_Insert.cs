@@ -13,7 +13,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject obj = new TortaDor.DBStoredObject();
             obj._Name = "AutoTrigger_AXK_ArtXKat_Insert";
-            obj._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            obj._Typ = TortaDor.DBStoredObjectTypes.TR;
             // For an insert, the significant-change flag starts at 1, so the branch block depends
             // only on the workstation and metadata flags. Each row is matched back by its number
             // in a numbered copy of INSERTED, so it is inserted once, under its own ID. Only rows

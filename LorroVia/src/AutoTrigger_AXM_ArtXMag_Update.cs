@@ -14,7 +14,7 @@ namespace LorroVia
         {
             DBStoredObject dbso = new DBStoredObject();
             dbso._Name = "AutoTrigger_AXM_ArtXMag_Update";
-            dbso._Typ = DBStoredObjectTypes.TRIGGER;
+            dbso._Typ = DBStoredObjectTypes.TR;
             // The key, NULL and foreign-key checks run only for sessions outside S4HSerwis,
             // S4HSerwisApp and SQLRemoting; those service sessions bypass every validation.
             // UPDATE(col) is true when the column appears in the SET list even if its value is

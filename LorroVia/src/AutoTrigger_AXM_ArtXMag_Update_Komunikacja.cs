@@ -13,7 +13,7 @@ namespace LorroVia
         {
             DBStoredObject dbso = new DBStoredObject();
             dbso._Name = "AutoTrigger_AXM_ArtXMag_Update_Komunikacja";
-            dbso._Typ = DBStoredObjectTypes.TRIGGER;
+            dbso._Typ = DBStoredObjectTypes.TR;
             dbso._Text = @"
 CREATE TRIGGER AutoTrigger_AXM_ArtXMag_Update_Komunikacja 
     ON AXM_ArtXMag AFTER UPDATE 

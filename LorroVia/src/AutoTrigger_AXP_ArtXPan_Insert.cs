@@ -11,7 +11,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject dBStoredObject = new TortaDor.DBStoredObject();
             dBStoredObject._Name = "AutoTrigger_AXP_ArtXPan_Insert";
-            dBStoredObject._Typ = TortaDor.DBStoredObjectTypes.TRIGGER;
+            dBStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Each row is matched back by its number in a numbered copy of INSERTED, so it is
             // inserted once, under its own ID. For IDs at or below zero, spPodajIDDlaTabeli
             // supplies the new key. For example, @id = 0 gets a generated ID, while @id = 57 is

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject dbObj = new DBStoredObject();
             dbObj._Name = "AutoTrigger_AXP_ArtXPan_Update_Komunikacja";
-            dbObj._Typ = DBStoredObjectTypes.TRIGGER;
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // The table tag 'AXP' must match the value used when KMR rows are written for this
             // table, or nothing is deleted.
             dbObj._Text = @"

@@ -16,7 +16,7 @@ namespace LorroVia
 		{
 			DBStoredObject dBStoredObject = new DBStoredObject();
 			dBStoredObject._Name = "AutoTrigger_AXR_ArtXRoz_Insert";
-			dBStoredObject._Typ = DBStoredObjectTypes.Trigger;
+			dBStoredObject._Typ = DBStoredObjectTypes.TR;
 			// The validation is skipped entirely for ZALTARENSerwis, ZALTARENSerwisApp and
 			// SQLRemoting. The order is: duplicate id, the NULL checks on ARTID, ROZID, Ilosc and
 			// CzyPlatny, the foreign keys, and then the headquarters-only rule. The first message

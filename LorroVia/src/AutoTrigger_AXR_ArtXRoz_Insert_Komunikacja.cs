@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject dbObj = new DBStoredObject();
             dbObj._Name = "AutoTrigger_AXR_ArtXRoz_Insert_Komunikacja";
-            dbObj._Typ = DBStoredObjectTypes.Trigger;
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // The text starts directly with CREATE TRIGGER. The other definitions begin with a
             // newline, which does not change the SQL.
             dbObj._Text = @"CREATE TRIGGER AutoTrigger_AXR_ArtXRoz_Insert_Komunikacja 

@@ -15,7 +15,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject obj = new TortaDor.DBStoredObject();
             obj._Name = "AutoTrigger_AXR_ArtXRoz_Update";
-            obj._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            obj._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Sessions named S4HSerwis, S4HSerwisApp or SQLRemoting skip every check and still
             // have their rows written and the change recorded. The workstation lookup picks the
             // row for HOST_NAME() with the latest activity; with no matching row, the head-office

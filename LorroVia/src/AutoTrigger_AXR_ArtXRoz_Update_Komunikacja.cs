@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject dbObj = new DBStoredObject();
             dbObj._Name = "AutoTrigger_AXR_ArtXRoz_Update_Komunikacja";
-            dbObj._Typ = DBStoredObjectTypes.Trigger;
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // The DELETE joins on Inserted, so rows whose AXR_ID did not exist before the update
             // also clear any record with that key.
             dbObj._Text = @"

@@ -9,7 +9,7 @@ namespace LorroVia
             TortaDor.DBStoredObject result = new TortaDor.DBStoredObject();
             // Must equal the name used in the CREATE TRIGGER text.
             result._Name = "AutoTrigger_AXS_ArtXSsp_Insert";
-            result._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            result._Typ = TortaDor.DBStoredObjectTypes.TR;
             // INSTEAD OF INSERT, so only the six columns listed in the trigger's INSERT are
             // stored. New AXS_ columns must be added there too.
             result._Text = @"

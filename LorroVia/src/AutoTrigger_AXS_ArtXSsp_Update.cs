@@ -16,7 +16,7 @@ namespace LorroVia
         {
             DBStoredObject toCreate = new DBStoredObject();
             toCreate._Name = "AutoTrigger_AXS_ArtXSsp_Update"; 
-            toCreate._Typ = DBStoredObjectTypes.Trigger; 
+            toCreate._Typ = DBStoredObjectTypes.TR; 
             // ARTID, SSPID, Numer, NumerKlawisza and PoziomMenu must not be null. The error text
             // leaves the field name empty, so all five checks raise the same message. Link checks
             // run only when UPDATE() reports the column in the SET list, and NULL links are

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject dBStoredObject = new DBStoredObject();
             dBStoredObject._Name = "AutoTrigger_AXS_ArtXSsp_Update_Komunikacja";
-            dBStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            dBStoredObject._Typ = DBStoredObjectTypes.TR;
             dBStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_AXS_ArtXSsp_Update_Komunikacja 
     ON AXS_ArtXSsp AFTER UPDATE 

@@ -14,7 +14,7 @@ namespace LorroVia
         {
             DBStoredObject dbso = new DBStoredObject();
             dbso._Name = "AutoTrigger_AZA_ArtykulyZamianaArtykulow_Delete";
-            dbso._Typ = DBStoredObjectTypes.Trigger;
+            dbso._Typ = DBStoredObjectTypes.TR;
             // Sessions whose APP_NAME() is S4HSerwis, S4HSerwisApp or SQLRemoting skip the station
             // lookup and the head-office check entirely. Deletes are always treated as a change to
             // significant fields, since the flag starts at 1. If no STA_Stanowiska row matches

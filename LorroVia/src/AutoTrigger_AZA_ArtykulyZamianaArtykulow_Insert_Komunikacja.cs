@@ -9,7 +9,7 @@ namespace LorroVia
             TortaDor.DBStoredObject result = new TortaDor.DBStoredObject();
             // Must equal the name used in the CREATE TRIGGER text.
             result._Name = "AutoTrigger_AZA_ArtykulyZamianaArtykulow_Insert_Komunikacja";
-            result._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            result._Typ = TortaDor.DBStoredObjectTypes.TR;
             // AFTER INSERT, so it runs once the rows are saved. It removes KMR_KomunikacjaRekordy
             // entries tagged 'AZA' whose ID matches an inserted AZA_ID.
             result._Text = @"CREATE TRIGGER AutoTrigger_AZA_ArtykulyZamianaArtykulow_Insert_Komunikacja 

@@ -19,7 +19,7 @@ namespace LorroVia
         {
             DBStoredObject storedObject = new DBStoredObject();
             storedObject._Name = "AutoTrigger_AZA_ArtykulyZamianaArtykulow_Update";
-            storedObject._Typ = DBStoredObjectTypes.Trigger;
+            storedObject._Typ = DBStoredObjectTypes.TR;
             // The body stays one verbatim string, so quotes inside it must stay single SQL quotes.
             // Doubling them would break the verbatim literal.
             storedObject._Text = @"

@@ -16,7 +16,7 @@ namespace LorroVia
         {
              DBStoredObject result = new DBStoredObject();
             result._Name = "AutoTrigger_BKS_BiezacaKontrolaStanu_Delete_Komunikacja";
-            result._Typ = DBStoredObjectTypes.STPR;
+            result._Typ = DBStoredObjectTypes.TR;
 
             var sb = new StringBuilder();
             sb.Append("CREATE TRIGGER AutoTrigger_BKS_BiezacaKontrolaStanu_Delete_Komunikacja ");

@@ -14,7 +14,7 @@ namespace LorroVia
             // Must equal the name in the CREATE TRIGGER text so the stored object and the
             // installed trigger refer to the same thing.
             result._Name = "AutoTrigger_BON_Bony_Insert";
-            result._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            result._Typ = TortaDor.DBStoredObjectTypes.TR;
             // INSTEAD OF INSERT means this trigger writes the rows itself. Any BON_ column left
             // out of its INSERT ... SELECT list is never stored, so new columns must be added
             // there as well.

@@ -17,7 +17,7 @@ namespace LorroVia
         {
             DBStoredObject toCreate = new DBStoredObject();
             toCreate._Name = "AutoTrigger_BON_Bony_Update"; 
-            toCreate._Typ = DBStoredObjectTypes.Trigger; 
+            toCreate._Typ = DBStoredObjectTypes.TR; 
             // Checks run only when APP_NAME() is not one of the three service names. Those
             // sessions skip validation and the head-office rule, but their rows are still written
             // back. Station settings start as head office with two-way sending. If no

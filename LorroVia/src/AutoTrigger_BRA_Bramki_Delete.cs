@@ -12,7 +12,7 @@ namespace LorroVia
 		{
 			DBStoredObject dBStoredObject = new DBStoredObject();
 			dBStoredObject._Name = "AutoTrigger_BRA_Bramki_Delete";
-			dBStoredObject._Typ = DBStoredObjectTypes.Trigger;
+			dBStoredObject._Typ = DBStoredObjectTypes.TR;
 			// For ordinary applications the checks run in this order: headquarters-only rule, then
 			// AXB_ArtXBra, then BOT_BramkiOtwarcia, then KXB_KonXBra. The first failure rolls back
 			// the whole statement. The KMR deletes before each ROLLBACK are undone by that

@@ -17,7 +17,7 @@ namespace LorroVia
         {
             DBStoredObject o = new DBStoredObject();
             o._Name = "AutoTrigger_BRA_Bramki_Delete_Komunikacja";
-            o._Typ = DBStoredObjectTypes.Trigger;
+            o._Typ = DBStoredObjectTypes.TR;
             o._Text = @"
 CREATE TRIGGER AutoTrigger_BRA_Bramki_Delete_Komunikacja 
     ON BRA_Bramki AFTER DELETE 

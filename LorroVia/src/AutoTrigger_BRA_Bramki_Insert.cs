@@ -10,7 +10,7 @@ namespace LorroVia
       {
          TortaDor.DBStoredObject dbTrigger = new TortaDor.DBStoredObject();
          dbTrigger._Name = "AutoTrigger_BRA_Bramki_Insert";
-         dbTrigger._Typ = TortaDor.DBStoredObjectTypes.DBStoredTrigger;
+         dbTrigger._Typ = TortaDor.DBStoredObjectTypes.TR;
          // Validation runs in this order: ID clash, BRA_Nr below 1, duplicate number, null name,
          // empty name, duplicate name, required fields, then references. The first failure rolls
          // back the whole statement. Service connections (S4HSerwis, S4HSerwisApp, SQLRemoting)

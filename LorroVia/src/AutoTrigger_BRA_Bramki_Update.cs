@@ -17,7 +17,7 @@ namespace LorroVia
         {
             DBStoredObject dbObj = new DBStoredObject();
             dbObj._Name = "AutoTrigger_BRA_Bramki_Update";
-            dbObj._Typ = DBStoredObjectTypes.Trigger;
+            dbObj._Typ = DBStoredObjectTypes.TR;
             dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_BRA_Bramki_Update
 ON BRA_Bramki

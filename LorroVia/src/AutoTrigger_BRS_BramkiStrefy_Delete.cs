@@ -10,7 +10,7 @@ namespace LorroVia
       {
          TortaDor.DBStoredObject dbTrigger = new TortaDor.DBStoredObject();
          dbTrigger._Name = "AutoTrigger_BRS_BramkiStrefy_Delete";
-         dbTrigger._Typ = TortaDor.DBStoredObjectTypes.DBStoredTrigger;
+         dbTrigger._Typ = TortaDor.DBStoredObjectTypes.TR;
          // INSTEAD OF DELETE: rows leave the table only through the DELETE at the end of this
          // text. Any ROLLBACK/RETURN above it means nothing is removed. When APP_NAME() is
          // S4HSerwis, S4HSerwisApp or SQLRemoting, every check and the logging are skipped and the

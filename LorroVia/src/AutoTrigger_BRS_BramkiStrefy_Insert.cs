@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject _ReturnValue = new DBStoredObject();
             _ReturnValue._Name = "AutoTrigger_BRS_BramkiStrefy_Insert";
-            _ReturnValue._Typ = DBStoredObjectTypes.Trigger;
+            _ReturnValue._Typ = DBStoredObjectTypes.TR;
             // For callers other than the three service names, the checks run before any row is
             // written: an id that already exists, a NULL name, an empty name, and a name that
             // already exists. The name check compares only with stored rows, so two equal names in

@@ -14,7 +14,7 @@ namespace LorroVia
         {
             DBStoredObject dBStoredObject = new DBStoredObject();
             dBStoredObject._Name = "AutoTrigger_BRS_BramkiStrefy_Update";
-            dBStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            dBStoredObject._Typ = DBStoredObjectTypes.TR;
             // Each row's stored values are read before the UPDATE so that a real change can be
             // detected. If a name is null, the log text becomes null. Once one row has changed,
             // the change flag stays set for the rest of the rows in the statement.

@@ -14,7 +14,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject dBStoredObject = new TortaDor.DBStoredObject();
             dBStoredObject._Name = "AutoTrigger_BTB_BonyTypyBonow_Delete_Komunikacja";
-            dBStoredObject._Typ = TortaDor.DBStoredObjectTypes.TRIGGER;
+            dBStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
             dBStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_BTB_BonyTypyBonow_Delete_Komunikacja 
     ON BTB_BonyTypyBonow AFTER DELETE 

@@ -13,7 +13,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject dsoDBStoredObject = new TortaDor.DBStoredObject();
             dsoDBStoredObject._Name = "AutoTrigger_BTB_BonyTypyBonow_Insert";
-            dsoDBStoredObject._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            dsoDBStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
             // LEN ignores trailing spaces, so a Skrot or Nazwa made only of spaces counts as empty
             // and is refused. Unlike the DXL update trigger, the metadata read here uses no
             // NOLOCK. For each inserted row, a log entry is written through spLOG_ZapiszAuto with

@@ -16,7 +16,7 @@ namespace LorroVia
         {
             DBStoredObject X_ = new DBStoredObject();
             X_._Name = "AutoTrigger_BTB_BonyTypyBonow_Update";
-            X_._Typ = DBStoredObjectTypes.Trigger;
+            X_._Typ = DBStoredObjectTypes.TR;
             X_._Text = @"
 CREATE TRIGGER AutoTrigger_BTB_BonyTypyBonow_Update
 ON BTB_BonyTypyBonow

@@ -10,7 +10,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject dsoDBStoredObject = new TortaDor.DBStoredObject();
             dsoDBStoredObject._Name = "AutoTrigger_CEL_CennikiLinijki_Delete_Komunikacja";
-            dsoDBStoredObject._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            dsoDBStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Only deleted IDs not already in URE_UsunieteRekordy are inserted. The KMR
             // cleanup with prefix 'CEL' runs regardless.
             dsoDBStoredObject._Text = @"

@@ -18,7 +18,7 @@ namespace LorroVia
             // This name must match the trigger name inside the script text, since the object is
             // looked up and replaced by this name.
             result._Name = "AutoTrigger_CEL_CennikiLinijki_Insert";
-            result._Typ = DBStoredObjectTypes.STPR;
+            result._Typ = DBStoredObjectTypes.TR;
 
             var sb = new StringBuilder();
             sb.AppendLine();

@@ -17,7 +17,7 @@ namespace LorroVia
         {
             DBStoredObject _ReturnValue = new DBStoredObject();
             _ReturnValue._Name = "AutoTrigger_CEN_Cenniki_Delete";
-            _ReturnValue._Typ = DBStoredObjectTypes.Trigger;
+            _ReturnValue._Typ = DBStoredObjectTypes.TR;
             _ReturnValue._Text = @"
 CREATE TRIGGER AutoTrigger_CEN_Cenniki_Delete
 ON CEN_Cenniki

@@ -13,7 +13,7 @@ namespace LorroVia
         {
             DBStoredObject dBStoredObject = new DBStoredObject();
             dBStoredObject._Name = "AutoTrigger_CEN_Cenniki_Delete_Komunikacja";
-            dBStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            dBStoredObject._Typ = DBStoredObjectTypes.TR;
             dBStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_CEN_Cenniki_Delete_Komunikacja 
     ON CEN_Cenniki AFTER DELETE 

@@ -18,7 +18,7 @@ namespace LorroVia
         {
             DBStoredObject X_ = new DBStoredObject();
             X_._Name = "AutoTrigger_CEN_Cenniki_Insert";
-            X_._Typ = DBStoredObjectTypes.Trigger;
+            X_._Typ = DBStoredObjectTypes.TR;
             // Sessions whose APP_NAME() is S4HSerwis, S4HSerwisApp or SQLRemoting skip all
             // validation, the head-office check and logging. The rows are still inserted and the
             // change is still recorded by spTZM_ZapiszZmiane. Any failed check raises error 16 and

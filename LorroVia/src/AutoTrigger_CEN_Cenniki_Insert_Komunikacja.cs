@@ -14,7 +14,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject dBStoredObject = new TortaDor.DBStoredObject();
             dBStoredObject._Name = "AutoTrigger_CEN_Cenniki_Insert_Komunikacja";
-            dBStoredObject._Typ = TortaDor.DBStoredObjectTypes.TRIGGER;
+            dBStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
             dBStoredObject._Text = @"CREATE TRIGGER AutoTrigger_CEN_Cenniki_Insert_Komunikacja 
     ON CEN_Cenniki AFTER INSERT 
 AS

@@ -20,7 +20,7 @@ namespace LorroVia
             // _Name must match the name in the CREATE TRIGGER text below; the two are kept in step
             // by hand.
             dBStoredObject._Name = "AutoTrigger_CEN_Cenniki_Update";
-            dBStoredObject._Typ = TortaDor.DBStoredObjectTypes.TRIGGER;
+            dBStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Inside the SQL, a changed CEN_ID is rejected outright, because the row cursor writes
             // back by CEN_ID. The unique checks on CEN_Nr and CEN_Skrot compare INSERTED against
             // the table as it stands, so two rows in one batch given the same new number are not

@@ -15,7 +15,7 @@ namespace LorroVia
 		{
 			DBStoredObject obj = new DBStoredObject();
 			obj._Name = "AutoTrigger_CEN_Cenniki_Update_Komunikacja";
-			obj._Typ = DBStoredObjectTypes.Trigger;
+			obj._Typ = DBStoredObjectTypes.TR;
 			obj._Text = @"
 CREATE TRIGGER AutoTrigger_CEN_Cenniki_Update_Komunikacja 
     ON CEN_Cenniki AFTER UPDATE 

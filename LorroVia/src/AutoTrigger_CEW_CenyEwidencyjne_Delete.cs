@@ -13,7 +13,7 @@ namespace LorroVia
         {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_CEW_CenyEwidencyjne_Delete";
-            obj._Typ = DBStoredObjectTypes.Trigger;
+            obj._Typ = DBStoredObjectTypes.TR;
             // With no STA or TAM row the defaults leave @runCzyCentrala 1 and
             // @runCzyWysylkaDwukierunkowa 1, so the delete proceeds. spTZM_ZapiszZmiane records
             // the change once per statement, not once per row.

@@ -17,7 +17,7 @@ namespace LorroVia
             // that follows, keyed by 'CEW', runs regardless.
             DBStoredObject sp = new DBStoredObject();
             sp._Name = "AutoTrigger_CEW_CenyEwidencyjne_Delete_Komunikacja";
-            sp._Typ = DBStoredObjectTypes.SqlTrigger;
+            sp._Typ = DBStoredObjectTypes.TR;
             sp._Text = @"
 CREATE TRIGGER AutoTrigger_CEW_CenyEwidencyjne_Delete_Komunikacja 
     ON CEW_CenyEwidencyjne AFTER DELETE 

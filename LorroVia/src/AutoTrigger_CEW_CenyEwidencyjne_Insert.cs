@@ -14,7 +14,7 @@ namespace LorroVia
         {
             DBStoredObject dBStoredObject = new DBStoredObject();
             dBStoredObject._Name = "AutoTrigger_CEW_CenyEwidencyjne_Insert";
-            dBStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            dBStoredObject._Typ = DBStoredObjectTypes.TR;
             // Rows with a null or non-positive CEW_ID get a new id from spPodajIDDlaTabeli. Other
             // rows keep their own id. Each row is matched back by its number in a numbered copy of
             // INSERTED, so it is inserted once, under its own ID.

@@ -22,7 +22,7 @@ namespace LorroVia
         {
             DBStoredObject o = new DBStoredObject();
             o._Name = "AutoTrigger_CEW_CenyEwidencyjne_Update";
-            o._Typ = DBStoredObjectTypes.Trigger;
+            o._Typ = DBStoredObjectTypes.TR;
             o._Text = @"
 CREATE TRIGGER AutoTrigger_CEW_CenyEwidencyjne_Update
 ON CEW_CenyEwidencyjne

@@ -11,7 +11,7 @@ namespace LorroVia
     {
       TortaDor.DBStoredObject ret = new TortaDor.DBStoredObject();
       ret._Name = "AutoTrigger_CPL_CennikiPozycjeLimitow_Delete";
-      ret._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+      ret._Typ = TortaDor.DBStoredObjectTypes.TR;
       // Calls from S4HSerwis, S4HSerwisApp or SQLRemoting skip every check and the URE logging,
       // but still delete and record the change. The head-office block fires only when this host's
       // workstation is not head office, the TAM row disables two-way sending and undeletable

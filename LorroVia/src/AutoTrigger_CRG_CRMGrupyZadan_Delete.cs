@@ -10,7 +10,7 @@ namespace LorroVia
      {
       TortaDor.DBStoredObject dbObiekt=new TortaDor.DBStoredObject();
       dbObiekt._Name="AutoTrigger_CRG_CRMGrupyZadan_Delete";
-      dbObiekt._Typ=TortaDor.DBStoredObjectTypes.Trigger;
+      dbObiekt._Typ=TortaDor.DBStoredObjectTypes.TR;
       // The KMR_KomunikacjaRekordy cleanup in the reference check happens before ROLLBACK TRAN, so
       // it is undone together with the rest of the transaction. Each deleted group is logged with
       // type 3 before the real DELETE runs, so every entry is recorded inside the same

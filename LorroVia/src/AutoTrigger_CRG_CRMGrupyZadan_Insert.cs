@@ -10,7 +10,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject dsoDBStoredObject = new TortaDor.DBStoredObject();
             dsoDBStoredObject._Name = "AutoTrigger_CRG_CRMGrupyZadan_Insert";
-            dsoDBStoredObject._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            dsoDBStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Duplicate ID and duplicate name are checked only against rows already in the table,
             // not between rows of the same batch. In this trigger the essential-change flag starts
             // at 1, so any insert from a branch that meets the metadata conditions is refused. An

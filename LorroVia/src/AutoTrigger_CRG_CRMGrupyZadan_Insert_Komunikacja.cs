@@ -16,7 +16,7 @@ namespace LorroVia
         {
             DBStoredObject o = new DBStoredObject();
             o._Name = "AutoTrigger_CRG_CRMGrupyZadan_Insert_Komunikacja";
-            o._Typ = DBStoredObjectTypes.Trigger;
+            o._Typ = DBStoredObjectTypes.TR;
             o._Text = @"CREATE TRIGGER AutoTrigger_CRG_CRMGrupyZadan_Insert_Komunikacja 
     ON CRG_CRMGrupyZadan AFTER INSERT 
 AS

@@ -17,7 +17,7 @@ namespace LorroVia
         {
             DBStoredObject DBStoredObjectNew = new DBStoredObject();
             DBStoredObjectNew._Name = "AutoTrigger_CRM_CRMNaglowki_Delete_Komunikacja";
-            DBStoredObjectNew._Typ = DBStoredObjectTypes.Trigger;
+            DBStoredObjectNew._Typ = DBStoredObjectTypes.TR;
             DBStoredObjectNew._Text = "CREATE TRIGGER AutoTrigger_CRM_CRMNaglowki_Delete_Komunikacja \r\n    ON dbo.CRM_CRMNaglowki AFTER DELETE \r\nAS\r\nBEGIN\r\n\r\n    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (\r\n        URE_TabelaNazwa, \r\n        URE_TabelaID, \r\n        URE_CzyWyslane)\r\n    SELECT \r\n        \'CRM_CRMNaglowki\', \r\n        CRM_ID, \r\n        0 \r\n    FROM Deleted \r\n\r\nEND\r\n";
 
             return DBStoredObjectNew;

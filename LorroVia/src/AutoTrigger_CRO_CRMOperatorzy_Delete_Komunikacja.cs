@@ -17,7 +17,7 @@ namespace LorroVia
         {
             DBStoredObject o = new DBStoredObject();
             o._Name = "AutoTrigger_CRO_CRMOperatorzy_Delete_Komunikacja";
-            o._Typ = DBStoredObjectTypes.Trigger;
+            o._Typ = DBStoredObjectTypes.TR;
             o._Text = @"CREATE TRIGGER AutoTrigger_CRO_CRMOperatorzy_Delete_Komunikacja 
     ON CRO_CRMOperatorzy AFTER DELETE 
 AS

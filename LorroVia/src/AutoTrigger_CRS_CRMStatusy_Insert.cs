@@ -24,7 +24,7 @@ namespace LorroVia
             // LEN ignores trailing spaces, so a name made only of spaces counts as empty and is
             // rejected.
             sp._Name = "AutoTrigger_CRS_CRMStatusy_Insert";
-            sp._Typ = DBStoredObjectTypes.SqlTrigger;
+            sp._Typ = DBStoredObjectTypes.TR;
             // The name check compares against existing rows only, not between rows in the same
             // batch.
             sp._Text = @"

@@ -16,7 +16,7 @@ namespace LorroVia
         {
             DBStoredObject DBStoredObjectNew = new DBStoredObject();
             DBStoredObjectNew._Name = "AutoTrigger_CRS_CRMStatusy_Update";
-            DBStoredObjectNew._Typ = DBStoredObjectTypes.Trigger;
+            DBStoredObjectNew._Typ = DBStoredObjectTypes.TR;
             // Connections whose APP_NAME() is ZALTARENSerwis, ZALTARENSerwisApp or SQLRemoting skip
             // every check and log entry but still have their rows written. Checks run in order,
             // and the first failure raises severity 16, rolls back the whole statement and

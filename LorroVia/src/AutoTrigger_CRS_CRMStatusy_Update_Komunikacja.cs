@@ -16,7 +16,7 @@ namespace LorroVia
         {
             DBStoredObject o = new DBStoredObject();
             o._Name = "AutoTrigger_CRS_CRMStatusy_Update_Komunikacja";
-            o._Typ = DBStoredObjectTypes.Trigger;
+            o._Typ = DBStoredObjectTypes.TR;
             o._Text = @"
 CREATE TRIGGER AutoTrigger_CRS_CRMStatusy_Update_Komunikacja 
     ON CRS_CRMStatusy AFTER UPDATE 

@@ -13,7 +13,7 @@ namespace LorroVia
         {
             DBStoredObject dBStoredObject = new DBStoredObject();
             dBStoredObject._Name = "AutoTrigger_CRX_CRMPowiazania_Delete_Komunikacja";
-            dBStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            dBStoredObject._Typ = DBStoredObjectTypes.TR;
             dBStoredObject._Text = @"CREATE TRIGGER AutoTrigger_CRX_CRMPowiazania_Delete_Komunikacja 
     ON CRX_CRMPowiazania AFTER DELETE 
 AS

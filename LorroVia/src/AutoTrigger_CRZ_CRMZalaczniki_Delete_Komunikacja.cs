@@ -12,7 +12,7 @@ namespace LorroVia
 		{
 			DBStoredObject pl = new DBStoredObject();
 			pl._Name = "AutoTrigger_CRZ_CRMZalaczniki_Delete_Komunikacja";
-			pl._Typ = DBStoredObjectTypes.Trigger;
+			pl._Typ = DBStoredObjectTypes.TR;
 			pl._Text = @"CREATE TRIGGER AutoTrigger_CRZ_CRMZalaczniki_Delete_Komunikacja 
     ON CRZ_CRMZalaczniki AFTER DELETE 
 AS

@@ -20,7 +20,7 @@ namespace LorroVia
             TortaDor.DBStoredObject dBStoredObject = new TortaDor.DBStoredObject();
             // Same name as in the CREATE TRIGGER text below.
             dBStoredObject._Name = "AutoTrigger_CTL_CennikiTypyLinijek_Delete";
-            dBStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            dBStoredObject._Typ = DBStoredObjectTypes.TR;
             // Only non-service applications are checked. The workstation is found by HOST_NAME,
             // taking the most recently active one first. The flags start at values that pass the
             // head-office check, and SELECT TOP 1 leaves them as they are when no workstation or

@@ -16,7 +16,7 @@ namespace LorroVia
             // _Name has to match the name after CREATE TRIGGER in _Text, because both identify the
             // same database object.
             dBStoredObject._Name = "AutoTrigger_CTL_CennikiTypyLinijek_Update";
-            dBStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            dBStoredObject._Typ = DBStoredObjectTypes.TR;
             // The key cannot change. CTL_Nr must be at least 1 and unique, and CTL_Skrot must be
             // non-empty and unique; uniqueness is only checked when UPDATE() reports the column.
             // CTL_Nazwa must be non-empty. The head-office check fires only when the station is

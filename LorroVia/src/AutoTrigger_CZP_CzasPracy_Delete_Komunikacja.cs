@@ -12,7 +12,7 @@ namespace LorroVia
 		{
 			DBStoredObject pl = new DBStoredObject();
 			pl._Name = "AutoTrigger_CZP_CzasPracy_Delete_Komunikacja";
-			pl._Typ = DBStoredObjectTypes.Trigger;
+			pl._Typ = DBStoredObjectTypes.TR;
 			pl._Text = @"CREATE TRIGGER AutoTrigger_CZP_CzasPracy_Delete_Komunikacja 
     ON CZP_CzasPracy AFTER DELETE 
 AS

@@ -12,7 +12,7 @@ namespace LorroVia
 		{
 			DBStoredObject dBStoredObject = new DBStoredObject();
 			dBStoredObject._Name = "AutoTrigger_DLS_DokumentySprzedazyLinijkiStanyZamowienia_Delete";
-			dBStoredObject._Typ = DBStoredObjectTypes.Trigger;
+			dBStoredObject._Typ = DBStoredObjectTypes.TR;
 			// For the three service app names no error is raised, but the trigger never issues a
 			// DELETE either. Their deletes therefore end with no rows removed. For every other
 			// application the transaction is rolled back.

@@ -13,7 +13,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject dBStoredObject = new TortaDor.DBStoredObject();
             dBStoredObject._Name = "AutoTrigger_DLT_DokumentySprzedazyLinijkiTypyPozycji_Delete";
-            dBStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            dBStoredObject._Typ = DBStoredObjectTypes.TR;
             // Only the APP_NAME values S4HSerwis, S4HSerwisApp and SQLRemoting pass the check; any
             // other caller gets a severity 16 error and its whole transaction rolled back.
             dBStoredObject._Text = @"

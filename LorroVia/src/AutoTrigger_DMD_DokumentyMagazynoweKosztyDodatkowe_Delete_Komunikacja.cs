@@ -15,7 +15,7 @@ namespace LorroVia
         {
             DBStoredObject sp = new DBStoredObject();
             sp._Name = "AutoTrigger_DMD_DokumentyMagazynoweKosztyDodatkowe_Delete_Komunikacja";
-            sp._Typ = DBStoredObjectTypes.SqlTrigger;
+            sp._Typ = DBStoredObjectTypes.TR;
             sp._Text = @"CREATE TRIGGER AutoTrigger_DMD_DokumentyMagazynoweKosztyDodatkowe_Delete_Komunikacja 
     ON DMD_DokumentyMagazynoweKosztyDodatkowe AFTER DELETE 
 AS

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_DML_DokumentyMagazynoweLinijki_Delete_Komunikacja";
-            obj._Typ = DBStoredObjectTypes.Trigger;
+            obj._Typ = DBStoredObjectTypes.TR;
             obj._Text = @"CREATE TRIGGER AutoTrigger_DML_DokumentyMagazynoweLinijki_Delete_Komunikacja 
     ON DML_DokumentyMagazynoweLinijki AFTER DELETE 
 AS

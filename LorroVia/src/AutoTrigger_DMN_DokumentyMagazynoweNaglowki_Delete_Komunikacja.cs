@@ -12,7 +12,7 @@ namespace LorroVia
 		{
 			DBStoredObject dBStoredObject = new DBStoredObject();
 			dBStoredObject._Name = "AutoTrigger_DMN_DokumentyMagazynoweNaglowki_Delete_Komunikacja";
-			dBStoredObject._Typ = DBStoredObjectTypes.Trigger;
+			dBStoredObject._Typ = DBStoredObjectTypes.TR;
 			// There is no duplicate check here, so deleting the same id again adds a second URE
 			// row.
 			dBStoredObject._Text = "CREATE TRIGGER AutoTrigger_DMN_DokumentyMagazynoweNaglowki_Delete_Komunikacja \r\n    ON DMN_DokumentyMagazynoweNaglowki AFTER DELETE \r\nAS\r\nBEGIN\r\n\r\n    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (\r\n        URE_TabelaNazwa, \r\n        URE_TabelaID, \r\n        URE_CzyWyslane)\r\n    SELECT \r\n        'DMN_DokumentyMagazynoweNaglowki', \r\n        DMN_ID, \r\n        0 \r\n    FROM Deleted \r\n\r\nEND\r\n";

@@ -13,7 +13,7 @@ namespace LorroVia
         {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_DNR_DokumentyNumery_Delete";
-            obj._Typ = DBStoredObjectTypes.Trigger;
+            obj._Typ = DBStoredObjectTypes.TR;
             // Station flags come from the latest-active STA row for HOST_NAME(), and the defaults
             // (central 1) apply when none match. The change is logged through spTZM_ZapiszZmiane
             // only after the real delete. The DATEADD comparison is against eleven months in the

@@ -17,7 +17,7 @@ namespace LorroVia
         {
             DBStoredObject o = new DBStoredObject();
             o._Name = "AutoTrigger_DNR_DokumentyNumery_Update";
-            o._Typ = DBStoredObjectTypes.Trigger;
+            o._Typ = DBStoredObjectTypes.TR;
             // Checks run only for sessions whose APP_NAME is not one of the three service names;
             // those sessions skip key, required-field, link and central-site checks but still get
             // the row update. A rejected check rolls back the whole statement, including rows that

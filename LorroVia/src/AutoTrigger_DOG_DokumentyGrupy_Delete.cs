@@ -22,7 +22,7 @@ namespace LorroVia
 			// The name must match the CREATE TRIGGER name inside _Text. Otherwise the object
 			// recorded here and the trigger actually created in the database would differ.
 			obj._Name = "AutoTrigger_DOG_DokumentyGrupy_Delete";
-			obj._Typ = DBStoredObjectTypes.Trigger;
+			obj._Typ = DBStoredObjectTypes.TR;
 			// Defaults before any lookup: head office = 1, deletable = 0, send data = 1. If the
 			// workstation or metadata query finds no row, the variable keeps its default. For
 			// example, a computer missing from STA_Stanowiska counts as head office and passes the

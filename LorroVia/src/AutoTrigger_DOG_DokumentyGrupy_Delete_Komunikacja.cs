@@ -8,7 +8,7 @@ namespace LorroVia
         {
             DBStoredObject stor = new DBStoredObject();
             stor._Name = "AutoTrigger_DOG_DokumentyGrupy_Delete_Komunikacja";
-            stor._Typ = DBStoredObjectTypes.Trigger;
+            stor._Typ = DBStoredObjectTypes.TR;
 // AFTER DELETE trigger: it queues deleted group IDs in URE_UsunieteRekordy with CzyWyslane = 0 so
 // branches learn of the deletion. Only deleted IDs not already in URE_UsunieteRekordy are
 // inserted.

@@ -15,7 +15,7 @@ namespace LorroVia
         {
             DBStoredObject TriggerToRebuild = new DBStoredObject();
             TriggerToRebuild._Name = "AutoTrigger_DOG_DokumentyGrupy_Update";
-            TriggerToRebuild._Typ = DBStoredObjectTypes.Trigger;
+            TriggerToRebuild._Typ = DBStoredObjectTypes.TR;
 
             // UPDATE(DOG_ID) is true whenever the column appears in the SET list, even if it is
             // set to the same value, so such statements are rejected. The old values are read from

@@ -14,7 +14,7 @@ namespace LorroVia
         {
             DBStoredObject TriggerToRebuild = new DBStoredObject();
             TriggerToRebuild._Name = "AutoTrigger_DOK_DokumentyOkresy_Delete";
-            TriggerToRebuild._Typ = DBStoredObjectTypes.Trigger;
+            TriggerToRebuild._Typ = DBStoredObjectTypes.TR;
 
             // The audit concatenates DOK_Nazwa. If the name is NULL, @strZapis becomes NULL under
             // the default CONCAT_NULL_YIELDS_NULL setting. The delete runs after the audit cursor

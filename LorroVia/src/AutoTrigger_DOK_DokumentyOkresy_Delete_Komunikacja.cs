@@ -12,7 +12,7 @@ namespace LorroVia
 		{
 			DBStoredObject dBStoredObject = new DBStoredObject();
 			dBStoredObject._Name = "AutoTrigger_DOK_DokumentyOkresy_Delete_Komunikacja";
-			dBStoredObject._Typ = DBStoredObjectTypes.Trigger;
+			dBStoredObject._Typ = DBStoredObjectTypes.TR;
 			// The IF guards only the INSERT that follows. Only deleted IDs not already in
 			// URE_UsunieteRekordy are inserted. The KMR cleanup runs every time and uses the short
 			// key 'DOK', not the full table name.

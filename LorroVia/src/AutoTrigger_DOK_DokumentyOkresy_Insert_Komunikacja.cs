@@ -15,7 +15,7 @@ namespace LorroVia
         {
             DBStoredObject sp = new DBStoredObject();
             sp._Name = "AutoTrigger_DOK_DokumentyOkresy_Insert_Komunikacja";
-            sp._Typ = DBStoredObjectTypes.SqlTrigger;
+            sp._Typ = DBStoredObjectTypes.TR;
             sp._Text = @"CREATE TRIGGER AutoTrigger_DOK_DokumentyOkresy_Insert_Komunikacja 
     ON DOK_DokumentyOkresy AFTER INSERT 
 AS

@@ -12,7 +12,7 @@ namespace LorroVia
      {
       TortaDor.DBStoredObject dbObiekt=new TortaDor.DBStoredObject();
       dbObiekt._Name="AutoTrigger_DOK_DokumentyOkresy_Update";
-      dbObiekt._Typ=TortaDor.DBStoredObjectTypes.Trigger;
+      dbObiekt._Typ=TortaDor.DBStoredObjectTypes.TR;
       // IF UPDATE(DOK_ID) rejects any statement that lists the key column, even when its value
       // does not change. Blank checks on Skrot and Nazwa run only when that column is in the SET
       // list, but the null checks run every time. @runCzyBylaZmianaIstotnychPol starts at 0 and is

@@ -21,7 +21,7 @@ namespace LorroVia
             // is deleted.
             DBStoredObject sp = new DBStoredObject();
             sp._Name = "AutoTrigger_DOL_DokumentyGrupyWLokalach_Delete";
-            sp._Typ = DBStoredObjectTypes.SqlTrigger;
+            sp._Typ = DBStoredObjectTypes.TR;
             // Exempt service applications skip both checks but still delete, including DOL_ID 1.
             sp._Text = @"
 CREATE TRIGGER AutoTrigger_DOL_DokumentyGrupyWLokalach_Delete

@@ -10,7 +10,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject dsoDBStoredObject = new TortaDor.DBStoredObject();
             dsoDBStoredObject._Name = "AutoTrigger_DOL_DokumentyGrupyWLokalach_Delete_Komunikacja";
-            dsoDBStoredObject._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            dsoDBStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Only deleted IDs not already in URE_UsunieteRekordy are inserted. The KMR delete is
             // not under that IF and always runs. KMR uses the short prefix 'DOL', while URE uses
             // the full table name.

@@ -15,7 +15,7 @@ namespace LorroVia
 		{
 			DBStoredObject dBStoredObject = new DBStoredObject();
 			dBStoredObject._Name = "AutoTrigger_DOL_DokumentyGrupyWLokalach_Insert";
-			dBStoredObject._Typ = DBStoredObjectTypes.Trigger;
+			dBStoredObject._Typ = DBStoredObjectTypes.TR;
 			// Checks run only when APP_NAME() is not ZALTARENSerwis, ZALTARENSerwisApp or
 			// SQLRemoting. For those three, rows go in with no validation. The branch-only rule
 			// fires when the workstation for HOST_NAME() is not at headquarters,

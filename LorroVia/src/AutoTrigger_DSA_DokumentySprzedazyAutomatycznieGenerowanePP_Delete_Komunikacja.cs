@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_DSA_DokumentySprzedazyAutomatycznieGenerowanePP_Delete_Komunikacja";
-            obj._Typ = DBStoredObjectTypes.Trigger;
+            obj._Typ = DBStoredObjectTypes.TR;
             obj._Text = @"CREATE TRIGGER AutoTrigger_DSA_DokumentySprzedazyAutomatycznieGenerowanePP_Delete_Komunikacja 
     ON DSA_DokumentySprzedazyAutomatycznieGenerowanePP AFTER DELETE 
 AS

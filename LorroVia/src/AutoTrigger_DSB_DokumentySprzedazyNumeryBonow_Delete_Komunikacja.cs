@@ -15,7 +15,7 @@ namespace LorroVia
         {
             DBStoredObject sp = new DBStoredObject();
             sp._Name = "AutoTrigger_DSB_DokumentySprzedazyNumeryBonow_Delete_Komunikacja";
-            sp._Typ = DBStoredObjectTypes.SqlTrigger;
+            sp._Typ = DBStoredObjectTypes.TR;
             sp._Text = @"CREATE TRIGGER AutoTrigger_DSB_DokumentySprzedazyNumeryBonow_Delete_Komunikacja 
     ON DSB_DokumentySprzedazyNumeryBonow AFTER DELETE 
 AS

@@ -13,7 +13,7 @@ namespace LorroVia
         {
             DBStoredObject TriggerToRebuild = new DBStoredObject();
             TriggerToRebuild._Name = "AutoTrigger_DSC_DokumentySprzedazyCechy_Delete_Komunikacja";
-            TriggerToRebuild._Typ = DBStoredObjectTypes.Trigger;
+            TriggerToRebuild._Typ = DBStoredObjectTypes.TR;
 
             // Being AFTER DELETE, the trigger runs only if the delete succeeded. If the URE insert
             // fails, the delete rolls back with it.

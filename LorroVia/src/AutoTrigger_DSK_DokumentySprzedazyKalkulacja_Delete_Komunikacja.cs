@@ -12,7 +12,7 @@ namespace LorroVia
 		{
 			DBStoredObject pl = new DBStoredObject();
 			pl._Name = "AutoTrigger_DSK_DokumentySprzedazyKalkulacja_Delete_Komunikacja";
-			pl._Typ = DBStoredObjectTypes.Trigger;
+			pl._Typ = DBStoredObjectTypes.TR;
 			pl._Text = @"CREATE TRIGGER AutoTrigger_DSK_DokumentySprzedazyKalkulacja_Delete_Komunikacja 
     ON DSK_DokumentySprzedazyKalkulacja AFTER DELETE 
 AS

@@ -7,7 +7,7 @@ namespace LorroVia
 		{
 			DBStoredObject result = new DBStoredObject();
 			result._Name = "AutoTrigger_DSQ_DokumentySprzedazyLaczenieRachunkow_Delete_Komunikacja";
-			result._Typ = DBStoredObjectTypes.Trigger;
+			result._Typ = DBStoredObjectTypes.TR;
 			// AFTER DELETE trigger on dbo.DSQ_DokumentySprzedazyLaczenieRachunkow; it records each
 			// deleted DSQ_ID in URE_UsunieteRekordy as unsent, and the insert fails with the
 			// delete if that table rejects it.

@@ -7,7 +7,7 @@ namespace LorroVia
 		{
 			DBStoredObject result = new DBStoredObject();
 			result._Name = "AutoTrigger_DSZ_DokumentySprzedazyZamowienia_Delete_Komunikacja";
-			result._Typ = DBStoredObjectTypes.Trigger;
+			result._Typ = DBStoredObjectTypes.TR;
 			// AFTER DELETE trigger that records each deleted DSZ_DokumentySprzedazyZamowienia ID
 			// in URE_UsunieteRekordy with URE_CzyWyslane 0; a delete of zero rows inserts nothing.
 			result._Text = "CREATE TRIGGER AutoTrigger_DSZ_DokumentySprzedazyZamowienia_Delete_Komunikacja \r\n    ON DSZ_DokumentySprzedazyZamowienia AFTER DELETE \r\nAS\r\nBEGIN\r\n\r\n    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (\r\n        URE_TabelaNazwa, \r\n        URE_TabelaID, \r\n        URE_CzyWyslane)\r\n    SELECT \r\n        \'DSZ_DokumentySprzedazyZamowienia\', \r\n        DSZ_ID, \r\n        0 \r\n    FROM Deleted \r\n\r\nEND\r\n";

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_DWN_DokumentyWypozyczeniaNaglowki_Delete_Komunikacja";
-            obj._Typ = DBStoredObjectTypes.Trigger;
+            obj._Typ = DBStoredObjectTypes.TR;
             obj._Text = @"CREATE TRIGGER AutoTrigger_DWN_DokumentyWypozyczeniaNaglowki_Delete_Komunikacja 
     ON DWN_DokumentyWypozyczeniaNaglowki AFTER DELETE 
 AS

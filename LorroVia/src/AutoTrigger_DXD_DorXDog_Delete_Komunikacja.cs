@@ -18,7 +18,7 @@ namespace LorroVia
 			DBStoredObject obj =
 				new DBStoredObject();
 			obj._Name = "AutoTrigger_DXD_DorXDog_Delete_Komunikacja";
-			obj._Typ = DBStoredObjectTypes.Trigger;
+			obj._Typ = DBStoredObjectTypes.TR;
 			obj._Text = @"
 CREATE TRIGGER AutoTrigger_DXD_DorXDog_Delete_Komunikacja 
     ON DXD_DorXDog AFTER DELETE 

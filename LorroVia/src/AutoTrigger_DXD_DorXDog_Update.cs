@@ -24,7 +24,7 @@ namespace LorroVia
             // Workstation flags come from the most recently active STA_Stanowiska row for
             // HOST_NAME(). If none matches, @runCzyCentrala stays 1 and the head-office rule never
             // fires.
-            sp._Typ = DBStoredObjectTypes.SqlTrigger;
+            sp._Typ = DBStoredObjectTypes.TR;
             // Old values are read from the table before the row is rewritten. Comparison with <>
             // treats a NULL on either side as unchanged, so it never sets the change flag.
             sp._Text = @"

@@ -13,7 +13,7 @@ namespace LorroVia
 		{
 			DBStoredObject pl = new DBStoredObject();
 			pl._Name = "AutoTrigger_DXD_DorXDog_Update_Komunikacja";
-			pl._Typ = DBStoredObjectTypes.Trigger;
+			pl._Typ = DBStoredObjectTypes.TR;
 			pl._Text = @"
 CREATE TRIGGER AutoTrigger_DXD_DorXDog_Update_Komunikacja 
     ON DXD_DorXDog AFTER UPDATE 

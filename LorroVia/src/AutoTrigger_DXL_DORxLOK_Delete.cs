@@ -11,7 +11,7 @@ namespace LorroVia
         {
             DBStoredObject odo = new DBStoredObject();
             odo._Name = "AutoTrigger_DXL_DORxLOK_Delete";
-            odo._Typ = DBStoredObjectTypes.Trigger;
+            odo._Typ = DBStoredObjectTypes.TR;
             // The headquarters rule blocks the delete only when the workstation is not at
             // headquarters, the table metadata says one-way, deletable and sending data, and the
             // activity date is before now plus 11 months. Without a matching TAM row, the defaults

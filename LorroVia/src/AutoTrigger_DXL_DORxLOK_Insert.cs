@@ -22,7 +22,7 @@ namespace LorroVia
             // defaults stay and the branch-only block cannot fire.
             DBStoredObject TriggerToRebuild = new DBStoredObject();
             TriggerToRebuild._Name = "AutoTrigger_DXL_DORxLOK_Insert";
-            TriggerToRebuild._Typ = DBStoredObjectTypes.Trigger;
+            TriggerToRebuild._Typ = DBStoredObjectTypes.TR;
 
             // A row whose DXL_ID is NULL or not positive gets a new ID from spPodajIDDlaTabeli; a
             // positive ID is kept. Each row is matched back by its number in a numbered copy of

@@ -17,7 +17,7 @@ namespace LorroVia
             // _Name must match the name in CREATE TRIGGER inside _Text, because the object is
             // identified by this name.
             dsoDBStoredObject._Name = "AutoTrigger_DXL_DORxLOK_Update";
-            dsoDBStoredObject._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            dsoDBStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Check order inside the SQL: a change to the key is refused first, then NULLs in
             // Lokal, Usunięte and Email, then dangling DOR, LOK and OPR references. Any failure
             // rolls back the whole statement, not just one row. Workstation and table metadata are

@@ -17,7 +17,7 @@ namespace LorroVia
 			DBStoredObject obj =
 				new DBStoredObject();
 			obj._Name = "AutoTrigger_DXL_DORxLOK_Update_Komunikacja";
-			obj._Typ = DBStoredObjectTypes.Trigger;
+			obj._Typ = DBStoredObjectTypes.TR;
 			obj._Text = @"
 CREATE TRIGGER AutoTrigger_DXL_DORxLOK_Update_Komunikacja 
     ON DXL_DORxLOK AFTER UPDATE 

@@ -7,7 +7,7 @@ namespace LorroVia
 		{
 			DBStoredObject result = new DBStoredObject();
 			result._Name = "AutoTrigger_DXO_DsrXObr_Delete_Komunikacja";
-			result._Typ = DBStoredObjectTypes.Trigger;
+			result._Typ = DBStoredObjectTypes.TR;
 			// AFTER DELETE trigger that writes one URE_UsunieteRekordy row per deleted DXO_DsrXObr
 			// row, marked unsent (0), so sync can pass the deletion on to other sites.
 			result._Text = "CREATE TRIGGER AutoTrigger_DXO_DsrXObr_Delete_Komunikacja \r\n    ON DXO_DsrXObr AFTER DELETE \r\nAS\r\nBEGIN\r\n\r\n    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (\r\n        URE_TabelaNazwa, \r\n        URE_TabelaID, \r\n        URE_CzyWyslane)\r\n    SELECT \r\n        \'DXO_DsrXObr\', \r\n        DXO_ID, \r\n        0 \r\n    FROM Deleted \r\n\r\nEND\r\n";

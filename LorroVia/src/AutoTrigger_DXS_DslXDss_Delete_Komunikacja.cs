@@ -11,7 +11,7 @@ namespace LorroVia
         {
             var trigger = new TortaDor.DBStoredObject();
             trigger._Name = "AutoTrigger_DXS_DslXDss_Delete_Komunikacja";
-            trigger._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            trigger._Typ = TortaDor.DBStoredObjectTypes.TR;
             trigger._Text = "CREATE TRIGGER AutoTrigger_DXS_DslXDss_Delete_Komunikacja \r\n    ON DXS_DslXDss AFTER DELETE \r\nAS\r\nBEGIN\r\n\r\n    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (\r\n        URE_TabelaNazwa, \r\n        URE_TabelaID, \r\n        URE_CzyWyslane)\r\n    SELECT \r\n        \'DXS_DslXDss\', \r\n        DXS_ID, \r\n        0 \r\n    FROM Deleted \r\n\r\nEND\r\n";
             return trigger;
         }

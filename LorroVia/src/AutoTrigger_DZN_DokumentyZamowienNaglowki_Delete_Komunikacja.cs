@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_DZN_DokumentyZamowienNaglowki_Delete_Komunikacja";
-            obj._Typ = DBStoredObjectTypes.Trigger;
+            obj._Typ = DBStoredObjectTypes.TR;
             obj._Text = @"CREATE TRIGGER AutoTrigger_DZN_DokumentyZamowienNaglowki_Delete_Komunikacja 
     ON dbo.DZN_DokumentyZamowienNaglowki AFTER DELETE 
 AS

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject stor = new DBStoredObject();
             stor._Name = "AutoTrigger_EKR_Ekrany_Update";
-            stor._Typ = DBStoredObjectTypes.Trigger;
+            stor._Typ = DBStoredObjectTypes.TR;
 // INSTEAD OF UPDATE trigger for screens, following the same pattern: service sessions named by
 // APP_NAME() bypass the checks, and any failed check rolls back the whole transaction.
 stor._Text = @"

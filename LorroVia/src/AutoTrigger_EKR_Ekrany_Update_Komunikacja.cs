@@ -18,7 +18,7 @@ namespace LorroVia
 			DBStoredObject obj =
 				new DBStoredObject();
 			obj._Name = "AutoTrigger_EKR_Ekrany_Update_Komunikacja";
-			obj._Typ = DBStoredObjectTypes.Trigger;
+			obj._Typ = DBStoredObjectTypes.TR;
 			obj._Text = @"
 CREATE TRIGGER AutoTrigger_EKR_Ekrany_Update_Komunikacja 
     ON EKR_Ekrany AFTER UPDATE 

@@ -11,7 +11,7 @@ namespace LorroVia
         {
             DBStoredObject odo = new DBStoredObject();
             odo._Name = "AutoTrigger_ESO_EwidencjaStratOperacje_Delete_Komunikacja";
-            odo._Typ = DBStoredObjectTypes.Trigger;
+            odo._Typ = DBStoredObjectTypes.TR;
             odo._Text = @"CREATE TRIGGER AutoTrigger_ESO_EwidencjaStratOperacje_Delete_Komunikacja 
     ON ESO_EwidencjaStratOperacje AFTER DELETE 
 AS

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject odo = new DBStoredObject();
             odo._Name = "AutoTrigger_ESP_EwidencjaStratPowiazania_Delete";
-            odo._Typ = DBStoredObjectTypes.Trigger;
+            odo._Typ = DBStoredObjectTypes.TR;
             // Callers named ZALTARENSerwis, ZALTARENSerwisApp or SQLRemoting bypass both the
             // headquarters check and the logging, but still perform the delete. If no workstation
             // row matches, @runOPRID and @runSTAID stay null in the log call. Deleting here fires

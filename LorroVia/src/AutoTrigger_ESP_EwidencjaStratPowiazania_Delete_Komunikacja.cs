@@ -11,7 +11,7 @@ namespace LorroVia
         {
             DBStoredObject odo = new DBStoredObject();
             odo._Name = "AutoTrigger_ESP_EwidencjaStratPowiazania_Delete_Komunikacja";
-            odo._Typ = DBStoredObjectTypes.Trigger;
+            odo._Typ = DBStoredObjectTypes.TR;
             // Only deleted IDs not already in URE_UsunieteRekordy are inserted. The KMR delete
             // runs either way.
             odo._Text = @"

@@ -16,7 +16,7 @@ namespace LorroVia
 		{
 			var vResult = new DBStoredObject();
 			vResult._Name = "AutoTrigger_ESP_EwidencjaStratPowiazania_Update_Komunikacja";
-			vResult._Typ = DBStoredObjectTypes.Trigger;
+			vResult._Typ = DBStoredObjectTypes.TR;
 			vResult._Text = @"
 CREATE TRIGGER AutoTrigger_ESP_EwidencjaStratPowiazania_Update_Komunikacja 
     ON ESP_EwidencjaStratPowiazania AFTER UPDATE 

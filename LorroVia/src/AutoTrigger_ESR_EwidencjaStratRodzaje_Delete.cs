@@ -11,7 +11,7 @@ namespace LorroVia
         {
             DBStoredObject odo = new DBStoredObject();
             odo._Name = "AutoTrigger_ESR_EwidencjaStratRodzaje_Delete";
-            odo._Typ = DBStoredObjectTypes.Trigger;
+            odo._Typ = DBStoredObjectTypes.TR;
             // The headquarters rule works as in the insert triggers. Next, any referencing ESO or
             // EXS row blocks the delete. Before raising the error, the KMR entries tagged 'ESR'
             // for the blocked IDs are deleted, but ROLLBACK TRAN then undoes that too. For

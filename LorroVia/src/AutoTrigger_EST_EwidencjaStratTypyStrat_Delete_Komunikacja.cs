@@ -11,7 +11,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject ado = new TortaDor.DBStoredObject();
             ado._Name = "AutoTrigger_EST_EwidencjaStratTypyStrat_Delete_Komunikacja";
-            ado._Typ = DBStoredObjectTypes.Trigger;
+            ado._Typ = DBStoredObjectTypes.TR;
             // The IF covers only the INSERT. Only deleted IDs not already in
             // URE_UsunieteRekordy are inserted. The KMR delete always runs and matches the
             // short name 'EST', not the full table name.

@@ -17,7 +17,7 @@ namespace LorroVia
 			DBStoredObject pl = new DBStoredObject();
 			// Must match the CREATE TRIGGER name in the text below.
 			pl._Name = "AutoTrigger_EST_EwidencjaStratTypyStrat_Update";
-			pl._Typ = DBStoredObjectTypes.Trigger;
+			pl._Typ = DBStoredObjectTypes.TR;
 			// Because the trigger replaces the update, the cursor must re-issue the UPDATE for
 			// every row; skipping it would silently drop the edit. Any rule that fails raises
 			// severity 16 and rolls back the whole statement, not just one row.

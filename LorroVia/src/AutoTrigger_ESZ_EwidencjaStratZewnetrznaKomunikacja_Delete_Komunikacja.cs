@@ -13,7 +13,7 @@ namespace LorroVia
         {
             DBStoredObject dbStoredObject = new DBStoredObject();
             dbStoredObject._Name = @"AutoTrigger_ESZ_EwidencjaStratZewnetrznaKomunikacja_Delete_Komunikacja";
-            dbStoredObject._Typ = DBStoredObjectTypes.SqlTrigger;
+            dbStoredObject._Typ = DBStoredObjectTypes.TR;
             dbStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_ESZ_EwidencjaStratZewnetrznaKomunikacja_Delete_Komunikacja 
     ON ESZ_EwidencjaStratZewnetrznaKomunikacja AFTER DELETE 

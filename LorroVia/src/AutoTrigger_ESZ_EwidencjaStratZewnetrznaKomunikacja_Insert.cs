@@ -15,7 +15,7 @@ namespace LorroVia
      {
       TortaDor.DBStoredObject dbObiekt=new TortaDor.DBStoredObject();
       dbObiekt._Name="AutoTrigger_ESZ_EwidencjaStratZewnetrznaKomunikacja_Insert";
-      dbObiekt._Typ=TortaDor.DBStoredObjectTypes.Trigger;
+      dbObiekt._Typ=TortaDor.DBStoredObjectTypes.TR;
       // Rows with ESZ_ID null or at most zero get a key from spPodajIDDlaTabeli, one call per row;
       // positive IDs are kept. Each row is matched back by its number in a numbered copy of
       // INSERTED, so it is inserted once, under its own ID. The branch block is reached only when

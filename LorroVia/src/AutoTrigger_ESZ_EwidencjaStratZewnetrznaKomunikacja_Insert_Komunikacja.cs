@@ -18,7 +18,7 @@ namespace LorroVia
 			DBStoredObject obj =
 				new DBStoredObject();
 			obj._Name = "AutoTrigger_ESZ_EwidencjaStratZewnetrznaKomunikacja_Insert_Komunikacja";
-			obj._Typ = DBStoredObjectTypes.Trigger;
+			obj._Typ = DBStoredObjectTypes.TR;
 			obj._Text = @"
 CREATE TRIGGER AutoTrigger_ESZ_EwidencjaStratZewnetrznaKomunikacja_Insert_Komunikacja 
     ON ESZ_EwidencjaStratZewnetrznaKomunikacja AFTER INSERT 

@@ -14,7 +14,7 @@ namespace LorroVia
 		{
 			DBStoredObject result = new DBStoredObject();
 			result._Name = "AutoTrigger_ESZ_EwidencjaStratZewnetrznaKomunikacja_Update";
-			result._Typ = DBStoredObjectTypes.Trigger;
+			result._Typ = DBStoredObjectTypes.TR;
 			// Checks and the head-office lookup run only when APP_NAME() is not one of the three
 			// listed service names; those sessions skip validation but still write rows and record
 			// the change mark.

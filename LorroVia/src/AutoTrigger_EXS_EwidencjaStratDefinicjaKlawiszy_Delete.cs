@@ -14,7 +14,7 @@ namespace LorroVia
         {
             DBStoredObject dbStoredObject = new DBStoredObject();
             dbStoredObject._Name = @"AutoTrigger_EXS_EwidencjaStratDefinicjaKlawiszy_Delete";
-            dbStoredObject._Typ = DBStoredObjectTypes.SqlTrigger;
+            dbStoredObject._Typ = DBStoredObjectTypes.TR;
             dbStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_EXS_EwidencjaStratDefinicjaKlawiszy_Delete
 ON EXS_EwidencjaStratDefinicjaKlawiszy

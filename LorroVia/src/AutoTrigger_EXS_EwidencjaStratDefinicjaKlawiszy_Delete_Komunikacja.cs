@@ -14,7 +14,7 @@ public class AutoTrigger_EXS_EwidencjaStratDefinicjaKlawiszy_Delete_Komunikacja
     {
         DBStoredObject st = new DBStoredObject();
         st._Name = "AutoTrigger_EXS_EwidencjaStratDefinicjaKlawiszy_Delete_Komunikacja";
-        st._Typ = DBStoredObjectTypes.Trigger;
+        st._Typ = DBStoredObjectTypes.TR;
         st._Text = "CREATE TRIGGER AutoTrigger_EXS_EwidencjaStratDefinicjaKlawiszy_Delete_Komunikacja " + @"
     ON dbo.EXS_EwidencjaStratDefinicjaKlawiszy AFTER DELETE 
 AS

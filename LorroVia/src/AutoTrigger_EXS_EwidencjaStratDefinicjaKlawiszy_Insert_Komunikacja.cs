@@ -18,7 +18,7 @@ namespace LorroVia
 			DBStoredObject obj =
 				new DBStoredObject();
 			obj._Name = "AutoTrigger_EXS_EwidencjaStratDefinicjaKlawiszy_Insert_Komunikacja";
-			obj._Typ = DBStoredObjectTypes.Trigger;
+			obj._Typ = DBStoredObjectTypes.TR;
 			obj._Text = @"CREATE TRIGGER AutoTrigger_EXS_EwidencjaStratDefinicjaKlawiszy_Insert_Komunikacja 
     ON dbo.EXS_EwidencjaStratDefinicjaKlawiszy AFTER INSERT 
 AS

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject stor = new DBStoredObject();
             stor._Name = "AutoTrigger_EXS_EwidencjaStratDefinicjaKlawiszy_Update";
-            stor._Typ = DBStoredObjectTypes.Trigger;
+            stor._Typ = DBStoredObjectTypes.TR;
 // INSTEAD OF UPDATE trigger text: the table is only written by the trigger's own per-row UPDATE,
 // so a check that rolls back leaves the row as it was. Every check raises severity 16, rolls back
 // the caller's whole transaction and returns.

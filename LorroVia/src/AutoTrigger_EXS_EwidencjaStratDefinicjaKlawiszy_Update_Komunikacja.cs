@@ -15,7 +15,7 @@ namespace LorroVia
 		{
 			DBStoredObject S = new DBStoredObject();
 			S._Name = "AutoTrigger_EXS_EwidencjaStratDefinicjaKlawiszy_Update_Komunikacja";
-			S._Typ = DBStoredObjectTypes.Trigger;
+			S._Typ = DBStoredObjectTypes.TR;
 			S._Text = @"CREATE TRIGGER AutoTrigger_EXS_EwidencjaStratDefinicjaKlawiszy_Update_Komunikacja 
     ON dbo.EXS_EwidencjaStratDefinicjaKlawiszy AFTER UPDATE 
 AS

@@ -17,7 +17,7 @@ namespace LorroVia
 		{
 			var vResult = new DBStoredObject();
 			vResult._Name = "AutoTrigger_FEL_FunkcjeEkranuListyRachunkow_Delete";
-			vResult._Typ = DBStoredObjectTypes.Trigger;
+			vResult._Typ = DBStoredObjectTypes.TR;
 			vResult._Text = @"
 CREATE TRIGGER AutoTrigger_FEL_FunkcjeEkranuListyRachunkow_Delete
 ON FEL_FunkcjeEkranuListyRachunkow

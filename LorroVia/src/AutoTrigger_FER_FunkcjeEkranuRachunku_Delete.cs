@@ -14,7 +14,7 @@ public class AutoTrigger_FER_FunkcjeEkranuRachunku_Delete
     {
         DBStoredObject st = new DBStoredObject();
         st._Name = "AutoTrigger_FER_FunkcjeEkranuRachunku_Delete";
-        st._Typ = DBStoredObjectTypes.Trigger;
+        st._Typ = DBStoredObjectTypes.TR;
         st._Text = @"
 CREATE TRIGGER AutoTrigger_FER_FunkcjeEkranuRachunku_Delete
 ON FER_FunkcjeEkranuRachunku

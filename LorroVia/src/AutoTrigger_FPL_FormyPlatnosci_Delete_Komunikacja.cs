@@ -14,7 +14,7 @@ namespace LorroVia
             //-----------------------------------------------
             TortaDor.DBStoredObject sTRIGGER = new TortaDor.DBStoredObject();
             sTRIGGER._Name = "AutoTrigger_FPL_FormyPlatnosci_Delete_Komunikacja";
-            sTRIGGER._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            sTRIGGER._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Only deleted IDs not already in URE_UsunieteRekordy are inserted. The KMR delete
             // always runs and matches on the short name 'FPL'.
             sTRIGGER._Text = @"

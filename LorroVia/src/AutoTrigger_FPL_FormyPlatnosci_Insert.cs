@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject o = new DBStoredObject();
             o._Name = "AutoTrigger_FPL_FormyPlatnosci_Insert";
-            o._Typ = DBStoredObjectTypes.Trigger;
+            o._Typ = DBStoredObjectTypes.TR;
             o._Text = @"
 CREATE TRIGGER AutoTrigger_FPL_FormyPlatnosci_Insert
 ON FPL_FormyPlatnosci

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject o = new DBStoredObject();
             o._Name = "AutoTrigger_FPL_FormyPlatnosci_Insert_Komunikacja";
-            o._Typ = DBStoredObjectTypes.Trigger;
+            o._Typ = DBStoredObjectTypes.TR;
             // KMR rows are matched on the short tag 'FPL', not the full table name, so the tag
             // here must match the one that wrote them.
             o._Text = @"CREATE TRIGGER AutoTrigger_FPL_FormyPlatnosci_Insert_Komunikacja 

@@ -34,7 +34,7 @@ namespace LorroVia
 			// If no STA_Stanowiska row matches HOST_NAME(), the run flags keep their defaults.
 			// Head-office mode (1) and two-way sending (1) then mean the head-office-only block
 			// never fires. @runOPRID and @runSTAID stay NULL when they reach the log call.
-			vResult._Typ = DBStoredObjectTypes.Trigger;
+			vResult._Typ = DBStoredObjectTypes.TR;
 			// The duplicate checks compare INSERTED against the live table while excluding the
 			// same FPL_ID. The table still holds the pre-update values, so swapping the numbers of
 			// two rows in one statement is rejected. The later duplicate checks on Nr and Skrot

@@ -13,7 +13,7 @@ public class AutoTrigger_FPL_FormyPlatnosci_Update_Komunikacja
     {
         DBStoredObject st = new DBStoredObject();
         st._Name = "AutoTrigger_FPL_FormyPlatnosci_Update_Komunikacja";
-        st._Typ = DBStoredObjectTypes.Trigger;
+        st._Typ = DBStoredObjectTypes.TR;
         st._Text = @"
 CREATE TRIGGER AutoTrigger_FPL_FormyPlatnosci_Update_Komunikacja 
     ON FPL_FormyPlatnosci AFTER UPDATE 

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_FPN_FormyPlatnosciNominaly_Delete";
-            obj._Typ = DBStoredObjectTypes.Trigger;
+            obj._Typ = DBStoredObjectTypes.TR;
             // The branch-station block applies only when APP_NAME() is not one of the service
             // names. It uses the most recently active station row for HOST_NAME() and the TAM
             // metadata, and with no matching rows the defaults allow the delete.

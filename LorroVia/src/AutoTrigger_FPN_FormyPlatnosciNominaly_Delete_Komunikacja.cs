@@ -19,7 +19,7 @@ namespace LorroVia
 			DBStoredObject obj =
 				new DBStoredObject();
 			obj._Name = "AutoTrigger_FPN_FormyPlatnosciNominaly_Delete_Komunikacja";
-			obj._Typ = DBStoredObjectTypes.Trigger;
+			obj._Typ = DBStoredObjectTypes.TR;
 			obj._Text = @"
 CREATE TRIGGER AutoTrigger_FPN_FormyPlatnosciNominaly_Delete_Komunikacja 
     ON FPN_FormyPlatnosciNominaly AFTER DELETE 

@@ -16,7 +16,7 @@ namespace LorroVia
             // straight to the table's own constraints.
             DBStoredObject SO = new DBStoredObject();
             SO._Name = "AutoTrigger_FPN_FormyPlatnosciNominaly_Insert";
-            SO._Typ = DBStoredObjectTypes.Trigger;
+            SO._Typ = DBStoredObjectTypes.TR;
             // The row loop runs for every session. A row whose FPN_ID is null or not positive gets
             // a new ID from spPodajIDDlaTabeli; otherwise it keeps its own ID. For example, an
             // incoming ID of 0 or -5 is replaced, while 42 is kept.

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject dbStoredObject = new DBStoredObject();
             dbStoredObject._Name = @"AutoTrigger_FPN_FormyPlatnosciNominaly_Insert_Komunikacja";
-            dbStoredObject._Typ = DBStoredObjectTypes.SqlTrigger;
+            dbStoredObject._Typ = DBStoredObjectTypes.TR;
             dbStoredObject._Text = @"CREATE TRIGGER AutoTrigger_FPN_FormyPlatnosciNominaly_Insert_Komunikacja 
     ON FPN_FormyPlatnosciNominaly AFTER INSERT 
 AS

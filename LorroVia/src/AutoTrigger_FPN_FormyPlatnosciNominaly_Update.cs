@@ -12,7 +12,7 @@ namespace LorroVia {
         public static DBStoredObject CreateStoredObject() {
             DBStoredObject tempStoredObject = new DBStoredObject();
             tempStoredObject._Name = "AutoTrigger_FPN_FormyPlatnosciNominaly_Update";
-            tempStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            tempStoredObject._Typ = DBStoredObjectTypes.TR;
             // Unlike insert and delete, the change flag starts at 0 here. The head-office block
             // fires only after a row's new values differ from the stored ones. The flag is never
             // reset inside the loop, so once any row differs, all later rows in the batch are

@@ -12,7 +12,7 @@ namespace LorroVia
             {
             DBStoredObject result = new DBStoredObject();
             result._Name = @"AutoTrigger_FPN_FormyPlatnosciNominaly_Update_Komunikacja";
-            result._Typ = DBStoredObjectTypes.DBTriger;
+            result._Typ = DBStoredObjectTypes.TR;
             // Joins on Inserted, so the new FPN_ID is used. If an update changes the ID, entries
             // under the old ID remain.
             result._Text = 

@@ -13,7 +13,7 @@ namespace LorroVia
         {
             DBStoredObject dbStoredObject = new DBStoredObject();
             dbStoredObject._Name = @"AutoTrigger_FPT_FormyPlatnosciTypy_Delete";
-            dbStoredObject._Typ = DBStoredObjectTypes.SqlTrigger;
+            dbStoredObject._Typ = DBStoredObjectTypes.TR;
             dbStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_FPT_FormyPlatnosciTypy_Delete
 ON FPT_FormyPlatnosciTypy

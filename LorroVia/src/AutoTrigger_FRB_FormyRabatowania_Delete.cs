@@ -11,7 +11,7 @@ namespace LorroVia
         {
             var trigger = new TortaDor.DBStoredObject();
             trigger._Name = "AutoTrigger_FRB_FormyRabatowania_Delete";
-            trigger._Typ = TortaDor.DBStoredObjectTypes.TRIGGER;
+            trigger._Typ = TortaDor.DBStoredObjectTypes.TR;
             trigger._Text = @"
 CREATE TRIGGER AutoTrigger_FRB_FormyRabatowania_Delete
 ON FRB_FormyRabatowania

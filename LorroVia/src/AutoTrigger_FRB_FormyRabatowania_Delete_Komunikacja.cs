@@ -14,7 +14,7 @@ namespace LorroVia
         {
             DBStoredObject dbStoredObject = new DBStoredObject();
             dbStoredObject._Name = @"AutoTrigger_FRB_FormyRabatowania_Delete_Komunikacja";
-            dbStoredObject._Typ = DBStoredObjectTypes.SqlTrigger;
+            dbStoredObject._Typ = DBStoredObjectTypes.TR;
             dbStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_FRB_FormyRabatowania_Delete_Komunikacja 
     ON FRB_FormyRabatowania AFTER DELETE 

@@ -16,7 +16,7 @@ namespace LorroVia
             {
             DBStoredObject result = new DBStoredObject();
             result._Name = @"AutoTrigger_FRB_FormyRabatowania_Insert";
-            result._Typ = DBStoredObjectTypes.DBTriger;
+            result._Typ = DBStoredObjectTypes.TR;
             // Checks run in this order: the ID must be unique, Nr must be set and at least 1 and
             // unique, Skrot must be set, non-empty and unique, Nazwa must be set and non-empty,
             // and FRTID must be set and exist in FRT_FormyRabatowaniaTypy. The first failure rolls

@@ -15,7 +15,7 @@ namespace LorroVia
 		{
 			DBStoredObject S = new DBStoredObject();
 			S._Name = "AutoTrigger_FRB_FormyRabatowania_Insert_Komunikacja";
-			S._Typ = DBStoredObjectTypes.Trigger;
+			S._Typ = DBStoredObjectTypes.TR;
 			S._Text = @"CREATE TRIGGER AutoTrigger_FRB_FormyRabatowania_Insert_Komunikacja 
     ON FRB_FormyRabatowania AFTER INSERT 
 AS

@@ -14,7 +14,7 @@ public class AutoTrigger_FRB_FormyRabatowania_Update
     {
         DBStoredObject st = new DBStoredObject();
         st._Name = "AutoTrigger_FRB_FormyRabatowania_Update";
-        st._Typ = DBStoredObjectTypes.Trigger;
+        st._Typ = DBStoredObjectTypes.TR;
         st._Text = @"
 CREATE TRIGGER AutoTrigger_FRB_FormyRabatowania_Update
 ON FRB_FormyRabatowania

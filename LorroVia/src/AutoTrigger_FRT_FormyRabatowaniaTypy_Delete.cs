@@ -16,7 +16,7 @@ namespace LorroVia
         {
             DBStoredObject objTrg = new DBStoredObject();
             objTrg._Name = "AutoTrigger_FRT_FormyRabatowaniaTypy_Delete";
-            objTrg._Typ = DBStoredObjectTypes.Trigger;
+            objTrg._Typ = DBStoredObjectTypes.TR;
             objTrg._Text = @"
 CREATE TRIGGER AutoTrigger_FRT_FormyRabatowaniaTypy_Delete
 ON FRT_FormyRabatowaniaTypy

@@ -13,7 +13,7 @@ namespace LorroVia
         {
             DBStoredObject SO = new DBStoredObject();
             SO._Name = "AutoTrigger_FVG_FakturyVATGrupowaniaZaliczek_Delete_Komunikacja";
-            SO._Typ = DBStoredObjectTypes.Trigger;
+            SO._Typ = DBStoredObjectTypes.TR;
             // There is no app-name filter here, so deletes from service and remoting sessions are
             // logged as well.
             SO._Text = "CREATE TRIGGER AutoTrigger_FVG_FakturyVATGrupowaniaZaliczek_Delete_Komunikacja \r\n" + 

@@ -13,7 +13,7 @@ namespace LorroVia
             //-----------------------------------------------
             TortaDor.DBStoredObject sTRIGGER = new TortaDor.DBStoredObject();
             sTRIGGER._Name = "AutoTrigger_FVL_FakturyVATLinijki_Delete_Komunikacja";
-            sTRIGGER._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            sTRIGGER._Typ = TortaDor.DBStoredObjectTypes.TR;
             // No existence check precedes the insert, so deleting an ID that is already recorded
             // adds another URE row. No KMR_KomunikacjaRekordy rows are removed here.
             sTRIGGER._Text = @"CREATE TRIGGER AutoTrigger_FVL_FakturyVATLinijki_Delete_Komunikacja 

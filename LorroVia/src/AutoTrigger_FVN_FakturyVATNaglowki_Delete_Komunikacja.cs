@@ -16,7 +16,7 @@ namespace LorroVia
 		{
 			DBStoredObject S = new DBStoredObject();
 			S._Name = "AutoTrigger_FVN_FakturyVATNaglowki_Delete_Komunikacja";
-			S._Typ = DBStoredObjectTypes.Trigger;
+			S._Typ = DBStoredObjectTypes.TR;
 			S._Text = @"CREATE TRIGGER AutoTrigger_FVN_FakturyVATNaglowki_Delete_Komunikacja 
     ON dbo.FVN_FakturyVATNaglowki AFTER DELETE 
 AS

@@ -17,7 +17,7 @@ namespace LorroVia
             DBStoredObject dbStoredObject = new DBStoredObject();
             // This name must match the CREATE TRIGGER name inside _Text.
             dbStoredObject._Name = @"AutoTrigger_FVR_FakturyVATRejestry_Delete";
-            dbStoredObject._Typ = DBStoredObjectTypes.SqlTrigger;
+            dbStoredObject._Typ = DBStoredObjectTypes.TR;
             dbStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_FVR_FakturyVATRejestry_Delete
 ON FVR_FakturyVATRejestry

@@ -14,7 +14,7 @@ namespace LorroVia
             //-----------------------------------------------
             TortaDor.DBStoredObject sTRIGGER = new TortaDor.DBStoredObject();
             sTRIGGER._Name = "AutoTrigger_FVR_FakturyVATRejestry_Delete_Komunikacja";
-            sTRIGGER._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            sTRIGGER._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Only deleted IDs not already in URE_UsunieteRekordy are inserted. The KMR delete is
             // not under that IF and always runs, matching on the short name 'FVR'.
             sTRIGGER._Text = @"

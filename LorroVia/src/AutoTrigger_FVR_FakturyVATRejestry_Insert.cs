@@ -15,7 +15,7 @@ namespace LorroVia
 		{
 			DBStoredObject S = new DBStoredObject();
 			S._Name = "AutoTrigger_FVR_FakturyVATRejestry_Insert";
-			S._Typ = DBStoredObjectTypes.Trigger;
+			S._Typ = DBStoredObjectTypes.TR;
 			S._Text = @"
 CREATE TRIGGER AutoTrigger_FVR_FakturyVATRejestry_Insert
 ON FVR_FakturyVATRejestry

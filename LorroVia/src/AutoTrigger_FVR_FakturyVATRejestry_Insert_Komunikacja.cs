@@ -13,7 +13,7 @@ public class AutoTrigger_FVR_FakturyVATRejestry_Insert_Komunikacja
     {
         DBStoredObject st = new DBStoredObject();
         st._Name = "AutoTrigger_FVR_FakturyVATRejestry_Insert_Komunikacja";
-        st._Typ = DBStoredObjectTypes.Trigger;
+        st._Typ = DBStoredObjectTypes.TR;
         st._Text = "CREATE TRIGGER AutoTrigger_FVR_FakturyVATRejestry_Insert_Komunikacja " + @"
     ON FVR_FakturyVATRejestry AFTER INSERT 
 AS

@@ -21,7 +21,7 @@ namespace LorroVia
             //-----------------------------------------------
             TortaDor.DBStoredObject sTRIGGER = new TortaDor.DBStoredObject();
             sTRIGGER._Name = "AutoTrigger_FVR_FakturyVATRejestry_Update";
-            sTRIGGER._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            sTRIGGER._Typ = TortaDor.DBStoredObjectTypes.TR;
             sTRIGGER._Text = @"
 CREATE TRIGGER AutoTrigger_FVR_FakturyVATRejestry_Update
 ON FVR_FakturyVATRejestry

@@ -14,7 +14,7 @@ public class AutoTrigger_FVR_FakturyVATRejestry_Update_Komunikacja
     {
         DBStoredObject st = new DBStoredObject();
         st._Name = "AutoTrigger_FVR_FakturyVATRejestry_Update_Komunikacja";
-        st._Typ = DBStoredObjectTypes.Trigger;
+        st._Typ = DBStoredObjectTypes.TR;
         st._Text = @"
 CREATE TRIGGER AutoTrigger_FVR_FakturyVATRejestry_Update_Komunikacja 
     ON FVR_FakturyVATRejestry AFTER UPDATE 

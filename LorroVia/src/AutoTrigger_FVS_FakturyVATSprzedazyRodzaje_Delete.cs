@@ -13,7 +13,7 @@ namespace LorroVia
             DBStoredObject _curr = new DBStoredObject();
 
             _curr._Name = "AutoTrigger_FVS_FakturyVATSprzedazyRodzaje_Delete";
-            _curr._Typ = DBStoredObjectTypes.Trigger;
+            _curr._Typ = DBStoredObjectTypes.TR;
             // Any other caller gets a severity 16 error and its whole transaction is rolled back.
             // The trigger contains no DELETE statement, so the rows remain even when the check
             // passes.

@@ -17,7 +17,7 @@ namespace LorroVia
 		{
 			DBStoredObject S = new DBStoredObject();
 			S._Name = "AutoTrigger_FVT_FakturyVATRejestryTypy_Delete";
-			S._Typ = DBStoredObjectTypes.Trigger;
+			S._Typ = DBStoredObjectTypes.TR;
 			S._Text = @"
 CREATE TRIGGER AutoTrigger_FVT_FakturyVATRejestryTypy_Delete
 ON FVT_FakturyVATRejestryTypy

@@ -13,7 +13,7 @@ namespace LorroVia
             DBStoredObject _curr = new DBStoredObject();
 
             _curr._Name = "AutoTrigger_FVU_FakturyVATGrupowanieArtykulow_Delete";
-            _curr._Typ = DBStoredObjectTypes.Trigger;
+            _curr._Typ = DBStoredObjectTypes.TR;
             // This trigger issues no DELETE of its own. Even for the service applications, which
             // pass the check, no row is actually removed.
             _curr._Text = @"

@@ -16,7 +16,7 @@ namespace LorroVia
         {
             DBStoredObject s = new DBStoredObject();
             s._Name = @"AutoTrigger_FVW_FakturyVATNazwyArtykulow_Delete";
-            s._Typ = DBStoredObjectTypes.DBTrigger;
+            s._Typ = DBStoredObjectTypes.TR;
 
             // ------- Start of SQL Text -------
 s._Text = @"

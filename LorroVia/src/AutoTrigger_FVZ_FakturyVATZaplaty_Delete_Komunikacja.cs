@@ -16,7 +16,7 @@ namespace LorroVia
 		{
 			DBStoredObject S = new DBStoredObject();
 			S._Name = "AutoTrigger_FVZ_FakturyVATZaplaty_Delete_Komunikacja";
-			S._Typ = DBStoredObjectTypes.Trigger;
+			S._Typ = DBStoredObjectTypes.TR;
 			S._Text = @"CREATE TRIGGER AutoTrigger_FVZ_FakturyVATZaplaty_Delete_Komunikacja 
     ON FVZ_FakturyVATZaplaty AFTER DELETE 
 AS

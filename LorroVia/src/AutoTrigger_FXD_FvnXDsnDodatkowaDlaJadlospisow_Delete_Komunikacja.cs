@@ -10,7 +10,7 @@ namespace LorroVia {
         public static DBStoredObject CreateStoredObject() {
             DBStoredObject tempStoredObject = new DBStoredObject();
             tempStoredObject._Name = "AutoTrigger_FXD_FvnXDsnDodatkowaDlaJadlospisow_Delete_Komunikacja";
-            tempStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            tempStoredObject._Typ = DBStoredObjectTypes.TR;
             tempStoredObject._Text = @"CREATE TRIGGER AutoTrigger_FXD_FvnXDsnDodatkowaDlaJadlospisow_Delete_Komunikacja 
     ON FXD_FvnXDsnDodatkowaDlaJadlospisow AFTER DELETE 
 AS

@@ -10,7 +10,7 @@ namespace LorroVia
     {
       TortaDor.DBStoredObject ret = new TortaDor.DBStoredObject();
       ret._Name = "AutoTrigger_FXK_FakturyXKarty_Insert";
-      ret._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+      ret._Typ = TortaDor.DBStoredObjectTypes.TR;
       // The first INSERT copies every row from Inserted in one pass. The cursor loop then
       // re-inserts each row only if no row with all four matching columns exists. Because the bulk
       // insert has already run, that check finds the copied rows, and the loop adds nothing. The

@@ -12,7 +12,7 @@ namespace LorroVia
             {
             DBStoredObject result = new DBStoredObject();
             result._Name = @"AutoTrigger_FXK_FrbXKat_Delete_Komunikacja";
-            result._Typ = DBStoredObjectTypes.DBTriger;
+            result._Typ = DBStoredObjectTypes.TR;
             // The IF guards only the URE insert. Only deleted IDs not already in
             // URE_UsunieteRekordy are inserted. The KMR delete always runs and uses the short key
             // 'FXK', not the full table name.

@@ -14,7 +14,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject ado = new TortaDor.DBStoredObject();
             ado._Name = "AutoTrigger_FXK_FrbXKat_Insert";
-            ado._Typ = DBStoredObjectTypes.Trigger;
+            ado._Typ = DBStoredObjectTypes.TR;
             // The duplicate test compares FRBID, KATID and SSPID with =, so an inserted row with a
             // NULL SSPID never counts as a duplicate. Rows with FXK_ID NULL or at most 0 get an ID
             // from spPodajIDDlaTabeli. Each row is matched back by its number in a numbered copy

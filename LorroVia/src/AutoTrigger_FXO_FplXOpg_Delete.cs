@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject SO = new DBStoredObject();
             SO._Name = "AutoTrigger_FXO_FplXOpg_Delete";
-            SO._Typ = DBStoredObjectTypes.Trigger;
+            SO._Typ = DBStoredObjectTypes.TR;
             // The change-flag default is 1, so the block depends only on the workstation and
             // metadata flags. Rows are deleted by FXO_ID and the change is then recorded through
             // spTZM_ZapiszZmiane.

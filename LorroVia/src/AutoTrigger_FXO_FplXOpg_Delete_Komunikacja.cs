@@ -15,7 +15,7 @@ namespace LorroVia
             // The name's suffix keeps this trigger apart from any other delete trigger on the same
             // table.
             _curr._Name = "AutoTrigger_FXO_FplXOpg_Delete_Komunikacja";
-            _curr._Typ = DBStoredObjectTypes.Trigger;
+            _curr._Typ = DBStoredObjectTypes.TR;
             // Only deleted IDs not already in URE_UsunieteRekordy are inserted. Only the INSERT
             // depends on that IF; the KMR delete always runs.
             _curr._Text = @"

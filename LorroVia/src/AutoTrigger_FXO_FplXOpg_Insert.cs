@@ -18,7 +18,7 @@ namespace LorroVia
         {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_FXO_FplXOpg_Insert";
-            obj._Typ = DBStoredObjectTypes.Trigger;
+            obj._Typ = DBStoredObjectTypes.TR;
             // Validation and the central-only rule are skipped when APP_NAME() is one of the three
             // listed names. Those sessions still get ID assignment and the change log. The branch
             // block fires only when the station is not central, the table is one-way, removable

@@ -15,7 +15,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject ado = new TortaDor.DBStoredObject();
             ado._Name = "AutoTrigger_FXO_FplXOpg_Update";
-            ado._Typ = DBStoredObjectTypes.Trigger;
+            ado._Typ = DBStoredObjectTypes.TR;
             // The trigger rejects a change to FXO_ID, NULL link or amount fields, and links to
             // missing FPL_FormyPlatnosci or OPG_OperatorzyGrupy rows. It then updates row by row.
             // The head-office test runs only once a row differs from its stored copy; because <>

@@ -15,7 +15,7 @@ namespace LorroVia
 		{
 			DBStoredObject S = new DBStoredObject();
 			S._Name = "AutoTrigger_FXO_FplXOpg_Update_Komunikacja";
-			S._Typ = DBStoredObjectTypes.Trigger;
+			S._Typ = DBStoredObjectTypes.TR;
 			S._Text = @"
 CREATE TRIGGER AutoTrigger_FXO_FplXOpg_Update_Komunikacja 
     ON FXO_FplXOpg AFTER UPDATE 

@@ -19,7 +19,7 @@ namespace LorroVia
         {
             DBStoredObject objTrg = new DBStoredObject();
             objTrg._Name = "AutoTrigger_GOL_GodzinyOtwarciaLokalu_Delete";
-            objTrg._Typ = DBStoredObjectTypes.Trigger;
+            objTrg._Typ = DBStoredObjectTypes.TR;
             // The rows are removed only after logging, by the explicit DELETE that replaces the
             // original one. spTZM_ZapiszZmiane then records the table change.
             objTrg._Text = @"

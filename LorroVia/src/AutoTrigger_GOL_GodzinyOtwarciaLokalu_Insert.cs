@@ -12,7 +12,7 @@ namespace LorroVia {
         public static DBStoredObject CreateStoredObject() {
             DBStoredObject tempStoredObject = new DBStoredObject();
             tempStoredObject._Name = "AutoTrigger_GOL_GodzinyOtwarciaLokalu_Insert";
-            tempStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            tempStoredObject._Typ = DBStoredObjectTypes.TR;
             // Rows with a NULL, zero or negative GOL_ID get a key from spPodajIDDlaTabeli, while
             // positive IDs are kept. Each row is matched back by its number in a numbered copy of
             // INSERTED, so it is inserted once, under its own ID. Every rejection raises severity

@@ -15,7 +15,7 @@ namespace LorroVia
 		{
 			DBStoredObject S = new DBStoredObject();
 			S._Name = "AutoTrigger_GRK_GrafikKolory_Delete";
-			S._Typ = DBStoredObjectTypes.Trigger;
+			S._Typ = DBStoredObjectTypes.TR;
 			// Only sessions not named S4HSerwis, S4HSerwisApp or SQLRemoting are checked and
 			// logged. The row with GRK_ID 1 is protected and cannot be deleted. The branch-edit
 			// flags start as "allowed", so the block applies only when both lookups find rows that

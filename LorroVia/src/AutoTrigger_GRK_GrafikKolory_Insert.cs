@@ -17,7 +17,7 @@ namespace LorroVia
             {
             DBStoredObject result = new DBStoredObject();
             result._Name = @"AutoTrigger_GRK_GrafikKolory_Insert";
-            result._Typ = DBStoredObjectTypes.DBTriger;
+            result._Typ = DBStoredObjectTypes.TR;
             // Rows are inserted one at a time through a cursor. An ID of NULL or zero or less is
             // replaced by one from spPodajIDDlaTabeli, and a positive ID is kept. Each row is
             // matched back by its number in a numbered copy of INSERTED, so it is inserted once,

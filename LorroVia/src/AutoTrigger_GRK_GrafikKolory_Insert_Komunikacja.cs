@@ -15,7 +15,7 @@ namespace LorroVia
         {
             DBStoredObject objTrg = new DBStoredObject();
             objTrg._Name = "AutoTrigger_GRK_GrafikKolory_Insert_Komunikacja";
-            objTrg._Typ = DBStoredObjectTypes.Trigger;
+            objTrg._Typ = DBStoredObjectTypes.TR;
             objTrg._Text = @"CREATE TRIGGER AutoTrigger_GRK_GrafikKolory_Insert_Komunikacja 
     ON GRK_GrafikKolory AFTER INSERT 
 AS

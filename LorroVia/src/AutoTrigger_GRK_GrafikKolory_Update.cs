@@ -21,7 +21,7 @@ namespace LorroVia
             obj._Name = "AutoTrigger_GRK_GrafikKolory_Update";
             // Marked as a trigger so the T-SQL is handled as CREATE TRIGGER. That statement must
             // be the only one in its batch, so the text holds nothing else.
-            obj._Typ = DBStoredObjectTypes.Trigger;
+            obj._Typ = DBStoredObjectTypes.TR;
             // INSTEAD OF UPDATE means the caller's UPDATE never reaches GRK_GrafikKolory on its
             // own. The UPDATE inside the cursor loop is the only write. If it is removed, every
             // change is silently dropped, while the audit log and the change record still report

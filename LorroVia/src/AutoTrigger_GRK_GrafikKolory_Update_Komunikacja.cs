@@ -16,7 +16,7 @@ namespace LorroVia
         {
             DBStoredObject so = new DBStoredObject();
             so._Name = "AutoTrigger_GRK_GrafikKolory_Update_Komunikacja";
-            so._Typ = DBStoredObjectTypes.Trigger;
+            so._Typ = DBStoredObjectTypes.TR;
             so._Text = @"
 CREATE TRIGGER AutoTrigger_GRK_GrafikKolory_Update_Komunikacja 
     ON GRK_GrafikKolory AFTER UPDATE 

@@ -10,7 +10,7 @@ namespace LorroVia
     {
       TortaDor.DBStoredObject ret = new TortaDor.DBStoredObject();
       ret._Name = "AutoTrigger_GZG_GrupyZapasuGrupyTowarow_Update_Komunikacja";
-      ret._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+      ret._Typ = TortaDor.DBStoredObjectTypes.TR;
       ret._Text = 
 "\r\n" +
 "CREATE TRIGGER AutoTrigger_GZG_GrupyZapasuGrupyTowarow_Update_Komunikacja \r\n" +

@@ -15,7 +15,7 @@ namespace LorroVia
         {
             DBStoredObject lacT_SourceCode = new DBStoredObject();
             lacT_SourceCode._Name = "AutoTrigger_HCS_HistoriaCenSprzedazy_Delete";
-            lacT_SourceCode._Typ = DBStoredObjectTypes.Trigger;
+            lacT_SourceCode._Typ = DBStoredObjectTypes.TR;
             // Outside head office, on a table not sent both ways, the whole delete is rolled back.
             // Service connections skip that check. The real delete inside the trigger does not
             // fire the trigger again, because an INSTEAD OF trigger does not re-fire for its own

@@ -24,7 +24,7 @@ namespace LorroVia
             // round values when they are written back.
             DBStoredObject s = new DBStoredObject();
             s._Name = @"AutoTrigger_HCS_HistoriaCenSprzedazy_Update";
-            s._Typ = DBStoredObjectTypes.DBTrigger;
+            s._Typ = DBStoredObjectTypes.TR;
 
             // ------- Start of SQL Text -------
 s._Text = @"CREATE TRIGGER AutoTrigger_HCS_HistoriaCenSprzedazy_Update

@@ -16,7 +16,7 @@ namespace LorroVia
             DBStoredObject _curr = new DBStoredObject();
 
             _curr._Name = "AutoTrigger_HXO_OhnXObr_Delete";
-            _curr._Typ = DBStoredObjectTypes.Trigger;
+            _curr._Typ = DBStoredObjectTypes.TR;
             // A missing workstation row or a missing metadata row keeps the defaults, so the
             // delete goes through. Service applications skip the check entirely. The real DELETE
             // is keyed on HXO_ID from DELETED, so only the requested rows are removed.

@@ -16,7 +16,7 @@ namespace LorroVia
 			DBStoredObject obj =
 				new DBStoredObject();
 			obj._Name = "AutoTrigger_HXO_OhnXObr_Insert";
-			obj._Typ = DBStoredObjectTypes.Trigger;
+			obj._Typ = DBStoredObjectTypes.TR;
 			// For ordinary applications it rejects duplicate IDs, NULL or dangling OHNID and
 			// OBRID, and branch inserts into one-way tables. IsBylaZmianaIstotnychPol starts at 1,
 			// so every insert counts as a change. A row whose ID is NULL or zero or below gets a

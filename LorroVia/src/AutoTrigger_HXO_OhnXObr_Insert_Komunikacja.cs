@@ -11,7 +11,7 @@ namespace LorroVia
         {
             DBStoredObject odo = new DBStoredObject();
             odo._Name = "AutoTrigger_HXO_OhnXObr_Insert_Komunikacja";
-            odo._Typ = DBStoredObjectTypes.Trigger;
+            odo._Typ = DBStoredObjectTypes.TR;
             odo._Text = @"
 CREATE TRIGGER AutoTrigger_HXO_OhnXObr_Insert_Komunikacja 
     ON HXO_OhnXObr AFTER INSERT 

@@ -15,7 +15,7 @@ namespace LorroVia
         {
             DBStoredObject _obj = new DBStoredObject();
             _obj._Name = "AutoTrigger_HXO_OhnXObr_Update";
-            _obj._Typ = DBStoredObjectTypes.TYPE_TRIGGER;
+            _obj._Typ = DBStoredObjectTypes.TR;
             // The defaults for the flags let the update go ahead when no workstation row matches
             // HOST_NAME() or when the table has no metadata row. HXO_ID may not be updated,
             // because each cursor row is written back by matching on HXO_ID. Both link columns

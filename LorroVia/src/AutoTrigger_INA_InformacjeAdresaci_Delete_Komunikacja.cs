@@ -16,7 +16,7 @@ namespace LorroVia
         {
             DBStoredObject so = new DBStoredObject();
             so._Name = "AutoTrigger_INA_InformacjeAdresaci_Delete_Komunikacja";
-            so._Typ = DBStoredObjectTypes.TRIGGER;
+            so._Typ = DBStoredObjectTypes.TR;
             so._Text = @"
 CREATE TRIGGER AutoTrigger_INA_InformacjeAdresaci_Delete_Komunikacja 
     ON INA_InformacjeAdresaci AFTER DELETE 

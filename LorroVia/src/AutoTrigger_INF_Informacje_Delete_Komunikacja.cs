@@ -15,7 +15,7 @@ namespace LorroVia
 			TortaDor.DBStoredObject retValue = new TortaDor.DBStoredObject();
 			
 			retValue._Name = "AutoTrigger_INF_Informacje_Delete_Komunikacja";
-			retValue._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+			retValue._Typ = TortaDor.DBStoredObjectTypes.TR;
 			retValue._Text = "CREATE TRIGGER AutoTrigger_INF_Informacje_Delete_Komunikacja \r\n    ON dbo.INF_Informacje AFTER DELETE \r\nAS\r\nBEGIN\r\n\r\n    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (\r\n        URE_TabelaNazwa, \r\n        URE_TabelaID, \r\n        URE_CzyWyslane)\r\n    SELECT \r\n        'INF_Informacje', \r\n        INF_ID, \r\n        0 \r\n    FROM Deleted \r\n\r\nEND\r\n";		
 			return retValue;			
 		}

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject o = new DBStoredObject();
             o._Name = "AutoTrigger_INP_InformacjePotwierdzenia_Delete_Komunikacja";
-            o._Typ = DBStoredObjectTypes.Trigger;
+            o._Typ = DBStoredObjectTypes.TR;
             // One URE row is written per deleted row with no check for duplicates, so deleting the
             // same ID twice after a re-add leaves two records.
             o._Text = @"CREATE TRIGGER AutoTrigger_INP_InformacjePotwierdzenia_Delete_Komunikacja 

@@ -18,7 +18,7 @@ namespace LorroVia
 			DBStoredObject obj =
 				new DBStoredObject();
 			obj._Name = "AutoTrigger_INT_InwentaryzatoryTypy_Delete";
-			obj._Typ = DBStoredObjectTypes.Trigger;
+			obj._Typ = DBStoredObjectTypes.TR;
 			obj._Text = @"
 CREATE TRIGGER AutoTrigger_INT_InwentaryzatoryTypy_Delete
 ON INT_InwentaryzatoryTypy

@@ -13,7 +13,7 @@ namespace LorroVia {
         public static DBStoredObject CreateStoredObject() {
             DBStoredObject tempStoredObject = new DBStoredObject();
             tempStoredObject._Name = "AutoTrigger_ISP_InternetoweSystemyRezerwacjiPolaczenia_Delete";
-            tempStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            tempStoredObject._Typ = DBStoredObjectTypes.TR;
             // Order inside the script matters. The head-office check and the row-1 check run
             // before the child checks, and IXZ_IspXZas children are cleared before the final
             // DELETE. If the final DELETE ran first, a foreign key from IXZ_IspXZas would block

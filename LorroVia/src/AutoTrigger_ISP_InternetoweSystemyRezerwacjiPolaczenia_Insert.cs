@@ -16,7 +16,7 @@ namespace LorroVia
         {
             DBStoredObject so = new DBStoredObject();
             so._Name = "AutoTrigger_ISP_InternetoweSystemyRezerwacjiPolaczenia_Insert";
-            so._Typ = DBStoredObjectTypes.TRIGGER;
+            so._Typ = DBStoredObjectTypes.TR;
             // An ISP_ID that is NULL or <= 0 gets a new value from spPodajIDDlaTabeli. For
             // example, ISP_ID 0 yields a generated id, while ISP_ID 57 is kept as 57. Each row is
             // matched back by its number in a numbered copy of INSERTED, so it is inserted once,

@@ -16,7 +16,7 @@ namespace LorroVia
         {
             DBStoredObject objTrg = new DBStoredObject();
             objTrg._Name = "AutoTrigger_ISP_InternetoweSystemyRezerwacjiPolaczenia_Update_Komunikacja";
-            objTrg._Typ = DBStoredObjectTypes.Trigger;
+            objTrg._Typ = DBStoredObjectTypes.TR;
             objTrg._Text = @"
 CREATE TRIGGER AutoTrigger_ISP_InternetoweSystemyRezerwacjiPolaczenia_Update_Komunikacja 
     ON ISP_InternetoweSystemyRezerwacjiPolaczenia AFTER UPDATE 

@@ -17,7 +17,7 @@ namespace LorroVia
         {
             DBStoredObject objTrg = new DBStoredObject();
             objTrg._Name = "AutoTrigger_IXR_IspXRoz_Delete";
-            objTrg._Typ = DBStoredObjectTypes.Trigger;
+            objTrg._Typ = DBStoredObjectTypes.TR;
             // Without the final DELETE the rows would never be removed, because INSTEAD OF
             // replaces the original delete.
             objTrg._Text = @"

@@ -19,7 +19,7 @@ namespace LorroVia
             DBStoredObject ret = new DBStoredObject()
             {
                 _Name = "AutoTrigger_IXR_IspXRoz_Delete_Komunikacja",
-                _Typ = DBStoredObjectTypes.Trigger,
+                _Typ = DBStoredObjectTypes.TR,
                 _Text = @"
 CREATE TRIGGER AutoTrigger_IXR_IspXRoz_Delete_Komunikacja 
     ON IXR_IspXRoz AFTER DELETE 

@@ -18,7 +18,7 @@ namespace LorroVia
             DBStoredObject ret = new DBStoredObject()
             {
                 _Name = "AutoTrigger_IXR_IspXRoz_Update",
-                _Typ = DBStoredObjectTypes.Trigger,
+                _Typ = DBStoredObjectTypes.TR,
                 _Text = @"
 CREATE TRIGGER AutoTrigger_IXR_IspXRoz_Update
 ON IXR_IspXRoz

@@ -17,7 +17,7 @@ namespace LorroVia
             DBStoredObject _curr = new DBStoredObject();
 
             _curr._Name = "AutoTrigger_IXS_IspXSta_Delete";
-            _curr._Typ = DBStoredObjectTypes.Trigger;
+            _curr._Typ = DBStoredObjectTypes.TR;
             // The head-office check relies on the preset defaults. If no STA_Stanowiska row
             // matches HOST_NAME(), @runCzyCentrala stays 1 and the delete is allowed. Likewise, if
             // TAM_TabeleMetadane has no row for the table, two-way sending stays at 1 and the

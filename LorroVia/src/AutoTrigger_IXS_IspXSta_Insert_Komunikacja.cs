@@ -16,7 +16,7 @@ namespace LorroVia
         {
             DBStoredObject so = new DBStoredObject();
             so._Name = "AutoTrigger_IXS_IspXSta_Insert_Komunikacja";
-            so._Typ = DBStoredObjectTypes.TRIGGER;
+            so._Typ = DBStoredObjectTypes.TR;
             so._Text = @"CREATE TRIGGER AutoTrigger_IXS_IspXSta_Insert_Komunikacja 
     ON IXS_IspXSta AFTER INSERT 
 AS

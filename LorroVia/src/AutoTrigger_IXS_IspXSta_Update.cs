@@ -27,7 +27,7 @@ namespace LorroVia
             // unknown, so that column does not count as a change. The branch-site block also needs
             // the last activity date to be earlier than eleven months ahead of now.
             // spTZM_ZapiszZmiane runs once per statement, after all rows are written.
-            s._Typ = DBStoredObjectTypes.DBTrigger;
+            s._Typ = DBStoredObjectTypes.TR;
 
             // ------- Start of SQL Text -------
 s._Text = @"

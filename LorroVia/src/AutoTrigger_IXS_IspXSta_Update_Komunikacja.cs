@@ -15,7 +15,7 @@ namespace LorroVia
         {
             DBStoredObject so = new DBStoredObject();
             so._Name = "AutoTrigger_IXS_IspXSta_Update_Komunikacja";
-            so._Typ = DBStoredObjectTypes.TRIGGER;
+            so._Typ = DBStoredObjectTypes.TR;
             so._Text = @"
 CREATE TRIGGER AutoTrigger_IXS_IspXSta_Update_Komunikacja 
     ON IXS_IspXSta AFTER UPDATE 

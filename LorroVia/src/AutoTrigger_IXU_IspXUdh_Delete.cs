@@ -13,7 +13,7 @@ namespace LorroVia
         {
             DBStoredObject SO = new DBStoredObject();
             SO._Name = "AutoTrigger_IXU_IspXUdh_Delete";
-            SO._Typ = DBStoredObjectTypes.Trigger;
+            SO._Typ = DBStoredObjectTypes.TR;
             // The rows are removed by IXU_ID taken from DELETED, and spTZM_ZapiszZmiane is called
             // afterwards, so a refused delete never reaches that call.
             SO._Text = @"

@@ -15,7 +15,7 @@ namespace LorroVia
         {
             DBStoredObject odo = new DBStoredObject();
             odo._Name = "AutoTrigger_IXU_IspXUdh_Insert";
-            odo._Typ = DBStoredObjectTypes.Trigger;
+            odo._Typ = DBStoredObjectTypes.TR;
             // Sessions whose APP_NAME() is ZALTARENSerwis, ZALTARENSerwisApp or SQLRemoting skip
             // every check and go straight to the copy loop. The checks run in order: duplicate ID,
             // null ISP, null UDH, null external index, then missing parent rows, then the

@@ -22,7 +22,7 @@ namespace LorroVia
             DBStoredObject objTrg = new DBStoredObject();
             // The name must match the CREATE TRIGGER name inside _Text.
             objTrg._Name = "AutoTrigger_IXU_IspXUdh_Update";
-            objTrg._Typ = DBStoredObjectTypes.Trigger;
+            objTrg._Typ = DBStoredObjectTypes.TR;
             // Because this is INSTEAD OF, the cursor's own UPDATE is what actually stores the row.
             // Removing it silently drops every update, and spTZM_ZapiszZmiane runs after the loop
             // for the whole statement. A plain <> comparison against an old NULL is never true, so

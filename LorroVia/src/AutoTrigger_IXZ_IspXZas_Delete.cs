@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject o = new DBStoredObject();
             o._Name = "AutoTrigger_IXZ_IspXZas_Delete";
-            o._Typ = DBStoredObjectTypes.Trigger;
+            o._Typ = DBStoredObjectTypes.TR;
             // The defaults let the delete through. Connections from ZALTARENSerwis,
             // ZALTARENSerwisApp or SQLRemoting skip the workstation lookup and so always delete. If
             // HOST_NAME() matches no workstation, the defaults stay and the delete also passes.

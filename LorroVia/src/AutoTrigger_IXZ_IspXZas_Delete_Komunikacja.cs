@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject s = new DBStoredObject();
             s._Name = @"AutoTrigger_IXZ_IspXZas_Delete_Komunikacja";
-            s._Typ = DBStoredObjectTypes.DBTrigger;
+            s._Typ = DBStoredObjectTypes.TR;
 
             // ------- Start of SQL Text -------
 s._Text = @"

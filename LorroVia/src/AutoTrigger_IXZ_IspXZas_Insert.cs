@@ -15,7 +15,7 @@ namespace LorroVia
         {
             DBStoredObject _obj = new DBStoredObject();
             _obj._Name = "AutoTrigger_IXZ_IspXZas_Insert";
-            _obj._Typ = DBStoredObjectTypes.TYPE_TRIGGER;
+            _obj._Typ = DBStoredObjectTypes.TR;
             // The change flag starts at 1, since every insert counts as a change. Outside head
             // office, the insert is therefore refused as soon as the metadata flags allow it, with
             // no comparison of columns. The check for a duplicate ID joins on equality, so rows

@@ -17,7 +17,7 @@ namespace LorroVia
         {
             DBStoredObject so = new DBStoredObject();
             so._Name = "AutoTrigger_IXZ_IspXZas_Update";
-            so._Typ = DBStoredObjectTypes.TRIGGER;
+            so._Typ = DBStoredObjectTypes.TR;
             // The UPDATE matches rows on IXZ_ID, which is why IXZ_ID changes are refused up front.
             // The old-value SELECT reads the table before that row's UPDATE, and the comparison
             // uses plain <>, so a change to or from NULL does not set the changed-fields flag.

@@ -14,7 +14,7 @@ namespace LorroVia
 			TortaDor.DBStoredObject retValue = new TortaDor.DBStoredObject();
 			
 			retValue._Name = "AutoTrigger_IXZ_IspXZas_Update_Komunikacja";
-			retValue._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+			retValue._Typ = TortaDor.DBStoredObjectTypes.TR;
 			retValue._Text = "\r\nCREATE TRIGGER AutoTrigger_IXZ_IspXZas_Update_Komunikacja \r\n    ON IXZ_IspXZas AFTER UPDATE \r\nAS\r\nBEGIN\r\n\r\n    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) \r\n    FROM KMR_KomunikacjaRekordy \r\n    JOIN Inserted ON KMR_TabelaNazwa = 'IXZ' AND KMR_TabelaID = IXZ_ID\r\n\r\nEND\r\n";		
 			return retValue;			
 		}

@@ -9,7 +9,7 @@ namespace LorroVia {
         {
             TortaDor.DBStoredObject o = new TortaDor.DBStoredObject();
             o._Name = "AutoTrigger_JEM_JednostkiMiary_Delete_Komunikacja";
-            o._Typ = TortaDor.DBStoredObjectTypes.TRIGGER;
+            o._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Only deleted IDs not already in URE_UsunieteRekordy are inserted. The KMR delete
             // always runs.
             o._Text = @"

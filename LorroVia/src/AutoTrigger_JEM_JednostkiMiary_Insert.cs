@@ -15,7 +15,7 @@ namespace LorroVia
             DBStoredObject ret = new DBStoredObject()
             {
                 _Name = "AutoTrigger_JEM_JednostkiMiary_Insert",
-                _Typ = DBStoredObjectTypes.Trigger,
+                _Typ = DBStoredObjectTypes.TR,
                 _Text = @"
 CREATE TRIGGER AutoTrigger_JEM_JednostkiMiary_Insert
 ON JEM_JednostkiMiary

@@ -14,7 +14,7 @@ namespace LorroVia
 			TortaDor.DBStoredObject retValue = new TortaDor.DBStoredObject();
 			
 			retValue._Name = "AutoTrigger_JEM_JednostkiMiary_Insert_Komunikacja";
-			retValue._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+			retValue._Typ = TortaDor.DBStoredObjectTypes.TR;
 			retValue._Text = "CREATE TRIGGER AutoTrigger_JEM_JednostkiMiary_Insert_Komunikacja \r\n    ON JEM_JednostkiMiary AFTER INSERT \r\nAS\r\nBEGIN\r\n\r\n    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) \r\n    FROM KMR_KomunikacjaRekordy \r\n    JOIN Inserted ON KMR_TabelaNazwa = 'JEM' AND KMR_TabelaID = JEM_ID\r\n\r\nEND\r\n";		
 			return retValue;			
 		}

@@ -18,7 +18,7 @@ namespace LorroVia
 			DBStoredObject obj =
 				new DBStoredObject();
 			obj._Name = "AutoTrigger_JEM_JednostkiMiary_Update";
-			obj._Typ = DBStoredObjectTypes.Trigger;
+			obj._Typ = DBStoredObjectTypes.TR;
 			// Validation, the head-office check and logging run only when APP_NAME() is not one of
 			// the three service names, so those connections skip them. The key may never change,
 			// and Nazwa may be neither NULL nor empty. The head-office block fires only at a

@@ -18,7 +18,7 @@ namespace LorroVia
             DBStoredObject _curr = new DBStoredObject();
 
             _curr._Name = "AutoTrigger_JEZ_Jezyki_Delete";
-            _curr._Typ = DBStoredObjectTypes.Trigger;
+            _curr._Typ = DBStoredObjectTypes.TR;
             // Calls whose APP_NAME() is ZALTARENSerwis, ZALTARENSerwisApp or SQLRemoting skip every
             // guard and the audit log. They still cascade to ZGN_ZywienieGrupyNazwy, delete the
             // rows and record the change. The guards check JEZ_ID 1, then each referencing table

@@ -10,7 +10,7 @@ namespace LorroVia {
         {
             TortaDor.DBStoredObject o = new TortaDor.DBStoredObject();
             o._Name = "AutoTrigger_JEZ_Jezyki_Delete_Komunikacja";
-            o._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            o._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Only deleted IDs not already in URE_UsunieteRekordy are inserted. The KMR cleanup
             // runs either way.
             o._Text = @"

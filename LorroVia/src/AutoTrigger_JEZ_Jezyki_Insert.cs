@@ -16,7 +16,7 @@ namespace LorroVia
             DBStoredObject _StoredObj = new DBStoredObject();
             _StoredObj._Name = @"AutoTrigger_JEZ_Jezyki_Insert";
             // The type constant set here is the same one used for the update trigger above.
-            _StoredObj._Typ = DBStoredObjectTypes.TR_U;
+            _StoredObj._Typ = DBStoredObjectTypes.TR;
             // A row with JEZ_ID null or at most 0 gets a key from spPodajIDDlaTabeli; a positive
             // JEZ_ID is kept. Each row is matched back by its number in a numbered copy of
             // INSERTED, so it is inserted once, under its own ID. Here the significant-change flag

@@ -25,7 +25,7 @@ namespace LorroVia
             _obj._Name = "AutoTrigger_JEZ_Jezyki_Update";
             // Marks the object as a trigger, so the text is stored as a trigger body rather than
             // as a procedure or a view.
-            _obj._Typ = DBStoredObjectTypes.TYPE_TRIGGER;
+            _obj._Typ = DBStoredObjectTypes.TR;
             _obj._Text =
                        "\r\n"
                +       "CREATE TRIGGER AutoTrigger_JEZ_Jezyki_Update\r\n"

@@ -13,7 +13,7 @@ namespace LorroVia
 		{
 			DBStoredObject dSO = new DBStoredObject();
 			dSO._Name = "AutoTrigger_JPK_JednolitePlikiKontrolne_Delete_Komunikacja";
-			dSO._Typ = DBStoredObjectTypes.Trigger;
+			dSO._Typ = DBStoredObjectTypes.TR;
 			// Unlike the other logging triggers there is no duplicate check and no KMR cleanup, so
 			// deleting an id that is already logged adds another row.
 			dSO._Text = @"CREATE TRIGGER AutoTrigger_JPK_JednolitePlikiKontrolne_Delete_Komunikacja 

@@ -25,7 +25,7 @@ namespace LorroVia
             DBStoredObject ret = new DBStoredObject()
             {
                 _Name = "AutoTrigger_JSL_JadlospisySzablonyLinijki_Insert",
-                _Typ = DBStoredObjectTypes.Trigger,
+                _Typ = DBStoredObjectTypes.TR,
                 _Text = @"
 CREATE TRIGGER AutoTrigger_JSL_JadlospisySzablonyLinijki_Insert
 ON JSL_JadlospisySzablonyLinijki

@@ -29,7 +29,7 @@ namespace LorroVia
             // significant field changed and the activity date is earlier than eleven months from
             // now. If HOST_NAME has no row in STA_Stanowiska, the defaults (head office, two-way)
             // stay set and the check never blocks.
-            _StoredObj._Typ = DBStoredObjectTypes.TR_U;
+            _StoredObj._Typ = DBStoredObjectTypes.TR;
             // Each check raises severity 16, rolls back the whole statement and returns, so one
             // bad row rejects every row in the batch. Foreign keys are checked only for columns
             // named in the SET list; null checks cover every row regardless.

@@ -15,7 +15,7 @@ namespace LorroVia
 			TortaDor.DBStoredObject retValue = new TortaDor.DBStoredObject();
 			
 			retValue._Name = "AutoTrigger_JSN_JadlospisySzablonyNaglowki_Delete";
-			retValue._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+			retValue._Typ = TortaDor.DBStoredObjectTypes.TR;
 			// The ROLLBACK TRAN after the JSL check undoes the KMR_KomunikacjaRekordy delete just
 			// before it, so that delete has no lasting effect when the check fails. Log entries
 			// use @runOPRID and @runSTAID. These stay NULL when HOST_NAME() matches no

@@ -19,7 +19,7 @@ namespace LorroVia
 			// table name, while KMR uses the prefix 'JSN'.
 			var result = new DBStoredObject();
 			result._Name = "AutoTrigger_JSN_JadlospisySzablonyNaglowki_Delete_Komunikacja";
-			result._Typ = DBStoredObjectTypes.StoredProcedure;
+			result._Typ = DBStoredObjectTypes.TR;
 			result._Text =  @"
 CREATE TRIGGER AutoTrigger_JSN_JadlospisySzablonyNaglowki_Delete_Komunikacja 
     ON JSN_JadlospisySzablonyNaglowki AFTER DELETE 

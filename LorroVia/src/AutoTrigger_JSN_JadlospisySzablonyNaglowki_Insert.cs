@@ -12,7 +12,7 @@ namespace LorroVia {
         {
             TortaDor.DBStoredObject o = new TortaDor.DBStoredObject();
             o._Name = "AutoTrigger_JSN_JadlospisySzablonyNaglowki_Insert";
-            o._Typ = TortaDor.DBStoredObjectTypes.TRIGGER;
+            o._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Name must be non-null, at least one character long by LEN, which ignores trailing
             // spaces, so a name of only spaces counts as empty. It must also be unique against
             // existing rows. The uniqueness check compares only with rows already in the table, so

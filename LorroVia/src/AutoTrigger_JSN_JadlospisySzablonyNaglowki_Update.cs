@@ -14,7 +14,7 @@ namespace LorroVia
             TortaDor.DBStoredObject oCreatedObject = new TortaDor.DBStoredObject();
 
             oCreatedObject._Name = "AutoTrigger_JSN_JadlospisySzablonyNaglowki_Update";
-            oCreatedObject._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            oCreatedObject._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Changing JSN_ID is rejected outright, because the replay in the cursor finds each
             // row by that key. The empty-name and unique-name checks run only when JSN_Nazwa is in
             // the SET list. The unique check excludes the row's own ID, so saving a row with its

@@ -16,7 +16,7 @@ namespace LorroVia
         {
             DBStoredObject result = new DBStoredObject();
             result._Name = "AutoTrigger_KAK_KontrahenciAnonimizacjaKontrahentow_Delete";
-            result._Typ = DBStoredObjectTypes.Trigger;
+            result._Typ = DBStoredObjectTypes.TR;
 
             // Non-service sessions are blocked on branch workstations, with the lock flag set to 1
             // from the start so a delete always counts as a key change, and any statement that

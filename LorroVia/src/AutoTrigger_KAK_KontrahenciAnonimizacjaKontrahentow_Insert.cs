@@ -16,7 +16,7 @@ namespace LorroVia
         {
             DBStoredObject lacT_SourceCode = new DBStoredObject();
             lacT_SourceCode._Name = "AutoTrigger_KAK_KontrahenciAnonimizacjaKontrahentow_Insert";
-            lacT_SourceCode._Typ = DBStoredObjectTypes.Trigger;
+            lacT_SourceCode._Typ = DBStoredObjectTypes.TR;
             // Checks, the head-office block and logging are skipped for S4HSerwis, S4HSerwisApp
             // and SQLRemoting connections. The head-office block reads the TAM_TabeleMetadane row
             // for this table; with no row, the defaults let the insert through. IDs that are null

@@ -17,7 +17,7 @@ namespace LorroVia
 			TortaDor.DBStoredObject retValue = new TortaDor.DBStoredObject();
 			
 			retValue._Name = "AutoTrigger_KAK_KontrahenciAnonimizacjaKontrahentow_Update";
-			retValue._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+			retValue._Typ = TortaDor.DBStoredObjectTypes.TR;
 			// @runCzyBylaZmianaIstotnychPol starts at 0 and is only ever set to 1, never reset.
 			// After one changed row, every later row in the same statement counts as changed. The
 			// comparison uses <>, so a change to or from NULL does not set the flag. The old

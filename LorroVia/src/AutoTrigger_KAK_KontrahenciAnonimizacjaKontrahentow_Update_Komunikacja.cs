@@ -18,7 +18,7 @@ namespace LorroVia
 			// record should be sent again.
 			var result = new DBStoredObject();
 			result._Name = "AutoTrigger_KAK_KontrahenciAnonimizacjaKontrahentow_Update_Komunikacja";
-			result._Typ = DBStoredObjectTypes.StoredProcedure;
+			result._Typ = DBStoredObjectTypes.TR;
 			result._Text =  @"
 CREATE TRIGGER AutoTrigger_KAK_KontrahenciAnonimizacjaKontrahentow_Update_Komunikacja 
     ON KAK_KontrahenciAnonimizacjaKontrahentow AFTER UPDATE 

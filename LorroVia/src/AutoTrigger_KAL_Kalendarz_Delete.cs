@@ -12,7 +12,7 @@ namespace LorroVia {
         {
             TortaDor.DBStoredObject o = new TortaDor.DBStoredObject();
             o._Name = "AutoTrigger_KAL_Kalendarz_Delete";
-            o._Typ = TortaDor.DBStoredObjectTypes.TRIGGER;
+            o._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Service and remoting clients bypass the restriction and delete directly. For other
             // clients the delete is refused only on a non-head-office workstation whose table
             // metadata turns off two-way sending. The trigger performs the delete itself by KAL_ID

@@ -17,7 +17,7 @@ namespace LorroVia
 			TortaDor.DBStoredObject retValue = new TortaDor.DBStoredObject();
 			
 			retValue._Name = "AutoTrigger_KAL_Kalendarz_Insert";
-			retValue._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+			retValue._Typ = TortaDor.DBStoredObjectTypes.TR;
 			// Inserts from S4HSerwis, S4HSerwisApp and SQLRemoting skip every check. A row whose
 			// KAL_ID is null or at most 0 gets a new ID from spPodajIDDlaTabeli. Each row is
 			// matched back by its number in a numbered copy of INSERTED, so it is inserted once,

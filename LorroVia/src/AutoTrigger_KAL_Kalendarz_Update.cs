@@ -17,7 +17,7 @@ namespace LorroVia
         {
             DBStoredObject SO = new DBStoredObject();
             SO._Name = "AutoTrigger_KAL_Kalendarz_Update";
-            SO._Typ = DBStoredObjectTypes.Trigger;
+            SO._Typ = DBStoredObjectTypes.TR;
             // A key change is refused outright. The central-only block applies only when a row
             // really differs from the stored one, and only for a workstation whose sales point is
             // not central. It also needs the table's metadata to allow neither two-way sending nor

@@ -22,7 +22,7 @@ namespace LorroVia
 			// update trigger uses 1. A NULL KAM_Nazwa makes the log text NULL.
 			var result = new DBStoredObject();
 			result._Name = "AutoTrigger_KAM_Kamery_Delete";
-			result._Typ = DBStoredObjectTypes.StoredProcedure;
+			result._Typ = DBStoredObjectTypes.TR;
 			result._Text =  @"
 CREATE TRIGGER AutoTrigger_KAM_Kamery_Delete
 ON KAM_Kamery

@@ -16,7 +16,7 @@ namespace LorroVia
         {
             DBStoredObject result = new DBStoredObject();
             result._Name = "AutoTrigger_KAM_Kamery_Update";
-            result._Typ = DBStoredObjectTypes.Trigger;
+            result._Typ = DBStoredObjectTypes.TR;
 
             // The flag that marks changed key fields starts at 0 and is set per row only when some
             // column differs from the stored value. A change to or from NULL also counts as a

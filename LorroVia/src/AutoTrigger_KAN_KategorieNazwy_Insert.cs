@@ -15,7 +15,7 @@ namespace LorroVia
         {
             DBStoredObject lacT_SourceCode = new DBStoredObject();
             lacT_SourceCode._Name = "AutoTrigger_KAN_KategorieNazwy_Insert";
-            lacT_SourceCode._Typ = DBStoredObjectTypes.Trigger;
+            lacT_SourceCode._Typ = DBStoredObjectTypes.TR;
             // The language and category pair check runs before the null checks and compares only
             // with existing rows; a pair repeated inside one statement passes. Null KATID or JEZID
             // never equals anything, so such rows pass the pair check and are stopped by the null

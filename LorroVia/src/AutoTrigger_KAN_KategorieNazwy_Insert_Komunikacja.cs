@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject result = new DBStoredObject();
             result._Name = "AutoTrigger_KAN_KategorieNazwy_Insert_Komunikacja";
-            result._Typ = DBStoredObjectTypes.Trigger;
+            result._Typ = DBStoredObjectTypes.TR;
 
             // Inserting a row removes any KMR_KomunikacjaRekordy entry keyed by 'KAN' and the new
             // KAN_ID, so a reused key does not keep an old exchange record.

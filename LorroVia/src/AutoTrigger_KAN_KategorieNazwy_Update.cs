@@ -12,7 +12,7 @@ namespace LorroVia
 
             DBStoredObject = new TortaDor.DBStoredObject();
             DBStoredObject._Name = "AutoTrigger_KAN_KategorieNazwy_Update";
-            DBStoredObject._Typ = TortaDor.DBStoredObjectTypes.Triggers;
+            DBStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
 
             // The duplicate check joins INSERTED to the table before the update is applied, so it
             // compares new values with stored rows. Two rows updated in one statement to the same

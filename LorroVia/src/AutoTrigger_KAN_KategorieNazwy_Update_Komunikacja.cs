@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_KAN_KategorieNazwy_Update_Komunikacja";
-            obj._Typ = DBStoredObjectTypes.Trigger;
+            obj._Typ = DBStoredObjectTypes.TR;
             obj._Text = @"
 CREATE TRIGGER AutoTrigger_KAN_KategorieNazwy_Update_Komunikacja 
     ON KAN_KategorieNazwy AFTER UPDATE 

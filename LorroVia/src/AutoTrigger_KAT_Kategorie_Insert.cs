@@ -16,7 +16,7 @@ namespace LorroVia
             TortaDor.DBStoredObject oCreatedObject = new TortaDor.DBStoredObject();
 
             oCreatedObject._Name = "AutoTrigger_KAT_Kategorie_Insert";
-            oCreatedObject._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            oCreatedObject._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Validation, the headquarters check and logging all run only when APP_NAME() is not
             // S4HSerwis, S4HSerwisApp or SQLRemoting, so those three connections can insert
             // without them. The duplicate checks join INSERTED against the table. Because the

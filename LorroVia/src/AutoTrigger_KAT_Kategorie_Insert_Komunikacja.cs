@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_KAT_Kategorie_Insert_Komunikacja";
-            obj._Typ = DBStoredObjectTypes.Trigger;
+            obj._Typ = DBStoredObjectTypes.TR;
             // When the insert adds no rows, Inserted is empty and nothing is deleted.
             obj._Text = @"CREATE TRIGGER AutoTrigger_KAT_Kategorie_Insert_Komunikacja 
     ON dbo.KAT_Kategorie AFTER INSERT 

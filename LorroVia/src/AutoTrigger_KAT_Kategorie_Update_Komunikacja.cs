@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_KAT_Kategorie_Update_Komunikacja";
-            obj._Typ = DBStoredObjectTypes.Trigger;
+            obj._Typ = DBStoredObjectTypes.TR;
             // There is no app-name filter here, so updates made by service sessions also clear the
             // entries.
             obj._Text = @"CREATE TRIGGER AutoTrigger_KAT_Kategorie_Update_Komunikacja 

@@ -12,7 +12,7 @@ namespace LorroVia
 
             DBStoredObject = new TortaDor.DBStoredObject();
             DBStoredObject._Name = "AutoTrigger_KCK_KategorieCechaK_Delete";
-            DBStoredObject._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            DBStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
 
             // Same rules as the other delete trigger: every delete counts as a change, and the
             // default row KCK_ID = 1 is protected. A multi-row delete that includes it fails

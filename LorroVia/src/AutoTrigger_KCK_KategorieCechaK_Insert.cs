@@ -13,7 +13,7 @@ namespace LorroVia {
         {
             TortaDor.DBStoredObject o = new TortaDor.DBStoredObject();
             o._Name = "AutoTrigger_KCK_KategorieCechaK_Insert";
-            o._Typ = TortaDor.DBStoredObjectTypes.TRIGGER;
+            o._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Category and feature values must be present, and KCK_KATID must exist in
             // KAT_Kategorie; the null check runs first, so the reference check sees only non-null
             // values. Any failing row rolls back the whole statement, not just that row. IDs of

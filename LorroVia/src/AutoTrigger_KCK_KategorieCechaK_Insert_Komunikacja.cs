@@ -18,7 +18,7 @@ namespace LorroVia
 			// it produces is equivalent.
 			var result = new DBStoredObject();
 			result._Name = "AutoTrigger_KCK_KategorieCechaK_Insert_Komunikacja";
-			result._Typ = DBStoredObjectTypes.Trigger;
+			result._Typ = DBStoredObjectTypes.TR;
 			result._Text = "CREATE TRIGGER AutoTrigger_KCK_KategorieCechaK_Insert_Komunikacja \r\n    ON KCK_KategorieCechaK AFTER INSERT \r\nAS\r\nBEGIN\r\n\r\n    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) \r\n    FROM KMR_KomunikacjaRekordy \r\n    JOIN Inserted ON KMR_TabelaNazwa = 'KCK' AND KMR_TabelaID = KCK_ID\r\n\r\nEND\r\n";
 			return result;
 		}

@@ -15,7 +15,7 @@ namespace LorroVia
         {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_KCK_KategorieCechaK_Update";
-            obj._Typ = DBStoredObjectTypes.Trigger;
+            obj._Typ = DBStoredObjectTypes.TR;
             // A KATID that is not NULL must exist in KAT_Kategorie, and this is checked only when
             // KCK_KATID is in the SET list. Service sessions skip this check along with the NOT
             // NULL checks. Because the change flag sticks once set, one changed row makes every

@@ -18,7 +18,7 @@ namespace LorroVia
 			// Removing the entry should make the row be treated as unsent again.
 			var result = new DBStoredObject();
 			result._Name = "AutoTrigger_KCK_KategorieCechaK_Update_Komunikacja";
-			result._Typ = DBStoredObjectTypes.StoredProcedure;
+			result._Typ = DBStoredObjectTypes.TR;
 			result._Text =  @"
 CREATE TRIGGER AutoTrigger_KCK_KategorieCechaK_Update_Komunikacja 
     ON KCK_KategorieCechaK AFTER UPDATE 

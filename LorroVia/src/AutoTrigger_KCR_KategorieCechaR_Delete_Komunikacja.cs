@@ -13,7 +13,7 @@ namespace LorroVia
         {
             DBStoredObject result = new DBStoredObject();
             result._Name = "AutoTrigger_KCR_KategorieCechaR_Delete_Komunikacja";
-            result._Typ = DBStoredObjectTypes.Trigger;
+            result._Typ = DBStoredObjectTypes.TR;
 
             // Only deleted IDs not already in URE_UsunieteRekordy are inserted. Only the INSERT is
             // governed by the IF; the KMR cleanup always runs, matching on the short code 'KCR'

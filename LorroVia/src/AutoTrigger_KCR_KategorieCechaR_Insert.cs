@@ -7,7 +7,7 @@ namespace LorroVia {
 		public static TortaDor.DBStoredObject CreateStoredObject() {
 			TortaDor.DBStoredObject _Result = new TortaDor.DBStoredObject();
 			_Result._Name = "AutoTrigger_KCR_KategorieCechaR_Insert";
-			_Result._Typ = TortaDor.DBStoredObjectTypes.Wyzwalacz;
+			_Result._Typ = TortaDor.DBStoredObjectTypes.TR;
 			// In this trigger the significant-change flag starts at 1, so every insert from a
 			// non-head-office station hits the head-office rule when the metadata conditions are
 			// met. Rows with a NULL or non-positive KCR_ID get an ID from spPodajIDDlaTabeli, and

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject o = new DBStoredObject();
             o._Name = "AutoTrigger_KCR_KategorieCechaR_Update";
-            o._Typ = DBStoredObjectTypes.Trigger;
+            o._Typ = DBStoredObjectTypes.TR;
             // Changing KCR_ID is refused, because the rows are written back by matching WHERE
             // KCR_ID = @KCR_ID. The category link is checked only when KCR_KATID is in the SET
             // list. Unlike the insert trigger, @runCzyBylaZmianaIstotnychPol starts at 0 and

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_KDD_KontrahenciDoDokumentow_Delete_Komunikacja";
-            obj._Typ = DBStoredObjectTypes.Trigger;
+            obj._Typ = DBStoredObjectTypes.TR;
             // There is no duplicate check here, so deleting an ID again adds another URE row.
             obj._Text = @"CREATE TRIGGER AutoTrigger_KDD_KontrahenciDoDokumentow_Delete_Komunikacja 
     ON KDD_KontrahenciDoDokumentow AFTER DELETE 

@@ -12,7 +12,7 @@ namespace LorroVia
 
             DBStoredObject = new TortaDor.DBStoredObject();
             DBStoredObject._Name = "AutoTrigger_KGO_KontrahenciGrupyXOperatorzyGrupy_Delete";
-            DBStoredObject._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            DBStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
 
             // @runCzyBylaZmianaIstotnychPol starts at 1 here, since every delete counts as a
             // change, so the headquarters rule depends only on station and metadata flags. The row

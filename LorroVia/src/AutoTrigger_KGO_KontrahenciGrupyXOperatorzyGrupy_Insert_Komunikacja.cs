@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject lacT_SourceCode = new DBStoredObject();
             lacT_SourceCode._Name = "AutoTrigger_KGO_KontrahenciGrupyXOperatorzyGrupy_Insert_Komunikacja";
-            lacT_SourceCode._Typ = DBStoredObjectTypes.Trigger;
+            lacT_SourceCode._Typ = DBStoredObjectTypes.TR;
             // Same statement as the update trigger; keep the two in step if the tag 'KGO' or the
             // key column changes.
             lacT_SourceCode._Text = 

@@ -13,7 +13,7 @@ namespace LorroVia
 		{
 			DBStoredObject dSO = new DBStoredObject();
 			dSO._Name = "AutoTrigger_KGO_KontrahenciGrupyXOperatorzyGrupy_Update";
-			dSO._Typ = DBStoredObjectTypes.Trigger;
+			dSO._Typ = DBStoredObjectTypes.TR;
 			// For ordinary clients the key may not change, both group ids must be non-null and
 			// must point to existing KOG and OPG rows; any failure rolls back the whole statement.
 			// The existence checks run only when UPDATE() reports the column in the SET list. Rows

@@ -15,7 +15,7 @@ namespace LorroVia
         {
             DBStoredObject lacT_SourceCode = new DBStoredObject();
             lacT_SourceCode._Name = "AutoTrigger_KGO_KontrahenciGrupyXOperatorzyGrupy_Update_Komunikacja";
-            lacT_SourceCode._Typ = DBStoredObjectTypes.Trigger;
+            lacT_SourceCode._Typ = DBStoredObjectTypes.TR;
             // The join uses Inserted, so only rows by their post-update KGO_ID are matched; if an
             // update changes KGO_ID, records under the old ID remain.
             lacT_SourceCode._Text = 

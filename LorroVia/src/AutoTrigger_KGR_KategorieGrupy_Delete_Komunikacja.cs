@@ -14,7 +14,7 @@ namespace LorroVia
 		{
 			DBStoredObject dSO = new DBStoredObject();
 			dSO._Name = "AutoTrigger_KGR_KategorieGrupy_Delete_Komunikacja";
-			dSO._Typ = DBStoredObjectTypes.Trigger;
+			dSO._Typ = DBStoredObjectTypes.TR;
 			// Only deleted IDs not already in URE_UsunieteRekordy are inserted. The KMR cleanup
 			// runs regardless of the guard.
 			dSO._Text = 

@@ -16,7 +16,7 @@ namespace LorroVia
         {
             DBStoredObject lacT_SourceCode = new DBStoredObject();
             lacT_SourceCode._Name = "AutoTrigger_KGR_KategorieGrupy_Insert";
-            lacT_SourceCode._Typ = DBStoredObjectTypes.Trigger;
+            lacT_SourceCode._Typ = DBStoredObjectTypes.TR;
             // Validation runs only when APP_NAME() is not S4HSerwis, S4HSerwisApp or SQLRemoting.
             // Those connections skip the duplicate checks, the head-office block and logging, but
             // still get IDs assigned and the change recorded. The head-office block fires only

@@ -19,7 +19,7 @@ namespace LorroVia
 
             DBStoredObject = new TortaDor.DBStoredObject();
             DBStoredObject._Name = "AutoTrigger_KGR_KategorieGrupy_Update";
-            DBStoredObject._Typ = TortaDor.DBStoredObjectTypes.Triggers;
+            DBStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
 
             // Validation runs only for callers whose APP_NAME() is not S4HSerwis, S4HSerwisApp or
             // SQLRemoting, so those connections write without key, null, uniqueness or

@@ -14,7 +14,7 @@ namespace LorroVia
             DBStoredObject result = new DBStoredObject();
 
             result._Name = "AutoTrigger_KID_KontrahenciInformacjeDodatkowe_Insert_Komunikacja";
-            result._Typ = DBStoredObjectTypes.Trigger;
+            result._Typ = DBStoredObjectTypes.TR;
             // Removes KMR_KomunikacjaRekordy rows tagged 'KID' for each inserted KID_ID. The
             // delete matches nothing when no such records exist.
             result._Text = "CREATE TRIGGER AutoTrigger_KID_KontrahenciInformacjeDodatkowe_Insert_Komunikacja \r\n    ON dbo.KID_KontrahenciInformacjeDodatkowe AFTER INSERT \r\nAS\r\nBEGIN\r\n\r\n    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) \r\n    FROM KMR_KomunikacjaRekordy \r\n    JOIN Inserted ON KMR_TabelaNazwa = 'KID' AND KMR_TabelaID = KID_ID\r\n\r\nEND\r\n";

@@ -6,7 +6,7 @@ namespace LorroVia {
 		public static TortaDor.DBStoredObject CreateStoredObject() {
 			TortaDor.DBStoredObject _Result = new TortaDor.DBStoredObject();
 			_Result._Name = "AutoTrigger_KID_KontrahenciInformacjeDodatkowe_Update_Komunikacja";
-			_Result._Typ = TortaDor.DBStoredObjectTypes.Wyzwalacz;
+			_Result._Typ = TortaDor.DBStoredObjectTypes.TR;
 			// Any update to a KID row deletes its pending KMR_KomunikacjaRekordy entries tagged
 			// 'KID', even when no value actually changed. There is no application-name bypass
 			// here.

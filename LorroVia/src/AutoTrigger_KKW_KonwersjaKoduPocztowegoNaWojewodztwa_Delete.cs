@@ -13,7 +13,7 @@ namespace LorroVia
 		{
 			DBStoredObject dSO = new DBStoredObject();
 			dSO._Name = "AutoTrigger_KKW_KonwersjaKoduPocztowegoNaWojewodztwa_Delete";
-			dSO._Typ = DBStoredObjectTypes.Trigger;
+			dSO._Typ = DBStoredObjectTypes.TR;
 			// Same head-office check as the other delete triggers, plus a block on removing the
 			// row with KKW_ID = 1; one such row in a multi-row delete rolls back the whole
 			// statement. Both checks are skipped for the service and remoting application names,

@@ -13,7 +13,7 @@ namespace LorroVia
 		{
 			DBStoredObject dSO = new DBStoredObject();
 			dSO._Name = "AutoTrigger_KKW_KonwersjaKoduPocztowegoNaWojewodztwa_Delete_Komunikacja";
-			dSO._Typ = DBStoredObjectTypes.Trigger;
+			dSO._Typ = DBStoredObjectTypes.TR;
 			// Runs after the INSTEAD OF DELETE trigger has issued the real delete. Only deleted
 			// IDs not already in URE_UsunieteRekordy are inserted.
 			dSO._Text = 

@@ -15,7 +15,7 @@ namespace LorroVia {
         {
             TortaDor.DBStoredObject o = new TortaDor.DBStoredObject();
             o._Name = "AutoTrigger_KNF_Konfiguracja_Insert";
-            o._Typ = TortaDor.DBStoredObjectTypes.TRIGGER;
+            o._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Rows with KNF_ID null or not above zero get a fresh ID from spPodajIDDlaTabeli;
             // positive IDs are kept. Each row is matched back by its number in a numbered copy of
             // INSERTED, so it is inserted once, under its own ID. The edit lock applies only when

@@ -17,7 +17,7 @@ namespace LorroVia
         {
             var aAutoTrigger_KNF_Konfiguracja_Insert_Komunikacja = new TortaDor.DBStoredObject();
             aAutoTrigger_KNF_Konfiguracja_Insert_Komunikacja._Name = "AutoTrigger_KNF_Konfiguracja_Insert_Komunikacja";
-            aAutoTrigger_KNF_Konfiguracja_Insert_Komunikacja._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            aAutoTrigger_KNF_Konfiguracja_Insert_Komunikacja._Typ = TortaDor.DBStoredObjectTypes.TR;
             aAutoTrigger_KNF_Konfiguracja_Insert_Komunikacja._Text = @"CREATE TRIGGER AutoTrigger_KNF_Konfiguracja_Insert_Komunikacja 
     ON KNF_Konfiguracja AFTER INSERT 
 AS

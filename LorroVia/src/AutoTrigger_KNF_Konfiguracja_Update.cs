@@ -17,7 +17,7 @@ namespace LorroVia
         {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_KNF_Konfiguracja_Update";
-            obj._Typ = DBStoredObjectTypes.Trigger;
+            obj._Typ = DBStoredObjectTypes.TR;
             // Sessions named S4HSerwis, S4HSerwisApp or SQLRemoting skip every check, the old-
             // value comparison and the log entry, but still get the write and the change mark. The
             // workstation lookup picks the newest-active row for HOST_NAME(); if none matches, the

@@ -13,7 +13,7 @@ namespace LorroVia
 		{
 			DBStoredObject dSO = new DBStoredObject();
 			dSO._Name = "AutoTrigger_KNT_KontrahenciNotatki_Delete";
-			dSO._Typ = DBStoredObjectTypes.Trigger;
+			dSO._Typ = DBStoredObjectTypes.TR;
 			// Outside the three service/remoting application names, a delete at a non-head-office
 			// workstation is rolled back when the table metadata marks it one-way, removable and
 			// sent; the defaults set before the lookups let the delete through if the workstation

@@ -13,7 +13,7 @@ namespace LorroVia
             DBStoredObject sto = new DBStoredObject();
 
             sto._Name = @"AutoTrigger_KNT_KontrahenciNotatki_Insert";
-            sto._Typ = DBStoredObjectTypes.STO_TYP_DBTrigger;
+            sto._Typ = DBStoredObjectTypes.TR;
             // Validation and the head-office check are skipped for the three service application
             // names. A failure rolls back the caller's transaction. An empty KNT_Tresc is allowed;
             // only null is rejected. Ids of zero or less, or null, are replaced from

@@ -13,7 +13,7 @@ namespace LorroVia
             DBStoredObject sto = new DBStoredObject();
 
             sto._Name = @"AutoTrigger_KNT_KontrahenciNotatki_Insert_Komunikacja";
-            sto._Typ = DBStoredObjectTypes.STO_TYP_DBTrigger;
+            sto._Typ = DBStoredObjectTypes.TR;
             // This fires on the rows written by the INSTEAD OF trigger, so it sees the assigned
             // ids.
             sto._Text = @"CREATE TRIGGER AutoTrigger_KNT_KontrahenciNotatki_Insert_Komunikacja 

@@ -22,7 +22,7 @@ namespace LorroVia
             DBStoredObject dso = new DBStoredObject();
 
             dso._Name = "AutoTrigger_KNT_KontrahenciNotatki_Update";
-            dso._Typ = DBStoredObjectTypes.Trigger;
+            dso._Typ = DBStoredObjectTypes.TR;
             // Inside the SQL, KNT_Tresc is nvarchar(1000), and the <> comparison on it decides
             // whether a note edit counts as a change. Every validated column is checked for NULL
             // before the comparison, so only KNT_ID can make a comparison unknown, and

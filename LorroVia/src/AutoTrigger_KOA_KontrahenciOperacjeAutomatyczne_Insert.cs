@@ -15,7 +15,7 @@ namespace LorroVia
         	DBStoredObject dbStoredObject = new DBStoredObject();
             // Must equal the name in CREATE TRIGGER below.
             dbStoredObject._Name = "AutoTrigger_KOA_KontrahenciOperacjeAutomatyczne_Insert";
-            dbStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            dbStoredObject._Typ = DBStoredObjectTypes.TR;
             // For sessions other than S4HSerwis, S4HSerwisApp and SQLRemoting, every check rejects
             // the whole batch if any single row fails. The checks are: KOA_ID not already stored;
             // KOA_Nr present, at least 1 and not used by an existing row; KOA_Nazwa non-null and

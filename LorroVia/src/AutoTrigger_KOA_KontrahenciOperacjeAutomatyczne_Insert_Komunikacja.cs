@@ -19,7 +19,7 @@ namespace LorroVia
         {
             var aAutoTrigger_KOA_KontrahenciOperacjeAutomatyczne_Insert_Komunikacja = new TortaDor.DBStoredObject();
             aAutoTrigger_KOA_KontrahenciOperacjeAutomatyczne_Insert_Komunikacja._Name = "AutoTrigger_KOA_KontrahenciOperacjeAutomatyczne_Insert_Komunikacja";
-            aAutoTrigger_KOA_KontrahenciOperacjeAutomatyczne_Insert_Komunikacja._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            aAutoTrigger_KOA_KontrahenciOperacjeAutomatyczne_Insert_Komunikacja._Typ = TortaDor.DBStoredObjectTypes.TR;
             aAutoTrigger_KOA_KontrahenciOperacjeAutomatyczne_Insert_Komunikacja._Text = @"CREATE TRIGGER AutoTrigger_KOA_KontrahenciOperacjeAutomatyczne_Insert_Komunikacja 
     ON KOA_KontrahenciOperacjeAutomatyczne AFTER INSERT 
 AS

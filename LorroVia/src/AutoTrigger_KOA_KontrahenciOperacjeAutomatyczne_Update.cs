@@ -23,7 +23,7 @@ namespace LorroVia
 			result._Name = "AutoTrigger_KOA_KontrahenciOperacjeAutomatyczne_Update";
 			// The type is StoredProcedure even though the text creates a trigger. Every trigger in
 			// these files is registered the same way.
-			result._Typ = DBStoredObjectTypes.StoredProcedure;
+			result._Typ = DBStoredObjectTypes.TR;
 			result._Text =  @"
 CREATE TRIGGER AutoTrigger_KOA_KontrahenciOperacjeAutomatyczne_Update
 ON KOA_KontrahenciOperacjeAutomatyczne

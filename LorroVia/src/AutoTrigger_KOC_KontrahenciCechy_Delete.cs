@@ -16,7 +16,7 @@ namespace LorroVia
         {
             DBStoredObject result = new DBStoredObject();
             result._Name = "AutoTrigger_KOC_KontrahenciCechy_Delete";
-            result._Typ = DBStoredObjectTypes.Trigger;
+            result._Typ = DBStoredObjectTypes.TR;
 
             // Checks run only for sessions whose APP_NAME() is not one of the three service names,
             // so those sessions skip the branch lock, the default-row guard, the reference checks

@@ -10,7 +10,7 @@ namespace LorroVia {
 			// CREATE TRIGGER, so running it a second time fails once the trigger is present.
 			TortaDor.DBStoredObject _Result = new TortaDor.DBStoredObject();
 			_Result._Name = "AutoTrigger_KOC_KontrahenciCechy_Update";
-			_Result._Typ = TortaDor.DBStoredObjectTypes.Wyzwalacz;
+			_Result._Typ = TortaDor.DBStoredObjectTypes.TR;
 			// Because the trigger runs instead of the update, the row changes only through its own
 			// UPDATE inside the cursor loop. Any check that fails rolls back the whole statement,
 			// so none of the rows are written. The head-office rule applies only when all of these

@@ -13,7 +13,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject dbTrigger = new TortaDor.DBStoredObject();
             dbTrigger._Name = "AutoTrigger_KOD_KosztyDodatkowe_Delete_Komunikacja";
-            dbTrigger._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            dbTrigger._Typ = TortaDor.DBStoredObjectTypes.TR;
 			// This trigger runs after the rows are gone. It queues each deleted KOD_ID in
 			// URE_UsunieteRekordy with URE_CzyWyslane 0, then drops its KMR_KomunikacjaRekordy
 			// entries, which are keyed by the tag 'KOD' rather than the full table name.

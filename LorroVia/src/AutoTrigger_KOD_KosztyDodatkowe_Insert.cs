@@ -16,7 +16,7 @@ namespace LorroVia
             DBStoredObject sto = new DBStoredObject();
 
             sto._Name = @"AutoTrigger_KOD_KosztyDodatkowe_Insert";
-            sto._Typ = DBStoredObjectTypes.STO_TYP_DBTrigger;
+            sto._Typ = DBStoredObjectTypes.TR;
             // Checks run only when APP_NAME() is not one of the three service names, so sync
             // traffic bypasses validation and the head-office rule. Each failing check raises
             // severity 16, rolls back the caller's transaction and stops. The head-office rule

@@ -20,7 +20,7 @@ namespace LorroVia
             DBStoredObject dso = new DBStoredObject();
 
             dso._Name = "AutoTrigger_KOD_KosztyDodatkowe_Insert_Komunikacja";
-            dso._Typ = DBStoredObjectTypes.Trigger;
+            dso._Typ = DBStoredObjectTypes.TR;
             dso._Text = @"CREATE TRIGGER AutoTrigger_KOD_KosztyDodatkowe_Insert_Komunikacja 
     ON KOD_KosztyDodatkowe AFTER INSERT 
 AS

@@ -21,7 +21,7 @@ namespace LorroVia
             DBStoredObject dso = new DBStoredObject();
 
             dso._Name = "AutoTrigger_KOD_KosztyDodatkowe_Update";
-            dso._Typ = DBStoredObjectTypes.Trigger;
+            dso._Typ = DBStoredObjectTypes.TR;
             dso._Text = @"
 CREATE TRIGGER AutoTrigger_KOD_KosztyDodatkowe_Update
 ON KOD_KosztyDodatkowe

@@ -15,7 +15,7 @@ namespace LorroVia
             // The name repeats the one in the CREATE TRIGGER text below, so the two must stay
             // equal.
             dbTrigger._Name = "AutoTrigger_KOG_KontrahenciGrupy_Delete";
-            dbTrigger._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            dbTrigger._Typ = TortaDor.DBStoredObjectTypes.TR;
 			// INSTEAD OF DELETE replaces the statement. Rows leave KOG_KontrahenciGrupy only
 			// through the DELETE near the end of the text. Every RETURN before it leaves the table
 			// untouched, and its ROLLBACK TRAN also ends the caller's transaction.

@@ -24,7 +24,7 @@ namespace LorroVia
 			_obj._Name = "AutoTrigger_KOG_KontrahenciGrupy_Insert";
 			// Each optional link (FPL, EKR, FRB, CEN) is checked only when not NULL; a NULL link
 			// is accepted.
-			_obj._Typ = DBStoredObjectTypes.Trigger;
+			_obj._Typ = DBStoredObjectTypes.TR;
 			// The head-office block applies only when the workstation found by HOST_NAME() is not
 			// head office and the TAM metadata marks the table one-way, deletable and sent. With
 			// no matching workstation row, @runCzyCentrala keeps its default 1 and the insert is

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_KOG_KontrahenciGrupy_Insert_Komunikacja";
-            obj._Typ = DBStoredObjectTypes.Trigger;
+            obj._Typ = DBStoredObjectTypes.TR;
             obj._Text = @"CREATE TRIGGER AutoTrigger_KOG_KontrahenciGrupy_Insert_Komunikacja 
     ON dbo.KOG_KontrahenciGrupy AFTER INSERT 
 AS

@@ -24,7 +24,7 @@ namespace LorroVia
             newT_object._Name = "AutoTrigger_KOG_KontrahenciGrupy_Update";
             // Marks the object as a trigger, so the text is treated as trigger DDL rather than a
             // procedure, function or view.
-            newT_object._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            newT_object._Typ = TortaDor.DBStoredObjectTypes.TR;
             // The trigger is INSTEAD OF UPDATE, so the caller's UPDATE never reaches the table by
             // itself. The cursor loop near the end writes every INSERTED row back with its own
             // UPDATE. If that statement is removed or made conditional, edits are silently lost

@@ -19,7 +19,7 @@ namespace LorroVia
 			StoredObject._Name				= "AutoTrigger_KON_Kontrahenci_Delete";
 			// Marked as a trigger, because the text is a CREATE TRIGGER statement on
 			// KON_Kontrahenci.
-			StoredObject._Typ				= TortaDor.DBStoredObjectTypes.Triggers;
+			StoredObject._Typ				= TortaDor.DBStoredObjectTypes.TR;
 			// The trigger is INSTEAD OF DELETE, so the caller's DELETE never touches
 			// KON_Kontrahenci directly. The statement near the end of this text is the only place
 			// the rows are actually removed. It runs only after the dependent detail tables have

@@ -21,7 +21,7 @@ namespace LorroVia
             // This name must stay the same as the name in the CREATE TRIGGER statement in _Text,
             // so the stored object and the database trigger refer to the same thing.
             storedObject._Name = "AutoTrigger_KON_Kontrahenci_Insert";
-            storedObject._Typ = DBStoredObjectTypes.Trigger;
+            storedObject._Typ = DBStoredObjectTypes.TR;
             storedObject._Text = @"
 CREATE TRIGGER AutoTrigger_KON_Kontrahenci_Insert
 ON KON_Kontrahenci

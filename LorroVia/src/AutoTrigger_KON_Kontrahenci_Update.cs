@@ -13,7 +13,7 @@ namespace LorroVia
             DBStoredObject obiekt = new DBStoredObject();
 
             obiekt._Name = "AutoTrigger_KON_Kontrahenci_Update";
-            obiekt._Typ = DBStoredObjectTypes.Trigger;
+            obiekt._Typ = DBStoredObjectTypes.TR;
 
             obiekt._Text = @"
 CREATE TRIGGER AutoTrigger_KON_Kontrahenci_Update

@@ -13,7 +13,7 @@ namespace LorroVia
         {
             DBStoredObject _retVal = new DBStoredObject();
             _retVal._Name = "AutoTrigger_KON_Kontrahenci_Update_Komunikacja";
-            _retVal._Typ = DBStoredObjectTypes.DBTrigger;
+            _retVal._Typ = DBStoredObjectTypes.TR;
             _retVal._Text =
               "\r\n" +
              "CREATE TRIGGER AutoTrigger_KON_Kontrahenci_Update_Komunikacja \r\n" +

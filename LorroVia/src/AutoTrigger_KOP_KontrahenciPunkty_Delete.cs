@@ -11,7 +11,7 @@ namespace LorroVia
         {
             DBStoredObject obdbStoredObject =  new DBStoredObject();
                 obdbStoredObject._Name = "AutoTrigger_KOP_KontrahenciPunkty_Delete";
-                obdbStoredObject._Typ = DBStoredObjectTypes.Trigger;
+                obdbStoredObject._Typ = DBStoredObjectTypes.TR;
                 // The head-office check and the KOP_ID = 1 guard sit inside the APP_NAME() block,
                 // so S4HSerwis, S4HSerwisApp and SQLRemoting skip both and can delete the default
                 // record. If any deleted row is ID 1, the whole statement is rolled back, not just

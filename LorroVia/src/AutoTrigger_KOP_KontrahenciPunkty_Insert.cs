@@ -11,7 +11,7 @@ namespace LorroVia
 		{
 			TortaDor.DBStoredObject objProc = new TortaDor.DBStoredObject();
 			objProc._Name = "AutoTrigger_KOP_KontrahenciPunkty_Insert";
-			objProc._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+			objProc._Typ = TortaDor.DBStoredObjectTypes.TR;
 // Validation runs only when APP_NAME() is not S4HSerwis, S4HSerwisApp or SQLRemoting; rows from
 // those callers skip every check. The headquarters-only rule rejects the insert when the
 // workstation matched by HOST_NAME() is not headquarters and TAM_TabeleMetadane marks the table

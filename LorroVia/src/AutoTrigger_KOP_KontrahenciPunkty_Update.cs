@@ -8,7 +8,7 @@ namespace LorroVia
         {
             DBStoredObject _retVal = new DBStoredObject();
             _retVal._Name = "AutoTrigger_KOP_KontrahenciPunkty_Update";
-            _retVal._Typ = DBStoredObjectTypes.DBTrigger;
+            _retVal._Typ = DBStoredObjectTypes.TR;
             _retVal._Text =
               "\r\n" +
              "CREATE TRIGGER AutoTrigger_KOP_KontrahenciPunkty_Update\r\n" +

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject _obj = new DBStoredObject();
 			_obj._Name = "AutoTrigger_KOX_KontrahenciPowiazania_Update_Komunikacja";
-			_obj._Typ = DBStoredObjectTypes.Trigger;
+			_obj._Typ = DBStoredObjectTypes.TR;
 			_obj._Text = 
 				@"
 CREATE TRIGGER AutoTrigger_KOX_KontrahenciPowiazania_Update_Komunikacja 

@@ -15,7 +15,7 @@ namespace LorroVia
         	DBStoredObject dbStoredObject = new DBStoredObject();
             // Must match the trigger name inside the T-SQL text.
             dbStoredObject._Name = "AutoTrigger_KPD_KontrahenciPowiazaniaDefinicje_Update";
-            dbStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            dbStoredObject._Typ = DBStoredObjectTypes.TR;
             // For sessions outside S4HSerwis, S4HSerwisApp and SQLRemoting, this trigger enforces
             // several rules. A change to KPD_ID is refused, and KPD_Nazwa must be non-null. When
             // KPD_Nazwa is updated, it must also be non-empty and unique against other IDs.

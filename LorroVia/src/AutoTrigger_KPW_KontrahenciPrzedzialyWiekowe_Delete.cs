@@ -11,7 +11,7 @@ namespace LorroVia
     {
       TortaDor.DBStoredObject ret = new TortaDor.DBStoredObject();
       ret._Name = "AutoTrigger_KPW_KontrahenciPrzedzialyWiekowe_Delete";
-      ret._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+      ret._Typ = TortaDor.DBStoredObjectTypes.TR;
       // Check order: first the head-office block, then the protected row KPW_ID = 1, then five
       // linked tables in turn. The first match aborts the batch. Before the error is raised, the
       // KMR delete runs with 'KPW' and IDs taken from the child columns, which equal the deleted

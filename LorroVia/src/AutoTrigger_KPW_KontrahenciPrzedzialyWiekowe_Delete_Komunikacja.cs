@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject dbStoredObject = new DBStoredObject();
             dbStoredObject._Name = "AutoTrigger_KPW_KontrahenciPrzedzialyWiekowe_Delete_Komunikacja";
-            dbStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            dbStoredObject._Typ = DBStoredObjectTypes.TR;
             // This trigger is created on the dbo schema explicitly. Only deleted IDs not already
             // in URE_UsunieteRekordy are inserted. The KMR delete uses the prefix 'KPW' and runs
             // every time.

@@ -14,7 +14,7 @@ namespace LorroVia
         {
             DBStoredObject _retVal = new DBStoredObject();
             _retVal._Name = "AutoTrigger_KPW_KontrahenciPrzedzialyWiekowe_Insert";
-            _retVal._Typ = DBStoredObjectTypes.DBTrigger;
+            _retVal._Typ = DBStoredObjectTypes.TR;
             _retVal._Text =
               "\r\n" +
              "CREATE TRIGGER AutoTrigger_KPW_KontrahenciPrzedzialyWiekowe_Insert\r\n" +

@@ -11,7 +11,7 @@ namespace LorroVia
         {
             DBStoredObject obdbStoredObject =  new DBStoredObject();
                 obdbStoredObject._Name = "AutoTrigger_KPW_KontrahenciPrzedzialyWiekowe_Insert_Komunikacja";
-                obdbStoredObject._Typ = DBStoredObjectTypes.Trigger;
+                obdbStoredObject._Typ = DBStoredObjectTypes.TR;
                 // The SQL matches the update trigger, so inserted and updated rows drop their
                 // KMR_KomunikacjaRekordy entries under tag 'KPW' in the same way.
                 obdbStoredObject._Text = @"CREATE TRIGGER AutoTrigger_KPW_KontrahenciPrzedzialyWiekowe_Insert_Komunikacja 

@@ -18,7 +18,7 @@ namespace LorroVia
         {
             var aAutoTrigger_KPW_KontrahenciPrzedzialyWiekowe_Update = new TortaDor.DBStoredObject();
             aAutoTrigger_KPW_KontrahenciPrzedzialyWiekowe_Update._Name = "AutoTrigger_KPW_KontrahenciPrzedzialyWiekowe_Update";
-            aAutoTrigger_KPW_KontrahenciPrzedzialyWiekowe_Update._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            aAutoTrigger_KPW_KontrahenciPrzedzialyWiekowe_Update._Typ = TortaDor.DBStoredObjectTypes.TR;
             // The uniqueness checks on Nr and Nazwa exclude the row's own ID, so saving a row
             // unchanged still passes. They run only when UPDATE() reports that the column was in
             // the SET list. The head-office check sits inside the loop because it depends on

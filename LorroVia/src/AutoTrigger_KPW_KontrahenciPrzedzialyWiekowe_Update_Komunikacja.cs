@@ -11,7 +11,7 @@ namespace LorroVia
         {
             DBStoredObject obdbStoredObject =  new DBStoredObject();
                 obdbStoredObject._Name = "AutoTrigger_KPW_KontrahenciPrzedzialyWiekowe_Update_Komunikacja";
-                obdbStoredObject._Typ = DBStoredObjectTypes.Trigger;
+                obdbStoredObject._Typ = DBStoredObjectTypes.TR;
                 // Deletes KMR_KomunikacjaRekordy rows tagged 'KPW' for every updated KPW_ID, with
                 // no check on the calling application.
                 obdbStoredObject._Text = @"CREATE TRIGGER AutoTrigger_KPW_KontrahenciPrzedzialyWiekowe_Update_Komunikacja 

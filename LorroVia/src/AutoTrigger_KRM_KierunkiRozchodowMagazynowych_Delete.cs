@@ -13,7 +13,7 @@ namespace LorroVia
             DBStoredObject result = new DBStoredObject();
 
             result._Name = "AutoTrigger_KRM_KierunkiRozchodowMagazynowych_Delete";
-            result._Typ = DBStoredObjectTypes.Trigger;
+            result._Typ = DBStoredObjectTypes.TR;
             // The head-office rule works as in the other delete triggers. Its flag is preset to 1,
             // and a missing workstation or metadata row leaves the defaults that let the delete
             // pass.

@@ -19,7 +19,7 @@ namespace LorroVia
         {
             var aAutoTrigger_KRM_KierunkiRozchodowMagazynowych_Insert = new TortaDor.DBStoredObject();
             aAutoTrigger_KRM_KierunkiRozchodowMagazynowych_Insert._Name = "AutoTrigger_KRM_KierunkiRozchodowMagazynowych_Insert";
-            aAutoTrigger_KRM_KierunkiRozchodowMagazynowych_Insert._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            aAutoTrigger_KRM_KierunkiRozchodowMagazynowych_Insert._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Validation runs only when APP_NAME() is not one of the three service names, so those
             // connections skip every check. After the checks, a workstation that is not head
             // office is refused when the table metadata marks it as one-way, deletable and sent.

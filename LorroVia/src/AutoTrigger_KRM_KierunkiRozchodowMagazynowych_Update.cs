@@ -18,7 +18,7 @@ namespace LorroVia
             // Keep this equal to the name in the CREATE TRIGGER text below, because the object is
             // identified by this name.
             dbStoredObject._Name = "AutoTrigger_KRM_KierunkiRozchodowMagazynowych_Update";
-            dbStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            dbStoredObject._Typ = DBStoredObjectTypes.TR;
             // Validation, the workstation lookup and the log entry all run only when APP_NAME() is
             // not S4HSerwis, S4HSerwisApp or SQLRemoting. Those sessions skip every check, but
             // their rows are still written. Being INSTEAD OF, the trigger must run its own UPDATE

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_KSA_KontrahenciSaldaAbonamenty_Delete";
-            obj._Typ = DBStoredObjectTypes.Trigger;
+            obj._Typ = DBStoredObjectTypes.TR;
             // A missing TAM_TabeleMetadane row keeps the defaults: two-way sync set to 1, which
             // disables the block. The block needs all five flags to line up. ROLLBACK TRAN undoes
             // the caller's whole transaction, not just this statement.

@@ -13,7 +13,7 @@ namespace LorroVia
         {
             DBStoredObject obdbStoredObject =  new DBStoredObject();
                 obdbStoredObject._Name = "AutoTrigger_KSA_KontrahenciSaldaAbonamenty_Insert";
-                obdbStoredObject._Typ = DBStoredObjectTypes.Trigger;
+                obdbStoredObject._Typ = DBStoredObjectTypes.TR;
                 // Order inside the SQL: duplicate ID, missing KSA_KONID, then each foreign key,
                 // then the head-office rule; the first failure raises severity 16, rolls back the
                 // whole statement and returns. Because the trigger replaces the insert, the cursor

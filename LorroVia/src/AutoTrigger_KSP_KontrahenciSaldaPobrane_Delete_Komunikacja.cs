@@ -14,7 +14,7 @@ namespace LorroVia
             DBStoredObject dbStoredObject = new DBStoredObject();
 
             dbStoredObject._Name = "AutoTrigger_KSP_KontrahenciSaldaPobrane_Delete_Komunikacja";
-            dbStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            dbStoredObject._Typ = DBStoredObjectTypes.TR;
             // Every deleted ID is logged unconditionally as unsent, so deleting the same ID twice
             // leaves two URE entries.
             dbStoredObject._Text = @"CREATE TRIGGER AutoTrigger_KSP_KontrahenciSaldaPobrane_Delete_Komunikacja 

@@ -14,7 +14,7 @@ namespace LorroVia
             DBStoredObject dbStoredObject = new DBStoredObject();
 
             dbStoredObject._Name = "AutoTrigger_KSZ_KontrahenciSaldaZmiany_Delete_Komunikacja";
-            dbStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            dbStoredObject._Typ = DBStoredObjectTypes.TR;
             // There is no existence check here, unlike KXS. Every deleted row adds a URE entry
             // with URE_CzyWyslane 0, even when its ID is already logged.
             dbStoredObject._Text = @"CREATE TRIGGER AutoTrigger_KSZ_KontrahenciSaldaZmiany_Delete_Komunikacja 

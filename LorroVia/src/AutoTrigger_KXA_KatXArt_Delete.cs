@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject dbStoredObject = new DBStoredObject();
             dbStoredObject._Name = "AutoTrigger_KXA_KatXArt_Delete";
-            dbStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            dbStoredObject._Typ = DBStoredObjectTypes.TR;
             // A delete always counts as a significant change. It is refused only at a
             // non-head-office station whose table metadata is one-way, deletable and sent. If no
             // station row or metadata row is found, the defaults let the delete through. The

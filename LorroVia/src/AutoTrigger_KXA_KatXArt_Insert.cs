@@ -21,7 +21,7 @@ namespace LorroVia
             // INSERTED, so it is inserted once, under its own ID.
             var obj = new DBStoredObject();
             obj._Name = "AutoTrigger_KXA_KatXArt_Insert";
-            obj._Typ = DBStoredObjectTypes.trig;
+            obj._Typ = DBStoredObjectTypes.TR;
             // TAM_TabeleMetadane is read without NOLOCK here, unlike the station lookup. If there
             // is no metadata row, the defaults stay in force: two-way sending on and the branch
             // block off.

@@ -17,7 +17,7 @@ namespace LorroVia
             TortaDor.DBStoredObject DBStoredObjectRet = default(TortaDor.DBStoredObject);
             DBStoredObjectRet = new TortaDor.DBStoredObject();
             DBStoredObjectRet._Name = "AutoTrigger_KXA_KatXArt_Update";
-            DBStoredObjectRet._Typ = TortaDor.DBStoredObjectTypes.DBtrigger;
+            DBStoredObjectRet._Typ = TortaDor.DBStoredObjectTypes.TR;
             // The IF UPDATE checks fire on any column listed in SET, even when its value is the
             // same, so callers must not include KXA_ID. Reference checks on KATID, ARTID and CTLID
             // run only when that column is in SET. The head-office rule applies only while the

@@ -15,7 +15,7 @@ namespace LorroVia
             TortaDor.DBStoredObject DBStoredObjectRet = default(TortaDor.DBStoredObject);
             DBStoredObjectRet = new TortaDor.DBStoredObject();
             DBStoredObjectRet._Name = "AutoTrigger_KXA_KatXArt_Update_Komunikacja";
-            DBStoredObjectRet._Typ = TortaDor.DBStoredObjectTypes.DBtrigger;
+            DBStoredObjectRet._Typ = TortaDor.DBStoredObjectTypes.TR;
             // The join matches on the 'KXA' prefix. It fires after the INSTEAD OF UPDATE trigger's
             // own UPDATE, including for service connections.
             DBStoredObjectRet._Text = @"

@@ -15,7 +15,7 @@ namespace LorroVia
             TortaDor.DBStoredObject DBStoredObjectRet = default(TortaDor.DBStoredObject);
             DBStoredObjectRet = new TortaDor.DBStoredObject();
             DBStoredObjectRet._Name = "AutoTrigger_KXB_KonXBra_Update_Komunikacja";
-            DBStoredObjectRet._Typ = TortaDor.DBStoredObjectTypes.DBtrigger;
+            DBStoredObjectRet._Typ = TortaDor.DBStoredObjectTypes.TR;
             // KMR_TabelaNazwa holds the three-letter prefix, not the full table name. This trigger
             // runs even for service connections.
             DBStoredObjectRet._Text = @"

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_KXD_KonXKonDoFV_Delete";
-            obj._Typ = DBStoredObjectTypes.Trigger;
+            obj._Typ = DBStoredObjectTypes.TR;
             // Defaults leave @runCzyCentrala at 1 when no workstation row matches HOST_NAME(), so
             // unknown hosts are allowed through. If the final DELETE is removed, deletes are
             // silently swallowed.

@@ -16,7 +16,7 @@ namespace LorroVia
             // of INSERTED, so it is inserted once, under its own ID.
             var obj = new DBStoredObject();
             obj._Name = "AutoTrigger_KXD_KonXKonDoFV_Insert";
-            obj._Typ = DBStoredObjectTypes.trig;
+            obj._Typ = DBStoredObjectTypes.TR;
             // The duplicate-ID check compares only against rows already in the table. It does not
             // catch two positive IDs that are equal within the same batch.
             obj._Text = @"

@@ -16,7 +16,7 @@ namespace LorroVia
             TortaDor.DBStoredObject DBStoredObjectRet = default(TortaDor.DBStoredObject);
             DBStoredObjectRet = new TortaDor.DBStoredObject();
             DBStoredObjectRet._Name = "AutoTrigger_KXD_KonXKonDoFV_Update";
-            DBStoredObjectRet._Typ = TortaDor.DBStoredObjectTypes.DBtrigger;
+            DBStoredObjectRet._Typ = TortaDor.DBStoredObjectTypes.TR;
             // UPDATE(KXD_ID) is true whenever the column appears in SET, even if the value is
             // unchanged, so clients must leave the key out of the SET list. The reference checks
             // run only for columns named in SET. The station lookup takes the most recently active

@@ -11,7 +11,7 @@ namespace LorroVia {
         public static DBStoredObject CreateStoredObject() {
 			DBStoredObject retVal = new DBStoredObject();
 			retVal._Name = "AutoTrigger_KXF_KogXFrb_Delete";
-			retVal._Typ = DBStoredObjectTypes.Trigger;
+			retVal._Typ = DBStoredObjectTypes.TR;
 			// Sessions whose APP_NAME is S4HSerwis, S4HSerwisApp or SQLRemoting skip the
 			// workstation and metadata lookups, so the defaults (headquarters = 1) let them
 			// delete. Other sessions are refused when the station is not headquarters and TAM

@@ -13,7 +13,7 @@ namespace LorroVia
             DBStoredObject sto = new DBStoredObject();
 
             sto._Name = @"AutoTrigger_KXF_KogXFrb_Delete_Komunikacja";
-            sto._Typ = DBStoredObjectTypes.STO_TYP_DBTrigger;
+            sto._Typ = DBStoredObjectTypes.TR;
             // Only deleted IDs not already in URE_UsunieteRekordy are inserted. The KMR delete
             // runs regardless.
             sto._Text = @"

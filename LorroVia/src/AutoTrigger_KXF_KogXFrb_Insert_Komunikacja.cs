@@ -13,7 +13,7 @@ namespace LorroVia
             DBStoredObject dbStoredObject = new DBStoredObject();
 
             dbStoredObject._Name = "AutoTrigger_KXF_KogXFrb_Insert_Komunikacja";
-            dbStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            dbStoredObject._Typ = DBStoredObjectTypes.TR;
             // Clears any KMR_KomunikacjaRekordy row under 'KXF' that matches a new ID before that
             // row is first sent.
             dbStoredObject._Text = @"CREATE TRIGGER AutoTrigger_KXF_KogXFrb_Insert_Komunikacja 

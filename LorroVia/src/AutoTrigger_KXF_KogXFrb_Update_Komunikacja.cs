@@ -13,7 +13,7 @@ namespace LorroVia
             DBStoredObject dbStoredObject = new DBStoredObject();
 
             dbStoredObject._Name = "AutoTrigger_KXF_KogXFrb_Update_Komunikacja";
-            dbStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            dbStoredObject._Typ = DBStoredObjectTypes.TR;
             // Removes the KMR_KomunikacjaRekordy rows under the prefix 'KXF' for every updated ID,
             // so changed rows are picked up again.
             dbStoredObject._Text = @"

@@ -18,7 +18,7 @@ namespace LorroVia
             DBStoredObjectRet = new TortaDor.DBStoredObject();
             // The name must match the CREATE TRIGGER name inside _Text.
             DBStoredObjectRet._Name = "AutoTrigger_KXK_KonXKoc_Insert";
-            DBStoredObjectRet._Typ = TortaDor.DBStoredObjectTypes.DBtrigger;
+            DBStoredObjectRet._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Because the trigger is INSTEAD OF, rows reach the table only through the cursor's
             // own INSERT. A batch rejected by any check is rolled back as a whole.
             // @runCzyBylaZmianaIstotnychPol starts at 1 here, since every insert counts as a

@@ -10,7 +10,7 @@ namespace LorroVia
     {
       TortaDor.DBStoredObject ret = new TortaDor.DBStoredObject();
       ret._Name = "AutoTrigger_KXK_KonXKoc_Insert_Komunikacja";
-      ret._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+      ret._Typ = TortaDor.DBStoredObjectTypes.TR;
       ret._Text = 
 "CREATE TRIGGER AutoTrigger_KXK_KonXKoc_Insert_Komunikacja \r\n" +
 "    ON KXK_KonXKoc AFTER INSERT \r\n" +

@@ -17,7 +17,7 @@ namespace LorroVia
             DBStoredObject result = new DBStoredObject();
 
             result._Name = "AutoTrigger_KXK_KonXKoc_Update";
-            result._Typ = DBStoredObjectTypes.Trigger;
+            result._Typ = DBStoredObjectTypes.TR;
             // Because the trigger runs INSTEAD OF UPDATE, the table changes only through the
             // per-row UPDATE inside the cursor loop. Every failed check raises an error and rolls
             // back the whole transaction.

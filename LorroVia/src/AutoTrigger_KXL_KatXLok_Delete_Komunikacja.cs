@@ -12,7 +12,7 @@ namespace LorroVia
         {
             var obj = new DBStoredObject();
             obj._Name = "AutoTrigger_KXL_KatXLok_Delete_Komunikacja";
-            obj._Typ = DBStoredObjectTypes.trig;
+            obj._Typ = DBStoredObjectTypes.TR;
             // Only deleted IDs not already in URE_UsunieteRekordy are inserted.
             obj._Text = @"
 CREATE TRIGGER AutoTrigger_KXL_KatXLok_Delete_Komunikacja 

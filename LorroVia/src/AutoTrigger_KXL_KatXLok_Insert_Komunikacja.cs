@@ -11,7 +11,7 @@ namespace LorroVia
         {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_KXL_KatXLok_Insert_Komunikacja";
-            obj._Typ = DBStoredObjectTypes.Trigger;
+            obj._Typ = DBStoredObjectTypes.TR;
             obj._Text = @"CREATE TRIGGER AutoTrigger_KXL_KatXLok_Insert_Komunikacja 
     ON KXL_KatXLok AFTER INSERT 
 AS

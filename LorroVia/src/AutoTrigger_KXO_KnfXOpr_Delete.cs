@@ -18,7 +18,7 @@ namespace LorroVia
         {
             var ret = new DBStoredObject();
             ret._Name = @"AutoTrigger_KXO_KnfXOpr_Delete";
-            ret._Typ = DBStoredObjectTypes.Trigger;
+            ret._Typ = DBStoredObjectTypes.TR;
             // If TAM_TabeleMetadane has no row for the table, the defaults are kept (two-way = 1),
             // so the branch rule never blocks.
             ret._Text = @"

@@ -14,7 +14,7 @@ namespace LorroVia
         {
             DBStoredObject o = new DBStoredObject();
             o._Name = "AutoTrigger_KXO_KnfXOpr_Delete_Komunikacja";
-            o._Typ = DBStoredObjectTypes.Trigger;
+            o._Typ = DBStoredObjectTypes.TR;
             o._Text = @"
 CREATE TRIGGER AutoTrigger_KXO_KnfXOpr_Delete_Komunikacja 
     ON KXO_KnfXOpr AFTER DELETE 

@@ -14,7 +14,7 @@ namespace LorroVia
             DBStoredObject dbStoredObject = new DBStoredObject();
 
             dbStoredObject._Name = "AutoTrigger_KXO_KnfXOpr_Insert_Komunikacja";
-            dbStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            dbStoredObject._Typ = DBStoredObjectTypes.TR;
             // The same KMR cleanup as on update, under the prefix 'KXO', so newly inserted IDs
             // never carry over a stale communication record.
             dbStoredObject._Text = @"CREATE TRIGGER AutoTrigger_KXO_KnfXOpr_Insert_Komunikacja 

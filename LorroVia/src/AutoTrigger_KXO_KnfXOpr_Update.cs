@@ -15,7 +15,7 @@ namespace LorroVia
             DBStoredObject dbStoredObject = new DBStoredObject();
 
             dbStoredObject._Name = "AutoTrigger_KXO_KnfXOpr_Update";
-            dbStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            dbStoredObject._Typ = DBStoredObjectTypes.TR;
             // For connections other than S4HSerwis, S4HSerwisApp and SQLRemoting, the trigger
             // rejects any key change and rejects null KXO_KNFID or KXO_CzyZablokowany. Each
             // foreign key is checked only when UPDATE() reports that its column was in the SET

@@ -14,7 +14,7 @@ namespace LorroVia
             DBStoredObject dbStoredObject = new DBStoredObject();
 
             dbStoredObject._Name = "AutoTrigger_KXO_KnfXOpr_Update_Komunikacja";
-            dbStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            dbStoredObject._Typ = DBStoredObjectTypes.TR;
             // Deleting KMR_KomunikacjaRekordy rows keyed by 'KXO' and the updated IDs makes those
             // records count as not yet communicated.
             dbStoredObject._Text = @"

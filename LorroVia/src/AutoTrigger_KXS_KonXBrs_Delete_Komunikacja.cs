@@ -15,7 +15,7 @@ namespace LorroVia
             DBStoredObject dbStoredObject = new DBStoredObject();
 
             dbStoredObject._Name = "AutoTrigger_KXS_KonXBrs_Delete_Komunikacja";
-            dbStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            dbStoredObject._Typ = DBStoredObjectTypes.TR;
             // Only deleted IDs not already in URE_UsunieteRekordy are inserted. The DELETE of
             // KMR_KomunikacjaRekordy is outside that IF and always runs, using the short prefix
             // 'KXS' rather than the full table name.

@@ -16,7 +16,7 @@ namespace LorroVia
             DBStoredObject dbStoredObject = new DBStoredObject();
 
             dbStoredObject._Name = "AutoTrigger_KXS_KonXBrs_Insert";
-            dbStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            dbStoredObject._Typ = DBStoredObjectTypes.TR;
             // Checks for a duplicate ID, a null KXS_KONID and missing contractor or gate links run
             // only for connections not named S4HSerwis, S4HSerwisApp or SQLRemoting. Rows from
             // those applications are inserted without validation. The head-office block applies

@@ -8,7 +8,7 @@ namespace LorroVia
         {
             DBStoredObject stoObj = new DBStoredObject();
             stoObj._Name = "AutoTrigger_KXS_KonXBrs_Insert_Komunikacja";
-            stoObj._Typ = DBStoredObjectTypes.Trigger;
+            stoObj._Typ = DBStoredObjectTypes.TR;
             // After an insert into KXS_KonXBrs, deletes KMR_KomunikacjaRekordy rows tagged 'KXS'
             // that carry the new KXS_ID. This mirrors the update trigger.
             stoObj._Text = @"CREATE TRIGGER AutoTrigger_KXS_KonXBrs_Insert_Komunikacja 

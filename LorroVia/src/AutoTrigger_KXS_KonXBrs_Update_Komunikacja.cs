@@ -8,7 +8,7 @@ namespace LorroVia
         {
             DBStoredObject stoObj = new DBStoredObject();
             stoObj._Name = "AutoTrigger_KXS_KonXBrs_Update_Komunikacja";
-            stoObj._Typ = DBStoredObjectTypes.Trigger;
+            stoObj._Typ = DBStoredObjectTypes.TR;
             // After any update of KXS_KonXBrs, deletes the KMR_KomunikacjaRekordy rows tagged
             // 'KXS' whose ID matches an updated KXS_ID. Rows with no match are left alone.
             stoObj._Text = @"

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject dbStoredObject = new DBStoredObject();
             dbStoredObject._Name = "AutoTrigger_KZK_KontrahenciZamianaKontrahentow_Delete_Komunikacja";
-            dbStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            dbStoredObject._Typ = DBStoredObjectTypes.TR;
             // Without a BEGIN block, the NOT EXISTS guard covers only the URE insert. It tests the
             // deleted set as a whole. The KMR delete runs unconditionally and matches on the
             // prefix 'KZK'. Rows are recorded with URE_CzyWyslane = 0.

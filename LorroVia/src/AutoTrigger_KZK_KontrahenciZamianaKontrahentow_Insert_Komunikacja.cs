@@ -12,7 +12,7 @@ namespace LorroVia
         {
             var obj = new DBStoredObject();
             obj._Name = "AutoTrigger_KZK_KontrahenciZamianaKontrahentow_Insert_Komunikacja";
-            obj._Typ = DBStoredObjectTypes.trig;
+            obj._Typ = DBStoredObjectTypes.TR;
             obj._Text = @"CREATE TRIGGER AutoTrigger_KZK_KontrahenciZamianaKontrahentow_Insert_Komunikacja 
     ON KZK_KontrahenciZamianaKontrahentow AFTER INSERT 
 AS

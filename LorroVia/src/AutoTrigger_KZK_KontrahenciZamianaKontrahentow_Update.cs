@@ -12,7 +12,7 @@ namespace LorroVia
     {
       TortaDor.DBStoredObject ret = new TortaDor.DBStoredObject();
       ret._Name = "AutoTrigger_KZK_KontrahenciZamianaKontrahentow_Update";
-      ret._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+      ret._Typ = TortaDor.DBStoredObjectTypes.TR;
       // @runCzyBylaZmianaIstotnychPol starts at 0 and is set to 1 by the first row whose values
       // differ from the stored ones. It is never reset, so every later row in the same statement
       // is also treated as changed. A comparison involving a null old value is not true, so a

@@ -13,7 +13,7 @@ namespace LorroVia
         {
             var obj = new DBStoredObject();
             obj._Name = "AutoTrigger_KZK_KontrahenciZamianaKontrahentow_Update_Komunikacja";
-            obj._Typ = DBStoredObjectTypes.trig;
+            obj._Typ = DBStoredObjectTypes.TR;
             obj._Text = @"
 CREATE TRIGGER AutoTrigger_KZK_KontrahenciZamianaKontrahentow_Update_Komunikacja 
     ON KZK_KontrahenciZamianaKontrahentow AFTER UPDATE 

@@ -11,7 +11,7 @@ namespace LorroVia {
         public static DBStoredObject CreateStoredObject() {
 			DBStoredObject retVal = new DBStoredObject();
 			retVal._Name = "AutoTrigger_LAL_LicznikiAlkoholi_Insert_Komunikacja";
-			retVal._Typ = DBStoredObjectTypes.Trigger;
+			retVal._Typ = DBStoredObjectTypes.TR;
 			// KMR rows are matched on the short prefix 'LAL', not the full table name.
 			retVal._Text = ("CREATE TRIGGER AutoTrigger_LAL_LicznikiAlkoholi_Insert_Komunikacja \r\n    ON LAL_LicznikiAlkoholi AFTER INSERT \r\nAS\r\nBEGIN\r\n\r\n    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) \r\n    FROM KMR_KomunikacjaRekordy \r\n    JOIN Inserted ON KMR_TabelaNazwa = \'LAL\' AND KMR_TabelaID = LAL_ID\r\n\r\nEND\r\n");
 			return retVal;

@@ -20,7 +20,7 @@ namespace LorroVia
             // before a failing row are rolled back with it.
             var obj = new DBStoredObject();
             obj._Name = "AutoTrigger_LAL_LicznikiAlkoholi_Update";
-            obj._Typ = DBStoredObjectTypes.trig;
+            obj._Typ = DBStoredObjectTypes.TR;
             // The branch block needs all of these: no central station found, one-way sending, a
             // deletable table, an actual change to LAL_ID, LAL_Skrot or LAL_Nazwa, sending
             // switched on, and last activity earlier than now plus 11 months. A NULL column

@@ -11,7 +11,7 @@ namespace LorroVia {
         public static DBStoredObject CreateStoredObject() {
 			DBStoredObject retVal = new DBStoredObject();
 			retVal._Name = "AutoTrigger_LGR_LokaleGrupy_Delete";
-			retVal._Typ = DBStoredObjectTypes.Trigger;
+			retVal._Typ = DBStoredObjectTypes.TR;
 			// For non-service sessions the order is: the headquarters rule, then refusal of LGR_ID
 			// 1, then refusal when any LOK_Lokale row still references a deleted group. Every
 			// refusal rolls back the whole transaction. For all sessions, matching PAR_Parametry

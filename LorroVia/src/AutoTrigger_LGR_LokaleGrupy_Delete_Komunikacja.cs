@@ -14,7 +14,7 @@ namespace LorroVia
     {
 			DBStoredObject dbstObiekt = new DBStoredObject();
 			dbstObiekt._Name = "AutoTrigger_LGR_LokaleGrupy_Delete_Komunikacja";
-			dbstObiekt._Typ = DBStoredObjectTypes.Trigger;
+			dbstObiekt._Typ = DBStoredObjectTypes.TR;
 			// Only deleted IDs not already in URE_UsunieteRekordy are inserted. The KMR delete
 			// runs in every case.
 			dbstObiekt._Text = System.Environment.NewLine +

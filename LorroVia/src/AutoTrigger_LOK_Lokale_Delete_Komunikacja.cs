@@ -11,7 +11,7 @@ namespace LorroVia {
         public static DBStoredObject CreateStoredObject() {
 			DBStoredObject retVal = new DBStoredObject();
 			retVal._Name = "AutoTrigger_LOK_Lokale_Delete_Komunikacja";
-			retVal._Typ = DBStoredObjectTypes.Trigger;
+			retVal._Typ = DBStoredObjectTypes.TR;
 			// New URE rows get URE_CzyWyslane = 0. Only deleted IDs not already in
 			// URE_UsunieteRekordy are inserted. The KMR cleanup runs regardless and matches on
 			// prefix 'LOK'.

@@ -19,7 +19,7 @@ namespace LorroVia
         {
             var ret = new DBStoredObject();
             ret._Name = @"AutoTrigger_LOK_Lokale_Insert";
-            ret._Typ = DBStoredObjectTypes.Trigger;
+            ret._Typ = DBStoredObjectTypes.TR;
             // A row with LOK_ID null or <= 0 gets its ID from spPodajIDDlaTabeli. Each row is
             // matched back by its number in a numbered copy of INSERTED, so it is inserted once,
             // under its own ID.

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject o = new DBStoredObject();
             o._Name = "AutoTrigger_LOK_Lokale_Update";
-            o._Typ = DBStoredObjectTypes.Trigger;
+            o._Typ = DBStoredObjectTypes.TR;
             // The set-wide checks run in order: key change, duplicate and NULL Nr, Nr below 1,
             // NULL and empty Skrot, NULL and empty Nazwa, required flags, and foreign keys to
             // LGR_LokaleGrupy and CEN_Cenniki. The first failure rolls back the whole statement.

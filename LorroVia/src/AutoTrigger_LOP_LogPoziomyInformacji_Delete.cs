@@ -11,7 +11,7 @@ namespace LorroVia
     {
       TortaDor.DBStoredObject ret = new TortaDor.DBStoredObject();
       ret._Name = "AutoTrigger_LOP_LogPoziomyInformacji_Delete";
-      ret._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+      ret._Typ = TortaDor.DBStoredObjectTypes.TR;
       ret._Text = 
 "\r\n" +
 "CREATE TRIGGER AutoTrigger_LOP_LogPoziomyInformacji_Delete\r\n" +

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_LOW_LokaleWyposazenie_Delete";
-            obj._Typ = DBStoredObjectTypes.Trigger;
+            obj._Typ = DBStoredObjectTypes.TR;
             // The log text concatenates LOW_Nazwa, so a null name yields a null entry. Logging and
             // the head-office check are skipped for the ZALTARENSerwis, ZALTARENSerwisApp and
             // SQLRemoting app names. The real DELETE must remain, or nothing is removed. The

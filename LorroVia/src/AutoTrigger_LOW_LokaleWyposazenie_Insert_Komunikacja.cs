@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_LOW_LokaleWyposazenie_Insert_Komunikacja";
-            obj._Typ = DBStoredObjectTypes.Trigger;
+            obj._Typ = DBStoredObjectTypes.TR;
             // The table key here is 'LOW', not the full table name, so it must match whatever
             // writes KMR rows.
             obj._Text = @"CREATE TRIGGER AutoTrigger_LOW_LokaleWyposazenie_Insert_Komunikacja 

@@ -17,7 +17,7 @@ namespace LorroVia
     {
       DBStoredObject dbstObiekt = new DBStoredObject();
       dbstObiekt._Name = "AutoTrigger_LOW_LokaleWyposazenie_Update";
-      dbstObiekt._Typ = DBStoredObjectTypes.Trigger;
+      dbstObiekt._Typ = DBStoredObjectTypes.TR;
       dbstObiekt._Text = System.Environment.NewLine +
 
 "CREATE TRIGGER AutoTrigger_LOW_LokaleWyposazenie_Update" + System.Environment.NewLine +

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject dbStoredObject = new DBStoredObject();
             dbStoredObject._Name = "AutoTrigger_LXA_LalXArt_Insert";
-            dbStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            dbStoredObject._Typ = DBStoredObjectTypes.TR;
             // Duplicate IDs, missing LALID or ARTID, and dangling LAL, ART or LAW links fail the
             // whole statement. LAWID may be NULL. Inserts count as a significant change from the
             // start, so a non-head-office station with one-way metadata is always refused. Rows

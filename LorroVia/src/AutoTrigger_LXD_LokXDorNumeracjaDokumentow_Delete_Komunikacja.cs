@@ -15,7 +15,7 @@ namespace LorroVia
     {
 			DBStoredObject dbstObiekt = new DBStoredObject();
 			dbstObiekt._Name = "AutoTrigger_LXD_LokXDorNumeracjaDokumentow_Delete_Komunikacja";
-			dbstObiekt._Typ = DBStoredObjectTypes.Trigger;
+			dbstObiekt._Typ = DBStoredObjectTypes.TR;
 			// Only deleted IDs not already in URE_UsunieteRekordy are inserted. Without a BEGIN
 			// block, only the INSERT depends on that test, and the KMR delete always runs.
 			dbstObiekt._Text = System.Environment.NewLine +

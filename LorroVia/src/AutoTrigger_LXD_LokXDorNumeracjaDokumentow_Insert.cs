@@ -18,7 +18,7 @@ namespace LorroVia
         {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_LXD_LokXDorNumeracjaDokumentow_Insert";
-            obj._Typ = DBStoredObjectTypes.Trigger;
+            obj._Typ = DBStoredObjectTypes.TR;
             // Because this is INSTEAD OF, the trigger itself must insert every row. Rows with a
             // null or non-positive LXD_ID get an ID from spPodajIDDlaTabeli; others keep their
             // own. Each row is matched back by its number in a numbered copy of INSERTED, so it

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject dbStoredObject = new DBStoredObject();
             dbStoredObject._Name = "AutoTrigger_LXK_LokXKog_Delete_Komunikacja";
-            dbStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            dbStoredObject._Typ = DBStoredObjectTypes.TR;
             // The IF covers only the INSERT. Only deleted IDs not already in URE_UsunieteRekordy
             // are inserted. The KMR cleanup always runs and matches on the short prefix 'LXK', not
             // the full table name.

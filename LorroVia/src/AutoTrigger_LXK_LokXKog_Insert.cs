@@ -19,7 +19,7 @@ namespace LorroVia
             DBStoredObject result = new DBStoredObject();
 
             result._Name = "AutoTrigger_LXK_LokXKog_Insert";
-            result._Typ = DBStoredObjectTypes.Trigger;
+            result._Typ = DBStoredObjectTypes.TR;
 
             // Rows with a null or non-positive LXK_ID get a new key from spPodajIDDlaTabeli. Each
             // row is matched back by its number in a numbered copy of INSERTED, so it is inserted

@@ -17,7 +17,7 @@ namespace LorroVia
         {
             DBStoredObject dbStoredObject = new DBStoredObject();
             dbStoredObject._Name = "AutoTrigger_LXK_LokXKog_Update";
-            dbStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            dbStoredObject._Typ = DBStoredObjectTypes.TR;
             // Calls from the connections named ZALTARENSerwis, ZALTARENSerwisApp and SQLRemoting
             // skip every check and write straight through. The key may not change, and the
             // required fields and both foreign keys are validated over the whole INSERTED set

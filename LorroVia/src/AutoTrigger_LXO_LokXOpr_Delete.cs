@@ -12,7 +12,7 @@ namespace LorroVia
     {
       TortaDor.DBStoredObject ret = new TortaDor.DBStoredObject();
       ret._Name = "AutoTrigger_LXO_LokXOpr_Delete";
-      ret._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+      ret._Typ = TortaDor.DBStoredObjectTypes.TR;
       // The default @runCzyCentrala = 1 means a host with no STA_Stanowiska row is treated as head
       // office and allowed to delete. A missing TAM row keeps the defaults, and two-way sending =
       // 1 prevents the block.

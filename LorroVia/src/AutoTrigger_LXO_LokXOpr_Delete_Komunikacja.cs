@@ -15,7 +15,7 @@ namespace LorroVia
             DBStoredObject result = new DBStoredObject();
 
             result._Name = "AutoTrigger_LXO_LokXOpr_Delete_Komunikacja";
-            result._Typ = DBStoredObjectTypes.Trigger;
+            result._Typ = DBStoredObjectTypes.TR;
 
             // Only deleted IDs not already in URE_UsunieteRekordy are inserted. The IF governs
             // only the INSERT; the KMR delete always runs.

@@ -15,7 +15,7 @@ namespace LorroVia
             DBStoredObject a = new DBStoredObject();
 
             a._Name = "AutoTrigger_LXO_LokXOpr_Insert";
-            a._Typ = DBStoredObjectTypes.DBTrigger;
+            a._Typ = DBStoredObjectTypes.TR;
             // For applications other than the three service names, the insert is refused on a
             // duplicate LXO_ID, on a null Lokal or Operator, or on a Lokal or Operator missing
             // from LOK_Lokale or OPR_Operatorzy. It is also refused on a non-head-office

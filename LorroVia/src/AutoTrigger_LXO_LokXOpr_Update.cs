@@ -13,7 +13,7 @@ namespace LorroVia
             DBStoredObject dbs = new DBStoredObject();
 
             dbs._Name = "AutoTrigger_LXO_LokXOpr_Update";
-            dbs._Typ = DBStoredObjectTypes.Trigger;
+            dbs._Typ = DBStoredObjectTypes.TR;
             // Connections named ZALTARENSerwis, ZALTARENSerwisApp or SQLRemoting skip every check
             // and go straight to the per-row UPDATE. For all others, a key change, a null LOKID or
             // OPRID, or a reference missing from LOK_Lokale or OPR_Operatorzy raises error 16 and

@@ -11,7 +11,7 @@ namespace LorroVia
     {
       TortaDor.DBStoredObject ret = new TortaDor.DBStoredObject();
       ret._Name = "AutoTrigger_LXP_LokXPrn_Delete_Komunikacja";
-      ret._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+      ret._Typ = TortaDor.DBStoredObjectTypes.TR;
       ret._Text = 
 "\r\n" +
 "CREATE TRIGGER AutoTrigger_LXP_LokXPrn_Delete_Komunikacja \r\n" +

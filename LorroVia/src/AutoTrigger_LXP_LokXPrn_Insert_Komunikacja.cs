@@ -13,7 +13,7 @@ namespace LorroVia
             DBStoredObject so = new DBStoredObject();
 
             so._Name = "AutoTrigger_LXP_LokXPrn_Insert_Komunikacja";
-            so._Typ = DBStoredObjectTypes.Trigger;
+            so._Typ = DBStoredObjectTypes.TR;
 			
 				// Inserted holds the IDs as actually stored, because this trigger runs after the
 				// row is written.

@@ -17,7 +17,7 @@ namespace LorroVia
             DBStoredObject so = new DBStoredObject();
 
             so._Name = "AutoTrigger_LXP_LokXPrn_Update";
-            so._Typ = DBStoredObjectTypes.Trigger;
+            so._Typ = DBStoredObjectTypes.TR;
 			
 				// The head-office rule is tested per row inside the cursor. The important-change
 				// flag starts at 0 and becomes 1 once any row differs, and it is never reset.

@@ -13,7 +13,7 @@ namespace LorroVia
             DBStoredObject so = new DBStoredObject();
 
             so._Name = "AutoTrigger_LXP_LokXPrn_Update_Komunikacja";
-            so._Typ = DBStoredObjectTypes.Trigger;
+            so._Typ = DBStoredObjectTypes.TR;
 			
 				// KMR_TabelaNazwa uses the short prefix 'LXP', not the full table name.
 				so._Text =

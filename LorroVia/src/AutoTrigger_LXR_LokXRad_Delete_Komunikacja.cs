@@ -11,7 +11,7 @@ namespace LorroVia
         {
             var ret = new DBStoredObject();
             ret._Name = @"AutoTrigger_LXR_LokXRad_Delete_Komunikacja";
-            ret._Typ = DBStoredObjectTypes.Trigger;
+            ret._Typ = DBStoredObjectTypes.TR;
             // Only deleted IDs not already in URE_UsunieteRekordy are inserted.
             ret._Text = @"
 CREATE TRIGGER AutoTrigger_LXR_LokXRad_Delete_Komunikacja 

@@ -11,7 +11,7 @@ namespace LorroVia {
         public static DBStoredObject CreateStoredObject() {
 			DBStoredObject retVal = new DBStoredObject();
 			retVal._Name = "AutoTrigger_LXR_LokXRad_Insert";
-			retVal._Typ = DBStoredObjectTypes.Trigger;
+			retVal._Typ = DBStoredObjectTypes.TR;
 			// Non-service sessions are refused on an id already in the table, on a null LXR_LOKID
 			// or LXR_RADID, or on the headquarters rule, in that order, and each refusal rolls
 			// back. Each inserted row then keeps its positive id, or gets one from

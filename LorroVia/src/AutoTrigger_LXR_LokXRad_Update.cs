@@ -20,7 +20,7 @@ namespace LorroVia
             DBStoredObject result = new DBStoredObject();
 
             result._Name = "AutoTrigger_LXR_LokXRad_Update";
-            result._Typ = DBStoredObjectTypes.Trigger;
+            result._Typ = DBStoredObjectTypes.TR;
 
             // The null-value messages leave the field name blank, so they do not say which column
             // failed. Once one changed row is seen, the change flag stays 1 for all remaining rows

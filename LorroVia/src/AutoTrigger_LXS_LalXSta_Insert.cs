@@ -16,7 +16,7 @@ namespace LorroVia
             DBStoredObject so = new DBStoredObject();
 
             so._Name = "AutoTrigger_LXS_LalXSta_Insert";
-            so._Typ = DBStoredObjectTypes.Trigger;
+            so._Typ = DBStoredObjectTypes.TR;
 			
 				// The uniqueness check compares incoming rows only with rows already stored. Two
 				// rows in one batch with the same counter number, port and workstation are not

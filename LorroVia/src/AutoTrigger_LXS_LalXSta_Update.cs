@@ -16,7 +16,7 @@ namespace LorroVia
             DBStoredObject a = new DBStoredObject();
 
             a._Name = "AutoTrigger_LXS_LalXSta_Update";
-            a._Typ = DBStoredObjectTypes.DBTrigger;
+            a._Typ = DBStoredObjectTypes.TR;
             // Outside the service application names, the script rejects any update that touches
             // LXS_ID. It also rejects a duplicate of the set Numer licznika, Port and Stanowisko
             // in another row, and nulls in LALID, STAID, LATID or NrPortu. Foreign keys are

@@ -11,7 +11,7 @@ namespace LorroVia {
         public static DBStoredObject CreateStoredObject() {
 			DBStoredObject retVal = new DBStoredObject();
 			retVal._Name = "AutoTrigger_LXS_LalXSta_Update_Komunikacja";
-			retVal._Typ = DBStoredObjectTypes.Trigger;
+			retVal._Typ = DBStoredObjectTypes.TR;
 			// On UPDATE, Inserted holds the new row images; matching is on prefix 'LXS'.
 			retVal._Text = ("\r\nCREATE TRIGGER AutoTrigger_LXS_LalXSta_Update_Komunikacja \r\n    ON LXS_LalXSta AFTER UPDATE \r\nAS\r\nBEGIN\r\n\r\n    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) \r\n    FROM KMR_KomunikacjaRekordy \r\n    JOIN Inserted ON KMR_TabelaNazwa = \'LXS\' AND KMR_TabelaID = LXS_ID\r\n\r\nEND\r\n");
 			return retVal;

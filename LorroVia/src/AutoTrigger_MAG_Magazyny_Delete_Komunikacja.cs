@@ -16,7 +16,7 @@ namespace LorroVia
             DBStoredObject a = new DBStoredObject();
 
             a._Name = "AutoTrigger_MAG_Magazyny_Delete_Komunikacja";
-            a._Typ = DBStoredObjectTypes.DBTrigger;
+            a._Typ = DBStoredObjectTypes.TR;
             // Only deleted IDs not already in URE_UsunieteRekordy are inserted. KMR rows are
             // matched by the short key 'MAG'.
             a._Text =  @"

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject stoObj = new DBStoredObject();
             stoObj._Name = "AutoTrigger_MAG_Magazyny_Insert";
-            stoObj._Typ = DBStoredObjectTypes.Trigger;
+            stoObj._Typ = DBStoredObjectTypes.TR;
             // Text of an INSTEAD OF INSERT trigger. The rows are written only by the cursor's
             // INSERT, so dropping it loses every insert.
             stoObj._Text = @"

@@ -17,7 +17,7 @@ namespace LorroVia
             // Must stay equal to the name in the CREATE TRIGGER text, or the descriptor and the
             // created trigger diverge.
             obj._Name = "AutoTrigger_MAG_Magazyny_Update";
-            obj._Typ = DBStoredObjectTypes.Trigger;
+            obj._Typ = DBStoredObjectTypes.TR;
             obj._Text = @"
 CREATE TRIGGER AutoTrigger_MAG_Magazyny_Update
 ON MAG_Magazyny

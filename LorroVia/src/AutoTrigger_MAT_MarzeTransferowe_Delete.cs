@@ -16,7 +16,7 @@ namespace LorroVia
         {
             DBStoredObject t = new DBStoredObject();
             t._Name = "AutoTrigger_MAT_MarzeTransferowe_Delete";
-            t._Typ = DBStoredObjectTypes.Trigger;
+            t._Typ = DBStoredObjectTypes.TR;
             // The change flag starts at 1 because any delete counts as a change. Logging uses
             // LOTID 3 with MAT_Nazwa, and a NULL name makes the log text NULL. The real DELETE
             // runs for every session, including skipped service sessions, and is followed by

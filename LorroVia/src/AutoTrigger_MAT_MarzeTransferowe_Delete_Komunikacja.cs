@@ -16,7 +16,7 @@ namespace LorroVia
             DBStoredObject a = new DBStoredObject();
 
             a._Name = "AutoTrigger_MAT_MarzeTransferowe_Delete_Komunikacja";
-            a._Typ = DBStoredObjectTypes.DBTrigger;
+            a._Typ = DBStoredObjectTypes.TR;
             // Only deleted IDs not already in URE_UsunieteRekordy are inserted.
             // KMR_KomunikacjaRekordy rows use the short key 'MAT', not the full table name.
             a._Text =  @"

@@ -20,7 +20,7 @@ namespace LorroVia
 			// since both refer to the same database object.
 			DBStoredObject dbstObiekt = new DBStoredObject();
 			dbstObiekt._Name = "AutoTrigger_MAT_MarzeTransferowe_Insert";
-            dbstObiekt._Typ = DBStoredObjectTypes.Trigger;
+            dbstObiekt._Typ = DBStoredObjectTypes.TR;
 			dbstObiekt._Text = System.Environment.NewLine +
 
 

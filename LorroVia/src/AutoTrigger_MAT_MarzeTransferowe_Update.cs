@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject stoObj = new DBStoredObject();
             stoObj._Name = "AutoTrigger_MAT_MarzeTransferowe_Update";
-            stoObj._Typ = DBStoredObjectTypes.Trigger;
+            stoObj._Typ = DBStoredObjectTypes.TR;
             // Text of an INSTEAD OF UPDATE trigger. The original UPDATE never reaches the table;
             // the cursor loop below re-applies each INSERTED row by MAT_ID. If the loop is
             // removed, updates are silently dropped.

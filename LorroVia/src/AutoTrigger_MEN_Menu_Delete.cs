@@ -19,7 +19,7 @@ namespace LorroVia
         {
             var ret = new DBStoredObject();
             ret._Name = @"AutoTrigger_MEN_Menu_Delete";
-            ret._Typ = DBStoredObjectTypes.Trigger;
+            ret._Typ = DBStoredObjectTypes.TR;
             // The workstation is found by HOST_NAME(). With no match, the defaults (central = 1)
             // stay, so the branch-only rule cannot fire. Before a reference refusal, the
             // KMR_KomunikacjaRekordy rows for the blocking IDs are deleted, but ROLLBACK TRAN

@@ -15,7 +15,7 @@ namespace LorroVia
         {
             DBStoredObject t = new DBStoredObject();
             t._Name = "AutoTrigger_MEN_Menu_Insert";
-            t._Typ = DBStoredObjectTypes.Trigger;
+            t._Typ = DBStoredObjectTypes.TR;
             // The ID is assigned the same way as in the MIA_Miasta insert trigger: a value of zero
             // or less gets a new ID from spPodajIDDlaTabeli. The final block for checked sessions
             // only declares @strObiekt and writes no log entry, unlike the other insert trigger.

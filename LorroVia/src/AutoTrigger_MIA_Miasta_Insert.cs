@@ -17,7 +17,7 @@ namespace LorroVia
         {
             DBStoredObject t = new DBStoredObject();
             t._Name = "AutoTrigger_MIA_Miasta_Insert";
-            t._Typ = DBStoredObjectTypes.Trigger;
+            t._Typ = DBStoredObjectTypes.TR;
             // Inside the loop, an ID that is NULL, zero or negative gets a new value from
             // spPodajIDDlaTabeli, and a positive ID is kept. Each row is matched back by its
             // number in a numbered copy of INSERTED, so it is inserted once, under its own ID.

@@ -6,7 +6,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject objDBStoredObject = new TortaDor.DBStoredObject();
             objDBStoredObject._Name = "AutoTrigger_MIA_Miasta_Insert_Komunikacja";
-            objDBStoredObject._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            objDBStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Builds the AFTER INSERT trigger that clears any leftover KMR marker, prefix 'MIA',
             // whose ID matches a newly inserted city. This includes markers left over from a
             // reused ID.

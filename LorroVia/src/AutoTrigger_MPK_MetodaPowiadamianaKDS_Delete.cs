@@ -13,7 +13,7 @@ namespace LorroVia
             DBStoredObject so = new DBStoredObject();
 
             so._Name = "AutoTrigger_MPK_MetodaPowiadamianaKDS_Delete";
-            so._Typ = DBStoredObjectTypes.Trigger;
+            so._Typ = DBStoredObjectTypes.TR;
 			
 				// Service-application connections skip the block, but the trigger has no DELETE of
 				// its own, so their deletes remove no rows either.

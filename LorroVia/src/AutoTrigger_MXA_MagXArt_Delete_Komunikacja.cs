@@ -11,7 +11,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject objDBStoredObject = new TortaDor.DBStoredObject();
             objDBStoredObject._Name = "AutoTrigger_MXA_MagXArt_Delete_Komunikacja";
-            objDBStoredObject._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            objDBStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
             objDBStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_MXA_MagXArt_Delete_Komunikacja 
     ON MXA_MagXArt AFTER DELETE 

@@ -17,7 +17,7 @@ namespace LorroVia
             DBStoredObject a = new DBStoredObject();
 
             a._Name = "AutoTrigger_MXA_MagXArt_Insert";
-            a._Typ = DBStoredObjectTypes.DBTrigger;
+            a._Typ = DBStoredObjectTypes.TR;
             // The script checks duplicate IDs, required Artykuł and Magazyn produkcji, and links
             // to ART_Artykuly, MAG_Magazyny and LOK_Lokale. It then blocks the insert on a
             // non-head-office workstation when TAM_TabeleMetadane marks the table as one-way,

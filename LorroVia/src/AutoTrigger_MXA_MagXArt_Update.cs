@@ -22,7 +22,7 @@ namespace LorroVia
             // The name must match the CREATE TRIGGER name inside the text so both refer to the
             // same trigger.
             t._Name = "AutoTrigger_MXA_MagXArt_Update";
-            t._Typ = DBStoredObjectTypes.Trigger;
+            t._Typ = DBStoredObjectTypes.TR;
             // Within the loop, old values are read from the table before the row is rewritten,
             // because an INSTEAD OF trigger has not applied the change yet. A change to or from
             // NULL also counts as a change. Once one row differs, the flag stays set for the rest

@@ -15,7 +15,7 @@ namespace LorroVia
             DBStoredObject resObj = new DBStoredObject();
 
             resObj._Name = "AutoTrigger_MXA_MagXArt_Update_Komunikacja";
-            resObj._Typ = DBStoredObjectTypes.DBStoredTrigger;
+            resObj._Typ = DBStoredObjectTypes.TR;
 
             resObj._Text = @"
 CREATE TRIGGER AutoTrigger_MXA_MagXArt_Update_Komunikacja 

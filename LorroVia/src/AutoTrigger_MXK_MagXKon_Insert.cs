@@ -19,7 +19,7 @@ namespace LorroVia
             DBStoredObject so = new DBStoredObject();
 
             so._Name = "AutoTrigger_MXK_MagXKon_Insert";
-            so._Typ = DBStoredObjectTypes.Trigger;
+            so._Typ = DBStoredObjectTypes.TR;
 			
 				// Each check raises severity 16, rolls back and returns, so a batch that fails one
 				// check inserts none of its rows. Rows are then inserted one at a time. A row with

@@ -18,7 +18,7 @@ namespace LorroVia
             DBStoredObject dbProcedure = new DBStoredObject();
 
             dbProcedure._Name = "AutoTrigger_MXK_MagXKon_Update";
-            dbProcedure._Typ = DBStoredObjectTypes.Trigger;
+            dbProcedure._Typ = DBStoredObjectTypes.TR;
             // The NULL checks look at every INSERTED row, but the reference checks run only when
             // UPDATE() reports that column in the SET list. The head-office defaults apply when
             // the host is not found in STA_Stanowiska, or when TAM_TabeleMetadane has no row for

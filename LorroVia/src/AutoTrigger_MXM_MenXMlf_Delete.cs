@@ -15,7 +15,7 @@ namespace LorroVia
         {
             DBStoredObject o = new DBStoredObject();
             o._Name = "AutoTrigger_MXM_MenXMlf_Delete";
-            o._Typ = DBStoredObjectTypes.Trigger;
+            o._Typ = DBStoredObjectTypes.TR;
             // The flags start at values that allow the delete, so a host with no STA_Stanowiska
             // row or a table with no TAM_TabeleMetadane row is let through. The trigger replaces
             // the delete, so its own DELETE must stay in place or nothing would be removed.

@@ -13,7 +13,7 @@ namespace LorroVia
         {
             DBStoredObject o = new DBStoredObject();
             o._Name = "AutoTrigger_MXM_MenXMlf_Insert";
-            o._Typ = DBStoredObjectTypes.Trigger;
+            o._Typ = DBStoredObjectTypes.TR;
             // For callers other than the service names, the checks run in this order. First, an
             // MXM_ID already present in the table; rows with a NULL id never match this check.
             // Then a NULL menu id or function id. Then a menu or function id with no row in

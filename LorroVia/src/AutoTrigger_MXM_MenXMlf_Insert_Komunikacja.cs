@@ -12,7 +12,7 @@ namespace LorroVia
 
 
 			ret._Name = "AutoTrigger_MXM_MenXMlf_Insert_Komunikacja";
-			ret._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+			ret._Typ = TortaDor.DBStoredObjectTypes.TR;
 			// The prefix 'MXM' must match the key under which KMR rows for this table are written.
 			ret._Text = @"CREATE TRIGGER AutoTrigger_MXM_MenXMlf_Insert_Komunikacja 
     ON MXM_MenXMlf AFTER INSERT 

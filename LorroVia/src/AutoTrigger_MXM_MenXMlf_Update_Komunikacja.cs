@@ -10,7 +10,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject objDBStoredObject = new TortaDor.DBStoredObject();
             objDBStoredObject._Name = "AutoTrigger_MXM_MenXMlf_Update_Komunikacja";
-            objDBStoredObject._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            objDBStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
             objDBStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_MXM_MenXMlf_Update_Komunikacja 
     ON MXM_MenXMlf AFTER UPDATE 

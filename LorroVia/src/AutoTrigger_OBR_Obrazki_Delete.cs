@@ -17,7 +17,7 @@ namespace LorroVia
             DBStoredObject o = new DBStoredObject();
             // Must stay equal to the trigger name in the CREATE TRIGGER statement below.
             o._Name = "AutoTrigger_OBR_Obrazki_Delete";
-            o._Typ = DBStoredObjectTypes.Trigger;
+            o._Typ = DBStoredObjectTypes.TR;
             o._Text =
 @"
 CREATE TRIGGER AutoTrigger_OBR_Obrazki_Delete

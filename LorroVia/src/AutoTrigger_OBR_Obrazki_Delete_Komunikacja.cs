@@ -12,7 +12,7 @@ namespace LorroVia
 
 
 			ret._Name = "AutoTrigger_OBR_Obrazki_Delete_Komunikacja";
-			ret._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+			ret._Typ = TortaDor.DBStoredObjectTypes.TR;
 			// The IF NOT EXISTS guards only the INSERT. Only deleted IDs not already in
 			// URE_UsunieteRekordy are inserted. The KMR delete after it always runs.
 			ret._Text = @"

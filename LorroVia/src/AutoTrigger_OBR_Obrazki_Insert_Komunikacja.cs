@@ -13,7 +13,7 @@ namespace LorroVia
         {
             DBStoredObject so = new DBStoredObject();
             so._Name = "AutoTrigger_OBR_Obrazki_Insert_Komunikacja";
-            so._Typ = DBStoredObjectTypes.Trigger;
+            so._Typ = DBStoredObjectTypes.TR;
             // The join covers every row in Inserted, so one statement handles multi-row inserts.
             // If no KMR row matches, nothing happens.
             so._Text = @"CREATE TRIGGER AutoTrigger_OBR_Obrazki_Insert_Komunikacja 

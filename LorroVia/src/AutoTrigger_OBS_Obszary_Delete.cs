@@ -16,7 +16,7 @@ namespace LorroVia
         {
             DBStoredObject so = new DBStoredObject();
             so._Name = "AutoTrigger_OBS_Obszary_Delete";
-            so._Typ = DBStoredObjectTypes.Trigger;
+            so._Typ = DBStoredObjectTypes.TR;
             // Calls from ZALTARENSerwis, ZALTARENSerwisApp and SQLRemoting skip the branch check,
             // the OBS_ID = 1 guard, the reference checks and the per-row log. OXL_ObsXLok cleanup,
             // the delete and spTZM_ZapiszZmiane run for every caller. The branch check blocks only

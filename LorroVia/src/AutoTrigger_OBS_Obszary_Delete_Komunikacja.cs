@@ -17,7 +17,7 @@ namespace LorroVia
             DBStoredObject dbProcedure = new DBStoredObject();
 
             dbProcedure._Name = "AutoTrigger_OBS_Obszary_Delete_Komunikacja";
-            dbProcedure._Typ = DBStoredObjectTypes.Trigger;
+            dbProcedure._Typ = DBStoredObjectTypes.TR;
             // Only deleted IDs not already in URE_UsunieteRekordy are inserted. With no braces,
             // only the INSERT depends on the IF; the KMR delete always runs. KMR matches on
             // 'OBS', while URE uses 'OBS_Obszary'.

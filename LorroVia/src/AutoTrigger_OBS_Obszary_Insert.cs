@@ -18,7 +18,7 @@ namespace LorroVia
             // This name must match the name in the CREATE TRIGGER text below, so the stored object
             // and the trigger it creates refer to the same thing.
             obj._Name = "AutoTrigger_OBS_Obszary_Insert";
-            obj._Typ = DBStoredObjectTypes.Trigger;
+            obj._Typ = DBStoredObjectTypes.TR;
             // Validation runs only when APP_NAME() is not one of the three listed service names.
             // Those sessions skip the checks, the head-office lock and the log entry, but still
             // get ID assignment and the change record. Each failed check raises severity 16, rolls

@@ -22,7 +22,7 @@ namespace LorroVia
 
             // _Name must match the name in the CREATE TRIGGER text.
             result._Name = "AutoTrigger_OBS_Obszary_Update";
-            result._Typ = DBStoredObjectTypes.Trigger;
+            result._Typ = DBStoredObjectTypes.TR;
 
             // The head-office flag defaults to 1, so a host with no STA_Stanowiska row is treated
             // as head office and never blocked. The duplicate Skrót check compares against the

@@ -14,7 +14,7 @@ namespace LorroVia
         {
             DBStoredObject tmpObject = new DBStoredObject();
             tmpObject._Name = "AutoTrigger_OBS_Obszary_Update_Komunikacja";
-            tmpObject._Typ = DBStoredObjectTypes.Trigger;
+            tmpObject._Typ = DBStoredObjectTypes.TR;
             tmpObject._Text = @"
 CREATE TRIGGER AutoTrigger_OBS_Obszary_Update_Komunikacja 
     ON OBS_Obszary AFTER UPDATE 

@@ -18,7 +18,7 @@ namespace LorroVia
 
             // This name must stay equal to the name in the CREATE TRIGGER statement below.
             storedObject._Name = "AutoTrigger_ODK_OdsetkiKarne_Insert";
-            storedObject._Typ = DBStoredObjectTypes.Trigger;
+            storedObject._Typ = DBStoredObjectTypes.TR;
 
             // The checks run in this order: duplicate ID, then NULL ODK_Data, ODK_Stopa and
             // ODK_Opis, then the head-office rule. Any failure rolls back the whole statement

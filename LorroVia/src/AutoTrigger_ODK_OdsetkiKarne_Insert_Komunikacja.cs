@@ -17,7 +17,7 @@ namespace LorroVia
             DBStoredObject dbProcedure = new DBStoredObject();
 
             dbProcedure._Name = "AutoTrigger_ODK_OdsetkiKarne_Insert_Komunikacja";
-            dbProcedure._Typ = DBStoredObjectTypes.Trigger;
+            dbProcedure._Typ = DBStoredObjectTypes.TR;
             // KMR rows are matched on the short prefix 'ODK', not the full table name used in URE,
             // so both spellings must stay in step with whatever writes KMR. A multi-row insert
             // clears all of its matches in one statement.

@@ -14,7 +14,7 @@ namespace LorroVia
         {
             DBStoredObject tmpObject = new DBStoredObject();
             tmpObject._Name = "AutoTrigger_OFE_Oferty_Delete_Komunikacja";
-            tmpObject._Typ = DBStoredObjectTypes.Trigger;
+            tmpObject._Typ = DBStoredObjectTypes.TR;
             // Only deleted IDs not already in URE_UsunieteRekordy are inserted.
             tmpObject._Text = @"
 CREATE TRIGGER AutoTrigger_OFE_Oferty_Delete_Komunikacja 

@@ -14,7 +14,7 @@ namespace LorroVia
 
 			// The name must equal the CREATE TRIGGER name inside the text.
 			ret._Name = "AutoTrigger_OGT_ObiektyGrafikaTypowe_Delete";
-			ret._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+			ret._Typ = TortaDor.DBStoredObjectTypes.TR;
 			// When the workstation is not found, the defaults (CzyCentrala = 1) let the delete
 			// through. Before raising the STO_Stoliki error, the KMR rows for the referenced IDs
 			// are deleted, but the ROLLBACK that follows undoes that delete too. Service

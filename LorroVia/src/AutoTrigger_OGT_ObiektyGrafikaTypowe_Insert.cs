@@ -15,7 +15,7 @@ namespace LorroVia
         {
             DBStoredObject so = new DBStoredObject();
             so._Name = "AutoTrigger_OGT_ObiektyGrafikaTypowe_Insert";
-            so._Typ = DBStoredObjectTypes.Trigger;
+            so._Typ = DBStoredObjectTypes.TR;
             // Validation and the branch check run only for callers other than ZALTARENSerwis,
             // ZALTARENSerwisApp and SQLRemoting. Service inserts skip the null checks, the
             // duplicate-id check and the branch check, but still pass through the id assignment

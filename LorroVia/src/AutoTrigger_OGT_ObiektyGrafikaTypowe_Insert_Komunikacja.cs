@@ -12,7 +12,7 @@ namespace LorroVia
 
 
 			ret._Name = "AutoTrigger_OGT_ObiektyGrafikaTypowe_Insert_Komunikacja";
-			ret._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+			ret._Typ = TortaDor.DBStoredObjectTypes.TR;
 			// The KMR key is the prefix 'OGT', while URE and the log use the full table name.
 			ret._Text = @"CREATE TRIGGER AutoTrigger_OGT_ObiektyGrafikaTypowe_Insert_Komunikacja 
     ON OGT_ObiektyGrafikaTypowe AFTER INSERT 

@@ -14,7 +14,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject objDBStoredObject = new TortaDor.DBStoredObject();
             objDBStoredObject._Name = "AutoTrigger_OHL_OfertyHoteloweLinijki_Delete";
-            objDBStoredObject._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            objDBStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
             objDBStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_OHL_OfertyHoteloweLinijki_Delete
 ON OHL_OfertyHoteloweLinijki

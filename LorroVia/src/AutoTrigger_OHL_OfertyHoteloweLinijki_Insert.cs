@@ -18,7 +18,7 @@ namespace LorroVia
             DBStoredObject resObj = new DBStoredObject();
 
             resObj._Name = "AutoTrigger_OHL_OfertyHoteloweLinijki_Insert";
-            resObj._Typ = DBStoredObjectTypes.DBStoredTrigger;
+            resObj._Typ = DBStoredObjectTypes.TR;
 
             // Outside the three service application names, the batch fails when an ID is
             // duplicated or when OHL_OHNID, OHL_ARTID or OHL_CzyLiczycZaKazdyDzienPobytu is null.

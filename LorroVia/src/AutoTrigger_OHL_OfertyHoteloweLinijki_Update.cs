@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject dBStoredObject = new DBStoredObject();
             dBStoredObject._Name = "AutoTrigger_OHL_OfertyHoteloweLinijki_Update";
-            dBStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            dBStoredObject._Typ = DBStoredObjectTypes.TR;
             // INSTEAD OF means each row reaches the table only through the UPDATE inside the
             // cursor loop. Without it, every edit would be discarded. The sessions S4HSerwis,
             // S4HSerwisApp and SQLRemoting bypass several steps: the key, NOT NULL and foreign-key

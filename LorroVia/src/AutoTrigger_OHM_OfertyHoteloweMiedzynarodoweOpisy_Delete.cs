@@ -16,7 +16,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject objDBStoredObject = new TortaDor.DBStoredObject();
             objDBStoredObject._Name = "AutoTrigger_OHM_OfertyHoteloweMiedzynarodoweOpisy_Delete";
-            objDBStoredObject._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            objDBStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
             objDBStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_OHM_OfertyHoteloweMiedzynarodoweOpisy_Delete
 ON OHM_OfertyHoteloweMiedzynarodoweOpisy

@@ -15,7 +15,7 @@ namespace LorroVia
             DBStoredObject resObj = new DBStoredObject();
 
             resObj._Name = "AutoTrigger_OHM_OfertyHoteloweMiedzynarodoweOpisy_Delete_Komunikacja";
-            resObj._Typ = DBStoredObjectTypes.DBStoredTrigger;
+            resObj._Typ = DBStoredObjectTypes.TR;
 
             // Only deleted IDs not already in URE_UsunieteRekordy are inserted. New queue rows
             // start with URE_CzyWyslane = 0. KMR rows are matched by the short name 'OHM', while

@@ -19,7 +19,7 @@ namespace LorroVia
             DBStoredObject resObj = new DBStoredObject();
 
             resObj._Name = "AutoTrigger_OHM_OfertyHoteloweMiedzynarodoweOpisy_Insert";
-            resObj._Typ = DBStoredObjectTypes.DBStoredTrigger;
+            resObj._Typ = DBStoredObjectTypes.TR;
 
             // Outside the three service application names, the batch fails when an ID already
             // exists, when OHM_OHNID, OHM_JEZID, OHM_Nazwa or OHM_Opis is null, when the name is

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject dBStoredObject = new DBStoredObject();
             dBStoredObject._Name = "AutoTrigger_OHM_OfertyHoteloweMiedzynarodoweOpisy_Update";
-            dBStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            dBStoredObject._Typ = DBStoredObjectTypes.TR;
             // INSTEAD OF means the table changes only through the per-row UPDATE inside the cursor
             // loop. Removing that UPDATE would silently discard every edit. Sessions whose
             // APP_NAME() is S4HSerwis, S4HSerwisApp or SQLRemoting skip several steps: validation,

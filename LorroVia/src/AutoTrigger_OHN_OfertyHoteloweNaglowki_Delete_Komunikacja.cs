@@ -7,7 +7,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject o = new TortaDor.DBStoredObject();
             o._Name = "AutoTrigger_OHN_OfertyHoteloweNaglowki_Delete_Komunikacja";
-            o._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            o._Typ = TortaDor.DBStoredObjectTypes.TR;
 
     //the Text string is automatically generated from SQL. Do not edit manually.
 

@@ -20,7 +20,7 @@ namespace LorroVia
         DBStoredObject obj = new DBStoredObject();
 
         obj._Name = "AutoTrigger_OHN_OfertyHoteloweNaglowki_Insert";
-        obj._Typ = DBStoredObjectTypes.DBTrigger;
+        obj._Typ = DBStoredObjectTypes.TR;
         // Outside the three service connections, checks run in this order: duplicate ID, NULL
         // name, empty name, duplicate name, then required stay type and validity dates, then
         // foreign keys, then the head-office rule. The first check that fails rejects the whole

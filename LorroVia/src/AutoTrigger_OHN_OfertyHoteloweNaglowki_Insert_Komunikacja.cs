@@ -14,7 +14,7 @@ namespace LorroVia
             DBStoredObject storedObject = new DBStoredObject();
 
             storedObject._Name = "AutoTrigger_OHN_OfertyHoteloweNaglowki_Insert_Komunikacja";
-            storedObject._Typ = DBStoredObjectTypes.Trigger;
+            storedObject._Typ = DBStoredObjectTypes.TR;
 
             // After an insert, removes KMR rows tagged 'OHN' that carry a new header's ID. This
             // runs once per statement and covers every inserted row.

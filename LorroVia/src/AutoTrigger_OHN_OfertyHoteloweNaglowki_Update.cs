@@ -23,7 +23,7 @@ namespace LorroVia
             _StoredObj._Name = "AutoTrigger_OHN_OfertyHoteloweNaglowki_Update";
             // Marks the object as an automatically generated trigger, as opposed to another kind
             // of stored object.
-            _StoredObj._Typ = DBStoredObjectTypes.AutoTrigger;
+            _StoredObj._Typ = DBStoredObjectTypes.TR;
             _StoredObj._Text = @"
 CREATE TRIGGER AutoTrigger_OHN_OfertyHoteloweNaglowki_Update
 ON OHN_OfertyHoteloweNaglowki

@@ -14,7 +14,7 @@ namespace LorroVia
             DBStoredObject storedObject = new DBStoredObject();
 
             storedObject._Name = "AutoTrigger_OHN_OfertyHoteloweNaglowki_Update_Komunikacja";
-            storedObject._Typ = DBStoredObjectTypes.Trigger;
+            storedObject._Typ = DBStoredObjectTypes.TR;
 
             // Deletes the KMR_KomunikacjaRekordy rows tagged 'OHN' whose ID matches an updated
             // header. Headers with no such record are left as they are.

@@ -16,7 +16,7 @@ namespace LorroVia
         DBStoredObject obj = new DBStoredObject();
 
         obj._Name = "AutoTrigger_OHZ_OfertyHoteloweZabiegi_Delete";
-        obj._Typ = DBStoredObjectTypes.DBTrigger;
+        obj._Typ = DBStoredObjectTypes.TR;
         // The default-record check sits inside the APP_NAME() block. Connections from the three
         // listed services can therefore delete OHZ_ID = 1, and they also skip the head-office
         // rule. For everyone else, any batch that contains ID 1 is rejected as a whole; no other

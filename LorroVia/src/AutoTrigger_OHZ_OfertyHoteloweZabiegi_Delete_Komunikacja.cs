@@ -11,7 +11,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject objDBStoredObject = new TortaDor.DBStoredObject();
             objDBStoredObject._Name = "AutoTrigger_OHZ_OfertyHoteloweZabiegi_Delete_Komunikacja";
-            objDBStoredObject._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            objDBStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
             objDBStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_OHZ_OfertyHoteloweZabiegi_Delete_Komunikacja 
     ON OHZ_OfertyHoteloweZabiegi AFTER DELETE 

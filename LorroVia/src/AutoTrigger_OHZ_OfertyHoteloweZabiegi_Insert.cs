@@ -12,7 +12,7 @@ namespace LorroVia {
             // Builds the INSTEAD OF INSERT trigger on OHZ_OfertyHoteloweZabiegi.
             var obj = new DBStoredObject();
             obj._Name = "AutoTrigger_OHZ_OfertyHoteloweZabiegi_Insert";
-            obj._Typ = DBStoredObjectTypes.Trigger;
+            obj._Typ = DBStoredObjectTypes.TR;
             // For ordinary connections, the offer and treatment references are checked on every
             // insert, unlike the update trigger, which checks them only for columns in the SET
             // list. The four checked fields must be non-null, and OHZ_Ilosc, OHZ_CenaBrutto and

@@ -15,7 +15,7 @@ namespace LorroVia
             var resObj = new TortaDor.DBStoredObject();
 
             resObj._Name = "AutoTrigger_OHZ_OfertyHoteloweZabiegi_Insert_Komunikacja";
-            resObj._Typ = TortaDor.DBStoredObjectTypes.DBStoredTrigger;
+            resObj._Typ = TortaDor.DBStoredObjectTypes.TR;
 
             // Uses the same join key as the update trigger; keep the two in step.
             resObj._Text = @"

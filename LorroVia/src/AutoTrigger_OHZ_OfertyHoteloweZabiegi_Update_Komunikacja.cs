@@ -15,7 +15,7 @@ namespace LorroVia
             var resObj = new TortaDor.DBStoredObject();
 
             resObj._Name = "AutoTrigger_OHZ_OfertyHoteloweZabiegi_Update_Komunikacja";
-            resObj._Typ = TortaDor.DBStoredObjectTypes.DBStoredTrigger;
+            resObj._Typ = TortaDor.DBStoredObjectTypes.TR;
 
             // The 'OHZ' literal must match the table name used when KMR rows are written; if it
             // differs, nothing is deleted.

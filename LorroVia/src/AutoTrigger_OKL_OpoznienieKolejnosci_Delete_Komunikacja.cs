@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject dBStoredObject = new DBStoredObject();
             dBStoredObject._Name = "AutoTrigger_OKL_OpoznienieKolejnosci_Delete_Komunikacja";
-            dBStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            dBStoredObject._Typ = DBStoredObjectTypes.TR;
             // The existence check guards only the INSERT, so the KMR_KomunikacjaRekordy cleanup
             // always runs. Only deleted IDs not already in URE_UsunieteRekordy are inserted.
             dBStoredObject._Text = 

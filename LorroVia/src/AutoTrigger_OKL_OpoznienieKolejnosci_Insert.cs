@@ -20,7 +20,7 @@ namespace LorroVia
 
             // The name must match the CREATE TRIGGER name inside the text.
             resObj._Name = "AutoTrigger_OKL_OpoznienieKolejnosci_Insert";
-            resObj._Typ = DBStoredObjectTypes.DBStoredTrigger;
+            resObj._Typ = DBStoredObjectTypes.TR;
 
             // Validation runs only for sessions whose application name is not one of the three
             // service names, so those sessions skip duplicate, required-field, link and

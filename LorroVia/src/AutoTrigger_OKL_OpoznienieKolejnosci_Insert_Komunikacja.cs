@@ -12,7 +12,7 @@ namespace LorroVia
 
 
 			ret._Name = "AutoTrigger_OKL_OpoznienieKolejnosci_Insert_Komunikacja";
-			ret._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+			ret._Typ = TortaDor.DBStoredObjectTypes.TR;
 			// The prefix 'OKL' must match the key other code uses when writing KMR rows for this
 			// table.
 			ret._Text = @"CREATE TRIGGER AutoTrigger_OKL_OpoznienieKolejnosci_Insert_Komunikacja 

@@ -22,7 +22,7 @@ namespace LorroVia
 		{
 			DBStoredObject DBSO = new DBStoredObject();
 			DBSO._Name = "AutoTrigger_OKL_OpoznienieKolejnosci_Update";
-			DBSO._Typ = DBStoredObjectTypes.SQLTrigger;
+			DBSO._Typ = DBStoredObjectTypes.TR;
 			// Old values are read before the cursor's UPDATE runs, so they still hold the stored
 			// row. Once any compared field differs, @runCzyBylaZmianaIstotnychPol stays at 1 for
 			// the rest of the batch. The head-office check reads only that flag, so every later

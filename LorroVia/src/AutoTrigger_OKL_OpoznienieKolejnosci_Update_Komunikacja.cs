@@ -12,7 +12,7 @@ namespace LorroVia
 
 
 			ret._Name = "AutoTrigger_OKL_OpoznienieKolejnosci_Update_Komunikacja";
-			ret._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+			ret._Typ = TortaDor.DBStoredObjectTypes.TR;
 			// KMR_TabelaNazwa uses the three-letter prefix 'OKL', not the full table name.
 			ret._Text = @"
 CREATE TRIGGER AutoTrigger_OKL_OpoznienieKolejnosci_Update_Komunikacja 

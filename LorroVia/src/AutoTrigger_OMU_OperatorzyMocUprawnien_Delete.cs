@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject so = new DBStoredObject();
             so._Name = "AutoTrigger_OMU_OperatorzyMocUprawnien_Delete";
-            so._Typ = DBStoredObjectTypes.Trigger;
+            so._Typ = DBStoredObjectTypes.TR;
             // Being INSTEAD OF with no DELETE in the body, even the allowed applications remove
             // nothing. Other callers get a severity 16 error and their transaction is rolled back.
             so._Text = @"

@@ -13,7 +13,7 @@ namespace LorroVia {
             // replication.
             var obj = new DBStoredObject();
             obj._Name = "AutoTrigger_OPG_OperatorzyGrupy_Delete_Komunikacja";
-            obj._Typ = DBStoredObjectTypes.Trigger;
+            obj._Typ = DBStoredObjectTypes.TR;
             // Only deleted IDs not already in URE_UsunieteRekordy are inserted. The KMR cleanup is
             // outside that IF and always runs. It matches the short name 'OPG', while URE uses the
             // full table name.

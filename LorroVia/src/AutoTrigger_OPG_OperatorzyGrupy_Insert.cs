@@ -21,7 +21,7 @@ namespace LorroVia
         {
             DBStoredObject tmpObject = new DBStoredObject();
             tmpObject._Name = "AutoTrigger_OPG_OperatorzyGrupy_Insert";
-            tmpObject._Typ = DBStoredObjectTypes.Trigger;
+            tmpObject._Typ = DBStoredObjectTypes.TR;
             // For sessions that are not service sessions, each copied row is logged through
             // spLOG_ZapiszAuto with the ID that was assigned and its OPG_Nazwa. The operator and
             // workstation in the log come from the newest STA_Stanowiska row for HOST_NAME(), and

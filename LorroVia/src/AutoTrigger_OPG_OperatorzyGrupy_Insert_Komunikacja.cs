@@ -16,7 +16,7 @@ namespace LorroVia
         DBStoredObject obj = new DBStoredObject();
 
         obj._Name = "AutoTrigger_OPG_OperatorzyGrupy_Insert_Komunikacja";
-        obj._Typ = DBStoredObjectTypes.DBTrigger;
+        obj._Typ = DBStoredObjectTypes.TR;
         obj._Text = "CREATE TRIGGER AutoTrigger_OPG_OperatorzyGrupy_Insert_Komunikacja " + Environment.NewLine + 
         "    ON OPG_OperatorzyGrupy AFTER INSERT " + Environment.NewLine + 
         "AS" + Environment.NewLine + 

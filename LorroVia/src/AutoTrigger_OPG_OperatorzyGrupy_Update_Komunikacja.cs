@@ -17,7 +17,7 @@ namespace LorroVia
         DBStoredObject obj = new DBStoredObject();
 
         obj._Name = "AutoTrigger_OPG_OperatorzyGrupy_Update_Komunikacja";
-        obj._Typ = DBStoredObjectTypes.DBTrigger;
+        obj._Typ = DBStoredObjectTypes.TR;
         obj._Text = "" + Environment.NewLine + 
         "CREATE TRIGGER AutoTrigger_OPG_OperatorzyGrupy_Update_Komunikacja " + Environment.NewLine + 
         "    ON OPG_OperatorzyGrupy AFTER UPDATE " + Environment.NewLine + 

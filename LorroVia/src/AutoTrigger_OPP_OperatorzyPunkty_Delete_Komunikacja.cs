@@ -18,7 +18,7 @@ namespace LorroVia
             DBStoredObject dbProcedure = new DBStoredObject();
 
             dbProcedure._Name = "AutoTrigger_OPP_OperatorzyPunkty_Delete_Komunikacja";
-            dbProcedure._Typ = DBStoredObjectTypes.Trigger;
+            dbProcedure._Typ = DBStoredObjectTypes.TR;
             // There is no duplicate check here, so deleting a row again after it has been
             // reinserted with the same OPP_ID logs a second entry.
             dbProcedure._Text = @"CREATE TRIGGER AutoTrigger_OPP_OperatorzyPunkty_Delete_Komunikacja 

@@ -13,7 +13,7 @@ namespace LorroVia
         {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_OPR_Operatorzy_Delete_Komunikacja";
-            obj._Typ         = DBStoredObjectTypes.Trigger;
+            obj._Typ         = DBStoredObjectTypes.TR;
             // Only deleted IDs not already in URE_UsunieteRekordy are inserted. KMR cleanup
             // uses the code 'OPR'.
             obj._Text        = @"

@@ -26,7 +26,7 @@ namespace LorroVia
         {
             DBStoredObject tmpObject = new DBStoredObject();
             tmpObject._Name = "AutoTrigger_OPR_Operatorzy_Insert";
-            tmpObject._Typ = DBStoredObjectTypes.Trigger;
+            tmpObject._Typ = DBStoredObjectTypes.TR;
             // Because the trigger is INSTEAD OF, the rows reach the table only through the cursor
             // loop. Each row with a null or non-positive OPR_ID gets an ID from
             // spPodajIDDlaTabeli, and every other ID is kept as it is. Each row is matched back by

@@ -22,7 +22,7 @@ namespace LorroVia
             aNew._Name = "AutoTrigger_OPR_Operatorzy_Update";
             // The type Trigger tells the consumer that the text is a trigger definition and not
             // some other kind of stored object.
-            aNew._Typ = DBStoredObjectTypes.Trigger;
+            aNew._Typ = DBStoredObjectTypes.TR;
             // Everything the trigger does lives in this one T-SQL string, which runs as an INSTEAD
             // OF UPDATE trigger, so the table changes only through the UPDATE issued inside it. If
             // a check fails, the trigger raises an error, rolls back the whole transaction and

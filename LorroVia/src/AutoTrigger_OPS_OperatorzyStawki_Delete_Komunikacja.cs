@@ -13,7 +13,7 @@ namespace LorroVia
         {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_OPS_OperatorzyStawki_Delete_Komunikacja";
-            obj._Typ         = DBStoredObjectTypes.Trigger;
+            obj._Typ         = DBStoredObjectTypes.TR;
             // Only deleted IDs not already in URE_UsunieteRekordy are inserted. KMR rows are
             // matched by the short code 'OPS', not the full table name used in URE.
             obj._Text        = @"

@@ -15,7 +15,7 @@ namespace LorroVia
         {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_OPS_OperatorzyStawki_Insert";
-            obj._Typ         = DBStoredObjectTypes.Trigger;
+            obj._Typ         = DBStoredObjectTypes.TR;
             // IDs of 0 or less, or null, are replaced by spPodajIDDlaTabeli per row. Each row
             // is matched back by its number in a numbered copy of INSERTED, so it is inserted
             // once, under its own ID. The DATEADD(month,11,GETDATE()) test passes for any

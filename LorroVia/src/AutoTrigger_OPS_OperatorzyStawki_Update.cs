@@ -17,7 +17,7 @@ namespace LorroVia
         {
             var result = new DBStoredObject();
             result._Name = "AutoTrigger_OPS_OperatorzyStawki_Update";
-            result._Typ = DBStoredObjectTypes.Trigger;
+            result._Typ = DBStoredObjectTypes.TR;
             // A change to or from NULL also counts as a change. The branch refusal is checked per
             // row, inside the cursor. The ROLLBACK also undoes rows already updated earlier in the
             // same statement. Service callers skip the comparison and write every row.

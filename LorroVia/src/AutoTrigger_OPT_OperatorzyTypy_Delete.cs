@@ -13,7 +13,7 @@ namespace LorroVia
         {
             var result = new DBStoredObject();
             result._Name = "AutoTrigger_OPT_OperatorzyTypy_Delete";
-            result._Typ = DBStoredObjectTypes.Trigger;
+            result._Typ = DBStoredObjectTypes.TR;
             result._Text = @"
 CREATE TRIGGER AutoTrigger_OPT_OperatorzyTypy_Delete
 ON OPT_OperatorzyTypy

@@ -13,7 +13,7 @@ namespace LorroVia
         {
             DBStoredObject o = new DBStoredObject();
         o._Name = @"AutoTrigger_OPU_OperatorzyUprawnienia_Delete";
-        o._Typ = DBStoredObjectTypes.Trigger;
+        o._Typ = DBStoredObjectTypes.TR;
         o._Text = @"
 CREATE TRIGGER AutoTrigger_OPU_OperatorzyUprawnienia_Delete
 ON OPU_OperatorzyUprawnienia

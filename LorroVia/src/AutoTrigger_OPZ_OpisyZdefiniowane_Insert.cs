@@ -15,7 +15,7 @@ namespace LorroVia
         {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_OPZ_OpisyZdefiniowane_Insert";
-            obj._Typ         = DBStoredObjectTypes.Trigger;
+            obj._Typ         = DBStoredObjectTypes.TR;
             // Each row is matched back by its number in a numbered copy of INSERTED, so it is
             // inserted once, under its own ID. Any failed check raises severity 16 and rolls back
             // the whole statement. The head-office block applies only when the workstation row for

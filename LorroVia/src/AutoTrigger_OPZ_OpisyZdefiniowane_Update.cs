@@ -22,7 +22,7 @@ namespace LorroVia
             DBStoredObject dbProcedure = new DBStoredObject();
 
             dbProcedure._Name = "AutoTrigger_OPZ_OpisyZdefiniowane_Update";
-            dbProcedure._Typ = DBStoredObjectTypes.Trigger;
+            dbProcedure._Typ = DBStoredObjectTypes.TR;
             // The checks and the head-office lookups run only when APP_NAME() is not one of the
             // three service names, so sync and service connections skip them; the row-by-row
             // UPDATE at the end runs for every caller. Defaults of head office = 1 and send data =

@@ -20,7 +20,7 @@ namespace LorroVia
         DBStoredObject obj = new DBStoredObject();
 
         obj._Name = "AutoTrigger_OST_OpisyStorn_Delete";
-        obj._Typ = DBStoredObjectTypes.DBTrigger;
+        obj._Typ = DBStoredObjectTypes.TR;
         // Outside the three service connections, the head-office rule runs first and may roll back
         // before anything is logged. After it, one log entry is written per deleted row, with the
         // key taken from OST_ID and the text from OST_Nazwa. If OST_Nazwa is NULL, @strZapis

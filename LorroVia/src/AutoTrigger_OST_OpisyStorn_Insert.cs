@@ -12,7 +12,7 @@ namespace LorroVia {
             // Builds the definition of the INSTEAD OF INSERT trigger on OST_OpisyStorn.
             var obj = new DBStoredObject();
             obj._Name = "AutoTrigger_OST_OpisyStorn_Insert";
-            obj._Typ = DBStoredObjectTypes.Trigger;
+            obj._Typ = DBStoredObjectTypes.TR;
             // Rows whose OST_ID is NULL or not above 0 get a new ID from spPodajIDDlaTabeli;
             // positive IDs are kept and must not already exist. LEN ignores trailing spaces, so a
             // name of three spaces has length 0 and is refused as empty. The changed-fields flag

@@ -10,7 +10,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject storedObject = new TortaDor.DBStoredObject();
             storedObject._Name = "AutoTrigger_OST_OpisyStorn_Insert_Komunikacja";
-            storedObject._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            storedObject._Typ = TortaDor.DBStoredObjectTypes.TR;
 
             string sqlStatement;
 

@@ -12,7 +12,7 @@ namespace LorroVia
 
 
 			ret._Name = "AutoTrigger_OUT_OperatorzyUtargi_Delete_Komunikacja";
-			ret._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+			ret._Typ = TortaDor.DBStoredObjectTypes.TR;
 			// A multi-row delete adds one URE row per deleted row. No duplicate check is made
 			// here.
 			ret._Text = @"CREATE TRIGGER AutoTrigger_OUT_OperatorzyUtargi_Delete_Komunikacja 

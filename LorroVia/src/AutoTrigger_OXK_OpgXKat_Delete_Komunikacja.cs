@@ -13,7 +13,7 @@ namespace LorroVia
         {
             var result = new DBStoredObject();
             result._Name = "AutoTrigger_OXK_OpgXKat_Delete_Komunikacja";
-            result._Typ = DBStoredObjectTypes.Trigger;
+            result._Typ = DBStoredObjectTypes.TR;
             // Only deleted IDs not already in URE_UsunieteRekordy are inserted. Only the INSERT
             // is governed by the IF; the DELETE always runs.
             result._Text = @"

@@ -14,7 +14,7 @@ namespace LorroVia
         {
             DBStoredObject o = new DBStoredObject();
         o._Name = @"AutoTrigger_OXK_OpgXKat_Insert";
-        o._Typ = DBStoredObjectTypes.Trigger;
+        o._Typ = DBStoredObjectTypes.TR;
         // A row with a null, zero or negative OXK_ID gets a new ID from spPodajIDDlaTabeli, and
         // other IDs are kept as given. Each row is matched back by its number in a numbered copy
         // of INSERTED, so it is inserted once, under its own ID. The duplicate-pair check

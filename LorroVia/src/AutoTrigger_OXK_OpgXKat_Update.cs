@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject mStoredObject = new DBStoredObject();
             mStoredObject._Name = "AutoTrigger_OXK_OpgXKat_Update";
-            mStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            mStoredObject._Typ = DBStoredObjectTypes.TR;
             mStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_OXK_OpgXKat_Update
 ON OXK_OpgXKat

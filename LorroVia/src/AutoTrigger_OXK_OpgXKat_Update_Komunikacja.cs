@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject o = new DBStoredObject();
         o._Name = @"AutoTrigger_OXK_OpgXKat_Update_Komunikacja";
-        o._Typ = DBStoredObjectTypes.Trigger;
+        o._Typ = DBStoredObjectTypes.TR;
         o._Text = @"
 CREATE TRIGGER AutoTrigger_OXK_OpgXKat_Update_Komunikacja 
     ON OXK_OpgXKat AFTER UPDATE 

@@ -14,7 +14,7 @@ namespace LorroVia
 
 			// The name must equal the CREATE TRIGGER name in the text.
 			ret._Name = "AutoTrigger_OXL_ObsXLok_Insert";
-			ret._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+			ret._Typ = TortaDor.DBStoredObjectTypes.TR;
 			// Validation runs before the workstation lookup, so a bad row is rejected even at head
 			// office. Service applications bypass all of it. An OXL_ID of NULL or at most 0 gets a
 			// fresh ID from spPodajIDDlaTabeli; a positive ID is kept as given. Each row is

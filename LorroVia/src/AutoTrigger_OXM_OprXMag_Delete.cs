@@ -14,7 +14,7 @@ namespace LorroVia
         {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_OXM_OprXMag_Delete";
-            obj._Typ = TortaDor.DBStoredObjectTypes.DBTrigger;
+            obj._Typ = TortaDor.DBStoredObjectTypes.TR;
             // When the service applications or headquarters workstations delete, no check blocks
             // them. A matched branch blocks only while its activity date is earlier than eleven
             // months ahead. spTZM_ZapiszZmiane runs after the DELETE, once per statement.

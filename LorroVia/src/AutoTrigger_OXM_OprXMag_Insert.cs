@@ -23,7 +23,7 @@ namespace LorroVia
         // This name has to stay identical to the name after CREATE TRIGGER below, since the two
         // are stored side by side.
         obj._Name = "AutoTrigger_OXM_OprXMag_Insert";
-        obj._Typ = DBStoredObjectTypes.DBTrigger;
+        obj._Typ = DBStoredObjectTypes.TR;
         obj._Text = "" + Environment.NewLine + 
         "CREATE TRIGGER AutoTrigger_OXM_OprXMag_Insert" + Environment.NewLine + 
         "ON OXM_OprXMag" + Environment.NewLine + 

@@ -13,7 +13,7 @@ namespace LorroVia
         {
             DBStoredObject o = new DBStoredObject();
         o._Name = @"AutoTrigger_OXO_OpgXOpu_Delete_Komunikacja";
-        o._Typ = DBStoredObjectTypes.Trigger;
+        o._Typ = DBStoredObjectTypes.TR;
         // Only deleted IDs not already in URE_UsunieteRekordy are inserted.
         o._Text = @"
 CREATE TRIGGER AutoTrigger_OXO_OpgXOpu_Delete_Komunikacja 

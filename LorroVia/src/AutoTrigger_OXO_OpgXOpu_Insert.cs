@@ -7,7 +7,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject o = new TortaDor.DBStoredObject();
             o._Name = "AutoTrigger_OXO_OpgXOpu_Insert";
-            o._Typ = TortaDor.DBStoredObjectTypes.trigger;
+            o._Typ = TortaDor.DBStoredObjectTypes.TR;
 
     //the Text string is automatically generated from SQL. Do not edit manually.
 

@@ -21,7 +21,7 @@ namespace LorroVia
         // The name must match the CREATE TRIGGER line in _Text, since that line is what the
         // database actually creates.
         o._Name = @"AutoTrigger_OXO_OpgXOpu_Update";
-        o._Typ = DBStoredObjectTypes.Trigger;
+        o._Typ = DBStoredObjectTypes.TR;
         // The head-office rule applies only when the station is not head office, the table is not
         // two-way, not undeletable and is sent, and some field changed. With no matching station
         // or metadata row the defaults are head office and two-way, so the edit goes through. The

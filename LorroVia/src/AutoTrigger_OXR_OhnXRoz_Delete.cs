@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject so = new DBStoredObject();
             so._Name = "AutoTrigger_OXR_OhnXRoz_Delete";
-            so._Typ = DBStoredObjectTypes.Trigger;
+            so._Typ = DBStoredObjectTypes.TR;
             // If no workstation row matches HOST_NAME(), @runCzyCentrala keeps its default of 1
             // and the delete proceeds. A missing TAM_TabeleMetadane row likewise leaves two-way
             // sending on, which also lets the delete through.

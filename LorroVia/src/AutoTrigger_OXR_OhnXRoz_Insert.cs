@@ -18,7 +18,7 @@ namespace LorroVia
 
             // This name must stay equal to the name in the CREATE TRIGGER statement below.
             storedObject._Name = "AutoTrigger_OXR_OhnXRoz_Insert";
-            storedObject._Typ = DBStoredObjectTypes.Trigger;
+            storedObject._Typ = DBStoredObjectTypes.TR;
 
             // The checks run in this order: duplicate ID, NULL offer, NULL resource type, NULL
             // Kolejność, unknown OHN_ID, unknown ROZ_ID, then the head-office rule. Each failure

@@ -13,7 +13,7 @@ namespace LorroVia
             DBStoredObject storedObject = new DBStoredObject();
 
             storedObject._Name = "AutoTrigger_OXR_OhnXRoz_Insert_Komunikacja";
-            storedObject._Typ = DBStoredObjectTypes.Trigger;
+            storedObject._Typ = DBStoredObjectTypes.TR;
 
             // Runs after the INSTEAD OF INSERT trigger has written the rows. It removes KMR
             // records tagged 'OXR' that carry a new row's ID.

@@ -13,7 +13,7 @@ namespace LorroVia
             DBStoredObject storedObject = new DBStoredObject();
 
             storedObject._Name = "AutoTrigger_OXR_OhnXRoz_Update_Komunikacja";
-            storedObject._Typ = DBStoredObjectTypes.Trigger;
+            storedObject._Typ = DBStoredObjectTypes.TR;
 
             // Deletes every KMR_KomunikacjaRekordy row tagged 'OXR' whose ID matches an updated
             // row. Updated rows with no such record are left as they are.

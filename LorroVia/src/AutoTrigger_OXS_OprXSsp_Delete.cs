@@ -18,7 +18,7 @@ namespace LorroVia
 
             // This name must stay equal to the name in the CREATE TRIGGER statement below.
             storedObject._Name = "AutoTrigger_OXS_OprXSsp_Delete";
-            storedObject._Typ = DBStoredObjectTypes.Trigger;
+            storedObject._Typ = DBStoredObjectTypes.TR;
 
             // Because the trigger replaces the delete, rows are removed only by its own DELETE.
             // That runs only if the check passes, or if the connection is S4HSerwis, S4HSerwisApp

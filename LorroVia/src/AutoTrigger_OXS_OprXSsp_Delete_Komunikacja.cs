@@ -12,7 +12,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject dbStoredObject = new TortaDor.DBStoredObject();
             dbStoredObject._Name = "AutoTrigger_OXS_OprXSsp_Delete_Komunikacja";
-            dbStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            dbStoredObject._Typ = DBStoredObjectTypes.TR;
             // Only deleted IDs not already in URE_UsunieteRekordy are inserted.
             dbStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_OXS_OprXSsp_Delete_Komunikacja 

@@ -18,7 +18,7 @@ namespace LorroVia
     {
       DBStoredObject _DBStoredObject = new DBStoredObject();
       _DBStoredObject._Name = "AutoTrigger_OXS_OprXSsp_Insert";
-      _DBStoredObject._Typ = DBStoredObjectTypes.Trigger;
+      _DBStoredObject._Typ = DBStoredObjectTypes.TR;
       // Ids of 0 or below, or null, are replaced by ids from spPodajIDDlaTabeli, and positive ids
       // pass through unchanged. Each row is matched back by its number in a numbered copy of
       // INSERTED, so it is inserted once, under its own ID. spTZM_ZapiszZmiane runs once, after

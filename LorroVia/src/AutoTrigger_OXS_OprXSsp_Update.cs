@@ -13,7 +13,7 @@ public class AutoTrigger_OXS_OprXSsp_Update
     {
         TortaDor.DBStoredObject p = new TortaDor.DBStoredObject();
         p._Name = "AutoTrigger_OXS_OprXSsp_Update";
-        p._Typ = TortaDor.DBStoredObjectTypes.SystemObject; // TRIGGER
+        p._Typ = TortaDor.DBStoredObjectTypes.TR; // TRIGGER
         // Each INSERTED row is compared with the stored row by ID, field by field. A change to or
         // from NULL also counts as a change. The UPDATE inside the loop writes to the base table
         // and does not re-enter this INSTEAD OF trigger.

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject thisObj = new DBStoredObject();
 			thisObj._Name = "AutoTrigger_OXS_OprXSsp_Update_Komunikacja";
-			thisObj._Typ = DBStoredObjectTypes.Trigger;
+			thisObj._Typ = DBStoredObjectTypes.TR;
 			thisObj._Text = @"
 CREATE TRIGGER AutoTrigger_OXS_OprXSsp_Update_Komunikacja 
     ON OXS_OprXSsp AFTER UPDATE 

@@ -19,7 +19,7 @@ namespace LorroVia
 		{
 			DBStoredObject SO = new DBStoredObject();
 			SO._Name =        "AutoTrigger_OXT_OprXOpt_Delete";
-			SO._Typ =         DBStoredObjectTypes.Trigger;
+			SO._Typ =         DBStoredObjectTypes.TR;
 			// If no workstation matches HOST_NAME(), it is treated as head office and the delete
 			// is allowed. Service sessions skip every check. spTZM_ZapiszZmiane is called once per
 			// statement, after the rows are deleted.

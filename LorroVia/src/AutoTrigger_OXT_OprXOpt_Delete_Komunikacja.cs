@@ -11,7 +11,7 @@ public class AutoTrigger_OXT_OprXOpt_Delete_Komunikacja
     {
         TortaDor.DBStoredObject p = new TortaDor.DBStoredObject();
         p._Name = "AutoTrigger_OXT_OprXOpt_Delete_Komunikacja";
-        p._Typ = TortaDor.DBStoredObjectTypes.SystemObject; // TRIGGER
+        p._Typ = TortaDor.DBStoredObjectTypes.TR; // TRIGGER
         // Only deleted IDs not already in URE_UsunieteRekordy are inserted.
         p._Text = @"
 CREATE TRIGGER AutoTrigger_OXT_OprXOpt_Delete_Komunikacja 

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject dbStoredObject = new TortaDor.DBStoredObject();
             dbStoredObject._Name = "AutoTrigger_OXT_OprXOpt_Insert";
-            dbStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            dbStoredObject._Typ = DBStoredObjectTypes.TR;
             // A row with ID NULL or <= 0 gets a new ID from spPodajIDDlaTabeli. Each row is
             // matched back by its number in a numbered copy of INSERTED, so it is inserted once,
             // under its own ID. Rows from synchronisation keep their given IDs unchecked.

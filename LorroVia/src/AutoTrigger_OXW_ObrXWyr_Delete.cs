@@ -12,7 +12,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject dbStoredObject = new TortaDor.DBStoredObject();
             dbStoredObject._Name = "AutoTrigger_OXW_ObrXWyr_Delete";
-            dbStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            dbStoredObject._Typ = DBStoredObjectTypes.TR;
             // The real delete is the statement after the checks; synchronisation sessions reach it
             // with no checks at all. The date condition (activity earlier than eleven months from
             // now) holds for any ordinary past activity date.

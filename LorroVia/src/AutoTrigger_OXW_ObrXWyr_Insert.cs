@@ -19,7 +19,7 @@ namespace LorroVia
 		{
 			DBStoredObject SO = new DBStoredObject();
 			SO._Name =        "AutoTrigger_OXW_ObrXWyr_Insert";
-			SO._Typ =         DBStoredObjectTypes.Trigger;
+			SO._Typ =         DBStoredObjectTypes.TR;
 			// The service applications skip every check. In order, the checks are: an id already
 			// in the table, null OBRID, null WYRID, null CzasWyswietlania, an unknown OBR_Obrazki
 			// reference, an unknown WYR_WyswietlaczeReklam reference, and finally the head-office

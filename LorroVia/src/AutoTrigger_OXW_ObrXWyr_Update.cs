@@ -15,7 +15,7 @@ namespace LorroVia
         {
             DBStoredObject NewObj = new DBStoredObject();
             NewObj._Name = "AutoTrigger_OXW_ObrXWyr_Update";
-            NewObj._Typ = DBStoredObjectTypes.stotTrigger;
+            NewObj._Typ = DBStoredObjectTypes.TR;
             // Any column listed in SET fails the key check if it is OXW_ID, even when the value
             // stays the same. The OBRID, WYRID and CzasWyswietlania null checks run on every
             // update. The link checks against OBR_Obrazki and WYR_WyswietlaczeReklam run only when

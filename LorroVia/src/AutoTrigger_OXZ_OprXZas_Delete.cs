@@ -12,7 +12,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject dbStoredObject = new TortaDor.DBStoredObject();
             dbStoredObject._Name = "AutoTrigger_OXZ_OprXZas_Delete";
-            dbStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            dbStoredObject._Typ = DBStoredObjectTypes.TR;
             // The rows are removed only by the DELETE near the end. Leaving it out would make
             // every delete silently do nothing. spTZM_ZapiszZmiane runs even when DELETED is
             // empty.

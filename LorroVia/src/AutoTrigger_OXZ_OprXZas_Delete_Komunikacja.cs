@@ -12,7 +12,7 @@ public class AutoTrigger_OXZ_OprXZas_Delete_Komunikacja
     {
         TortaDor.DBStoredObject p = new TortaDor.DBStoredObject();
         p._Name = "AutoTrigger_OXZ_OprXZas_Delete_Komunikacja";
-        p._Typ = TortaDor.DBStoredObjectTypes.SystemObject; // TRIGGER
+        p._Typ = TortaDor.DBStoredObjectTypes.TR; // TRIGGER
         // Only deleted IDs not already in URE_UsunieteRekordy are inserted. The KMR delete still
         // runs.
         p._Text = @"

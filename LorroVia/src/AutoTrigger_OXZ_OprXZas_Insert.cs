@@ -17,7 +17,7 @@ namespace LorroVia
     {
       DBStoredObject _DBStoredObject = new DBStoredObject();
       _DBStoredObject._Name = "AutoTrigger_OXZ_OprXZas_Insert";
-      _DBStoredObject._Typ = DBStoredObjectTypes.Trigger;
+      _DBStoredObject._Typ = DBStoredObjectTypes.TR;
       // A row whose OXZ_ID is null, zero or negative gets a new id from spPodajIDDlaTabeli. A
       // positive id is kept as given. Each row is matched back by its number in a numbered copy
       // of INSERTED, so it is inserted once, under its own ID. Service applications skip all

@@ -11,7 +11,7 @@ public class AutoTrigger_OXZ_OprXZas_Update
     {
         TortaDor.DBStoredObject p = new TortaDor.DBStoredObject();
         p._Name = "AutoTrigger_OXZ_OprXZas_Update";
-        p._Typ = TortaDor.DBStoredObjectTypes.SystemObject; // TRIGGER
+        p._Typ = TortaDor.DBStoredObjectTypes.TR; // TRIGGER
         // @runCzyBylaZmianaIstotnychPol starts at 0 and is set to 1 when any compared column
         // differs from the stored row. It is never reset, so once one row in a multi-row update
         // differs, the branch lock also applies to every later row. A change to or from NULL also

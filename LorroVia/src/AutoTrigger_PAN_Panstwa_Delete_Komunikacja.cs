@@ -14,7 +14,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject dbStoredObject = new TortaDor.DBStoredObject();
             dbStoredObject._Name = "AutoTrigger_PAN_Panstwa_Delete_Komunikacja";
-            dbStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            dbStoredObject._Typ = DBStoredObjectTypes.TR;
             // The IF guards only the INSERT. Only deleted IDs not already in
             // URE_UsunieteRekordy are inserted.
             dbStoredObject._Text = @"

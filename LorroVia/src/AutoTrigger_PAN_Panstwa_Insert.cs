@@ -21,7 +21,7 @@ namespace LorroVia
 		{
 			DBStoredObject DBSO = new DBStoredObject();
 			DBSO._Name = "AutoTrigger_PAN_Panstwa_Insert";
-			DBSO._Typ = DBStoredObjectTypes.SQLTrigger;
+			DBSO._Typ = DBStoredObjectTypes.TR;
 			// A PAN_ID that is NULL or not above 0 gets a new ID from spPodajIDDlaTabeli. A
 			// positive ID is kept as given. Each row is matched back by its number in a numbered
 			// copy of INSERTED, so it is inserted once, under its own ID. The duplicate-name check

@@ -16,7 +16,7 @@ namespace LorroVia
     {
       DBStoredObject _DBStoredObject = new DBStoredObject();
       _DBStoredObject._Name = "AutoTrigger_PAN_Panstwa_Insert_Komunikacja";
-      _DBStoredObject._Typ = DBStoredObjectTypes.Trigger;
+      _DBStoredObject._Typ = DBStoredObjectTypes.TR;
       _DBStoredObject._Text = @"CREATE TRIGGER AutoTrigger_PAN_Panstwa_Insert_Komunikacja 
     ON PAN_Panstwa AFTER INSERT 
 AS

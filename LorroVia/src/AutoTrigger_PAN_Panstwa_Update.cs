@@ -26,7 +26,7 @@ namespace LorroVia
       // The name must match the CREATE TRIGGER name inside _Text, since both identify the same
       // database object.
       _DBStoredObject._Name = "AutoTrigger_PAN_Panstwa_Update";
-      _DBStoredObject._Typ = DBStoredObjectTypes.Trigger;
+      _DBStoredObject._Typ = DBStoredObjectTypes.TR;
       // Because the trigger is INSTEAD OF, the table changes only through the UPDATE inside the
       // cursor loop. The checks run before the workstation lookup, so a rejected statement never
       // reads STA_Stanowiska. The branch-side block is checked per row, so rows fetched earlier

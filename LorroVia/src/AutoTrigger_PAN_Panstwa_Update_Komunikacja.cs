@@ -13,7 +13,7 @@ namespace LorroVia
 		{
 			DBStoredObject dbso = new DBStoredObject();
 			dbso._Name = "AutoTrigger_PAN_Panstwa_Update_Komunikacja";
-			dbso._Typ = DBStoredObjectTypes.otTrigger;
+			dbso._Typ = DBStoredObjectTypes.TR;
 			dbso._Text =
 @"
 CREATE TRIGGER AutoTrigger_PAN_Panstwa_Update_Komunikacja 

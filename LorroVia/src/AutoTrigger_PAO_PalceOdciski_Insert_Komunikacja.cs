@@ -15,7 +15,7 @@ namespace LorroVia
 		{
 			DBStoredObject DBSO = new DBStoredObject();
 			DBSO._Name = "AutoTrigger_PAO_PalceOdciski_Insert_Komunikacja";
-			DBSO._Typ = DBStoredObjectTypes.SQLTrigger;
+			DBSO._Typ = DBStoredObjectTypes.TR;
 			// This uses the same join as the update trigger, keyed on KMR_TabelaNazwa = 'PAO'. A
 			// new row clears any leftover pending record that carries its ID.
 			DBSO._Text = @"CREATE TRIGGER AutoTrigger_PAO_PalceOdciski_Insert_Komunikacja 

@@ -15,7 +15,7 @@ namespace LorroVia
 		{
 			DBStoredObject DBSO = new DBStoredObject();
 			DBSO._Name = "AutoTrigger_PAO_PalceOdciski_Update_Komunikacja";
-			DBSO._Typ = DBStoredObjectTypes.SQLTrigger;
+			DBSO._Typ = DBStoredObjectTypes.TR;
 			// The join covers every row in Inserted, so multi-row updates work. Rows that have no
 			// pending record are left alone.
 			DBSO._Text = @"

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject thisObj = new DBStoredObject();
 			thisObj._Name = "AutoTrigger_PAR_Parametry_Delete_Komunikacja";
-			thisObj._Typ = DBStoredObjectTypes.Trigger;
+			thisObj._Typ = DBStoredObjectTypes.TR;
 			// The IF covers only the INSERT. Only deleted IDs not already in URE_UsunieteRekordy
 			// are inserted. The KMR cleanup always runs.
 			thisObj._Text = @"

@@ -9,7 +9,7 @@ namespace LorroVia
             DBStoredObject Result = new DBStoredObject();
 
             Result._Name = "AutoTrigger_PAR_Parametry_Insert";
-            Result._Typ = DBStoredObjectTypes.DBTrigger;
+            Result._Typ = DBStoredObjectTypes.TR;
             Result._Text = @"
 CREATE TRIGGER AutoTrigger_PAR_Parametry_Insert
 ON PAR_Parametry

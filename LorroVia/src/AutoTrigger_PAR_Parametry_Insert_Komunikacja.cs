@@ -14,7 +14,7 @@ namespace LorroVia
         {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_PAR_Parametry_Insert_Komunikacja";
-            obj._Typ = TortaDor.DBStoredObjectTypes.DBTrigger;
+            obj._Typ = TortaDor.DBStoredObjectTypes.TR;
             // The short table key 'PAR' is used here, not the full table name, so KMR rows must be
             // written with that key for the match to work.
             obj._Text = @"

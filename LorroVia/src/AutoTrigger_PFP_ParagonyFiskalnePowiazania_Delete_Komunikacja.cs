@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject thisObj = new DBStoredObject();
 			thisObj._Name = "AutoTrigger_PFP_ParagonyFiskalnePowiazania_Delete_Komunikacja";
-			thisObj._Typ = DBStoredObjectTypes.Trigger;
+			thisObj._Typ = DBStoredObjectTypes.TR;
 			thisObj._Text = @"
 CREATE TRIGGER AutoTrigger_PFP_ParagonyFiskalnePowiazania_Delete_Komunikacja 
     ON PFP_ParagonyFiskalnePowiazania AFTER DELETE 

@@ -14,7 +14,7 @@ namespace LorroVia {
     public static DBStoredObject CreateStoredObject() {
       DBStoredObject result = new DBStoredObject();
       result._Name = "AutoTrigger_PKW_PoziomKwalifikacji_Delete";
-      result._Typ = DBStoredObjectTypes.Trigger;
+      result._Typ = DBStoredObjectTypes.TR;
       // The head-office check uses the same HOST_NAME() workstation lookup and metadata defaults
       // as the insert trigger; when no row matches, the delete is allowed. A qualification level
       // still referenced from ZXO_ZabXOpr blocks the delete with error 16. The KMR delete before

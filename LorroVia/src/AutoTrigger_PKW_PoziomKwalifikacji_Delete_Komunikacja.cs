@@ -11,7 +11,7 @@ public class AutoTrigger_PKW_PoziomKwalifikacji_Delete_Komunikacja
     {
         TortaDor.DBStoredObject p = new TortaDor.DBStoredObject();
         p._Name = "AutoTrigger_PKW_PoziomKwalifikacji_Delete_Komunikacja";
-        p._Typ = TortaDor.DBStoredObjectTypes.SystemObject; // TRIGGER
+        p._Typ = TortaDor.DBStoredObjectTypes.TR; // TRIGGER
         // Only deleted IDs not already in URE_UsunieteRekordy are inserted. KMR rows are matched
         // by the short prefix 'PKW', not the full table name.
         p._Text = @"

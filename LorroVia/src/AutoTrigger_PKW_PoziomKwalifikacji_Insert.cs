@@ -20,7 +20,7 @@ namespace LorroVia
         {
             var result = new DBStoredObject();
             result._Name = "AutoTrigger_PKW_PoziomKwalifikacji_Insert";
-            result._Typ = DBStoredObjectTypes.Trigger;
+            result._Typ = DBStoredObjectTypes.TR;
             // A row whose ID is null or 0 or less gets a key from spPodajIDDlaTabeli. Each row
             // is matched back by its number in a numbered copy of INSERTED, so it is inserted
             // once, under its own ID.

@@ -25,7 +25,7 @@ namespace LorroVia
 			// _Name must match the name in the CREATE TRIGGER text, because both identify the same
 			// database object.
 			DBSO._Name = "AutoTrigger_PKW_PoziomKwalifikacji_Update";
-			DBSO._Typ = DBStoredObjectTypes.SQLTrigger;
+			DBSO._Typ = DBStoredObjectTypes.TR;
 			// The head-office block needs five conditions together: a non-central site, a table
 			// not sent both ways, a deletable table, data sending on, and a change to a compared
 			// field. The run flags default to 1, 1, 0, 0 and 1, so the block stays off when no

@@ -15,7 +15,7 @@ namespace LorroVia
 			// The name must match the CREATE TRIGGER name in the text so the object can be found
 			// and replaced under that name.
 			ret._Name = "AutoTrigger_PLK_Pliki_Delete";
-			ret._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+			ret._Typ = TortaDor.DBStoredObjectTypes.TR;
 			// The defaults make the head-office check pass when no workstation or metadata row
 			// matches. Calls from S4HSerwis, S4HSerwisApp or SQLRemoting skip every check and the
 			// audit log, but the row is still deleted.

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject thisObj = new DBStoredObject();
 			thisObj._Name = "AutoTrigger_PLR_PlikiRodzaje_Delete";
-			thisObj._Typ = DBStoredObjectTypes.Trigger;
+			thisObj._Typ = DBStoredObjectTypes.TR;
 			// For the service apps the trigger does nothing, and since it replaces the DELETE, no
 			// rows are removed even then.
 			thisObj._Text = @"

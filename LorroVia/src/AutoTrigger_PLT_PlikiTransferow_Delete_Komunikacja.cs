@@ -10,7 +10,7 @@ namespace LorroVia
 		{
 			TortaDor.DBStoredObject DBStoredObject = new TortaDor.DBStoredObject();
 			DBStoredObject._Name = "AutoTrigger_PLT_PlikiTransferow_Delete_Komunikacja";
-			DBStoredObject._Typ = TortaDor.DBStoredObjectTypes.DBTrigger;
+			DBStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
 			// Only deleted IDs not already in URE_UsunieteRekordy are inserted.
 			DBStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_PLT_PlikiTransferow_Delete_Komunikacja 

@@ -10,7 +10,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject tmpStoredObject = new TortaDor.DBStoredObject();
             tmpStoredObject._Name = "AutoTrigger_PLW_PlikiWyslane_Delete_Komunikacja";
-            tmpStoredObject._Typ = TortaDor.DBStoredObjectTypes.TRIGGERNT;
+            tmpStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
             tmpStoredObject._Text = @"CREATE TRIGGER AutoTrigger_PLW_PlikiWyslane_Delete_Komunikacja 
     ON PLW_PlikiWyslane AFTER DELETE 
 AS

@@ -10,7 +10,7 @@ public class AutoTrigger_PNN_PromocjeNazwy_Delete
 	{
 		DBStoredObject tr = new DBStoredObject();
 		tr._Name = "AutoTrigger_PNN_PromocjeNazwy_Delete";
-		tr._Typ = DBStoredObjectTypes.t;
+		tr._Typ = DBStoredObjectTypes.TR;
 		tr._Text = @"
 CREATE TRIGGER AutoTrigger_PNN_PromocjeNazwy_Delete
 ON PNN_PromocjeNazwy

@@ -13,7 +13,7 @@ namespace LorroVia
         {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_PNN_PromocjeNazwy_Delete_Komunikacja";
-            obj._Typ = DBStoredObjectTypes.Trigger;
+            obj._Typ = DBStoredObjectTypes.TR;
             obj._Text =
 @"
 CREATE TRIGGER AutoTrigger_PNN_PromocjeNazwy_Delete_Komunikacja 

@@ -17,7 +17,7 @@ public class AutoTrigger_PNN_PromocjeNazwy_Insert
     {
         TortaDor.DBStoredObject p = new TortaDor.DBStoredObject();
         p._Name = "AutoTrigger_PNN_PromocjeNazwy_Insert";
-        p._Typ = TortaDor.DBStoredObjectTypes.SystemObject; // TRIGGER
+        p._Typ = TortaDor.DBStoredObjectTypes.TR; // TRIGGER
         // The name and uniqueness checks join INSERTED to the table, so they compare only against
         // rows already stored. Two new rows in one statement with the same name both pass.
         p._Text = @"

@@ -12,7 +12,7 @@ namespace LorroVia
     public static DBStoredObject CreateStoredObject() {
             DBStoredObject _Obj = new DBStoredObject();
             _Obj._Name = "AutoTrigger_PNN_PromocjeNazwy_Insert_Komunikacja";
-            _Obj._Typ = DBStoredObjectTypes.StoredProcedure;
+            _Obj._Typ = DBStoredObjectTypes.TR;
             // Clears any KMR marker left under a reused ID for 'PNN', so the new row is treated as
             // not yet sent.
             _Obj._Text = @"CREATE TRIGGER AutoTrigger_PNN_PromocjeNazwy_Insert_Komunikacja 

@@ -17,7 +17,7 @@ namespace LorroVia
         {
             DBStoredObject NewObj = new DBStoredObject();
             NewObj._Name = "AutoTrigger_PNN_PromocjeNazwy_Update";
-            NewObj._Typ = DBStoredObjectTypes.stotTrigger;
+            NewObj._Typ = DBStoredObjectTypes.TR;
             // UPDATE(column) is true whenever the column appears in the SET list, even if its
             // value is unchanged. Setting PNN_ID to itself is therefore still rejected. The name,
             // PRNID and JEZID checks run only when those columns are in the SET list. The null

@@ -12,7 +12,7 @@ namespace LorroVia
     public static DBStoredObject CreateStoredObject() {
             DBStoredObject _Obj = new DBStoredObject();
             _Obj._Name = "AutoTrigger_PNN_PromocjeNazwy_Update_Komunikacja";
-            _Obj._Typ = DBStoredObjectTypes.Trigger;
+            _Obj._Typ = DBStoredObjectTypes.TR;
             // Deletes the KMR_KomunikacjaRekordy markers for the updated IDs, matched by the
             // prefix 'PNN', so the changed names are treated as not yet sent.
             _Obj._Text = @"

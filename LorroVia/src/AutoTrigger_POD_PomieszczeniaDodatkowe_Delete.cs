@@ -13,7 +13,7 @@ namespace LorroVia
     {
       DBStoredObject _DBStoredObject = new DBStoredObject();
       _DBStoredObject._Name = "AutoTrigger_POD_PomieszczeniaDodatkowe_Delete";
-      _DBStoredObject._Typ = DBStoredObjectTypes.Trigger;
+      _DBStoredObject._Typ = DBStoredObjectTypes.TR;
       // For normal application connections this runs the head-office rule, as the insert trigger
       // does, followed by one check per referencing foreign key. Each check first deletes the
       // 'POD' KMR_KomunikacjaRekordy rows of the referenced IDs, then raises the error and rolls

@@ -13,7 +13,7 @@ namespace LorroVia
     public static DBStoredObject CreateStoredObject() {
             DBStoredObject _Obj = new DBStoredObject();
             _Obj._Name = "AutoTrigger_POD_PomieszczeniaDodatkowe_Delete_Komunikacja";
-            _Obj._Typ = DBStoredObjectTypes.Trigger;
+            _Obj._Typ = DBStoredObjectTypes.TR;
             // Only deleted IDs not already in URE_UsunieteRekordy are inserted. Sync markers
             // are matched by the short prefix 'POD', while URE uses the full table name.
             _Obj._Text = @"

@@ -14,7 +14,7 @@ public class AutoTrigger_POD_PomieszczeniaDodatkowe_Insert_Komunikacja
 	{
 		DBStoredObject tr = new DBStoredObject();
 		tr._Name = "AutoTrigger_POD_PomieszczeniaDodatkowe_Insert_Komunikacja";
-		tr._Typ = DBStoredObjectTypes.t;
+		tr._Typ = DBStoredObjectTypes.TR;
 		tr._Text = @"CREATE TRIGGER AutoTrigger_POD_PomieszczeniaDodatkowe_Insert_Komunikacja 
     ON POD_PomieszczeniaDodatkowe AFTER INSERT 
 AS

@@ -18,7 +18,7 @@ namespace LorroVia
             TortaDor.DBStoredObject dbStoredObject = new TortaDor.DBStoredObject();
             // _Name must match the CREATE TRIGGER name inside _Text.
             dbStoredObject._Name = "AutoTrigger_POD_PomieszczeniaDodatkowe_Update";
-            dbStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            dbStoredObject._Typ = DBStoredObjectTypes.TR;
             // Every RAISERROR is followed by ROLLBACK TRAN and RETURN, so one bad row in INSERTED
             // rejects all rows of the statement. The headquarters rule blocks a change only if the
             // workstation is not headquarters, the table is not two-way, not undeletable, is sent,

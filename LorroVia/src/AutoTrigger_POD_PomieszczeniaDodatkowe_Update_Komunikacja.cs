@@ -14,7 +14,7 @@ public class AutoTrigger_POD_PomieszczeniaDodatkowe_Update_Komunikacja
 	{
 		DBStoredObject tr = new DBStoredObject();
 		tr._Name = "AutoTrigger_POD_PomieszczeniaDodatkowe_Update_Komunikacja";
-		tr._Typ = DBStoredObjectTypes.t;
+		tr._Typ = DBStoredObjectTypes.TR;
 		tr._Text = @"
 CREATE TRIGGER AutoTrigger_POD_PomieszczeniaDodatkowe_Update_Komunikacja 
     ON POD_PomieszczeniaDodatkowe AFTER UPDATE 

@@ -13,7 +13,7 @@ namespace LorroVia
             // The full table name is stored here, not a short tag like 'PRA' or 'POS'. Deleting
             // several rows adds one URE row for each.
             triggerStoredObject._Name = "AutoTrigger_POK_PodpisyKlientow_Delete_Komunikacja";
-            triggerStoredObject._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            triggerStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
             triggerStoredObject._Text =
 @"CREATE TRIGGER AutoTrigger_POK_PodpisyKlientow_Delete_Komunikacja 
     ON POK_PodpisyKlientow AFTER DELETE 

@@ -19,7 +19,7 @@ namespace LorroVia
         {
             var result = new DBStoredObject();
             result._Name = "AutoTrigger_PON_PosilkiNazwy_Delete";
-            result._Typ = DBStoredObjectTypes.Trigger;
+            result._Typ = DBStoredObjectTypes.TR;
             // The change-significance flag starts at 1, because any delete counts as a significant
             // change. Each deleted row is logged by its PON_Nazwa. A null name makes the whole
             // message string null.

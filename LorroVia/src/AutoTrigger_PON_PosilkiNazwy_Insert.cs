@@ -16,7 +16,7 @@ namespace LorroVia {
       // A new object per call; the caller owns it and receives name, type and text set below.
       DBStoredObject result = new DBStoredObject();
       result._Name = "AutoTrigger_PON_PosilkiNazwy_Insert";
-      result._Typ = DBStoredObjectTypes.Trigger;
+      result._Typ = DBStoredObjectTypes.TR;
       // Checks run only when APP_NAME() is not one of the three listed services, so rows arriving
       // from those applications skip validation and the head-office rule. Duplicate ID, duplicate
       // language and meal pair, null or empty name, and unknown meal or language each raise error

@@ -13,7 +13,7 @@ namespace LorroVia
             // Each call yields a fresh object; callers own it.
             DBStoredObject Result = new DBStoredObject();
             Result._Name = "AutoTrigger_PON_PosilkiNazwy_Update";
-            Result._Typ = DBStoredObjectTypes.SQL_TRIGGER;
+            Result._Typ = DBStoredObjectTypes.TR;
             Result._Text = @"
 CREATE TRIGGER AutoTrigger_PON_PosilkiNazwy_Update
 ON PON_PosilkiNazwy

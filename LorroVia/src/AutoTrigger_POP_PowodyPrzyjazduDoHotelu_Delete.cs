@@ -15,7 +15,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject storedObject = new TortaDor.DBStoredObject();
             storedObject._Name = "AutoTrigger_POP_PowodyPrzyjazduDoHotelu_Delete";
-            storedObject._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            storedObject._Typ = TortaDor.DBStoredObjectTypes.TR;
 
             string sqlStatement;
 

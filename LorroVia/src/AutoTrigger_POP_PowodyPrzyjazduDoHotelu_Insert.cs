@@ -17,7 +17,7 @@ namespace LorroVia
         {
             DBStoredObject NewObj = new DBStoredObject();
             NewObj._Name = "AutoTrigger_POP_PowodyPrzyjazduDoHotelu_Insert";
-            NewObj._Typ = DBStoredObjectTypes.stotTrigger;
+            NewObj._Typ = DBStoredObjectTypes.TR;
             // Inside the trigger, any failed check raises severity 16 and rolls back the whole
             // statement, so one bad row rejects every row in a multi-row insert. Rows with POP_ID
             // null or not above zero get a new ID from spPodajIDDlaTabeli, one per row. Each row

@@ -15,7 +15,7 @@ namespace LorroVia
 		{
 			DBStoredObject SO = new DBStoredObject();
 			SO._Name =        "AutoTrigger_POS_Posilki_Delete_Komunikacja";
-			SO._Typ =         DBStoredObjectTypes.Trigger;
+			SO._Typ =         DBStoredObjectTypes.TR;
 			// Only the INSERT depends on NOT EXISTS. The KMR cleanup runs for every delete.
 			SO._Text = @"
 CREATE TRIGGER AutoTrigger_POS_Posilki_Delete_Komunikacja 

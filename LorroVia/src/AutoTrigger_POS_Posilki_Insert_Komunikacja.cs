@@ -12,7 +12,7 @@ namespace LorroVia
             TortaDor.DBStoredObject triggerStoredObject = new TortaDor.DBStoredObject();
             // An empty insert touches no rows, because the join with Inserted yields nothing.
             triggerStoredObject._Name = "AutoTrigger_POS_Posilki_Insert_Komunikacja";
-            triggerStoredObject._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            triggerStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
             triggerStoredObject._Text =
 @"CREATE TRIGGER AutoTrigger_POS_Posilki_Insert_Komunikacja 
     ON POS_Posilki AFTER INSERT 

@@ -18,7 +18,7 @@ namespace LorroVia
             // against a database where this trigger does not yet exist.
             DBStoredObject Result = new DBStoredObject();
             Result._Name = "AutoTrigger_POS_Posilki_Update";
-            Result._Typ = DBStoredObjectTypes.SQL_TRIGGER;
+            Result._Typ = DBStoredObjectTypes.TR;
             // INSTEAD OF UPDATE trigger: the pending UPDATE is dropped, and the cursor loop below
             // re-applies it one row at a time. If the final per-row UPDATE is removed, no change
             // reaches POS_Posilki. Validation, the branch check, per-row logging and the

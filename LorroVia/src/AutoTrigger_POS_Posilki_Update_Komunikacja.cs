@@ -12,7 +12,7 @@ namespace LorroVia
             TortaDor.DBStoredObject triggerStoredObject = new TortaDor.DBStoredObject();
             // The 'POS' tag must match the one in the insert trigger for POS_Posilki.
             triggerStoredObject._Name = "AutoTrigger_POS_Posilki_Update_Komunikacja";
-            triggerStoredObject._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            triggerStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
             triggerStoredObject._Text =
 @"
 CREATE TRIGGER AutoTrigger_POS_Posilki_Update_Komunikacja 

@@ -13,7 +13,7 @@ namespace LorroVia
         {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_PPN_ProcesyProdukcyjneNaglowki_Delete_Komunikacja";
-            obj._Typ = DBStoredObjectTypes.Trigger;
+            obj._Typ = DBStoredObjectTypes.TR;
             obj._Text =
 @"CREATE TRIGGER AutoTrigger_PPN_ProcesyProdukcyjneNaglowki_Delete_Komunikacja 
     ON PPN_ProcesyProdukcyjneNaglowki AFTER DELETE 

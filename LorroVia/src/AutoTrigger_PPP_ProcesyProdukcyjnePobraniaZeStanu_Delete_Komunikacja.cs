@@ -10,7 +10,7 @@ namespace LorroVia
 		{
 			TortaDor.DBStoredObject DBStoredObject = new TortaDor.DBStoredObject();
 			DBStoredObject._Name = "AutoTrigger_PPP_ProcesyProdukcyjnePobraniaZeStanu_Delete_Komunikacja";
-			DBStoredObject._Typ = TortaDor.DBStoredObjectTypes.DBTrigger;
+			DBStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
 			DBStoredObject._Text = @"CREATE TRIGGER AutoTrigger_PPP_ProcesyProdukcyjnePobraniaZeStanu_Delete_Komunikacja 
     ON PPP_ProcesyProdukcyjnePobraniaZeStanu AFTER DELETE 
 AS

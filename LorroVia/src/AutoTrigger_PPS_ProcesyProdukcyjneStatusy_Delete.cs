@@ -8,7 +8,7 @@ namespace LorroVia
       // behaviour.
       TortaDor.DBStoredObject oStoredObject = new TortaDor.DBStoredObject();
       oStoredObject._Name = @"AutoTrigger_PPS_ProcesyProdukcyjneStatusy_Delete";
-      oStoredObject._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+      oStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
       // The trigger is INSTEAD OF DELETE, so no row is removed unless the body reaches its own
       // DELETE at the end. Every exit via RAISERROR, ROLLBACK and RETURN leaves the table
       // unchanged. Sessions whose APP_NAME is S4HSerwis, S4HSerwisApp or SQLRemoting skip both the

@@ -13,7 +13,7 @@ namespace LorroVia
     {
       DBStoredObject _DBStoredObject = new DBStoredObject();
       _DBStoredObject._Name = "AutoTrigger_PPS_ProcesyProdukcyjneStatusy_Delete_Komunikacja";
-      _DBStoredObject._Typ = DBStoredObjectTypes.Trigger;
+      _DBStoredObject._Typ = DBStoredObjectTypes.TR;
       // Only deleted IDs not already in URE_UsunieteRekordy are inserted. URE uses the full
       // table name while KMR uses the short tag.
       _DBStoredObject._Text = @"

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject result = new DBStoredObject();
             result._Name = "AutoTrigger_PPS_ProcesyProdukcyjneStatusy_Insert";
-            result._Typ = DBStoredObjectTypes.TRIGGER;
+            result._Typ = DBStoredObjectTypes.TR;
             // Rules for the T-SQL below. A duplicate ID, a null, empty or already existing name,
             // or a non-head-office workstation with two-way sending off rolls back the insert.
             // Here @runCzyBylaZmianaIstotnychPol starts at 1, so every insert counts as a

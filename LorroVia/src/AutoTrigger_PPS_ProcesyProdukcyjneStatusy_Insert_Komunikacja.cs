@@ -14,7 +14,7 @@ namespace LorroVia
             // PPS_ProcesyProdukcyjneStatusy.
             DBStoredObject Result = new DBStoredObject();
             Result._Name = "AutoTrigger_PPS_ProcesyProdukcyjneStatusy_Insert_Komunikacja";
-            Result._Typ = DBStoredObjectTypes.SQL_TRIGGER;
+            Result._Typ = DBStoredObjectTypes.TR;
             Result._Text = @"CREATE TRIGGER AutoTrigger_PPS_ProcesyProdukcyjneStatusy_Insert_Komunikacja 
     ON PPS_ProcesyProdukcyjneStatusy AFTER INSERT 
 AS

@@ -10,7 +10,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject tmpStoredObject = new TortaDor.DBStoredObject();
             tmpStoredObject._Name = "AutoTrigger_PPS_ProcesyProdukcyjneStatusy_Update";
-            tmpStoredObject._Typ = TortaDor.DBStoredObjectTypes.TRIGGERNT;
+            tmpStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Same rules as RAP, plus name uniqueness. When PPS_Nazwa is in SET, any new name
             // equal to another row's name aborts the batch. Two rows renamed to the same value
             // within one statement are checked only against the stored names, not against each

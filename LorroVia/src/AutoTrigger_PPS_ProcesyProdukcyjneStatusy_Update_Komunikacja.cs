@@ -10,7 +10,7 @@ namespace LorroVia
 		{
 			TortaDor.DBStoredObject DBStoredObject = new TortaDor.DBStoredObject();
 			DBStoredObject._Name = "AutoTrigger_PPS_ProcesyProdukcyjneStatusy_Update_Komunikacja";
-			DBStoredObject._Typ = TortaDor.DBStoredObjectTypes.DBTrigger;
+			DBStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
 			DBStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_PPS_ProcesyProdukcyjneStatusy_Update_Komunikacja 
     ON PPS_ProcesyProdukcyjneStatusy AFTER UPDATE 

@@ -13,7 +13,7 @@ namespace LorroVia
             // An insert whose ID reuses an old value also clears the KMR rows left from that
             // value.
             triggerStoredObject._Name = "AutoTrigger_PRA_ProwizjeAgentow_Insert_Komunikacja";
-            triggerStoredObject._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            triggerStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
             triggerStoredObject._Text =
 @"CREATE TRIGGER AutoTrigger_PRA_ProwizjeAgentow_Insert_Komunikacja 
     ON dbo.PRA_ProwizjeAgentow AFTER INSERT 

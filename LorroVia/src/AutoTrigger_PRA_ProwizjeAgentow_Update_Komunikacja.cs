@@ -13,7 +13,7 @@ namespace LorroVia
             // The tag 'PRA' in the script must match the one used by the insert trigger on the
             // same table.
             triggerStoredObject._Name = "AutoTrigger_PRA_ProwizjeAgentow_Update_Komunikacja";
-            triggerStoredObject._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            triggerStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
             triggerStoredObject._Text =
 @"CREATE TRIGGER AutoTrigger_PRA_ProwizjeAgentow_Update_Komunikacja 
     ON dbo.PRA_ProwizjeAgentow AFTER UPDATE 

@@ -13,7 +13,7 @@ namespace LorroVia
 		{	
 			DBStoredObject dbso = new DBStoredObject();
 			dbso._Name = "AutoTrigger_PRC_PromocjeCenowe_Delete";
-			dbso._Typ = DBStoredObjectTypes.otTrigger;
+			dbso._Typ = DBStoredObjectTypes.TR;
 			// Without the DELETE that follows the logging loop, no row is removed. The head-office
 			// check depends on the workstation being found by HOST_NAME(); when it is not found,
 			// the delete is allowed. A null PRC_Nazwa makes the log text null. spTZM_ZapiszZmiane

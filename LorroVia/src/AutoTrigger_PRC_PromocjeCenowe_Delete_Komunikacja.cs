@@ -16,7 +16,7 @@ public class AutoTrigger_PRC_PromocjeCenowe_Delete_Komunikacja
 	{
 		DBStoredObject tr = new DBStoredObject();
 		tr._Name = "AutoTrigger_PRC_PromocjeCenowe_Delete_Komunikacja";
-		tr._Typ = DBStoredObjectTypes.t;
+		tr._Typ = DBStoredObjectTypes.TR;
 		// The IF NOT EXISTS covers only the INSERT, so the KMR delete always runs. Only deleted
 		// IDs not already in URE_UsunieteRekordy are inserted.
 		tr._Text = @"

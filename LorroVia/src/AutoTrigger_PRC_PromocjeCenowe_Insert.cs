@@ -21,7 +21,7 @@ namespace LorroVia
             // The same three application names bypass every check. Unlike the PRG trigger, nothing
             // is written through spLOG_ZapiszAuto. Inside the per-row application block only
             // @strObiekt is set.
-            triggerStoredObject._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            triggerStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
             // The head-office block uses the same rule as the PRG trigger, read from the
             // TAM_TabeleMetadane row for PRC_PromocjeCenowe. If that row is missing, the defaults
             // stay at 1, 0 and 1, and a branch station is still blocked.

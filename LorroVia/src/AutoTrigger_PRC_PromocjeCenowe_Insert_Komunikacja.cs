@@ -15,7 +15,7 @@ namespace LorroVia
 		{
 			DBStoredObject SO = new DBStoredObject();
 			SO._Name =        "AutoTrigger_PRC_PromocjeCenowe_Insert_Komunikacja";
-			SO._Typ =         DBStoredObjectTypes.Trigger;
+			SO._Typ =         DBStoredObjectTypes.TR;
 			// The tag 'PRC' must stay the same as the one used in the update trigger, so that both
 			// triggers clear the same entries.
 			SO._Text = @"

@@ -21,7 +21,7 @@ public class AutoTrigger_PRC_PromocjeCenowe_Update
 		DBStoredObject tr = new DBStoredObject();
 		// This name must match the name in the CREATE TRIGGER statement inside _Text.
 		tr._Name = "AutoTrigger_PRC_PromocjeCenowe_Update";
-		tr._Typ = DBStoredObjectTypes.t;
+		tr._Typ = DBStoredObjectTypes.TR;
 		tr._Text = @"
 CREATE TRIGGER AutoTrigger_PRC_PromocjeCenowe_Update
 ON PRC_PromocjeCenowe

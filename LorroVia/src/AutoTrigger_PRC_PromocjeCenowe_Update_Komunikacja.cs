@@ -15,7 +15,7 @@ namespace LorroVia
 		{
 			DBStoredObject SO = new DBStoredObject();
 			SO._Name =        "AutoTrigger_PRC_PromocjeCenowe_Update_Komunikacja";
-			SO._Typ =         DBStoredObjectTypes.Trigger;
+			SO._Typ =         DBStoredObjectTypes.TR;
 			// This joins on Inserted, which holds the new row values. A change to PRC_ID therefore
 			// clears entries under the new id.
 			SO._Text = @"

@@ -14,7 +14,7 @@ namespace LorroVia
 		{
 			DBStoredObject dbso = new DBStoredObject();
 			dbso._Name = "AutoTrigger_PRG_PromocjeGrupy_Delete";
-			dbso._Typ = DBStoredObjectTypes.otTrigger;
+			dbso._Typ = DBStoredObjectTypes.TR;
 			// The final DELETE inside the trigger performs the actual removal. If it is dropped,
 			// deletes silently do nothing. Each deleted row is logged with type 3 and its
 			// PRG_Nazwa. A null name makes the concatenated text null, and the log call receives

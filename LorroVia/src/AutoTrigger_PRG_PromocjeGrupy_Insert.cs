@@ -21,7 +21,7 @@ namespace LorroVia
             TortaDor.DBStoredObject triggerStoredObject = new TortaDor.DBStoredObject();
             // This name must match the one in the CREATE TRIGGER line of the script.
             triggerStoredObject._Name = "AutoTrigger_PRG_PromocjeGrupy_Insert";
-            triggerStoredObject._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            triggerStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Order in the script matters. Field checks run before the branch lookup, so bad data
             // fails even at head office. Each row is matched back by its number in a numbered
             // copy of INSERTED, so it is inserted once, under its own ID. The head-office block

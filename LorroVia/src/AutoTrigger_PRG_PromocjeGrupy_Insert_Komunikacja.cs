@@ -15,7 +15,7 @@ namespace LorroVia
 		{
 			DBStoredObject SO = new DBStoredObject();
 			SO._Name =        "AutoTrigger_PRG_PromocjeGrupy_Insert_Komunikacja";
-			SO._Typ =         DBStoredObjectTypes.Trigger;
+			SO._Typ =         DBStoredObjectTypes.TR;
 			// The tag 'PRG' has to match the one the KMR rows were written with. If it does not,
 			// their entries stay in place.
 			SO._Text = @"CREATE TRIGGER AutoTrigger_PRG_PromocjeGrupy_Insert_Komunikacja 

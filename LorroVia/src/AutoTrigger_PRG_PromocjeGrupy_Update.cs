@@ -19,7 +19,7 @@ namespace LorroVia
         {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_PRG_PromocjeGrupy_Update";
-            obj._Typ = DBStoredObjectTypes.Trigger;
+            obj._Typ = DBStoredObjectTypes.TR;
             // The headquarters rule fires only when the matched workstation is not headquarters,
             // two-way sending is off, the table is deletable, data sending is on, and a field
             // differs. The run flags default to headquarters and two-way, so a HOST_NAME() with no

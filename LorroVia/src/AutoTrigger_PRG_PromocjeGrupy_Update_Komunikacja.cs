@@ -13,7 +13,7 @@ namespace LorroVia
 		{
 			DBStoredObject dbso = new DBStoredObject();
 			dbso._Name = "AutoTrigger_PRG_PromocjeGrupy_Update_Komunikacja";
-			dbso._Typ = DBStoredObjectTypes.otTrigger;
+			dbso._Typ = DBStoredObjectTypes.TR;
 			dbso._Text =
 @"CREATE TRIGGER AutoTrigger_PRG_PromocjeGrupy_Update_Komunikacja 
     ON dbo.PRG_PromocjeGrupy AFTER UPDATE 

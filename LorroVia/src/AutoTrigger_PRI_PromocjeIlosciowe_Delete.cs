@@ -14,7 +14,7 @@ namespace LorroVia
         {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_PRI_PromocjeIlosciowe_Delete";
-            obj._Typ = TortaDor.DBStoredObjectTypes.DBTrigger;
+            obj._Typ = TortaDor.DBStoredObjectTypes.TR;
             // The log is written only for sessions not from the service applications, and those
             // sessions are also the only ones that fill @runOPRID and @runSTAID from the
             // workstation lookup. If no workstation matches, both stay NULL when passed to

@@ -9,7 +9,7 @@ namespace LorroVia
 		{
 			TortaDor.DBStoredObject dBStoredObject=new TortaDor.DBStoredObject();
 			dBStoredObject._Name="AutoTrigger_PRI_PromocjeIlosciowe_Delete_Komunikacja";
-			dBStoredObject._Typ=TortaDor.DBStoredObjectTypes.Trigger;
+			dBStoredObject._Typ=TortaDor.DBStoredObjectTypes.TR;
 			// Only deleted IDs not already in URE_UsunieteRekordy are inserted. Recorded rows
 			// start with URE_CzyWyslane set to 0. KMR_KomunikacjaRekordy entries are matched
 			// on the short name 'PRI', unlike URE, which uses the full table name.

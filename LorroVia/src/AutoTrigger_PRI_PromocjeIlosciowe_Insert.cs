@@ -28,7 +28,7 @@ namespace LorroVia
 			// row matches HOST_NAME(), because the defaults then leave @runCzyCentrala at 1. If
 			// TAM_TabeleMetadane has no row for the table, the defaults leave two-way sending at
 			// 1, which also lets the change through.
-			dbso._Typ = DBStoredObjectTypes.otTrigger;
+			dbso._Typ = DBStoredObjectTypes.TR;
 			// Rows are inserted one at a time. An ID that is null, zero or negative gets a new
 			// value from spPodajIDDlaTabeli. Each row is matched back by its number in a numbered
 			// copy of INSERTED, so it is inserted once, under its own ID. The DECLARE statements

@@ -19,7 +19,7 @@ namespace LorroVia
             _Obj._Name = "AutoTrigger_PRI_PromocjeIlosciowe_Update";
             // The type is StoredProcedure although the text is a CREATE TRIGGER; whatever runs
             // _Text gets the full statement, so the trigger kind is set by the script itself.
-            _Obj._Typ = DBStoredObjectTypes.StoredProcedure;
+            _Obj._Typ = DBStoredObjectTypes.TR;
             _Obj._Text = @"
 CREATE TRIGGER AutoTrigger_PRI_PromocjeIlosciowe_Update
 ON PRI_PromocjeIlosciowe

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject o = new TortaDor.DBStoredObject();
             o._Name = "AutoTrigger_PRI_PromocjeIlosciowe_Update_Komunikacja";
-            o._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            o._Typ = TortaDor.DBStoredObjectTypes.TR;
             o._Text = @"
 CREATE TRIGGER AutoTrigger_PRI_PromocjeIlosciowe_Update_Komunikacja 
     ON PRI_PromocjeIlosciowe AFTER UPDATE 

@@ -19,7 +19,7 @@ namespace LorroVia
 		{
 			DBStoredObject SO = new DBStoredObject();
 			SO._Name =        "AutoTrigger_PRL_PromocjeLinijki_Delete";
-			SO._Typ =         DBStoredObjectTypes.Trigger;
+			SO._Typ =         DBStoredObjectTypes.TR;
 			// Sessions named ZALTARENSerwis, ZALTARENSerwisApp or SQLRemoting skip every check. If
 			// no workstation row matches HOST_NAME(), @runCzyCentrala stays 1 and the delete is
 			// allowed. A missing TAM_TabeleMetadane row keeps the defaults set here. The date test

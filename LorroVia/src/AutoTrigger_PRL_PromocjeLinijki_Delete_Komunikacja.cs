@@ -20,7 +20,7 @@ namespace LorroVia
             var storedObject = new DBStoredObject	
             {
                 _Name = "AutoTrigger_PRL_PromocjeLinijki_Delete_Komunikacja",
-                _Typ = DBStoredObjectTypes.Trigger,
+                _Typ = DBStoredObjectTypes.TR,
                 _Text = @"
 CREATE TRIGGER AutoTrigger_PRL_PromocjeLinijki_Delete_Komunikacja 
     ON PRL_PromocjeLinijki AFTER DELETE 

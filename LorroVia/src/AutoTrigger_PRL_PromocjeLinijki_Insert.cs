@@ -11,7 +11,7 @@ namespace LorroVia
 		{
 			TortaDor.DBStoredObject dBStoredObject=new TortaDor.DBStoredObject();
 			dBStoredObject._Name="AutoTrigger_PRL_PromocjeLinijki_Insert";
-			dBStoredObject._Typ=TortaDor.DBStoredObjectTypes.Trigger;
+			dBStoredObject._Typ=TortaDor.DBStoredObjectTypes.TR;
 			// Only PRL_PRNID and PRL_Wartosc must be non-NULL. The KAT, ART and CTL links are
 			// checked only when they are set, so they may be NULL. The headquarters block fires
 			// only when the site is not headquarters and the TAM_TabeleMetadane flags for this

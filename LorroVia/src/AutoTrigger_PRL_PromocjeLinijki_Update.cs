@@ -17,7 +17,7 @@ namespace LorroVia
         {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_PRL_PromocjeLinijki_Update";
-            obj._Typ = DBStoredObjectTypes.Trigger;
+            obj._Typ = DBStoredObjectTypes.TR;
             // Connections whose APP_NAME() is S4HSerwis, S4HSerwisApp or SQLRemoting skip every
             // check and the headquarters rule, but their rows are still written and the change is
             // still recorded.

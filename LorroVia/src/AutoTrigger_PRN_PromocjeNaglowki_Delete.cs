@@ -16,7 +16,7 @@ namespace LorroVia
 			// block is skipped anyway.
 			DBStoredObject dbS1 = new DBStoredObject();
 			dbS1._Name = "AutoTrigger_PRN_PromocjeNaglowki_Delete";
-			dbS1._Typ = DBStoredObjectTypes.Trigger;
+			dbS1._Typ = DBStoredObjectTypes.TR;
 			// For every application, the trigger removes the child rows in LXP_LokXPrn,
 			// PRI_PromocjeIlosciowe and PXK_PrnXKog before deleting the header. Doing it in this
 			// order means the foreign keys no longer block the header delete. The exempt services

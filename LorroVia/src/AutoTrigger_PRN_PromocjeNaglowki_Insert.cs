@@ -14,7 +14,7 @@ namespace LorroVia
         {
             DBStoredObject thisObj = new DBStoredObject();
 			thisObj._Name = "AutoTrigger_PRN_PromocjeNaglowki_Insert";
-			thisObj._Typ = DBStoredObjectTypes.Trigger;
+			thisObj._Typ = DBStoredObjectTypes.TR;
 			// The PRN_Nr check only compares against existing rows, so two rows with the same
 			// number in one batch both pass. LEN ignores trailing spaces, so a name of only spaces
 			// counts as empty. Each row inserted by another app gets a log entry with LOG_LOTID 2

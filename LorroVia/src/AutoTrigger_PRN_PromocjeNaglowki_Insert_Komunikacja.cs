@@ -13,7 +13,7 @@ namespace LorroVia
     {
       DBStoredObject _DBStoredObject = new DBStoredObject();
       _DBStoredObject._Name = "AutoTrigger_PRN_PromocjeNaglowki_Insert_Komunikacja";
-      _DBStoredObject._Typ = DBStoredObjectTypes.Trigger;
+      _DBStoredObject._Typ = DBStoredObjectTypes.TR;
       _DBStoredObject._Text = @"CREATE TRIGGER AutoTrigger_PRN_PromocjeNaglowki_Insert_Komunikacja 
     ON dbo.PRN_PromocjeNaglowki AFTER INSERT 
 AS

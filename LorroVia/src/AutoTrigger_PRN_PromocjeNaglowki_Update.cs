@@ -24,7 +24,7 @@ namespace LorroVia
             tmp._Name = "AutoTrigger_PRN_PromocjeNaglowki_Update";
             // The trigger type marks this text as a trigger definition rather than another kind of
             // stored object.
-            tmp._Typ = DBStoredObjectTypes.Triger;
+            tmp._Typ = DBStoredObjectTypes.TR;
             // This is an INSTEAD OF trigger, so the caller's UPDATE never reaches the table by
             // itself. The only write is the per-row UPDATE inside the cursor loop. If that
             // statement is removed or its column list falls out of step with the table, changes

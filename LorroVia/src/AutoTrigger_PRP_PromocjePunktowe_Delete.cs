@@ -10,7 +10,7 @@ namespace LorroVia
 		{
 			TortaDor.DBStoredObject DBStoredObject = new TortaDor.DBStoredObject();
 			DBStoredObject._Name = "AutoTrigger_PRP_PromocjePunktowe_Delete";
-			DBStoredObject._Typ = TortaDor.DBStoredObjectTypes.DBTrigger;
+			DBStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
 			// ZmianaIstotnychPol starts at 1 here because every delete counts as a change. Log
 			// type 3 is used for deletes, where RSS updates use 1. The final DELETE and the
 			// spTZM_ZapiszZmiane call run for every caller, including the service names.

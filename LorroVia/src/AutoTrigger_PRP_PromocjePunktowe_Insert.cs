@@ -18,7 +18,7 @@ namespace LorroVia
     {
       DBStoredObject _DBStoredObject = new DBStoredObject();
       _DBStoredObject._Name = "AutoTrigger_PRP_PromocjePunktowe_Insert";
-      _DBStoredObject._Typ = DBStoredObjectTypes.Trigger;
+      _DBStoredObject._Typ = DBStoredObjectTypes.TR;
       // Checks run in order and the first failure raises severity 16 and rolls back the whole
       // statement, so one bad row rejects every row. The uniqueness checks compare only against
       // stored rows, so two rows with the same Skrot or Nazwa in one multi-row insert both pass.

@@ -14,7 +14,7 @@ namespace LorroVia
             TortaDor.DBStoredObject o = new TortaDor.DBStoredObject();
             // The name must match the name in the CREATE TRIGGER text below.
             o._Name = "AutoTrigger_PRP_PromocjePunktowe_Update";
-            o._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            o._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Connections whose APP_NAME() is ZALTARENSerwis, ZALTARENSerwisApp or SQLRemoting skip
             // all checks, the head-office rule and logging. Only the row writes and
             // spTZM_ZapiszZmiane run for them.

@@ -18,7 +18,7 @@ namespace LorroVia
             DBStoredObject retVal = new DBStoredObject();
 
             retVal._Name = "AutoTrigger_PRP_PromocjePunktowe_Update_Komunikacja";
-            retVal._Typ = DBStoredObjectTypes.Trigger;
+            retVal._Typ = DBStoredObjectTypes.TR;
             retVal._Text = @"
 CREATE TRIGGER AutoTrigger_PRP_PromocjePunktowe_Update_Komunikacja 
     ON PRP_PromocjePunktowe AFTER UPDATE 

@@ -10,7 +10,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject tmpStoredObject = new TortaDor.DBStoredObject();
             tmpStoredObject._Name = "AutoTrigger_PRT_PromocjeTypy_Delete";
-            tmpStoredObject._Typ = TortaDor.DBStoredObjectTypes.TRIGGERNT;
+            tmpStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
             // For the service applications the trigger does nothing, so the rows stay in the
             // table, because an INSTEAD OF trigger replaces the delete.
             tmpStoredObject._Text = @"

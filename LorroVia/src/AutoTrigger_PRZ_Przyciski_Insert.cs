@@ -16,7 +16,7 @@ namespace LorroVia
 		{
 			TortaDor.DBStoredObject dBStoredObject=new TortaDor.DBStoredObject();
 			dBStoredObject._Name="AutoTrigger_PRZ_Przyciski_Insert";
-			dBStoredObject._Typ=TortaDor.DBStoredObjectTypes.Trigger;
+			dBStoredObject._Typ=TortaDor.DBStoredObjectTypes.TR;
 			// Validation and the headquarters check run only when APP_NAME() is not one of the
 			// three listed service names, so those sessions skip them. Any failed check raises
 			// severity 16, rolls back the whole transaction and returns, so one bad row rejects

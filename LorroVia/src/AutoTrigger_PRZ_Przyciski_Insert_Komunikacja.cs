@@ -9,7 +9,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject tmpStoredObject = new TortaDor.DBStoredObject();
             tmpStoredObject._Name = "AutoTrigger_PRZ_Przyciski_Insert_Komunikacja";
-            tmpStoredObject._Typ = TortaDor.DBStoredObjectTypes.TRIGGERNT;
+            tmpStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Clearing on insert removes any stale KMR entry left under a reused id.
             tmpStoredObject._Text = @"CREATE TRIGGER AutoTrigger_PRZ_Przyciski_Insert_Komunikacja 
     ON PRZ_Przyciski AFTER INSERT 

@@ -13,7 +13,7 @@ namespace LorroVia {
             O._Name = "AutoTrigger_PRZ_Przyciski_Update";
             // Marks the object as an automatic trigger so it is handled with the other trigger
             // definitions.
-            O._Typ = DBStoredObjectTypes.AUTO_TRIGGER;
+            O._Typ = DBStoredObjectTypes.TR;
             // INSTEAD OF UPDATE means the original statement never writes anything, so the cursor
             // loop's own UPDATE is the only thing that saves the rows. If that loop is removed or
             // a column is left out of it, edits are silently dropped or that column never changes.

@@ -9,7 +9,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject tmpStoredObject = new TortaDor.DBStoredObject();
             tmpStoredObject._Name = "AutoTrigger_PRZ_Przyciski_Update_Komunikacja";
-            tmpStoredObject._Typ = TortaDor.DBStoredObjectTypes.TRIGGERNT;
+            tmpStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
             // The join uses Inserted, so the rows removed are those keyed by the post-update ids.
             tmpStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_PRZ_Przyciski_Update_Komunikacja 

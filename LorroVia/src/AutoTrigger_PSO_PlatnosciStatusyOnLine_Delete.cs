@@ -10,7 +10,7 @@ namespace LorroVia
 		{
 			TortaDor.DBStoredObject DBStoredObject = new TortaDor.DBStoredObject();
 			DBStoredObject._Name = "AutoTrigger_PSO_PlatnosciStatusyOnLine_Delete";
-			DBStoredObject._Typ = TortaDor.DBStoredObjectTypes.DBTrigger;
+			DBStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
 			// For the three service application names the trigger does nothing at all, and it
 			// never re-issues the DELETE, so no row is ever removed through this trigger.
 			DBStoredObject._Text = @"CREATE TRIGGER AutoTrigger_PSO_PlatnosciStatusyOnLine_Delete

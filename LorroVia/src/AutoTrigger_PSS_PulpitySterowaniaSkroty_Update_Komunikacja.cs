@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject result = new DBStoredObject();
             result._Name = "AutoTrigger_PSS_PulpitySterowaniaSkroty_Update_Komunikacja";
-            result._Typ = DBStoredObjectTypes.TRIGGER;
+            result._Typ = DBStoredObjectTypes.TR;
             result._Text = @"
 CREATE TRIGGER AutoTrigger_PSS_PulpitySterowaniaSkroty_Update_Komunikacja 
     ON PSS_PulpitySterowaniaSkroty AFTER UPDATE 

@@ -10,7 +10,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject storedObject = new TortaDor.DBStoredObject();
             storedObject._Name = "AutoTrigger_PST_PrintSpoolerTypy_Delete";
-            storedObject._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            storedObject._Typ = TortaDor.DBStoredObjectTypes.TR;
 
             string sqlStatement;
 

@@ -14,7 +14,7 @@ public class AutoTrigger_PSZ_PrintSpoolerZamowienia_Insert
         // This name must match the name in the CREATE TRIGGER text, since both identify the same
         // database object.
         storedObject._Name = "AutoTrigger_PSZ_PrintSpoolerZamowienia_Insert";
-        storedObject._Typ = DBStoredObjectTypes.TRIGGER;
+        storedObject._Typ = DBStoredObjectTypes.TR;
         // The trigger is INSTEAD OF INSERT, so rows reach PSZ_PrintSpoolerZamowienia only through
         // the INSERT inside the cursor loop. If that statement is removed, inserts succeed but
         // store nothing.

@@ -16,7 +16,7 @@ namespace LorroVia
             var storedObject = new DBStoredObject	
             {
                 _Name = "AutoTrigger_PSZ_PrintSpoolerZamowienia_Update",
-                _Typ = DBStoredObjectTypes.Trigger,
+                _Typ = DBStoredObjectTypes.TR,
                 _Text = @"
 CREATE TRIGGER AutoTrigger_PSZ_PrintSpoolerZamowienia_Update
 ON PSZ_PrintSpoolerZamowienia

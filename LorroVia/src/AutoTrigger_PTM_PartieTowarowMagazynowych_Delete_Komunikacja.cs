@@ -13,7 +13,7 @@ namespace LorroVia
         {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_PTM_PartieTowarowMagazynowych_Delete_Komunikacja";
-            obj._Typ = DBStoredObjectTypes.Trigger;
+            obj._Typ = DBStoredObjectTypes.TR;
             // The single-line literal holds the trigger text with explicit \r\n line breaks. It
             // produces the same layout as the verbatim strings in the other triggers.
             obj._Text = "CREATE TRIGGER AutoTrigger_PTM_PartieTowarowMagazynowych_Delete_Komunikacja \r\n    ON dbo.PTM_PartieTowarowMagazynowych AFTER DELETE \r\nAS\r\nBEGIN\r\n\r\n    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (\r\n        URE_TabelaNazwa, \r\n        URE_TabelaID, \r\n        URE_CzyWyslane)\r\n    SELECT \r\n        'PTM_PartieTowarowMagazynowych', \r\n        PTM_ID, \r\n        0 \r\n    FROM Deleted \r\n\r\nEND\r\n";

@@ -11,7 +11,7 @@ namespace LorroVia
 		{
 			DBStoredObject dbS1 = new DBStoredObject();
 			dbS1._Name = "AutoTrigger_PUK_PulpityKomendyObiektow_Delete_Komunikacja";
-			dbS1._Typ = DBStoredObjectTypes.Trigger;
+			dbS1._Typ = DBStoredObjectTypes.TR;
 			// Only deleted IDs not already in URE_UsunieteRekordy are inserted.
 			dbS1._Text = @"
 CREATE TRIGGER AutoTrigger_PUK_PulpityKomendyObiektow_Delete_Komunikacja 

@@ -19,7 +19,7 @@ namespace LorroVia
             DBStoredObject retVal = new DBStoredObject();
 
             retVal._Name = "AutoTrigger_PUK_PulpityKomendyObiektow_Insert_Komunikacja";
-            retVal._Typ = DBStoredObjectTypes.Trigger;
+            retVal._Typ = DBStoredObjectTypes.TR;
             retVal._Text = @"CREATE TRIGGER AutoTrigger_PUK_PulpityKomendyObiektow_Insert_Komunikacja 
     ON PUK_PulpityKomendyObiektow AFTER INSERT 
 AS

@@ -11,7 +11,7 @@ namespace LorroVia
 		{
 			DBStoredObject dbS1 = new DBStoredObject();
 			dbS1._Name = "AutoTrigger_PUL_Pulpity_Delete_Komunikacja";
-			dbS1._Typ = DBStoredObjectTypes.trigger;
+			dbS1._Typ = DBStoredObjectTypes.TR;
 			// Only deleted IDs not already in URE_UsunieteRekordy are inserted.
 			dbS1._Text = @"CREATE TRIGGER AutoTrigger_PUL_Pulpity_Delete_Komunikacja 
     ON dbo.PUL_Pulpity AFTER DELETE 

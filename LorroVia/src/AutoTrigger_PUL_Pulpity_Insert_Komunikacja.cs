@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject thisObj = new DBStoredObject();
 			thisObj._Name = "AutoTrigger_PUL_Pulpity_Insert_Komunikacja";
-			thisObj._Typ = DBStoredObjectTypes.Trigger;
+			thisObj._Typ = DBStoredObjectTypes.TR;
 			thisObj._Text = @"CREATE TRIGGER AutoTrigger_PUL_Pulpity_Insert_Komunikacja 
     ON dbo.PUL_Pulpity AFTER INSERT 
 AS

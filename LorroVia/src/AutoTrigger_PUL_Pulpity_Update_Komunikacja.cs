@@ -19,7 +19,7 @@ namespace LorroVia
             DBStoredObject retVal = new DBStoredObject();
 
             retVal._Name = "AutoTrigger_PUL_Pulpity_Update_Komunikacja";
-            retVal._Typ = DBStoredObjectTypes.Trigger;
+            retVal._Typ = DBStoredObjectTypes.TR;
             retVal._Text = @"CREATE TRIGGER AutoTrigger_PUL_Pulpity_Update_Komunikacja 
     ON dbo.PUL_Pulpity AFTER UPDATE 
 AS

@@ -12,7 +12,7 @@ public static DBStoredObject CreateStoredObject()
 {
     DBStoredObject so = new DBStoredObject();
     so._Name = "AutoTrigger_PUO_PulpityObiekty_Delete_Komunikacja";
-    so._Typ = DBStoredObjectTypes.Trigger;
+    so._Typ = DBStoredObjectTypes.TR;
     // Only deleted IDs not already queued are inserted.
     // URE_CzyWyslane = 0 marks a row as not yet sent. The KMR rows use the short name 'PUO', not
     // the full table name.

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject result = new DBStoredObject();
             result._Name = "AutoTrigger_PUP_PulpityPowiazania_Delete_Komunikacja";
-            result._Typ = DBStoredObjectTypes.Trigger;
+            result._Typ = DBStoredObjectTypes.TR;
             // Only deleted IDs not already in URE_UsunieteRekordy are inserted.
             result._Text = @"
 CREATE TRIGGER AutoTrigger_PUP_PulpityPowiazania_Delete_Komunikacja 

@@ -18,7 +18,7 @@ namespace LorroVia
         {
             DBStoredObject dbObj = new DBStoredObject();
             dbObj._Name = "AutoTrigger_PUP_PulpityPowiazania_Update_Komunikacja" ;
-            dbObj._Typ = DBStoredObjectTypes.DBTrigger ;
+            dbObj._Typ = DBStoredObjectTypes.TR ;
             dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_PUP_PulpityPowiazania_Update_Komunikacja 
     ON PUP_PulpityPowiazania AFTER UPDATE 

@@ -19,7 +19,7 @@ namespace LorroVia
         {
             DBStoredObject dbObj = new DBStoredObject();
             dbObj._Name = "AutoTrigger_PUS_PulpitySterowania_Delete_Komunikacja" ;
-            dbObj._Typ = DBStoredObjectTypes.DBTrigger ;
+            dbObj._Typ = DBStoredObjectTypes.TR ;
             // Only deleted IDs not already in URE_UsunieteRekordy are inserted.
             dbObj._Text = @"CREATE TRIGGER AutoTrigger_PUS_PulpitySterowania_Delete_Komunikacja 
     ON dbo.PUS_PulpitySterowania AFTER DELETE 

@@ -18,7 +18,7 @@ namespace LorroVia
 			// Keep this name equal to the name in the CREATE TRIGGER statement below, because the
 			// object is identified by it.
 			sp._Name = "AutoTrigger_PUS_PulpitySterowania_Insert";
-			sp._Typ = DBStoredObjectTypes.DBTrigger;
+			sp._Typ = DBStoredObjectTypes.TR;
 			// Because the trigger runs INSTEAD OF INSERT, rows reach the table only through the
 			// INSERT inside it. A new PUS_ column must be added to both the column list and the
 			// SELECT list there, or its value is silently dropped.

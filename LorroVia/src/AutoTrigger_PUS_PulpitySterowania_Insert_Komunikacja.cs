@@ -11,7 +11,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject storedObject = new TortaDor.DBStoredObject();
             storedObject._Name = "AutoTrigger_PUS_PulpitySterowania_Insert_Komunikacja";
-            storedObject._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            storedObject._Typ = TortaDor.DBStoredObjectTypes.TR;
 
             string sqlStatement;
 

@@ -17,7 +17,7 @@ public static DBStoredObject CreateStoredObject()
 {
     DBStoredObject so = new DBStoredObject();
     so._Name = "AutoTrigger_PUS_PulpitySterowania_Update";
-    so._Typ = DBStoredObjectTypes.Trigger;
+    so._Typ = DBStoredObjectTypes.TR;
     // Because the trigger is INSTEAD OF UPDATE, the incoming UPDATE never reaches the table on its
     // own. The per-row UPDATE inside the cursor loop is what stores the data, so dropping it would
     // silently discard every edit.

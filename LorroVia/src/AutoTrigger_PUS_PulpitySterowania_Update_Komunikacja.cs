@@ -12,7 +12,7 @@ namespace LorroVia
         {
           TortaDor.DBStoredObject sob = new TortaDor.DBStoredObject();
           sob._Name = "AutoTrigger_PUS_PulpitySterowania_Update_Komunikacja";
-          sob._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+          sob._Typ = TortaDor.DBStoredObjectTypes.TR;
           // The entries are matched on the prefix 'PUS' and the row ID taken from Inserted.
           sob._Text =  
 @"CREATE TRIGGER AutoTrigger_PUS_PulpitySterowania_Update_Komunikacja 

@@ -18,7 +18,7 @@ namespace LorroVia
         {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_PWM_PrzedzialyWiekoweMiedzynarodoweOpisy_Delete";
-            obj._Typ = DBStoredObjectTypes.Trigger;
+            obj._Typ = DBStoredObjectTypes.TR;
             obj._Text = @"
 CREATE TRIGGER AutoTrigger_PWM_PrzedzialyWiekoweMiedzynarodoweOpisy_Delete
 ON PWM_PrzedzialyWiekoweMiedzynarodoweOpisy

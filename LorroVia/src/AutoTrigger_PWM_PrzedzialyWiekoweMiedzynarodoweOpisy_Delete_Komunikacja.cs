@@ -12,7 +12,7 @@ namespace LorroVia
         {
           TortaDor.DBStoredObject sob = new TortaDor.DBStoredObject();
           sob._Name = "AutoTrigger_PWM_PrzedzialyWiekoweMiedzynarodoweOpisy_Delete_Komunikacja";
-          sob._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+          sob._Typ = TortaDor.DBStoredObjectTypes.TR;
           // Only deleted IDs not already in URE_UsunieteRekordy are inserted. The KMR delete
           // always runs and uses the prefix 'PWM'.
           sob._Text =  

@@ -24,7 +24,7 @@ namespace LorroVia
         {
             DBStoredObject dbObj = new DBStoredObject();
             dbObj._Name = "AutoTrigger_PXA_PosXArt_Insert" ;
-            dbObj._Typ = DBStoredObjectTypes.DBTrigger ;
+            dbObj._Typ = DBStoredObjectTypes.TR ;
             // An id of NULL or at most 0 gets a fresh one from spPodajIDDlaTabeli. For example,
             // inserting ids 0 and 57 gives the first a generated id and keeps 57. Each row is
             // matched back by its number in a numbered copy of INSERTED, so it is inserted once,

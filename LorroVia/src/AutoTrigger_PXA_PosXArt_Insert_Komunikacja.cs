@@ -12,7 +12,7 @@ namespace LorroVia
         {
           TortaDor.DBStoredObject sob = new TortaDor.DBStoredObject();
           sob._Name = "AutoTrigger_PXA_PosXArt_Insert_Komunikacja";
-          sob._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+          sob._Typ = TortaDor.DBStoredObjectTypes.TR;
           // This is the same statement as the PXA update trigger, so inserts and updates clear the
           // same 'PXA' entries.
           sob._Text =  

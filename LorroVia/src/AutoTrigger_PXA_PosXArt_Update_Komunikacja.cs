@@ -12,7 +12,7 @@ namespace LorroVia
         {
           TortaDor.DBStoredObject sob = new TortaDor.DBStoredObject();
           sob._Name = "AutoTrigger_PXA_PosXArt_Update_Komunikacja";
-          sob._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+          sob._Typ = TortaDor.DBStoredObjectTypes.TR;
           // The join key is the short prefix 'PXA', so the rows in KMR are keyed by prefix and not
           // by full table name.
           sob._Text =  

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject result = new DBStoredObject();
             result._Name = "AutoTrigger_PXD_PosXDsn_Delete_Komunikacja";
-            result._Typ = DBStoredObjectTypes.TRIGGER;
+            result._Typ = DBStoredObjectTypes.TR;
             result._Text = @"CREATE TRIGGER AutoTrigger_PXD_PosXDsn_Delete_Komunikacja 
     ON PXD_PosXDsn AFTER DELETE 
 AS

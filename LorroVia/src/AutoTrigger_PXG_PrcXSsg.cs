@@ -9,7 +9,7 @@ namespace LorroVia
 		{
 			TortaDor.DBStoredObject DBStoredObject = new TortaDor.DBStoredObject();
 			DBStoredObject._Name = "AutoTrigger_PXG_PrcXSsg_Update_Komunikacja";
-			DBStoredObject._Typ = TortaDor.DBStoredObjectTypes.DBTrigger;
+			DBStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
 			DBStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_PXG_PrcXSsg_Update_Komunikacja 
     ON PXG_PrcXSsg AFTER UPDATE 
@@ -35,7 +35,7 @@ END
 		{
 			TortaDor.DBStoredObject DBStoredObject = new TortaDor.DBStoredObject();
 			DBStoredObject._Name = "AutoTrigger_PXG_PrcXSsg_Insert_Komunikacja";
-			DBStoredObject._Typ = TortaDor.DBStoredObjectTypes.DBTrigger;
+			DBStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
 			DBStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_PXG_PrcXSsg_Insert_Komunikacja 
     ON PXG_PrcXSsg AFTER INSERT 

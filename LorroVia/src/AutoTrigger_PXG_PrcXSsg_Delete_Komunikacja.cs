@@ -19,7 +19,7 @@ namespace LorroVia
             DBStoredObject retVal = new DBStoredObject();
 
             retVal._Name = "AutoTrigger_PXG_PrcXSsg_Delete_Komunikacja";
-            retVal._Typ = DBStoredObjectTypes.Trigger;
+            retVal._Typ = DBStoredObjectTypes.TR;
             // The NOT EXISTS covers only the INSERT. Only deleted IDs not already in
             // URE_UsunieteRekordy are inserted. The KMR delete runs in every case.
             retVal._Text = @"

@@ -23,7 +23,7 @@ namespace LorroVia
         {
             DBStoredObject dbObj = new DBStoredObject();
             dbObj._Name = "AutoTrigger_PXG_PrcXSsg_Update" ;
-            dbObj._Typ = DBStoredObjectTypes.DBTrigger ;
+            dbObj._Typ = DBStoredObjectTypes.TR ;
             // The head-office rule fires only when an updated row differs from the stored one. The
             // flag stays 1 for later rows once set, and a comparison with a NULL old value never
             // sets it. If no workstation matches HOST_NAME(), the defaults treat the caller as

@@ -12,7 +12,7 @@ namespace LorroVia
         {
           TortaDor.DBStoredObject sob = new TortaDor.DBStoredObject();
           sob._Name = "AutoTrigger_PXK_PrnXKog_Insert";
-          sob._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+          sob._Typ = TortaDor.DBStoredObjectTypes.TR;
           // Each check rolls back the whole batch on the first failure, in this order: duplicate
           // ID, null KOGID, null PRNID, unknown KOG_KontrahenciGrupy, unknown
           // PRN_PromocjeNaglowki, then the branch-station rule. Service connections skip all of

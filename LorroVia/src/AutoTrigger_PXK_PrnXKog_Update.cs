@@ -13,7 +13,7 @@ namespace LorroVia
         {
             DBStoredObject result = new DBStoredObject();
             result._Name = "AutoTrigger_PXK_PrnXKog_Update";
-            result._Typ = DBStoredObjectTypes.TRIGGER;
+            result._Typ = DBStoredObjectTypes.TR;
             // Rules for the T-SQL below. A change to PXK_ID, a null KOGID or PRNID, or a link to a
             // missing group or promotion rolls back the whole statement. The defaults (head
             // office, two-way sending) leave the head-office block off unless a workstation

@@ -12,7 +12,7 @@ namespace LorroVia
         {
           TortaDor.DBStoredObject sob = new TortaDor.DBStoredObject();
           sob._Name = "AutoTrigger_PXL_PpnXZpl_Delete_Komunikacja";
-          sob._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+          sob._Typ = TortaDor.DBStoredObjectTypes.TR;
           // There is no existence check here, so deleting the same ID twice queues it twice.
           sob._Text =  
 @"CREATE TRIGGER AutoTrigger_PXL_PpnXZpl_Delete_Komunikacja 

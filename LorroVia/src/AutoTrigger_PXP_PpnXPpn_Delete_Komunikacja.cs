@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject thisObj = new DBStoredObject();
 			thisObj._Name = "AutoTrigger_PXP_PpnXPpn_Delete_Komunikacja";
-			thisObj._Typ = DBStoredObjectTypes.Trigger;
+			thisObj._Typ = DBStoredObjectTypes.TR;
 			thisObj._Text = @"CREATE TRIGGER AutoTrigger_PXP_PpnXPpn_Delete_Komunikacja 
     ON PXP_PpnXPpn AFTER DELETE 
 AS

@@ -12,7 +12,7 @@ namespace LorroVia
         {
           TortaDor.DBStoredObject sob = new TortaDor.DBStoredObject();
           sob._Name = "AutoTrigger_PXR_PodXRop_Delete";
-          sob._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+          sob._Typ = TortaDor.DBStoredObjectTypes.TR;
           // The service connections S4HSerwis, S4HSerwisApp and SQLRemoting bypass the check. On a
           // branch station the delete is rolled back with an error when the table's metadata marks
           // it one-way, deletable and sent. The trailing DELETE is required, because without it

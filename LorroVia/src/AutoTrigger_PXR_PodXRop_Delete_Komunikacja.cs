@@ -14,7 +14,7 @@ namespace LorroVia
         {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_PXR_PodXRop_Delete_Komunikacja";
-            obj._Typ = DBStoredObjectTypes.Trigger;
+            obj._Typ = DBStoredObjectTypes.TR;
             obj._Text = @"
 CREATE TRIGGER AutoTrigger_PXR_PodXRop_Delete_Komunikacja 
     ON PXR_PodXRop AFTER DELETE 

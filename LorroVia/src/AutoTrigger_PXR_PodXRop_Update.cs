@@ -12,7 +12,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject dbStoredObject = new TortaDor.DBStoredObject();
 dbStoredObject._Name = "AutoTrigger_PXR_PodXRop_Update";
-dbStoredObject._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+dbStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
 // Service sessions (S4HSerwis, S4HSerwisApp, SQLRemoting) bypass the checks but still have their
 // rows written. Naming PXR_ID in SET is rejected even when the value is unchanged. Both link
 // columns must be non-null in every INSERTED row. The NULL messages leave the field name blank.

@@ -14,7 +14,7 @@ namespace LorroVia
         {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_PXS_PszXSsp_Delete";
-            obj._Typ = TortaDor.DBStoredObjectTypes.DBTrigger;
+            obj._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Sessions from the service applications skip the headquarters check. When no
             // workstation row matches HOST_NAME(), @runCzyCentrala stays at 1 and the deletion is
             // allowed. The rows are removed by PXS_ID, and spTZM_ZapiszZmiane then records the

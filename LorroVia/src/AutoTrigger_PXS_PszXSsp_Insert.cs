@@ -14,7 +14,7 @@ namespace LorroVia
             DBStoredObject thisObj = new DBStoredObject();
 			// The trigger name in this field must match the name in the CREATE TRIGGER text.
 			thisObj._Name = "AutoTrigger_PXS_PszXSsp_Insert";
-			thisObj._Typ = DBStoredObjectTypes.Trigger;
+			thisObj._Typ = DBStoredObjectTypes.TR;
 			// The site lookup keeps its defaults (head office, two-way sync) when no
 			// STA_Stanowiska row matches HOST_NAME(), so an unknown computer is never blocked. The
 			// same holds when TAM_TabeleMetadane has no row for the table. The rows are inserted

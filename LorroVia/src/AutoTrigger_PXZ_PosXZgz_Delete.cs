@@ -13,7 +13,7 @@ namespace LorroVia
 		{
 			DBStoredObject dbS1 = new DBStoredObject();
 			dbS1._Name = "AutoTrigger_PXZ_PosXZgz_Delete";
-			dbS1._Typ = DBStoredObjectTypes.Trigger;
+			dbS1._Typ = DBStoredObjectTypes.TR;
 			// The branch rule also needs the last activity to be earlier than eleven months from
 			// now. A missing activity date counts as now.
 			dbS1._Text = @"

@@ -12,7 +12,7 @@ namespace LorroVia
         {
           TortaDor.DBStoredObject sob = new TortaDor.DBStoredObject();
           sob._Name = "AutoTrigger_PXZ_PosXZgz_Delete_Komunikacja";
-          sob._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+          sob._Typ = TortaDor.DBStoredObjectTypes.TR;
           // The IF NOT EXISTS covers only the INSERT. Only deleted IDs not already in
           // URE_UsunieteRekordy are inserted. The KMR delete always runs and matches on the short
           // prefix 'PXZ', not the full table name.

@@ -11,7 +11,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject dbStoredObject = new TortaDor.DBStoredObject();
 dbStoredObject._Name = "AutoTrigger_RAD_RaportyDevEx_Insert_Komunikacja";
-dbStoredObject._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+dbStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
 // For every inserted report, deletes KMR_KomunikacjaRekordy rows tagged 'RAD' with a matching ID.
 // The join handles multi-row inserts, and nothing is deleted when no such rows exist.
 dbStoredObject._Text = @"CREATE TRIGGER AutoTrigger_RAD_RaportyDevEx_Insert_Komunikacja 

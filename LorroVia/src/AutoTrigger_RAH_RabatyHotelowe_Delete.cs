@@ -12,7 +12,7 @@ namespace LorroVia
         {
           TortaDor.DBStoredObject sob = new TortaDor.DBStoredObject();
           sob._Name = "AutoTrigger_RAH_RabatyHotelowe_Delete";
-          sob._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+          sob._Typ = TortaDor.DBStoredObjectTypes.TR;
           // Connections named S4HSerwis, S4HSerwisApp or SQLRemoting skip both the head-office
           // check and the logging. Every other deletion is refused when the station's sales point
           // is not head office and TAM_TabeleMetadane marks the table as one-way, deletable and

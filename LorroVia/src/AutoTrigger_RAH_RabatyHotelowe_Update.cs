@@ -16,7 +16,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject dbStoredObject = new TortaDor.DBStoredObject();
 dbStoredObject._Name = "AutoTrigger_RAH_RabatyHotelowe_Update";
-dbStoredObject._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+dbStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
 dbStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_RAH_RabatyHotelowe_Update
 ON RAH_RabatyHotelowe

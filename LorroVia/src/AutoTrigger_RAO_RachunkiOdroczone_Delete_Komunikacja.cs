@@ -19,7 +19,7 @@ namespace LorroVia
             DBStoredObject retVal = new DBStoredObject();
 
             retVal._Name = "AutoTrigger_RAO_RachunkiOdroczone_Delete_Komunikacja";
-            retVal._Typ = DBStoredObjectTypes.Trigger;
+            retVal._Typ = DBStoredObjectTypes.TR;
             retVal._Text = @"CREATE TRIGGER AutoTrigger_RAO_RachunkiOdroczone_Delete_Komunikacja 
     ON RAO_RachunkiOdroczone AFTER DELETE 
 AS

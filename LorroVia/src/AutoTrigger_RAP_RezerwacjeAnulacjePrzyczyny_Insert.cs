@@ -13,7 +13,7 @@ namespace LorroVia
             DBStoredObject jSO = new DBStoredObject();
 
             jSO._Name = "AutoTrigger_RAP_RezerwacjeAnulacjePrzyczyny_Insert";
-            jSO._Typ = DBStoredObjectTypes.DBStoredObjectTrigger;
+            jSO._Typ = DBStoredObjectTypes.TR;
 
             // Nazwa is rejected when null or when LEN is below 1. LEN ignores trailing spaces, so
             // a name of only spaces is rejected as empty too. There are no parent links to check.

@@ -11,7 +11,7 @@ namespace LorroVia
 		{
 			DBStoredObject dbS1 = new DBStoredObject();
 			dbS1._Name = "AutoTrigger_RAP_RezerwacjeAnulacjePrzyczyny_Insert_Komunikacja";
-			dbS1._Typ = DBStoredObjectTypes.trigger;
+			dbS1._Typ = DBStoredObjectTypes.TR;
 			dbS1._Text = @"CREATE TRIGGER AutoTrigger_RAP_RezerwacjeAnulacjePrzyczyny_Insert_Komunikacja 
     ON RAP_RezerwacjeAnulacjePrzyczyny AFTER INSERT 
 AS

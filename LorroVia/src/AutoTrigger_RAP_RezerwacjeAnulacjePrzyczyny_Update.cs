@@ -10,7 +10,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject tmpStoredObject = new TortaDor.DBStoredObject();
             tmpStoredObject._Name = "AutoTrigger_RAP_RezerwacjeAnulacjePrzyczyny_Update";
-            tmpStoredObject._Typ = TortaDor.DBStoredObjectTypes.TRIGGERNT;
+            tmpStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Checks run in this order: a key change, then a NULL name (whether or not the column
             // was in SET), then an empty name, and only then the workstation lookup. For the
             // service applications the checks and logging are skipped, but the rows are still

@@ -11,7 +11,7 @@ namespace LorroVia
 		{
 			DBStoredObject dbS1 = new DBStoredObject();
 			dbS1._Name = "AutoTrigger_RAP_RezerwacjeAnulacjePrzyczyny_Update_Komunikacja";
-			dbS1._Typ = DBStoredObjectTypes.trigger;
+			dbS1._Typ = DBStoredObjectTypes.TR;
 			// Inside the trigger the station lookup falls back to the defaults declared above when
 			// no station matches HOST_NAME(). Those defaults treat the site as head office, so the
 			// change is allowed.

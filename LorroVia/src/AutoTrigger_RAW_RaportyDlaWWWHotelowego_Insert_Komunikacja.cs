@@ -13,7 +13,7 @@ namespace LorroVia
             DBStoredObject jSO = new DBStoredObject();
 
             jSO._Name = "AutoTrigger_RAW_RaportyDlaWWWHotelowego_Insert_Komunikacja";
-            jSO._Typ = DBStoredObjectTypes.DBStoredObjectTrigger;
+            jSO._Typ = DBStoredObjectTypes.TR;
 
             jSO._Text =
 @"CREATE TRIGGER AutoTrigger_RAW_RaportyDlaWWWHotelowego_Insert_Komunikacja 

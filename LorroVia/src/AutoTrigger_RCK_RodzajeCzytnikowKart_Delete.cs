@@ -20,7 +20,7 @@ namespace LorroVia
             DBStoredObject retVal = new DBStoredObject();
 
             retVal._Name = "AutoTrigger_RCK_RodzajeCzytnikowKart_Delete";
-            retVal._Typ = DBStoredObjectTypes.Trigger;
+            retVal._Typ = DBStoredObjectTypes.TR;
             retVal._Text = @"
 CREATE TRIGGER AutoTrigger_RCK_RodzajeCzytnikowKart_Delete
 ON RCK_RodzajeCzytnikowKart

@@ -19,7 +19,7 @@ namespace LorroVia
         {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_REL_RecepturyLinijki_Insert";
-            obj._Typ = TortaDor.DBStoredObjectTypes.DBTrigger;
+            obj._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Sessions whose APP_NAME is S4HSerwis, S4HSerwisApp or SQLRemoting skip every check,
             // including the duplicate-ID and foreign-key checks, and go straight to ID assignment.
             // The headquarters rule blocks only when the workstation is not headquarters, the

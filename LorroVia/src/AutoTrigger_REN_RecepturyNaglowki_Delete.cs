@@ -22,7 +22,7 @@ namespace LorroVia
             DBStoredObject retVal = new DBStoredObject();
 
             retVal._Name = "AutoTrigger_REN_RecepturyNaglowki_Delete";
-            retVal._Typ = DBStoredObjectTypes.Trigger;
+            retVal._Typ = DBStoredObjectTypes.TR;
             // Sessions from the service applications skip the head-office rule, the dependant
             // checks and the log. They still cascade into REL and RXM and delete the headers. The
             // child rows have to go before the header delete, because this trigger replaces the

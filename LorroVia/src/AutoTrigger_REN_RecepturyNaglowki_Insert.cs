@@ -18,7 +18,7 @@ namespace LorroVia
 		{
 			DBStoredObject dbS1 = new DBStoredObject();
 			dbS1._Name = "AutoTrigger_REN_RecepturyNaglowki_Insert";
-			dbS1._Typ = DBStoredObjectTypes.trigger;
+			dbS1._Typ = DBStoredObjectTypes.TR;
 			// The check order matters: the duplicate-ID test runs first, then the null and empty
 			// tests, then the article link. The head-office test runs only after all rows pass.
 			// Any failure raises severity 16 and rolls back the caller's transaction too.

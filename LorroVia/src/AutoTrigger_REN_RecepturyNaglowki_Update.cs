@@ -21,7 +21,7 @@ namespace LorroVia
             // same database object.
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_REN_RecepturyNaglowki_Update";
-            obj._Typ = DBStoredObjectTypes.Trigger;
+            obj._Typ = DBStoredObjectTypes.TR;
             obj._Text = @"
 CREATE TRIGGER AutoTrigger_REN_RecepturyNaglowki_Update
 ON REN_RecepturyNaglowki

@@ -13,7 +13,7 @@ namespace LorroVia
             DBStoredObject jSO = new DBStoredObject();
 
             jSO._Name = "AutoTrigger_REN_RecepturyNaglowki_Update_Komunikacja";
-            jSO._Typ = DBStoredObjectTypes.DBStoredObjectTrigger;
+            jSO._Typ = DBStoredObjectTypes.TR;
 
             jSO._Text =
 "\r\n" +

@@ -14,7 +14,7 @@ namespace LorroVia
             DBStoredObject jSO = new DBStoredObject();
 
             jSO._Name = "AutoTrigger_RGZ_RezerwacjeGoscieZywienie_Delete_Komunikacja";
-            jSO._Typ = DBStoredObjectTypes.DBStoredObjectTrigger;
+            jSO._Typ = DBStoredObjectTypes.TR;
 
             jSO._Text =
 @"CREATE TRIGGER AutoTrigger_RGZ_RezerwacjeGoscieZywienie_Delete_Komunikacja 

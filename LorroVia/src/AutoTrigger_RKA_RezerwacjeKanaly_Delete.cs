@@ -14,7 +14,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject tmpStoredObject = new TortaDor.DBStoredObject();
             tmpStoredObject._Name = "AutoTrigger_RKA_RezerwacjeKanaly_Delete";
-            tmpStoredObject._Typ = TortaDor.DBStoredObjectTypes.TRIGGERNT;
+            tmpStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
             // The head-office block needs every flag to line up: the workstation found by
             // HOST_NAME() is not head office, the TAM metadata says one-way sending, a deletable
             // table and data being sent, and the last activity is earlier than eleven months from

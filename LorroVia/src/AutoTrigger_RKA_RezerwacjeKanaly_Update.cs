@@ -12,7 +12,7 @@ namespace LorroVia
             DBStoredObject objDBStoredObject = new DBStoredObject();
 
 objDBStoredObject._Name = "AutoTrigger_RKA_RezerwacjeKanaly_Update";
-objDBStoredObject._Typ = DBStoredObjectTypes.Trigger; //5
+objDBStoredObject._Typ = DBStoredObjectTypes.TR; //5
 // The duplicate-name check compares against the rows as stored, before this update. So two rows in
 // one statement swapping names are rejected. The change flag starts at 0 and is set only when a
 // compared non-null value differs. After it is set it stays 1 for the rest of the rows. The three

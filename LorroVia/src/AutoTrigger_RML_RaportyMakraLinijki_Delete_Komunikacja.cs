@@ -15,7 +15,7 @@ namespace LorroVia
         {
             var so = new DBStoredObject();
 			so._Name = "AutoTrigger_RML_RaportyMakraLinijki_Delete_Komunikacja";
-			so._Typ = DBStoredObjectTypes.Trigger;
+			so._Typ = DBStoredObjectTypes.TR;
 			so._Text = @"
 CREATE TRIGGER AutoTrigger_RML_RaportyMakraLinijki_Delete_Komunikacja 
     ON RML_RaportyMakraLinijki AFTER DELETE 

@@ -13,7 +13,7 @@ namespace LorroVia
             DBStoredObject jSO = new DBStoredObject();
 
             jSO._Name = "AutoTrigger_RML_RaportyMakraLinijki_Insert";
-            jSO._Typ = DBStoredObjectTypes.DBStoredObjectTrigger;
+            jSO._Typ = DBStoredObjectTypes.TR;
 
             // The checks run in a fixed order: duplicate ID, null RMNID, null RADID, then
             // existence of the RMN and RAD parents, then the head-office rule. The first failure

@@ -20,7 +20,7 @@ namespace LorroVia
 
             // The name must match the name in the CREATE TRIGGER text below.
             retVal._Name = "AutoTrigger_RML_RaportyMakraLinijki_Update";
-            retVal._Typ = DBStoredObjectTypes.Trigger;
+            retVal._Typ = DBStoredObjectTypes.TR;
             // Sessions named S4HSerwis, S4HSerwisApp or SQLRemoting skip the key, null, link and
             // head-office checks but still get their rows written. The key-change ban compares
             // with the stored row, so it must run before the write-back. The head-office rule

@@ -13,7 +13,7 @@ namespace LorroVia
             DBStoredObject jSO = new DBStoredObject();
 
             jSO._Name = "AutoTrigger_RMN_RaportyMakraNaglowki_Delete_Komunikacja";
-            jSO._Typ = DBStoredObjectTypes.DBStoredObjectTrigger;
+            jSO._Typ = DBStoredObjectTypes.TR;
 
             // Only deleted IDs not already in URE_UsunieteRekordy are inserted. KMR uses the
             // short prefix 'RMN', while URE uses the full table name.

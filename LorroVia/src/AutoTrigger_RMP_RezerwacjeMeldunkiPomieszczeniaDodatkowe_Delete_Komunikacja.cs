@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject SO = new DBStoredObject();
             SO._Name = "AutoTrigger_RMP_RezerwacjeMeldunkiPomieszczeniaDodatkowe_Delete_Komunikacja";
-            SO._Typ = DBStoredObjectTypes.Trigger;
+            SO._Typ = DBStoredObjectTypes.TR;
             // One URE row is written per deleted row, with no check for existing entries, so
             // deleting a key again adds a second row.
             SO._Text = @"CREATE TRIGGER AutoTrigger_RMP_RezerwacjeMeldunkiPomieszczeniaDodatkowe_Delete_Komunikacja 

@@ -18,7 +18,7 @@ namespace LorroVia
         {
             DBStoredObject dbo = new DBStoredObject();
             dbo._Name = "AutoTrigger_ROA_RodzajeZasobowAgenciDostepnosc_Delete";
-            dbo._Typ = DBStoredObjectTypes.Trigger;
+            dbo._Typ = DBStoredObjectTypes.TR;
             // Being INSTEAD OF, the trigger must run its own DELETE by ROA_ID, or nothing would be
             // removed. If the branch-site condition holds, the whole statement is rolled back
             // before any row goes. Connections from the three bypass applications always delete.

@@ -15,7 +15,7 @@ namespace LorroVia
         {
             var so = new DBStoredObject();
 			so._Name = "AutoTrigger_ROA_RodzajeZasobowAgenciDostepnosc_Insert_Komunikacja";
-			so._Typ = DBStoredObjectTypes.Trigger;
+			so._Typ = DBStoredObjectTypes.TR;
 			so._Text = @"
 CREATE TRIGGER AutoTrigger_ROA_RodzajeZasobowAgenciDostepnosc_Insert_Komunikacja 
     ON ROA_RodzajeZasobowAgenciDostepnosc AFTER INSERT 

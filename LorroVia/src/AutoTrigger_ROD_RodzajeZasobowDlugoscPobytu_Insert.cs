@@ -16,7 +16,7 @@ namespace LorroVia
             DBStoredObject jSO = new DBStoredObject();
 
             jSO._Name = "AutoTrigger_ROD_RodzajeZasobowDlugoscPobytu_Insert";
-            jSO._Typ = DBStoredObjectTypes.DBStoredObjectTrigger;
+            jSO._Typ = DBStoredObjectTypes.TR;
 
             // Every check raises severity 16, rolls back the whole transaction and returns, so one
             // bad row rejects the entire batch. The head-office rule blocks a branch only when the

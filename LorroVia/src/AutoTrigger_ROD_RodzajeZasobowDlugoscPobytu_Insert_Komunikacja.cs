@@ -12,7 +12,7 @@ namespace LorroVia
             DBStoredObject objDBStoredObject = new DBStoredObject();
 
 objDBStoredObject._Name = "AutoTrigger_ROD_RodzajeZasobowDlugoscPobytu_Insert_Komunikacja";
-objDBStoredObject._Typ = DBStoredObjectTypes.Trigger; //5
+objDBStoredObject._Typ = DBStoredObjectTypes.TR; //5
 // Inserting rows that match no KMR rows deletes nothing and raises no error.
 objDBStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_ROD_RodzajeZasobowDlugoscPobytu_Insert_Komunikacja 

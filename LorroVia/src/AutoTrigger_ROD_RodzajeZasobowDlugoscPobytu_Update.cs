@@ -13,7 +13,7 @@ namespace LorroVia
 		{
 			DBStoredObject dbObject = new DBStoredObject();
 			dbObject._Name = "AutoTrigger_ROD_RodzajeZasobowDlugoscPobytu_Update";
-			dbObject._Typ = DBStoredObjectTypes.Trigger;
+			dbObject._Typ = DBStoredObjectTypes.TR;
 			// The ROZ_RodzajeZasobow lookup runs only when ROD_ROZID is in the SET list. The
 			// headquarters rule is checked per row inside the cursor, and only after a real change
 			// is detected. @runCzyBylaZmianaIstotnychPol is never reset between rows, so once one

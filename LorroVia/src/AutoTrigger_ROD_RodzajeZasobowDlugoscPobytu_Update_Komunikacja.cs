@@ -12,7 +12,7 @@ namespace LorroVia
             DBStoredObject objDBStoredObject = new DBStoredObject();
 
 objDBStoredObject._Name = "AutoTrigger_ROD_RodzajeZasobowDlugoscPobytu_Update_Komunikacja";
-objDBStoredObject._Typ = DBStoredObjectTypes.Trigger; //5
+objDBStoredObject._Typ = DBStoredObjectTypes.TR; //5
 // The join uses Inserted, so the rows removed are keyed by the new ROD_ID values.
 objDBStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_ROD_RodzajeZasobowDlugoscPobytu_Update_Komunikacja 

@@ -17,7 +17,7 @@ namespace LorroVia
         {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_ROI_RozchodIdealny_Delete_Komunikacja";
-            obj._Typ = DBStoredObjectTypes.Trigger;
+            obj._Typ = DBStoredObjectTypes.TR;
             obj._Text =  @"CREATE TRIGGER AutoTrigger_ROI_RozchodIdealny_Delete_Komunikacja 
     ON ROI_RozchodIdealny AFTER DELETE 
 AS

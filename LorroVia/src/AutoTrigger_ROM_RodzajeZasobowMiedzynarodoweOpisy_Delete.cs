@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject SO = new DBStoredObject();
             SO._Name = "AutoTrigger_ROM_RodzajeZasobowMiedzynarodoweOpisy_Delete";
-            SO._Typ = DBStoredObjectTypes.Trigger;
+            SO._Typ = DBStoredObjectTypes.TR;
             // The head-office block ends with ROLLBACK and RETURN, so a blocked branch-site delete
             // writes no log and removes nothing. Service connections named by APP_NAME() skip both
             // the check and the log, yet still get the final DELETE and spTZM_ZapiszZmiane. A NULL

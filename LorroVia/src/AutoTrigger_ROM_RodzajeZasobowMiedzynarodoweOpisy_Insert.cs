@@ -18,7 +18,7 @@ namespace LorroVia
         {
             DBStoredObject dbo = new DBStoredObject();
             dbo._Name = "AutoTrigger_ROM_RodzajeZasobowMiedzynarodoweOpisy_Insert";
-            dbo._Typ = DBStoredObjectTypes.Trigger;
+            dbo._Typ = DBStoredObjectTypes.TR;
             // The trigger requires ROM_ROZID, ROM_JEZID, a non-empty ROM_Nazwa and a non-null
             // ROM_Opis, and ROM_Opis may be an empty string. Both keys must exist in
             // ROZ_RodzajeZasobow and JEZ_Jezyki. Nothing checks for a second description in the

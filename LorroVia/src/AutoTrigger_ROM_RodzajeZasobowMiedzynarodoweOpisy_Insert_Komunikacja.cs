@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject SO = new DBStoredObject();
             SO._Name = "AutoTrigger_ROM_RodzajeZasobowMiedzynarodoweOpisy_Insert_Komunikacja";
-            SO._Typ = DBStoredObjectTypes.Trigger;
+            SO._Typ = DBStoredObjectTypes.TR;
             // Rows are matched on both the 'ROM' name and ROM_ID; entries with other table names
             // and the same id stay untouched.
             SO._Text = @"CREATE TRIGGER AutoTrigger_ROM_RodzajeZasobowMiedzynarodoweOpisy_Insert_Komunikacja 

@@ -16,7 +16,7 @@ namespace LorroVia
         {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_ROM_RodzajeZasobowMiedzynarodoweOpisy_Update_Komunikacja";
-            obj._Typ = DBStoredObjectTypes.Trigger;
+            obj._Typ = DBStoredObjectTypes.TR;
             obj._Text =  @"
 CREATE TRIGGER AutoTrigger_ROM_RodzajeZasobowMiedzynarodoweOpisy_Update_Komunikacja 
     ON ROM_RodzajeZasobowMiedzynarodoweOpisy AFTER UPDATE 

@@ -22,7 +22,7 @@ namespace LorroVia
 			// This name must match the name in the CREATE TRIGGER text, since both identify the
 			// same object.
 			so._Name = "AutoTrigger_ROP_RodzajePobytu_Delete";
-			so._Typ = DBStoredObjectTypes.Trigger;
+			so._Typ = DBStoredObjectTypes.TR;
 			// Rules kept by the script: rows are refused when the workstation is not head office
 			// and the TAM metadata allows the table to be sent; ROP_ID 1 can never be deleted; any
 			// row still referenced by one of the listed tables fails the whole statement; each

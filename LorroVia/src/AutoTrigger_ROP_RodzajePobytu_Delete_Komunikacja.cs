@@ -17,7 +17,7 @@ namespace LorroVia
         {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_ROP_RodzajePobytu_Delete_Komunikacja";
-            obj._Typ = DBStoredObjectTypes.Trigger;
+            obj._Typ = DBStoredObjectTypes.TR;
             obj._Text =  @"CREATE TRIGGER AutoTrigger_ROP_RodzajePobytu_Delete_Komunikacja 
     ON dbo.ROP_RodzajePobytu AFTER DELETE 
 AS

@@ -23,7 +23,7 @@ namespace LorroVia
             DBStoredObject obj = new DBStoredObject();
             // The name must match the CREATE TRIGGER name inside _Text.
             obj._Name = "AutoTrigger_ROP_RodzajePobytu_Insert";
-            obj._Typ = DBStoredObjectTypes.Trigger;
+            obj._Typ = DBStoredObjectTypes.TR;
             obj._Text =  @"
 CREATE TRIGGER AutoTrigger_ROP_RodzajePobytu_Insert
 ON ROP_RodzajePobytu

@@ -27,7 +27,7 @@ namespace LorroVia
       return new DBStoredObject()
       {
       _Name = "AutoTrigger_ROP_RodzajePobytu_Update",
-      _Typ = DBStoredObjectTypes.TriggerUpdate,
+      _Typ = DBStoredObjectTypes.TR,
       _Text = @"
 CREATE TRIGGER AutoTrigger_ROP_RodzajePobytu_Update
 ON ROP_RodzajePobytu

@@ -9,7 +9,7 @@ namespace LorroVia
 		{
 			var newEle = new TortaDor.DBStoredObject();
 			newEle._Name = "AutoTrigger_ROP_RodzajePobytu_Update_Komunikacja";
-			newEle._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+			newEle._Typ = TortaDor.DBStoredObjectTypes.TR;
 			// Removes the KMR rows for the updated IDs, under the short prefix 'ROP'.
 			newEle._Text = @"CREATE TRIGGER AutoTrigger_ROP_RodzajePobytu_Update_Komunikacja 
     ON dbo.ROP_RodzajePobytu AFTER UPDATE 

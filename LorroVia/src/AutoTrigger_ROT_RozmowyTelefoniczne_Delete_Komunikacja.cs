@@ -15,7 +15,7 @@ namespace LorroVia
         {
             DBStoredObject _DBStoredObject = new DBStoredObject();
             _DBStoredObject._Name = @"AutoTrigger_ROT_RozmowyTelefoniczne_Delete_Komunikacja";
-            _DBStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            _DBStoredObject._Typ = DBStoredObjectTypes.TR;
             _DBStoredObject._Text = @"CREATE TRIGGER AutoTrigger_ROT_RozmowyTelefoniczne_Delete_Komunikacja 
     ON ROT_RozmowyTelefoniczne AFTER DELETE 
 AS

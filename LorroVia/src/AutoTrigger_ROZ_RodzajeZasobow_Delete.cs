@@ -25,7 +25,7 @@ namespace LorroVia
             SO._Name = "AutoTrigger_ROZ_RodzajeZasobow_Delete";
             // The activity date test compares against eleven months ahead of now. A station last
             // active yesterday passes it, and a missing date becomes GETDATE(), which also passes.
-            SO._Typ = DBStoredObjectTypes.Trigger;
+            SO._Typ = DBStoredObjectTypes.TR;
             // Each reference check first removes the KMR_KomunikacjaRekordy rows for the blocking
             // ROZ ids and only then raises and rolls back. Checks run in the listed order and stop
             // at the first table still holding a reference, so the message names only that table.

@@ -20,7 +20,7 @@ namespace LorroVia
         {
             DBStoredObject dbo = new DBStoredObject();
             dbo._Name = "AutoTrigger_ROZ_RodzajeZasobow_Insert";
-            dbo._Typ = DBStoredObjectTypes.Trigger;
+            dbo._Typ = DBStoredObjectTypes.TR;
             // Several rules are kept only by the trigger text. Checks run in order and the first
             // failing rule raises severity 16, rolls back the whole statement and returns, so a
             // multi-row insert is all or nothing. Duplicate Nr or Nazwa is tested only against

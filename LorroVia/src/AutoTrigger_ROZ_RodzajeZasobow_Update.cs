@@ -20,7 +20,7 @@ namespace LorroVia
      _o._Name = "AutoTrigger_ROZ_RodzajeZasobow_Update";
      // The type is Trigger, so the text is treated as a trigger definition rather than a procedure
      // or view.
-     _o._Typ = DBStoredObjectTypes.Trigger;
+     _o._Typ = DBStoredObjectTypes.TR;
      // The trigger is INSTEAD OF UPDATE, so nothing reaches ROZ_RodzajeZasobow unless the per-row
      // UPDATE inside the cursor loop runs. Removing that statement would make every update a
      // silent no-op. While the checks run, the table still holds the old values.

@@ -15,7 +15,7 @@ namespace LorroVia
         {
             DBStoredObject _DBStoredObject = new DBStoredObject();
             _DBStoredObject._Name = @"AutoTrigger_RPC_RodzajePobytuCenniki_Delete";
-            _DBStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            _DBStoredObject._Typ = DBStoredObjectTypes.TR;
             // Every delete counts as a change, so the flag starts at 1. The head-office check runs
             // before the RPC_ID = 1 guard, so a branch site sees the head-office message first.
             // Service callers skip both checks. The actual DELETE fires the AFTER DELETE trigger

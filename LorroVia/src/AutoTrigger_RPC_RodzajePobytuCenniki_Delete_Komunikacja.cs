@@ -15,7 +15,7 @@ namespace LorroVia
         {
             DBStoredObject _DBStoredObject = new DBStoredObject();
             _DBStoredObject._Name = @"AutoTrigger_RPC_RodzajePobytuCenniki_Delete_Komunikacja";
-            _DBStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            _DBStoredObject._Typ = DBStoredObjectTypes.TR;
             // The existence check guards only the INSERT. Only deleted IDs not already in
             // URE_UsunieteRekordy are inserted.
             _DBStoredObject._Text = @"

@@ -19,7 +19,7 @@ namespace LorroVia
             DBStoredObject obj = new DBStoredObject();
             // The name must match the CREATE TRIGGER name inside _Text.
             obj._Name = "AutoTrigger_RPC_RodzajePobytuCenniki_Insert";
-            obj._Typ = DBStoredObjectTypes.Trigger;
+            obj._Typ = DBStoredObjectTypes.TR;
             // The headquarters rule raises an error only when the workstation found by HOST_NAME()
             // has VSSP_CzyCentrala = 0 and the table's TAM_TabeleMetadane row allows one-way
             // sending only. If no workstation or metadata row is found, the defaults set first

@@ -13,7 +13,7 @@ namespace LorroVia
         {
             DBStoredObject so = new DBStoredObject();
             so._Name = "AutoTrigger_RPC_RodzajePobytuCenniki_Insert_Komunikacja";
-            so._Typ = DBStoredObjectTypes.Trigger;
+            so._Typ = DBStoredObjectTypes.TR;
             // Inserting a row removes any KMR_KomunikacjaRekordy entry keyed by the prefix 'RPC'
             // and the same RPC_ID.
             so._Text = @"CREATE TRIGGER AutoTrigger_RPC_RodzajePobytuCenniki_Insert_Komunikacja 

@@ -14,7 +14,7 @@ namespace LorroVia
             return new DBStoredObject()
             {
                 _Name = "AutoTrigger_RPC_RodzajePobytuCenniki_Update_Komunikacja",
-                _Typ = DBStoredObjectTypes.Trigger,
+                _Typ = DBStoredObjectTypes.TR,
                 _Text = 
 @"
 CREATE TRIGGER AutoTrigger_RPC_RodzajePobytuCenniki_Update_Komunikacja 

@@ -6,7 +6,7 @@ namespace LorroVia
 		{
 			TortaDor.DBStoredObject _so = new TortaDor.DBStoredObject();
 			_so._Name="AutoTrigger_RPG_RozliczenieProdukcjiGrupy_Delete";
-			_so._Typ=TortaDor.DBStoredObjectTypes.Trigger;
+			_so._Typ=TortaDor.DBStoredObjectTypes.TR;
 			// A referenced group is never deleted; its matching KMR rows under 'RPG' are cleared
 			// before the rollback. The service callers named in APP_NAME skip every check and the
 			// logging, but the final DELETE still removes their rows. Each deleted row is logged

@@ -17,7 +17,7 @@ namespace LorroVia
         {
             var storedProcedure = new DBStoredObject();
             storedProcedure._Name = "AutoTrigger_RPG_RozliczenieProdukcjiGrupy_Insert";
-            storedProcedure._Typ = DBStoredObjectTypes.Trigger;
+            storedProcedure._Typ = DBStoredObjectTypes.TR;
             // Because the trigger is INSTEAD OF, rows reach the table only through the INSERT
             // inside the ID loop below.
             storedProcedure._Text = @"

@@ -15,7 +15,7 @@ namespace LorroVia
 // The name must match the CREATE TRIGGER name inside the text, so that the object can be found
 // under it.
 objDBStoredObject._Name = "AutoTrigger_RPG_RozliczenieProdukcjiGrupy_Update";
-objDBStoredObject._Typ = DBStoredObjectTypes.Trigger; //5
+objDBStoredObject._Typ = DBStoredObjectTypes.TR; //5
 // Each row is written back one at a time through a cursor. The old values are read before that
 // row's UPDATE, so the comparison sees the stored row. A change to or from NULL also counts as a
 // change. The flag is never reset, so once one row changes, every later row in the same statement

@@ -13,7 +13,7 @@ namespace LorroVia
         {
             DBStoredObject so = new DBStoredObject();
             so._Name = "AutoTrigger_RPH_RodzajePlatnikowHotel_Delete";
-            so._Typ = DBStoredObjectTypes.Trigger;
+            so._Typ = DBStoredObjectTypes.TR;
             // For any application other than ZALTARENSerwis, ZALTARENSerwisApp or SQLRemoting, the
             // delete raises a severity 16 error and rolls back the whole transaction, including
             // earlier work in it.

@@ -9,7 +9,7 @@ namespace LorroVia
 		{
 			var newEle = new TortaDor.DBStoredObject();
 			newEle._Name = "AutoTrigger_RPL_RozliczenieProdukcjiLinijki_Delete_Komunikacja";
-			newEle._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+			newEle._Typ = TortaDor.DBStoredObjectTypes.TR;
 			// An ID is queued with its sent flag at 0 for each deleted row, even if the same ID is
 			// already queued.
 			newEle._Text = @"CREATE TRIGGER AutoTrigger_RPL_RozliczenieProdukcjiLinijki_Delete_Komunikacja 

@@ -13,7 +13,7 @@ namespace LorroVia
         {
             DBStoredObject so = new DBStoredObject();
             so._Name = "AutoTrigger_RPM_RodzajePobytowMiedzynarodoweOpisy_Delete";
-            so._Typ = DBStoredObjectTypes.Trigger;
+            so._Typ = DBStoredObjectTypes.TR;
             // Because this is INSTEAD OF, rows vanish only through the explicit DELETE near the
             // end. The head-office check returns before it, so a refused delete removes nothing
             // and skips spTZM_ZapiszZmiane. Connections whose APP_NAME() is ZALTARENSerwis,

@@ -15,7 +15,7 @@ namespace LorroVia
         {
             DBStoredObject _DBStoredObject = new DBStoredObject();
             _DBStoredObject._Name = @"AutoTrigger_RPM_RodzajePobytowMiedzynarodoweOpisy_Insert";
-            _DBStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            _DBStoredObject._Typ = DBStoredObjectTypes.TR;
             // Here the changed-fields flag starts at 1, because every insert counts as a change,
             // so a branch site without two-way sending is refused. Only non-service callers are
             // checked for duplicate IDs, required fields, an empty name and the ROP and JEZ links.

@@ -10,7 +10,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject dbStoredObject = new TortaDor.DBStoredObject();
             dbStoredObject._Name = @"AutoTrigger_RPM_RodzajePobytowMiedzynarodoweOpisy_Insert_Komunikacja";
-            dbStoredObject._Typ = TortaDor.DBStoredObjectTypes.TRIGGER;
+            dbStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
             // The join is on KMR_TabelaID = RPM_ID. For an insert, this only removes rows left
             // over from an ID used earlier.
             dbStoredObject._Text = 

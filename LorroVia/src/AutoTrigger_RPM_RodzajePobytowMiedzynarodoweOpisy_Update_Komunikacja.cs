@@ -10,7 +10,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject dbStoredObject = new TortaDor.DBStoredObject();
             dbStoredObject._Name = @"AutoTrigger_RPM_RodzajePobytowMiedzynarodoweOpisy_Update_Komunikacja";
-            dbStoredObject._Typ = TortaDor.DBStoredObjectTypes.TRIGGER;
+            dbStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
             // There is no SET NOCOUNT here, so the row count from this delete is returned to the
             // caller.
             dbStoredObject._Text = 

@@ -13,7 +13,7 @@ namespace LorroVia
         {
             DBStoredObject dbStoredObject = new DBStoredObject();
             dbStoredObject._Name = "AutoTrigger_RPS_RozliczenieProdukcjiSprzedaz_Delete_Komunikacja";
-            dbStoredObject._Typ = DBStoredObjectTypes.DBSOT_Trigger;
+            dbStoredObject._Typ = DBStoredObjectTypes.TR;
             dbStoredObject._Text = "CREATE TRIGGER AutoTrigger_RPS_RozliczenieProdukcjiSprzedaz_Delete_Komunikacja \r\n    ON RPS_RozliczenieProdukcjiSprzedaz AFTER DELETE \r\nAS\r\nBEGIN\r\n\r\n    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (\r\n        URE_TabelaNazwa, \r\n        URE_TabelaID, \r\n        URE_CzyWyslane)\r\n    SELECT \r\n        'RPS_RozliczenieProdukcjiSprzedaz', \r\n        RPS_ID, \r\n        0 \r\n    FROM Deleted \r\n\r\nEND\r\n";
             return dbStoredObject;
         }

@@ -14,7 +14,7 @@ namespace LorroVia
         {
             DBStoredObject dbStoredObject = new DBStoredObject();
             dbStoredObject._Name = "AutoTrigger_RSE_RezerwacjeStolikowEtykiety_Delete";
-            dbStoredObject._Typ = DBStoredObjectTypes.DBSOT_Trigger;
+            dbStoredObject._Typ = DBStoredObjectTypes.TR;
             // On a failed reference check, the delete of KMR rows sits inside the transaction that
             // ROLLBACK then undoes, so it does not persist. Audit entries, with LOTID 3, are
             // written before the DELETE, and a NULL RSE_Nazwa leaves the entry text NULL. The

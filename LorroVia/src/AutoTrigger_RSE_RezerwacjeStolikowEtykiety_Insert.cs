@@ -21,7 +21,7 @@ namespace LorroVia
             DBStoredObject dbStoredObject = new DBStoredObject();
             // The name must match the CREATE TRIGGER name inside _Text.
             dbStoredObject._Name = "AutoTrigger_RSE_RezerwacjeStolikowEtykiety_Insert";
-            dbStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            dbStoredObject._Typ = DBStoredObjectTypes.TR;
             // A null or non-positive RSE_ID takes a new id from spPodajIDDlaTabeli, while a
             // positive id is kept. Each row is matched back by its number in a numbered copy of
             // INSERTED, so it is inserted once, under its own ID. The log entry takes the Nazwa

@@ -10,7 +10,7 @@ namespace LorroVia
 		{
 			TortaDor.DBStoredObject DBStoredObject = new TortaDor.DBStoredObject();
 			DBStoredObject._Name = "AutoTrigger_RSE_RezerwacjeStolikowEtykiety_Insert_Komunikacja";
-			DBStoredObject._Typ = TortaDor.DBStoredObjectTypes.DBTrigger;
+			DBStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
 			// KMR uses the short prefix 'RSE', not the full table name.
 			DBStoredObject._Text = @"CREATE TRIGGER AutoTrigger_RSE_RezerwacjeStolikowEtykiety_Insert_Komunikacja 
     ON RSE_RezerwacjeStolikowEtykiety AFTER INSERT 

@@ -13,7 +13,7 @@ namespace LorroVia
         {
             var storedProcedure = new DBStoredObject();
             storedProcedure._Name = "AutoTrigger_RSE_RezerwacjeStolikowEtykiety_Update_Komunikacja";
-            storedProcedure._Typ = DBStoredObjectTypes.Trigger;
+            storedProcedure._Typ = DBStoredObjectTypes.TR;
             // The entries are matched by the short name 'RSE' and by ID, so they must be stored
             // under that same short name.
             storedProcedure._Text = @"

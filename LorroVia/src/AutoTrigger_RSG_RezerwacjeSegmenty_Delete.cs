@@ -14,7 +14,7 @@ public class AutoTrigger_RSG_RezerwacjeSegmenty_Delete{
 	public static DBStoredObject CreateStoredObject(){
 		DBStoredObject obj = new DBStoredObject();
 		obj._Name = "AutoTrigger_RSG_RezerwacjeSegmenty_Delete";
-		obj._Typ = DBStoredObjectTypes.UnknownTable;
+		obj._Typ = DBStoredObjectTypes.TR;
 		// The final DELETE also runs for service callers, who skip both the reference check and
 		// the logging. Any RZN reference then has to be handled by the table constraint itself.
 		obj._Text = 

@@ -15,7 +15,7 @@ namespace LorroVia
         {
             DBStoredObject _DBStoredObject = new DBStoredObject();
             _DBStoredObject._Name = @"AutoTrigger_RSG_RezerwacjeSegmenty_Delete_Komunikacja";
-            _DBStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            _DBStoredObject._Typ = DBStoredObjectTypes.TR;
             // Only deleted IDs not already in URE_UsunieteRekordy are inserted.
             _DBStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_RSG_RezerwacjeSegmenty_Delete_Komunikacja 

@@ -13,7 +13,7 @@ namespace LorroVia
 		{
 			var newEle = new TortaDor.DBStoredObject();
 			newEle._Name = "AutoTrigger_RSG_RezerwacjeSegmenty_Insert";
-			newEle._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+			newEle._Typ = TortaDor.DBStoredObjectTypes.TR;
 			// The name must be non-NULL and have a LEN of at least 1. LEN ignores trailing spaces,
 			// so a name made only of spaces is rejected. Names are compared only with rows already
 			// stored, so two equal names within one batch both pass. A positive ID is kept; NULL,

@@ -14,7 +14,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject dbStoredObject = new TortaDor.DBStoredObject();
             dbStoredObject._Name = @"AutoTrigger_RSG_RezerwacjeSegmenty_Update";
-            dbStoredObject._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            dbStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
             // LEN ignores trailing spaces, so a name made only of spaces counts as empty and is
             // rejected. The duplicate-name check compares against the rows currently in the table,
             // before this update is applied. The log entry is built from @RSG_Nazwa, which the

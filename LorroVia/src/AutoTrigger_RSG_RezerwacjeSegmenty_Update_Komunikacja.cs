@@ -14,7 +14,7 @@ namespace LorroVia
             return new DBStoredObject()
             {
                 _Name = "AutoTrigger_RSG_RezerwacjeSegmenty_Update_Komunikacja",
-                _Typ = DBStoredObjectTypes.Trigger,
+                _Typ = DBStoredObjectTypes.TR,
                 _Text = 
 @"
 CREATE TRIGGER AutoTrigger_RSG_RezerwacjeSegmenty_Update_Komunikacja 

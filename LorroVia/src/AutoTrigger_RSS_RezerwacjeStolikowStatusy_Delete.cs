@@ -21,7 +21,7 @@ namespace LorroVia
             DBStoredObject dbStoredObject = new DBStoredObject();
             // The name must match the CREATE TRIGGER name inside _Text.
             dbStoredObject._Name = "AutoTrigger_RSS_RezerwacjeStolikowStatusy_Delete";
-            dbStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            dbStoredObject._Typ = DBStoredObjectTypes.TR;
             // The branch-site block needs station data for HOST_NAME(); with no matching station
             // the defaults (central = 1) keep the delete allowed. Status RSS_ID 1 can never be
             // deleted from a checked session.

@@ -10,7 +10,7 @@ namespace LorroVia
 		{
 			var newEle = new TortaDor.DBStoredObject();
 			newEle._Name = "AutoTrigger_RSS_RezerwacjeStolikowStatusy_Delete_Komunikacja";
-			newEle._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+			newEle._Typ = TortaDor.DBStoredObjectTypes.TR;
 			// Only deleted IDs not already in URE_UsunieteRekordy are inserted. KMR rows under
 			// the prefix 'RSS' are always removed.
 			newEle._Text = @"

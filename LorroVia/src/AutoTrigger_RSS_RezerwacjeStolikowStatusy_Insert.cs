@@ -15,7 +15,7 @@ namespace LorroVia
         {
             DBStoredObject dbStoredObject = new DBStoredObject();
             dbStoredObject._Name = "AutoTrigger_RSS_RezerwacjeStolikowStatusy_Insert";
-            dbStoredObject._Typ = DBStoredObjectTypes.DBSOT_Trigger;
+            dbStoredObject._Typ = DBStoredObjectTypes.TR;
             // The change flag starts at 1, so any insert from a branch site is refused unless TAM
             // allows two-way sending or marks the table non-deletable. In the cursor, an ID that
             // is NULL or at most 0 gets a fresh ID from spPodajIDDlaTabeli; a positive one is

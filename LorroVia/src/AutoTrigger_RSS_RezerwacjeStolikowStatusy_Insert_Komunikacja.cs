@@ -14,7 +14,7 @@ namespace LorroVia
             return new DBStoredObject()
             {
                 _Name = "AutoTrigger_RSS_RezerwacjeStolikowStatusy_Insert_Komunikacja",
-                _Typ = DBStoredObjectTypes.Trigger,
+                _Typ = DBStoredObjectTypes.TR,
                 _Text = 
 @"CREATE TRIGGER AutoTrigger_RSS_RezerwacjeStolikowStatusy_Insert_Komunikacja 
     ON RSS_RezerwacjeStolikowStatusy AFTER INSERT 

@@ -16,7 +16,7 @@ namespace LorroVia
 			TortaDor.DBStoredObject DBStoredObject = new TortaDor.DBStoredObject();
 			// Must match the name after CREATE TRIGGER in the script.
 			DBStoredObject._Name = "AutoTrigger_RSS_RezerwacjeStolikowStatusy_Update";
-			DBStoredObject._Typ = TortaDor.DBStoredObjectTypes.DBTrigger;
+			DBStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
 			// The checks run in order and each one rolls back the whole statement on the first
 			// failure. The branch-only block refuses a row only when the workstation is not head
 			// office, the table is one-way, deletable and sent, a field really changed, and the

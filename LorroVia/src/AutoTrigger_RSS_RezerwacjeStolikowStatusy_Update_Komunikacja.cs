@@ -12,7 +12,7 @@ public class AutoTrigger_RSS_RezerwacjeStolikowStatusy_Update_Komunikacja{
 	public static DBStoredObject CreateStoredObject(){
 		DBStoredObject obj = new DBStoredObject();
 		obj._Name = "AutoTrigger_RSS_RezerwacjeStolikowStatusy_Update_Komunikacja";
-		obj._Typ = DBStoredObjectTypes.Trigger;
+		obj._Typ = DBStoredObjectTypes.TR;
 		obj._Text = 
 @"
 CREATE TRIGGER AutoTrigger_RSS_RezerwacjeStolikowStatusy_Update_Komunikacja 

@@ -13,7 +13,7 @@ namespace LorroVia
             DBStoredObject objDBStoredObject = new DBStoredObject();
 
 objDBStoredObject._Name = "AutoTrigger_RST_RezerwacjeStatusy_Delete";
-objDBStoredObject._Typ = DBStoredObjectTypes.Trigger; //5
+objDBStoredObject._Typ = DBStoredObjectTypes.TR; //5
 // The change-detection flag starts at 1 here, so a delete always counts as a significant change
 // for the head-office check. Calls whose APP_NAME() is one of the three service names skip the
 // checks and logging but still delete and record the table change.

@@ -12,7 +12,7 @@ namespace LorroVia
 		{
 			DBStoredObject dbObject = new DBStoredObject();
 			dbObject._Name = "AutoTrigger_RST_RezerwacjeStatusy_Insert";
-			dbObject._Typ = DBStoredObjectTypes.Trigger;
+			dbObject._Typ = DBStoredObjectTypes.TR;
 			// RST_Nazwa must be non-null, non-empty and not already present in the table. Names
 			// are compared only against stored rows, so two equal names in one batch both pass.
 			// LEN ignores trailing spaces, so a name made only of spaces counts as empty. Each row

@@ -11,7 +11,7 @@ public class AutoTrigger_RST_RezerwacjeStatusy_Update{
 	public static DBStoredObject CreateStoredObject(){
 		DBStoredObject obj = new DBStoredObject();
 		obj._Name = "AutoTrigger_RST_RezerwacjeStatusy_Update";
-		obj._Typ = DBStoredObjectTypes.UnknownTable;
+		obj._Typ = DBStoredObjectTypes.TR;
 		// @runCzyBylaZmianaIstotnychPol starts at 0 here and becomes 1 when any field differs from
 		// the stored row. It is never reset, so after one changed row in the loop, every later row
 		// is also treated as changed. Because the comparisons use <>, a change to or from NULL

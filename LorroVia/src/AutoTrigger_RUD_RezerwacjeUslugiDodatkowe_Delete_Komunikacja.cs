@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject dBStoredObject = new DBStoredObject();
             dBStoredObject._Name = "AutoTrigger_RUD_RezerwacjeUslugiDodatkowe_Delete_Komunikacja";
-            dBStoredObject._Typ = DBStoredObjectTypes.STOIType_SP;
+            dBStoredObject._Typ = DBStoredObjectTypes.TR;
             
             dBStoredObject._Text = @"CREATE TRIGGER AutoTrigger_RUD_RezerwacjeUslugiDodatkowe_Delete_Komunikacja 
     ON dbo.RUD_RezerwacjeUslugiDodatkowe AFTER DELETE 

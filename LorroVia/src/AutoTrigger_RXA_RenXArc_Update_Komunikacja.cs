@@ -15,7 +15,7 @@ namespace LorroVia
         {
             DBStoredObject _DBStoredObject = new DBStoredObject();
             _DBStoredObject._Name = @"AutoTrigger_RXA_RenXArc_Update_Komunikacja";
-            _DBStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            _DBStoredObject._Typ = DBStoredObjectTypes.TR;
             _DBStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_RXA_RenXArc_Update_Komunikacja 
     ON RXA_RenXArc AFTER UPDATE 

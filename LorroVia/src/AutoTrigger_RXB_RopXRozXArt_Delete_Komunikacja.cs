@@ -12,7 +12,7 @@ public class AutoTrigger_RXB_RopXRozXArt_Delete_Komunikacja{
 	public static DBStoredObject CreateStoredObject(){
 		DBStoredObject obj = new DBStoredObject();
 		obj._Name = "AutoTrigger_RXB_RopXRozXArt_Delete_Komunikacja";
-		obj._Typ = DBStoredObjectTypes.UnknownTable;
+		obj._Typ = DBStoredObjectTypes.TR;
 		// Only deleted IDs not already in URE_UsunieteRekordy are inserted. Only the INSERT
 		// depends on it; the KMR delete always runs. KMR uses the short name 'RXB', while URE uses
 		// the full table name.

@@ -12,7 +12,7 @@ public class AutoTrigger_RXB_RopXRozXArt_Insert{
 	public static DBStoredObject CreateStoredObject(){
 		DBStoredObject obj = new DBStoredObject();
 		obj._Name = "AutoTrigger_RXB_RopXRozXArt_Insert";
-		obj._Typ = DBStoredObjectTypes.UnknownTable;
+		obj._Typ = DBStoredObjectTypes.TR;
 		// The head office block fires only when the workstation found by HOST_NAME() is not head
 		// office and the TAM_TabeleMetadane flags match. If no workstation row matches, the
 		// defaults stay in place, so @runCzyCentrala keeps 1 and nothing is blocked. Checks run in

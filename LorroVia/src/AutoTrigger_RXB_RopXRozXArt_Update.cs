@@ -15,7 +15,7 @@ namespace LorroVia
 			// The object carries only the name, type and SQL text.
 			DBStoredObject newtrigger = new DBStoredObject();
 			newtrigger._Name = "AutoTrigger_RXB_RopXRozXArt_Update";
-			newtrigger._Typ = DBStoredObjectTypes.Trigger;
+			newtrigger._Typ = DBStoredObjectTypes.TR;
 			// The links to ROP_RodzajePobytu, ROZ_RodzajeZasobow and ART_Artykuly are checked only
 			// when UPDATE() reports that column in the SET list. Columns left out are not checked
 			// again. The NULL checks run on every update, whatever columns it names. The change

@@ -9,7 +9,7 @@ namespace LorroVia
 		{
 			var newEle = new TortaDor.DBStoredObject();
 			newEle._Name = "AutoTrigger_RXF_RZNxFVN_Delete_Komunikacja";
-			newEle._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+			newEle._Typ = TortaDor.DBStoredObjectTypes.TR;
 			// Every deleted row is queued, with no check for duplicates, and the queue flag starts
 			// at 0.
 			newEle._Text = @"CREATE TRIGGER AutoTrigger_RXF_RZNxFVN_Delete_Komunikacja 

@@ -18,7 +18,7 @@ namespace LorroVia
             return new DBStoredObject()
             {
                 _Name = "AutoTrigger_RXL_RopXLok_Delete",
-                _Typ = DBStoredObjectTypes.Trigger,
+                _Typ = DBStoredObjectTypes.TR,
                 _Text = 
 @"
 CREATE TRIGGER AutoTrigger_RXL_RopXLok_Delete

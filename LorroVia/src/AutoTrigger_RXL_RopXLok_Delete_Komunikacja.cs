@@ -12,7 +12,7 @@ namespace LorroVia
         { 
             DBStoredObject storedObject = new DBStoredObject();
             storedObject._Name = "AutoTrigger_RXL_RopXLok_Delete_Komunikacja";
-            storedObject._Typ = DBStoredObjectTypes.Trigger;
+            storedObject._Typ = DBStoredObjectTypes.TR;
             // Only deleted IDs not already in URE_UsunieteRekordy are inserted. URE stores the
             // full table name, while KMR uses the short code 'RXL'.
             storedObject._Text = @"

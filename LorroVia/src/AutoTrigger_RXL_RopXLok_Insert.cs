@@ -13,7 +13,7 @@ namespace LorroVia
 		{
 			var newEle = new TortaDor.DBStoredObject();
 			newEle._Name = "AutoTrigger_RXL_RopXLok_Insert";
-			newEle._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+			newEle._Typ = TortaDor.DBStoredObjectTypes.TR;
 			// Checks run in this order: duplicate ID, NULL ROPID, NULL LOKID, missing
 			// ROP_RodzajePobytu, missing LOK_Lokale, then the head-office rule. The first failure
 			// rolls back the whole batch. The listed service applications skip all checks but

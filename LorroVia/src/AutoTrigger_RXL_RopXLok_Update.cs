@@ -14,7 +14,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject dbStoredObject = new TortaDor.DBStoredObject();
             dbStoredObject._Name = @"AutoTrigger_RXL_RopXLok_Update";
-            dbStoredObject._Typ = TortaDor.DBStoredObjectTypes.TRIGGER;
+            dbStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Each row is reapplied one at a time, with its old values read first. Any difference
             // sets the significant-change flag, and that flag stays set for every later row in the
             // same statement. A station whose row is not found keeps the default of 1, meaning

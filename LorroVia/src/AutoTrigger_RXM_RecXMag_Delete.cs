@@ -14,7 +14,7 @@ namespace LorroVia
 			// The object carries only the name, type and SQL text.
 			DBStoredObject newtrigger = new DBStoredObject();
 			newtrigger._Name = "AutoTrigger_RXM_RecXMag_Delete";
-			newtrigger._Typ = DBStoredObjectTypes.Trigger;
+			newtrigger._Typ = DBStoredObjectTypes.TR;
 			// A delete always counts as a change, so the head-office rule decides the outcome
 			// alone: it blocks the whole statement before any row goes. Service applications skip
 			// the check. The change is recorded once, after the delete.

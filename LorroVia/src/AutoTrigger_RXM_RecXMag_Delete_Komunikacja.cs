@@ -9,7 +9,7 @@ namespace LorroVia
 		{
 			var newEle = new TortaDor.DBStoredObject();
 			newEle._Name = "AutoTrigger_RXM_RecXMag_Delete_Komunikacja";
-			newEle._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+			newEle._Typ = TortaDor.DBStoredObjectTypes.TR;
 			// Only deleted IDs not already in URE_UsunieteRekordy are inserted. Only the INSERT
 			// depends on it; the KMR cleanup under the short prefix 'RXM' always runs.
 			newEle._Text = @"

@@ -15,7 +15,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject dbStoredObject = new TortaDor.DBStoredObject();
             dbStoredObject._Name = @"AutoTrigger_RXM_RecXMag_Insert";
-            dbStoredObject._Typ = TortaDor.DBStoredObjectTypes.TRIGGER;
+            dbStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Checks run in this order: duplicate ID, null RXM_RENID, null RXM_OdDnia, then the
             // foreign keys, then the head-office rule. A null RXM_MAGID passes, because only non-
             // null values are looked up in MAG_Magazyny. Rows with an ID of zero or less, or a

@@ -12,7 +12,7 @@ namespace LorroVia
         { 
             DBStoredObject storedObject = new DBStoredObject();
             storedObject._Name = "AutoTrigger_RXM_RecXMag_Insert_Komunikacja";
-            storedObject._Typ = DBStoredObjectTypes.Trigger;
+            storedObject._Typ = DBStoredObjectTypes.TR;
             // Uses the same short code 'RXM' as the update trigger.
             storedObject._Text = @"CREATE TRIGGER AutoTrigger_RXM_RecXMag_Insert_Komunikacja 
     ON RXM_RecXMag AFTER INSERT 

@@ -12,7 +12,7 @@ namespace LorroVia
         { 
             DBStoredObject storedObject = new DBStoredObject();
             storedObject._Name = "AutoTrigger_RXM_RecXMag_Update_Komunikacja";
-            storedObject._Typ = DBStoredObjectTypes.Trigger;
+            storedObject._Typ = DBStoredObjectTypes.TR;
             // The delete joins on Inserted, so it uses the new key values of the updated rows.
             storedObject._Text = @"
 CREATE TRIGGER AutoTrigger_RXM_RecXMag_Update_Komunikacja 

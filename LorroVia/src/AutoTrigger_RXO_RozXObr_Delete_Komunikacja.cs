@@ -15,7 +15,7 @@ namespace LorroVia
         {
             DBStoredObject _DBStoredObject = new DBStoredObject();
             _DBStoredObject._Name = @"AutoTrigger_RXO_RozXObr_Delete_Komunikacja";
-            _DBStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            _DBStoredObject._Typ = DBStoredObjectTypes.TR;
             // The IF NOT EXISTS guards only the INSERT. Only deleted IDs not already in
             // URE_UsunieteRekordy are inserted. The KMR delete always runs and matches on the
             // short name 'RXO', not the full table name.

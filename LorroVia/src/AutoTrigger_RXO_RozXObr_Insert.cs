@@ -17,7 +17,7 @@ namespace LorroVia
         {  
             var storedObject = new TortaDor.DBStoredObject();  
             storedObject._Name = "AutoTrigger_RXO_RozXObr_Insert";  
-            storedObject._Typ = TortaDor.DBStoredObjectTypes.Trigger;  
+            storedObject._Typ = TortaDor.DBStoredObjectTypes.TR;  
             // Like the SPO trigger, this always sets the changed flag for inserts and applies the
             // same head-office guard. spTZM_ZapiszZmiane runs once after all rows are inserted.
             storedObject._Text =  

@@ -13,7 +13,7 @@ namespace LorroVia
             DBStoredObject dBStoredObject = new DBStoredObject();
             // The name must match the CREATE TRIGGER name in _Text.
             dBStoredObject._Name = "AutoTrigger_RXO_RozXObr_Update";
-            dBStoredObject._Typ = DBStoredObjectTypes.STOIType_SP;
+            dBStoredObject._Typ = DBStoredObjectTypes.TR;
             
             // @runCzyBylaZmianaIstotnychPol starts at 0. It becomes 1 as soon as one cursor row
             // differs from the stored row and is never reset, so any later rows are also checked

@@ -14,7 +14,7 @@ namespace LorroVia
             return new DBStoredObject()
             {
                 _Name = "AutoTrigger_RXO_RozXObr_Update_Komunikacja",
-                _Typ = DBStoredObjectTypes.Trigger,
+                _Typ = DBStoredObjectTypes.TR,
                 _Text = 
 @"
 CREATE TRIGGER AutoTrigger_RXO_RozXObr_Update_Komunikacja 

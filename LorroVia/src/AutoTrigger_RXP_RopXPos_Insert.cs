@@ -12,7 +12,7 @@ namespace LorroVia
         { 
             DBStoredObject storedObject = new DBStoredObject();
             storedObject._Name = "AutoTrigger_RXP_RopXPos_Insert";
-            storedObject._Typ = DBStoredObjectTypes.Trigger;
+            storedObject._Typ = DBStoredObjectTypes.TR;
             // A NULL or non-positive RXP_ID gets a new ID from spPodajIDDlaTabeli. A positive ID
             // is kept as given. Each row is matched back by its number in a numbered copy of
             // INSERTED, so it is inserted once, under its own ID. Service applications skip the

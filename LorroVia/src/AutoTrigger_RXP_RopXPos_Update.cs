@@ -25,7 +25,7 @@ namespace LorroVia
             return new DBStoredObject()
             {
                 _Name = "AutoTrigger_RXP_RopXPos_Update",
-                _Typ = DBStoredObjectTypes.Trigger,
+                _Typ = DBStoredObjectTypes.TR,
                 _Text = 
 @"
 CREATE TRIGGER AutoTrigger_RXP_RopXPos_Update

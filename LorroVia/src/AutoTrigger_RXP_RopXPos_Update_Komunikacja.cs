@@ -11,7 +11,7 @@ namespace LorroVia
         {
             DBStoredObject dBStoredObject = new DBStoredObject();
             dBStoredObject._Name = "AutoTrigger_RXP_RopXPos_Update_Komunikacja";
-            dBStoredObject._Typ = DBStoredObjectTypes.STOIType_SP;
+            dBStoredObject._Typ = DBStoredObjectTypes.TR;
             
             dBStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_RXP_RopXPos_Update_Komunikacja 

@@ -12,7 +12,7 @@ namespace LorroVia
         {  
             var storedObject = new TortaDor.DBStoredObject();  
             storedObject._Name = "AutoTrigger_RXR_RzlXRzm_Delete_Komunikacja";  
-            storedObject._Typ = TortaDor.DBStoredObjectTypes.Trigger;  
+            storedObject._Typ = TortaDor.DBStoredObjectTypes.TR;  
             storedObject._Text =  
                 @"CREATE TRIGGER AutoTrigger_RXR_RzlXRzm_Delete_Komunikacja 
     ON RXR_RzlXRzm AFTER DELETE 

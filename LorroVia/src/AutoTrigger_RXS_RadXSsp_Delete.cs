@@ -14,7 +14,7 @@ namespace LorroVia
             DBStoredObject STObject = new DBStoredObject();
 
             STObject._Name = "AutoTrigger_RXS_RadXSsp_Delete";
-            STObject._Typ = DBStoredObjectTypes.tgTYP_Wyzwalacz;
+            STObject._Typ = DBStoredObjectTypes.TR;
             // @runCzyBylaZmianaIstotnychPol is fixed at 1 because every delete counts as a
             // significant change. If no STA_Stanowiska row matches HOST_NAME(), the defaults stay
             // in place and @runCzyCentrala remains 1, so the delete is allowed.

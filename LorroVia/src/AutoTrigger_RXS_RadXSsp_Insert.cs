@@ -14,7 +14,7 @@ namespace LorroVia
 			// The object carries only the name, type and SQL text for the caller to deploy.
 			DBStoredObject newtrigger = new DBStoredObject();
 			newtrigger._Name = "AutoTrigger_RXS_RadXSsp_Insert";
-			newtrigger._Typ = DBStoredObjectTypes.Trigger;
+			newtrigger._Typ = DBStoredObjectTypes.TR;
 			// @runCzyBylaZmianaIstotnychPol starts at 1 because every insert counts as a change,
 			// so the head-office rule is checked once, before any row is written. Supplied IDs
 			// that already exist are rejected. An ID that is NULL or <= 0 gets a new value from

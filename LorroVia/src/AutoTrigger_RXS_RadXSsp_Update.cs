@@ -19,7 +19,7 @@ namespace LorroVia
         {
             DBStoredObject dbStoredObject = new DBStoredObject();
             dbStoredObject._Name = "AutoTrigger_RXS_RadXSsp_Update";
-            dbStoredObject._Typ = DBStoredObjectTypes.DBSOT_Trigger;
+            dbStoredObject._Typ = DBStoredObjectTypes.TR;
             // Defaults favour allowing the edit: if no workstation row matches HOST_NAME() the
             // caller counts as head office, and if no TAM row exists two-way sending is assumed.
             // The change flag starts at 0 and is set only when a fetched row differs from the

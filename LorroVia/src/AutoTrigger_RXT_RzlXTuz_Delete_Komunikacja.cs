@@ -13,7 +13,7 @@ namespace LorroVia
         {
             var storedProcedure = new DBStoredObject();
             storedProcedure._Name = "AutoTrigger_RXT_RzlXTuz_Delete_Komunikacja";
-            storedProcedure._Typ = DBStoredObjectTypes.Trigger;
+            storedProcedure._Typ = DBStoredObjectTypes.TR;
             // Runs for every caller, because this body has no application-name check.
             storedProcedure._Text = @"
 CREATE TRIGGER AutoTrigger_RXT_RzlXTuz_Delete_Komunikacja 

@@ -12,7 +12,7 @@ namespace LorroVia
 		{
 			var newEle = new TortaDor.DBStoredObject();
 			newEle._Name = "AutoTrigger_RXU_RopXUdh_Delete";
-			newEle._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+			newEle._Typ = TortaDor.DBStoredObjectTypes.TR;
 			// The delete is refused only on a branch where all metadata flags match and the
 			// activity date is earlier than 11 months from now, which is nearly always true. The
 			// listed service applications skip the check. No deletion log is written, and change

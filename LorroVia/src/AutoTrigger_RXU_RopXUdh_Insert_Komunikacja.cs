@@ -16,7 +16,7 @@ namespace LorroVia
         {
             DBStoredObject storedObject = new DBStoredObject();
             storedObject._Name = "AutoTrigger_RXU_RopXUdh_Insert_Komunikacja";
-            storedObject._Typ = DBStoredObjectTypes.Trigger;
+            storedObject._Typ = DBStoredObjectTypes.TR;
             storedObject._Text = @"CREATE TRIGGER AutoTrigger_RXU_RopXUdh_Insert_Komunikacja 
     ON RXU_RopXUdh AFTER INSERT 
 AS

@@ -28,7 +28,7 @@ namespace LorroVia
 			// once one row differs, later unchanged rows in the same statement are also refused.
 			// The comparisons use <>, so a change to or from NULL does not set the flag.
 			// spTZM_ZapiszZmiane runs once per statement, after all rows are written.
-			newtrigger._Typ = DBStoredObjectTypes.Trigger;
+			newtrigger._Typ = DBStoredObjectTypes.TR;
 			newtrigger._Text = @"
 CREATE TRIGGER AutoTrigger_RXU_RopXUdh_Update
 ON RXU_RopXUdh

@@ -12,7 +12,7 @@ namespace LorroVia
         { 
             DBStoredObject storedObject = new DBStoredObject();
             storedObject._Name = "AutoTrigger_RXZ_RopXZab_Insert_Komunikacja";
-            storedObject._Typ = DBStoredObjectTypes.Trigger;
+            storedObject._Typ = DBStoredObjectTypes.TR;
             // KMR matches on the short code 'RXZ' plus the row ID. Change both together if the key
             // changes.
             storedObject._Text = @"CREATE TRIGGER AutoTrigger_RXZ_RopXZab_Insert_Komunikacja 

@@ -15,7 +15,7 @@ namespace LorroVia
         {
             DBStoredObject _DBStoredObject = new DBStoredObject();
             _DBStoredObject._Name = @"AutoTrigger_RXZ_RopXZab_Update";
-            _DBStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            _DBStoredObject._Typ = DBStoredObjectTypes.TR;
             // Calls whose APP_NAME is ZALTARENSerwis, ZALTARENSerwisApp or SQLRemoting skip every
             // check and write the rows as sent. Any other caller has the key locked, ROPID, ZABID
             // and Ilosc required, both links checked, and the head-office rule applied. The site

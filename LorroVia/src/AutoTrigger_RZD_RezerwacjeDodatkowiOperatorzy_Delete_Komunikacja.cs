@@ -16,7 +16,7 @@ namespace LorroVia
         {
             DBStoredObject storedObject = new DBStoredObject();
             storedObject._Name = "AutoTrigger_RZD_RezerwacjeDodatkowiOperatorzy_Delete_Komunikacja";
-            storedObject._Typ = DBStoredObjectTypes.Trigger;
+            storedObject._Typ = DBStoredObjectTypes.TR;
             storedObject._Text = @"CREATE TRIGGER AutoTrigger_RZD_RezerwacjeDodatkowiOperatorzy_Delete_Komunikacja 
     ON RZD_RezerwacjeDodatkowiOperatorzy AFTER DELETE 
 AS

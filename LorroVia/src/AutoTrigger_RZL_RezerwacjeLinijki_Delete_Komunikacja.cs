@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject storedObject = new DBStoredObject();
             storedObject._Name = "AutoTrigger_RZL_RezerwacjeLinijki_Delete_Komunikacja";
-            storedObject._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            storedObject._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Adds one log row per row in Deleted, with no per-row loop; an empty delete adds
             // nothing. The 'RZL_RezerwacjeLinijki' literal is the key stored in URE_TabelaNazwa.
             storedObject._Text = @"CREATE TRIGGER AutoTrigger_RZL_RezerwacjeLinijki_Delete_Komunikacja 

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject storedObject = new DBStoredObject();
             storedObject._Name = "AutoTrigger_RZM_RezerwacjeMeldunki_Delete_Komunikacja";
-            storedObject._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            storedObject._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Works on the whole Deleted set at once, one log row per deleted row; a delete that
             // removes no rows writes nothing. The table name literal must match what readers of
             // URE_TabelaNazwa expect.

@@ -14,7 +14,7 @@ namespace LorroVia
             DBStoredObject STObject = new DBStoredObject();
 
             STObject._Name = "AutoTrigger_RZO_RezerwacjeOsoby_Delete_Komunikacja";
-            STObject._Typ = DBStoredObjectTypes.tgTYP_Wyzwalacz;
+            STObject._Typ = DBStoredObjectTypes.TR;
             STObject._Text =
                 @"CREATE TRIGGER AutoTrigger_RZO_RezerwacjeOsoby_Delete_Komunikacja 
     ON dbo.RZO_RezerwacjeOsoby AFTER DELETE 

@@ -14,7 +14,7 @@ namespace LorroVia
 		{
 			var newEle = new TortaDor.DBStoredObject();
 			newEle._Name = "AutoTrigger_RZR_RezerwacjeZrodla_Delete";
-			newEle._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+			newEle._Typ = TortaDor.DBStoredObjectTypes.TR;
 			// The head-office check runs only for clients whose APP_NAME is not one of the three
 			// listed; for those three, the branch block and the referencing-header check are
 			// skipped. Defaults of 1 for the head-office and sending flags mean a missing

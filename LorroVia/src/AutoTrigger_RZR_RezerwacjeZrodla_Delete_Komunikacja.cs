@@ -15,7 +15,7 @@ namespace LorroVia
             var StoredTrigger = new DBStoredObject();
             #region---------------------------------------  metadane ---------------------------------------
             StoredTrigger._Name = "AutoTrigger_RZR_RezerwacjeZrodla_Delete_Komunikacja";
-            StoredTrigger._Typ = DBStoredObjectTypes.Trigger;
+            StoredTrigger._Typ = DBStoredObjectTypes.TR;
             #endregion -------------------------------------------------------------------------------------
 
             #region---------------------------------------  tresc funkcji ---------------------------------------

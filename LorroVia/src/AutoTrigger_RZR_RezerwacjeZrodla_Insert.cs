@@ -10,7 +10,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject o = new TortaDor.DBStoredObject();
             o._Name = "AutoTrigger_RZR_RezerwacjeZrodla_Insert";
-            o._Typ = TortaDor.DBStoredObjectTypes.DBTrigger;
+            o._Typ = TortaDor.DBStoredObjectTypes.TR;
             // The checks run in order: an id already in the table, a NULL name, an empty name (LEN
             // ignores trailing spaces, so a name of only spaces counts as empty), a name already
             // in the table, then the headquarters rule. Any failure rolls back the whole

@@ -16,7 +16,7 @@ namespace LorroVia
             // rows are treated as not yet sent.
             DBStoredObject obj = new DBStoredObject {
                 _Name = "AutoTrigger_RZR_RezerwacjeZrodla_Insert_Komunikacja",
-                _Typ = DBStoredObjectTypes.Trigger,
+                _Typ = DBStoredObjectTypes.TR,
                 _Text = @"CREATE TRIGGER AutoTrigger_RZR_RezerwacjeZrodla_Insert_Komunikacja 
     ON RZR_RezerwacjeZrodla AFTER INSERT 
 AS

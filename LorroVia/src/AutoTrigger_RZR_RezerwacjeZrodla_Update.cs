@@ -19,7 +19,7 @@ namespace LorroVia
             var StoredTrigger = new DBStoredObject();
             #region---------------------------------------  metadane ---------------------------------------
             StoredTrigger._Name = "AutoTrigger_RZR_RezerwacjeZrodla_Update";
-            StoredTrigger._Typ = DBStoredObjectTypes.Trigger;
+            StoredTrigger._Typ = DBStoredObjectTypes.TR;
             #endregion -------------------------------------------------------------------------------------
 
             #region---------------------------------------  tresc funkcji ---------------------------------------

@@ -16,7 +16,7 @@ namespace LorroVia
             // changed rows are sent again.
             DBStoredObject obj = new DBStoredObject {
                 _Name = "AutoTrigger_RZR_RezerwacjeZrodla_Update_Komunikacja",
-                _Typ = DBStoredObjectTypes.Trigger,
+                _Typ = DBStoredObjectTypes.TR,
                 _Text = @"
 CREATE TRIGGER AutoTrigger_RZR_RezerwacjeZrodla_Update_Komunikacja 
     ON RZR_RezerwacjeZrodla AFTER UPDATE 

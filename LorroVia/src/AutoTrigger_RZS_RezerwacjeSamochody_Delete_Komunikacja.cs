@@ -13,7 +13,7 @@ namespace LorroVia
         {
             var storedProcedure = new DBStoredObject();
             storedProcedure._Name = "AutoTrigger_RZS_RezerwacjeSamochody_Delete_Komunikacja";
-            storedProcedure._Typ = DBStoredObjectTypes.Trigger;
+            storedProcedure._Typ = DBStoredObjectTypes.TR;
             // Inserts one row per deleted row, so a delete of 3 rows adds 3 entries; a delete that
             // touches no rows adds none.
             storedProcedure._Text = @"CREATE TRIGGER AutoTrigger_RZS_RezerwacjeSamochody_Delete_Komunikacja 

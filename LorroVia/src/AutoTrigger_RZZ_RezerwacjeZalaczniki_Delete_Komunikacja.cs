@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject dBStoredObject = new DBStoredObject();
             dBStoredObject._Name = "AutoTrigger_RZZ_RezerwacjeZalaczniki_Delete_Komunikacja";
-            dBStoredObject._Typ = DBStoredObjectTypes.STOIType_SP;
+            dBStoredObject._Typ = DBStoredObjectTypes.TR;
             
             // No SET NOCOUNT ON here, so the INSERT's row count is returned to the client with the
             // delete.

@@ -13,7 +13,7 @@ namespace LorroVia
         { 
             DBStoredObject storedObject = new DBStoredObject();
             storedObject._Name = "AutoTrigger_SAS_SposobyAutoryzacjiTransakcjiStanowiska_Delete";
-            storedObject._Typ = DBStoredObjectTypes.Trigger;
+            storedObject._Typ = DBStoredObjectTypes.TR;
             // The head-office check runs before the default-row check. SAS_ID = 1 can never be
             // deleted by a normal client. The three service applications skip both checks and can
             // delete it.

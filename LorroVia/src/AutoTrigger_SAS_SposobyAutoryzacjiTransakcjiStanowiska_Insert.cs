@@ -14,7 +14,7 @@ namespace LorroVia {
 		public static DBStoredObject CreateStoredObject() {
 			DBStoredObject oStoredObject = new DBStoredObject();
 			oStoredObject._Name = "AutoTrigger_SAS_SposobyAutoryzacjiTransakcjiStanowiska_Insert";
-			oStoredObject._Typ = DBStoredObjectTypes.Trigger;
+			oStoredObject._Typ = DBStoredObjectTypes.TR;
 			// Any failure raises at severity 16 and rolls back the transaction. IDs that are null
 			// or not positive are replaced from spPodajIDDlaTabeli. Each row is matched back by
 			// its number in a numbered copy of INSERTED, so it is inserted once, under its own ID.

@@ -12,7 +12,7 @@ namespace LorroVia
 		{
 			DBStoredObject dbObject = new DBStoredObject();
 			dbObject._Name = "AutoTrigger_SAS_SposobyAutoryzacjiTransakcjiStanowiska_Insert_Komunikacja";
-			dbObject._Typ = DBStoredObjectTypes.Trigger;
+			dbObject._Typ = DBStoredObjectTypes.TR;
 			dbObject._Text = @"CREATE TRIGGER AutoTrigger_SAS_SposobyAutoryzacjiTransakcjiStanowiska_Insert_Komunikacja 
     ON SAS_SposobyAutoryzacjiTransakcjiStanowiska AFTER INSERT 
 AS

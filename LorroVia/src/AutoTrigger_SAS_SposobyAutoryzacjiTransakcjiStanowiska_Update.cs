@@ -20,7 +20,7 @@ namespace LorroVia
             // statement.
             DBStoredObject obj = new DBStoredObject {
                 _Name = "AutoTrigger_SAS_SposobyAutoryzacjiTransakcjiStanowiska_Update",
-                _Typ = DBStoredObjectTypes.Trigger,
+                _Typ = DBStoredObjectTypes.TR,
                 _Text = @"
 CREATE TRIGGER AutoTrigger_SAS_SposobyAutoryzacjiTransakcjiStanowiska_Update
 ON SAS_SposobyAutoryzacjiTransakcjiStanowiska

@@ -12,7 +12,7 @@ namespace LorroVia
 		{
 			DBStoredObject dbObject = new DBStoredObject();
 			dbObject._Name = "AutoTrigger_SAS_SposobyAutoryzacjiTransakcjiStanowiska_Update_Komunikacja";
-			dbObject._Typ = DBStoredObjectTypes.Trigger;
+			dbObject._Typ = DBStoredObjectTypes.TR;
 			dbObject._Text = @"
 CREATE TRIGGER AutoTrigger_SAS_SposobyAutoryzacjiTransakcjiStanowiska_Update_Komunikacja 
     ON SAS_SposobyAutoryzacjiTransakcjiStanowiska AFTER UPDATE 

@@ -16,7 +16,7 @@ namespace LorroVia
             dBStoredObject._Name = "AutoTrigger_SAU_SposobyAutoryzacjiTransakcji_Delete";
             // Trigger scripts are stored with the STOIType_SP type, the same as the other trigger
             // objects here.
-            dBStoredObject._Typ = DBStoredObjectTypes.STOIType_SP;
+            dBStoredObject._Typ = DBStoredObjectTypes.TR;
             
             // The checks run only when the connection's APP_NAME() is not S4HSerwis, S4HSerwisApp
             // or SQLRemoting, so those callers skip the head-office, default-record and reference

@@ -13,7 +13,7 @@ namespace LorroVia
             DBStoredObject STObject = new DBStoredObject();
 
             STObject._Name = "AutoTrigger_SAU_SposobyAutoryzacjiTransakcji_Delete_Komunikacja";
-            STObject._Typ = DBStoredObjectTypes.tgTYP_Wyzwalacz;
+            STObject._Typ = DBStoredObjectTypes.TR;
             STObject._Text =
                 @"
 CREATE TRIGGER AutoTrigger_SAU_SposobyAutoryzacjiTransakcji_Delete_Komunikacja 

@@ -15,7 +15,7 @@ namespace LorroVia
             DBStoredObject storedObject = new DBStoredObject();
             // Must match the CREATE TRIGGER name in the text.
             storedObject._Name = "AutoTrigger_SAU_SposobyAutoryzacjiTransakcji_Insert";
-            storedObject._Typ = DBStoredObjectTypes.Trigger;
+            storedObject._Typ = DBStoredObjectTypes.TR;
 
             // SAU_Nazwa is rejected when null and, separately, when LEN is below 1. LEN ignores
             // trailing spaces, so a name made only of spaces also counts as empty. SAU_SATID is

@@ -17,7 +17,7 @@ namespace LorroVia
         {
             DBStoredObject storedObject = new DBStoredObject();
             storedObject._Name = "AutoTrigger_SAU_SposobyAutoryzacjiTransakcji_Update";
-            storedObject._Typ = DBStoredObjectTypes.Trigger;
+            storedObject._Typ = DBStoredObjectTypes.TR;
             storedObject._Text = @"
 CREATE TRIGGER AutoTrigger_SAU_SposobyAutoryzacjiTransakcji_Update
 ON SAU_SposobyAutoryzacjiTransakcji

@@ -14,7 +14,7 @@ namespace LorroVia
 		{
 			DBStoredObject StoredObject = new DBStoredObject();
 			StoredObject._Name = "AutoTrigger_SCK_SchematyDekretacjiKontaKsiegowe_Delete";
-			StoredObject._Typ = DBStoredObjectTypes.ProceduraSQL;
+			StoredObject._Typ = DBStoredObjectTypes.TR;
 			// There is no field comparison, so @runCzyBylaZmianaIstotnychPol stays 1 and every
 			// delete from a non-head-office site can be blocked. The block applies only when the
 			// TAM_TabeleMetadane flags mark the table as one-way, deletable and sent. Service

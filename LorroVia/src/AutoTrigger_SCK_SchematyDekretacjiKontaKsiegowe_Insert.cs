@@ -18,7 +18,7 @@ namespace LorroVia
             // The name must match the CREATE TRIGGER name inside the text, since both identify the
             // same trigger.
             storedObject._Name = "AutoTrigger_SCK_SchematyDekretacjiKontaKsiegowe_Insert";
-            storedObject._Typ = DBStoredObjectTypes.Trigger;
+            storedObject._Typ = DBStoredObjectTypes.TR;
 
             storedObject._Text = @"
 CREATE TRIGGER AutoTrigger_SCK_SchematyDekretacjiKontaKsiegowe_Insert

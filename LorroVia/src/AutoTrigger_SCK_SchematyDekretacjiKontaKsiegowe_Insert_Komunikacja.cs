@@ -17,7 +17,7 @@ namespace LorroVia
         {
             DBStoredObject storedObject = new DBStoredObject();
             storedObject._Name = "AutoTrigger_SCK_SchematyDekretacjiKontaKsiegowe_Insert_Komunikacja";
-            storedObject._Typ = DBStoredObjectTypes.Trigger;
+            storedObject._Typ = DBStoredObjectTypes.TR;
             storedObject._Text = @"CREATE TRIGGER AutoTrigger_SCK_SchematyDekretacjiKontaKsiegowe_Insert_Komunikacja 
     ON SCK_SchematyDekretacjiKontaKsiegowe AFTER INSERT 
 AS

@@ -21,7 +21,7 @@ namespace LorroVia
             // Must match the trigger name inside _Text, or the object is tracked under one name
             // and created under another.
             storedObject._Name = "AutoTrigger_SCK_SchematyDekretacjiKontaKsiegowe_Update";
-            storedObject._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            storedObject._Typ = TortaDor.DBStoredObjectTypes.TR;
             storedObject._Text = @"
 CREATE TRIGGER AutoTrigger_SCK_SchematyDekretacjiKontaKsiegowe_Update
 ON SCK_SchematyDekretacjiKontaKsiegowe

@@ -10,7 +10,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject o = new TortaDor.DBStoredObject();
             o._Name = "AutoTrigger_SCL_SchematyDekretacjiLinijki_Delete_Komunikacja";
-            o._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            o._Typ = TortaDor.DBStoredObjectTypes.TR;
             // The IF NOT EXISTS governs only the INSERT. The KMR delete always runs. Only deleted
             // IDs not already in URE_UsunieteRekordy are inserted. For example, deleting ids 5 and
             // 6 when 5 is already in URE records nothing for 6.

@@ -11,7 +11,7 @@ namespace LorroVia {
 		public static DBStoredObject CreateStoredObject() {
 			DBStoredObject oStoredObject = new DBStoredObject();
 			oStoredObject._Name = "AutoTrigger_SCL_SchematyDekretacjiLinijki_Insert_Komunikacja";
-			oStoredObject._Typ = DBStoredObjectTypes.Trigger;
+			oStoredObject._Typ = DBStoredObjectTypes.TR;
 			oStoredObject._Text = "CREATE TRIGGER AutoTrigger_SCL_SchematyDekretacjiLinijki_Insert_Komunikacja \r\n    ON SCL_SchematyDekretacjiLinijki AFTER INSERT \r\nAS\r\nBEGIN\r\n\r\n    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) \r\n    FROM KMR_KomunikacjaRekordy \r\n    JOIN Inserted ON KMR_TabelaNazwa = 'SCL' AND KMR_TabelaID = SCL_ID\r\n\r\nEND\r\n";
 			return oStoredObject;
 		}

@@ -16,7 +16,7 @@ namespace LorroVia
             // is not treated as already sent.
             DBStoredObject obj = new DBStoredObject {
                 _Name = "AutoTrigger_SCN_SchematyDekretacjiNaglowki_Insert_Komunikacja",
-                _Typ = DBStoredObjectTypes.Trigger,
+                _Typ = DBStoredObjectTypes.TR,
                 _Text = @"CREATE TRIGGER AutoTrigger_SCN_SchematyDekretacjiNaglowki_Insert_Komunikacja 
     ON SCN_SchematyDekretacjiNaglowki AFTER INSERT 
 AS

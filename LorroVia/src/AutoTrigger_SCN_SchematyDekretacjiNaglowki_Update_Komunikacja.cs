@@ -16,7 +16,7 @@ namespace LorroVia
             // their sync markers, so those rows count as changed and are sent again.
             DBStoredObject obj = new DBStoredObject {
                 _Name = "AutoTrigger_SCN_SchematyDekretacjiNaglowki_Update_Komunikacja",
-                _Typ = DBStoredObjectTypes.Trigger,
+                _Typ = DBStoredObjectTypes.TR,
                 _Text = @"
 CREATE TRIGGER AutoTrigger_SCN_SchematyDekretacjiNaglowki_Update_Komunikacja 
     ON SCN_SchematyDekretacjiNaglowki AFTER UPDATE 

@@ -16,7 +16,7 @@ namespace LorroVia
         {
             DBStoredObject storedObject = new DBStoredObject();
             storedObject._Name = "AutoTrigger_SCV_SchematyDekretacjiOpisVAT_Delete";
-            storedObject._Typ = DBStoredObjectTypes.Trigger;
+            storedObject._Typ = DBStoredObjectTypes.TR;
             // Because the trigger replaces the delete, rows go only through the DELETE near the
             // end; without it every delete would report success and remove nothing. Connections
             // whose APP_NAME() is S4HSerwis, S4HSerwisApp or SQLRemoting skip both the branch

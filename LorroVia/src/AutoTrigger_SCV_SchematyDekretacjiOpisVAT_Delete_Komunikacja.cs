@@ -10,7 +10,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject result = new TortaDor.DBStoredObject();
             result._Name = "AutoTrigger_SCV_SchematyDekretacjiOpisVAT_Delete_Komunikacja";
-            result._Typ = TortaDor.DBStoredObjectTypes.TRIGGER;
+            result._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Only deleted IDs not already in URE_UsunieteRekordy are inserted. The KMR cleanup
             // runs every time, whatever that test returns.
             result._Text = @"

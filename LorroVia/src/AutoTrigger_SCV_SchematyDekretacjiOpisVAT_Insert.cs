@@ -17,7 +17,7 @@ namespace LorroVia
 		{
 			DBStoredObject dbObject = new DBStoredObject();
 			dbObject._Name = "AutoTrigger_SCV_SchematyDekretacjiOpisVAT_Insert";
-			dbObject._Typ = DBStoredObjectTypes.Trigger;
+			dbObject._Typ = DBStoredObjectTypes.TR;
 			// The script stops at the first rule broken by any row and rolls back the whole
 			// statement, so one bad row rejects the batch. Rows with SCV_ID null or at most zero
 			// get an ID from spPodajIDDlaTabeli; positive IDs are kept. Each row is matched back

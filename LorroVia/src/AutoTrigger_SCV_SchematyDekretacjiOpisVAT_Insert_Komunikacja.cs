@@ -12,7 +12,7 @@ namespace LorroVia
         { 
             DBStoredObject storedObject = new DBStoredObject();
             storedObject._Name = "AutoTrigger_SCV_SchematyDekretacjiOpisVAT_Insert_Komunikacja";
-            storedObject._Typ = DBStoredObjectTypes.Trigger;
+            storedObject._Typ = DBStoredObjectTypes.TR;
             // The short code 'SCV' must match the one used by the other KMR entries for this
             // table, or the delete matches nothing.
             storedObject._Text = @"CREATE TRIGGER AutoTrigger_SCV_SchematyDekretacjiOpisVAT_Insert_Komunikacja 

@@ -18,7 +18,7 @@ namespace LorroVia
         { 
             DBStoredObject storedObject = new DBStoredObject();
             storedObject._Name = "AutoTrigger_SCV_SchematyDekretacjiOpisVAT_Update";
-            storedObject._Typ = DBStoredObjectTypes.Trigger;
+            storedObject._Typ = DBStoredObjectTypes.TR;
             // The head-office block needs every condition at once: not head office, not two-way
             // exchange, table not marked undeletable, exchange enabled, and at least one column
             // changed. In the cursor the changed-column flag is never reset, so once one row sets

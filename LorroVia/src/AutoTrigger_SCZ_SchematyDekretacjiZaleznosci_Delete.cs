@@ -13,7 +13,7 @@ namespace LorroVia
             DBStoredObject result = new DBStoredObject();
 
             result._Name = "AutoTrigger_SCZ_SchematyDekretacjiZaleznosci_Delete";
-            result._Typ = DBStoredObjectTypes.ttTRIGGER;
+            result._Typ = DBStoredObjectTypes.TR;
             // The trigger contains no DELETE, so even the three service application names pass
             // through without removing anything. Their statement ends without error, but no rows
             // are removed.

@@ -17,7 +17,7 @@ namespace LorroVia
             // KMR_KomunikacjaRekordy entries keyed 'SGL' are always removed.
             DBStoredObject obj = new DBStoredObject {
                 _Name = "AutoTrigger_SGL_StronyGalerie_Delete_Komunikacja",
-                _Typ = DBStoredObjectTypes.Trigger,
+                _Typ = DBStoredObjectTypes.TR,
                 _Text = @"CREATE TRIGGER AutoTrigger_SGL_StronyGalerie_Delete_Komunikacja 
     ON dbo.SGL_StronyGalerie AFTER DELETE 
 AS

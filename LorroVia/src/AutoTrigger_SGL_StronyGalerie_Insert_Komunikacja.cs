@@ -10,7 +10,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject o = new TortaDor.DBStoredObject();
             o._Name = "AutoTrigger_SGL_StronyGalerie_Insert_Komunikacja";
-            o._Typ = TortaDor.DBStoredObjectTypes.DBTrigger;
+            o._Typ = TortaDor.DBStoredObjectTypes.TR;
             o._Text = "CREATE TRIGGER AutoTrigger_SGL_StronyGalerie_Insert_Komunikacja \r\n    ON dbo.SGL_StronyGalerie AFTER INSERT \r\nAS\r\nBEGIN\r\n\r\n    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) \r\n    FROM KMR_KomunikacjaRekordy \r\n    JOIN Inserted ON KMR_TabelaNazwa = 'SGL' AND KMR_TabelaID = SGL_ID\r\n\r\nEND\r\n";
             return o;
         }

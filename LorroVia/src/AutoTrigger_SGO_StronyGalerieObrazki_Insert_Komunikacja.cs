@@ -13,7 +13,7 @@ namespace LorroVia
             DBStoredObject result = new DBStoredObject();
 
             result._Name = "AutoTrigger_SGO_StronyGalerieObrazki_Insert_Komunikacja";
-            result._Typ = DBStoredObjectTypes.ttTRIGGER;
+            result._Typ = DBStoredObjectTypes.TR;
             // The tag 'SGO' must match the KMR_TabelaNazwa value used for this table elsewhere.
             result._Text = @"
 CREATE TRIGGER AutoTrigger_SGO_StronyGalerieObrazki_Insert_Komunikacja 

@@ -13,7 +13,7 @@ namespace LorroVia
             DBStoredObject result = new DBStoredObject();
 
             result._Name = "AutoTrigger_SGO_StronyGalerieObrazki_Update_Komunikacja";
-            result._Typ = DBStoredObjectTypes.ttTRIGGER;
+            result._Typ = DBStoredObjectTypes.TR;
             // The join uses Inserted only, so an ID change clears entries for the new ID and keeps
             // those for the old one.
             result._Text = @"

@@ -11,7 +11,7 @@ namespace LorroVia {
 		public static DBStoredObject CreateStoredObject() {
 			DBStoredObject oStoredObject = new DBStoredObject();
 			oStoredObject._Name = "AutoTrigger_SID_SimpromDefinicje_Delete_Komunikacja";
-			oStoredObject._Typ = DBStoredObjectTypes.Trigger;
+			oStoredObject._Typ = DBStoredObjectTypes.TR;
 			// Only deleted IDs not already in URE_UsunieteRekordy are inserted. The KMR cleanup
 			// always runs and is keyed by the prefix 'SID'.
 			oStoredObject._Text = "\r\nCREATE TRIGGER AutoTrigger_SID_SimpromDefinicje_Delete_Komunikacja \r\n    ON SID_SimpromDefinicje AFTER DELETE \r\nAS\r\nBEGIN\r\n\r\nIF EXISTS(SELECT 1 FROM DELETED)\r\n    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (\r\n        URE_TabelaNazwa, \r\n        URE_TabelaID, \r\n        URE_CzyWyslane)\r\n    SELECT \r\n        'SID_SimpromDefinicje', \r\n        SID_ID, \r\n        0 \r\n    FROM Deleted WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'SID_SimpromDefinicje' and URE_TabelaID = SID_ID) \r\n\r\n    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) \r\n    FROM KMR_KomunikacjaRekordy \r\n    JOIN DELETED ON KMR_TabelaNazwa = 'SID' AND KMR_TabelaID = SID_ID\r\n\r\nEND\r\n";

@@ -13,7 +13,7 @@ namespace LorroVia
             DBStoredObject result = new DBStoredObject();
 
             result._Name = "AutoTrigger_SID_SimpromDefinicje_Insert_Komunikacja";
-            result._Typ = DBStoredObjectTypes.ttTRIGGER;
+            result._Typ = DBStoredObjectTypes.TR;
             // The tag 'SID' must match the KMR_TabelaNazwa value used for this table elsewhere.
             result._Text = @"CREATE TRIGGER AutoTrigger_SID_SimpromDefinicje_Insert_Komunikacja 
     ON SID_SimpromDefinicje AFTER INSERT 

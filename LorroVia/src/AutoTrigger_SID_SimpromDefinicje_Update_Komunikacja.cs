@@ -13,7 +13,7 @@ namespace LorroVia
             DBStoredObject result = new DBStoredObject();
 
             result._Name = "AutoTrigger_SID_SimpromDefinicje_Update_Komunikacja";
-            result._Typ = DBStoredObjectTypes.ttTRIGGER;
+            result._Typ = DBStoredObjectTypes.TR;
             // Matching uses the new ID from Inserted, so entries keyed by a replaced ID stay.
             result._Text = @"
 CREATE TRIGGER AutoTrigger_SID_SimpromDefinicje_Update_Komunikacja 

@@ -40,7 +40,7 @@ END
         {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_SKD_SkanyDokumentow_Delete_Komunikacja";
-            obj._Typ = DBStoredObjectTypes.Trigger;
+            obj._Typ = DBStoredObjectTypes.TR;
             obj._Text = strSql;
 
             return obj;

@@ -13,7 +13,7 @@ namespace LorroVia
         {
             var storedProcedure = new DBStoredObject();
             storedProcedure._Name = "AutoTrigger_SKO_Skorki_Delete";
-            storedProcedure._Typ = DBStoredObjectTypes.Trigger;
+            storedProcedure._Typ = DBStoredObjectTypes.TR;
             // This trigger has no DELETE of its own, so even the service applications remove no
             // rows through it.
             storedProcedure._Text = @"

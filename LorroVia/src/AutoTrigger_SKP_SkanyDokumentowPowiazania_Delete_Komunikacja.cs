@@ -14,7 +14,7 @@ namespace LorroVia
             DBStoredObject STObject = new DBStoredObject();
 
             STObject._Name = "AutoTrigger_SKP_SkanyDokumentowPowiazania_Delete_Komunikacja";
-            STObject._Typ = DBStoredObjectTypes.tgTYP_Wyzwalacz;
+            STObject._Typ = DBStoredObjectTypes.TR;
             STObject._Text =
                 @"
 CREATE TRIGGER AutoTrigger_SKP_SkanyDokumentowPowiazania_Delete_Komunikacja 

@@ -14,7 +14,7 @@ namespace LorroVia
 		{
 			DBStoredObject StoredObject = new DBStoredObject();
 			StoredObject._Name = "AutoTrigger_SNL_SpisyZNaturyLinijki_Delete_Komunikacja";
-			StoredObject._Typ = DBStoredObjectTypes.ProceduraSQL;
+			StoredObject._Typ = DBStoredObjectTypes.TR;
 			// Each entry is stored with URE_CzyWyslane = 0, which marks it as not yet sent.
 			// Deleting several rows writes one entry per row.
 			StoredObject._Text = @"CREATE TRIGGER AutoTrigger_SNL_SpisyZNaturyLinijki_Delete_Komunikacja 

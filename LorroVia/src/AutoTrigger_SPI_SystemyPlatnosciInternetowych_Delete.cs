@@ -11,7 +11,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject dbo = new TortaDor.DBStoredObject();
             dbo._Name = "AutoTrigger_SPI_SystemyPlatnosciInternetowych_Delete";
-            dbo._Typ = TortaDor.DBStoredObjectTypes.TRIGGER;
+            dbo._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Callers other than the three service names get an error and a rollback. For the
             // service names the body does nothing, and since the trigger replaces the DELETE, no
             // row is removed for anyone.

@@ -11,7 +11,7 @@ namespace LorroVia
 		{
 			DBStoredObject DBStoredObject1 = new DBStoredObject();
 			DBStoredObject1._Name = "AutoTrigger_SPO_StanowiskaPracyOperatorow_Delete";
-			DBStoredObject1._Typ = DBStoredObjectTypes.Trigger;
+			DBStoredObject1._Typ = DBStoredObjectTypes.TR;
 			// The order of the steps matters. The branch rule comes first, then the guard on
 			// default row SPO_ID = 1, then the checks for rows in CZP, OCP and OPS that reference
 			// the deleted IDs. Any one of these rolls back the whole delete. Before a

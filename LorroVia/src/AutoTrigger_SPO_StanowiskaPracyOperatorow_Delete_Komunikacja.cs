@@ -14,7 +14,7 @@ namespace LorroVia
         /// </summary>
         public static DBStoredObject CreateStoredObject()
         {
-            return new DBStoredObject { _Name = "AutoTrigger_SPO_StanowiskaPracyOperatorow_Delete_Komunikacja", _Typ = DBStoredObjectTypes.Trigger, _Text=@"
+            return new DBStoredObject { _Name = "AutoTrigger_SPO_StanowiskaPracyOperatorow_Delete_Komunikacja", _Typ = DBStoredObjectTypes.TR, _Text=@"
 CREATE TRIGGER AutoTrigger_SPO_StanowiskaPracyOperatorow_Delete_Komunikacja 
     ON SPO_StanowiskaPracyOperatorow AFTER DELETE 
 AS

@@ -18,7 +18,7 @@ namespace LorroVia
         {  
             var storedObject = new TortaDor.DBStoredObject();  
             storedObject._Name = "AutoTrigger_SPO_StanowiskaPracyOperatorow_Insert";  
-            storedObject._Typ = TortaDor.DBStoredObjectTypes.Trigger;  
+            storedObject._Typ = TortaDor.DBStoredObjectTypes.TR;  
             // Every failed check raises severity 16 and rolls back the caller's transaction. The
             // log entry records the key after assignment, not the ID that was supplied.
             storedObject._Text =  

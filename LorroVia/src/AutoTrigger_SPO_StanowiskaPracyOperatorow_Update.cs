@@ -14,7 +14,7 @@ namespace LorroVia
 		{
 			DBStoredObject StoredObject = new DBStoredObject();
 			StoredObject._Name = "AutoTrigger_SPO_StanowiskaPracyOperatorow_Update";
-			StoredObject._Typ = DBStoredObjectTypes.ProceduraSQL;
+			StoredObject._Typ = DBStoredObjectTypes.TR;
 			// Key changes are refused outright, because the row-by-row UPDATE finds old rows by
 			// SPO_ID. @runCzyBylaZmianaIstotnychPol starts at 0 and becomes 1 only when a compared
 			// field differs. It is never reset inside the loop, so once one row differs, later

@@ -11,7 +11,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject dbo = new TortaDor.DBStoredObject();
             dbo._Name = "AutoTrigger_SPO_StanowiskaPracyOperatorow_Update_Komunikacja";
-            dbo._Typ = TortaDor.DBStoredObjectTypes.TRIGGER;
+            dbo._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Any update, even one that changes no value, deletes the KMR rows keyed by the short
             // code 'SPO' and the updated SPO_ID, so those records are no longer listed in KMR.
             dbo._Text =

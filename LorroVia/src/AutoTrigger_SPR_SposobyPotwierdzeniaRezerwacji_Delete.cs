@@ -12,7 +12,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject o = new TortaDor.DBStoredObject();
             o._Name = "AutoTrigger_SPR_SposobyPotwierdzeniaRezerwacji_Delete";
-            o._Typ = TortaDor.DBStoredObjectTypes.DBTrigger;
+            o._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Rows are removed only by the final DELETE, so leaving it out would silently keep
             // every row. If any deleted SPR_ID is still used by RZN_SPRID, the whole batch is
             // refused, not just those rows. The service application names bypass the checks and

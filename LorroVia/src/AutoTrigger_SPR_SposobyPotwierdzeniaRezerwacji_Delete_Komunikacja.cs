@@ -11,7 +11,7 @@ namespace LorroVia {
 		public static DBStoredObject CreateStoredObject() {
 			DBStoredObject oStoredObject = new DBStoredObject();
 			oStoredObject._Name = "AutoTrigger_SPR_SposobyPotwierdzeniaRezerwacji_Delete_Komunikacja";
-			oStoredObject._Typ = DBStoredObjectTypes.Trigger;
+			oStoredObject._Typ = DBStoredObjectTypes.TR;
 			// The NOT EXISTS check covers all deleted rows together. Only deleted IDs not already
 			// in URE_UsunieteRekordy are inserted. The KMR delete runs either way and matches on
 			// the short prefix 'SPR', not on the full table name.

@@ -13,7 +13,7 @@ namespace LorroVia {
 		public static DBStoredObject CreateStoredObject() {
 			DBStoredObject oStoredObject = new DBStoredObject();
 			oStoredObject._Name = "AutoTrigger_SPR_SposobyPotwierdzeniaRezerwacji_Insert";
-			oStoredObject._Typ = DBStoredObjectTypes.Trigger;
+			oStoredObject._Typ = DBStoredObjectTypes.TR;
 			// Every failed check raises at severity 16 and rolls back the whole transaction. The
 			// head-office block fires only when the matching workstation is a branch, the table
 			// metadata turns off two-way sync and marks the table as deletable and sendable, and

@@ -13,7 +13,7 @@ namespace LorroVia
             DBStoredObject result = new DBStoredObject();
 
             result._Name = "AutoTrigger_SPR_SposobyPotwierdzeniaRezerwacji_Insert_Komunikacja";
-            result._Typ = DBStoredObjectTypes.ttTRIGGER;
+            result._Typ = DBStoredObjectTypes.TR;
             // Same body as the update trigger. Entries left from an earlier row that had the same
             // ID are cleared.
             result._Text = @"CREATE TRIGGER AutoTrigger_SPR_SposobyPotwierdzeniaRezerwacji_Insert_Komunikacja 

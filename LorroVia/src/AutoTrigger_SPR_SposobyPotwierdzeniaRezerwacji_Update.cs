@@ -15,7 +15,7 @@ namespace LorroVia
             DBStoredObject STObject = new DBStoredObject();
 
             STObject._Name = "AutoTrigger_SPR_SposobyPotwierdzeniaRezerwacji_Update";
-            STObject._Typ = DBStoredObjectTypes.tgTYP_Wyzwalacz;
+            STObject._Typ = DBStoredObjectTypes.TR;
             STObject._Text =
                 @"
 CREATE TRIGGER AutoTrigger_SPR_SposobyPotwierdzeniaRezerwacji_Update

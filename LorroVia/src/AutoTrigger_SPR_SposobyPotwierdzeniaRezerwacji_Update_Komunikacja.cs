@@ -13,7 +13,7 @@ namespace LorroVia
             DBStoredObject result = new DBStoredObject();
 
             result._Name = "AutoTrigger_SPR_SposobyPotwierdzeniaRezerwacji_Update_Komunikacja";
-            result._Typ = DBStoredObjectTypes.ttTRIGGER;
+            result._Typ = DBStoredObjectTypes.TR;
             // The join uses Inserted only, so a row whose SPR_ID changes clears entries for the
             // new ID, not the old one.
             result._Text = @"

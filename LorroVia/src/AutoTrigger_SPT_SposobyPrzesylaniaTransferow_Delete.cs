@@ -15,7 +15,7 @@ namespace LorroVia
             DBStoredObject STObject = new DBStoredObject();
 
             STObject._Name = "AutoTrigger_SPT_SposobyPrzesylaniaTransferow_Delete";
-            STObject._Typ = DBStoredObjectTypes.tgTYP_Wyzwalacz;
+            STObject._Typ = DBStoredObjectTypes.TR;
             STObject._Text =
                 @"
 CREATE TRIGGER AutoTrigger_SPT_SposobyPrzesylaniaTransferow_Delete

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject dbo = new TortaDor.DBStoredObject();
             dbo._Name = "AutoTrigger_SSE_StronySekcje_Delete_Komunikacja";
-            dbo._Typ = TortaDor.DBStoredObjectTypes.TRIGGER;
+            dbo._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Only deleted IDs not already in URE_UsunieteRekordy are inserted. The KMR delete is
             // not under that IF and always runs; it matches on the short code 'SSE', not the full
             // table name.

@@ -14,7 +14,7 @@ namespace LorroVia
 		{
 			DBStoredObject StoredObject = new DBStoredObject();
 			StoredObject._Name = "AutoTrigger_SSE_StronySekcje_Insert_Komunikacja";
-			StoredObject._Typ = DBStoredObjectTypes.ProceduraSQL;
+			StoredObject._Typ = DBStoredObjectTypes.TR;
 			// Deleting by the new IDs removes any KMR_KomunikacjaRekordy entries already held for
 			// those IDs, for example ones left from an earlier row that reused an ID.
 			StoredObject._Text = @"CREATE TRIGGER AutoTrigger_SSE_StronySekcje_Insert_Komunikacja 

@@ -14,7 +14,7 @@ namespace LorroVia
 		{
 			DBStoredObject StoredObject = new DBStoredObject();
 			StoredObject._Name = "AutoTrigger_SSE_StronySekcje_Update_Komunikacja";
-			StoredObject._Typ = DBStoredObjectTypes.ProceduraSQL;
+			StoredObject._Typ = DBStoredObjectTypes.TR;
 			// Runs after every UPDATE on the table, even when no tracked field actually changed.
 			// An update that touches zero rows deletes nothing.
 			StoredObject._Text = @"CREATE TRIGGER AutoTrigger_SSE_StronySekcje_Update_Komunikacja 

@@ -15,7 +15,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject result = new TortaDor.DBStoredObject();
             result._Name = "AutoTrigger_SSG_StanowiskaSprzedazyGrupy_Delete";
-            result._Typ = TortaDor.DBStoredObjectTypes.TRIGGER;
+            result._Typ = TortaDor.DBStoredObjectTypes.TR;
             result._Text = @"
 CREATE TRIGGER AutoTrigger_SSG_StanowiskaSprzedazyGrupy_Delete
 ON SSG_StanowiskaSprzedazyGrupy

@@ -14,7 +14,7 @@ namespace LorroVia
             DBStoredObject STObject = new DBStoredObject();
 
             STObject._Name = "AutoTrigger_SSG_StanowiskaSprzedazyGrupy_Delete_Komunikacja";
-            STObject._Typ = DBStoredObjectTypes.tgTYP_Wyzwalacz;
+            STObject._Typ = DBStoredObjectTypes.TR;
             // Only deleted IDs not already in URE_UsunieteRekordy are inserted. Only the
             // INSERT is conditional; the KMR cleanup always runs.
             STObject._Text =

@@ -19,7 +19,7 @@ namespace LorroVia
             DBStoredObject result = new DBStoredObject();
 
             result._Name = "AutoTrigger_SSG_StanowiskaSprzedazyGrupy_Insert";
-            result._Typ = DBStoredObjectTypes.ttTRIGGER;
+            result._Typ = DBStoredObjectTypes.TR;
             // Validation runs only when APP_NAME() is not one of the three service names, so
             // service connections skip every check and the head-office guard. The first failing
             // check raises severity 16, rolls back the whole statement and returns, so a multi-row

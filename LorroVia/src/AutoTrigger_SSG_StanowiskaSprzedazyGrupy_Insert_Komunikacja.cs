@@ -16,7 +16,7 @@ namespace LorroVia
             var StoredTrigger = new DBStoredObject();
             #region---------------------------------------  metadane ---------------------------------------
             StoredTrigger._Name = "AutoTrigger_SSG_StanowiskaSprzedazyGrupy_Insert_Komunikacja";
-            StoredTrigger._Typ = DBStoredObjectTypes.Trigger;
+            StoredTrigger._Typ = DBStoredObjectTypes.TR;
             #endregion -------------------------------------------------------------------------------------
 
             #region---------------------------------------  tresc funkcji ---------------------------------------

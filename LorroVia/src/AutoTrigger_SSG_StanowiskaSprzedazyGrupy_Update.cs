@@ -22,7 +22,7 @@ namespace LorroVia
             var StoredTrigger = new DBStoredObject();
             #region---------------------------------------  metadane ---------------------------------------
             StoredTrigger._Name = "AutoTrigger_SSG_StanowiskaSprzedazyGrupy_Update";
-            StoredTrigger._Typ = DBStoredObjectTypes.Trigger;
+            StoredTrigger._Typ = DBStoredObjectTypes.TR;
             #endregion -------------------------------------------------------------------------------------
 
             #region---------------------------------------  tresc funkcji ---------------------------------------

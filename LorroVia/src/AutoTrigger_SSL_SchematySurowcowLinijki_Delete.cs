@@ -15,7 +15,7 @@ namespace LorroVia
             DBStoredObject STObject = new DBStoredObject();
 
             STObject._Name = "AutoTrigger_SSL_SchematySurowcowLinijki_Delete";
-            STObject._Typ = DBStoredObjectTypes.tgTYP_Wyzwalacz;
+            STObject._Typ = DBStoredObjectTypes.TR;
             // Because the trigger is INSTEAD OF, rows are removed only by the explicit DELETE
             // inside it. Dropping that statement would turn every delete into a silent no-op.
             // spTZM_ZapiszZmiane runs after it, once per statement, not per row.

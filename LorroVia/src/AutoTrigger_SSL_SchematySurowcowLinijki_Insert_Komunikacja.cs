@@ -11,7 +11,7 @@ namespace LorroVia
         {  
             var storedObject = new TortaDor.DBStoredObject();  
             storedObject._Name = "AutoTrigger_SSL_SchematySurowcowLinijki_Insert_Komunikacja";  
-            storedObject._Typ = TortaDor.DBStoredObjectTypes.Trigger;  
+            storedObject._Typ = TortaDor.DBStoredObjectTypes.TR;  
             storedObject._Text =  
                 @"CREATE TRIGGER AutoTrigger_SSL_SchematySurowcowLinijki_Insert_Komunikacja 
     ON SSL_SchematySurowcowLinijki AFTER INSERT 

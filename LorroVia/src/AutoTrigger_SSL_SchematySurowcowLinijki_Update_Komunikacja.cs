@@ -12,7 +12,7 @@ namespace LorroVia
         {  
             var storedObject = new TortaDor.DBStoredObject();  
             storedObject._Name = "AutoTrigger_SSL_SchematySurowcowLinijki_Update_Komunikacja";  
-            storedObject._Typ = TortaDor.DBStoredObjectTypes.Trigger;  
+            storedObject._Typ = TortaDor.DBStoredObjectTypes.TR;  
             storedObject._Text =  
                 @"
 CREATE TRIGGER AutoTrigger_SSL_SchematySurowcowLinijki_Update_Komunikacja 

@@ -15,7 +15,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject o = new TortaDor.DBStoredObject();
             o._Name = "AutoTrigger_SSN_SchematySurowcowNaglowki_Delete";
-            o._Typ = TortaDor.DBStoredObjectTypes.DBTrigger;
+            o._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Connections named ZALTARENSerwis, ZALTARENSerwisApp or SQLRemoting skip every check
             // and the logging, but still delete and record the change. The headquarters rule
             // applies only when the workstation is not headquarters and the TAM row marks the

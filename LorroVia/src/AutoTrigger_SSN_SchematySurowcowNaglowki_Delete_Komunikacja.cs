@@ -8,7 +8,7 @@ namespace LorroVia {
 		public static TortaDor.DBStoredObject CreateStoredObject() {
 			TortaDor.DBStoredObject dbStoredObject = new TortaDor.DBStoredObject();
 			dbStoredObject._Name = "AutoTrigger_SSN_SchematySurowcowNaglowki_Delete_Komunikacja";
-			dbStoredObject._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+			dbStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
 			// Only deleted IDs not already in URE_UsunieteRekordy are inserted. The KMR delete is
 			// not under the IF and always runs.
 			dbStoredObject._Text = @"

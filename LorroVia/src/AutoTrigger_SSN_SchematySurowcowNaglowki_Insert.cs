@@ -19,7 +19,7 @@ namespace LorroVia
             // rejects the batch.
             DBStoredObject obj = new DBStoredObject {
                 _Name = "AutoTrigger_SSN_SchematySurowcowNaglowki_Insert",
-                _Typ = DBStoredObjectTypes.Trigger,
+                _Typ = DBStoredObjectTypes.TR,
                 _Text = @"
 CREATE TRIGGER AutoTrigger_SSN_SchematySurowcowNaglowki_Insert
 ON SSN_SchematySurowcowNaglowki

@@ -13,7 +13,7 @@ namespace LorroVia
             DBStoredObject o = new DBStoredObject();
             
 o._Name = "AutoTrigger_SSN_SchematySurowcowNaglowki_Insert_Komunikacja";
-o._Typ = DBStoredObjectTypes.Trigger;
+o._Typ = DBStoredObjectTypes.TR;
 // An empty insert deletes nothing. This trigger has no app-name bypass, so it applies to every
 // client.
 o._Text = 

@@ -18,7 +18,7 @@ namespace LorroVia
             var storedObject = new TortaDor.DBStoredObject();  
             // This name must match the CREATE TRIGGER name inside _Text.
             storedObject._Name = "AutoTrigger_SSN_SchematySurowcowNaglowki_Update";  
-            storedObject._Typ = TortaDor.DBStoredObjectTypes.Trigger;  
+            storedObject._Typ = TortaDor.DBStoredObjectTypes.TR;  
             // Checks run in order and the first failure rolls back the whole statement, so one bad
             // row rejects every row in the batch. The head-office guard allows edits at a branch
             // only while all of these hold: the site is not head office, the table is not two-way

@@ -11,7 +11,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject storedObject = new TortaDor.DBStoredObject();
             storedObject._Name = @"AutoTrigger_SSN_SchematySurowcowNaglowki_Update_Komunikacja";
-            storedObject._Typ = TortaDor.DBStoredObjectTypes.spTrigger;
+            storedObject._Typ = TortaDor.DBStoredObjectTypes.TR;
             storedObject._Text = @"
 CREATE TRIGGER AutoTrigger_SSN_SchematySurowcowNaglowki_Update_Komunikacja 
     ON SSN_SchematySurowcowNaglowki AFTER UPDATE 

@@ -46,7 +46,7 @@ END
         {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_SSP_StanowiskaSprzedazy_Delete_Komunikacja";
-            obj._Typ = DBStoredObjectTypes.Trigger;
+            obj._Typ = DBStoredObjectTypes.TR;
             obj._Text = strSql;
 
             return obj;

@@ -15,7 +15,7 @@ namespace LorroVia
             TortaDor.DBStoredObject storedObject = new TortaDor.DBStoredObject();
             // Must match the name in the CREATE TRIGGER statement of the script below.
             storedObject._Name = @"AutoTrigger_SSP_StanowiskaSprzedazy_Insert";
-            storedObject._Typ = TortaDor.DBStoredObjectTypes.spTrigger;
+            storedObject._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Because the trigger runs INSTEAD OF INSERT, no row reaches the table except through
             // the cursor loop at the end of this script. Any check that returns early leaves the
             // batch unwritten.

@@ -18,7 +18,7 @@ namespace LorroVia
             // names.
             storedObject._Name = "AutoTrigger_SSP_StanowiskaSprzedazy_Update";
             // Marks the text as a trigger definition rather than another kind of stored object.
-            storedObject._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            storedObject._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Because the trigger is INSTEAD OF UPDATE, the caller's UPDATE never reaches the
             // table. The UPDATE inside the cursor loop is the only place rows are written, so
             // removing or skipping it silently discards every change.

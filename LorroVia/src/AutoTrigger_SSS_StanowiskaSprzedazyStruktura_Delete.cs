@@ -126,7 +126,7 @@ END
         {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_SSS_StanowiskaSprzedazyStruktura_Delete";
-            obj._Typ = DBStoredObjectTypes.Trigger;
+            obj._Typ = DBStoredObjectTypes.TR;
             obj._Text = strSql;
 
             return obj;

@@ -16,7 +16,7 @@ namespace LorroVia
 		{
 			DBStoredObject o = new DBStoredObject();
 			o._Name = "AutoTrigger_SSS_StanowiskaSprzedazyStruktura_Delete_Komunikacja";
-			o._Typ = DBStoredObjectTypes.Trigger;
+			o._Typ = DBStoredObjectTypes.TR;
 			// Only deleted IDs not already in URE_UsunieteRekordy are inserted. The KMR delete is
 			// outside that IF and always runs.
 			o._Text = @"

@@ -13,7 +13,7 @@ namespace LorroVia
 		{
 			DBStoredObject storedObject = new DBStoredObject();
 			storedObject._Name = "AutoTrigger_SSS_StanowiskaSprzedazyStruktura_Insert";
-			storedObject._Typ = TortaDor.DBStoredObjectTypes.TRIGGER;
+			storedObject._Typ = TortaDor.DBStoredObjectTypes.TR;
 			storedObject._Text = @"
 CREATE TRIGGER AutoTrigger_SSS_StanowiskaSprzedazyStruktura_Insert
 ON SSS_StanowiskaSprzedazyStruktura

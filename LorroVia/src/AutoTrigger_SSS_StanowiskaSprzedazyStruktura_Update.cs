@@ -20,7 +20,7 @@ namespace LorroVia
 // This must match the trigger name in the script text.
 o._Name = "AutoTrigger_SSS_StanowiskaSprzedazyStruktura_Update";
 // Trigger objects are created on the table named in the ON clause of _Text.
-o._Typ = DBStoredObjectTypes.Trigger;
+o._Typ = DBStoredObjectTypes.TR;
 o._Text = @"
 CREATE TRIGGER AutoTrigger_SSS_StanowiskaSprzedazyStruktura_Update
 ON SSS_StanowiskaSprzedazyStruktura

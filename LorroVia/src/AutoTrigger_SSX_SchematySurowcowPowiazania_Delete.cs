@@ -17,7 +17,7 @@ namespace LorroVia
         {
             var storedProcedure = new DBStoredObject();
             storedProcedure._Name = "AutoTrigger_SSX_SchematySurowcowPowiazania_Delete";
-            storedProcedure._Typ = DBStoredObjectTypes.Trigger;
+            storedProcedure._Typ = DBStoredObjectTypes.TR;
             storedProcedure._Text = @"
 CREATE TRIGGER AutoTrigger_SSX_SchematySurowcowPowiazania_Delete
 ON SSX_SchematySurowcowPowiazania

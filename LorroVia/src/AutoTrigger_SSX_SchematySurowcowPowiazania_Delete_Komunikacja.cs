@@ -13,7 +13,7 @@ namespace LorroVia
 		{
 			DBStoredObject storedObject = new DBStoredObject();
 			storedObject._Name = "AutoTrigger_SSX_SchematySurowcowPowiazania_Delete_Komunikacja";
-			storedObject._Typ = TortaDor.DBStoredObjectTypes.TRIGGER;
+			storedObject._Typ = TortaDor.DBStoredObjectTypes.TR;
 			// The IF NOT EXISTS covers only the INSERT into URE_UsunieteRekordy. The cleanup of
 			// KMR_KomunikacjaRekordy always runs, matched on the 'SSX' prefix rather than the full
 			// table name that URE uses.

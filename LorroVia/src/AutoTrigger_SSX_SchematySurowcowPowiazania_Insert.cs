@@ -19,7 +19,7 @@ namespace LorroVia
 		{
 			DBStoredObject StoredObject = new DBStoredObject();
 			StoredObject._Name = "AutoTrigger_SSX_SchematySurowcowPowiazania_Insert";
-			StoredObject._Typ = DBStoredObjectTypes.ProceduraSQL;
+			StoredObject._Typ = DBStoredObjectTypes.TR;
 			// Connections named S4HSerwis, S4HSerwisApp or SQLRemoting skip every check and the
 			// head-office block. Rows with an ID of 0, a negative ID or a NULL ID get one from
 			// spPodajIDDlaTabeli. Rows are then inserted one at a time, matched on their original

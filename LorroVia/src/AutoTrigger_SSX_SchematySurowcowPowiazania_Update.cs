@@ -194,7 +194,7 @@ END
         {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_SSX_SchematySurowcowPowiazania_Update";
-            obj._Typ = DBStoredObjectTypes.Trigger;
+            obj._Typ = DBStoredObjectTypes.TR;
             obj._Text = strSql;
 
             return obj;

@@ -14,7 +14,7 @@ namespace LorroVia {
 		public static TortaDor.DBStoredObject CreateStoredObject() {
 			TortaDor.DBStoredObject dbStoredObject = new TortaDor.DBStoredObject();
 			dbStoredObject._Name = "AutoTrigger_STA_Stanowiska_Delete";
-			dbStoredObject._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+			dbStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
 			dbStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_STA_Stanowiska_Delete
 ON STA_Stanowiska

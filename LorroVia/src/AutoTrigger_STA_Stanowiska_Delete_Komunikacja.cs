@@ -13,7 +13,7 @@ namespace LorroVia
 		{
 			DBStoredObject storedObject = new DBStoredObject();
 			storedObject._Name = "AutoTrigger_STA_Stanowiska_Delete_Komunikacja";
-			storedObject._Typ = TortaDor.DBStoredObjectTypes.TRIGGER;
+			storedObject._Typ = TortaDor.DBStoredObjectTypes.TR;
 			// The IF NOT EXISTS guards only the INSERT, so the KMR_KomunikacjaRekordy delete runs
 			// on every deletion. URE keys rows by the full table name, while KMR uses the 'STA'
 			// prefix, so the two literals must not be swapped.

@@ -23,7 +23,7 @@ o._Name = "AutoTrigger_STA_Stanowiska_Insert";
 // The branch check at the end blocks the insert only when the station matched by HOST_NAME() is
 // not head office and the TAM_TabeleMetadane row turns off two-way sending. A host with no STA row
 // keeps @runCzyCentrala = 1, so it is never blocked.
-o._Typ = DBStoredObjectTypes.Trigger;
+o._Typ = DBStoredObjectTypes.TR;
 // Each check raises severity 16, rolls back the whole batch and returns, so one bad row rejects
 // every row in the statement. Rows with STA_ID of zero, negative or null get an ID from
 // spPodajIDDlaTabeli. Each row is matched back by its number in a numbered copy of INSERTED, so

@@ -33,7 +33,7 @@ END
         {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_STA_Stanowiska_Insert_Komunikacja";
-            obj._Typ = DBStoredObjectTypes.Trigger;
+            obj._Typ = DBStoredObjectTypes.TR;
             obj._Text = strSql;
 
             return obj;

@@ -16,7 +16,7 @@ namespace LorroVia
 		{
 			DBStoredObject o = new DBStoredObject();
 			o._Name = "AutoTrigger_STA_Stanowiska_Update";
-			o._Typ = DBStoredObjectTypes.Trigger;
+			o._Typ = DBStoredObjectTypes.TR;
 			o._Text = @"
 CREATE TRIGGER AutoTrigger_STA_Stanowiska_Update
 ON STA_Stanowiska

@@ -11,7 +11,7 @@ namespace LorroVia
         {
             DBStoredObject dbso = new DBStoredObject();
             dbso._Name = "AutoTrigger_STL_SrodkiTrwaleLinijki_Delete_Komunikacja";
-            dbso._Typ = DBStoredObjectTypes.Trigger;
+            dbso._Typ = DBStoredObjectTypes.TR;
             // Unlike the other delete triggers, this one inserts every deleted key with no
             // existence check, so a key that is already queued gets queued again. It also leaves
             // the KMR_KomunikacjaRekordy rows untouched.

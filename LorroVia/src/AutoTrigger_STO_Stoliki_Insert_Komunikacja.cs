@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject storedObject = new DBStoredObject();
             storedObject._Name = "AutoTrigger_STO_Stoliki_Insert_Komunikacja";
-            storedObject._Typ = DBStoredObjectTypes.Trigger;
+            storedObject._Typ = DBStoredObjectTypes.TR;
             // Runs after rows are already in STO_Stoliki. It removes pending
             // KMR_KomunikacjaRekordy entries tagged 'STO' whose TabelaID matches a new STO_ID, so
             // no stale sync record stays for a reused ID.

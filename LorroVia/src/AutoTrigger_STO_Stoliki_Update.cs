@@ -20,7 +20,7 @@ namespace LorroVia
             // The name must match the name in the CREATE TRIGGER text, since the object is
             // identified by this field.
             dbo._Name = "AutoTrigger_STO_Stoliki_Update";
-            dbo._Typ = TortaDor.DBStoredObjectTypes.TRIGGER;
+            dbo._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Because the trigger replaces the UPDATE, the cursor loop in this text performs the
             // real write row by row. Any check added must RAISERROR and ROLLBACK before that loop,
             // otherwise the row is still written. Null checks on required fields run on every

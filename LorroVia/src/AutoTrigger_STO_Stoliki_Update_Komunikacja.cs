@@ -10,7 +10,7 @@ public static DBStoredObject CreateStoredObject()
 {
 DBStoredObject myobj = new DBStoredObject();
 myobj._Name = "AutoTrigger_STO_Stoliki_Update_Komunikacja";
-myobj._Typ = DBStoredObjectTypes.Trigger;
+myobj._Typ = DBStoredObjectTypes.TR;
 myobj._Text = "\r\nCREATE TRIGGER AutoTrigger_STO_Stoliki_Update_Komunikacja \r\n    ON STO_Stoliki AFTER UPDATE \r\nAS\r\nBEGIN\r\n\r\n    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) \r\n    FROM KMR_KomunikacjaRekordy \r\n    JOIN Inserted ON KMR_TabelaNazwa = 'STO' AND KMR_TabelaID = STO_ID\r\n\r\nEND\r\n";
 return myobj;
 } 

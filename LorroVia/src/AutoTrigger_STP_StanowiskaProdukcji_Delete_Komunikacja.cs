@@ -13,7 +13,7 @@ namespace LorroVia
 		{
 			DBStoredObject ret = new DBStoredObject();
 			ret._Name = "AutoTrigger_STP_StanowiskaProdukcji_Delete_Komunikacja";
-			ret._Typ = DBStoredObjectTypes.Trigger;
+			ret._Typ = DBStoredObjectTypes.TR;
 			// Only deleted IDs not already in URE_UsunieteRekordy are inserted. The record uses
 			// the full table name, while the KMR delete uses the 'STP' prefix.
 			ret._Text = @"

@@ -17,7 +17,7 @@ namespace LorroVia
         {
             var storedProcedure = new DBStoredObject();
             storedProcedure._Name = "AutoTrigger_STP_StanowiskaProdukcji_Insert";
-            storedProcedure._Typ = DBStoredObjectTypes.Trigger;
+            storedProcedure._Typ = DBStoredObjectTypes.TR;
             // INSTEAD OF INSERT means the rows are written only by the INSERT inside the trigger
             // body; if that statement is dropped, nothing is stored.
             storedProcedure._Text = @"

@@ -15,7 +15,7 @@ namespace LorroVia
             var obj = new DBStoredObject();
             // This name matches the name in the CREATE TRIGGER text.
             obj._Name = "AutoTrigger_STP_StanowiskaProdukcji_Update";
-            obj._Typ = DBStoredObjectTypes.Trigger;
+            obj._Typ = DBStoredObjectTypes.TR;
             // The trigger is INSTEAD OF UPDATE, so the caller's UPDATE never reaches the table on
             // its own. The cursor's per-row UPDATE is the only thing that writes the new values,
             // and removing it would silently drop every change. RAISERROR followed by ROLLBACK

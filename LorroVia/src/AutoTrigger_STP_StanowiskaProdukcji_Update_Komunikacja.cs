@@ -13,7 +13,7 @@ namespace LorroVia
         {
             DBStoredObject DBStyoredObject = new DBStoredObject();
             DBStyoredObject._Name = "AutoTrigger_STP_StanowiskaProdukcji_Update_Komunikacja";
-            DBStyoredObject._Typ = DBStoredObjectTypes.Trigger;
+            DBStyoredObject._Typ = DBStoredObjectTypes.TR;
             DBStyoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_STP_StanowiskaProdukcji_Update_Komunikacja 
     ON STP_StanowiskaProdukcji AFTER UPDATE 

@@ -16,7 +16,7 @@ namespace LorroVia
 		{
 			DBStoredObject o = new DBStoredObject();
 			o._Name = "AutoTrigger_STT_StronyTlumaczenia_Update_Komunikacja";
-			o._Typ = DBStoredObjectTypes.Trigger;
+			o._Typ = DBStoredObjectTypes.TR;
 			o._Text = @"CREATE TRIGGER AutoTrigger_STT_StronyTlumaczenia_Update_Komunikacja 
     ON dbo.STT_StronyTlumaczenia AFTER UPDATE 
 AS

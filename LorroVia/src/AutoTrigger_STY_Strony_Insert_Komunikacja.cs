@@ -11,7 +11,7 @@ namespace LorroVia
         {
             DBStoredObject _DBStoredObject = new DBStoredObject();
             _DBStoredObject._Name = @"AutoTrigger_STY_Strony_Insert_Komunikacja";
-            _DBStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            _DBStoredObject._Typ = DBStoredObjectTypes.TR;
             // Inserted IDs clear any KMR entries left over under 'STY'; this matters because KMR
             // is keyed only by code and ID.
             _DBStoredObject._Text = @"CREATE TRIGGER AutoTrigger_STY_Strony_Insert_Komunikacja 

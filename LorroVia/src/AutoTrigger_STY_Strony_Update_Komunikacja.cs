@@ -11,7 +11,7 @@ namespace LorroVia
         {
             DBStoredObject _DBStoredObject = new DBStoredObject();
             _DBStoredObject._Name = @"AutoTrigger_STY_Strony_Update_Komunikacja";
-            _DBStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            _DBStoredObject._Typ = DBStoredObjectTypes.TR;
             // Any update, even one that changes no values, removes the KMR entries for those STY
             // IDs, which are keyed under the short code 'STY'.
             _DBStoredObject._Text = @"CREATE TRIGGER AutoTrigger_STY_Strony_Update_Komunikacja 

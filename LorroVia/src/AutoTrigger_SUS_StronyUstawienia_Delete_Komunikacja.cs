@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject _DBStoredObject = new DBStoredObject();
             _DBStoredObject._Name = @"AutoTrigger_SUS_StronyUstawienia_Delete_Komunikacja";
-            _DBStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            _DBStoredObject._Typ = DBStoredObjectTypes.TR;
             // Only deleted IDs not already in URE_UsunieteRekordy are inserted. URE_CzyWyslane
             // starts at 0 so that the row will be sent. KMR uses the short code 'SUS', while URE
             // uses the full name. The KMR cleanup runs in every case.

@@ -12,7 +12,7 @@ public class AutoTrigger_SWG_StanyWartosciGraniczne_Delete
     {
         DBStoredObject dbso = new DBStoredObject();
         dbso._Name = "AutoTrigger_SWG_StanyWartosciGraniczne_Delete";
-        dbso._Typ = DBStoredObjectTypes.Triggery;
+        dbso._Typ = DBStoredObjectTypes.TR;
         // The "significant change" flag starts at 1, so every delete attempted on a branch station
         // is refused when the metadata marks the table one-way, deletable and sent. Missing
         // metadata leaves the defaults in place, and two-way sending set to 1 then allows the

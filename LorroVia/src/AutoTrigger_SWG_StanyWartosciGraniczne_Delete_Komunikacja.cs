@@ -12,7 +12,7 @@ public class AutoTrigger_SWG_StanyWartosciGraniczne_Delete_Komunikacja
     {
         DBStoredObject dbso = new DBStoredObject();
         dbso._Name = "AutoTrigger_SWG_StanyWartosciGraniczne_Delete_Komunikacja";
-        dbso._Typ = DBStoredObjectTypes.Triggery;
+        dbso._Typ = DBStoredObjectTypes.TR;
         // If any key in DELETED is already present in URE_UsunieteRekordy, nothing from that
         // statement is queued. The KMR rows are removed in every case, using the prefix 'SWG'.
         dbso._Text = @"

@@ -11,7 +11,7 @@ public static DBStoredObject CreateStoredObject()
 {
 DBStoredObject myobj = new DBStoredObject();
 myobj._Name = "AutoTrigger_SWG_StanyWartosciGraniczne_Insert";
-myobj._Typ = DBStoredObjectTypes.Trigger;
+myobj._Typ = DBStoredObjectTypes.TR;
 // Each row is written with an ID of its own if that ID is positive. Otherwise spPodajIDDlaTabeli
 // assigns one. SWG_Maksymalny, SWG_Minimalny and SWG_Polozenie are copied as given, with no range
 // check between the minimum and maximum. The head-office block depends on a STA_Stanowiska row for

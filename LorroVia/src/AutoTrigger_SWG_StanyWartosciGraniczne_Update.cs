@@ -17,7 +17,7 @@ namespace LorroVia
 		{
 			DBStoredObject o = new DBStoredObject();
 			o._Name = "AutoTrigger_SWG_StanyWartosciGraniczne_Update";
-			o._Typ = DBStoredObjectTypes.Trigger;
+			o._Typ = DBStoredObjectTypes.TR;
 			// Sessions whose APP_NAME() is S4HSerwis, S4HSerwisApp or SQLRemoting skip every check
 			// and the head-office rule, and only have their rows written and the change recorded.
 			// The run flags start at values under which the head-office rule cannot fire, so with

@@ -18,7 +18,7 @@ namespace LorroVia
         {
             var dbo = new DBStoredObject();
             dbo._Name = @"AutoTrigger_SWH_SposobyWycenyHotel_Delete";
-            dbo._Typ = DBStoredObjectTypes.Trigger;
+            dbo._Typ = DBStoredObjectTypes.TR;
             dbo._Text = @"
 CREATE TRIGGER AutoTrigger_SWH_SposobyWycenyHotel_Delete
 ON SWH_SposobyWycenyHotel

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject DBStyoredObject = new DBStoredObject();
             DBStyoredObject._Name = "AutoTrigger_SWP_SposobyWyboruPartii_Delete";
-            DBStyoredObject._Typ = DBStoredObjectTypes.Trigger;
+            DBStyoredObject._Typ = DBStoredObjectTypes.TR;
             // For service connections the trigger body performs no DELETE. Because it replaces the
             // delete, no rows are removed for those connections either.
             DBStyoredObject._Text = @"

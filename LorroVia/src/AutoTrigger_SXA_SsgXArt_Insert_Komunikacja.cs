@@ -11,7 +11,7 @@ namespace LorroVia
             TortaDor.DBStoredObject objDBStoredObject = new TortaDor.DBStoredObject(); 
 
             objDBStoredObject._Name = "AutoTrigger_SXA_SsgXArt_Insert_Komunikacja"; 
-            objDBStoredObject._Typ = TortaDor.DBStoredObjectTypes.Trigger; 
+            objDBStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR; 
             // This text starts directly with CREATE TRIGGER, while the other triggers start after
             // a line break; both forms are valid T-SQL.
             objDBStoredObject._Text = @"CREATE TRIGGER AutoTrigger_SXA_SsgXArt_Insert_Komunikacja 

@@ -11,7 +11,7 @@ namespace LorroVia
             TortaDor.DBStoredObject objDBStoredObject = new TortaDor.DBStoredObject(); 
 
             objDBStoredObject._Name = "AutoTrigger_SXA_SsgXArt_Update_Komunikacja"; 
-            objDBStoredObject._Typ = TortaDor.DBStoredObjectTypes.Trigger; 
+            objDBStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR; 
             // The join is on Inserted, so it holds post-update ids; a changed SXA_ID clears
             // entries for the new id, not the old one.
             objDBStoredObject._Text = @" 

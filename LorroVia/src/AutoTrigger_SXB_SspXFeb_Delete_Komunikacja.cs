@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject DBStyoredObject = new DBStoredObject();
             DBStyoredObject._Name = "AutoTrigger_SXB_SspXFeb_Delete_Komunikacja";
-            DBStyoredObject._Typ = DBStoredObjectTypes.Trigger;
+            DBStyoredObject._Typ = DBStoredObjectTypes.TR;
             // Only deleted IDs not already in URE_UsunieteRekordy are inserted. The KMR delete is
             // not controlled by that IF and always runs. KMR entries are keyed by the prefix
             // 'SXB', not by the full table name.

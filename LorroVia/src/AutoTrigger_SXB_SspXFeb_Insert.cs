@@ -15,7 +15,7 @@ namespace LorroVia
             TortaDor.DBStoredObject objDBStoredObject = new TortaDor.DBStoredObject(); 
 
             objDBStoredObject._Name = "AutoTrigger_SXB_SspXFeb_Insert"; 
-            objDBStoredObject._Typ = TortaDor.DBStoredObjectTypes.Trigger; 
+            objDBStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR; 
             // The three named service applications bypass every check, including the head-office-
             // only refusal, which also needs TAM_TabeleMetadane flags allowing it. SXB_KSFID may
             // be null, but if it is set it must exist. Ids at or below zero, or null, are assigned

@@ -18,7 +18,7 @@ namespace LorroVia
         {
             var dbo = new DBStoredObject();
             dbo._Name = @"AutoTrigger_SXB_SspXFeb_Update";
-            dbo._Typ = DBStoredObjectTypes.Trigger;
+            dbo._Typ = DBStoredObjectTypes.TR;
             // Sync sessions skip validation and the branch-only rule. The row is then rewritten
             // from INSERTED one cursor row at a time, and no log entry is written. A change to
             // or from NULL also counts as a change.

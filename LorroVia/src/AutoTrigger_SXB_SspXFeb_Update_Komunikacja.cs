@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject _dbstoredobject = new DBStoredObject();
             _dbstoredobject._Name = "AutoTrigger_SXB_SspXFeb_Update_Komunikacja";
-            _dbstoredobject._Typ = DBStoredObjectTypes.Tr_AFTER_INSTEAD_OF_Trigger;
+            _dbstoredobject._Typ = DBStoredObjectTypes.TR;
             _dbstoredobject._Text = @"
 CREATE TRIGGER AutoTrigger_SXB_SspXFeb_Update_Komunikacja 
     ON SXB_SspXFeb AFTER UPDATE 

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject _dbstoredobject = new DBStoredObject();
             _dbstoredobject._Name = "AutoTrigger_SXC_SspXCen_Delete_Komunikacja";
-            _dbstoredobject._Typ = DBStoredObjectTypes.Tr_AFTER_INSTEAD_OF_Trigger;
+            _dbstoredobject._Typ = DBStoredObjectTypes.TR;
             // Only deleted IDs not already in URE_UsunieteRekordy are inserted. The KMR cleanup
             // uses the prefix 'SXC'.
             _dbstoredobject._Text = @"

@@ -14,7 +14,7 @@ namespace LorroVia
             // sales stations to price lists.
             DBStoredObject storedObject = new DBStoredObject();
             storedObject._Name = "AutoTrigger_SXC_SspXCen_Insert";
-            storedObject._Typ = DBStoredObjectTypes.Trigger;
+            storedObject._Typ = DBStoredObjectTypes.TR;
             // The trigger replaces the insert. Rows from S4HSerwis, S4HSerwisApp and SQLRemoting
             // skip the validation and the head-office check but still get IDs assigned. Any failed
             // check rolls back the whole statement, so one bad row rejects the batch. The head-

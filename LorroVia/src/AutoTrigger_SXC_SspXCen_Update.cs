@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject _DBStoredObject = new DBStoredObject();
             _DBStoredObject._Name = @"AutoTrigger_SXC_SspXCen_Update";
-            _DBStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            _DBStoredObject._Typ = DBStoredObjectTypes.TR;
             _DBStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_SXC_SspXCen_Update
 ON SXC_SspXCen

@@ -16,7 +16,7 @@ namespace LorroVia
         {
             DBStoredObject DBStyoredObject = new DBStoredObject();
             DBStyoredObject._Name = "AutoTrigger_SXD_SSGXRAD_Delete";
-            DBStyoredObject._Typ = DBStoredObjectTypes.Trigger;
+            DBStyoredObject._Typ = DBStoredObjectTypes.TR;
             // The rows are removed by SXD_ID from DELETED, and the change is then recorded through
             // spTZM_ZapiszZmiane. This step is reached only after the branch check has passed.
             DBStyoredObject._Text = @"

@@ -13,7 +13,7 @@ namespace LorroVia
 		{
 			DBStoredObject ret = new DBStoredObject();
 			ret._Name = "AutoTrigger_SXD_SSGXRAD_Insert";
-			ret._Typ = DBStoredObjectTypes.trigger;
+			ret._Typ = DBStoredObjectTypes.TR;
 			// Checks run unless APP_NAME is S4HSerwis, S4HSerwisApp or SQLRemoting. Any failure
 			// raises severity 16 and rolls back the whole insert: a duplicate SXD_ID, a null
 			// SXD_SSGID or SXD_RADID, or a missing SSG_StanowiskaSprzedazyGrupy or

@@ -16,7 +16,7 @@ public class AutoTrigger_SXD_SSGXRAD_Update
     {
         DBStoredObject dbso = new DBStoredObject();
         dbso._Name = "AutoTrigger_SXD_SSGXRAD_Update";
-        dbso._Typ = DBStoredObjectTypes.Triggery;
+        dbso._Typ = DBStoredObjectTypes.TR;
         // The rows are processed one at a time: each row's old values are read by SXD_ID and
         // compared across all seven columns. On a branch station, a differing row in a one-way,
         // sent, deletable table rolls back the whole statement. SXD_SSGID is a smallint, so the

@@ -18,7 +18,7 @@ namespace LorroVia
             // The rows are removed by an explicit DELETE keyed on SXE_ID, since an INSTEAD OF
             // trigger otherwise discards the statement. spTZM_ZapiszZmiane runs only after that
             // DELETE, and also for service connections.
-            return new DBStoredObject { _Name = "AutoTrigger_SXE_SspXFep_Delete", _Typ = DBStoredObjectTypes.Trigger, _Text=@"
+            return new DBStoredObject { _Name = "AutoTrigger_SXE_SspXFep_Delete", _Typ = DBStoredObjectTypes.TR, _Text=@"
 CREATE TRIGGER AutoTrigger_SXE_SspXFep_Delete
 ON SXE_SspXFep
 INSTEAD OF DELETE

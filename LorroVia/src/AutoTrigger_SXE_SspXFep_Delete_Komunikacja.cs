@@ -20,7 +20,7 @@ namespace LorroVia
         {
             DBStoredObject thisSO = new DBStoredObject();
             thisSO._Name = "AutoTrigger_SXE_SspXFep_Delete_Komunikacja";
-            thisSO._Typ = DBStoredObjectTypes.Trigger;
+            thisSO._Typ = DBStoredObjectTypes.TR;
             // Only deleted IDs not already in URE_UsunieteRekordy are inserted. If none is
             // recorded, every row is inserted, including duplicates within the batch. The KMR
             // delete runs in every case.

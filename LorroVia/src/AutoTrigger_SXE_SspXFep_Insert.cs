@@ -25,7 +25,7 @@ namespace LorroVia
             // @runDataAktywnosci falls back to GETDATE() when the station has no activity date.
             // Any date earlier than eleven months from now passes that test, so in practice the
             // date condition almost never stops the block.
-            storedObject._Typ = DBStoredObjectTypes.Trigger;
+            storedObject._Typ = DBStoredObjectTypes.TR;
             // Connections named S4HSerwis, S4HSerwisApp or SQLRemoting skip every check, including
             // the required-position and head-office checks. Each row still gets a generated ID if
             // its own ID is zero or below, or NULL. Each row is matched back by its number in a

@@ -17,7 +17,7 @@ namespace LorroVia
         {
             DBStoredObject DBStyoredObject = new DBStoredObject();
             DBStyoredObject._Name = "AutoTrigger_SXE_SspXFep_Update";
-            DBStyoredObject._Typ = DBStoredObjectTypes.Trigger;
+            DBStyoredObject._Typ = DBStoredObjectTypes.TR;
             // Before the write, each row is compared with its stored version, using all six
             // columns. Comparing with <> ignores a change to or from NULL, because such a
             // comparison is not true. The later rows inherit the change flag from earlier rows.

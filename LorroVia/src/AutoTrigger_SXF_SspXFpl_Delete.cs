@@ -17,7 +17,7 @@ namespace LorroVia
         {
             DBStoredObject DBStyoredObject = new DBStoredObject();
             DBStyoredObject._Name = "AutoTrigger_SXF_SspXFpl_Delete";
-            DBStyoredObject._Typ = DBStoredObjectTypes.Trigger;
+            DBStyoredObject._Typ = DBStoredObjectTypes.TR;
             // The DELETE inside the trigger is what actually removes the rows. spTZM_ZapiszZmiane
             // runs after it and is reached only when the delete was not refused.
             DBStyoredObject._Text = @"

@@ -13,7 +13,7 @@ namespace LorroVia
 		{
 			DBStoredObject ret = new DBStoredObject();
 			ret._Name = "AutoTrigger_SXF_SspXFpl_Insert";
-			ret._Typ = DBStoredObjectTypes.trigger;
+			ret._Typ = DBStoredObjectTypes.TR;
 			// Each check raises severity 16 and rolls back the whole batch on the first failure:
 			// an ID already in the table, a null SXF_SSPID or SXF_FPLID, or an ID missing from
 			// SSP_StanowiskaSprzedazy or FPL_FormyPlatnosci. The head-office rule blocks the

@@ -10,7 +10,7 @@ public static DBStoredObject CreateStoredObject()
 {
 DBStoredObject myobj = new DBStoredObject();
 myobj._Name = "AutoTrigger_SXF_SspXFpl_Insert_Komunikacja";
-myobj._Typ = DBStoredObjectTypes.Trigger;
+myobj._Typ = DBStoredObjectTypes.TR;
 myobj._Text = "CREATE TRIGGER AutoTrigger_SXF_SspXFpl_Insert_Komunikacja \r\n    ON SXF_SspXFpl AFTER INSERT \r\nAS\r\nBEGIN\r\n\r\n    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) \r\n    FROM KMR_KomunikacjaRekordy \r\n    JOIN Inserted ON KMR_TabelaNazwa = 'SXF' AND KMR_TabelaID = SXF_ID\r\n\r\nEND\r\n";
 return myobj;
 } 

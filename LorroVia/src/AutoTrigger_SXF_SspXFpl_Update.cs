@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject ret = new DBStoredObject();
             ret._Name = "AutoTrigger_SXF_SspXFpl_Update";
-            ret._Typ = DBStoredObjectTypes.Trigger;
+            ret._Typ = DBStoredObjectTypes.TR;
             // Changing the key is never allowed, and both references must be non-null. Existence
             // in the parent tables is checked only when that column is named in the UPDATE, so
             // rows that keep their old reference are not re-checked. In the row loop, a difference

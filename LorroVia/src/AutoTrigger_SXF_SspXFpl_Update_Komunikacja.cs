@@ -10,7 +10,7 @@ public static DBStoredObject CreateStoredObject()
 {
 DBStoredObject myobj = new DBStoredObject();
 myobj._Name = "AutoTrigger_SXF_SspXFpl_Update_Komunikacja";
-myobj._Typ = DBStoredObjectTypes.Trigger;
+myobj._Typ = DBStoredObjectTypes.TR;
 // Joining on Inserted means only rows after the update are matched. An update that changes SXF_ID
 // leaves the entries for the old ID in place.
 myobj._Text = "\r\nCREATE TRIGGER AutoTrigger_SXF_SspXFpl_Update_Komunikacja \r\n    ON SXF_SspXFpl AFTER UPDATE \r\nAS\r\nBEGIN\r\n\r\n    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) \r\n    FROM KMR_KomunikacjaRekordy \r\n    JOIN Inserted ON KMR_TabelaNazwa = 'SXF' AND KMR_TabelaID = SXF_ID\r\n\r\nEND\r\n";

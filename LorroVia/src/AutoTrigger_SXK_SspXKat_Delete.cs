@@ -18,7 +18,7 @@ namespace LorroVia
             // The rows are removed by an explicit DELETE keyed on SXK_ID, since an INSTEAD OF
             // trigger otherwise discards the statement. spTZM_ZapiszZmiane runs only after that
             // DELETE, and also for service connections.
-            return new DBStoredObject { _Name = "AutoTrigger_SXK_SspXKat_Delete", _Typ = DBStoredObjectTypes.Trigger, _Text=@"
+            return new DBStoredObject { _Name = "AutoTrigger_SXK_SspXKat_Delete", _Typ = DBStoredObjectTypes.TR, _Text=@"
 CREATE TRIGGER AutoTrigger_SXK_SspXKat_Delete
 ON SXK_SspXKat
 INSTEAD OF DELETE

@@ -26,7 +26,7 @@ namespace LorroVia
             // the TAM_TabeleMetadane flags say one-way, deletable and sent. If the table has no
             // metadata row, the defaults (1, 0, 1) apply, so one-way stays false and nothing is
             // blocked.
-            storedObject._Typ = DBStoredObjectTypes.Trigger;
+            storedObject._Typ = DBStoredObjectTypes.TR;
             // Rows are inserted one at a time by cursor because each row with no valid ID needs
             // its own call to spPodajIDDlaTabeli. For example, three inserted rows with IDs 0, 0
             // and 7 give two new IDs and keep 7. Each row is matched back by its number in a

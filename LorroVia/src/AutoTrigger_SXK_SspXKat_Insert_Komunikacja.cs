@@ -18,7 +18,7 @@ namespace LorroVia
         {
             var dbo = new DBStoredObject();
             dbo._Name = @"AutoTrigger_SXK_SspXKat_Insert_Komunikacja";
-            dbo._Typ = DBStoredObjectTypes.Trigger;
+            dbo._Typ = DBStoredObjectTypes.TR;
             dbo._Text = @"CREATE TRIGGER AutoTrigger_SXK_SspXKat_Insert_Komunikacja 
     ON SXK_SspXKat AFTER INSERT 
 AS

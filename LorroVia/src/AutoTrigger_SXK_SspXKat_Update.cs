@@ -18,7 +18,7 @@ namespace LorroVia
         {
             DBStoredObject DBStyoredObject = new DBStoredObject();
             DBStyoredObject._Name = "AutoTrigger_SXK_SspXKat_Update";
-            DBStyoredObject._Typ = DBStoredObjectTypes.Trigger;
+            DBStyoredObject._Typ = DBStoredObjectTypes.TR;
             // Because the trigger runs INSTEAD OF the update, the cursor's UPDATE is the only
             // write that reaches the table. Drop it and every update silently does nothing. A
             // branch terminal is blocked only when all of these hold: the station flag is not head

@@ -11,7 +11,7 @@ namespace LorroVia
         {
             DBStoredObject _DBStoredObject = new DBStoredObject();
             _DBStoredObject._Name = @"AutoTrigger_SXK_SspXKat_Update_Komunikacja";
-            _DBStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            _DBStoredObject._Typ = DBStoredObjectTypes.TR;
             // Every updated row drops its KMR_KomunikacjaRekordy entries under the short table
             // code 'SXK', not under the full table name. An update that touches no rows deletes
             // nothing.

@@ -18,7 +18,7 @@ namespace LorroVia
         {
             var dbo = new DBStoredObject();
             dbo._Name = @"AutoTrigger_SXL_SspXFel_Delete";
-            dbo._Typ = DBStoredObjectTypes.Trigger;
+            dbo._Typ = DBStoredObjectTypes.TR;
             // Unlike the update triggers, the metadata read here is taken without NOLOCK. Sync
             // sessions skip the check, but the delete and the spTZM_ZapiszZmiane change note still
             // run for them.

@@ -25,7 +25,7 @@ namespace LorroVia
             storedObject._Name = "AutoTrigger_SXL_SspXFel_Insert";
             // The first failed check raises severity 16 and rolls back the whole statement. One
             // bad row rejects every row in the batch.
-            storedObject._Typ = DBStoredObjectTypes.Trigger;
+            storedObject._Typ = DBStoredObjectTypes.TR;
             // The station lookup uses HOST_NAME(). If no station row matches, @runCzyCentrala
             // stays 1 and the head-office block cannot fire. An ID of zero or below, or NULL, gets
             // a new ID from spPodajIDDlaTabeli. Each row is matched back by its number in a

@@ -13,7 +13,7 @@ public class AutoTrigger_SXM_SspXMag_Delete
         // deletable and sent.
         DBStoredObject dbso = new DBStoredObject();
         dbso._Name = "AutoTrigger_SXM_SspXMag_Delete";
-        dbso._Typ = DBStoredObjectTypes.Trigger;
+        dbso._Typ = DBStoredObjectTypes.TR;
         // For deletes, the "significant change" flag starts at 1, so the head-office rule needs no
         // comparison of values. The rule applies only when @runDataAktywnosci is earlier than
         // eleven months from now, which the ISNULL fallback to GETDATE() always satisfies. The

@@ -11,7 +11,7 @@ namespace LorroVia
             TortaDor.DBStoredObject objDBStoredObject = new TortaDor.DBStoredObject(); 
 
             objDBStoredObject._Name = "AutoTrigger_SXM_SspXMag_Delete_Komunikacja"; 
-            objDBStoredObject._Typ = TortaDor.DBStoredObjectTypes.Trigger; 
+            objDBStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR; 
             // Only deleted IDs not already in URE_UsunieteRekordy are inserted.
             objDBStoredObject._Text = @" 
 CREATE TRIGGER AutoTrigger_SXM_SspXMag_Delete_Komunikacja 

@@ -12,7 +12,7 @@ public static DBStoredObject CreateStoredObject()
 {
 DBStoredObject myobj = new DBStoredObject();
 myobj._Name = "AutoTrigger_SXM_SspXMag_Insert";
-myobj._Typ = DBStoredObjectTypes.Trigger;
+myobj._Typ = DBStoredObjectTypes.TR;
 // Because the trigger is INSTEAD OF, no row is stored unless the cursor loop inserts it. Each
 // incoming ID that is null or zero or below is replaced by one from spPodajIDDlaTabeli, and a
 // positive ID is kept. Each row is matched back by its number in a numbered copy of INSERTED,

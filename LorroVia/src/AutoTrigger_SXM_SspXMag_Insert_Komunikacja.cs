@@ -11,7 +11,7 @@ namespace LorroVia
 		{
 			DBStoredObject DBStoredObject1 = new DBStoredObject();
 			DBStoredObject1._Name = "AutoTrigger_SXM_SspXMag_Insert_Komunikacja";
-			DBStoredObject1._Typ = DBStoredObjectTypes.Trigger;
+			DBStoredObject1._Typ = DBStoredObjectTypes.TR;
 			DBStoredObject1._Text = "CREATE TRIGGER AutoTrigger_SXM_SspXMag_Insert_Komunikacja \r\n    ON SXM_SspXMag AFTER INSERT \r\nAS\r\nBEGIN\r\n\r\n    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) \r\n    FROM KMR_KomunikacjaRekordy \r\n    JOIN Inserted ON KMR_TabelaNazwa = 'SXM' AND KMR_TabelaID = SXM_ID\r\n\r\nEND\r\n";
 			return DBStoredObject1;
 		}

@@ -21,7 +21,7 @@ namespace LorroVia
         {
             DBStoredObject thisSO = new DBStoredObject();
             thisSO._Name = "AutoTrigger_SXM_SspXMag_Update";
-            thisSO._Typ = DBStoredObjectTypes.Trigger;
+            thisSO._Typ = DBStoredObjectTypes.TR;
             // All four columns are NOT NULL checked before the cursor runs, so the <> comparison
             // can only be unknown when the lookup of the old row found nothing. In that case the
             // _old variables keep values from the previous row, or stay NULL on the first row.

@@ -11,7 +11,7 @@ namespace LorroVia
             TortaDor.DBStoredObject objDBStoredObject = new TortaDor.DBStoredObject(); 
 
             objDBStoredObject._Name = "AutoTrigger_SXO_StaXObr_Insert_Komunikacja"; 
-            objDBStoredObject._Typ = TortaDor.DBStoredObjectTypes.Trigger; 
+            objDBStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR; 
             // The trigger handles every inserted row in one set-based delete, so bulk inserts need
             // no cursor.
             objDBStoredObject._Text = @" 

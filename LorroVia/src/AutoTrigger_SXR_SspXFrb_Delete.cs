@@ -11,7 +11,7 @@ namespace LorroVia
 		{
 			DBStoredObject DBStoredObject1 = new DBStoredObject();
 			DBStoredObject1._Name = "AutoTrigger_SXR_SspXFrb_Delete";
-			DBStoredObject1._Typ = DBStoredObjectTypes.Trigger;
+			DBStoredObject1._Typ = DBStoredObjectTypes.TR;
 			// The delete and the spTZM_ZapiszZmiane call are outside the APP_NAME block, so they
 			// also run for the service connections. The rollback path returns before either of
 			// them.

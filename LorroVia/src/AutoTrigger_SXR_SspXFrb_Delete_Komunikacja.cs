@@ -15,7 +15,7 @@ namespace LorroVia
         /// </summary>
         public static DBStoredObject CreateStoredObject()
         {
-            return new DBStoredObject { _Name = "AutoTrigger_SXR_SspXFrb_Delete_Komunikacja", _Typ = DBStoredObjectTypes.Trigger, _Text=@"
+            return new DBStoredObject { _Name = "AutoTrigger_SXR_SspXFrb_Delete_Komunikacja", _Typ = DBStoredObjectTypes.TR, _Text=@"
 CREATE TRIGGER AutoTrigger_SXR_SspXFrb_Delete_Komunikacja 
     ON SXR_SspXFrb AFTER DELETE 
 AS

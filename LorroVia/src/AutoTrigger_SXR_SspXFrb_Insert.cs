@@ -15,7 +15,7 @@ namespace LorroVia
             TortaDor.DBStoredObject objDBStoredObject = new TortaDor.DBStoredObject(); 
 
             objDBStoredObject._Name = "AutoTrigger_SXR_SspXFrb_Insert"; 
-            objDBStoredObject._Typ = TortaDor.DBStoredObjectTypes.Trigger; 
+            objDBStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR; 
             // Validation runs only for clients other than the three named services: duplicate id,
             // null station or form, and unknown station or form each roll back the whole insert.
             // There is no shortcut-key check, unlike the screen-function tables. Ids at or below

@@ -17,7 +17,7 @@ namespace LorroVia
         {
             DBStoredObject _DBStoredObject = new DBStoredObject();
             _DBStoredObject._Name = @"AutoTrigger_SXR_SspXFrb_Update";
-            _DBStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            _DBStoredObject._Typ = DBStoredObjectTypes.TR;
             // The defaults set at the top of the script (head office, two-way sending, send data)
             // mean that when no workstation or metadata row matches, the head-office-only rule
             // below never fires. A change to the ID, to a null SSP or FRB link, or to a link that

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject _dbstoredobject = new DBStoredObject();
             _dbstoredobject._Name = "AutoTrigger_SXS_StaXSzu_Delete";
-            _dbstoredobject._Typ = DBStoredObjectTypes.Tr_AFTER_INSTEAD_OF_Trigger;
+            _dbstoredobject._Typ = DBStoredObjectTypes.TR;
             // The change flag starts at 1 because every delete counts as a real change, so only
             // the station and metadata flags decide the block. Here TAM_TabeleMetadane is read
             // without NOLOCK. Because this trigger replaces the DELETE, the rows are removed

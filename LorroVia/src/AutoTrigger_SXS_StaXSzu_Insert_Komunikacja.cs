@@ -20,7 +20,7 @@ namespace LorroVia
         {
             DBStoredObject thisSO = new DBStoredObject();
             thisSO._Name = "AutoTrigger_SXS_StaXSzu_Insert_Komunikacja";
-            thisSO._Typ = DBStoredObjectTypes.Trigger;
+            thisSO._Typ = DBStoredObjectTypes.TR;
             thisSO._Text = @"CREATE TRIGGER AutoTrigger_SXS_StaXSzu_Insert_Komunikacja 
     ON SXS_StaXSzu AFTER INSERT 
 AS

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject ret = new DBStoredObject();
             ret._Name = "AutoTrigger_SXT_SspXTor_Insert";
-            ret._Typ = DBStoredObjectTypes.Trigger;
+            ret._Typ = DBStoredObjectTypes.TR;
             // An explicit ID that already exists is refused. Both references must be non-null and
             // must exist in their parent tables. A row with a null, zero or negative ID gets a new
             // ID from spPodajIDDlaTabeli. Each row is matched back by its number in a numbered

@@ -12,7 +12,7 @@ public static TortaDor.DBStoredObject CreateStoredObject()
 DBStoredObject t = new DBStoredObject();
 
 t._Name = "AutoTrigger_SXT_SspXTor_Update_Komunikacja";
-t._Typ = DBStoredObjectTypes.dbsotTrigger;
+t._Typ = DBStoredObjectTypes.TR;
 
 t._Text = @"
 CREATE TRIGGER AutoTrigger_SXT_SspXTor_Update_Komunikacja 

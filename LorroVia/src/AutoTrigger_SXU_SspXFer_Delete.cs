@@ -11,7 +11,7 @@ namespace LorroVia
 		{
 			DBStoredObject DBStoredObject1 = new DBStoredObject();
 			DBStoredObject1._Name = "AutoTrigger_SXU_SspXFer_Delete";
-			DBStoredObject1._Typ = DBStoredObjectTypes.Trigger;
+			DBStoredObject1._Typ = DBStoredObjectTypes.TR;
 			// The branch-only block applies only outside the service applications. It needs a
 			// matching STA_Stanowiska row for HOST_NAME(), and TAM metadata saying the table is
 			// not sent two-way. The delete runs only after that check passes, and

@@ -16,7 +16,7 @@ namespace LorroVia
             TortaDor.DBStoredObject objDBStoredObject = new TortaDor.DBStoredObject(); 
 
             objDBStoredObject._Name = "AutoTrigger_SXU_SspXFer_Insert"; 
-            objDBStoredObject._Typ = TortaDor.DBStoredObjectTypes.Trigger; 
+            objDBStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR; 
             // When the connecting application is one of the three named service clients, all
             // checks are skipped and rows are inserted as given. For other clients, the first
             // failing check raises severity 16, rolls back the whole statement and inserts

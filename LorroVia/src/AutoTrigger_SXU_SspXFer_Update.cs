@@ -15,7 +15,7 @@ namespace LorroVia
 		{
 			DBStoredObject _storedObject = new DBStoredObject();
 			_storedObject._Name = "AutoTrigger_SXU_SspXFer_Update";
-			_storedObject._Typ = DBStoredObjectTypes.Trigger;
+			_storedObject._Typ = DBStoredObjectTypes.TR;
 			// Outside the three service applications, the batch is rolled back for any change to
 			// SXU_ID, a null SSPID or FERID, or an SSPID, FERID or KSFID that was changed to a
 			// value missing from its table. The head-office rule is tested per row against the

@@ -13,7 +13,7 @@ namespace LorroVia
 		{
 			DBStoredObject ret = new DBStoredObject();
 			ret._Name = "AutoTrigger_SXU_SspXFer_Update_Komunikacja";
-			ret._Typ = DBStoredObjectTypes.trigger;
+			ret._Typ = DBStoredObjectTypes.TR;
 			// The 'SXU' tag is the table prefix, not the full table name.
 			ret._Text = @"
 CREATE TRIGGER AutoTrigger_SXU_SspXFer_Update_Komunikacja 

@@ -15,7 +15,7 @@ namespace LorroVia
 		{
 			DBStoredObject _storedObject = new DBStoredObject();
 			_storedObject._Name = "AutoTrigger_SXW_StaXWag_Insert";
-			_storedObject._Typ = DBStoredObjectTypes.Trigger;
+			_storedObject._Typ = DBStoredObjectTypes.TR;
 			// Outside the three service applications, a batch is rolled back if any row repeats an
 			// existing SXW_ID, leaves STAID, WAGID, WATID, NrPortu, MnoznikWazenia or
 			// WartoscPustejWagi null, or points to a missing STA, WAG or WAT row. SXW_AdresIP may

@@ -23,7 +23,7 @@ namespace LorroVia
             // row for HOST_NAME() the update is allowed. The change flag is never reset inside the
             // loop, so once one row differs, every later row in the same statement is tested as
             // changed. A change to or from NULL also counts as a change.
-            return new DBStoredObject { _Name = "AutoTrigger_SXW_StaXWag_Update", _Typ = DBStoredObjectTypes.Trigger, _Text=@"
+            return new DBStoredObject { _Name = "AutoTrigger_SXW_StaXWag_Update", _Typ = DBStoredObjectTypes.TR, _Text=@"
 CREATE TRIGGER AutoTrigger_SXW_StaXWag_Update
 ON SXW_StaXWag
 INSTEAD OF UPDATE

@@ -11,7 +11,7 @@ public class AutoTrigger_SXY_StoXOpr_Delete_Komunikacja
     {
         DBStoredObject dbso = new DBStoredObject();
         dbso._Name = "AutoTrigger_SXY_StoXOpr_Delete_Komunikacja";
-        dbso._Typ = DBStoredObjectTypes.Triggery;
+        dbso._Typ = DBStoredObjectTypes.TR;
         // A key is queued in URE_UsunieteRekordy with URE_CzyWyslane = 0. Only deleted IDs not
         // already in URE_UsunieteRekordy are inserted. The KMR cleanup has no IF in front of it
         // and always runs, matching on the short prefix 'SXY' rather than the full table name.

@@ -15,7 +15,7 @@ namespace LorroVia
 			DBStoredObject ret = new DBStoredObject();
 			// This name must match the CREATE TRIGGER name inside the text.
 			ret._Name = "AutoTrigger_SXY_StoXOpr_Insert";
-			ret._Typ = DBStoredObjectTypes.trigger;
+			ret._Typ = DBStoredObjectTypes.TR;
 			// Checks run only for sessions whose APP_NAME is not S4HSerwis, S4HSerwisApp or
 			// SQLRemoting; those sessions skip the duplicate, null, reference and head-office
 			// checks but still get IDs assigned and the change logged. An ID of zero, negative or

@@ -19,7 +19,7 @@ public class AutoTrigger_SXY_StoXOpr_Update
         DBStoredObject dbso = new DBStoredObject();
         // _Name must equal the name in the CREATE TRIGGER text.
         dbso._Name = "AutoTrigger_SXY_StoXOpr_Update";
-        dbso._Typ = DBStoredObjectTypes.Triggery;
+        dbso._Typ = DBStoredObjectTypes.TR;
         // The head-office rule is checked per row inside the cursor, and the first matching row
         // rolls back the whole statement. "Significant change" compares old and new values with
         // <>, so a change to or from NULL does not set the flag. The station row comes from

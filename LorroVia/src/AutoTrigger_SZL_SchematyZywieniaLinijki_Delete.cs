@@ -14,7 +14,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject obj = new TortaDor.DBStoredObject();
             obj._Name = "AutoTrigger_SZL_SchematyZywieniaLinijki_Delete";
-            obj._Typ = TortaDor.DBStoredObjectTypes.TYP_TRIGER;
+            obj._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Ordinary sessions that pass the check, and all service sessions, go on to the real
             // DELETE by SZL_ID. spTZM_ZapiszZmiane then runs once for the statement, even if no
             // rows matched.

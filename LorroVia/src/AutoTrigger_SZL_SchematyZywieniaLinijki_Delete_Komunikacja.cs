@@ -18,7 +18,7 @@ namespace LorroVia
         {
             var dbo = new DBStoredObject();
             dbo._Name = @"AutoTrigger_SZL_SchematyZywieniaLinijki_Delete_Komunikacja";
-            dbo._Typ = DBStoredObjectTypes.Trigger;
+            dbo._Typ = DBStoredObjectTypes.TR;
             dbo._Text = @"
 CREATE TRIGGER AutoTrigger_SZL_SchematyZywieniaLinijki_Delete_Komunikacja 
     ON SZL_SchematyZywieniaLinijki AFTER DELETE 

@@ -28,7 +28,7 @@ namespace LorroVia
             // The name repeats the one in CREATE TRIGGER inside _Text, so a rename has to change
             // both strings.
             thisSO._Name = "AutoTrigger_SZL_SchematyZywieniaLinijki_Update";
-            thisSO._Typ = DBStoredObjectTypes.Trigger;
+            thisSO._Typ = DBStoredObjectTypes.TR;
             // The change flag is set inside the cursor loop and never reset, so once one row
             // differs, every later row in the same statement is also treated as changed. A change
             // to or from NULL also counts as a change. The block applies only at a non-head-office

@@ -17,7 +17,7 @@ namespace LorroVia
 		{
 			DBStoredObject _storedObject = new DBStoredObject();
 			_storedObject._Name = "AutoTrigger_SZN_SchematyZywieniaNaglowki_Delete_Komunikacja";
-			_storedObject._Typ = DBStoredObjectTypes.Trigger;
+			_storedObject._Typ = DBStoredObjectTypes.TR;
 			_storedObject._Text = @"
 CREATE TRIGGER AutoTrigger_SZN_SchematyZywieniaNaglowki_Delete_Komunikacja 
     ON SZN_SchematyZywieniaNaglowki AFTER DELETE 

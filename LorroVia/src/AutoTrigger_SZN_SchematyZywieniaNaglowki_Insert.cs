@@ -16,7 +16,7 @@ namespace LorroVia
 		{
 			DBStoredObject _storedObject = new DBStoredObject();
 			_storedObject._Name = "AutoTrigger_SZN_SchematyZywieniaNaglowki_Insert";
-			_storedObject._Typ = DBStoredObjectTypes.Trigger;
+			_storedObject._Typ = DBStoredObjectTypes.TR;
 			// Connections named ZALTARENSerwis, ZALTARENSerwisApp or SQLRemoting skip all checks and
 			// the add log, but still get IDs assigned. An ID or Skrot already in the table, a null
 			// or empty Skrot or Nazwa, or a ZDIID not in ZDI_ZywienieDiety rolls back the whole

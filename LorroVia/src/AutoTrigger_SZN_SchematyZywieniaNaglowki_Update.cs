@@ -18,7 +18,7 @@ namespace LorroVia
         {
             var dbo = new DBStoredObject();
             dbo._Name = @"AutoTrigger_SZN_SchematyZywieniaNaglowki_Update";
-            dbo._Typ = DBStoredObjectTypes.Trigger;
+            dbo._Typ = DBStoredObjectTypes.TR;
             // Inside the script, checks run before the cursor, and each failure raises severity 16
             // and rolls back the whole statement. A null abbreviation or name is rejected on any
             // update. Emptiness and duplicates are checked only when UPDATE() reports the column.

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject storedObject = new DBStoredObject();
             storedObject._Name = "AutoTrigger_SZT_SzufladyTypy_Delete";
-            storedObject._Typ = DBStoredObjectTypes.Trigger;
+            storedObject._Typ = DBStoredObjectTypes.TR;
             // The trigger contains no DELETE statement, so a delete from a service connection
             // finishes without removing any row.
             storedObject._Text = @"

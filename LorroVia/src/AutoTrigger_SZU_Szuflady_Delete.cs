@@ -16,7 +16,7 @@ namespace LorroVia
         {
             DBStoredObject storedObject = new DBStoredObject();
             storedObject._Name = "AutoTrigger_SZU_Szuflady_Delete";
-            storedObject._Typ = DBStoredObjectTypes.Trigger;
+            storedObject._Typ = DBStoredObjectTypes.TR;
             // The head-office rule fires only for a branch station where the TAM metadata marks
             // the table as one-way and sent, and not undeletable. Head office is identified
             // through VSSP_CzyCentrala of the most recently active workstation on HOST_NAME().

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject storedObject = new DBStoredObject();
             storedObject._Name = "AutoTrigger_SZU_Szuflady_Delete_Komunikacja";
-            storedObject._Typ = DBStoredObjectTypes.Trigger;
+            storedObject._Typ = DBStoredObjectTypes.TR;
             // The IF covers only the INSERT. Only deleted IDs not already in URE_UsunieteRekordy
             // are inserted. The KMR cleanup runs every time.
             storedObject._Text = @"

@@ -10,7 +10,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject o = new TortaDor.DBStoredObject();
             o._Name = "AutoTrigger_SZU_Szuflady_Update";
-            o._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            o._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Here @runCzyBylaZmianaIstotnychPol starts at 0 and becomes 1 only when a row's ID,
             // symbol or name differs from the stored row. Once it is set, it stays 1 for the rest
             // of the cursor, so later unchanged rows are also treated as changed. UPDATE(SZU_ID)

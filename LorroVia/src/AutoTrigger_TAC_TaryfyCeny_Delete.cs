@@ -11,7 +11,7 @@ namespace LorroVia
 		{
 			DBStoredObject DBStoredObject1 = new DBStoredObject();
 			DBStoredObject1._Name = "AutoTrigger_TAC_TaryfyCeny_Delete";
-			DBStoredObject1._Typ = DBStoredObjectTypes.Trigger;
+			DBStoredObject1._Typ = DBStoredObjectTypes.TR;
 			// Checks are skipped for the service and SQLRemoting application names, so sync
 			// traffic always deletes. Other callers are blocked only when the workstation is a
 			// branch and the table metadata disables two-way sending. Row TAC_ID = 1 is the

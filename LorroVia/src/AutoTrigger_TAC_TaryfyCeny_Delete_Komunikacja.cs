@@ -15,7 +15,7 @@ namespace LorroVia
 
             triggerobject._Name = "AutoTrigger_TAC_TaryfyCeny_Delete_Komunikacja";
 
-            triggerobject._Typ = DBStoredObjectTypes.Trigger;
+            triggerobject._Typ = DBStoredObjectTypes.TR;
 
             triggerobject._Text =
 @"

@@ -11,7 +11,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject o = new TortaDor.DBStoredObject();
             o._Name = "AutoTrigger_TAC_TaryfyCeny_Insert";
-            o._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            o._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Rules run in order: duplicate ID, then TAC_TARID, number prefix, from hour, to hour
             // and impulse cost must be non-null, then TAC_TARID must exist. The first failure
             // rolls back the whole insert. TAC_DzienTygodnia and TAC_ImpulsCoSekund are copied

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject lStoredObject = new TortaDor.DBStoredObject();
             lStoredObject._Name = "AutoTrigger_TAC_TaryfyCeny_Insert_Komunikacja";
-            lStoredObject._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            lStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
             lStoredObject._Text = @"CREATE TRIGGER AutoTrigger_TAC_TaryfyCeny_Insert_Komunikacja 
     ON TAC_TaryfyCeny AFTER INSERT 
 AS

@@ -18,7 +18,7 @@ namespace LorroVia
 
             triggerobject._Name = "AutoTrigger_TAC_TaryfyCeny_Update";
 
-            triggerobject._Typ = DBStoredObjectTypes.Trigger;
+            triggerobject._Typ = DBStoredObjectTypes.TR;
 
             // @runCzyBylaZmianaIstotnychPol starts at 0 here, unlike the delete triggers, so a
             // non-head-office workstation is blocked only when a compared field really differs.

@@ -14,7 +14,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject obj = new TortaDor.DBStoredObject();
             obj._Name = "AutoTrigger_TAR_Taryfy_Insert";
-            obj._Typ = TortaDor.DBStoredObjectTypes.TYP_TRIGER;
+            obj._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Each row is matched back by its number in a numbered copy of INSERTED, so it is
             // inserted once, under its own ID. The duplicate-ID check compares only against rows
             // already in the table, not within the inserted batch.

@@ -14,7 +14,7 @@ namespace LorroVia
 
             triggerobject._Name = "AutoTrigger_TAR_Taryfy_Insert_Komunikacja";
 
-            triggerobject._Typ = DBStoredObjectTypes.Trigger;
+            triggerobject._Typ = DBStoredObjectTypes.TR;
 
             triggerobject._Text =
 @"CREATE TRIGGER AutoTrigger_TAR_Taryfy_Insert_Komunikacja 

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject ret = new DBStoredObject();
             ret._Name = "AutoTrigger_TAR_Taryfy_Update";
-            ret._Typ = DBStoredObjectTypes.Trigger;
+            ret._Typ = DBStoredObjectTypes.TR;
             // Validation runs before the site lookup, so a bad key change, null name, empty name
             // or null surcharge is refused even at head office. LEN ignores trailing spaces, so a
             // name of only spaces counts as empty. In the row loop, any difference among key, name

@@ -11,7 +11,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject o = new TortaDor.DBStoredObject();
             o._Name = "AutoTrigger_TAR_Taryfy_Update_Komunikacja";
-            o._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            o._Typ = TortaDor.DBStoredObjectTypes.TR;
             // The join uses Inserted, so an update that touches no rows deletes nothing.
             o._Text = @"
 CREATE TRIGGER AutoTrigger_TAR_Taryfy_Update_Komunikacja 

@@ -14,7 +14,7 @@ public static TortaDor.DBStoredObject CreateStoredObject()
 DBStoredObject t = new DBStoredObject();
 
 t._Name = "AutoTrigger_TEL_Telefony_Delete_Komunikacja";
-t._Typ = DBStoredObjectTypes.dbsotTrigger;
+t._Typ = DBStoredObjectTypes.TR;
 
 t._Text = @"
 CREATE TRIGGER AutoTrigger_TEL_Telefony_Delete_Komunikacja 

@@ -13,7 +13,7 @@ namespace LorroVia
         {
             DBStoredObject _dbstoredobject = new DBStoredObject();
             _dbstoredobject._Name = "AutoTrigger_TEL_Telefony_Update";
-            _dbstoredobject._Typ = DBStoredObjectTypes.Tr_AFTER_INSTEAD_OF_Trigger;
+            _dbstoredobject._Typ = DBStoredObjectTypes.TR;
             // The rules match the TNP trigger: service callers skip all checks. The head-office
             // block needs this station to be outside head office, the table to be one-way,
             // deletable and sent, and a changed field. A missing station row leaves

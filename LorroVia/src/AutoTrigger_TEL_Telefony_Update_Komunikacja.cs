@@ -11,7 +11,7 @@ namespace LorroVia
 		{
 			DBStoredObject _result = new DBStoredObject();
 			_result._Name = "AutoTrigger_TEL_Telefony_Update_Komunikacja";
-			_result._Typ  = DBStoredObjectTypes.Trigger;
+			_result._Typ  = DBStoredObjectTypes.TR;
 			// After any update, drops the KMR_KomunikacjaRekordy entries under the short name
 			// 'TEL' for the updated IDs, even when no value changed.
 			_result._Text = @"

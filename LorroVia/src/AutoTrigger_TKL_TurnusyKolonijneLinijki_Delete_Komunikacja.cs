@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject storedObject = new DBStoredObject();
             storedObject._Name = "AutoTrigger_TKL_TurnusyKolonijneLinijki_Delete_Komunikacja";
-            storedObject._Typ = DBStoredObjectTypes.Trigger;
+            storedObject._Typ = DBStoredObjectTypes.TR;
             // There is no duplicate check here, so deleting the same ID twice adds two URE rows.
             storedObject._Text = @"CREATE TRIGGER AutoTrigger_TKL_TurnusyKolonijneLinijki_Delete_Komunikacja 
     ON dbo.TKL_TurnusyKolonijneLinijki AFTER DELETE 

@@ -11,7 +11,7 @@ namespace LorroVia {
         public static DBStoredObject CreateStoredObject() {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_TNP_TabeleNazwyPrzyjazne_Delete_Komunikacja";
-            obj._Typ = DBStoredObjectTypes.Trigger;
+            obj._Typ = DBStoredObjectTypes.TR;
             // Because the IF has no BEGIN/END, it guards only the INSERT; the KMR delete always
             // runs. Only deleted IDs not already in URE_UsunieteRekordy are inserted. KMR rows
             // are matched on the short name 'TNP', while URE rows use the full table name.

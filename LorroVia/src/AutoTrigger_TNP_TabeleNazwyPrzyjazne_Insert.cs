@@ -12,7 +12,7 @@ namespace LorroVia
 		{
 			DBStoredObject _result = new DBStoredObject();
 			_result._Name = "AutoTrigger_TNP_TabeleNazwyPrzyjazne_Insert";
-			_result._Typ  = DBStoredObjectTypes.Trigger;
+			_result._Typ  = DBStoredObjectTypes.TR;
 			// The branch-edit flag starts at 1 here, so every insert counts as a change to head-
 			// office data. The trigger blocks IDs that already exist, a null or empty name and a
 			// null friendly name. A null, zero or negative TNP_ID gets a new ID from

@@ -18,7 +18,7 @@ namespace LorroVia
         {
             DBStoredObject _dbstoredobject = new DBStoredObject();
             _dbstoredobject._Name = "AutoTrigger_TNP_TabeleNazwyPrzyjazne_Update";
-            _dbstoredobject._Typ = DBStoredObjectTypes.Tr_AFTER_INSTEAD_OF_Trigger;
+            _dbstoredobject._Typ = DBStoredObjectTypes.TR;
             // The station and metadata lookups only run for non-service callers, so service
             // callers keep the defaults of head office, two-way sending and data sent. The
             // head-office rule then never fires for them. The new values are applied with an

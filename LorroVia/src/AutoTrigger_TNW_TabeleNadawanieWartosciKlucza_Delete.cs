@@ -11,7 +11,7 @@ namespace LorroVia
 		{
 			DBStoredObject _result = new DBStoredObject();
 			_result._Name = "AutoTrigger_TNW_TabeleNadawanieWartosciKlucza_Delete";
-			_result._Typ  = DBStoredObjectTypes.Trigger;
+			_result._Typ  = DBStoredObjectTypes.TR;
 			// Other applications get an error and a rollback. For the three service applications
 			// the trigger still replaces the delete but does not perform it, so no row is ever
 			// removed.

@@ -12,7 +12,7 @@ namespace LorroVia
 		{
 			DBStoredObject _result = new DBStoredObject();
 			_result._Name = "AutoTrigger_TOR_TypyOtwarciaRachunku_Delete_Komunikacja";
-			_result._Typ  = DBStoredObjectTypes.Trigger;
+			_result._Typ  = DBStoredObjectTypes.TR;
 			// Only deleted IDs not already in URE_UsunieteRekordy are inserted. KMR rows are
 			// cleared under the short name 'TOR' in every case.
 			_result._Text = @"

@@ -16,7 +16,7 @@ namespace LorroVia {
         public static DBStoredObject CreateStoredObject() {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_TOR_TypyOtwarciaRachunku_Insert";
-            obj._Typ = DBStoredObjectTypes.Trigger;
+            obj._Typ = DBStoredObjectTypes.TR;
             // For each row, an ID of NULL or 0 or less is replaced by one taken from
             // spPodajIDDlaTabeli, while a positive ID is kept. Each row is matched back by its
             // number in a numbered copy of INSERTED, so it is inserted once, under its own ID. The

@@ -16,7 +16,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject lStoredObject = new TortaDor.DBStoredObject();
             lStoredObject._Name = "AutoTrigger_TOR_TypyOtwarciaRachunku_Update";
-            lStoredObject._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            lStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
             lStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_TOR_TypyOtwarciaRachunku_Update
 ON TOR_TypyOtwarciaRachunku

@@ -7,7 +7,7 @@ namespace LorroVia
 		{
 			DBStoredObject ret = new DBStoredObject();
 			ret._Name = "AutoTrigger_TRA_Trasy_Delete_Komunikacja";
-			ret._Typ = DBStoredObjectTypes.TYP_Trigger;
+			ret._Typ = DBStoredObjectTypes.TR;
 			// Deleted IDs are recorded in URE_UsunieteRekordy as not yet sent, using the full
 			// table name. Only deleted IDs not already in URE_UsunieteRekordy are inserted. KMR
 			// rows are cleared afterwards using the short tag 'TRA', not the table name.

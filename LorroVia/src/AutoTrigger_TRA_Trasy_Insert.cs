@@ -16,7 +16,7 @@ namespace LorroVia
 		{
 			DBStoredObject storedObject = new DBStoredObject();
 			storedObject._Name = "AutoTrigger_TRA_Trasy_Insert";
-			storedObject._Typ = DBStoredObjectTypes.Trigger;
+			storedObject._Typ = DBStoredObjectTypes.TR;
 			// A TRA_ID that is null or at most 0 gets a new value from spPodajIDDlaTabeli. For
 			// example, inserting IDs 0 and 15 stores a generated ID plus 15. Each row is
 			// matched back by its number in a numbered copy of INSERTED, so it is inserted

@@ -13,7 +13,7 @@ public static TortaDor.DBStoredObject CreateStoredObject()
 DBStoredObject t = new DBStoredObject();
 
 t._Name = "AutoTrigger_TRA_Trasy_Insert_Komunikacja";
-t._Typ = DBStoredObjectTypes.dbsotTrigger;
+t._Typ = DBStoredObjectTypes.TR;
 
 t._Text = @"CREATE TRIGGER AutoTrigger_TRA_Trasy_Insert_Komunikacja 
     ON TRA_Trasy AFTER INSERT 

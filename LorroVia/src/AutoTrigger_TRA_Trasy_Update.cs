@@ -16,7 +16,7 @@ namespace LorroVia {
         public static DBStoredObject CreateStoredObject() {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_TRA_Trasy_Update";
-            obj._Typ = DBStoredObjectTypes.Trigger;
+            obj._Typ = DBStoredObjectTypes.TR;
             // The key change check comes first because the per-row UPDATE later matches on TRA_ID;
             // a changed key would find no row. The number and name uniqueness tests look at the
             // table before the new values are written, so two inserted rows that swap values with

@@ -16,7 +16,7 @@ namespace LorroVia {
         public static DBStoredObject CreateStoredObject() {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_TRX_TrasyPowiazania_Delete";
-            obj._Typ = DBStoredObjectTypes.Trigger;
+            obj._Typ = DBStoredObjectTypes.TR;
             // Calls from the service applications named in the APP_NAME check skip the workstation
             // and metadata lookups, so the defaults set above stay in force and the head-office
             // block cannot fire. Ordinary clients are refused only when the workstation is not

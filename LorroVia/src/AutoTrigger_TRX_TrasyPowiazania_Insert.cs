@@ -17,7 +17,7 @@ namespace LorroVia
             TortaDor.DBStoredObject o = new TortaDor.DBStoredObject();
             // Keep this equal to the name after CREATE TRIGGER in _Text.
             o._Name = "AutoTrigger_TRX_TrasyPowiazania_Insert";
-            o._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            o._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Validation stops at the first failing rule with RAISERROR and ROLLBACK, so no row of
             // the batch is inserted. Rows with TRX_ID null or not above zero get an ID from
             // spPodajIDDlaTabeli, one per row through the cursor. The station lock fires only when

@@ -18,7 +18,7 @@ namespace LorroVia
             // After an insert, any KMR_KomunikacjaRekordy entries under prefix 'TRX' with a
             // matching TRX_ID are removed, so a reused ID does not keep old entries.
             dbStoredObject._Name = "AutoTrigger_TRX_TrasyPowiazania_Insert_Komunikacja";
-            dbStoredObject._Typ = DBStoredObjectTypes.Trigger; 
+            dbStoredObject._Typ = DBStoredObjectTypes.TR; 
             // The prefix 'TRX' must match the one used by the update trigger, or the two triggers
             // clear different entries.
             dbStoredObject._Text = 

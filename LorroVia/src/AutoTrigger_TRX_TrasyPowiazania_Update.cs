@@ -17,7 +17,7 @@ namespace LorroVia
 		{
 			DBStoredObject _result = new DBStoredObject();
 			_result._Name = "AutoTrigger_TRX_TrasyPowiazania_Update";
-			_result._Typ  = DBStoredObjectTypes.Trigger;
+			_result._Typ  = DBStoredObjectTypes.TR;
 			// A branch edit is refused only when the workstation is not head office, the table is
 			// not two-way, is not marked undeletable, is sent, and at least one field really
 			// changed. Any failing check raises severity 16, rolls back the whole statement and

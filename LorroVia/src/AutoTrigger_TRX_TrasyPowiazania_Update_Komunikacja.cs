@@ -18,7 +18,7 @@ namespace LorroVia
             // After an update, the KMR_KomunikacjaRekordy entries for the changed TRX rows are
             // deleted, keyed by the prefix 'TRX' rather than the full table name.
             dbStoredObject._Name = "AutoTrigger_TRX_TrasyPowiazania_Update_Komunikacja";
-            dbStoredObject._Typ = DBStoredObjectTypes.Trigger; 
+            dbStoredObject._Typ = DBStoredObjectTypes.TR; 
             // The join is on the new TRX_ID values, so if an update changes TRX_ID, entries under
             // the old ID stay.
             dbStoredObject._Text = 

@@ -11,7 +11,7 @@ namespace LorroVia
         {
             DBStoredObject ret = new DBStoredObject();
             ret._Name = "AutoTrigger_TSZ_TypySystemowZewnetrznych_Delete";
-            ret._Typ = DBStoredObjectTypes.Trigger;
+            ret._Typ = DBStoredObjectTypes.TR;
             // Any caller other than the three named service applications gets an error and a
             // rollback. The trigger text contains no DELETE statement, so even those service
             // callers remove no rows through it.

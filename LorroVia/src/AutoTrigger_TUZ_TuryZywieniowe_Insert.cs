@@ -18,7 +18,7 @@ namespace LorroVia
             DBStoredObject dbStoredObject = new DBStoredObject();
 
             dbStoredObject._Name = "AutoTrigger_TUZ_TuryZywieniowe_Insert";
-            dbStoredObject._Typ = DBStoredObjectTypes.Trigger; 
+            dbStoredObject._Typ = DBStoredObjectTypes.TR; 
             // TUZ_Nr must be non-null, at least 1 and not yet in the table. Two new rows sharing a
             // number in the same insert are not compared with each other, only with existing rows.
             dbStoredObject._Text = 

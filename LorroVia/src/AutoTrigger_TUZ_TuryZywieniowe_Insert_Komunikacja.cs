@@ -11,7 +11,7 @@ namespace LorroVia
 		{
 			DBStoredObject ret = new DBStoredObject();
 			ret._Name = "AutoTrigger_TUZ_TuryZywieniowe_Insert_Komunikacja";
-			ret._Typ = DBStoredObjectTypes.TYP_Trigger;
+			ret._Typ = DBStoredObjectTypes.TR;
 			ret._Text = @"
 CREATE TRIGGER AutoTrigger_TUZ_TuryZywieniowe_Insert_Komunikacja 
     ON TUZ_TuryZywieniowe AFTER INSERT 

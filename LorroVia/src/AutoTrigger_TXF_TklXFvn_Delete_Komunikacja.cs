@@ -18,7 +18,7 @@ namespace LorroVia
             // This logs every deleted TXF_TklXFvn row in URE_UsunieteRekordy with URE_CzyWyslane =
             // 0, so the deletion can be sent to other sites.
             dbStoredObject._Name = "AutoTrigger_TXF_TklXFvn_Delete_Komunikacja";
-            dbStoredObject._Typ = DBStoredObjectTypes.Trigger; 
+            dbStoredObject._Typ = DBStoredObjectTypes.TR; 
             // A delete that affects no rows adds nothing, because the insert selects from Deleted.
             dbStoredObject._Text = 
 @"

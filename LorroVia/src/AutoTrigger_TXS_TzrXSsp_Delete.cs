@@ -17,7 +17,7 @@ namespace LorroVia
         {
             DBStoredObject ret = new DBStoredObject();
             ret._Name = "AutoTrigger_TXS_TzrXSsp_Delete";
-            ret._Typ = DBStoredObjectTypes.Trigger;
+            ret._Typ = DBStoredObjectTypes.TR;
             // The site check runs only for callers other than the three named service
             // applications, which skip it. For a delete the significant-change flag starts at 1,
             // so a branch site whose table metadata has two-way sending off, deletable set and

@@ -14,7 +14,7 @@ namespace LorroVia
 
             triggerobject._Name = "AutoTrigger_TXS_TzrXSsp_Insert_Komunikacja";
 
-            triggerobject._Typ = DBStoredObjectTypes.Trigger;
+            triggerobject._Typ = DBStoredObjectTypes.TR;
 
             triggerobject._Text =
 @"CREATE TRIGGER AutoTrigger_TXS_TzrXSsp_Insert_Komunikacja 

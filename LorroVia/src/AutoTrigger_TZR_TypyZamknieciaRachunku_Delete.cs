@@ -18,7 +18,7 @@ namespace LorroVia
         {
             DBStoredObject storedObject = new DBStoredObject();
             storedObject._Name = "AutoTrigger_TZR_TypyZamknieciaRachunku_Delete";
-            storedObject._Typ = DBStoredObjectTypes.Trigger;
+            storedObject._Typ = DBStoredObjectTypes.TR;
             // Connections named S4HSerwis, S4HSerwisApp or SQLRemoting skip every check and the
             // deletion log. The TXS link rows, the real delete and spTZM_ZapiszZmiane still run
             // for them. When no workstation matches HOST_NAME(), the defaults stay as set, with

@@ -14,7 +14,7 @@ using TortaDor;
             {
                 DBStoredObject DBStoredObject = new DBStoredObject();
                 DBStoredObject._Name = "AutoTrigger_TZR_TypyZamknieciaRachunku_Delete_Komunikacja";
-                DBStoredObject._Typ = DBStoredObjectTypes.Trigger;
+                DBStoredObject._Typ = DBStoredObjectTypes.TR;
                 // Only deleted IDs not already in URE_UsunieteRekordy are inserted. The KMR delete
                 // runs unconditionally.
                 DBStoredObject._Text = @"

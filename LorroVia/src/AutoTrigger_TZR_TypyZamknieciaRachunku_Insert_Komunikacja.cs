@@ -11,7 +11,7 @@ namespace LorroVia
             TortaDor.DBStoredObject triggerStoredObject = new TortaDor.DBStoredObject();
             triggerStoredObject._Name = "AutoTrigger_TZR_TypyZamknieciaRachunku_Insert_Komunikacja";
             triggerStoredObject._Typ =
-            TortaDor.DBStoredObjectTypes.Trigger_DML;
+            TortaDor.DBStoredObjectTypes.TR;
 
 
             // The same join as the update trigger; if no KMR row matches, the DELETE affects zero

@@ -11,7 +11,7 @@ namespace LorroVia
             TortaDor.DBStoredObject triggerStoredObject = new TortaDor.DBStoredObject();
             triggerStoredObject._Name = "AutoTrigger_TZR_TypyZamknieciaRachunku_Update_Komunikacja";
             triggerStoredObject._Typ = 
-            TortaDor.DBStoredObjectTypes.Trigger_DML;
+            TortaDor.DBStoredObjectTypes.TR;
 
 
             // A multi-row update is handled by joining against the whole Inserted set, so every

@@ -12,7 +12,7 @@ namespace LorroVia
 		{
 			var result = new DBStoredObject ();
 			result._Name = "AutoTrigger_UDH_UslugiDodatkoweHotel_Delete_Komunikacja";
-			result._Typ = DBStoredObjectTypes.Trigger;
+			result._Typ = DBStoredObjectTypes.TR;
 			// Only deleted IDs not already in URE_UsunieteRekordy are inserted. Without BEGIN/END
 			// the IF guards only the INSERT; the KMR_KomunikacjaRekordy cleanup, keyed by the
 			// short code 'UDH', always runs.

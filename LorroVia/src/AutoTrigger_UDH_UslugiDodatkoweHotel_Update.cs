@@ -13,7 +13,7 @@ namespace LorroVia
 		{
 			var result = new DBStoredObject ();
 			result._Name = "AutoTrigger_UDH_UslugiDodatkoweHotel_Update";
-			result._Typ = DBStoredObjectTypes.Trigger;
+			result._Typ = DBStoredObjectTypes.TR;
 			// The name uniqueness check joins INSERTED to the stored table on an equal name with a
 			// different id. It runs only when UDH_Nazwa is in the SET list, and it compares
 			// against the rows as they were before this statement, so two rows in one statement

@@ -11,7 +11,7 @@ namespace LorroVia
 		{
 			DBStoredObject ret = new DBStoredObject();
 			ret._Name = "AutoTrigger_UDH_UslugiDodatkoweHotel_Update_Komunikacja";
-			ret._Typ = DBStoredObjectTypes.TYP_Trigger;
+			ret._Typ = DBStoredObjectTypes.TR;
 			ret._Text = @"CREATE TRIGGER AutoTrigger_UDH_UslugiDodatkoweHotel_Update_Komunikacja 
     ON dbo.UDH_UslugiDodatkoweHotel AFTER UPDATE 
 AS

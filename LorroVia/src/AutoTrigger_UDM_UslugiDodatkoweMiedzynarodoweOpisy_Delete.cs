@@ -16,7 +16,7 @@ namespace LorroVia
 
             triggerobject._Name = "AutoTrigger_UDM_UslugiDodatkoweMiedzynarodoweOpisy_Delete";
 
-            triggerobject._Typ = DBStoredObjectTypes.Trigger;
+            triggerobject._Typ = DBStoredObjectTypes.TR;
 
             // The log loop runs before the DELETE, so each deleted row gets a log entry. If
             // UDM_Nazwa is NULL, the concatenated text becomes NULL under the default

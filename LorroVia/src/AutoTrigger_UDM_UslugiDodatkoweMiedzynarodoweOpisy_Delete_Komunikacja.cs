@@ -13,7 +13,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject obj = new TortaDor.DBStoredObject();
             obj._Name = "AutoTrigger_UDM_UslugiDodatkoweMiedzynarodoweOpisy_Delete_Komunikacja";
-            obj._Typ = TortaDor.DBStoredObjectTypes.TYP_TRIGER;
+            obj._Typ = TortaDor.DBStoredObjectTypes.TR;
             obj._Text = @"
 CREATE TRIGGER AutoTrigger_UDM_UslugiDodatkoweMiedzynarodoweOpisy_Delete_Komunikacja 
     ON UDM_UslugiDodatkoweMiedzynarodoweOpisy AFTER DELETE 

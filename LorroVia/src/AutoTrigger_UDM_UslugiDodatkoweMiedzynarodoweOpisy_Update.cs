@@ -13,7 +13,7 @@ public static TortaDor.DBStoredObject CreateStoredObject()
 DBStoredObject t = new DBStoredObject();
 
 t._Name = "AutoTrigger_UDM_UslugiDodatkoweMiedzynarodoweOpisy_Update";
-t._Typ = DBStoredObjectTypes.dbsotTrigger;
+t._Typ = DBStoredObjectTypes.TR;
 
 // @runCzyBylaZmianaIstotnychPol starts at 0 and is set to 1 only when a fetched row differs from
 // its stored values. It is never set back to 0, so once one row in a multi-row update differs,

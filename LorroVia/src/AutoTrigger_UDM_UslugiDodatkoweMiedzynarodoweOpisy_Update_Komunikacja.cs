@@ -12,7 +12,7 @@ namespace LorroVia
 		{
 			var result = new DBStoredObject ();
 			result._Name = "AutoTrigger_UDM_UslugiDodatkoweMiedzynarodoweOpisy_Update_Komunikacja";
-			result._Typ = DBStoredObjectTypes.Trigger;
+			result._Typ = DBStoredObjectTypes.TR;
 			// Any update drops the KMR_KomunikacjaRekordy entries for the updated rows, keyed by
 			// the short code 'UDM' rather than the full table name.
 			result._Text = @"

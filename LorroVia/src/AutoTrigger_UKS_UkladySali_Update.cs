@@ -20,7 +20,7 @@ namespace LorroVia
 			// _Name must match the name in the CREATE TRIGGER text, since both identify the same
 			// database object.
 			result._Name = "AutoTrigger_UKS_UkladySali_Update";
-			result._Typ = DBStoredObjectTypes.Trigger;
+			result._Typ = DBStoredObjectTypes.TR;
 			result._Text = @"
 CREATE TRIGGER AutoTrigger_UKS_UkladySali_Update
 ON UKS_UkladySali

@@ -14,7 +14,7 @@ using TortaDor;
             {
                 DBStoredObject DBStoredObject = new DBStoredObject();
                 DBStoredObject._Name = "AutoTrigger_UKS_UkladySali_Update_Komunikacja";
-                DBStoredObject._Typ = DBStoredObjectTypes.Trigger;
+                DBStoredObject._Typ = DBStoredObjectTypes.TR;
                 // KMR uses the three-letter prefix as its table name, while URE uses the full
                 // table name.
                 DBStoredObject._Text = @"

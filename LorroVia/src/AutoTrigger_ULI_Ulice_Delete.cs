@@ -13,7 +13,7 @@ public static TortaDor.DBStoredObject CreateStoredObject()
 DBStoredObject t = new DBStoredObject();
 
 t._Name = "AutoTrigger_ULI_Ulice_Delete";
-t._Typ = DBStoredObjectTypes.dbsotTrigger;
+t._Typ = DBStoredObjectTypes.TR;
 
 // A street still used by ADR_Adresy blocks the whole statement. The KMR_KomunikacjaRekordy cleanup
 // just before the error is undone by the ROLLBACK that follows. Each deleted street is logged with

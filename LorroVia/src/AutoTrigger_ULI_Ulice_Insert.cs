@@ -12,7 +12,7 @@ namespace LorroVia
 		{
 			DBStoredObject ret = new DBStoredObject();
 			ret._Name = "AutoTrigger_ULI_Ulice_Insert";
-			ret._Typ = DBStoredObjectTypes.TYP_Trigger;
+			ret._Typ = DBStoredObjectTypes.TR;
 			// The duplicate-ULI_Skrot check compares only against rows already in ULI_Ulice, not
 			// rows within the same batch. The log text concatenates ULI_Nazwa. ULI_Nazwa was
 			// checked non-null only for non-service sessions, and the log step runs only for those

@@ -13,7 +13,7 @@ namespace LorroVia
         {
             var storedObject = new TortaDor.DBStoredObject();
             storedObject._Name = "AutoTrigger_ULI_Ulice_Update";
-            storedObject._Typ = TortaDor.DBStoredObjectTypes.fnTrigger;
+            storedObject._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Sessions named S4HSerwis, S4HSerwisApp or SQLRemoting bypass validation, the
             // head-office block and logging. Their updates are applied anyway.
             storedObject._Text = @"

@@ -11,7 +11,7 @@ namespace LorroVia
         {
             var storedObject = new TortaDor.DBStoredObject();
             storedObject._Name = "AutoTrigger_UND_UsunieteNaglowkiDokumentow_Delete_Komunikacja";
-            storedObject._Typ = TortaDor.DBStoredObjectTypes.fnTrigger;
+            storedObject._Typ = TortaDor.DBStoredObjectTypes.TR;
             storedObject._Text = @"CREATE TRIGGER AutoTrigger_UND_UsunieteNaglowkiDokumentow_Delete_Komunikacja 
     ON UND_UsunieteNaglowkiDokumentow AFTER DELETE 
 AS

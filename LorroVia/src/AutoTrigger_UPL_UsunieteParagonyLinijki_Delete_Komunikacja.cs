@@ -14,7 +14,7 @@ using TortaDor;
             {
                 DBStoredObject DBStoredObject = new DBStoredObject();
                 DBStoredObject._Name = "AutoTrigger_UPL_UsunieteParagonyLinijki_Delete_Komunikacja";
-                DBStoredObject._Typ = DBStoredObjectTypes.Trigger;
+                DBStoredObject._Typ = DBStoredObjectTypes.TR;
                 // There is no existence check here, so deleting an id already present in URE adds
                 // a second row for it. No KMR cleanup follows.
                 DBStoredObject._Text = @"CREATE TRIGGER AutoTrigger_UPL_UsunieteParagonyLinijki_Delete_Komunikacja 

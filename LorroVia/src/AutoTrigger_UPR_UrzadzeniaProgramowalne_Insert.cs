@@ -12,7 +12,7 @@ namespace LorroVia
 		{
 			DBStoredObject ret = new DBStoredObject();
 			ret._Name = "AutoTrigger_UPR_UrzadzeniaProgramowalne_Insert";
-			ret._Typ = DBStoredObjectTypes.TYP_Trigger;
+			ret._Typ = DBStoredObjectTypes.TR;
 			// Checks run only when APP_NAME() is not one of the three service names, so rows sent
 			// by those sessions skip validation and the head-office rule. Each failed check raises
 			// severity 16, rolls back the caller's transaction and returns. The head-office rule

@@ -14,7 +14,7 @@ namespace LorroVia
         {
             var storedObject = new TortaDor.DBStoredObject();
             storedObject._Name = "AutoTrigger_UPR_UrzadzeniaProgramowalne_Update";
-            storedObject._Typ = TortaDor.DBStoredObjectTypes.fnTrigger;
+            storedObject._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Sessions whose APP_NAME() is S4HSerwis, S4HSerwisApp or SQLRemoting skip every
             // check, the head-office block and the log entry. Their rows are still written, and
             // spTZM_ZapiszZmiane still runs.

@@ -14,7 +14,7 @@ namespace LorroVia
 
             triggerobject._Name = "AutoTrigger_UPR_UrzadzeniaProgramowalne_Update_Komunikacja";
 
-            triggerobject._Typ = DBStoredObjectTypes.Trigger;
+            triggerobject._Typ = DBStoredObjectTypes.TR;
 
             // The join takes UPR_ID from Inserted. In an update, those are the new key values.
             triggerobject._Text =

@@ -9,7 +9,7 @@ namespace LorroVia
         {
             DBStoredObject so = new DBStoredObject();
             so._Name = "AutoTrigger_UPT_UrzadzeniaProgramowalneTypy_Delete";
-            so._Typ = DBStoredObjectTypes.Trigger;
+            so._Typ = DBStoredObjectTypes.TR;
             so._Text = 
 @"
 CREATE TRIGGER AutoTrigger_UPT_UrzadzeniaProgramowalneTypy_Delete

@@ -9,7 +9,7 @@ namespace LorroVia
         {
             DBStoredObject so = new DBStoredObject();
             so._Name = "AutoTrigger_UST_Usterki_Delete_Komunikacja";
-            so._Typ = DBStoredObjectTypes.Trigger;
+            so._Typ = DBStoredObjectTypes.TR;
             so._Text = 
 @"CREATE TRIGGER AutoTrigger_UST_Usterki_Delete_Komunikacja 
     ON UST_Usterki AFTER DELETE 

@@ -18,7 +18,7 @@ public static TortaDor.DBStoredObject CreateStoredObject()
 DBStoredObject t = new DBStoredObject();
 
 t._Name = "AutoTrigger_UXA_UprXArt_Insert";
-t._Typ = DBStoredObjectTypes.dbsotTrigger;
+t._Typ = DBStoredObjectTypes.TR;
 
 // Rows with UXA_ID null or not positive get an ID from spPodajIDDlaTabeli; others keep their own.
 // Each row is matched back by its number in a numbered copy of INSERTED, so it is inserted once,

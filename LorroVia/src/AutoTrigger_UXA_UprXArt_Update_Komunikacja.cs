@@ -9,7 +9,7 @@ namespace LorroVia
         {
             DBStoredObject so = new DBStoredObject();
             so._Name = "AutoTrigger_UXA_UprXArt_Update_Komunikacja";
-            so._Typ = DBStoredObjectTypes.Trigger;
+            so._Typ = DBStoredObjectTypes.TR;
             so._Text = 
 @"
 CREATE TRIGGER AutoTrigger_UXA_UprXArt_Update_Komunikacja 

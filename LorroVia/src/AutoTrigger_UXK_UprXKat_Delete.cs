@@ -17,7 +17,7 @@ namespace LorroVia
 
             triggerobject._Name = "AutoTrigger_UXK_UprXKat_Delete";
 
-            triggerobject._Typ = DBStoredObjectTypes.Trigger;
+            triggerobject._Typ = DBStoredObjectTypes.TR;
 
             // Because the trigger is INSTEAD OF, the final DELETE inside it is the only thing that
             // removes rows. Dropping it would make every delete succeed silently while removing

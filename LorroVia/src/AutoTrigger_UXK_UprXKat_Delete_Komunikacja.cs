@@ -14,7 +14,7 @@ using TortaDor;
             {
                 DBStoredObject DBStoredObject = new DBStoredObject();
                 DBStoredObject._Name = "AutoTrigger_UXK_UprXKat_Delete_Komunikacja";
-                DBStoredObject._Typ = DBStoredObjectTypes.Trigger;
+                DBStoredObject._Typ = DBStoredObjectTypes.TR;
                 // Only deleted IDs not already in URE_UsunieteRekordy are inserted. The KMR delete
                 // is not under the IF and always runs.
                 DBStoredObject._Text = @"

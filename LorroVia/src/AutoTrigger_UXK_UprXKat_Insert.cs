@@ -21,7 +21,7 @@ namespace LorroVia
             // The name must match the CREATE TRIGGER name inside the text, because both identify
             // the same database object.
             dbStoredObject._Name = "AutoTrigger_UXK_UprXKat_Insert";
-            dbStoredObject._Typ = DBStoredObjectTypes.Trigger; 
+            dbStoredObject._Typ = DBStoredObjectTypes.TR; 
             // Connections named S4HSerwis, S4HSerwisApp or SQLRemoting skip every check, so rows
             // arriving that way are inserted even with duplicate IDs, null links or from a branch
             // workstation.

@@ -11,7 +11,7 @@ namespace LorroVia
             TortaDor.DBStoredObject triggerStoredObject = new TortaDor.DBStoredObject();
             triggerStoredObject._Name = "AutoTrigger_UXK_UprXKat_Insert_Komunikacja";
             triggerStoredObject._Typ =
-            TortaDor.DBStoredObjectTypes.Trigger_DML;
+            TortaDor.DBStoredObjectTypes.TR;
 
 
             // This script has no leading line break, unlike the update script; the SQL it defines

@@ -11,7 +11,7 @@ namespace LorroVia
             TortaDor.DBStoredObject triggerStoredObject = new TortaDor.DBStoredObject();
             triggerStoredObject._Name = "AutoTrigger_UXK_UprXKat_Update_Komunikacja";
             triggerStoredObject._Typ = 
-            TortaDor.DBStoredObjectTypes.Trigger_DML;
+            TortaDor.DBStoredObjectTypes.TR;
 
 
             // The 'UXK' table code must match the one used in the insert trigger, or the two would

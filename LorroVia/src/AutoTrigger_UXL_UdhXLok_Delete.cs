@@ -13,7 +13,7 @@ namespace LorroVia
       // Same pattern as the other triggers: the name field and the CREATE TRIGGER name must match.
       TortaDor.DBStoredObject lResult = new TortaDor.DBStoredObject();
       lResult._Name = "AutoTrigger_UXL_UdhXLok_Delete";
-      lResult._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+      lResult._Typ = TortaDor.DBStoredObjectTypes.TR;
       // INSTEAD OF DELETE with the head-office check only; unlike the ZDN delete trigger, it
       // writes no audit entry. A rejected workstation rolls back the whole statement. Rows are
       // then removed by UXL_ID, and the table is flagged as changed even when nothing matched.

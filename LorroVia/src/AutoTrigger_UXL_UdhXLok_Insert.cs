@@ -11,7 +11,7 @@ namespace LorroVia
 		{
 			TortaDor.DBStoredObject ident = new TortaDor.DBStoredObject();
 			ident._Name = "AutoTrigger_UXL_UdhXLok_Insert";
-			ident._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+			ident._Typ = TortaDor.DBStoredObjectTypes.TR;
 			// Outside the service applications the trigger rejects the whole statement on the
 			// first failed check: an existing id, a null UXL_UDHID or UXL_LOKID, a reference to a
 			// missing UDH or LOK row, or a branch site whose table metadata blocks local changes.

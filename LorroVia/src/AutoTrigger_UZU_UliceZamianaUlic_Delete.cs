@@ -14,7 +14,7 @@ using TortaDor;
             {
                 DBStoredObject DBStoredObject = new DBStoredObject();
                 DBStoredObject._Name = "AutoTrigger_UZU_UliceZamianaUlic_Delete";
-                DBStoredObject._Typ = DBStoredObjectTypes.Trigger;
+                DBStoredObject._Typ = DBStoredObjectTypes.TR;
                 // The branch row is the most recent STA_Stanowiska entry for HOST_NAME(). If none
                 // matches, @runCzyCentrala stays at its default of 1 and the delete is allowed.
                 // The same happens when TAM_TabeleMetadane has no row for the table. Rows reach

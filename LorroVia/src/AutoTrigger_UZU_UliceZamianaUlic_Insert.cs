@@ -17,7 +17,7 @@ namespace LorroVia
             DBStoredObject dbStoredObject = new DBStoredObject();
 
 			dbStoredObject._Name = "AutoTrigger_UZU_UliceZamianaUlic_Insert";
-			dbStoredObject._Typ = DBStoredObjectTypes.Trigger;
+			dbStoredObject._Typ = DBStoredObjectTypes.TR;
 			dbStoredObject._Text="\r\n"; 
 			// Unlike the other insert triggers, this one writes no log entry per row; the block
 			// under the APP_NAME test only clears a variable. Only the duplicate-ID and null

@@ -14,7 +14,7 @@ using TortaDor;
             {
                 DBStoredObject DBStoredObject = new DBStoredObject();
                 DBStoredObject._Name = "AutoTrigger_UZU_UliceZamianaUlic_Insert_Komunikacja";
-                DBStoredObject._Typ = DBStoredObjectTypes.Trigger;
+                DBStoredObject._Typ = DBStoredObjectTypes.TR;
                 // This string has no leading newline, unlike the update version; the CREATE text
                 // itself is the same apart from the trigger name and event.
                 DBStoredObject._Text = @"CREATE TRIGGER AutoTrigger_UZU_UliceZamianaUlic_Insert_Komunikacja 

@@ -12,7 +12,7 @@ namespace LorroVia
 		{
 			TortaDor.DBStoredObject ident = new TortaDor.DBStoredObject();
 			ident._Name = "AutoTrigger_UZU_UliceZamianaUlic_Update";
-			ident._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+			ident._Typ = TortaDor.DBStoredObjectTypes.TR;
 			// Here @runCzyBylaZmianaIstotnychPol starts at 0 and is set to 1 once a fetched row
 			// differs from the stored row. It is never reset, so after the first changed row,
 			// every later row in the same statement is also treated as changed. The old values

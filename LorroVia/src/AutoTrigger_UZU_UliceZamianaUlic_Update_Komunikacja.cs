@@ -14,7 +14,7 @@ using TortaDor;
             {
                 DBStoredObject DBStoredObject = new DBStoredObject();
                 DBStoredObject._Name = "AutoTrigger_UZU_UliceZamianaUlic_Update_Komunikacja";
-                DBStoredObject._Typ = DBStoredObjectTypes.Trigger;
+                DBStoredObject._Typ = DBStoredObjectTypes.TR;
                 // Joining on Inserted limits the clearing to the rows touched by this statement; a
                 // multi-row update clears all of them.
                 DBStoredObject._Text = @"

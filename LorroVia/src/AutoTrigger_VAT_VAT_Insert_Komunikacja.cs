@@ -12,7 +12,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject obj = new TortaDor.DBStoredObject();
             obj._Name = "AutoTrigger_VAT_VAT_Insert_Komunikacja";
-            obj._Typ = TortaDor.DBStoredObjectTypes.TYP_TRIGER;
+            obj._Typ = TortaDor.DBStoredObjectTypes.TR;
             obj._Text = "CREATE TRIGGER AutoTrigger_VAT_VAT_Insert_Komunikacja \r\n    ON VAT_VAT AFTER INSERT \r\nAS\r\nBEGIN\r\n\r\n    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) \r\n    FROM KMR_KomunikacjaRekordy \r\n    JOIN Inserted ON KMR_TabelaNazwa = \'VAT\' AND KMR_TabelaID = VAT_ID\r\n\r\nEND\r\n";
             return obj;
         }

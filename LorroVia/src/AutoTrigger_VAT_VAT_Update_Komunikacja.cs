@@ -13,7 +13,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject obj = new TortaDor.DBStoredObject();
             obj._Name = "AutoTrigger_VAT_VAT_Update_Komunikacja";
-            obj._Typ = TortaDor.DBStoredObjectTypes.TYP_TRIGER;
+            obj._Typ = TortaDor.DBStoredObjectTypes.TR;
             obj._Text = @"
 CREATE TRIGGER AutoTrigger_VAT_VAT_Update_Komunikacja 
     ON VAT_VAT AFTER UPDATE 

@@ -13,7 +13,7 @@ namespace LorroVia
       // Same pattern as the other triggers: the name field and the CREATE TRIGGER name must match.
       TortaDor.DBStoredObject lResult = new TortaDor.DBStoredObject();
       lResult._Name = "AutoTrigger_WAG_Wagi_Delete_Komunikacja";
-      lResult._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+      lResult._Typ = TortaDor.DBStoredObjectTypes.TR;
       // AFTER DELETE, so it runs after the rows are really removed, including deletes done by
       // service connections. Deleted IDs are queued in URE_UsunieteRekordy as not yet sent so they
       // can be sent between sites. Only deleted IDs not already in URE_UsunieteRekordy are

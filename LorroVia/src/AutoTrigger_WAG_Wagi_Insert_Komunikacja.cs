@@ -11,7 +11,7 @@ namespace LorroVia
 		{
 			TortaDor.DBStoredObject ident = new TortaDor.DBStoredObject();
 			ident._Name = "AutoTrigger_WAG_Wagi_Insert_Komunikacja";
-			ident._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+			ident._Typ = TortaDor.DBStoredObjectTypes.TR;
 			ident._Text = @"CREATE TRIGGER AutoTrigger_WAG_Wagi_Insert_Komunikacja 
     ON WAG_Wagi AFTER INSERT 
 AS

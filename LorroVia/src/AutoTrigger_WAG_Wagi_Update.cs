@@ -15,7 +15,7 @@ namespace LorroVia
       // Same pattern as the other triggers: the name field and the CREATE TRIGGER name must match.
       TortaDor.DBStoredObject lResult = new TortaDor.DBStoredObject();
       lResult._Name = "AutoTrigger_WAG_Wagi_Update";
-      lResult._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+      lResult._Typ = TortaDor.DBStoredObjectTypes.TR;
       // INSTEAD OF UPDATE. Outside the service connections: any change to WAG_ID is refused;
       // Skrot, Nazwa, CzyOdczytCiagly and CzasBezczynnosciSekund may not be NULL; empty Skrot and
       // Nazwa are refused only when those columns are in the SET list; a Skrot already used by

@@ -11,7 +11,7 @@ namespace LorroVia
 		{
 			TortaDor.DBStoredObject ident = new TortaDor.DBStoredObject();
 			ident._Name = "AutoTrigger_WAK_WalutyKursy_Insert";
-			ident._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+			ident._Typ = TortaDor.DBStoredObjectTypes.TR;
 			// Validation runs only for applications other than the three service names, so those
 			// callers skip the duplicate id, null field, currency link and branch checks. Rows
 			// whose WAK_ID is null, zero or negative get an id from spPodajIDDlaTabeli, one call

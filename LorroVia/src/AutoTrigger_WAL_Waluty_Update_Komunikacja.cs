@@ -13,7 +13,7 @@ namespace LorroVia
             DBStoredObject dbStoredObject = new DBStoredObject();
 
             dbStoredObject._Name = "AutoTrigger_WAL_Waluty_Update_Komunikacja";
-            dbStoredObject._Typ = DBStoredObjectTypes.DBTrigger;
+            dbStoredObject._Typ = DBStoredObjectTypes.TR;
             // The join uses Inserted, so the rows cleared are those keyed by the new WAL_ID
             // values. If an update changes WAL_ID, entries under the old ID are left in place.
             dbStoredObject._Text = @"

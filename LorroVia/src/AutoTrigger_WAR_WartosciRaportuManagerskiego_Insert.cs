@@ -13,7 +13,7 @@ namespace LorroVia
             DBStoredObject dbStoredObject = new DBStoredObject();
 
             dbStoredObject._Name = "AutoTrigger_WAR_WartosciRaportuManagerskiego_Insert";
-            dbStoredObject._Typ = DBStoredObjectTypes.DBTrigger;
+            dbStoredObject._Typ = DBStoredObjectTypes.TR;
             // WAR_TWKID is checked for NULL before the link checks, so its later IS NOT NULL test
             // never filters anything. Each link check accepts NULL and rejects only IDs missing
             // from the target table. The first failing check stops processing and rolls back the

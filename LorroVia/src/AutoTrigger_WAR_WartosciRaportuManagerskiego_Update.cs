@@ -10,7 +10,7 @@ namespace LorroVia
         {
             DBStoredObject so = new DBStoredObject();
             so._Name = "AutoTrigger_WAR_WartosciRaportuManagerskiego_Update";
-            so._Typ = DBStoredObjectTypes.Trigger;
+            so._Typ = DBStoredObjectTypes.TR;
             so._Text = 
 @"
 CREATE TRIGGER AutoTrigger_WAR_WartosciRaportuManagerskiego_Update

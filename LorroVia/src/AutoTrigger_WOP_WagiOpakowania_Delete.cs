@@ -12,7 +12,7 @@ namespace LorroVia
 		{
 			TortaDor.DBStoredObject ident = new TortaDor.DBStoredObject();
 			ident._Name = "AutoTrigger_WOP_WagiOpakowania_Delete";
-			ident._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+			ident._Typ = TortaDor.DBStoredObjectTypes.TR;
 			// Because the trigger runs instead of the delete, the DELETE near the end is the only
 			// place rows are removed; if it is dropped, deletes silently do nothing. The branch
 			// check counts a site as non-central only when the host name matches a workstation;

@@ -13,7 +13,7 @@ namespace LorroVia
       // Same pattern as the other triggers: the name field and the CREATE TRIGGER name must match.
       TortaDor.DBStoredObject lResult = new TortaDor.DBStoredObject();
       lResult._Name = "AutoTrigger_WOP_WagiOpakowania_Insert";
-      lResult._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+      lResult._Typ = TortaDor.DBStoredObjectTypes.TR;
       // INSTEAD OF INSERT. Outside the service connections, checks run in order and the first
       // failure rolls back the whole statement: ID already present, Nr NULL or below 1, Nazwa NULL
       // or empty, WAGID NULL, Masa NULL, WAGID not in WAG_Wagi. Then the head-office check runs.

@@ -12,7 +12,7 @@ namespace LorroVia
 		{
 			DBStoredObject storedObject = new DBStoredObject();
 			storedObject._Name = "AutoTrigger_WOP_WagiOpakowania_Insert_Komunikacja";
-			storedObject._Typ = DBStoredObjectTypes.Trigger;
+			storedObject._Typ = DBStoredObjectTypes.TR;
 			storedObject._Text = @"CREATE TRIGGER AutoTrigger_WOP_WagiOpakowania_Insert_Komunikacja 
     ON WOP_WagiOpakowania AFTER INSERT 
 AS

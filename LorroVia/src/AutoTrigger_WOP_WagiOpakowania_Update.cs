@@ -15,7 +15,7 @@ namespace LorroVia
 		{
 			DBStoredObject Result = new DBStoredObject();
 			Result._Name="AutoTrigger_WOP_WagiOpakowania_Update";
-			Result._Typ = DBStoredObjectTypes.trigger;
+			Result._Typ = DBStoredObjectTypes.TR;
 			// The validation order is: key change forbidden, Nr not NULL and at least 1, Nazwa not
 			// NULL and non-empty, WAGID and Masa not NULL, then WAGID must exist in WAG_Wagi.
 			// Range checks run only when that column appears in the SET list. The NULL checks are

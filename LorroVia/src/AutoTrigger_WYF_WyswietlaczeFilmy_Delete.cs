@@ -16,7 +16,7 @@ namespace LorroVia
 		{
 			DBStoredObject Result = new DBStoredObject();
 			Result._Name="AutoTrigger_WYF_WyswietlaczeFilmy_Delete";
-			Result._Typ = DBStoredObjectTypes.Trigger;
+			Result._Typ = DBStoredObjectTypes.TR;
 			// The ZWF cascade sits after the head-office check, so a blocked branch rolls back
 			// before any child rows are touched. The EXISTS test only avoids an empty DELETE;
 			// without it the result is the same. The rows are logged, then removed, then

@@ -17,7 +17,7 @@ namespace LorroVia
         {
             DBStoredObject dBStoredObject = new DBStoredObject();
             dBStoredObject._Name = "AutoTrigger_WYF_WyswietlaczeFilmy_Delete_Komunikacja";
-            dBStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            dBStoredObject._Typ = DBStoredObjectTypes.TR;
             dBStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_WYF_WyswietlaczeFilmy_Delete_Komunikacja 
     ON WYF_WyswietlaczeFilmy AFTER DELETE 

@@ -11,7 +11,7 @@ public static DBStoredObject CreateStoredObject()
 {
 	DBStoredObject currentDBStoredObject = new DBStoredObject();
 	currentDBStoredObject._Name = "AutoTrigger_WYF_WyswietlaczeFilmy_Insert";
-	currentDBStoredObject._Typ = DBStoredObjectTypes.TRIGGER;
+	currentDBStoredObject._Typ = DBStoredObjectTypes.TR;
 	// The trigger requires a display (WYRID) that exists in WYR_WyswietlaczeReklam, a non-empty
 	// file name and a display hour. The other columns, the day flags and the loop minutes, are
 	// copied without checks. An ID that collides with an existing row is rejected unless the

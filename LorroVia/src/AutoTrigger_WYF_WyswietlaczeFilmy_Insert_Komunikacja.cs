@@ -13,7 +13,7 @@ namespace LorroVia
 		{
 			DBStoredObject storedObject = new DBStoredObject();
 			storedObject._Name = "AutoTrigger_WYF_WyswietlaczeFilmy_Insert_Komunikacja";
-			storedObject._Typ = DBStoredObjectTypes.Trigger;
+			storedObject._Typ = DBStoredObjectTypes.TR;
 			storedObject._Text = @"CREATE TRIGGER AutoTrigger_WYF_WyswietlaczeFilmy_Insert_Komunikacja 
     ON WYF_WyswietlaczeFilmy AFTER INSERT 
 AS

@@ -12,7 +12,7 @@ namespace LorroVia
 		{
 			DBStoredObject Result = new DBStoredObject();
 			Result._Name="AutoTrigger_WYP_WysylkiPolcard_Delete_Komunikacja";
-			Result._Typ = DBStoredObjectTypes.trigger;
+			Result._Typ = DBStoredObjectTypes.TR;
 			// Works per statement. A delete of 5 rows inserts 5 URE rows, and a delete of 0 rows
 			// inserts none.
 			Result._Text = @"CREATE TRIGGER AutoTrigger_WYP_WysylkiPolcard_Delete_Komunikacja 

@@ -19,7 +19,7 @@ namespace LorroVia
 			// _Name must match the trigger name inside _Text, because both identify the same
 			// database object.
 			Result._Name="AutoTrigger_WYR_WyswietlaczeReklam_Delete";
-			Result._Typ = DBStoredObjectTypes.trigger;
+			Result._Typ = DBStoredObjectTypes.TR;
 			// The lock is applied only when the workstation is not head office, the table is not
 			// two-way or undeletable, data is sent, and the last activity is before now plus 11
 			// months. A host with no STA_Stanowiska row keeps CzyCentrala = 1 and is never

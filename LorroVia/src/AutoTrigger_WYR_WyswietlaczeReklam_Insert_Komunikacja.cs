@@ -13,7 +13,7 @@ namespace LorroVia
             DBStoredObject dbStoredObject = new DBStoredObject();
 
 			dbStoredObject._Name = "AutoTrigger_WYR_WyswietlaczeReklam_Insert_Komunikacja";
-			dbStoredObject._Typ = DBStoredObjectTypes.Trigger;
+			dbStoredObject._Typ = DBStoredObjectTypes.TR;
 			dbStoredObject._Text=""; 
 			dbStoredObject._Text+=@"CREATE TRIGGER AutoTrigger_WYR_WyswietlaczeReklam_Insert_Komunikacja 
     ON WYR_WyswietlaczeReklam AFTER INSERT 

@@ -17,7 +17,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject obj = new TortaDor.DBStoredObject();
             obj._Name = "AutoTrigger_WYR_WyswietlaczeReklam_Update";
-            obj._Typ = TortaDor.DBStoredObjectTypes.TYP_TRIGER;
+            obj._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Rows are rejected by RAISERROR plus ROLLBACK, which undoes the caller's whole
             // transaction, not only this statement. The head-office flag, two-way flag and send
             // flag start at 1 and the non-deletable flag at 0, so without a matching

@@ -13,7 +13,7 @@ namespace LorroVia
             DBStoredObject dbStoredObject = new DBStoredObject();
 
 			dbStoredObject._Name = "AutoTrigger_WYR_WyswietlaczeReklam_Update_Komunikacja";
-			dbStoredObject._Typ = DBStoredObjectTypes.Trigger;
+			dbStoredObject._Typ = DBStoredObjectTypes.TR;
 			dbStoredObject._Text="\r\n"; 
 			// Inserted holds the new row images. An update that changes WYR_ID therefore clears
 			// entries for the new ID, not the old one.

@@ -11,7 +11,7 @@ public static DBStoredObject CreateStoredObject()
 {
 	DBStoredObject currentDBStoredObject = new DBStoredObject();
 	currentDBStoredObject._Name = "AutoTrigger_XXZ_ZasXPod_Delete";
-	currentDBStoredObject._Typ = DBStoredObjectTypes.TRIGGER;
+	currentDBStoredObject._Typ = DBStoredObjectTypes.TR;
 	// The head-office test uses the newest STA_Stanowiska row for HOST_NAME() and the
 	// TAM_TabeleMetadane flags. With no matching rows, the defaults (head office, two-way sending)
 	// let the delete through. When the delete is allowed, the rows are removed by XXZ_ID, and

@@ -13,7 +13,7 @@ namespace LorroVia
             DBStoredObject dbStoredObject = new DBStoredObject();
 
             dbStoredObject._Name = "AutoTrigger_XXZ_ZasXPod_Insert_Komunikacja";
-            dbStoredObject._Typ = DBStoredObjectTypes.DBTrigger;
+            dbStoredObject._Typ = DBStoredObjectTypes.TR;
             // The text starts directly with CREATE TRIGGER and has no leading newline, unlike the
             // other trigger texts. Its behaviour is identical to the update trigger apart from the
             // event.

@@ -13,7 +13,7 @@ namespace LorroVia
             DBStoredObject dbStoredObject = new DBStoredObject();
 
             dbStoredObject._Name = "AutoTrigger_XXZ_ZasXPod_Update_Komunikacja";
-            dbStoredObject._Typ = DBStoredObjectTypes.DBTrigger;
+            dbStoredObject._Typ = DBStoredObjectTypes.TR;
             // The 'XXZ' prefix must match the KMR_TabelaNazwa value used for this table, otherwise
             // nothing is cleared.
             dbStoredObject._Text = @"

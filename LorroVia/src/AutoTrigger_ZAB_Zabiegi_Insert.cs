@@ -18,7 +18,7 @@ namespace LorroVia
             DBStoredObject dbStoredObject = new DBStoredObject();
 
             dbStoredObject._Name = "AutoTrigger_ZAB_Zabiegi_Insert";
-            dbStoredObject._Typ = DBStoredObjectTypes.DBTrigger;
+            dbStoredObject._Typ = DBStoredObjectTypes.TR;
             // Validation, the head-office check and logging are skipped for the ZALTARENSerwis,
             // ZALTARENSerwisApp and SQLRemoting connections, and their rows are inserted as given.
             // Duplicate checks only compare against existing rows, so two rows in the same batch

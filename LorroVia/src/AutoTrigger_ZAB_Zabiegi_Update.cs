@@ -31,7 +31,7 @@ namespace LorroVia
 			// validation, the head-office rule and logging, but their rows are still written. The
 			// same three-name test appears three times in the text and has to be changed in all
 			// three places together.
-			storedObject._Typ = DBStoredObjectTypes.Trigger;
+			storedObject._Typ = DBStoredObjectTypes.TR;
 			// A change to or from NULL also counts as a change. Once any row sets the change flag, it stays
 			// set for the later rows in the same batch. In the head-office rule, the activity date
 			// is compared with now plus 11 months, which is true for any past date; for example,

@@ -11,7 +11,7 @@ namespace LorroVia
             TortaDor.DBStoredObject triggerStoredObject = new TortaDor.DBStoredObject();
             triggerStoredObject._Name = "AutoTrigger_ZAL_Zalozenia_Update_Komunikacja";
             triggerStoredObject._Typ = 
-            TortaDor.DBStoredObjectTypes.Trigger_DML;
+            TortaDor.DBStoredObjectTypes.TR;
 
 
             // Rows match on the table code 'ZAL' plus ZAL_ID, so each updated row drops only its

@@ -13,7 +13,7 @@ namespace LorroVia
             DBStoredObject dbStoredObject = new DBStoredObject();
 
 			dbStoredObject._Name = "AutoTrigger_ZAL_Zalozenia_Insert_Komunikacja";
-			dbStoredObject._Typ = DBStoredObjectTypes.Trigger;
+			dbStoredObject._Typ = DBStoredObjectTypes.TR;
 			// The text has no leading line break, unlike the insert triggers; CREATE must still
 			// open the batch.
 			dbStoredObject._Text=""; 

@@ -13,7 +13,7 @@ namespace LorroVia
         {
             DBStoredObject dBStoredObject = new DBStoredObject();
             dBStoredObject._Name = "AutoTrigger_ZAP_ZasobyPinyTelefonow_Insert";
-            dBStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            dBStoredObject._Typ = DBStoredObjectTypes.TR;
             // Only the five listed columns reach the table; when a column is added to ZAP it must
             // be added to both the column list and the SELECT list.
             dBStoredObject._Text = @"

@@ -11,7 +11,7 @@ namespace LorroVia
         {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_ZAP_ZasobyPinyTelefonow_Insert_Komunikacja";
-            obj._Typ = DBStoredObjectTypes.Trigger;
+            obj._Typ = DBStoredObjectTypes.TR;
             // The KMR_TabelaNazwa value is the prefix 'ZAP', matching the update trigger.
             obj._Text = @"CREATE TRIGGER AutoTrigger_ZAP_ZasobyPinyTelefonow_Insert_Komunikacja 
     ON ZAP_ZasobyPinyTelefonow AFTER INSERT 

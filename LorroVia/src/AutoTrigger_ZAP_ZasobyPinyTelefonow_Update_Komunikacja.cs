@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_ZAP_ZasobyPinyTelefonow_Update_Komunikacja";
-            obj._Typ = DBStoredObjectTypes.Trigger;
+            obj._Typ = DBStoredObjectTypes.TR;
             // The join uses Inserted, so the new ZAP_ID is the one matched.
             obj._Text = @"
 CREATE TRIGGER AutoTrigger_ZAP_ZasobyPinyTelefonow_Update_Komunikacja 

@@ -11,7 +11,7 @@ public static DBStoredObject CreateStoredObject()
 {
 	DBStoredObject currentDBStoredObject = new DBStoredObject();
 	currentDBStoredObject._Name = "AutoTrigger_ZAR_ZadaniaRodzaje_Delete";
-	currentDBStoredObject._Typ = DBStoredObjectTypes.TRIGGER;
+	currentDBStoredObject._Typ = DBStoredObjectTypes.TR;
 	// The trigger body never contains a DELETE, so rows are never removed, even for the three
 	// service applications. For those callers the statement simply does nothing.
 	currentDBStoredObject._Text = @"

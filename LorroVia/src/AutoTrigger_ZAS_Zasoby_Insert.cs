@@ -17,7 +17,7 @@ public static DBStoredObject CreateStoredObject()
 {
 	DBStoredObject currentDBStoredObject = new DBStoredObject();
 	currentDBStoredObject._Name = "AutoTrigger_ZAS_Zasoby_Insert";
-	currentDBStoredObject._Typ = DBStoredObjectTypes.TRIGGER;
+	currentDBStoredObject._Typ = DBStoredObjectTypes.TR;
 	// Connections whose APP_NAME() is one of the three listed services skip every check and the
 	// log entry, but still get IDs assigned and still call spTZM_ZapiszZmiane. The checks reject
 	// the whole batch on the first failure. Duplicate Nr or Skrot values are compared only against

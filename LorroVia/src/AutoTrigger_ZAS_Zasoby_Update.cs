@@ -18,7 +18,7 @@ namespace LorroVia
             // This name must match the trigger name inside _Text.
             dBStoredObject._Name = "AutoTrigger_ZAS_Zasoby_Update";
             // Marks the text as a trigger definition rather than another stored object kind.
-            dBStoredObject._Typ = DBStoredObjectTypes.sotTrigger;
+            dBStoredObject._Typ = DBStoredObjectTypes.TR;
             // The trigger is INSTEAD OF UPDATE, so the table changes only through the UPDATE
             // inside the cursor loop. If that statement is removed, every edit is silently dropped
             // while the caller still sees success.

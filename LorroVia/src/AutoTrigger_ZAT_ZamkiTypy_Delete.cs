@@ -14,7 +14,7 @@ namespace LorroVia
 		{
 			DBStoredObject d = new DBStoredObject();
 			d._Name = "AutoTrigger_ZAT_ZamkiTypy_Delete";
-			d._Typ = DBStoredObjectTypes.Trigger;
+			d._Typ = DBStoredObjectTypes.TR;
 			d._Text = @"
 CREATE TRIGGER AutoTrigger_ZAT_ZamkiTypy_Delete
 ON ZAT_ZamkiTypy

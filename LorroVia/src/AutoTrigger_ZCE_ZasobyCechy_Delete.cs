@@ -13,7 +13,7 @@ namespace LorroVia
 		{
 			DBStoredObject d = new DBStoredObject();
 			d._Name = "AutoTrigger_ZCE_ZasobyCechy_Delete";
-			d._Typ = DBStoredObjectTypes.Trigger;
+			d._Typ = DBStoredObjectTypes.TR;
 			// For sessions other than the service applications, the head-office rule is checked
 			// first, then any reference from ZXC_ZasXZce blocks the whole delete. In that case the
 			// KMR_KomunikacjaRekordy rows for 'ZCE' are deleted before ROLLBACK TRAN, so the

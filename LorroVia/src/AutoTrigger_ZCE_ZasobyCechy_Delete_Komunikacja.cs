@@ -11,7 +11,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject SO = new TortaDor.DBStoredObject();
             SO._Name = "AutoTrigger_ZCE_ZasobyCechy_Delete_Komunikacja";
-            SO._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            SO._Typ = TortaDor.DBStoredObjectTypes.TR;
             // The deletion log uses the full table name, while the sync markers use 'ZCE'. Only
             // deleted IDs not already in URE_UsunieteRekordy are inserted. New entries start
             // unsent, with CzyWyslane 0.

@@ -17,7 +17,7 @@ namespace LorroVia
         {
             DBStoredObject dbStoredObject = new DBStoredObject();
             dbStoredObject._Name = "AutoTrigger_ZCE_ZasobyCechy_Insert";
-            dbStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            dbStoredObject._Typ = DBStoredObjectTypes.TR;
             // IDs that are null or at most 0 are replaced one row at a time by spPodajIDDlaTabeli,
             // and positive IDs are kept. Each row is matched back by its number in a numbered copy
             // of INSERTED, so it is inserted once, under its own ID. Only ZCE_ID and ZCE_Nazwa are

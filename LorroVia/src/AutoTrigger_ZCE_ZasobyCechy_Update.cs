@@ -15,7 +15,7 @@ namespace LorroVia
             TortaDor.DBStoredObject s4HdbStoredObject = new TortaDor.DBStoredObject();
             s4HdbStoredObject._Name = "AutoTrigger_ZCE_ZasobyCechy_Update";
             s4HdbStoredObject._Typ = 
-            TortaDor.DBStoredObjectTypes.Trigger_DML;
+            TortaDor.DBStoredObjectTypes.TR;
 
 
             // INSTEAD OF means the table is changed only by the UPDATE inside the cursor loop

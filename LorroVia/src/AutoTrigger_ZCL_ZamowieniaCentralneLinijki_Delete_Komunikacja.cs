@@ -12,7 +12,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject strsql = new TortaDor.DBStoredObject();
             strsql._Name = "AutoTrigger_ZCL_ZamowieniaCentralneLinijki_Delete_Komunikacja";
-            strsql._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            strsql._Typ = TortaDor.DBStoredObjectTypes.TR;
             // The full table name is stored as URE_TabelaNazwa, and this string must match what
             // the exchange process looks for.
             strsql._Text = "CREATE TRIGGER AutoTrigger_ZCL_ZamowieniaCentralneLinijki_Delete_Komunikacja \r\n" +

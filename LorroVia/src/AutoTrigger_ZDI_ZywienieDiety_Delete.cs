@@ -28,7 +28,7 @@ using TortaDor;
                 DBStoredObject._Name = "AutoTrigger_ZDI_ZywienieDiety_Delete";
                 // SCK and ZXZ rows are deleted outright, outside the service-name block. This
                 // cascade applies to every caller, including the service connections.
-                DBStoredObject._Typ = DBStoredObjectTypes.Trigger;
+                DBStoredObject._Typ = DBStoredObjectTypes.TR;
                 // Audit rows are written one per deleted diet by a local cursor, and only for
                 // non-service callers. A NULL ZDI_Nazwa makes @strZapis NULL, because string
                 // concatenation with NULL yields NULL. spTZM_ZapiszZmiane runs after the real

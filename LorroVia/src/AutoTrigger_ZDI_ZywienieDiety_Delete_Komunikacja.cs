@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject oObj = new DBStoredObject();
             oObj._Name = "AutoTrigger_ZDI_ZywienieDiety_Delete_Komunikacja";
-            oObj._Typ = DBStoredObjectTypes.Trigger;
+            oObj._Typ = DBStoredObjectTypes.TR;
             // Only deleted IDs not already in URE_UsunieteRekordy are inserted. Queued rows
             // start with URE_CzyWyslane = 0. The KMR delete runs every time, matched on the
             // short code 'ZDI'.

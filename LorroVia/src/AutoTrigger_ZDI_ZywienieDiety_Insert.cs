@@ -15,7 +15,7 @@ namespace LorroVia
 
 			// The name must match the name in the CREATE TRIGGER text.
 			dbStoredObject._Name = "AutoTrigger_ZDI_ZywienieDiety_Insert";
-			dbStoredObject._Typ = DBStoredObjectTypes.Trigger;
+			dbStoredObject._Typ = DBStoredObjectTypes.TR;
 			dbStoredObject._Text="\r\n"; 
 			// Only Skrot and Nazwa are validated here; Opis, Stawka and CzyIndywidualna are copied
 			// through unchecked. A null or empty Skrot is rejected before the duplicate test,

@@ -17,7 +17,7 @@ namespace LorroVia
         {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_ZDI_ZywienieDiety_Update";
-            obj._Typ = DBStoredObjectTypes.Trigger;
+            obj._Typ = DBStoredObjectTypes.TR;
             // The uniqueness test on Skrot compares INSERTED against the table as it was before
             // the update. Two rows swapping symbols in one statement are therefore rejected.
             // Because LEN ignores trailing spaces, an all-blank nchar(10) Skrot counts as empty. A

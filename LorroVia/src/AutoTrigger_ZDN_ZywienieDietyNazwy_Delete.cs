@@ -14,7 +14,7 @@ namespace LorroVia
       // under the same name as the CREATE TRIGGER statement, so the two names must stay equal.
       TortaDor.DBStoredObject lResult = new TortaDor.DBStoredObject();
       lResult._Name = "AutoTrigger_ZDN_ZywienieDietyNazwy_Delete";
-      lResult._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+      lResult._Typ = TortaDor.DBStoredObjectTypes.TR;
       // INSTEAD OF DELETE: the row is removed only by the DELETE near the end of the script.
       // Connections named S4HSerwis, S4HSerwisApp or SQLRemoting skip the head-office check and
       // the audit log but still delete and flag the table. Elsewhere, a non-head-office

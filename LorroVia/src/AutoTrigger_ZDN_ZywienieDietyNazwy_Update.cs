@@ -16,7 +16,7 @@ namespace LorroVia
             DBStoredObject _StoredObject = new DBStoredObject();
             // The name must match the name in the CREATE TRIGGER statement below.
             _StoredObject._Name = "AutoTrigger_ZDN_ZywienieDietyNazwy_Update";
-            _StoredObject._Typ = DBStoredObjectTypes.TRIGGER;
+            _StoredObject._Typ = DBStoredObjectTypes.TR;
             // For non-service connections, the name must not be NULL. When Nazwa is in the SET
             // list, LEN(Nazwa) < 1 is also rejected. Because LEN ignores trailing spaces, a name
             // of only spaces counts as empty. Diet and language references are checked only when

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject o = new DBStoredObject();
             o._Name = @"AutoTrigger_ZDN_ZywienieDietyNazwy_Update_Komunikacja";
-            o._Typ = DBStoredObjectTypes.TRIGGER;
+            o._Typ = DBStoredObjectTypes.TR;
             o._Text = @"
 CREATE TRIGGER AutoTrigger_ZDN_ZywienieDietyNazwy_Update_Komunikacja 
     ON ZDN_ZywienieDietyNazwy AFTER UPDATE 

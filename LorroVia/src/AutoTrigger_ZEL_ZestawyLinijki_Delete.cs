@@ -17,7 +17,7 @@ namespace LorroVia
         {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_ZEL_ZestawyLinijki_Delete";
-            obj._Typ = DBStoredObjectTypes.Trigger;
+            obj._Typ = DBStoredObjectTypes.TR;
             // The change flag starts at 1 because any delete counts as a change. A non-head-office
             // station is refused only when the metadata marks the table one-way, not undeletable
             // and sent, and its last activity is earlier than GETDATE() plus 11 months. With no

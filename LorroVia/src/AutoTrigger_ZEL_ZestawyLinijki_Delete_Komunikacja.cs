@@ -16,7 +16,7 @@ namespace LorroVia
         {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_ZEL_ZestawyLinijki_Delete_Komunikacja";
-            obj._Typ = DBStoredObjectTypes.Trigger;
+            obj._Typ = DBStoredObjectTypes.TR;
             // Only deleted IDs not already in URE_UsunieteRekordy are inserted. Pending KMR
             // entries with the prefix 'ZEL' are always removed, so the sync does not send rows
             // that no longer exist.

@@ -11,7 +11,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject SO = new TortaDor.DBStoredObject();
             SO._Name = "AutoTrigger_ZEL_ZestawyLinijki_Insert_Komunikacja";
-            SO._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            SO._Typ = TortaDor.DBStoredObjectTypes.TR;
             // New rows rarely have markers, but any stale 'ZEL' marker that reuses a new ID is
             // removed, so the row is exchanged again.
             SO._Text = @"CREATE TRIGGER AutoTrigger_ZEL_ZestawyLinijki_Insert_Komunikacja 

@@ -17,7 +17,7 @@ namespace LorroVia
             DBStoredObject _StoredObject = new DBStoredObject();
             // The name must match the name in the CREATE TRIGGER statement below.
             _StoredObject._Name = "AutoTrigger_ZEL_ZestawyLinijki_Update";
-            _StoredObject._Typ = DBStoredObjectTypes.TRIGGER;
+            _StoredObject._Typ = DBStoredObjectTypes.TR;
             // Validation runs only when APP_NAME() is not one of the three listed service names.
             // Connections from those services skip every check and write the rows directly.
             // Changing the key, or leaving any required field NULL, raises a severity 16 error and

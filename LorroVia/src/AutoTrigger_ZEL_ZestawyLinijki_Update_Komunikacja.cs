@@ -12,7 +12,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject SO = new TortaDor.DBStoredObject();
             SO._Name = "AutoTrigger_ZEL_ZestawyLinijki_Update_Komunikacja";
-            SO._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            SO._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Markers are keyed by the short code 'ZEL' rather than the full table name. Deleting
             // them for every updated row, changed or not, marks those rows for a fresh exchange.
             SO._Text = @"

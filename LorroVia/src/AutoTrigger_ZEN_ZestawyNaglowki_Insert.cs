@@ -23,7 +23,7 @@ namespace LorroVia
         {
             DBStoredObject dBStoredObject = new DBStoredObject();
             dBStoredObject._Name = "AutoTrigger_ZEN_ZestawyNaglowki_Insert";
-            dBStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            dBStoredObject._Typ = DBStoredObjectTypes.TR;
             // Inside this string, the columns listed in the INSERT are the only ones copied; a new
             // ZEN column has to be added there, or it is dropped without any error.
             dBStoredObject._Text = @"

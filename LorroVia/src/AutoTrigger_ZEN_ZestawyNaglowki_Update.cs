@@ -13,7 +13,7 @@ namespace LorroVia
         {
             DBStoredObject dbStoredObject1 = new DBStoredObject();
             dbStoredObject1._Name = @"AutoTrigger_ZEN_ZestawyNaglowki_Update";
-            dbStoredObject1._Typ = DBStoredObjectTypes.Trigger;
+            dbStoredObject1._Typ = DBStoredObjectTypes.TR;
             // Changing the key is forbidden, because rows are written back by matching on ZEN_ID.
             // The null checks apply to every updated row, but the empty-string and ART_ID
             // existence checks run only when that column is in the SET list.

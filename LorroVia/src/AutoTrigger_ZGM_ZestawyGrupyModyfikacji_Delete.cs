@@ -16,7 +16,7 @@ namespace LorroVia
         {
             DBStoredObject oObj = new DBStoredObject();
             oObj._Name = "AutoTrigger_ZGM_ZestawyGrupyModyfikacji_Delete";
-            oObj._Typ = DBStoredObjectTypes.Trigger;
+            oObj._Typ = DBStoredObjectTypes.TR;
             // The ZEL check sits inside the APP_NAME block, so the service and remoting sessions
             // skip it and go on to the ZMN delete and the final delete. Deleting ZMN rows first
             // keeps the ZGM delete from hitting that reference. The KMR cleanup before the refusal

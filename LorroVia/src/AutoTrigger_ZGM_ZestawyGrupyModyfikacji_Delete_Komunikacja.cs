@@ -11,7 +11,7 @@ namespace LorroVia
         {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_ZGM_ZestawyGrupyModyfikacji_Delete_Komunikacja";
-            obj._Typ = DBStoredObjectTypes.Trigger;
+            obj._Typ = DBStoredObjectTypes.TR;
             // Only deleted IDs not already in URE_UsunieteRekordy are inserted. URE stores the
             // full table name, while KMR uses 'ZGM'.
             obj._Text = @"

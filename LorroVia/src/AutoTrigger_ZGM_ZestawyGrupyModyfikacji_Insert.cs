@@ -18,7 +18,7 @@ namespace LorroVia
             DBStoredObject dbStoredObject = new DBStoredObject();
 
 			dbStoredObject._Name = "AutoTrigger_ZGM_ZestawyGrupyModyfikacji_Insert";
-			dbStoredObject._Typ = DBStoredObjectTypes.Trigger;
+			dbStoredObject._Typ = DBStoredObjectTypes.TR;
 			// The text starts with a line break, so CREATE TRIGGER is on its own line and must
 			// stay the first statement of the batch.
 			dbStoredObject._Text="\r\n"; 

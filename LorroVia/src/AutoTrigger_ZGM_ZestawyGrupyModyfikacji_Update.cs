@@ -15,7 +15,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject SO = new TortaDor.DBStoredObject();
             SO._Name = "AutoTrigger_ZGM_ZestawyGrupyModyfikacji_Update";
-            SO._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            SO._Typ = TortaDor.DBStoredObjectTypes.TR;
             // The cursor loop's UPDATE performs the actual write, so it must stay after the
             // checks. Skrot and Nazwa reject NULL on every update. The non-empty and unique-
             // abbreviation checks run only when Skrot or Nazwa is in the SET list. Uniqueness is

@@ -19,7 +19,7 @@ namespace LorroVia
         {
             DBStoredObject dbStoredObject = new DBStoredObject();
             dbStoredObject._Name = "AutoTrigger_ZGN_ZywienieGrupyNazwy_Delete";
-            dbStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            dbStoredObject._Typ = DBStoredObjectTypes.TR;
             dbStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_ZGN_ZywienieGrupyNazwy_Delete
 ON ZGN_ZywienieGrupyNazwy

@@ -14,7 +14,7 @@ namespace LorroVia
 		{
 			DBStoredObject d = new DBStoredObject();
 			d._Name = "AutoTrigger_ZGN_ZywienieGrupyNazwy_Insert";
-			d._Typ = DBStoredObjectTypes.Trigger;
+			d._Typ = DBStoredObjectTypes.TR;
 			// Order matters: duplicate ID, then null link and name fields, then empty name, then
 			// missing parent rows, then the head-office rule. The first failure raises severity 16
 			// and rolls back the whole statement, so no row of a multi-row insert is kept. Rows

@@ -14,7 +14,7 @@ namespace LorroVia
         {
             DBStoredObject _item1 = new DBStoredObject();
             _item1._Name = "AutoTrigger_ZGN_ZywienieGrupyNazwy_Insert_Komunikacja";
-            _item1._Typ = DBStoredObjectTypes.DBTrigger;
+            _item1._Typ = DBStoredObjectTypes.TR;
             // The script is built from \r and \n pieces so the stored text keeps CRLF line breaks.
             // The quotes around ZGN are escaped only for C#; the SQL receives plain quotes.
             _item1._Text = "CREATE TRIGGER AutoTrigger_ZGN_ZywienieGrupyNazwy_Insert_Komunikacja \r" +

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject o = new DBStoredObject();
             o._Name = @"AutoTrigger_ZGN_ZywienieGrupyNazwy_Update";
-            o._Typ = DBStoredObjectTypes.TRIGGER;
+            o._Typ = DBStoredObjectTypes.TR;
             // Outside the service applications the order is fixed: key-change ban, not-null
             // checks, empty-name check, foreign-key checks, then the station and metadata lookup
             // that feeds the per-row head-office test.

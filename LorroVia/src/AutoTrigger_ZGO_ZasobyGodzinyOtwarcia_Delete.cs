@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject oObj = new DBStoredObject();
             oObj._Name = "AutoTrigger_ZGO_ZasobyGodzinyOtwarcia_Delete";
-            oObj._Typ = DBStoredObjectTypes.Trigger;
+            oObj._Typ = DBStoredObjectTypes.TR;
             // RAISERROR with severity 16 followed by ROLLBACK TRAN undoes the caller's whole
             // transaction, not only this delete. The RETURN after them keeps the DELETE and
             // spTZM_ZapiszZmiane from running.

@@ -11,7 +11,7 @@ namespace LorroVia
         {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_ZGO_ZasobyGodzinyOtwarcia_Insert_Komunikacja";
-            obj._Typ = DBStoredObjectTypes.Trigger;
+            obj._Typ = DBStoredObjectTypes.TR;
             // KMR uses the three-letter prefix as the table name, not the full table name.
             obj._Text = @"CREATE TRIGGER AutoTrigger_ZGO_ZasobyGodzinyOtwarcia_Insert_Komunikacja 
     ON ZGO_ZasobyGodzinyOtwarcia AFTER INSERT 

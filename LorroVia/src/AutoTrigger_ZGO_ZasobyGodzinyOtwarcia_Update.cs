@@ -19,7 +19,7 @@ namespace LorroVia
             DBStoredObject obj = new DBStoredObject();
             // The name must match the name in CREATE TRIGGER inside _Text.
             obj._Name = "AutoTrigger_ZGO_ZasobyGodzinyOtwarcia_Update";
-            obj._Typ = DBStoredObjectTypes.Trigger;
+            obj._Typ = DBStoredObjectTypes.TR;
             // The head-office rule blocks an edit only when all of these hold: the workstation
             // found by HOST_NAME() is not head office, the table has one-way sending, is not
             // marked undeletable and is marked for sending, a column really changed, and the last

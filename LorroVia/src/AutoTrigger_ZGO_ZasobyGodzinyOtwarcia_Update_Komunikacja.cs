@@ -18,7 +18,7 @@ namespace LorroVia
             DBStoredObject _dbStoredObject = new DBStoredObject();
             // Dane opisowe obiektu - prezentowane na liście obiektów
             _dbStoredObject._Name = "AutoTrigger_ZGO_ZasobyGodzinyOtwarcia_Update_Komunikacja";
-            _dbStoredObject._Typ = DBStoredObjectTypes.DBTrigger;
+            _dbStoredObject._Typ = DBStoredObjectTypes.TR;
             // Definicja obiektu
             _dbStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_ZGO_ZasobyGodzinyOtwarcia_Update_Komunikacja 

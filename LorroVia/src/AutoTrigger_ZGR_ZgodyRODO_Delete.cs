@@ -22,7 +22,7 @@ namespace LorroVia
             // Dane opisowe obiektu - prezentowane na liście obiektów
             _dbStoredObject._Name = "AutoTrigger_ZGR_ZgodyRODO_Delete";
             // Marks the text as a trigger.
-            _dbStoredObject._Typ = DBStoredObjectTypes.DBTrigger;
+            _dbStoredObject._Typ = DBStoredObjectTypes.TR;
             // Definicja obiektu
             _dbStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_ZGR_ZgodyRODO_Delete

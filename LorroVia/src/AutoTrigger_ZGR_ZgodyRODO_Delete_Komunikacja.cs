@@ -13,7 +13,7 @@ namespace LorroVia
         {
             DBStoredObject dbTrigger = new DBStoredObject();
             dbTrigger._Name = "AutoTrigger_ZGR_ZgodyRODO_Delete_Komunikacja";
-            dbTrigger._Typ = DBStoredObjectTypes.SOTYP_Trigger;
+            dbTrigger._Typ = DBStoredObjectTypes.TR;
             // Only deleted IDs not already in URE_UsunieteRekordy are inserted.
             // Communication rows are matched by the prefix 'ZGR', not the full table name.
             dbTrigger._Text = @"

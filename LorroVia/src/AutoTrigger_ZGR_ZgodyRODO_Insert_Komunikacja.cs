@@ -14,7 +14,7 @@ namespace LorroVia
         {
             DBStoredObject _item1 = new DBStoredObject();
             _item1._Name = "AutoTrigger_ZGR_ZgodyRODO_Insert_Komunikacja";
-            _item1._Typ = DBStoredObjectTypes.DBTrigger;
+            _item1._Typ = DBStoredObjectTypes.TR;
             // The code and key columns must match the update trigger, so both triggers clear the
             // same entries.
             _item1._Text = @"

@@ -20,7 +20,7 @@ namespace LorroVia
             // numbers or names in one statement is therefore refused.
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_ZGR_ZgodyRODO_Update";
-            obj._Typ = DBStoredObjectTypes.Trigger;
+            obj._Typ = DBStoredObjectTypes.TR;
             // NOT NULL is enforced on every update for Nr, Nazwa, Klauzula and CzyZablokowana. The
             // positive-number, empty-name and uniqueness rules run only when their column is in
             // the SET list. Example: Nr = 0 is refused with the 'niedodatniego numeru' message.

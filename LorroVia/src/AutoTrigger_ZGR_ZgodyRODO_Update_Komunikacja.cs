@@ -14,7 +14,7 @@ namespace LorroVia
         {
             DBStoredObject _item1 = new DBStoredObject();
             _item1._Name = "AutoTrigger_ZGR_ZgodyRODO_Update_Komunikacja";
-            _item1._Typ = DBStoredObjectTypes.DBTrigger;
+            _item1._Typ = DBStoredObjectTypes.TR;
             // Matching is by the short code 'ZGR' plus ZGR_ID. Rows with other codes are never
             // touched.
             _item1._Text = @"

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject oObj = new DBStoredObject();
             oObj._Name = "AutoTrigger_ZGW_ZywienieGrupyZywienioweWycena_Delete";
-            oObj._Typ = DBStoredObjectTypes.Trigger;
+            oObj._Typ = DBStoredObjectTypes.TR;
             // The block fires only when every flag matches: not headquarters, not two-way sync,
             // deletable, sending data, and the last activity earlier than eleven months from now.
             // If the TAM_TabeleMetadane row for the table is missing, the defaults leave two-way

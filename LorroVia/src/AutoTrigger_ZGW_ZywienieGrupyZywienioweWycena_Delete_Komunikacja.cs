@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject dbStoredObject1 = new DBStoredObject();
             dbStoredObject1._Name = @"AutoTrigger_ZGW_ZywienieGrupyZywienioweWycena_Delete_Komunikacja";
-            dbStoredObject1._Typ = DBStoredObjectTypes.Trigger;
+            dbStoredObject1._Typ = DBStoredObjectTypes.TR;
             // The IF NOT EXISTS covers only the INSERT. Only deleted IDs not already in
             // URE_UsunieteRekordy are inserted. The KMR cleanup always runs, and it matches on
             // the short prefix 'ZGW', not the full table name.

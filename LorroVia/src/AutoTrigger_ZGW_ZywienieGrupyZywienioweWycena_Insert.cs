@@ -16,7 +16,7 @@ namespace LorroVia
         {
             var dbStoredObject = new DBStoredObject();
             dbStoredObject._Name = "AutoTrigger_ZGW_ZywienieGrupyZywienioweWycena_Insert";
-			dbStoredObject._Typ = DBStoredObjectTypes.Trigger;
+			dbStoredObject._Typ = DBStoredObjectTypes.TR;
             // Every insert counts as a significant change, so the head-office test here depends
             // only on the workstation and the metadata. Each row is matched back by its number in
             // a numbered copy of INSERTED, so it is inserted once, under its own ID. Rows whose ID

@@ -13,7 +13,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject strsql = new TortaDor.DBStoredObject();
             strsql._Name = "AutoTrigger_ZGW_ZywienieGrupyZywienioweWycena_Insert_Komunikacja";
-            strsql._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            strsql._Typ = TortaDor.DBStoredObjectTypes.TR;
             // An insert of zero rows joins nothing and deletes nothing.
             strsql._Text = "CREATE TRIGGER AutoTrigger_ZGW_ZywienieGrupyZywienioweWycena_Insert_Komunikacja \r\n" +
                 "    ON ZGW_ZywienieGrupyZywienioweWycena AFTER INSERT \r\n" +

@@ -15,7 +15,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject SO = new TortaDor.DBStoredObject();
             SO._Name = "AutoTrigger_ZGW_ZywienieGrupyZywienioweWycena_Update";
-            SO._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            SO._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Because the trigger is INSTEAD OF UPDATE, the original UPDATE never reaches the
             // table. The cursor loop's own UPDATE is the only write, so removing it silently
             // discards every change. Connections named ZALTARENSerwis, ZALTARENSerwisApp or

@@ -13,7 +13,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject strsql = new TortaDor.DBStoredObject();
             strsql._Name = "AutoTrigger_ZGW_ZywienieGrupyZywienioweWycena_Update_Komunikacja";
-            strsql._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            strsql._Typ = TortaDor.DBStoredObjectTypes.TR;
             // KMR rows are keyed by the short prefix 'ZGW', not the full table name. An entry
             // stored under any other name would not be removed.
             strsql._Text = "\r\n" +

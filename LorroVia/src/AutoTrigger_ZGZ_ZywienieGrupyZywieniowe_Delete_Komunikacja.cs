@@ -10,7 +10,7 @@ namespace LorroVia
         {
             var obj = new TortaDor.DBStoredObject();
             obj._Name = @"AutoTrigger_ZGZ_ZywienieGrupyZywieniowe_Delete_Komunikacja";
-            obj._Typ = TortaDor.DBStoredObjectTypes.DB_TRIGGER;
+            obj._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Only deleted IDs not already in URE_UsunieteRekordy are inserted. KMR rows are
             // matched by the short code 'ZGZ' and are removed even when no URE row is written.
             obj._Text = @"

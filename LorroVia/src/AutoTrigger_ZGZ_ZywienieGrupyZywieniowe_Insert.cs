@@ -13,7 +13,7 @@ namespace LorroVia
         {
             DBStoredObject dbStoredObject1 = new DBStoredObject();
             dbStoredObject1._Name = @"AutoTrigger_ZGZ_ZywienieGrupyZywieniowe_Insert";
-            dbStoredObject1._Typ = DBStoredObjectTypes.Trigger;
+            dbStoredObject1._Typ = DBStoredObjectTypes.TR;
             // All checks run before any row is written, so one bad row rolls back the whole
             // statement. They are skipped for the service application names, which only get ID
             // assignment and the change record. A row with ID 0, a negative ID or no ID gets one

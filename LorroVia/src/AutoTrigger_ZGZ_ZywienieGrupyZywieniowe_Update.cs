@@ -14,7 +14,7 @@ namespace LorroVia
         {
             DBStoredObject dbTrigger = new DBStoredObject();
             dbTrigger._Name = "AutoTrigger_ZGZ_ZywienieGrupyZywieniowe_Update";
-            dbTrigger._Typ = DBStoredObjectTypes.SOTYP_Trigger;
+            dbTrigger._Typ = DBStoredObjectTypes.TR;
             dbTrigger._Text = @"
 CREATE TRIGGER AutoTrigger_ZGZ_ZywienieGrupyZywieniowe_Update
 ON ZGZ_ZywienieGrupyZywieniowe

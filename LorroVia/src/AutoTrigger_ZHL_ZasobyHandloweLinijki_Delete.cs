@@ -14,7 +14,7 @@ namespace LorroVia
         {
             DBStoredObject dbStoredObject1 = new DBStoredObject();
             dbStoredObject1._Name = @"AutoTrigger_ZHL_ZasobyHandloweLinijki_Delete";
-            dbStoredObject1._Typ = DBStoredObjectTypes.Trigger;
+            dbStoredObject1._Typ = DBStoredObjectTypes.TR;
             // Because the trigger replaces the delete, its own DELETE statement is the one that
             // removes the rows, so it must stay. The centrala check has no row-level change test:
             // the flag stays 1, so any qualifying delete is refused.

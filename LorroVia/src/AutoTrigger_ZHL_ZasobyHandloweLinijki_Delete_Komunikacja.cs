@@ -18,7 +18,7 @@ namespace LorroVia
             // only the INSERT, so the KMR cleanup for 'ZHL' always runs.
             DBStoredObject dbStoredObject = new DBStoredObject();
             dbStoredObject._Name = @"AutoTrigger_ZHL_ZasobyHandloweLinijki_Delete_Komunikacja";
-            dbStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            dbStoredObject._Typ = DBStoredObjectTypes.TR;
             dbStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_ZHL_ZasobyHandloweLinijki_Delete_Komunikacja 
     ON ZHL_ZasobyHandloweLinijki AFTER DELETE 

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject strsql = new TortaDor.DBStoredObject();
             strsql._Name = "AutoTrigger_ZHL_ZasobyHandloweLinijki_Insert";
-            strsql._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            strsql._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Service callers skip every check. For other callers, an ID that already exists is
             // rejected. Header, resource type, both dates and order must not be NULL, and header
             // and resource type must point to existing rows. Inserts are blocked unless the

@@ -14,7 +14,7 @@ namespace LorroVia
         {
             DBStoredObject _item1 = new DBStoredObject();
             _item1._Name = "AutoTrigger_ZHL_ZasobyHandloweLinijki_Update";
-            _item1._Typ = DBStoredObjectTypes.DBTrigger;
+            _item1._Typ = DBStoredObjectTypes.TR;
             // Changing ZHL_ID is refused outright, because every later step matches old and new
             // rows on ZHL_ID.
             _item1._Text = @"

@@ -18,7 +18,7 @@ namespace LorroVia
             // an early return rolls back.
             DBStoredObject dbStoredObject = new DBStoredObject();
             dbStoredObject._Name = @"AutoTrigger_ZHN_ZasobyHandloweNaglowki_Delete";
-            dbStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            dbStoredObject._Typ = DBStoredObjectTypes.TR;
             // Connections named S4HSerwis, S4HSerwisApp or SQLRemoting skip the branch check, the
             // dependency checks and logging. If no station matches HOST_NAME(), the defaults allow
             // the delete. Each check on ZHL and ZHO dependents raises error 16 and rolls back. A

@@ -10,7 +10,7 @@ namespace LorroVia
         {
             var obj = new TortaDor.DBStoredObject();
             obj._Name = @"AutoTrigger_ZHN_ZasobyHandloweNaglowki_Delete_Komunikacja";
-            obj._Typ = TortaDor.DBStoredObjectTypes.DB_TRIGGER;
+            obj._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Only deleted IDs not already in URE_UsunieteRekordy are inserted. KMR uses the
             // short code 'ZHN'. New URE rows start with URE_CzyWyslane 0, which marks them as not
             // yet sent.

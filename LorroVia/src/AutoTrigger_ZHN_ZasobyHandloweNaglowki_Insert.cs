@@ -15,7 +15,7 @@ namespace LorroVia
         {
             DBStoredObject dbStoredObject = new DBStoredObject();
             dbStoredObject._Name = "AutoTrigger_ZHN_ZasobyHandloweNaglowki_Insert";
-            dbStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            dbStoredObject._Typ = DBStoredObjectTypes.TR;
             // For other callers, the checks run in order and the first failure raises severity 16
             // and rolls back the whole statement. ID, Nazwa and Nr must not match any existing
             // row, Nazwa must be non-null and non-empty, Nr must be at least 1, and Opis must be

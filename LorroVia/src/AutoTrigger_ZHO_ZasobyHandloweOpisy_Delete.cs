@@ -14,7 +14,7 @@ namespace LorroVia
         {
             DBStoredObject _item1 = new DBStoredObject();
             _item1._Name = "AutoTrigger_ZHO_ZasobyHandloweOpisy_Delete";
-            _item1._Typ = DBStoredObjectTypes.DBTrigger;
+            _item1._Typ = DBStoredObjectTypes.TR;
             // Connections whose APP_NAME is one of the three service names skip both the branch
             // check and the logging. Only the DELETE and spTZM_ZapiszZmiane always run.
             _item1._Text = @"

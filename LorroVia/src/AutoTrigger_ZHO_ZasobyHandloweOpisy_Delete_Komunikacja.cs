@@ -13,7 +13,7 @@ namespace LorroVia
         {
             DBStoredObject dbTrigger = new DBStoredObject();
             dbTrigger._Name = "AutoTrigger_ZHO_ZasobyHandloweOpisy_Delete_Komunikacja";
-            dbTrigger._Typ = DBStoredObjectTypes.SOTYP_Trigger;
+            dbTrigger._Typ = DBStoredObjectTypes.TR;
             // Only deleted IDs not already in URE_UsunieteRekordy are inserted. Communication rows
             // are removed using the short prefix 'ZHO', not the full table name used in URE.
             dbTrigger._Text = @"

@@ -14,7 +14,7 @@ namespace LorroVia
         {
             DBStoredObject dbTrigger = new DBStoredObject();
             dbTrigger._Name = "AutoTrigger_ZHO_ZasobyHandloweOpisy_Insert";
-            dbTrigger._Typ = DBStoredObjectTypes.SOTYP_Trigger;
+            dbTrigger._Typ = DBStoredObjectTypes.TR;
             // Each check raises severity 16 and rolls back the whole statement, so one bad row
             // rejects the entire batch. The name-uniqueness test compares against the table as it
             // is before the insert, so two new rows with the same name in one statement are not

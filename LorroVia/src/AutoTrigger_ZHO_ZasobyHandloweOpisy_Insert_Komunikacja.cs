@@ -14,7 +14,7 @@ namespace LorroVia
         {
             DBStoredObject _item1 = new DBStoredObject();
             _item1._Name = "AutoTrigger_ZHO_ZasobyHandloweOpisy_Insert_Komunikacja";
-            _item1._Typ = DBStoredObjectTypes.DBTrigger;
+            _item1._Typ = DBStoredObjectTypes.TR;
             // The table code here is 'ZHO', not the full table name. It must match the code the
             // update trigger uses, or entries stay behind.
             _item1._Text = @"

@@ -18,7 +18,7 @@ namespace LorroVia
         {
             var dbStoredObject = new DBStoredObject();
             dbStoredObject._Name = "AutoTrigger_ZHO_ZasobyHandloweOpisy_Update";
-			dbStoredObject._Typ = DBStoredObjectTypes.Trigger;
+			dbStoredObject._Typ = DBStoredObjectTypes.TR;
             dbStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_ZHO_ZasobyHandloweOpisy_Update
 ON ZHO_ZasobyHandloweOpisy

@@ -14,7 +14,7 @@ namespace LorroVia
         {
             DBStoredObject _item1 = new DBStoredObject();
             _item1._Name = "AutoTrigger_ZHO_ZasobyHandloweOpisy_Update_Komunikacja";
-            _item1._Typ = DBStoredObjectTypes.DBTrigger;
+            _item1._Typ = DBStoredObjectTypes.TR;
             // The join on Inserted makes this work per statement, so one update of many rows
             // clears all of their entries at once.
             _item1._Text = @"

@@ -14,7 +14,7 @@ namespace LorroVia
 
             var Result = new DBStoredObject();
             Result._Name = "AutoTrigger_ZMN_ZestawyModyfikacjeNazwy_Delete";
-            Result._Typ = DBStoredObjectTypes.Trigger;
+            Result._Typ = DBStoredObjectTypes.TR;
             // The block applies only when the workstation is not head office, and TAM marks the
             // table as one-way, deletable and sent. With no STA or TAM row, the defaults (head
             // office, two-way sending) allow the delete. Logging is limited to non-service

@@ -14,7 +14,7 @@ namespace LorroVia
             // ZMN_ZestawyModyfikacjeNazwy to the other sites.
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_ZMN_ZestawyModyfikacjeNazwy_Delete_Komunikacja";
-            obj._Typ = DBStoredObjectTypes.Trigger;
+            obj._Typ = DBStoredObjectTypes.TR;
             // Only deleted IDs not already in URE_UsunieteRekordy are inserted. The KMR cleanup
             // is not under the IF and always runs. KMR matches on the prefix 'ZMN', while URE
             // uses the full table name.

@@ -10,7 +10,7 @@ namespace LorroVia
         {
             var obj = new TortaDor.DBStoredObject();
             obj._Name = @"AutoTrigger_ZMN_ZestawyModyfikacjeNazwy_Insert";
-            obj._Typ = TortaDor.DBStoredObjectTypes.DB_TRIGGER;
+            obj._Typ = TortaDor.DBStoredObjectTypes.TR;
             // The (JEZID, ZGMID) duplicate check compares incoming rows only with rows already in
             // the table, not with each other, so two new rows in one batch with the same pair both
             // pass. Here the headquarters block fires whenever a branch has the flags set, because

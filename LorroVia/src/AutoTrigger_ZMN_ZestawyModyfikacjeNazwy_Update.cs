@@ -12,7 +12,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject strsql = new TortaDor.DBStoredObject();
             strsql._Name = "AutoTrigger_ZMN_ZestawyModyfikacjeNazwy_Update";
-            strsql._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            strsql._Typ = TortaDor.DBStoredObjectTypes.TR;
             // The checks run in order and each one rolls back the whole statement on its first
             // failure. First, changing ZMN_ID is forbidden, because rows are matched to their
             // stored version by ID. Next, no other row may have the same language and modification

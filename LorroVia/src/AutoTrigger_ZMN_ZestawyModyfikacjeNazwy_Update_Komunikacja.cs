@@ -10,7 +10,7 @@ namespace LorroVia
         {
             var obj = new TortaDor.DBStoredObject();
             obj._Name = @"AutoTrigger_ZMN_ZestawyModyfikacjeNazwy_Update_Komunikacja";
-            obj._Typ = TortaDor.DBStoredObjectTypes.DB_TRIGGER;
+            obj._Typ = TortaDor.DBStoredObjectTypes.TR;
             // KMR rows are keyed by the short code 'ZMN'; matching on Inserted means rows whose id
             // changed are looked up by the new id.
             obj._Text = @"

@@ -17,7 +17,7 @@ namespace LorroVia
 
             var Result = new DBStoredObject();
             Result._Name = "AutoTrigger_ZMZ_ZmianyZalogi_Insert";
-            Result._Typ = DBStoredObjectTypes.Trigger;
+            Result._Typ = DBStoredObjectTypes.TR;
             // The null check comes before the LEN check, because LEN(NULL) < 1 is not true and
             // would let a null name through. LEN ignores trailing spaces, so a name made only of
             // spaces also counts as empty. For each row, an ID that is null or at most 0 is

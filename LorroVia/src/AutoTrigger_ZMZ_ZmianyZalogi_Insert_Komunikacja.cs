@@ -11,7 +11,7 @@ namespace LorroVia
         {
             DBStoredObject o = new DBStoredObject();
             o._Name = @"AutoTrigger_ZMZ_ZmianyZalogi_Insert_Komunikacja";
-            o._Typ = DBStoredObjectTypes.TRIGGER;
+            o._Typ = DBStoredObjectTypes.TR;
             o._Text = @"CREATE TRIGGER AutoTrigger_ZMZ_ZmianyZalogi_Insert_Komunikacja 
     ON ZMZ_ZmianyZalogi AFTER INSERT 
 AS

@@ -21,7 +21,7 @@ namespace LorroVia
             // The name has to match the CREATE TRIGGER name inside _Text, because both identify
             // the same database object.
             obj._Name = "AutoTrigger_ZMZ_ZmianyZalogi_Update";
-            obj._Typ = DBStoredObjectTypes.Trigger;
+            obj._Typ = DBStoredObjectTypes.TR;
             // The head-office-only rule blocks an edit only if all of these hold: the station is
             // not head office, TAM_TabeleMetadane marks the table one-way, not undeletable and
             // sent, at least one column really changed, and the station's last activity is earlier

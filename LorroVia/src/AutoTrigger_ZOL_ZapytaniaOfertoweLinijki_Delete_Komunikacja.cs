@@ -13,7 +13,7 @@ namespace LorroVia
 
             var Result = new DBStoredObject();
             Result._Name = "AutoTrigger_ZOL_ZapytaniaOfertoweLinijki_Delete_Komunikacja";
-            Result._Typ = DBStoredObjectTypes.Trigger;
+            Result._Typ = DBStoredObjectTypes.TR;
             Result._Text =
 @"CREATE TRIGGER AutoTrigger_ZOL_ZapytaniaOfertoweLinijki_Delete_Komunikacja 
     ON ZOL_ZapytaniaOfertoweLinijki AFTER DELETE 

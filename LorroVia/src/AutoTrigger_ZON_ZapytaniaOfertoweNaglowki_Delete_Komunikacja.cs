@@ -14,7 +14,7 @@ namespace LorroVia
         {
             DBStoredObject _item1 = new DBStoredObject();
             _item1._Name = "AutoTrigger_ZON_ZapytaniaOfertoweNaglowki_Delete_Komunikacja";
-            _item1._Typ = DBStoredObjectTypes.DBTrigger;
+            _item1._Typ = DBStoredObjectTypes.TR;
             // The trigger inserts one URE row per row in Deleted, with URE_CzyWyslane set to 0. A
             // multi-row delete therefore queues every key, and a delete that matches no rows adds
             // nothing.

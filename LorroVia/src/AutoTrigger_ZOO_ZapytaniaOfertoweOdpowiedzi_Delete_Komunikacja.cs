@@ -13,7 +13,7 @@ namespace LorroVia
 
             var Result = new DBStoredObject();
             Result._Name = "AutoTrigger_ZOO_ZapytaniaOfertoweOdpowiedzi_Delete_Komunikacja";
-            Result._Typ = DBStoredObjectTypes.Trigger;
+            Result._Typ = DBStoredObjectTypes.TR;
             // Here the full table name is stored, not the short code used by the KMR triggers.
             Result._Text =
 @"CREATE TRIGGER AutoTrigger_ZOO_ZapytaniaOfertoweOdpowiedzi_Delete_Komunikacja 

@@ -13,7 +13,7 @@ namespace LorroVia
         {
             DBStoredObject o = new DBStoredObject();
             o._Name = @"AutoTrigger_ZOS_ZapytaniaOfertoweSzczegoly_Delete_Komunikacja";
-            o._Typ = DBStoredObjectTypes.Trigger;
+            o._Typ = DBStoredObjectTypes.TR;
             o._Text = @"CREATE TRIGGER AutoTrigger_ZOS_ZapytaniaOfertoweSzczegoly_Delete_Komunikacja 
     ON ZOS_ZapytaniaOfertoweSzczegoly AFTER DELETE 
 AS

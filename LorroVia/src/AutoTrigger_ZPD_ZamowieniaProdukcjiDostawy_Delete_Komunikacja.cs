@@ -13,7 +13,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject strsql = new TortaDor.DBStoredObject();
             strsql._Name = "AutoTrigger_ZPD_ZamowieniaProdukcjiDostawy_Delete_Komunikacja";
-            strsql._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            strsql._Typ = TortaDor.DBStoredObjectTypes.TR;
             // The table name is stored in full here, unlike the short prefix used by the KMR
             // triggers, so readers of URE must match on the full name.
             strsql._Text = "CREATE TRIGGER AutoTrigger_ZPD_ZamowieniaProdukcjiDostawy_Delete_Komunikacja \r\n" +

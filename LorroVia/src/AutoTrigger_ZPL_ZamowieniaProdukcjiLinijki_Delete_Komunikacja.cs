@@ -18,7 +18,7 @@ namespace LorroVia
             // be sent. Duplicate entries are not checked for here.
             DBStoredObject dbStoredObject = new DBStoredObject();
             dbStoredObject._Name = @"AutoTrigger_ZPL_ZamowieniaProdukcjiLinijki_Delete_Komunikacja";
-            dbStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            dbStoredObject._Typ = DBStoredObjectTypes.TR;
             dbStoredObject._Text = @"CREATE TRIGGER AutoTrigger_ZPL_ZamowieniaProdukcjiLinijki_Delete_Komunikacja 
     ON ZPL_ZamowieniaProdukcjiLinijki AFTER DELETE 
 AS

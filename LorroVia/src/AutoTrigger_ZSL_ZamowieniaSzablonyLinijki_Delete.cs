@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject oObj = new DBStoredObject();
             oObj._Name = "AutoTrigger_ZSL_ZamowieniaSzablonyLinijki_Delete";
-            oObj._Typ = DBStoredObjectTypes.Trigger;
+            oObj._Typ = DBStoredObjectTypes.TR;
             // The defaults set before the lookups apply when no workstation row matches HOST_NAME,
             // for example @runCzyCentrala stays 1. In that case the branch check never fires and
             // the delete goes through. The rows are removed explicitly because INSTEAD OF replaces

@@ -16,7 +16,7 @@ namespace LorroVia
         {
             DBStoredObject dbStoredObject = new DBStoredObject();
             dbStoredObject._Name = "AutoTrigger_ZSL_ZamowieniaSzablonyLinijki_Delete_Komunikacja";
-            dbStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            dbStoredObject._Typ = DBStoredObjectTypes.TR;
             dbStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_ZSL_ZamowieniaSzablonyLinijki_Delete_Komunikacja 
     ON ZSL_ZamowieniaSzablonyLinijki AFTER DELETE 

@@ -18,7 +18,7 @@ namespace LorroVia
             // reused ID does not inherit an earlier communication record.
             DBStoredObject dbStoredObject = new DBStoredObject();
             dbStoredObject._Name = @"AutoTrigger_ZSL_ZamowieniaSzablonyLinijki_Insert_Komunikacja";
-            dbStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            dbStoredObject._Typ = DBStoredObjectTypes.TR;
             dbStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_ZSL_ZamowieniaSzablonyLinijki_Insert_Komunikacja 
     ON ZSL_ZamowieniaSzablonyLinijki AFTER INSERT 

@@ -28,7 +28,7 @@ namespace LorroVia
             // Dane opisowe obiektu - prezentowane na liście obiektów
             _dbStoredObject._Name = "AutoTrigger_ZSL_ZamowieniaSzablonyLinijki_Update";
             // Marks the text as a trigger.
-            _dbStoredObject._Typ = DBStoredObjectTypes.DBTrigger;
+            _dbStoredObject._Typ = DBStoredObjectTypes.TR;
             // Definicja obiektu
             _dbStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_ZSL_ZamowieniaSzablonyLinijki_Update

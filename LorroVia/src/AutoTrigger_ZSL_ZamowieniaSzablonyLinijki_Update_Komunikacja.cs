@@ -18,7 +18,7 @@ namespace LorroVia
             // removed, so the row is no longer treated as already communicated.
             DBStoredObject dbStoredObject = new DBStoredObject();
             dbStoredObject._Name = @"AutoTrigger_ZSL_ZamowieniaSzablonyLinijki_Update_Komunikacja";
-            dbStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            dbStoredObject._Typ = DBStoredObjectTypes.TR;
             dbStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_ZSL_ZamowieniaSzablonyLinijki_Update_Komunikacja 
     ON ZSL_ZamowieniaSzablonyLinijki AFTER UPDATE 

@@ -15,7 +15,7 @@ namespace LorroVia
             // The name must match the CREATE TRIGGER name inside the text, since both identify the
             // same database object.
             strsql._Name = "AutoTrigger_ZSM_ZasobyMiedzynarodoweOpisy_Delete";
-            strsql._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            strsql._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Calls from S4HSerwis, S4HSerwisApp or SQLRemoting skip the head-office check and the
             // audit log. They still delete the rows and record the change. The block fires only
             // when the workstation is not head office, two-way sending and sending data are on,

@@ -15,7 +15,7 @@ namespace LorroVia
         {
             DBStoredObject t = new DBStoredObject();
             t._Name = "AutoTrigger_ZSM_ZasobyMiedzynarodoweOpisy_Delete_Komunikacja";
-            t._Typ = DBStoredObjectTypes.Trigger;
+            t._Typ = DBStoredObjectTypes.TR;
             t._Text =
 "\r\n" +
 "CREATE TRIGGER AutoTrigger_ZSM_ZasobyMiedzynarodoweOpisy_Delete_Komunikacja \r\n" +

@@ -13,7 +13,7 @@ namespace LorroVia
         {
             DBStoredObject dBStoredObject = new DBStoredObject();
             dBStoredObject._Name = "AutoTrigger_ZSM_ZasobyMiedzynarodoweOpisy_Insert_Komunikacja";
-            dBStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            dBStoredObject._Typ = DBStoredObjectTypes.TR;
             dBStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_ZSM_ZasobyMiedzynarodoweOpisy_Insert_Komunikacja 
     ON ZSM_ZasobyMiedzynarodoweOpisy AFTER INSERT 

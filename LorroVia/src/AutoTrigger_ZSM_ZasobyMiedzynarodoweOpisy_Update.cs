@@ -16,7 +16,7 @@ namespace LorroVia
         {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_ZSM_ZasobyMiedzynarodoweOpisy_Update";
-            obj._Typ = DBStoredObjectTypes.Trigger;
+            obj._Typ = DBStoredObjectTypes.TR;
             // Validation applies only to callers outside the three listed application names, and
             // any failure rolls back the whole statement. ZSM_Nazwa must not be NULL, and when it
             // appears in the SET list its LEN must be at least 1. LEN ignores trailing spaces, so

@@ -18,7 +18,7 @@ namespace LorroVia
             // path that returns before it leaves them in place and rolls back the transaction.
             DBStoredObject dbStoredObject = new DBStoredObject();
             dbStoredObject._Name = @"AutoTrigger_ZSN_ZamowieniaSzablonyNaglowki_Delete";
-            dbStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            dbStoredObject._Typ = DBStoredObjectTypes.TR;
             // Checks and logging are skipped when APP_NAME() is S4HSerwis, S4HSerwisApp or
             // SQLRemoting, so those connections can delete freely. The station lookup picks the
             // most recently active row for HOST_NAME(); if none matches, the defaults set here

@@ -14,7 +14,7 @@ namespace LorroVia
             TortaDor.DBStoredObject newStoredObject = new TortaDor.DBStoredObject();
 
             newStoredObject._Name = "AutoTrigger_ZSN_ZamowieniaSzablonyNaglowki_Insert";
-            newStoredObject._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            newStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
 
             // LEN ignores trailing spaces, so a name made only of spaces has length 0 and is
             // refused as empty. ZSN_CzyDomyslny is copied without any check. Rows with ZSN_ID of

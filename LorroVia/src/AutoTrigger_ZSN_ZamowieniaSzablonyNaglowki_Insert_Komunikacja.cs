@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject oObj = new DBStoredObject();
             oObj._Name = "AutoTrigger_ZSN_ZamowieniaSzablonyNaglowki_Insert_Komunikacja";
-            oObj._Typ = DBStoredObjectTypes.Trigger;
+            oObj._Typ = DBStoredObjectTypes.TR;
             // The entries are matched by the short code 'ZSN' and ZSN_ID, not by the full table
             // name; inserting zero rows deletes nothing.
             oObj._Text = "CREATE TRIGGER AutoTrigger_ZSN_ZamowieniaSzablonyNaglowki_Insert_Komunikacja " +

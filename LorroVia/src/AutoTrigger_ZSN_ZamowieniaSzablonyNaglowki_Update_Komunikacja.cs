@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject o = new DBStoredObject();
             o._Name = @"AutoTrigger_ZSN_ZamowieniaSzablonyNaglowki_Update_Komunikacja";
-            o._Typ = DBStoredObjectTypes.TRIGGER;
+            o._Typ = DBStoredObjectTypes.TR;
             o._Text = @"
 CREATE TRIGGER AutoTrigger_ZSN_ZamowieniaSzablonyNaglowki_Update_Komunikacja 
     ON ZSN_ZamowieniaSzablonyNaglowki AFTER UPDATE 

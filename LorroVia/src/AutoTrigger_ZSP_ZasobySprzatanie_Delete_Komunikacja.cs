@@ -13,7 +13,7 @@ namespace LorroVia
         {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_ZSP_ZasobySprzatanie_Delete_Komunikacja";
-            obj._Typ = DBStoredObjectTypes.Trigger;
+            obj._Typ = DBStoredObjectTypes.TR;
             // Runs after the delete has succeeded and adds one URE row per deleted row, with
             // URE_CzyWyslane = 0 so the row is still pending sending. It runs inside the same
             // transaction as the DELETE, so a failed insert undoes the delete. A DELETE that

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject obj = new DBStoredObject();
             obj._Name = "AutoTrigger_ZST_ZasobyStatusy_Delete";
-            obj._Typ = DBStoredObjectTypes.Trigger;
+            obj._Typ = DBStoredObjectTypes.TR;
             // Callers other than the three listed application names get an error, and their
             // transaction is rolled back. The trigger body contains no DELETE statement, so no row
             // is removed even for the listed callers.

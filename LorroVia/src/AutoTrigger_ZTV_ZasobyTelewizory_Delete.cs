@@ -17,7 +17,7 @@ namespace LorroVia
         {
             DBStoredObject oObj = new DBStoredObject();
             oObj._Name = "AutoTrigger_ZTV_ZasobyTelewizory_Delete";
-            oObj._Typ = DBStoredObjectTypes.Trigger;
+            oObj._Typ = DBStoredObjectTypes.TR;
             // Order matters: the branch check can roll back before anything is logged, each
             // DELETED row is logged one by one, then the real delete runs, since INSTEAD OF
             // suppresses it, and spTZM_ZapiszZmiane runs last.

@@ -10,7 +10,7 @@ namespace LorroVia
         {
             var obj = new TortaDor.DBStoredObject();
             obj._Name = @"AutoTrigger_ZTV_ZasobyTelewizory_Delete_Komunikacja";
-            obj._Typ = TortaDor.DBStoredObjectTypes.DB_TRIGGER;
+            obj._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Only deleted IDs not already in URE_UsunieteRekordy are inserted. KMR rows use the
             // short code 'ZTV', not the full table name.
             obj._Text = @"

@@ -13,7 +13,7 @@ namespace LorroVia
 
             var Result = new DBStoredObject();
             Result._Name = "AutoTrigger_ZTV_ZasobyTelewizory_Insert_Komunikacja";
-            Result._Typ = DBStoredObjectTypes.Trigger;
+            Result._Typ = DBStoredObjectTypes.TR;
             Result._Text =
 @"CREATE TRIGGER AutoTrigger_ZTV_ZasobyTelewizory_Insert_Komunikacja 
     ON ZTV_ZasobyTelewizory AFTER INSERT 

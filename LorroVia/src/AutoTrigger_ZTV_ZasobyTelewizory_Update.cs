@@ -14,7 +14,7 @@ namespace LorroVia
         {
             var obj = new TortaDor.DBStoredObject();
             obj._Name = @"AutoTrigger_ZTV_ZasobyTelewizory_Update";
-            obj._Typ = TortaDor.DBStoredObjectTypes.DB_TRIGGER;
+            obj._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Checks and the branch lookup run only when APP_NAME() is none of the three service
             // names, so those connections skip validation, the headquarters block and logging but
             // still get the write-back and spTZM_ZapiszZmiane. The old row is read from the table

@@ -13,7 +13,7 @@ namespace LorroVia
 
             var Result = new DBStoredObject();
             Result._Name = "AutoTrigger_ZTV_ZasobyTelewizory_Update_Komunikacja";
-            Result._Typ = DBStoredObjectTypes.Trigger;
+            Result._Typ = DBStoredObjectTypes.TR;
             // It uses the same 'ZTV' code as the insert trigger, so after either action the record
             // counts as not yet communicated.
             Result._Text =

@@ -13,7 +13,7 @@ namespace LorroVia
 
             var Result = new DBStoredObject();
             Result._Name = "AutoTrigger_ZUN_ZamiennikiUniwersalne_Delete";
-            Result._Typ = DBStoredObjectTypes.Trigger;
+            Result._Typ = DBStoredObjectTypes.TR;
             // The head-office block stops a branch workstation when the table's metadata says it
             // is neither sent both ways nor protected from deletion. If no workstation or metadata
             // row matches, the defaults let the delete go ahead. Logging runs only for non-service

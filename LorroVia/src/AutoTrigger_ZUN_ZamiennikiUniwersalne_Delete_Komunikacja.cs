@@ -15,7 +15,7 @@ namespace LorroVia
         {
             DBStoredObject t = new DBStoredObject();
             t._Name = "AutoTrigger_ZUN_ZamiennikiUniwersalne_Delete_Komunikacja";
-            t._Typ = DBStoredObjectTypes.trigger;
+            t._Typ = DBStoredObjectTypes.TR;
             t._Text =
 "\r\n" +
 "CREATE TRIGGER AutoTrigger_ZUN_ZamiennikiUniwersalne_Delete_Komunikacja \r\n" +

@@ -16,7 +16,7 @@ namespace LorroVia
         {
         	DBStoredObject theStoredObject = new DBStoredObject();
         	theStoredObject._Name = "AutoTrigger_ZUN_ZamiennikiUniwersalne_Insert";
-            theStoredObject._Typ = DBStoredObjectTypes.trigger;
+            theStoredObject._Typ = DBStoredObjectTypes.TR;
             // Outside the three service applications, the whole insert is refused if any row
             // reuses an existing ID, has an empty name, or lacks either article ID or points to a
             // missing article. It is likewise refused if it comes from a branch station under the

@@ -22,7 +22,7 @@ namespace LorroVia
             // as 1.235, which follows SQL Server's decimal conversion.
             DBStoredObject t = new DBStoredObject();
             t._Name = "AutoTrigger_ZUN_ZamiennikiUniwersalne_Update";
-            t._Typ = DBStoredObjectTypes.trigger;
+            t._Typ = DBStoredObjectTypes.TR;
             t._Text =
 "\r\n" +
 "CREATE TRIGGER AutoTrigger_ZUN_ZamiennikiUniwersalne_Update\r\n" +

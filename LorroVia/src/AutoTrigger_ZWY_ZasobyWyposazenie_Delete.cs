@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject o = new DBStoredObject();
             o._Name = @"AutoTrigger_ZWY_ZasobyWyposazenie_Delete";
-            o._Typ = DBStoredObjectTypes.TRIGGER;
+            o._Typ = DBStoredObjectTypes.TR;
             // The defaults (head office = 1, significant change = 1) mean a host with no
             // STA_Stanowiska row, or a table with no TAM_TabeleMetadane row, passes the
             // head-office check; the rule needs every flag to match and the last activity to be

@@ -13,7 +13,7 @@ namespace LorroVia
         {
         	DBStoredObject theStoredObject = new DBStoredObject();
         	theStoredObject._Name = "AutoTrigger_ZWY_ZasobyWyposazenie_Delete_Komunikacja";
-            theStoredObject._Typ = DBStoredObjectTypes.trigger;
+            theStoredObject._Typ = DBStoredObjectTypes.TR;
             // The IF NOT EXISTS guards only the INSERT. Only deleted IDs not already in
             // URE_UsunieteRekordy are inserted. KMR rows use the short prefix 'ZWY', not the full
             // table name.

@@ -13,7 +13,7 @@ namespace LorroVia
 
             var Result = new DBStoredObject();
             Result._Name = "AutoTrigger_ZWY_ZasobyWyposazenie_Insert_Komunikacja";
-            Result._Typ = DBStoredObjectTypes.Trigger;
+            Result._Typ = DBStoredObjectTypes.TR;
             // The code 'ZWY' must match what writers of KMR_KomunikacjaRekordy store, otherwise no
             // entry is ever cleared.
             Result._Text =

@@ -14,7 +14,7 @@ namespace LorroVia
             TortaDor.DBStoredObject newStoredObject = new TortaDor.DBStoredObject();
 
             newStoredObject._Name = "AutoTrigger_ZXA_ZdiXArc_Delete";
-            newStoredObject._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            newStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
 
             // The DELETE inside an INSTEAD OF trigger on the same table runs directly and does not
             // fire this trigger again. spTZM_ZapiszZmiane runs after the delete, so it is skipped

@@ -15,7 +15,7 @@ namespace LorroVia
 
             // This name must match the CREATE TRIGGER name inside _Text.
             adbObj._Name = "AutoTrigger_ZXA_ZdiXArc_Update";
-            adbObj._Typ = DBStoredObjectTypes.Trigger;
+            adbObj._Typ = DBStoredObjectTypes.TR;
 
             // Both ZXA_Wartosc and ZXA_WartoscText must be non-null, even though each row likely
             // uses only one of them. The foreign key checks run only when UPDATE() reports that

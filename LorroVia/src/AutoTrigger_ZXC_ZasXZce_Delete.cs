@@ -16,7 +16,7 @@ namespace LorroVia
         {
             DBStoredObject t = new DBStoredObject();
             t._Name = "AutoTrigger_ZXC_ZasXZce_Delete";
-            t._Typ = DBStoredObjectTypes.trigger;
+            t._Typ = DBStoredObjectTypes.TR;
             t._Text =
 "\r\n" +
 "CREATE TRIGGER AutoTrigger_ZXC_ZasXZce_Delete\r\n" +

@@ -14,7 +14,7 @@ namespace LorroVia
             TortaDor.DBStoredObject newStoredObject = new TortaDor.DBStoredObject();
 
             newStoredObject._Name = "AutoTrigger_ZXC_ZasXZce_Delete_Komunikacja";
-            newStoredObject._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            newStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
 
             // Only deleted IDs not already in URE_UsunieteRekordy are inserted. Only the INSERT
             // falls under that IF, and the KMR delete always runs. KMR rows are matched by the

@@ -21,7 +21,7 @@ namespace LorroVia
         {
             DBStoredObject dBStoredObject = new DBStoredObject();
             dBStoredObject._Name = "AutoTrigger_ZXC_ZasXZce_Insert";
-            dBStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            dBStoredObject._Typ = DBStoredObjectTypes.TR;
             // The T-SQL is kept as one verbatim string; any quote inside it has to be doubled.
             dBStoredObject._Text = @"
 CREATE TRIGGER AutoTrigger_ZXC_ZasXZce_Insert

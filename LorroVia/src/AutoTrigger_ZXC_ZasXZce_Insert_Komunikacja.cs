@@ -13,7 +13,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject _Trigger = new TortaDor.DBStoredObject();
             _Trigger._Name = "AutoTrigger_ZXC_ZasXZce_Insert_Komunikacja";
-            _Trigger._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            _Trigger._Typ = TortaDor.DBStoredObjectTypes.TR;
             // This runs the same delete as the update trigger, so a reused id does not keep
             // communication state from an earlier record.
             _Trigger._Text =

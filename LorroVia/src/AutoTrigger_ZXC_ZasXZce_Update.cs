@@ -15,7 +15,7 @@ namespace LorroVia
 
             // The name must equal the name in the CREATE TRIGGER statement of the script.
             newStoredObject._Name = "AutoTrigger_ZXC_ZasXZce_Update";
-            newStoredObject._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            newStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
 
             // The flag for a changed key field starts at 0 and is set per row, so the head-office
             // block fires only when a row really changes ZXC_ID, ZXC_ZASID or ZXC_ZCEID. The flag

@@ -13,7 +13,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject _Trigger = new TortaDor.DBStoredObject();
             _Trigger._Name = "AutoTrigger_ZXC_ZasXZce_Update_Komunikacja";
-            _Trigger._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            _Trigger._Typ = TortaDor.DBStoredObjectTypes.TR;
             // KMR rows are matched by the prefix 'ZXC' and the new ids from Inserted, so their
             // communication state is cleared after each update.
             _Trigger._Text = 

@@ -13,7 +13,7 @@ namespace LorroVia
         {
         	DBStoredObject theStoredObject = new DBStoredObject();
         	theStoredObject._Name = "AutoTrigger_ZXD_DzlXDml_Delete_Komunikacja";
-            theStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            theStoredObject._Typ = DBStoredObjectTypes.TR;
             theStoredObject._Text = @"CREATE TRIGGER AutoTrigger_ZXD_DzlXDml_Delete_Komunikacja 
     ON ZXD_DzlXDml AFTER DELETE 
 AS

@@ -14,7 +14,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject _Trigger = new TortaDor.DBStoredObject();
             _Trigger._Name = "AutoTrigger_ZXK_ZonXKon_Delete_Komunikacja";
-            _Trigger._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            _Trigger._Typ = TortaDor.DBStoredObjectTypes.TR;
             // There is no duplicate check here, so deleting an id again queues a second row.
             _Trigger._Text =
 @"CREATE TRIGGER AutoTrigger_ZXK_ZonXKon_Delete_Komunikacja 

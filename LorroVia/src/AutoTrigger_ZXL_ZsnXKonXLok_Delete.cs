@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject dbTrigger = new DBStoredObject();
             dbTrigger._Name = @"AutoTrigger_ZXL_ZsnXKonXLok_Delete";
-            dbTrigger._Typ = DBStoredObjectTypes.Trigger;
+            dbTrigger._Typ = DBStoredObjectTypes.TR;
             // @runCzyBylaZmianaIstotnychPol starts at 1 because any delete counts as an important
             // change. The check is made once per statement, not per row, and uses the most
             // recently active STA row for HOST_NAME(). If there is no match, the workstation is

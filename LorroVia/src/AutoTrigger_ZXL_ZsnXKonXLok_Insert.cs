@@ -21,7 +21,7 @@ namespace LorroVia
             // after the loop, not once per row.
             DBStoredObject t = new DBStoredObject();
             t._Name = "AutoTrigger_ZXL_ZsnXKonXLok_Insert";
-            t._Typ = DBStoredObjectTypes.trigger;
+            t._Typ = DBStoredObjectTypes.TR;
             t._Text =
 "\r\n" +
 "CREATE TRIGGER AutoTrigger_ZXL_ZsnXKonXLok_Insert\r\n" +

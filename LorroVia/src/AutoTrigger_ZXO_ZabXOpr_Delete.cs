@@ -14,7 +14,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject _Trigger = new TortaDor.DBStoredObject();
             _Trigger._Name = "AutoTrigger_ZXO_ZabXOpr_Delete";
-            _Trigger._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            _Trigger._Typ = TortaDor.DBStoredObjectTypes.TR;
             // The defaults let the delete through when no workstation or metadata row is found.
             // The block needs a non-head-office site with one-way sync, a deletable table and
             // sending enabled. Because this is INSTEAD OF, the rows are removed only by the

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject dbTrigger = new DBStoredObject();
             dbTrigger._Name = @"AutoTrigger_ZXO_ZabXOpr_Delete_Komunikacja";
-            dbTrigger._Typ = DBStoredObjectTypes.Trigger;
+            dbTrigger._Typ = DBStoredObjectTypes.TR;
             dbTrigger._Text = @"
 CREATE TRIGGER AutoTrigger_ZXO_ZabXOpr_Delete_Komunikacja 
     ON ZXO_ZabXOpr AFTER DELETE 

@@ -18,7 +18,7 @@ namespace LorroVia
 
             // The name must equal the name in the CREATE TRIGGER statement of the script.
             newStoredObject._Name = "AutoTrigger_ZXO_ZabXOpr_Insert";
-            newStoredObject._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            newStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
 
             // Checks run before any row is written, and any failure rolls back the whole
             // statement, so a batch insert is all or nothing. Rows with ZXO_ID of null, zero or

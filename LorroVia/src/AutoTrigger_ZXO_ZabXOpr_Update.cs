@@ -19,7 +19,7 @@ namespace LorroVia
             obj._Name = "AutoTrigger_ZXO_ZabXOpr_Update";
             // Marking the object as a Trigger decides how it is handled as a stored object. The
             // _Text below must stay a single CREATE TRIGGER batch.
-            obj._Typ = DBStoredObjectTypes.Trigger;
+            obj._Typ = DBStoredObjectTypes.TR;
             obj._Text = @"
 CREATE TRIGGER AutoTrigger_ZXO_ZabXOpr_Update
 ON ZXO_ZabXOpr

@@ -13,7 +13,7 @@ namespace LorroVia
         {
         	DBStoredObject theStoredObject = new DBStoredObject();
         	theStoredObject._Name = "AutoTrigger_ZXP_ZgzXOpr_Delete";
-            theStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            theStoredObject._Typ = DBStoredObjectTypes.TR;
             // Only a branch station in a session outside the three service applications can be
             // refused, with the same flag rules as updates. Otherwise the deleted rows are removed
             // by ZXP_ID, and spTZM_ZapiszZmiane records the change. A delete matching no rows

@@ -14,7 +14,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject _Trigger = new TortaDor.DBStoredObject();
             _Trigger._Name = "AutoTrigger_ZXP_ZgzXOpr_Delete_Komunikacja";
-            _Trigger._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            _Trigger._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Only deleted IDs not already in URE_UsunieteRekordy are inserted. KMR rows are
             // matched by the short prefix 'ZXP', not the full table name.
             _Trigger._Text =

@@ -25,7 +25,7 @@ namespace LorroVia
             // The date test @runDataAktywnosci < DATEADD(month, 11, GETDATE()) is true for any
             // activity date earlier than eleven months ahead of now.
             o._Name = @"AutoTrigger_ZXP_ZgzXOpr_Insert";
-            o._Typ = DBStoredObjectTypes.Trigger;
+            o._Typ = DBStoredObjectTypes.TR;
             // A row whose ZXP_ID is NULL or not above 0 gets a new ID from spPodajIDDlaTabeli, and
             // other IDs are kept. Each row is matched back by its number in a numbered copy of
             // INSERTED, so it is inserted once, under its own ID.

@@ -11,7 +11,7 @@ namespace LorroVia
         {
             DBStoredObject dbTrigger = new DBStoredObject();
             dbTrigger._Name = @"AutoTrigger_ZXP_ZgzXOpr_Update_Komunikacja";
-            dbTrigger._Typ = DBStoredObjectTypes.Trigger;
+            dbTrigger._Typ = DBStoredObjectTypes.TR;
             dbTrigger._Text = @"
 CREATE TRIGGER AutoTrigger_ZXP_ZgzXOpr_Update_Komunikacja 
     ON ZXP_ZgzXOpr AFTER UPDATE 

@@ -14,7 +14,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject _Trigger = new TortaDor.DBStoredObject();
             _Trigger._Name = "AutoTrigger_ZXR_ZabXRoz_Delete";
-            _Trigger._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            _Trigger._Typ = TortaDor.DBStoredObjectTypes.TR;
             // The defaults let the delete through when no workstation or metadata row is found.
             // The block applies only when the site is not head office, two-way sync is off, the
             // table is deletable and data sending is on. Since the activity date is compared

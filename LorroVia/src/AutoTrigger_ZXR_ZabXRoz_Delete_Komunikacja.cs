@@ -14,7 +14,7 @@ namespace LorroVia
             DBStoredObject adbObj = new DBStoredObject();
 
             adbObj._Name = "AutoTrigger_ZXR_ZabXRoz_Delete_Komunikacja";
-            adbObj._Typ = DBStoredObjectTypes.Trigger;
+            adbObj._Typ = DBStoredObjectTypes.TR;
 
             // Only deleted IDs not already in URE_UsunieteRekordy are inserted. KMR rows are
             // matched on the short prefix 'ZXR', not on the full table name.

@@ -15,7 +15,7 @@ namespace LorroVia
         {
             DBStoredObject storedObject = new DBStoredObject();
             storedObject._Name = "AutoTrigger_ZXR_ZabXRoz_Insert";
-            storedObject._Typ = DBStoredObjectTypes.Trigger;
+            storedObject._Typ = DBStoredObjectTypes.TR;
             // The checks are skipped for the named service applications, but ID assignment and
             // spTZM_ZapiszZmiane always run. The branch block happens only when the workstation
             // found for HOST_NAME is not head office, the table metadata has one-way sending, is

@@ -11,7 +11,7 @@ namespace LorroVia {
         public static DBStoredObject CreateStoredObject() {
             DBStoredObject result = new DBStoredObject();
             result._Name = "AutoTrigger_ZXR_ZabXRoz_Update";
-            result._Typ = DBStoredObjectTypes.Trigger;
+            result._Typ = DBStoredObjectTypes.TR;
             // UPDATE(ZXR_ID) is true whenever the column appears in the SET list, even with an
             // unchanged value, so such statements are always rejected for outside callers.
             result._Text = @"

@@ -13,7 +13,7 @@ namespace LorroVia
             DBStoredObject adbObj = new DBStoredObject();
 
             adbObj._Name = "AutoTrigger_ZXS_ZadXSta_Delete";
-            adbObj._Typ = DBStoredObjectTypes.Trigger;
+            adbObj._Typ = DBStoredObjectTypes.TR;
 
             // Unlike the update triggers, @runCzyBylaZmianaIstotnychPol starts at 1 here, because
             // a delete always counts as a significant change. A branch workstation is therefore

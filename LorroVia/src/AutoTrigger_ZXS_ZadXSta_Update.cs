@@ -20,7 +20,7 @@ namespace LorroVia
         	// Must equal the name in the CREATE TRIGGER statement of the text, since both identify
         	// the same database object.
         	theStoredObject._Name = "AutoTrigger_ZXS_ZadXSta_Update";
-            theStoredObject._Typ = DBStoredObjectTypes.trigger;
+            theStoredObject._Typ = DBStoredObjectTypes.TR;
             // Checks run in order and the first failure raises severity 16, rolls back the whole
             // statement and returns, so a multi-row update is all-or-nothing. Changing ZXS_ID is
             // refused, because the row-by-row rewrite locates each row by that key. The

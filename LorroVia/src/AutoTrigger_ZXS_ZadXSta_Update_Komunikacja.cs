@@ -11,7 +11,7 @@ namespace LorroVia
         {
             DBStoredObject stoObj = new DBStoredObject();
             stoObj._Name = "AutoTrigger_ZXS_ZadXSta_Update_Komunikacja";
-            stoObj._Typ = DBStoredObjectTypes.Trigger;
+            stoObj._Typ = DBStoredObjectTypes.TR;
             // Runs for every application, including the service ones, and deletes the KMR rows
             // tagged 'ZXS' whose ID matches an updated row.
             stoObj._Text = @"

@@ -15,7 +15,7 @@ namespace LorroVia
 
             // This name must match the CREATE TRIGGER name inside _Text.
             adbObj._Name = "AutoTrigger_ZXW_ZasXZwy_Update";
-            adbObj._Typ = DBStoredObjectTypes.Trigger;
+            adbObj._Typ = DBStoredObjectTypes.TR;
 
             // Validation runs only when APP_NAME() is not one of the three service names; sessions
             // that use those names skip straight to the write. Each check raises severity 16 and

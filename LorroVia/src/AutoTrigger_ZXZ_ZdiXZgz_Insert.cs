@@ -18,7 +18,7 @@ namespace LorroVia
 
             var Result = new DBStoredObject();
             Result._Name = "AutoTrigger_ZXZ_ZdiXZgz_Insert";
-            Result._Typ = DBStoredObjectTypes.Trigger;
+            Result._Typ = DBStoredObjectTypes.TR;
             // Service connections (the three APP_NAME values) skip every check but still get IDs
             // assigned. A row whose ZXZ_ID is null or at most 0 gets a new ID from
             // spPodajIDDlaTabeli. Each row is matched back by its number in a numbered copy of

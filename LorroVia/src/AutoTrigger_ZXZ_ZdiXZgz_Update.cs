@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject dbTrigger = new DBStoredObject();
             dbTrigger._Name = @"AutoTrigger_ZXZ_ZdiXZgz_Update";
-            dbTrigger._Typ = DBStoredObjectTypes.Trigger;
+            dbTrigger._Typ = DBStoredObjectTypes.TR;
             // Sessions whose APP_NAME is S4HSerwis, S4HSerwisApp or SQLRemoting skip every check
             // and are written straight through. The workstation is matched by HOST_NAME(). If no
             // STA row matches, @runCzyCentrala stays 1 and the branch block never triggers. If

@@ -15,7 +15,7 @@ namespace LorroVia
         {
             DBStoredObject storedObject = new DBStoredObject();
             storedObject._Name = "AutoTrigger_ZXZ_ZdiXZgz_Update_Komunikacja";
-            storedObject._Typ = DBStoredObjectTypes.Trigger;
+            storedObject._Typ = DBStoredObjectTypes.TR;
             storedObject._Text = @"
 CREATE TRIGGER AutoTrigger_ZXZ_ZdiXZgz_Update_Komunikacja 
     ON ZXZ_ZdiXZgz AFTER UPDATE 

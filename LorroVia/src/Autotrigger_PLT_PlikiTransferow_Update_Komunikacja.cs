@@ -9,7 +9,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject tmpStoredObject = new TortaDor.DBStoredObject();
             tmpStoredObject._Name = "AutoTrigger_PLT_PlikiTransferow_Update_Komunikacja";
-            tmpStoredObject._Typ = TortaDor.DBStoredObjectTypes.TRIGGERNT;
+            tmpStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
             // The join on Inserted uses the post-update PLT_ID, so a changed id leaves the old KMR
             // row in place.
             tmpStoredObject._Text = @"

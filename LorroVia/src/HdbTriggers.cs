@@ -10,7 +10,7 @@ DBStoredObject dbObj = new DBStoredObject();
 dbObj._Name = "AutoTrigger_RXZ_RopXZab_Insert";
 // Every trigger is registered as UserTrigger. The installer creates it from _Text under the name
 // in _Name, so the two names must match the CREATE TRIGGER line.
-dbObj._Typ	= DBStoredObjectTypes.UserTrigger;
+dbObj._Typ	= DBStoredObjectTypes.TR;
 // This INSTEAD OF INSERT trigger stores each row itself, so any column not in its INSERT list is
 // dropped. Sessions whose APP_NAME() is one of the three listed service names skip every check and
 // go straight to storing rows.
@@ -169,7 +169,7 @@ public class AutoTrigger_RXZ_RopXZab_Delete_Komunikacja {
 public static DBStoredObject CreateStoredObject() {
 DBStoredObject dbObj = new DBStoredObject();
 dbObj._Name = "AutoTrigger_RXZ_RopXZab_Delete_Komunikacja";
-dbObj._Typ	= DBStoredObjectTypes.UserTrigger;
+dbObj._Typ	= DBStoredObjectTypes.TR;
 // The KMR_KomunikacjaRekordy cleanup always runs. Only deleted IDs not already in
 // URE_UsunieteRekordy are inserted.
 dbObj._Text = @"
@@ -207,7 +207,7 @@ public class AutoTrigger_RXP_RopXPos_Delete {
 public static DBStoredObject CreateStoredObject() {
 DBStoredObject dbObj = new DBStoredObject();
 dbObj._Name = "AutoTrigger_RXP_RopXPos_Delete";
-dbObj._Typ	= DBStoredObjectTypes.UserTrigger;
+dbObj._Typ	= DBStoredObjectTypes.TR;
 // The DELETE inside this INSTEAD OF trigger does not fire the trigger again, so it removes the
 // rows directly. Service sessions skip the head-office check but still delete and record the
 // change.
@@ -280,7 +280,7 @@ public class AutoTrigger_RXL_RopXLok_Update_Komunikacja {
 public static DBStoredObject CreateStoredObject() {
 DBStoredObject dbObj = new DBStoredObject();
 dbObj._Name = "AutoTrigger_RXL_RopXLok_Update_Komunikacja";
-dbObj._Typ	= DBStoredObjectTypes.UserTrigger;
+dbObj._Typ	= DBStoredObjectTypes.TR;
 // Rows are matched by the prefix 'RXL' and the new RXL_ID from Inserted. An update that changes
 // RXL_ID clears entries under the new id, not the old one.
 dbObj._Text = @"
@@ -306,7 +306,7 @@ public class AutoTrigger_RXL_RopXLok_Insert_Komunikacja {
 public static DBStoredObject CreateStoredObject() {
 DBStoredObject dbObj = new DBStoredObject();
 dbObj._Name = "AutoTrigger_RXL_RopXLok_Insert_Komunikacja";
-dbObj._Typ	= DBStoredObjectTypes.UserTrigger;
+dbObj._Typ	= DBStoredObjectTypes.TR;
 dbObj._Text = @"CREATE TRIGGER AutoTrigger_RXL_RopXLok_Insert_Komunikacja 
     ON RXL_RopXLok AFTER INSERT 
 AS
@@ -329,7 +329,7 @@ public class AutoTrigger_RXB_RopXRozXArt_Update_Komunikacja {
 public static DBStoredObject CreateStoredObject() {
 DBStoredObject dbObj = new DBStoredObject();
 dbObj._Name = "AutoTrigger_RXB_RopXRozXArt_Update_Komunikacja";
-dbObj._Typ	= DBStoredObjectTypes.UserTrigger;
+dbObj._Typ	= DBStoredObjectTypes.TR;
 dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_RXB_RopXRozXArt_Update_Komunikacja 
     ON RXB_RopXRozXArt AFTER UPDATE 
@@ -353,7 +353,7 @@ public class AutoTrigger_RXB_RopXRozXArt_Insert_Komunikacja {
 public static DBStoredObject CreateStoredObject() {
 DBStoredObject dbObj = new DBStoredObject();
 dbObj._Name = "AutoTrigger_RXB_RopXRozXArt_Insert_Komunikacja";
-dbObj._Typ	= DBStoredObjectTypes.UserTrigger;
+dbObj._Typ	= DBStoredObjectTypes.TR;
 dbObj._Text = @"CREATE TRIGGER AutoTrigger_RXB_RopXRozXArt_Insert_Komunikacja 
     ON RXB_RopXRozXArt AFTER INSERT 
 AS
@@ -376,7 +376,7 @@ public class AutoTrigger_RXB_RopXRozXArt_Delete {
 public static DBStoredObject CreateStoredObject() {
 DBStoredObject dbObj = new DBStoredObject();
 dbObj._Name = "AutoTrigger_RXB_RopXRozXArt_Delete";
-dbObj._Typ	= DBStoredObjectTypes.UserTrigger;
+dbObj._Typ	= DBStoredObjectTypes.TR;
 // The table name here must match the TAM_TabeleMetadane entry, or the metadata flags are not
 // loaded and the defaults apply.
 dbObj._Text = @"
@@ -448,7 +448,7 @@ public class AutoTrigger_ROZ_RodzajeZasobow_Delete_Komunikacja {
 public static DBStoredObject CreateStoredObject() {
 DBStoredObject dbObj = new DBStoredObject();
 dbObj._Name = "AutoTrigger_ROZ_RodzajeZasobow_Delete_Komunikacja";
-dbObj._Typ	= DBStoredObjectTypes.UserTrigger;
+dbObj._Typ	= DBStoredObjectTypes.TR;
 dbObj._Text = @"CREATE TRIGGER AutoTrigger_ROZ_RodzajeZasobow_Delete_Komunikacja 
     ON dbo.ROZ_RodzajeZasobow AFTER DELETE 
 AS
@@ -484,7 +484,7 @@ public class AutoTrigger_RNN_RezerwacjeNadrzedne_Delete_Komunikacja {
 public static DBStoredObject CreateStoredObject() {
 DBStoredObject dbObj = new DBStoredObject();
 dbObj._Name = "AutoTrigger_RNN_RezerwacjeNadrzedne_Delete_Komunikacja";
-dbObj._Typ	= DBStoredObjectTypes.UserTrigger;
+dbObj._Typ	= DBStoredObjectTypes.TR;
 dbObj._Text = @"CREATE TRIGGER AutoTrigger_RNN_RezerwacjeNadrzedne_Delete_Komunikacja 
     ON RNN_RezerwacjeNadrzedne AFTER DELETE 
 AS
@@ -513,7 +513,7 @@ public class AutoTrigger_RMN_RaportyMakraNaglowki_Insert {
 public static DBStoredObject CreateStoredObject() {
 DBStoredObject dbObj = new DBStoredObject();
 dbObj._Name = "AutoTrigger_RMN_RaportyMakraNaglowki_Insert";
-dbObj._Typ	= DBStoredObjectTypes.UserTrigger;
+dbObj._Typ	= DBStoredObjectTypes.TR;
 // RMN_Nazwa must not be NULL, and LEN must be at least 1. LEN ignores trailing spaces, so a name
 // of only spaces counts as empty and is rejected.
 dbObj._Text = @"

@@ -14,7 +14,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject _Trigger = new TortaDor.DBStoredObject();
             _Trigger._Name = "LGR_LokaleGrupy_Insert";
-            _Trigger._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            _Trigger._Typ = TortaDor.DBStoredObjectTypes.TR;
             // PAR_ID is the negated group id, so group 5 gets parameter id -5. When any inserted
             // group already has such a row, the NOT EXISTS test skips the whole insert for every
             // group in the statement.

@@ -14,7 +14,7 @@ namespace LorroVia
             // _Name must equal the name in the CREATE TRIGGER text.
             t._Name = "AutoTrigger_AXD_ArtXKod_Delete";
             // Marks the text as a trigger definition rather than another kind of stored object.
-            t._Typ = DBStoredObjectTypes.Trigger;
+            t._Typ = DBStoredObjectTypes.TR;
             // The trigger is INSTEAD OF DELETE, so the DELETE near the end of the script is what
             // actually removes the rows. If that DELETE is dropped, the statement succeeds but
             // nothing is deleted.
@@ -95,7 +95,7 @@ END
             var t = new DBStoredObject();
             // _Name must equal the name in the CREATE TRIGGER text.
             t._Name = "AutoTrigger_ARO_ArtykulyOpakowania_Insert";
-            t._Typ = DBStoredObjectTypes.Trigger;
+            t._Typ = DBStoredObjectTypes.TR;
             // Duplicate, NULL and reference checks run before the station lookup. Bad rows are
             // therefore rejected with their specific message even at the central station.
             t._Text = @"
@@ -271,7 +271,7 @@ END
             var t = new DBStoredObject();
             // _Name must equal the name in the CREATE TRIGGER text.
             t._Name = "AutoTrigger_ANN_AnkietyNaglowki_Delete";
-            t._Typ = DBStoredObjectTypes.Trigger;
+            t._Typ = DBStoredObjectTypes.TR;
             // Child ANL_AnkietyLinijki rows are deleted before their headers, so the ANL_ANNID
             // references never point at a missing header while the statement runs.
             t._Text = @"
@@ -379,7 +379,7 @@ END
             var t = new DBStoredObject();
             // _Name must equal the name in the CREATE TRIGGER text.
             t._Name = "AutoTrigger_AIZ_ArtykulyIndeksyZewnetrzne_Update";
-            t._Typ = DBStoredObjectTypes.Trigger;
+            t._Typ = DBStoredObjectTypes.TR;
             // @runCzyBylaZmianaIstotnychPol starts at 0 here, unlike the insert and delete
             // triggers. A branch station is refused only when at least one compared column
             // actually differs from the stored value.

@@ -12,7 +12,7 @@ namespace LorroVia
       
 // _Name must match the name in the CREATE TRIGGER text below.
 result._Name = "AutoTrigger_ESP_EwidencjaStratPowiazania_Insert";
-result._Typ = DBStoredObjectTypes.Trigger;
+result._Typ = DBStoredObjectTypes.TR;
 // INSTEAD OF INSERT, so no row reaches the table unless this trigger writes it again. Any new
 // column must be added to both the column list and the SELECT below, or it is silently dropped.
 // Checks only run when APP_NAME() is none of 'S4HSerwis', 'S4HSerwisApp' or 'SQLRemoting'. Rows
@@ -200,7 +200,7 @@ END
       var result = new DBStoredObject();
       
 result._Name = "AutoTrigger_DSS_DokumentySprzedazyScalanie_Delete_Komunikacja";
-result._Typ = DBStoredObjectTypes.Trigger;
+result._Typ = DBStoredObjectTypes.TR;
 // Queues every deleted DSS_ID in URE_UsunieteRekordy with URE_CzyWyslane = 0, so the deletion is
 // replicated to branches. There is no duplicate check. Deleting the same ID twice, for example
 // after re-inserting it, queues it twice. A multi-row delete adds one URE row per deleted row.
@@ -230,7 +230,7 @@ END
       var result = new DBStoredObject();
       
 result._Name = "AutoTrigger_DSN_DokumentySprzedazyNaglowki_Delete_Komunikacja";
-result._Typ = DBStoredObjectTypes.Trigger;
+result._Typ = DBStoredObjectTypes.TR;
 // Each deleted DSN_ID is queued unsent in URE_UsunieteRekordy under the full table name, one row
 // per deleted record.
 result._Text =@"CREATE TRIGGER AutoTrigger_DSN_DokumentySprzedazyNaglowki_Delete_Komunikacja 
@@ -259,7 +259,7 @@ END
       var result = new DBStoredObject();
       
 result._Name = "AutoTrigger_CRC_CRMCykliczneZadania_Delete_Komunikacja";
-result._Typ = DBStoredObjectTypes.Trigger;
+result._Typ = DBStoredObjectTypes.TR;
 // Each deleted CRC_ID is queued unsent in URE_UsunieteRekordy under the full table name, one row
 // per deleted record.
 result._Text =@"CREATE TRIGGER AutoTrigger_CRC_CRMCykliczneZadania_Delete_Komunikacja 
@@ -288,7 +288,7 @@ END
       var result = new DBStoredObject();
       
 result._Name = "AutoTrigger_BRS_BramkiStrefy_Delete_Komunikacja";
-result._Typ = DBStoredObjectTypes.Trigger;
+result._Typ = DBStoredObjectTypes.TR;
 // The KMR_KomunikacjaRekordy cleanup always runs. Only deleted IDs not already in
 // URE_UsunieteRekordy are inserted. KMR rows are matched on the short prefix 'BRS', while URE
 // rows use the full table name.
@@ -325,7 +325,7 @@ END
       var result = new DBStoredObject();
       
 result._Name = "AutoTrigger_AZA_ArtykulyZamianaArtykulow_Update_Komunikacja";
-result._Typ = DBStoredObjectTypes.Trigger;
+result._Typ = DBStoredObjectTypes.TR;
 // After an update, clears the sync markers for the changed rows. Rows are matched by AZA_ID from
 // Inserted, meaning the new values. KMR rows are keyed by the prefix 'AZA', not the full table
 // name.
@@ -350,7 +350,7 @@ END
       var result = new DBStoredObject();
       
 result._Name = "AutoTrigger_AXM_ArtXMag_Insert";
-result._Typ = DBStoredObjectTypes.Trigger;
+result._Typ = DBStoredObjectTypes.TR;
 // Same INSTEAD OF INSERT pattern as the ESP trigger. AXM_ARTID, AXM_MAGID and
 // AXM_CzyDoBiezacejKontroliStanow are all required. This makes the later IS NOT NULL guards in the
 // link checks redundant but harmless. The head-office rule uses the TAM_TabeleMetadane row for
@@ -520,7 +520,7 @@ END
       var result = new DBStoredObject();
       
 result._Name = "AutoTrigger_AXB_ArtXBra_Delete";
-result._Typ = DBStoredObjectTypes.Trigger;
+result._Typ = DBStoredObjectTypes.TR;
 // INSTEAD OF DELETE. The trigger runs the DELETE itself, after the head-office check, so rows are
 // removed only if that check passes. Connections from the service application names bypass the
 // check but are still deleted. There is no per-row validation here, only the
@@ -594,7 +594,7 @@ END
       var result = new DBStoredObject();
       
 result._Name = "AutoTrigger_ARU_ArtykulyUkryte_Update_Komunikacja";
-result._Typ = DBStoredObjectTypes.Trigger;
+result._Typ = DBStoredObjectTypes.TR;
 // Clears KMR_KomunikacjaRekordy markers for updated rows, matched by the new ARU_ID and the prefix
 // 'ARU'.
 result._Text =@"

@@ -17,7 +17,7 @@ namespace LorroVia
         {
             DBStoredObject OS = new DBStoredObject();
             OS._Name = "AutoTrigger_POD_PomieszczeniaDodatkowe_Insert";
-            OS._Typ = DBStoredObjectTypes.Trigger;
+            OS._Typ = DBStoredObjectTypes.TR;
             // The trigger runs INSTEAD OF INSERT, so a row reaches POD_PomieszczeniaDodatkowe only
             // through the INSERT inside its cursor loop. Any RETURN before that loop means nothing
             // is stored.
@@ -35,7 +35,7 @@ namespace LorroVia
         {
             DBStoredObject OS = new DBStoredObject();
             OS._Name = "AutoTrigger_PAR_Parametry_Update_Komunikacja";
-            OS._Typ = DBStoredObjectTypes.Trigger;
+            OS._Typ = DBStoredObjectTypes.TR;
             // After any update to PAR_Parametry, the pending exchange records for the changed
             // PAR_IDs are cleared. An update that changes no rows leaves Inserted empty and
             // deletes nothing.
@@ -53,7 +53,7 @@ namespace LorroVia
         {
             DBStoredObject OS = new DBStoredObject();
             OS._Name = "AutoTrigger_PAO_PalceOdciski_Delete_Komunikacja";
-            OS._Typ = DBStoredObjectTypes.Trigger;
+            OS._Typ = DBStoredObjectTypes.TR;
             // Only deleted IDs not already in URE_UsunieteRekordy are inserted.
             OS._Text = "\r\nCREATE TRIGGER AutoTrigger_PAO_PalceOdciski_Delete_Komunikacja \r\n    ON PAO_PalceOdciski AFTER DELETE \r\nAS\r\nBEGIN\r\n\r\nIF EXISTS(SELECT 1 FROM DELETED)\r\n    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (\r\n        URE_TabelaNazwa, \r\n        URE_TabelaID, \r\n        URE_CzyWyslane)\r\n    SELECT \r\n        'PAO_PalceOdciski', \r\n        PAO_ID, \r\n        0 \r\n    FROM Deleted WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'PAO_PalceOdciski' and URE_TabelaID = PAO_ID) \r\n\r\n    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) \r\n    FROM KMR_KomunikacjaRekordy \r\n    JOIN DELETED ON KMR_TabelaNazwa = 'PAO' AND KMR_TabelaID = PAO_ID\r\n\r\nEND\r\n";
             return OS;
@@ -68,7 +68,7 @@ namespace LorroVia
         {
             DBStoredObject OS = new DBStoredObject();
             OS._Name = "AutoTrigger_PAN_Panstwa_Delete";
-            OS._Typ = DBStoredObjectTypes.Trigger;
+            OS._Typ = DBStoredObjectTypes.TR;
             // This INSTEAD OF DELETE trigger removes PAN_Panstwa rows itself, in its final DELETE.
             // A RAISERROR followed by ROLLBACK anywhere earlier leaves every targeted country in
             // place.
@@ -86,7 +86,7 @@ namespace LorroVia
         {
             DBStoredObject OS = new DBStoredObject();
             OS._Name = "AutoTrigger_OHN_OfertyHoteloweNaglowki_Delete";
-            OS._Typ = DBStoredObjectTypes.Trigger;
+            OS._Typ = DBStoredObjectTypes.TR;
             // This works like the PAN_Panstwa delete trigger. OHN_ID 1 is the default offer and is
             // protected. An offer is refused while HXO_OhnXObr, OHL_OfertyHoteloweLinijki,
             // OHZ_OfertyHoteloweZabiegi, OXR_OhnXRoz, RAW_RaportyDlaWWWHotelowego or

@@ -11,7 +11,7 @@ namespace LorroVia {
         public static DBStoredObject CreateStoredObject() {
             DBStoredObject tmp = new DBStoredObject();
             tmp._Name = "AutoTrigger_RMN_RaportyMakraNaglowki_Delete";
-            tmp._Typ = DBStoredObjectTypes.Trigger;
+            tmp._Typ = DBStoredObjectTypes.TR;
             // The head-office block fires only when the workstation found by HOST_NAME() is not
             // head office, the TAM_TabeleMetadane row says one-way sending, a deletable table and
             // data to be sent, and the last activity date is earlier than eleven months from now.
@@ -129,7 +129,7 @@ END
         public static DBStoredObject CreateStoredObject() {
             DBStoredObject tmp = new DBStoredObject();
             tmp._Name = "AutoTrigger_RML_RaportyMakraLinijki_Update_Komunikacja";
-            tmp._Typ = DBStoredObjectTypes.Trigger;
+            tmp._Typ = DBStoredObjectTypes.TR;
             tmp._Text =
 @"
 CREATE TRIGGER AutoTrigger_RML_RaportyMakraLinijki_Update_Komunikacja 
@@ -155,7 +155,7 @@ END
         public static DBStoredObject CreateStoredObject() {
             DBStoredObject tmp = new DBStoredObject();
             tmp._Name = "AutoTrigger_PXR_PodXRop_Update_Komunikacja";
-            tmp._Typ = DBStoredObjectTypes.Trigger;
+            tmp._Typ = DBStoredObjectTypes.TR;
             tmp._Text =
 @"
 CREATE TRIGGER AutoTrigger_PXR_PodXRop_Update_Komunikacja 
@@ -181,7 +181,7 @@ END
         public static DBStoredObject CreateStoredObject() {
             DBStoredObject tmp = new DBStoredObject();
             tmp._Name = "AutoTrigger_PXR_PodXRop_Insert_Komunikacja";
-            tmp._Typ = DBStoredObjectTypes.Trigger;
+            tmp._Typ = DBStoredObjectTypes.TR;
             tmp._Text =
 @"CREATE TRIGGER AutoTrigger_PXR_PodXRop_Insert_Komunikacja 
     ON PXR_PodXRop AFTER INSERT 
@@ -209,7 +209,7 @@ END
         public static DBStoredObject CreateStoredObject() {
             DBStoredObject tmp = new DBStoredObject();
             tmp._Name = "AutoTrigger_PWM_PrzedzialyWiekoweMiedzynarodoweOpisy_Insert";
-            tmp._Typ = DBStoredObjectTypes.Trigger;
+            tmp._Typ = DBStoredObjectTypes.TR;
             // Rows arrive with an ID of zero, a negative ID or NULL are given a new ID by
             // spPodajIDDlaTabeli; positive IDs are kept. Each row is matched back by its number in
             // a numbered copy of INSERTED, so it is inserted once, under its own ID.
@@ -387,7 +387,7 @@ END
         public static DBStoredObject CreateStoredObject() {
             DBStoredObject tmp = new DBStoredObject();
             tmp._Name = "AutoTrigger_PSK_PrintSpoolerKodowanieZnakow_Delete";
-            tmp._Typ = DBStoredObjectTypes.Trigger;
+            tmp._Typ = DBStoredObjectTypes.TR;
             tmp._Text =
 @"
 CREATE TRIGGER AutoTrigger_PSK_PrintSpoolerKodowanieZnakow_Delete
@@ -429,7 +429,7 @@ END
         public static DBStoredObject CreateStoredObject() {
             DBStoredObject tmp = new DBStoredObject();
             tmp._Name = "AutoTrigger_PRZ_Przyciski_Delete";
-            tmp._Typ = DBStoredObjectTypes.Trigger;
+            tmp._Typ = DBStoredObjectTypes.TR;
             tmp._Text =
 @"
 CREATE TRIGGER AutoTrigger_PRZ_Przyciski_Delete

@@ -15,7 +15,7 @@ namespace LorroVia {
             // This value repeats the name in the CREATE TRIGGER line of _Text. If one of them is
             // changed, the other must be changed to match.
             newObject._Name = "AutoTrigger_UDH_UslugiDodatkoweHotel_Insert" ;
-            newObject._Typ = TortaDor.DBStoredObjectTypes.Trigger ;
+            newObject._Typ = TortaDor.DBStoredObjectTypes.TR ;
             newObject._Text = @"
 CREATE TRIGGER AutoTrigger_UDH_UslugiDodatkoweHotel_Insert
 ON UDH_UslugiDodatkoweHotel
@@ -202,7 +202,7 @@ END
         public static TortaDor.DBStoredObject CreateStoredObject () {
             TortaDor.DBStoredObject newObject = new TortaDor.DBStoredObject () ;
             newObject._Name = "AutoTrigger_TUZ_TuryZywieniowe_Update" ;
-            newObject._Typ = TortaDor.DBStoredObjectTypes.Trigger ;
+            newObject._Typ = TortaDor.DBStoredObjectTypes.TR ;
             // Outside the three service application names, these checks apply. Changing TUZ_ID is
             // refused. TUZ_Nr, TUZ_Nazwa and TUZ_IloscStolikow may never be NULL. Some checks run
             // only when their column is in the SET list. For TUZ_Nr, the number must be at least 1
@@ -459,7 +459,7 @@ END
         public static TortaDor.DBStoredObject CreateStoredObject () {
             TortaDor.DBStoredObject newObject = new TortaDor.DBStoredObject () ;
             newObject._Name = "AutoTrigger_TRA_Trasy_Update_Komunikacja" ;
-            newObject._Typ = TortaDor.DBStoredObjectTypes.Trigger ;
+            newObject._Typ = TortaDor.DBStoredObjectTypes.TR ;
             // For every updated route, this deletes the KMR_KomunikacjaRekordy rows with table
             // code 'TRA' and that TRA_ID. The record then no longer has a communication entry and
             // counts as due for resending. No application-name or branch check applies here.
@@ -491,7 +491,7 @@ END
         public static TortaDor.DBStoredObject CreateStoredObject () {
             TortaDor.DBStoredObject newObject = new TortaDor.DBStoredObject () ;
             newObject._Name = "AutoTrigger_TEL_Telefony_Delete" ;
-            newObject._Typ = TortaDor.DBStoredObjectTypes.Trigger ;
+            newObject._Typ = TortaDor.DBStoredObjectTypes.TR ;
             // Deleting phone numbers has no field checks. Outside the three service application
             // names, only the branch rule applies, and it uses the same defaults as the insert
             // trigger. Because @runCzyBylaZmianaIstotnychPol is fixed at 1, any delete from a
@@ -572,7 +572,7 @@ END
         public static TortaDor.DBStoredObject CreateStoredObject () {
             TortaDor.DBStoredObject newObject = new TortaDor.DBStoredObject () ;
             newObject._Name = "AutoTrigger_SXR_SspXFrb_Update_Komunikacja" ;
-            newObject._Typ = TortaDor.DBStoredObjectTypes.Trigger ;
+            newObject._Typ = TortaDor.DBStoredObjectTypes.TR ;
             // This removes the KMR_KomunikacjaRekordy entries with code 'SXR' for each updated
             // SXR_ID, so those rows will be sent again.
             newObject._Text = @"
@@ -603,7 +603,7 @@ END
         public static TortaDor.DBStoredObject CreateStoredObject () {
             TortaDor.DBStoredObject newObject = new TortaDor.DBStoredObject () ;
             newObject._Name = "AutoTrigger_SXR_SspXFrb_Insert_Komunikacja" ;
-            newObject._Typ = TortaDor.DBStoredObjectTypes.Trigger ;
+            newObject._Typ = TortaDor.DBStoredObjectTypes.TR ;
             // This clears any KMR_KomunikacjaRekordy entry for code 'SXR' and each new SXR_ID, so
             // an ID that was used before starts again as not yet sent.
             newObject._Text = @"CREATE TRIGGER AutoTrigger_SXR_SspXFrb_Insert_Komunikacja 

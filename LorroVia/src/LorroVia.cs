@@ -18,7 +18,7 @@ namespace LorroVia
 		{
 			DBStoredObject so = new DBStoredObject();
 			so._Name = @"AutoTrigger_RAH_RabatyHotelowe_Insert";
-			so._Typ = DBStoredObjectTypes.Trigger;
+			so._Typ = DBStoredObjectTypes.TR;
 			// The checks and the head-office rule run only when APP_NAME() is not one of the three
 			// service names. Service connections skip validation but still get IDs assigned and
 			// the change recorded. Every failed check raises severity 16 and rolls back the
@@ -215,7 +215,7 @@ END
 		{
 			DBStoredObject so = new DBStoredObject();
 			so._Name = @"AutoTrigger_PXZ_PosXZgz_Update_Komunikacja";
-			so._Typ = DBStoredObjectTypes.Trigger;
+			so._Typ = DBStoredObjectTypes.TR;
 			// The records are matched on the short prefix 'PXZ' with the row ID, not on the full
 			// table name. The prefix must stay in line with the value stored in KMR_TabelaNazwa
 			// for this table. The delete is a join, so an update touching no rows deletes nothing.
@@ -249,7 +249,7 @@ END
 		{
 			DBStoredObject so = new DBStoredObject();
 			so._Name = @"AutoTrigger_PXG_PrcXSsg_Insert";
-			so._Typ = DBStoredObjectTypes.Trigger;
+			so._Typ = DBStoredObjectTypes.TR;
 			// The layout matches the RAH insert trigger. Both link columns must be non-null, but
 			// this trigger does not check that the referenced rows exist. The checks and the
 			// head-office block run only for connections that are not the three service names. A
@@ -398,7 +398,7 @@ END
 		{
 			DBStoredObject so = new DBStoredObject();
 			so._Name = @"AutoTrigger_PWM_PrzedzialyWiekoweMiedzynarodoweOpisy_Update_Komunikacja";
-			so._Typ = DBStoredObjectTypes.Trigger;
+			so._Typ = DBStoredObjectTypes.TR;
 			// Removing the KMR_KomunikacjaRekordy entries for these IDs marks the rows as changed
 			// for synchronisation. The prefix here must equal the one used by the matching insert
 			// trigger.
@@ -432,7 +432,7 @@ END
 		{
 			DBStoredObject so = new DBStoredObject();
 			so._Name = @"AutoTrigger_PWM_PrzedzialyWiekoweMiedzynarodoweOpisy_Update";
-			so._Typ = DBStoredObjectTypes.Trigger;
+			so._Typ = DBStoredObjectTypes.TR;
 			// IF UPDATE(PWM_ID) is true whenever the statement's SET list names the key, even if
 			// the value is unchanged, so any such statement is rejected. The existence checks for
 			// KPWID and JEZID run only when those columns appear in the SET list. The null checks
@@ -660,7 +660,7 @@ END
 		{
 			DBStoredObject so = new DBStoredObject();
 			so._Name = @"AutoTrigger_PWM_PrzedzialyWiekoweMiedzynarodoweOpisy_Insert_Komunikacja";
-			so._Typ = DBStoredObjectTypes.Trigger;
+			so._Typ = DBStoredObjectTypes.TR;
 			// A new row can reuse the ID of an older deleted row, so any stale record for that ID
 			// is removed here. The 'PWM' prefix must match the one used in the update variant.
 			so._Text = @"

@@ -17,7 +17,7 @@ public class AutoTrigger_PUP_PulpityPowiazania_Insert_Komunikacja
         DBStoredObject result = new DBStoredObject();
         
         result._Name = "AutoTrigger_PUP_PulpityPowiazania_Insert_Komunikacja";
-        result._Typ = DBStoredObjectTypes.Trigger;
+        result._Typ = DBStoredObjectTypes.TR;
         // After insert, pending KMR_KomunikacjaRekordy entries for the new PUP IDs are dropped.
         // The entries are keyed by the prefix 'PUP' and the row ID.
         result._Text = @"CREATE TRIGGER AutoTrigger_PUP_PulpityPowiazania_Insert_Komunikacja 
@@ -48,7 +48,7 @@ public class AutoTrigger_PSS_PulpitySterowaniaSkroty_Delete_Komunikacja
         DBStoredObject result = new DBStoredObject();
         
         result._Name = "AutoTrigger_PSS_PulpitySterowaniaSkroty_Delete_Komunikacja";
-        result._Typ = DBStoredObjectTypes.Trigger;
+        result._Typ = DBStoredObjectTypes.TR;
         // Only deleted IDs not already in URE_UsunieteRekordy are inserted, with
         // URE_CzyWyslane = 0. Pending KMR_KomunikacjaRekordy rows are
         // matched on the short prefix 'PSS', not the full table name used in URE.
@@ -93,7 +93,7 @@ public class AutoTrigger_PPA_ProcesyProdukcyjneAsygnaty_Delete_Komunikacja
         DBStoredObject result = new DBStoredObject();
         
         result._Name = "AutoTrigger_PPA_ProcesyProdukcyjneAsygnaty_Delete_Komunikacja";
-        result._Typ = DBStoredObjectTypes.Trigger;
+        result._Typ = DBStoredObjectTypes.TR;
         // Unlike the other delete triggers, this one queues every deleted ID with no existence
         // check. Deleting the same ID again therefore adds another URE row, and KMR is left
         // untouched.
@@ -132,7 +132,7 @@ public class AutoTrigger_POS_Posilki_Insert
         DBStoredObject result = new DBStoredObject();
         
         result._Name = "AutoTrigger_POS_Posilki_Insert";
-        result._Typ = DBStoredObjectTypes.Trigger;
+        result._Typ = DBStoredObjectTypes.TR;
         // The INSTEAD OF INSERT trigger replaces the insert, so no row reaches POS_Posilki unless
         // the cursor loop below writes it. The checks run only when APP_NAME() is not 'S4HSerwis',
         // 'S4HSerwisApp' or 'SQLRemoting'. Any failing check raises severity 16, rolls back the
@@ -348,7 +348,7 @@ public class AutoTrigger_POP_PowodyPrzyjazduDoHotelu_Update
         DBStoredObject result = new DBStoredObject();
         
         result._Name = "AutoTrigger_POP_PowodyPrzyjazduDoHotelu_Update";
-        result._Typ = DBStoredObjectTypes.Trigger;
+        result._Typ = DBStoredObjectTypes.TR;
         // The INSTEAD OF UPDATE trigger applies each row itself with its own UPDATE, keyed on the
         // unchanged POP_ID. Any statement that touches POP_ID is refused outright. POP_Nazwa must
         // not be NULL on any update, even when that column is not in the SET list. The emptiness
@@ -529,7 +529,7 @@ public class AutoTrigger_POP_PowodyPrzyjazduDoHotelu_Delete_Komunikacja
         DBStoredObject result = new DBStoredObject();
         
         result._Name = "AutoTrigger_POP_PowodyPrzyjazduDoHotelu_Delete_Komunikacja";
-        result._Typ = DBStoredObjectTypes.Trigger;
+        result._Typ = DBStoredObjectTypes.TR;
         // This works like the PSS delete trigger. Only deleted IDs not already in
         // URE_UsunieteRekordy are inserted. KMR entries are cleared under the short prefix 'POP'.
         result._Text = @"

@@ -11,7 +11,7 @@ namespace LorroVia
         {
             DBStoredObject oStoredProcedure = new TortaDor.DBStoredObject();
             oStoredProcedure._Name = @"AutoTrigger_CTL_CennikiTypyLinijek_Delete_Komunikacja";
-            oStoredProcedure._Typ = TortaDor.DBStoredObjectTypes.StoredProcedure;
+            oStoredProcedure._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Only deleted IDs not already in URE_UsunieteRekordy are inserted. The KMR delete
             // always runs.
             oStoredProcedure._Text = 

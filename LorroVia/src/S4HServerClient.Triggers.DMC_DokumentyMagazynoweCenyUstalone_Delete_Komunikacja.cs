@@ -11,7 +11,7 @@ namespace LorroVia
         {
             DBStoredObject oStoredProcedure = new TortaDor.DBStoredObject();
             oStoredProcedure._Name = @"AutoTrigger_DMC_DokumentyMagazynoweCenyUstalone_Delete_Komunikacja";
-            oStoredProcedure._Typ = TortaDor.DBStoredObjectTypes.StoredProcedure;
+            oStoredProcedure._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Writes one URE row per deleted row with no deduplication.
             oStoredProcedure._Text = @"CREATE TRIGGER AutoTrigger_DMC_DokumentyMagazynoweCenyUstalone_Delete_Komunikacja 
     ON DMC_DokumentyMagazynoweCenyUstalone AFTER DELETE 

@@ -11,7 +11,7 @@ namespace LorroVia
         {
             DBStoredObject oStoredProcedure = new TortaDor.DBStoredObject();
             oStoredProcedure._Name = @"AutoTrigger_DSD_DokumentySprzedazyDynamiczneReceptury_Delete_Komunikacja";
-            oStoredProcedure._Typ = TortaDor.DBStoredObjectTypes.StoredProcedure;
+            oStoredProcedure._Typ = TortaDor.DBStoredObjectTypes.TR;
             // The logged table name must match the full name exactly, because URE rows are
             // identified by that string.
             oStoredProcedure._Text = @"CREATE TRIGGER AutoTrigger_DSD_DokumentySprzedazyDynamiczneReceptury_Delete_Komunikacja 

@@ -11,7 +11,7 @@ namespace LorroVia
         {
             DBStoredObject oStoredProcedure = new TortaDor.DBStoredObject();
             oStoredProcedure._Name = @"AutoTrigger_DSO_DokumentySprzedazyOdczytyLicznikow_Delete_Komunikacja";
-            oStoredProcedure._Typ = TortaDor.DBStoredObjectTypes.StoredProcedure;
+            oStoredProcedure._Typ = TortaDor.DBStoredObjectTypes.TR;
             // A DELETE affecting no rows inserts nothing, because the SELECT reads only from
             // Deleted.
             oStoredProcedure._Text = @"CREATE TRIGGER AutoTrigger_DSO_DokumentySprzedazyOdczytyLicznikow_Delete_Komunikacja 

@@ -11,7 +11,7 @@ namespace LorroVia
         {
             DBStoredObject oStoredProcedure = new TortaDor.DBStoredObject();
             oStoredProcedure._Name = @"AutoTrigger_DSP_DokumentySprzedazyPowiazaniePlanowan_Delete_Komunikacja";
-            oStoredProcedure._Typ = TortaDor.DBStoredObjectTypes.StoredProcedure;
+            oStoredProcedure._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Nothing checks for an existing log entry, so deleting an ID that was logged earlier
             // adds a second row.
             oStoredProcedure._Text = @"CREATE TRIGGER AutoTrigger_DSP_DokumentySprzedazyPowiazaniePlanowan_Delete_Komunikacja 

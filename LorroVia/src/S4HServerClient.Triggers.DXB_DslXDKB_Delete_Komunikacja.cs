@@ -11,7 +11,7 @@ namespace LorroVia
         {
             DBStoredObject oStoredProcedure = new TortaDor.DBStoredObject();
             oStoredProcedure._Name = @"AutoTrigger_DXB_DslXDKB_Delete_Komunikacja";
-            oStoredProcedure._Typ = TortaDor.DBStoredObjectTypes.StoredProcedure;
+            oStoredProcedure._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Writes one log row per deleted row, even if that ID was logged before.
             oStoredProcedure._Text = @"CREATE TRIGGER AutoTrigger_DXB_DslXDKB_Delete_Komunikacja 
     ON DXB_DslXDKB AFTER DELETE 

@@ -11,7 +11,7 @@ namespace LorroVia
         {
             DBStoredObject oStoredProcedure = new TortaDor.DBStoredObject();
             oStoredProcedure._Name = @"AutoTrigger_EKR_Ekrany_Insert";
-            oStoredProcedure._Typ = TortaDor.DBStoredObjectTypes.StoredProcedure;
+            oStoredProcedure._Typ = TortaDor.DBStoredObjectTypes.TR;
             // EKR_Nazwa must be non-null and LEN of at least 1. Because LEN ignores trailing
             // spaces, a name of only spaces is rejected. The parent is checked only against rows
             // already in EKR_Ekrany, so a parent inserted in the same batch is refused.

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject oStoredProcedure = new TortaDor.DBStoredObject();
             oStoredProcedure._Name = @"AutoTrigger_ESZ_EwidencjaStratZewnetrznaKomunikacja_Update_Komunikacja";
-            oStoredProcedure._Typ = TortaDor.DBStoredObjectTypes.StoredProcedure;
+            oStoredProcedure._Typ = TortaDor.DBStoredObjectTypes.TR;
             // A batch that changes no rows joins nothing, so no markers are deleted.
             oStoredProcedure._Text = 
 @"

@@ -20,7 +20,7 @@ namespace LorroVia
             // The name must equal the trigger name inside the script text, since both identify the
             // same database object.
             oStoredProcedure._Name = @"AutoTrigger_EXS_EwidencjaStratDefinicjaKlawiszy_Insert";
-            oStoredProcedure._Typ = TortaDor.DBStoredObjectTypes.StoredProcedure;
+            oStoredProcedure._Typ = TortaDor.DBStoredObjectTypes.TR;
             // The branch block only fires when the workstation for HOST_NAME() belongs to a non-
             // head-office sales point. The table metadata must also mark it as one-way, deletable
             // and sent. If no workstation row is found, the defaults keep @runCzyCentrala at 1, so

@@ -13,7 +13,7 @@ namespace LorroVia
         {
             DBStoredObject ObDST = new DBStoredObject();
              ObDST._Name = "AutoTrigger_ACU_ArtykulyCenyUzgodnione_Insert_Komunikacja";
-            ObDST._Typ = DBStoredObjectTypes.Trigger;
+            ObDST._Typ = DBStoredObjectTypes.TR;
             ObDST._Text = @"CREATE TRIGGER AutoTrigger_ACU_ArtykulyCenyUzgodnione_Insert_Komunikacja 
     ON ACU_ArtykulyCenyUzgodnione AFTER INSERT 
 AS
@@ -42,7 +42,7 @@ namespace LorroVia
         {
             DBStoredObject ObDST = new DBStoredObject();
             ObDST._Name = "Trigger_WAL_Waluty_After_Insert";
-            ObDST._Typ = DBStoredObjectTypes.Trigger;
+            ObDST._Typ = DBStoredObjectTypes.TR;
             ObDST._Text = @"CREATE TRIGGER [dbo].[Trigger_WAL_Waluty_After_Insert]
 ON [dbo].[WAL_Waluty]
 AFTER INSERT

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject myDBStoredObject = new DBStoredObject();
             myDBStoredObject._Name = "TriggerDML_DokumentyMagazynoweLinijkiDeleteNietypowy";
-            myDBStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            myDBStoredObject._Typ = DBStoredObjectTypes.TR;
             // The service applications delete the lines directly with no dependent cleanup or
             // checks. For other callers the order matters. Loan lines and headers, production
             // order links, ZXD links, ideal issue rows and assignments are removed first, so the

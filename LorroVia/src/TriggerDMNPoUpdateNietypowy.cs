@@ -13,7 +13,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject _Trigger = new TortaDor.DBStoredObject();
             _Trigger._Name = "TriggerDMNPoUpdateNietypowy";
-            _Trigger._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            _Trigger._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Old and new rows are unioned so both dates are reconsidered. Every warehouse,
             // article and delivery-flag pair is handled once, with DORID 1 counted as delivery and
             // everything else as non-delivery. For each pair, the latest batch with a nonzero

@@ -15,7 +15,7 @@ namespace LorroVia
 
             // This name must match the CREATE TRIGGER name inside _Text.
             adbObj._Name = "TriggerDMPPoDeleteNietypowy";
-            adbObj._Typ = DBStoredObjectTypes.Trigger;
+            adbObj._Typ = DBStoredObjectTypes.TR;
 
             // For each cursor row there are two passes. The first considers only documents with
             // DMN_DORID 1 or 15; the second considers any document type. Each pass either updates

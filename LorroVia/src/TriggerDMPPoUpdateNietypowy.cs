@@ -17,7 +17,7 @@ namespace LorroVia
         {
             DBStoredObject storedObject = new DBStoredObject();
             storedObject._Name = "TriggerDMPPoUpdateNietypowy";
-            storedObject._Typ = DBStoredObjectTypes.Trigger;
+            storedObject._Typ = DBStoredObjectTypes.TR;
             // Price is net price divided by content, for example 12.50 / 5 = 2.5 per unit; batches
             // with zero net price are excluded so zero is never stored, though a zero content
             // would still raise a division error. A DORID of 1 marks a delivery, and delivery and

@@ -13,7 +13,7 @@ namespace LorroVia
         {
             DBStoredObject result = new DBStoredObject();
             result._Name = "TriggerDZN_PoUpdate";
-            result._Typ = DBStoredObjectTypes.Trigger;
+            result._Typ = DBStoredObjectTypes.TR;
             // A send date that one of those callers clears or sets before 2015 is put back to its
             // old value, and a cleared cancel date is restored; the cursor name P is reused after
             // deallocation.

@@ -1,6 +1,6 @@
 using System;using System.Collections.Generic;using System.Text
 
-;namespace LorroVia{public class AutoTrigger_UDH_UslugiDodatkoweHotel_Delete{static public TortaDor.DBStoredObject CreateStoredObject(){var a=new TortaDor.DBStoredObject();a._Name="AutoTrigger_UDH_UslugiDodatkoweHotel_Delete";a._Typ=TortaDor.DBStoredObjectTypes.Trigger;a._Text=@"
+;namespace LorroVia{public class AutoTrigger_UDH_UslugiDodatkoweHotel_Delete{static public TortaDor.DBStoredObject CreateStoredObject(){var a=new TortaDor.DBStoredObject();a._Name="AutoTrigger_UDH_UslugiDodatkoweHotel_Delete";a._Typ=TortaDor.DBStoredObjectTypes.TR;a._Text=@"
 CREATE TRIGGER AutoTrigger_UDH_UslugiDodatkoweHotel_Delete
 ON UDH_UslugiDodatkoweHotel
 INSTEAD OF DELETE

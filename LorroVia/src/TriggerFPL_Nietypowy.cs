@@ -13,7 +13,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject _Trigger = new TortaDor.DBStoredObject();
             _Trigger._Name = "TriggerFPL_Nietypowy";
-            _Trigger._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            _Trigger._Typ = TortaDor.DBStoredObjectTypes.TR;
             // On UPDATE, Deleted holds the old versions of the rows. Updated payment forms
             // therefore lose their DAS_DashBoardKomunikacja rows as well, not only deleted ones.
             _Trigger._Text = @"-- =============================================

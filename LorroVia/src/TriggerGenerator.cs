@@ -10,7 +10,7 @@ namespace LorroVia
 			// _Name must match the trigger name inside _Text so the stored object and the created
 			// trigger line up.
 			storedObject._Name = "Trigger_VAT_VAT_Delete_Nietypowy";
-			storedObject._Typ = DBStoredObjectTypes.Trigger;
+			storedObject._Typ = DBStoredObjectTypes.TR;
 			// An INSTEAD OF trigger, so the VAT_VAT rows are removed only by the DELETE near the
 			// end of the script, and only after every check has passed. The delete is refused with
 			// error severity 16 and a rollback while the rate is referenced by ID from
@@ -29,7 +29,7 @@ namespace LorroVia
 		{
 			DBStoredObject storedObject = new DBStoredObject();
 			storedObject._Name = "Trigger_RST_RezerwacjeStatusy_AfterUI";
-			storedObject._Typ = DBStoredObjectTypes.Trigger;
+			storedObject._Typ = DBStoredObjectTypes.TR;
 			// Keeps one default reservation status, and only for sessions outside the three listed
 			// application names. Only the first INSERTED row's RST_CzyDomyslny is read. A value of
 			// 1 clears the flag on all other rows. A value of 0 sets the flag back on that row
@@ -45,7 +45,7 @@ namespace LorroVia
 		{
 			DBStoredObject storedObject = new DBStoredObject();
 			storedObject._Name = "Trigger_KXO_KnfXOpr_After";
-			storedObject._Typ = DBStoredObjectTypes.Trigger;
+			storedObject._Typ = DBStoredObjectTypes.TR;
 			// Only for sessions outside the three listed application names, this checks two rules
 			// and rolls back the transaction if either fails. First, a workstation whose venue is
 			// not the head office may not change KXO_KnfXOpr while TAM_TabeleMetadane marks the
@@ -65,7 +65,7 @@ namespace LorroVia
 		{
 			DBStoredObject storedObject = new DBStoredObject();
 			storedObject._Name = "Trigger_KXL_AFTER_UID";
-			storedObject._Typ = DBStoredObjectTypes.Trigger;
+			storedObject._Typ = DBStoredObjectTypes.TR;
 			// Any insert, update or delete on KXL_KatXLok stamps SEM_ZmianaKategorii on every
 			// SEM_Semafor row. It does this even when no rows were affected and whatever the
 			// application name.
@@ -80,7 +80,7 @@ namespace LorroVia
 		{
 			DBStoredObject storedObject = new DBStoredObject();
 			storedObject._Name = "Trigger_KPW_AfterUpdateInsert";
-			storedObject._Typ = DBStoredObjectTypes.Trigger;
+			storedObject._Typ = DBStoredObjectTypes.TR;
 			// Sessions outside the three listed application names keep one default age range.
 			// Setting KPW_CzyDomyslny to 1 clears it on every row except one INSERTED row. Setting
 			// it to 0 when no row is left as default sets it back on that INSERTED row. When
@@ -98,7 +98,7 @@ namespace LorroVia
 		{
 			DBStoredObject storedObject = new DBStoredObject();
 			storedObject._Name = "Trigger_KOP_KontrahenciPunkty_After";
-			storedObject._Typ = DBStoredObjectTypes.Trigger;
+			storedObject._Typ = DBStoredObjectTypes.TR;
 			// Every change is written to KPL_KontrahenciPunktyLog, and the row type is set by
 			// which pseudo-tables hold the KOP_ID. 'I' is a row only in INSERTED (an insert). 'D'
 			// is a row only in DELETED (a delete). An update gives a pair: 'B' holds the before
@@ -121,7 +121,7 @@ namespace LorroVia
 		{
 			DBStoredObject storedObject = new DBStoredObject();
 			storedObject._Name = "Trigger_KNT_KontrahenciNotatki_AfterUI";
-			storedObject._Typ = DBStoredObjectTypes.Trigger;
+			storedObject._Typ = DBStoredObjectTypes.TR;
 			// For sessions outside the three listed application names, this copies KON_CzyWysylac
 			// from the note's contractor onto one inserted or updated note. The outer join gives
 			// NULL when the contractor row is absent.
@@ -136,7 +136,7 @@ namespace LorroVia
 		{
 			DBStoredObject storedObject = new DBStoredObject();
 			storedObject._Name = "trigger_DSL_Delete";
-			storedObject._Typ = DBStoredObjectTypes.Trigger;
+			storedObject._Typ = DBStoredObjectTypes.TR;
 			// This runs instead of the delete, so the final DELETE at the end of the script is
 			// what actually removes the DSL_DokumentySprzedazyLinijki rows. The preceding
 			// statements must run first: they null DSL_DSLIDPowiazana on lines that point at the
@@ -154,7 +154,7 @@ namespace LorroVia
 		{
 			DBStoredObject storedObject = new DBStoredObject();
 			storedObject._Name = "TriggerKAL_ZapisDoSemafora";
-			storedObject._Typ = DBStoredObjectTypes.Trigger;
+			storedObject._Typ = DBStoredObjectTypes.TR;
 			// Any change to KAL_Kalendarz stamps SEM_ZmianaSterowan on every SEM_Semafor row, with
 			// no application-name filter.
 			storedObject._Text = "-- =============================================\r\n-- Author:\t\t<Author,,Name>\r\n-- Create date: <Create Date,,>\r\n-- Description:\t<Description,,>\r\n-- =============================================\r\nCREATE TRIGGER TriggerKAL_ZapisDoSemafora \r\n   ON   dbo.KAL_Kalendarz\r\n   AFTER INSERT,DELETE,UPDATE\r\nAS \r\nBEGIN\r\n\tSET NOCOUNT ON\r\n\tUPDATE dbo.SEM_Semafor WITH (ROWLOCK) SET SEM_ZmianaSterowan=GETDATE()\r\n\r\nEND\r\n";
@@ -168,7 +168,7 @@ namespace LorroVia
 		{
 			DBStoredObject storedObject = new DBStoredObject();
 			storedObject._Name = "TriggerCEN_UIDNIetypowy";
-			storedObject._Typ = DBStoredObjectTypes.Trigger;
+			storedObject._Typ = DBStoredObjectTypes.TR;
 			// Any change to CEN_Cenniki stamps SEM_ZmianaCen on every SEM_Semafor row, with no
 			// application-name filter.
 			storedObject._Text = "CREATE TRIGGER [dbo].[TriggerCEN_UIDNIetypowy] \r\n   ON  [dbo].[CEN_Cenniki]\r\n   AFTER INSERT,DELETE,UPDATE\r\nAS \r\nBEGIN\r\n\tSET NOCOUNT ON;\r\n\tUPDATE dbo.SEM_Semafor WITH (ROWLOCK) SET SEM_ZmianaCen=GETDATE()\r\nEND\r\n";

@@ -15,7 +15,7 @@ namespace LorroVia
         {
             DBStoredObject storedObject = new DBStoredObject();
             storedObject._Name = "TriggerMAG_NietypowyPODELETEUPDATE";
-            storedObject._Typ = DBStoredObjectTypes.Trigger;
+            storedObject._Typ = DBStoredObjectTypes.TR;
             storedObject._Text = @"-- =============================================
 -- Author:		<Author,,Name>
 -- Create date: <Create Date,,>

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject myDBStoredObject = new DBStoredObject();
             myDBStoredObject._Name = "TriggerPFL_UzupelnienieOpisuVAT";
-            myDBStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            myDBStoredObject._Typ = DBStoredObjectTypes.TR;
             myDBStoredObject._Text = "-- =============================================" + System.Environment.NewLine;
             myDBStoredObject._Text += "-- Author:		<Author,,Name>" + System.Environment.NewLine;
             myDBStoredObject._Text += "-- Create date: <Create Date,,>" + System.Environment.NewLine;

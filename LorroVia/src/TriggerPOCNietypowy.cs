@@ -11,7 +11,7 @@ namespace LorroVia
         {
 			DBStoredObject tempVar = new DBStoredObject();
 			tempVar._Name = "TriggerPOCNietypowy";
-			tempVar._Typ = DBStoredObjectTypes.DBTrigger;
+			tempVar._Typ = DBStoredObjectTypes.TR;
 			tempVar._Text = @"-- =============================================
 -- Author:		<Author,,Name>
 -- Create date: <Create Date,,>

@@ -11,7 +11,7 @@ namespace LorroVia {
         public static DBStoredObject CreateStoredObject() {
             DBStoredObject objDBStoredObject = new DBStoredObject();
             objDBStoredObject._Name = "TriggerPPA_ZapisDoLoguZmian";
-            objDBStoredObject._Typ = DBStoredObjectTypes.SQLStatement;
+            objDBStoredObject._Typ = DBStoredObjectTypes.TR;
             // The station and operator are taken from the most recently active row for HOST_NAME()
             // and may stay null. Only the largest PPA_PPNID is described, so a statement touching
             // several processes is logged against one of them.

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject o = new DBStoredObject();
             o._Name = "TriggerPRC_Nietypowy";
-            o._Typ = DBStoredObjectTypes.TRIGGER;
+            o._Typ = DBStoredObjectTypes.TR;
             // The UPDATE has no WHERE, so every row of SEM_Semafor is stamped; it fires even when
             // the statement touched zero rows.
             o._Text = @"-- =============================================

@@ -13,7 +13,7 @@ namespace LorroVia
         {
             DBStoredObject result = new DBStoredObject();
             result._Name = "TriggerPXD_PosXDsnNietypowyAfter";
-            result._Typ = DBStoredObjectTypes.Trigger;
+            result._Typ = DBStoredObjectTypes.TR;
             // Every row gets the same timestamp taken once before the loop, and ZIL_CzyWyslane
             // starts at 0; IDs come from spPodajIDDlaTabeli one call per row.
             result._Text = @"-- =============================================

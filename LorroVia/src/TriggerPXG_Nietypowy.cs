@@ -13,7 +13,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject _Trigger = new TortaDor.DBStoredObject();
             _Trigger._Name = "TriggerPXG_Nietypowy";
-            _Trigger._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            _Trigger._Typ = TortaDor.DBStoredObjectTypes.TR;
             // The UPDATE has no WHERE clause, so every semaphore row is stamped. It also runs for
             // statements that touch zero rows.
             _Trigger._Text = @"-- =============================================

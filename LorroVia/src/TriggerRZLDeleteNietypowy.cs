@@ -13,7 +13,7 @@ namespace LorroVia
         {
             DBStoredObject result = new DBStoredObject();
             result._Name = "TriggerRZLDeleteNietypowy";
-            result._Typ = DBStoredObjectTypes.Trigger;
+            result._Typ = DBStoredObjectTypes.TR;
             // A deleted line whose bill has a closing date rolls back the whole statement;
             // otherwise spDSL_StornujWHotelu reverses its charge, and any result of zero or less
             // also rolls back.

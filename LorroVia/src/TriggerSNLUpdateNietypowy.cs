@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject o = new DBStoredObject();
             o._Name = "TriggerSNLUpdateNietypowy";
-            o._Typ = DBStoredObjectTypes.TRIGGER;
+            o._Typ = DBStoredObjectTypes.TR;
             // UPDATE(SNL_ARTID) is true whenever the column appears in the SET list, even if the
             // value is unchanged, so a rewrite of the same non-stocked article is also refused.
             o._Text = @"-- =============================================

@@ -17,7 +17,7 @@ namespace LorroVia
         {
             DBStoredObject obiekt = new DBStoredObject();
             obiekt._Name = "AutoTrigger_SXF_SspXFpl_Delete_Komunikacja";
-            obiekt._Typ = DBStoredObjectTypes.TrigerView;
+            obiekt._Typ = DBStoredObjectTypes.TR;
             // The delete is logged in URE_UsunieteRekordy with URE_CzyWyslane = 0 so it is sent to
             // other branches. Only deleted IDs not already in URE_UsunieteRekordy are inserted.
             obiekt._Text = "\r\nCREATE TRIGGER AutoTrigger_SXF_SspXFpl_Delete_Komunikacja \r\n    ON SXF_SspXFpl AFTER DELETE \r\nAS\r\nBEGIN\r\n\r\nIF EXISTS(SELECT 1 FROM DELETED)\r\n    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (\r\n        URE_TabelaNazwa, \r\n        URE_TabelaID, \r\n        URE_CzyWyslane)\r\n    SELECT \r\n        'SXF_SspXFpl', \r\n        SXF_ID, \r\n        0 \r\n    FROM Deleted WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'SXF_SspXFpl' and URE_TabelaID = SXF_ID) \r\n\r\n    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) \r\n    FROM KMR_KomunikacjaRekordy \r\n    JOIN DELETED ON KMR_TabelaNazwa = 'SXF' AND KMR_TabelaID = SXF_ID\r\n\r\nEND\r\n";
@@ -37,7 +37,7 @@ namespace LorroVia
         {
             DBStoredObject obiekt = new DBStoredObject();
             obiekt._Name = "AutoTrigger_SXE_SspXFep_Update_Komunikacja";
-            obiekt._Typ = DBStoredObjectTypes.TrigerView;
+            obiekt._Typ = DBStoredObjectTypes.TR;
             // Clearing the KMR markers for every updated SXE row marks it as changed, so it is
             // sent again. The join uses Inserted, so each row is matched by its ID after the
             // update.
@@ -58,7 +58,7 @@ namespace LorroVia
         {
             DBStoredObject obiekt = new DBStoredObject();
             obiekt._Name = "AutoTrigger_SXE_SspXFep_Insert_Komunikacja";
-            obiekt._Typ = DBStoredObjectTypes.TrigerView;
+            obiekt._Typ = DBStoredObjectTypes.TR;
             // Same marker clearing as the update trigger, so newly inserted SXE rows are also
             // picked up for sending.
             obiekt._Text = "CREATE TRIGGER AutoTrigger_SXE_SspXFep_Insert_Komunikacja \r\n    ON SXE_SspXFep AFTER INSERT \r\nAS\r\nBEGIN\r\n\r\n    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) \r\n    FROM KMR_KomunikacjaRekordy \r\n    JOIN Inserted ON KMR_TabelaNazwa = 'SXE' AND KMR_TabelaID = SXE_ID\r\n\r\nEND\r\n";
@@ -79,7 +79,7 @@ namespace LorroVia
         {
             DBStoredObject obiekt = new DBStoredObject();
             obiekt._Name = "AutoTrigger_SXC_SspXCen_Delete";
-            obiekt._Typ = DBStoredObjectTypes.TrigerView;
+            obiekt._Typ = DBStoredObjectTypes.TR;
             // INSTEAD OF DELETE replaces the delete itself, so the final DELETE inside the script
             // is what actually removes the rows; spTZM_ZapiszZmiane is then called once per
             // statement, not per row.
@@ -100,7 +100,7 @@ namespace LorroVia
         {
             DBStoredObject obiekt = new DBStoredObject();
             obiekt._Name = "AutoTrigger_STO_Stoliki_Delete_Komunikacja";
-            obiekt._Typ = DBStoredObjectTypes.TrigerView;
+            obiekt._Typ = DBStoredObjectTypes.TR;
             // Same pattern as the SXF delete trigger: the row is logged in URE by full table name,
             // and its KMR markers are cleared by the prefix 'STO'.
             obiekt._Text = "\r\nCREATE TRIGGER AutoTrigger_STO_Stoliki_Delete_Komunikacja \r\n    ON STO_Stoliki AFTER DELETE \r\nAS\r\nBEGIN\r\n\r\nIF EXISTS(SELECT 1 FROM DELETED)\r\n    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (\r\n        URE_TabelaNazwa, \r\n        URE_TabelaID, \r\n        URE_CzyWyslane)\r\n    SELECT \r\n        'STO_Stoliki', \r\n        STO_ID, \r\n        0 \r\n    FROM Deleted WHERE NOT EXISTS(SELECT 1 FROM URE_UsunieteRekordy with (NOLOCK) WHERE URE_TabelaNazwa = 'STO_Stoliki' and URE_TabelaID = STO_ID) \r\n\r\n    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) \r\n    FROM KMR_KomunikacjaRekordy \r\n    JOIN DELETED ON KMR_TabelaNazwa = 'STO' AND KMR_TabelaID = STO_ID\r\n\r\nEND\r\n";
@@ -121,7 +121,7 @@ namespace LorroVia
         {
             DBStoredObject obiekt = new DBStoredObject();
             obiekt._Name = "AutoTrigger_SSL_SchematySurowcowLinijki_Insert";
-            obiekt._Typ = DBStoredObjectTypes.TrigerView;
+            obiekt._Typ = DBStoredObjectTypes.TR;
             // INSTEAD OF INSERT means no row reaches SSL_SchematySurowcowLinijki unless this
             // script inserts it, so every added column must also appear in the INSERT column list
             // and SELECT list at the end, or its value is silently dropped.

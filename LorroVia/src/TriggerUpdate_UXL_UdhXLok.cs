@@ -1,6 +1,6 @@
 using System;using System.Collections.Generic;using System.Text
 
-;namespace LorroVia{public class AutoTrigger_UXL_UdhXLok_Update{static public TortaDor.DBStoredObject CreateStoredObject(){var a=new TortaDor.DBStoredObject();a._Name="AutoTrigger_UXL_UdhXLok_Update";a._Typ=TortaDor.DBStoredObjectTypes.Trigger;a._Text=@"
+;namespace LorroVia{public class AutoTrigger_UXL_UdhXLok_Update{static public TortaDor.DBStoredObject CreateStoredObject(){var a=new TortaDor.DBStoredObject();a._Name="AutoTrigger_UXL_UdhXLok_Update";a._Typ=TortaDor.DBStoredObjectTypes.TR;a._Text=@"
 CREATE TRIGGER AutoTrigger_UXL_UdhXLok_Update
 ON UXL_UdhXLok
 INSTEAD OF UPDATE

@@ -16,7 +16,7 @@ namespace LorroVia
         {
             DBStoredObject storedObject = new DBStoredObject();
             storedObject._Name = "Trigger_ADR_Adresy_AfterUI";
-            storedObject._Typ = DBStoredObjectTypes.Trigger;
+            storedObject._Typ = DBStoredObjectTypes.TR;
             // The inner UPDATE fires this trigger again only when recursive triggers are enabled
             // on the database.
             storedObject._Text = @"-- =============================================

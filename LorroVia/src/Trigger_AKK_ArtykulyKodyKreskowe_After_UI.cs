@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject stoObj = new DBStoredObject();
             stoObj._Name = "Trigger_AKK_ArtykulyKodyKreskowe_After_UI";
-            stoObj._Typ = DBStoredObjectTypes.Trigger;
+            stoObj._Typ = DBStoredObjectTypes.TR;
             // Uniqueness is enforced only when no PAR_Parametry row allows non-unique barcodes.
             // The table already holds the new rows at this point, so a row is excluded from
             // matching itself by ID. A duplicate AKK_AKTID 1 code, else a type 3 or 4 code whose

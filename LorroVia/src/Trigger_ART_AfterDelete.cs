@@ -11,7 +11,7 @@ namespace LorroVia
         {
 			DBStoredObject tempVar = new DBStoredObject();
 			tempVar._Name = "Trigger_ART_AfterDelete";
-			tempVar._Typ = DBStoredObjectTypes.DBTrigger;
+			tempVar._Typ = DBStoredObjectTypes.TR;
 			// Deletion is refused while any stock batch of the article appears on a warehouse
 			// document line. Otherwise the article's batches are deleted with it, and on a delete
 			// error the whole transaction is rolled back.

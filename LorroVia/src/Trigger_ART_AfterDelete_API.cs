@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject stoObj = new DBStoredObject();
             stoObj._Name = "Trigger_ART_AfterDelete_API";
-            stoObj._Typ = DBStoredObjectTypes.Trigger;
+            stoObj._Typ = DBStoredObjectTypes.TR;
             // The three service applications are skipped. Deleted IDs that already have a UDS row
             // are reset to 0; every other deleted article gets a new row with state 0.
             stoObj._Text = @"CREATE TRIGGER [dbo].[Trigger_ART_AfterDelete_API]

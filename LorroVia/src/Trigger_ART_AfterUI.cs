@@ -13,7 +13,7 @@ namespace LorroVia
         {
             DBStoredObject o = new DBStoredObject();
             o._Name = "Trigger_ART_AfterUI";
-            o._Typ = DBStoredObjectTypes.TRIGGER;
+            o._Typ = DBStoredObjectTypes.TR;
             // The checks run before the UPDATE statements, so a rejected batch rolls back with
             // nothing normalised; on INSERT the DELETED table is empty, so the stocked-type and
             // deletion checks only fire on updates.

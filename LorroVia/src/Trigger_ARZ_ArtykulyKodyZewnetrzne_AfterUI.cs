@@ -11,7 +11,7 @@ namespace LorroVia
         {
 			DBStoredObject tempVar = new DBStoredObject();
 			tempVar._Name = "Trigger_ARZ_ArtykulyKodyZewnetrzne_AfterUI";
-			tempVar._Typ = DBStoredObjectTypes.DBTrigger;
+			tempVar._Typ = DBStoredObjectTypes.TR;
 			// Every contractor whose codes the statement touches is marked, even when the batch
 			// touches codes of several contractors.
 			tempVar._Text = @"-- =============================================

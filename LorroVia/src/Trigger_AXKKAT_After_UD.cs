@@ -22,7 +22,7 @@ namespace LorroVia
             // so one name "A" gives "A," with a length of 2.
             DBStoredObject o = new DBStoredObject();
             o._Name = @"Trigger_AXKKAT_After_UD";
-            o._Typ = DBStoredObjectTypes.Trigger;
+            o._Typ = DBStoredObjectTypes.TR;
             // The per-group checks test len > 1 while the first two test len > 0. A single
             // one-character name with no comma would never occur, so both tests act the same.
             o._Text = @"CREATE TRIGGER [dbo].[Trigger_AXKKAT_After_UD]

@@ -14,7 +14,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject a = new TortaDor.DBStoredObject();
             a._Name = "Trigger_AXK_After_UI";
-            a._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            a._Typ = TortaDor.DBStoredObjectTypes.TR;
             // SEM_ZmianaArtykulow is stamped before the service-name check, so every session
             // records an article change, including the excluded ones. The later checks look at the
             // whole table, not only the changed rows, and roll back with the names of the

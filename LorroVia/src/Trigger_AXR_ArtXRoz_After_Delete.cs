@@ -9,7 +9,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject a = new TortaDor.DBStoredObject();
             a._Name = "Trigger_AXR_ArtXRoz_After_Delete";
-            a._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            a._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Removes the dashboard communication entries that point to the deleted AXR rows, so
             // no DAS entry is left referring to a row that no longer exists.
             a._Text = @"-- =============================================

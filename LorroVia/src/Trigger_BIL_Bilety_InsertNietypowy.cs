@@ -16,7 +16,7 @@ namespace LorroVia
         {
             DBStoredObject storedObject = new DBStoredObject();
             storedObject._Name = "Trigger_BIL_Bilety_InsertNietypowy";
-            storedObject._Typ = DBStoredObjectTypes.Trigger;
+            storedObject._Typ = DBStoredObjectTypes.TR;
             // Each row is matched back by its number in a numbered copy of INSERTED, so it is
             // inserted once, under its own ID.
             storedObject._Text = @"CREATE TRIGGER [dbo].[Trigger_BIL_Bilety_InsertNietypowy]

@@ -16,7 +16,7 @@ namespace LorroVia
         {
             DBStoredObject dbTrigger = new DBStoredObject();
             dbTrigger._Name = @"Trigger_BIL_Bilety_UpdateNietypowy";
-            dbTrigger._Typ = DBStoredObjectTypes.Trigger;
+            dbTrigger._Typ = DBStoredObjectTypes.TR;
             // UPDATE(column) is true when the column appears in the SET list, even if the value
             // does not change. So a zone "change" means BIL_BRSID was assigned, not that it
             // differs. The cursor writes rows back one at a time. Because this is an INSTEAD OF

@@ -16,7 +16,7 @@ namespace LorroVia
             DBStoredObject Obiekt = new DBStoredObject();
 
             Obiekt._Name = "Trigger_CEL_AfterDelete_API";
-            Obiekt._Typ = DBStoredObjectTypes.Trigger;
+            Obiekt._Typ = DBStoredObjectTypes.TR;
             // The log message puts '----' in place of a NULL price or content. Because
             // concatenation with a NULL gives NULL, a NULL article name leaves the whole message
             // NULL. Articles missing from ART_Artykuly are left out by the inner join. The entry

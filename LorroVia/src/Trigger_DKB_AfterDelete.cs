@@ -17,7 +17,7 @@ namespace LorroVia
         {
             DBStoredObject loRetv = new DBStoredObject();
             loRetv._Name ="Trigger_DKB_AfterDelete";
-            loRetv._Typ=DBStoredObjectTypes.Trigger;
+            loRetv._Typ=DBStoredObjectTypes.TR;
             loRetv._Text = @"CREATE TRIGGER [dbo].[Trigger_DKB_AfterDelete]
 ON [dbo].[DKB_DokumentyKasowoBankowe]
 AFTER DELETE

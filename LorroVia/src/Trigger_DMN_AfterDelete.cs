@@ -15,7 +15,7 @@ namespace LorroVia
             DBStoredObject ObDST = new DBStoredObject();
 
             ObDST._Name = "Trigger_DMN_AfterDelete";
-            ObDST._Typ = DBStoredObjectTypes.Trigger;
+            ObDST._Typ = DBStoredObjectTypes.TR;
             ObDST._Text = @"
 CREATE TRIGGER [dbo].[Trigger_DMN_AfterDelete]
 ON [dbo].[DMN_DokumentyMagazynoweNaglowki]

@@ -15,7 +15,7 @@ namespace LorroVia
         {
             DBStoredObject loRetv = new DBStoredObject();
             loRetv._Name ="Trigger_DSC_DokumentySprzedazyCechy_InsertNietypowy";
-            loRetv._Typ=DBStoredObjectTypes.Trigger;
+            loRetv._Typ=DBStoredObjectTypes.TR;
             loRetv._Text = @"
 CREATE TRIGGER [dbo].[Trigger_DSC_DokumentySprzedazyCechy_InsertNietypowy]
 ON [dbo].[DSC_DokumentySprzedazyCechy]

@@ -16,7 +16,7 @@ namespace LorroVia
             // become 0 through isnull.
             DBStoredObject o = new DBStoredObject();
             o._Name = @"Trigger_DSN_AfterDelete";
-            o._Typ = DBStoredObjectTypes.Trigger;
+            o._Typ = DBStoredObjectTypes.TR;
             // A cursor is used because spPodajIDDlaTabeli hands out one UND_ID per call, so every
             // deleted row needs its own call. The service applications named in the APP_NAME()
             // check log nothing at all.

@@ -14,7 +14,7 @@ namespace LorroVia
         {
             DBStoredObject loRetv = new DBStoredObject();
             loRetv._Name ="Trigger_DSN_DlaDAS";
-            loRetv._Typ=DBStoredObjectTypes.Trigger;
+            loRetv._Typ=DBStoredObjectTypes.TR;
             loRetv._Text = @"-- =============================================
 -- Author:		<Author,,Name>
 -- Create date: <Create Date,,>

@@ -9,7 +9,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject a = new TortaDor.DBStoredObject();
             a._Name = "Trigger_DSW_DokumentySprzedazyWysylkiTransakcji_InsertNietypowy";
-            a._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            a._Typ = TortaDor.DBStoredObjectTypes.TR;
             // A cursor walks the incoming rows one by one. A DSW_ID that is NULL or not positive
             // gets a new ID from spPodajIDDlaTabeli; any other ID is kept. Each row is matched
             // back by its number in a numbered copy of INSERTED, so it is inserted once, under

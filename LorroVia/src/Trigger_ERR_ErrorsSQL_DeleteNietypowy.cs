@@ -11,7 +11,7 @@ namespace LorroVia
         {
 			DBStoredObject tempVar = new DBStoredObject();
 			tempVar._Name = "Trigger_ERR_ErrorsSQL_DeleteNietypowy";
-			tempVar._Typ = DBStoredObjectTypes.DBTrigger;
+			tempVar._Typ = DBStoredObjectTypes.TR;
 			tempVar._Text = @"CREATE TRIGGER [dbo].[Trigger_ERR_ErrorsSQL_DeleteNietypowy]
 ON [dbo].[ERR_ErrorsSQL]
 INSTEAD OF DELETE

@@ -16,7 +16,7 @@ namespace LorroVia
             // unchanged because key updates were refused.
             DBStoredObject loRetv = new DBStoredObject();
             loRetv._Name ="Trigger_ERR_ErrorsSQL_UpdateNietypowy";
-            loRetv._Typ=DBStoredObjectTypes.Trigger;
+            loRetv._Typ=DBStoredObjectTypes.TR;
             loRetv._Text = @"CREATE TRIGGER [dbo].[Trigger_ERR_ErrorsSQL_UpdateNietypowy]
 ON dbo.ERR_ErrorsSQL
 INSTEAD OF UPDATE

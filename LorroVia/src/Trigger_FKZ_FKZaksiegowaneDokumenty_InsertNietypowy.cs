@@ -9,7 +9,7 @@ namespace LorroVia
             DBStoredObject ObDST = new DBStoredObject();
 
             ObDST._Name = "Trigger_FKZ_FKZaksiegowaneDokumenty_InsertNietypowy";
-            ObDST._Typ = DBStoredObjectTypes.Trigger;
+            ObDST._Typ = DBStoredObjectTypes.TR;
             ObDST._Text = @"
 
 CREATE TRIGGER [dbo].[Trigger_FKZ_FKZaksiegowaneDokumenty_InsertNietypowy]

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject myDBStoredObject = new DBStoredObject();
             myDBStoredObject._Name = "Trigger_FRT_FormyRabatowaniaTypy_Insert";
-            myDBStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            myDBStoredObject._Typ = DBStoredObjectTypes.TR;
             // If no workstation matches HOST_NAME(), @runCzyCentrala stays 1 and the update still
             // runs. NOEXPAND needs VSSP to be an indexed view. The listed service applications
             // skip the whole body. Null PAR_NapiwkuFRBID values are filtered out before IN.

@@ -16,7 +16,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject _Trigger = new TortaDor.DBStoredObject();
             _Trigger._Name = "Trigger_FVN_AfterDelete";
-            _Trigger._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            _Trigger._Typ = TortaDor.DBStoredObjectTypes.TR;
             // The trigger takes the workstation matching HOST_NAME() with the latest activity. If
             // no workstation matches, the operator and workstation ids are stored as 0 through
             // isnull. Each deleted row gets its own id from spPodajIDDlaTabeli, which is why a

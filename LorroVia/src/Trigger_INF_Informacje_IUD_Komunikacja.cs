@@ -11,7 +11,7 @@ namespace LorroVia
         {
             DBStoredObject myDBStoredObject = new DBStoredObject();
             myDBStoredObject._Name = "Trigger_INF_Informacje_IUD_Komunikacja";
-            myDBStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            myDBStoredObject._Typ = DBStoredObjectTypes.TR;
             // DELETED also holds the old image of updated rows, so an update clears that row's KMR
             // entries too. A plain insert leaves DELETED empty and removes nothing.
             myDBStoredObject._Text = @"

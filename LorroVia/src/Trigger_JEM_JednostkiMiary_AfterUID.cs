@@ -14,7 +14,7 @@ namespace LorroVia
             DBStoredObject ObDST = new DBStoredObject();
 
             ObDST._Name = "Trigger_JEM_JednostkiMiary_AfterUID";
-            ObDST._Typ = DBStoredObjectTypes.Trigger;
+            ObDST._Typ = DBStoredObjectTypes.TR;
             // On a rename, PTM_JMM and PTM_JMZ are rewritten from the old name to the new one. Old
             // names that are empty or NULL are skipped. The variables are tinyint and char(3), so
             // IDs above 255 fail and longer names are cut to three characters before matching.

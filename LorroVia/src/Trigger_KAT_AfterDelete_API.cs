@@ -11,7 +11,7 @@ namespace LorroVia
         {
 			DBStoredObject tempVar = new DBStoredObject();
 			tempVar._Name = "Trigger_KAT_AfterDelete_API";
-			tempVar._Typ = DBStoredObjectTypes.DBTrigger;
+			tempVar._Typ = DBStoredObjectTypes.TR;
 			// Deleted IDs that are already logged have their existing entries reset, and the other
 			// IDs in the same batch are added as new rows. Deletes from the service
 			// applications are not logged.

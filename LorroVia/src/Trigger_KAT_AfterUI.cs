@@ -21,7 +21,7 @@ namespace LorroVia
             // undone depends on the caller's transaction and error settings.
             DBStoredObject o = new DBStoredObject();
             o._Name = @"Trigger_KAT_AfterUI";
-            o._Typ = DBStoredObjectTypes.Trigger;
+            o._Typ = DBStoredObjectTypes.TR;
             // @Komunikat is varchar(250), so if all four messages fire, the text past 250
             // characters is cut off.
             o._Text = @"CREATE TRIGGER [dbo].[Trigger_KAT_AfterUI]

@@ -17,7 +17,7 @@ namespace LorroVia
         {
             DBStoredObject loRetv = new DBStoredObject();
             loRetv._Name ="Trigger_KAT_Kategorie_AfterIUD";
-            loRetv._Typ=DBStoredObjectTypes.Trigger;
+            loRetv._Typ=DBStoredObjectTypes.TR;
             loRetv._Text = @"CREATE TRIGGER [dbo].[Trigger_KAT_Kategorie_AfterIUD]
 ON dbo.KAT_Kategorie
 AFTER UPDATE, INSERT, DELETE

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject a = new TortaDor.DBStoredObject();
             a._Name = "Trigger_KML_AfterInsert";
-            a._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            a._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Runs only when an inserted row has KTZID 10. It finds the latest KTZID 1 entry for
             // the same location and station, treating NULL as 0. The session counts as successful
             // only if no later entry has a KTZID other than 10, 50 or 52. In that case the session

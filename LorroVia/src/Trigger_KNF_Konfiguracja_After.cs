@@ -15,7 +15,7 @@ namespace LorroVia
         {
             DBStoredObject loRetv = new DBStoredObject();
             loRetv._Name ="Trigger_KNF_Konfiguracja_After";
-            loRetv._Typ=DBStoredObjectTypes.Trigger;
+            loRetv._Typ=DBStoredObjectTypes.TR;
             loRetv._Text = @"CREATE TRIGGER [dbo].[Trigger_KNF_Konfiguracja_After]
 ON [dbo].[KNF_Konfiguracja]
 AFTER INSERT, UPDATE

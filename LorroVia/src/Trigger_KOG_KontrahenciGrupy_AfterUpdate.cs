@@ -11,7 +11,7 @@ namespace LorroVia
         {
             DBStoredObject stoObj = new DBStoredObject();
             stoObj._Name = "Trigger_KOG_KontrahenciGrupy_AfterUpdate";
-            stoObj._Typ = DBStoredObjectTypes.Trigger;
+            stoObj._Typ = DBStoredObjectTypes.TR;
             // Records a change for KON_Kontrahenci once per UPDATE statement, even when the
             // statement touches no rows.
             stoObj._Text = @"CREATE TRIGGER Trigger_KOG_KontrahenciGrupy_AfterUpdate

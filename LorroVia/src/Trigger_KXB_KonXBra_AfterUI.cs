@@ -14,7 +14,7 @@ namespace LorroVia
             DBStoredObject ObDST = new DBStoredObject();
 
             ObDST._Name = "Trigger_KXB_KonXBra_AfterUI";
-            ObDST._Typ = DBStoredObjectTypes.Trigger;
+            ObDST._Typ = DBStoredObjectTypes.TR;
             ObDST._Text = @"-- =============================================
 -- Author:		<Author,,Name>
 -- Create date: <Create Date,,>

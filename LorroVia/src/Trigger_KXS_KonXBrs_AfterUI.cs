@@ -11,7 +11,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject a = new TortaDor.DBStoredObject();
             a._Name = "Trigger_KXS_KonXBrs_AfterUI";
-            a._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            a._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Every contractor referenced by an inserted row gets KON_CzyWysylac set
             // to 1. The filter KON_CzyWysylac = 0 avoids rewriting rows that are already flagged.
             // Service sessions are excluded by APP_NAME().

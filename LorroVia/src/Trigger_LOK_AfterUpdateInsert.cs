@@ -19,7 +19,7 @@ namespace LorroVia
         {
             DBStoredObject StoredObject = new DBStoredObject();
 			StoredObject._Name = "Trigger_LOK_AfterUpdateInsert";
-			StoredObject._Typ = DBStoredObjectTypes.TRIGGER;
+			StoredObject._Typ = DBStoredObjectTypes.TR;
 			StoredObject._Text = @"--UPDATE dbo.LOK_Lokale SET LOK_CzyCentrala = 1
 
 

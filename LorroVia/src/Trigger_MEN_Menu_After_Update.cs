@@ -11,7 +11,7 @@ namespace LorroVia {
         public static DBStoredObject CreateStoredObject() {
             DBStoredObject objDBStoredObject = new DBStoredObject();
             objDBStoredObject._Name = "Trigger_MEN_Menu_After_Update";
-            objDBStoredObject._Typ = DBStoredObjectTypes.SQLStatement;
+            objDBStoredObject._Typ = DBStoredObjectTypes.TR;
             // Changing even one of these rows rolls back the whole multi-row update. SET NOCOUNT
             // ON is reached only after the check passes.
             objDBStoredObject._Text = @"-- =============================================

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject myDBStoredObject = new DBStoredObject();
             myDBStoredObject._Name = "Trigger_OHN_OfertyHoteloweNaglowki_AfterUI";
-            myDBStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            myDBStoredObject._Typ = DBStoredObjectTypes.TR;
             // For example, valid from the 1st to the 5th gives a DATEDIFF of 4, so a 5-day stay is
             // rejected and the transaction is rolled back. A null date or null stay makes the test
             // unknown, and the row passes.

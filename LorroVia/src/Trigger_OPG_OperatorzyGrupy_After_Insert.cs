@@ -13,7 +13,7 @@ public class Trigger_OPG_OperatorzyGrupy_After_Insert
 DBStoredObject res = new DBStoredObject();
 // Brak deklaracji tabel
 res._Name = "Trigger_OPG_OperatorzyGrupy_After_Insert";
-res._Typ = DBStoredObjectTypes.TRIGGER;
+res._Typ = DBStoredObjectTypes.TR;
 // Outside the central site, when two-way sending is off for this table, the insert is rolled back.
 // The table variable is declared once per batch, not once per loop pass, so DELETE clears it
 // between groups. The identity column does not reset, so OXO_IDs keep counting down across groups

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject stoObj = new DBStoredObject();
             stoObj._Name = "Trigger_OPG_OperatorzyGrupy_After_Update";
-            stoObj._Typ = DBStoredObjectTypes.Trigger;
+            stoObj._Typ = DBStoredObjectTypes.TR;
             // Only when OPG_RodzajOperatoraInternetowego is in the UPDATE's SET list, even with an
             // unchanged value, are the dashboard rows for every operator in the updated groups
             // deleted.

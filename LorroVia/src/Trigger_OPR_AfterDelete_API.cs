@@ -11,7 +11,7 @@ namespace LorroVia {
         public static DBStoredObject CreateStoredObject() {
             DBStoredObject objDBStoredObject = new DBStoredObject();
             objDBStoredObject._Name = "Trigger_OPR_AfterDelete_API";
-            objDBStoredObject._Typ = DBStoredObjectTypes.SQLStatement;
+            objDBStoredObject._Typ = DBStoredObjectTypes.TR;
             // Deleted IDs that already have a row are reset to 0; every other deleted ID in the
             // batch gets a new row.
             objDBStoredObject._Text = @"CREATE TRIGGER [dbo].[Trigger_OPR_AfterDelete_API]

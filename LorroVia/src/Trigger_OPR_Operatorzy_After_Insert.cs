@@ -17,7 +17,7 @@ namespace LorroVia
 			// The venue link is added only when LXO_LokXOpr already holds rows and this is not the
 			// head office. Its ID of -1 is literal.
 			o._Name = "Trigger_OPR_Operatorzy_After_Insert";
-			o._Typ = DBStoredObjectTypes.Trigger;
+			o._Typ = DBStoredObjectTypes.TR;
 			// The warehouse links are made before the uniqueness checks, so a rejected insert
 			// rolls them back too. Warehouse IDs count down from -1. Blank cards and a PIN of 0 or
 			// below are exempt from the duplicate checks. Each operator gets its history ID from

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject myDBStoredObject = new DBStoredObject();
             myDBStoredObject._Name = "Trigger_OPU_AfterInsert";
-            myDBStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            myDBStoredObject._Typ = DBStoredObjectTypes.TR;
             // The workstation is found by HOST_NAME(). If none matches, @runCzyCentrala keeps its
             // default of 1 and the rows are still created. The table variable is declared once per
             // batch even though it sits inside the loop, hence the delete before each fill. Delete

@@ -9,7 +9,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject a = new TortaDor.DBStoredObject();
             a._Name = "Trigger_PAN_AfterUpdateInsert";
-            a._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            a._Typ = TortaDor.DBStoredObjectTypes.TR;
             // The decision depends only on the PAN_CzyDomyslne value of one arbitrary row from
             // INSERTED. If it is 1, every other country is cleared. If it is 0 and no default
             // remains, that same row becomes the default again. With a multi-row update the chosen

@@ -20,7 +20,7 @@ namespace LorroVia
 			// arguments to spLOG_ZapiszAuto are passed as they stand.
 			var o = new DBStoredObject();
 			o._Name = "Trigger_PAR_Parametry_After";
-			o._Typ = DBStoredObjectTypes.Trigger;
+			o._Typ = DBStoredObjectTypes.TR;
 			o._Text =
 @"CREATE TRIGGER [dbo].[Trigger_PAR_Parametry_After]
 ON dbo.PAR_Parametry

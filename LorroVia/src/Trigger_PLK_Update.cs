@@ -18,7 +18,7 @@ namespace LorroVia
 			// The same name under another kind is allowed.
 			var o = new DBStoredObject();
 			o._Name = "Trigger_PLK_Update";
-			o._Typ = DBStoredObjectTypes.Trigger;
+			o._Typ = DBStoredObjectTypes.TR;
 			// PLK_Tresc is written by a separate UPDATE that reads from inserted, with TOP 1 per
 			// ID. spTZM_ZapiszZmiane runs once per statement, even when no row changed.
 			o._Text =

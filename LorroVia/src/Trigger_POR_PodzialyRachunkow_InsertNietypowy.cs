@@ -11,7 +11,7 @@ namespace LorroVia
         {
 			DBStoredObject tempVar = new DBStoredObject();
 			tempVar._Name = "Trigger_POR_PodzialyRachunkow_InsertNietypowy";
-			tempVar._Typ = DBStoredObjectTypes.DBTrigger;
+			tempVar._Typ = DBStoredObjectTypes.TR;
 			// POR_CzyWyslane is always stored as 0, whatever the caller sent. A POR_ID that is
 			// null, zero or negative is replaced by one from spPodajIDDlaTabeli. Each row is
 			// matched back by its number in a numbered copy of INSERTED, so it is inserted once,

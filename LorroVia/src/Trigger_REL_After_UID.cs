@@ -12,7 +12,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject obj = new TortaDor.DBStoredObject();
             obj._Name = "Trigger_REL_After_UID";
-            obj._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            obj._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Outside the service apps, a line whose REL_RELIDPodstawowej points to a line from
             // another recipe is refused. A line whose article is the recipe's own header article
             // is refused as a loop. The cursor combines deletions ('D'), insertions ('I') and

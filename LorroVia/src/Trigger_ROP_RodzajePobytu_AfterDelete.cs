@@ -11,7 +11,7 @@ namespace LorroVia
         {
             var dbStoredObject = new DBStoredObject();
             dbStoredObject._Name = "Trigger_ROP_RodzajePobytu_AfterDelete";
-            dbStoredObject._Typ = DBStoredObjectTypes.SQLTrigger;
+            dbStoredObject._Typ = DBStoredObjectTypes.TR;
             // The default check runs first, so a row that is both default and online reports only
             // the default message. Service applications bypass both checks.
             dbStoredObject._Text = @"CREATE TRIGGER [dbo].[Trigger_ROP_RodzajePobytu_AfterDelete]

@@ -20,7 +20,7 @@ namespace LorroVia
         {
             DBStoredObject stoObj = new DBStoredObject();
             stoObj._Name = "Trigger_ROT_RozmowyTelefoniczne_Insert_Nietypowy";
-            stoObj._Typ = DBStoredObjectTypes.Trigger;
+            stoObj._Typ = DBStoredObjectTypes.TR;
             // Connections whose APP_NAME() is ZALTARENSerwis, ZALTARENSerwisApp or SQLRemoting
             // insert the rows exactly as given, with no checks, pricing or billing.
             stoObj._Text = @"CREATE TRIGGER [dbo].[Trigger_ROT_RozmowyTelefoniczne_Insert_Nietypowy]

@@ -20,7 +20,7 @@ namespace LorroVia
             // The per-row steps below run in a fixed order within the script:
             DBStoredObject StoredObject = new DBStoredObject();
 			StoredObject._Name = "Trigger_ROT_RozmowyTelefoniczne_UpdateNietypowy";
-			StoredObject._Typ = DBStoredObjectTypes.TRIGGER;
+			StoredObject._Typ = DBStoredObjectTypes.TR;
 			StoredObject._Text = @"CREATE TRIGGER [dbo].[Trigger_ROT_RozmowyTelefoniczne_UpdateNietypowy]
 ON [dbo].[ROT_RozmowyTelefoniczne]
 INSTEAD OF UPDATE

@@ -18,7 +18,7 @@ namespace LorroVia
 		{
 			var o = new DBStoredObject();
 			o._Name = "Trigger_ROZ_RodzajeZasobow_AfterUI";
-			o._Typ = DBStoredObjectTypes.Trigger;
+			o._Typ = DBStoredObjectTypes.TR;
 			// @standardowaIlosc, @maksIlosc and @czyIloscMiejsc are declared but never assigned.
 			o._Text =
 @"CREATE TRIGGER [dbo].[Trigger_ROZ_RodzajeZasobow_AfterUI]

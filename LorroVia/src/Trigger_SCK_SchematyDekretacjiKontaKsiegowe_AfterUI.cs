@@ -18,7 +18,7 @@ namespace LorroVia
         {
             DBStoredObject StoredObject = new DBStoredObject();
 			StoredObject._Name = "Trigger_SCK_SchematyDekretacjiKontaKsiegowe_AfterUI";
-			StoredObject._Typ = DBStoredObjectTypes.TRIGGER;
+			StoredObject._Typ = DBStoredObjectTypes.TR;
 			StoredObject._Text = @"-- =============================================
 -- Author:		<Author,,Name>
 -- Create date: <Create Date,,>

@@ -12,7 +12,7 @@ namespace LorroVia
         {
             DBStoredObject myDBStoredObject = new DBStoredObject();
             myDBStoredObject._Name = "Trigger_SEM_Semafor_DeleteNietypowy";
-            myDBStoredObject._Typ = DBStoredObjectTypes.Trigger;
+            myDBStoredObject._Typ = DBStoredObjectTypes.TR;
             myDBStoredObject._Text = "create TRIGGER [dbo].[Trigger_SEM_Semafor_DeleteNietypowy]" + System.Environment.NewLine;
             myDBStoredObject._Text += "ON dbo.SEM_Semafor" + System.Environment.NewLine;
             myDBStoredObject._Text += "INSTEAD OF DELETE" + System.Environment.NewLine;

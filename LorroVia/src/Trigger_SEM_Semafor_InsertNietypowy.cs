@@ -9,7 +9,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject obj = new TortaDor.DBStoredObject();
             obj._Name = "Trigger_SEM_Semafor_InsertNietypowy";
-            obj._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            obj._Typ = TortaDor.DBStoredObjectTypes.TR;
             // The values supplied are ignored: the trigger always inserts SEM_ID = 1, and only
             // while the table is empty; otherwise it raises an error and rolls back.
             obj._Text = @"CREATE TRIGGER [dbo].[Trigger_SEM_Semafor_InsertNietypowy]

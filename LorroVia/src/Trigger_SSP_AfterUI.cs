@@ -17,7 +17,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject a = new TortaDor.DBStoredObject();
             a._Name = "Trigger_SSP_AfterUI";
-            a._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            a._Typ = TortaDor.DBStoredObjectTypes.TR;
             // The checks run in a fixed order and the first failure raises severity 16, rolls back
             // the whole statement and returns. First, a station's structure must belong to the
             // same station group as the station. Then each invoice register column must point to a

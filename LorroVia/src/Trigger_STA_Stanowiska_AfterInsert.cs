@@ -18,7 +18,7 @@ namespace LorroVia
 			// gives PAR_ID -7, so parameter and station IDs must stay unique in step.
 			var o = new DBStoredObject();
 			o._Name = "Trigger_STA_Stanowiska_AfterInsert";
-			o._Typ = DBStoredObjectTypes.Trigger;
+			o._Typ = DBStoredObjectTypes.TR;
 			// Removing the URE_UsunieteRekordy entries means a reinserted station ID no longer
 			// counts as deleted.
 			o._Text =

@@ -11,7 +11,7 @@ namespace LorroVia
         {
             var dbStoredObject = new DBStoredObject();
             dbStoredObject._Name = "Trigger_STO_Stoliki_AfterUID";
-            dbStoredObject._Typ = DBStoredObjectTypes.SQLTrigger;
+            dbStoredObject._Typ = DBStoredObjectTypes.TR;
             // This runs after the write, so INSERTED rows are already in STO_Stoliki; "i.STO_ID <>
             // x.STO_ID" keeps a row from matching itself. The ROLLBACK undoes the whole statement.
             // On DELETE, INSERTED is empty and nothing is checked.

@@ -21,7 +21,7 @@ namespace LorroVia
 			// or from NULL does not set the notice flag.
 			var o = new DBStoredObject();
 			o._Name = "Trigger_SXA_SsgXArt_Update_Nietypowy";
-			o._Typ = DBStoredObjectTypes.Trigger;
+			o._Typ = DBStoredObjectTypes.TR;
 			// INSTEAD OF means nothing is stored unless the cursor loop writes it. Every column
 			// must appear in the final UPDATE, or edits to the missing column are silently
 			// dropped.

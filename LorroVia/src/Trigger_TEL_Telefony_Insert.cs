@@ -12,7 +12,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject obj = new TortaDor.DBStoredObject();
             obj._Name = "Trigger_TEL_Telefony_Insert";
-            obj._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            obj._Typ = TortaDor.DBStoredObjectTypes.TR;
             // A row whose contractor and number pair already exists in TEL_Telefony is skipped
             // silently rather than rejected, and this happens for every app, service sessions
             // included. Validation (existing ID, null contractor or number, unknown contractor,

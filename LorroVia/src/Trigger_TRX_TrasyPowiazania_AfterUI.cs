@@ -10,7 +10,7 @@ namespace LorroVia
         {
             TortaDor.DBStoredObject obj = new TortaDor.DBStoredObject();
             obj._Name = "Trigger_TRX_TrasyPowiazania_AfterUI";
-            obj._Typ = TortaDor.DBStoredObjectTypes.Trigger;
+            obj._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Every row in INSERTED is taken, so in a multi-row statement each contractor
             // is flagged. A null TRX_KONID becomes 0.
             obj._Text = @"-- =============================================

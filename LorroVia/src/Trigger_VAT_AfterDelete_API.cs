@@ -12,7 +12,7 @@ namespace LorroVia
 		{
 			DBStoredObject o = new DBStoredObject();
 			o._Name = "Trigger_VAT_AfterDelete_API";
-			o._Typ = DBStoredObjectTypes.Trigger;
+			o._Typ = DBStoredObjectTypes.TR;
 			// If any deleted id already has an entry, existing entries are reset to
 			// UDS_StanWysylki 0 and the deleted ids without an entry are added as new rows.
 			o._Text = 

@@ -11,7 +11,7 @@ namespace LorroVia
         {
 			DBStoredObject tempVar = new DBStoredObject();
 			tempVar._Name = "Trigger_VAT_VAT_Update_Niestandardowy";
-			tempVar._Typ = DBStoredObjectTypes.DBTrigger;
+			tempVar._Typ = DBStoredObjectTypes.TR;
 			// A symbol change is refused while the old symbol is still used by sales lines,
 			// invoice lines or stock batches, because those tables hold the symbol text and not
 			// the ID. Each saved row then copies its VAT_DataOd, cut to midnight by fnGodzinaZero,

@@ -11,7 +11,7 @@ namespace LorroVia {
         public static DBStoredObject CreateStoredObject() {
             DBStoredObject objDBStoredObject = new DBStoredObject();
             objDBStoredObject._Name = "Trigger_ZAB_Zabiegi_AfterIU";
-            objDBStoredObject._Typ = DBStoredObjectTypes.SQLStatement;
+            objDBStoredObject._Typ = DBStoredObjectTypes.TR;
             // The flags from the @run group are set here but never read. The only effective rule
             // is the check on the article and the category, and service applications are exempt
             // from it.

@@ -14,7 +14,7 @@ namespace LorroVia
         {
             DBStoredObject storedObject = new DBStoredObject();
             storedObject._Name = "Trigger_ZAS_Zasoby_AfterUpdateL";
-            storedObject._Typ = DBStoredObjectTypes.Trigger;
+            storedObject._Typ = DBStoredObjectTypes.TR;
             storedObject._Text = @"CREATE TRIGGER [dbo].[Trigger_ZAS_Zasoby_AfterUpdateL]
 ON [dbo].[ZAS_Zasoby]
 AFTER UPDATE, INSERT

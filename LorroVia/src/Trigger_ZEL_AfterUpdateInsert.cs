@@ -11,7 +11,7 @@ namespace LorroVia
         {
             var dbStoredObject = new DBStoredObject();
             dbStoredObject._Name = "Trigger_ZEL_AfterUpdateInsert";
-            dbStoredObject._Typ = DBStoredObjectTypes.SQLTrigger;
+            dbStoredObject._Typ = DBStoredObjectTypes.TR;
             // Every set in INSERTED is handled; the cursor yields @ZEL_ZENID with each group.
             // Within each set, every line in a ZEL_ZGMID group gets the price-added
             // flag if any line in the group has it. The union covers the groups touched by the

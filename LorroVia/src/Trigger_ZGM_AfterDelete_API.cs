@@ -18,7 +18,7 @@ namespace LorroVia
         {
             DBStoredObject StoredObject = new DBStoredObject();
 			StoredObject._Name = "Trigger_ZGM_AfterDelete_API";
-			StoredObject._Typ = DBStoredObjectTypes.TRIGGER;
+			StoredObject._Typ = DBStoredObjectTypes.TR;
 			StoredObject._Text = @"CREATE TRIGGER [dbo].[Trigger_ZGM_AfterDelete_API]
 ON [dbo].[ZGM_ZestawyGrupyModyfikacji]
 AFTER DELETE

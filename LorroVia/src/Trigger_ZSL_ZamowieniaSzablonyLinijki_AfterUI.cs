@@ -11,7 +11,7 @@ namespace LorroVia {
         public static DBStoredObject CreateStoredObject() {
             DBStoredObject objDBStoredObject = new DBStoredObject();
             objDBStoredObject._Name = "Trigger_ZSL_ZamowieniaSzablonyLinijki_AfterUI";
-            objDBStoredObject._Typ = DBStoredObjectTypes.SQLStatement;
+            objDBStoredObject._Typ = DBStoredObjectTypes.TR;
             // The trigger updates its own table. It does not loop unless recursive triggers are
             // enabled, and a second pass would find no row with ZSL_Zawartosc at or below 0
             // anyway.

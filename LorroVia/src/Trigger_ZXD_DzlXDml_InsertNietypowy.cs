@@ -12,7 +12,7 @@ namespace LorroVia {
         public static DBStoredObject CreateStoredObject() {
             DBStoredObject objDBStoredObject = new DBStoredObject();
             objDBStoredObject._Name = "Trigger_ZXD_DzlXDml_InsertNietypowy";
-            objDBStoredObject._Typ = DBStoredObjectTypes.SQLStatement;
+            objDBStoredObject._Typ = DBStoredObjectTypes.TR;
             // Each row is matched back by its number in a numbered copy of INSERTED, so it is
             // inserted once, under its own ID.
             objDBStoredObject._Text = @"

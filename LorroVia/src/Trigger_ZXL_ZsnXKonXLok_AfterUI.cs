@@ -12,7 +12,7 @@ public class Trigger_ZXL_ZsnXKonXLok_AfterUI
 DBStoredObject res = new DBStoredObject();
 // Brak deklaracji tabel
 res._Name = "Trigger_ZXL_ZsnXKonXLok_AfterUI";
-res._Typ = DBStoredObjectTypes.TRIGGER;
+res._Typ = DBStoredObjectTypes.TR;
 // Every contractor referenced in INSERTED is flagged per statement. A
 // null ZXL_KONID becomes 0 and matches nothing unless KON_ID 0 exists.
 res._Text = @"-- =============================================

@@ -10,7 +10,7 @@ namespace LorroVia
             // _Text, and _Typ marks it as a TRIGGER.
             DBStoredObject sobj = new DBStoredObject();
             sobj._Name = @"AutoTrigger_UPR_UrzadzeniaProgramowalne_Delete_Komunikacja";
-            sobj._Typ = DBStoredObjectTypes.TRIGGER;
+            sobj._Typ = DBStoredObjectTypes.TR;
             // The trigger text is an AFTER DELETE on UPR_UrzadzeniaProgramowalne. Removed IDs go
             // into URE_UsunieteRekordy with URE_CzyWyslane = 0 so they can be sent to other sites.
             // Only deleted IDs not already in URE_UsunieteRekordy are inserted. The
@@ -49,7 +49,7 @@ END
         {
             DBStoredObject sobj = new DBStoredObject();
             sobj._Name = @"AutoTrigger_UDM_UslugiDodatkoweMiedzynarodoweOpisy_Insert";
-            sobj._Typ = DBStoredObjectTypes.TRIGGER;
+            sobj._Typ = DBStoredObjectTypes.TR;
             // INSTEAD OF INSERT, so nothing reaches UDM_UslugiDodatkoweMiedzynarodoweOpisy unless
             // the cursor below re-inserts it. Sessions whose APP_NAME() is S4HSerwis, S4HSerwisApp
             // or SQLRemoting skip every check. The checks run in a fixed order: duplicate ID, then
@@ -234,7 +234,7 @@ END
         {
             DBStoredObject sobj = new DBStoredObject();
             sobj._Name = @"AutoTrigger_TXS_TzrXSsp_Delete_Komunikacja";
-            sobj._Typ = DBStoredObjectTypes.TRIGGER;
+            sobj._Typ = DBStoredObjectTypes.TR;
             // Same deletion record and KMR cleanup as the other _Delete_Komunikacja triggers, for
             // TXS_TzrXSsp with the prefix 'TXS'.
             sobj._Text = @"
@@ -270,7 +270,7 @@ END
         {
             DBStoredObject sobj = new DBStoredObject();
             sobj._Name = @"AutoTrigger_TOR_TypyOtwarciaRachunku_Update_Komunikacja";
-            sobj._Typ = DBStoredObjectTypes.TRIGGER;
+            sobj._Typ = DBStoredObjectTypes.TR;
             // Updating TOR_TypyOtwarciaRachunku removes pending KMR_KomunikacjaRekordy for the
             // affected IDs, using the prefix 'TOR' and reading the new values from Inserted.
             sobj._Text = @"
@@ -294,7 +294,7 @@ END
         {
             DBStoredObject sobj = new DBStoredObject();
             sobj._Name = @"AutoTrigger_TOR_TypyOtwarciaRachunku_Insert_Komunikacja";
-            sobj._Typ = DBStoredObjectTypes.TRIGGER;
+            sobj._Typ = DBStoredObjectTypes.TR;
             // The insert counterpart of the TOR update trigger. It drops any KMR rows already
             // keyed to the new IDs.
             sobj._Text = @"CREATE TRIGGER AutoTrigger_TOR_TypyOtwarciaRachunku_Insert_Komunikacja 
@@ -317,7 +317,7 @@ END
         {
             DBStoredObject sobj = new DBStoredObject();
             sobj._Name = @"AutoTrigger_TNP_TabeleNazwyPrzyjazne_Delete";
-            sobj._Typ = DBStoredObjectTypes.TRIGGER;
+            sobj._Typ = DBStoredObjectTypes.TR;
             // INSTEAD OF DELETE, so the final DELETE statement is the only thing that removes
             // TNP_TabeleNazwyPrzyjazne rows. The head-office check and defaults match the UDM
             // insert trigger. It must stay before the logging so that a refused delete writes no
@@ -413,7 +413,7 @@ END
         {
             DBStoredObject sobj = new DBStoredObject();
             sobj._Name = @"AutoTrigger_TAR_Taryfy_Delete_Komunikacja";
-            sobj._Typ = DBStoredObjectTypes.TRIGGER;
+            sobj._Typ = DBStoredObjectTypes.TR;
             // The deletion record and KMR cleanup for TAR_Taryfy, with the prefix 'TAR'.
             sobj._Text = @"
 CREATE TRIGGER AutoTrigger_TAR_Taryfy_Delete_Komunikacja 
@@ -448,7 +448,7 @@ END
         {
             DBStoredObject sobj = new DBStoredObject();
             sobj._Name = @"AutoTrigger_SZL_SchematyZywieniaLinijki_Update_Komunikacja";
-            sobj._Typ = DBStoredObjectTypes.TRIGGER;
+            sobj._Typ = DBStoredObjectTypes.TR;
             // Updating SZL_SchematyZywieniaLinijki clears pending KMR rows with the prefix 'SZL'
             // for the updated IDs.
             sobj._Text = @"
@@ -472,7 +472,7 @@ END
         {
             DBStoredObject sobj = new DBStoredObject();
             sobj._Name = @"AutoTrigger_SZL_SchematyZywieniaLinijki_Insert_Komunikacja";
-            sobj._Typ = DBStoredObjectTypes.TRIGGER;
+            sobj._Typ = DBStoredObjectTypes.TR;
             // The insert counterpart of the SZL update trigger, with the same prefix and the same
             // join on Inserted.
             sobj._Text = @"CREATE TRIGGER AutoTrigger_SZL_SchematyZywieniaLinijki_Insert_Komunikacja 
@@ -495,7 +495,7 @@ END
         {
             DBStoredObject sobj = new DBStoredObject();
             sobj._Name = @"AutoTrigger_SXK_SspXKat_Delete_Komunikacja";
-            sobj._Typ = DBStoredObjectTypes.TRIGGER;
+            sobj._Typ = DBStoredObjectTypes.TR;
             // The deletion record and KMR cleanup for SXK_SspXKat, with the prefix 'SXK'.
             sobj._Text = @"
 CREATE TRIGGER AutoTrigger_SXK_SspXKat_Delete_Komunikacja 
@@ -530,7 +530,7 @@ END
         {
             DBStoredObject sobj = new DBStoredObject();
             sobj._Name = @"AutoTrigger_SUS_StronyUstawienia_Insert_Komunikacja";
-            sobj._Typ = DBStoredObjectTypes.TRIGGER;
+            sobj._Typ = DBStoredObjectTypes.TR;
             // Only inserts into SUS_StronyUstawienia clear KMR rows with the prefix 'SUS'. This
             // group has no update or delete trigger for that table.
             sobj._Text = @"
@@ -554,7 +554,7 @@ END
         {
             DBStoredObject sobj = new DBStoredObject();
             sobj._Name = @"AutoTrigger_STY_Strony_Delete_Komunikacja";
-            sobj._Typ = DBStoredObjectTypes.TRIGGER;
+            sobj._Typ = DBStoredObjectTypes.TR;
             // The deletion record and KMR cleanup for dbo.STY_Strony, with the prefix 'STY'. The
             // text has no leading newline, unlike most of the others.
             sobj._Text = @"CREATE TRIGGER AutoTrigger_STY_Strony_Delete_Komunikacja 
@@ -589,7 +589,7 @@ END
         {
             DBStoredObject sobj = new DBStoredObject();
             sobj._Name = @"AutoTrigger_STT_StronyTlumaczenia_Delete_Komunikacja";
-            sobj._Typ = DBStoredObjectTypes.TRIGGER;
+            sobj._Typ = DBStoredObjectTypes.TR;
             // The deletion record and KMR cleanup for dbo.STT_StronyTlumaczenia, with the prefix
             // 'STT'.
             sobj._Text = @"CREATE TRIGGER AutoTrigger_STT_StronyTlumaczenia_Delete_Komunikacja 

@@ -18,7 +18,7 @@ namespace LorroVia
             // The name must match the name in the CREATE TRIGGER text, because the object is
             // identified by this name.
             dbs._Name = @"AutoTrigger_ZDN_ZywienieDietyNazwy_Insert_Komunikacja";
-            dbs._Typ = DBStoredObjectTypes.Trigger;
+            dbs._Typ = DBStoredObjectTypes.TR;
             // After an insert, any pending exchange rows under prefix 'ZDN' whose ID equals a new
             // row's ID are dropped. This keeps stale entries from being tied to a reused ID.
             // Nothing is queued in URE here.
@@ -49,7 +49,7 @@ END
             DBStoredObject dbs = new DBStoredObject();
             // Must match the trigger name in the text below.
             dbs._Name = @"AutoTrigger_ZAD_Zadania_Delete_Komunikacja";
-            dbs._Typ = DBStoredObjectTypes.Trigger;
+            dbs._Typ = DBStoredObjectTypes.TR;
             // The deleted ID is queued in URE_UsunieteRekordy with the flag "not sent" (0), under
             // the full table name. Only deleted IDs not already in URE_UsunieteRekordy are
             // inserted.
@@ -92,7 +92,7 @@ END
         {
             DBStoredObject dbs = new DBStoredObject();
             dbs._Name = @"AutoTrigger_ZAB_Zabiegi_Delete_Komunikacja";
-            dbs._Typ = DBStoredObjectTypes.Trigger;
+            dbs._Typ = DBStoredObjectTypes.TR;
             // Same rule as the tasks trigger. URE is keyed by 'ZAB_Zabiegi' and KMR by the prefix
             // 'ZAB'. Only deleted IDs not already in URE_UsunieteRekordy are inserted.
             dbs._Text = @"
@@ -135,7 +135,7 @@ END
             DBStoredObject dbs = new DBStoredObject();
             // Must match the trigger name in the text below.
             dbs._Name = @"AutoTrigger_WYF_WyswietlaczeFilmy_Update";
-            dbs._Typ = DBStoredObjectTypes.Trigger;
+            dbs._Typ = DBStoredObjectTypes.TR;
             // The whole statement is replaced by this trigger, so no row reaches the table unless
             // the loop near the end writes it back. Validation, the head-office check and the
             // audit entry are all skipped when APP_NAME() is S4HSerwis, S4HSerwisApp or
@@ -458,7 +458,7 @@ END
             DBStoredObject dbs = new DBStoredObject();
             // Must match the trigger name in the text below.
             dbs._Name = @"AutoTrigger_WAL_Waluty_Insert";
-            dbs._Typ = DBStoredObjectTypes.Trigger;
+            dbs._Typ = DBStoredObjectTypes.TR;
             // The insert is replaced by this trigger. For ordinary clients, the statement is
             // rejected if any incoming ID already exists, or if any symbol or name is NULL or
             // empty. It is also rejected if any symbol matches one already stored. Symbols are
@@ -648,7 +648,7 @@ END
             DBStoredObject dbs = new DBStoredObject();
             // Must match the trigger name in the text below.
             dbs._Name = @"AutoTrigger_UXL_UdhXLok_Delete_Komunikacja";
-            dbs._Typ = DBStoredObjectTypes.Trigger;
+            dbs._Typ = DBStoredObjectTypes.TR;
             // Same pattern for UXL_UdhXLok. URE uses the full table name and KMR uses 'UXL'.
             dbs._Text = @"
 CREATE TRIGGER AutoTrigger_UXL_UdhXLok_Delete_Komunikacja 

@@ -19,7 +19,7 @@ namespace LorroVia
             // only on the workstation and table metadata.
             DBStoredObject storedObject = new DBStoredObject();
             storedObject._Name = "AutoTrigger_UPR_UrzadzeniaProgramowalne_Delete";
-            storedObject._Typ = DBStoredObjectTypes.Trigger;
+            storedObject._Typ = DBStoredObjectTypes.TR;
             // Before rejecting a delete because child rows exist, the script removes
             // KMR_KomunikacjaRekordy rows for the affected device IDs. ROLLBACK TRAN also undoes
             // that delete, so the rejection leaves those rows in place. The audit loop runs after

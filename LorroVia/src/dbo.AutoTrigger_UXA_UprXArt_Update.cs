@@ -16,7 +16,7 @@ namespace LorroVia
         {
             DBStoredObject storedObject = new DBStoredObject();
             storedObject._Name = "AutoTrigger_UXA_UprXArt_Update";
-            storedObject._Typ = DBStoredObjectTypes.Trigger;
+            storedObject._Typ = DBStoredObjectTypes.TR;
             // Every NOT NULL check covers all rows of INSERTED, so one bad row rejects the whole
             // statement. The link checks run only when IF UPDATE marks that column as set.
             // Assigning a column to its own value still counts as set. The workstation defaults

@@ -19,7 +19,7 @@ namespace LorroVia
             // The descriptor is built fresh on each call, so callers never share one instance.
             DBStoredObject storedObject = new DBStoredObject();
             storedObject._Name = "AutoTrigger_ZAP_ZasobyPinyTelefonow_Update";
-            storedObject._Typ = DBStoredObjectTypes.Trigger;
+            storedObject._Typ = DBStoredObjectTypes.TR;
             // The order inside the script matters. Key, null and link checks run before the
             // workstation lookup, so invalid input is rejected the same way at head office and at
             // a branch. The head-office check runs per row, before that row is written, and a

@@ -296,7 +296,7 @@ namespace S4HdbStart
                     {
                         buffor.Add(System.IO.Path.GetFileNameWithoutExtension(strPliki[i]), strPliki[i]);
                     }
-                    strPliki = System.IO.Directory.GetFiles(m_strDir + DBStoredObjectTypesHelper.GetPathByObjectType(DBStoredObjectTypes.Trigger), "*.cs");
+                    strPliki = System.IO.Directory.GetFiles(m_strDir + DBStoredObjectTypesHelper.GetPathByObjectType(DBStoredObjectTypes.TR), "*.cs");
                     for (int i = 0; i < strPliki.Length; i++)
                     {
                         buffor.Add(System.IO.Path.GetFileNameWithoutExtension(strPliki[i]), strPliki[i]);
@@ -496,7 +496,7 @@ namespace S4HdbStart
             string[] strPlikiF = System.IO.Directory.GetFiles(m_strDir + DBStoredObjectTypesHelper.GetPathByObjectType(DBStoredObjectTypes.Function), "*.cs");
             string[] strPlikiT = System.IO.Directory.GetFiles(m_strDir + DBStoredObjectTypesHelper.GetPathByObjectType(DBStoredObjectTypes.Table), "*.cs");
             string[] strPlikiP = System.IO.Directory.GetFiles(m_strDir + DBStoredObjectTypesHelper.GetPathByObjectType(DBStoredObjectTypes.Procedure), "*.cs");
-            string[] strPlikiTr = System.IO.Directory.GetFiles(m_strDir + DBStoredObjectTypesHelper.GetPathByObjectType(DBStoredObjectTypes.Trigger), "*.cs");
+            string[] strPlikiTr = System.IO.Directory.GetFiles(m_strDir + DBStoredObjectTypesHelper.GetPathByObjectType(DBStoredObjectTypes.TR), "*.cs");
             string[] strPlikiW = System.IO.Directory.GetFiles(m_strDir + DBStoredObjectTypesHelper.GetPathByObjectType(DBStoredObjectTypes.View), "*.cs");
 
             // The whole DBCreatorAutoGen.cs is rebuilt from the folder contents on each save. It
@@ -844,7 +844,7 @@ namespace S4Hdb
                     {
                         if (strXY[i].Contains("</ItemGroup>"))
                         {
-                            string[] strPliki = System.IO.Directory.GetFiles(m_strDir + DBStoredObjectTypesHelper.GetPathByObjectType(DBStoredObjectTypes.Trigger), "*.cs");
+                            string[] strPliki = System.IO.Directory.GetFiles(m_strDir + DBStoredObjectTypesHelper.GetPathByObjectType(DBStoredObjectTypes.TR), "*.cs");
                             for (int j = 0; j < strPliki.Length; j++)
                             {
                                 strNew += string.Format("    <Compile Include=\"Triggers\\{0}.cs\" />\r\n", System.IO.Path.GetFileNameWithoutExtension(strPliki[j]));

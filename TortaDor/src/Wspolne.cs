@@ -746,16 +746,5 @@ namespace TortaDor
         V = 6,
         // Names 029's FrmGetTable uses for the function, table-function, procedure and view folders.
         Function = FN, Table = TF, Procedure = P, View = V,
-        // Names the trigger classes of LorroVia use for the trigger type: aliases of TR.
-        AUTO_TRIGGER = TR, AutoTrigger = TR, DBSOT_Trigger = TR, DBStoredObjectTrigger = TR,
-        DBStoredTrigger = TR, DBTriger = TR, DBTrigger = TR, DB_TRIGGER = TR, DBtrigger = TR,
-        ProceduraSQL = TR, SOTYP_Trigger = TR, SQLStatement = TR, SQLTrigger = TR, SQL_TRIGGER = TR,
-        STOIType_SP = TR, STO_TYP_DBTrigger = TR, STPR = TR, SqlTrigger = TR, StoredProcedure = TR,
-        SystemObject = TR, TRIGGER = TR, TRIGGERNT = TR, TR_U = TR, TYPE_TRIGGER = TR, TYP_TRIGER = TR,
-        TYP_Trigger = TR, Tr_AFTER_INSTEAD_OF_Trigger = TR, Triger = TR, TrigerView = TR, Trigger = TR,
-        TriggerUpdate = TR, Trigger_DML = TR, Triggers = TR, Triggery = TR, UnknownTable = TR,
-        UserTrigger = TR, Wyzwalacz = TR, dbsotTrigger = TR, dotTrigger = TR, fnTrigger = TR, otTrigger = TR,
-        sotTrigger = TR, spTrigger = TR, stotTrigger = TR, t = TR, tgTYP_Wyzwalacz = TR, trig = TR,
-        trigger = TR, ttTRIGGER = TR
     }
 }
