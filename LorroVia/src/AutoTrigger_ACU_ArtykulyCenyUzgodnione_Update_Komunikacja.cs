@@ -10,10 +10,10 @@ namespace LorroVia
     {
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject ObDST = new DBStoredObject();
-             ObDST._Name = "AutoTrigger_ACU_ArtykulyCenyUzgodnione_Update_Komunikacja";
-            ObDST._Typ = DBStoredObjectTypes.TR;
-            ObDST._Text = @"
+            DBStoredObject dbObj = new DBStoredObject();
+             dbObj._Name = "AutoTrigger_ACU_ArtykulyCenyUzgodnione_Update_Komunikacja";
+            dbObj._Typ = DBStoredObjectTypes.TR;
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_ACU_ArtykulyCenyUzgodnione_Update_Komunikacja 
     ON ACU_ArtykulyCenyUzgodnione AFTER UPDATE 
 AS
@@ -25,7 +25,7 @@ BEGIN
 
 END
 ";
-            return ObDST;
+            return dbObj;
 
         }
     }

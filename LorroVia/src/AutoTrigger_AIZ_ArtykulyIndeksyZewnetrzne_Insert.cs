@@ -10,13 +10,13 @@ namespace LorroVia
     {
         public static DBStoredObject CreateStoredObject()
         {
-			DBStoredObject tempVar = new DBStoredObject();
-			tempVar._Name = "AutoTrigger_AIZ_ArtykulyIndeksyZewnetrzne_Insert";
-			tempVar._Typ = DBStoredObjectTypes.TR;
+			DBStoredObject dbObj = new DBStoredObject();
+			dbObj._Name = "AutoTrigger_AIZ_ArtykulyIndeksyZewnetrzne_Insert";
+			dbObj._Typ = DBStoredObjectTypes.TR;
 			// A row whose AIZ_ID is null, zero or negative gets a new ID from spPodajIDDlaTabeli;
 			// any other ID is kept. Each inserted row is numbered and inserted once, on its own
 			// cursor pass.
-			tempVar._Text = @"
+			dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_AIZ_ArtykulyIndeksyZewnetrzne_Insert
 ON AIZ_ArtykulyIndeksyZewnetrzne
 INSTEAD OF INSERT
@@ -160,7 +160,7 @@ exec dbo.spTZM_ZapiszZmiane 'AIZ_ArtykulyIndeksyZewnetrzne'
 
 END
 ";
-			return tempVar;
+			return dbObj;
         }
     }
 }

@@ -17,14 +17,14 @@ namespace LorroVia
             // workstation row says it is not central and the TAM_TabeleMetadane row turns off
             // two-way sending and non-deletable mode. If no workstation matches HOST_NAME(), the
             // defaults stay (central = 1) and the insert is allowed.
-            DBStoredObject loRetv = new DBStoredObject();
-            loRetv._Name ="AutoTrigger_AKK_ArtykulyKodyKreskowe_Insert";
-            loRetv._Typ=DBStoredObjectTypes.TR;
+            DBStoredObject dbObj = new DBStoredObject();
+            dbObj._Name ="AutoTrigger_AKK_ArtykulyKodyKreskowe_Insert";
+            dbObj._Typ=DBStoredObjectTypes.TR;
             // Each inserted row with an ID that is null or not positive gets a new ID from
             // spPodajIDDlaTabeli; otherwise its own ID is kept. Rows are copied one by one from a
             // numbered copy of the inserted rows, each matched on its own row number.
             // After the loop, spTZM_ZapiszZmiane records the change to the table.
-            loRetv._Text = @"
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_AKK_ArtykulyKodyKreskowe_Insert
 ON AKK_ArtykulyKodyKreskowe
 INSTEAD OF INSERT
@@ -203,7 +203,7 @@ exec dbo.spTZM_ZapiszZmiane 'AKK_ArtykulyKodyKreskowe'
 
 END
 ";
-            return loRetv;
+            return dbObj;
         }
     }
 }

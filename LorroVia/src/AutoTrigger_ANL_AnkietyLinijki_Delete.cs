@@ -13,10 +13,10 @@ namespace LorroVia
         /// </summary>
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject tempObject = new DBStoredObject();
+            DBStoredObject dbObj = new DBStoredObject();
 
-            tempObject._Name = "AutoTrigger_ANL_AnkietyLinijki_Delete";
-            tempObject._Typ = DBStoredObjectTypes.TR;
+            dbObj._Name = "AutoTrigger_ANL_AnkietyLinijki_Delete";
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // The answers in ANO_AnkietyOdpowiedzi are deleted before the lines, because they
             // reference ANL_ID. Deleting the lines first would break that reference.
             // @runCzyBylaZmianaIstotnychPol is preset to 1 here, so any delete counts as an
@@ -24,7 +24,7 @@ namespace LorroVia
             // metadata is therefore refused with a rollback. The service application names skip
             // that rule but still delete. spTZM_ZapiszZmiane then records the change once per
             // statement.
-            tempObject._Text = @"
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_ANL_AnkietyLinijki_Delete
 ON ANL_AnkietyLinijki
 INSTEAD OF DELETE
@@ -86,7 +86,7 @@ exec dbo.spTZM_ZapiszZmiane 'ANL_AnkietyLinijki'
 
 END
 ";
-            return tempObject;
+            return dbObj;
         }
     }
 }

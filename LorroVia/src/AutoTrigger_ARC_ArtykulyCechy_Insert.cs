@@ -17,16 +17,16 @@ namespace LorroVia
         /// </summary>
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject ObDST = new DBStoredObject();
+            DBStoredObject dbObj = new DBStoredObject();
 
-            ObDST._Name = "AutoTrigger_ARC_ArtykulyCechy_Insert";
-            ObDST._Typ = DBStoredObjectTypes.TR;
+            dbObj._Name = "AutoTrigger_ARC_ArtykulyCechy_Insert";
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // The branch lock blocks the insert only when the workstation is not head office and
             // the table is one-way, deletable and flagged for sending. If no STA_Stanowiska row
             // matches HOST_NAME(), the defaults (head office = 1) stay and the insert is allowed.
             // The date test compares the last activity with eleven months ahead of now, so a
             // current workstation is always below the limit.
-            ObDST._Text = @"
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_ARC_ArtykulyCechy_Insert
 ON ARC_ArtykulyCechy
 INSTEAD OF INSERT
@@ -234,7 +234,7 @@ END
             // is replaced by spPodajIDDlaTabeli. Each row is numbered in a temporary copy, so
             // each loop pass copies exactly one row under its own ID.
             // spTZM_ZapiszZmiane runs once after the loop, even for service callers.
-            return ObDST;
+            return dbObj;
         }
     }
 }

@@ -14,13 +14,13 @@ namespace LorroVia
         /// </summary>
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject tempObject = new DBStoredObject();
+            DBStoredObject dbObj = new DBStoredObject();
 
-            tempObject._Name = "AutoTrigger_ARC_ArtykulyCechy_Update";
+            dbObj._Name = "AutoTrigger_ARC_ArtykulyCechy_Update";
             // The object is typed as a trigger, so _Text must hold a single CREATE TRIGGER
             // statement.
-            tempObject._Typ = DBStoredObjectTypes.TR;
-            tempObject._Text = @"
+            dbObj._Typ = DBStoredObjectTypes.TR;
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_ARC_ArtykulyCechy_Update
 ON ARC_ArtykulyCechy
 INSTEAD OF UPDATE
@@ -341,7 +341,7 @@ exec dbo.spTZM_ZapiszZmiane 'ARC_ArtykulyCechy'
 END
 ";
             // The caller receives the object and is responsible for creating it in the database.
-            return tempObject;
+            return dbObj;
         }
     }
 }

@@ -14,10 +14,10 @@ namespace LorroVia
         /// </summary>
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject X_ = new DBStoredObject();
-            X_._Name = "AutoTrigger_BTB_BonyTypyBonow_Update";
-            X_._Typ = DBStoredObjectTypes.TR;
-            X_._Text = @"
+            DBStoredObject dbObj = new DBStoredObject();
+            dbObj._Name = "AutoTrigger_BTB_BonyTypyBonow_Update";
+            dbObj._Typ = DBStoredObjectTypes.TR;
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_BTB_BonyTypyBonow_Update
 ON BTB_BonyTypyBonow
 INSTEAD OF UPDATE
@@ -272,7 +272,7 @@ exec dbo.spTZM_ZapiszZmiane 'BTB_BonyTypyBonow'
 END
 ";
             // The caller owns the returned object. Only its name, type and text are set here.
-            return X_;
+            return dbObj;
         }
     }
 }

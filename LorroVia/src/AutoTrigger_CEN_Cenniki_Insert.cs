@@ -16,9 +16,9 @@ namespace LorroVia
         /// </summary>
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject X_ = new DBStoredObject();
-            X_._Name = "AutoTrigger_CEN_Cenniki_Insert";
-            X_._Typ = DBStoredObjectTypes.TR;
+            DBStoredObject dbObj = new DBStoredObject();
+            dbObj._Name = "AutoTrigger_CEN_Cenniki_Insert";
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // Sessions whose APP_NAME() is S4HSerwis, S4HSerwisApp or SQLRemoting skip all
             // validation, the head-office check and logging. The rows are still inserted and the
             // change is still recorded by spTZM_ZapiszZmiane. Any failed check raises error 16 and
@@ -30,7 +30,7 @@ namespace LorroVia
             // not positive gets its key from spPodajIDDlaTabeli; any other CEN_ID is kept as
             // given. Each row is matched back by its number in a numbered copy of INSERTED, so it
             // is inserted once, under its own ID.
-            X_._Text = @"
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_CEN_Cenniki_Insert
 ON CEN_Cenniki
 INSTEAD OF INSERT
@@ -241,7 +241,7 @@ exec dbo.spTZM_ZapiszZmiane 'CEN_Cenniki'
 END
 ";
             // The caller owns the returned object. Only its name, type and text are set here.
-            return X_;
+            return dbObj;
         }
     }
 }

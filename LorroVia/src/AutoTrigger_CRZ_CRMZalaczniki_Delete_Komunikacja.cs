@@ -10,10 +10,10 @@ namespace LorroVia
 	{
 		public static DBStoredObject CreateStoredObject()
 		{
-			DBStoredObject pl = new DBStoredObject();
-			pl._Name = "AutoTrigger_CRZ_CRMZalaczniki_Delete_Komunikacja";
-			pl._Typ = DBStoredObjectTypes.TR;
-			pl._Text = @"CREATE TRIGGER AutoTrigger_CRZ_CRMZalaczniki_Delete_Komunikacja 
+			DBStoredObject dbObj = new DBStoredObject();
+			dbObj._Name = "AutoTrigger_CRZ_CRMZalaczniki_Delete_Komunikacja";
+			dbObj._Typ = DBStoredObjectTypes.TR;
+			dbObj._Text = @"CREATE TRIGGER AutoTrigger_CRZ_CRMZalaczniki_Delete_Komunikacja 
     ON CRZ_CRMZalaczniki AFTER DELETE 
 AS
 BEGIN
@@ -30,7 +30,7 @@ BEGIN
 
 END
 ";
-			return pl;
+			return dbObj;
 		}
 	}
 }

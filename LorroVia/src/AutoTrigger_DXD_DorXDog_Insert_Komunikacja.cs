@@ -10,10 +10,10 @@ namespace LorroVia
 	{
 		public static DBStoredObject CreateStoredObject()
 		{
-			DBStoredObject pl = new DBStoredObject();
-			pl._Name = "AutoTrigger_DXD_DorXDog_Insert_Komunikacja";
-			pl._Typ = DBStoredObjectTypes.TR;
-			pl._Text = @"CREATE TRIGGER AutoTrigger_DXD_DorXDog_Insert_Komunikacja 
+			DBStoredObject dbObj = new DBStoredObject();
+			dbObj._Name = "AutoTrigger_DXD_DorXDog_Insert_Komunikacja";
+			dbObj._Typ = DBStoredObjectTypes.TR;
+			dbObj._Text = @"CREATE TRIGGER AutoTrigger_DXD_DorXDog_Insert_Komunikacja 
     ON DXD_DorXDog AFTER INSERT 
 AS
 BEGIN
@@ -24,7 +24,7 @@ BEGIN
 
 END
 ";
-			return pl;
+			return dbObj;
 		}
 	}
 }

@@ -11,10 +11,10 @@ namespace LorroVia
 	{
 		public static DBStoredObject CreateStoredObject()
 		{
-			DBStoredObject pl = new DBStoredObject();
-			pl._Name = "AutoTrigger_DXD_DorXDog_Update_Komunikacja";
-			pl._Typ = DBStoredObjectTypes.TR;
-			pl._Text = @"
+			DBStoredObject dbObj = new DBStoredObject();
+			dbObj._Name = "AutoTrigger_DXD_DorXDog_Update_Komunikacja";
+			dbObj._Typ = DBStoredObjectTypes.TR;
+			dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_DXD_DorXDog_Update_Komunikacja 
     ON DXD_DorXDog AFTER UPDATE 
 AS
@@ -26,7 +26,7 @@ BEGIN
 
 END
 ";
-			return pl;
+			return dbObj;
 		}
 	}
 }

@@ -9,14 +9,14 @@ namespace LorroVia
     {
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject odo = new DBStoredObject();
-            odo._Name = "AutoTrigger_DXL_DORxLOK_Delete";
-            odo._Typ = DBStoredObjectTypes.TR;
+            DBStoredObject dbObj = new DBStoredObject();
+            dbObj._Name = "AutoTrigger_DXL_DORxLOK_Delete";
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // The headquarters rule blocks the delete only when the workstation is not at
             // headquarters, the table metadata says one-way, deletable and sending data, and the
             // activity date is before now plus 11 months. Without a matching TAM row, the defaults
             // (two-way = 1) let the delete through.
-            odo._Text = @"
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_DXL_DORxLOK_Delete
 ON DXL_DORxLOK
 INSTEAD OF DELETE
@@ -74,7 +74,7 @@ exec dbo.spTZM_ZapiszZmiane 'DXL_DORxLOK'
 
 END
 ";
-            return odo;
+            return dbObj;
         }
     }
 }

@@ -9,10 +9,10 @@ namespace LorroVia
     {
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject odo = new DBStoredObject();
-            odo._Name = "AutoTrigger_ESO_EwidencjaStratOperacje_Delete_Komunikacja";
-            odo._Typ = DBStoredObjectTypes.TR;
-            odo._Text = @"CREATE TRIGGER AutoTrigger_ESO_EwidencjaStratOperacje_Delete_Komunikacja 
+            DBStoredObject dbObj = new DBStoredObject();
+            dbObj._Name = "AutoTrigger_ESO_EwidencjaStratOperacje_Delete_Komunikacja";
+            dbObj._Typ = DBStoredObjectTypes.TR;
+            dbObj._Text = @"CREATE TRIGGER AutoTrigger_ESO_EwidencjaStratOperacje_Delete_Komunikacja 
     ON ESO_EwidencjaStratOperacje AFTER DELETE 
 AS
 BEGIN
@@ -29,7 +29,7 @@ BEGIN
 
 END
 ";
-            return odo;
+            return dbObj;
         }
     }
 }

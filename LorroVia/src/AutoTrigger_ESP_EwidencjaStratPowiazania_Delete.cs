@@ -10,14 +10,14 @@ namespace LorroVia
     {
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject odo = new DBStoredObject();
-            odo._Name = "AutoTrigger_ESP_EwidencjaStratPowiazania_Delete";
-            odo._Typ = DBStoredObjectTypes.TR;
+            DBStoredObject dbObj = new DBStoredObject();
+            dbObj._Name = "AutoTrigger_ESP_EwidencjaStratPowiazania_Delete";
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // Callers named ZALTARENSerwis, ZALTARENSerwisApp or SQLRemoting bypass both the
             // headquarters check and the logging, but still perform the delete. If no workstation
             // row matches, @runOPRID and @runSTAID stay null in the log call. Deleting here fires
             // the AFTER DELETE trigger, which queues the IDs for synchronisation.
-            odo._Text = @"
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_ESP_EwidencjaStratPowiazania_Delete
 ON ESP_EwidencjaStratPowiazania
 INSTEAD OF DELETE
@@ -99,7 +99,7 @@ exec dbo.spTZM_ZapiszZmiane 'ESP_EwidencjaStratPowiazania'
 
 END
 ";
-            return odo;
+            return dbObj;
         }
     }
 }

@@ -9,12 +9,12 @@ namespace LorroVia
     {
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject odo = new DBStoredObject();
-            odo._Name = "AutoTrigger_ESP_EwidencjaStratPowiazania_Delete_Komunikacja";
-            odo._Typ = DBStoredObjectTypes.TR;
+            DBStoredObject dbObj = new DBStoredObject();
+            dbObj._Name = "AutoTrigger_ESP_EwidencjaStratPowiazania_Delete_Komunikacja";
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // Only deleted IDs not already in URE_UsunieteRekordy are inserted. The KMR delete
             // runs either way.
-            odo._Text = @"
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_ESP_EwidencjaStratPowiazania_Delete_Komunikacja 
     ON ESP_EwidencjaStratPowiazania AFTER DELETE 
 AS
@@ -38,7 +38,7 @@ IF EXISTS(SELECT 1 FROM DELETED)
 
 END
 ";
-            return odo;
+            return dbObj;
         }
     }
 }

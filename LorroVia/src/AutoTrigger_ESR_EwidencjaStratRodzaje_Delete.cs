@@ -9,16 +9,16 @@ namespace LorroVia
     {
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject odo = new DBStoredObject();
-            odo._Name = "AutoTrigger_ESR_EwidencjaStratRodzaje_Delete";
-            odo._Typ = DBStoredObjectTypes.TR;
+            DBStoredObject dbObj = new DBStoredObject();
+            dbObj._Name = "AutoTrigger_ESR_EwidencjaStratRodzaje_Delete";
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // The headquarters rule works as in the insert triggers. Next, any referencing ESO or
             // EXS row blocks the delete. Before raising the error, the KMR entries tagged 'ESR'
             // for the blocked IDs are deleted, but ROLLBACK TRAN then undoes that too. For
             // sessions that are not the service or remoting apps, each deleted row is logged with
             // LOTID 3 and LOPID 1. The log text concatenates ESR_Nazwa, so a null name produces a
             // null entry. The real DELETE and spTZM_ZapiszZmiane run for every caller.
-            odo._Text = @"
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_ESR_EwidencjaStratRodzaje_Delete
 ON ESR_EwidencjaStratRodzaje
 INSTEAD OF DELETE
@@ -122,7 +122,7 @@ exec dbo.spTZM_ZapiszZmiane 'ESR_EwidencjaStratRodzaje'
 
 END
 ";
-            return odo;
+            return dbObj;
         }
     }
 }

@@ -14,14 +14,14 @@ namespace LorroVia
 		/// </summary>
 		public static DBStoredObject CreateStoredObject()
 		{
-			DBStoredObject pl = new DBStoredObject();
+			DBStoredObject dbObj = new DBStoredObject();
 			// Must match the CREATE TRIGGER name in the text below.
-			pl._Name = "AutoTrigger_EST_EwidencjaStratTypyStrat_Update";
-			pl._Typ = DBStoredObjectTypes.TR;
+			dbObj._Name = "AutoTrigger_EST_EwidencjaStratTypyStrat_Update";
+			dbObj._Typ = DBStoredObjectTypes.TR;
 			// Because the trigger replaces the update, the cursor must re-issue the UPDATE for
 			// every row; skipping it would silently drop the edit. Any rule that fails raises
 			// severity 16 and rolls back the whole statement, not just one row.
-			pl._Text = @"
+			dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_EST_EwidencjaStratTypyStrat_Update
 ON EST_EwidencjaStratTypyStrat
 INSTEAD OF UPDATE
@@ -190,7 +190,7 @@ exec dbo.spTZM_ZapiszZmiane 'EST_EwidencjaStratTypyStrat'
 
 END
 ";
-			return pl;
+			return dbObj;
 		}
 	}
 }

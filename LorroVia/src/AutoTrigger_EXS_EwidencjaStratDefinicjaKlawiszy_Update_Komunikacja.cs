@@ -13,10 +13,10 @@ namespace LorroVia
 		/// </summary>
 		public static DBStoredObject CreateStoredObject()
 		{
-			DBStoredObject S = new DBStoredObject();
-			S._Name = "AutoTrigger_EXS_EwidencjaStratDefinicjaKlawiszy_Update_Komunikacja";
-			S._Typ = DBStoredObjectTypes.TR;
-			S._Text = @"CREATE TRIGGER AutoTrigger_EXS_EwidencjaStratDefinicjaKlawiszy_Update_Komunikacja 
+			DBStoredObject dbObj = new DBStoredObject();
+			dbObj._Name = "AutoTrigger_EXS_EwidencjaStratDefinicjaKlawiszy_Update_Komunikacja";
+			dbObj._Typ = DBStoredObjectTypes.TR;
+			dbObj._Text = @"CREATE TRIGGER AutoTrigger_EXS_EwidencjaStratDefinicjaKlawiszy_Update_Komunikacja 
     ON dbo.EXS_EwidencjaStratDefinicjaKlawiszy AFTER UPDATE 
 AS
 BEGIN
@@ -28,7 +28,7 @@ BEGIN
 END
 ";
  
-			return S;
+			return dbObj;
 		}
 	}
 }

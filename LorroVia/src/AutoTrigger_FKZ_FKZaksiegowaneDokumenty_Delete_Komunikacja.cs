@@ -9,12 +9,12 @@ namespace LorroVia
     {
         public static TortaDor.DBStoredObject CreateStoredObject()
         {
-            TortaDor.DBStoredObject ado = new TortaDor.DBStoredObject();
-            ado._Name = "AutoTrigger_FKZ_FKZaksiegowaneDokumenty_Delete_Komunikacja";
-            ado._Typ = DBStoredObjectTypes.TR;
+            TortaDor.DBStoredObject dbObj = new TortaDor.DBStoredObject();
+            dbObj._Name = "AutoTrigger_FKZ_FKZaksiegowaneDokumenty_Delete_Komunikacja";
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // It inserts one URE row per deleted row, with no duplicate check.
-            ado._Text = "CREATE TRIGGER AutoTrigger_FKZ_FKZaksiegowaneDokumenty_Delete_Komunikacja \r\n    ON FKZ_FKZaksiegowaneDokumenty AFTER DELETE \r\nAS\r\nBEGIN\r\n\r\n    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (\r\n        URE_TabelaNazwa, \r\n        URE_TabelaID, \r\n        URE_CzyWyslane)\r\n    SELECT \r\n        'FKZ_FKZaksiegowaneDokumenty', \r\n        FKZ_ID, \r\n        0 \r\n    FROM Deleted \r\n\r\nEND\r\n";
-            return ado;
+            dbObj._Text = "CREATE TRIGGER AutoTrigger_FKZ_FKZaksiegowaneDokumenty_Delete_Komunikacja \r\n    ON FKZ_FKZaksiegowaneDokumenty AFTER DELETE \r\nAS\r\nBEGIN\r\n\r\n    INSERT INTO URE_UsunieteRekordy with (ROWLOCK) (\r\n        URE_TabelaNazwa, \r\n        URE_TabelaID, \r\n        URE_CzyWyslane)\r\n    SELECT \r\n        'FKZ_FKZaksiegowaneDokumenty', \r\n        FKZ_ID, \r\n        0 \r\n    FROM Deleted \r\n\r\nEND\r\n";
+            return dbObj;
         }
     }
 }

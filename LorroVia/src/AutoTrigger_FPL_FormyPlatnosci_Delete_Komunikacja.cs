@@ -12,12 +12,12 @@ namespace LorroVia
             // Metoda zwraca obiekt bazodanowy (trigger) dla tabeli FPL_FormyPlatnosci
             // z typem DELETE.
             //-----------------------------------------------
-            TortaDor.DBStoredObject sTRIGGER = new TortaDor.DBStoredObject();
-            sTRIGGER._Name = "AutoTrigger_FPL_FormyPlatnosci_Delete_Komunikacja";
-            sTRIGGER._Typ = TortaDor.DBStoredObjectTypes.TR;
+            TortaDor.DBStoredObject dbObj = new TortaDor.DBStoredObject();
+            dbObj._Name = "AutoTrigger_FPL_FormyPlatnosci_Delete_Komunikacja";
+            dbObj._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Only deleted IDs not already in URE_UsunieteRekordy are inserted. The KMR delete
             // always runs and matches on the short name 'FPL'.
-            sTRIGGER._Text = @"
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_FPL_FormyPlatnosci_Delete_Komunikacja 
     ON FPL_FormyPlatnosci AFTER DELETE 
 AS
@@ -42,7 +42,7 @@ IF EXISTS(SELECT 1 FROM DELETED)
 END
 ";
 
-            return sTRIGGER;
+            return dbObj;
         }
     }
 }

@@ -10,9 +10,9 @@ namespace LorroVia {
     /// </summary>
     public class AutoTrigger_FPN_FormyPlatnosciNominaly_Update {
         public static DBStoredObject CreateStoredObject() {
-            DBStoredObject tempStoredObject = new DBStoredObject();
-            tempStoredObject._Name = "AutoTrigger_FPN_FormyPlatnosciNominaly_Update";
-            tempStoredObject._Typ = DBStoredObjectTypes.TR;
+            DBStoredObject dbObj = new DBStoredObject();
+            dbObj._Name = "AutoTrigger_FPN_FormyPlatnosciNominaly_Update";
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // Unlike insert and delete, the change flag starts at 0 here. The head-office block
             // fires only after a row's new values differ from the stored ones. The flag is never
             // reset inside the loop, so once any row differs, all later rows in the batch are
@@ -21,7 +21,7 @@ namespace LorroVia {
             // itself, not from DELETED, which is valid because FPN_ID cannot change. The variables
             // are declared as tinyint and decimal(9,2), so wider source values would fail
             // conversion.
-            tempStoredObject._Text = @"
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_FPN_FormyPlatnosciNominaly_Update
 ON FPN_FormyPlatnosciNominaly
 INSTEAD OF UPDATE
@@ -173,7 +173,7 @@ END
 
             // The script is returned as text only. Creating the trigger is left to the caller,
             // which must execute it.
-            return tempStoredObject;
+            return dbObj;
         }
 
 

@@ -11,12 +11,12 @@ namespace LorroVia
             // Metoda zwraca obiekt bazodanowy (trigger) dla tabeli FVL_FakturyVATLinijki
             // z typem DELETE.
             //-----------------------------------------------
-            TortaDor.DBStoredObject sTRIGGER = new TortaDor.DBStoredObject();
-            sTRIGGER._Name = "AutoTrigger_FVL_FakturyVATLinijki_Delete_Komunikacja";
-            sTRIGGER._Typ = TortaDor.DBStoredObjectTypes.TR;
+            TortaDor.DBStoredObject dbObj = new TortaDor.DBStoredObject();
+            dbObj._Name = "AutoTrigger_FVL_FakturyVATLinijki_Delete_Komunikacja";
+            dbObj._Typ = TortaDor.DBStoredObjectTypes.TR;
             // No existence check precedes the insert, so deleting an ID that is already recorded
             // adds another URE row. No KMR_KomunikacjaRekordy rows are removed here.
-            sTRIGGER._Text = @"CREATE TRIGGER AutoTrigger_FVL_FakturyVATLinijki_Delete_Komunikacja 
+            dbObj._Text = @"CREATE TRIGGER AutoTrigger_FVL_FakturyVATLinijki_Delete_Komunikacja 
     ON FVL_FakturyVATLinijki AFTER DELETE 
 AS
 BEGIN
@@ -34,7 +34,7 @@ BEGIN
 END
 ";
 
-            return sTRIGGER;
+            return dbObj;
         }
     }
 }

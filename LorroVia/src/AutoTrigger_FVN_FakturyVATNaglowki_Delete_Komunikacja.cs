@@ -14,10 +14,10 @@ namespace LorroVia
 		/// </summary>
 		public static DBStoredObject CreateStoredObject()
 		{
-			DBStoredObject S = new DBStoredObject();
-			S._Name = "AutoTrigger_FVN_FakturyVATNaglowki_Delete_Komunikacja";
-			S._Typ = DBStoredObjectTypes.TR;
-			S._Text = @"CREATE TRIGGER AutoTrigger_FVN_FakturyVATNaglowki_Delete_Komunikacja 
+			DBStoredObject dbObj = new DBStoredObject();
+			dbObj._Name = "AutoTrigger_FVN_FakturyVATNaglowki_Delete_Komunikacja";
+			dbObj._Typ = DBStoredObjectTypes.TR;
+			dbObj._Text = @"CREATE TRIGGER AutoTrigger_FVN_FakturyVATNaglowki_Delete_Komunikacja 
     ON dbo.FVN_FakturyVATNaglowki AFTER DELETE 
 AS
 BEGIN
@@ -35,7 +35,7 @@ BEGIN
 END
 ";
  
-			return S;
+			return dbObj;
 		}
 	}
 }

@@ -13,10 +13,10 @@ namespace LorroVia
 		/// </summary>
 		public static DBStoredObject CreateStoredObject()
 		{
-			DBStoredObject S = new DBStoredObject();
-			S._Name = "AutoTrigger_FVR_FakturyVATRejestry_Insert";
-			S._Typ = DBStoredObjectTypes.TR;
-			S._Text = @"
+			DBStoredObject dbObj = new DBStoredObject();
+			dbObj._Name = "AutoTrigger_FVR_FakturyVATRejestry_Insert";
+			dbObj._Typ = DBStoredObjectTypes.TR;
+			dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_FVR_FakturyVATRejestry_Insert
 ON FVR_FakturyVATRejestry
 INSTEAD OF INSERT
@@ -227,7 +227,7 @@ END
 ";
  
 			// The returned object carries only the name, the type and the SQL text.
-			return S;
+			return dbObj;
 		}
 	}
 }

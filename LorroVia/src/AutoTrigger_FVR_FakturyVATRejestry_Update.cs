@@ -19,10 +19,10 @@ namespace LorroVia
             // Metoda zwraca obiekt bazodanowy (trigger) dla tabeli FVR_FakturyVATRejestry
             // z typem UPDATE.
             //-----------------------------------------------
-            TortaDor.DBStoredObject sTRIGGER = new TortaDor.DBStoredObject();
-            sTRIGGER._Name = "AutoTrigger_FVR_FakturyVATRejestry_Update";
-            sTRIGGER._Typ = TortaDor.DBStoredObjectTypes.TR;
-            sTRIGGER._Text = @"
+            TortaDor.DBStoredObject dbObj = new TortaDor.DBStoredObject();
+            dbObj._Name = "AutoTrigger_FVR_FakturyVATRejestry_Update";
+            dbObj._Typ = TortaDor.DBStoredObjectTypes.TR;
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_FVR_FakturyVATRejestry_Update
 ON FVR_FakturyVATRejestry
 INSTEAD OF UPDATE
@@ -299,7 +299,7 @@ exec dbo.spTZM_ZapiszZmiane 'FVR_FakturyVATRejestry'
 END
 ";
 
-            return sTRIGGER;
+            return dbObj;
         }
     }
 }

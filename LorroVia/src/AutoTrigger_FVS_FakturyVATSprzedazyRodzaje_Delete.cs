@@ -10,14 +10,14 @@ namespace LorroVia
     {
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject _curr = new DBStoredObject();
+            DBStoredObject dbObj = new DBStoredObject();
 
-            _curr._Name = "AutoTrigger_FVS_FakturyVATSprzedazyRodzaje_Delete";
-            _curr._Typ = DBStoredObjectTypes.TR;
+            dbObj._Name = "AutoTrigger_FVS_FakturyVATSprzedazyRodzaje_Delete";
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // Any other caller gets a severity 16 error and its whole transaction is rolled back.
             // The trigger contains no DELETE statement, so the rows remain even when the check
             // passes.
-            _curr._Text = @"
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_FVS_FakturyVATSprzedazyRodzaje_Delete
 ON FVS_FakturyVATSprzedazyRodzaje
 INSTEAD OF DELETE
@@ -43,7 +43,7 @@ BEGIN
   END
 END
 ";
-            return _curr;
+            return dbObj;
         }
     }
 }

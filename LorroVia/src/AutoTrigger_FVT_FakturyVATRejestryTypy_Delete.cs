@@ -15,10 +15,10 @@ namespace LorroVia
 		/// </summary>
 		public static DBStoredObject CreateStoredObject()
 		{
-			DBStoredObject S = new DBStoredObject();
-			S._Name = "AutoTrigger_FVT_FakturyVATRejestryTypy_Delete";
-			S._Typ = DBStoredObjectTypes.TR;
-			S._Text = @"
+			DBStoredObject dbObj = new DBStoredObject();
+			dbObj._Name = "AutoTrigger_FVT_FakturyVATRejestryTypy_Delete";
+			dbObj._Typ = DBStoredObjectTypes.TR;
+			dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_FVT_FakturyVATRejestryTypy_Delete
 ON FVT_FakturyVATRejestryTypy
 INSTEAD OF DELETE
@@ -45,7 +45,7 @@ BEGIN
 END
 ";
  
-			return S;
+			return dbObj;
 		}
 	}
 }

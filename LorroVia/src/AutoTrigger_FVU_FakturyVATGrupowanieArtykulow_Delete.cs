@@ -10,13 +10,13 @@ namespace LorroVia
     {
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject _curr = new DBStoredObject();
+            DBStoredObject dbObj = new DBStoredObject();
 
-            _curr._Name = "AutoTrigger_FVU_FakturyVATGrupowanieArtykulow_Delete";
-            _curr._Typ = DBStoredObjectTypes.TR;
+            dbObj._Name = "AutoTrigger_FVU_FakturyVATGrupowanieArtykulow_Delete";
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // This trigger issues no DELETE of its own. Even for the service applications, which
             // pass the check, no row is actually removed.
-            _curr._Text = @"
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_FVU_FakturyVATGrupowanieArtykulow_Delete
 ON FVU_FakturyVATGrupowanieArtykulow
 INSTEAD OF DELETE
@@ -42,7 +42,7 @@ BEGIN
   END
 END
 ";
-            return _curr;
+            return dbObj;
         }
     }
 }

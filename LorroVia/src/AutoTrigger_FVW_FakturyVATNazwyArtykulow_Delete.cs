@@ -14,12 +14,12 @@ namespace LorroVia
         /// </summary>
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject s = new DBStoredObject();
-            s._Name = @"AutoTrigger_FVW_FakturyVATNazwyArtykulow_Delete";
-            s._Typ = DBStoredObjectTypes.TR;
+            DBStoredObject dbObj = new DBStoredObject();
+            dbObj._Name = @"AutoTrigger_FVW_FakturyVATNazwyArtykulow_Delete";
+            dbObj._Typ = DBStoredObjectTypes.TR;
 
             // ------- Start of SQL Text -------
-s._Text = @"
+dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_FVW_FakturyVATNazwyArtykulow_Delete
 ON FVW_FakturyVATNazwyArtykulow
 INSTEAD OF DELETE
@@ -47,7 +47,7 @@ END
 ";
             // ------- End of SQL Text ---------
 
-            return s;
+            return dbObj;
         }
     }
 }

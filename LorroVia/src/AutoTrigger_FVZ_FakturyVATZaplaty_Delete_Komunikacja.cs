@@ -14,10 +14,10 @@ namespace LorroVia
 		/// </summary>
 		public static DBStoredObject CreateStoredObject()
 		{
-			DBStoredObject S = new DBStoredObject();
-			S._Name = "AutoTrigger_FVZ_FakturyVATZaplaty_Delete_Komunikacja";
-			S._Typ = DBStoredObjectTypes.TR;
-			S._Text = @"CREATE TRIGGER AutoTrigger_FVZ_FakturyVATZaplaty_Delete_Komunikacja 
+			DBStoredObject dbObj = new DBStoredObject();
+			dbObj._Name = "AutoTrigger_FVZ_FakturyVATZaplaty_Delete_Komunikacja";
+			dbObj._Typ = DBStoredObjectTypes.TR;
+			dbObj._Text = @"CREATE TRIGGER AutoTrigger_FVZ_FakturyVATZaplaty_Delete_Komunikacja 
     ON FVZ_FakturyVATZaplaty AFTER DELETE 
 AS
 BEGIN
@@ -35,7 +35,7 @@ BEGIN
 END
 ";
  
-			return S;
+			return dbObj;
 		}
 	}
 }

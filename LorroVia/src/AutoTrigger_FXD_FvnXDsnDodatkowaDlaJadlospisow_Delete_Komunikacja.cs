@@ -8,10 +8,10 @@ namespace LorroVia {
     /// </summary>
     public class AutoTrigger_FXD_FvnXDsnDodatkowaDlaJadlospisow_Delete_Komunikacja {
         public static DBStoredObject CreateStoredObject() {
-            DBStoredObject tempStoredObject = new DBStoredObject();
-            tempStoredObject._Name = "AutoTrigger_FXD_FvnXDsnDodatkowaDlaJadlospisow_Delete_Komunikacja";
-            tempStoredObject._Typ = DBStoredObjectTypes.TR;
-            tempStoredObject._Text = @"CREATE TRIGGER AutoTrigger_FXD_FvnXDsnDodatkowaDlaJadlospisow_Delete_Komunikacja 
+            DBStoredObject dbObj = new DBStoredObject();
+            dbObj._Name = "AutoTrigger_FXD_FvnXDsnDodatkowaDlaJadlospisow_Delete_Komunikacja";
+            dbObj._Typ = DBStoredObjectTypes.TR;
+            dbObj._Text = @"CREATE TRIGGER AutoTrigger_FXD_FvnXDsnDodatkowaDlaJadlospisow_Delete_Komunikacja 
     ON FXD_FvnXDsnDodatkowaDlaJadlospisow AFTER DELETE 
 AS
 BEGIN
@@ -30,7 +30,7 @@ END
 ";
 
             // No SET NOCOUNT is used, so the row count of the URE insert is visible to the caller.
-            return tempStoredObject;
+            return dbObj;
         }
 
 

@@ -10,15 +10,15 @@ namespace LorroVia
     {
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject _curr = new DBStoredObject();
+            DBStoredObject dbObj = new DBStoredObject();
 
             // The name's suffix keeps this trigger apart from any other delete trigger on the same
             // table.
-            _curr._Name = "AutoTrigger_FXO_FplXOpg_Delete_Komunikacja";
-            _curr._Typ = DBStoredObjectTypes.TR;
+            dbObj._Name = "AutoTrigger_FXO_FplXOpg_Delete_Komunikacja";
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // Only deleted IDs not already in URE_UsunieteRekordy are inserted. Only the INSERT
             // depends on that IF; the KMR delete always runs.
-            _curr._Text = @"
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_FXO_FplXOpg_Delete_Komunikacja 
     ON FXO_FplXOpg AFTER DELETE 
 AS
@@ -42,7 +42,7 @@ IF EXISTS(SELECT 1 FROM DELETED)
 
 END
 ";
-            return _curr;
+            return dbObj;
         }
     }
 }

@@ -13,10 +13,10 @@ namespace LorroVia
 		/// </summary>
 		public static DBStoredObject CreateStoredObject()
 		{
-			DBStoredObject S = new DBStoredObject();
-			S._Name = "AutoTrigger_FXO_FplXOpg_Insert_Komunikacja";
-			S._Typ = DBStoredObjectTypes.TR;
-			S._Text = @"CREATE TRIGGER AutoTrigger_FXO_FplXOpg_Insert_Komunikacja 
+			DBStoredObject dbObj = new DBStoredObject();
+			dbObj._Name = "AutoTrigger_FXO_FplXOpg_Insert_Komunikacja";
+			dbObj._Typ = DBStoredObjectTypes.TR;
+			dbObj._Text = @"CREATE TRIGGER AutoTrigger_FXO_FplXOpg_Insert_Komunikacja 
     ON FXO_FplXOpg AFTER INSERT 
 AS
 BEGIN
@@ -28,7 +28,7 @@ BEGIN
 END
 ";
  
-			return S;
+			return dbObj;
 		}
 	}
 }

@@ -13,10 +13,10 @@ namespace LorroVia
 		/// </summary>
 		public static DBStoredObject CreateStoredObject()
 		{
-			DBStoredObject S = new DBStoredObject();
-			S._Name = "AutoTrigger_FXO_FplXOpg_Update_Komunikacja";
-			S._Typ = DBStoredObjectTypes.TR;
-			S._Text = @"
+			DBStoredObject dbObj = new DBStoredObject();
+			dbObj._Name = "AutoTrigger_FXO_FplXOpg_Update_Komunikacja";
+			dbObj._Typ = DBStoredObjectTypes.TR;
+			dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_FXO_FplXOpg_Update_Komunikacja 
     ON FXO_FplXOpg AFTER UPDATE 
 AS
@@ -29,7 +29,7 @@ BEGIN
 END
 ";
  
-			return S;
+			return dbObj;
 		}
 	}
 }

@@ -10,14 +10,14 @@ namespace LorroVia {
     /// </summary>
     public class AutoTrigger_GOL_GodzinyOtwarciaLokalu_Insert {
         public static DBStoredObject CreateStoredObject() {
-            DBStoredObject tempStoredObject = new DBStoredObject();
-            tempStoredObject._Name = "AutoTrigger_GOL_GodzinyOtwarciaLokalu_Insert";
-            tempStoredObject._Typ = DBStoredObjectTypes.TR;
+            DBStoredObject dbObj = new DBStoredObject();
+            dbObj._Name = "AutoTrigger_GOL_GodzinyOtwarciaLokalu_Insert";
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // Rows with a NULL, zero or negative GOL_ID get a key from spPodajIDDlaTabeli, while
             // positive IDs are kept. Each row is matched back by its number in a numbered copy of
             // INSERTED, so it is inserted once, under its own ID. Every rejection raises severity
             // 16 and rolls back the caller's transaction.
-            tempStoredObject._Text = @"
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_GOL_GodzinyOtwarciaLokalu_Insert
 ON GOL_GodzinyOtwarciaLokalu
 INSTEAD OF INSERT
@@ -198,7 +198,7 @@ END
 ";
 
             // The script is plain text stored in _Text. Nothing here checks it for valid T-SQL.
-            return tempStoredObject;
+            return dbObj;
         }
 
 

@@ -13,16 +13,16 @@ namespace LorroVia
 		/// </summary>
 		public static DBStoredObject CreateStoredObject()
 		{
-			DBStoredObject S = new DBStoredObject();
-			S._Name = "AutoTrigger_GRK_GrafikKolory_Delete";
-			S._Typ = DBStoredObjectTypes.TR;
+			DBStoredObject dbObj = new DBStoredObject();
+			dbObj._Name = "AutoTrigger_GRK_GrafikKolory_Delete";
+			dbObj._Typ = DBStoredObjectTypes.TR;
 			// Only sessions not named S4HSerwis, S4HSerwisApp or SQLRemoting are checked and
 			// logged. The row with GRK_ID 1 is protected and cannot be deleted. The branch-edit
 			// flags start as "allowed", so the block applies only when both lookups find rows that
 			// clear them. Rows still referenced from OPR_Operatorzy roll back the whole statement.
 			// Because the trigger replaces the delete, its own DELETE near the end is what removes
 			// the rows, and spTZM_ZapiszZmiane then records the change.
-			S._Text = @"
+			dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_GRK_GrafikKolory_Delete
 ON GRK_GrafikKolory
 INSTEAD OF DELETE
@@ -124,7 +124,7 @@ END
 ";
  
 			// The returned object carries only the name, the type and the SQL text.
-			return S;
+			return dbObj;
 		}
 	}
 }

@@ -22,12 +22,12 @@ namespace LorroVia
             // The cursor variables must match the column types: decimal(9,2) for the price,
             // decimal(9,4) for the VAT rate and smalldatetime for the date. A narrower type would
             // round values when they are written back.
-            DBStoredObject s = new DBStoredObject();
-            s._Name = @"AutoTrigger_HCS_HistoriaCenSprzedazy_Update";
-            s._Typ = DBStoredObjectTypes.TR;
+            DBStoredObject dbObj = new DBStoredObject();
+            dbObj._Name = @"AutoTrigger_HCS_HistoriaCenSprzedazy_Update";
+            dbObj._Typ = DBStoredObjectTypes.TR;
 
             // ------- Start of SQL Text -------
-s._Text = @"CREATE TRIGGER AutoTrigger_HCS_HistoriaCenSprzedazy_Update
+dbObj._Text = @"CREATE TRIGGER AutoTrigger_HCS_HistoriaCenSprzedazy_Update
 ON dbo.HCS_HistoriaCenSprzedazy
 INSTEAD OF UPDATE
 AS
@@ -226,7 +226,7 @@ END
 ";
             // ------- End of SQL Text ---------
 
-            return s;
+            return dbObj;
         }
     }
 }

@@ -13,14 +13,14 @@ namespace LorroVia
         /// </summary>
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject _curr = new DBStoredObject();
+            DBStoredObject dbObj = new DBStoredObject();
 
-            _curr._Name = "AutoTrigger_HXO_OhnXObr_Delete";
-            _curr._Typ = DBStoredObjectTypes.TR;
+            dbObj._Name = "AutoTrigger_HXO_OhnXObr_Delete";
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // A missing workstation row or a missing metadata row keeps the defaults, so the
             // delete goes through. Service applications skip the check entirely. The real DELETE
             // is keyed on HXO_ID from DELETED, so only the requested rows are removed.
-            _curr._Text = @"
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_HXO_OhnXObr_Delete
 ON HXO_OhnXObr
 INSTEAD OF DELETE
@@ -78,7 +78,7 @@ exec dbo.spTZM_ZapiszZmiane 'HXO_OhnXObr'
 
 END
 ";
-            return _curr;
+            return dbObj;
         }
     }
 }

@@ -9,10 +9,10 @@ namespace LorroVia
     {
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject odo = new DBStoredObject();
-            odo._Name = "AutoTrigger_HXO_OhnXObr_Insert_Komunikacja";
-            odo._Typ = DBStoredObjectTypes.TR;
-            odo._Text = @"
+            DBStoredObject dbObj = new DBStoredObject();
+            dbObj._Name = "AutoTrigger_HXO_OhnXObr_Insert_Komunikacja";
+            dbObj._Typ = DBStoredObjectTypes.TR;
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_HXO_OhnXObr_Insert_Komunikacja 
     ON HXO_OhnXObr AFTER INSERT 
 AS
@@ -24,7 +24,7 @@ BEGIN
 
 END
 ";
-            return odo;
+            return dbObj;
         }
     }
 }

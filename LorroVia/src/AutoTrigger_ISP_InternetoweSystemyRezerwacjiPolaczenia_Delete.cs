@@ -11,15 +11,15 @@ namespace LorroVia {
     /// </summary>
     public class AutoTrigger_ISP_InternetoweSystemyRezerwacjiPolaczenia_Delete {
         public static DBStoredObject CreateStoredObject() {
-            DBStoredObject tempStoredObject = new DBStoredObject();
-            tempStoredObject._Name = "AutoTrigger_ISP_InternetoweSystemyRezerwacjiPolaczenia_Delete";
-            tempStoredObject._Typ = DBStoredObjectTypes.TR;
+            DBStoredObject dbObj = new DBStoredObject();
+            dbObj._Name = "AutoTrigger_ISP_InternetoweSystemyRezerwacjiPolaczenia_Delete";
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // Order inside the script matters. The head-office check and the row-1 check run
             // before the child checks, and IXZ_IspXZas children are cleared before the final
             // DELETE. If the final DELETE ran first, a foreign key from IXZ_IspXZas would block
             // it. The log loop concatenates ISP_Nazwa, so a NULL name produces a NULL log text for
             // that row.
-            tempStoredObject._Text = @"
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_ISP_InternetoweSystemyRezerwacjiPolaczenia_Delete
 ON ISP_InternetoweSystemyRezerwacjiPolaczenia
 INSTEAD OF DELETE
@@ -181,7 +181,7 @@ END
 
             // The returned object carries only the name, the type and the script. The trigger
             // exists in the database only once something else executes the _Text script.
-            return tempStoredObject;
+            return dbObj;
         }
 
 

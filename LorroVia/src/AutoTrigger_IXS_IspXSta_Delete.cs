@@ -14,16 +14,16 @@ namespace LorroVia
         /// </summary>
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject _curr = new DBStoredObject();
+            DBStoredObject dbObj = new DBStoredObject();
 
-            _curr._Name = "AutoTrigger_IXS_IspXSta_Delete";
-            _curr._Typ = DBStoredObjectTypes.TR;
+            dbObj._Name = "AutoTrigger_IXS_IspXSta_Delete";
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // The head-office check relies on the preset defaults. If no STA_Stanowiska row
             // matches HOST_NAME(), @runCzyCentrala stays 1 and the delete is allowed. Likewise, if
             // TAM_TabeleMetadane has no row for the table, two-way sending stays at 1 and the
             // check cannot fire. The final DELETE and spTZM_ZapiszZmiane run for every caller that
             // passes.
-            _curr._Text = @"
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_IXS_IspXSta_Delete
 ON IXS_IspXSta
 INSTEAD OF DELETE
@@ -81,7 +81,7 @@ exec dbo.spTZM_ZapiszZmiane 'IXS_IspXSta'
 
 END
 ";
-            return _curr;
+            return dbObj;
         }
     }
 }

@@ -20,17 +20,17 @@ namespace LorroVia
             // activity. If nothing matches, @runCzyCentrala stays 1, so an unknown host counts as
             // the central site and is never blocked. The same default-to-allow applies when the
             // TAM_TabeleMetadane row is missing.
-            DBStoredObject s = new DBStoredObject();
-            s._Name = @"AutoTrigger_IXS_IspXSta_Update";
+            DBStoredObject dbObj = new DBStoredObject();
+            dbObj._Name = @"AutoTrigger_IXS_IspXSta_Update";
             // @runCzyBylaZmianaIstotnychPol is set once and never cleared, so after one changed
             // row every later row in the batch counts as changed. A NULL old or new value makes <>
             // unknown, so that column does not count as a change. The branch-site block also needs
             // the last activity date to be earlier than eleven months ahead of now.
             // spTZM_ZapiszZmiane runs once per statement, after all rows are written.
-            s._Typ = DBStoredObjectTypes.TR;
+            dbObj._Typ = DBStoredObjectTypes.TR;
 
             // ------- Start of SQL Text -------
-s._Text = @"
+dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_IXS_IspXSta_Update
 ON IXS_IspXSta
 INSTEAD OF UPDATE
@@ -193,7 +193,7 @@ END
 ";
             // ------- End of SQL Text ---------
 
-            return s;
+            return dbObj;
         }
     }
 }

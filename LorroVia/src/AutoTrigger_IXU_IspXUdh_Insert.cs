@@ -13,9 +13,9 @@ namespace LorroVia
         /// </summary>
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject odo = new DBStoredObject();
-            odo._Name = "AutoTrigger_IXU_IspXUdh_Insert";
-            odo._Typ = DBStoredObjectTypes.TR;
+            DBStoredObject dbObj = new DBStoredObject();
+            dbObj._Name = "AutoTrigger_IXU_IspXUdh_Insert";
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // Sessions whose APP_NAME() is ZALTARENSerwis, ZALTARENSerwisApp or SQLRemoting skip
             // every check and go straight to the copy loop. The checks run in order: duplicate ID,
             // null ISP, null UDH, null external index, then missing parent rows, then the
@@ -28,7 +28,7 @@ namespace LorroVia
             // new value from spPodajIDDlaTabeli, and a positive ID is kept. Each row is matched
             // back by its number in a numbered copy of INSERTED, so it is inserted once, under its
             // own ID. spTZM_ZapiszZmiane runs once per statement, after the loop.
-            odo._Text = @"
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_IXU_IspXUdh_Insert
 ON IXU_IspXUdh
 INSTEAD OF INSERT
@@ -180,7 +180,7 @@ exec dbo.spTZM_ZapiszZmiane 'IXU_IspXUdh'
 
 END
 ";
-            return odo;
+            return dbObj;
         }
     }
 }

@@ -10,12 +10,12 @@ namespace LorroVia
     {
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject s = new DBStoredObject();
-            s._Name = @"AutoTrigger_IXZ_IspXZas_Delete_Komunikacja";
-            s._Typ = DBStoredObjectTypes.TR;
+            DBStoredObject dbObj = new DBStoredObject();
+            dbObj._Name = @"AutoTrigger_IXZ_IspXZas_Delete_Komunikacja";
+            dbObj._Typ = DBStoredObjectTypes.TR;
 
             // ------- Start of SQL Text -------
-s._Text = @"
+dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_IXZ_IspXZas_Delete_Komunikacja 
     ON IXZ_IspXZas AFTER DELETE 
 AS
@@ -41,7 +41,7 @@ END
 ";
             // ------- End of SQL Text ---------
 
-            return s;
+            return dbObj;
         }
     }
 }

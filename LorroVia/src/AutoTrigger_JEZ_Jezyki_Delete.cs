@@ -15,10 +15,10 @@ namespace LorroVia
         /// </summary>
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject _curr = new DBStoredObject();
+            DBStoredObject dbObj = new DBStoredObject();
 
-            _curr._Name = "AutoTrigger_JEZ_Jezyki_Delete";
-            _curr._Typ = DBStoredObjectTypes.TR;
+            dbObj._Name = "AutoTrigger_JEZ_Jezyki_Delete";
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // Calls whose APP_NAME() is ZALTARENSerwis, ZALTARENSerwisApp or SQLRemoting skip every
             // guard and the audit log. They still cascade to ZGN_ZywienieGrupyNazwy, delete the
             // rows and record the change. The guards check JEZ_ID 1, then each referencing table
@@ -28,7 +28,7 @@ namespace LorroVia
             // must stay a single statement. The audit cursor writes one log entry per deleted row
             // before the real DELETE. If JEZ_Nazwa is NULL, the concatenated message becomes NULL.
             // spTZM_ZapiszZmiane runs last, once per statement, even when DELETED is empty.
-            _curr._Text = @"
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_JEZ_Jezyki_Delete
 ON JEZ_Jezyki
 INSTEAD OF DELETE
@@ -243,7 +243,7 @@ exec dbo.spTZM_ZapiszZmiane 'JEZ_Jezyki'
 END
 ";
             // The caller receives the object with only name, type and text set.
-            return _curr;
+            return dbObj;
         }
     }
 }

@@ -14,16 +14,16 @@ namespace LorroVia
         /// </summary>
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject lacT_SourceCode = new DBStoredObject();
-            lacT_SourceCode._Name = "AutoTrigger_KAK_KontrahenciAnonimizacjaKontrahentow_Insert";
-            lacT_SourceCode._Typ = DBStoredObjectTypes.TR;
+            DBStoredObject dbObj = new DBStoredObject();
+            dbObj._Name = "AutoTrigger_KAK_KontrahenciAnonimizacjaKontrahentow_Insert";
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // Checks, the head-office block and logging are skipped for S4HSerwis, S4HSerwisApp
             // and SQLRemoting connections. The head-office block reads the TAM_TabeleMetadane row
             // for this table; with no row, the defaults let the insert through. IDs that are null
             // or not above zero are taken from spPodajIDDlaTabeli; positive IDs are kept as sent.
             // Only the three listed columns are copied. No log entry is written.
             // spTZM_ZapiszZmiane runs once per statement.
-            lacT_SourceCode._Text = 
+            dbObj._Text = 
             /* ************************************************************************************* */                        
             /* Insert                                                                                */
             /* ************************************************************************************* */                        
@@ -31,7 +31,7 @@ namespace LorroVia
 
             // The returned object carries the trigger name that CREATE TRIGGER uses; the two must
             // match.
-            return lacT_SourceCode;
+            return dbObj;
         }
     }
 }

@@ -10,18 +10,18 @@ namespace LorroVia
     {
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject lacT_SourceCode = new DBStoredObject();
-            lacT_SourceCode._Name = "AutoTrigger_KGO_KontrahenciGrupyXOperatorzyGrupy_Insert_Komunikacja";
-            lacT_SourceCode._Typ = DBStoredObjectTypes.TR;
+            DBStoredObject dbObj = new DBStoredObject();
+            dbObj._Name = "AutoTrigger_KGO_KontrahenciGrupyXOperatorzyGrupy_Insert_Komunikacja";
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // Same statement as the update trigger; keep the two in step if the tag 'KGO' or the
             // key column changes.
-            lacT_SourceCode._Text = 
+            dbObj._Text = 
             /* ************************************************************************************* */                        
             /* Insert                                                                                */
             /* ************************************************************************************* */                        
 "\r\nCREATE TRIGGER AutoTrigger_KGO_KontrahenciGrupyXOperatorzyGrupy_Insert_Komunikacja \r\n    ON KGO_KontrahenciGrupyXOperatorzyGrupy AFTER INSERT \r\nAS\r\nBEGIN\r\n\r\n    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) \r\n    FROM KMR_KomunikacjaRekordy \r\n    JOIN Inserted ON KMR_TabelaNazwa = 'KGO' AND KMR_TabelaID = KGO_ID\r\n\r\nEND\r\n";
 
-            return lacT_SourceCode;
+            return dbObj;
         }
     }
 }

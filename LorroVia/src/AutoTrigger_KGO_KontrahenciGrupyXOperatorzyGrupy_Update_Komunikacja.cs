@@ -13,18 +13,18 @@ namespace LorroVia
         /// </summary>
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject lacT_SourceCode = new DBStoredObject();
-            lacT_SourceCode._Name = "AutoTrigger_KGO_KontrahenciGrupyXOperatorzyGrupy_Update_Komunikacja";
-            lacT_SourceCode._Typ = DBStoredObjectTypes.TR;
+            DBStoredObject dbObj = new DBStoredObject();
+            dbObj._Name = "AutoTrigger_KGO_KontrahenciGrupyXOperatorzyGrupy_Update_Komunikacja";
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // The join uses Inserted, so only rows by their post-update KGO_ID are matched; if an
             // update changes KGO_ID, records under the old ID remain.
-            lacT_SourceCode._Text = 
+            dbObj._Text = 
             /* ************************************************************************************* */                        
             /* Update                                                                                */
             /* ************************************************************************************* */                        
 "\r\nCREATE TRIGGER AutoTrigger_KGO_KontrahenciGrupyXOperatorzyGrupy_Update_Komunikacja \r\n    ON KGO_KontrahenciGrupyXOperatorzyGrupy AFTER UPDATE \r\nAS\r\nBEGIN\r\n\r\n    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) \r\n    FROM KMR_KomunikacjaRekordy \r\n    JOIN Inserted ON KMR_TabelaNazwa = 'KGO' AND KMR_TabelaID = KGO_ID\r\n\r\nEND\r\n";
 
-            return lacT_SourceCode;
+            return dbObj;
         }
     }
 }

@@ -16,20 +16,20 @@ namespace LorroVia
         /// </summary>
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject newT_object = new DBStoredObject();
+            DBStoredObject dbObj = new DBStoredObject();
 
 
             // This name must match the name in the CREATE TRIGGER text below, since it identifies
             // the same database object.
-            newT_object._Name = "AutoTrigger_KOG_KontrahenciGrupy_Update";
+            dbObj._Name = "AutoTrigger_KOG_KontrahenciGrupy_Update";
             // Marks the object as a trigger, so the text is treated as trigger DDL rather than a
             // procedure, function or view.
-            newT_object._Typ = TortaDor.DBStoredObjectTypes.TR;
+            dbObj._Typ = TortaDor.DBStoredObjectTypes.TR;
             // The trigger is INSTEAD OF UPDATE, so the caller's UPDATE never reaches the table by
             // itself. The cursor loop near the end writes every INSERTED row back with its own
             // UPDATE. If that statement is removed or made conditional, edits are silently lost
             // while the caller still sees success.
-            newT_object._Text = 
+            dbObj._Text = 
             @"
 CREATE TRIGGER AutoTrigger_KOG_KontrahenciGrupy_Update
 ON KOG_KontrahenciGrupy
@@ -535,7 +535,7 @@ END
 ";
             // The object is returned fully populated. Name, type and text are the only fields set
             // here.
-            return newT_object;
+            return dbObj;
         }
     }
 }

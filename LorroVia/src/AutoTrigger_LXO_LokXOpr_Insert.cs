@@ -12,10 +12,10 @@ namespace LorroVia
         /// </summary>
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject a = new DBStoredObject();
+            DBStoredObject dbObj = new DBStoredObject();
 
-            a._Name = "AutoTrigger_LXO_LokXOpr_Insert";
-            a._Typ = DBStoredObjectTypes.TR;
+            dbObj._Name = "AutoTrigger_LXO_LokXOpr_Insert";
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // For applications other than the three service names, the insert is refused on a
             // duplicate LXO_ID, on a null Lokal or Operator, or on a Lokal or Operator missing
             // from LOK_Lokale or OPR_Operatorzy. It is also refused on a non-head-office
@@ -23,7 +23,7 @@ namespace LorroVia
             // most 0 or null are replaced by spPodajIDDlaTabeli. Each row is matched back by its
             // number in a numbered copy of INSERTED, so it is inserted once, under its own ID.
             // spTZM_ZapiszZmiane runs once after all rows, even when INSERTED is empty.
-            a._Text =  @"
+            dbObj._Text =  @"
 CREATE TRIGGER AutoTrigger_LXO_LokXOpr_Insert
 ON LXO_LokXOpr
 INSTEAD OF INSERT
@@ -167,7 +167,7 @@ END
 ";
 
             // Only the script text is built here; nothing is run.
-            return a;
+            return dbObj;
         }
 
     }

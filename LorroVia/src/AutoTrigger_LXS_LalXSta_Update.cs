@@ -13,10 +13,10 @@ namespace LorroVia
         /// </summary>
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject a = new DBStoredObject();
+            DBStoredObject dbObj = new DBStoredObject();
 
-            a._Name = "AutoTrigger_LXS_LalXSta_Update";
-            a._Typ = DBStoredObjectTypes.TR;
+            dbObj._Name = "AutoTrigger_LXS_LalXSta_Update";
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // Outside the service application names, the script rejects any update that touches
             // LXS_ID. It also rejects a duplicate of the set Numer licznika, Port and Stanowisko
             // in another row, and nulls in LALID, STAID, LATID or NrPortu. Foreign keys are
@@ -26,7 +26,7 @@ namespace LorroVia
             // stays 1 for the later rows of the same statement. The head-office block is checked
             // inside the cursor, so rows already written earlier in the loop are undone by the
             // ROLLBACK. The same 11-month rule on the last activity date applies here.
-            a._Text =  @"
+            dbObj._Text =  @"
 CREATE TRIGGER AutoTrigger_LXS_LalXSta_Update
 ON LXS_LalXSta
 INSTEAD OF UPDATE
@@ -254,7 +254,7 @@ END
 ";
 
             // The returned object carries only the definition; running it is left to the caller.
-            return a;
+            return dbObj;
         }
 
     }

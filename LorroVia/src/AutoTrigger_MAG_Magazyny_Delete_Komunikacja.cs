@@ -13,13 +13,13 @@ namespace LorroVia
         /// </summary>
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject a = new DBStoredObject();
+            DBStoredObject dbObj = new DBStoredObject();
 
-            a._Name = "AutoTrigger_MAG_Magazyny_Delete_Komunikacja";
-            a._Typ = DBStoredObjectTypes.TR;
+            dbObj._Name = "AutoTrigger_MAG_Magazyny_Delete_Komunikacja";
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // Only deleted IDs not already in URE_UsunieteRekordy are inserted. KMR rows are
             // matched by the short key 'MAG'.
-            a._Text =  @"
+            dbObj._Text =  @"
 CREATE TRIGGER AutoTrigger_MAG_Magazyny_Delete_Komunikacja 
     ON MAG_Magazyny AFTER DELETE 
 AS
@@ -44,7 +44,7 @@ IF EXISTS(SELECT 1 FROM DELETED)
 END
 ";
 
-            return a;
+            return dbObj;
         }
 
     }

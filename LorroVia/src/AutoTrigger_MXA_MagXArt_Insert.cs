@@ -14,10 +14,10 @@ namespace LorroVia
         /// </summary>
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject a = new DBStoredObject();
+            DBStoredObject dbObj = new DBStoredObject();
 
-            a._Name = "AutoTrigger_MXA_MagXArt_Insert";
-            a._Typ = DBStoredObjectTypes.TR;
+            dbObj._Name = "AutoTrigger_MXA_MagXArt_Insert";
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // The script checks duplicate IDs, required Artykuł and Magazyn produkcji, and links
             // to ART_Artykuly, MAG_Magazyny and LOK_Lokale. It then blocks the insert on a
             // non-head-office workstation when TAM_TabeleMetadane marks the table as one-way,
@@ -27,7 +27,7 @@ namespace LorroVia
             // HOST_NAME(), @runCzyCentrala stays 1 and the head-office check lets the insert
             // through. Every INSERTED row with a null or non-positive MXA_ID matches the same
             // cursor value, so it is written with that value's assigned ID.
-            a._Text =  @"
+            dbObj._Text =  @"
 CREATE TRIGGER AutoTrigger_MXA_MagXArt_Insert
 ON MXA_MagXArt
 INSTEAD OF INSERT
@@ -194,7 +194,7 @@ END
 
             // The caller gets an object holding only the name, the trigger type and the script
             // text; creating it touches no database.
-            return a;
+            return dbObj;
         }
 
     }

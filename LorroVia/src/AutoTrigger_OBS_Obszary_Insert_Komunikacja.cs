@@ -12,11 +12,11 @@ namespace LorroVia
     {
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject tmpObject = new DBStoredObject();
-            tmpObject._Name = "AutoTrigger_OBS_Obszary_Insert_Komunikacja";
-            tmpObject._Typ = DBStoredObjectTypes.TR;
-            tmpObject._Text = "CREATE TRIGGER AutoTrigger_OBS_Obszary_Insert_Komunikacja \r\n    ON OBS_Obszary AFTER INSERT \r\nAS\r\nBEGIN\r\n\r\n    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) \r\n    FROM KMR_KomunikacjaRekordy \r\n    JOIN Inserted ON KMR_TabelaNazwa = 'OBS' AND KMR_TabelaID = OBS_ID\r\n\r\nEND\r\n";
-            return tmpObject;
+            DBStoredObject dbObj = new DBStoredObject();
+            dbObj._Name = "AutoTrigger_OBS_Obszary_Insert_Komunikacja";
+            dbObj._Typ = DBStoredObjectTypes.TR;
+            dbObj._Text = "CREATE TRIGGER AutoTrigger_OBS_Obszary_Insert_Komunikacja \r\n    ON OBS_Obszary AFTER INSERT \r\nAS\r\nBEGIN\r\n\r\n    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) \r\n    FROM KMR_KomunikacjaRekordy \r\n    JOIN Inserted ON KMR_TabelaNazwa = 'OBS' AND KMR_TabelaID = OBS_ID\r\n\r\nEND\r\n";
+            return dbObj;
         }
     }
 }

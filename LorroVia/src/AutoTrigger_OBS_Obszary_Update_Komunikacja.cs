@@ -12,10 +12,10 @@ namespace LorroVia
     {
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject tmpObject = new DBStoredObject();
-            tmpObject._Name = "AutoTrigger_OBS_Obszary_Update_Komunikacja";
-            tmpObject._Typ = DBStoredObjectTypes.TR;
-            tmpObject._Text = @"
+            DBStoredObject dbObj = new DBStoredObject();
+            dbObj._Name = "AutoTrigger_OBS_Obszary_Update_Komunikacja";
+            dbObj._Typ = DBStoredObjectTypes.TR;
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_OBS_Obszary_Update_Komunikacja 
     ON OBS_Obszary AFTER UPDATE 
 AS
@@ -27,7 +27,7 @@ BEGIN
 
 END
 ";
-            return tmpObject;
+            return dbObj;
         }
     }
 }

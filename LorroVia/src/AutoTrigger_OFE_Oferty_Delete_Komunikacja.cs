@@ -12,11 +12,11 @@ namespace LorroVia
     {
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject tmpObject = new DBStoredObject();
-            tmpObject._Name = "AutoTrigger_OFE_Oferty_Delete_Komunikacja";
-            tmpObject._Typ = DBStoredObjectTypes.TR;
+            DBStoredObject dbObj = new DBStoredObject();
+            dbObj._Name = "AutoTrigger_OFE_Oferty_Delete_Komunikacja";
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // Only deleted IDs not already in URE_UsunieteRekordy are inserted.
-            tmpObject._Text = @"
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_OFE_Oferty_Delete_Komunikacja 
     ON OFE_Oferty AFTER DELETE 
 AS
@@ -40,7 +40,7 @@ IF EXISTS(SELECT 1 FROM DELETED)
 
 END
 ";
-            return tmpObject;
+            return dbObj;
         }
     }
 }

@@ -19,14 +19,14 @@ namespace LorroVia
         /// </summary>
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject tmpObject = new DBStoredObject();
-            tmpObject._Name = "AutoTrigger_OPG_OperatorzyGrupy_Insert";
-            tmpObject._Typ = DBStoredObjectTypes.TR;
+            DBStoredObject dbObj = new DBStoredObject();
+            dbObj._Name = "AutoTrigger_OPG_OperatorzyGrupy_Insert";
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // For sessions that are not service sessions, each copied row is logged through
             // spLOG_ZapiszAuto with the ID that was assigned and its OPG_Nazwa. The operator and
             // workstation in the log come from the newest STA_Stanowiska row for HOST_NAME(), and
             // both stay NULL when no such row exists.
-            tmpObject._Text = @"
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_OPG_OperatorzyGrupy_Insert
 ON OPG_OperatorzyGrupy
 INSTEAD OF INSERT
@@ -205,7 +205,7 @@ END
 ";
             // Once the loop ends, spTZM_ZapiszZmiane records one change for the table, even when
             // the insert contained no rows.
-            return tmpObject;
+            return dbObj;
         }
     }
 }

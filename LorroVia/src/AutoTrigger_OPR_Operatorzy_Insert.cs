@@ -24,16 +24,16 @@ namespace LorroVia
         /// </summary>
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject tmpObject = new DBStoredObject();
-            tmpObject._Name = "AutoTrigger_OPR_Operatorzy_Insert";
-            tmpObject._Typ = DBStoredObjectTypes.TR;
+            DBStoredObject dbObj = new DBStoredObject();
+            dbObj._Name = "AutoTrigger_OPR_Operatorzy_Insert";
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // Because the trigger is INSTEAD OF, the rows reach the table only through the cursor
             // loop. Each row with a null or non-positive OPR_ID gets an ID from
             // spPodajIDDlaTabeli, and every other ID is kept as it is. Each row is matched back by
             // its number in a numbered copy of INSERTED, so it is inserted once, under its own ID.
             // For the listed service sessions the head office check is never reached, and no log
             // entry is written for this table.
-            tmpObject._Text = @"
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_OPR_Operatorzy_Insert
 ON OPR_Operatorzy
 INSTEAD OF INSERT
@@ -305,7 +305,7 @@ END
 ";
             // The caller creates the trigger from _Text. Changing the column list in the SQL text
             // has to match the OPR_Operatorzy schema.
-            return tmpObject;
+            return dbObj;
         }
     }
 }

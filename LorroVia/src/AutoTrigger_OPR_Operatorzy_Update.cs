@@ -16,13 +16,13 @@ namespace LorroVia
             // The builder returns a description of the trigger: its name, its type as Trigger, and
             // its CREATE text. It does not run the text here, and the name must match the name
             // inside the CREATE TRIGGER text.
-            DBStoredObject aNew = new DBStoredObject();
+            DBStoredObject dbObj = new DBStoredObject();
             // This name has to stay identical to the name after CREATE TRIGGER in the script
             // below.
-            aNew._Name = "AutoTrigger_OPR_Operatorzy_Update";
+            dbObj._Name = "AutoTrigger_OPR_Operatorzy_Update";
             // The type Trigger tells the consumer that the text is a trigger definition and not
             // some other kind of stored object.
-            aNew._Typ = DBStoredObjectTypes.TR;
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // Everything the trigger does lives in this one T-SQL string, which runs as an INSTEAD
             // OF UPDATE trigger, so the table changes only through the UPDATE issued inside it. If
             // a check fails, the trigger raises an error, rolls back the whole transaction and
@@ -33,7 +33,7 @@ namespace LorroVia
             // old-value SELECT, the comparison and the UPDATE, and all five must stay in the same
             // order. A column added to only some of them is either never written or never
             // compared.
-            aNew._Text =
+            dbObj._Text =
 @"
 CREATE TRIGGER AutoTrigger_OPR_Operatorzy_Update
 ON OPR_Operatorzy
@@ -545,7 +545,7 @@ exec dbo.spTZM_ZapiszZmiane 'OPR_Operatorzy'
 
 END
 ";
-            return aNew;
+            return dbObj;
         }
     }
 }

@@ -11,13 +11,13 @@ public class AutoTrigger_OXS_OprXSsp_Update
 {
     public static TortaDor.DBStoredObject CreateStoredObject()
     {
-        TortaDor.DBStoredObject p = new TortaDor.DBStoredObject();
-        p._Name = "AutoTrigger_OXS_OprXSsp_Update";
-        p._Typ = TortaDor.DBStoredObjectTypes.TR; // TRIGGER
+        TortaDor.DBStoredObject dbObj = new TortaDor.DBStoredObject();
+        dbObj._Name = "AutoTrigger_OXS_OprXSsp_Update";
+        dbObj._Typ = TortaDor.DBStoredObjectTypes.TR; // TRIGGER
         // Each INSERTED row is compared with the stored row by ID, field by field. A change to or
         // from NULL also counts as a change. The UPDATE inside the loop writes to the base table
         // and does not re-enter this INSTEAD OF trigger.
-        p._Text = @"
+        dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_OXS_OprXSsp_Update
 ON OXS_OprXSsp
 INSTEAD OF UPDATE
@@ -188,7 +188,7 @@ END
 
         // spTZM_ZapiszZmiane is called once per statement after the loop. It is called even when
         // INSERTED is empty, because an UPDATE that matches no rows still fires the trigger.
-        return p;
+        return dbObj;
     }
     }
 }

@@ -9,11 +9,11 @@ public class AutoTrigger_OXT_OprXOpt_Delete_Komunikacja
 {
     public static TortaDor.DBStoredObject CreateStoredObject()
     {
-        TortaDor.DBStoredObject p = new TortaDor.DBStoredObject();
-        p._Name = "AutoTrigger_OXT_OprXOpt_Delete_Komunikacja";
-        p._Typ = TortaDor.DBStoredObjectTypes.TR; // TRIGGER
+        TortaDor.DBStoredObject dbObj = new TortaDor.DBStoredObject();
+        dbObj._Name = "AutoTrigger_OXT_OprXOpt_Delete_Komunikacja";
+        dbObj._Typ = TortaDor.DBStoredObjectTypes.TR; // TRIGGER
         // Only deleted IDs not already in URE_UsunieteRekordy are inserted.
-        p._Text = @"
+        dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_OXT_OprXOpt_Delete_Komunikacja 
     ON OXT_OprXOpt AFTER DELETE 
 AS
@@ -38,7 +38,7 @@ IF EXISTS(SELECT 1 FROM DELETED)
 END
 ";
 
-        return p;
+        return dbObj;
     }
     }
 }

@@ -10,12 +10,12 @@ public class AutoTrigger_OXZ_OprXZas_Delete_Komunikacja
 {
     public static TortaDor.DBStoredObject CreateStoredObject()
     {
-        TortaDor.DBStoredObject p = new TortaDor.DBStoredObject();
-        p._Name = "AutoTrigger_OXZ_OprXZas_Delete_Komunikacja";
-        p._Typ = TortaDor.DBStoredObjectTypes.TR; // TRIGGER
+        TortaDor.DBStoredObject dbObj = new TortaDor.DBStoredObject();
+        dbObj._Name = "AutoTrigger_OXZ_OprXZas_Delete_Komunikacja";
+        dbObj._Typ = TortaDor.DBStoredObjectTypes.TR; // TRIGGER
         // Only deleted IDs not already in URE_UsunieteRekordy are inserted. The KMR delete still
         // runs.
-        p._Text = @"
+        dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_OXZ_OprXZas_Delete_Komunikacja 
     ON OXZ_OprXZas AFTER DELETE 
 AS
@@ -40,7 +40,7 @@ IF EXISTS(SELECT 1 FROM DELETED)
 END
 ";
 
-        return p;
+        return dbObj;
     }
     }
 }

@@ -9,14 +9,14 @@ public class AutoTrigger_OXZ_OprXZas_Update
 {
     public static TortaDor.DBStoredObject CreateStoredObject()
     {
-        TortaDor.DBStoredObject p = new TortaDor.DBStoredObject();
-        p._Name = "AutoTrigger_OXZ_OprXZas_Update";
-        p._Typ = TortaDor.DBStoredObjectTypes.TR; // TRIGGER
+        TortaDor.DBStoredObject dbObj = new TortaDor.DBStoredObject();
+        dbObj._Name = "AutoTrigger_OXZ_OprXZas_Update";
+        dbObj._Typ = TortaDor.DBStoredObjectTypes.TR; // TRIGGER
         // @runCzyBylaZmianaIstotnychPol starts at 0 and is set to 1 when any compared column
         // differs from the stored row. It is never reset, so once one row in a multi-row update
         // differs, the branch lock also applies to every later row. A change to or from NULL also
         // counts as a change.
-        p._Text = @"
+        dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_OXZ_OprXZas_Update
 ON OXZ_OprXZas
 INSTEAD OF UPDATE
@@ -191,7 +191,7 @@ END
         // always passes. For example, activity yesterday is earlier than the date 11 months ahead.
         // The lock can also fire partway through the loop, after earlier rows were written; the
         // rollback undoes them.
-        return p;
+        return dbObj;
     }
     }
 }

@@ -9,12 +9,12 @@ public class AutoTrigger_PKW_PoziomKwalifikacji_Delete_Komunikacja
 {
     public static TortaDor.DBStoredObject CreateStoredObject()
     {
-        TortaDor.DBStoredObject p = new TortaDor.DBStoredObject();
-        p._Name = "AutoTrigger_PKW_PoziomKwalifikacji_Delete_Komunikacja";
-        p._Typ = TortaDor.DBStoredObjectTypes.TR; // TRIGGER
+        TortaDor.DBStoredObject dbObj = new TortaDor.DBStoredObject();
+        dbObj._Name = "AutoTrigger_PKW_PoziomKwalifikacji_Delete_Komunikacja";
+        dbObj._Typ = TortaDor.DBStoredObjectTypes.TR; // TRIGGER
         // Only deleted IDs not already in URE_UsunieteRekordy are inserted. KMR rows are matched
         // by the short prefix 'PKW', not the full table name.
-        p._Text = @"
+        dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_PKW_PoziomKwalifikacji_Delete_Komunikacja 
     ON PKW_PoziomKwalifikacji AFTER DELETE 
 AS
@@ -39,7 +39,7 @@ IF EXISTS(SELECT 1 FROM DELETED)
 END
 ";
 
-        return p;
+        return dbObj;
     }
     }
 }

@@ -8,10 +8,10 @@ namespace LorroVia
     {
         public static TortaDor.DBStoredObject CreateStoredObject()
         {
-            TortaDor.DBStoredObject tmpStoredObject = new TortaDor.DBStoredObject();
-            tmpStoredObject._Name = "AutoTrigger_PLW_PlikiWyslane_Delete_Komunikacja";
-            tmpStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
-            tmpStoredObject._Text = @"CREATE TRIGGER AutoTrigger_PLW_PlikiWyslane_Delete_Komunikacja 
+            TortaDor.DBStoredObject dbObj = new TortaDor.DBStoredObject();
+            dbObj._Name = "AutoTrigger_PLW_PlikiWyslane_Delete_Komunikacja";
+            dbObj._Typ = TortaDor.DBStoredObjectTypes.TR;
+            dbObj._Text = @"CREATE TRIGGER AutoTrigger_PLW_PlikiWyslane_Delete_Komunikacja 
     ON PLW_PlikiWyslane AFTER DELETE 
 AS
 BEGIN
@@ -30,7 +30,7 @@ END
 ";
 
 
-            return tmpStoredObject;
+            return dbObj;
 
         }
     }

@@ -15,12 +15,12 @@ public class AutoTrigger_PNN_PromocjeNazwy_Insert
     /// </summary>
     public static TortaDor.DBStoredObject CreateStoredObject()
     {
-        TortaDor.DBStoredObject p = new TortaDor.DBStoredObject();
-        p._Name = "AutoTrigger_PNN_PromocjeNazwy_Insert";
-        p._Typ = TortaDor.DBStoredObjectTypes.TR; // TRIGGER
+        TortaDor.DBStoredObject dbObj = new TortaDor.DBStoredObject();
+        dbObj._Name = "AutoTrigger_PNN_PromocjeNazwy_Insert";
+        dbObj._Typ = TortaDor.DBStoredObjectTypes.TR; // TRIGGER
         // The name and uniqueness checks join INSERTED to the table, so they compare only against
         // rows already stored. Two new rows in one statement with the same name both pass.
-        p._Text = @"
+        dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_PNN_PromocjeNazwy_Insert
 ON PNN_PromocjeNazwy
 INSTEAD OF INSERT
@@ -194,7 +194,7 @@ END
         // them the defaults leave head-office mode on and the insert goes ahead. Inside the loop,
         // a PNN_ID of null or 0 or less gets a new ID from spPodajIDDlaTabeli. Each row is copied
         // by its number in a numbered copy of INSERTED, so it is inserted once, under its own ID.
-        return p;
+        return dbObj;
     }
     }
 }

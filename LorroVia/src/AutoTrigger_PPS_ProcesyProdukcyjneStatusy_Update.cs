@@ -8,16 +8,16 @@ namespace LorroVia
     {
         public static TortaDor.DBStoredObject CreateStoredObject()
         {
-            TortaDor.DBStoredObject tmpStoredObject = new TortaDor.DBStoredObject();
-            tmpStoredObject._Name = "AutoTrigger_PPS_ProcesyProdukcyjneStatusy_Update";
-            tmpStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
+            TortaDor.DBStoredObject dbObj = new TortaDor.DBStoredObject();
+            dbObj._Name = "AutoTrigger_PPS_ProcesyProdukcyjneStatusy_Update";
+            dbObj._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Same rules as RAP, plus name uniqueness. When PPS_Nazwa is in SET, any new name
             // equal to another row's name aborts the batch. Two rows renamed to the same value
             // within one statement are checked only against the stored names, not against each
             // other. Rows are compared with their stored values one by one, and the head-office
             // rule applies once any row has changed. The service applications skip validation and
             // logging but still write. spTZM_ZapiszZmiane runs once at the end.
-            tmpStoredObject._Text = @"
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_PPS_ProcesyProdukcyjneStatusy_Update
 ON PPS_ProcesyProdukcyjneStatusy
 INSTEAD OF UPDATE
@@ -173,7 +173,7 @@ END
 ";
 
 
-            return tmpStoredObject;
+            return dbObj;
 
         }
     }

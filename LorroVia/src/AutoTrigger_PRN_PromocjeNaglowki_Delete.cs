@@ -14,14 +14,14 @@ namespace LorroVia
 			// Each deleted header is logged with log type 3, where the insert trigger uses 2.
 			// Under the exempt names, @runOPRID and @runSTAID stay null, but in that case the log
 			// block is skipped anyway.
-			DBStoredObject dbS1 = new DBStoredObject();
-			dbS1._Name = "AutoTrigger_PRN_PromocjeNaglowki_Delete";
-			dbS1._Typ = DBStoredObjectTypes.TR;
+			DBStoredObject dbObj = new DBStoredObject();
+			dbObj._Name = "AutoTrigger_PRN_PromocjeNaglowki_Delete";
+			dbObj._Typ = DBStoredObjectTypes.TR;
 			// For every application, the trigger removes the child rows in LXP_LokXPrn,
 			// PRI_PromocjeIlosciowe and PXK_PrnXKog before deleting the header. Doing it in this
 			// order means the foreign keys no longer block the header delete. The exempt services
 			// skip the PNN/PRL refusal and go straight to this cascade.
-			dbS1._Text = @"
+			dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_PRN_PromocjeNaglowki_Delete
 ON PRN_PromocjeNaglowki
 INSTEAD OF DELETE
@@ -137,7 +137,7 @@ exec dbo.spTZM_ZapiszZmiane 'PRN_PromocjeNaglowki'
 
 END
 ";
-			return dbS1;
+			return dbObj;
 		}
 	}
 }

@@ -9,12 +9,12 @@ namespace LorroVia
 	{
 		public static DBStoredObject CreateStoredObject()
 		{
-			DBStoredObject dbS1 = new DBStoredObject();
-			dbS1._Name = "AutoTrigger_PRN_PromocjeNaglowki_Delete_Komunikacja";
-			dbS1._Typ = DBStoredObjectTypes.TR;
+			DBStoredObject dbObj = new DBStoredObject();
+			dbObj._Name = "AutoTrigger_PRN_PromocjeNaglowki_Delete_Komunikacja";
+			dbObj._Typ = DBStoredObjectTypes.TR;
 			// This runs after the INSTEAD OF trigger's own DELETE. Only deleted IDs not already
 			// in URE_UsunieteRekordy are inserted.
-			dbS1._Text = @"CREATE TRIGGER AutoTrigger_PRN_PromocjeNaglowki_Delete_Komunikacja 
+			dbObj._Text = @"CREATE TRIGGER AutoTrigger_PRN_PromocjeNaglowki_Delete_Komunikacja 
     ON dbo.PRN_PromocjeNaglowki AFTER DELETE 
 AS
 BEGIN
@@ -37,7 +37,7 @@ IF EXISTS(SELECT 1 FROM DELETED)
 
 END
 ";
-			return dbS1;
+			return dbObj;
 		}
 	}
 }

@@ -18,18 +18,18 @@ namespace LorroVia
         /// </summary>
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject tmp = new DBStoredObject();
+            DBStoredObject dbObj = new DBStoredObject();
             // Must stay identical to the name in the CREATE TRIGGER text below, since both
             // identify the same database object.
-            tmp._Name = "AutoTrigger_PRN_PromocjeNaglowki_Update";
+            dbObj._Name = "AutoTrigger_PRN_PromocjeNaglowki_Update";
             // The trigger type marks this text as a trigger definition rather than another kind of
             // stored object.
-            tmp._Typ = DBStoredObjectTypes.TR;
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // This is an INSTEAD OF trigger, so the caller's UPDATE never reaches the table by
             // itself. The only write is the per-row UPDATE inside the cursor loop. If that
             // statement is removed or its column list falls out of step with the table, changes
             // are silently dropped or partly lost without any error.
-            tmp._Text = @"
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_PRN_PromocjeNaglowki_Update
 ON PRN_PromocjeNaglowki
 INSTEAD OF UPDATE
@@ -620,7 +620,7 @@ exec dbo.spTZM_ZapiszZmiane 'PRN_PromocjeNaglowki'
 
 END
 ";
-            return tmp;
+            return dbObj;
         }
     }
 

@@ -8,12 +8,12 @@ namespace LorroVia
     {
         public static TortaDor.DBStoredObject CreateStoredObject()
         {
-            TortaDor.DBStoredObject tmpStoredObject = new TortaDor.DBStoredObject();
-            tmpStoredObject._Name = "AutoTrigger_PRT_PromocjeTypy_Delete";
-            tmpStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
+            TortaDor.DBStoredObject dbObj = new TortaDor.DBStoredObject();
+            dbObj._Name = "AutoTrigger_PRT_PromocjeTypy_Delete";
+            dbObj._Typ = TortaDor.DBStoredObjectTypes.TR;
             // For the service applications the trigger does nothing, so the rows stay in the
             // table, because an INSTEAD OF trigger replaces the delete.
-            tmpStoredObject._Text = @"
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_PRT_PromocjeTypy_Delete
 ON PRT_PromocjeTypy
 INSTEAD OF DELETE
@@ -41,7 +41,7 @@ END
 ";
 
 
-            return tmpStoredObject;
+            return dbObj;
 
         }
     }

@@ -7,11 +7,11 @@ namespace LorroVia
     {
         public static TortaDor.DBStoredObject CreateStoredObject()
         {
-            TortaDor.DBStoredObject tmpStoredObject = new TortaDor.DBStoredObject();
-            tmpStoredObject._Name = "AutoTrigger_PRZ_Przyciski_Insert_Komunikacja";
-            tmpStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
+            TortaDor.DBStoredObject dbObj = new TortaDor.DBStoredObject();
+            dbObj._Name = "AutoTrigger_PRZ_Przyciski_Insert_Komunikacja";
+            dbObj._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Clearing on insert removes any stale KMR entry left under a reused id.
-            tmpStoredObject._Text = @"CREATE TRIGGER AutoTrigger_PRZ_Przyciski_Insert_Komunikacja 
+            dbObj._Text = @"CREATE TRIGGER AutoTrigger_PRZ_Przyciski_Insert_Komunikacja 
     ON PRZ_Przyciski AFTER INSERT 
 AS
 BEGIN
@@ -24,7 +24,7 @@ END
 ";
 
 
-            return tmpStoredObject;
+            return dbObj;
 
         }
     }

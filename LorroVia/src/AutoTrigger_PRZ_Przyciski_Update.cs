@@ -8,16 +8,16 @@ namespace LorroVia {
         /// carries the name, type and full T-SQL text, and this method does not execute any of it.
         /// </summary>
         public static DBStoredObject CreateStoredObject() {
-            DBStoredObject O = new DBStoredObject();
+            DBStoredObject dbObj = new DBStoredObject();
             // This value must match the name in the CREATE TRIGGER text, which uses the same name.
-            O._Name = "AutoTrigger_PRZ_Przyciski_Update";
+            dbObj._Name = "AutoTrigger_PRZ_Przyciski_Update";
             // Marks the object as an automatic trigger so it is handled with the other trigger
             // definitions.
-            O._Typ = DBStoredObjectTypes.TR;
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // INSTEAD OF UPDATE means the original statement never writes anything, so the cursor
             // loop's own UPDATE is the only thing that saves the rows. If that loop is removed or
             // a column is left out of it, edits are silently dropped or that column never changes.
-            O._Text = @"
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_PRZ_Przyciski_Update
 ON PRZ_Przyciski
 INSTEAD OF UPDATE
@@ -399,7 +399,7 @@ END
 ";
             // Each call returns a new instance, so callers can change it without affecting other
             // callers.
-            return O;
+            return dbObj;
         }
 
     }

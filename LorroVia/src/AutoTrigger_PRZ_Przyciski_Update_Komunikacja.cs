@@ -7,11 +7,11 @@ namespace LorroVia
     {
         public static TortaDor.DBStoredObject CreateStoredObject()
         {
-            TortaDor.DBStoredObject tmpStoredObject = new TortaDor.DBStoredObject();
-            tmpStoredObject._Name = "AutoTrigger_PRZ_Przyciski_Update_Komunikacja";
-            tmpStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
+            TortaDor.DBStoredObject dbObj = new TortaDor.DBStoredObject();
+            dbObj._Name = "AutoTrigger_PRZ_Przyciski_Update_Komunikacja";
+            dbObj._Typ = TortaDor.DBStoredObjectTypes.TR;
             // The join uses Inserted, so the rows removed are those keyed by the post-update ids.
-            tmpStoredObject._Text = @"
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_PRZ_Przyciski_Update_Komunikacja 
     ON PRZ_Przyciski AFTER UPDATE 
 AS
@@ -25,7 +25,7 @@ END
 ";
 
 
-            return tmpStoredObject;
+            return dbObj;
 
         }
     }

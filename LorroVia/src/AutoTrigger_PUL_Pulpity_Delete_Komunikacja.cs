@@ -9,11 +9,11 @@ namespace LorroVia
 	{
 		public static DBStoredObject CreateStoredObject()
 		{
-			DBStoredObject dbS1 = new DBStoredObject();
-			dbS1._Name = "AutoTrigger_PUL_Pulpity_Delete_Komunikacja";
-			dbS1._Typ = DBStoredObjectTypes.TR;
+			DBStoredObject dbObj = new DBStoredObject();
+			dbObj._Name = "AutoTrigger_PUL_Pulpity_Delete_Komunikacja";
+			dbObj._Typ = DBStoredObjectTypes.TR;
 			// Only deleted IDs not already in URE_UsunieteRekordy are inserted.
-			dbS1._Text = @"CREATE TRIGGER AutoTrigger_PUL_Pulpity_Delete_Komunikacja 
+			dbObj._Text = @"CREATE TRIGGER AutoTrigger_PUL_Pulpity_Delete_Komunikacja 
     ON dbo.PUL_Pulpity AFTER DELETE 
 AS
 BEGIN
@@ -36,7 +36,7 @@ IF EXISTS(SELECT 1 FROM DELETED)
 
 END
 ";
-			return dbS1;
+			return dbObj;
 		}
 	}
 }

@@ -11,12 +11,12 @@ namespace LorroVia
 	{
 		public static DBStoredObject CreateStoredObject()
 		{
-			DBStoredObject dbS1 = new DBStoredObject();
-			dbS1._Name = "AutoTrigger_PXZ_PosXZgz_Delete";
-			dbS1._Typ = DBStoredObjectTypes.TR;
+			DBStoredObject dbObj = new DBStoredObject();
+			dbObj._Name = "AutoTrigger_PXZ_PosXZgz_Delete";
+			dbObj._Typ = DBStoredObjectTypes.TR;
 			// The branch rule also needs the last activity to be earlier than eleven months from
 			// now. A missing activity date counts as now.
-			dbS1._Text = @"
+			dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_PXZ_PosXZgz_Delete
 ON PXZ_PosXZgz
 INSTEAD OF DELETE
@@ -74,7 +74,7 @@ exec dbo.spTZM_ZapiszZmiane 'PXZ_PosXZgz'
 
 END
 ";
-			return dbS1;
+			return dbObj;
 		}
 	}
 }

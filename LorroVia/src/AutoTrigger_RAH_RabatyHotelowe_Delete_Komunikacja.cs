@@ -8,12 +8,12 @@ namespace LorroVia
     {
         public static TortaDor.DBStoredObject CreateStoredObject()
         {
-            TortaDor.DBStoredObject tmpStoredObject = new TortaDor.DBStoredObject();
-            tmpStoredObject._Name = "AutoTrigger_RAH_RabatyHotelowe_Delete_Komunikacja";
-            tmpStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
+            TortaDor.DBStoredObject dbObj = new TortaDor.DBStoredObject();
+            dbObj._Name = "AutoTrigger_RAH_RabatyHotelowe_Delete_Komunikacja";
+            dbObj._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Only deleted IDs not already in URE_UsunieteRekordy are inserted. The 'RAH' KMR
             // rows are always cleared.
-            tmpStoredObject._Text = @"
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_RAH_RabatyHotelowe_Delete_Komunikacja 
     ON RAH_RabatyHotelowe AFTER DELETE 
 AS
@@ -39,7 +39,7 @@ END
 ";
 
 
-            return tmpStoredObject;
+            return dbObj;
 
         }
     }

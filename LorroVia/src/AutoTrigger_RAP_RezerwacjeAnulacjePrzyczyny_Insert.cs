@@ -10,16 +10,16 @@ namespace LorroVia
     {
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject jSO = new DBStoredObject();
+            DBStoredObject dbObj = new DBStoredObject();
 
-            jSO._Name = "AutoTrigger_RAP_RezerwacjeAnulacjePrzyczyny_Insert";
-            jSO._Typ = DBStoredObjectTypes.TR;
+            dbObj._Name = "AutoTrigger_RAP_RezerwacjeAnulacjePrzyczyny_Insert";
+            dbObj._Typ = DBStoredObjectTypes.TR;
 
             // Nazwa is rejected when null or when LEN is below 1. LEN ignores trailing spaces, so
             // a name of only spaces is rejected as empty too. There are no parent links to check.
             // Non-positive or null IDs get a generated ID from spPodajIDDlaTabeli. At the end
             // spTZM_ZapiszZmiane records that the table changed.
-            jSO._Text =
+            dbObj._Text =
 "\r\n" +
 @"CREATE TRIGGER AutoTrigger_RAP_RezerwacjeAnulacjePrzyczyny_Insert
 ON RAP_RezerwacjeAnulacjePrzyczyny
@@ -142,7 +142,7 @@ exec dbo.spTZM_ZapiszZmiane 'RAP_RezerwacjeAnulacjePrzyczyny'
 
 END
 ";
-            return jSO;
+            return dbObj;
         }
     }
 }

@@ -9,10 +9,10 @@ namespace LorroVia
 	{
 		public static DBStoredObject CreateStoredObject()
 		{
-			DBStoredObject dbS1 = new DBStoredObject();
-			dbS1._Name = "AutoTrigger_RAP_RezerwacjeAnulacjePrzyczyny_Insert_Komunikacja";
-			dbS1._Typ = DBStoredObjectTypes.TR;
-			dbS1._Text = @"CREATE TRIGGER AutoTrigger_RAP_RezerwacjeAnulacjePrzyczyny_Insert_Komunikacja 
+			DBStoredObject dbObj = new DBStoredObject();
+			dbObj._Name = "AutoTrigger_RAP_RezerwacjeAnulacjePrzyczyny_Insert_Komunikacja";
+			dbObj._Typ = DBStoredObjectTypes.TR;
+			dbObj._Text = @"CREATE TRIGGER AutoTrigger_RAP_RezerwacjeAnulacjePrzyczyny_Insert_Komunikacja 
     ON RAP_RezerwacjeAnulacjePrzyczyny AFTER INSERT 
 AS
 BEGIN
@@ -23,7 +23,7 @@ BEGIN
 
 END
 ";
-			return dbS1;
+			return dbObj;
 		}
 	}
 }

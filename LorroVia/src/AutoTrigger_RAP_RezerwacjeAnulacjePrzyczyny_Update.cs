@@ -8,9 +8,9 @@ namespace LorroVia
     {
         public static TortaDor.DBStoredObject CreateStoredObject()
         {
-            TortaDor.DBStoredObject tmpStoredObject = new TortaDor.DBStoredObject();
-            tmpStoredObject._Name = "AutoTrigger_RAP_RezerwacjeAnulacjePrzyczyny_Update";
-            tmpStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
+            TortaDor.DBStoredObject dbObj = new TortaDor.DBStoredObject();
+            dbObj._Name = "AutoTrigger_RAP_RezerwacjeAnulacjePrzyczyny_Update";
+            dbObj._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Checks run in this order: a key change, then a NULL name (whether or not the column
             // was in SET), then an empty name, and only then the workstation lookup. For the
             // service applications the checks and logging are skipped, but the rows are still
@@ -19,7 +19,7 @@ namespace LorroVia
             // partway through rolls back rows already written. The log text is built from the
             // name, which cannot be NULL here for non-service callers. spTZM_ZapiszZmiane records
             // the table change once per statement.
-            tmpStoredObject._Text = @"
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_RAP_RezerwacjeAnulacjePrzyczyny_Update
 ON RAP_RezerwacjeAnulacjePrzyczyny
 INSTEAD OF UPDATE
@@ -168,7 +168,7 @@ END
 ";
 
 
-            return tmpStoredObject;
+            return dbObj;
 
         }
     }

@@ -9,13 +9,13 @@ namespace LorroVia
 	{
 		public static DBStoredObject CreateStoredObject()
 		{
-			DBStoredObject dbS1 = new DBStoredObject();
-			dbS1._Name = "AutoTrigger_RAP_RezerwacjeAnulacjePrzyczyny_Update_Komunikacja";
-			dbS1._Typ = DBStoredObjectTypes.TR;
+			DBStoredObject dbObj = new DBStoredObject();
+			dbObj._Name = "AutoTrigger_RAP_RezerwacjeAnulacjePrzyczyny_Update_Komunikacja";
+			dbObj._Typ = DBStoredObjectTypes.TR;
 			// Inside the trigger the station lookup falls back to the defaults declared above when
 			// no station matches HOST_NAME(). Those defaults treat the site as head office, so the
 			// change is allowed.
-			dbS1._Text = @"
+			dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_RAP_RezerwacjeAnulacjePrzyczyny_Update_Komunikacja 
     ON RAP_RezerwacjeAnulacjePrzyczyny AFTER UPDATE 
 AS
@@ -27,7 +27,7 @@ BEGIN
 
 END
 ";
-			return dbS1;
+			return dbObj;
 		}
 	}
 }

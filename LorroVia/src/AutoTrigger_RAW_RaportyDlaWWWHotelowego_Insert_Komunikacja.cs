@@ -10,12 +10,12 @@ namespace LorroVia
     {
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject jSO = new DBStoredObject();
+            DBStoredObject dbObj = new DBStoredObject();
 
-            jSO._Name = "AutoTrigger_RAW_RaportyDlaWWWHotelowego_Insert_Komunikacja";
-            jSO._Typ = DBStoredObjectTypes.TR;
+            dbObj._Name = "AutoTrigger_RAW_RaportyDlaWWWHotelowego_Insert_Komunikacja";
+            dbObj._Typ = DBStoredObjectTypes.TR;
 
-            jSO._Text =
+            dbObj._Text =
 @"CREATE TRIGGER AutoTrigger_RAW_RaportyDlaWWWHotelowego_Insert_Komunikacja 
     ON dbo.RAW_RaportyDlaWWWHotelowego AFTER INSERT 
 AS
@@ -27,7 +27,7 @@ BEGIN
 
 END
 ";
-            return jSO;
+            return dbObj;
         }
     }
 }

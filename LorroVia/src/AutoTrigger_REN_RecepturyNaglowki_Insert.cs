@@ -16,13 +16,13 @@ namespace LorroVia
 		/// </summary>
 		public static DBStoredObject CreateStoredObject()
 		{
-			DBStoredObject dbS1 = new DBStoredObject();
-			dbS1._Name = "AutoTrigger_REN_RecepturyNaglowki_Insert";
-			dbS1._Typ = DBStoredObjectTypes.TR;
+			DBStoredObject dbObj = new DBStoredObject();
+			dbObj._Name = "AutoTrigger_REN_RecepturyNaglowki_Insert";
+			dbObj._Typ = DBStoredObjectTypes.TR;
 			// The check order matters: the duplicate-ID test runs first, then the null and empty
 			// tests, then the article link. The head-office test runs only after all rows pass.
 			// Any failure raises severity 16 and rolls back the caller's transaction too.
-			dbS1._Text = @"
+			dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_REN_RecepturyNaglowki_Insert
 ON REN_RecepturyNaglowki
 INSTEAD OF INSERT
@@ -218,7 +218,7 @@ exec dbo.spTZM_ZapiszZmiane 'REN_RecepturyNaglowki'
 
 END
 ";
-			return dbS1;
+			return dbObj;
 		}
 	}
 }

@@ -11,12 +11,12 @@ namespace LorroVia
     {
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject jSO = new DBStoredObject();
+            DBStoredObject dbObj = new DBStoredObject();
 
-            jSO._Name = "AutoTrigger_RGZ_RezerwacjeGoscieZywienie_Delete_Komunikacja";
-            jSO._Typ = DBStoredObjectTypes.TR;
+            dbObj._Name = "AutoTrigger_RGZ_RezerwacjeGoscieZywienie_Delete_Komunikacja";
+            dbObj._Typ = DBStoredObjectTypes.TR;
 
-            jSO._Text =
+            dbObj._Text =
 @"CREATE TRIGGER AutoTrigger_RGZ_RezerwacjeGoscieZywienie_Delete_Komunikacja 
     ON RGZ_RezerwacjeGoscieZywienie AFTER DELETE 
 AS
@@ -34,7 +34,7 @@ BEGIN
 
 END
 ";
-            return jSO;
+            return dbObj;
         }
     }
 }

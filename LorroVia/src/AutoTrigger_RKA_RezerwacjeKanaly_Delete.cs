@@ -12,9 +12,9 @@ namespace LorroVia
         /// </summary>
         public static TortaDor.DBStoredObject CreateStoredObject()
         {
-            TortaDor.DBStoredObject tmpStoredObject = new TortaDor.DBStoredObject();
-            tmpStoredObject._Name = "AutoTrigger_RKA_RezerwacjeKanaly_Delete";
-            tmpStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
+            TortaDor.DBStoredObject dbObj = new TortaDor.DBStoredObject();
+            dbObj._Name = "AutoTrigger_RKA_RezerwacjeKanaly_Delete";
+            dbObj._Typ = TortaDor.DBStoredObjectTypes.TR;
             // The head-office block needs every flag to line up: the workstation found by
             // HOST_NAME() is not head office, the TAM metadata says one-way sending, a deletable
             // table and data being sent, and the last activity is earlier than eleven months from
@@ -23,7 +23,7 @@ namespace LorroVia
             // aborts the whole batch, and the pending KMR rows keyed by those RKA ids are dropped
             // before the rollback. Each deleted row is logged with LOTID 3, and spTZM_ZapiszZmiane
             // then marks the table as changed.
-            tmpStoredObject._Text = @"
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_RKA_RezerwacjeKanaly_Delete
 ON RKA_RezerwacjeKanaly
 INSTEAD OF DELETE
@@ -118,7 +118,7 @@ END
 ";
 
 
-            return tmpStoredObject;
+            return dbObj;
 
         }
     }

@@ -10,17 +10,17 @@ namespace LorroVia
     {
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject jSO = new DBStoredObject();
+            DBStoredObject dbObj = new DBStoredObject();
 
-            jSO._Name = "AutoTrigger_RML_RaportyMakraLinijki_Insert";
-            jSO._Typ = DBStoredObjectTypes.TR;
+            dbObj._Name = "AutoTrigger_RML_RaportyMakraLinijki_Insert";
+            dbObj._Typ = DBStoredObjectTypes.TR;
 
             // The checks run in a fixed order: duplicate ID, null RMNID, null RADID, then
             // existence of the RMN and RAD parents, then the head-office rule. The first failure
             // rolls back the transaction. Rows with ID null or 0 or below get a generated ID.
             // Each row is matched back by its number in a numbered copy of INSERTED, so it is
             // inserted once, under its own ID.
-            jSO._Text =
+            dbObj._Text =
 "\r\n" +
 @"CREATE TRIGGER AutoTrigger_RML_RaportyMakraLinijki_Insert
 ON RML_RaportyMakraLinijki
@@ -163,7 +163,7 @@ exec dbo.spTZM_ZapiszZmiane 'RML_RaportyMakraLinijki'
 
 END
 ";
-            return jSO;
+            return dbObj;
         }
     }
 }

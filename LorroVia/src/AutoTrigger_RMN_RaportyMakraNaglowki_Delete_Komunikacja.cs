@@ -10,14 +10,14 @@ namespace LorroVia
     {
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject jSO = new DBStoredObject();
+            DBStoredObject dbObj = new DBStoredObject();
 
-            jSO._Name = "AutoTrigger_RMN_RaportyMakraNaglowki_Delete_Komunikacja";
-            jSO._Typ = DBStoredObjectTypes.TR;
+            dbObj._Name = "AutoTrigger_RMN_RaportyMakraNaglowki_Delete_Komunikacja";
+            dbObj._Typ = DBStoredObjectTypes.TR;
 
             // Only deleted IDs not already in URE_UsunieteRekordy are inserted. KMR uses the
             // short prefix 'RMN', while URE uses the full table name.
-            jSO._Text =
+            dbObj._Text =
 "\r\n" +
 @"CREATE TRIGGER AutoTrigger_RMN_RaportyMakraNaglowki_Delete_Komunikacja 
     ON RMN_RaportyMakraNaglowki AFTER DELETE 
@@ -42,7 +42,7 @@ IF EXISTS(SELECT 1 FROM DELETED)
 
 END
 ";
-            return jSO;
+            return dbObj;
         }
     }
 }

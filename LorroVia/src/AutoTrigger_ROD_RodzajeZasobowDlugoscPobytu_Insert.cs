@@ -13,17 +13,17 @@ namespace LorroVia
         {
             // The returned object carries only the name, type and SQL text; creating the trigger
             // is left to whoever consumes it.
-            DBStoredObject jSO = new DBStoredObject();
+            DBStoredObject dbObj = new DBStoredObject();
 
-            jSO._Name = "AutoTrigger_ROD_RodzajeZasobowDlugoscPobytu_Insert";
-            jSO._Typ = DBStoredObjectTypes.TR;
+            dbObj._Name = "AutoTrigger_ROD_RodzajeZasobowDlugoscPobytu_Insert";
+            dbObj._Typ = DBStoredObjectTypes.TR;
 
             // Every check raises severity 16, rolls back the whole transaction and returns, so one
             // bad row rejects the entire batch. The head-office rule blocks a branch only when the
             // table metadata marks it one-way and sendable; with no STA or TAM row the defaults
             // keep the block off. Rows with ROD_ID null or at most 0 get a new ID from
             // spPodajIDDlaTabeli, one cursor row at a time.
-            jSO._Text =
+            dbObj._Text =
 "\r\n" +
 @"CREATE TRIGGER AutoTrigger_ROD_RodzajeZasobowDlugoscPobytu_Insert
 ON ROD_RodzajeZasobowDlugoscPobytu
@@ -177,7 +177,7 @@ exec dbo.spTZM_ZapiszZmiane 'ROD_RodzajeZasobowDlugoscPobytu'
 
 END
 ";
-            return jSO;
+            return dbObj;
         }
     }
 }

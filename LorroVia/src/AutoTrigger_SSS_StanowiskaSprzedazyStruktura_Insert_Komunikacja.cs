@@ -8,11 +8,11 @@ namespace LorroVia
 	{
 		public static DBStoredObject CreateStoredObject()
 		{
-			DBStoredObject DBStoredObject1 = new DBStoredObject();
-			DBStoredObject1._Name = "AutoTrigger_SSS_StanowiskaSprzedazyStruktura_Insert_Komunikacja";
-			DBStoredObject1._Typ = DBStoredObjectTypes.TR;
-			DBStoredObject1._Text = "\r\nCREATE TRIGGER AutoTrigger_SSS_StanowiskaSprzedazyStruktura_Insert_Komunikacja \r\n    ON SSS_StanowiskaSprzedazyStruktura AFTER INSERT \r\nAS\r\nBEGIN\r\n\r\n    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) \r\n    FROM KMR_KomunikacjaRekordy \r\n    JOIN Inserted ON KMR_TabelaNazwa = 'SSS' AND KMR_TabelaID = SSS_ID\r\n\r\nEND\r\n";
-			return DBStoredObject1;
+			DBStoredObject dbObj = new DBStoredObject();
+			dbObj._Name = "AutoTrigger_SSS_StanowiskaSprzedazyStruktura_Insert_Komunikacja";
+			dbObj._Typ = DBStoredObjectTypes.TR;
+			dbObj._Text = "\r\nCREATE TRIGGER AutoTrigger_SSS_StanowiskaSprzedazyStruktura_Insert_Komunikacja \r\n    ON SSS_StanowiskaSprzedazyStruktura AFTER INSERT \r\nAS\r\nBEGIN\r\n\r\n    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) \r\n    FROM KMR_KomunikacjaRekordy \r\n    JOIN Inserted ON KMR_TabelaNazwa = 'SSS' AND KMR_TabelaID = SSS_ID\r\n\r\nEND\r\n";
+			return dbObj;
 		}
 	}
 }

@@ -11,10 +11,10 @@ namespace LorroVia
     {
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject DBStyoredObject = new DBStoredObject();
-            DBStyoredObject._Name = "AutoTrigger_STP_StanowiskaProdukcji_Update_Komunikacja";
-            DBStyoredObject._Typ = DBStoredObjectTypes.TR;
-            DBStyoredObject._Text = @"
+            DBStoredObject dbObj = new DBStoredObject();
+            dbObj._Name = "AutoTrigger_STP_StanowiskaProdukcji_Update_Komunikacja";
+            dbObj._Typ = DBStoredObjectTypes.TR;
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_STP_StanowiskaProdukcji_Update_Komunikacja 
     ON STP_StanowiskaProdukcji AFTER UPDATE 
 AS
@@ -26,7 +26,7 @@ BEGIN
 
 END
 ";
-            return DBStyoredObject;
+            return dbObj;
         }
     }
 }

@@ -10,12 +10,12 @@ namespace LorroVia
     {
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject DBStyoredObject = new DBStoredObject();
-            DBStyoredObject._Name = "AutoTrigger_SWP_SposobyWyboruPartii_Delete";
-            DBStyoredObject._Typ = DBStoredObjectTypes.TR;
+            DBStoredObject dbObj = new DBStoredObject();
+            dbObj._Name = "AutoTrigger_SWP_SposobyWyboruPartii_Delete";
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // For service connections the trigger body performs no DELETE. Because it replaces the
             // delete, no rows are removed for those connections either.
-            DBStyoredObject._Text = @"
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_SWP_SposobyWyboruPartii_Delete
 ON SWP_SposobyWyboruPartii
 INSTEAD OF DELETE
@@ -41,7 +41,7 @@ BEGIN
   END
 END
 ";
-            return DBStyoredObject;
+            return dbObj;
         }
     }
 }

@@ -10,13 +10,13 @@ namespace LorroVia
     {
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject DBStyoredObject = new DBStoredObject();
-            DBStyoredObject._Name = "AutoTrigger_SXB_SspXFeb_Delete_Komunikacja";
-            DBStyoredObject._Typ = DBStoredObjectTypes.TR;
+            DBStoredObject dbObj = new DBStoredObject();
+            dbObj._Name = "AutoTrigger_SXB_SspXFeb_Delete_Komunikacja";
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // Only deleted IDs not already in URE_UsunieteRekordy are inserted. The KMR delete is
             // not controlled by that IF and always runs. KMR entries are keyed by the prefix
             // 'SXB', not by the full table name.
-            DBStyoredObject._Text = @"
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_SXB_SspXFeb_Delete_Komunikacja 
     ON SXB_SspXFeb AFTER DELETE 
 AS
@@ -40,7 +40,7 @@ IF EXISTS(SELECT 1 FROM DELETED)
 
 END
 ";
-            return DBStyoredObject;
+            return dbObj;
         }
     }
 }

@@ -14,12 +14,12 @@ namespace LorroVia
         /// </summary>
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject DBStyoredObject = new DBStoredObject();
-            DBStyoredObject._Name = "AutoTrigger_SXD_SSGXRAD_Delete";
-            DBStyoredObject._Typ = DBStoredObjectTypes.TR;
+            DBStoredObject dbObj = new DBStoredObject();
+            dbObj._Name = "AutoTrigger_SXD_SSGXRAD_Delete";
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // The rows are removed by SXD_ID from DELETED, and the change is then recorded through
             // spTZM_ZapiszZmiane. This step is reached only after the branch check has passed.
-            DBStyoredObject._Text = @"
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_SXD_SSGXRAD_Delete
 ON SXD_SSGXRAD
 INSTEAD OF DELETE
@@ -77,7 +77,7 @@ exec dbo.spTZM_ZapiszZmiane 'SXD_SSGXRAD'
 
 END
 ";
-            return DBStyoredObject;
+            return dbObj;
         }
     }
 }

@@ -15,9 +15,9 @@ namespace LorroVia
         /// </summary>
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject DBStyoredObject = new DBStoredObject();
-            DBStyoredObject._Name = "AutoTrigger_SXE_SspXFep_Update";
-            DBStyoredObject._Typ = DBStoredObjectTypes.TR;
+            DBStoredObject dbObj = new DBStoredObject();
+            dbObj._Name = "AutoTrigger_SXE_SspXFep_Update";
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // Before the write, each row is compared with its stored version, using all six
             // columns. Comparing with <> ignores a change to or from NULL, because such a
             // comparison is not true. The later rows inherit the change flag from earlier rows.
@@ -26,7 +26,7 @@ namespace LorroVia
             // the last activity is earlier than now plus 11 months. The same generic NULL message
             // is raised for all five required columns, so the text does not tell which column
             // failed.
-            DBStyoredObject._Text = @"
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_SXE_SspXFep_Update
 ON SXE_SspXFep
 INSTEAD OF UPDATE
@@ -232,7 +232,7 @@ exec dbo.spTZM_ZapiszZmiane 'SXE_SspXFep'
 
 END
 ";
-            return DBStyoredObject;
+            return dbObj;
         }
     }
 }

@@ -15,12 +15,12 @@ namespace LorroVia
         /// </summary>
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject DBStyoredObject = new DBStoredObject();
-            DBStyoredObject._Name = "AutoTrigger_SXF_SspXFpl_Delete";
-            DBStyoredObject._Typ = DBStoredObjectTypes.TR;
+            DBStoredObject dbObj = new DBStoredObject();
+            dbObj._Name = "AutoTrigger_SXF_SspXFpl_Delete";
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // The DELETE inside the trigger is what actually removes the rows. spTZM_ZapiszZmiane
             // runs after it and is reached only when the delete was not refused.
-            DBStyoredObject._Text = @"
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_SXF_SspXFpl_Delete
 ON SXF_SspXFpl
 INSTEAD OF DELETE
@@ -78,7 +78,7 @@ exec dbo.spTZM_ZapiszZmiane 'SXF_SspXFpl'
 
 END
 ";
-            return DBStyoredObject;
+            return dbObj;
         }
     }
 }

@@ -16,9 +16,9 @@ namespace LorroVia
         /// </summary>
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject DBStyoredObject = new DBStoredObject();
-            DBStyoredObject._Name = "AutoTrigger_SXK_SspXKat_Update";
-            DBStyoredObject._Typ = DBStoredObjectTypes.TR;
+            DBStoredObject dbObj = new DBStoredObject();
+            dbObj._Name = "AutoTrigger_SXK_SspXKat_Update";
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // Because the trigger runs INSTEAD OF the update, the cursor's UPDATE is the only
             // write that reaches the table. Drop it and every update silently does nothing. A
             // branch terminal is blocked only when all of these hold: the station flag is not head
@@ -27,7 +27,7 @@ namespace LorroVia
             // matches HOST_NAME(), the flag keeps its default of 1 and the update is allowed. The
             // change flag is never reset inside the loop, so once one row has changed, every later
             // row is tested as changed.
-            DBStyoredObject._Text = @"
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_SXK_SspXKat_Update
 ON SXK_SspXKat
 INSTEAD OF UPDATE
@@ -188,7 +188,7 @@ exec dbo.spTZM_ZapiszZmiane 'SXK_SspXKat'
 
 END
 ";
-            return DBStyoredObject;
+            return dbObj;
         }
     }
 }

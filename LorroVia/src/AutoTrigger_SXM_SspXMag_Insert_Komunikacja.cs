@@ -9,11 +9,11 @@ namespace LorroVia
 	{
 		public static DBStoredObject CreateStoredObject()
 		{
-			DBStoredObject DBStoredObject1 = new DBStoredObject();
-			DBStoredObject1._Name = "AutoTrigger_SXM_SspXMag_Insert_Komunikacja";
-			DBStoredObject1._Typ = DBStoredObjectTypes.TR;
-			DBStoredObject1._Text = "CREATE TRIGGER AutoTrigger_SXM_SspXMag_Insert_Komunikacja \r\n    ON SXM_SspXMag AFTER INSERT \r\nAS\r\nBEGIN\r\n\r\n    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) \r\n    FROM KMR_KomunikacjaRekordy \r\n    JOIN Inserted ON KMR_TabelaNazwa = 'SXM' AND KMR_TabelaID = SXM_ID\r\n\r\nEND\r\n";
-			return DBStoredObject1;
+			DBStoredObject dbObj = new DBStoredObject();
+			dbObj._Name = "AutoTrigger_SXM_SspXMag_Insert_Komunikacja";
+			dbObj._Typ = DBStoredObjectTypes.TR;
+			dbObj._Text = "CREATE TRIGGER AutoTrigger_SXM_SspXMag_Insert_Komunikacja \r\n    ON SXM_SspXMag AFTER INSERT \r\nAS\r\nBEGIN\r\n\r\n    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) \r\n    FROM KMR_KomunikacjaRekordy \r\n    JOIN Inserted ON KMR_TabelaNazwa = 'SXM' AND KMR_TabelaID = SXM_ID\r\n\r\nEND\r\n";
+			return dbObj;
 		}
 	}
 }

@@ -9,12 +9,12 @@ namespace LorroVia
 	{
 		public static DBStoredObject CreateStoredObject()
 		{
-			DBStoredObject DBStoredObject1 = new DBStoredObject();
-			DBStoredObject1._Name = "AutoTrigger_SXM_SspXMag_Update_Komunikacja";
-			DBStoredObject1._Typ = DBStoredObjectTypes.TR;
+			DBStoredObject dbObj = new DBStoredObject();
+			dbObj._Name = "AutoTrigger_SXM_SspXMag_Update_Komunikacja";
+			dbObj._Typ = DBStoredObjectTypes.TR;
 			// The join uses Inserted, so the new SXM_ID values are matched.
-			DBStoredObject1._Text = "\r\nCREATE TRIGGER AutoTrigger_SXM_SspXMag_Update_Komunikacja \r\n    ON SXM_SspXMag AFTER UPDATE \r\nAS\r\nBEGIN\r\n\r\n    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) \r\n    FROM KMR_KomunikacjaRekordy \r\n    JOIN Inserted ON KMR_TabelaNazwa = 'SXM' AND KMR_TabelaID = SXM_ID\r\n\r\nEND\r\n";
-			return DBStoredObject1;
+			dbObj._Text = "\r\nCREATE TRIGGER AutoTrigger_SXM_SspXMag_Update_Komunikacja \r\n    ON SXM_SspXMag AFTER UPDATE \r\nAS\r\nBEGIN\r\n\r\n    DELETE KMR_KomunikacjaRekordy with (ROWLOCK) \r\n    FROM KMR_KomunikacjaRekordy \r\n    JOIN Inserted ON KMR_TabelaNazwa = 'SXM' AND KMR_TabelaID = SXM_ID\r\n\r\nEND\r\n";
+			return dbObj;
 		}
 	}
 }

@@ -9,9 +9,9 @@ namespace LorroVia
 	{
 		public static TortaDor.DBStoredObject CreateStoredObject()
 		{
-			TortaDor.DBStoredObject ident = new TortaDor.DBStoredObject();
-			ident._Name = "AutoTrigger_UXL_UdhXLok_Insert";
-			ident._Typ = TortaDor.DBStoredObjectTypes.TR;
+			TortaDor.DBStoredObject dbObj = new TortaDor.DBStoredObject();
+			dbObj._Name = "AutoTrigger_UXL_UdhXLok_Insert";
+			dbObj._Typ = TortaDor.DBStoredObjectTypes.TR;
 			// Outside the service applications the trigger rejects the whole statement on the
 			// first failed check: an existing id, a null UXL_UDHID or UXL_LOKID, a reference to a
 			// missing UDH or LOK row, or a branch site whose table metadata blocks local changes.
@@ -19,7 +19,7 @@ namespace LorroVia
 			// or non-positive UXL_ID is replaced by spPodajIDDlaTabeli. Each row is matched back
 			// by its number in a numbered copy of INSERTED, so it is inserted once, under its own
 			// ID. For example, three such rows produce nine inserts.
-			ident._Text = @"
+			dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_UXL_UdhXLok_Insert
 ON UXL_UdhXLok
 INSTEAD OF INSERT
@@ -163,7 +163,7 @@ END
 ";
 			// Executing _Text is left to the caller, which must do so after the referenced tables
 			// and procedures exist.
-			return (ident);
+			return (dbObj);
 		}
 	}
 }

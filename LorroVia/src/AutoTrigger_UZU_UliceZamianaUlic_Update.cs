@@ -10,9 +10,9 @@ namespace LorroVia
 	{
 		public static TortaDor.DBStoredObject CreateStoredObject()
 		{
-			TortaDor.DBStoredObject ident = new TortaDor.DBStoredObject();
-			ident._Name = "AutoTrigger_UZU_UliceZamianaUlic_Update";
-			ident._Typ = TortaDor.DBStoredObjectTypes.TR;
+			TortaDor.DBStoredObject dbObj = new TortaDor.DBStoredObject();
+			dbObj._Name = "AutoTrigger_UZU_UliceZamianaUlic_Update";
+			dbObj._Typ = TortaDor.DBStoredObjectTypes.TR;
 			// Here @runCzyBylaZmianaIstotnychPol starts at 0 and is set to 1 once a fetched row
 			// differs from the stored row. It is never reset, so after the first changed row,
 			// every later row in the same statement is also treated as changed. The old values
@@ -20,7 +20,7 @@ namespace LorroVia
 			// check, the key itself cannot change outside the service applications. The comparison
 			// uses <>, so a change from or to NULL does not count. The UPDATE is issued per row,
 			// keyed on UZU_ID.
-			ident._Text = @"
+			dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_UZU_UliceZamianaUlic_Update
 ON UZU_UliceZamianaUlic
 INSTEAD OF UPDATE
@@ -158,7 +158,7 @@ exec dbo.spTZM_ZapiszZmiane 'UZU_UliceZamianaUlic'
 END
 ";
 			// The returned descriptor carries only the name, the type and the SQL text.
-			return (ident);
+			return (dbObj);
 		}
 	}
 }

@@ -9,10 +9,10 @@ namespace LorroVia
 	{
 		public static TortaDor.DBStoredObject CreateStoredObject()
 		{
-			TortaDor.DBStoredObject ident = new TortaDor.DBStoredObject();
-			ident._Name = "AutoTrigger_WAG_Wagi_Insert_Komunikacja";
-			ident._Typ = TortaDor.DBStoredObjectTypes.TR;
-			ident._Text = @"CREATE TRIGGER AutoTrigger_WAG_Wagi_Insert_Komunikacja 
+			TortaDor.DBStoredObject dbObj = new TortaDor.DBStoredObject();
+			dbObj._Name = "AutoTrigger_WAG_Wagi_Insert_Komunikacja";
+			dbObj._Typ = TortaDor.DBStoredObjectTypes.TR;
+			dbObj._Text = @"CREATE TRIGGER AutoTrigger_WAG_Wagi_Insert_Komunikacja 
     ON WAG_Wagi AFTER INSERT 
 AS
 BEGIN
@@ -23,7 +23,7 @@ BEGIN
 
 END
 ";
-			return (ident);
+			return (dbObj);
 		}
 	}
 }

@@ -9,9 +9,9 @@ namespace LorroVia
 	{
 		public static TortaDor.DBStoredObject CreateStoredObject()
 		{
-			TortaDor.DBStoredObject ident = new TortaDor.DBStoredObject();
-			ident._Name = "AutoTrigger_WAK_WalutyKursy_Insert";
-			ident._Typ = TortaDor.DBStoredObjectTypes.TR;
+			TortaDor.DBStoredObject dbObj = new TortaDor.DBStoredObject();
+			dbObj._Name = "AutoTrigger_WAK_WalutyKursy_Insert";
+			dbObj._Typ = TortaDor.DBStoredObjectTypes.TR;
 			// Validation runs only for applications other than the three service names, so those
 			// callers skip the duplicate id, null field, currency link and branch checks. Rows
 			// whose WAK_ID is null, zero or negative get an id from spPodajIDDlaTabeli, one call
@@ -19,7 +19,7 @@ namespace LorroVia
 			// INSERTED, so it is inserted once, under its own ID. When rows share a positive id,
 			// the duplicate check does not catch it, because it compares only against rows already
 			// in the table.
-			ident._Text = @"
+			dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_WAK_WalutyKursy_Insert
 ON WAK_WalutyKursy
 INSTEAD OF INSERT
@@ -165,7 +165,7 @@ exec dbo.spTZM_ZapiszZmiane 'WAK_WalutyKursy'
 END
 ";
 			// The caller is responsible for executing _Text; this method has no side effects.
-			return (ident);
+			return (dbObj);
 		}
 	}
 }

@@ -10,15 +10,15 @@ namespace LorroVia
 	{
 		public static TortaDor.DBStoredObject CreateStoredObject()
 		{
-			TortaDor.DBStoredObject ident = new TortaDor.DBStoredObject();
-			ident._Name = "AutoTrigger_WOP_WagiOpakowania_Delete";
-			ident._Typ = TortaDor.DBStoredObjectTypes.TR;
+			TortaDor.DBStoredObject dbObj = new TortaDor.DBStoredObject();
+			dbObj._Name = "AutoTrigger_WOP_WagiOpakowania_Delete";
+			dbObj._Typ = TortaDor.DBStoredObjectTypes.TR;
 			// Because the trigger runs instead of the delete, the DELETE near the end is the only
 			// place rows are removed; if it is dropped, deletes silently do nothing. The branch
 			// check counts a site as non-central only when the host name matches a workstation;
 			// otherwise the default of central applies. The log entry concatenates WOP_Nazwa, so a
 			// null name yields a null message.
-			ident._Text = @"
+			dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_WOP_WagiOpakowania_Delete
 ON WOP_WagiOpakowania
 INSTEAD OF DELETE
@@ -102,7 +102,7 @@ END
 ";
 			// The returned object only describes the trigger; it is created when the caller
 			// applies the text to the database.
-			return (ident);
+			return (dbObj);
 		}
 	}
 }

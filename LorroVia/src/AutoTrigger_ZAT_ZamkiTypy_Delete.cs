@@ -12,10 +12,10 @@ namespace LorroVia
 	{
 		public static DBStoredObject CreateStoredObject()
 		{
-			DBStoredObject d = new DBStoredObject();
-			d._Name = "AutoTrigger_ZAT_ZamkiTypy_Delete";
-			d._Typ = DBStoredObjectTypes.TR;
-			d._Text = @"
+			DBStoredObject dbObj = new DBStoredObject();
+			dbObj._Name = "AutoTrigger_ZAT_ZamkiTypy_Delete";
+			dbObj._Typ = DBStoredObjectTypes.TR;
+			dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_ZAT_ZamkiTypy_Delete
 ON ZAT_ZamkiTypy
 INSTEAD OF DELETE
@@ -42,7 +42,7 @@ BEGIN
 END
 ";
 
-			return d;
+			return dbObj;
 		}
 	}
 }

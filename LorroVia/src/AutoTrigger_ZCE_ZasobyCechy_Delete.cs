@@ -11,16 +11,16 @@ namespace LorroVia
 	{
 		public static DBStoredObject CreateStoredObject()
 		{
-			DBStoredObject d = new DBStoredObject();
-			d._Name = "AutoTrigger_ZCE_ZasobyCechy_Delete";
-			d._Typ = DBStoredObjectTypes.TR;
+			DBStoredObject dbObj = new DBStoredObject();
+			dbObj._Name = "AutoTrigger_ZCE_ZasobyCechy_Delete";
+			dbObj._Typ = DBStoredObjectTypes.TR;
 			// For sessions other than the service applications, the head-office rule is checked
 			// first, then any reference from ZXC_ZasXZce blocks the whole delete. In that case the
 			// KMR_KomunikacjaRekordy rows for 'ZCE' are deleted before ROLLBACK TRAN, so the
 			// rollback undoes them too. Each removed row is logged through spLOG_ZapiszAuto with
 			// its ZCE_Nazwa; a null name makes the log text null. Service sessions skip checks and
 			// logging but still delete and record the change with spTZM_ZapiszZmiane.
-			d._Text = @"
+			dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_ZCE_ZasobyCechy_Delete
 ON ZCE_ZasobyCechy
 INSTEAD OF DELETE
@@ -114,7 +114,7 @@ exec dbo.spTZM_ZapiszZmiane 'ZCE_ZasobyCechy'
 END
 ";
 
-			return d;
+			return dbObj;
 		}
 	}
 }

@@ -10,12 +10,12 @@ namespace LorroVia
         /// </summary>
         public static TortaDor.DBStoredObject CreateStoredObject()
         {
-            TortaDor.DBStoredObject strsql = new TortaDor.DBStoredObject();
-            strsql._Name = "AutoTrigger_ZCL_ZamowieniaCentralneLinijki_Delete_Komunikacja";
-            strsql._Typ = TortaDor.DBStoredObjectTypes.TR;
+            TortaDor.DBStoredObject dbObj = new TortaDor.DBStoredObject();
+            dbObj._Name = "AutoTrigger_ZCL_ZamowieniaCentralneLinijki_Delete_Komunikacja";
+            dbObj._Typ = TortaDor.DBStoredObjectTypes.TR;
             // The full table name is stored as URE_TabelaNazwa, and this string must match what
             // the exchange process looks for.
-            strsql._Text = "CREATE TRIGGER AutoTrigger_ZCL_ZamowieniaCentralneLinijki_Delete_Komunikacja \r\n" +
+            dbObj._Text = "CREATE TRIGGER AutoTrigger_ZCL_ZamowieniaCentralneLinijki_Delete_Komunikacja \r\n" +
                 "    ON ZCL_ZamowieniaCentralneLinijki AFTER DELETE \r\n" +
                 "AS\r\n" +
                 "BEGIN\r\n" +
@@ -32,7 +32,7 @@ namespace LorroVia
                 "\r\n" +
                 "END\r\n";
 
-            return strsql;
+            return dbObj;
         }
     }
 }

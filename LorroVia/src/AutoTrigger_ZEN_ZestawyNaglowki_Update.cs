@@ -11,9 +11,9 @@ namespace LorroVia
     {
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject dbStoredObject1 = new DBStoredObject();
-            dbStoredObject1._Name = @"AutoTrigger_ZEN_ZestawyNaglowki_Update";
-            dbStoredObject1._Typ = DBStoredObjectTypes.TR;
+            DBStoredObject dbObj = new DBStoredObject();
+            dbObj._Name = @"AutoTrigger_ZEN_ZestawyNaglowki_Update";
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // Changing the key is forbidden, because rows are written back by matching on ZEN_ID.
             // The null checks apply to every updated row, but the empty-string and ART_ID
             // existence checks run only when that column is in the SET list.
@@ -24,7 +24,7 @@ namespace LorroVia
             // updated before a refused row are undone by the ROLLBACK. The log message joins
             // ZEN_Nazwa, which the null check ensures is present. The service application names
             // skip validation, the branch check and logging, but still write the rows.
-            dbStoredObject1._Text = 
+            dbObj._Text = 
 @"
 CREATE TRIGGER AutoTrigger_ZEN_ZestawyNaglowki_Update
 ON ZEN_ZestawyNaglowki
@@ -263,7 +263,7 @@ exec dbo.spTZM_ZapiszZmiane 'ZEN_ZestawyNaglowki'
 
 END
 ";
-            return dbStoredObject1;
+            return dbObj;
         }
     }
 }

@@ -12,9 +12,9 @@ namespace LorroVia
 	{
 		public static DBStoredObject CreateStoredObject()
 		{
-			DBStoredObject d = new DBStoredObject();
-			d._Name = "AutoTrigger_ZGN_ZywienieGrupyNazwy_Insert";
-			d._Typ = DBStoredObjectTypes.TR;
+			DBStoredObject dbObj = new DBStoredObject();
+			dbObj._Name = "AutoTrigger_ZGN_ZywienieGrupyNazwy_Insert";
+			dbObj._Typ = DBStoredObjectTypes.TR;
 			// Order matters: duplicate ID, then null link and name fields, then empty name, then
 			// missing parent rows, then the head-office rule. The first failure raises severity 16
 			// and rolls back the whole statement, so no row of a multi-row insert is kept. Rows
@@ -24,7 +24,7 @@ namespace LorroVia
 			// if the newest station row for HOST_NAME() says not head office and the
 			// TAM_TabeleMetadane row marks the table one-way, deletable and sent. With no matching
 			// station or metadata row the defaults (head office, two-way) let the insert through.
-			d._Text = @"
+			dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_ZGN_ZywienieGrupyNazwy_Insert
 ON ZGN_ZywienieGrupyNazwy
 INSTEAD OF INSERT
@@ -185,7 +185,7 @@ exec dbo.spTZM_ZapiszZmiane 'ZGN_ZywienieGrupyNazwy'
 END
 ";
 
-			return d;
+			return dbObj;
 		}
 	}
 }

@@ -12,12 +12,12 @@ namespace LorroVia
     {
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject _item1 = new DBStoredObject();
-            _item1._Name = "AutoTrigger_ZGN_ZywienieGrupyNazwy_Insert_Komunikacja";
-            _item1._Typ = DBStoredObjectTypes.TR;
+            DBStoredObject dbObj = new DBStoredObject();
+            dbObj._Name = "AutoTrigger_ZGN_ZywienieGrupyNazwy_Insert_Komunikacja";
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // The script is built from \r and \n pieces so the stored text keeps CRLF line breaks.
             // The quotes around ZGN are escaped only for C#; the SQL receives plain quotes.
-            _item1._Text = "CREATE TRIGGER AutoTrigger_ZGN_ZywienieGrupyNazwy_Insert_Komunikacja \r" +
+            dbObj._Text = "CREATE TRIGGER AutoTrigger_ZGN_ZywienieGrupyNazwy_Insert_Komunikacja \r" +
                 "\n    ON ZGN_ZywienieGrupyNazwy AFTER INSERT \r" +
                 "\nAS\r" +
                 "\nBEGIN\r" +
@@ -28,7 +28,7 @@ namespace LorroVia
                 "\n\r" +
                 "\nEND\r" +
                 "\n";
-            return _item1;
+            return dbObj;
         }
     }
 }

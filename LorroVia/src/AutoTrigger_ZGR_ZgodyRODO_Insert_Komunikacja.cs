@@ -12,12 +12,12 @@ namespace LorroVia
     {
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject _item1 = new DBStoredObject();
-            _item1._Name = "AutoTrigger_ZGR_ZgodyRODO_Insert_Komunikacja";
-            _item1._Typ = DBStoredObjectTypes.TR;
+            DBStoredObject dbObj = new DBStoredObject();
+            dbObj._Name = "AutoTrigger_ZGR_ZgodyRODO_Insert_Komunikacja";
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // The code and key columns must match the update trigger, so both triggers clear the
             // same entries.
-            _item1._Text = @"
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_ZGR_ZgodyRODO_Insert_Komunikacja 
     ON ZGR_ZgodyRODO AFTER INSERT 
 AS
@@ -29,7 +29,7 @@ BEGIN
 
 END
 ";
-            return _item1;
+            return dbObj;
         }
     }
 }

@@ -12,12 +12,12 @@ namespace LorroVia
     {
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject _item1 = new DBStoredObject();
-            _item1._Name = "AutoTrigger_ZGR_ZgodyRODO_Update_Komunikacja";
-            _item1._Typ = DBStoredObjectTypes.TR;
+            DBStoredObject dbObj = new DBStoredObject();
+            dbObj._Name = "AutoTrigger_ZGR_ZgodyRODO_Update_Komunikacja";
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // Matching is by the short code 'ZGR' plus ZGR_ID. Rows with other codes are never
             // touched.
-            _item1._Text = @"
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_ZGR_ZgodyRODO_Update_Komunikacja 
     ON ZGR_ZgodyRODO AFTER UPDATE 
 AS
@@ -29,7 +29,7 @@ BEGIN
 
 END
 ";
-            return _item1;
+            return dbObj;
         }
     }
 }

@@ -10,13 +10,13 @@ namespace LorroVia
     {
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject dbStoredObject1 = new DBStoredObject();
-            dbStoredObject1._Name = @"AutoTrigger_ZGW_ZywienieGrupyZywienioweWycena_Delete_Komunikacja";
-            dbStoredObject1._Typ = DBStoredObjectTypes.TR;
+            DBStoredObject dbObj = new DBStoredObject();
+            dbObj._Name = @"AutoTrigger_ZGW_ZywienieGrupyZywienioweWycena_Delete_Komunikacja";
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // The IF NOT EXISTS covers only the INSERT. Only deleted IDs not already in
             // URE_UsunieteRekordy are inserted. The KMR cleanup always runs, and it matches on
             // the short prefix 'ZGW', not the full table name.
-            dbStoredObject1._Text = 
+            dbObj._Text = 
 @"
 CREATE TRIGGER AutoTrigger_ZGW_ZywienieGrupyZywienioweWycena_Delete_Komunikacja 
     ON ZGW_ZywienieGrupyZywienioweWycena AFTER DELETE 
@@ -41,7 +41,7 @@ IF EXISTS(SELECT 1 FROM DELETED)
 
 END
 ";
-            return dbStoredObject1;
+            return dbObj;
         }
     }
 }

@@ -11,11 +11,11 @@ namespace LorroVia
         /// </summary>
         public static TortaDor.DBStoredObject CreateStoredObject()
         {
-            TortaDor.DBStoredObject strsql = new TortaDor.DBStoredObject();
-            strsql._Name = "AutoTrigger_ZGW_ZywienieGrupyZywienioweWycena_Insert_Komunikacja";
-            strsql._Typ = TortaDor.DBStoredObjectTypes.TR;
+            TortaDor.DBStoredObject dbObj = new TortaDor.DBStoredObject();
+            dbObj._Name = "AutoTrigger_ZGW_ZywienieGrupyZywienioweWycena_Insert_Komunikacja";
+            dbObj._Typ = TortaDor.DBStoredObjectTypes.TR;
             // An insert of zero rows joins nothing and deletes nothing.
-            strsql._Text = "CREATE TRIGGER AutoTrigger_ZGW_ZywienieGrupyZywienioweWycena_Insert_Komunikacja \r\n" +
+            dbObj._Text = "CREATE TRIGGER AutoTrigger_ZGW_ZywienieGrupyZywienioweWycena_Insert_Komunikacja \r\n" +
                 "    ON ZGW_ZywienieGrupyZywienioweWycena AFTER INSERT \r\n" +
                 "AS\r\n" +
                 "BEGIN\r\n" +
@@ -26,7 +26,7 @@ namespace LorroVia
                 "\r\n" +
                 "END\r\n";
 
-            return strsql;
+            return dbObj;
         }
     }
 }

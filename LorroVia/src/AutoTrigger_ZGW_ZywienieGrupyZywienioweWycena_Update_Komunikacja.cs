@@ -11,12 +11,12 @@ namespace LorroVia
         /// </summary>
         public static TortaDor.DBStoredObject CreateStoredObject()
         {
-            TortaDor.DBStoredObject strsql = new TortaDor.DBStoredObject();
-            strsql._Name = "AutoTrigger_ZGW_ZywienieGrupyZywienioweWycena_Update_Komunikacja";
-            strsql._Typ = TortaDor.DBStoredObjectTypes.TR;
+            TortaDor.DBStoredObject dbObj = new TortaDor.DBStoredObject();
+            dbObj._Name = "AutoTrigger_ZGW_ZywienieGrupyZywienioweWycena_Update_Komunikacja";
+            dbObj._Typ = TortaDor.DBStoredObjectTypes.TR;
             // KMR rows are keyed by the short prefix 'ZGW', not the full table name. An entry
             // stored under any other name would not be removed.
-            strsql._Text = "\r\n" +
+            dbObj._Text = "\r\n" +
                 "CREATE TRIGGER AutoTrigger_ZGW_ZywienieGrupyZywienioweWycena_Update_Komunikacja \r\n" +
                 "    ON ZGW_ZywienieGrupyZywienioweWycena AFTER UPDATE \r\n" +
                 "AS\r\n" +
@@ -28,7 +28,7 @@ namespace LorroVia
                 "\r\n" +
                 "END\r\n";
 
-            return strsql;
+            return dbObj;
         }
     }
 }

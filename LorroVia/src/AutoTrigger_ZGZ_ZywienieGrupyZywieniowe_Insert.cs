@@ -11,9 +11,9 @@ namespace LorroVia
     {
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject dbStoredObject1 = new DBStoredObject();
-            dbStoredObject1._Name = @"AutoTrigger_ZGZ_ZywienieGrupyZywieniowe_Insert";
-            dbStoredObject1._Typ = DBStoredObjectTypes.TR;
+            DBStoredObject dbObj = new DBStoredObject();
+            dbObj._Name = @"AutoTrigger_ZGZ_ZywienieGrupyZywieniowe_Insert";
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // All checks run before any row is written, so one bad row rolls back the whole
             // statement. They are skipped for the service application names, which only get ID
             // assignment and the change record. A row with ID 0, a negative ID or no ID gets one
@@ -24,7 +24,7 @@ namespace LorroVia
             // HOST_NAME(), the defaults keep @runCzyCentrala at 1 and the insert goes ahead. The
             // log text joins the name to a string, so a null ZGZ_Nazwa would give a null log
             // entry, but the earlier null check stops such rows.
-            dbStoredObject1._Text = 
+            dbObj._Text = 
 @"
 CREATE TRIGGER AutoTrigger_ZGZ_ZywienieGrupyZywieniowe_Insert
 ON ZGZ_ZywienieGrupyZywieniowe
@@ -252,7 +252,7 @@ exec dbo.spTZM_ZapiszZmiane 'ZGZ_ZywienieGrupyZywieniowe'
 
 END
 ";
-            return dbStoredObject1;
+            return dbObj;
         }
     }
 }

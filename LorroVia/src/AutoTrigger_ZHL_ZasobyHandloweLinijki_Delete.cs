@@ -12,13 +12,13 @@ namespace LorroVia
     {
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject dbStoredObject1 = new DBStoredObject();
-            dbStoredObject1._Name = @"AutoTrigger_ZHL_ZasobyHandloweLinijki_Delete";
-            dbStoredObject1._Typ = DBStoredObjectTypes.TR;
+            DBStoredObject dbObj = new DBStoredObject();
+            dbObj._Name = @"AutoTrigger_ZHL_ZasobyHandloweLinijki_Delete";
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // Because the trigger replaces the delete, its own DELETE statement is the one that
             // removes the rows, so it must stay. The centrala check has no row-level change test:
             // the flag stays 1, so any qualifying delete is refused.
-            dbStoredObject1._Text = 
+            dbObj._Text = 
 @"
 CREATE TRIGGER AutoTrigger_ZHL_ZasobyHandloweLinijki_Delete
 ON ZHL_ZasobyHandloweLinijki
@@ -77,7 +77,7 @@ exec dbo.spTZM_ZapiszZmiane 'ZHL_ZasobyHandloweLinijki'
 
 END
 ";
-            return dbStoredObject1;
+            return dbObj;
         }
     }
 }

@@ -10,9 +10,9 @@ namespace LorroVia
         /// </summary>
         public static TortaDor.DBStoredObject CreateStoredObject()
         {
-            TortaDor.DBStoredObject strsql = new TortaDor.DBStoredObject();
-            strsql._Name = "AutoTrigger_ZHL_ZasobyHandloweLinijki_Insert";
-            strsql._Typ = TortaDor.DBStoredObjectTypes.TR;
+            TortaDor.DBStoredObject dbObj = new TortaDor.DBStoredObject();
+            dbObj._Name = "AutoTrigger_ZHL_ZasobyHandloweLinijki_Insert";
+            dbObj._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Service callers skip every check. For other callers, an ID that already exists is
             // rejected. Header, resource type, both dates and order must not be NULL, and header
             // and resource type must point to existing rows. Inserts are blocked unless the
@@ -21,7 +21,7 @@ namespace LorroVia
             // Each row is matched back by its number in a numbered copy of INSERTED, so it is
             // inserted once, under its own ID. The per-row block after the insert writes no log
             // entry. spTZM_ZapiszZmiane records the change once, after all rows.
-            strsql._Text = "\r\n" +
+            dbObj._Text = "\r\n" +
                 "CREATE TRIGGER AutoTrigger_ZHL_ZasobyHandloweLinijki_Insert\r\n" +
                 "ON ZHL_ZasobyHandloweLinijki\r\n" +
                 "INSTEAD OF INSERT\r\n" +
@@ -194,7 +194,7 @@ namespace LorroVia
                 "END\r\n";
 
             // Returns the definition text for the caller to execute.
-            return strsql;
+            return dbObj;
         }
     }
 }

@@ -12,12 +12,12 @@ namespace LorroVia
     {
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject _item1 = new DBStoredObject();
-            _item1._Name = "AutoTrigger_ZHL_ZasobyHandloweLinijki_Update";
-            _item1._Typ = DBStoredObjectTypes.TR;
+            DBStoredObject dbObj = new DBStoredObject();
+            dbObj._Name = "AutoTrigger_ZHL_ZasobyHandloweLinijki_Update";
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // Changing ZHL_ID is refused outright, because every later step matches old and new
             // rows on ZHL_ID.
-            _item1._Text = @"
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_ZHL_ZasobyHandloweLinijki_Update
 ON ZHL_ZasobyHandloweLinijki
 INSTEAD OF UPDATE
@@ -223,7 +223,7 @@ exec dbo.spTZM_ZapiszZmiane 'ZHL_ZasobyHandloweLinijki'
 
 END
 ";
-            return _item1;
+            return dbObj;
         }
     }
 }

@@ -12,12 +12,12 @@ namespace LorroVia
     {
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject _item1 = new DBStoredObject();
-            _item1._Name = "AutoTrigger_ZHO_ZasobyHandloweOpisy_Delete";
-            _item1._Typ = DBStoredObjectTypes.TR;
+            DBStoredObject dbObj = new DBStoredObject();
+            dbObj._Name = "AutoTrigger_ZHO_ZasobyHandloweOpisy_Delete";
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // Connections whose APP_NAME is one of the three service names skip both the branch
             // check and the logging. Only the DELETE and spTZM_ZapiszZmiane always run.
-            _item1._Text = @"
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_ZHO_ZasobyHandloweOpisy_Delete
 ON ZHO_ZasobyHandloweOpisy
 INSTEAD OF DELETE
@@ -99,7 +99,7 @@ exec dbo.spTZM_ZapiszZmiane 'ZHO_ZasobyHandloweOpisy'
 
 END
 ";
-            return _item1;
+            return dbObj;
         }
     }
 }

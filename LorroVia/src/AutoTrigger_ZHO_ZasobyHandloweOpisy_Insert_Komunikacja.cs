@@ -12,12 +12,12 @@ namespace LorroVia
     {
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject _item1 = new DBStoredObject();
-            _item1._Name = "AutoTrigger_ZHO_ZasobyHandloweOpisy_Insert_Komunikacja";
-            _item1._Typ = DBStoredObjectTypes.TR;
+            DBStoredObject dbObj = new DBStoredObject();
+            dbObj._Name = "AutoTrigger_ZHO_ZasobyHandloweOpisy_Insert_Komunikacja";
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // The table code here is 'ZHO', not the full table name. It must match the code the
             // update trigger uses, or entries stay behind.
-            _item1._Text = @"
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_ZHO_ZasobyHandloweOpisy_Insert_Komunikacja 
     ON ZHO_ZasobyHandloweOpisy AFTER INSERT 
 AS
@@ -29,7 +29,7 @@ BEGIN
 
 END
 ";
-            return _item1;
+            return dbObj;
         }
     }
 }

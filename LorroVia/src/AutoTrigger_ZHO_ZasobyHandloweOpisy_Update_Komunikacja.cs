@@ -12,12 +12,12 @@ namespace LorroVia
     {
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject _item1 = new DBStoredObject();
-            _item1._Name = "AutoTrigger_ZHO_ZasobyHandloweOpisy_Update_Komunikacja";
-            _item1._Typ = DBStoredObjectTypes.TR;
+            DBStoredObject dbObj = new DBStoredObject();
+            dbObj._Name = "AutoTrigger_ZHO_ZasobyHandloweOpisy_Update_Komunikacja";
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // The join on Inserted makes this work per statement, so one update of many rows
             // clears all of their entries at once.
-            _item1._Text = @"
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_ZHO_ZasobyHandloweOpisy_Update_Komunikacja 
     ON ZHO_ZasobyHandloweOpisy AFTER UPDATE 
 AS
@@ -29,7 +29,7 @@ BEGIN
 
 END
 ";
-            return _item1;
+            return dbObj;
         }
     }
 }

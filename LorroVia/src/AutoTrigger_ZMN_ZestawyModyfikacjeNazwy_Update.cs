@@ -10,9 +10,9 @@ namespace LorroVia
         /// </summary>
         public static TortaDor.DBStoredObject CreateStoredObject()
         {
-            TortaDor.DBStoredObject strsql = new TortaDor.DBStoredObject();
-            strsql._Name = "AutoTrigger_ZMN_ZestawyModyfikacjeNazwy_Update";
-            strsql._Typ = TortaDor.DBStoredObjectTypes.TR;
+            TortaDor.DBStoredObject dbObj = new TortaDor.DBStoredObject();
+            dbObj._Name = "AutoTrigger_ZMN_ZestawyModyfikacjeNazwy_Update";
+            dbObj._Typ = TortaDor.DBStoredObjectTypes.TR;
             // The checks run in order and each one rolls back the whole statement on its first
             // failure. First, changing ZMN_ID is forbidden, because rows are matched to their
             // stored version by ID. Next, no other row may have the same language and modification
@@ -25,7 +25,7 @@ namespace LorroVia
             // remaining rows. A change to or from NULL also counts as a change. The log entry
             // (type 1) is written after each row's update. When the cursor is done,
             // spTZM_ZapiszZmiane records the change for the table.
-            strsql._Text = "\r\n" +
+            dbObj._Text = "\r\n" +
                 "CREATE TRIGGER AutoTrigger_ZMN_ZestawyModyfikacjeNazwy_Update\r\n" +
                 "ON ZMN_ZestawyModyfikacjeNazwy\r\n" +
                 "INSTEAD OF UPDATE\r\n" +
@@ -243,7 +243,7 @@ namespace LorroVia
                 "END\r\n";
 
             // Returns the definition only; nothing is executed here.
-            return strsql;
+            return dbObj;
         }
     }
 }

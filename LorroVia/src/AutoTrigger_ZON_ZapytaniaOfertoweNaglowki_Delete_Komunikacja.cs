@@ -12,13 +12,13 @@ namespace LorroVia
     {
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject _item1 = new DBStoredObject();
-            _item1._Name = "AutoTrigger_ZON_ZapytaniaOfertoweNaglowki_Delete_Komunikacja";
-            _item1._Typ = DBStoredObjectTypes.TR;
+            DBStoredObject dbObj = new DBStoredObject();
+            dbObj._Name = "AutoTrigger_ZON_ZapytaniaOfertoweNaglowki_Delete_Komunikacja";
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // The trigger inserts one URE row per row in Deleted, with URE_CzyWyslane set to 0. A
             // multi-row delete therefore queues every key, and a delete that matches no rows adds
             // nothing.
-            _item1._Text = "CREATE TRIGGER AutoTrigger_ZON_ZapytaniaOfertoweNaglowki_Delete_Komunikacja \r" +
+            dbObj._Text = "CREATE TRIGGER AutoTrigger_ZON_ZapytaniaOfertoweNaglowki_Delete_Komunikacja \r" +
                 "\n    ON ZON_ZapytaniaOfertoweNaglowki AFTER DELETE \r" +
                 "\nAS\r" +
                 "\nBEGIN\r" +
@@ -35,7 +35,7 @@ namespace LorroVia
                 "\n\r" +
                 "\nEND\r" +
                 "\n";
-            return _item1;
+            return dbObj;
         }
     }
 }

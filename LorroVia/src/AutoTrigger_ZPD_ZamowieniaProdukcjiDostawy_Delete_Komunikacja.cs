@@ -11,12 +11,12 @@ namespace LorroVia
         /// </summary>
         public static TortaDor.DBStoredObject CreateStoredObject()
         {
-            TortaDor.DBStoredObject strsql = new TortaDor.DBStoredObject();
-            strsql._Name = "AutoTrigger_ZPD_ZamowieniaProdukcjiDostawy_Delete_Komunikacja";
-            strsql._Typ = TortaDor.DBStoredObjectTypes.TR;
+            TortaDor.DBStoredObject dbObj = new TortaDor.DBStoredObject();
+            dbObj._Name = "AutoTrigger_ZPD_ZamowieniaProdukcjiDostawy_Delete_Komunikacja";
+            dbObj._Typ = TortaDor.DBStoredObjectTypes.TR;
             // The table name is stored in full here, unlike the short prefix used by the KMR
             // triggers, so readers of URE must match on the full name.
-            strsql._Text = "CREATE TRIGGER AutoTrigger_ZPD_ZamowieniaProdukcjiDostawy_Delete_Komunikacja \r\n" +
+            dbObj._Text = "CREATE TRIGGER AutoTrigger_ZPD_ZamowieniaProdukcjiDostawy_Delete_Komunikacja \r\n" +
                 "    ON ZPD_ZamowieniaProdukcjiDostawy AFTER DELETE \r\n" +
                 "AS\r\n" +
                 "BEGIN\r\n" +
@@ -33,7 +33,7 @@ namespace LorroVia
                 "\r\n" +
                 "END\r\n";
 
-            return strsql;
+            return dbObj;
         }
     }
 }

@@ -11,11 +11,11 @@ namespace LorroVia
         /// </summary>
         public static TortaDor.DBStoredObject CreateStoredObject()
         {
-            TortaDor.DBStoredObject strsql = new TortaDor.DBStoredObject();
+            TortaDor.DBStoredObject dbObj = new TortaDor.DBStoredObject();
             // The name must match the CREATE TRIGGER name inside the text, since both identify the
             // same database object.
-            strsql._Name = "AutoTrigger_ZSM_ZasobyMiedzynarodoweOpisy_Delete";
-            strsql._Typ = TortaDor.DBStoredObjectTypes.TR;
+            dbObj._Name = "AutoTrigger_ZSM_ZasobyMiedzynarodoweOpisy_Delete";
+            dbObj._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Calls from S4HSerwis, S4HSerwisApp or SQLRemoting skip the head-office check and the
             // audit log. They still delete the rows and record the change. The block fires only
             // when the workstation is not head office, two-way sending and sending data are on,
@@ -24,7 +24,7 @@ namespace LorroVia
             // The audit entry uses log type 3 and holds ZSM_Nazwa; a NULL name makes the whole
             // entry text NULL. The delete runs before spTZM_ZapiszZmiane, so the change is
             // recorded only after the rows are gone.
-            strsql._Text = "\r\n" +
+            dbObj._Text = "\r\n" +
                 "CREATE TRIGGER AutoTrigger_ZSM_ZasobyMiedzynarodoweOpisy_Delete\r\n" +
                 "ON ZSM_ZasobyMiedzynarodoweOpisy\r\n" +
                 "INSTEAD OF DELETE\r\n" +
@@ -108,7 +108,7 @@ namespace LorroVia
 
             // Returns the text unexecuted; a caller must run it against the database to create the
             // trigger.
-            return strsql;
+            return dbObj;
         }
     }
 }

@@ -7,12 +7,12 @@ namespace LorroVia
     {
         public static TortaDor.DBStoredObject CreateStoredObject()
         {
-            TortaDor.DBStoredObject tmpStoredObject = new TortaDor.DBStoredObject();
-            tmpStoredObject._Name = "AutoTrigger_PLT_PlikiTransferow_Update_Komunikacja";
-            tmpStoredObject._Typ = TortaDor.DBStoredObjectTypes.TR;
+            TortaDor.DBStoredObject dbObj = new TortaDor.DBStoredObject();
+            dbObj._Name = "AutoTrigger_PLT_PlikiTransferow_Update_Komunikacja";
+            dbObj._Typ = TortaDor.DBStoredObjectTypes.TR;
             // The join on Inserted uses the post-update PLT_ID, so a changed id leaves the old KMR
             // row in place.
-            tmpStoredObject._Text = @"
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_PLT_PlikiTransferow_Update_Komunikacja 
     ON PLT_PlikiTransferow AFTER UPDATE 
 AS
@@ -26,7 +26,7 @@ END
 ";
 
 
-            return tmpStoredObject;
+            return dbObj;
 
         }
     }

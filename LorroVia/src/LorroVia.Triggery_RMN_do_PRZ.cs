@@ -9,9 +9,9 @@ namespace LorroVia {
     /// </summary>
     public class AutoTrigger_RMN_RaportyMakraNaglowki_Delete {
         public static DBStoredObject CreateStoredObject() {
-            DBStoredObject tmp = new DBStoredObject();
-            tmp._Name = "AutoTrigger_RMN_RaportyMakraNaglowki_Delete";
-            tmp._Typ = DBStoredObjectTypes.TR;
+            DBStoredObject dbObj = new DBStoredObject();
+            dbObj._Name = "AutoTrigger_RMN_RaportyMakraNaglowki_Delete";
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // The head-office block fires only when the workstation found by HOST_NAME() is not
             // head office, the TAM_TabeleMetadane row says one-way sending, a deletable table and
             // data to be sent, and the last activity date is earlier than eleven months from now.
@@ -21,7 +21,7 @@ namespace LorroVia {
             // all headers or none. Each deleted header is logged with its RMN_ID as the key and
             // RMN_Nazwa in the message. Because the trigger is INSTEAD OF, the closing DELETE is
             // what actually removes the rows.
-            tmp._Text =
+            dbObj._Text =
 @"
 CREATE TRIGGER AutoTrigger_RMN_RaportyMakraNaglowki_Delete
 ON RMN_RaportyMakraNaglowki
@@ -115,7 +115,7 @@ exec dbo.spTZM_ZapiszZmiane 'RMN_RaportyMakraNaglowki'
 
 END
 ";
-            return tmp;
+            return dbObj;
         }
     }
 
@@ -127,10 +127,10 @@ END
     /// </summary>
     public class AutoTrigger_RML_RaportyMakraLinijki_Update_Komunikacja {
         public static DBStoredObject CreateStoredObject() {
-            DBStoredObject tmp = new DBStoredObject();
-            tmp._Name = "AutoTrigger_RML_RaportyMakraLinijki_Update_Komunikacja";
-            tmp._Typ = DBStoredObjectTypes.TR;
-            tmp._Text =
+            DBStoredObject dbObj = new DBStoredObject();
+            dbObj._Name = "AutoTrigger_RML_RaportyMakraLinijki_Update_Komunikacja";
+            dbObj._Typ = DBStoredObjectTypes.TR;
+            dbObj._Text =
 @"
 CREATE TRIGGER AutoTrigger_RML_RaportyMakraLinijki_Update_Komunikacja 
     ON RML_RaportyMakraLinijki AFTER UPDATE 
@@ -143,7 +143,7 @@ BEGIN
 
 END
 ";
-            return tmp;
+            return dbObj;
         }
     }
 
@@ -153,10 +153,10 @@ END
     /// </summary>
     public class AutoTrigger_PXR_PodXRop_Update_Komunikacja {
         public static DBStoredObject CreateStoredObject() {
-            DBStoredObject tmp = new DBStoredObject();
-            tmp._Name = "AutoTrigger_PXR_PodXRop_Update_Komunikacja";
-            tmp._Typ = DBStoredObjectTypes.TR;
-            tmp._Text =
+            DBStoredObject dbObj = new DBStoredObject();
+            dbObj._Name = "AutoTrigger_PXR_PodXRop_Update_Komunikacja";
+            dbObj._Typ = DBStoredObjectTypes.TR;
+            dbObj._Text =
 @"
 CREATE TRIGGER AutoTrigger_PXR_PodXRop_Update_Komunikacja 
     ON PXR_PodXRop AFTER UPDATE 
@@ -169,7 +169,7 @@ BEGIN
 
 END
 ";
-            return tmp;
+            return dbObj;
         }
     }
 
@@ -179,10 +179,10 @@ END
     /// </summary>
     public class AutoTrigger_PXR_PodXRop_Insert_Komunikacja {
         public static DBStoredObject CreateStoredObject() {
-            DBStoredObject tmp = new DBStoredObject();
-            tmp._Name = "AutoTrigger_PXR_PodXRop_Insert_Komunikacja";
-            tmp._Typ = DBStoredObjectTypes.TR;
-            tmp._Text =
+            DBStoredObject dbObj = new DBStoredObject();
+            dbObj._Name = "AutoTrigger_PXR_PodXRop_Insert_Komunikacja";
+            dbObj._Typ = DBStoredObjectTypes.TR;
+            dbObj._Text =
 @"CREATE TRIGGER AutoTrigger_PXR_PodXRop_Insert_Komunikacja 
     ON PXR_PodXRop AFTER INSERT 
 AS
@@ -194,7 +194,7 @@ BEGIN
 
 END
 ";
-            return tmp;
+            return dbObj;
         }
     }
 
@@ -207,13 +207,13 @@ END
     /// </summary>
     public class AutoTrigger_PWM_PrzedzialyWiekoweMiedzynarodoweOpisy_Insert {
         public static DBStoredObject CreateStoredObject() {
-            DBStoredObject tmp = new DBStoredObject();
-            tmp._Name = "AutoTrigger_PWM_PrzedzialyWiekoweMiedzynarodoweOpisy_Insert";
-            tmp._Typ = DBStoredObjectTypes.TR;
+            DBStoredObject dbObj = new DBStoredObject();
+            dbObj._Name = "AutoTrigger_PWM_PrzedzialyWiekoweMiedzynarodoweOpisy_Insert";
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // Rows arrive with an ID of zero, a negative ID or NULL are given a new ID by
             // spPodajIDDlaTabeli; positive IDs are kept. Each row is matched back by its number in
             // a numbered copy of INSERTED, so it is inserted once, under its own ID.
-            tmp._Text =
+            dbObj._Text =
 @"
 CREATE TRIGGER AutoTrigger_PWM_PrzedzialyWiekoweMiedzynarodoweOpisy_Insert
 ON PWM_PrzedzialyWiekoweMiedzynarodoweOpisy
@@ -374,7 +374,7 @@ exec dbo.spTZM_ZapiszZmiane 'PWM_PrzedzialyWiekoweMiedzynarodoweOpisy'
 
 END
 ";
-            return tmp;
+            return dbObj;
         }
     }
 
@@ -385,10 +385,10 @@ END
     /// </summary>
     public class AutoTrigger_PSK_PrintSpoolerKodowanieZnakow_Delete {
         public static DBStoredObject CreateStoredObject() {
-            DBStoredObject tmp = new DBStoredObject();
-            tmp._Name = "AutoTrigger_PSK_PrintSpoolerKodowanieZnakow_Delete";
-            tmp._Typ = DBStoredObjectTypes.TR;
-            tmp._Text =
+            DBStoredObject dbObj = new DBStoredObject();
+            dbObj._Name = "AutoTrigger_PSK_PrintSpoolerKodowanieZnakow_Delete";
+            dbObj._Typ = DBStoredObjectTypes.TR;
+            dbObj._Text =
 @"
 CREATE TRIGGER AutoTrigger_PSK_PrintSpoolerKodowanieZnakow_Delete
 ON PSK_PrintSpoolerKodowanieZnakow
@@ -415,7 +415,7 @@ BEGIN
   END
 END
 ";
-            return tmp;
+            return dbObj;
         }
     }
 
@@ -427,10 +427,10 @@ END
     /// </summary>
     public class AutoTrigger_PRZ_Przyciski_Delete {
         public static DBStoredObject CreateStoredObject() {
-            DBStoredObject tmp = new DBStoredObject();
-            tmp._Name = "AutoTrigger_PRZ_Przyciski_Delete";
-            tmp._Typ = DBStoredObjectTypes.TR;
-            tmp._Text =
+            DBStoredObject dbObj = new DBStoredObject();
+            dbObj._Name = "AutoTrigger_PRZ_Przyciski_Delete";
+            dbObj._Typ = DBStoredObjectTypes.TR;
+            dbObj._Text =
 @"
 CREATE TRIGGER AutoTrigger_PRZ_Przyciski_Delete
 ON PRZ_Przyciski
@@ -489,7 +489,7 @@ exec dbo.spTZM_ZapiszZmiane 'PRZ_Przyciski'
 
 END
 ";
-            return tmp;
+            return dbObj;
         }
     }
 }

@@ -11,10 +11,10 @@ namespace LorroVia
     {
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject ObDST = new DBStoredObject();
-             ObDST._Name = "AutoTrigger_ACU_ArtykulyCenyUzgodnione_Insert_Komunikacja";
-            ObDST._Typ = DBStoredObjectTypes.TR;
-            ObDST._Text = @"CREATE TRIGGER AutoTrigger_ACU_ArtykulyCenyUzgodnione_Insert_Komunikacja 
+            DBStoredObject dbObj = new DBStoredObject();
+             dbObj._Name = "AutoTrigger_ACU_ArtykulyCenyUzgodnione_Insert_Komunikacja";
+            dbObj._Typ = DBStoredObjectTypes.TR;
+            dbObj._Text = @"CREATE TRIGGER AutoTrigger_ACU_ArtykulyCenyUzgodnione_Insert_Komunikacja 
     ON ACU_ArtykulyCenyUzgodnione AFTER INSERT 
 AS
 BEGIN
@@ -25,7 +25,7 @@ BEGIN
 
 END
 ";
-            return ObDST;
+            return dbObj;
         }
     }
 }
@@ -40,10 +40,10 @@ namespace LorroVia
     {
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject ObDST = new DBStoredObject();
-            ObDST._Name = "Trigger_WAL_Waluty_After_Insert";
-            ObDST._Typ = DBStoredObjectTypes.TR;
-            ObDST._Text = @"CREATE TRIGGER [dbo].[Trigger_WAL_Waluty_After_Insert]
+            DBStoredObject dbObj = new DBStoredObject();
+            dbObj._Name = "Trigger_WAL_Waluty_After_Insert";
+            dbObj._Typ = DBStoredObjectTypes.TR;
+            dbObj._Text = @"CREATE TRIGGER [dbo].[Trigger_WAL_Waluty_After_Insert]
 ON [dbo].[WAL_Waluty]
 AFTER INSERT
 AS
@@ -72,7 +72,7 @@ BEGIN
 END
 ";
 
-            return ObDST;
+            return dbObj;
 
         }
     }

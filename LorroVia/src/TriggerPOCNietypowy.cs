@@ -9,10 +9,10 @@ namespace LorroVia
     {
         public static DBStoredObject CreateStoredObject()
         {
-			DBStoredObject tempVar = new DBStoredObject();
-			tempVar._Name = "TriggerPOCNietypowy";
-			tempVar._Typ = DBStoredObjectTypes.TR;
-			tempVar._Text = @"-- =============================================
+			DBStoredObject dbObj = new DBStoredObject();
+			dbObj._Name = "TriggerPOCNietypowy";
+			dbObj._Typ = DBStoredObjectTypes.TR;
+			dbObj._Text = @"-- =============================================
 -- Author:		<Author,,Name>
 -- Create date: <Create Date,,>
 -- Description:	<Description,,>
@@ -26,7 +26,7 @@ BEGIN
 END
 
 ";
-			return tempVar;
+			return dbObj;
         }
     }
 }

@@ -9,13 +9,13 @@ namespace LorroVia
     {
         public static DBStoredObject CreateStoredObject()
         {
-			DBStoredObject tempVar = new DBStoredObject();
-			tempVar._Name = "Trigger_ART_AfterDelete";
-			tempVar._Typ = DBStoredObjectTypes.TR;
+			DBStoredObject dbObj = new DBStoredObject();
+			dbObj._Name = "Trigger_ART_AfterDelete";
+			dbObj._Typ = DBStoredObjectTypes.TR;
 			// Deletion is refused while any stock batch of the article appears on a warehouse
 			// document line. Otherwise the article's batches are deleted with it, and on a delete
 			// error the whole transaction is rolled back.
-			tempVar._Text = @"CREATE TRIGGER [dbo].[Trigger_ART_AfterDelete]
+			dbObj._Text = @"CREATE TRIGGER [dbo].[Trigger_ART_AfterDelete]
 ON [dbo].[ART_Artykuly]
 AFTER DELETE
 AS
@@ -54,7 +54,7 @@ BEGIN
     
 END
 ";
-			return tempVar;
+			return dbObj;
         }
     }
 }

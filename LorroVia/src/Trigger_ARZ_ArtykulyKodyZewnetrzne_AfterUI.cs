@@ -9,12 +9,12 @@ namespace LorroVia
     {
         public static DBStoredObject CreateStoredObject()
         {
-			DBStoredObject tempVar = new DBStoredObject();
-			tempVar._Name = "Trigger_ARZ_ArtykulyKodyZewnetrzne_AfterUI";
-			tempVar._Typ = DBStoredObjectTypes.TR;
+			DBStoredObject dbObj = new DBStoredObject();
+			dbObj._Name = "Trigger_ARZ_ArtykulyKodyZewnetrzne_AfterUI";
+			dbObj._Typ = DBStoredObjectTypes.TR;
 			// Every contractor whose codes the statement touches is marked, even when the batch
 			// touches codes of several contractors.
-			tempVar._Text = @"-- =============================================
+			dbObj._Text = @"-- =============================================
 -- Author:		<Author,,Name>
 -- Create date: <Create Date,,>
 -- Description:	<Description,,>
@@ -35,7 +35,7 @@ BEGIN
 	END
 END
 ";
-			return tempVar;
+			return dbObj;
         }
     }
 }

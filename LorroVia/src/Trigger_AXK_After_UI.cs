@@ -12,14 +12,14 @@ namespace LorroVia
     {
         public static TortaDor.DBStoredObject CreateStoredObject()
         {
-            TortaDor.DBStoredObject a = new TortaDor.DBStoredObject();
-            a._Name = "Trigger_AXK_After_UI";
-            a._Typ = TortaDor.DBStoredObjectTypes.TR;
+            TortaDor.DBStoredObject dbObj = new TortaDor.DBStoredObject();
+            dbObj._Name = "Trigger_AXK_After_UI";
+            dbObj._Typ = TortaDor.DBStoredObjectTypes.TR;
             // SEM_ZmianaArtykulow is stamped before the service-name check, so every session
             // records an article change, including the excluded ones. The later checks look at the
             // whole table, not only the changed rows, and roll back with the names of the
             // offending articles:
-            a._Text = @"
+            dbObj._Text = @"
 CREATE TRIGGER [dbo].[Trigger_AXK_After_UI]
 ON [dbo].[AXK_ArtXKat]
 AFTER INSERT, UPDATE, DELETE
@@ -218,7 +218,7 @@ END
 
 
 ";
-            return a;
+            return dbObj;
         }
     }
 }

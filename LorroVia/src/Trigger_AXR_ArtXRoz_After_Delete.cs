@@ -7,12 +7,12 @@ namespace LorroVia
     {
         public static TortaDor.DBStoredObject CreateStoredObject()
         {
-            TortaDor.DBStoredObject a = new TortaDor.DBStoredObject();
-            a._Name = "Trigger_AXR_ArtXRoz_After_Delete";
-            a._Typ = TortaDor.DBStoredObjectTypes.TR;
+            TortaDor.DBStoredObject dbObj = new TortaDor.DBStoredObject();
+            dbObj._Name = "Trigger_AXR_ArtXRoz_After_Delete";
+            dbObj._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Removes the dashboard communication entries that point to the deleted AXR rows, so
             // no DAS entry is left referring to a row that no longer exists.
-            a._Text = @"-- =============================================
+            dbObj._Text = @"-- =============================================
 -- Author:		<Author,,Name>
 -- Create date: <Create Date,,>
 -- Description:	<Description,,>
@@ -26,7 +26,7 @@ BEGIN
 	WHERE DAS_Tabela='AXR_ArtXRoz' AND DAS_DanaID IN (SELECT AXR_ID FROM Deleted)
 END
 ";
-            return a;
+            return dbObj;
         }
     }
 }

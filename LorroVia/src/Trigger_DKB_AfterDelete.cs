@@ -15,10 +15,10 @@ namespace LorroVia
         // Metoda zwraca obiekt zawierajacy nazwe oraz tekst triggera/procedury skladowanej.
         public static TortaDor.DBStoredObject CreateStoredObject()
         {
-            DBStoredObject loRetv = new DBStoredObject();
-            loRetv._Name ="Trigger_DKB_AfterDelete";
-            loRetv._Typ=DBStoredObjectTypes.TR;
-            loRetv._Text = @"CREATE TRIGGER [dbo].[Trigger_DKB_AfterDelete]
+            DBStoredObject dbObj = new DBStoredObject();
+            dbObj._Name ="Trigger_DKB_AfterDelete";
+            dbObj._Typ=DBStoredObjectTypes.TR;
+            dbObj._Text = @"CREATE TRIGGER [dbo].[Trigger_DKB_AfterDelete]
 ON [dbo].[DKB_DokumentyKasowoBankowe]
 AFTER DELETE
 AS
@@ -95,7 +95,7 @@ END
 
 END
 ";
-            return loRetv;
+            return dbObj;
         }
     }
 }

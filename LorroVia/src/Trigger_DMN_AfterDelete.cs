@@ -12,11 +12,11 @@ namespace LorroVia
     {
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject ObDST = new DBStoredObject();
+            DBStoredObject dbObj = new DBStoredObject();
 
-            ObDST._Name = "Trigger_DMN_AfterDelete";
-            ObDST._Typ = DBStoredObjectTypes.TR;
-            ObDST._Text = @"
+            dbObj._Name = "Trigger_DMN_AfterDelete";
+            dbObj._Typ = DBStoredObjectTypes.TR;
+            dbObj._Text = @"
 CREATE TRIGGER [dbo].[Trigger_DMN_AfterDelete]
 ON [dbo].[DMN_DokumentyMagazynoweNaglowki]
 AFTER DELETE
@@ -94,7 +94,7 @@ END
 
 END
 ";
-            return ObDST;
+            return dbObj;
         }
     }
 }

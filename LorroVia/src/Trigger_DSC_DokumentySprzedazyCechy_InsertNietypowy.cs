@@ -13,10 +13,10 @@ namespace LorroVia
         // Metoda zwraca obiekt zawierajacy nazwe oraz tekst triggera/procedury skladowanej.
         public static TortaDor.DBStoredObject CreateStoredObject()
         {
-            DBStoredObject loRetv = new DBStoredObject();
-            loRetv._Name ="Trigger_DSC_DokumentySprzedazyCechy_InsertNietypowy";
-            loRetv._Typ=DBStoredObjectTypes.TR;
-            loRetv._Text = @"
+            DBStoredObject dbObj = new DBStoredObject();
+            dbObj._Name ="Trigger_DSC_DokumentySprzedazyCechy_InsertNietypowy";
+            dbObj._Typ=DBStoredObjectTypes.TR;
+            dbObj._Text = @"
 CREATE TRIGGER [dbo].[Trigger_DSC_DokumentySprzedazyCechy_InsertNietypowy]
 ON [dbo].[DSC_DokumentySprzedazyCechy]
 INSTEAD OF INSERT
@@ -68,7 +68,7 @@ DEALLOCATE Dodane
 
 END
 ";
-            return loRetv;
+            return dbObj;
         }
     }
 }

@@ -12,10 +12,10 @@ namespace LorroVia
         // Metoda zwraca obiekt zawierajacy nazwe oraz tekst triggera/procedury skladowanej.
         public static TortaDor.DBStoredObject CreateStoredObject()
         {
-            DBStoredObject loRetv = new DBStoredObject();
-            loRetv._Name ="Trigger_DSN_DlaDAS";
-            loRetv._Typ=DBStoredObjectTypes.TR;
-            loRetv._Text = @"-- =============================================
+            DBStoredObject dbObj = new DBStoredObject();
+            dbObj._Name ="Trigger_DSN_DlaDAS";
+            dbObj._Typ=DBStoredObjectTypes.TR;
+            dbObj._Text = @"-- =============================================
 -- Author:		<Author,,Name>
 -- Create date: <Create Date,,>
 -- Description:	<Description,,>
@@ -30,7 +30,7 @@ BEGIN
 	WHERE DAS_DanaID IN (SELECT DSN_ID FROM Deleted) AND DAS_Tabela='DSN_DokumentySprzedazyNaglowki'
 END
 ";
-            return loRetv;
+            return dbObj;
         }
     }
 }

@@ -7,14 +7,14 @@ namespace LorroVia
     {
         public static TortaDor.DBStoredObject CreateStoredObject()
         {
-            TortaDor.DBStoredObject a = new TortaDor.DBStoredObject();
-            a._Name = "Trigger_DSW_DokumentySprzedazyWysylkiTransakcji_InsertNietypowy";
-            a._Typ = TortaDor.DBStoredObjectTypes.TR;
+            TortaDor.DBStoredObject dbObj = new TortaDor.DBStoredObject();
+            dbObj._Name = "Trigger_DSW_DokumentySprzedazyWysylkiTransakcji_InsertNietypowy";
+            dbObj._Typ = TortaDor.DBStoredObjectTypes.TR;
             // A cursor walks the incoming rows one by one. A DSW_ID that is NULL or not positive
             // gets a new ID from spPodajIDDlaTabeli; any other ID is kept. Each row is matched
             // back by its number in a numbered copy of INSERTED, so it is inserted once, under
             // its own ID.
-            a._Text = @"CREATE TRIGGER [dbo].[Trigger_DSW_DokumentySprzedazyWysylkiTransakcji_InsertNietypowy]
+            dbObj._Text = @"CREATE TRIGGER [dbo].[Trigger_DSW_DokumentySprzedazyWysylkiTransakcji_InsertNietypowy]
 ON [dbo].[DSW_DokumentySprzedazyWysylkiTransakcji]
 INSTEAD OF INSERT
 AS
@@ -77,7 +77,7 @@ DEALLOCATE Dodane
 
 END
 ";
-            return a;
+            return dbObj;
         }
     }
 }

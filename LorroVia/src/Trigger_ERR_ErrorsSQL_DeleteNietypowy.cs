@@ -9,10 +9,10 @@ namespace LorroVia
     {
         public static DBStoredObject CreateStoredObject()
         {
-			DBStoredObject tempVar = new DBStoredObject();
-			tempVar._Name = "Trigger_ERR_ErrorsSQL_DeleteNietypowy";
-			tempVar._Typ = DBStoredObjectTypes.TR;
-			tempVar._Text = @"CREATE TRIGGER [dbo].[Trigger_ERR_ErrorsSQL_DeleteNietypowy]
+			DBStoredObject dbObj = new DBStoredObject();
+			dbObj._Name = "Trigger_ERR_ErrorsSQL_DeleteNietypowy";
+			dbObj._Typ = DBStoredObjectTypes.TR;
+			dbObj._Text = @"CREATE TRIGGER [dbo].[Trigger_ERR_ErrorsSQL_DeleteNietypowy]
 ON [dbo].[ERR_ErrorsSQL]
 INSTEAD OF DELETE
 AS
@@ -35,7 +35,7 @@ BEGIN
 END
 
 ";
-			return tempVar;
+			return dbObj;
         }
     }
 }

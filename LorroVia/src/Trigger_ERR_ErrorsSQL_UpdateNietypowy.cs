@@ -14,10 +14,10 @@ namespace LorroVia
         {
             // The accepted rows are written back one at a time, keyed by ERR_ID, which is
             // unchanged because key updates were refused.
-            DBStoredObject loRetv = new DBStoredObject();
-            loRetv._Name ="Trigger_ERR_ErrorsSQL_UpdateNietypowy";
-            loRetv._Typ=DBStoredObjectTypes.TR;
-            loRetv._Text = @"CREATE TRIGGER [dbo].[Trigger_ERR_ErrorsSQL_UpdateNietypowy]
+            DBStoredObject dbObj = new DBStoredObject();
+            dbObj._Name ="Trigger_ERR_ErrorsSQL_UpdateNietypowy";
+            dbObj._Typ=DBStoredObjectTypes.TR;
+            dbObj._Text = @"CREATE TRIGGER [dbo].[Trigger_ERR_ErrorsSQL_UpdateNietypowy]
 ON dbo.ERR_ErrorsSQL
 INSTEAD OF UPDATE
 AS
@@ -79,7 +79,7 @@ BEGIN
 END
 
 ";
-            return loRetv;
+            return dbObj;
         }
     }
 }

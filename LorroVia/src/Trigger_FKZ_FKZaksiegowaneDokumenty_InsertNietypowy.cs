@@ -6,11 +6,11 @@ namespace LorroVia
     {
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject ObDST = new DBStoredObject();
+            DBStoredObject dbObj = new DBStoredObject();
 
-            ObDST._Name = "Trigger_FKZ_FKZaksiegowaneDokumenty_InsertNietypowy";
-            ObDST._Typ = DBStoredObjectTypes.TR;
-            ObDST._Text = @"
+            dbObj._Name = "Trigger_FKZ_FKZaksiegowaneDokumenty_InsertNietypowy";
+            dbObj._Typ = DBStoredObjectTypes.TR;
+            dbObj._Text = @"
 
 CREATE TRIGGER [dbo].[Trigger_FKZ_FKZaksiegowaneDokumenty_InsertNietypowy]
 ON [dbo].[FKZ_FKZaksiegowaneDokumenty]
@@ -49,7 +49,7 @@ BEGIN
     
 END
 ";
-            return ObDST;
+            return dbObj;
         }
     }
 }

@@ -11,14 +11,14 @@ namespace LorroVia
     {
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject ObDST = new DBStoredObject();
+            DBStoredObject dbObj = new DBStoredObject();
 
-            ObDST._Name = "Trigger_JEM_JednostkiMiary_AfterUID";
-            ObDST._Typ = DBStoredObjectTypes.TR;
+            dbObj._Name = "Trigger_JEM_JednostkiMiary_AfterUID";
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // On a rename, PTM_JMM and PTM_JMZ are rewritten from the old name to the new one. Old
             // names that are empty or NULL are skipped. The variables are tinyint and char(3), so
             // IDs above 255 fail and longer names are cut to three characters before matching.
-            ObDST._Text = @"CREATE TRIGGER [dbo].[Trigger_JEM_JednostkiMiary_AfterUID]
+            dbObj._Text = @"CREATE TRIGGER [dbo].[Trigger_JEM_JednostkiMiary_AfterUID]
 ON dbo.JEM_JednostkiMiary
 AFTER UPDATE, INSERT, DELETE
 AS
@@ -87,7 +87,7 @@ BEGIN
     
 END
 ";
-            return ObDST;
+            return dbObj;
         }
     }
 }

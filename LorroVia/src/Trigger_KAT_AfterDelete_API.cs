@@ -9,13 +9,13 @@ namespace LorroVia
     {
         public static DBStoredObject CreateStoredObject()
         {
-			DBStoredObject tempVar = new DBStoredObject();
-			tempVar._Name = "Trigger_KAT_AfterDelete_API";
-			tempVar._Typ = DBStoredObjectTypes.TR;
+			DBStoredObject dbObj = new DBStoredObject();
+			dbObj._Name = "Trigger_KAT_AfterDelete_API";
+			dbObj._Typ = DBStoredObjectTypes.TR;
 			// Deleted IDs that are already logged have their existing entries reset, and the other
 			// IDs in the same batch are added as new rows. Deletes from the service
 			// applications are not logged.
-			tempVar._Text = @"CREATE TRIGGER [dbo].[Trigger_KAT_AfterDelete_API]
+			dbObj._Text = @"CREATE TRIGGER [dbo].[Trigger_KAT_AfterDelete_API]
 ON dbo.KAT_Kategorie
 AFTER DELETE
 AS
@@ -49,7 +49,7 @@ BEGIN
 
 END
 ";
-			return tempVar;
+			return dbObj;
         }
     }
 }

@@ -15,10 +15,10 @@ namespace LorroVia
         // Metoda zwraca obiekt zawierajacy nazwe oraz tekst triggera/procedury skladowanej.
         public static TortaDor.DBStoredObject CreateStoredObject()
         {
-            DBStoredObject loRetv = new DBStoredObject();
-            loRetv._Name ="Trigger_KAT_Kategorie_AfterIUD";
-            loRetv._Typ=DBStoredObjectTypes.TR;
-            loRetv._Text = @"CREATE TRIGGER [dbo].[Trigger_KAT_Kategorie_AfterIUD]
+            DBStoredObject dbObj = new DBStoredObject();
+            dbObj._Name ="Trigger_KAT_Kategorie_AfterIUD";
+            dbObj._Typ=DBStoredObjectTypes.TR;
+            dbObj._Text = @"CREATE TRIGGER [dbo].[Trigger_KAT_Kategorie_AfterIUD]
 ON dbo.KAT_Kategorie
 AFTER UPDATE, INSERT, DELETE
 AS
@@ -114,7 +114,7 @@ BEGIN
 
 END
 ";
-            return loRetv;
+            return dbObj;
         }
     }
 }

@@ -10,9 +10,9 @@ namespace LorroVia
     {
         public static TortaDor.DBStoredObject CreateStoredObject()
         {
-            TortaDor.DBStoredObject a = new TortaDor.DBStoredObject();
-            a._Name = "Trigger_KML_AfterInsert";
-            a._Typ = TortaDor.DBStoredObjectTypes.TR;
+            TortaDor.DBStoredObject dbObj = new TortaDor.DBStoredObject();
+            dbObj._Name = "Trigger_KML_AfterInsert";
+            dbObj._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Runs only when an inserted row has KTZID 10. It finds the latest KTZID 1 entry for
             // the same location and station, treating NULL as 0. The session counts as successful
             // only if no later entry has a KTZID other than 10, 50 or 52. In that case the session
@@ -20,7 +20,7 @@ namespace LorroVia
             // gives '...[7]'. The KMU row for that pair is updated if it exists, otherwise it is
             // inserted with 0 stored back as NULL. Separately, one unblocked KMS row with ID above
             // 1000000 for the pair is then blocked, whether or not the session succeeded.
-            a._Text = @"CREATE TRIGGER [dbo].[Trigger_KML_AfterInsert]
+            dbObj._Text = @"CREATE TRIGGER [dbo].[Trigger_KML_AfterInsert]
 ON [dbo].[KML_KomunikacjaLog]
 AFTER INSERT
 AS
@@ -109,7 +109,7 @@ BEGIN
 
 END
 ";
-            return a;
+            return dbObj;
         }
     }
 }

@@ -13,10 +13,10 @@ namespace LorroVia
         // Metoda zwraca obiekt zawierajacy nazwe oraz tekst triggera/procedury skladowanej.
         public static TortaDor.DBStoredObject CreateStoredObject()
         {
-            DBStoredObject loRetv = new DBStoredObject();
-            loRetv._Name ="Trigger_KNF_Konfiguracja_After";
-            loRetv._Typ=DBStoredObjectTypes.TR;
-            loRetv._Text = @"CREATE TRIGGER [dbo].[Trigger_KNF_Konfiguracja_After]
+            DBStoredObject dbObj = new DBStoredObject();
+            dbObj._Name ="Trigger_KNF_Konfiguracja_After";
+            dbObj._Typ=DBStoredObjectTypes.TR;
+            dbObj._Text = @"CREATE TRIGGER [dbo].[Trigger_KNF_Konfiguracja_After]
 ON [dbo].[KNF_Konfiguracja]
 AFTER INSERT, UPDATE
 AS
@@ -36,7 +36,7 @@ BEGIN
 	
 END
 ";
-            return loRetv;
+            return dbObj;
         }
     }
 }

@@ -11,11 +11,11 @@ namespace LorroVia
     {
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject ObDST = new DBStoredObject();
+            DBStoredObject dbObj = new DBStoredObject();
 
-            ObDST._Name = "Trigger_KXB_KonXBra_AfterUI";
-            ObDST._Typ = DBStoredObjectTypes.TR;
-            ObDST._Text = @"-- =============================================
+            dbObj._Name = "Trigger_KXB_KonXBra_AfterUI";
+            dbObj._Typ = DBStoredObjectTypes.TR;
+            dbObj._Text = @"-- =============================================
 -- Author:		<Author,,Name>
 -- Create date: <Create Date,,>
 -- Description:	<Description,,>
@@ -36,7 +36,7 @@ BEGIN
 	END
 END
 ";
-            return ObDST;
+            return dbObj;
         }
     }
 }

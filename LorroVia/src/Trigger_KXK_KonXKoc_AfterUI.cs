@@ -12,10 +12,10 @@ namespace LorroVia
         // Metoda zwraca obiekt zawierajacy nazwe oraz tekst triggera/procedury skladowanej.
         public static TortaDor.DBStoredObject CreateStoredObject()
         {
-            DBStoredObject loRetv = new DBStoredObject();
-            loRetv._Name ="Trigger_KXK_KonXKoc_AfterUI";
-            loRetv._Typ=DBStoredObjectTypes.TR;
-            loRetv._Text = @"-- =============================================
+            DBStoredObject dbObj = new DBStoredObject();
+            dbObj._Name ="Trigger_KXK_KonXKoc_AfterUI";
+            dbObj._Typ=DBStoredObjectTypes.TR;
+            dbObj._Text = @"-- =============================================
 -- Author:		<Author,,Name>
 -- Create date: <Create Date,,>
 -- Description:	<Description,,>
@@ -39,7 +39,7 @@ BEGIN
 	END
 END
 ";
-            return loRetv;
+            return dbObj;
         }
     }
 }

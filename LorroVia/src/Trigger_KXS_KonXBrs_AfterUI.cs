@@ -9,13 +9,13 @@ namespace LorroVia
     {
         public static TortaDor.DBStoredObject CreateStoredObject()
         {
-            TortaDor.DBStoredObject a = new TortaDor.DBStoredObject();
-            a._Name = "Trigger_KXS_KonXBrs_AfterUI";
-            a._Typ = TortaDor.DBStoredObjectTypes.TR;
+            TortaDor.DBStoredObject dbObj = new TortaDor.DBStoredObject();
+            dbObj._Name = "Trigger_KXS_KonXBrs_AfterUI";
+            dbObj._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Every contractor referenced by an inserted row gets KON_CzyWysylac set
             // to 1. The filter KON_CzyWysylac = 0 avoids rewriting rows that are already flagged.
             // Service sessions are excluded by APP_NAME().
-            a._Text = @"-- =============================================
+            dbObj._Text = @"-- =============================================
 -- Author:		<Author,,Name>
 -- Create date: <Create Date,,>
 -- Description:	<Description,,>
@@ -36,7 +36,7 @@ BEGIN
 	END
 END
 ";
-            return a;
+            return dbObj;
         }
     }
 }

@@ -7,14 +7,14 @@ namespace LorroVia
     {
         public static TortaDor.DBStoredObject CreateStoredObject()
         {
-            TortaDor.DBStoredObject a = new TortaDor.DBStoredObject();
-            a._Name = "Trigger_PAN_AfterUpdateInsert";
-            a._Typ = TortaDor.DBStoredObjectTypes.TR;
+            TortaDor.DBStoredObject dbObj = new TortaDor.DBStoredObject();
+            dbObj._Name = "Trigger_PAN_AfterUpdateInsert";
+            dbObj._Typ = TortaDor.DBStoredObjectTypes.TR;
             // The decision depends only on the PAN_CzyDomyslne value of one arbitrary row from
             // INSERTED. If it is 1, every other country is cleared. If it is 0 and no default
             // remains, that same row becomes the default again. With a multi-row update the chosen
             // row is not fixed.
-            a._Text = @"CREATE TRIGGER [dbo].[Trigger_PAN_AfterUpdateInsert]
+            dbObj._Text = @"CREATE TRIGGER [dbo].[Trigger_PAN_AfterUpdateInsert]
 ON [dbo].[PAN_Panstwa]
 AFTER UPDATE, INSERT
 AS
@@ -46,7 +46,7 @@ BEGIN
     
 END
 ";
-            return a;
+            return dbObj;
         }
     }
 }

@@ -9,14 +9,14 @@ namespace LorroVia
     {
         public static DBStoredObject CreateStoredObject()
         {
-			DBStoredObject tempVar = new DBStoredObject();
-			tempVar._Name = "Trigger_POR_PodzialyRachunkow_InsertNietypowy";
-			tempVar._Typ = DBStoredObjectTypes.TR;
+			DBStoredObject dbObj = new DBStoredObject();
+			dbObj._Name = "Trigger_POR_PodzialyRachunkow_InsertNietypowy";
+			dbObj._Typ = DBStoredObjectTypes.TR;
 			// POR_CzyWyslane is always stored as 0, whatever the caller sent. A POR_ID that is
 			// null, zero or negative is replaced by one from spPodajIDDlaTabeli. Each row is
 			// matched back by its number in a numbered copy of INSERTED, so it is inserted once,
 			// under its own ID. No change is recorded in spTZM_ZapiszZmiane.
-			tempVar._Text = @"
+			dbObj._Text = @"
 CREATE TRIGGER [dbo].[Trigger_POR_PodzialyRachunkow_InsertNietypowy]
 ON [dbo].[POR_PodzialyRachunkow]
 INSTEAD OF INSERT
@@ -131,7 +131,7 @@ END
 
 
 ";
-			return tempVar;
+			return dbObj;
         }
     }
 }

@@ -15,9 +15,9 @@ namespace LorroVia
         /// </summary>
         public static TortaDor.DBStoredObject CreateStoredObject()
         {
-            TortaDor.DBStoredObject a = new TortaDor.DBStoredObject();
-            a._Name = "Trigger_SSP_AfterUI";
-            a._Typ = TortaDor.DBStoredObjectTypes.TR;
+            TortaDor.DBStoredObject dbObj = new TortaDor.DBStoredObject();
+            dbObj._Name = "Trigger_SSP_AfterUI";
+            dbObj._Typ = TortaDor.DBStoredObjectTypes.TR;
             // The checks run in a fixed order and the first failure raises severity 16, rolls back
             // the whole statement and returns. First, a station's structure must belong to the
             // same station group as the station. Then each invoice register column must point to a
@@ -27,7 +27,7 @@ namespace LorroVia
             // single-row change, with that SSP_ID, and with no argument when several rows changed.
             // Only the first offending row is named in an error message; if the register type name
             // is NULL, the concatenated message becomes NULL.
-            a._Text = @"CREATE TRIGGER [dbo].[Trigger_SSP_AfterUI]
+            dbObj._Text = @"CREATE TRIGGER [dbo].[Trigger_SSP_AfterUI]
 ON [dbo].[SSP_StanowiskaSprzedazy]
 AFTER UPDATE, INSERT
 AS
@@ -211,7 +211,7 @@ BEGIN
     end
 END
 ";
-            return a;
+            return dbObj;
         }
     }
 }

@@ -11,10 +11,10 @@ namespace LorroVia
         // Metoda zwraca obiekt zawierajacy nazwe oraz tekst triggera/procedury skladowanej.
         public static TortaDor.DBStoredObject CreateStoredObject()
         {
-            DBStoredObject loRetv = new DBStoredObject();
-            loRetv._Name ="Trigger_STS_STolikiStatusy_AFTERUID";
-            loRetv._Typ=DBStoredObjectTypes.TR;
-            loRetv._Text = @"-- =============================================
+            DBStoredObject dbObj = new DBStoredObject();
+            dbObj._Name ="Trigger_STS_STolikiStatusy_AFTERUID";
+            dbObj._Typ=DBStoredObjectTypes.TR;
+            dbObj._Text = @"-- =============================================
 -- Author:		<Author,,Name>
 -- Create date: <Create Date,,>
 -- Description:	<Description,,>
@@ -29,7 +29,7 @@ BEGIN
 
 END
 ";
-            return loRetv;
+            return dbObj;
         }
     }
 }

@@ -9,16 +9,16 @@ namespace LorroVia
     {
         public static DBStoredObject CreateStoredObject()
         {
-			DBStoredObject tempVar = new DBStoredObject();
-			tempVar._Name = "Trigger_VAT_VAT_Update_Niestandardowy";
-			tempVar._Typ = DBStoredObjectTypes.TR;
+			DBStoredObject dbObj = new DBStoredObject();
+			dbObj._Name = "Trigger_VAT_VAT_Update_Niestandardowy";
+			dbObj._Typ = DBStoredObjectTypes.TR;
 			// A symbol change is refused while the old symbol is still used by sales lines,
 			// invoice lines or stock batches, because those tables hold the symbol text and not
 			// the ID. Each saved row then copies its VAT_DataOd, cut to midnight by fnGodzinaZero,
 			// to every rate in the same VAT_Okres, so one period keeps a single start date. The
 			// final check rolls back the whole update if any period ends up with more than one
 			// VAT_PanID. VAT_DataDo is never written here.
-			tempVar._Text = @"CREATE TRIGGER [dbo].[Trigger_VAT_VAT_Update_Niestandardowy]
+			dbObj._Text = @"CREATE TRIGGER [dbo].[Trigger_VAT_VAT_Update_Niestandardowy]
 ON [dbo].[VAT_VAT]
 INSTEAD OF UPDATE
 AS
@@ -194,7 +194,7 @@ BEGIN
 
 END
 ";
-			return tempVar;
+			return dbObj;
         }
     }
 }
