@@ -15,10 +15,10 @@ namespace LorroVia
         {
             // Only deleted IDs not already in URE_UsunieteRekordy are inserted. The KMR cleanup
             // that follows, keyed by 'CEW', runs regardless.
-            DBStoredObject sp = new DBStoredObject();
-            sp._Name = "AutoTrigger_CEW_CenyEwidencyjne_Delete_Komunikacja";
-            sp._Typ = DBStoredObjectTypes.TR;
-            sp._Text = @"
+            DBStoredObject dbObj = new DBStoredObject();
+            dbObj._Name = "AutoTrigger_CEW_CenyEwidencyjne_Delete_Komunikacja";
+            dbObj._Typ = DBStoredObjectTypes.TR;
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_CEW_CenyEwidencyjne_Delete_Komunikacja 
     ON CEW_CenyEwidencyjne AFTER DELETE 
 AS
@@ -43,7 +43,7 @@ IF EXISTS(SELECT 1 FROM DELETED)
 END
 ";
 
-            return sp;
+            return dbObj;
         }
     }
 

@@ -20,14 +20,14 @@ namespace LorroVia
             // An ID of NULL or 0 or less gets a new value from spPodajIDDlaTabeli. Each row is
             // matched back by its number in a numbered copy of INSERTED, so it is inserted
             // once, under its own ID.
-            DBStoredObject sp = new DBStoredObject();
+            DBStoredObject dbObj = new DBStoredObject();
             // LEN ignores trailing spaces, so a name made only of spaces counts as empty and is
             // rejected.
-            sp._Name = "AutoTrigger_CRS_CRMStatusy_Insert";
-            sp._Typ = DBStoredObjectTypes.TR;
+            dbObj._Name = "AutoTrigger_CRS_CRMStatusy_Insert";
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // The name check compares against existing rows only, not between rows in the same
             // batch.
-            sp._Text = @"
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_CRS_CRMStatusy_Insert
 ON CRS_CRMStatusy
 INSTEAD OF INSERT
@@ -165,7 +165,7 @@ END
 ";
 
             // The change is recorded once per statement, after the cursor has closed.
-            return sp;
+            return dbObj;
         }
     }
 

@@ -13,10 +13,10 @@ namespace LorroVia
     {
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject sp = new DBStoredObject();
-            sp._Name = "AutoTrigger_DOK_DokumentyOkresy_Insert_Komunikacja";
-            sp._Typ = DBStoredObjectTypes.TR;
-            sp._Text = @"CREATE TRIGGER AutoTrigger_DOK_DokumentyOkresy_Insert_Komunikacja 
+            DBStoredObject dbObj = new DBStoredObject();
+            dbObj._Name = "AutoTrigger_DOK_DokumentyOkresy_Insert_Komunikacja";
+            dbObj._Typ = DBStoredObjectTypes.TR;
+            dbObj._Text = @"CREATE TRIGGER AutoTrigger_DOK_DokumentyOkresy_Insert_Komunikacja 
     ON DOK_DokumentyOkresy AFTER INSERT 
 AS
 BEGIN
@@ -28,7 +28,7 @@ BEGIN
 END
 ";
 
-            return sp;
+            return dbObj;
         }
     }
 

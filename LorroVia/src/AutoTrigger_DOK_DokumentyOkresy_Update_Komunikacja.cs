@@ -13,10 +13,10 @@ namespace LorroVia
     {
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject sp = new DBStoredObject();
-            sp._Name = "AutoTrigger_DOK_DokumentyOkresy_Update_Komunikacja";
-            sp._Typ = DBStoredObjectTypes.TR;
-            sp._Text = @"
+            DBStoredObject dbObj = new DBStoredObject();
+            dbObj._Name = "AutoTrigger_DOK_DokumentyOkresy_Update_Komunikacja";
+            dbObj._Typ = DBStoredObjectTypes.TR;
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_DOK_DokumentyOkresy_Update_Komunikacja 
     ON DOK_DokumentyOkresy AFTER UPDATE 
 AS
@@ -29,7 +29,7 @@ BEGIN
 END
 ";
 
-            return sp;
+            return dbObj;
         }
     }
 

@@ -19,11 +19,11 @@ namespace LorroVia
         {
             // DOL_ID 1 is the default object. A batch containing it fails as a whole and nothing
             // is deleted.
-            DBStoredObject sp = new DBStoredObject();
-            sp._Name = "AutoTrigger_DOL_DokumentyGrupyWLokalach_Delete";
-            sp._Typ = DBStoredObjectTypes.TR;
+            DBStoredObject dbObj = new DBStoredObject();
+            dbObj._Name = "AutoTrigger_DOL_DokumentyGrupyWLokalach_Delete";
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // Exempt service applications skip both checks but still delete, including DOL_ID 1.
-            sp._Text = @"
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_DOL_DokumentyGrupyWLokalach_Delete
 ON DOL_DokumentyGrupyWLokalach
 INSTEAD OF DELETE
@@ -89,7 +89,7 @@ exec dbo.spTZM_ZapiszZmiane 'DOL_DokumentyGrupyWLokalach'
 END
 ";
 
-            return sp;
+            return dbObj;
         }
     }
 

@@ -13,10 +13,10 @@ namespace LorroVia
     {
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject sp = new DBStoredObject();
-            sp._Name = "AutoTrigger_DSB_DokumentySprzedazyNumeryBonow_Delete_Komunikacja";
-            sp._Typ = DBStoredObjectTypes.TR;
-            sp._Text = @"CREATE TRIGGER AutoTrigger_DSB_DokumentySprzedazyNumeryBonow_Delete_Komunikacja 
+            DBStoredObject dbObj = new DBStoredObject();
+            dbObj._Name = "AutoTrigger_DSB_DokumentySprzedazyNumeryBonow_Delete_Komunikacja";
+            dbObj._Typ = DBStoredObjectTypes.TR;
+            dbObj._Text = @"CREATE TRIGGER AutoTrigger_DSB_DokumentySprzedazyNumeryBonow_Delete_Komunikacja 
     ON DSB_DokumentySprzedazyNumeryBonow AFTER DELETE 
 AS
 BEGIN
@@ -34,7 +34,7 @@ BEGIN
 END
 ";
 
-            return sp;
+            return dbObj;
         }
     }
 

@@ -16,18 +16,18 @@ namespace LorroVia
             // The trigger rejects key changes, null DXD_DOGID or DXD_DORID, and references missing
             // from DOG_DokumentyGrupy or DOR_DokumentyRodzaje. Any failure rolls back the whole
             // statement.
-            DBStoredObject sp = new DBStoredObject();
+            DBStoredObject dbObj = new DBStoredObject();
             // The head-office rule blocks a branch workstation only when every condition holds:
             // not central, table not two-way, table not marked undeletable, sending enabled, and a
             // field actually changed. The activity date is compared with now plus eleven months.
-            sp._Name = "AutoTrigger_DXD_DorXDog_Update";
+            dbObj._Name = "AutoTrigger_DXD_DorXDog_Update";
             // Workstation flags come from the most recently active STA_Stanowiska row for
             // HOST_NAME(). If none matches, @runCzyCentrala stays 1 and the head-office rule never
             // fires.
-            sp._Typ = DBStoredObjectTypes.TR;
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // Old values are read from the table before the row is rewritten. Comparison with <>
             // treats a NULL on either side as unchanged, so it never sets the change flag.
-            sp._Text = @"
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_DXD_DorXDog_Update
 ON DXD_DorXDog
 INSTEAD OF UPDATE
@@ -191,7 +191,7 @@ END
 
             // After the cursor, spTZM_ZapiszZmiane is called once per statement, even when zero
             // rows were updated.
-            return sp;
+            return dbObj;
         }
     }
 

@@ -9,9 +9,9 @@ namespace LorroVia
 		/// </summary>
 		public static TortaDor.DBStoredObject CreateStoredObject()
 		{
-			TortaDor.DBStoredObject objProc = new TortaDor.DBStoredObject();
-			objProc._Name = "AutoTrigger_KOP_KontrahenciPunkty_Insert";
-			objProc._Typ = TortaDor.DBStoredObjectTypes.TR;
+			TortaDor.DBStoredObject dbObj = new TortaDor.DBStoredObject();
+			dbObj._Name = "AutoTrigger_KOP_KontrahenciPunkty_Insert";
+			dbObj._Typ = TortaDor.DBStoredObjectTypes.TR;
 // Validation runs only when APP_NAME() is not S4HSerwis, S4HSerwisApp or SQLRemoting; rows from
 // those callers skip every check. The headquarters-only rule rejects the insert when the
 // workstation matched by HOST_NAME() is not headquarters and TAM_TabeleMetadane marks the table
@@ -21,7 +21,7 @@ namespace LorroVia
 // other ID is kept. Each row is matched back by its number in a numbered copy of INSERTED, so it
 // is inserted once, under its own ID. spTZM_ZapiszZmiane runs once per statement, after the
 // cursor is closed, to record the change.
-objProc._Text = 
+dbObj._Text = 
 @"
 CREATE TRIGGER AutoTrigger_KOP_KontrahenciPunkty_Insert
 ON KOP_KontrahenciPunkty
@@ -171,7 +171,7 @@ exec dbo.spTZM_ZapiszZmiane 'KOP_KontrahenciPunkty'
 END
 ";
 			// The caller owns the returned object; no database work happens here.
-			return objProc;
+			return dbObj;
 		}
 	}
 }

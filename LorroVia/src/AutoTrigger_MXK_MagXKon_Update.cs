@@ -15,10 +15,10 @@ namespace LorroVia
 
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject dbProcedure = new DBStoredObject();
+            DBStoredObject dbObj = new DBStoredObject();
 
-            dbProcedure._Name = "AutoTrigger_MXK_MagXKon_Update";
-            dbProcedure._Typ = DBStoredObjectTypes.TR;
+            dbObj._Name = "AutoTrigger_MXK_MagXKon_Update";
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // The NULL checks look at every INSERTED row, but the reference checks run only when
             // UPDATE() reports that column in the SET list. The head-office defaults apply when
             // the host is not found in STA_Stanowiska, or when TAM_TabeleMetadane has no row for
@@ -27,7 +27,7 @@ namespace LorroVia
             // own UPDATE is what actually stores the new values, and it runs even for service
             // callers that skipped every check. spTZM_ZapiszZmiane then runs once for the
             // statement.
-            dbProcedure._Text = @"
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_MXK_MagXKon_Update
 ON MXK_MagXKon
 INSTEAD OF UPDATE
@@ -207,7 +207,7 @@ END
             // Column lists in the DECLAREs, the cursor SELECT and the final UPDATE must match the
             // table; if a column is left out of any of them, updates to that column are silently
             // lost.
-            return dbProcedure;
+            return dbObj;
         }
 
 

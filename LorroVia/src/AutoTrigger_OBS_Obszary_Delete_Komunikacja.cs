@@ -14,14 +14,14 @@ namespace LorroVia
 
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject dbProcedure = new DBStoredObject();
+            DBStoredObject dbObj = new DBStoredObject();
 
-            dbProcedure._Name = "AutoTrigger_OBS_Obszary_Delete_Komunikacja";
-            dbProcedure._Typ = DBStoredObjectTypes.TR;
+            dbObj._Name = "AutoTrigger_OBS_Obszary_Delete_Komunikacja";
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // Only deleted IDs not already in URE_UsunieteRekordy are inserted. With no braces,
             // only the INSERT depends on the IF; the KMR delete always runs. KMR matches on
             // 'OBS', while URE uses 'OBS_Obszary'.
-            dbProcedure._Text = @"
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_OBS_Obszary_Delete_Komunikacja 
     ON OBS_Obszary AFTER DELETE 
 AS
@@ -46,7 +46,7 @@ IF EXISTS(SELECT 1 FROM DELETED)
 END
 ";
 
-            return dbProcedure;
+            return dbObj;
         }
 
 

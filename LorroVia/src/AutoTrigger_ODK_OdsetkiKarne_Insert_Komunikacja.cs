@@ -14,14 +14,14 @@ namespace LorroVia
 
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject dbProcedure = new DBStoredObject();
+            DBStoredObject dbObj = new DBStoredObject();
 
-            dbProcedure._Name = "AutoTrigger_ODK_OdsetkiKarne_Insert_Komunikacja";
-            dbProcedure._Typ = DBStoredObjectTypes.TR;
+            dbObj._Name = "AutoTrigger_ODK_OdsetkiKarne_Insert_Komunikacja";
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // KMR rows are matched on the short prefix 'ODK', not the full table name used in URE,
             // so both spellings must stay in step with whatever writes KMR. A multi-row insert
             // clears all of its matches in one statement.
-            dbProcedure._Text = @"CREATE TRIGGER AutoTrigger_ODK_OdsetkiKarne_Insert_Komunikacja 
+            dbObj._Text = @"CREATE TRIGGER AutoTrigger_ODK_OdsetkiKarne_Insert_Komunikacja 
     ON ODK_OdsetkiKarne AFTER INSERT 
 AS
 BEGIN
@@ -33,7 +33,7 @@ BEGIN
 END
 ";
 
-            return dbProcedure;
+            return dbObj;
         }
 
 

@@ -15,13 +15,13 @@ namespace LorroVia
 
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject dbProcedure = new DBStoredObject();
+            DBStoredObject dbObj = new DBStoredObject();
 
-            dbProcedure._Name = "AutoTrigger_OPP_OperatorzyPunkty_Delete_Komunikacja";
-            dbProcedure._Typ = DBStoredObjectTypes.TR;
+            dbObj._Name = "AutoTrigger_OPP_OperatorzyPunkty_Delete_Komunikacja";
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // There is no duplicate check here, so deleting a row again after it has been
             // reinserted with the same OPP_ID logs a second entry.
-            dbProcedure._Text = @"CREATE TRIGGER AutoTrigger_OPP_OperatorzyPunkty_Delete_Komunikacja 
+            dbObj._Text = @"CREATE TRIGGER AutoTrigger_OPP_OperatorzyPunkty_Delete_Komunikacja 
     ON OPP_OperatorzyPunkty AFTER DELETE 
 AS
 BEGIN
@@ -39,7 +39,7 @@ BEGIN
 END
 ";
 
-            return dbProcedure;
+            return dbObj;
         }
 
 

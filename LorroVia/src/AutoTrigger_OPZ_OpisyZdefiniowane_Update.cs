@@ -19,10 +19,10 @@ namespace LorroVia
         /// </summary>
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject dbProcedure = new DBStoredObject();
+            DBStoredObject dbObj = new DBStoredObject();
 
-            dbProcedure._Name = "AutoTrigger_OPZ_OpisyZdefiniowane_Update";
-            dbProcedure._Typ = DBStoredObjectTypes.TR;
+            dbObj._Name = "AutoTrigger_OPZ_OpisyZdefiniowane_Update";
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // The checks and the head-office lookups run only when APP_NAME() is not one of the
             // three service names, so sync and service connections skip them; the row-by-row
             // UPDATE at the end runs for every caller. Defaults of head office = 1 and send data =
@@ -34,7 +34,7 @@ namespace LorroVia
             // the trigger again; removing it would silently discard every update.
             // spTZM_ZapiszZmiane is called once per statement, after the loop, even when no rows
             // were affected.
-            dbProcedure._Text = @"
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_OPZ_OpisyZdefiniowane_Update
 ON OPZ_OpisyZdefiniowane
 INSTEAD OF UPDATE
@@ -205,7 +205,7 @@ END
 
             // The caller owns installing the returned object; nothing is written to the database
             // here.
-            return dbProcedure;
+            return dbObj;
         }
 
 

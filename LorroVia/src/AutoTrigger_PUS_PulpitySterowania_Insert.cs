@@ -14,15 +14,15 @@ namespace LorroVia
 		/// </summary>
 		public static DBStoredObject CreateStoredObject()
 		{
-			DBStoredObject sp = new DBStoredObject ();
+			DBStoredObject dbObj = new DBStoredObject ();
 			// Keep this name equal to the name in the CREATE TRIGGER statement below, because the
 			// object is identified by it.
-			sp._Name = "AutoTrigger_PUS_PulpitySterowania_Insert";
-			sp._Typ = DBStoredObjectTypes.TR;
+			dbObj._Name = "AutoTrigger_PUS_PulpitySterowania_Insert";
+			dbObj._Typ = DBStoredObjectTypes.TR;
 			// Because the trigger runs INSTEAD OF INSERT, rows reach the table only through the
 			// INSERT inside it. A new PUS_ column must be added to both the column list and the
 			// SELECT list there, or its value is silently dropped.
-			sp._Text = @"
+			dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_PUS_PulpitySterowania_Insert
 ON PUS_PulpitySterowania
 INSTEAD OF INSERT
@@ -303,7 +303,7 @@ exec dbo.spTZM_ZapiszZmiane 'PUS_PulpitySterowania'
 
 END
 ";
-			return sp;
+			return dbObj;
 		}
 	}
 }

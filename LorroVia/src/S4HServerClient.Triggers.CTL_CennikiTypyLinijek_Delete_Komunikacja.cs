@@ -9,12 +9,12 @@ namespace LorroVia
     {
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject oStoredProcedure = new TortaDor.DBStoredObject();
-            oStoredProcedure._Name = @"AutoTrigger_CTL_CennikiTypyLinijek_Delete_Komunikacja";
-            oStoredProcedure._Typ = TortaDor.DBStoredObjectTypes.TR;
+            DBStoredObject dbObj = new TortaDor.DBStoredObject();
+            dbObj._Name = @"AutoTrigger_CTL_CennikiTypyLinijek_Delete_Komunikacja";
+            dbObj._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Only deleted IDs not already in URE_UsunieteRekordy are inserted. The KMR delete
             // always runs.
-            oStoredProcedure._Text = 
+            dbObj._Text = 
 @"
 CREATE TRIGGER AutoTrigger_CTL_CennikiTypyLinijek_Delete_Komunikacja 
     ON CTL_CennikiTypyLinijek AFTER DELETE 
@@ -39,7 +39,7 @@ IF EXISTS(SELECT 1 FROM DELETED)
 
 END
 ";
-            return oStoredProcedure;
+            return dbObj;
         }
     }
 }

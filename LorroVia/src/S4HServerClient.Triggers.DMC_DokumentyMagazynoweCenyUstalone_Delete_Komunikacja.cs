@@ -9,11 +9,11 @@ namespace LorroVia
     {
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject oStoredProcedure = new TortaDor.DBStoredObject();
-            oStoredProcedure._Name = @"AutoTrigger_DMC_DokumentyMagazynoweCenyUstalone_Delete_Komunikacja";
-            oStoredProcedure._Typ = TortaDor.DBStoredObjectTypes.TR;
+            DBStoredObject dbObj = new TortaDor.DBStoredObject();
+            dbObj._Name = @"AutoTrigger_DMC_DokumentyMagazynoweCenyUstalone_Delete_Komunikacja";
+            dbObj._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Writes one URE row per deleted row with no deduplication.
-            oStoredProcedure._Text = @"CREATE TRIGGER AutoTrigger_DMC_DokumentyMagazynoweCenyUstalone_Delete_Komunikacja 
+            dbObj._Text = @"CREATE TRIGGER AutoTrigger_DMC_DokumentyMagazynoweCenyUstalone_Delete_Komunikacja 
     ON DMC_DokumentyMagazynoweCenyUstalone AFTER DELETE 
 AS
 BEGIN
@@ -30,7 +30,7 @@ BEGIN
 
 END
 ";
-            return oStoredProcedure;
+            return dbObj;
         }
     }
 }

@@ -9,12 +9,12 @@ namespace LorroVia
     {
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject oStoredProcedure = new TortaDor.DBStoredObject();
-            oStoredProcedure._Name = @"AutoTrigger_DSD_DokumentySprzedazyDynamiczneReceptury_Delete_Komunikacja";
-            oStoredProcedure._Typ = TortaDor.DBStoredObjectTypes.TR;
+            DBStoredObject dbObj = new TortaDor.DBStoredObject();
+            dbObj._Name = @"AutoTrigger_DSD_DokumentySprzedazyDynamiczneReceptury_Delete_Komunikacja";
+            dbObj._Typ = TortaDor.DBStoredObjectTypes.TR;
             // The logged table name must match the full name exactly, because URE rows are
             // identified by that string.
-            oStoredProcedure._Text = @"CREATE TRIGGER AutoTrigger_DSD_DokumentySprzedazyDynamiczneReceptury_Delete_Komunikacja 
+            dbObj._Text = @"CREATE TRIGGER AutoTrigger_DSD_DokumentySprzedazyDynamiczneReceptury_Delete_Komunikacja 
     ON DSD_DokumentySprzedazyDynamiczneReceptury AFTER DELETE 
 AS
 BEGIN
@@ -31,7 +31,7 @@ BEGIN
 
 END
 ";
-            return oStoredProcedure;
+            return dbObj;
         }
     }
 }

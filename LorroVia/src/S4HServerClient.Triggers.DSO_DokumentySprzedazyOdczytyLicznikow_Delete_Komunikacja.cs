@@ -9,12 +9,12 @@ namespace LorroVia
     {
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject oStoredProcedure = new TortaDor.DBStoredObject();
-            oStoredProcedure._Name = @"AutoTrigger_DSO_DokumentySprzedazyOdczytyLicznikow_Delete_Komunikacja";
-            oStoredProcedure._Typ = TortaDor.DBStoredObjectTypes.TR;
+            DBStoredObject dbObj = new TortaDor.DBStoredObject();
+            dbObj._Name = @"AutoTrigger_DSO_DokumentySprzedazyOdczytyLicznikow_Delete_Komunikacja";
+            dbObj._Typ = TortaDor.DBStoredObjectTypes.TR;
             // A DELETE affecting no rows inserts nothing, because the SELECT reads only from
             // Deleted.
-            oStoredProcedure._Text = @"CREATE TRIGGER AutoTrigger_DSO_DokumentySprzedazyOdczytyLicznikow_Delete_Komunikacja 
+            dbObj._Text = @"CREATE TRIGGER AutoTrigger_DSO_DokumentySprzedazyOdczytyLicznikow_Delete_Komunikacja 
     ON DSO_DokumentySprzedazyOdczytyLicznikow AFTER DELETE 
 AS
 BEGIN
@@ -31,7 +31,7 @@ BEGIN
 
 END
 ";
-            return oStoredProcedure;
+            return dbObj;
         }
     }
 }

@@ -9,12 +9,12 @@ namespace LorroVia
     {
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject oStoredProcedure = new TortaDor.DBStoredObject();
-            oStoredProcedure._Name = @"AutoTrigger_DSP_DokumentySprzedazyPowiazaniePlanowan_Delete_Komunikacja";
-            oStoredProcedure._Typ = TortaDor.DBStoredObjectTypes.TR;
+            DBStoredObject dbObj = new TortaDor.DBStoredObject();
+            dbObj._Name = @"AutoTrigger_DSP_DokumentySprzedazyPowiazaniePlanowan_Delete_Komunikacja";
+            dbObj._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Nothing checks for an existing log entry, so deleting an ID that was logged earlier
             // adds a second row.
-            oStoredProcedure._Text = @"CREATE TRIGGER AutoTrigger_DSP_DokumentySprzedazyPowiazaniePlanowan_Delete_Komunikacja 
+            dbObj._Text = @"CREATE TRIGGER AutoTrigger_DSP_DokumentySprzedazyPowiazaniePlanowan_Delete_Komunikacja 
     ON DSP_DokumentySprzedazyPowiazaniePlanowan AFTER DELETE 
 AS
 BEGIN
@@ -31,7 +31,7 @@ BEGIN
 
 END
 ";
-            return oStoredProcedure;
+            return dbObj;
         }
     }
 }

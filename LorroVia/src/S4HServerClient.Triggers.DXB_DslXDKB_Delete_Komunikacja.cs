@@ -9,11 +9,11 @@ namespace LorroVia
     {
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject oStoredProcedure = new TortaDor.DBStoredObject();
-            oStoredProcedure._Name = @"AutoTrigger_DXB_DslXDKB_Delete_Komunikacja";
-            oStoredProcedure._Typ = TortaDor.DBStoredObjectTypes.TR;
+            DBStoredObject dbObj = new TortaDor.DBStoredObject();
+            dbObj._Name = @"AutoTrigger_DXB_DslXDKB_Delete_Komunikacja";
+            dbObj._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Writes one log row per deleted row, even if that ID was logged before.
-            oStoredProcedure._Text = @"CREATE TRIGGER AutoTrigger_DXB_DslXDKB_Delete_Komunikacja 
+            dbObj._Text = @"CREATE TRIGGER AutoTrigger_DXB_DslXDKB_Delete_Komunikacja 
     ON DXB_DslXDKB AFTER DELETE 
 AS
 BEGIN
@@ -30,7 +30,7 @@ BEGIN
 
 END
 ";
-            return oStoredProcedure;
+            return dbObj;
         }
     }
 }

@@ -9,16 +9,16 @@ namespace LorroVia
     {
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject oStoredProcedure = new TortaDor.DBStoredObject();
-            oStoredProcedure._Name = @"AutoTrigger_EKR_Ekrany_Insert";
-            oStoredProcedure._Typ = TortaDor.DBStoredObjectTypes.TR;
+            DBStoredObject dbObj = new TortaDor.DBStoredObject();
+            dbObj._Name = @"AutoTrigger_EKR_Ekrany_Insert";
+            dbObj._Typ = TortaDor.DBStoredObjectTypes.TR;
             // EKR_Nazwa must be non-null and LEN of at least 1. Because LEN ignores trailing
             // spaces, a name of only spaces is rejected. The parent is checked only against rows
             // already in EKR_Ekrany, so a parent inserted in the same batch is refused.
             // Non-positive IDs are replaced through spPodajIDDlaTabeli, one per inserted row. At
             // head office, or when no workstation
             // matches HOST_NAME(), the insert is allowed.
-            oStoredProcedure._Text = 
+            dbObj._Text = 
 @"
 CREATE TRIGGER AutoTrigger_EKR_Ekrany_Insert
 ON EKR_Ekrany
@@ -183,7 +183,7 @@ exec dbo.spTZM_ZapiszZmiane 'EKR_Ekrany'
 
 END
 ";
-            return oStoredProcedure;
+            return dbObj;
         }
     }
 }

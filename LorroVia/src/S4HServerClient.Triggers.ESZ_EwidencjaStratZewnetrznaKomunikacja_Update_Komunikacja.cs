@@ -10,11 +10,11 @@ namespace LorroVia
     {
         public static DBStoredObject CreateStoredObject()
         {
-            DBStoredObject oStoredProcedure = new TortaDor.DBStoredObject();
-            oStoredProcedure._Name = @"AutoTrigger_ESZ_EwidencjaStratZewnetrznaKomunikacja_Update_Komunikacja";
-            oStoredProcedure._Typ = TortaDor.DBStoredObjectTypes.TR;
+            DBStoredObject dbObj = new TortaDor.DBStoredObject();
+            dbObj._Name = @"AutoTrigger_ESZ_EwidencjaStratZewnetrznaKomunikacja_Update_Komunikacja";
+            dbObj._Typ = TortaDor.DBStoredObjectTypes.TR;
             // A batch that changes no rows joins nothing, so no markers are deleted.
-            oStoredProcedure._Text = 
+            dbObj._Text = 
 @"
 CREATE TRIGGER AutoTrigger_ESZ_EwidencjaStratZewnetrznaKomunikacja_Update_Komunikacja 
     ON ESZ_EwidencjaStratZewnetrznaKomunikacja AFTER UPDATE 
@@ -27,7 +27,7 @@ BEGIN
 
 END
 ";
-            return oStoredProcedure;
+            return dbObj;
         }
     }
 }

@@ -16,11 +16,11 @@ namespace LorroVia
         {
             // Any failed check raises severity 16 and rolls back the whole batch. A single bad row
             // therefore rejects every row in the same INSERT.
-            DBStoredObject oStoredProcedure = new TortaDor.DBStoredObject();
+            DBStoredObject dbObj = new TortaDor.DBStoredObject();
             // The name must equal the trigger name inside the script text, since both identify the
             // same database object.
-            oStoredProcedure._Name = @"AutoTrigger_EXS_EwidencjaStratDefinicjaKlawiszy_Insert";
-            oStoredProcedure._Typ = TortaDor.DBStoredObjectTypes.TR;
+            dbObj._Name = @"AutoTrigger_EXS_EwidencjaStratDefinicjaKlawiszy_Insert";
+            dbObj._Typ = TortaDor.DBStoredObjectTypes.TR;
             // The branch block only fires when the workstation for HOST_NAME() belongs to a non-
             // head-office sales point. The table metadata must also mark it as one-way, deletable
             // and sent. If no workstation row is found, the defaults keep @runCzyCentrala at 1, so
@@ -28,7 +28,7 @@ namespace LorroVia
             // spPodajIDDlaTabeli, one row at a time. Each row is matched back by its number in a
             // numbered copy of INSERTED, so it is inserted once, under its own ID. EXS_Nr must be
             // 1 or more; 0 is rejected.
-            oStoredProcedure._Text = 
+            dbObj._Text = 
 @"
 CREATE TRIGGER AutoTrigger_EXS_EwidencjaStratDefinicjaKlawiszy_Insert
 ON EXS_EwidencjaStratDefinicjaKlawiszy
@@ -227,7 +227,7 @@ exec dbo.spTZM_ZapiszZmiane 'EXS_EwidencjaStratDefinicjaKlawiszy'
 
 END
 ";
-            return oStoredProcedure;
+            return dbObj;
         }
     }
 }
