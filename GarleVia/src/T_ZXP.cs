@@ -23,7 +23,7 @@ namespace GarleVia
             oColumn = new DBColumn();
             oColumn._name = "ZXP_ID";
             oColumn._type = DBTypes.INT;
-            oColumn._is_nullable = (bool)false;
+            oColumn._is_nullable = false;
             oColumn._friendly_name = "Indeks";
             oColumn._description = "Indeks w tabeli powiązań operatorów z grupami żywienia";
             oTab.AddColumn(oColumn);

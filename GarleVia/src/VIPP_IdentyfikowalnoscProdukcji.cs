@@ -33,8 +33,8 @@ WHERE     (dbo.DML_DokumentyMagazynoweLinijki.DML_CzyUtworzeniePartii = 1) AND (
            DBIndex oIndex = new  DBIndex();
            oIndex = new  DBIndex();
            oIndex._name = "VIPP_IndexMain";
-           oIndex._is_unique = (bool) true;
-           oIndex._is_clustered = (bool) true;
+           oIndex._is_unique = true;
+           oIndex._is_clustered = true;
            oIndex.AddField("VIPP_DMLID", false);
            oIndex.AddField("VIPP_DMNID", false);
            // DML_ID alone is unique here, so adding DMN_ID only widens the key.

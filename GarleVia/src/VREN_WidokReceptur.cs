@@ -28,8 +28,8 @@ GROUP BY REN_ARTID
            DBIndex oIndex = new  DBIndex();
            oIndex = new  DBIndex();
            oIndex._name = "VREN_IndexMain";
-           oIndex._is_unique = (bool) true;
-           oIndex._is_clustered = (bool) true;
+           oIndex._is_unique = true;
+           oIndex._is_clustered = true;
            oIndex.AddField("VREN_ARTID", false);
            oView.AddIndex(oIndex);
 

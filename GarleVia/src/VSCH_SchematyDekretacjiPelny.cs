@@ -131,8 +131,8 @@ FROM            dbo.SCL_SchematyDekretacjiLinijki INNER JOIN
            // SCN_ID. That makes it a valid unique clustered key.
            oIndex = new  DBIndex();
            oIndex._name = "VSCH_IndexMain";
-           oIndex._is_unique = (bool) true;
-           oIndex._is_clustered = (bool) true;
+           oIndex._is_unique = true;
+           oIndex._is_clustered = true;
            oIndex.AddField("SCL_ID", false);
            oView.AddIndex(oIndex);
 

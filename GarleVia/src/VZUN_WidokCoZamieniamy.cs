@@ -29,8 +29,8 @@ GROUP BY ZUN_ARTIDCoZamieniamy
            oIndex._name = "IX_VZUN_MMAIN";
            // GROUP BY yields one row per VZUN_ARTID, so a unique clustered index on that column
            // alone cannot collide.
-           oIndex._is_unique = (bool) true;
-           oIndex._is_clustered = (bool) true;
+           oIndex._is_unique = true;
+           oIndex._is_clustered = true;
            oIndex.AddField("VZUN_ARTID", false);
            oView.AddIndex(oIndex);
            
