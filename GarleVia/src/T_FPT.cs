@@ -9,59 +9,59 @@ namespace GarleVia
         /// </summary>
         static public DBTable CreateTable()
         {
-            DBTable q1 = new DBTable();
-            q1._Name = "FPT_FormyPlatnosciTypy";
+            DBTable table = new DBTable();
+            table._Name = "FPT_FormyPlatnosciTypy";
 
 
-            DBColumn q3 = new DBColumn();
-            q3 = new DBColumn();
+            DBColumn column = new DBColumn();
+            column = new DBColumn();
             // TINYINT limits the dictionary to 256 keys, and it is not an identity, so the keys
             // are assigned explicitly.
-            q3._name = "FPT_ID";
-            q3._type = DBTypes.TINYINT;
-            q3._is_nullable = false;
-            q3._column_prefix = DBColumnPrefixes.HIDE;
-            q3._friendly_name = "Indeks";
-            q3._description = " Klucz główny tabeli typów formy płatności";
-            q1.AddColumn(q3);
-            q3 = new DBColumn();
+            column._name = "FPT_ID";
+            column._type = DBTypes.TINYINT;
+            column._is_nullable = false;
+            column._column_prefix = DBColumnPrefixes.HIDE;
+            column._friendly_name = "Indeks";
+            column._description = " Klucz główny tabeli typów formy płatności";
+            table.AddColumn(column);
+            column = new DBColumn();
             // NCHAR(10) pads shorter values with trailing spaces, so "GOT" is stored as ten
             // characters.
-            q3._name = "FPT_Skrot";
-            q3._type = DBTypes.NCHAR_10_;
-            q3._is_nullable = false;
-            q3._friendly_name = "Symbol";
-            q3._description = " Symbol typu formy formy płatności.";
-            q1.AddColumn(q3);
-            q3 = new DBColumn();
-            q3._name = "FPT_Nazwa";
-            q3._type = DBTypes.NVARCHAR_50_;
-            q3._is_nullable = false;
-            q3._friendly_name = "Nazwa";
-            q3._description = " Nazwa typu formy płatności";
-            q1.AddColumn(q3);
+            column._name = "FPT_Skrot";
+            column._type = DBTypes.NCHAR_10_;
+            column._is_nullable = false;
+            column._friendly_name = "Symbol";
+            column._description = " Symbol typu formy formy płatności.";
+            table.AddColumn(column);
+            column = new DBColumn();
+            column._name = "FPT_Nazwa";
+            column._type = DBTypes.NVARCHAR_50_;
+            column._is_nullable = false;
+            column._friendly_name = "Nazwa";
+            column._description = " Nazwa typu formy płatności";
+            table.AddColumn(column);
 
 
-            DBIndex q4 = new DBIndex();
-            q4 = new DBIndex();
-            q4._name = "PK_FPT_FormyPlatnosciTypy";
-            q4._is_unique = true;
-            q4._is_primary_key = true;
-            q4._is_clustered = true;
-            q4._is_constraint = true;
-            q4.AddField(1, "FPT_ID", false, false);
-            q1.AddIndex(q4);
+            DBIndex index = new DBIndex();
+            index = new DBIndex();
+            index._name = "PK_FPT_FormyPlatnosciTypy";
+            index._is_unique = true;
+            index._is_primary_key = true;
+            index._is_clustered = true;
+            index._is_constraint = true;
+            index.AddField(1, "FPT_ID", false, false);
+            table.AddIndex(index);
 
 
             // No constraints or foreign keys are declared, so symbols and names may repeat.
-            DBCheckConstraint q6 = new DBCheckConstraint();
+            DBCheckConstraint checkConstraint = new DBCheckConstraint();
 
 
-            DBForeignKey q7 = new DBForeignKey();
+            DBForeignKey foreignKey = new DBForeignKey();
 
 
 
-            return q1;
+            return table;
 
 
         }

@@ -10,111 +10,111 @@ namespace GarleVia
         /// </summary>
         static public DBTable CreateTable()
         {
-            DBTable q1 = new DBTable();
-            q1._Name = "FXK_FrbXKat";
+            DBTable table = new DBTable();
+            table._Name = "FXK_FrbXKat";
 
 
-            DBColumn q3 = new DBColumn();
-            q3 = new DBColumn();
+            DBColumn column = new DBColumn();
+            column = new DBColumn();
             // Not an identity column, unlike KML_ID, so the caller must supply a unique key value
             // on insert.
-            q3._name = "FXK_ID";
-            q3._type = DBTypes.INT;
-            q3._is_nullable = false;
-            q3._column_prefix = DBColumnPrefixes.HIDE;
-            q3._friendly_name = "Indeks";
-            q3._description = "Identyfikator tabeli rabatów zależnych od kategorii.";
-            q1.AddColumn(q3);
-            q3 = new DBColumn();
-            q3._name = "FXK_FRBID";
-            q3._type = DBTypes.INT;
-            q3._is_nullable = false;
-            q3._friendly_name = "Forma rabatowania";
-            q3._description = "Identyfikator formy rabatowania.";
-            q1.AddColumn(q3);
-            q3 = new DBColumn();
-            q3._name = "FXK_KATID";
-            q3._type = DBTypes.INT;
-            q3._is_nullable = false;
-            q3._friendly_name = "Kategoria";
-            q3._description = "Identyfikator kategorii artykułu.";
-            q1.AddColumn(q3);
-            q3 = new DBColumn();
+            column._name = "FXK_ID";
+            column._type = DBTypes.INT;
+            column._is_nullable = false;
+            column._column_prefix = DBColumnPrefixes.HIDE;
+            column._friendly_name = "Indeks";
+            column._description = "Identyfikator tabeli rabatów zależnych od kategorii.";
+            table.AddColumn(column);
+            column = new DBColumn();
+            column._name = "FXK_FRBID";
+            column._type = DBTypes.INT;
+            column._is_nullable = false;
+            column._friendly_name = "Forma rabatowania";
+            column._description = "Identyfikator formy rabatowania.";
+            table.AddColumn(column);
+            column = new DBColumn();
+            column._name = "FXK_KATID";
+            column._type = DBTypes.INT;
+            column._is_nullable = false;
+            column._friendly_name = "Kategoria";
+            column._description = "Identyfikator kategorii artykułu.";
+            table.AddColumn(column);
+            column = new DBColumn();
             // Nullable. A row without a station holds a coefficient that is not tied to any
             // particular sales station.
-            q3._name = "FXK_SSPID";
-            q3._type = DBTypes.INT;
-            q3._friendly_name = "Stanowisko sprzedaży";
-            q3._description = "Stanowisko sprzedaży, dla którego współczynnik jest ustawiony.";
-            q1.AddColumn(q3);
-            q3 = new DBColumn();
-            q3._name = "FXK_Wspolczynnik";
+            column._name = "FXK_SSPID";
+            column._type = DBTypes.INT;
+            column._friendly_name = "Stanowisko sprzedaży";
+            column._description = "Stanowisko sprzedaży, dla którego współczynnik jest ustawiony.";
+            table.AddColumn(column);
+            column = new DBColumn();
+            column._name = "FXK_Wspolczynnik";
             // DECIMAL(9,3) holds values up to 999999.999 with three decimals, e.g. 0.125. No check
             // constraint limits its sign or size.
-            q3._type = DBTypes.DECIMAL_9_3_;
-            q3._is_nullable = false;
-            q3._friendly_name = "Współczynnik rabatu";
-            q3._description = "Współczynnik rabatu dla danej kategorii.";
-            q1.AddColumn(q3);
-            q3 = new DBColumn();
-            q3._name = "FXK_Timestamp";
-            q3._type = DBTypes.TIMESTAMP;
-            q3._is_nullable = false;
-            q1.AddColumn(q3);
+            column._type = DBTypes.DECIMAL_9_3_;
+            column._is_nullable = false;
+            column._friendly_name = "Współczynnik rabatu";
+            column._description = "Współczynnik rabatu dla danej kategorii.";
+            table.AddColumn(column);
+            column = new DBColumn();
+            column._name = "FXK_Timestamp";
+            column._type = DBTypes.TIMESTAMP;
+            column._is_nullable = false;
+            table.AddColumn(column);
 
 
-            DBIndex q4 = new DBIndex();
-            q4 = new DBIndex();
+            DBIndex index = new DBIndex();
+            index = new DBIndex();
             // One coefficient per form, category and station. SQL Server treats NULLs as equal in
             // a unique index, so each form and category pair can also have only one row with a
             // null station.
-            q4._name = "IX_FXK_FrbXKat";
-            q4._is_unique = true;
-            q4._is_constraint = true;
-            q4.AddField(1, "FXK_FRBID", false, false);
-            q4.AddField(2, "FXK_KATID", false, false);
-            q4.AddField(3, "FXK_SSPID", false, false);
-            q1.AddIndex(q4);
+            index._name = "IX_FXK_FrbXKat";
+            index._is_unique = true;
+            index._is_constraint = true;
+            index.AddField(1, "FXK_FRBID", false, false);
+            index.AddField(2, "FXK_KATID", false, false);
+            index.AddField(3, "FXK_SSPID", false, false);
+            table.AddIndex(index);
             // The clustered primary key is on the surrogate ID, while the unique index above keeps
             // the business key from repeating.
-            q4 = new DBIndex();
-            q4._name = "PK_FXK_FrbXKat";
-            q4._is_unique = true;
-            q4._is_primary_key = true;
-            q4._is_clustered = true;
-            q4._is_constraint = true;
-            q4.AddField(1, "FXK_ID", false, false);
-            q1.AddIndex(q4);
+            index = new DBIndex();
+            index._name = "PK_FXK_FrbXKat";
+            index._is_unique = true;
+            index._is_primary_key = true;
+            index._is_clustered = true;
+            index._is_constraint = true;
+            index.AddField(1, "FXK_ID", false, false);
+            table.AddIndex(index);
 
 
-            DBCheckConstraint q6 = new DBCheckConstraint();
+            DBCheckConstraint checkConstraint = new DBCheckConstraint();
 
 
-            DBForeignKey q7 = new DBForeignKey();
-            q7 = new DBForeignKey();
-            q7._name = "FK_CD_FXK_FrbXKat_FRB_FormyRabatowania";
-            q7._parent_column = "FXK_FRBID";
-            q7._referenced_object = "FRB_FormyRabatowania";
-            q7._referenced_column = "FRB_ID";
-            q1.AddForeignKey(q7);
-            q7 = new DBForeignKey();
-            q7._name = "FK_CD_FXK_FrbXKat_KAT_Kategorie";
-            q7._parent_column = "FXK_KATID";
-            q7._referenced_object = "KAT_Kategorie";
-            q7._referenced_column = "KAT_ID";
-            q1.AddForeignKey(q7);
+            DBForeignKey foreignKey = new DBForeignKey();
+            foreignKey = new DBForeignKey();
+            foreignKey._name = "FK_CD_FXK_FrbXKat_FRB_FormyRabatowania";
+            foreignKey._parent_column = "FXK_FRBID";
+            foreignKey._referenced_object = "FRB_FormyRabatowania";
+            foreignKey._referenced_column = "FRB_ID";
+            table.AddForeignKey(foreignKey);
+            foreignKey = new DBForeignKey();
+            foreignKey._name = "FK_CD_FXK_FrbXKat_KAT_Kategorie";
+            foreignKey._parent_column = "FXK_KATID";
+            foreignKey._referenced_object = "KAT_Kategorie";
+            foreignKey._referenced_column = "KAT_ID";
+            table.AddForeignKey(foreignKey);
             // A null FXK_SSPID is not checked against the station table, so rows without a station
             // still pass this key.
-            q7 = new DBForeignKey();
-            q7._name = "FK_CD_FXK_FrbXKat_SSP_StanowiskaSprzedazy";
-            q7._parent_column = "FXK_SSPID";
-            q7._referenced_object = "SSP_StanowiskaSprzedazy";
-            q7._referenced_column = "SSP_ID";
-            q1.AddForeignKey(q7);
+            foreignKey = new DBForeignKey();
+            foreignKey._name = "FK_CD_FXK_FrbXKat_SSP_StanowiskaSprzedazy";
+            foreignKey._parent_column = "FXK_SSPID";
+            foreignKey._referenced_object = "SSP_StanowiskaSprzedazy";
+            foreignKey._referenced_column = "SSP_ID";
+            table.AddForeignKey(foreignKey);
 
 
 
-            return q1;
+            return table;
 
 
         }
