@@ -74,26 +74,26 @@ namespace GarleVia
 			i.AddField(1, "ARU_ID", false, false);
 			t.AddIndex(i);
 
-            DBCheckConstraint f = new DBCheckConstraint();
-            DBForeignKey u;
+            DBCheckConstraint check = new DBCheckConstraint();
+            DBForeignKey fk;
 			//'Klucz obcy: FK_ARU_ArtykulyUkryte_ART_Artykuly
-			u = new DBForeignKey();
+			fk = new DBForeignKey();
 			// Both columns are non-nullable, so every row must point to an existing article and
 			// sales point.
-			u = new DBForeignKey();
-			u._name = "FK_ARU_ArtykulyUkryte_ART_Artykuly";
-			u._parent_column = "ARU_ARTID";
-			u._referenced_object = "ART_Artykuly";
-			u._referenced_column = "ART_ID";
-			t.AddForeignKey(u);
+			fk = new DBForeignKey();
+			fk._name = "FK_ARU_ArtykulyUkryte_ART_Artykuly";
+			fk._parent_column = "ARU_ARTID";
+			fk._referenced_object = "ART_Artykuly";
+			fk._referenced_column = "ART_ID";
+			t.AddForeignKey(fk);
 
 			//'Klucz obcy: FK_ARU_ArtykulyUkryte_SSP_StanowiskaSprzedazy
-			u = new DBForeignKey();
-			u._name = "FK_ARU_ArtykulyUkryte_SSP_StanowiskaSprzedazy";
-			u._parent_column = "ARU_SSPID";
-			u._referenced_object = "SSP_StanowiskaSprzedazy";
-			u._referenced_column = "SSP_ID";
-			t.AddForeignKey(u);
+			fk = new DBForeignKey();
+			fk._name = "FK_ARU_ArtykulyUkryte_SSP_StanowiskaSprzedazy";
+			fk._parent_column = "ARU_SSPID";
+			fk._referenced_object = "SSP_StanowiskaSprzedazy";
+			fk._referenced_column = "SSP_ID";
+			t.AddForeignKey(fk);
 
 			return t;
 		}

@@ -58,8 +58,8 @@ namespace GarleVia
 			i.AddField(1, "BAT_ID", false, false);
 			t.AddIndex(i);
 
-            DBCheckConstraint f = new DBCheckConstraint();
-            DBForeignKey u = new DBForeignKey();
+            DBCheckConstraint check = new DBCheckConstraint();
+            DBForeignKey fk = new DBForeignKey();
 			return t;
 		}
 	}

@@ -85,39 +85,39 @@ namespace GarleVia
 			i.AddField(1, "CEW_ID", false, false);
 			t.AddIndex(i);
 
-            DBCheckConstraint f;
+            DBCheckConstraint check;
 			//'Check: CK_CEW_CenaEwidencyjnaWiekszaOdZera
-			f = new DBCheckConstraint();
-			f = new DBCheckConstraint();
-			f._name = "CK_CEW_CenaEwidencyjnaWiekszaOdZera";
+			check = new DBCheckConstraint();
+			check = new DBCheckConstraint();
+			check._name = "CK_CEW_CenaEwidencyjnaWiekszaOdZera";
 			// Despite the name, zero is allowed; only negative prices are rejected.
-			f._text = "([CEW_Wartosc]>=(0))";
-			t.AddCheckConstraint(f);
+			check._text = "([CEW_Wartosc]>=(0))";
+			t.AddCheckConstraint(check);
 			
 			//'Check: CK_CEW_IDwiekszeOdZera
-			f = new DBCheckConstraint();
-			f._name = "CK_CEW_IDwiekszeOdZera";
+			check = new DBCheckConstraint();
+			check._name = "CK_CEW_IDwiekszeOdZera";
 			// Keys must be positive, so 0 and negative values are refused.
-			f._text = "([CEW_ID]>(0))";
-			t.AddCheckConstraint(f);
+			check._text = "([CEW_ID]>(0))";
+			t.AddCheckConstraint(check);
 
-            DBForeignKey u;
+            DBForeignKey fk;
 			//'Klucz obcy: FK_CD_CEW_CenyEwidencyjne_ART_Artykuly
-			u = new DBForeignKey();
-			u = new DBForeignKey();
-			u._name = "FK_CD_CEW_CenyEwidencyjne_ART_Artykuly";
-			u._parent_column = "CEW_ARTID";
-			u._referenced_object = "ART_Artykuly";
-			u._referenced_column = "ART_ID";
-			t.AddForeignKey(u);
+			fk = new DBForeignKey();
+			fk = new DBForeignKey();
+			fk._name = "FK_CD_CEW_CenyEwidencyjne_ART_Artykuly";
+			fk._parent_column = "CEW_ARTID";
+			fk._referenced_object = "ART_Artykuly";
+			fk._referenced_column = "ART_ID";
+			t.AddForeignKey(fk);
 
 			//'Klucz obcy: FK_CD_CEW_CenyEwidencyjne_MAG_Magazyny
-			u = new DBForeignKey();
-			u._name = "FK_CD_CEW_CenyEwidencyjne_MAG_Magazyny";
-			u._parent_column = "CEW_MAGID";
-			u._referenced_object = "MAG_Magazyny";
-			u._referenced_column = "MAG_ID";
-			t.AddForeignKey(u);
+			fk = new DBForeignKey();
+			fk._name = "FK_CD_CEW_CenyEwidencyjne_MAG_Magazyny";
+			fk._parent_column = "CEW_MAGID";
+			fk._referenced_object = "MAG_Magazyny";
+			fk._referenced_column = "MAG_ID";
+			t.AddForeignKey(fk);
 
 			return t;
 		}

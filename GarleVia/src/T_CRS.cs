@@ -78,9 +78,9 @@ namespace GarleVia
 			i._is_constraint = true;
 			i.AddField(1, "CRS_ID", false, false);
 			t.AddIndex(i);
-			DBCheckConstraint f = new DBCheckConstraint();
+			DBCheckConstraint check = new DBCheckConstraint();
 
-			DBForeignKey u = new DBForeignKey();
+			DBForeignKey fk = new DBForeignKey();
 
 			return t;
 		}

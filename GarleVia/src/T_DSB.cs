@@ -101,26 +101,26 @@ namespace GarleVia
 			i.AddField(1, "DSB_ID", false, false);
 			t.AddIndex(i);
 
-            DBCheckConstraint f = new DBCheckConstraint();
-            DBForeignKey u;
+            DBCheckConstraint check = new DBCheckConstraint();
+            DBForeignKey fk;
 			//'Klucz obcy: FK_DSB_DokumentySprzedazyNumeryBonow_DSR_DokumentySprzedazyRachunki
-			u = new DBForeignKey();
+			fk = new DBForeignKey();
 			// Both foreign keys use non-nullable columns, so every row needs an existing bill and
 			// an existing payment form.
-			u = new DBForeignKey();
-			u._name = "FK_DSB_DokumentySprzedazyNumeryBonow_DSR_DokumentySprzedazyRachunki";
-			u._parent_column = "DSB_DSRID";
-			u._referenced_object = "DSR_DokumentySprzedazyRachunki";
-			u._referenced_column = "DSR_ID";
-			t.AddForeignKey(u);
+			fk = new DBForeignKey();
+			fk._name = "FK_DSB_DokumentySprzedazyNumeryBonow_DSR_DokumentySprzedazyRachunki";
+			fk._parent_column = "DSB_DSRID";
+			fk._referenced_object = "DSR_DokumentySprzedazyRachunki";
+			fk._referenced_column = "DSR_ID";
+			t.AddForeignKey(fk);
 
 			//'Klucz obcy: FK_DSB_DokumentySprzedazyNumeryBonow_FPL_FormyPlatnosci
-			u = new DBForeignKey();
-			u._name = "FK_DSB_DokumentySprzedazyNumeryBonow_FPL_FormyPlatnosci";
-			u._parent_column = "DSB_FPLID";
-			u._referenced_object = "FPL_FormyPlatnosci";
-			u._referenced_column = "FPL_ID";
-			t.AddForeignKey(u);
+			fk = new DBForeignKey();
+			fk._name = "FK_DSB_DokumentySprzedazyNumeryBonow_FPL_FormyPlatnosci";
+			fk._parent_column = "DSB_FPLID";
+			fk._referenced_object = "FPL_FormyPlatnosci";
+			fk._referenced_column = "FPL_ID";
+			t.AddForeignKey(fk);
 
 			return t;
 		}

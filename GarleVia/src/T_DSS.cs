@@ -65,25 +65,25 @@ namespace GarleVia
 			i.AddField(1, "DSS_ID", false, false);
 			t.AddIndex(i);
 
-            DBCheckConstraint f;
+            DBCheckConstraint check;
 			//'Check: CK_NazwaScalaniaMusiBycNiepusta
-			f = new DBCheckConstraint();
-			f = new DBCheckConstraint();
-			f._name = "CK_NazwaScalaniaMusiBycNiepusta";
+			check = new DBCheckConstraint();
+			check = new DBCheckConstraint();
+			check._name = "CK_NazwaScalaniaMusiBycNiepusta";
 			// Trims only leading spaces before measuring, and len ignores trailing ones, so a name
 			// of only spaces fails: "   " gives length 0.
-			f._text = "(len(ltrim([DSS_Nazwa]))>(0))";
-			t.AddCheckConstraint(f);
+			check._text = "(len(ltrim([DSS_Nazwa]))>(0))";
+			t.AddCheckConstraint(check);
 
-            DBForeignKey u;
+            DBForeignKey fk;
 			//'Klucz obcy: FK_DSS_DokumentySprzedazyScalanie_RZM_RezerwacjeMeldunki
-			u = new DBForeignKey();
-			u = new DBForeignKey();
-			u._name = "FK_DSS_DokumentySprzedazyScalanie_RZM_RezerwacjeMeldunki";
-			u._parent_column = "DSS_RZMID";
-			u._referenced_object = "RZM_RezerwacjeMeldunki";
-			u._referenced_column = "RZM_ID";
-			t.AddForeignKey(u);
+			fk = new DBForeignKey();
+			fk = new DBForeignKey();
+			fk._name = "FK_DSS_DokumentySprzedazyScalanie_RZM_RezerwacjeMeldunki";
+			fk._parent_column = "DSS_RZMID";
+			fk._referenced_object = "RZM_RezerwacjeMeldunki";
+			fk._referenced_column = "RZM_ID";
+			t.AddForeignKey(fk);
 
 			return t;
 		}

@@ -77,18 +77,18 @@ namespace GarleVia
 			i.AddField(1, "ESR_ID", false, false);
 			t.AddIndex(i);
 
-            DBCheckConstraint f = new DBCheckConstraint();
-            DBForeignKey u;
+            DBCheckConstraint check = new DBCheckConstraint();
+            DBForeignKey fk;
 			//'Klucz obcy: FK_ESR_EwidencjaStratRodzaje_OBR_Obrazki
-			u = new DBForeignKey();
+			fk = new DBForeignKey();
 			// Ties the picture column to OBR_ID; a null value passes, any other value must exist
 			// in OBR_Obrazki.
-			u = new DBForeignKey();
-			u._name = "FK_ESR_EwidencjaStratRodzaje_OBR_Obrazki";
-			u._parent_column = "ESR_OBRID";
-			u._referenced_object = "OBR_Obrazki";
-			u._referenced_column = "OBR_ID";
-			t.AddForeignKey(u);
+			fk = new DBForeignKey();
+			fk._name = "FK_ESR_EwidencjaStratRodzaje_OBR_Obrazki";
+			fk._parent_column = "ESR_OBRID";
+			fk._referenced_object = "OBR_Obrazki";
+			fk._referenced_column = "OBR_ID";
+			t.AddForeignKey(fk);
 
 			return t;
 		}

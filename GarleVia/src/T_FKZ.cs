@@ -74,8 +74,8 @@ namespace GarleVia
 			i.AddField(1, "FKZ_ID", false, false);
 			t.AddIndex(i);
 
-            DBCheckConstraint f = new DBCheckConstraint();
-            DBForeignKey u = new DBForeignKey();
+            DBCheckConstraint check = new DBCheckConstraint();
+            DBForeignKey fk = new DBForeignKey();
 
 			return t;
 		}

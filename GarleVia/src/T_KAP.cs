@@ -7,19 +7,19 @@ namespace GarleVia
 			DBTable T = new DBTable();
 			T._Name = "OST_OpisyStorn";
 			
-			DBColumn H = new DBColumn();
+			DBColumn column = new DBColumn();
 			
-			H = new DBColumn();
-			H._name = "OST_ID"; H._type = DBTypes.INT; H._is_nullable = false; H._column_prefix = DBColumnPrefixes.HIDE; H._friendly_name = " ID";
-			T.AddColumn(H);
+			column = new DBColumn();
+			column._name = "OST_ID"; column._type = DBTypes.INT; column._is_nullable = false; column._column_prefix = DBColumnPrefixes.HIDE; column._friendly_name = " ID";
+			T.AddColumn(column);
 			
-			H = new DBColumn();
-			H._name = "OST_Nazwa"; H._type = DBTypes.NVARCHAR_50_; H._is_nullable = false; H._friendly_name = "Opis storna";
-			T.AddColumn(H);
+			column = new DBColumn();
+			column._name = "OST_Nazwa"; column._type = DBTypes.NVARCHAR_50_; column._is_nullable = false; column._friendly_name = "Opis storna";
+			T.AddColumn(column);
 			
-			H = new DBColumn();
-			H._name = "OST_Timestamp"; H._type = DBTypes.TIMESTAMP; H._is_nullable = false; 
-			T.AddColumn(H);
+			column = new DBColumn();
+			column._name = "OST_Timestamp"; column._type = DBTypes.TIMESTAMP; column._is_nullable = false; 
+			T.AddColumn(column);
 			
 			DBIndex I = new DBIndex();
 			
@@ -49,31 +49,31 @@ namespace GarleVia
 			DBTable T = new DBTable();
 			T._Name = "OKL_OpoznienieKolejnosci";
 			
-			DBColumn H = new DBColumn();
+			DBColumn column = new DBColumn();
 			
-			H = new DBColumn();
-			H._name = "OKL_ID"; H._type = DBTypes.INT; H._is_nullable = false; H._column_prefix = DBColumnPrefixes.HIDE; H._friendly_name = "Indeks"; H._description = "Indeks w tabeli opóźnień dla kolejności";
-			T.AddColumn(H);
+			column = new DBColumn();
+			column._name = "OKL_ID"; column._type = DBTypes.INT; column._is_nullable = false; column._column_prefix = DBColumnPrefixes.HIDE; column._friendly_name = "Indeks"; column._description = "Indeks w tabeli opóźnień dla kolejności";
+			T.AddColumn(column);
 			
-			H = new DBColumn();
+			column = new DBColumn();
 			// Delays are kept per station group and per order sequence; no unique index covers the
 			// pair, so two delays for the same group and sequence can coexist.
-			H._name = "OKL_SSGID"; H._type = DBTypes.SMALLINT; H._is_nullable = false; H._friendly_name = "Grupa stanowisk"; H._description = "Grupa stanowisk dla której opóźnienia kolejności są zdefiniowane";
-			T.AddColumn(H);
+			column._name = "OKL_SSGID"; column._type = DBTypes.SMALLINT; column._is_nullable = false; column._friendly_name = "Grupa stanowisk"; column._description = "Grupa stanowisk dla której opóźnienia kolejności są zdefiniowane";
+			T.AddColumn(column);
 			
-			H = new DBColumn();
+			column = new DBColumn();
 			// The sequence is a TINYINT, so it ranges from 0 to 255.
-			H._name = "OKL_Kolejnosc"; H._type = DBTypes.TINYINT; H._is_nullable = false; H._friendly_name = "Kolejność"; H._description = "Kolejność dla której definiowane jest opóźnienie";
-			T.AddColumn(H);
+			column._name = "OKL_Kolejnosc"; column._type = DBTypes.TINYINT; column._is_nullable = false; column._friendly_name = "Kolejność"; column._description = "Kolejność dla której definiowane jest opóźnienie";
+			T.AddColumn(column);
 			
-			H = new DBColumn();
+			column = new DBColumn();
 			// The delay is in minutes and held as SMALLINT, giving at most 32767 minutes.
-			H._name = "OKL_Opoznienie"; H._type = DBTypes.SMALLINT; H._is_nullable = false; H._friendly_name = "Opóźnienie"; H._description = "Opóźnienie wydruku zamówienia w minutach";
-			T.AddColumn(H);
+			column._name = "OKL_Opoznienie"; column._type = DBTypes.SMALLINT; column._is_nullable = false; column._friendly_name = "Opóźnienie"; column._description = "Opóźnienie wydruku zamówienia w minutach";
+			T.AddColumn(column);
 			
-			H = new DBColumn();
-			H._name = "OKL_Timestamp"; H._type = DBTypes.TIMESTAMP; H._is_nullable = false; 
-			T.AddColumn(H);
+			column = new DBColumn();
+			column._name = "OKL_Timestamp"; column._type = DBTypes.TIMESTAMP; column._is_nullable = false; 
+			T.AddColumn(column);
 			
 			DBIndex I = new DBIndex();
 			
@@ -107,51 +107,51 @@ namespace GarleVia
 			DBTable T = new DBTable();
 			T._Name = "OHZ_OfertyHoteloweZabiegi";
 			
-			DBColumn H = new DBColumn();
+			DBColumn column = new DBColumn();
 			
-			H = new DBColumn();
-			H._name = "OHZ_ID"; H._type = DBTypes.INT; H._is_nullable = false; H._column_prefix = DBColumnPrefixes.HIDE; H._friendly_name = "ID";
-			T.AddColumn(H);
+			column = new DBColumn();
+			column._name = "OHZ_ID"; column._type = DBTypes.INT; column._is_nullable = false; column._column_prefix = DBColumnPrefixes.HIDE; column._friendly_name = "ID";
+			T.AddColumn(column);
 			
-			H = new DBColumn();
+			column = new DBColumn();
 			// Each row ties one treatment to one hotel offer; nothing here stops the same
 			// treatment being listed twice on one offer.
-			H._name = "OHZ_OHNID"; H._type = DBTypes.INT; H._is_nullable = false; H._friendly_name = "Oferta hotelowa";
-			T.AddColumn(H);
+			column._name = "OHZ_OHNID"; column._type = DBTypes.INT; column._is_nullable = false; column._friendly_name = "Oferta hotelowa";
+			T.AddColumn(column);
 			
-			H = new DBColumn();
-			H._name = "OHZ_ZABID"; H._type = DBTypes.INT; H._is_nullable = false; H._friendly_name = "Zabieg";
-			T.AddColumn(H);
+			column = new DBColumn();
+			column._name = "OHZ_ZABID"; column._type = DBTypes.INT; column._is_nullable = false; column._friendly_name = "Zabieg";
+			T.AddColumn(column);
 			
-			H = new DBColumn();
+			column = new DBColumn();
 			// Quantity allows three decimals, price two; both default to 0, so a treatment added
 			// without them is priced at nothing rather than rejected.
-			H._name = "OHZ_Ilosc"; H._type = DBTypes.DECIMAL_9_3_; H._is_nullable = false; H._default_value = "((0))"; H._friendly_name = "Ilość";
-			T.AddColumn(H);
+			column._name = "OHZ_Ilosc"; column._type = DBTypes.DECIMAL_9_3_; column._is_nullable = false; column._default_value = "((0))"; column._friendly_name = "Ilość";
+			T.AddColumn(column);
 			
-			H = new DBColumn();
-			H._name = "OHZ_CenaBrutto"; H._type = DBTypes.DECIMAL_9_2_; H._is_nullable = false; H._default_value = "((0))"; H._friendly_name = "Cena brutto";
-			T.AddColumn(H);
+			column = new DBColumn();
+			column._name = "OHZ_CenaBrutto"; column._type = DBTypes.DECIMAL_9_2_; column._is_nullable = false; column._default_value = "((0))"; column._friendly_name = "Cena brutto";
+			T.AddColumn(column);
 			
-			H = new DBColumn();
+			column = new DBColumn();
 			// The VAT number is the only nullable value in the treatment row; code reading it must
 			// allow for a missing rate.
-			H._name = "OHZ_VATNr"; H._type = DBTypes.TINYINT; H._friendly_name = "VAT";
-			T.AddColumn(H);
+			column._name = "OHZ_VATNr"; column._type = DBTypes.TINYINT; column._friendly_name = "VAT";
+			T.AddColumn(column);
 			
-			H = new DBColumn();
+			column = new DBColumn();
 			// The per-day and per-person flags have no default and are not nullable, so inserts
 			// must set both.
-			H._name = "OHZ_CzyLiczycZaKazdyDzienPobytu"; H._type = DBTypes.BIT; H._is_nullable = false; H._friendly_name = "Liczyć za każdy dzień";
-			T.AddColumn(H);
+			column._name = "OHZ_CzyLiczycZaKazdyDzienPobytu"; column._type = DBTypes.BIT; column._is_nullable = false; column._friendly_name = "Liczyć za każdy dzień";
+			T.AddColumn(column);
 			
-			H = new DBColumn();
-			H._name = "OHZ_CzyLiczycZaKazdaOsobe"; H._type = DBTypes.BIT; H._is_nullable = false; H._friendly_name = "Liczyć za każdą osobę";
-			T.AddColumn(H);
+			column = new DBColumn();
+			column._name = "OHZ_CzyLiczycZaKazdaOsobe"; column._type = DBTypes.BIT; column._is_nullable = false; column._friendly_name = "Liczyć za każdą osobę";
+			T.AddColumn(column);
 			
-			H = new DBColumn();
-			H._name = "OHZ_Timestamp"; H._type = DBTypes.TIMESTAMP; H._is_nullable = false; 
-			T.AddColumn(H);
+			column = new DBColumn();
+			column._name = "OHZ_Timestamp"; column._type = DBTypes.TIMESTAMP; column._is_nullable = false; 
+			T.AddColumn(column);
 			
 			DBIndex I = new DBIndex();
 			
@@ -187,37 +187,37 @@ namespace GarleVia
 			DBTable T = new DBTable();
 			T._Name = "OBT_ObrazkiTransakcyjne";
 			
-			DBColumn H = new DBColumn();
+			DBColumn column = new DBColumn();
 			
-			H = new DBColumn();
+			column = new DBColumn();
 			// OBT rows point to a sales document line, a production order line, or both; each link
 			// is nullable and each has its own index so images can be found from either side.
-			H._name = "OBT_ID"; H._type = DBTypes.BIGINT; H._is_nullable = false; 
-			T.AddColumn(H);
+			column._name = "OBT_ID"; column._type = DBTypes.BIGINT; column._is_nullable = false; 
+			T.AddColumn(column);
 			
-			H = new DBColumn();
+			column = new DBColumn();
 			// The image column is not nullable, so a row cannot be created before its image data
 			// is available.
-			H._name = "OBT_Image"; H._type = DBTypes.VARBINARY; H._is_nullable = false; 
-			T.AddColumn(H);
+			column._name = "OBT_Image"; column._type = DBTypes.VARBINARY; column._is_nullable = false; 
+			T.AddColumn(column);
 			
-			H = new DBColumn();
-			H._name = "OBT_DSLID"; H._type = DBTypes.BIGINT; 
-			T.AddColumn(H);
+			column = new DBColumn();
+			column._name = "OBT_DSLID"; column._type = DBTypes.BIGINT; 
+			T.AddColumn(column);
 			
-			H = new DBColumn();
-			H._name = "OBT_ZPLID"; H._type = DBTypes.BIGINT; 
-			T.AddColumn(H);
+			column = new DBColumn();
+			column._name = "OBT_ZPLID"; column._type = DBTypes.BIGINT; 
+			T.AddColumn(column);
 			
-			H = new DBColumn();
+			column = new DBColumn();
 			// OBT_CzyWyslane has no default and is not nullable, so every insert must set the sent
 			// flag explicitly.
-			H._name = "OBT_CzyWyslane"; H._type = DBTypes.BIT; H._is_nullable = false; 
-			T.AddColumn(H);
+			column._name = "OBT_CzyWyslane"; column._type = DBTypes.BIT; column._is_nullable = false; 
+			T.AddColumn(column);
 			
-			H = new DBColumn();
-			H._name = "OBT_Timestamp"; H._type = DBTypes.TIMESTAMP; H._is_nullable = false; 
-			T.AddColumn(H);
+			column = new DBColumn();
+			column._name = "OBT_Timestamp"; column._type = DBTypes.TIMESTAMP; column._is_nullable = false; 
+			T.AddColumn(column);
 			
 			DBIndex I = new DBIndex();
 			
@@ -263,30 +263,30 @@ namespace GarleVia
 			DBTable T = new DBTable();
 			T._Name = "NAT_NapisyTlumaczenia";
 			
-			DBColumn H = new DBColumn();
+			DBColumn column = new DBColumn();
 			
-			H = new DBColumn();
-			H._name = "NAT_ID"; H._type = DBTypes.INT; H._is_nullable = false; H._column_prefix = DBColumnPrefixes.HIDE; H._friendly_name = "Indeks"; H._description = "Klucz główny tabeli napisów";
-			T.AddColumn(H);
+			column = new DBColumn();
+			column._name = "NAT_ID"; column._type = DBTypes.INT; column._is_nullable = false; column._column_prefix = DBColumnPrefixes.HIDE; column._friendly_name = "Indeks"; column._description = "Klucz główny tabeli napisów";
+			T.AddColumn(column);
 			
-			H = new DBColumn();
+			column = new DBColumn();
 			// Original and translated texts are each limited to 1000 characters.
-			H._name = "NAT_Oryginalny"; H._type = DBTypes.NVARCHAR_1000_; H._is_nullable = false; H._friendly_name = "Napis oryginalny"; H._description = "Orginalna treść przetłumaczonego napisu";
-			T.AddColumn(H);
+			column._name = "NAT_Oryginalny"; column._type = DBTypes.NVARCHAR_1000_; column._is_nullable = false; column._friendly_name = "Napis oryginalny"; column._description = "Orginalna treść przetłumaczonego napisu";
+			T.AddColumn(column);
 			
-			H = new DBColumn();
+			column = new DBColumn();
 			// Language is a two-character code and nullable, as is the translated text, so a row
 			// may hold an original string with no translation yet.
-			H._name = "NAT_Jezyk"; H._type = DBTypes.NCHAR_2_; H._friendly_name = "Jezyk"; H._description = "Język, w którym dany napis jest przetłumaczony";
-			T.AddColumn(H);
+			column._name = "NAT_Jezyk"; column._type = DBTypes.NCHAR_2_; column._friendly_name = "Jezyk"; column._description = "Język, w którym dany napis jest przetłumaczony";
+			T.AddColumn(column);
 			
-			H = new DBColumn();
-			H._name = "NAT_Tlumaczony"; H._type = DBTypes.NVARCHAR_1000_; H._friendly_name = "Tekst przetłumaczony"; H._description = "Treść tłumaczenia danego napisu dla danego języka ";
-			T.AddColumn(H);
+			column = new DBColumn();
+			column._name = "NAT_Tlumaczony"; column._type = DBTypes.NVARCHAR_1000_; column._friendly_name = "Tekst przetłumaczony"; column._description = "Treść tłumaczenia danego napisu dla danego języka ";
+			T.AddColumn(column);
 			
-			H = new DBColumn();
-			H._name = "NAT_Timestamp"; H._type = DBTypes.TIMESTAMP; H._is_nullable = false; 
-			T.AddColumn(H);
+			column = new DBColumn();
+			column._name = "NAT_Timestamp"; column._type = DBTypes.TIMESTAMP; column._is_nullable = false; 
+			T.AddColumn(column);
 			
 			DBIndex I = new DBIndex();
 			
@@ -316,48 +316,48 @@ namespace GarleVia
 			DBTable T = new DBTable();
 			T._Name = "LXK_LokXKog";
 			
-			DBColumn H = new DBColumn();
+			DBColumn column = new DBColumn();
 			
-			H = new DBColumn();
+			column = new DBColumn();
 			// A customer group is linked to a venue by one row here; no unique index stops the
 			// same group being linked to the same venue twice.
-			H._name = "LXK_ID"; H._type = DBTypes.INT; H._is_nullable = false; H._column_prefix = DBColumnPrefixes.HIDE; H._friendly_name = "Indeks tabeli klientów dostępnych w lokalach";
-			T.AddColumn(H);
+			column._name = "LXK_ID"; column._type = DBTypes.INT; column._is_nullable = false; column._column_prefix = DBColumnPrefixes.HIDE; column._friendly_name = "Indeks tabeli klientów dostępnych w lokalach";
+			T.AddColumn(column);
 			
-			H = new DBColumn();
-			H._name = "LXK_LOKID"; H._type = DBTypes.INT; H._is_nullable = false; H._friendly_name = "Lokal"; H._description = "Lokal w którym grupa klientów jest dostępna";
-			T.AddColumn(H);
+			column = new DBColumn();
+			column._name = "LXK_LOKID"; column._type = DBTypes.INT; column._is_nullable = false; column._friendly_name = "Lokal"; column._description = "Lokal w którym grupa klientów jest dostępna";
+			T.AddColumn(column);
 			
-			H = new DBColumn();
-			H._name = "LXK_KOGID"; H._type = DBTypes.INT; H._is_nullable = false; H._friendly_name = "Grupa kontrahentów"; H._description = "Grupa kontrahentów, która jest dostępna w lokalu.";
-			T.AddColumn(H);
+			column = new DBColumn();
+			column._name = "LXK_KOGID"; column._type = DBTypes.INT; column._is_nullable = false; column._friendly_name = "Grupa kontrahentów"; column._description = "Grupa kontrahentów, która jest dostępna w lokalu.";
+			T.AddColumn(column);
 			
-			H = new DBColumn();
+			column = new DBColumn();
 			// Climate fees for adults and children default to 0, so a venue-group link created
 			// without them charges no fee.
-			H._name = "LXK_OplataKlimatycznaDorosli"; H._type = DBTypes.DECIMAL_9_2_; H._is_nullable = false; H._default_value = "((0))"; H._friendly_name = "Opłata klimatyczna dorośli";
-			T.AddColumn(H);
+			column._name = "LXK_OplataKlimatycznaDorosli"; column._type = DBTypes.DECIMAL_9_2_; column._is_nullable = false; column._default_value = "((0))"; column._friendly_name = "Opłata klimatyczna dorośli";
+			T.AddColumn(column);
 			
-			H = new DBColumn();
-			H._name = "LXK_OplataKlimatycznaDzieci"; H._type = DBTypes.DECIMAL_9_2_; H._is_nullable = false; H._default_value = "((0))"; H._friendly_name = "Opłata klimatyczna dzieci";
-			T.AddColumn(H);
+			column = new DBColumn();
+			column._name = "LXK_OplataKlimatycznaDzieci"; column._type = DBTypes.DECIMAL_9_2_; column._is_nullable = false; column._default_value = "((0))"; column._friendly_name = "Opłata klimatyczna dzieci";
+			T.AddColumn(column);
 			
-			H = new DBColumn();
+			column = new DBColumn();
 			// The starting day defaults to 0.
-			H._name = "LXK_DzienOdJakiegoNaliczamyOplate"; H._type = DBTypes.INT; H._is_nullable = false; H._default_value = "((0))"; H._friendly_name = "Dzień od jakiego naliczamy opłatę";
-			T.AddColumn(H);
+			column._name = "LXK_DzienOdJakiegoNaliczamyOplate"; column._type = DBTypes.INT; column._is_nullable = false; column._default_value = "((0))"; column._friendly_name = "Dzień od jakiego naliczamy opłatę";
+			T.AddColumn(column);
 			
-			H = new DBColumn();
-			H._name = "LXK_CzyOplataWedlugDobHotelowych"; H._type = DBTypes.BIT; H._is_nullable = false; H._default_value = "((0))"; H._friendly_name = "Czy według dób hotelowych";
-			T.AddColumn(H);
+			column = new DBColumn();
+			column._name = "LXK_CzyOplataWedlugDobHotelowych"; column._type = DBTypes.BIT; column._is_nullable = false; column._default_value = "((0))"; column._friendly_name = "Czy według dób hotelowych";
+			T.AddColumn(column);
 			
-			H = new DBColumn();
-			H._name = "LXK_CzyPoPrzekroczeniuLimituLiczycCalyPObyt"; H._type = DBTypes.BIT; H._is_nullable = false; H._default_value = "((0))"; H._friendly_name = "Czy po przekroczeniu liczyć za cały okres ?";
-			T.AddColumn(H);
+			column = new DBColumn();
+			column._name = "LXK_CzyPoPrzekroczeniuLimituLiczycCalyPObyt"; column._type = DBTypes.BIT; column._is_nullable = false; column._default_value = "((0))"; column._friendly_name = "Czy po przekroczeniu liczyć za cały okres ?";
+			T.AddColumn(column);
 			
-			H = new DBColumn();
-			H._name = "LXK_Timestamp"; H._type = DBTypes.TIMESTAMP; H._is_nullable = false; 
-			T.AddColumn(H);
+			column = new DBColumn();
+			column._name = "LXK_Timestamp"; column._type = DBTypes.TIMESTAMP; column._is_nullable = false; 
+			T.AddColumn(column);
 			
 			DBIndex I = new DBIndex();
 			
@@ -393,25 +393,25 @@ namespace GarleVia
 			DBTable T = new DBTable();
 			T._Name = "KXL_KatXLok";
 			
-			DBColumn H = new DBColumn();
+			DBColumn column = new DBColumn();
 			
-			H = new DBColumn();
+			column = new DBColumn();
 			// A category is linked to a venue by one row here; no unique index prevents duplicate
 			// category and venue pairs.
-			H._name = "KXL_ID"; H._type = DBTypes.INT; H._is_nullable = false; H._column_prefix = DBColumnPrefixes.HIDE; H._friendly_name = "<H>";
-			T.AddColumn(H);
+			column._name = "KXL_ID"; column._type = DBTypes.INT; column._is_nullable = false; column._column_prefix = DBColumnPrefixes.HIDE; column._friendly_name = "<H>";
+			T.AddColumn(column);
 			
-			H = new DBColumn();
-			H._name = "KXL_KATID"; H._type = DBTypes.INT; H._is_nullable = false; H._friendly_name = "Kategoria";
-			T.AddColumn(H);
+			column = new DBColumn();
+			column._name = "KXL_KATID"; column._type = DBTypes.INT; column._is_nullable = false; column._friendly_name = "Kategoria";
+			T.AddColumn(column);
 			
-			H = new DBColumn();
-			H._name = "KXL_LOKID"; H._type = DBTypes.INT; H._is_nullable = false; H._friendly_name = "Lokal przypisany";
-			T.AddColumn(H);
+			column = new DBColumn();
+			column._name = "KXL_LOKID"; column._type = DBTypes.INT; column._is_nullable = false; column._friendly_name = "Lokal przypisany";
+			T.AddColumn(column);
 			
-			H = new DBColumn();
-			H._name = "KXL_Timestamp"; H._type = DBTypes.TIMESTAMP; H._is_nullable = false; 
-			T.AddColumn(H);
+			column = new DBColumn();
+			column._name = "KXL_Timestamp"; column._type = DBTypes.TIMESTAMP; column._is_nullable = false; 
+			T.AddColumn(column);
 			
 			DBIndex I = new DBIndex();
 			
@@ -447,19 +447,19 @@ namespace GarleVia
 			DBTable T = new DBTable();
 			T._Name = "KPD_KontrahenciPowiazaniaDefinicje";
 			
-			DBColumn H = new DBColumn();
+			DBColumn column = new DBColumn();
 			
-			H = new DBColumn();
-			H._name = "KPD_ID"; H._type = DBTypes.INT; H._is_nullable = false; H._column_prefix = DBColumnPrefixes.HIDE; H._friendly_name = " ID";
-			T.AddColumn(H);
+			column = new DBColumn();
+			column._name = "KPD_ID"; column._type = DBTypes.INT; column._is_nullable = false; column._column_prefix = DBColumnPrefixes.HIDE; column._friendly_name = " ID";
+			T.AddColumn(column);
 			
-			H = new DBColumn();
-			H._name = "KPD_Nazwa"; H._type = DBTypes.NVARCHAR_50_; H._is_nullable = false; H._friendly_name = "Nazwa";
-			T.AddColumn(H);
+			column = new DBColumn();
+			column._name = "KPD_Nazwa"; column._type = DBTypes.NVARCHAR_50_; column._is_nullable = false; column._friendly_name = "Nazwa";
+			T.AddColumn(column);
 			
-			H = new DBColumn();
-			H._name = "KPD_Timestamp"; H._type = DBTypes.TIMESTAMP; H._is_nullable = false; 
-			T.AddColumn(H);
+			column = new DBColumn();
+			column._name = "KPD_Timestamp"; column._type = DBTypes.TIMESTAMP; column._is_nullable = false; 
+			T.AddColumn(column);
 			
 			DBIndex I = new DBIndex();
 			
@@ -489,23 +489,23 @@ namespace GarleVia
 			DBTable T = new DBTable();
 			T._Name = "KOT_KontrahenciTypy";
 			
-			DBColumn H = new DBColumn();
+			DBColumn column = new DBColumn();
 			
-			H = new DBColumn();
+			column = new DBColumn();
 			// The customer type id is a TINYINT, so at most 256 types can exist; unlike most
 			// tables here it has no timestamp column.
-			H._name = "KOT_ID"; H._type = DBTypes.TINYINT; H._is_nullable = false; H._column_prefix = DBColumnPrefixes.HIDE; H._friendly_name = " Indeks"; H._description = "Identyfikator typu kontrahenta";
-			T.AddColumn(H);
+			column._name = "KOT_ID"; column._type = DBTypes.TINYINT; column._is_nullable = false; column._column_prefix = DBColumnPrefixes.HIDE; column._friendly_name = " Indeks"; column._description = "Identyfikator typu kontrahenta";
+			T.AddColumn(column);
 			
-			H = new DBColumn();
+			column = new DBColumn();
 			// The symbol is fixed-width NCHAR(10), so stored values are padded with spaces and
 			// comparisons should allow for that.
-			H._name = "KOT_Skrot"; H._type = DBTypes.NCHAR_10_; H._is_nullable = false; H._friendly_name = "Symbol"; H._description = " Symbol typu kontrahenta.";
-			T.AddColumn(H);
+			column._name = "KOT_Skrot"; column._type = DBTypes.NCHAR_10_; column._is_nullable = false; column._friendly_name = "Symbol"; column._description = " Symbol typu kontrahenta.";
+			T.AddColumn(column);
 			
-			H = new DBColumn();
-			H._name = "KOT_Nazwa"; H._type = DBTypes.NVARCHAR_50_; H._is_nullable = false; H._friendly_name = "Nazwa"; H._description = "Nazwa typu kontrahenta.";
-			T.AddColumn(H);
+			column = new DBColumn();
+			column._name = "KOT_Nazwa"; column._type = DBTypes.NVARCHAR_50_; column._is_nullable = false; column._friendly_name = "Nazwa"; column._description = "Nazwa typu kontrahenta.";
+			T.AddColumn(column);
 			
 			DBIndex I = new DBIndex();
 			
@@ -535,31 +535,31 @@ namespace GarleVia
 			DBTable T = new DBTable();
 			T._Name = "KOC_KontrahenciCechy";
 			
-			DBColumn H = new DBColumn();
+			DBColumn column = new DBColumn();
 			
-			H = new DBColumn();
-			H._name = "KOC_ID"; H._type = DBTypes.INT; H._is_nullable = false; H._column_prefix = DBColumnPrefixes.HIDE; H._friendly_name = "<H>";
-			T.AddColumn(H);
+			column = new DBColumn();
+			column._name = "KOC_ID"; column._type = DBTypes.INT; column._is_nullable = false; column._column_prefix = DBColumnPrefixes.HIDE; column._friendly_name = "<H>";
+			T.AddColumn(column);
 			
-			H = new DBColumn();
-			H._name = "KOC_Nazwa"; H._type = DBTypes.NVARCHAR_50_; H._is_nullable = false; H._friendly_name = "Nazwa cechy"; H._description = "Używana w opisach nazwa cechy";
-			T.AddColumn(H);
+			column = new DBColumn();
+			column._name = "KOC_Nazwa"; column._type = DBTypes.NVARCHAR_50_; column._is_nullable = false; column._friendly_name = "Nazwa cechy"; column._description = "Używana w opisach nazwa cechy";
+			T.AddColumn(column);
 			
-			H = new DBColumn();
-			H._name = "KOC_CzyData"; H._type = DBTypes.BIT; H._is_nullable = false; H._default_value = "((0))"; H._friendly_name = "Czy wartość typu data ?"; H._description = "Czy wartość typu data ?";
-			T.AddColumn(H);
+			column = new DBColumn();
+			column._name = "KOC_CzyData"; column._type = DBTypes.BIT; column._is_nullable = false; column._default_value = "((0))"; column._friendly_name = "Czy wartość typu data ?"; column._description = "Czy wartość typu data ?";
+			T.AddColumn(column);
 			
-			H = new DBColumn();
-			H._name = "KOC_CzyString"; H._type = DBTypes.BIT; H._is_nullable = false; H._default_value = "((0))"; H._friendly_name = "Czy wartość typu tekstowego ?"; H._description = "Czy wartość typu tekstowego ?";
-			T.AddColumn(H);
+			column = new DBColumn();
+			column._name = "KOC_CzyString"; column._type = DBTypes.BIT; column._is_nullable = false; column._default_value = "((0))"; column._friendly_name = "Czy wartość typu tekstowego ?"; column._description = "Czy wartość typu tekstowego ?";
+			T.AddColumn(column);
 			
-			H = new DBColumn();
-			H._name = "KOC_CzyLiczbowa"; H._type = DBTypes.BIT; H._is_nullable = false; H._default_value = "((0))"; H._friendly_name = "Czy wartość liczbowa ?"; H._description = "Czy wartość liczbowa ?";
-			T.AddColumn(H);
+			column = new DBColumn();
+			column._name = "KOC_CzyLiczbowa"; column._type = DBTypes.BIT; column._is_nullable = false; column._default_value = "((0))"; column._friendly_name = "Czy wartość liczbowa ?"; column._description = "Czy wartość liczbowa ?";
+			T.AddColumn(column);
 			
-			H = new DBColumn();
-			H._name = "KOC_Timestamp"; H._type = DBTypes.TIMESTAMP; H._is_nullable = false; 
-			T.AddColumn(H);
+			column = new DBColumn();
+			column._name = "KOC_Timestamp"; column._type = DBTypes.TIMESTAMP; column._is_nullable = false; 
+			T.AddColumn(column);
 			
 			DBIndex I = new DBIndex();
 			
@@ -596,27 +596,27 @@ namespace GarleVia
 			DBTable T = new DBTable();
 			T._Name = "KMR_KomunikacjaRekordy";
 			
-			DBColumn H = new DBColumn();
+			DBColumn column = new DBColumn();
 			
-			H = new DBColumn();
+			column = new DBColumn();
 			// Venue and station numbers default to 0, so a record inserted without them is filed
 			// under venue 0, station 0 rather than rejected.
-			H._name = "KMR_LOKNr"; H._type = DBTypes.SMALLINT; H._is_nullable = false; H._default_value = "((0))";
-			T.AddColumn(H);
+			column._name = "KMR_LOKNr"; column._type = DBTypes.SMALLINT; column._is_nullable = false; column._default_value = "((0))";
+			T.AddColumn(column);
 			
-			H = new DBColumn();
-			H._name = "KMR_STANr"; H._type = DBTypes.SMALLINT; H._is_nullable = false; H._default_value = "((0))";
-			T.AddColumn(H);
+			column = new DBColumn();
+			column._name = "KMR_STANr"; column._type = DBTypes.SMALLINT; column._is_nullable = false; column._default_value = "((0))";
+			T.AddColumn(column);
 			
-			H = new DBColumn();
+			column = new DBColumn();
 			// KMR_TabelaNazwa is nullable although it leads both indexes; rows with no table name
 			// are still stored and sort together.
-			H._name = "KMR_TabelaNazwa"; H._type = DBTypes.CHAR_3_;
-			T.AddColumn(H);
+			column._name = "KMR_TabelaNazwa"; column._type = DBTypes.CHAR_3_;
+			T.AddColumn(column);
 			
-			H = new DBColumn();
-			H._name = "KMR_TabelaID"; H._type = DBTypes.BIGINT; H._is_nullable = false; H._default_value = "((0))";
-			T.AddColumn(H);
+			column = new DBColumn();
+			column._name = "KMR_TabelaID"; column._type = DBTypes.BIGINT; column._is_nullable = false; column._default_value = "((0))";
+			T.AddColumn(column);
 			
 			DBIndex I = new DBIndex();
 			
@@ -660,31 +660,31 @@ namespace GarleVia
 			DBTable T = new DBTable();
 			T._Name = "KAW_KategorieWyplaszczone";
 			
-			DBColumn H = new DBColumn();
+			DBColumn column = new DBColumn();
 			
-			H = new DBColumn();
+			column = new DBColumn();
 			// KAW_ID is the only identity column in this file; the other tables' ids are not
 			// marked identity, so their inserts must supply the id.
-			H._name = "KAW_ID"; H._type = DBTypes.INT; H._is_nullable = false; H._is_identity = true; 
-			T.AddColumn(H);
+			column._name = "KAW_ID"; column._type = DBTypes.INT; column._is_nullable = false; column._is_identity = true; 
+			T.AddColumn(column);
 			
-			H = new DBColumn();
+			column = new DBColumn();
 			// Both category ids are nullable and carry no foreign key, so rows here are not
 			// checked against KAT_Kategorie and must be kept in step by whatever fills the table.
-			H._name = "KAW_KATIDPod"; H._type = DBTypes.INT; 
-			T.AddColumn(H);
+			column._name = "KAW_KATIDPod"; column._type = DBTypes.INT; 
+			T.AddColumn(column);
 			
-			H = new DBColumn();
-			H._name = "KAW_KATIDNad"; H._type = DBTypes.INT; 
-			T.AddColumn(H);
+			column = new DBColumn();
+			column._name = "KAW_KATIDNad"; column._type = DBTypes.INT; 
+			T.AddColumn(column);
 			
-			H = new DBColumn();
-			H._name = "KAW_KATNrNad"; H._type = DBTypes.INT; 
-			T.AddColumn(H);
+			column = new DBColumn();
+			column._name = "KAW_KATNrNad"; column._type = DBTypes.INT; 
+			T.AddColumn(column);
 			
-			H = new DBColumn();
-			H._name = "KAW_KGRIDNad"; H._type = DBTypes.INT; 
-			T.AddColumn(H);
+			column = new DBColumn();
+			column._name = "KAW_KGRIDNad"; column._type = DBTypes.INT; 
+			T.AddColumn(column);
 			
 			DBIndex I = new DBIndex();
 			
@@ -733,19 +733,19 @@ namespace GarleVia
 			// code.
 			T._Name = "JEK_JednostkiMiaryKopiaTabelaGenerowana";
 			
-			DBColumn H = new DBColumn();
+			DBColumn column = new DBColumn();
 			
-			H = new DBColumn();
-			H._name = "JEK_ID"; H._type = DBTypes.TINYINT; H._is_nullable = false; 
-			T.AddColumn(H);
+			column = new DBColumn();
+			column._name = "JEK_ID"; column._type = DBTypes.TINYINT; column._is_nullable = false; 
+			T.AddColumn(column);
 			
-			H = new DBColumn();
-			H._name = "JEK_Nazwa"; H._type = DBTypes.CHAR_3_; H._is_nullable = false; 
-			T.AddColumn(H);
+			column = new DBColumn();
+			column._name = "JEK_Nazwa"; column._type = DBTypes.CHAR_3_; column._is_nullable = false; 
+			T.AddColumn(column);
 			
-			H = new DBColumn();
-			H._name = "JEK_Timestamp"; H._type = DBTypes.TIMESTAMP; H._is_nullable = false; 
-			T.AddColumn(H);
+			column = new DBColumn();
+			column._name = "JEK_Timestamp"; column._type = DBTypes.TIMESTAMP; column._is_nullable = false; 
+			T.AddColumn(column);
 			
 			DBIndex I = new DBIndex();
 			
@@ -775,29 +775,29 @@ namespace GarleVia
 			DBTable T = new DBTable();
 			T._Name = "HXO_OhnXObr";
 			
-			DBColumn H = new DBColumn();
+			DBColumn column = new DBColumn();
 			
-			H = new DBColumn();
-			H._name = "HXO_ID"; H._type = DBTypes.INT; H._is_nullable = false; H._column_prefix = DBColumnPrefixes.HIDE; H._friendly_name = "ID";
-			T.AddColumn(H);
+			column = new DBColumn();
+			column._name = "HXO_ID"; column._type = DBTypes.INT; column._is_nullable = false; column._column_prefix = DBColumnPrefixes.HIDE; column._friendly_name = "ID";
+			T.AddColumn(column);
 			
-			H = new DBColumn();
-			H._name = "HXO_OHNID"; H._type = DBTypes.INT; H._is_nullable = false; H._friendly_name = "Oferta hotelowa";
-			T.AddColumn(H);
+			column = new DBColumn();
+			column._name = "HXO_OHNID"; column._type = DBTypes.INT; column._is_nullable = false; column._friendly_name = "Oferta hotelowa";
+			T.AddColumn(column);
 			
-			H = new DBColumn();
-			H._name = "HXO_OBRID"; H._type = DBTypes.INT; H._is_nullable = false; H._friendly_name = "Zdjęcie";
-			T.AddColumn(H);
+			column = new DBColumn();
+			column._name = "HXO_OBRID"; column._type = DBTypes.INT; column._is_nullable = false; column._friendly_name = "Zdjęcie";
+			T.AddColumn(column);
 			
-			H = new DBColumn();
+			column = new DBColumn();
 			// Photo order is nullable, so photos of an offer may have no defined sequence; readers
 			// should not assume a value.
-			H._name = "HXO_Kolejnosc"; H._type = DBTypes.INT; H._friendly_name = "Kolejność";
-			T.AddColumn(H);
+			column._name = "HXO_Kolejnosc"; column._type = DBTypes.INT; column._friendly_name = "Kolejność";
+			T.AddColumn(column);
 			
-			H = new DBColumn();
-			H._name = "HXO_Timestamp"; H._type = DBTypes.TIMESTAMP; H._is_nullable = false; 
-			T.AddColumn(H);
+			column = new DBColumn();
+			column._name = "HXO_Timestamp"; column._type = DBTypes.TIMESTAMP; column._is_nullable = false; 
+			T.AddColumn(column);
 			
 			DBIndex I = new DBIndex();
 			

@@ -16,62 +16,62 @@ namespace GarleVia
             t._Name = "KMC_KomunikacjaCzasy";
 
             // Kolumny
-            DBColumn pr = new DBColumn();
-            pr = new DBColumn();
-            pr._name = "KMC_ID";
-            pr._type = DBTypes.INT;
-            pr._is_nullable = false;
-            pr._column_prefix = DBColumnPrefixes.HIDE;
-            pr._friendly_name = "Indeks";
-            pr._description = "Indeks w tabeli czasów komunikacji";
-            t.AddColumn(pr);
+            DBColumn column = new DBColumn();
+            column = new DBColumn();
+            column._name = "KMC_ID";
+            column._type = DBTypes.INT;
+            column._is_nullable = false;
+            column._column_prefix = DBColumnPrefixes.HIDE;
+            column._friendly_name = "Indeks";
+            column._description = "Indeks w tabeli czasów komunikacji";
+            t.AddColumn(column);
 
-            pr = new DBColumn();
-            pr._name = "KMC_KMSID";
-            pr._type = DBTypes.INT;
-            pr._is_nullable = false;
-            pr._friendly_name = "Obiekt";
-            pr._description = "Lokal lub stanowisko którego definicja czasu komunikacji dotyczy";
-            t.AddColumn(pr);
+            column = new DBColumn();
+            column._name = "KMC_KMSID";
+            column._type = DBTypes.INT;
+            column._is_nullable = false;
+            column._friendly_name = "Obiekt";
+            column._description = "Lokal lub stanowisko którego definicja czasu komunikacji dotyczy";
+            t.AddColumn(column);
 
             // SMALLDATETIME rounds to the minute. No check ensures Start is before Stop.
-            pr = new DBColumn();
-            pr._name = "KMC_Start";
-            pr._type = DBTypes.SMALLDATETIME;
-            pr._is_nullable = false;
-            pr._friendly_name = "Start";
-            pr._description = "Czas rozpoczęcia komunikacji";
-            t.AddColumn(pr);
+            column = new DBColumn();
+            column._name = "KMC_Start";
+            column._type = DBTypes.SMALLDATETIME;
+            column._is_nullable = false;
+            column._friendly_name = "Start";
+            column._description = "Czas rozpoczęcia komunikacji";
+            t.AddColumn(column);
 
-            pr = new DBColumn();
-            pr._name = "KMC_Stop";
-            pr._type = DBTypes.SMALLDATETIME;
-            pr._is_nullable = false;
-            pr._friendly_name = "Stop";
-            pr._description = "Czas zakończenia komunikacji";
-            t.AddColumn(pr);
+            column = new DBColumn();
+            column._name = "KMC_Stop";
+            column._type = DBTypes.SMALLDATETIME;
+            column._is_nullable = false;
+            column._friendly_name = "Stop";
+            column._description = "Czas zakończenia komunikacji";
+            t.AddColumn(column);
 
             // The interval is in minutes, with no check that it is positive. For example, a window
             // from 08:00 to 09:00 with an interval of 15 gives runs at 08:00, 08:15, 08:30, 08:45
             // and 09:00, if both ends are included.
-            pr = new DBColumn();
-            pr._name = "KMC_InterwalMinut";
-            pr._type = DBTypes.INT;
-            pr._is_nullable = false;
-            pr._friendly_name = "Interwal";
-            pr._description = "Interwał minutowy między kolejnymi komunikacjami";
-            t.AddColumn(pr);
+            column = new DBColumn();
+            column._name = "KMC_InterwalMinut";
+            column._type = DBTypes.INT;
+            column._is_nullable = false;
+            column._friendly_name = "Interwal";
+            column._description = "Interwał minutowy między kolejnymi komunikacjami";
+            t.AddColumn(column);
 
             // Indeksy
-            DBIndex id = new DBIndex();
-            id = new DBIndex();
-            id._name = "PK_KMC_KomunikacjaCzasy";
-            id._is_unique = true;
-            id._is_primary_key = true;
-            id._is_clustered = true;
-            id._is_constraint = true;
-            id.AddField(1, "KMC_ID", false, false);
-            t.AddIndex(id);
+            DBIndex index = new DBIndex();
+            index = new DBIndex();
+            index._name = "PK_KMC_KomunikacjaCzasy";
+            index._is_unique = true;
+            index._is_primary_key = true;
+            index._is_clustered = true;
+            index._is_constraint = true;
+            index.AddField(1, "KMC_ID", false, false);
+            t.AddIndex(index);
 
             // Ograniczenia
             DBCheckConstraint ch = new DBCheckConstraint();

@@ -16,77 +16,77 @@ namespace GarleVia
             t._Name = "KSZ_KontrahenciSaldaZmiany";
 
             // Kolumny
-            DBColumn pr = new DBColumn();
-            pr = new DBColumn();
-            pr._name = "KSZ_ID";
-            pr._type = DBTypes.BIGINT;
-            pr._is_nullable = false;
-            t.AddColumn(pr);
+            DBColumn column = new DBColumn();
+            column = new DBColumn();
+            column._name = "KSZ_ID";
+            column._type = DBTypes.BIGINT;
+            column._is_nullable = false;
+            t.AddColumn(column);
 
             // This is the only column with a foreign key. KSZ_STAID is nullable and has no foreign
             // key or index here.
-            pr = new DBColumn();
-            pr._name = "KSZ_KOSID";
-            pr._type = DBTypes.INT;
-            pr._is_nullable = false;
-            t.AddColumn(pr);
+            column = new DBColumn();
+            column._name = "KSZ_KOSID";
+            column._type = DBTypes.INT;
+            column._is_nullable = false;
+            t.AddColumn(column);
 
-            pr = new DBColumn();
-            pr._name = "KSZ_STAID";
-            pr._type = DBTypes.INT;
-            t.AddColumn(pr);
+            column = new DBColumn();
+            column._name = "KSZ_STAID";
+            column._type = DBTypes.INT;
+            t.AddColumn(column);
 
             // DECIMAL(9,2) with no check constraint allows both negative and positive amounts up
             // to 9999999.99, so one column can hold both debits and credits.
-            pr = new DBColumn();
-            pr._name = "KSZ_Kwota";
-            pr._type = DBTypes.DECIMAL_9_2_;
-            pr._is_nullable = false;
-            t.AddColumn(pr);
+            column = new DBColumn();
+            column._name = "KSZ_Kwota";
+            column._type = DBTypes.DECIMAL_9_2_;
+            column._is_nullable = false;
+            t.AddColumn(column);
 
             // DATETIME is used here instead of the SMALLDATETIME used in the other tables, so
             // operation times keep seconds and milliseconds rather than being rounded to the
             // minute.
-            pr = new DBColumn();
-            pr._name = "KSZ_DataOperacji";
-            pr._type = DBTypes.DATETIME;
-            pr._is_nullable = false;
-            t.AddColumn(pr);
+            column = new DBColumn();
+            column._name = "KSZ_DataOperacji";
+            column._type = DBTypes.DATETIME;
+            column._is_nullable = false;
+            t.AddColumn(column);
 
-            pr = new DBColumn();
-            pr._name = "KSZ_Opis";
-            pr._type = DBTypes.NVARCHAR_1000_;
-            t.AddColumn(pr);
+            column = new DBColumn();
+            column._name = "KSZ_Opis";
+            column._type = DBTypes.NVARCHAR_1000_;
+            t.AddColumn(column);
 
             // The flag defaults to 0, so every new change starts as not sent.
-            pr = new DBColumn();
-            pr._name = "KSZ_CzyWyslane";
-            pr._type = DBTypes.BIT;
-            pr._is_nullable = false;
-            pr._default_value = "((0))";
-            t.AddColumn(pr);
+            column = new DBColumn();
+            column._name = "KSZ_CzyWyslane";
+            column._type = DBTypes.BIT;
+            column._is_nullable = false;
+            column._default_value = "((0))";
+            t.AddColumn(column);
 
-            pr = new DBColumn();
-            pr._name = "KSZ_Timestamp";
-            pr._type = DBTypes.TIMESTAMP;
-            pr._is_nullable = false;
-            t.AddColumn(pr);
+            column = new DBColumn();
+            column._name = "KSZ_Timestamp";
+            column._type = DBTypes.TIMESTAMP;
+            column._is_nullable = false;
+            t.AddColumn(column);
 
             // Indeksy
-            DBIndex id = new DBIndex();
-            id = new DBIndex();
-            id._name = "IX_KSZ_KOSID";
-            id.AddField(1, "KSZ_KOSID", false, false);
-            t.AddIndex(id);
+            DBIndex index = new DBIndex();
+            index = new DBIndex();
+            index._name = "IX_KSZ_KOSID";
+            index.AddField(1, "KSZ_KOSID", false, false);
+            t.AddIndex(index);
 
-            id = new DBIndex();
-            id._name = "PK_KSZ_KontrahenciSaldaZmiany";
-            id._is_unique = true;
-            id._is_primary_key = true;
-            id._is_clustered = true;
-            id._is_constraint = true;
-            id.AddField(1, "KSZ_ID", false, false);
-            t.AddIndex(id);
+            index = new DBIndex();
+            index._name = "PK_KSZ_KontrahenciSaldaZmiany";
+            index._is_unique = true;
+            index._is_primary_key = true;
+            index._is_clustered = true;
+            index._is_constraint = true;
+            index.AddField(1, "KSZ_ID", false, false);
+            t.AddIndex(index);
 
             // Ograniczenia
             DBCheckConstraint ch = new DBCheckConstraint();

@@ -16,46 +16,46 @@ namespace GarleVia
             t._Name = "MOT_MonitoringTypy";
 
             // Kolumny
-            DBColumn pr = new DBColumn();
+            DBColumn column = new DBColumn();
             // The key is TINYINT, so at most 256 types can exist, and it has no identity flag, so
             // inserts must supply the ID.
-            pr = new DBColumn();
-            pr._name = "MOT_ID";
-            pr._type = DBTypes.TINYINT;
-            pr._is_nullable = false;
-            pr._column_prefix = DBColumnPrefixes.HIDE;
-            pr._friendly_name = "ID";
-            pr._description = " Identyfikator typu monitoringu";
-            t.AddColumn(pr);
+            column = new DBColumn();
+            column._name = "MOT_ID";
+            column._type = DBTypes.TINYINT;
+            column._is_nullable = false;
+            column._column_prefix = DBColumnPrefixes.HIDE;
+            column._friendly_name = "ID";
+            column._description = " Identyfikator typu monitoringu";
+            t.AddColumn(column);
 
             // NCHAR(10) is fixed width, so shorter symbols are padded with spaces to 10
             // characters. Comparisons in code outside SQL may need to trim them.
-            pr = new DBColumn();
-            pr._name = "MOT_Skrot";
-            pr._type = DBTypes.NCHAR_10_;
-            pr._is_nullable = false;
-            pr._friendly_name = "Symbol";
-            pr._description = "Symbol typu monitoringu";
-            t.AddColumn(pr);
+            column = new DBColumn();
+            column._name = "MOT_Skrot";
+            column._type = DBTypes.NCHAR_10_;
+            column._is_nullable = false;
+            column._friendly_name = "Symbol";
+            column._description = "Symbol typu monitoringu";
+            t.AddColumn(column);
 
-            pr = new DBColumn();
-            pr._name = "MOT_Nazwa";
-            pr._type = DBTypes.NVARCHAR_50_;
-            pr._is_nullable = false;
-            pr._friendly_name = "Nazwa";
-            pr._description = "Nazwa systemu monitorowania";
-            t.AddColumn(pr);
+            column = new DBColumn();
+            column._name = "MOT_Nazwa";
+            column._type = DBTypes.NVARCHAR_50_;
+            column._is_nullable = false;
+            column._friendly_name = "Nazwa";
+            column._description = "Nazwa systemu monitorowania";
+            t.AddColumn(column);
 
             // Indeksy
-            DBIndex id = new DBIndex();
-            id = new DBIndex();
-            id._name = "PK_MOT_MonitoringTypy";
-            id._is_unique = true;
-            id._is_primary_key = true;
-            id._is_clustered = true;
-            id._is_constraint = true;
-            id.AddField(1, "MOT_ID", false, false);
-            t.AddIndex(id);
+            DBIndex index = new DBIndex();
+            index = new DBIndex();
+            index._name = "PK_MOT_MonitoringTypy";
+            index._is_unique = true;
+            index._is_primary_key = true;
+            index._is_clustered = true;
+            index._is_constraint = true;
+            index.AddField(1, "MOT_ID", false, false);
+            t.AddIndex(index);
 
             // Ograniczenia
             DBCheckConstraint ch = new DBCheckConstraint();

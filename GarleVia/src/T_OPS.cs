@@ -16,68 +16,68 @@ namespace GarleVia
             t._Name = "OPS_OperatorzyStawki";
 
             // Kolumny
-            DBColumn pr = new DBColumn();
-            pr = new DBColumn();
-            pr._name = "OPS_ID";
-            pr._type = DBTypes.INT;
-            pr._is_nullable = false;
-            pr._column_prefix = DBColumnPrefixes.HIDE;
-            pr._friendly_name = "<H>";
-            t.AddColumn(pr);
+            DBColumn column = new DBColumn();
+            column = new DBColumn();
+            column._name = "OPS_ID";
+            column._type = DBTypes.INT;
+            column._is_nullable = false;
+            column._column_prefix = DBColumnPrefixes.HIDE;
+            column._friendly_name = "<H>";
+            t.AddColumn(column);
 
-            pr = new DBColumn();
-            pr._name = "OPS_OPRID";
-            pr._type = DBTypes.INT;
-            pr._is_nullable = false;
-            pr._friendly_name = "Operator";
-            t.AddColumn(pr);
+            column = new DBColumn();
+            column._name = "OPS_OPRID";
+            column._type = DBTypes.INT;
+            column._is_nullable = false;
+            column._friendly_name = "Operator";
+            t.AddColumn(column);
 
             // The workstation is nullable, so a rate can apply to an operator without being tied
             // to a specific workstation.
-            pr = new DBColumn();
-            pr._name = "OPS_SPOID";
-            pr._type = DBTypes.INT;
-            pr._friendly_name = "Stanowisko";
-            t.AddColumn(pr);
+            column = new DBColumn();
+            column._name = "OPS_SPOID";
+            column._type = DBTypes.INT;
+            column._friendly_name = "Stanowisko";
+            t.AddColumn(column);
 
-            pr = new DBColumn();
-            pr._name = "OPS_DataOd";
-            pr._type = DBTypes.SMALLDATETIME;
-            pr._is_nullable = false;
-            pr._friendly_name = "Od dnia";
-            t.AddColumn(pr);
+            column = new DBColumn();
+            column._name = "OPS_DataOd";
+            column._type = DBTypes.SMALLDATETIME;
+            column._is_nullable = false;
+            column._friendly_name = "Od dnia";
+            t.AddColumn(column);
 
             // The end date is nullable, and a NULL end date leaves the rate without an upper
             // bound. No check enforces that DataDo is not before DataOd.
-            pr = new DBColumn();
-            pr._name = "OPS_DataDo";
-            pr._type = DBTypes.SMALLDATETIME;
-            pr._friendly_name = "Do dnia";
-            t.AddColumn(pr);
+            column = new DBColumn();
+            column._name = "OPS_DataDo";
+            column._type = DBTypes.SMALLDATETIME;
+            column._friendly_name = "Do dnia";
+            t.AddColumn(column);
 
-            pr = new DBColumn();
-            pr._name = "OPS_Stawka";
-            pr._type = DBTypes.DECIMAL_9_2_;
-            pr._is_nullable = false;
-            pr._friendly_name = "Stawka godz.";
-            t.AddColumn(pr);
+            column = new DBColumn();
+            column._name = "OPS_Stawka";
+            column._type = DBTypes.DECIMAL_9_2_;
+            column._is_nullable = false;
+            column._friendly_name = "Stawka godz.";
+            t.AddColumn(column);
 
-            pr = new DBColumn();
-            pr._name = "OPS_Timestamp";
-            pr._type = DBTypes.TIMESTAMP;
-            pr._is_nullable = false;
-            t.AddColumn(pr);
+            column = new DBColumn();
+            column._name = "OPS_Timestamp";
+            column._type = DBTypes.TIMESTAMP;
+            column._is_nullable = false;
+            t.AddColumn(column);
 
             // Indeksy
-            DBIndex id = new DBIndex();
-            id = new DBIndex();
-            id._name = "PK_OPS_OperatorzyStawki";
-            id._is_unique = true;
-            id._is_primary_key = true;
-            id._is_clustered = true;
-            id._is_constraint = true;
-            id.AddField(1, "OPS_ID", false, false);
-            t.AddIndex(id);
+            DBIndex index = new DBIndex();
+            index = new DBIndex();
+            index._name = "PK_OPS_OperatorzyStawki";
+            index._is_unique = true;
+            index._is_primary_key = true;
+            index._is_clustered = true;
+            index._is_constraint = true;
+            index.AddField(1, "OPS_ID", false, false);
+            t.AddIndex(index);
 
             // Ograniczenia
             DBCheckConstraint ch = new DBCheckConstraint();

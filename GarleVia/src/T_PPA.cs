@@ -16,120 +16,120 @@ namespace GarleVia
             t._Name = "PPA_ProcesyProdukcyjneAsygnaty";
 
             // Kolumny
-            DBColumn pr = new DBColumn();
+            DBColumn column = new DBColumn();
             // BIGINT keys are used here and in PPA_PPNID, so the referenced PPN_ID must also be
             // BIGINT for the foreign key to hold.
-            pr = new DBColumn();
-            pr._name = "PPA_ID";
-            pr._type = DBTypes.BIGINT;
-            pr._is_nullable = false;
-            t.AddColumn(pr);
+            column = new DBColumn();
+            column._name = "PPA_ID";
+            column._type = DBTypes.BIGINT;
+            column._is_nullable = false;
+            t.AddColumn(column);
 
-            pr = new DBColumn();
-            pr._name = "PPA_PPNID";
-            pr._type = DBTypes.BIGINT;
-            pr._is_nullable = false;
-            t.AddColumn(pr);
+            column = new DBColumn();
+            column._name = "PPA_PPNID";
+            column._type = DBTypes.BIGINT;
+            column._is_nullable = false;
+            t.AddColumn(column);
 
-            pr = new DBColumn();
-            pr._name = "PPA_ARTID";
-            pr._type = DBTypes.INT;
-            pr._is_nullable = false;
-            t.AddColumn(pr);
+            column = new DBColumn();
+            column._name = "PPA_ARTID";
+            column._type = DBTypes.INT;
+            column._is_nullable = false;
+            t.AddColumn(column);
 
             // DECIMAL(9,3) keeps three decimal places and at most six integer digits, so the
             // largest value is 999999.999.
-            pr = new DBColumn();
-            pr._name = "PPA_IloscPobrana";
-            pr._type = DBTypes.DECIMAL_9_3_;
-            pr._is_nullable = false;
-            t.AddColumn(pr);
+            column = new DBColumn();
+            column._name = "PPA_IloscPobrana";
+            column._type = DBTypes.DECIMAL_9_3_;
+            column._is_nullable = false;
+            t.AddColumn(column);
 
             // Taken and returned have no default and must be given on every insert. Lost and moved
             // default to 0, so older insert statements that omit them keep working.
-            pr = new DBColumn();
-            pr._name = "PPA_IloscZwrocona";
-            pr._type = DBTypes.DECIMAL_9_3_;
-            pr._is_nullable = false;
-            t.AddColumn(pr);
+            column = new DBColumn();
+            column._name = "PPA_IloscZwrocona";
+            column._type = DBTypes.DECIMAL_9_3_;
+            column._is_nullable = false;
+            t.AddColumn(column);
 
-            pr = new DBColumn();
-            pr._name = "PPA_IloscStracona";
-            pr._type = DBTypes.DECIMAL_9_3_;
-            pr._is_nullable = false;
-            pr._default_value = "((0))";
-            t.AddColumn(pr);
+            column = new DBColumn();
+            column._name = "PPA_IloscStracona";
+            column._type = DBTypes.DECIMAL_9_3_;
+            column._is_nullable = false;
+            column._default_value = "((0))";
+            t.AddColumn(column);
 
-            pr = new DBColumn();
-            pr._name = "PPA_IloscPrzesunieta";
-            pr._type = DBTypes.DECIMAL_9_3_;
-            pr._is_nullable = false;
-            pr._default_value = "((0))";
-            t.AddColumn(pr);
+            column = new DBColumn();
+            column._name = "PPA_IloscPrzesunieta";
+            column._type = DBTypes.DECIMAL_9_3_;
+            column._is_nullable = false;
+            column._default_value = "((0))";
+            t.AddColumn(column);
 
             // Operator and time are nullable, so a slip may exist without an operator or
             // timestamp. The operator foreign key only checks values that are not NULL.
-            pr = new DBColumn();
-            pr._name = "PPA_OPRID";
-            pr._type = DBTypes.INT;
-            t.AddColumn(pr);
+            column = new DBColumn();
+            column._name = "PPA_OPRID";
+            column._type = DBTypes.INT;
+            t.AddColumn(column);
 
-            pr = new DBColumn();
-            pr._name = "PPA_Czas";
-            pr._type = DBTypes.SMALLDATETIME;
-            t.AddColumn(pr);
+            column = new DBColumn();
+            column._name = "PPA_Czas";
+            column._type = DBTypes.SMALLDATETIME;
+            t.AddColumn(column);
 
             // All three status flags default to 0, so a new slip starts as not sent, not taken and
             // not moved until it is explicitly updated.
-            pr = new DBColumn();
-            pr._name = "PPA_CzyWyslane";
-            pr._type = DBTypes.BIT;
-            pr._is_nullable = false;
-            pr._default_value = "((0))";
-            t.AddColumn(pr);
+            column = new DBColumn();
+            column._name = "PPA_CzyWyslane";
+            column._type = DBTypes.BIT;
+            column._is_nullable = false;
+            column._default_value = "((0))";
+            t.AddColumn(column);
 
-            pr = new DBColumn();
-            pr._name = "PPA_CzyPobrane";
-            pr._type = DBTypes.BIT;
-            pr._is_nullable = false;
-            pr._default_value = "((0))";
-            t.AddColumn(pr);
+            column = new DBColumn();
+            column._name = "PPA_CzyPobrane";
+            column._type = DBTypes.BIT;
+            column._is_nullable = false;
+            column._default_value = "((0))";
+            t.AddColumn(column);
 
-            pr = new DBColumn();
-            pr._name = "PPA_CzyPrzesuniete";
-            pr._type = DBTypes.BIT;
-            pr._is_nullable = false;
-            pr._default_value = "((0))";
-            t.AddColumn(pr);
+            column = new DBColumn();
+            column._name = "PPA_CzyPrzesuniete";
+            column._type = DBTypes.BIT;
+            column._is_nullable = false;
+            column._default_value = "((0))";
+            t.AddColumn(column);
 
-            pr = new DBColumn();
-            pr._name = "PPA_Timestamp";
-            pr._type = DBTypes.TIMESTAMP;
-            pr._is_nullable = false;
-            t.AddColumn(pr);
+            column = new DBColumn();
+            column._name = "PPA_Timestamp";
+            column._type = DBTypes.TIMESTAMP;
+            column._is_nullable = false;
+            t.AddColumn(column);
 
             // Indeksy
-            DBIndex id = new DBIndex();
+            DBIndex index = new DBIndex();
             // These indexes support the article and process header foreign keys below. The
             // nullable operator column has no index.
-            id = new DBIndex();
-            id._name = "IX_PPA_ARTID";
-            id.AddField(1, "PPA_ARTID", false, false);
-            t.AddIndex(id);
+            index = new DBIndex();
+            index._name = "IX_PPA_ARTID";
+            index.AddField(1, "PPA_ARTID", false, false);
+            t.AddIndex(index);
 
-            id = new DBIndex();
-            id._name = "IX_PPA_PPNID";
-            id.AddField(1, "PPA_PPNID", false, false);
-            t.AddIndex(id);
+            index = new DBIndex();
+            index._name = "IX_PPA_PPNID";
+            index.AddField(1, "PPA_PPNID", false, false);
+            t.AddIndex(index);
 
-            id = new DBIndex();
-            id._name = "PK_PPA_ProcesyProdukcyjneAsygnaty";
-            id._is_unique = true;
-            id._is_primary_key = true;
-            id._is_clustered = true;
-            id._is_constraint = true;
-            id.AddField(1, "PPA_ID", false, false);
-            t.AddIndex(id);
+            index = new DBIndex();
+            index._name = "PK_PPA_ProcesyProdukcyjneAsygnaty";
+            index._is_unique = true;
+            index._is_primary_key = true;
+            index._is_clustered = true;
+            index._is_constraint = true;
+            index.AddField(1, "PPA_ID", false, false);
+            t.AddIndex(index);
 
             // Ograniczenia
             DBCheckConstraint ch = new DBCheckConstraint();

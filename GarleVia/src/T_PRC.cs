@@ -17,153 +17,153 @@ namespace GarleVia
             t._Name = "PRC_PromocjeCenowe";
 
             // Kolumny
-            DBColumn pr = new DBColumn();
-            pr = new DBColumn();
-            pr._name = "PRC_ID";
-            pr._type = DBTypes.INT;
-            pr._is_nullable = false;
-            t.AddColumn(pr);
+            DBColumn column = new DBColumn();
+            column = new DBColumn();
+            column._name = "PRC_ID";
+            column._type = DBTypes.INT;
+            column._is_nullable = false;
+            t.AddColumn(column);
 
-            pr = new DBColumn();
-            pr._name = "PRC_Nr";
-            pr._type = DBTypes.INT;
-            pr._is_nullable = false;
-            t.AddColumn(pr);
+            column = new DBColumn();
+            column._name = "PRC_Nr";
+            column._type = DBTypes.INT;
+            column._is_nullable = false;
+            t.AddColumn(column);
 
-            pr = new DBColumn();
-            pr._name = "PRC_Nazwa";
-            pr._type = DBTypes.NVARCHAR_50_;
-            pr._is_nullable = false;
-            t.AddColumn(pr);
+            column = new DBColumn();
+            column._name = "PRC_Nazwa";
+            column._type = DBTypes.NVARCHAR_50_;
+            column._is_nullable = false;
+            t.AddColumn(column);
 
-            pr = new DBColumn();
-            pr._name = "PRC_DataOd";
-            pr._type = DBTypes.SMALLDATETIME;
-            pr._is_nullable = false;
-            t.AddColumn(pr);
+            column = new DBColumn();
+            column._name = "PRC_DataOd";
+            column._type = DBTypes.SMALLDATETIME;
+            column._is_nullable = false;
+            t.AddColumn(column);
 
-            pr = new DBColumn();
-            pr._name = "PRC_DataDo";
-            pr._type = DBTypes.SMALLDATETIME;
-            pr._is_nullable = false;
-            t.AddColumn(pr);
+            column = new DBColumn();
+            column._name = "PRC_DataDo";
+            column._type = DBTypes.SMALLDATETIME;
+            column._is_nullable = false;
+            t.AddColumn(column);
 
             // The hour bounds are SMALLINT, while the date bounds are SMALLDATETIME, which stores
             // to the minute and covers 1900 to 2079.
-            pr = new DBColumn();
-            pr._name = "PRC_OdGodz";
-            pr._type = DBTypes.SMALLINT;
-            pr._is_nullable = false;
-            t.AddColumn(pr);
+            column = new DBColumn();
+            column._name = "PRC_OdGodz";
+            column._type = DBTypes.SMALLINT;
+            column._is_nullable = false;
+            t.AddColumn(column);
 
-            pr = new DBColumn();
-            pr._name = "PRC_DoGodz";
-            pr._type = DBTypes.SMALLINT;
-            pr._is_nullable = false;
-            t.AddColumn(pr);
+            column = new DBColumn();
+            column._name = "PRC_DoGodz";
+            column._type = DBTypes.SMALLINT;
+            column._is_nullable = false;
+            t.AddColumn(column);
 
             // There is one NOT NULL bit per weekday plus PRC_Sw. None of them has a default, so
             // every insert must set all eight explicitly.
-            pr = new DBColumn();
-            pr._name = "PRC_Pn";
-            pr._type = DBTypes.BIT;
-            pr._is_nullable = false;
-            t.AddColumn(pr);
+            column = new DBColumn();
+            column._name = "PRC_Pn";
+            column._type = DBTypes.BIT;
+            column._is_nullable = false;
+            t.AddColumn(column);
 
-            pr = new DBColumn();
-            pr._name = "PRC_Wt";
-            pr._type = DBTypes.BIT;
-            pr._is_nullable = false;
-            t.AddColumn(pr);
+            column = new DBColumn();
+            column._name = "PRC_Wt";
+            column._type = DBTypes.BIT;
+            column._is_nullable = false;
+            t.AddColumn(column);
 
-            pr = new DBColumn();
-            pr._name = "PRC_Sr";
-            pr._type = DBTypes.BIT;
-            pr._is_nullable = false;
-            t.AddColumn(pr);
+            column = new DBColumn();
+            column._name = "PRC_Sr";
+            column._type = DBTypes.BIT;
+            column._is_nullable = false;
+            t.AddColumn(column);
 
-            pr = new DBColumn();
-            pr._name = "PRC_Cz";
-            pr._type = DBTypes.BIT;
-            pr._is_nullable = false;
-            t.AddColumn(pr);
+            column = new DBColumn();
+            column._name = "PRC_Cz";
+            column._type = DBTypes.BIT;
+            column._is_nullable = false;
+            t.AddColumn(column);
 
-            pr = new DBColumn();
-            pr._name = "PRC_Pt";
-            pr._type = DBTypes.BIT;
-            pr._is_nullable = false;
-            t.AddColumn(pr);
+            column = new DBColumn();
+            column._name = "PRC_Pt";
+            column._type = DBTypes.BIT;
+            column._is_nullable = false;
+            t.AddColumn(column);
 
-            pr = new DBColumn();
-            pr._name = "PRC_So";
-            pr._type = DBTypes.BIT;
-            pr._is_nullable = false;
-            t.AddColumn(pr);
+            column = new DBColumn();
+            column._name = "PRC_So";
+            column._type = DBTypes.BIT;
+            column._is_nullable = false;
+            t.AddColumn(column);
 
-            pr = new DBColumn();
-            pr._name = "PRC_Nd";
-            pr._type = DBTypes.BIT;
-            pr._is_nullable = false;
-            t.AddColumn(pr);
+            column = new DBColumn();
+            column._name = "PRC_Nd";
+            column._type = DBTypes.BIT;
+            column._is_nullable = false;
+            t.AddColumn(column);
 
-            pr = new DBColumn();
-            pr._name = "PRC_Sw";
-            pr._type = DBTypes.BIT;
-            pr._is_nullable = false;
-            t.AddColumn(pr);
+            column = new DBColumn();
+            column._name = "PRC_Sw";
+            column._type = DBTypes.BIT;
+            column._is_nullable = false;
+            t.AddColumn(column);
 
-            pr = new DBColumn();
-            pr._name = "PRC_CzyZablokowana";
-            pr._type = DBTypes.BIT;
-            pr._is_nullable = false;
-            t.AddColumn(pr);
+            column = new DBColumn();
+            column._name = "PRC_CzyZablokowana";
+            column._type = DBTypes.BIT;
+            column._is_nullable = false;
+            t.AddColumn(column);
 
             // The article and category references are nullable and have no foreign key here, so
             // nothing in the schema forces either one to be set or to exist.
-            pr = new DBColumn();
-            pr._name = "PRC_ARTID";
-            pr._type = DBTypes.INT;
-            t.AddColumn(pr);
+            column = new DBColumn();
+            column._name = "PRC_ARTID";
+            column._type = DBTypes.INT;
+            t.AddColumn(column);
 
-            pr = new DBColumn();
-            pr._name = "PRC_KATID";
-            pr._type = DBTypes.INT;
-            t.AddColumn(pr);
+            column = new DBColumn();
+            column._name = "PRC_KATID";
+            column._type = DBTypes.INT;
+            t.AddColumn(column);
 
             // The price, percent and amount columns are all nullable, and no constraint requires
             // exactly one of them. DECIMAL(9,4) holds a percentage such as 12.5000 with four
             // decimal places, and the amount columns keep two.
-            pr = new DBColumn();
-            pr._name = "PRC_CenaSprzedazy";
-            pr._type = DBTypes.DECIMAL_9_2_;
-            t.AddColumn(pr);
+            column = new DBColumn();
+            column._name = "PRC_CenaSprzedazy";
+            column._type = DBTypes.DECIMAL_9_2_;
+            t.AddColumn(column);
 
-            pr = new DBColumn();
-            pr._name = "PRC_ProcentRabatu";
-            pr._type = DBTypes.DECIMAL_9_4_;
-            t.AddColumn(pr);
+            column = new DBColumn();
+            column._name = "PRC_ProcentRabatu";
+            column._type = DBTypes.DECIMAL_9_4_;
+            t.AddColumn(column);
 
-            pr = new DBColumn();
-            pr._name = "PRC_KwotaRabatu";
-            pr._type = DBTypes.DECIMAL_9_2_;
-            t.AddColumn(pr);
+            column = new DBColumn();
+            column._name = "PRC_KwotaRabatu";
+            column._type = DBTypes.DECIMAL_9_2_;
+            t.AddColumn(column);
 
-            pr = new DBColumn();
-            pr._name = "PRC_Timestamp";
-            pr._type = DBTypes.TIMESTAMP;
-            pr._is_nullable = false;
-            t.AddColumn(pr);
+            column = new DBColumn();
+            column._name = "PRC_Timestamp";
+            column._type = DBTypes.TIMESTAMP;
+            column._is_nullable = false;
+            t.AddColumn(column);
 
             // Indeksy
-            DBIndex id = new DBIndex();
-            id = new DBIndex();
-            id._name = "PK_PRC_PromocjeCenowe";
-            id._is_unique = true;
-            id._is_primary_key = true;
-            id._is_clustered = true;
-            id._is_constraint = true;
-            id.AddField(1, "PRC_ID", false, false);
-            t.AddIndex(id);
+            DBIndex index = new DBIndex();
+            index = new DBIndex();
+            index._name = "PK_PRC_PromocjeCenowe";
+            index._is_unique = true;
+            index._is_primary_key = true;
+            index._is_clustered = true;
+            index._is_constraint = true;
+            index.AddField(1, "PRC_ID", false, false);
+            t.AddIndex(index);
 
             // Ograniczenia
             DBCheckConstraint ch = new DBCheckConstraint();

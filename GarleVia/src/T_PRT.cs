@@ -16,37 +16,37 @@ namespace GarleVia
             t._Name = "PRT_PromocjeTypy";
 
             // Kolumny
-            DBColumn pr = new DBColumn();
-            pr = new DBColumn();
-            pr._name = "PRT_ID";
-            pr._type = DBTypes.TINYINT;
-            pr._is_nullable = false;
-            t.AddColumn(pr);
+            DBColumn column = new DBColumn();
+            column = new DBColumn();
+            column._name = "PRT_ID";
+            column._type = DBTypes.TINYINT;
+            column._is_nullable = false;
+            t.AddColumn(column);
 
-            pr = new DBColumn();
-            pr._name = "PRT_Nazwa";
-            pr._type = DBTypes.NVARCHAR_50_;
-            pr._is_nullable = false;
-            t.AddColumn(pr);
+            column = new DBColumn();
+            column._name = "PRT_Nazwa";
+            column._type = DBTypes.NVARCHAR_50_;
+            column._is_nullable = false;
+            t.AddColumn(column);
 
             // The description is NOT NULL with no default, so every insert must provide text, even
             // if it is only an empty string.
-            pr = new DBColumn();
-            pr._name = "PRT_Opis";
-            pr._type = DBTypes.NVARCHAR_1000_;
-            pr._is_nullable = false;
-            t.AddColumn(pr);
+            column = new DBColumn();
+            column._name = "PRT_Opis";
+            column._type = DBTypes.NVARCHAR_1000_;
+            column._is_nullable = false;
+            t.AddColumn(column);
 
             // Indeksy
-            DBIndex id = new DBIndex();
-            id = new DBIndex();
-            id._name = "PK_PRT_PromocjeTypy";
-            id._is_unique = true;
-            id._is_primary_key = true;
-            id._is_clustered = true;
-            id._is_constraint = true;
-            id.AddField(1, "PRT_ID", false, false);
-            t.AddIndex(id);
+            DBIndex index = new DBIndex();
+            index = new DBIndex();
+            index._name = "PK_PRT_PromocjeTypy";
+            index._is_unique = true;
+            index._is_primary_key = true;
+            index._is_clustered = true;
+            index._is_constraint = true;
+            index.AddField(1, "PRT_ID", false, false);
+            t.AddIndex(index);
 
             // Ograniczenia
             DBCheckConstraint ch = new DBCheckConstraint();

@@ -16,39 +16,39 @@ namespace GarleVia
             t._Name = "PUF_PulpityFunkcje";
 
             // Kolumny
-            DBColumn pr = new DBColumn();
+            DBColumn column = new DBColumn();
             // The ID is a plain INT with no identity flag set here, so inserts must supply it.
-            pr = new DBColumn();
-            pr._name = "PUF_ID";
-            pr._type = DBTypes.INT;
-            pr._is_nullable = false;
-            t.AddColumn(pr);
+            column = new DBColumn();
+            column._name = "PUF_ID";
+            column._type = DBTypes.INT;
+            column._is_nullable = false;
+            t.AddColumn(column);
 
-            pr = new DBColumn();
-            pr._name = "PUF_Nazwa";
-            pr._type = DBTypes.NVARCHAR_50_;
-            pr._is_nullable = false;
-            t.AddColumn(pr);
+            column = new DBColumn();
+            column._name = "PUF_Nazwa";
+            column._type = DBTypes.NVARCHAR_50_;
+            column._is_nullable = false;
+            t.AddColumn(column);
 
             // With a default of 0, rows inserted without this value are stored with function ID 0
             // rather than NULL.
-            pr = new DBColumn();
-            pr._name = "PUF_EnumFunkcjeID";
-            pr._type = DBTypes.INT;
-            pr._is_nullable = false;
-            pr._default_value = "((0))";
-            t.AddColumn(pr);
+            column = new DBColumn();
+            column._name = "PUF_EnumFunkcjeID";
+            column._type = DBTypes.INT;
+            column._is_nullable = false;
+            column._default_value = "((0))";
+            t.AddColumn(column);
 
             // Indeksy
-            DBIndex id = new DBIndex();
-            id = new DBIndex();
-            id._name = "PK_PUF_PulpityFunkcje";
-            id._is_unique = true;
-            id._is_primary_key = true;
-            id._is_clustered = true;
-            id._is_constraint = true;
-            id.AddField(1, "PUF_ID", false, false);
-            t.AddIndex(id);
+            DBIndex index = new DBIndex();
+            index = new DBIndex();
+            index._name = "PK_PUF_PulpityFunkcje";
+            index._is_unique = true;
+            index._is_primary_key = true;
+            index._is_clustered = true;
+            index._is_constraint = true;
+            index.AddField(1, "PUF_ID", false, false);
+            t.AddIndex(index);
 
             // Ograniczenia
             DBCheckConstraint ch = new DBCheckConstraint();

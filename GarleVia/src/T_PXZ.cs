@@ -17,77 +17,77 @@ namespace GarleVia
             t._Name = "PXZ_PosXZgz";
 
             // Kolumny
-            DBColumn pr = new DBColumn();
-            pr = new DBColumn();
-            pr._name = "PXZ_ID";
-            pr._type = DBTypes.INT;
-            pr._is_nullable = false;
-            pr._column_prefix = DBColumnPrefixes.HIDE;
-            pr._friendly_name = "<H>";
-            t.AddColumn(pr);
+            DBColumn column = new DBColumn();
+            column = new DBColumn();
+            column._name = "PXZ_ID";
+            column._type = DBTypes.INT;
+            column._is_nullable = false;
+            column._column_prefix = DBColumnPrefixes.HIDE;
+            column._friendly_name = "<H>";
+            t.AddColumn(column);
 
             // Holds a POS_ID value, so its TINYINT type has to match the referenced key column. If
             // it is widened on only one side, the foreign key below cannot be created.
-            pr = new DBColumn();
-            pr._name = "PXZ_POSID";
-            pr._type = DBTypes.TINYINT;
-            pr._is_nullable = false;
-            pr._friendly_name = "Posiłek";
-            t.AddColumn(pr);
+            column = new DBColumn();
+            column._name = "PXZ_POSID";
+            column._type = DBTypes.TINYINT;
+            column._is_nullable = false;
+            column._friendly_name = "Posiłek";
+            t.AddColumn(column);
 
-            pr = new DBColumn();
-            pr._name = "PXZ_ZGZID";
-            pr._type = DBTypes.INT;
-            pr._is_nullable = false;
-            t.AddColumn(pr);
+            column = new DBColumn();
+            column._name = "PXZ_ZGZID";
+            column._type = DBTypes.INT;
+            column._is_nullable = false;
+            t.AddColumn(column);
 
             // TINYINT allows 0 to 255 and no check constraint limits it further, so values above
             // 100 are accepted.
-            pr = new DBColumn();
-            pr._name = "PXZ_ProcentStawki";
-            pr._type = DBTypes.TINYINT;
-            pr._is_nullable = false;
-            pr._friendly_name = "Procent stawki na posiłek";
-            t.AddColumn(pr);
+            column = new DBColumn();
+            column._name = "PXZ_ProcentStawki";
+            column._type = DBTypes.TINYINT;
+            column._is_nullable = false;
+            column._friendly_name = "Procent stawki na posiłek";
+            t.AddColumn(column);
 
-            pr = new DBColumn();
+            column = new DBColumn();
             // SQL Server fills and bumps a TIMESTAMP (rowversion) column on every write, so
             // callers never supply it. It can be compared to detect concurrent edits.
-            pr._name = "PXZ_Timestamp";
-            pr._type = DBTypes.TIMESTAMP;
-            pr._is_nullable = false;
-            t.AddColumn(pr);
+            column._name = "PXZ_Timestamp";
+            column._type = DBTypes.TIMESTAMP;
+            column._is_nullable = false;
+            t.AddColumn(column);
 
             // Indeksy
-            DBIndex id = new DBIndex();
-            id = new DBIndex();
-            id._name = "IX_PXZ_POSID";
-            id.AddField(1, "PXZ_POSID", false, false);
-            t.AddIndex(id);
+            DBIndex index = new DBIndex();
+            index = new DBIndex();
+            index._name = "IX_PXZ_POSID";
+            index.AddField(1, "PXZ_POSID", false, false);
+            t.AddIndex(index);
 
-            id = new DBIndex();
-            id._name = "IX_PXZ_ZGZID";
-            id.AddField(1, "PXZ_ZGZID", false, false);
-            t.AddIndex(id);
+            index = new DBIndex();
+            index._name = "IX_PXZ_ZGZID";
+            index.AddField(1, "PXZ_ZGZID", false, false);
+            t.AddIndex(index);
 
             // This composite index leads with PXZ_POSID, so it serves lookups by meal alone or by
             // meal and group together, but not by group alone. IX_PXZ_ZGZID covers that case.
-            id = new DBIndex();
-            id._name = "IX_PXZ_ZGZPOSID";
-            id.AddField(1, "PXZ_POSID", false, false);
-            id.AddField(2, "PXZ_ZGZID", false, false);
-            t.AddIndex(id);
+            index = new DBIndex();
+            index._name = "IX_PXZ_ZGZPOSID";
+            index.AddField(1, "PXZ_POSID", false, false);
+            index.AddField(2, "PXZ_ZGZID", false, false);
+            t.AddIndex(index);
 
             // The clustered primary key on the surrogate ID sets the physical row order, so rows
             // are stored in ID order rather than grouped by meal.
-            id = new DBIndex();
-            id._name = "PK_PXZ_PosXZgz";
-            id._is_unique = true;
-            id._is_primary_key = true;
-            id._is_clustered = true;
-            id._is_constraint = true;
-            id.AddField(1, "PXZ_ID", false, false);
-            t.AddIndex(id);
+            index = new DBIndex();
+            index._name = "PK_PXZ_PosXZgz";
+            index._is_unique = true;
+            index._is_primary_key = true;
+            index._is_clustered = true;
+            index._is_constraint = true;
+            index.AddField(1, "PXZ_ID", false, false);
+            t.AddIndex(index);
 
             // Ograniczenia
             DBCheckConstraint ch = new DBCheckConstraint();

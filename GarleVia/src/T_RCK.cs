@@ -70,7 +70,7 @@ namespace GarleVia
             //  CHECK CONSTRAINS
             //
             {
-                DBCheckConstraint constrains = new DBCheckConstraint();
+                DBCheckConstraint checkConstraint = new DBCheckConstraint();
             }
 
             //

@@ -112,7 +112,7 @@ namespace GarleVia
             //  CHECK CONSTRAINS
             //
             {
-                DBCheckConstraint constrains = new DBCheckConstraint();
+                DBCheckConstraint checkConstraint = new DBCheckConstraint();
             }
 
             //

@@ -4,11 +4,11 @@ namespace GarleVia
     {
         public static GarleVia.DBTable CreateTable()
         {
-            GarleVia.DBTable db = new GarleVia.DBTable();
+            GarleVia.DBTable table = new GarleVia.DBTable();
             //
             // TABLE
             //
-            db._Name = "TMO_TransakcjeMiedzyObiektowe";
+            table._Name = "TMO_TransakcjeMiedzyObiektowe";
             //
             // COLUMNS
             //
@@ -21,7 +21,7 @@ namespace GarleVia
             col._is_nullable = false;
             col._friendly_name = "ID";
             col._description = "Identyfikator transakcji";
-            db.AddColumn(col);
+            table.AddColumn(col);
 
             // getdate() records the server's local time when the row is inserted, not the client's
             // time.
@@ -32,7 +32,7 @@ namespace GarleVia
             col._default_value = "(getdate())";
             col._friendly_name = "Czas utworzenie";
             col._description = "Data i czas zainicjowania transakcji ";
-            db.AddColumn(col);
+            table.AddColumn(col);
 
             // No foreign keys are declared on operator, stations, invoice, contractor or
             // reservation ids, so all of them are unvalidated and nullable.
@@ -41,42 +41,42 @@ namespace GarleVia
             col._type = GarleVia.DBTypes.INT;
             col._friendly_name = "Operator";
             col._description = "Operator, ktory zainicjował transakcje";
-            db.AddColumn(col);
+            table.AddColumn(col);
 
             col = new GarleVia.DBColumn();
             col._name = "TMO_STAIDLokalne";
             col._type = GarleVia.DBTypes.INT;
             col._friendly_name = "Statnowisko";
             col._description = "Stanowisko lokalne, z którego operator zainicjował transakcje";
-            db.AddColumn(col);
+            table.AddColumn(col);
 
             col = new GarleVia.DBColumn();
             col._name = "TMO_STAIDZdalne";
             col._type = GarleVia.DBTypes.INT;
             col._friendly_name = "Obiekt";
             col._description = "Stanowisko zdalne, na bazie którego w została zainicjowana transakcja";
-            db.AddColumn(col);
+            table.AddColumn(col);
 
             col = new GarleVia.DBColumn();
             col._name = "TMO_FVNID";
             col._type = GarleVia.DBTypes.BIGINT;
             col._friendly_name = "Faktura";
             col._description = "Faktura zaliczkowa do transakcji (rezerwacji)";
-            db.AddColumn(col);
+            table.AddColumn(col);
 
             col = new GarleVia.DBColumn();
             col._name = "TMO_KONID";
             col._type = GarleVia.DBTypes.INT;
             col._friendly_name = "Klient";
             col._description = "Kontrahent którego transkacja (rezerwacja) sotyczy";
-            db.AddColumn(col);
+            table.AddColumn(col);
 
             col = new GarleVia.DBColumn();
             col._name = "TMO_RZNID";
             col._type = GarleVia.DBTypes.BIGINT;
             col._friendly_name = "Rezerwacja";
             col._description = "Identyfikator rezerwacji, z którą transakcja została związana";
-            db.AddColumn(col);
+            table.AddColumn(col);
 
             // Reservation number is kept next to its id, perhaps because the reservation may live
             // in another site's database, so an FK could not be declared.
@@ -85,21 +85,21 @@ namespace GarleVia
             col._type = GarleVia.DBTypes.NVARCHAR_50_;
             col._friendly_name = "Numer rezerwacji";
             col._description = "Numer rezerwacji, która została związana z rezerwacją";
-            db.AddColumn(col);
+            table.AddColumn(col);
 
             col = new GarleVia.DBColumn();
             col._name = "TMO_DataCzasOstatniejModyfikacji";
             col._type = GarleVia.DBTypes.DATETIME;
             col._friendly_name = "Modyfikowana";
             col._description = "Data i czas ostatniej modyfikacji transakcji";
-            db.AddColumn(col);
+            table.AddColumn(col);
 
             col = new GarleVia.DBColumn();
             col._name = "TMO_Status";
             col._type = GarleVia.DBTypes.NVARCHAR_50_;
             col._friendly_name = "Status";
             col._description = "Status transakcji (rezerwacji)";
-            db.AddColumn(col);
+            table.AddColumn(col);
 
             // The four sync flags default to 0; their meanings are not defined by this schema.
             col = new GarleVia.DBColumn();
@@ -107,28 +107,28 @@ namespace GarleVia
             col._type = GarleVia.DBTypes.BIT;
             col._is_nullable = false;
             col._default_value = "((0))";
-            db.AddColumn(col);
+            table.AddColumn(col);
 
             col = new GarleVia.DBColumn();
             col._name = "TMO_TokenMa";
             col._type = GarleVia.DBTypes.BIT;
             col._is_nullable = false;
             col._default_value = "((0))";
-            db.AddColumn(col);
+            table.AddColumn(col);
 
             col = new GarleVia.DBColumn();
             col._name = "TMO_LokalnyAktualny";
             col._type = GarleVia.DBTypes.BIT;
             col._is_nullable = false;
             col._default_value = "((0))";
-            db.AddColumn(col);
+            table.AddColumn(col);
 
             col = new GarleVia.DBColumn();
             col._name = "TMO_ZdalnyAktualny";
             col._type = GarleVia.DBTypes.BIT;
             col._is_nullable = false;
             col._default_value = "((0))";
-            db.AddColumn(col);
+            table.AddColumn(col);
 
             // Defaults to 0 until the record is sent to head office.
             col = new GarleVia.DBColumn();
@@ -138,7 +138,7 @@ namespace GarleVia
             col._default_value = "((0))";
             col._friendly_name = "Czy wysłane";
             col._description = "Czy rekord wysłany do centrali";
-            db.AddColumn(col);
+            table.AddColumn(col);
 
             // Unlike the other tables, this timestamp is not marked NOT NULL, but SQL Server fills
             // rowversion on every write anyway.
@@ -146,7 +146,7 @@ namespace GarleVia
             col._name = "TMO_Timestamp";
             col._type = GarleVia.DBTypes.TIMESTAMP;
             col._friendly_name = "Timestamp";
-            db.AddColumn(col);
+            table.AddColumn(col);
 
 
             //
@@ -163,7 +163,7 @@ namespace GarleVia
             idx._is_clustered = true;
             idx._is_constraint = true;
             idx.AddField(1, "TMO_ID", false, false);
-            db.AddIndex(idx);
+            table.AddIndex(idx);
 
 
             //
@@ -178,7 +178,7 @@ namespace GarleVia
             GarleVia.DBForeignKey fk = new GarleVia.DBForeignKey();
 
 
-            return db;
+            return table;
         }
     }
 }

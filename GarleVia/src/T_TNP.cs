@@ -4,11 +4,11 @@ namespace GarleVia
     {
         public static GarleVia.DBTable CreateTable()
         {
-            GarleVia.DBTable db = new GarleVia.DBTable();
+            GarleVia.DBTable table = new GarleVia.DBTable();
             //
             // TABLE
             //
-            db._Name = "TNP_TabeleNazwyPrzyjazne";
+            table._Name = "TNP_TabeleNazwyPrzyjazne";
             //
             // COLUMNS
             //
@@ -22,7 +22,7 @@ namespace GarleVia
             col._column_prefix = GarleVia.DBColumnPrefixes.HIDE;
             col._friendly_name = "Indeks";
             col._description = "Indeks tabeli przyjaznych nazw";
-            db.AddColumn(col);
+            table.AddColumn(col);
 
             // Nothing enforces uniqueness on the source name, so one field can map to several
             // friendly names. Lookups must deal with duplicates.
@@ -32,7 +32,7 @@ namespace GarleVia
             col._is_nullable = false;
             col._friendly_name = "Nazwa pola";
             col._description = "Źródłowa nazwa pola tabeli";
-            db.AddColumn(col);
+            table.AddColumn(col);
 
             col = new GarleVia.DBColumn();
             col._name = "TNP_Przyjazna";
@@ -40,13 +40,13 @@ namespace GarleVia
             col._is_nullable = false;
             col._friendly_name = "Nazwa przyjazna";
             col._description = "Docelowa nazwa pola tabeli";
-            db.AddColumn(col);
+            table.AddColumn(col);
 
             col = new GarleVia.DBColumn();
             col._name = "TNP_Timestamp";
             col._type = GarleVia.DBTypes.TIMESTAMP;
             col._is_nullable = false;
-            db.AddColumn(col);
+            table.AddColumn(col);
 
 
             //
@@ -63,7 +63,7 @@ namespace GarleVia
             idx._is_clustered = true;
             idx._is_constraint = true;
             idx.AddField(1, "TNP_ID", false, false);
-            db.AddIndex(idx);
+            table.AddIndex(idx);
 
 
             //
@@ -78,7 +78,7 @@ namespace GarleVia
             GarleVia.DBForeignKey fk = new GarleVia.DBForeignKey();
 
 
-            return db;
+            return table;
         }
     }
 }

@@ -120,7 +120,7 @@ namespace GarleVia
             //  CHECK CONSTRAINS
             //
             {
-                DBCheckConstraint constrains = new DBCheckConstraint();
+                DBCheckConstraint checkConstraint = new DBCheckConstraint();
             }
 
             //

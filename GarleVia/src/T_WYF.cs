@@ -4,11 +4,11 @@ namespace GarleVia
     {
         public static GarleVia.DBTable CreateTable()
         {
-            GarleVia.DBTable db = new GarleVia.DBTable();
+            GarleVia.DBTable table = new GarleVia.DBTable();
             //
             // TABLE
             //
-            db._Name = "WYF_WyswietlaczeFilmy";
+            table._Name = "WYF_WyswietlaczeFilmy";
             //
             // COLUMNS
             //
@@ -20,7 +20,7 @@ namespace GarleVia
             col._is_nullable = false;
             col._column_prefix = GarleVia.DBColumnPrefixes.HIDE;
             col._friendly_name = "Indeks filmu";
-            db.AddColumn(col);
+            table.AddColumn(col);
 
             col = new GarleVia.DBColumn();
             col._name = "WYF_WYRID";
@@ -28,14 +28,14 @@ namespace GarleVia
             col._is_nullable = false;
             col._column_prefix = GarleVia.DBColumnPrefixes.HIDE;
             col._friendly_name = "Wyświetlacz";
-            db.AddColumn(col);
+            table.AddColumn(col);
 
             col = new GarleVia.DBColumn();
             col._name = "WYF_Nazwa";
             col._type = GarleVia.DBTypes.NVARCHAR_50_;
             col._is_nullable = false;
             col._friendly_name = "Nazwa pliku filmu";
-            db.AddColumn(col);
+            table.AddColumn(col);
 
             // All seven day flags default to 1, so a new film plays every day unless days are
             // cleared explicitly.
@@ -46,7 +46,7 @@ namespace GarleVia
             col._default_value = "((1))";
             col._friendly_name = "Pn";
             col._description = "Czy wyświetlać w poniedziałek";
-            db.AddColumn(col);
+            table.AddColumn(col);
 
             col = new GarleVia.DBColumn();
             col._name = "WYF_CzyWt";
@@ -55,7 +55,7 @@ namespace GarleVia
             col._default_value = "((1))";
             col._friendly_name = "Wt";
             col._description = "Czy wyświetlać we wtorek";
-            db.AddColumn(col);
+            table.AddColumn(col);
 
             col = new GarleVia.DBColumn();
             col._name = "WYF_CzySr";
@@ -64,7 +64,7 @@ namespace GarleVia
             col._default_value = "((1))";
             col._friendly_name = "Śr";
             col._description = "Czy wyświetlać w środę";
-            db.AddColumn(col);
+            table.AddColumn(col);
 
             col = new GarleVia.DBColumn();
             col._name = "WYF_CzyCz";
@@ -73,7 +73,7 @@ namespace GarleVia
             col._default_value = "((1))";
             col._friendly_name = "Cz";
             col._description = "Czy wyświetlać w czwartek";
-            db.AddColumn(col);
+            table.AddColumn(col);
 
             col = new GarleVia.DBColumn();
             col._name = "WYF_CzyPt";
@@ -82,7 +82,7 @@ namespace GarleVia
             col._default_value = "((1))";
             col._friendly_name = "Pt";
             col._description = "Czy wyświetlać w piątek";
-            db.AddColumn(col);
+            table.AddColumn(col);
 
             col = new GarleVia.DBColumn();
             col._name = "WYF_CzySo";
@@ -91,7 +91,7 @@ namespace GarleVia
             col._default_value = "((1))";
             col._friendly_name = "So";
             col._description = "Czy wyświetlać w sobotę";
-            db.AddColumn(col);
+            table.AddColumn(col);
 
             col = new GarleVia.DBColumn();
             col._name = "WYF_CzyNd";
@@ -100,7 +100,7 @@ namespace GarleVia
             col._default_value = "((1))";
             col._friendly_name = "Nd";
             col._description = "Czy wyświetlać w niedzielę";
-            db.AddColumn(col);
+            table.AddColumn(col);
 
             // Stored as SMALLDATETIME, while the TIME prefix suggests only the time part is shown.
             // SMALLDATETIME has minute precision.
@@ -111,7 +111,7 @@ namespace GarleVia
             col._column_prefix = GarleVia.DBColumnPrefixes.TIME;
             col._friendly_name = "Godzina";
             col._description = "Godzina wyświetlenia filmu reklamowego";
-            db.AddColumn(col);
+            table.AddColumn(col);
 
             // Nullable SMALLINT with a maximum of 32767 minutes; a null means no loop length is
             // set.
@@ -120,13 +120,13 @@ namespace GarleVia
             col._type = GarleVia.DBTypes.SMALLINT;
             col._friendly_name = "Czas odtwarzania w pętli";
             col._description = "Ilość minut odtwarzania filmu w pętli";
-            db.AddColumn(col);
+            table.AddColumn(col);
 
             col = new GarleVia.DBColumn();
             col._name = "WYF_Timestamp";
             col._type = GarleVia.DBTypes.TIMESTAMP;
             col._is_nullable = false;
-            db.AddColumn(col);
+            table.AddColumn(col);
 
 
             //
@@ -141,7 +141,7 @@ namespace GarleVia
             idx._is_clustered = true;
             idx._is_constraint = true;
             idx.AddField(1, "WYF_ID", false, false);
-            db.AddIndex(idx);
+            table.AddIndex(idx);
 
 
             //
@@ -162,10 +162,10 @@ namespace GarleVia
             fk._parent_column = "WYF_WYRID";
             fk._referenced_object = "WYR_WyswietlaczeReklam";
             fk._referenced_column = "WYR_ID";
-            db.AddForeignKey(fk);
+            table.AddForeignKey(fk);
 
 
-            return db;
+            return table;
         }
     }
 }

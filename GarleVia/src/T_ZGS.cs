@@ -4,11 +4,11 @@ namespace GarleVia
     {
         public static GarleVia.DBTable CreateTable()
         {
-            GarleVia.DBTable db = new GarleVia.DBTable();
+            GarleVia.DBTable table = new GarleVia.DBTable();
             //
             // TABLE
             //
-            db._Name = "ZGS_ZgloszeniaSerwisowe";
+            table._Name = "ZGS_ZgloszeniaSerwisowe";
             //
             // COLUMNS
             //
@@ -19,13 +19,13 @@ namespace GarleVia
             col._name = "ZGS_ID";
             col._type = GarleVia.DBTypes.BIGINT;
             col._is_nullable = false;
-            db.AddColumn(col);
+            table.AddColumn(col);
 
             col = new GarleVia.DBColumn();
             col._name = "ZGS_Identyfikator";
             col._type = GarleVia.DBTypes.NVARCHAR_50_;
             col._is_nullable = false;
-            db.AddColumn(col);
+            table.AddColumn(col);
 
             // ZGS_OPRID is not null, but no foreign key is declared, so the value is not checked
             // against operators.
@@ -33,25 +33,25 @@ namespace GarleVia
             col._name = "ZGS_OPRID";
             col._type = GarleVia.DBTypes.INT;
             col._is_nullable = false;
-            db.AddColumn(col);
+            table.AddColumn(col);
 
             col = new GarleVia.DBColumn();
             col._name = "ZGS_CzasZgloszenia";
             col._type = GarleVia.DBTypes.SMALLDATETIME;
             col._is_nullable = false;
-            db.AddColumn(col);
+            table.AddColumn(col);
 
             // Nullable: null while the request is unresolved.
             col = new GarleVia.DBColumn();
             col._name = "ZGS_DataRozwiazania";
             col._type = GarleVia.DBTypes.SMALLDATETIME;
-            db.AddColumn(col);
+            table.AddColumn(col);
 
             col = new GarleVia.DBColumn();
             col._name = "ZGS_Timestamp";
             col._type = GarleVia.DBTypes.TIMESTAMP;
             col._is_nullable = false;
-            db.AddColumn(col);
+            table.AddColumn(col);
 
 
             //
@@ -67,7 +67,7 @@ namespace GarleVia
             idx._is_clustered = true;
             idx._is_constraint = true;
             idx.AddField(1, "ZGS_ID", false, false);
-            db.AddIndex(idx);
+            table.AddIndex(idx);
 
 
             //
@@ -82,7 +82,7 @@ namespace GarleVia
             GarleVia.DBForeignKey fk = new GarleVia.DBForeignKey();
 
 
-            return db;
+            return table;
         }
     }
 }

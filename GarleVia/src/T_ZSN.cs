@@ -4,11 +4,11 @@ namespace GarleVia
     {
         public static GarleVia.DBTable CreateTable()
         {
-            GarleVia.DBTable db = new GarleVia.DBTable();
+            GarleVia.DBTable table = new GarleVia.DBTable();
             //
             // TABLE
             //
-            db._Name = "ZSN_ZamowieniaSzablonyNaglowki";
+            table._Name = "ZSN_ZamowieniaSzablonyNaglowki";
             //
             // COLUMNS
             //
@@ -22,14 +22,14 @@ namespace GarleVia
             col._is_nullable = false;
             col._column_prefix = GarleVia.DBColumnPrefixes.HIDE;
             col._friendly_name = " ID";
-            db.AddColumn(col);
+            table.AddColumn(col);
 
             col = new GarleVia.DBColumn();
             col._name = "ZSN_Nazwa";
             col._type = GarleVia.DBTypes.NVARCHAR_50_;
             col._is_nullable = false;
             col._friendly_name = "Nazwa";
-            db.AddColumn(col);
+            table.AddColumn(col);
 
             // Defaults to 0 (not default). Nothing here limits how many templates may be flagged
             // as default at once.
@@ -39,13 +39,13 @@ namespace GarleVia
             col._is_nullable = false;
             col._default_value = "((0))";
             col._friendly_name = "Czy domyślny ?";
-            db.AddColumn(col);
+            table.AddColumn(col);
 
             col = new GarleVia.DBColumn();
             col._name = "ZSN_Timestamp";
             col._type = GarleVia.DBTypes.TIMESTAMP;
             col._is_nullable = false;
-            db.AddColumn(col);
+            table.AddColumn(col);
 
 
             //
@@ -62,7 +62,7 @@ namespace GarleVia
             idx._is_clustered = true;
             idx._is_constraint = true;
             idx.AddField(1, "ZSN_ID", false, false);
-            db.AddIndex(idx);
+            table.AddIndex(idx);
 
 
             //
@@ -77,7 +77,7 @@ namespace GarleVia
             GarleVia.DBForeignKey fk = new GarleVia.DBForeignKey();
 
 
-            return db;
+            return table;
         }
     }
 }

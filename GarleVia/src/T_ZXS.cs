@@ -4,11 +4,11 @@ namespace GarleVia
     {
         public static GarleVia.DBTable CreateTable()
         {
-            GarleVia.DBTable db = new GarleVia.DBTable();
+            GarleVia.DBTable table = new GarleVia.DBTable();
             //
             // TABLE
             //
-            db._Name = "ZXS_ZadXSta";
+            table._Name = "ZXS_ZadXSta";
             //
             // COLUMNS
             //
@@ -19,31 +19,31 @@ namespace GarleVia
             col._name = "ZXS_ID";
             col._type = GarleVia.DBTypes.INT;
             col._is_nullable = false;
-            db.AddColumn(col);
+            table.AddColumn(col);
 
             col = new GarleVia.DBColumn();
             col._name = "ZXS_ZADID";
             col._type = GarleVia.DBTypes.INT;
             col._is_nullable = false;
-            db.AddColumn(col);
+            table.AddColumn(col);
 
             col = new GarleVia.DBColumn();
             col._name = "ZXS_STAID";
             col._type = GarleVia.DBTypes.INT;
             col._is_nullable = false;
-            db.AddColumn(col);
+            table.AddColumn(col);
 
             // Nullable: a null means the task has not yet been run for this station.
             col = new GarleVia.DBColumn();
             col._name = "ZXS_OstatnioWykonano";
             col._type = GarleVia.DBTypes.SMALLDATETIME;
-            db.AddColumn(col);
+            table.AddColumn(col);
 
             col = new GarleVia.DBColumn();
             col._name = "ZXS_Timestamp";
             col._type = GarleVia.DBTypes.TIMESTAMP;
             col._is_nullable = false;
-            db.AddColumn(col);
+            table.AddColumn(col);
 
 
             //
@@ -56,7 +56,7 @@ namespace GarleVia
             idx = new GarleVia.DBIndex();
             idx._name = "IX_ZXS_STAID";
             idx.AddField(1, "ZXS_STAID", false, false);
-            db.AddIndex(idx);
+            table.AddIndex(idx);
 
             idx = new GarleVia.DBIndex();
             idx._name = "PK_ZXS_ZadXSta";
@@ -65,7 +65,7 @@ namespace GarleVia
             idx._is_clustered = true;
             idx._is_constraint = true;
             idx.AddField(1, "ZXS_ID", false, false);
-            db.AddIndex(idx);
+            table.AddIndex(idx);
 
 
             //
@@ -86,17 +86,17 @@ namespace GarleVia
             fk._parent_column = "ZXS_STAID";
             fk._referenced_object = "STA_Stanowiska";
             fk._referenced_column = "STA_ID";
-            db.AddForeignKey(fk);
+            table.AddForeignKey(fk);
 
             fk = new GarleVia.DBForeignKey();
             fk._name = "FK_ZXS_ZadXSta_ZAD_Zadania";
             fk._parent_column = "ZXS_ZADID";
             fk._referenced_object = "ZAD_Zadania";
             fk._referenced_column = "ZAD_ID";
-            db.AddForeignKey(fk);
+            table.AddForeignKey(fk);
 
 
-            return db;
+            return table;
         }
     }
 }

@@ -121,15 +121,15 @@ namespace GarleVia
             //
             {
                 #region check CK_IloscWyposazeniaWiekszaOdZera
-                DBCheckConstraint constrains = new DBCheckConstraint();
+                DBCheckConstraint checkConstraint = new DBCheckConstraint();
 
-                constrains = new DBCheckConstraint();
-                constrains._name = "CK_IloscWyposazeniaWiekszaOdZera"; 
+                checkConstraint = new DBCheckConstraint();
+                checkConstraint._name = "CK_IloscWyposazeniaWiekszaOdZera"; 
                 // A quantity of zero or less is rejected by the server, so removing equipment must
                 // delete the row rather than set the quantity to 0.
-                constrains._text = "([ZXW_Ilosc]>(0))"; 
+                checkConstraint._text = "([ZXW_Ilosc]>(0))"; 
 
-                table.AddCheckConstraint( constrains );
+                table.AddCheckConstraint( checkConstraint );
                 #endregion
             }
 

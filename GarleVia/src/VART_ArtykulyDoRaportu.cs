@@ -4,16 +4,16 @@ namespace GarleVia
     {
         public static GarleVia.DBView CreateView()
         {
-            GarleVia.DBView db = new GarleVia.DBView();
+            GarleVia.DBView view = new GarleVia.DBView();
             //
             // TABLE
             //
-            db._Name = "VART_ArtykulyDoRaportu";
+            view._Name = "VART_ArtykulyDoRaportu";
             // WITH SCHEMABINDING is required for the clustered index added below. While this view
             // exists, the base tables it names cannot be altered in ways that affect it. Every
             // join is inner, so an article lacking a unit, kind, direction or category is left
             // out. An article in several categories yields one row per category.
-            db._Text = @"CREATE VIEW dbo.VART_ArtykulyDoRaportu
+            view._Text = @"CREATE VIEW dbo.VART_ArtykulyDoRaportu
 WITH SCHEMABINDING 
 AS
 SELECT        dbo.KAT_Kategorie.KAT_ID, dbo.KAT_Kategorie.KAT_Nr, dbo.KAT_Kategorie.KAT_Skrot, dbo.KAT_Kategorie.KAT_Nazwa, dbo.KAT_Kategorie.KAT_KATIDNadrzednej, dbo.ART_Artykuly.ART_ID, dbo.ART_Artykuly.ART_Nr, 
@@ -47,7 +47,7 @@ FROM            dbo.ART_Artykuly INNER JOIN
             idx = new GarleVia.DBIndex();
             idx._name = "IX_VART_ADR_ARRID";
             idx.AddField("ART_ARRID", false);
-            db.AddIndex(idx);
+            view.AddIndex(idx);
             idx = new GarleVia.DBIndex();
             // Unique clustered index over ART_ID plus KAT_ID, the pair that is unique per row
             // because an article may sit in several categories. On a view, this index makes SQL
@@ -59,9 +59,9 @@ FROM            dbo.ART_Artykuly INNER JOIN
             idx._is_clustered = true;
             idx.AddField("ART_ID", false);
             idx.AddField("KAT_ID", false);
-            db.AddIndex(idx);
+            view.AddIndex(idx);
 
-            return db;
+            return view;
         }
     }
 }

@@ -4,15 +4,15 @@ namespace GarleVia
     {
         public static GarleVia.DBView CreateView()
         {
-            GarleVia.DBView db = new GarleVia.DBView();
+            GarleVia.DBView view = new GarleVia.DBView();
             //
             // TABLE
             //
-            db._Name = "VBIL_Bilety";
+            view._Name = "VBIL_Bilety";
             // Inner joins drop tickets without a sales line, and a ticket whose article is linked
             // to several AXB rows appears once per linked BRAID. Consumers must filter by
             // VBIL_BRAID to get one row per ticket.
-            db._Text = @"
+            view._Text = @"
 
 
 CREATE VIEW [dbo].[VBIL_Bilety]
@@ -32,7 +32,7 @@ FROM         dbo.DSL_DokumentySprzedazyLinijki INNER JOIN
             GarleVia.DBIndex idx = new GarleVia.DBIndex();
 
 
-            return db;
+            return view;
         }
     }
 }

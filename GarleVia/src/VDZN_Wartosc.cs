@@ -4,15 +4,15 @@ namespace GarleVia
     {
         public static GarleVia.DBView CreateView()
         {
-            GarleVia.DBView db = new GarleVia.DBView();
+            GarleVia.DBView view = new GarleVia.DBView();
             //
             // TABLE
             //
-            db._Name = "VDZN_Wartosc";
+            view._Name = "VDZN_Wartosc";
             // Each line is rounded to 2 decimals before summing, so the header value can differ
             // from rounding the unrounded total. Example: three lines of 0.333 give 0.99, not
             // 1.00. Orders with no lines get no row in this view.
-            db._Text = @"
+            view._Text = @"
 CREATE VIEW [dbo].[VDZN_Wartosc]
 AS
 SELECT      
@@ -31,7 +31,7 @@ GROUP BY dbo.DZL_DokumentyZamowienLinijki.DZL_DZNID
             GarleVia.DBIndex idx = new GarleVia.DBIndex();
 
 
-            return db;
+            return view;
         }
     }
 }
