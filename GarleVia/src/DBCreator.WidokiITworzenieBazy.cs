@@ -126,7 +126,7 @@ namespace GarleVia
             // The name goes in as a parameter, and a null name is sent as an empty string instead
             // of DBNull. One or more matching rows mean the database exists.
             SqlCommand cmdDB = new SqlCommand("SELECT name FROM sys.databases where name = @name", p_sqlOpenConn);
-            cmdDB.Parameters.AddWithValue("@name", (object)p_strDBName ?? string.Empty);
+            cmdDB.Parameters.AddWithValue("@name", p_strDBName ?? string.Empty);
             cmdDB.CommandType = CommandType.Text;
             cmdDB.CommandTimeout = DB._TimeoutExec;
             DataTable dt = new DataTable();

@@ -113,7 +113,7 @@ where xtype = 'U' and name = @name
 ", p_sqlOpenConn);
             // A null name is sent as an empty string because AddWithValue with null would send no
             // value. The query then finds no row and the method returns 0.
-            myCommand.Parameters.AddWithValue("@name", (object)p_strTable ?? string.Empty);
+            myCommand.Parameters.AddWithValue("@name", p_strTable ?? string.Empty);
             myCommand.CommandType = CommandType.Text;
             myCommand.CommandTimeout = DB._TimeoutExec;
             myCommand.Connection = p_sqlOpenConn;

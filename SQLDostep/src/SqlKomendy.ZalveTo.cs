@@ -41,7 +41,7 @@ namespace SQLDostep
         public static string fnDSR_NumeryRachunkow(SqlPolaczenie p_sqlPolaczenie, string p_strListaDSRID, bool p_bCzyNumerDzienny)
         {
             SqlCommand sqlKomenda = new SqlCommand("select dbo.fnDSR_NumeryRachunkow(@Lista, @CzyNumerDzienny)");
-            sqlKomenda.Parameters.Add("@Lista", SqlDbType.NVarChar, 4000).Value = (object)p_strListaDSRID ?? string.Empty;
+            sqlKomenda.Parameters.Add("@Lista", SqlDbType.NVarChar, 4000).Value = p_strListaDSRID ?? string.Empty;
             sqlKomenda.Parameters.Add("@CzyNumerDzienny", SqlDbType.Bit).Value = p_bCzyNumerDzienny;
             return WalkaZNullami.String2String(SqlExec.PobierzWartosc(p_sqlPolaczenie, sqlKomenda)).Trim();
         }
