@@ -101,12 +101,12 @@ namespace GarleVia
         {
             DBReader l_reader = new DBReader();
             SortedList<string, DBTable> l_hashTables = LoadTables();
-            DBTable p_tblSrc = l_reader.ReadTable(p_strTable, p_sqlConnSA, false);
+            DBTable tblSrc = l_reader.ReadTable(p_strTable, p_sqlConnSA, false);
             // The key into the loaded definitions is the first three characters of the table name
             // in upper case, so the name must be at least three characters long and start with its
             // prefix, e.g. "zho_ZasobyHandloweOpisy" gives "ZHO".
-            DBTable p_tblDest = l_hashTables[p_strTable.ToUpper().Substring(0, 3)];
-            return (UpdateTableFKs(p_sqlConnSA, p_tblSrc, p_tblDest, false));
+            DBTable tblDest = l_hashTables[p_strTable.ToUpper().Substring(0, 3)];
+            return (UpdateTableFKs(p_sqlConnSA, tblSrc, tblDest, false));
         }
 
         public static bool VersionRead(SqlConnection p_sqlOpenConn)
@@ -121,13 +121,13 @@ namespace GarleVia
                 {
                     strSQL = "select @@version as V";
                     SqlCommand l_cmd = new SqlCommand(strSQL, p_sqlOpenConn) { CommandTimeout = DB._TimeoutExec, CommandType = CommandType.Text };
-                    DataTable m_dtInfoDB = new DataTable();
-                    m_dtInfoDB.Load(l_cmd.ExecuteReader());
-                    if (m_dtInfoDB != null)
+                    DataTable dtInfoDB = new DataTable();
+                    dtInfoDB.Load(l_cmd.ExecuteReader());
+                    if (dtInfoDB != null)
                     {
-                        if (m_dtInfoDB.Rows.Count == 1)
+                        if (dtInfoDB.Rows.Count == 1)
                         {
-                            string strV = m_dtInfoDB.Rows[0]["V"].ToString();
+                            string strV = dtInfoDB.Rows[0]["V"].ToString();
                             Log.Get().Zlog(strV);
                             string[] arrLinie = strV.Split(new char[] { '\r', '\n', '\t' }, StringSplitOptions.RemoveEmptyEntries);
                             if (arrLinie.Length > 0 && arrLinie[0].IndexOf('-') >= 0)
@@ -177,13 +177,13 @@ namespace GarleVia
             {
                 strSQL = "declare @i int exec @i=spStartBazyDanych select isnull(@i,0) as V";
                 SqlCommand l_cmd = new SqlCommand(strSQL, p_sqlOpenConn) { CommandTimeout = DB._TimeoutExec, CommandType = CommandType.Text };
-                DataTable m_dtInfoDB = new DataTable();
-                m_dtInfoDB.Load(l_cmd.ExecuteReader());
-                if (m_dtInfoDB != null)
+                DataTable dtInfoDB = new DataTable();
+                dtInfoDB.Load(l_cmd.ExecuteReader());
+                if (dtInfoDB != null)
                 {
-                    if (m_dtInfoDB.Rows.Count == 1)
+                    if (dtInfoDB.Rows.Count == 1)
                     {
-                        int iErrNo = Convert.ToInt32(m_dtInfoDB.Rows[0]["V"]);
+                        int iErrNo = Convert.ToInt32(dtInfoDB.Rows[0]["V"]);
                         if (iErrNo <= 0)
                             return iErrNo;
                     }
@@ -209,13 +209,13 @@ namespace GarleVia
             {
                 strSQL = "declare @i int exec @i=spNaprawBazePoAktualizacji select isnull(@i,0) as V";
                 SqlCommand l_cmd = new SqlCommand(strSQL, p_sqlOpenConn) { CommandTimeout = DB._TimeoutExec, CommandType = CommandType.Text };
-                DataTable m_dtInfoDB = new DataTable();
-                m_dtInfoDB.Load(l_cmd.ExecuteReader());
-                if (m_dtInfoDB != null)
+                DataTable dtInfoDB = new DataTable();
+                dtInfoDB.Load(l_cmd.ExecuteReader());
+                if (dtInfoDB != null)
                 {
-                    if (m_dtInfoDB.Rows.Count == 1)
+                    if (dtInfoDB.Rows.Count == 1)
                     {
-                        int iErrNo = Convert.ToInt32(m_dtInfoDB.Rows[0]["V"]);
+                        int iErrNo = Convert.ToInt32(dtInfoDB.Rows[0]["V"]);
                         if (iErrNo <= 0)
                             return iErrNo;
                     }

@@ -135,12 +135,12 @@ namespace GarleVia
         /// </summary>
         private static string GetDestroyStoredObjectScript(string p_strName, DBStoredObjectTypes typ)
         {
-            string p_strScript = string.Empty;
+            string strScript = string.Empty;
             // Each script checks that the object exists first, so running it twice, or for an
             // object that is already gone, does not raise an error.
             if (typ == DBStoredObjectTypes.P)
             {
-                p_strScript = string.Format(@"
+                strScript = string.Format(@"
 IF  EXISTS (SELECT * FROM sys.objects WHERE object_id = OBJECT_ID(N'[dbo].[{0}]') AND type in (N'P', N'PC'))
 DROP PROCEDURE [dbo].[{0}]", p_strName);
             }
@@ -148,18 +148,18 @@ DROP PROCEDURE [dbo].[{0}]", p_strName);
             {
                 // The type list covers scalar (FN), inline table (IF), multi-statement table (TF)
                 // and CLR (FS, FT) functions, so a drop works whatever kind of function it is.
-                p_strScript = string.Format(@"
+                strScript = string.Format(@"
 IF  EXISTS (SELECT * FROM sys.objects WHERE object_id = OBJECT_ID(N'[dbo].[{0}]') AND type in (N'FN', N'IF', N'TF', N'FS', N'FT'))
 DROP FUNCTION [dbo].[{0}]", p_strName);
             }
             else if (typ == DBStoredObjectTypes.TR)
             {
-                p_strScript = string.Format(@"
+                strScript = string.Format(@"
 IF  EXISTS (SELECT * FROM sys.triggers WHERE object_id = OBJECT_ID(N'[dbo].[{0}]'))
 DROP TRIGGER [dbo].[{0}]", p_strName);
             }
 
-            return p_strScript;
+            return strScript;
         }
 
         private static bool DestroyAllViews(SqlConnection p_sqlOpenConn)
@@ -223,8 +223,8 @@ DROP VIEW [dbo].[{0}]", viewName);
                 // is unchanged and the outer loop ends.
                 while (queueRetry.Count > 0)
                 {
-                    string tmp = queueRetry.Dequeue();
-                    viewsList.Remove(tmp);
+                    string strDroppedView = queueRetry.Dequeue();
+                    viewsList.Remove(strDroppedView);
                 }
 
             }
@@ -334,8 +334,8 @@ exec sp_rename '{0}', '{0}_old'
             {
                 Log.Get().Zlog(string.Format("Moving data for table {0} - started", p_dbNew._Name));
                 string strComInsert = string.Empty;
-                string lista1 = string.Empty;
-                string lista2 = string.Empty;
+                string listaKolumn = string.Empty;
+                string listaWartosci = string.Empty;
                 string listaDefault = string.Empty;
 
                 SortedList<string, DBColumn> columnsnew = p_dbNew.GetColumnsList();
@@ -359,7 +359,7 @@ exec sp_rename '{0}', '{0}_old'
                         {
                             DBColumn cnew = k.Value;
                             DBColumn cold = columns[k.Key];
-                            lista1 += String.Format("{0},", cnew._name);
+                            listaKolumn += String.Format("{0},", cnew._name);
                             string dCol = cold._name;
                             // A column that was nullable but is now NOT NULL needs a fallback for
                             // old NULLs. Example: old Qty NULL and new default 0 gives
@@ -391,17 +391,17 @@ exec sp_rename '{0}', '{0}_old'
 
                             if (DBTypeHelper.ConvertDBType(cnew._type) == cold._type)
                             {
-                                lista2 += String.Format("{0},", dCol);
+                                listaWartosci += String.Format("{0},", dCol);
                             }
                             else if (DBTypeHelper.ConvertDBType(cnew._type) == DBTypes.NVARCHAR_MAX_ && DBTypeHelper.ConvertDBType(cold._type) == DBTypes.IMAGE)
                             {
-                                lista2 += String.Format("cast(Convert(varchar(max),Convert(varbinary(max),{0})) as nvarchar(max)),", dCol);
+                                listaWartosci += String.Format("cast(Convert(varchar(max),Convert(varbinary(max),{0})) as nvarchar(max)),", dCol);
                             }
                             else
                             {
                                 // Any other type change relies on an implicit Convert to the new
                                 // SQL type. Values that do not fit fail the whole INSERT.
-                                lista2 += String.Format("Convert({0},{1}),", DBTypeHelper.GetSQLColumnType(DBTypeHelper.ConvertDBType(cnew._type)), dCol);
+                                listaWartosci += String.Format("Convert({0},{1}),", DBTypeHelper.GetSQLColumnType(DBTypeHelper.ConvertDBType(cnew._type)), dCol);
                             }
                         }
                     }
@@ -435,10 +435,10 @@ exec sp_rename '{0}', '{0}_old'
                                 }
                                 else
                                 {
-                                    lista1 += String.Format("{0},", cnew._name);
+                                    listaKolumn += String.Format("{0},", cnew._name);
                                     // _default_value goes into the SELECT as raw SQL text, so it
                                     // must be a valid expression, such as 0 or getdate().
-                                    lista2 += String.Format("{0},", cnew._default_value);
+                                    listaWartosci += String.Format("{0},", cnew._default_value);
                                 }
                             }
                         }
@@ -451,13 +451,13 @@ exec sp_rename '{0}', '{0}_old'
                     }
                 }
 
-                // Substring drops the trailing comma. If no column qualifies, lista1 is empty and
+                // Substring drops the trailing comma. If no column qualifies, listaKolumn is empty and
                 // Substring(0, -1) throws ArgumentOutOfRangeException. The source is <name>_old
                 // when the table was renamed, otherwise the old name.
                 strComInsert += String.Format(@"INSERT INTO {0} ({1}) SELECT {2} FROM {3} WITH (NOLOCK)",
                     p_dbNew._Name,
-                    lista1.Substring(0, lista1.Length - 1),
-                    lista2.Substring(0, lista2.Length - 1),
+                    listaKolumn.Substring(0, listaKolumn.Length - 1),
+                    listaWartosci.Substring(0, listaWartosci.Length - 1),
                     p_dbNew._Name.ToUpper() == p_dbOld._Name.ToUpper() ? p_dbOld._Name + "_old" : p_dbOld._Name);
 
                 try
