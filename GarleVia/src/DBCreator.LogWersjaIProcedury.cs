@@ -115,8 +115,6 @@ namespace GarleVia
             string strSQL = string.Empty;
             try
             {
-                string l_dtVersionDivider = string.Empty;
-                string strAssemblyVersion = string.Empty;
 
                 {
                     strSQL = "select @@version as V";
