@@ -299,49 +299,49 @@ WITH
             #region Indexes
             strReturn += "\r\n            //INDEKSY\r\n" +
             "            DBIndex dbIndex = new DBIndex();\r\n";
-            DBIndex dby;
+            DBIndex dbi;
             foreach (KeyValuePair<string, DBIndex> kvp in m_listIndexes)
             {
-                dby = kvp.Value;
+                dbi = kvp.Value;
 
                 strReturn += "\r\n" +
                 "            dbIndex = new DBIndex();\r\n" +
                 "            dbIndex._name = ";
-                strReturn += "\"" + dby._name + "\";";
+                strReturn += "\"" + dbi._name + "\";";
 
-                if (dby._is_unique)
+                if (dbi._is_unique)
                 {
                     strReturn += "\r\n" +
                         "            dbIndex._is_unique = true;";
                 }
 
-                if (dby._is_primary_key)
+                if (dbi._is_primary_key)
                 {
                     strReturn += "\r\n" +
                         "            dbIndex._is_primary_key = true;";
                 }
 
-                if (dby._is_clustered)
+                if (dbi._is_clustered)
                 {
                     strReturn += "\r\n" +
                         "            dbIndex._is_clustered = true;";
                 }
 
-                if (dby._is_constraint)
+                if (dbi._is_constraint)
                 {
                     strReturn += "\r\n" +
                         "            dbIndex._is_constraint = true;";
                 }
 
                 // A fill factor of 0 means the server default and is left out.
-                if (dby._index_fill_factor > 0)
+                if (dbi._index_fill_factor > 0)
                 {
                     strReturn += "\r\n" +
-                        "            dbIndex._index_fill_factor = " + dby._index_fill_factor.ToString() + ";";
+                        "            dbIndex._index_fill_factor = " + dbi._index_fill_factor.ToString() + ";";
                 }
 
                 // Fields are emitted in the key order returned by GetIndexFields.
-                foreach (KeyValuePair<int, DBIndexField> kvpi in dby.GetIndexFields())
+                foreach (KeyValuePair<int, DBIndexField> kvpi in dbi.GetIndexFields())
                 {
                     strReturn += "\r\n" +
                         "            dbIndex.AddField(";
