@@ -182,7 +182,7 @@ namespace S4HdbStart
                     m_sqlconn.Open();
                 }
 
-                string strTmp = string.Empty;
+                string strScript = string.Empty;
                 if (m_strListType == "TABLE")
                 {
                     DBReader rd = new DBReader();
@@ -192,7 +192,7 @@ namespace S4HdbStart
                     DBTable tbl = rd.ReadTable(Convert.ToInt64(((DataRowView)lbLista.SelectedValue).Row["id"]),
                                                 Convert.ToString(((DataRowView)lbLista.SelectedValue).Row["name"]),
                                                 m_sqlconn, true);
-                    strTmp = tbl.GetCSScript();
+                    strScript = tbl.GetCSScript();
                 }
                 else if (m_strListType == "OBJECT")
                 {
@@ -200,7 +200,7 @@ namespace S4HdbStart
                     DBStoredObject obj = rd.ReadObject(Convert.ToInt64(((DataRowView)lbLista.SelectedValue).Row["id"]),
                                                     Convert.ToString(((DataRowView)lbLista.SelectedValue).Row["name"]),
                                                     m_sqlconn);
-                    strTmp = obj.GetCSScript();
+                    strScript = obj.GetCSScript();
                 }
                 else if (m_strListType == "VIEW")
                 {
@@ -208,10 +208,10 @@ namespace S4HdbStart
                     DBView view = rd.ReadView(Convert.ToInt64(((DataRowView)lbLista.SelectedValue).Row["id"]),
                                                     Convert.ToString(((DataRowView)lbLista.SelectedValue).Row["name"]),
                                                     m_sqlconn);
-                    strTmp = view.GetCSScript();
+                    strScript = view.GetCSScript();
                 }
 
-                rtbMain.Text = strTmp;
+                rtbMain.Text = strScript;
                 btnSaveScript.Enabled = true;
                 btnFKRestore.Enabled = true;
             }
@@ -247,7 +247,7 @@ namespace S4HdbStart
                     m_sqlconn.Open();
                 }
 
-                string strTmp = string.Empty;
+                string strScript = string.Empty;
                 if (m_strListType == "TABLE")
                 {
                     DBReader rd = new DBReader();
@@ -263,10 +263,10 @@ namespace S4HdbStart
                         DBTable tbl = rd.ReadTable(Convert.ToInt64(dr["id"]),
                                                     Convert.ToString(dr["name"]),
                                                     m_sqlconn, true);
-                        strTmp = tbl.GetCSScript();
+                        strScript = tbl.GetCSScript();
                         // The two-argument overload only writes when m_strListType is "TABLE". For
                         // any other list type it returns true without writing anything.
-                        SaveScript(strTmp, Convert.ToString(dr["name"]));
+                        SaveScript(strScript, Convert.ToString(dr["name"]));
                     }
                     SaveDBCreatorAutoGen();
                     SaveIncludes();
@@ -313,8 +313,8 @@ namespace S4HdbStart
                         DBStoredObject obj = rd.ReadObject(Convert.ToInt64(dr["id"]),
                                                     Convert.ToString(dr["name"]),
                                                     m_sqlconn);
-                        strTmp = obj.GetCSScript();
-                        SaveScript(strTmp, obj._Name, Convert.ToString(dr["xtype"]));
+                        strScript = obj.GetCSScript();
+                        SaveScript(strScript, obj._Name, Convert.ToString(dr["xtype"]));
                         // Removing each object read from the database leaves only files with no
                         // matching object. Those are deleted after the loop, so the key must be
                         // exactly the name SaveScript used for the file.
@@ -356,8 +356,8 @@ namespace S4HdbStart
                         DBView view = rd.ReadView(Convert.ToInt64(dr["id"]),
                                                     Convert.ToString(dr["name"]),
                                                     m_sqlconn);
-                        strTmp = view.GetCSScript();
-                        SaveScript(strTmp, view._Name, Convert.ToString(dr["xtype"]));
+                        strScript = view.GetCSScript();
+                        SaveScript(strScript, view._Name, Convert.ToString(dr["xtype"]));
                         if (buffor.ContainsKey(view._Name))
                         {
                             buffor.Remove(view._Name);
@@ -640,15 +640,15 @@ namespace S4Hdb
             strSQL = tbl.GetSQLCreateTable();
             strSQL += "\r\n\r\n";
             Dictionary<string, string> dicInsert = tbl.GetSQLCreateObjects();
-            foreach (KeyValuePair<string, string> strTmp in dicInsert)
+            foreach (KeyValuePair<string, string> kvp in dicInsert)
             {
-                strSQL += strTmp.Value + "\r\n\r\n";
+                strSQL += kvp.Value + "\r\n\r\n";
             }
 
             Dictionary<string, string> dicForeignKey = tbl.GetSQLCreateFKs();
-            foreach (KeyValuePair<string, string> strTmp in dicForeignKey)
+            foreach (KeyValuePair<string, string> kvp in dicForeignKey)
             {
-                strSQL += strTmp.Value + "\r\n\r\n";
+                strSQL += kvp.Value + "\r\n\r\n";
             }
 
             return strSQL;
@@ -682,7 +682,7 @@ namespace S4Hdb
         private bool SaveIncludesTW()
         {
             // zapisuje includy do projektu
-            string[] strXY = System.IO.File.ReadAllLines(@"..\..\..\..\S4Hdb\S4Hdb.csproj");
+            string[] strLinie = System.IO.File.ReadAllLines(@"..\..\..\..\S4Hdb\S4Hdb.csproj");
             string strNew = string.Empty;
             bool bInclude = false;
             bool bItem = false;
@@ -690,17 +690,17 @@ namespace S4Hdb
             // every line containing "Tabele" or "Widoki" is dropped, including that first line
             // itself. At the next "</ItemGroup>" the regenerated entries are inserted just before
             // it. After that, bInclude stays true and the rest of the file is copied unchanged.
-            for (int i = 0; i < strXY.Length; i++)
+            for (int i = 0; i < strLinie.Length; i++)
             {
                 if (!bInclude)
                 {
-                    if (strXY[i].Contains("Compile Include"))
+                    if (strLinie[i].Contains("Compile Include"))
                     {
                         bItem = true;
                     }
                     if (bItem)
                     {
-                        if (strXY[i].Contains("</ItemGroup>"))
+                        if (strLinie[i].Contains("</ItemGroup>"))
                         {
                             string[] strPliki = System.IO.Directory.GetFiles(@"..\..\..\..\S4Hdb\Tabele\", "T_*.cs");
                             for (int j = 0; j < strPliki.Length; j++)
@@ -718,7 +718,7 @@ namespace S4Hdb
                             bItem = false;
                             bInclude = true;
                         }
-                        else if (strXY[i].Contains("Tabele") || strXY[i].Contains("Widoki"))
+                        else if (strLinie[i].Contains("Tabele") || strLinie[i].Contains("Widoki"))
                         {
                             continue;
                         }
@@ -726,7 +726,7 @@ namespace S4Hdb
                 }
                 // Lines are rejoined with "\r\n", so the project file is written with CRLF endings
                 // and a trailing line break, whatever it used before.
-                strNew += strXY[i] + "\r\n";
+                strNew += strLinie[i] + "\r\n";
             }
             System.IO.File.WriteAllText(@"..\..\..\..\S4Hdb\S4Hdb.csproj", strNew);
 
@@ -736,24 +736,24 @@ namespace S4Hdb
         private bool SaveIncludesF()
         {
             // zapisuje includy do projektu
-            string[] strXY = System.IO.File.ReadAllLines(@"..\..\..\..\S4Hdb\..\S4HdbFunctions\S4HdbFunctions.csproj");
+            string[] strLinie = System.IO.File.ReadAllLines(@"..\..\..\..\S4Hdb\..\S4HdbFunctions\S4HdbFunctions.csproj");
             string strNew = string.Empty;
             bool bInclude = false;
             bool bItem = false;
             // This is the same scan as SaveIncludesTW, for the functions project. Lines in the
             // first Compile group that mention FunctionsS or FunctionsT are replaced by the
             // current contents of the two function folders.
-            for (int i = 0; i < strXY.Length; i++)
+            for (int i = 0; i < strLinie.Length; i++)
             {
                 if (!bInclude)
                 {
-                    if (strXY[i].Contains("Compile Include"))
+                    if (strLinie[i].Contains("Compile Include"))
                     {
                         bItem = true;
                     }
                     if (bItem)
                     {
-                        if (strXY[i].Contains("</ItemGroup>"))
+                        if (strLinie[i].Contains("</ItemGroup>"))
                         {
                             string[] strPliki = System.IO.Directory.GetFiles(m_strDir + DBStoredObjectTypesHelper.GetPathByObjectType(DBStoredObjectTypes.Function), "*.cs");
                             for (int j = 0; j < strPliki.Length; j++)
@@ -768,13 +768,13 @@ namespace S4Hdb
                             bItem = false;
                             bInclude = true;
                         }
-                        else if (strXY[i].Contains("FunctionsS") || strXY[i].Contains("FunctionsT"))
+                        else if (strLinie[i].Contains("FunctionsS") || strLinie[i].Contains("FunctionsT"))
                         {
                             continue;
                         }
                     }
                 }
-                strNew += strXY[i] + "\r\n";
+                strNew += strLinie[i] + "\r\n";
             }
             System.IO.File.WriteAllText(@"..\..\..\..\S4Hdb\..\S4HdbFunctions\S4HdbFunctions.csproj", strNew);
 
@@ -784,23 +784,23 @@ namespace S4Hdb
         private bool SaveIncludesP()
         {
             // zapisuje includy do projektu
-            string[] strXY = System.IO.File.ReadAllLines(@"..\..\..\..\S4Hdb\..\S4HdbProcedures\S4HdbProcedures.csproj");
+            string[] strLinie = System.IO.File.ReadAllLines(@"..\..\..\..\S4Hdb\..\S4HdbProcedures\S4HdbProcedures.csproj");
             string strNew = string.Empty;
             bool bInclude = false;
             bool bItem = false;
             // This is the same scan for the procedures project. Any line in the first Compile
             // group containing "Procedures" is dropped, not only Compile entries.
-            for (int i = 0; i < strXY.Length; i++)
+            for (int i = 0; i < strLinie.Length; i++)
             {
                 if (!bInclude)
                 {
-                    if (strXY[i].Contains("Compile Include"))
+                    if (strLinie[i].Contains("Compile Include"))
                     {
                         bItem = true;
                     }
                     if (bItem)
                     {
-                        if (strXY[i].Contains("</ItemGroup>"))
+                        if (strLinie[i].Contains("</ItemGroup>"))
                         {
                             string[] strPliki = System.IO.Directory.GetFiles(m_strDir + DBStoredObjectTypesHelper.GetPathByObjectType(DBStoredObjectTypes.Procedure), "*.cs");
                             for (int j = 0; j < strPliki.Length; j++)
@@ -810,13 +810,13 @@ namespace S4Hdb
                             bItem = false;
                             bInclude = true;
                         }
-                        else if (strXY[i].Contains("Procedures"))
+                        else if (strLinie[i].Contains("Procedures"))
                         {
                             continue;
                         }
                     }
                 }
-                strNew += strXY[i] + "\r\n";
+                strNew += strLinie[i] + "\r\n";
             }
             System.IO.File.WriteAllText(@"..\..\..\..\S4Hdb\..\S4HdbProcedures\S4HdbProcedures.csproj", strNew);
 
@@ -826,23 +826,23 @@ namespace S4Hdb
         private bool SaveIncludesTr()
         {
             // zapisuje includy do projektu
-            string[] strXY = System.IO.File.ReadAllLines(@"..\..\..\..\S4Hdb\..\LorroVia\LorroVia.csproj");
+            string[] strLinie = System.IO.File.ReadAllLines(@"..\..\..\..\S4Hdb\..\LorroVia\LorroVia.csproj");
             string strNew = string.Empty;
             bool bInclude = false;
             bool bItem = false;
             // This is the same scan for the triggers project. Any line in the first Compile group
             // containing "Triggers" is dropped and rebuilt from the trigger folder.
-            for (int i = 0; i < strXY.Length; i++)
+            for (int i = 0; i < strLinie.Length; i++)
             {
                 if (!bInclude)
                 {
-                    if (strXY[i].Contains("Compile Include"))
+                    if (strLinie[i].Contains("Compile Include"))
                     {
                         bItem = true;
                     }
                     if (bItem)
                     {
-                        if (strXY[i].Contains("</ItemGroup>"))
+                        if (strLinie[i].Contains("</ItemGroup>"))
                         {
                             string[] strPliki = System.IO.Directory.GetFiles(m_strDir + DBStoredObjectTypesHelper.GetPathByObjectType(DBStoredObjectTypes.TR), "*.cs");
                             for (int j = 0; j < strPliki.Length; j++)
@@ -852,13 +852,13 @@ namespace S4Hdb
                             bItem = false;
                             bInclude = true;
                         }
-                        else if (strXY[i].Contains("Triggers"))
+                        else if (strLinie[i].Contains("Triggers"))
                         {
                             continue;
                         }
                     }
                 }
-                strNew += strXY[i] + "\r\n";
+                strNew += strLinie[i] + "\r\n";
             }
             System.IO.File.WriteAllText(@"..\..\..\..\S4Hdb\..\LorroVia\LorroVia.csproj", strNew);
 
