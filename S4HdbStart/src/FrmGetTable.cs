@@ -613,7 +613,6 @@ namespace S4Hdb
         {
             // skrypt SQL tworzący tabelę
             rtbMain.Clear();
-            string strTmp = Convert.ToString(((DataRowView)lbLista.SelectedValue).Row["name"]);
             rtbMain.Text = ScriptCreateTable(Convert.ToInt64(((DataRowView)lbLista.SelectedValue).Row["id"]),
                                                 Convert.ToString(((DataRowView)lbLista.SelectedValue).Row["name"]),
                                                 true);
