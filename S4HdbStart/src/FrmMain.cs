@@ -1218,12 +1218,12 @@ select @r as folder
         {
             // The profiler receives two separate connections to the same database, both opened
             // with the same application name.
-            SqlConnection conn1 = this.getSqlConn(cbDatabase.Text, "S4HProfiler");
-            if (conn1 == null) return;
+            SqlConnection connTrace = this.getSqlConn(cbDatabase.Text, "S4HProfiler");
+            if (connTrace == null) return;
 
-            SqlConnection conn2 = this.getSqlConn(cbDatabase.Text, "S4HProfiler");
-            if (conn2 == null) return;
-            FrmProfiler frmProfiler = new FrmProfiler(conn1, conn2);
+            SqlConnection connOdczyt = this.getSqlConn(cbDatabase.Text, "S4HProfiler");
+            if (connOdczyt == null) return;
+            FrmProfiler frmProfiler = new FrmProfiler(connTrace, connOdczyt);
 
             if (p_bDialog)
             {

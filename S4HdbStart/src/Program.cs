@@ -106,21 +106,21 @@ namespace S4HdbStart
 
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            FrmMain frm1 = new FrmMain(strSerwer, strUser, strPass, strBaza, strAkcja, strJezyk, strKatalog_backup, strKatalog_bazy, strSciezka_profilera);
+            FrmMain frmMain = new FrmMain(strSerwer, strUser, strPass, strBaza, strAkcja, strJezyk, strKatalog_backup, strKatalog_bazy, strSciezka_profilera);
 
             // The profiler value "runonly" profiles without showing the form and returns without
             // entering the message loop.
             if (strSciezka_profilera == "runonly")
             {
-                frm1.Profiluj(true);
+                frmMain.Profiluj(true);
                 return;
             }
 
             // The form constructor may dispose the form itself, and running a disposed form would
             // throw.
-            if (!frm1.IsDisposed)
+            if (!frmMain.IsDisposed)
             {
-                Application.Run(frm1);
+                Application.Run(frmMain);
             }
         }
     }
