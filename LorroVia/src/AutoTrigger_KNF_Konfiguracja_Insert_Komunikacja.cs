@@ -15,10 +15,10 @@ namespace LorroVia
         /// </summary>
         public static TortaDor.DBStoredObject CreateStoredObject()
         {
-            var aAutoTrigger_KNF_Konfiguracja_Insert_Komunikacja = new TortaDor.DBStoredObject();
-            aAutoTrigger_KNF_Konfiguracja_Insert_Komunikacja._Name = "AutoTrigger_KNF_Konfiguracja_Insert_Komunikacja";
-            aAutoTrigger_KNF_Konfiguracja_Insert_Komunikacja._Typ = TortaDor.DBStoredObjectTypes.TR;
-            aAutoTrigger_KNF_Konfiguracja_Insert_Komunikacja._Text = @"CREATE TRIGGER AutoTrigger_KNF_Konfiguracja_Insert_Komunikacja 
+            var dbObj = new TortaDor.DBStoredObject();
+            dbObj._Name = "AutoTrigger_KNF_Konfiguracja_Insert_Komunikacja";
+            dbObj._Typ = TortaDor.DBStoredObjectTypes.TR;
+            dbObj._Text = @"CREATE TRIGGER AutoTrigger_KNF_Konfiguracja_Insert_Komunikacja 
     ON KNF_Konfiguracja AFTER INSERT 
 AS
 BEGIN
@@ -29,7 +29,7 @@ BEGIN
 
 END
 ";
-            return aAutoTrigger_KNF_Konfiguracja_Insert_Komunikacja;
+            return dbObj;
         }
 
     }

@@ -16,10 +16,10 @@ namespace LorroVia
         /// </summary>
         public static TortaDor.DBStoredObject CreateStoredObject()
         {
-            var aAutoTrigger_KNF_Konfiguracja_Update_Komunikacja = new TortaDor.DBStoredObject();
-            aAutoTrigger_KNF_Konfiguracja_Update_Komunikacja._Name = "AutoTrigger_KNF_Konfiguracja_Update_Komunikacja";
-            aAutoTrigger_KNF_Konfiguracja_Update_Komunikacja._Typ = TortaDor.DBStoredObjectTypes.TR;
-            aAutoTrigger_KNF_Konfiguracja_Update_Komunikacja._Text = @"
+            var dbObj = new TortaDor.DBStoredObject();
+            dbObj._Name = "AutoTrigger_KNF_Konfiguracja_Update_Komunikacja";
+            dbObj._Typ = TortaDor.DBStoredObjectTypes.TR;
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_KNF_Konfiguracja_Update_Komunikacja 
     ON KNF_Konfiguracja AFTER UPDATE 
 AS
@@ -31,7 +31,7 @@ BEGIN
 
 END
 ";
-            return aAutoTrigger_KNF_Konfiguracja_Update_Komunikacja;
+            return dbObj;
         }
 
     }

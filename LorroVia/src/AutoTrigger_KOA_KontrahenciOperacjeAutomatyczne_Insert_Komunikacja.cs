@@ -17,10 +17,10 @@ namespace LorroVia
         /// </summary>
         public static TortaDor.DBStoredObject CreateStoredObject()
         {
-            var aAutoTrigger_KOA_KontrahenciOperacjeAutomatyczne_Insert_Komunikacja = new TortaDor.DBStoredObject();
-            aAutoTrigger_KOA_KontrahenciOperacjeAutomatyczne_Insert_Komunikacja._Name = "AutoTrigger_KOA_KontrahenciOperacjeAutomatyczne_Insert_Komunikacja";
-            aAutoTrigger_KOA_KontrahenciOperacjeAutomatyczne_Insert_Komunikacja._Typ = TortaDor.DBStoredObjectTypes.TR;
-            aAutoTrigger_KOA_KontrahenciOperacjeAutomatyczne_Insert_Komunikacja._Text = @"CREATE TRIGGER AutoTrigger_KOA_KontrahenciOperacjeAutomatyczne_Insert_Komunikacja 
+            var dbObj = new TortaDor.DBStoredObject();
+            dbObj._Name = "AutoTrigger_KOA_KontrahenciOperacjeAutomatyczne_Insert_Komunikacja";
+            dbObj._Typ = TortaDor.DBStoredObjectTypes.TR;
+            dbObj._Text = @"CREATE TRIGGER AutoTrigger_KOA_KontrahenciOperacjeAutomatyczne_Insert_Komunikacja 
     ON KOA_KontrahenciOperacjeAutomatyczne AFTER INSERT 
 AS
 BEGIN
@@ -31,7 +31,7 @@ BEGIN
 
 END
 ";
-            return aAutoTrigger_KOA_KontrahenciOperacjeAutomatyczne_Insert_Komunikacja;
+            return dbObj;
         }
 
     }

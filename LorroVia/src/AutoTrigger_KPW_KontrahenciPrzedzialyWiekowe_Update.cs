@@ -16,9 +16,9 @@ namespace LorroVia
         /// </summary>
         public static TortaDor.DBStoredObject CreateStoredObject()
         {
-            var aAutoTrigger_KPW_KontrahenciPrzedzialyWiekowe_Update = new TortaDor.DBStoredObject();
-            aAutoTrigger_KPW_KontrahenciPrzedzialyWiekowe_Update._Name = "AutoTrigger_KPW_KontrahenciPrzedzialyWiekowe_Update";
-            aAutoTrigger_KPW_KontrahenciPrzedzialyWiekowe_Update._Typ = TortaDor.DBStoredObjectTypes.TR;
+            var dbObj = new TortaDor.DBStoredObject();
+            dbObj._Name = "AutoTrigger_KPW_KontrahenciPrzedzialyWiekowe_Update";
+            dbObj._Typ = TortaDor.DBStoredObjectTypes.TR;
             // The uniqueness checks on Nr and Nazwa exclude the row's own ID, so saving a row
             // unchanged still passes. They run only when UPDATE() reports that the column was in
             // the SET list. The head-office check sits inside the loop because it depends on
@@ -26,7 +26,7 @@ namespace LorroVia
             // change. Once one row counts as changed, the flag stays at 1 for every later row in
             // the same statement. Service connections skip both the checks and the audit log, but
             // still have their rows written. If Nazwa is NULL the log text becomes NULL.
-            aAutoTrigger_KPW_KontrahenciPrzedzialyWiekowe_Update._Text = @"
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_KPW_KontrahenciPrzedzialyWiekowe_Update
 ON KPW_KontrahenciPrzedzialyWiekowe
 INSTEAD OF UPDATE
@@ -312,7 +312,7 @@ exec dbo.spTZM_ZapiszZmiane 'KPW_KontrahenciPrzedzialyWiekowe'
 END
 ";
             // Returns the definition; the caller is responsible for creating it in the database.
-            return aAutoTrigger_KPW_KontrahenciPrzedzialyWiekowe_Update;
+            return dbObj;
         }
 
     }

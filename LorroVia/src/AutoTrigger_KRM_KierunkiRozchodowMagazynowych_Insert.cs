@@ -17,9 +17,9 @@ namespace LorroVia
         /// </summary>
         public static TortaDor.DBStoredObject CreateStoredObject()
         {
-            var aAutoTrigger_KRM_KierunkiRozchodowMagazynowych_Insert = new TortaDor.DBStoredObject();
-            aAutoTrigger_KRM_KierunkiRozchodowMagazynowych_Insert._Name = "AutoTrigger_KRM_KierunkiRozchodowMagazynowych_Insert";
-            aAutoTrigger_KRM_KierunkiRozchodowMagazynowych_Insert._Typ = TortaDor.DBStoredObjectTypes.TR;
+            var dbObj = new TortaDor.DBStoredObject();
+            dbObj._Name = "AutoTrigger_KRM_KierunkiRozchodowMagazynowych_Insert";
+            dbObj._Typ = TortaDor.DBStoredObjectTypes.TR;
             // Validation runs only when APP_NAME() is not one of the three service names, so those
             // connections skip every check. After the checks, a workstation that is not head
             // office is refused when the table metadata marks it as one-way, deletable and sent.
@@ -27,7 +27,7 @@ namespace LorroVia
             // duplicate-ID and duplicate-Skrot checks compare against the table before any row is
             // written. Two rows in one statement with the same Skrot are therefore not caught by
             // these checks.
-            aAutoTrigger_KRM_KierunkiRozchodowMagazynowych_Insert._Text = @"
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_KRM_KierunkiRozchodowMagazynowych_Insert
 ON KRM_KierunkiRozchodowMagazynowych
 INSTEAD OF INSERT
@@ -194,7 +194,7 @@ END
 ";
             // The caller receives the object unexecuted. _Text must begin with CREATE TRIGGER and
             // keep the name in _Name for the object to match the trigger it creates.
-            return aAutoTrigger_KRM_KierunkiRozchodowMagazynowych_Insert;
+            return dbObj;
         }
 
     }

@@ -7,11 +7,11 @@ namespace LorroVia
 	{
 		public static TortaDor.DBStoredObject CreateStoredObject()
 		{
-			var newEle = new TortaDor.DBStoredObject();
-			newEle._Name = "AutoTrigger_ROP_RodzajePobytu_Update_Komunikacja";
-			newEle._Typ = TortaDor.DBStoredObjectTypes.TR;
+			var dbObj = new TortaDor.DBStoredObject();
+			dbObj._Name = "AutoTrigger_ROP_RodzajePobytu_Update_Komunikacja";
+			dbObj._Typ = TortaDor.DBStoredObjectTypes.TR;
 			// Removes the KMR rows for the updated IDs, under the short prefix 'ROP'.
-			newEle._Text = @"CREATE TRIGGER AutoTrigger_ROP_RodzajePobytu_Update_Komunikacja 
+			dbObj._Text = @"CREATE TRIGGER AutoTrigger_ROP_RodzajePobytu_Update_Komunikacja 
     ON dbo.ROP_RodzajePobytu AFTER UPDATE 
 AS
 BEGIN
@@ -22,7 +22,7 @@ BEGIN
 
 END
 ";
-			return newEle;
+			return dbObj;
 		}
 	}
 }

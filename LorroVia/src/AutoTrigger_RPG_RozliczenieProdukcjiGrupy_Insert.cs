@@ -15,12 +15,12 @@ namespace LorroVia
         /// </summary>
         public static DBStoredObject CreateStoredObject()
         {
-            var storedProcedure = new DBStoredObject();
-            storedProcedure._Name = "AutoTrigger_RPG_RozliczenieProdukcjiGrupy_Insert";
-            storedProcedure._Typ = DBStoredObjectTypes.TR;
+            var dbObj = new DBStoredObject();
+            dbObj._Name = "AutoTrigger_RPG_RozliczenieProdukcjiGrupy_Insert";
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // Because the trigger is INSTEAD OF, rows reach the table only through the INSERT
             // inside the ID loop below.
-            storedProcedure._Text = @"
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_RPG_RozliczenieProdukcjiGrupy_Insert
 ON RPG_RozliczenieProdukcjiGrupy
 INSTEAD OF INSERT
@@ -35,7 +35,7 @@ SET NOCOUNT ON
             // statement is rejected. Within the loop, a row with ID 0 or null gets a new ID from
             // spPodajIDDlaTabeli, while a positive ID is kept. Each row is matched back by its
             // number in a numbered copy of INSERTED, so it is inserted once, under its own ID.
-            storedProcedure._Text += @"
+            dbObj._Text += @"
 DECLARE @Komunikat varchar(250)
 SET @Komunikat = ''
 DECLARE @NazwaTabeliMianownik varchar(50)
@@ -184,14 +184,14 @@ CLOSE Dodane
 DEALLOCATE Dodane
 ";
             // Runs once per statement after the loop, including for the service applications.
-            storedProcedure._Text = storedProcedure._Text + @"
+            dbObj._Text = dbObj._Text + @"
 exec dbo.spTZM_ZapiszZmiane 'RPG_RozliczenieProdukcjiGrupy'
 ";
             // Closes the BEGIN opened in the header text.
-            storedProcedure._Text = storedProcedure._Text + @"
+            dbObj._Text = dbObj._Text + @"
 END
 ";
-            return storedProcedure;
+            return dbObj;
         }
     }
 }

@@ -7,12 +7,12 @@ namespace LorroVia
 	{
 		public static TortaDor.DBStoredObject CreateStoredObject()
 		{
-			var newEle = new TortaDor.DBStoredObject();
-			newEle._Name = "AutoTrigger_RPL_RozliczenieProdukcjiLinijki_Delete_Komunikacja";
-			newEle._Typ = TortaDor.DBStoredObjectTypes.TR;
+			var dbObj = new TortaDor.DBStoredObject();
+			dbObj._Name = "AutoTrigger_RPL_RozliczenieProdukcjiLinijki_Delete_Komunikacja";
+			dbObj._Typ = TortaDor.DBStoredObjectTypes.TR;
 			// An ID is queued with its sent flag at 0 for each deleted row, even if the same ID is
 			// already queued.
-			newEle._Text = @"CREATE TRIGGER AutoTrigger_RPL_RozliczenieProdukcjiLinijki_Delete_Komunikacja 
+			dbObj._Text = @"CREATE TRIGGER AutoTrigger_RPL_RozliczenieProdukcjiLinijki_Delete_Komunikacja 
     ON RPL_RozliczenieProdukcjiLinijki AFTER DELETE 
 AS
 BEGIN
@@ -29,7 +29,7 @@ BEGIN
 
 END
 ";
-			return newEle;
+			return dbObj;
 		}
 	}
 }

@@ -11,12 +11,12 @@ namespace LorroVia
     {
         public static DBStoredObject CreateStoredObject()
         {
-            var storedProcedure = new DBStoredObject();
-            storedProcedure._Name = "AutoTrigger_RSE_RezerwacjeStolikowEtykiety_Update_Komunikacja";
-            storedProcedure._Typ = DBStoredObjectTypes.TR;
+            var dbObj = new DBStoredObject();
+            dbObj._Name = "AutoTrigger_RSE_RezerwacjeStolikowEtykiety_Update_Komunikacja";
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // The entries are matched by the short name 'RSE' and by ID, so they must be stored
             // under that same short name.
-            storedProcedure._Text = @"
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_RSE_RezerwacjeStolikowEtykiety_Update_Komunikacja 
     ON RSE_RezerwacjeStolikowEtykiety AFTER UPDATE 
 AS
@@ -28,7 +28,7 @@ BEGIN
 
 END
 ";
-            return storedProcedure;
+            return dbObj;
         }
     }
 }

@@ -11,16 +11,16 @@ namespace LorroVia
 		/// </summary>
 		public static TortaDor.DBStoredObject CreateStoredObject()
 		{
-			var newEle = new TortaDor.DBStoredObject();
-			newEle._Name = "AutoTrigger_RSG_RezerwacjeSegmenty_Insert";
-			newEle._Typ = TortaDor.DBStoredObjectTypes.TR;
+			var dbObj = new TortaDor.DBStoredObject();
+			dbObj._Name = "AutoTrigger_RSG_RezerwacjeSegmenty_Insert";
+			dbObj._Typ = TortaDor.DBStoredObjectTypes.TR;
 			// The name must be non-NULL and have a LEN of at least 1. LEN ignores trailing spaces,
 			// so a name made only of spaces is rejected. Names are compared only with rows already
 			// stored, so two equal names within one batch both pass. A positive ID is kept; NULL,
 			// 0 or a negative ID gets a new one from spPodajIDDlaTabeli. Each row is matched back
 			// by its number in a numbered copy of INSERTED, so it is inserted once, under its own
 			// ID. The listed service applications skip every check.
-			newEle._Text = @"
+			dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_RSG_RezerwacjeSegmenty_Insert
 ON RSG_RezerwacjeSegmenty
 INSTEAD OF INSERT
@@ -151,7 +151,7 @@ exec dbo.spTZM_ZapiszZmiane 'RSG_RezerwacjeSegmenty'
 END
 ";
 			// The caller owns the returned object.
-			return newEle;
+			return dbObj;
 		}
 	}
 }

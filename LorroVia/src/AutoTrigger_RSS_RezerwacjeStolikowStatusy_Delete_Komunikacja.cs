@@ -8,12 +8,12 @@ namespace LorroVia
 	{
 		public static TortaDor.DBStoredObject CreateStoredObject()
 		{
-			var newEle = new TortaDor.DBStoredObject();
-			newEle._Name = "AutoTrigger_RSS_RezerwacjeStolikowStatusy_Delete_Komunikacja";
-			newEle._Typ = TortaDor.DBStoredObjectTypes.TR;
+			var dbObj = new TortaDor.DBStoredObject();
+			dbObj._Name = "AutoTrigger_RSS_RezerwacjeStolikowStatusy_Delete_Komunikacja";
+			dbObj._Typ = TortaDor.DBStoredObjectTypes.TR;
 			// Only deleted IDs not already in URE_UsunieteRekordy are inserted. KMR rows under
 			// the prefix 'RSS' are always removed.
-			newEle._Text = @"
+			dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_RSS_RezerwacjeStolikowStatusy_Delete_Komunikacja 
     ON RSS_RezerwacjeStolikowStatusy AFTER DELETE 
 AS
@@ -37,7 +37,7 @@ IF EXISTS(SELECT 1 FROM DELETED)
 
 END
 ";
-			return newEle;
+			return dbObj;
 		}
 	}
 }

@@ -7,12 +7,12 @@ namespace LorroVia
 	{
 		public static TortaDor.DBStoredObject CreateStoredObject()
 		{
-			var newEle = new TortaDor.DBStoredObject();
-			newEle._Name = "AutoTrigger_RXF_RZNxFVN_Delete_Komunikacja";
-			newEle._Typ = TortaDor.DBStoredObjectTypes.TR;
+			var dbObj = new TortaDor.DBStoredObject();
+			dbObj._Name = "AutoTrigger_RXF_RZNxFVN_Delete_Komunikacja";
+			dbObj._Typ = TortaDor.DBStoredObjectTypes.TR;
 			// Every deleted row is queued, with no check for duplicates, and the queue flag starts
 			// at 0.
-			newEle._Text = @"CREATE TRIGGER AutoTrigger_RXF_RZNxFVN_Delete_Komunikacja 
+			dbObj._Text = @"CREATE TRIGGER AutoTrigger_RXF_RZNxFVN_Delete_Komunikacja 
     ON RXF_RZNxFVN AFTER DELETE 
 AS
 BEGIN
@@ -29,7 +29,7 @@ BEGIN
 
 END
 ";
-			return newEle;
+			return dbObj;
 		}
 	}
 }

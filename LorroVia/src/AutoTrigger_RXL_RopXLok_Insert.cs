@@ -11,16 +11,16 @@ namespace LorroVia
 		/// </summary>
 		public static TortaDor.DBStoredObject CreateStoredObject()
 		{
-			var newEle = new TortaDor.DBStoredObject();
-			newEle._Name = "AutoTrigger_RXL_RopXLok_Insert";
-			newEle._Typ = TortaDor.DBStoredObjectTypes.TR;
+			var dbObj = new TortaDor.DBStoredObject();
+			dbObj._Name = "AutoTrigger_RXL_RopXLok_Insert";
+			dbObj._Typ = TortaDor.DBStoredObjectTypes.TR;
 			// Checks run in this order: duplicate ID, NULL ROPID, NULL LOKID, missing
 			// ROP_RodzajePobytu, missing LOK_Lokale, then the head-office rule. The first failure
 			// rolls back the whole batch. The listed service applications skip all checks but
 			// still get IDs assigned. A row whose ID is NULL, 0 or negative receives a new ID from
 			// spPodajIDDlaTabeli; a positive ID is kept. Each row is matched back by its number in
 			// a numbered copy of INSERTED, so it is inserted once, under its own ID.
-			newEle._Text = @"
+			dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_RXL_RopXLok_Insert
 ON RXL_RopXLok
 INSTEAD OF INSERT
@@ -163,7 +163,7 @@ exec dbo.spTZM_ZapiszZmiane 'RXL_RopXLok'
 END
 ";
 			// The caller owns the returned object.
-			return newEle;
+			return dbObj;
 		}
 	}
 }

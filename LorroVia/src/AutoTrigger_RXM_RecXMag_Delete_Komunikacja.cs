@@ -7,12 +7,12 @@ namespace LorroVia
 	{
 		public static TortaDor.DBStoredObject CreateStoredObject()
 		{
-			var newEle = new TortaDor.DBStoredObject();
-			newEle._Name = "AutoTrigger_RXM_RecXMag_Delete_Komunikacja";
-			newEle._Typ = TortaDor.DBStoredObjectTypes.TR;
+			var dbObj = new TortaDor.DBStoredObject();
+			dbObj._Name = "AutoTrigger_RXM_RecXMag_Delete_Komunikacja";
+			dbObj._Typ = TortaDor.DBStoredObjectTypes.TR;
 			// Only deleted IDs not already in URE_UsunieteRekordy are inserted. Only the INSERT
 			// depends on it; the KMR cleanup under the short prefix 'RXM' always runs.
-			newEle._Text = @"
+			dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_RXM_RecXMag_Delete_Komunikacja 
     ON RXM_RecXMag AFTER DELETE 
 AS
@@ -36,7 +36,7 @@ IF EXISTS(SELECT 1 FROM DELETED)
 
 END
 ";
-			return newEle;
+			return dbObj;
 		}
 	}
 }

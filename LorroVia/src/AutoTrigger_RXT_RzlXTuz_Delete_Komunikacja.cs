@@ -11,11 +11,11 @@ namespace LorroVia
     {
         public static DBStoredObject CreateStoredObject()
         {
-            var storedProcedure = new DBStoredObject();
-            storedProcedure._Name = "AutoTrigger_RXT_RzlXTuz_Delete_Komunikacja";
-            storedProcedure._Typ = DBStoredObjectTypes.TR;
+            var dbObj = new DBStoredObject();
+            dbObj._Name = "AutoTrigger_RXT_RzlXTuz_Delete_Komunikacja";
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // Runs for every caller, because this body has no application-name check.
-            storedProcedure._Text = @"
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_RXT_RzlXTuz_Delete_Komunikacja 
     ON RXT_RzlXTuz AFTER DELETE 
 AS
@@ -33,7 +33,7 @@ BEGIN
 
 END
 ";
-            return storedProcedure;
+            return dbObj;
         }
     }
 }

@@ -10,14 +10,14 @@ namespace LorroVia
 		/// </summary>
 		public static TortaDor.DBStoredObject CreateStoredObject()
 		{
-			var newEle = new TortaDor.DBStoredObject();
-			newEle._Name = "AutoTrigger_RXU_RopXUdh_Delete";
-			newEle._Typ = TortaDor.DBStoredObjectTypes.TR;
+			var dbObj = new TortaDor.DBStoredObject();
+			dbObj._Name = "AutoTrigger_RXU_RopXUdh_Delete";
+			dbObj._Typ = TortaDor.DBStoredObjectTypes.TR;
 			// The delete is refused only on a branch where all metadata flags match and the
 			// activity date is earlier than 11 months from now, which is nearly always true. The
 			// listed service applications skip the check. No deletion log is written, and change
 			// tracking runs after the rows are deleted.
-			newEle._Text = @"
+			dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_RXU_RopXUdh_Delete
 ON RXU_RopXUdh
 INSTEAD OF DELETE
@@ -75,7 +75,7 @@ exec dbo.spTZM_ZapiszZmiane 'RXU_RopXUdh'
 
 END
 ";
-			return newEle;
+			return dbObj;
 		}
 	}
 }

@@ -12,9 +12,9 @@ namespace LorroVia
 		/// </summary>
 		public static TortaDor.DBStoredObject CreateStoredObject()
 		{
-			var newEle = new TortaDor.DBStoredObject();
-			newEle._Name = "AutoTrigger_RZR_RezerwacjeZrodla_Delete";
-			newEle._Typ = TortaDor.DBStoredObjectTypes.TR;
+			var dbObj = new TortaDor.DBStoredObject();
+			dbObj._Name = "AutoTrigger_RZR_RezerwacjeZrodla_Delete";
+			dbObj._Typ = TortaDor.DBStoredObjectTypes.TR;
 			// The head-office check runs only for clients whose APP_NAME is not one of the three
 			// listed; for those three, the branch block and the referencing-header check are
 			// skipped. Defaults of 1 for the head-office and sending flags mean a missing
@@ -22,7 +22,7 @@ namespace LorroVia
 			// referencing header IDs before raising, but the rollback also undoes that clearing.
 			// The deletion is logged once per row through a cursor, with the RZR_Nazwa value in
 			// the text; a NULL name makes the whole message NULL.
-			newEle._Text = @"
+			dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_RZR_RezerwacjeZrodla_Delete
 ON RZR_RezerwacjeZrodla
 INSTEAD OF DELETE
@@ -116,7 +116,7 @@ exec dbo.spTZM_ZapiszZmiane 'RZR_RezerwacjeZrodla'
 END
 ";
 			// The caller owns the returned object.
-			return newEle;
+			return dbObj;
 		}
 	}
 }

@@ -11,12 +11,12 @@ namespace LorroVia
     {
         public static DBStoredObject CreateStoredObject()
         {
-            var storedProcedure = new DBStoredObject();
-            storedProcedure._Name = "AutoTrigger_RZS_RezerwacjeSamochody_Delete_Komunikacja";
-            storedProcedure._Typ = DBStoredObjectTypes.TR;
+            var dbObj = new DBStoredObject();
+            dbObj._Name = "AutoTrigger_RZS_RezerwacjeSamochody_Delete_Komunikacja";
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // Inserts one row per deleted row, so a delete of 3 rows adds 3 entries; a delete that
             // touches no rows adds none.
-            storedProcedure._Text = @"CREATE TRIGGER AutoTrigger_RZS_RezerwacjeSamochody_Delete_Komunikacja 
+            dbObj._Text = @"CREATE TRIGGER AutoTrigger_RZS_RezerwacjeSamochody_Delete_Komunikacja 
     ON dbo.RZS_RezerwacjeSamochody AFTER DELETE 
 AS
 BEGIN
@@ -33,7 +33,7 @@ BEGIN
 
 END
 ";
-            return storedProcedure;
+            return dbObj;
         }
     }
 }

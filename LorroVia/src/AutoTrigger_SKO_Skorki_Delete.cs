@@ -11,12 +11,12 @@ namespace LorroVia
     {
         public static DBStoredObject CreateStoredObject()
         {
-            var storedProcedure = new DBStoredObject();
-            storedProcedure._Name = "AutoTrigger_SKO_Skorki_Delete";
-            storedProcedure._Typ = DBStoredObjectTypes.TR;
+            var dbObj = new DBStoredObject();
+            dbObj._Name = "AutoTrigger_SKO_Skorki_Delete";
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // This trigger has no DELETE of its own, so even the service applications remove no
             // rows through it.
-            storedProcedure._Text = @"
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_SKO_Skorki_Delete
 ON SKO_Skorki
 INSTEAD OF DELETE
@@ -26,7 +26,7 @@ SET NOCOUNT ON
 ";
             // For any other caller, raises the error and rolls back the whole transaction, not
             // only this statement.
-            storedProcedure._Text += @"
+            dbObj._Text += @"
 DECLARE @Komunikat varchar(250)
 SET @Komunikat = ''
 DECLARE @NazwaTabeliMianownik varchar(50)
@@ -45,7 +45,7 @@ BEGIN
   END
 END
 ";
-            return storedProcedure;
+            return dbObj;
         }
     }
 }

@@ -15,10 +15,10 @@ namespace LorroVia
         /// </summary>
         public static DBStoredObject CreateStoredObject()
         {
-            var storedProcedure = new DBStoredObject();
-            storedProcedure._Name = "AutoTrigger_SSX_SchematySurowcowPowiazania_Delete";
-            storedProcedure._Typ = DBStoredObjectTypes.TR;
-            storedProcedure._Text = @"
+            var dbObj = new DBStoredObject();
+            dbObj._Name = "AutoTrigger_SSX_SchematySurowcowPowiazania_Delete";
+            dbObj._Typ = DBStoredObjectTypes.TR;
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_SSX_SchematySurowcowPowiazania_Delete
 ON SSX_SchematySurowcowPowiazania
 INSTEAD OF DELETE
@@ -29,7 +29,7 @@ SET NOCOUNT ON
             // The workstation row is matched by HOST_NAME() and the most recent activity wins. A
             // null activity date counts as now, and now is always earlier than eleven months
             // ahead.
-            storedProcedure._Text += @"
+            dbObj._Text += @"
 DECLARE @Komunikat varchar(250)
 SET @Komunikat = ''
 DECLARE @NazwaTabeliMianownik varchar(50)
@@ -76,17 +76,17 @@ BEGIN
 END ";
             // Because the trigger is INSTEAD OF, this statement performs the delete the caller
             // asked for; removing it would make every delete silently do nothing.
-            storedProcedure._Text = storedProcedure._Text + @"
+            dbObj._Text = dbObj._Text + @"
 DELETE FROM SSX_SchematySurowcowPowiazania WHERE SSX_ID IN (SELECT d.SSX_ID FROM DELETED d)
 ";
             // Records the change for the table after the rows are gone.
-            storedProcedure._Text = storedProcedure._Text + @"
+            dbObj._Text = dbObj._Text + @"
 exec dbo.spTZM_ZapiszZmiane 'SSX_SchematySurowcowPowiazania'
 ";
-            storedProcedure._Text = storedProcedure._Text + @"
+            dbObj._Text = dbObj._Text + @"
 END
 ";
-            return storedProcedure;
+            return dbObj;
         }
     }
 }

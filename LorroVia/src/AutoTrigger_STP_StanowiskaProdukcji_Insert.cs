@@ -15,12 +15,12 @@ namespace LorroVia
         /// </summary>
         public static DBStoredObject CreateStoredObject()
         {
-            var storedProcedure = new DBStoredObject();
-            storedProcedure._Name = "AutoTrigger_STP_StanowiskaProdukcji_Insert";
-            storedProcedure._Typ = DBStoredObjectTypes.TR;
+            var dbObj = new DBStoredObject();
+            dbObj._Name = "AutoTrigger_STP_StanowiskaProdukcji_Insert";
+            dbObj._Typ = DBStoredObjectTypes.TR;
             // INSTEAD OF INSERT means the rows are written only by the INSERT inside the trigger
             // body; if that statement is dropped, nothing is stored.
-            storedProcedure._Text = @"
+            dbObj._Text = @"
 CREATE TRIGGER AutoTrigger_STP_StanowiskaProdukcji_Insert
 ON STP_StanowiskaProdukcji
 INSTEAD OF INSERT
@@ -32,7 +32,7 @@ SET NOCOUNT ON
             // replication traffic skips validation and the head-office rule. The run flags start
             // at values under which the rule never fires, so a missing workstation or metadata row
             // lets the change through.
-            storedProcedure._Text += @"
+            dbObj._Text += @"
 DECLARE @Komunikat varchar(250)
 SET @Komunikat = ''
 DECLARE @NazwaTabeliMianownik varchar(50)
@@ -247,14 +247,14 @@ DEALLOCATE Dodane
 ";
             // Runs once per statement after every row is written, including for the service
             // applications.
-            storedProcedure._Text = storedProcedure._Text + @"
+            dbObj._Text = dbObj._Text + @"
 exec dbo.spTZM_ZapiszZmiane 'STP_StanowiskaProdukcji'
 ";
             // Closes the BEGIN opened in the header text.
-            storedProcedure._Text = storedProcedure._Text + @"
+            dbObj._Text = dbObj._Text + @"
 END
 ";
-            return storedProcedure;
+            return dbObj;
         }
     }
 }
