@@ -281,17 +281,17 @@ namespace S4HdbStart
                     // SortedList.Add throws on a duplicate key, so the same name in two of these
                     // folders aborts the whole run through the catch below.
                     SortedList<string, string> buffor = new SortedList<string, string>();
-                    string[] strPliki = System.IO.Directory.GetFiles(m_strDir + DBStoredObjectTypesHelper.GetPathByObjectType(DBStoredObjectTypes.Function), "*.cs");
+                    string[] strPliki = System.IO.Directory.GetFiles(m_strDir + DBStoredObjectTypesHelper.GetPathByObjectType(DBStoredObjectTypes.FN), "*.cs");
                     for (int i = 0; i < strPliki.Length; i++)
                     {
                         buffor.Add(System.IO.Path.GetFileNameWithoutExtension(strPliki[i]), strPliki[i]);
                     }
-                    strPliki = System.IO.Directory.GetFiles(m_strDir + DBStoredObjectTypesHelper.GetPathByObjectType(DBStoredObjectTypes.Table), "*.cs");
+                    strPliki = System.IO.Directory.GetFiles(m_strDir + DBStoredObjectTypesHelper.GetPathByObjectType(DBStoredObjectTypes.TF), "*.cs");
                     for (int i = 0; i < strPliki.Length; i++)
                     {
                         buffor.Add(System.IO.Path.GetFileNameWithoutExtension(strPliki[i]), strPliki[i]);
                     }
-                    strPliki = System.IO.Directory.GetFiles(m_strDir + DBStoredObjectTypesHelper.GetPathByObjectType(DBStoredObjectTypes.Procedure), "*.cs");
+                    strPliki = System.IO.Directory.GetFiles(m_strDir + DBStoredObjectTypesHelper.GetPathByObjectType(DBStoredObjectTypes.P), "*.cs");
                     for (int i = 0; i < strPliki.Length; i++)
                     {
                         buffor.Add(System.IO.Path.GetFileNameWithoutExtension(strPliki[i]), strPliki[i]);
@@ -493,11 +493,11 @@ namespace S4HdbStart
         {
             // zapisuje automatycznie generowany kod ładujący
             string[] strPliki = System.IO.Directory.GetFiles(@"..\..\..\..\S4Hdb\Tabele\", "T_*.cs");
-            string[] strPlikiF = System.IO.Directory.GetFiles(m_strDir + DBStoredObjectTypesHelper.GetPathByObjectType(DBStoredObjectTypes.Function), "*.cs");
-            string[] strPlikiT = System.IO.Directory.GetFiles(m_strDir + DBStoredObjectTypesHelper.GetPathByObjectType(DBStoredObjectTypes.Table), "*.cs");
-            string[] strPlikiP = System.IO.Directory.GetFiles(m_strDir + DBStoredObjectTypesHelper.GetPathByObjectType(DBStoredObjectTypes.Procedure), "*.cs");
+            string[] strPlikiF = System.IO.Directory.GetFiles(m_strDir + DBStoredObjectTypesHelper.GetPathByObjectType(DBStoredObjectTypes.FN), "*.cs");
+            string[] strPlikiT = System.IO.Directory.GetFiles(m_strDir + DBStoredObjectTypesHelper.GetPathByObjectType(DBStoredObjectTypes.TF), "*.cs");
+            string[] strPlikiP = System.IO.Directory.GetFiles(m_strDir + DBStoredObjectTypesHelper.GetPathByObjectType(DBStoredObjectTypes.P), "*.cs");
             string[] strPlikiTr = System.IO.Directory.GetFiles(m_strDir + DBStoredObjectTypesHelper.GetPathByObjectType(DBStoredObjectTypes.TR), "*.cs");
-            string[] strPlikiW = System.IO.Directory.GetFiles(m_strDir + DBStoredObjectTypesHelper.GetPathByObjectType(DBStoredObjectTypes.View), "*.cs");
+            string[] strPlikiW = System.IO.Directory.GetFiles(m_strDir + DBStoredObjectTypesHelper.GetPathByObjectType(DBStoredObjectTypes.V), "*.cs");
 
             // The whole DBCreatorAutoGen.cs is rebuilt from the folder contents on each save. It
             // is the file's only source, and hand edits there are lost.
@@ -709,7 +709,7 @@ namespace S4Hdb
                                 // Entries in later ItemGroups are not touched.
                                 strNew += string.Format("    <Compile Include=\"Tabele\\{0}.cs\" />\r\n", System.IO.Path.GetFileNameWithoutExtension(strPliki[j]));
                             }
-                            string[] strPlikiW = System.IO.Directory.GetFiles(m_strDir + DBStoredObjectTypesHelper.GetPathByObjectType(DBStoredObjectTypes.View), "*.cs");
+                            string[] strPlikiW = System.IO.Directory.GetFiles(m_strDir + DBStoredObjectTypesHelper.GetPathByObjectType(DBStoredObjectTypes.V), "*.cs");
                             for (int j = 0; j < strPlikiW.Length; j++)
                             {
                                 strNew += string.Format("    <Compile Include=\"Widoki\\{0}.cs\" />\r\n", System.IO.Path.GetFileNameWithoutExtension(strPlikiW[j]));
@@ -754,12 +754,12 @@ namespace S4Hdb
                     {
                         if (strLinie[i].Contains("</ItemGroup>"))
                         {
-                            string[] strPliki = System.IO.Directory.GetFiles(m_strDir + DBStoredObjectTypesHelper.GetPathByObjectType(DBStoredObjectTypes.Function), "*.cs");
+                            string[] strPliki = System.IO.Directory.GetFiles(m_strDir + DBStoredObjectTypesHelper.GetPathByObjectType(DBStoredObjectTypes.FN), "*.cs");
                             for (int j = 0; j < strPliki.Length; j++)
                             {
                                 strNew += string.Format("    <Compile Include=\"FunctionsS\\{0}.cs\" />\r\n", System.IO.Path.GetFileNameWithoutExtension(strPliki[j]));
                             }
-                            string[] strPlikiT = System.IO.Directory.GetFiles(m_strDir + DBStoredObjectTypesHelper.GetPathByObjectType(DBStoredObjectTypes.Table), "*.cs");
+                            string[] strPlikiT = System.IO.Directory.GetFiles(m_strDir + DBStoredObjectTypesHelper.GetPathByObjectType(DBStoredObjectTypes.TF), "*.cs");
                             for (int j = 0; j < strPlikiT.Length; j++)
                             {
                                 strNew += string.Format("    <Compile Include=\"FunctionsT\\{0}.cs\" />\r\n", System.IO.Path.GetFileNameWithoutExtension(strPlikiT[j]));
@@ -801,7 +801,7 @@ namespace S4Hdb
                     {
                         if (strLinie[i].Contains("</ItemGroup>"))
                         {
-                            string[] strPliki = System.IO.Directory.GetFiles(m_strDir + DBStoredObjectTypesHelper.GetPathByObjectType(DBStoredObjectTypes.Procedure), "*.cs");
+                            string[] strPliki = System.IO.Directory.GetFiles(m_strDir + DBStoredObjectTypesHelper.GetPathByObjectType(DBStoredObjectTypes.P), "*.cs");
                             for (int j = 0; j < strPliki.Length; j++)
                             {
                                 strNew += string.Format("    <Compile Include=\"Procedures\\{0}.cs\" />\r\n", System.IO.Path.GetFileNameWithoutExtension(strPliki[j]));

@@ -743,8 +743,6 @@ namespace TortaDor
         P = 3,
         TF = 4,
         TR = 5,
-        V = 6,
-        // Names 029's FrmGetTable uses for the function, table-function, procedure and view folders.
-        Function = FN, Table = TF, Procedure = P, View = V,
+        V = 6
     }
 }
