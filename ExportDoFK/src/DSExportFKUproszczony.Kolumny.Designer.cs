@@ -1,5 +1,6 @@
-// The rest of DSExportFKUproszczony (beside DSExportFKUproszczony.Designer.cs and .2.Designer.cs): the DataSet, the
-// table's columns and events, and the row's properties; the columns are those InitClass of .2 builds.
+// The rest of DSExportFKUproszczony (beside DSExportFKUproszczony.Designer.cs and .TworzenieTabeli.Designer.cs): the
+// DataSet, the table's columns and events, and the row's properties; the columns are those InitClass of
+// .TworzenieTabeli builds.
 namespace ExportDoFK {
 
     /// <summary>
