@@ -412,7 +412,7 @@ namespace Bramki
             }
 
             if (red == 0)
-                si.StateIndex = (int) status == 0 ? 3 : 1;
+                si.StateIndex = status == GateConfigurationStatusType.Ok ? 3 : 1;
         }
 
         #endregion

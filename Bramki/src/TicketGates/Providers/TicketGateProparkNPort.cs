@@ -206,7 +206,7 @@ namespace Bramki.TicketGates.Providers
                         // Result 0 is taken as success. Reads are dropped while _ignoreBuffer is
                         // set, that is between opening the gate and a passage or the close
                         // timeout.
-                        if (!_ignoreBuffer && (int)barCodeReaderInputResponse.Result == 0 && DataReading != null)
+                        if (!_ignoreBuffer && barCodeReaderInputResponse.Result == TicketGateResponseType.Ok && DataReading != null)
                         {
                             SetLastReadData(barCodeReaderInputResponse);
                             DataReading(this,
@@ -219,7 +219,7 @@ namespace Bramki.TicketGates.Providers
 
                         //Odczyt kodu kreskowego w wyjezdzie
                         var barCodeReaderOutputResponse = RequestCommand(ReadBarCodeCommand, false, string.Empty);
-                        if (!_ignoreBuffer && (int)barCodeReaderOutputResponse.Result == 0 && DataReading != null)
+                        if (!_ignoreBuffer && barCodeReaderOutputResponse.Result == TicketGateResponseType.Ok && DataReading != null)
                         {
                             SetLastReadData(barCodeReaderOutputResponse);
                             DataReading(this,
@@ -234,7 +234,7 @@ namespace Bramki.TicketGates.Providers
                         //Magnetyczny czytnik kart
                         //Odczyt kodu magnetycznego (papierowego bileta) we wjezdzie
                         var magneticCardReaderInputResponse = RequestCommand(ReadMagneticCardCommand, true, string.Empty);
-                        if (!_ignoreBuffer && (int)magneticCardReaderInputResponse.Result == 0 && DataReading != null)
+                        if (!_ignoreBuffer && magneticCardReaderInputResponse.Result == TicketGateResponseType.Ok && DataReading != null)
                         {
                             SetLastReadData(magneticCardReaderInputResponse);
                             DataReading(this,
@@ -247,7 +247,7 @@ namespace Bramki.TicketGates.Providers
 
                         //Odczyt kodu magnetycznego (papierowego bileta) w wyjezdzie
                         var magneticCardReaderOutputResponse = RequestCommand(ReadMagneticCardCommand, false, string.Empty);
-                        if (!_ignoreBuffer && (int)magneticCardReaderOutputResponse.Result == 0 && DataReading != null)
+                        if (!_ignoreBuffer && magneticCardReaderOutputResponse.Result == TicketGateResponseType.Ok && DataReading != null)
                         {
                             SetLastReadData(magneticCardReaderOutputResponse);
                             DataReading(this,
@@ -278,11 +278,11 @@ namespace Bramki.TicketGates.Providers
                         if (!int.TryParse(pudoOut, out passCountOutputInt))
                             passCountOutputInt = 0;
 
-                        if ((int)passCountInput.Result == 0 && passCounInput != 0)
+                        if (passCountInput.Result == TicketGateResponseType.Ok && passCounInput != 0)
                             InvokeCustomerPassedByGateEvent(ZoneFrom, ZoneTo, true);
 
                         // The output side reports the passage with the zones swapped.
-                        if ((int)passCountOutput.Result == 0 && passCountOutputInt != 0)
+                        if (passCountOutput.Result == TicketGateResponseType.Ok && passCountOutputInt != 0)
                             InvokeCustomerPassedByGateEvent(ZoneTo, ZoneFrom, false);
 
                         #endregion Pomiar przejścia przez bramkę
@@ -336,7 +336,7 @@ namespace Bramki.TicketGates.Providers
             //Odczytanie aktualnego trybu bramki. Zero jeżeli jest w trybie normalnej pracy, jeden jeżeli jest w trybie serwisowym.
             TicketGateLogger.WriteLog("InvertGate", "Przed wywołanie sygnału do bramki", true);
             var responseIsInputController = RequestCommand(GateModeCommand, true, string.Empty);
-            if ((int)responseIsInputController.Result != (int)TicketGateResponseType.Ok)
+            if (responseIsInputController.Result != TicketGateResponseType.Ok)
             {
                 TicketGateLogger.WriteLog("InvertGate", "Zwrócony komunikat null", true);
                 return null;
@@ -353,7 +353,7 @@ namespace Bramki.TicketGates.Providers
             responseIsInputController = RequestCommand(command, true, string.Empty);
 
             //Zmiana stanu
-            if ((int)responseIsInputController.Result == (int)TicketGateResponseType.Ok)
+            if (responseIsInputController.Result == TicketGateResponseType.Ok)
             {
                 // The cached mode flips only when the device accepts the command; otherwise it
                 // keeps the mode read above.
@@ -413,7 +413,7 @@ namespace Bramki.TicketGates.Providers
             //Sprawdzenie czy bramka jest dostepna
             var responseIsOutputController = RequestCommand(GateModeCommand, false, string.Empty);
             var responseIsInputController = RequestCommand(GateModeCommand, true, string.Empty);
-            var isOk = (int)responseIsInputController.Result == (int)TicketGateResponseType.Ok &&
+            var isOk = responseIsInputController.Result == TicketGateResponseType.Ok &&
                        responseIsOutputController.Result == TicketGateResponseType.Ok;
 
             if (isOk) BackgroundWorker.RunWorkerAsync();
@@ -447,13 +447,13 @@ namespace Bramki.TicketGates.Providers
 
             // If the address is rejected, nothing is reset and that reply is returned.
             var response = RequestCommand(command, isInputController, ip);
-            if ((int)response.Result != (int)TicketGateResponseType.Ok)
+            if (response.Result != TicketGateResponseType.Ok)
                 return response;
 
             //Reset bramki
             Thread.Sleep(500);
             response = RequestCommand(ResetGateCommand, isInputController, ip);
-            if ((int)response.Result != (int)TicketGateResponseType.Ok)
+            if (response.Result != TicketGateResponseType.Ok)
                 TicketGateLogger.WriteLog(ResetGateCommand, string.Format("reset gate failed, ip={0}", ip), false);
 
             return response;
@@ -490,7 +490,7 @@ namespace Bramki.TicketGates.Providers
             var responseOutput = RequestCommand(command, false, string.Empty);
             var resonseInput = RequestCommand(command, true, string.Empty);
 
-            if ((int)resonseInput.Result == (int)TicketGateResponseType.Ok && (int)responseOutput.Result == (int)TicketGateResponseType.Ok)
+            if (resonseInput.Result == TicketGateResponseType.Ok && responseOutput.Result == TicketGateResponseType.Ok)
             {
                 GateMode = isServiceMode ? TicketGateModeType.Serivce : TicketGateModeType.Normal;
             }
@@ -511,7 +511,7 @@ namespace Bramki.TicketGates.Providers
         public virtual TicketGateResponse OpenGate(bool isInputController, string dataBuffer)
         {
             var responseOpen = RequestCommand(OpenGateCommand, isInputController, string.Empty);
-            if ((int)responseOpen.Result != (int)TicketGateResponseType.Ok)
+            if (responseOpen.Result != TicketGateResponseType.Ok)
                 return responseOpen;
 
             // Set only after an Ok reply. The watcher is not restarted while one is already
