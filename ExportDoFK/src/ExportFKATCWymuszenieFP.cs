@@ -188,7 +188,7 @@ namespace ExportDoFK
                     //40. NettoE
                     //41. Opis dokumentu
                     //42. Kod plu
-                    sw.WriteLine(SqlKonw.Dec(dr.KwotaNettoD) + "," + SqlKonw.Dec(dr.KwotaNettoE) + "," + TekstCSV(dr.OpisDokumentu) + SqlKonw.Byt((short)dr.FPLNr));
+                    sw.WriteLine(SqlKonw.Dec(dr.KwotaNettoD) + "," + SqlKonw.Dec(dr.KwotaNettoE) + "," + TekstCSV(dr.OpisDokumentu) + SqlKonw.Byt(dr.FPLNr));
                 }
                 // The file is flushed and closed only after all rows have been written without
                 // error.

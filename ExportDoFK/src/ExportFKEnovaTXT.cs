@@ -19,7 +19,7 @@ namespace ExportDoFK
 		public override Boolean PobierzDane(string Magazyny, string Kasy, string Dokumenty, string Daty, Boolean CzyWszystkie, string DodatkowyParametr)
 		{
 			_DodatkowyParametr = DodatkowyParametr;
-			DaneFK = (DataSet)SqlKomendy.PobranieDanychEnovaTXT(new SqlPolaczenie(), Magazyny, Kasy, Dokumenty, Daty, CzyWszystkie);
+			DaneFK = SqlKomendy.PobranieDanychEnovaTXT(new SqlPolaczenie(), Magazyny, Kasy, Dokumenty, Daty, CzyWszystkie);
 			if ((DaneFK == null) || (DaneFK.Tables.Count == 0) || (DaneFK.Tables[0].Rows.Count == 0))
 			{
 				return false;

@@ -36,7 +36,7 @@ namespace ExportDoFK
                     }
                     else
                     {
-                        m_iloscLinii = (int)(120000);//120 000 -- w zaleznosci od ilosci rekordow
+                        m_iloscLinii = 120000;//120 000 -- w zaleznosci od ilosci rekordow
                     }
                 }
                 return m_iloscLinii;

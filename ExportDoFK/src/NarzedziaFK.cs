@@ -52,7 +52,7 @@ namespace ExportDoFK
                     // empty file. An outlet whose LOKID is 0 would never trigger a flush here.
                     if (lod_id != 0)
                     {
-                        objfile = (string)objDoc.OuterXml.ToString();
+                        objfile = objDoc.OuterXml.ToString();
                         // napis1 still holds the previous row's LOKSkrot at this point, because it
                         // is set only further down. That keeps the file name matched to the outlet
                         // whose documents are being flushed.
@@ -68,7 +68,7 @@ namespace ExportDoFK
                 // The outlet short name becomes the file name, so it has to be valid in a Windows
                 // path.
                 napis1 = row["LOKSkrot"].ToString().Trim();
-                XmlElement dok1 = (XmlElement)objDoc.CreateElement("Dokument");
+                XmlElement dok1 = objDoc.CreateElement("Dokument");
                 objRootNode.AppendChild(dok1);
 
                 XmlElement x5 = objDoc.CreateElement("Typ");
@@ -245,7 +245,7 @@ namespace ExportDoFK
                 // Recorded after the row is written so the next row can be compared against this
                 // outlet.
                 lod_id = (int)row["LOKID"];
-            } objfile = (string)objDoc.OuterXml.ToString();
+            } objfile = objDoc.OuterXml.ToString();
 
             // Flushes the last outlet, which the loop never writes because no ID change follows
             // it. This assumes PobierzDane returned true; with no rows, napis1 stays empty.
