@@ -215,7 +215,7 @@ namespace Kontrolki
         /// <returns></returns>
        public List<KomorkaGrafikaDane> ListaKomorekOpisujacychLinijkeGrafika(KomorkaGrafikaDane K)
        {
-           return ListaKomorekOpisujacychLinijkeGrafika(K.ZASID, (int)K.NumerMiejsca);
+           return ListaKomorekOpisujacychLinijkeGrafika(K.ZASID, K.NumerMiejsca);
        }
        /// <summary>
        /// wstawia dane do listy danych

@@ -301,8 +301,8 @@ namespace Kontrolki
                 {
                     if (p_kontrolki.Count > 0)
                     {
-                        int iKontrolkaSzerokosc = (p_kontrolki[0] as Control).Width;
-                        int iKontrolkaWysokosc = (p_kontrolki[0] as Control).Height;
+                        int iKontrolkaSzerokosc = p_kontrolki[0].Width;
+                        int iKontrolkaWysokosc = p_kontrolki[0].Height;
                         // Grid size is taken from the first control only. Example: a 300x200 panel
                         // with 60x50 controls gives Floor(200/50)=4 rows and Floor(300/60)=5
                         // columns, so 20 per page.
@@ -374,21 +374,21 @@ namespace Kontrolki
                 {
                     // A control that does not fit the row width moves to the next row, and one
                     // that does not fit the height starts a new page.
-                    if (dPolozenie.X + (p_kontrolki[i] as Control).Size.Width <= this.Width || dPolozenie.X == 0)
+                    if (dPolozenie.X + p_kontrolki[i].Size.Width <= this.Width || dPolozenie.X == 0)
                     {
-                        if (dPolozenie.Y + (p_kontrolki[i] as Control).Size.Height <= this.Height || dPolozenie.Y == 0)
+                        if (dPolozenie.Y + p_kontrolki[i].Size.Height <= this.Height || dPolozenie.Y == 0)
                         {
-                            (p_kontrolki[i] as Control).Location = dPolozenie;
+                            p_kontrolki[i].Location = dPolozenie;
 
                             this.PobierzOstatniPanel().Controls.Add(p_kontrolki[i]);
 
-                            dPolozenie.X = dPolozenie.X + (p_kontrolki[i] as Control).Width + p_iOdstepX;
+                            dPolozenie.X = dPolozenie.X + p_kontrolki[i].Width + p_iOdstepX;
 
                             // The tallest control in the row sets how far down the next row
                             // begins.
-                            if ((p_kontrolki[i] as Control).Height >= iMaxWierszWysokosc)
+                            if (p_kontrolki[i].Height >= iMaxWierszWysokosc)
                             {
-                                iMaxWierszWysokosc = (p_kontrolki[i] as Control).Height;
+                                iMaxWierszWysokosc = p_kontrolki[i].Height;
                             }
 
                             i++;
@@ -537,8 +537,8 @@ namespace Kontrolki
             if (this.m_bCzyTlp)
             {
                 // Assumes a non-empty list; an empty one throws here, unlike the non-grid branch.
-                int iKontrolkaSzerokosc = (kontrolki[0] as Control).Width;
-                int iKontrolkaWysokosc = (kontrolki[0] as Control).Height;
+                int iKontrolkaSzerokosc = kontrolki[0].Width;
+                int iKontrolkaWysokosc = kontrolki[0].Height;
                 int iMaxWierszy = Math.Max(1, (int)Math.Floor((decimal)this.Height / (decimal)iKontrolkaWysokosc));
                 int iMaxKolumn = Math.Max(1, (int)Math.Floor((decimal)this.Width / (decimal)iKontrolkaSzerokosc));
 
@@ -605,8 +605,8 @@ namespace Kontrolki
                 if (kontrolki.Count > 0)
                 {
                     string sTyp = kontrolki[0].GetType().Name;
-                    int iKontrolkaSzerokosc = (kontrolki[0] as Control).Width;
-                    int iKontrolkaWysokosc = (kontrolki[0] as Control).Height;
+                    int iKontrolkaSzerokosc = kontrolki[0].Width;
+                    int iKontrolkaWysokosc = kontrolki[0].Height;
                     
                     while (i < kontrolki.Count)
                     {
@@ -688,7 +688,7 @@ namespace Kontrolki
                                 {
                                     if (dPolozenie.Y + iKontrolkaWysokosc <= this.Height || dPolozenie.Y == 0)
                                     {
-                                        (oKontrolka as Control).Location = dPolozenie;
+                                        oKontrolka.Location = dPolozenie;
                                         oPanelOstatni.Controls.Add(oKontrolka);
                                         bKontrolkaNaPanelu = true;
 

@@ -94,7 +94,7 @@ namespace Kontrolki
                     }
                     else if (T == typeof(int))
                     {
-                        this.EditValue = (int)0;
+                        this.EditValue = 0;
                     }
                     else if(T == typeof(Int16))
                     {

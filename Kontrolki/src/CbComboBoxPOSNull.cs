@@ -44,12 +44,12 @@ namespace Kontrolki
                 }
                 if (t == typeof(Int32))
                 {
-                    EditValue = (Int32)0;
+                    EditValue = 0;
                     return;
                 }
                 if (t == typeof(int))
                 {
-                    EditValue = (int)0;
+                    EditValue = 0;
                     return;
                 }
                 if (t == typeof(short))

@@ -382,7 +382,7 @@ namespace Kontrolki
         /// </summary>
         private void btnPrzycisk_Click(object sender, EventArgs e)
         {
-            m_oWynik = (Object)((BtnDataButton)sender).Dane["Wynik"];
+            m_oWynik = ((BtnDataButton)sender).Dane["Wynik"];
             m_NumerWiersza = Convert.ToInt32(((BtnDataButton)sender).Dane["Numer"]);
             if (m_strPoleWyboru.Length > 0 && m_dtDane.Columns.Contains(m_strPoleWyboru) && m_strOpisKlawiszaZatwierdz.Length > 0)
             {

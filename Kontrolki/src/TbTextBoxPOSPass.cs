@@ -12,7 +12,7 @@ namespace Kontrolki
         {
             InitializeComponent();
 
-            ((DevExpress.XtraEditors.SimpleButton)btnKlawiatura).Image = global::Kontrolki.Properties.Resources.key_48;
+            btnKlawiatura.Image = global::Kontrolki.Properties.Resources.key_48;
         }
 
         public event EventHandler Zatwierdz;

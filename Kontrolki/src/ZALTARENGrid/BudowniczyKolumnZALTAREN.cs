@@ -39,9 +39,8 @@ namespace Kontrolki.ZALTARENGrid
 
         public static GridColumn BudujKolumneCena(string poleBindowane, int pozycjaWGridzie, bool tylkoDoOdczytu)
         {
-            // The default precision comes from StaleKontrolek.IloscCyfrDziesietnychDlaKwot, cast
-            // to int.
-            return BudujKolumneCena(poleBindowane, pozycjaWGridzie, (int)StaleKontrolek.IloscCyfrDziesietnychDlaKwot, tylkoDoOdczytu);
+            // The default precision comes from StaleKontrolek.IloscCyfrDziesietnychDlaKwot.
+            return BudujKolumneCena(poleBindowane, pozycjaWGridzie, StaleKontrolek.IloscCyfrDziesietnychDlaKwot, tylkoDoOdczytu);
         }
 
         public static GridColumn BudujKolumneCena(string poleBindowane, int pozycjaWGridzie, int precyzja, bool tylkoDoOdczytu)

@@ -2533,7 +2533,7 @@ namespace Kontrolki.ChartGrid.Components
                 PivotGridField fieldHour = Fields["Hour"];
                 if ( fieldHour != null )
                 {
-                    fieldHour.Width = (int)( ChartInterval != 0 ? m_iSzerokoscKomorkiHotel - 25 : m_iSzerokoscKomorkiHotel - 20 );
+                    fieldHour.Width = ChartInterval != 0 ? m_iSzerokoscKomorkiHotel - 25 : m_iSzerokoscKomorkiHotel - 20;
                 }
 
                 if ( HasIntervalInMinutes )
