@@ -48,7 +48,7 @@ namespace RalvoLia
             {
                 int nSekundy = Convert.ToInt32(p_ds.Tables[0].Rows[0]["TOK_Exp"]);
                 m_Token.TOKEN = strToken;
-                m_Token.WaznyDo = DateTime.Now.AddSeconds((double)nSekundy);
+                m_Token.WaznyDo = DateTime.Now.AddSeconds(nSekundy);
             }
         }
         #endregion

@@ -567,7 +567,7 @@ namespace RalvoLia.S4HISAK
                 }
                 else
                 {
-                    objDS = SqlKomendy.spISAKDaneTransakcji(new SqlPolaczenie(), Parametry.STAID, m_iZalogowanyOPR, p_lDSR_ID, bCzyJednostkaCalkowita, bCzyPunktyNominaly, dMnoznikPunktow, (Decimal)((ISAK._SYSID == 3) ? 0 : Parametry.DzielnikWartosciDlaPunktow), p_lDKB_ID);
+                    objDS = SqlKomendy.spISAKDaneTransakcji(new SqlPolaczenie(), Parametry.STAID, m_iZalogowanyOPR, p_lDSR_ID, bCzyJednostkaCalkowita, bCzyPunktyNominaly, dMnoznikPunktow, ((ISAK._SYSID == 3) ? 0 : Parametry.DzielnikWartosciDlaPunktow), p_lDKB_ID);
                 }
 
                 objInfoKarta = m_komunikacja.ZapiszTransakcje(objDS, p_strKarta);
