@@ -86,8 +86,7 @@ namespace ExportDoFK
         {
             DateTime dt = WalkaZNullami.DateTime2DateTime(Weszlo);
             // Invariant format, for example 2024-03-05, independent of culture.
-            string Wynik = dt.ToString("yyyy-MM-dd");
-            return Wynik;
+            return dt.ToString("yyyy-MM-dd");
         }
 
         private void DodajIloscLinii(int DodawanaIlosc)
@@ -149,8 +148,7 @@ namespace ExportDoFK
             decimal ddd = WalkaZNullami.Decimal2Decimal(Weszlo);
             // Convert.ToInt32 rounds to even, so 22.5 gives "22" and 23.5 gives "24".
             int dd = Convert.ToInt32(ddd);
-            string Wynik = dd.ToString().Trim();
-            return Wynik;
+            return dd.ToString().Trim();
         }
 
         private void ZapisRozrachunek(DateTime Data,decimal Kwota,string FormaPlatnosci,DateTime DataWpl)

@@ -50,8 +50,7 @@ namespace ExportDoFK
         protected String KonwersjaStringa(Object Wejscie)
         {
             // Line breaks are turned into spaces so one value cannot split a record across lines.
-            String Wynik = WalkaZNullami.String2String(Wejscie).Trim().Replace(DaneStale.ENTER, ' ').Replace(DaneStale.LF, ' ');
-            return Wynik;
+            return WalkaZNullami.String2String(Wejscie).Trim().Replace(DaneStale.ENTER, ' ').Replace(DaneStale.LF, ' ');
         }
 
         protected String KonwersjaDaty(Object Data)

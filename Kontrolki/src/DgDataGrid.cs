@@ -86,7 +86,6 @@ namespace Kontrolki
         {
             int[] zaznaczoneWiersze;
 
-            DataRow drTP;
 
             zaznaczoneWiersze = ((GridView)this.MainView).GetSelectedRows();
 
@@ -96,8 +95,7 @@ namespace Kontrolki
                 {
                     // The row must come from a DataView, for example a bound DataTable, because
                     // the view's row is cast to DataRowView.
-                    drTP = ((DataRowView)((GridView)this.MainView).GetRow(zaznaczoneWiersze[0])).Row;
-                    return drTP;
+                    return ((DataRowView)((GridView)this.MainView).GetRow(zaznaczoneWiersze[0])).Row;
                 }
                 else
                 {
@@ -111,8 +109,7 @@ namespace Kontrolki
                     {
                         if (((GridView)this.MainView).RowCount > 0)
                         {
-                            drTP = ((DataRowView)((GridView)this.MainView).GetRow(0)).Row;
-                            return drTP;
+                            return ((DataRowView)((GridView)this.MainView).GetRow(0)).Row;
                         }
                         else
                         {

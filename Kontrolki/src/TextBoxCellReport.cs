@@ -50,8 +50,7 @@ namespace Kontrolki
         /// </summary>
         protected override VisualBrick CreateBrick(VisualBrick[] childrenBricks)
         {
-            PanelBrick panelBrick = new PanelBrick(this);
-            return panelBrick;
+            return new PanelBrick(this);
         }
 
         public bool RightToLeft

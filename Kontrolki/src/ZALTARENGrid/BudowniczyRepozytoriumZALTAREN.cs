@@ -767,8 +767,7 @@ namespace Kontrolki.ZALTARENGrid
         public static RepositoryItem BudujRepozytoriumZaznaczenia()
         {
             // This returns a plain check editor with default settings and no data source.
-            RepositoryItemCheckEdit edit = new RepositoryItemCheckEdit();
-            return edit;
+            return new RepositoryItemCheckEdit();
         }
 
         /// <summary>

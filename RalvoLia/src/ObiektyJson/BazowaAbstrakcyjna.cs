@@ -52,8 +52,7 @@ namespace ObiektyJson
         {
             try
             {
-                T retVal = JsonConvert.DeserializeObject<T>(DaneDoOdczytania);
-                return retVal;
+                return JsonConvert.DeserializeObject<T>(DaneDoOdczytania);
             }
             catch (Exception ex)
             {

@@ -675,8 +675,7 @@ namespace Bramki.TicketGates.Providers
                 networkStream.Read(blockResponse, 0, blockResponse.Length);
                 readText = Encoding.ASCII.GetString(blockResponse);
 
-                var response = TicketGateResponseInterpreter.GetTicketGateResponse(requestCommand, readText);
-                return response;
+                return TicketGateResponseInterpreter.GetTicketGateResponse(requestCommand, readText);
             }
             catch (Exception exception)
             {

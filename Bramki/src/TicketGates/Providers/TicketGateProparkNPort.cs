@@ -527,8 +527,7 @@ namespace Bramki.TicketGates.Providers
 
         public virtual TicketGateResponse CloseGate(bool isInputController)
         {
-            var responceClose = RequestCommand(CloseGateCommand, isInputController, string.Empty);
-            return responceClose;
+            return RequestCommand(CloseGateCommand, isInputController, string.Empty);
         }
 
         public string GetIpAddress(bool isInputController)
