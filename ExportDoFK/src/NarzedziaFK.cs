@@ -36,8 +36,8 @@ namespace ExportDoFK
             XmlDocument objDoc = new XmlDocument();
             XmlNode objRootNode;
 
-            int lod_id = 0;
-            string napis1 = string.Empty;
+            int lok_id = 0;
+            string skrotLokalu = string.Empty;
             string objfile = string.Empty;
 
             objRootNode = objDoc.DocumentElement;
@@ -46,17 +46,17 @@ namespace ExportDoFK
                 // Rows must arrive grouped by LOKID: a file is flushed only when the ID changes,
                 // so an outlet that shows up again later gets a new file that overwrites the
                 // earlier one with the same name.
-                if ((int)row["LOKID"] != lod_id)
+                if ((int)row["LOKID"] != lok_id)
                 {
-                    // lod_id 0 marks "no outlet started yet", so the first row does not write an
+                    // lok_id 0 marks "no outlet started yet", so the first row does not write an
                     // empty file. An outlet whose LOKID is 0 would never trigger a flush here.
-                    if (lod_id != 0)
+                    if (lok_id != 0)
                     {
                         objfile = objDoc.OuterXml.ToString();
-                        // napis1 still holds the previous row's LOKSkrot at this point, because it
+                        // skrotLokalu still holds the previous row's LOKSkrot at this point, because it
                         // is set only further down. That keeps the file name matched to the outlet
                         // whose documents are being flushed.
-                        File.WriteAllText(Sciezka + "\\" + napis1 + ".xml", objfile, Encoding.Default);
+                        File.WriteAllText(Sciezka + "\\" + skrotLokalu + ".xml", objfile, Encoding.Default);
                     }
                     objDoc = new XmlDocument();
                     objRootNode = objDoc.DocumentElement;
@@ -67,189 +67,189 @@ namespace ExportDoFK
                 }
                 // The outlet short name becomes the file name, so it has to be valid in a Windows
                 // path.
-                napis1 = row["LOKSkrot"].ToString().Trim();
-                XmlElement dok1 = objDoc.CreateElement("Dokument");
-                objRootNode.AppendChild(dok1);
+                skrotLokalu = row["LOKSkrot"].ToString().Trim();
+                XmlElement xmlDokument = objDoc.CreateElement("Dokument");
+                objRootNode.AppendChild(xmlDokument);
 
-                XmlElement x5 = objDoc.CreateElement("Typ");
-                x5.InnerText = row["DORNazwa"].ToString();
-                dok1.AppendChild(x5);
+                XmlElement xmlTyp = objDoc.CreateElement("Typ");
+                xmlTyp.InnerText = row["DORNazwa"].ToString();
+                xmlDokument.AppendChild(xmlTyp);
 
-                XmlElement x7 = objDoc.CreateElement("Magazyn");
-                x7.InnerText = row["MAGNazwa"].ToString();
-                dok1.AppendChild(x7);
+                XmlElement xmlMagazyn = objDoc.CreateElement("Magazyn");
+                xmlMagazyn.InnerText = row["MAGNazwa"].ToString();
+                xmlDokument.AppendChild(xmlMagazyn);
 
-                XmlElement x73 = objDoc.CreateElement("Lokal");
-                x73.InnerText = row["LOKNazwa"].ToString();
-                dok1.AppendChild(x73);
+                XmlElement xmlLokal = objDoc.CreateElement("Lokal");
+                xmlLokal.InnerText = row["LOKNazwa"].ToString();
+                xmlDokument.AppendChild(xmlLokal);
 
-                XmlElement x1 = objDoc.CreateElement("Numer");
-                x1.InnerText = row["PelnyNrDokumentu"].ToString();
-                dok1.AppendChild(x1);
+                XmlElement xmlNumer = objDoc.CreateElement("Numer");
+                xmlNumer.InnerText = row["PelnyNrDokumentu"].ToString();
+                xmlDokument.AppendChild(xmlNumer);
 
-                XmlElement x10 = objDoc.CreateElement("Opis");
-                x10.InnerText = row["OpisDokumentu"].ToString();
-                dok1.AppendChild(x10);
+                XmlElement xmlOpis = objDoc.CreateElement("Opis");
+                xmlOpis.InnerText = row["OpisDokumentu"].ToString();
+                xmlDokument.AppendChild(xmlOpis);
 
-                XmlElement x2 = objDoc.CreateElement("DataDokumentu");
+                XmlElement xmlDataDokumentu = objDoc.CreateElement("DataDokumentu");
                 string datawystawienia = row["DataDokumentu"].ToString();
                 // Keeps the first 10 characters of the culture-formatted date text; for example, a
                 // 19-character date-time string keeps only its date part. Text shorter than 10
                 // characters throws.
-                x2.InnerText = datawystawienia.Substring(0, 10);
-                dok1.AppendChild(x2);
+                xmlDataDokumentu.InnerText = datawystawienia.Substring(0, 10);
+                xmlDokument.AppendChild(xmlDataDokumentu);
 
-                XmlElement x4 = objDoc.CreateElement("DataWplywu");
-                string daysprzedazy = row["DataWplywu"].ToString();
-                x4.InnerText = daysprzedazy.Substring(0, 10);
-                dok1.AppendChild(x4);
+                XmlElement xmlDataWplywu = objDoc.CreateElement("DataWplywu");
+                string datawplywu = row["DataWplywu"].ToString();
+                xmlDataWplywu.InnerText = datawplywu.Substring(0, 10);
+                xmlDokument.AppendChild(xmlDataWplywu);
 
-                XmlElement x9 = objDoc.CreateElement("GrupaDokumentow");
-                x9.InnerText = row["DOGNazwa"].ToString();
-                dok1.AppendChild(x9);
+                XmlElement xmlGrupaDokumentow = objDoc.CreateElement("GrupaDokumentow");
+                xmlGrupaDokumentow.InnerText = row["DOGNazwa"].ToString();
+                xmlDokument.AppendChild(xmlGrupaDokumentow);
 
-                XmlElement x13 = objDoc.CreateElement("Wartosc");
+                XmlElement xmlWartosc = objDoc.CreateElement("Wartosc");
                 // Amounts are formatted by the current culture, so a decimal comma is swapped for
                 // a point: "123,45" becomes "123.45".
-                x13.InnerText = row["KwotaDokumentu"].ToString().Replace(',', '.');
-                dok1.AppendChild(x13);
+                xmlWartosc.InnerText = row["KwotaDokumentu"].ToString().Replace(',', '.');
+                xmlDokument.AppendChild(xmlWartosc);
 
-                XmlElement r1 = objDoc.CreateElement("Rejestr");
-                dok1.AppendChild(r1);
+                XmlElement xmlRejestr = objDoc.CreateElement("Rejestr");
+                xmlDokument.AppendChild(xmlRejestr);
 
                 // A rate group with zero net is left out entirely. When net is non-zero, the VAT
                 // element is added only if VAT is non-zero too, so zero-rated groups carry net
                 // alone.
                 if (Convert.ToDecimal(row["KwotaNettoA"]) != 0)
                 {
-                    XmlElement s1 = objDoc.CreateElement("suma");
-                    XmlAttribute s1s = objDoc.CreateAttribute("stawka");
-                    s1s.Value = row["VATSymbolA"].ToString();s1.Attributes.Append(s1s);
-                    r1.AppendChild(s1);
+                    XmlElement xmlSuma = objDoc.CreateElement("suma");
+                    XmlAttribute attStawka = objDoc.CreateAttribute("stawka");
+                    attStawka.Value = row["VATSymbolA"].ToString();xmlSuma.Attributes.Append(attStawka);
+                    xmlRejestr.AppendChild(xmlSuma);
 
-                    XmlElement s1n = objDoc.CreateElement("netto");
-                    s1n.InnerText = row["KwotaNettoA"].ToString().Replace(',', '.');
-                    s1.AppendChild(s1n);
+                    XmlElement xmlNetto = objDoc.CreateElement("netto");
+                    xmlNetto.InnerText = row["KwotaNettoA"].ToString().Replace(',', '.');
+                    xmlSuma.AppendChild(xmlNetto);
 
                     if (Convert.ToDecimal(row["KwotaVATA"]) != 0)
                     {
-                        XmlElement s1v = objDoc.CreateElement("VAT");
-                        s1v.InnerText = row["KwotaVATA"].ToString().Replace(',', '.');
-                        s1.AppendChild(s1v);
+                        XmlElement xmlVAT = objDoc.CreateElement("VAT");
+                        xmlVAT.InnerText = row["KwotaVATA"].ToString().Replace(',', '.');
+                        xmlSuma.AppendChild(xmlVAT);
                     }
                 }
 
                 if (Convert.ToDecimal(row["KwotaNettoB"]) != 0)
                 {
-                    XmlElement s1 = objDoc.CreateElement("suma");
-                    XmlAttribute s1s = objDoc.CreateAttribute("stawka");
-                    s1s.Value = row["VATSymbolB"].ToString();s1.Attributes.Append(s1s);
-                    r1.AppendChild(s1);
+                    XmlElement xmlSuma = objDoc.CreateElement("suma");
+                    XmlAttribute attStawka = objDoc.CreateAttribute("stawka");
+                    attStawka.Value = row["VATSymbolB"].ToString();xmlSuma.Attributes.Append(attStawka);
+                    xmlRejestr.AppendChild(xmlSuma);
 
-                    XmlElement s1n = objDoc.CreateElement("netto");
-                    s1n.InnerText = row["KwotaNettoB"].ToString().Replace(',', '.');
-                    s1.AppendChild(s1n);
+                    XmlElement xmlNetto = objDoc.CreateElement("netto");
+                    xmlNetto.InnerText = row["KwotaNettoB"].ToString().Replace(',', '.');
+                    xmlSuma.AppendChild(xmlNetto);
 
                     if (Convert.ToDecimal(row["KwotaVATB"]) != 0)
                     {
-                        XmlElement s1v = objDoc.CreateElement("VAT");
-                        s1v.InnerText = row["KwotaVATB"].ToString().Replace(',', '.');
-                        s1.AppendChild(s1v);
+                        XmlElement xmlVAT = objDoc.CreateElement("VAT");
+                        xmlVAT.InnerText = row["KwotaVATB"].ToString().Replace(',', '.');
+                        xmlSuma.AppendChild(xmlVAT);
                     }
                 }
 
                 if (Convert.ToDecimal(row["KwotaNettoC"]) != 0)
                 {
-                    XmlElement s1 = objDoc.CreateElement("suma");
-                    XmlAttribute s1s = objDoc.CreateAttribute("stawka");
-                    s1s.Value = row["VATSymbolC"].ToString();s1.Attributes.Append(s1s);
-                    r1.AppendChild(s1);
+                    XmlElement xmlSuma = objDoc.CreateElement("suma");
+                    XmlAttribute attStawka = objDoc.CreateAttribute("stawka");
+                    attStawka.Value = row["VATSymbolC"].ToString();xmlSuma.Attributes.Append(attStawka);
+                    xmlRejestr.AppendChild(xmlSuma);
 
-                    XmlElement s1n = objDoc.CreateElement("netto");
-                    s1n.InnerText = row["KwotaNettoC"].ToString().Replace(',', '.');
-                    s1.AppendChild(s1n);
+                    XmlElement xmlNetto = objDoc.CreateElement("netto");
+                    xmlNetto.InnerText = row["KwotaNettoC"].ToString().Replace(',', '.');
+                    xmlSuma.AppendChild(xmlNetto);
 
                     if (Convert.ToDecimal(row["KwotaVATC"]) != 0)
                     {
-                        XmlElement s1v = objDoc.CreateElement("VAT");
-                        s1v.InnerText = row["KwotaVATC"].ToString().Replace(',', '.');
-                        s1.AppendChild(s1v);
+                        XmlElement xmlVAT = objDoc.CreateElement("VAT");
+                        xmlVAT.InnerText = row["KwotaVATC"].ToString().Replace(',', '.');
+                        xmlSuma.AppendChild(xmlVAT);
                     }
                 }
 
                 if (Convert.ToDecimal(row["KwotaNettoD"]) != 0)
                 {
-                    XmlElement s1 = objDoc.CreateElement("suma");
-                    XmlAttribute s1s = objDoc.CreateAttribute("stawka");
-                    s1s.Value = row["VATSymbolD"].ToString();s1.Attributes.Append(s1s);
-                    r1.AppendChild(s1);
+                    XmlElement xmlSuma = objDoc.CreateElement("suma");
+                    XmlAttribute attStawka = objDoc.CreateAttribute("stawka");
+                    attStawka.Value = row["VATSymbolD"].ToString();xmlSuma.Attributes.Append(attStawka);
+                    xmlRejestr.AppendChild(xmlSuma);
 
-                    XmlElement s1n = objDoc.CreateElement("netto");
-                    s1n.InnerText = row["KwotaNettoD"].ToString().Replace(',', '.');
-                    s1.AppendChild(s1n);
+                    XmlElement xmlNetto = objDoc.CreateElement("netto");
+                    xmlNetto.InnerText = row["KwotaNettoD"].ToString().Replace(',', '.');
+                    xmlSuma.AppendChild(xmlNetto);
 
                     if (Convert.ToDecimal(row["KwotaVATD"]) != 0)
                     {
-                        XmlElement s1v = objDoc.CreateElement("VAT");
-                        s1v.InnerText = row["KwotaVATD"].ToString().Replace(',', '.');
-                        s1.AppendChild(s1v);
+                        XmlElement xmlVAT = objDoc.CreateElement("VAT");
+                        xmlVAT.InnerText = row["KwotaVATD"].ToString().Replace(',', '.');
+                        xmlSuma.AppendChild(xmlVAT);
                     }
                 }
 
                 if (Convert.ToDecimal(row["KwotaNettoE"]) != 0)
                 {
-                    XmlElement s1 = objDoc.CreateElement("suma");
-                    XmlAttribute s1s = objDoc.CreateAttribute("stawka");
-                    s1s.Value = row["VATSymbolE"].ToString();s1.Attributes.Append(s1s);
-                    r1.AppendChild(s1);
+                    XmlElement xmlSuma = objDoc.CreateElement("suma");
+                    XmlAttribute attStawka = objDoc.CreateAttribute("stawka");
+                    attStawka.Value = row["VATSymbolE"].ToString();xmlSuma.Attributes.Append(attStawka);
+                    xmlRejestr.AppendChild(xmlSuma);
 
-                    XmlElement s1n = objDoc.CreateElement("netto");
-                    s1n.InnerText = row["KwotaNettoE"].ToString().Replace(',', '.');
-                    s1.AppendChild(s1n);
+                    XmlElement xmlNetto = objDoc.CreateElement("netto");
+                    xmlNetto.InnerText = row["KwotaNettoE"].ToString().Replace(',', '.');
+                    xmlSuma.AppendChild(xmlNetto);
 
                     if (Convert.ToDecimal(row["KwotaVATE"]) != 0)
                     {
-                        XmlElement s1v = objDoc.CreateElement("VAT");
-                        s1v.InnerText = row["KwotaVATE"].ToString().Replace(',', '.');
-                        s1.AppendChild(s1v);
+                        XmlElement xmlVAT = objDoc.CreateElement("VAT");
+                        xmlVAT.InnerText = row["KwotaVATE"].ToString().Replace(',', '.');
+                        xmlSuma.AppendChild(xmlVAT);
                     }
                 }
 
                 if (Convert.ToDecimal(row["KwotaNettoF"]) != 0)
                 {
-                    XmlElement s1 = objDoc.CreateElement("suma");
-                    XmlAttribute s1s = objDoc.CreateAttribute("stawka");
-                    s1s.Value = row["VATSymbolF"].ToString();s1.Attributes.Append(s1s);
-                    r1.AppendChild(s1);
+                    XmlElement xmlSuma = objDoc.CreateElement("suma");
+                    XmlAttribute attStawka = objDoc.CreateAttribute("stawka");
+                    attStawka.Value = row["VATSymbolF"].ToString();xmlSuma.Attributes.Append(attStawka);
+                    xmlRejestr.AppendChild(xmlSuma);
 
-                    XmlElement s1n = objDoc.CreateElement("netto");
-                    s1n.InnerText = row["KwotaNettoF"].ToString().Replace(',', '.');
-                    s1.AppendChild(s1n);
+                    XmlElement xmlNetto = objDoc.CreateElement("netto");
+                    xmlNetto.InnerText = row["KwotaNettoF"].ToString().Replace(',', '.');
+                    xmlSuma.AppendChild(xmlNetto);
 
                     if (Convert.ToDecimal(row["KwotaVATF"]) != 0)
                     {
-                        XmlElement s1v = objDoc.CreateElement("VAT");
-                        s1v.InnerText = row["KwotaVATF"].ToString().Replace(',', '.');
-                        s1.AppendChild(s1v);
+                        XmlElement xmlVAT = objDoc.CreateElement("VAT");
+                        xmlVAT.InnerText = row["KwotaVATF"].ToString().Replace(',', '.');
+                        xmlSuma.AppendChild(xmlVAT);
                     }
                 }
 
-                XmlElement x11 = objDoc.CreateElement("NumerFaktury");
-                x11.InnerText = row["NumerFaktury"].ToString();
-                dok1.AppendChild(x11);
+                XmlElement xmlNumerFaktury = objDoc.CreateElement("NumerFaktury");
+                xmlNumerFaktury.InnerText = row["NumerFaktury"].ToString();
+                xmlDokument.AppendChild(xmlNumerFaktury);
 
-                XmlElement x352 = objDoc.CreateElement("NumerDokumentuObcego");
-                x352.InnerText = row["NumerDokumentuObcego"].ToString();
-                dok1.AppendChild(x352);
+                XmlElement xmlNumerDokumentuObcego = objDoc.CreateElement("NumerDokumentuObcego");
+                xmlNumerDokumentuObcego.InnerText = row["NumerDokumentuObcego"].ToString();
+                xmlDokument.AppendChild(xmlNumerDokumentuObcego);
 
                 // Recorded after the row is written so the next row can be compared against this
                 // outlet.
-                lod_id = (int)row["LOKID"];
+                lok_id = (int)row["LOKID"];
             } objfile = objDoc.OuterXml.ToString();
 
             // Flushes the last outlet, which the loop never writes because no ID change follows
-            // it. This assumes PobierzDane returned true; with no rows, napis1 stays empty.
-            File.WriteAllText(Sciezka + "\\" + napis1 + ".xml", objfile, Encoding.Default);
+            // it. This assumes PobierzDane returned true; with no rows, skrotLokalu stays empty.
+            File.WriteAllText(Sciezka + "\\" + skrotLokalu + ".xml", objfile, Encoding.Default);
             return true;
         }
     }
