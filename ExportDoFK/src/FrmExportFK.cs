@@ -458,15 +458,15 @@ namespace ExportDoFK
         /// </summary>
         private void btnSzukaj_Click(object sender, EventArgs e)
         {
-            SaveFileDialog f1 = new SaveFileDialog();
+            SaveFileDialog oknoZapisu = new SaveFileDialog();
 
-            f1.InitialDirectory = DaneStale.DomyslnaSciezkaDoPlikow;
-            f1.RestoreDirectory = true;
-            f1.Title = Napisy.Napis("Wskaż bibliotekę do zapisu pliku");
+            oknoZapisu.InitialDirectory = DaneStale.DomyslnaSciezkaDoPlikow;
+            oknoZapisu.RestoreDirectory = true;
+            oknoZapisu.Title = Napisy.Napis("Wskaż bibliotekę do zapisu pliku");
 
-            if (f1.ShowDialog() == DialogResult.OK)
+            if (oknoZapisu.ShowDialog() == DialogResult.OK)
             {
-                tbLokalizacja.Text = f1.FileName.Trim();
+                tbLokalizacja.Text = oknoZapisu.FileName.Trim();
             }
         }
 

@@ -95,10 +95,10 @@ namespace ExportDoFK
                 DialogResult d = MessageBox.Show("Czy na pewno chcesz usunąć wybrany plik?", "Usuwanie", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                 if (d == DialogResult.Yes)
                 {
-                    byte[] bbb = new byte[0];
+                    byte[] pustyPlik = new byte[0];
                     // Deletion goes through the edit call with placeholder values and the last
                     // flag set; the list is reloaded only when the call returns a positive count.
-                    if (SQLDostep.SqlKomendy.JPK_EdytujPlik(new Narzedzia.SqlPolaczenie(), idp, "", DateTime.Now, DateTime.Now, 0, bbb, 0, 0, 0, false, true) > 0)
+                    if (SQLDostep.SqlKomendy.JPK_EdytujPlik(new Narzedzia.SqlPolaczenie(), idp, "", DateTime.Now, DateTime.Now, 0, pustyPlik, 0, 0, 0, false, true) > 0)
                     {
                         PobierzDane();
                     }
