@@ -138,7 +138,7 @@ namespace Kontrolki
         /// <returns>lista komórek do namalowania</returns>
        public List<KomorkaGrafikaDane> ListaKomorekDoNamalowaniaRezerwacji(int ZASID, int Miejsce, DateTime Od, DateTime Do)
        {
-           List<KomorkaGrafikaDane> tmp = new List<KomorkaGrafikaDane>();
+           List<KomorkaGrafikaDane> ListaKomorek = new List<KomorkaGrafikaDane>();
 
            // A missing key gives an empty list, never null. Without CzyNaMiejsca the place number
            // is ignored.
@@ -150,12 +150,12 @@ namespace Kontrolki
                    K = Dane[i];
                    if (K.CzyPomiedzyDatami(Od, Do))
                    {
-                       tmp.Add(K);
+                       ListaKomorek.Add(K);
                    }
                }
            }
 
-           return tmp;
+           return ListaKomorek;
        }
        /// <summary>
        /// zwraca listę wszystkich do namalowania ( w tym tez do zwrócenia komórek) dla danego zasobu ( pokoju, sali, pracownika, aparatu) i miejsca na nim (jeżeli ustawione)
@@ -167,7 +167,7 @@ namespace Kontrolki
        {
            // Cells come back in Dane order and are the same objects held in Dane, so changing them
            // changes the planner data.
-           List<KomorkaGrafikaDane> tmp = new List<KomorkaGrafikaDane>();
+           List<KomorkaGrafikaDane> ListaKomorek = new List<KomorkaGrafikaDane>();
 
            if (PomocniczyIndeks.TryGetValue((CzyNaMiejsca ? ZASID + PrzesuniecieMiejsca * Miejsce : ZASID), out ListaIndeksow))
            {
@@ -175,11 +175,11 @@ namespace Kontrolki
                foreach (int i in ListaIndeksow)
                {
                    K = Dane[i];
-                   tmp.Add(K);
+                   ListaKomorek.Add(K);
                }
            }
 
-           return tmp;
+           return ListaKomorek;
        }
        public bool ZaznaczGodzinyOtwarcia(int ZASID, List<OkresOdDo> Lista)
        {

@@ -186,8 +186,8 @@ namespace Kontrolki
             phf.Header.Content.AddRange(new string[] { TrescNaglowka });
             phf.Header.LineAlignment = BrickAlignment.Center;
 
-            string s7 = DevExpress.XtraPrinting.Localization.PreviewLocalizer.Active.GetLocalizedString(DevExpress.XtraPrinting.Localization.PreviewStringId.PageInfo_PageNofM);
-            phf.Footer.Content.AddRange(new string[] { "", "ZALTAREN ", s7 });
+            string strNumerStrony = DevExpress.XtraPrinting.Localization.PreviewLocalizer.Active.GetLocalizedString(DevExpress.XtraPrinting.Localization.PreviewStringId.PageInfo_PageNofM);
+            phf.Footer.Content.AddRange(new string[] { "", "ZALTAREN ", strNumerStrony });
 
             myLink.Landscape = CzyLandscape;
             myLink.Margins.Bottom = 50;

@@ -41,14 +41,14 @@ namespace Kontrolki
                 phf.Header.LineAlignment = DevExpress.XtraPrinting.BrickAlignment.Center;
             }
 
-            string s8 = "";
+            string strPusty = "";
 
-            string s5 = "ZALTAREN ";
-            string s7 = DevExpress.XtraPrinting.Localization.PreviewLocalizer.Active.GetLocalizedString(DevExpress.XtraPrinting.Localization.PreviewStringId.PageInfo_PageNofM);
+            string strNazwaProduktu = "ZALTAREN ";
+            string strNumerStrony = DevExpress.XtraPrinting.Localization.PreviewLocalizer.Active.GetLocalizedString(DevExpress.XtraPrinting.Localization.PreviewStringId.PageInfo_PageNofM);
 
             // Footer parts go left, center and right: empty, the product name, and the localized
             // page-number pattern.
-            phf.Footer.Content.AddRange(new string[] { s8, s5, s7 });
+            phf.Footer.Content.AddRange(new string[] { strPusty, strNazwaProduktu, strNumerStrony });
 
             // A zero size leaves the paper size to the link's paper kind.
             myLink.CustomPaperSize = new System.Drawing.Size(0, 0);
