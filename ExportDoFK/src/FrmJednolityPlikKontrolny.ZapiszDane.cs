@@ -2129,8 +2129,7 @@ namespace ExportDoFK
                                     XmlElement elem_DataFaPZ = doc.CreateElement("DataFaPZ", doc.DocumentElement.NamespaceURI);
                                     // A NULL invoice date gives an empty element instead of a
                                     // formatted date.
-                                    string ret1 = R["DataFaktury"] is System.DBNull ? string.Empty : DataString(R["DataFaktury"]);
-                                    elem_DataFaPZ.InnerText = ret1;
+                                    elem_DataFaPZ.InnerText = R["DataFaktury"] is System.DBNull ? string.Empty : DataString(R["DataFaktury"]);
                                     elem_PZWartosc.AppendChild(elem_DataFaPZ);
                                 }
                             }
@@ -2222,8 +2221,7 @@ namespace ExportDoFK
                                     elem_NumerFaWZ.InnerText = R["Faktura"].ToString().Trim();
                                     elem_WZWartosc.AppendChild(elem_NumerFaWZ);
                                     XmlElement elem_DataFaWZ = doc.CreateElement("DataFaWZ", doc.DocumentElement.NamespaceURI);
-                                    string ret2 = R["DataFaktury"] is System.DBNull ? string.Empty : DataString(R["DataFaktury"]);
-                                    elem_DataFaWZ.InnerText = ret2;
+                                    elem_DataFaWZ.InnerText = R["DataFaktury"] is System.DBNull ? string.Empty : DataString(R["DataFaktury"]);
                                     elem_WZWartosc.AppendChild(elem_DataFaWZ);
                                 }
                             }
