@@ -1023,7 +1023,7 @@ namespace Kontrolki.ChartGrid.Components
             _isShiftPressed = false;
             // Key value 17 is Control, so releasing Control books the cells selected with
             // Ctrl+click.
-            if ( e.KeyValue == 17 )
+            if ( e.KeyCode == Keys.ControlKey )
             {
                 HandlerMakeBookingClick( this, e );
             }
