@@ -476,9 +476,9 @@ namespace ExportDoFK
 
                 // Ten empty placeholder fields, POLE1..POLE10, are written for every header. The
                 // loop bound 11 is exclusive.
-                for (int ddd = 1; ddd < 11; ddd++)
+                for (int nrPola = 1; nrPola < 11; nrPola++)
                 {
-                    string numerwezla = "POLE" + ddd.ToString();
+                    string numerwezla = "POLE" + nrPola.ToString();
                     XmlElement NodePole = xdoc.CreateElement(numerwezla);
                     NodePOLADODATKOWE.AppendChild(NodePole);
 
@@ -696,9 +696,9 @@ namespace ExportDoFK
                         XmlElement NodePOLA_DODATKOWE = xdoc.CreateElement("POLA_DODATKOWE");
                         NodePozycja.AppendChild(NodePOLA_DODATKOWE);
 
-                        for (int ddd = 1; ddd < 11; ddd++)
+                        for (int nrPola = 1; nrPola < 11; nrPola++)
                         {
-                            string numerwezla = "POLE" + ddd.ToString();
+                            string numerwezla = "POLE" + nrPola.ToString();
                             XmlElement NodePole = xdoc.CreateElement(numerwezla);
                             NodePOLA_DODATKOWE.AppendChild(NodePole);
                         }
@@ -1089,14 +1089,14 @@ namespace ExportDoFK
                     XmlElement NodePOLADODATKOWE = xdoc.CreateElement("POLA_DODATKOWE");
                     NodeKONTRAHENT.AppendChild(NodePOLADODATKOWE);
 
-                    for (int ddd = 1; ddd < 11; ddd++)
+                    for (int nrPola = 1; nrPola < 11; nrPola++)
                     {
-                        string numerwezla = "POLE" + ddd.ToString();
+                        string numerwezla = "POLE" + nrPola.ToString();
                         XmlElement NodePole = xdoc.CreateElement(numerwezla);
                         NodePOLADODATKOWE.AppendChild(NodePole);
 
                         XmlElement NodeNAZWAPOLA = xdoc.CreateElement("NAZWA_POLA");
-                        NodeNAZWAPOLA.InnerText = "pole" + ddd.ToString();
+                        NodeNAZWAPOLA.InnerText = "pole" + nrPola.ToString();
                         NodePole.AppendChild(NodeNAZWAPOLA);
 
                         XmlElement NodeWARTOSCPOLA = xdoc.CreateElement("WARTOSC_POLA");

@@ -150,7 +150,7 @@ namespace ExportDoFK
             }
 
             //dokumenty
-            int x = 0;
+            int lpDokumentu = 0;
             string SymbolA = string.Empty;
             string SymbolB = string.Empty;
             string SymbolC = string.Empty;
@@ -160,7 +160,7 @@ namespace ExportDoFK
             string SymbolG = string.Empty;
             foreach (DataRow dr in DaneFK.Tables[0].Rows)
             {
-                x++;
+                lpDokumentu++;
 
                 // The rate labels A–G are read only once, from the first row that has a non-empty
                 // VATSymbolA, and then used for every document. If no row has VATSymbolA, all
@@ -208,7 +208,7 @@ namespace ExportDoFK
 
                 XmlElement Edok = DocumentXML.CreateElement("dokument");
                 XmlAttribute AttribLpDok = DocumentXML.CreateAttribute("lp");
-                AttribLpDok.Value = x.ToString();
+                AttribLpDok.Value = lpDokumentu.ToString();
                 Edok.Attributes.Append(AttribLpDok);
                 EdokumentyXML.AppendChild(Edok);
 
