@@ -1,5 +1,5 @@
 // The rest of the service reference to the POS FIFO service (icWcfPosFifo) that PosFifoClient names: the contract
-// IPosFifo and the data contracts the first commit lacks, with the members ExportFKCDNXLMelrevan sets or reads.
+// IPosFifo and its data contracts, with the members ExportFKCDNXLMelrevan sets or reads.
 // Members the code does not touch travel in ExtensionData.
 namespace ExportDoFK.MelrevanCDNXL
 {
