@@ -30,15 +30,15 @@ namespace ExportDoFK
             string NazwaPliku = string.Empty;
 
             string NazwaUlicy = string.Empty;
-            string NrBudynku = string.Empty;
-            string NrLokalu = "";
+            string AdresFirmy = string.Empty;
+            string NrDomu = "";
 
             //adres firmy podzielony wedlug schematu: ul 123/1ab
             NazwaUlicy = Parametry.FirmaAdres.Trim();
-            // NrBudynku only holds a copy of the full address for the split loop. The building and
-            // flat number end up in NrLokalu.
-            NrBudynku = Parametry.FirmaAdres.Trim();
-            NrLokalu = string.Empty;
+            // AdresFirmy only holds a copy of the full address for the split loop. The building and
+            // flat number end up in NrDomu.
+            AdresFirmy = Parametry.FirmaAdres.Trim();
+            NrDomu = string.Empty;
             int i = 0;
             // Looks for the first space that is followed by a digit and splits the address there.
             // Everything before it is the street and everything from it on is the number. For
@@ -49,14 +49,14 @@ namespace ExportDoFK
                 // The search starts at i + 1, so a space at index 0 is never a split point. The
                 // address has been trimmed, so no space can be the last character, and Substring(i
                 // + 1, 1) always has a character to read.
-                i = NrBudynku.IndexOf(" ", i + 1);
+                i = AdresFirmy.IndexOf(" ", i + 1);
                 if (i > 0)
                 {
                     int t = 0;
-                    if (int.TryParse(NrBudynku.Substring(i + 1, 1), out t))
+                    if (int.TryParse(AdresFirmy.Substring(i + 1, 1), out t))
                     {
-                        NazwaUlicy = NrBudynku.Substring(0, i).Trim();
-                        NrLokalu = NrBudynku.Substring(i, NrBudynku.Length - i).Trim();
+                        NazwaUlicy = AdresFirmy.Substring(0, i).Trim();
+                        NrDomu = AdresFirmy.Substring(i, AdresFirmy.Length - i).Trim();
                         break;
                     }
                     // This space is followed by something other than a digit, as in "ul. Polna",
@@ -65,7 +65,7 @@ namespace ExportDoFK
                 }
                 // There is no further space, so there is no building number and the whole address
                 // is the street.
-                NazwaUlicy = NrBudynku;
+                NazwaUlicy = AdresFirmy;
                 break;
             }
 
@@ -248,9 +248,9 @@ namespace ExportDoFK
                             elem_Ulica.InnerText = NazwaUlicy;
                             elem_AdresPodmiotu.AppendChild(elem_Ulica);
                             XmlElement elem_NrDomu = doc.CreateElement("NrDomu", doc.DocumentElement.NamespaceURI);
-                            // NrLokalu comes from the address split above and holds everything
+                            // NrDomu comes from the address split above and holds everything
                             // after the street, for example "12/3a".
-                            elem_NrDomu.InnerText = NrLokalu;
+                            elem_NrDomu.InnerText = NrDomu;
                             elem_AdresPodmiotu.AppendChild(elem_NrDomu);
                             XmlElement elem_Miejscowosc = doc.CreateElement("Miejscowosc", doc.DocumentElement.NamespaceURI);
                             elem_Miejscowosc.InnerText = Parametry.FirmaMiejscowosc.Trim();
@@ -1536,7 +1536,7 @@ namespace ExportDoFK
                     elem_Ulica1.InnerText = NazwaUlicy;
                     elem_AdresPodmiotu1.AppendChild(elem_Ulica1);
                     XmlElement elem_NrDomu1 = doc.CreateElement("etd", "NrDomu", "http://crd.gov.pl/xml/schematy/dziedzinowe/mf/2018/08/24/eD/DefinicjeTypy/");
-                    elem_NrDomu1.InnerText = NrLokalu;
+                    elem_NrDomu1.InnerText = NrDomu;
                     elem_AdresPodmiotu1.AppendChild(elem_NrDomu1);
                     XmlElement elem_Miejscowosc1 = doc.CreateElement("etd", "Miejscowosc", "http://crd.gov.pl/xml/schematy/dziedzinowe/mf/2018/08/24/eD/DefinicjeTypy/");
                     elem_Miejscowosc1.InnerText = Parametry.FirmaMiejscowosc.Trim();
@@ -2068,7 +2068,7 @@ namespace ExportDoFK
                         elem_Ulica.InnerText = NazwaUlicy;
                         elem_AdresPodmiotu.AppendChild(elem_Ulica);
                         XmlElement elem_NrDomu = doc.CreateElement("etd", "NrDomu", "http://crd.gov.pl/xml/schematy/dziedzinowe/mf/2016/01/25/eD/DefinicjeTypy/");
-                        elem_NrDomu.InnerText = NrLokalu;
+                        elem_NrDomu.InnerText = NrDomu;
                         elem_AdresPodmiotu.AppendChild(elem_NrDomu);
                         XmlElement elem_Miejscowosc = doc.CreateElement("etd", "Miejscowosc", "http://crd.gov.pl/xml/schematy/dziedzinowe/mf/2016/01/25/eD/DefinicjeTypy/");
                         elem_Miejscowosc.InnerText = Parametry.FirmaMiejscowosc.Trim();
