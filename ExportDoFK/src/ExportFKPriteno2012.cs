@@ -150,12 +150,12 @@ namespace ExportDoFK
                 }
             }
 
-            // Despite its name, value "1" turns foreign-currency output off. Amounts are then
+            // Value "1" turns foreign-currency output off. Amounts are then
             // written in the system currency with rate 1.
-            bool bExportWalutowy = false;
+            bool bCzyBrakWalut = false;
             if (Narzedzia.Semafory._WartoscSemafora("CzyBrakWalutWOptimie") == "1")
             {
-                bExportWalutowy = true;
+                bCzyBrakWalut = true;
             }
 
             // Each section is emitted only when table 4 has at least one matching row, so an empty
@@ -822,7 +822,7 @@ namespace ExportDoFK
                         {
                             // The currency element is written only for DORIDs 201 and 203 in a
                             // non-PLN currency, and only when foreign-currency output is on.
-                            if ((wiersz["WALSkrot"].ToString() != "PLN") && !bExportWalutowy)
+                            if ((wiersz["WALSkrot"].ToString() != "PLN") && !bCzyBrakWalut)
                             {
                                 XmlElement xmlWezelFvWaluta = dokumentXML.CreateElement("WALUTA"); // WALUTA
                                 xmlWezelFvWaluta.InnerText = wiersz["WALSkrot"].ToString();
@@ -831,7 +831,7 @@ namespace ExportDoFK
                         }
 
                         XmlElement xmlWezelFvNotWaluIle = dokumentXML.CreateElement("NOTOWANIE_WALUTY_ILE"); // NOTOWANIE_WALUTY_ILE
-                        if (!bExportWalutowy)
+                        if (!bCzyBrakWalut)
                         {
                             // The decimal comma is swapped for a dot, because values are formatted
                             // with the current culture.
@@ -928,7 +928,7 @@ namespace ExportDoFK
                             // With currency output off, NETTO and VAT are the system amounts.
                             // Otherwise they are the currency amounts. The _SYS fields are always
                             // system amounts.
-                            if (bExportWalutowy)
+                            if (bCzyBrakWalut)
                             {
                                 xmlWezelFvNetto.InnerText = wiersz2["KwotaNetto"].ToString().Replace(",", ".");
                             }
@@ -939,7 +939,7 @@ namespace ExportDoFK
                             xmlWezelPozycja.AppendChild(xmlWezelFvNetto);
 
                             XmlElement xmlWezelFvVAT = dokumentXML.CreateElement("VAT");
-                            if (bExportWalutowy)
+                            if (bCzyBrakWalut)
                             {
                                 xmlWezelFvVAT.InnerText = wiersz2["KwotaVAT"].ToString().Replace(",", ".");
                             }
@@ -1025,7 +1025,7 @@ namespace ExportDoFK
                             XmlElement xmlWezelFVPlatnoscPlatWaluta = dokumentXML.CreateElement("WALUTA_PLAT");
                             // PLN, or currency output off, gives an empty CDATA element instead of
                             // a currency code.
-                            if ((wiersz2["WALSkrot"].ToString() == "PLN") || bExportWalutowy)
+                            if ((wiersz2["WALSkrot"].ToString() == "PLN") || bCzyBrakWalut)
                             {
                                 XmlCDataSection CDataSekcja = dokumentXML.CreateCDataSection(string.Empty);
                                 xmlWezelFVPlatnoscPlatWaluta.AppendChild(CDataSekcja);
@@ -1041,7 +1041,7 @@ namespace ExportDoFK
                             xmlWezelFVPlatnosc.AppendChild(xmlWezelFVPlatnoscPlatKursWaluty);
 
                             XmlElement xmlWezelFVPlatnoscPlatNotWalIle = dokumentXML.CreateElement("NOTOWANIE_WALUTY_ILE_PLAT");
-                            if (bExportWalutowy)
+                            if (bCzyBrakWalut)
                             {
                                 xmlWezelFVPlatnoscPlatNotWalIle.InnerText = "1";
                             }
@@ -1060,7 +1060,7 @@ namespace ExportDoFK
                             xmlWezelFVPlatnosc.AppendChild(xmlWezelFVPlatnoscKwotaPLN);
 
                             XmlElement xmlWezelFVPlatnoscKwota = dokumentXML.CreateElement("KWOTA_PLAT");
-                            if (bExportWalutowy)
+                            if (bCzyBrakWalut)
                             {
                                 xmlWezelFVPlatnoscKwota.InnerText = wiersz2["Kwota"].ToString().Replace(",", ".");
                             }
@@ -1081,7 +1081,7 @@ namespace ExportDoFK
                             if (Narzedzia.Parametry.TSFID >= 26)
                             {
                                 XmlElement xmlWezelFVPlatnoscWalutaDok = dokumentXML.CreateElement("WALUTA_DOK");
-                                if ((wiersz2["WALSkrot"].ToString() == "PLN") || bExportWalutowy)
+                                if ((wiersz2["WALSkrot"].ToString() == "PLN") || bCzyBrakWalut)
                                 {
                                     XmlCDataSection CDataSekcja = dokumentXML.CreateCDataSection(string.Empty);
                                     xmlWezelFVPlatnoscWalutaDok.AppendChild(CDataSekcja);
