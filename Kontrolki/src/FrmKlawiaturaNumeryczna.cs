@@ -15,7 +15,7 @@ namespace Kontrolki
         private KbnKlawiaturaNumeryczna kbnKlawiaturaNumeryczna1;
         private LLabel lNaglowek;
 
-        private EventHandler bl;
+        private EventHandler m_zmianaTekstu;
 
         Regex rx;
         public bool CzyOdczytywacWartoscNumeryczna = true;
@@ -126,7 +126,7 @@ namespace Kontrolki
         /// <summary>
         /// Raised on every text change, whether from keypad keys or typing.
         /// </summary>
-        public event EventHandler _eventZmianaTekstu { add { bl = (EventHandler)Delegate.Combine(bl, value); } remove { bl = (EventHandler)Delegate.Remove(bl, value); } }
+        public event EventHandler _eventZmianaTekstu { add { m_zmianaTekstu = (EventHandler)Delegate.Combine(m_zmianaTekstu, value); } remove { m_zmianaTekstu = (EventHandler)Delegate.Remove(m_zmianaTekstu, value); } }
         public string _AktualnieWpisanyTekst { get { return tbTekst.Text; } }
 
         private void kbKlawiaturaNumeryczna_Zatwierdz(object sender, EventArgs e)
@@ -341,8 +341,8 @@ namespace Kontrolki
 
         private void tbTekst_Properties_EditValueChanged(object sender, EventArgs e)
         {
-            if (bl != null)
-                bl(this, e);
+            if (m_zmianaTekstu != null)
+                m_zmianaTekstu(this, e);
         }
 
         private void KbnKlawiaturaNumeryczna_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)

@@ -8,7 +8,7 @@ namespace Kontrolki
     /// </summary>
     public class SkrotyNazwMiesiecyIDni
     {
-        private static SkrotyNazwMiesiecyIDni M;
+        private static SkrotyNazwMiesiecyIDni m_instancja;
         private string[] NazwyMiesiecy = new string[12];
         /// <summary>
         /// Indexed by (int)DayOfWeek, so element 0 is Sunday.
@@ -59,11 +59,11 @@ namespace Kontrolki
         /// </summary>
         public static SkrotyNazwMiesiecyIDni Get()
         {
-            if (M == null)
+            if (m_instancja == null)
             {
-                M = new SkrotyNazwMiesiecyIDni();
+                m_instancja = new SkrotyNazwMiesiecyIDni();
             }
-            return M;
+            return m_instancja;
         }
     }
 }
