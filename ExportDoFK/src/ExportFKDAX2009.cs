@@ -404,9 +404,9 @@ namespace ExportDoFK
                 BillIDAktualny = 0;
                 foreach (DataRow NaglowekDokumentuPlatnosc in DaneFK.Tables[4].Rows)
                 {
-                    // DANIe is not read after this line, but the conversion throws when KONID is
+                    // IdKontrahenta is not read after this line, but the conversion throws when KONID is
                     // not numeric.
-                    int DANIe = Convert.ToInt32(NaglowekDokumentuPlatnosc["KONID"]);
+                    int IdKontrahenta = Convert.ToInt32(NaglowekDokumentuPlatnosc["KONID"]);
                     XmlElement Contact = plik.CreateElement("Contact");
                     XmlAttribute ContactId = plik.CreateAttribute("id");
                     ContactId.Value = NaglowekDokumentuPlatnosc["KONID"].ToString();
@@ -414,8 +414,8 @@ namespace ExportDoFK
                     ContactList.AppendChild(Contact);
 
                     XmlElement AddressId = plik.CreateElement("AddressId");
-                    string TextBillNr = NaglowekDokumentuPlatnosc["KONID"].ToString();
-                    AddressId.InnerText = TextBillNr;
+                    string TextAddressId = NaglowekDokumentuPlatnosc["KONID"].ToString();
+                    AddressId.InnerText = TextAddressId;
                     Contact.AppendChild(AddressId);
 
                     XmlElement AddressIdForAccounting = plik.CreateElement("AddressIdForAccounting");
@@ -1129,7 +1129,7 @@ namespace ExportDoFK
                 foreach (DataRow NaglowekDokumentuPlatnosc in DaneFK.Tables[4].Rows)
                 {
 
-                    int DANIe = Convert.ToInt32(NaglowekDokumentuPlatnosc["KONID"]);
+                    int IdKontrahenta = Convert.ToInt32(NaglowekDokumentuPlatnosc["KONID"]);
                     XmlElement Contact = plik.CreateElement("Contact");
                     XmlAttribute ContactId = plik.CreateAttribute("id");
                     ContactId.Value = NaglowekDokumentuPlatnosc["KONID"].ToString();
@@ -1137,8 +1137,8 @@ namespace ExportDoFK
                     ContactList.AppendChild(Contact);
 
                     XmlElement AddressId = plik.CreateElement("AddressId");
-                    string TextBillNr = NaglowekDokumentuPlatnosc["KONID"].ToString();
-                    AddressId.InnerText = TextBillNr;
+                    string TextAddressId = NaglowekDokumentuPlatnosc["KONID"].ToString();
+                    AddressId.InnerText = TextAddressId;
                     Contact.AppendChild(AddressId);
 
                     XmlElement AddressIdForAccounting = plik.CreateElement("AddressIdForAccounting");
