@@ -1988,12 +1988,12 @@ namespace ExportDoFK
 
                                 // The right-hand number has to match NUMER_ZAPISU built above:
                                 // direction/settling number/year/account.
-                                string tst = wierszIdentyfikatorFaktury["SSP_Konto"].ToString();
+                                string strKontoSSP = wierszIdentyfikatorFaktury["SSP_Konto"].ToString();
                                 XmlElement xmlWezelNumerPrawegoDokumentuRozliczenia = dokumentXML.CreateElement("NUMER_PRAWEGO_DOKUMENTU");
                                 xmlWezelNumerPrawegoDokumentuRozliczenia.InnerText = (DaneFK.Tables[6].Rows[nPlat]["Kierunek"].ToString() == "przychód" ? "KP" : "KW") + "/" +
                                           DaneFK.Tables[6].Rows[nPlat]["NrDokumentuRozliczajacego"].ToString() + "/" +
                                           Convert.ToDateTime(DaneFK.Tables[6].Rows[nPlat]["DataDokumentu"]).Year + "/" +
-                                          tst;
+                                          strKontoSSP;
                                 xmlWezelRowRozliczenia.AppendChild(xmlWezelNumerPrawegoDokumentuRozliczenia);
 
                                 XmlElement xmlWezelDataDokumentuRozliczenia = dokumentXML.CreateElement("DATA_DOKUMENTU");
