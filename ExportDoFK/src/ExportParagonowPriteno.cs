@@ -321,8 +321,7 @@ namespace ExportDoFK
                     // Each payment term is formatted separately from the header date and may
                     // differ from it.
                     DateTime date = Convert.ToDateTime(wiersplat["TERMIN"]);
-                    String date1 = date.ToString("yyyy-MM-dd");
-                    termin1.InnerText = date1;
+                    termin1.InnerText = date.ToString("yyyy-MM-dd");
                     platnosc.AppendChild(termin1);
                     XmlElement kwota = doc.CreateElement("KWOTA");
                     kwota.InnerText = wiersplat["KWOTA"].ToString().Replace(",", ".");
