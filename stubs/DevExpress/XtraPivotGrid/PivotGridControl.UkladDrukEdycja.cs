@@ -125,14 +125,14 @@ namespace DevExpress.XtraPivotGrid
         protected override void OnMouseClick(System.Windows.Forms.MouseEventArgs e)
         {
             base.OnMouseClick(e);
-            PivotCellEventArgs k = CalcHitInfo(e.Location).CellInfo;
-            if (e.Button != System.Windows.Forms.MouseButtons.Left || k == null || k.Value == null || !(k.DataField.FieldEdit is RepositoryItemCheckEdit)) return;
-            PivotCustomCellEditEventArgs ee = new PivotCustomCellEditEventArgs(k.ColumnIndex, k.RowIndex, k.Value, k.DataField.FieldEdit) { DataField = k.DataField, Wiersze = k.Wiersze };
+            PivotCellEventArgs komorka = CalcHitInfo(e.Location).CellInfo;
+            if (e.Button != System.Windows.Forms.MouseButtons.Left || komorka == null || komorka.Value == null || !(komorka.DataField.FieldEdit is RepositoryItemCheckEdit)) return;
+            PivotCustomCellEditEventArgs ee = new PivotCustomCellEditEventArgs(komorka.ColumnIndex, komorka.RowIndex, komorka.Value, komorka.DataField.FieldEdit) { DataField = komorka.DataField, Wiersze = komorka.Wiersze };
             OnCustomCellEditForEditing(ee);
             RepositoryItemCheckEdit ce = ee.RepositoryItem as RepositoryItemCheckEdit;
             if (ce == null || ce.ReadOnly) return;
-            using (BaseEdit edytor = new BaseEdit { EditValue = Equals(k.Value, ce.ValueChecked) ? ce.ValueUnchecked : ce.ValueChecked })
-                OnEditValueChanged(new EditValueChangedEventArgs(k.ColumnIndex, k.RowIndex, edytor.EditValue, edytor) { DataField = k.DataField, Wiersze = k.Wiersze });
+            using (BaseEdit edytor = new BaseEdit { EditValue = Equals(komorka.Value, ce.ValueChecked) ? ce.ValueUnchecked : ce.ValueChecked })
+                OnEditValueChanged(new EditValueChangedEventArgs(komorka.ColumnIndex, komorka.RowIndex, edytor.EditValue, edytor) { DataField = komorka.DataField, Wiersze = komorka.Wiersze });
             Invalidate();
         }
 

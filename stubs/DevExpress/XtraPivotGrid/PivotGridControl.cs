@@ -435,12 +435,12 @@ namespace DevExpress.XtraPivotGrid
                     Napis(e.Graphics, Convert.ToString(Cells.Wiersze[i][k]), new Rectangle(iX, (i + 2) * h, Cells.PolaWierszy[k].Width, h));
                 for (int j = 0; j < Cells.ColumnCount; j++)
                 {
-                    PivotCellEventArgs k = Cells.GetCellInfo(j, i);
+                    PivotCellEventArgs komorka = Cells.GetCellInfo(j, i);
                     Rectangle r = new Rectangle(x[j], (i + 2) * h, x[j + 1] - x[j], h);
-                    RepositoryItemCheckEdit ce = k.DataField.FieldEdit as RepositoryItemCheckEdit;
-                    Napis(e.Graphics, ce == null ? Convert.ToString(k.Value) : string.Empty, r);
-                    if (ce != null && k.Value != null)
-                        ControlPaint.DrawCheckBox(e.Graphics, r.X + (r.Width - 13) / 2, r.Y + (h - 13) / 2, 13, 13, Equals(k.Value, ce.ValueChecked) ? ButtonState.Checked : ButtonState.Normal);
+                    RepositoryItemCheckEdit ce = komorka.DataField.FieldEdit as RepositoryItemCheckEdit;
+                    Napis(e.Graphics, ce == null ? Convert.ToString(komorka.Value) : string.Empty, r);
+                    if (ce != null && komorka.Value != null)
+                        ControlPaint.DrawCheckBox(e.Graphics, r.X + (r.Width - 13) / 2, r.Y + (h - 13) / 2, 13, 13, Equals(komorka.Value, ce.ValueChecked) ? ButtonState.Checked : ButtonState.Normal);
                 }
             }
         }
