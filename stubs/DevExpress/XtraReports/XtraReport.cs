@@ -100,13 +100,13 @@ namespace DevExpress.XtraReports.UI
                 float y = e.MarginBounds.Top;
                 foreach (Band b in Bands)
                 {
-                    float iWysokosc = 0;
+                    float fWysokosc = 0;
                     foreach (XRControl c in b.Controls)
                     {
                         c.Rysuj(e.Graphics, new PointF(e.MarginBounds.Left, y), PrintingSystem);
-                        iWysokosc = System.Math.Max(iWysokosc, c.Top + c.Height);
+                        fWysokosc = System.Math.Max(fWysokosc, c.Top + c.Height);
                     }
-                    y += iWysokosc;
+                    y += fWysokosc;
                 }
                 e.HasMorePages = false;
             };
