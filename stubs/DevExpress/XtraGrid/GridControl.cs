@@ -482,7 +482,7 @@ namespace DevExpress.XtraGrid
             if (c == null || v == null || !(e.Value is string)) return;
             Type t = Nullable.GetUnderlyingType(e.DesiredType) ?? e.DesiredType;
             string s = (string)e.Value;
-            if (s.Length == 0) { e.Value = e.DesiredType.IsValueType && Nullable.GetUnderlyingType(e.DesiredType) == null ? (object)DBNull.Value : null; e.ParsingApplied = true; return; }
+            if (s.Length == 0) { e.Value = e.DesiredType.IsValueType && Nullable.GetUnderlyingType(e.DesiredType) == null ? DBNull.Value : null; e.ParsingApplied = true; return; }
             if (t == typeof(decimal) || t == typeof(double) || t == typeof(float))
             {
                 decimal d;
