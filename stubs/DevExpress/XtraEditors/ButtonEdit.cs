@@ -113,8 +113,7 @@ namespace DevExpress.XtraEditors
         {
             base.OnPropertiesChangedCore();
             UlozPrzyciski();
-            TextEditStyles styl = Properties.TextEditStyle;
-            MaskBox.ReadOnly = MaskBox.ReadOnly || styl != TextEditStyles.Standard;
+            MaskBox.ReadOnly = MaskBox.ReadOnly || Properties.TextEditStyle != TextEditStyles.Standard;
         }
     }
 }

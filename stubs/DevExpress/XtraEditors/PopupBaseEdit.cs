@@ -105,8 +105,7 @@ namespace DevExpress.XtraEditors
         protected override void OnClickButton(EditorButtonObjectInfoArgs buttonInfo)
         {
             base.OnClickButton(buttonInfo);
-            EditorButton b = buttonInfo.Button;
-            if (b.Index == 0)
+            if (buttonInfo.Button.Index == 0)
             {
                 if (IsPopupOpen) ClosePopup(); else ShowPopup();
             }
