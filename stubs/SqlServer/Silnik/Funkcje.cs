@@ -252,7 +252,7 @@ namespace SqlServerZastepczy
             if (wz.EndsWith(".*")) wz = wz.Substring(0, wz.Length - 2); else wz += "$";
             var m = System.Text.RegularExpressions.Regex.Match(Tekst(s), (poczatek ? "^" : "") + wz,
                 System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Singleline);
-            return m.Success ? (long)(m.Index + 1) : 0L;
+            return m.Success ? m.Index + 1 : 0L;
         }
 
         static string Zamien(string s, string co, string na)
