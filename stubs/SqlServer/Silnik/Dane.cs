@@ -167,14 +167,14 @@ namespace SqlServerZastepczy
         static TypSql TypZWartosci(List<object[]> wiersze, int i)
         {
             TypSql t = null;
-            bool tekst = false, ulamek = false, duza = false, calkowita = false, bajty = false;
+            bool tekst = false, ulamek = false, duza = false, bajty = false;
             int dlugosc = 0;
             foreach (object[] w in wiersze)
             {
                 switch (w[i])
                 {
                     case null: break;
-                    case long l: calkowita = true; if (l > int.MaxValue || l < int.MinValue) duza = true; break;
+                    case long l: if (l > int.MaxValue || l < int.MinValue) duza = true; break;
                     case double _: ulamek = true; break;
                     case string s: tekst = true; dlugosc = Math.Max(dlugosc, s.Length); break;
                     case byte[] b: bajty = true; dlugosc = Math.Max(dlugosc, b.Length); break;
