@@ -295,7 +295,7 @@ namespace SqlServerZastepczy
             }
         }
 
-        static string Teraz() { return DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff", Inv); }
+        static string Teraz() { return DateTime.Now.ToString(Wartosci.FormatDaty, Inv); }
 
         static long NowyId(SqliteConnection c)
         {

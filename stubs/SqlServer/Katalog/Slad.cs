@@ -192,7 +192,7 @@ namespace SqlServerZastepczy
                 catch (JsonException) { continue; }
                 Sql(sesja.Polaczenie, "INSERT INTO temp." + Q(tabela) + " VALUES (@p0, (SELECT database_id FROM " + master + ".__k_bazy WHERE name = @p3), @p1, @p2, @p4, @p5, @p6, @p7, @p8, 0, 0, 0, @p9, @p3)",
                     z.TextData, z.HostName, z.ApplicationName, z.DatabaseName, z.LoginName, z.SPID, z.Duration,
-                    z.StartTime.ToString("yyyy-MM-dd HH:mm:ss.fff", Inv), z.EndTime.ToString("yyyy-MM-dd HH:mm:ss.fff", Inv), z.EventClass);
+                    z.StartTime.ToString(Wartosci.FormatDaty, Inv), z.EndTime.ToString(Wartosci.FormatDaty, Inv), z.EventClass);
             }
             return tabela;
         }

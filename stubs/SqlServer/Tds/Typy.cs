@@ -684,7 +684,7 @@ namespace SqlServerZastepczy.Tds
         private static string DoTekstu(object v)
         {
             if (v is string) return (string)v;
-            if (v is DateTime) return ((DateTime)v).ToString("yyyy-MM-dd HH:mm:ss.fff", CultureInfo.InvariantCulture);
+            if (v is DateTime) return ((DateTime)v).ToString(Wartosci.FormatDaty, CultureInfo.InvariantCulture);
             if (v is bool) return (bool)v ? "1" : "0";
             if (v is double) return ((double)v).ToString("R", CultureInfo.InvariantCulture);
             if (v is float) return ((float)v).ToString("R", CultureInfo.InvariantCulture);
