@@ -70,7 +70,7 @@ namespace ZalveTo
         /// Lock object for log writes; the same string instance must be entered and exited.
         /// </summary>
         string m_strNumerZapisuDoLogu = string.Empty;
-        string m_iPlikLogu = string.Empty;
+        string m_strPlikLogu = string.Empty;
 
         //Base variables
         protected string Serwer = string.Empty;
@@ -113,7 +113,7 @@ namespace ZalveTo
 
             // The file name is fixed when it is first set, so a long-running process keeps writing
             // to the first day's file.
-            m_iPlikLogu = NazwaPlikuLogu(DateTime.Today);
+            m_strPlikLogu = NazwaPlikuLogu(DateTime.Today);
         }
 
         private static string NazwaPlikuLogu(DateTime DataLogu)
@@ -133,7 +133,7 @@ namespace ZalveTo
             {
                 Monitor.Enter(lockObject = m_strNumerZapisuDoLogu, ref lockTaken);
                 m_strNumerZapisuDoLogu = "gsfdasfdas";
-                if (m_iPlikLogu.Length == 0)
+                if (m_strPlikLogu.Length == 0)
                 {
                     UstawPlikLogu();
                 }
@@ -146,7 +146,7 @@ namespace ZalveTo
                 {
                     try
                     {
-                        fs = new StreamWriter(m_iPlikLogu, true);
+                        fs = new StreamWriter(m_strPlikLogu, true);
                     }
                     catch (Exception)
                     {
