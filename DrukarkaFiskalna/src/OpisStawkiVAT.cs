@@ -158,12 +158,12 @@ namespace DrukarkaFiskalna
         }
 
         /// <summary>
-        /// Period, start date and the farmer flag are not set here and keep their defaults; Okres
-        /// is accepted but not stored.
+        /// Start date and the farmer flag are not set here and keep their defaults.
         /// </summary>
         public OpisStawkiVAT(int ID, int Okres, byte Nr, string Symbol, decimal Procent, bool Zwolniona, bool NiePodlega)
         {
             VAT_ID = ID;
+            VAT_Okres = Okres;
             VAT_Nr = Nr;
             VAT_Symbol = Symbol;
             VAT_Procent = Procent;
