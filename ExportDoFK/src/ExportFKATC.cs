@@ -108,9 +108,8 @@ namespace ExportDoFK
                     dokument.Write(SqlKonw.Dec(wiersz.KwotaNettoA) + ",");
                     dokument.Write(SqlKonw.Dec(wiersz.KwotaNettoB) + ",");
                     dokument.Write(SqlKonw.Dec(wiersz.KwotaNettoC) + ",");
-                    // There is no comma between the net E amount and the quoted description. The
-                    // description's trailing comma ends the line.
-                    dokument.WriteLine(SqlKonw.Dec(wiersz.KwotaNettoD) + "," + SqlKonw.Dec(wiersz.KwotaNettoE) + TekstCSV(wiersz.OpisDokumentu));
+                    // The description's trailing comma ends the line.
+                    dokument.WriteLine(SqlKonw.Dec(wiersz.KwotaNettoD) + "," + SqlKonw.Dec(wiersz.KwotaNettoE) + "," + TekstCSV(wiersz.OpisDokumentu));
                 }
 
                 dokument.Close();
