@@ -66,9 +66,8 @@ namespace Narzedzia
                 strWynik = strWynik.Substring(0, strWynik.Length - 1);
             }
 
-            // The minus replaces a leading zero so the length is kept; with no leading zero the
-            // last character is dropped instead, so the result is one character shorter and loses
-            // its final digit.
+            // The minus replaces a leading zero so the length is kept; with no leading zero it is
+            // put in front of all the digits, so the result is one character longer.
             if (bujemny) //-0,01
             {
                 if(strWynik.Substring(0, 1) == "0") //-0,01
@@ -79,7 +78,7 @@ namespace Narzedzia
                 else
                 {
                    //0,01-
-                   strWynik = "-" + strWynik.Substring(0, strWynik.Length - 1);
+                   strWynik = "-" + strWynik;
                 }
             }
 
