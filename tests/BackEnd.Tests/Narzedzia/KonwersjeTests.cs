@@ -48,6 +48,7 @@ namespace BackEnd.Tests
             Assert.Equal("00042", lzstring.lz(42, 5));
             Assert.Equal("003" + K + "50", lzstring.lz(3.5m, 6, 2));
             Assert.Equal("-03" + K + "50", lzstring.lz(-3.5m, 6, 2));
+            Assert.Equal("-123" + K + "50", lzstring.lz(-123.5m, 6, 2));
             Assert.Equal("1" + K + "234", lzstring.PrezentujIlosc(1.23456m));
             Assert.Equal("4", lzstring.PrezentujIlosc(4.000m));
             Assert.Equal("12345", lzstring.ZostawTylkoCyfry("a1-2 3.4x5"));
