@@ -229,6 +229,15 @@ namespace BackEnd.Tests
             Assert.All(xml.Tables["spFKPrzygotujDane"].Rows.Cast<DataRow>(), r => Assert.Equal("FVS 1/2024", r["PelnyNrDokumentu"]));
         }
 
+        /// <summary>The ATC file (TSFID 8): a line a document, its last fields the net E amount and the quoted description.</summary>
+        [Fact]
+        public void EksportATCOddzielaOpisOdKwoty()
+        {
+            Assert.Contains("Transmisja OK", string.Join("\n", Eksport(8, Path.Combine(m_Katalog, "atc.csv"))));
+            string linia = File.ReadAllLines(Path.Combine(m_Katalog, "atc.csv")).Single();
+            Assert.Matches(",-?[0-9.]+,\"[^\"]*\",$", linia);
+        }
+
         /// <summary>
         /// With ZamknijOkresPoWysylceDoFK on, an export whose file cannot be written (its folder is missing) reports the
         /// error and closes no period: the March invoice stays unsent.
