@@ -1594,13 +1594,13 @@ namespace Bazowe
                         this.mPrzedEdycja(cancelEventArg);
                         if (!cancelEventArg.Cancel)
                         {
-                            // mUsunieto runs before mUsuwanie and before the last operation is set
-                            // to Usuwanie. A refresh follows only when the whole block completed
-                            // (bUsunieto is true). An exception leaves the grid unrefreshed.
-                            this.mUsunieto();
+                            // mUsunieto runs only after mUsuwanie succeeded. A refresh follows only
+                            // when the whole block completed (bUsunieto is true). An exception leaves
+                            // the grid unrefreshed.
                             this.m_eOstatniaOperacja = Operacja.Usuwanie;
                             this.mPrzyciskiDoEdycji();
                             this.mUsuwanie();
+                            this.mUsunieto();
                             bUsunieto = true;
                         }
                     }
