@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Reflection;
@@ -77,6 +78,21 @@ namespace BackEnd.Tests
             }
         }
 
+        private class FrmSlownikNazwZUsuwaniem : FrmSlownikNazw
+        {
+            public readonly List<string> Wywolania = new List<string>();
+
+            protected override void mUsuwanie()
+            {
+                Wywolania.Add("mUsuwanie");
+            }
+
+            protected override void mUsunieto()
+            {
+                Wywolania.Add("mUsunieto");
+            }
+        }
+
         private static bool CzyNapisWKontrolkach(Control p_ctrl, string p_strTekst)
         {
             return p_ctrl.Controls.Cast<Control>().Any(c => c.Text == p_strTekst || CzyNapisWKontrolkach(c, p_strTekst));
@@ -100,10 +116,10 @@ namespace BackEnd.Tests
         }
 
         /// <summary>
-        /// Wykonuje p_akcja; okno komunikatu z p_strTekst, które ona otworzy, zamyka i zwraca jego tytuł
-        /// (null, gdy takiego okna nie było).
+        /// Wykonuje p_akcja; okno komunikatu z p_strTekst, które ona otworzy, zamyka (z odpowiedzią
+        /// p_drOdpowiedz, gdy podana) i zwraca jego tytuł (null, gdy takiego okna nie było).
         /// </summary>
-        private static string ZamknijKomunikat(string p_strTekst, Action p_akcja)
+        private static string ZamknijKomunikat(string p_strTekst, Action p_akcja, DialogResult p_drOdpowiedz = DialogResult.None)
         {
             string strTytul = null;
             int iProby = 0;
@@ -115,8 +131,10 @@ namespace BackEnd.Tests
                     if (frm == null && ++iProby < 25) return;
                     tmr.Stop();
                     if (frm != null) strTytul = frm.Text;
-                    // bez szukanego tekstu zamyka ostatnie okno, żeby test się nie zawiesił
-                    (frm ?? Application.OpenForms.Cast<Form>().Last()).Close();
+                    if (frm != null && p_drOdpowiedz != DialogResult.None)
+                        frm.DialogResult = p_drOdpowiedz;
+                    else // bez szukanego tekstu zamyka ostatnie okno, żeby test się nie zawiesił
+                        (frm ?? Application.OpenForms.Cast<Form>().Last()).Close();
                 };
                 tmr.Start();
                 p_akcja();
@@ -206,6 +224,20 @@ namespace BackEnd.Tests
                 Assert.True(frm.CzyWystapilBladSprawdzaniaDanych);
                 Assert.Equal(2, frm.Tabela.Rows.Count);
                 frm.Kliknij("btnAnuluj");
+                frm.Kliknij("btnZamknij");
+            }
+        }
+
+        [Fact]
+        public void FrmSlownikZLista_PoPotwierdzeniuUsunietoPoUsuwaniu()
+        {
+            using (FrmSlownikNazwZUsuwaniem frm = new FrmSlownikNazwZUsuwaniem())
+            {
+                frm.Show();
+                string strTytulKomunikatu = ZamknijKomunikat("Czy na pewno usunąć?", () => frm.Kliknij("btnUsun"), DialogResult.Yes);
+
+                Assert.Equal("Usuwanie", strTytulKomunikatu);
+                Assert.Equal(new[] { "mUsuwanie", "mUsunieto" }, frm.Wywolania);
                 frm.Kliknij("btnZamknij");
             }
         }
