@@ -184,13 +184,13 @@ namespace Kontrolki
                     cellBrick.Text = "X";
                 }
                 panel.Bricks.Add(cellBrick);
-                // This runs inside the cell loop, so a label brick is added after each cell brick.
-                if (!(string.IsNullOrEmpty(this.LabelText)))
-                {
-                    // Create Label
-                    TextBrick labelBrick = GetLabelBrick(panel);
-                    panel.Bricks.Add(labelBrick);
-                }
+            }
+            // The label is added once, after all cell bricks.
+            if (!(string.IsNullOrEmpty(this.LabelText)))
+            {
+                // Create Label
+                TextBrick labelBrick = GetLabelBrick(panel);
+                panel.Bricks.Add(labelBrick);
             }
         }
 
@@ -233,7 +233,7 @@ namespace Kontrolki
             textBrick.Style.BorderWidth = BorderWidth;
             textBrick.Size = new SizeF(this.CellWidth, this.CellHeight);
             textBrick.Text = cellText;
-            // Count includes the bricks already added, labels among them, so each new brick is
+            // Count includes the cell bricks already added, so each new cell is
             // placed after everything before it.
             int count = visualBrick.Bricks.Count;
             // Example: 2 bricks present, CellWidth 50 and CellSpace 5 give X = 110; Y is fixed at
