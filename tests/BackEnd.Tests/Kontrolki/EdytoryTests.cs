@@ -1,6 +1,8 @@
 using System.Data;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using DevExpress.XtraPrinting;
 using Kontrolki;
 using Xunit;
 
@@ -142,6 +144,29 @@ namespace BackEnd.Tests
 
                 Assert.Equal(0, cbLista.EditValue);
             }
+        }
+
+        /// <summary>Drukuje kontrolkę tak jak raport: pusta cegiełka, potem PutStateToBrick.</summary>
+        private class DrukKomorek : TextBoxCellReport
+        {
+            public VisualBrick Drukuj()
+            {
+                VisualBrick brick = CreateBrick(new VisualBrick[0]);
+                PutStateToBrick(brick, new PrintingSystem());
+                return brick;
+            }
+        }
+
+        [Fact]
+        public void TextBoxCellReport_PodzialNaZnakiZEtykieta_JednaEtykietaZaKomorkamiKolejnoPoSobie()
+        {
+            DrukKomorek komorki = new DrukKomorek { Text = "ABC", LabelText = "Kod", SplitCharacters = true, CellWidth = 50, CellSpace = 5 };
+
+            VisualBrick panel = komorki.Drukuj();
+
+            TextBrick[] cegielki = panel.Bricks.Cast<TextBrick>().ToArray();
+            Assert.Equal(new[] { "A", "B", "C", "Kod" }, cegielki.Select(c => c.Text).ToArray());
+            Assert.Equal(new[] { 0f, 55f, 110f }, cegielki.Take(3).Select(c => c.Location.X).ToArray());
         }
     }
 }
