@@ -587,11 +587,9 @@ namespace KasyECR
                     if (File.Exists(SPPlik))
                     {
                         WyslijKomunikat(Napisy.Napis("Powstał plik pozycji paragonowych"), 1);
-                        this.OdczytajBuforPozycjiParagonowych(SPPlik);
-                        // On this branch the flag is set even when the buffer reader returned
-                        // false, for example when the file held no data lines. The report data is
-                        // then not filled in.
-                        CzyOdczytanoBuforPozycji = true;
+                        // The reader's result decides whether the report path is used as a
+                        // fallback, for example when the file held no data lines.
+                        CzyOdczytanoBuforPozycji = this.OdczytajBuforPozycjiParagonowych(SPPlik);
                     }
                     else
                     {
