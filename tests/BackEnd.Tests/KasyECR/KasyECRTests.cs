@@ -122,6 +122,23 @@ namespace BackEnd.Tests
         }
 
         /// <summary>
+        /// ELZAB DELTA MAX whose drivers leave their output files in p_strKatalog: ONrKasy its subtype and number 1, OPSpRoz4
+        /// a buffer of receipt items with no data lines, OSpOpMax a report of PLU 1 sold 2 x 12.50.
+        /// </summary>
+        private class KasaElzabDeltaMax : ECRElzab64
+        {
+            private readonly string m_strKatalog;
+
+            public KasaElzabDeltaMax(int p_iSSPID, string p_strKatalog) : base(p_iSSPID) { m_strKatalog = p_strKatalog; }
+
+            public DSOdczytKasy Odczytane { get { return DaneOdczytane; } }
+            protected override string NazwaKataloguPlikowELZAB { get { return m_strKatalog; } }
+            protected override byte ONrKAsy() { File.WriteAllLines(m_strKatalog + @"\Test_out.ELZ", new[] { "#01", "#", "$DELTA MAX\t", "$1" }); return 0; }
+            protected override byte opsproz4(string p_strPlik) { File.WriteAllLines(p_strPlik, new[] { "#01", "#", "#" }); return 0; }
+            protected override byte OSpOpMax() { File.WriteAllLines(m_strKatalog + @"\SPRZTOW.ELZ", new[] { "#01", "#", "#", "$1\t2.000\t2500" }); return 0; }
+        }
+
+        /// <summary>
         /// A register class driven in a process of its own (csharp script, libliniemodemu.so preloaded): the station,
         /// the programming data (DaneDoKasy), then p_strOperacje, which print their results on lines "W\t…". The
         /// register's messages come as lines "K\t…".
@@ -213,6 +230,19 @@ namespace BackEnd.Tests
                 Assert.Equal(new[] { "False" }, Wyniki(linie));
                 Assert.Contains("K\tBłąd odebrania danych", linie);
             }
+        }
+
+        /// <summary>ELZAB DELTA MAX whose buffer of receipt items has no data lines: the sales are read by the report instead.</summary>
+        [Fact]
+        public void OdczytKasyElzabDeltaMaxBezPozycjiParagonowychIdzieRaportem()
+        {
+            string katalog = Path.Combine(m_Katalog, "ECR");
+            Directory.CreateDirectory(katalog);
+            Stanowisko(9005, EnumTypyKas.ECR_Elzab64, "K1;COM1");
+            KasaElzabDeltaMax ecr = new KasaElzabDeltaMax(9005, katalog);
+            DaneDoKasy(ecr.DaneProgramowania, true);
+            Assert.True(ecr.Odczytaj());
+            Assert.Equal(new[] { "1 2.00 25.00" }, ecr.Odczytane.Towary.Select(w => w.NumerArtykulu + " " + w.Ilosc.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + " " + w.Wartosc.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture)));
         }
 
         #region Reguły
