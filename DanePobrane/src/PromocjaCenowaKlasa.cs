@@ -80,20 +80,20 @@ namespace DanePobrane
         /// <returns></returns>
         public Boolean CzyPasuje(Int16 Czas)
         {
-            // The end is after the start, so the window is same-day and both bounds are exclusive.
-            // For example, 8 to 16 matches 9 through 15 but not 8 or 16.
+            // The end is after the start, so the window is same-day; the start is inclusive and the
+            // end exclusive. For example, 8 to 16 matches 8 through 15 but not 16.
             if (m_GodzDo > m_GodzOd)
             {
-                if (Czas > m_GodzOd && Czas < m_GodzDo)
+                if (Czas >= m_GodzOd && Czas < m_GodzDo)
                 {
                     return true;
                 }
             }
             else
             {
-                // Otherwise the window wraps past midnight. For example, 22 to 2 matches 23, 0 and
-                // 1. Equal bounds match every hour except that one.
-                if (Czas > m_GodzOd || Czas < m_GodzDo)
+                // Otherwise the window wraps past midnight. For example, 22 to 2 matches 22, 23, 0
+                // and 1. Equal bounds match every hour.
+                if (Czas >= m_GodzOd || Czas < m_GodzDo)
                 {
                     return true;
                 }
