@@ -525,5 +525,22 @@ namespace BackEnd.Tests
             Assert.Null(WyszukiwarkaVat.WyszukajVat(23m, "A", new DateTime(2010, 6, 1)));
             Assert.Null(WyszukiwarkaVat.WyszukajVat((byte)2, new DateTime(1999, 1, 1)));
         }
+
+        // The rule of a price promotion's hours (a row as the day's promotions come from the database, in minutes since
+        // midnight): its start counts and its end doesn't, a window past midnight too.
+        [Fact]
+        public void PromocjaCenowaObowiazujeOdPoczatkuOkna()
+        {
+            DataTable prc = new DataTable();
+            prc.Columns.Add("PRC_OdGodz", typeof(short));
+            prc.Columns.Add("PRC_DoGodz", typeof(short));
+            foreach (string kolumna in new[] { "PRC_CenaSprzedazy", "PRC_ProcentRabatu", "PRC_KwotaRabatu" })
+                prc.Columns.Add(kolumna, typeof(decimal));
+            PromocjaCenowaKlasa dzienna = new PromocjaCenowaKlasa(prc.Rows.Add(480, 960, 9.99m, 0m, 0m));
+            PromocjaCenowaKlasa nocna = new PromocjaCenowaKlasa(prc.Rows.Add(1320, 120, 9.99m, 0m, 0m));
+            Assert.True(dzienna.CzyPasuje(480));
+            Assert.False(dzienna.CzyPasuje(960));
+            Assert.True(nocna.CzyPasuje(1320));
+        }
     }
 }
