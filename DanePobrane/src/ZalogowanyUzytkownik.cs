@@ -119,9 +119,9 @@ namespace DanePobrane
         /// </summary>
         public static bool DopiszKontrahentaDoListyKontrahentowDlaOperatora(int KONID)
         {
-            // The getter below runs a new query on every read, so this works on a fresh DataSet
-            // and not on a stored one.
-            System.Data.DataSet dsListaKontrahentowDlaOperatora = ZalogowanyUzytkownik.ListaKontrahentowDlaOperatora;
+            // Works on the operator's stored list in the shared buffer, the one filled by
+            // WpiszListeKontrahentowDlaOperatora.
+            System.Data.DataSet dsListaKontrahentowDlaOperatora = SQLDostep.Bufor.KON_Kontrahenci_Dla_Operatora;
             System.Data.DataRow[] drWybrany;
             System.Data.DataSet dsTmp = null;
 
