@@ -355,6 +355,18 @@ namespace BackEnd.Tests
             Assert.Equal(EnumMocUprawnien.brak, ZalogowanyUzytkownik.ListaUprawnien.JakaMocUprawnienia(EnumUprawnienia.TransmisjaZFK));
         }
 
+        // A contractor added to the operator's stored list (the shared buffer, filled with a filter that left him out)
+        // is in that list afterwards.
+        [Fact]
+        public void DopisanyKontrahentJestWZapamietanejLiscieOperatora()
+        {
+            ZalogowanyUzytkownik.IDPracownika = 1;
+            ZalogowanyUzytkownik.WpiszListeKontrahentowDlaOperatora("Firma", 0);
+            Assert.Equal(0, SQLDostep.Bufor.KON_Kontrahenci_Dla_Operatora.Tables[0].Rows.Count);
+            Assert.True(ZalogowanyUzytkownik.DopiszKontrahentaDoListyKontrahentowDlaOperatora(1));
+            Assert.Equal(new[] { "Jan Nowak" }, SQLDostep.Bufor.KON_Kontrahenci_Dla_Operatora.Tables[0].Rows.Cast<DataRow>().Select(r => (string)r["KON_Nazwa1"]).ToArray());
+        }
+
         // The sign-in in the API mode: an operator not assigned to this sales station is refused with the code's message, and
         // nobody stays signed in.
         [Fact]
