@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data.SqlClient;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
@@ -12,8 +13,15 @@ using Xunit;
 
 namespace BackEnd.Tests
 {
-    public class SchematBazyTests
+    public class SchematBazyTests : IClassFixture<SerwerSqlTestowy>
     {
+        private readonly SerwerSqlTestowy m_serwer;
+
+        public SchematBazyTests(SerwerSqlTestowy p_serwer)
+        {
+            m_serwer = p_serwer;
+        }
+
         // The schema model loads and gives the T-SQL that create/update run.
         [Fact]
         public void ModelBazyLadujeTabeleWidokiTriggeryISkrypty()
@@ -42,6 +50,44 @@ namespace BackEnd.Tests
             string widok = widoki["VPSL_Zamowienia"].GetSQLCreateView();
             Assert.Contains("PSL_CzyStorno", widok);
             Assert.Contains("DSL_KolejnoscPodawania", widok);
+        }
+
+        // On the database the program created: a correction of kind 203 points at the docID of
+        // the invoice it corrects, kind 201 (a register of type 1).
+        [Fact]
+        public void KorektaFakturyWVBAL_DocumentHeadingWskazujeDocIDFakturyKorygowanej()
+        {
+            using (var polaczenie = new SqlConnection(m_serwer.Polaczenie() + ";Application Name=SQLRemoting"))
+            using (var polecenie = new SqlCommand(@"insert into LGR_LokaleGrupy (LGR_ID, LGR_Nazwa) values (1, 'Grupa')
+                insert into LOK_Lokale (LOK_ID, LOK_Nr, LOK_Skrot, LOK_Nazwa, LOK_LGRID) values (1, 1, 'LOK1', 'Restauracja', 1)
+                insert into WAL_Waluty (WAL_ID, WAL_Skrot, WAL_Nazwa) values (1, 'PLN', 'Złoty')
+                insert into CEN_Cenniki (CEN_ID, CEN_Nr, CEN_Skrot, CEN_Nazwa) values (1, 1, 'CEN1', 'Cennik')
+                insert into SSG_StanowiskaSprzedazyGrupy (SSG_ID, SSG_Nr, SSG_Skrot, SSG_Nazwa, SSG_LOKID) values (1, 1, 'SALA', 'Sala', 1)
+                insert into SST_StanowiskaSprzedazyTypy (SST_ID, SST_Nazwa) values (1, 'POS')
+                insert into SSP_StanowiskaSprzedazy (SSP_ID, SSP_Nr, SSP_Skrot, SSP_Nazwa, SSP_SSGID, SSP_CENID) values (1, 1, 'K1', 'Kasa 1', 1, 1)
+                insert into KOT_KontrahenciTypy (KOT_ID, KOT_Skrot, KOT_Nazwa) values (1, 'F', 'Firma')
+                insert into KOG_KontrahenciGrupy (KOG_ID, KOG_Skrot, KOG_Nazwa) values (1, 'KOG', 'Firmy')
+                insert into KON_Kontrahenci (KON_ID, KON_Skrot, KON_KOTID, KON_KOGID, KON_Nazwa1) values (1, 'ABC', 1, 1, 'Hotel Pod Lipą')
+                insert into KDD_KontrahenciDoDokumentow (KDD_ID, KDD_KONID, KDD_Nazwa1) values (1, 1, 'Hotel Pod Lipą')
+                insert into JEZ_Jezyki (JEZ_ID, JEZ_Skrot, JEZ_Nazwa) values (1, 'PL', 'Polski')
+                insert into OPG_OperatorzyGrupy (OPG_ID, OPG_Nr, OPG_Skrot, OPG_Nazwa) values (1, 1, 'ADM', 'Administratorzy')
+                insert into OPR_Operatorzy (OPR_ID, OPR_OPGID, OPR_Skrot, OPR_Imie, OPR_Nazwisko, OPR_Login, OPR_Haslo) values (1, 1, 'AK', 'Anna', 'Kowalska', 'anna', 'x')
+                insert into FVT_FakturyVATRejestryTypy (FVT_ID, FVT_Skrot, FVT_Nazwa) values (1, 'S', 'Sprzedaż')
+                insert into FVR_FakturyVATRejestry (FVR_ID, FVR_Skrot, FVR_Nazwa, FVR_FVTID, FVR_MaskaNumeracji) values (1, 'FVS', 'Sprzedaż', 1, 'FVS #/RRRR')
+                insert into DOT_DokumentyTypy (DOT_ID, DOT_Skrot, DOT_Nazwa) values (2, 'S', 'Sprzedaż')
+                insert into DOR_DokumentyRodzaje (DOR_ID, DOR_Skrot, DOR_Nazwa, DOR_DOTID, DOR_MaskaNumeracji)
+                    values (201, 'FVS', 'Faktura VAT sprzedaży', 2, '#'), (203, 'KFS', 'Korekta faktury VAT sprzedaży', 2, '#')", polaczenie))
+            {
+                polaczenie.Open();
+                polecenie.ExecuteNonQuery();
+            }
+            m_serwer.Sql(@"insert into FVN_FakturyVATNaglowki (FVN_ID, FVN_FVNIDKorygowanej, FVN_FVRID, FVN_KONID, FVN_KDDID, FVN_OPRID, FVN_SSPID, FVN_NrDokumentu,
+                    FVN_PelnyNrDokumentu, FVN_KursWaluty, FVN_Waluta, FVN_DataUtworzenia, FVN_DataModyfikacji, FVN_DataDokumentu, FVN_DataSprzedazy, FVN_TerminPlatnosci)
+                values (@0, null, 1, 1, 1, 1, 1, 1, @2, 1, 'PLN', @4, @4, @4, @4, @4), (@1, @0, 1, 1, 1, 1, 1, 2, @3, 1, 'PLN', @4, @4, @4, @4, @4)",
+                7L, 8L, "FVS 1/2024", "KFVS 1/2024", new DateTime(2024, 3, 5));
+
+            object korygowana = m_serwer.Sql("select correctedDocId from VBAL_DocumentHeading where docID = @0", 203000000000000008L).Rows[0][0];
+            Assert.Equal(201000000000000007L, Convert.ToInt64(korygowana));
         }
 
         // Engine side: no SQL server answers on the port (a loopback socket that closes
