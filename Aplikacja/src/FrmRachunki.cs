@@ -150,8 +150,8 @@ namespace Aplikacja
 (apDR["DSR_NrNaWynos"].ToString() != "0" ? (Napisy.Napis(" W#") + apDR["DSR_NrNaWynos"].ToString()) : string.Empty) +
                     " T#" + apDR["DSR_NrRachunku"].ToString() + "\r\n" +
                     apDR["DSR_Opis"].ToString() +
-                    (Convert.ToInt32(apDR["DSR_NrNaWynos"]) > 0 ? " " + Napisy.Napis("Z DOWOZEM") : string.Empty) +
-                    (Convert.ToInt32(apDR["DSR_NrNaWynos"]) > 0 ? " " + Napisy.Napis("NA WYNOS") : string.Empty) +
+                    (Convert.ToBoolean(apDR["TOR_CzyZDostawa"]) ? " " + Napisy.Napis("Z DOWOZEM") : string.Empty) +
+                    (!Convert.ToBoolean(apDR["TOR_CzyZDostawa"]) && Convert.ToInt32(apDR["DSR_NrNaWynos"]) > 0 ? " " + Napisy.Napis("NA WYNOS") : string.Empty) +
                     "\r\n" +
                     Napisy.Napis("Otwarty") + ": " +
                         (Math.Abs((lpTeraz - Convert.ToDateTime(apDR["DSR_DataOtwarcia"])).TotalHours) > 8 ?

@@ -34,7 +34,7 @@ RETURN
     SELECT DSR.DSR_ID, DSR.DSR_NrRachunku, ISNULL(DSR.DSR_NrDzienny, 0) AS DSR_NrDzienny,
         ISNULL(DSR.DSR_NrNaWynos, 0) AS DSR_NrNaWynos, ISNULL(DSR.DSR_Opis, '') AS DSR_Opis,
         DSR.DSR_DataOtwarcia, ISNULL(DSR.DSR_OpisDostawy, '') AS AdresDostawy,
-        OPR.OPR_Nazwisko + ' ' + OPR.OPR_Imie AS OPR_NazwiskoIImie,
+        OPR.OPR_Nazwisko + ' ' + OPR.OPR_Imie AS OPR_NazwiskoIImie, ISNULL(TOR.TOR_CzyZDostawa, 0) AS TOR_CzyZDostawa,
         DSL.DSL_ID, DSL.DSL_DSLIDPowiazana, DSL.DSL_DLTID, DSL.DSL_DLSID, DSL.DSL_NrPozycji,
         ISNULL(DSL.DSL_KolejnoscPodawania, 0) AS DSL_KolejnoscPodawania, DSL.DSL_NrGoscia,
         DSL.DSL_DataZamowienia, DSL.DSL_DataOperacji, DSL.DSL_DataPrzygotowania,
@@ -46,6 +46,7 @@ RETURN
     JOIN ART_Artykuly ART ON ART.ART_ID = DSL.DSL_ARTID
     JOIN OPR_Operatorzy OPR ON OPR.OPR_ID = DSR.DSR_OPRID
     LEFT JOIN SSG_StanowiskaSprzedazyGrupy SSG ON SSG.SSG_ID = DSR.DSR_SSGID
+    LEFT JOIN TOR_TypyOtwarciaRachunku TOR ON TOR.TOR_ID = DSR.DSR_TORID
     LEFT JOIN DSZ_DokumentySprzedazyZamowienia DSZ ON DSZ.DSZ_ID = DSL.DSL_ID
     WHERE DSL.DSL_DLSID BETWEEN @DLSOd AND @DLSDo
       AND DSL.DSL_DataStorna IS NULL
