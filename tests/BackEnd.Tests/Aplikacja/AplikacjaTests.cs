@@ -384,6 +384,34 @@ namespace BackEnd.Tests
             Assert.Equal(1, Convert.ToInt32(ds.Tables[0].Rows[0][0]));
         }
 
+        // The history labels a takeaway bill whose opening type has no delivery as takeaway only, not as delivered.
+        [Fact]
+        public void Historia_RachunekNaWynosBezDowozu()
+        {
+            Stanowisko(1, 1);
+            SqlCentrali(@"insert into TOR_TypyOtwarciaRachunku (TOR_ID, TOR_Skrot, TOR_Nazwa, TOR_Kolor, TOR_CzyNaWynos, TOR_CzyZDostawa) values (1, 'WYN', 'Na wynos', 0, 1, 0)
+                insert into DSR_DokumentySprzedazyRachunki (DSR_ID, DSR_NrRachunku, DSR_NrDzienny, DSR_NrNaWynos, DSR_TORID, DSR_DSNID, DSR_SSGID, DSR_OPRID, DSR_DataOtwarcia, DSR_Telefon, DSR_Opis)
+                    values (13, 43, 43, 7, 1, 1, 1, 1, getdate(), '', 'Wynos')
+                insert into DSL_DokumentySprzedazyLinijki (DSL_ID, DSL_DSNID, DSL_DSRID, DSL_SSPID, DSL_ARTID, DSL_OPRID, DSL_NrPozycji, DSL_DLTID, DSL_DLSID, DSL_CenaSprzedazyNetto,
+                    DSL_CenaSprzedazyBrutto, DSL_CenaNominalnaBrutto, DSL_Ilosc, DSL_JEMIDSprzedazy, DSL_VATProcent, DSL_VATSymbol, DSL_DataOperacji)
+                    values (131, 1, 13, 5, 102, 1, 1, 1, 10, 10, 12, 12, 1, 1, 23, 'A', getdate())");
+            try
+            {
+                using (var frm = new Aplikacja.FrmRachunki())
+                {
+                    frm.Start();
+                    string opis = ((System.Windows.Forms.Control)typeof(Aplikacja.FrmRachunki).GetField("lOpis", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm)).Text;
+                    Assert.Contains("NA WYNOS", opis);
+                    Assert.DoesNotContain("Z DOWOZEM", opis);
+                }
+            }
+            finally
+            {
+                // voided, so the constructor's reset to state 4 does not bring the bill onto the other tests' screens
+                SqlCentrali("update DSL_DokumentySprzedazyLinijki set DSL_DataStorna = getdate() where DSL_ID = 131");
+            }
+        }
+
         #endregion
     }
 }
