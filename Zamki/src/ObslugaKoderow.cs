@@ -131,10 +131,13 @@ namespace Zamki
             while (!CzyStop && !GlownaPetla._Stop)
             {
                 // The worker waits here, without reading commands, until the effective application
-                // type is lock or goods handling, or a module that starts it (POS, Chef, Hotel). A
-                // switched type takes precedence over the starting one.
-                while (!CzyWykonac)
+                // type is lock or goods handling, or a module that starts it (POS, Chef, Hotel), or
+                // until it is stopped. A switched type takes precedence over the starting one.
+                if (!CzyWykonac)
+                {
                     Thread.Sleep(1000);
+                    continue;
+                }
                 switch ((EnumRodzajZamka)Parametry.ZATID)
                 {
                     case EnumRodzajZamka.CISA:
