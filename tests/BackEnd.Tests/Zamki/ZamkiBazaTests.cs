@@ -77,6 +77,35 @@ namespace BackEnd.Tests
             }
         }
 
+        // On a station whose application type does not run the queue, Stop ends the waiting worker.
+        [Fact]
+        public void StopKonczyWatekCzekajacyNaRodzajAplikacji()
+        {
+            System.Reflection.FieldInfo watek = typeof(ObslugaKoderow).GetField("Watek", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            watek.SetValue(null, null);
+            Parametry.ZATID = (byte)EnumRodzajZamka.CISA;
+            Parametry.PAR_PortProgramatoraZamkow = "127.0.0.1:1";
+            DaneStale.RodzajAplikacji = EnumRodzajAplikacji.Brak;
+            ObslugaKoderow.Start();
+            System.Threading.Thread thread = (System.Threading.Thread)watek.GetValue(null);
+            try
+            {
+                System.Reflection.FieldInfo aktywny = typeof(ObslugaKoderow).GetField("CzyAktywny", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+                for (int i = 0; i < 100 && !(bool)aktywny.GetValue(null); i++)
+                    System.Threading.Thread.Sleep(100);
+                ObslugaKoderow.Stop();
+                Assert.True(thread.Join(3000));
+            }
+            finally
+            {
+                DaneStale.RodzajAplikacji = EnumRodzajAplikacji.ObslugaZamkow;
+                thread.Join(10000);
+                DaneStale.RodzajAplikacji = EnumRodzajAplikacji.Brak;
+                Parametry.ZATID = 0;
+                Parametry.PAR_PortProgramatoraZamkow = "";
+            }
+        }
+
         private DataRow Polecenie(object p_ID)
         {
             return m_serwer.Sql("select POZ_Typ, POZ_Wykonane, POZ_Odpowiedz from POZ_PoleceniaZamkow where POZ_ID = @0", p_ID).Rows[0];
