@@ -5,7 +5,7 @@ namespace InstallHelper
 {
     /// <summary>
     /// Uploads program files into the database. Old temporary entries are cleared, each file is
-    /// written, and then the set is confirmed.
+    /// written, and then the set is confirmed only when every write succeeded.
     /// </summary>
     public class UpgradeBinariowAplikacji
     {
@@ -14,7 +14,7 @@ namespace InstallHelper
         /// Funkcja do upgrade'u pojedynczego pliku binarnego
         /// </summary>
         /// <param name="plik"></param>
-        private void UpgradePliku(string plik)
+        private int UpgradePliku(string plik)
         {
             var bytes = File.ReadAllBytes(plik);
             var fi = new FileInfo(plik);
@@ -24,8 +24,8 @@ namespace InstallHelper
             var wersja = WersjaPliku.PobierzWersjePliku(plik);
 
             // Always sends id 0 and group 4, and saves only the file name, not its folder; the
-            // result code is not checked.
-            SqlKomendyInstallHelper.EdytujPlik(_polaczenie, 0, fi.Name, 4, bytes, hash,wersja);
+            // result code (below 0 on failure) is returned to the caller.
+            return SqlKomendyInstallHelper.EdytujPlik(_polaczenie, 0, fi.Name, 4, bytes, hash,wersja);
         }
         /// <summary>
         /// Stops at the first missing file, so nothing is uploaded unless every path exists.
@@ -67,9 +67,10 @@ namespace InstallHelper
             //zerujemy pliki w tabeli z plikami tymczasowymi
             SqlKomendyInstallHelper.UsunPlikiTymczasoweAktualizacji(_polaczenie);
 
-            // A failed upload does not stop the loop, and the confirmation below runs regardless.
+            // The first failed upload stops the loop, and the set is then left unconfirmed.
             foreach (var plik in listaPlikow)
-                UpgradePliku(plik);
+                if (UpgradePliku(plik) < 0)
+                    return;
 
             //zatwierdzamy pliki, które zostały zaktualizowane ---znaczy je jako aktualne
             SqlKomendyInstallHelper.ZatwierdzPlikiTymczasoweAplikacji(_polaczenie);
