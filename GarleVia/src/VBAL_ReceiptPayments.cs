@@ -6,7 +6,7 @@ namespace GarleVia
 	{
 		/// <summary>
 		/// Per-receipt payment totals for export, one half for each of the two payment-form slots.
-		/// UNION removes rows that are identical across both halves.
+		/// UNION ALL keeps rows that are identical across both halves, so a payment form used in both slots adds up.
 		/// </summary>
 		public static DBView CreateView()
 		{
@@ -38,7 +38,7 @@ namespace GarleVia
 "\t\t\t\t\t\t JOIN dbo.WAL_Waluty WAL ON WAL_ID = FPL.FPL_WALID\r\n" +
 "\t\t\tGROUP BY\r\n" +
 "\t\t\tLOK_Skrot,DSR_ID,CASE WHEN DSL_Ilosc>0 THEN 'S' ELSE 'Z' END,FPL.FPL_Nr\r\n" +
-"\t\t\tUNION\r\n" +
+"\t\t\tUNION ALL\r\n" +
 "SELECT        dbo.LOK_Lokale.LOK_Skrot AS objectCode,\r\n" +
 "\t\t\tDSR_ID AS receiptId,\r\n" +
 "\t\t\tCASE WHEN DSL_Ilosc>0 THEN 'S' ELSE 'Z' END AS paymentType,\r\n" +
