@@ -90,6 +90,49 @@ namespace BackEnd.Tests
             Assert.Equal(201000000000000007L, Convert.ToInt64(korygowana));
         }
 
+        // A receipt paid 50 cash on one line's first payment form and 50 cash on another line's
+        // second payment form gives 100 cash in VBAL_ReceiptPayments.
+        [Fact]
+        public void GotowkaZObuFormPlatnosciRachunkuSumujeSieWVBAL_ReceiptPayments()
+        {
+            using (var polaczenie = new SqlConnection(m_serwer.Polaczenie() + ";Application Name=SQLRemoting"))
+            using (var polecenie = new SqlCommand(@"insert into LGR_LokaleGrupy (LGR_ID, LGR_Skrot, LGR_Nazwa) values (2, 'G2', 'Grupa 2')
+                insert into LOK_Lokale (LOK_ID, LOK_Nr, LOK_Skrot, LOK_Nazwa, LOK_LGRID) values (2, 2, 'LOK2', 'Kawiarnia', 2)
+                insert into WAL_Waluty (WAL_ID, WAL_Skrot, WAL_Nazwa) values (2, 'EUR', 'Euro')
+                insert into CEN_Cenniki (CEN_ID, CEN_Nr, CEN_Skrot, CEN_Nazwa, CEN_WALID) values (2, 2, 'CEN2', 'Cennik 2', 2)
+                insert into SSG_StanowiskaSprzedazyGrupy (SSG_ID, SSG_Nr, SSG_Skrot, SSG_Nazwa, SSG_LOKID) values (2, 2, 'BAR', 'Bar', 2)
+                insert into SST_StanowiskaSprzedazyTypy (SST_ID, SST_Nazwa) values (2, 'Kasa')
+                insert into SSP_StanowiskaSprzedazy (SSP_ID, SSP_Nr, SSP_Skrot, SSP_Nazwa, SSP_SSGID, SSP_CENID, SSP_SSTID) values (2, 2, 'K2', 'Kasa 2', 2, 2, 2)
+                insert into JEZ_Jezyki (JEZ_ID, JEZ_Skrot, JEZ_Nazwa) values (2, 'EN', 'Angielski')
+                insert into OPG_OperatorzyGrupy (OPG_ID, OPG_Nr, OPG_Skrot, OPG_Nazwa) values (2, 2, 'KEL', 'Kelnerzy')
+                insert into OPR_Operatorzy (OPR_ID, OPR_OPGID, OPR_JEZID, OPR_Skrot, OPR_Imie, OPR_Nazwisko, OPR_Login, OPR_Haslo) values (2, 2, 2, 'JN', 'Jan', 'Nowak', 'jan', 'x')
+                insert into JEM_JednostkiMiary (JEM_ID, JEM_Nazwa) values (1, 'szt')
+                insert into ARR_ArtykulyRodzaje (ARR_ID, ARR_Skrot, ARR_Nazwa) values (1, 'T', 'Towar')
+                insert into ATC_ArtykulyTypCeny (ATC_ID, ATC_Skrot, ATC_Nazwa) values (1, 'B', 'Brutto')
+                insert into KRM_KierunkiRozchodowMagazynowych (KRM_ID, KRM_Skrot, KRM_Nazwa) values (1, 'S', 'Sprzedaż')
+                insert into ART_Artykuly (ART_ID, ART_Nr, ART_Skrot, ART_Nazwa, ART_JEMIDZawartosci, ART_JEMIDSprzedazy) values (1, 1, 'KAWA', 'Kawa', 1, 1)
+                insert into DOT_DokumentyTypy (DOT_ID, DOT_Skrot, DOT_Nazwa) values (1, 'SP', 'Sprzedaż detaliczna')
+                insert into DOR_DokumentyRodzaje (DOR_ID, DOR_Skrot, DOR_Nazwa, DOR_DOTID, DOR_MaskaNumeracji) values (11, 'RO', 'Raport sprzedaży', 1, '#')
+                insert into DLT_DokumentySprzedazyLinijkiTypyPozycji (DLT_ID, DLT_Skrot, DLT_TypPozycji) values (1, 'T', 'Towar')
+                insert into DLS_DokumentySprzedazyLinijkiStanyZamowienia (DLS_ID, DLS_Skrot, DLS_StanZamowienia) values (1, 'Z', 'Zamówione')
+                insert into FPT_FormyPlatnosciTypy (FPT_ID, FPT_Skrot, FPT_Nazwa) values (1, 'G', 'Gotówka')
+                insert into FPL_FormyPlatnosci (FPL_ID, FPL_Nr, FPL_Skrot, FPL_Nazwa, FPL_FPTID, FPL_TerminPlatnosciDni, FPL_WALID)
+                    values (1, 1, 'GOT', 'Gotówka', 1, 0, 2), (2, 2, 'KARTA', 'Karta', 1, 0, 2)
+                insert into DSN_DokumentySprzedazyNaglowki (DSN_ID, DSN_SSPID, DSN_OPRID, DSN_DORID, DSN_NrDokumentu, DSN_PelnyNrDokumentu) values (1, 2, 2, 11, 1, 'RO/1')
+                insert into DSR_DokumentySprzedazyRachunki (DSR_ID, DSR_NrRachunku, DSR_DSNID, DSR_SSPID, DSR_OPRID, DSR_DataOtwarcia, DSR_Telefon) values (1, 1, 1, 2, 2, getdate(), '')
+                insert into DSL_DokumentySprzedazyLinijki (DSL_ID, DSL_DSNID, DSL_DSRID, DSL_SSPID, DSL_ARTID, DSL_OPRID, DSL_NrPozycji, DSL_DLTID, DSL_DLSID, DSL_CenaSprzedazyNetto,
+                        DSL_CenaSprzedazyBrutto, DSL_CenaNominalnaBrutto, DSL_Ilosc, DSL_JEMIDSprzedazy, DSL_VATProcent, DSL_VATSymbol, DSL_FPLID1, DSL_KwotaFP1, DSL_FPLID2, DSL_KwotaFP2)
+                    values (1, 1, 1, 2, 1, 2, 1, 1, 1, 40.65, 50, 50, 1, 1, 23, 'A', 1, 50, null, null),
+                        (2, 1, 1, 2, 1, 2, 2, 1, 1, 56.91, 70, 70, 1, 1, 23, 'A', 2, 20, 1, 50)", polaczenie))
+            {
+                polaczenie.Open();
+                polecenie.ExecuteNonQuery();
+            }
+
+            object gotowka = m_serwer.Sql("select sum(value) from VBAL_ReceiptPayments where receiptId = @0 and PaymentCode = @1", 1L, 1).Rows[0][0];
+            Assert.Equal(100m, Convert.ToDecimal(gotowka));
+        }
+
         // Engine side: no SQL server answers on the port (a loopback socket that closes
         // at once; a port where nothing listens gives the same failure after the code's fixed
         // 30 s Connect Timeout), so create and update log the failure and return false.
