@@ -126,6 +126,17 @@ namespace BackEnd.Tests
             return SqlNa(Baza, p_strSql, p_tab_objWartosci);
         }
 
+        /// <summary>Runs plain SQL as the central database's service sends it (Application Name=SQLRemoting).</summary>
+        public void SqlCentrali(string p_strSql)
+        {
+            using (var polaczenie = new SqlConnection(Polaczenie() + ";Application Name=SQLRemoting"))
+            using (var polecenie = new SqlCommand(p_strSql, polaczenie))
+            {
+                polaczenie.Open();
+                polecenie.ExecuteNonQuery();
+            }
+        }
+
         public DataTable SqlNa(string p_strBaza, string p_strSql, params object[] p_tab_objWartosci)
         {
             using (var polaczenie = new SqlConnection(Polaczenie(p_strBaza)))

@@ -26,7 +26,7 @@ namespace BackEnd.Tests
         {
             m_serwer = p_serwer;
             if (m_serwer.Sql("select count(*) from STA_Stanowiska").Rows[0][0].Equals(0))
-                SqlCentrali(@"set xact_abort on
+                m_serwer.SqlCentrali(@"set xact_abort on
                     begin tran
                     insert into LGR_LokaleGrupy (LGR_ID, LGR_Nazwa) values (1, 'Grupa')
                     insert into LOK_Lokale (LOK_ID, LOK_Nr, LOK_Skrot, LOK_Nazwa, LOK_LGRID) values (1, 1, 'LOK1', 'Restauracja', 1)
@@ -60,7 +60,7 @@ namespace BackEnd.Tests
                         values (111, 1, 11, 5, 101, 1, 1, 1, 4, 20, 25, 25, 2, 1, 23, 'A', getdate()), (121, 1, 12, 5, 102, 1, 1, 1, 4, 10, 12, 12, 1, 1, 23, 'A', getdate())
                     commit tran");
             // Rows are not deleted between tests (a delete is logged under its ID): the lines go back to their state.
-            SqlCentrali(@"update DSL_DokumentySprzedazyLinijki set DSL_DLSID = 4, DSL_Ilosc = case DSL_ID when 111 then 2 else 1 end
+            m_serwer.SqlCentrali(@"update DSL_DokumentySprzedazyLinijki set DSL_DLSID = 4, DSL_Ilosc = case DSL_ID when 111 then 2 else 1 end
                 update ZMI_Zmienne set ZMI_IloscKDS = 1
                 update SEM_Semafor set SEM_ZmianaRachunkowPOSKDS = getdate()");
         }
@@ -74,16 +74,6 @@ namespace BackEnd.Tests
         }
 
         #region Pomocnicze
-
-        private void SqlCentrali(string p_strSql)
-        {
-            using (var polaczenie = new System.Data.SqlClient.SqlConnection(m_serwer.Polaczenie() + ";Application Name=SQLRemoting"))
-            using (var polecenie = new System.Data.SqlClient.SqlCommand(p_strSql, polaczenie))
-            {
-                polaczenie.Open();
-                polecenie.ExecuteNonQuery();
-            }
-        }
 
         private int Stan(long p_lDSLID)
         {
@@ -358,10 +348,10 @@ namespace BackEnd.Tests
             using (ProgramNaEkranie program = Uruchom(Stanowisko(1, 1)))
             {
                 Czekaj(program, PIZZA + "Wydrukowane", 120);
-                SqlCentrali("update DSL_DokumentySprzedazyLinijki set DSL_Ilosc = 3 where DSL_ID = 111");
+                m_serwer.SqlCentrali("update DSL_DokumentySprzedazyLinijki set DSL_Ilosc = 3 where DSL_ID = 111");
                 Thread.Sleep(4000);
                 Assert.Contains(PIZZA + "Wydrukowane", program.Okna());
-                SqlCentrali("update SEM_Semafor set SEM_ZmianaRachunkowPOSKDS = dateadd(second, 5, getdate())");
+                m_serwer.SqlCentrali("update SEM_Semafor set SEM_ZmianaRachunkowPOSKDS = dateadd(second, 5, getdate())");
                 Assert.True(CzekajNaOknoZaczynajaceSie(program, "D#41 T#41 Sala - pozycji: 1 | 3 x Pizza Margherita", 60));
             }
         }
@@ -389,7 +379,7 @@ namespace BackEnd.Tests
         public void Historia_RachunekNaWynosBezDowozu()
         {
             Stanowisko(1, 1);
-            SqlCentrali(@"insert into TOR_TypyOtwarciaRachunku (TOR_ID, TOR_Skrot, TOR_Nazwa, TOR_Kolor, TOR_CzyNaWynos, TOR_CzyZDostawa) values (1, 'WYN', 'Na wynos', 0, 1, 0)
+            m_serwer.SqlCentrali(@"insert into TOR_TypyOtwarciaRachunku (TOR_ID, TOR_Skrot, TOR_Nazwa, TOR_Kolor, TOR_CzyNaWynos, TOR_CzyZDostawa) values (1, 'WYN', 'Na wynos', 0, 1, 0)
                 insert into DSR_DokumentySprzedazyRachunki (DSR_ID, DSR_NrRachunku, DSR_NrDzienny, DSR_NrNaWynos, DSR_TORID, DSR_DSNID, DSR_SSGID, DSR_OPRID, DSR_DataOtwarcia, DSR_Telefon, DSR_Opis)
                     values (13, 43, 43, 7, 1, 1, 1, 1, getdate(), '', 'Wynos')
                 insert into DSL_DokumentySprzedazyLinijki (DSL_ID, DSL_DSNID, DSL_DSRID, DSL_SSPID, DSL_ARTID, DSL_OPRID, DSL_NrPozycji, DSL_DLTID, DSL_DLSID, DSL_CenaSprzedazyNetto,
@@ -408,7 +398,7 @@ namespace BackEnd.Tests
             finally
             {
                 // voided, so the constructor's reset to state 4 does not bring the bill onto the other tests' screens
-                SqlCentrali("update DSL_DokumentySprzedazyLinijki set DSL_DataStorna = getdate() where DSL_ID = 131");
+                m_serwer.SqlCentrali("update DSL_DokumentySprzedazyLinijki set DSL_DataStorna = getdate() where DSL_ID = 131");
             }
         }
 

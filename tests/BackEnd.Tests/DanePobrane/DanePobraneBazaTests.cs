@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.SqlClient;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -34,7 +33,7 @@ namespace BackEnd.Tests
             KasyECRBazaTests.OdswiezDanePobrane();
 
             if (m_serwer.Sql("select count(*) from OPR_Operatorzy").Rows[0][0].Equals(0))
-                SqlCentrali(@"set xact_abort on
+                m_serwer.SqlCentrali(@"set xact_abort on
                     begin tran
                     insert into LGR_LokaleGrupy (LGR_ID, LGR_Nazwa) values (1, 'Grupa')
                     insert into LOK_Lokale (LOK_ID, LOK_Nr, LOK_Skrot, LOK_Nazwa, LOK_LGRID) values (1, 1, 'LOK1', 'Restauracja', 1), (2, 2, 'LOK2', 'Hotel', 1)
@@ -76,16 +75,6 @@ namespace BackEnd.Tests
             ZalogowanyUzytkownik.ListaUprawnien = new ListaUprawnien();
             Semafory.WyczyscOdczytane();
             KasyECRBazaTests.OdswiezDanePobrane();
-        }
-
-        private void SqlCentrali(string p_strSql)
-        {
-            using (SqlConnection polaczenie = new SqlConnection(m_serwer.Polaczenie() + ";Application Name=SQLRemoting"))
-            using (SqlCommand polecenie = new SqlCommand(p_strSql, polaczenie))
-            {
-                polaczenie.Open();
-                polecenie.ExecuteNonQuery();
-            }
         }
 
         #region Okna
@@ -194,7 +183,7 @@ namespace BackEnd.Tests
         [Fact]
         public void PobierzScalaDuplikatyITlumaczenia()
         {
-            SqlCentrali(@"set xact_abort on
+            m_serwer.SqlCentrali(@"set xact_abort on
                 begin tran
                 insert into JEM_JednostkiMiary (JEM_ID, JEM_Nazwa) values (1, 'szt')
                 if not exists (select 1 from ARR_ArtykulyRodzaje where ARR_ID = 1) insert into ARR_ArtykulyRodzaje (ARR_ID, ARR_Skrot, ARR_Nazwa) values (1, 'TOW', 'Towar')

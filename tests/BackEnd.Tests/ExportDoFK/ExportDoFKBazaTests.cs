@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
-using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -36,7 +35,7 @@ namespace BackEnd.Tests
             KasyECRBazaTests.OdswiezDanePobrane();
 
             if (m_serwer.Sql("select count(*) from FVN_FakturyVATNaglowki").Rows[0][0].Equals(0))
-                SqlCentrali(@"set xact_abort on
+                m_serwer.SqlCentrali(@"set xact_abort on
                     begin tran
                     insert into LGR_LokaleGrupy (LGR_ID, LGR_Nazwa) values (1, 'Grupa')
                     insert into LOK_Lokale (LOK_ID, LOK_Nr, LOK_Skrot, LOK_Nazwa, LOK_LGRID) values (1, 1, 'LOK1', 'Restauracja', 1)
@@ -81,16 +80,6 @@ namespace BackEnd.Tests
             // the screens join folder and name with '\\': without MONO_IOMAP the file lands beside the folder
             foreach (string plik in Directory.GetFiles(Path.GetDirectoryName(m_Katalog), Path.GetFileName(m_Katalog) + "*"))
                 File.Delete(plik);
-        }
-
-        private void SqlCentrali(string p_strSql)
-        {
-            using (SqlConnection polaczenie = new SqlConnection(m_serwer.Polaczenie() + ";Application Name=SQLRemoting"))
-            using (SqlCommand polecenie = new SqlCommand(p_strSql, polaczenie))
-            {
-                polaczenie.Open();
-                polecenie.ExecuteNonQuery();
-            }
         }
 
         #region Okna
@@ -255,7 +244,7 @@ namespace BackEnd.Tests
             finally
             {
                 Semafory.WyczyscOdczytane();
-                SqlCentrali("update FVN_FakturyVATNaglowki set FVN_CzyWyslane = 0");
+                m_serwer.SqlCentrali("update FVN_FakturyVATNaglowki set FVN_CzyWyslane = 0");
             }
         }
 
@@ -376,7 +365,7 @@ namespace BackEnd.Tests
         [Fact]
         public void JPKFakturZaOkres()
         {
-            SqlCentrali(@"insert into FVN_FakturyVATNaglowki (FVN_ID, FVN_FVRID, FVN_KONID, FVN_KDDID, FVN_OPRID, FVN_SSPID, FVN_NrDokumentu, FVN_PelnyNrDokumentu, FVN_KursWaluty,
+            m_serwer.SqlCentrali(@"insert into FVN_FakturyVATNaglowki (FVN_ID, FVN_FVRID, FVN_KONID, FVN_KDDID, FVN_OPRID, FVN_SSPID, FVN_NrDokumentu, FVN_PelnyNrDokumentu, FVN_KursWaluty,
                     FVN_Waluta, FVN_DataUtworzenia, FVN_DataModyfikacji, FVN_DataDokumentu, FVN_DataSprzedazy, FVN_TerminPlatnosci)
                     values (9, 1, 1, 1, 1, 1, 3, 'FVS 3/2024', 1, 'PLN', '2024-03-01', '2024-03-01', '2024-03-01', '2024-02-29', '2024-03-15'),
                            (10, 1, 1, 1, 1, 1, 4, 'FVS 4/2024', 1, 'PLN', '2024-05-02', '2024-05-02', '2024-05-02', '2024-04-30', '2024-05-16')
@@ -393,7 +382,7 @@ namespace BackEnd.Tests
             }
             finally
             {
-                SqlCentrali("delete from FVL_FakturyVATLinijki where FVL_FVNID in (9, 10) delete from FVN_FakturyVATNaglowki where FVN_ID in (9, 10)");
+                m_serwer.SqlCentrali("delete from FVL_FakturyVATLinijki where FVL_FVNID in (9, 10) delete from FVN_FakturyVATNaglowki where FVN_ID in (9, 10)");
             }
         }
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data.SqlClient;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
@@ -57,8 +56,7 @@ namespace BackEnd.Tests
         [Fact]
         public void KorektaFakturyWVBAL_DocumentHeadingWskazujeDocIDFakturyKorygowanej()
         {
-            using (var polaczenie = new SqlConnection(m_serwer.Polaczenie() + ";Application Name=SQLRemoting"))
-            using (var polecenie = new SqlCommand(@"insert into LGR_LokaleGrupy (LGR_ID, LGR_Nazwa) values (1, 'Grupa')
+            m_serwer.SqlCentrali(@"insert into LGR_LokaleGrupy (LGR_ID, LGR_Nazwa) values (1, 'Grupa')
                 insert into LOK_Lokale (LOK_ID, LOK_Nr, LOK_Skrot, LOK_Nazwa, LOK_LGRID) values (1, 1, 'LOK1', 'Restauracja', 1)
                 insert into WAL_Waluty (WAL_ID, WAL_Skrot, WAL_Nazwa) values (1, 'PLN', 'Złoty')
                 insert into CEN_Cenniki (CEN_ID, CEN_Nr, CEN_Skrot, CEN_Nazwa) values (1, 1, 'CEN1', 'Cennik')
@@ -76,11 +74,7 @@ namespace BackEnd.Tests
                 insert into FVR_FakturyVATRejestry (FVR_ID, FVR_Skrot, FVR_Nazwa, FVR_FVTID, FVR_MaskaNumeracji) values (1, 'FVS', 'Sprzedaż', 1, 'FVS #/RRRR')
                 insert into DOT_DokumentyTypy (DOT_ID, DOT_Skrot, DOT_Nazwa) values (2, 'S', 'Sprzedaż')
                 insert into DOR_DokumentyRodzaje (DOR_ID, DOR_Skrot, DOR_Nazwa, DOR_DOTID, DOR_MaskaNumeracji)
-                    values (201, 'FVS', 'Faktura VAT sprzedaży', 2, '#'), (203, 'KFS', 'Korekta faktury VAT sprzedaży', 2, '#')", polaczenie))
-            {
-                polaczenie.Open();
-                polecenie.ExecuteNonQuery();
-            }
+                    values (201, 'FVS', 'Faktura VAT sprzedaży', 2, '#'), (203, 'KFS', 'Korekta faktury VAT sprzedaży', 2, '#')");
             m_serwer.Sql(@"insert into FVN_FakturyVATNaglowki (FVN_ID, FVN_FVNIDKorygowanej, FVN_FVRID, FVN_KONID, FVN_KDDID, FVN_OPRID, FVN_SSPID, FVN_NrDokumentu,
                     FVN_PelnyNrDokumentu, FVN_KursWaluty, FVN_Waluta, FVN_DataUtworzenia, FVN_DataModyfikacji, FVN_DataDokumentu, FVN_DataSprzedazy, FVN_TerminPlatnosci)
                 values (@0, null, 1, 1, 1, 1, 1, 1, @2, 1, 'PLN', @4, @4, @4, @4, @4), (@1, @0, 1, 1, 1, 1, 1, 2, @3, 1, 'PLN', @4, @4, @4, @4, @4)",
@@ -95,8 +89,7 @@ namespace BackEnd.Tests
         [Fact]
         public void GotowkaZObuFormPlatnosciRachunkuSumujeSieWVBAL_ReceiptPayments()
         {
-            using (var polaczenie = new SqlConnection(m_serwer.Polaczenie() + ";Application Name=SQLRemoting"))
-            using (var polecenie = new SqlCommand(@"insert into LGR_LokaleGrupy (LGR_ID, LGR_Skrot, LGR_Nazwa) values (2, 'G2', 'Grupa 2')
+            m_serwer.SqlCentrali(@"insert into LGR_LokaleGrupy (LGR_ID, LGR_Skrot, LGR_Nazwa) values (2, 'G2', 'Grupa 2')
                 insert into LOK_Lokale (LOK_ID, LOK_Nr, LOK_Skrot, LOK_Nazwa, LOK_LGRID) values (2, 2, 'LOK2', 'Kawiarnia', 2)
                 insert into WAL_Waluty (WAL_ID, WAL_Skrot, WAL_Nazwa) values (2, 'EUR', 'Euro')
                 insert into CEN_Cenniki (CEN_ID, CEN_Nr, CEN_Skrot, CEN_Nazwa, CEN_WALID) values (2, 2, 'CEN2', 'Cennik 2', 2)
@@ -123,11 +116,7 @@ namespace BackEnd.Tests
                 insert into DSL_DokumentySprzedazyLinijki (DSL_ID, DSL_DSNID, DSL_DSRID, DSL_SSPID, DSL_ARTID, DSL_OPRID, DSL_NrPozycji, DSL_DLTID, DSL_DLSID, DSL_CenaSprzedazyNetto,
                         DSL_CenaSprzedazyBrutto, DSL_CenaNominalnaBrutto, DSL_Ilosc, DSL_JEMIDSprzedazy, DSL_VATProcent, DSL_VATSymbol, DSL_FPLID1, DSL_KwotaFP1, DSL_FPLID2, DSL_KwotaFP2)
                     values (1, 1, 1, 2, 1, 2, 1, 1, 1, 40.65, 50, 50, 1, 1, 23, 'A', 1, 50, null, null),
-                        (2, 1, 1, 2, 1, 2, 2, 1, 1, 56.91, 70, 70, 1, 1, 23, 'A', 2, 20, 1, 50)", polaczenie))
-            {
-                polaczenie.Open();
-                polecenie.ExecuteNonQuery();
-            }
+                        (2, 1, 1, 2, 1, 2, 2, 1, 1, 56.91, 70, 70, 1, 1, 23, 'A', 2, 20, 1, 50)");
 
             object gotowka = m_serwer.Sql("select sum(value) from VBAL_ReceiptPayments where receiptId = @0 and PaymentCode = @1", 1L, 1).Rows[0][0];
             Assert.Equal(100m, Convert.ToDecimal(gotowka));

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -34,7 +33,7 @@ namespace BackEnd.Tests
             DanePobrane.DanePobraneKlasa.PobranaLicencja.NIP = "123-456-32-18";
 
             if (m_serwer.Sql("select count(*) from SSP_StanowiskaSprzedazy").Rows[0][0].Equals(0))
-                SqlCentrali(@"set xact_abort on
+                m_serwer.SqlCentrali(@"set xact_abort on
                     begin tran
                     insert into LGR_LokaleGrupy (LGR_ID, LGR_Nazwa) values (1, 'Grupa')
                     insert into LOK_Lokale (LOK_ID, LOK_Nr, LOK_Skrot, LOK_Nazwa, LOK_LGRID) values (1, 1, 'LOK1', 'Restauracja', 1)
@@ -76,16 +75,6 @@ namespace BackEnd.Tests
             Directory.Delete(m_Katalog, true);
         }
 
-        private void SqlCentrali(string p_strSql)
-        {
-            using (SqlConnection polaczenie = new SqlConnection(m_serwer.Polaczenie() + ";Application Name=SQLRemoting"))
-            using (SqlCommand polecenie = new SqlCommand(p_strSql, polaczenie))
-            {
-                polaczenie.Open();
-                polecenie.ExecuteNonQuery();
-            }
-        }
-
         /// <summary>
         /// The dictionaries DanePobraneKlasa keeps in memory (the stations among them) and its connection are dropped, so
         /// the form reads them from this test's server.
@@ -106,7 +95,7 @@ namespace BackEnd.Tests
         private List<string> Transmisja(int p_iSSPID, string p_strPort, bool p_bCzyPelna)
         {
             // as the central database sends it: the station's trigger rebuilds the sales tree (spTAN_Buduj, not written yet)
-            SqlCentrali("update SSP_StanowiskaSprzedazy set SSP_OpisPolaczenia = 'IP 127.0.0.1:" + int.Parse(p_strPort) + "' where SSP_ID = " + p_iSSPID);
+            m_serwer.SqlCentrali("update SSP_StanowiskaSprzedazy set SSP_OpisPolaczenia = 'IP 127.0.0.1:" + int.Parse(p_strPort) + "' where SSP_ID = " + p_iSSPID);
             OdswiezDanePobrane();
             using (FrmTransmisjaECR frm = new FrmTransmisjaECR())
             {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.SqlClient;
 using System.Linq;
 using System.Reflection;
 using ModulRaportow;
@@ -24,18 +23,13 @@ namespace BackEnd.Tests
             m_serwer = p_serwer;
             m_polaczenieProgramu = m_serwer.UstawPolaczenieProgramu();
             if (m_serwer.Sql("select count(*) from RAD_RaportyDevEx").Rows[0][0].Equals(0))
-                using (SqlConnection polaczenie = new SqlConnection(m_serwer.Polaczenie() + ";Application Name=SQLRemoting"))
-                using (SqlCommand polecenie = new SqlCommand(@"set xact_abort on
+                m_serwer.SqlCentrali(@"set xact_abort on
                     begin tran
                     insert into LGR_LokaleGrupy (LGR_ID, LGR_Nazwa) values (1, 'Grupa')
                     insert into LOK_Lokale (LOK_ID, LOK_Nr, LOK_Skrot, LOK_Nazwa, LOK_LGRID) values (1, 1, 'LOK1', 'Restauracja', 1), (2, 2, 'LOK2', 'Hotel', 1)
                     insert into RAD_RaportyDevEx (RAD_ID, RAD_NazwaRaportu, RAD_Nazwa, RAD_Plik) values (1, 'Rachunek', 'Rachunek standard', 0x00), (2, 'Rachunek', 'Rachunek mały', 0x00)
                     insert into LXR_LokXRad (LXR_ID, LXR_LOKID, LXR_RADID, LXR_CzyDomyslny, LXR_CzyUkryty) values (1, 1, 1, 1, 0)
-                    commit tran", polaczenie))
-                {
-                    polaczenie.Open();
-                    polecenie.ExecuteNonQuery();
-                }
+                    commit tran");
         }
 
         public void Dispose()

@@ -140,8 +140,7 @@ namespace BackEnd.Tests
         /// <summary>The articles of the cases above and the dictionaries they need, written once as the service writes them.</summary>
         private void DodajArtykuly()
         {
-            using (var polaczenie = new SqlConnection(m_serwer.Polaczenie() + ";Application Name=SQLRemoting"))
-            using (var polecenie = new SqlCommand(@"if exists (select 1 from ART_Artykuly where ART_ID = 9301) return
+            m_serwer.SqlCentrali(@"if exists (select 1 from ART_Artykuly where ART_ID = 9301) return
                 if not exists (select 1 from JEM_JednostkiMiary) insert into JEM_JednostkiMiary (JEM_ID, JEM_Nazwa) values (1, 'szt')
                 if not exists (select 1 from ARR_ArtykulyRodzaje) insert into ARR_ArtykulyRodzaje (ARR_ID, ARR_Skrot, ARR_Nazwa) values (1, 'T', 'Towar')
                 if not exists (select 1 from ATC_ArtykulyTypCeny) insert into ATC_ArtykulyTypCeny (ATC_ID, ATC_Skrot, ATC_Nazwa) values (1, 'B', 'Brutto')
@@ -149,11 +148,7 @@ namespace BackEnd.Tests
                 if not exists (select 1 from KGR_KategorieGrupy) insert into KGR_KategorieGrupy (KGR_ID, KGR_Skrot, KGR_Nazwa) values (1, 'P', 'Podstawowe')
                 if not exists (select 1 from AKT_ArtykulyKodyKreskoweTypy) insert into AKT_ArtykulyKodyKreskoweTypy (AKT_ID, AKT_Skrot, AKT_Nazwa) values (1, 'E', 'EAN'), (3, 'W', 'Wagowy'), (4, 'C', 'Cenowy')
                 insert into ART_Artykuly (ART_ID, ART_Nr, ART_Skrot, ART_Nazwa, ART_JEMIDZawartosci, ART_JEMIDSprzedazy) values (9301, 9301, 'A9301', 'Herbata', 1, 1),
-                    (9401, 9401, 'A9401', 'Kawa', 1, 1), (9402, 9402, 'A9402', 'Kawa', 1, 1), (9501, 9501, 'A9501', 'Ser', 1, 1), (9502, 9502, 'A9502', 'Szynka', 1, 1)", polaczenie))
-            {
-                polaczenie.Open();
-                polecenie.ExecuteNonQuery();
-            }
+                    (9401, 9401, 'A9401', 'Kawa', 1, 1), (9402, 9402, 'A9402', 'Kawa', 1, 1), (9501, 9501, 'A9501', 'Ser', 1, 1), (9502, 9502, 'A9502', 'Szynka', 1, 1)");
         }
     }
 }

@@ -19,8 +19,7 @@ namespace BackEnd.Tests
             m_serwer = p_serwer;
             // As the central database sends them (its triggers skip the sales tree, spTAN_Buduj).
             if (m_serwer.Sql("select count(*) from LGR_LokaleGrupy").Rows[0][0].Equals(0))
-                using (var polaczenie = new SqlConnection(m_serwer.Polaczenie() + ";Application Name=SQLRemoting"))
-                using (var polecenie = new SqlCommand(@"set xact_abort on
+                m_serwer.SqlCentrali(@"set xact_abort on
                     begin tran
                     insert into LGR_LokaleGrupy (LGR_ID, LGR_Nazwa) values (1, 'Grupa')
                     insert into LOK_Lokale (LOK_ID, LOK_Nr, LOK_Skrot, LOK_Nazwa, LOK_LGRID, LOK_Serwer, LOK_Uzytkownik, LOK_Haslo, LOK_BazaDanych)
@@ -35,11 +34,7 @@ namespace BackEnd.Tests
                     insert into OPG_OperatorzyGrupy (OPG_ID, OPG_Nr, OPG_Skrot, OPG_Nazwa) values (1, 1, 'KIER', 'Kierownicy')
                     insert into OPR_Operatorzy (OPR_ID, OPR_OPGID, OPR_Skrot, OPR_Imie, OPR_Nazwisko, OPR_Login, OPR_Haslo, OPR_CzyNowyTrybLogowania)
                         values (1, 1, 'AK', 'Anna', 'Kowalska', 'ANNA', 'TAJNE', 1)
-                    commit", polaczenie))
-                {
-                    polaczenie.Open();
-                    polecenie.ExecuteNonQuery();
-                }
+                    commit");
         }
 
         // CONFIG opens the connection dialog with the saved connection; confirmed (the station is on the
