@@ -172,6 +172,8 @@ namespace Aplikacja
                         OutPutReader.Close();
 
                         response.Close();
+
+                        if (strWynik.Contains("ERROR")) return false;
 			        }
 			        catch (WebException webex)
 			        {
