@@ -134,8 +134,7 @@ namespace Zamki
 
 
         /// <summary>
-        /// Throws ArgumentException when authorization or the write fails. This is unlike the Cr02
-        /// class, which only logs.
+        /// Throws ArgumentException when authorization or the write fails.
         /// </summary>
         public override void ZapiszKarte(ZamekKartaInfo kartaInfo, Int64 RZMID, Int32 OPRID)
         {

@@ -51,7 +51,7 @@ namespace Zamki
 
         /// <summary>
         /// Needs the card to accept the hotel code; if it doesn't, the code is set on it. Errors
-        /// are only logged, so the caller gets no exception when the write fails.
+        /// are logged and rethrown, so the caller learns when the write fails.
         /// </summary>
         public override void ZapiszKarte(ZamekKartaInfo kartaInfo, Int64 RZMID, Int32 OPRID)
         {
@@ -82,6 +82,7 @@ namespace Zamki
             catch (Exception ex)
             {
                 Logowanie.ZapiszDoLoguBiezacegoExceptionZWewnetrznymi(ex);
+                throw;
             }
 
             finally
@@ -93,7 +94,7 @@ namespace Zamki
 
         /// <summary>
         /// Overwrites the same 24-byte area with an empty structure. As with writing, failures are
-        /// logged and not rethrown.
+        /// logged and rethrown.
         /// </summary>
         public override void KasujKarte()
         {
@@ -118,6 +119,7 @@ namespace Zamki
             catch (Exception ex)
             {
                 Logowanie.ZapiszDoLoguBiezacegoExceptionZWewnetrznymi(ex);
+                throw;
             }
 
             finally
@@ -320,7 +322,7 @@ namespace Zamki
 
         /// <summary>
         /// Only opens the device, queries its status and closes it again. Exceptions are logged and
-        /// rethrown, unlike the card operations.
+        /// rethrown, unlike reading a card.
         /// </summary>
         internal override void Inicjalizuj()
         {
