@@ -90,8 +90,8 @@ namespace Bramki.TicketGates.Providers
 
         public override TicketGateResponse InvertGateMode()
         {
-            // Inverting the mode only opens the input side; GateMode is left unchanged.
-            return OpenGate(true, "");
+            // Inverting the mode on this gate is handled by the base provider.
+            return base.InvertGateMode();
         }
     }
 }
