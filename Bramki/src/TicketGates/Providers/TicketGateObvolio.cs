@@ -147,12 +147,10 @@ namespace Bramki.TicketGates.Providers
 
         public virtual void SendLcdMessage(bool isInputController, string message)
         {
-            // The clear frame goes to the chosen controller, but the message itself always goes to
-            // the input controller.
             RequestCommand(ClearLcdCommand, isInputController, string.Empty);
             if (!string.IsNullOrEmpty(message))
             {
-                RequestCommand(String.Format(SendLcdMessageCommand, message), true, string.Empty);
+                RequestCommand(String.Format(SendLcdMessageCommand, message), isInputController, string.Empty);
             }
             else
             {
