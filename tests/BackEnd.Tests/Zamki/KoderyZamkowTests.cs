@@ -239,10 +239,10 @@ namespace BackEnd.Tests
                 File.WriteAllBytes(Haslo(rodzaj), new byte[] { 9, 9, 9 });
             }
 
-            // CR01 refuses with an exception, CR02 only logs; neither card is written
+            // both refuse with an exception; neither card is written
             ArgumentException blad = Assert.Throws<ArgumentException>(() => ZamekBazowa.Utworz(EnumRodzajZamka.ElnoroCr01).ZapiszKarte(KartaGoscia(), 0, 0));
             Assert.Equal("Brak karty przy czytniku lub jej błędna autoryzacja", blad.Message);
-            ZamekBazowa.Utworz(EnumRodzajZamka.ElnoroCr02).ZapiszKarte(KartaGoscia(), 0, 0);
+            Assert.Throws<InvalidOperationException>(() => ZamekBazowa.Utworz(EnumRodzajZamka.ElnoroCr02).ZapiszKarte(KartaGoscia(), 0, 0));
             Assert.Equal(new byte[24], File.ReadAllBytes(Karta(EnumRodzajZamka.ElnoroCr01)));
             Assert.Equal(new byte[24], File.ReadAllBytes(Karta(EnumRodzajZamka.ElnoroCr02)));
             Assert.Null(ZamekBazowa.Utworz(EnumRodzajZamka.ElnoroCr02).CzytajKarte());
