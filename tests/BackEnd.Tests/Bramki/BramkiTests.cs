@@ -158,6 +158,18 @@ namespace BackEnd.Tests
             Assert.Equal(p_bSerwisowy, m_wejscie.TrybSerwisowy);
         }
 
+        // A swing gate inverts its mode on its controller and does not open.
+        [Fact]
+        public void UchylnaOdwracaTryb()
+        {
+            ITicketGate bramka = Bramka(TicketGateType.ObvolioUchylna, m_wejscie.Port, 0);
+
+            BezKontekstu(bramka.InvertGateMode);
+
+            Assert.Equal(new[] { "aktualny_tryb", "pozycja_serwisowa" }, m_wejscie.Rozkazy);
+            Assert.Equal(TicketGateModeType.Serivce, bramka.GateMode);
+        }
+
         // The ticket tester shows its answer on the reader's lamps.
         [Theory]
         [InlineData("Green", "reader_sendset001010")]
