@@ -265,12 +265,12 @@ namespace Narzedzia
                             Parametr.Value = SlowaZdania[9 + Liczba * 7];
                             break;
                         case "Decimal":
-                            // Points are turned into commas before parsing, so these parses expect
-                            // a culture whose decimal separator is a comma.
-                            Parametr.Value = Decimal.Parse(SlowaZdania[9 + Liczba * 7].Replace('.', ','));
+                            // These numbers are parsed in the current culture, the one KonwComString writes
+                            // them in.
+                            Parametr.Value = Decimal.Parse(SlowaZdania[9 + Liczba * 7]);
                             break;
                         case "Float":
-                            Parametr.Value = Double.Parse(SlowaZdania[9 + Liczba * 7].Replace('.', ','));
+                            Parametr.Value = Double.Parse(SlowaZdania[9 + Liczba * 7]);
                             break;
                         case "Image":
                             Parametr.Value = ZamianaStringiBajty.StringNaBajty(SlowaZdania[9 + Liczba * 7]);
@@ -279,7 +279,7 @@ namespace Narzedzia
                             Parametr.Value = int.Parse(SlowaZdania[9 + Liczba * 7]);
                             break;
                         case "Money":
-                            Parametr.Value = Decimal.Parse(SlowaZdania[9 + Liczba * 7].Replace('.', ','));
+                            Parametr.Value = Decimal.Parse(SlowaZdania[9 + Liczba * 7]);
                             break;
                         case "NChar":
                             Parametr.Value = SlowaZdania[9 + Liczba * 7];
@@ -291,7 +291,7 @@ namespace Narzedzia
                             Parametr.Value = SlowaZdania[9 + Liczba * 7];
                             break;
                         case "Real":
-                            Parametr.Value = Decimal.Parse(SlowaZdania[9 + Liczba * 7].Replace('.', ','));
+                            Parametr.Value = Decimal.Parse(SlowaZdania[9 + Liczba * 7]);
                             break;
                         case "SmallDateTime":
                             Parametr.Value = DateTime.Parse(SlowaZdania[9 + Liczba * 7]);
@@ -300,7 +300,7 @@ namespace Narzedzia
                             Parametr.Value = Int16.Parse(SlowaZdania[9 + Liczba * 7]);
                             break;
                         case "SmallMoney":
-                            Parametr.Value = Decimal.Parse(SlowaZdania[9 + Liczba * 7].Replace('.', ','));
+                            Parametr.Value = Decimal.Parse(SlowaZdania[9 + Liczba * 7]);
                             break;
                         case "Structured":
                             Parametr.Value = SlowaZdania[9 + Liczba * 7];
