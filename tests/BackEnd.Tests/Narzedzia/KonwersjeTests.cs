@@ -56,6 +56,22 @@ namespace BackEnd.Tests
             Assert.False(lzstring.IsNumeric("1a"));
         }
 
+        // A command turned to text and back keeps a decimal fraction under a culture with a decimal point.
+        [Fact]
+        public void KomendaPrzezTekstZachowujeUlamekDziesietny()
+        {
+            System.Globalization.CultureInfo kultura = System.Globalization.CultureInfo.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+            try
+            {
+                System.Data.SqlClient.SqlCommand komenda = new System.Data.SqlClient.SqlCommand("UPDATE T SET Kwota = @kwota");
+                komenda.Parameters.Add("@kwota", System.Data.SqlDbType.Money).Value = 1.5m;
+
+                Assert.Equal(1.5m, KonwersjaSQLCommand.KonwStringCom(KonwersjaSQLCommand.KonwComString(komenda)).Parameters[0].Value);
+            }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = kultura; }
+        }
+
         // * and / before + and -; malformed input and division by zero give null.
         [Theory]
         [InlineData("2+3*4-1", "13")]
