@@ -390,7 +390,7 @@ namespace Narzedzia
 				p_strKonfiguracja = p_strKonfiguracja.Substring(iPoz, p_strKonfiguracja.Length - iPoz);
 
 				strTest = "Uzytkownik: ";
-				iPoz = p_strKonfiguracja.IndexOf(';');
+				iPoz = p_strKonfiguracja.IndexOf("; Haslo: ", StringComparison.Ordinal);
 				m_strUzytkownik = p_strKonfiguracja.Substring(strTest.Length, iPoz - strTest.Length);
 				iPoz += 2;
 				p_strKonfiguracja = p_strKonfiguracja.Substring(iPoz, p_strKonfiguracja.Length - iPoz);
