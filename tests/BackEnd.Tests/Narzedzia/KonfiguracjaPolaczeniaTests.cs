@@ -76,6 +76,32 @@ namespace BackEnd.Tests
             }
         }
 
+        // A user name holding ';' is saved to configS4H.dat and read back whole, with the fields after it.
+        [Fact]
+        public void UzytkownikZeSrednikiemOdczytanyCaly()
+        {
+            string strPlik = Path.Combine(Katalogi.DaneAplikacji, "configS4H.dat");
+            byte[] kopia = File.Exists(strPlik) ? File.ReadAllBytes(strPlik) : null;
+            try
+            {
+                KonfiguracjaPolaczenia.Serwer = "SRV";
+                KonfiguracjaPolaczenia.Uzytkownik = "domena;uzytkownik";
+                KonfiguracjaPolaczenia.Haslo = "haslo1";
+                KonfiguracjaPolaczenia.ZapiszPlik();
+                KonfiguracjaPolaczenia.Serwer = KonfiguracjaPolaczenia.Uzytkownik = KonfiguracjaPolaczenia.Haslo = "";
+
+                Assert.Equal("SRV", KonfiguracjaPolaczenia.Serwer);
+                Assert.Equal("domena;uzytkownik", KonfiguracjaPolaczenia.Uzytkownik);
+                Assert.Equal("haslo1", KonfiguracjaPolaczenia.Haslo);
+            }
+            finally
+            {
+                KonfiguracjaPolaczenia.UsunPlik();
+                KonfiguracjaPolaczenia.Serwer = KonfiguracjaPolaczenia.Uzytkownik = KonfiguracjaPolaczenia.Haslo = "";
+                if (kopia != null) File.WriteAllBytes(strPlik, kopia);
+            }
+        }
+
         // A password gives a SQL login; an empty one integrated security (the user field holds its value);
         // the full form adds application, workstation, timeout and lifetime.
         [Theory]
