@@ -170,6 +170,18 @@ namespace BackEnd.Tests
             Assert.Equal(TicketGateModeType.Serivce, bramka.GateMode);
         }
 
+        // A message for the exit is shown on the exit controller's LCD, not on the entry's.
+        [Fact]
+        public void KomunikatLcdNaWybranymSterowniku()
+        {
+            ITicketGate bramka = Bramka(TicketGateType.Obvolio, m_wejscie.Port, m_wyjscie.Port);
+
+            bramka.SendLcdMessage(false, "Zapraszamy");
+
+            Assert.Equal("lcd_sendsetZapraszamy", m_wyjscie.Rozkazy.Last());
+            Assert.Empty(m_wejscie.Rozkazy);
+        }
+
         // The ticket tester shows its answer on the reader's lamps.
         [Theory]
         [InlineData("Green", "reader_sendset001010")]
