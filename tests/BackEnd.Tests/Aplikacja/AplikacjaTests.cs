@@ -125,6 +125,18 @@ namespace BackEnd.Tests
             return true;
         }
 
+        /// <summary>The second SMS system's host, answering every message as refused inside a normal 200 answer.</summary>
+        private sealed class BramkaSMS : UslugiHttp.SerwerHttp
+        {
+            public int Zapytania;
+
+            protected override UslugiHttp.Odpowiedz Obsluz(UslugiHttp.Zadanie p_Zadanie)
+            {
+                Zapytania++;
+                return new UslugiHttp.Odpowiedz(200, "text/plain", "ERROR: 101 Invalid password");
+            }
+        }
+
         private static bool CzekajNaOknoZaczynajaceSie(ProgramNaEkranie p_program, string p_strPoczatek, int p_nSekund)
         {
             return CzekajNa(() => p_program.Okna().Any(o => o.StartsWith(p_strPoczatek)), p_nSekund);
@@ -399,6 +411,36 @@ namespace BackEnd.Tests
             {
                 // voided, so the constructor's reset to state 4 does not bring the bill onto the other tests' screens
                 m_serwer.SqlCentrali("update DSL_DokumentySprzedazyLinijki set DSL_DataStorna = getdate() where DSL_ID = 131");
+            }
+        }
+
+        // The second SMS system refuses the message with ERROR in the body of a normal answer: the sending reports false.
+        [Fact]
+        public void SMS_DrugiSystemZBledemWOdpowiedziZwracaFalse()
+        {
+            KonfiguracjaKDS.Serwer = m_serwer.Serwer;
+            KonfiguracjaKDS.Uzytkownik = "sa";
+            KonfiguracjaKDS.Haslo = SerwerSqlTestowy.HasloSa;
+            KonfiguracjaKDS.BazaDanych = SerwerSqlTestowy.Baza;
+            Aplikacja.Parametry parametry = Aplikacja.Parametry.Get();
+            int iRodzaj = parametry.RodzajSystemuSMS;
+            string strHaslo = parametry.SMSAPIHaslo;
+            parametry.RodzajSystemuSMS = 2;
+            parametry.SMSAPIHaslo = "haslo";
+            try
+            {
+                using (BramkaSMS bramka = new BramkaSMS())
+                using (UslugiZewnetrzne uslugi = new UslugiZewnetrzne())
+                {
+                    uslugi.Wskaz("api-server3.com", bramka.Adres);
+                    Assert.False(Aplikacja.SMSAPI.Wyslij("48600100200", "Zamówienie gotowe"));
+                    Assert.Equal(1, bramka.Zapytania);
+                }
+            }
+            finally
+            {
+                parametry.RodzajSystemuSMS = iRodzaj;
+                parametry.SMSAPIHaslo = strHaslo;
             }
         }
 
