@@ -93,5 +93,11 @@ namespace Bramki.TicketGates.Providers
             // Inverting the mode on this gate is handled by the base provider.
             return base.InvertGateMode();
         }
+
+        public override void SendLcdMessage(bool isInputController, string message)
+        {
+            // This gate's only LCD is on the input controller, whichever side was asked.
+            base.SendLcdMessage(true, message);
+        }
     }
 }
