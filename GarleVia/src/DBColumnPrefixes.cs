@@ -54,7 +54,8 @@ namespace GarleVia
 #if false // A second DBColumnPrefixesHelper, left out of the build: DBColumnPrefixesHelper.cs is built (it also maps a prefix back to its symbol, which DBCreator calls).
     /// <summary>
     /// Maps the one-letter symbol from column descriptions to a prefix. The symbol is the first
-    /// letter of the enum name, and the checks run in enum order.
+    /// letter of the enum name, except "-" for NEGATIVE_VALUE and "M" for HTML, as
+    /// GetDBSymbolByColumnPrefix writes them; the checks run in enum order.
     /// </summary>
     public class DBColumnPrefixesHelper
     {
@@ -67,16 +68,14 @@ namespace GarleVia
         }
         public static DBColumnPrefixes GetDBColumnPrefixesBySymbol(string p_strSymbol)
         {
-            // NONE and NEGATIVE_VALUE both start with 'N', so 'N' always gives NONE and
-            // NEGATIVE_VALUE can never be returned. The same happens with HIDE and HTML for 'H',
-            // which always gives HIDE. The comparison is case-sensitive.
+            // The comparison is case-sensitive.
             if (p_strSymbol == DBColumnPrefixes.NONE.ToString().Substring(0, 1))
                 return DBColumnPrefixes.NONE;
             else if (p_strSymbol == DBColumnPrefixes.HIDE.ToString().Substring(0, 1))
                 return DBColumnPrefixes.HIDE;
             else if (p_strSymbol == DBColumnPrefixes.READ_ONLY.ToString().Substring(0, 1))
                 return DBColumnPrefixes.READ_ONLY;
-            else if (p_strSymbol == DBColumnPrefixes.NEGATIVE_VALUE.ToString().Substring(0, 1))
+            else if (p_strSymbol == "-")
                 return DBColumnPrefixes.NEGATIVE_VALUE;
             else if (p_strSymbol == DBColumnPrefixes.PASSWORD.ToString().Substring(0, 1))
                 return DBColumnPrefixes.PASSWORD;
@@ -84,7 +83,7 @@ namespace GarleVia
                 return DBColumnPrefixes.LOCALIZED;
             else if (p_strSymbol == DBColumnPrefixes.TIME.ToString().Substring(0, 1))
                 return DBColumnPrefixes.TIME;
-            else if (p_strSymbol == DBColumnPrefixes.HTML.ToString().Substring(0, 1))
+            else if (p_strSymbol == "M")
                 return DBColumnPrefixes.HTML;
 
             // Any other symbol, including lower case, throws.
