@@ -433,7 +433,7 @@ select
 from sys.columns 
 	left outer join syscomments d on sys.columns.default_object_id = d.id 
 	left outer join syscomments e on sys.columns.object_id = e.id and sys.columns.column_id = e.number 
-    left outer join sys.extended_properties on sys.extended_properties.major_id = sys.columns.object_id  and sys.extended_properties.minor_id = sys.columns.column_id 
+    left outer join sys.extended_properties on sys.extended_properties.major_id = sys.columns.object_id  and sys.extended_properties.minor_id = sys.columns.column_id and sys.extended_properties.name = 'MS_Description' 
 where sys.columns.object_id = {0}
 order by sys.columns.column_id
 ", p_idTable));
