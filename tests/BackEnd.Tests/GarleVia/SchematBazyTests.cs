@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data.SqlClient;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
@@ -120,6 +121,23 @@ namespace BackEnd.Tests
 
             object gotowka = m_serwer.Sql("select sum(value) from VBAL_ReceiptPayments where receiptId = @0 and PaymentCode = @1", 1L, 1).Rows[0][0];
             Assert.Equal(100m, Convert.ToDecimal(gotowka));
+        }
+
+        // A column with a second extended property beside its MS_Description is read once, with
+        // that description.
+        [Fact]
+        public void KolumnaZDrugaWlasciwosciaRozszerzonaCzytanaRaz()
+        {
+            m_serwer.Sql(@"create table XYZ_Opisy (XYZ_ID int not null, XYZ_Nazwa nvarchar(50) null)
+                exec sys.sp_addextendedproperty @name=N'MS_Description', @value=N'Nazwa;Nazwa pozycji', @level0type=N'SCHEMA', @level0name=N'dbo', @level1type=N'TABLE', @level1name=N'XYZ_Opisy', @level2type=N'COLUMN', @level2name=N'XYZ_Nazwa'
+                exec sys.sp_addextendedproperty @name=N'Uwagi', @value=N'Inna', @level0type=N'SCHEMA', @level0name=N'dbo', @level1type=N'TABLE', @level1name=N'XYZ_Opisy', @level2type=N'COLUMN', @level2name=N'XYZ_Nazwa'");
+            using (var polaczenie = new SqlConnection(m_serwer.Polaczenie()))
+            {
+                polaczenie.Open();
+                DBTable tabela = new DBReader().ReadTable("XYZ_Opisy", polaczenie, false);
+                Assert.Equal(2, tabela.GetColumnsList().Count);
+                Assert.Equal("Nazwa pozycji", tabela.GetColumnsList()["XYZ_Nazwa"]._description);
+            }
         }
 
         // Engine side: no SQL server answers on the port (a loopback socket that closes
