@@ -686,9 +686,8 @@ namespace TortaDor
             strWyjsciowy += "\r\n";
             strWyjsciowy += "            dbObj._Typ = DBStoredObjectTypes." + m_typ.ToString() + ";\r\n";
             strWyjsciowy += "\r\n";
-            // The text is placed in a verbatim literal without doubling its quotes, so a double
-            // quote inside the SQL ends the literal in the generated code.
-            strWyjsciowy += "            dbObj._Text = @\"" + m_strText + "\";\r\n";
+            // The text goes into a verbatim literal, so each double quote in it is doubled.
+            strWyjsciowy += "            dbObj._Text = @\"" + m_strText.Replace("\"", "\"\"") + "\";\r\n";
             strWyjsciowy += "\r\n" +
 "            return (dbObj);\r\n" +
 "        }\r\n" +
