@@ -1,4 +1,5 @@
 using System;
+using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
@@ -8,6 +9,7 @@ using System.IO;
 using System.Threading;
 using System.Windows.Forms;
 using GarleVia;
+using Microsoft.CSharp;
 using TortaDor;
 using Xunit;
 
@@ -138,6 +140,25 @@ namespace BackEnd.Tests
                 Assert.Equal(2, tabela.GetColumnsList().Count);
                 Assert.Equal("Nazwa pozycji", tabela.GetColumnsList()["XYZ_Nazwa"]._description);
             }
+        }
+
+        // A procedure with a quoted identifier, read back from the database as FrmGetTable's Read
+        // does, gives a C# script that compiles and gives the same text back.
+        [Fact]
+        public void SkryptCSProceduryZCudzyslowemKompilujeSieIOddajeJejTekst()
+        {
+            string tekst = "CREATE PROCEDURE spCudzyslow AS SELECT 1 AS \"Kolumna\"";
+            m_serwer.Sql(tekst);
+            DBStoredObject obiekt;
+            using (var polaczenie = new SqlConnection(m_serwer.Polaczenie()))
+            {
+                polaczenie.Open();
+                obiekt = new DBReader().ReadObject(Convert.ToInt64(m_serwer.Sql("select object_id('spCudzyslow')").Rows[0][0]), "spCudzyslow", polaczenie);
+            }
+            var parametry = new CompilerParameters(new[] { "System.dll", "System.Core.dll", "System.Data.dll", typeof(DBStoredObject).Assembly.Location });
+            CompilerResults wynik = new CSharpCodeProvider().CompileAssemblyFromSource(parametry, obiekt.GetCSScript());
+            Assert.Empty(wynik.Errors);
+            Assert.Equal(tekst, ((DBStoredObject)wynik.CompiledAssembly.GetType("S4HdbProcedures.spCudzyslow").GetMethod("CreateStoredObject").Invoke(null, null))._Text);
         }
 
         // Engine side: no SQL server answers on the port (a loopback socket that closes
