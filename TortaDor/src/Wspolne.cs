@@ -489,12 +489,11 @@ namespace TortaDor
                             }
                             else
                             {//$1 NAPIS ( '
-                                // Splitting on the quote into at most 3 parts gives the text
-                                // before the first quote, the literal, and the rest. Example: "
-                                // ('Zapisz', 1)" gives " (", "Zapisz" and ", 1)".
-                                // RemoveEmptyEntries drops an empty literal, so '' leaves fewer
-                                // than 3 parts and the call is kept as is.
-                                string[] poNazwie = fragmenty[i].Split(new string[] { "'" }, 3, StringSplitOptions.RemoveEmptyEntries);
+                                // Splitting at the first quoted literal (its quotes doubled
+                                // inside) gives the text before it, the literal, and the rest.
+                                // Example: " ('Zapisz', 1)" gives " (", "Zapisz" and ", 1)". An
+                                // empty literal '' does not match, so the call is kept as is.
+                                string[] poNazwie = new Regex("(?<=^[^']*)'((?:[^']|'')+)'").Split(fragmenty[i], 2);
                                 if (poNazwie.Length != 3)
                                 {
                                     strWejsciowy1 = string.Format("{0}dbo.fnNapis{1}", strWejsciowy1, fragmenty[i]);
@@ -503,7 +502,9 @@ namespace TortaDor
                                 {
                                     // Only the first quoted literal is translated, and any text
                                     // between the name and the opening quote is replaced by "(".
-                                    strWejsciowy1 = string.Format("{0}dbo.fnNapis('{1}'{2}", strWejsciowy1, Wspolne.Napis(poNazwie[1]), poNazwie[2]);
+                                    // The literal is looked up with its doubled quotes undone, and
+                                    // the quotes of the translation are doubled again.
+                                    strWejsciowy1 = string.Format("{0}dbo.fnNapis('{1}'{2}", strWejsciowy1, Wspolne.Napis(poNazwie[1].Replace("''", "'")).Replace("'", "''"), poNazwie[2]);
                                 }
                             }
                         }
