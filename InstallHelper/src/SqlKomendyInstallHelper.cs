@@ -373,7 +373,9 @@ namespace InstallHelper
             }
             catch (SqlException)
             {
-                return -1;
+                // Passed on, so a failed delete or commit of the update's temporary files stops
+                // the update instead of being taken for success.
+                throw;
             }
             finally
             {
