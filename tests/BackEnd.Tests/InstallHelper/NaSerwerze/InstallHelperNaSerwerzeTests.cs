@@ -54,6 +54,27 @@ namespace BackEnd.Tests
             }
         }
 
+        // The update's first step on the database (FrmAktualizacjaBinariow: remove the unused
+        // temporary files) on a database without the update's procedures ends in the server's
+        // error, and the update does not go on as if it had succeeded.
+        [Fact]
+        public void UsuniecieTymczasowychPlikowBezProceduryKonczySieBledem()
+        {
+            try
+            {
+                KonfiguracjaPolaczeniaInstallHelpera.Serwer = m_serwer.Serwer;
+                KonfiguracjaPolaczeniaInstallHelpera.Uzytkownik = "sa";
+                KonfiguracjaPolaczeniaInstallHelpera.Haslo = SerwerSqlTestowy.HasloSa;
+                KonfiguracjaPolaczeniaInstallHelpera.BazaDanych = "master";
+                IUmieszczaniePliku umieszczanie = MaperUmieszczaniaPliku.MapujUmieszczaniePliku(EnumSposobUmieszczaniaPlikow.BazaDanych);
+                Assert.Throws<System.Data.SqlClient.SqlException>(() => umieszczanie.UsunNieuzytePliki());
+            }
+            finally
+            {
+                KonfiguracjaPolaczeniaInstallHelpera.Serwer = KonfiguracjaPolaczeniaInstallHelpera.Uzytkownik = KonfiguracjaPolaczeniaInstallHelpera.Haslo = KonfiguracjaPolaczeniaInstallHelpera.BazaDanych = "";
+            }
+        }
+
         // The installer's window (InstallHelper.exe with no arguments) on the server and login an
         // earlier installation saved, kind "Baza nowa": S4HdbStart.exe beside the program creates the
         // database, spStartBazyDanych puts in its first rows, and the files of bin beside the program go
