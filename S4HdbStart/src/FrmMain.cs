@@ -719,7 +719,8 @@ namespace S4HdbStart
             string strFileName = this.cbDatabase.Text + "_" + DateTime.Now.Year.ToString("D4").Trim() + DateTime.Now.Month.ToString("D2").Trim() + DateTime.Now.Day.ToString("D2").Trim() + DateTime.Now.Hour.ToString("D2").Trim() + DateTime.Now.Minute.ToString("D2").Trim() + ".bak";
 
             // From the form the folder box is used. From the command line, the archive folder
-            // argument is used first, then the application data folder. A bare file name is
+            // argument is used first (the folder of the file when it names the file a RESTORE in
+            // the same action restores), then the application data folder. A bare file name is
             // resolved by SQL Server against its default backup directory.
             if (bForm)
             {
@@ -738,6 +739,7 @@ namespace S4HdbStart
                 if (this.m_strKatalogArchiwizacji.Length > 0)
                 {
                     strFile = this.m_strKatalogArchiwizacji;
+                    if (File.Exists(strFile)) strFile = Path.GetDirectoryName(strFile);
                     strFile = Path.Combine(strFile, strFileName);
                 }
                 else if (TortaDor.Wspolne.DaneAplikacji.Length > 0)
