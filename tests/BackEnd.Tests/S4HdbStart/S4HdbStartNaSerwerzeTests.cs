@@ -90,6 +90,24 @@ namespace BackEnd.Tests
             Assert.Equal(new DateTime(1900, 1, 1, 1, 0, 0), m_serwer.Sql("select ZMI_DataZas from ZMI_Zmienne where ZMI_ID = 1").Rows[0][0]);
         }
 
+        // BACKUP and RESTORE in one action with -b naming the file to restore: the current
+        // database is backed up beside that file, then the file is restored.
+        [Fact]
+        public void KopiaIOdtworzenieWJednejAkcji()
+        {
+            string katalog = Path.Combine(m_serwer.KatalogDanych, "kopie2");
+            Directory.CreateDirectory(katalog);
+            m_serwer.Sql("update ZMI_Zmienne set ZMI_DataZas = '1900-01-01 01:00' where ZMI_ID = 1");
+            Assert.Equal(0, S4HdbStartZ("-a BACKUPNOMSG -b " + katalog));
+            string plik = Path.Combine(katalog, "zrodlo.bak");
+            File.Move(Directory.GetFiles(katalog, "*.bak").Single(), plik);
+
+            m_serwer.Sql("update ZMI_Zmienne set ZMI_DataZas = null where ZMI_ID = 1");
+            Assert.Equal(0, S4HdbStartZ("-a BACKUPRESTORENOMSG -b " + plik));
+            Assert.Equal(2, Directory.GetFiles(katalog, "*.bak").Length);
+            Assert.Equal(new DateTime(1900, 1, 1, 1, 0, 0), m_serwer.Sql("select ZMI_DataZas from ZMI_Zmienne where ZMI_ID = 1").Rows[0][0]);
+        }
+
         // The query window runs a SELECT and shows its rows; the profiler lists the
         // statements run meanwhile on the database (both opened as their buttons open them).
         [Fact]
