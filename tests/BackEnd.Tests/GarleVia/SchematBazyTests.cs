@@ -161,33 +161,6 @@ namespace BackEnd.Tests
             Assert.Equal(tekst, ((DBStoredObject)wynik.CompiledAssembly.GetType("S4HdbProcedures.spCudzyslow").GetMethod("CreateStoredObject").Invoke(null, null))._Text);
         }
 
-        /// <summary>TortaDor reads CzytajNapisy.sem once and keeps the result for the life of the domain.</summary>
-        public class WDomenie : MarshalByRefObject
-        {
-            public string SqlTworzenia(string p_strTekst) { return new DBStoredObject { _Text = p_strTekst }.GetCreateSQL(); }
-        }
-
-        // With CzytajNapisy.sem beside the program, the literal of a dbo.fnNapis call, its quotes
-        // doubled, is looked up in the language file and the translation goes back with its quotes doubled.
-        [Fact]
-        public void NapisWTekscieObiektuTlumaczonyZApostrofami()
-        {
-            string[] pliki = { Path.Combine(Wspolne.StartupPath, "CzytajNapisy.sem"), Path.Combine(Wspolne.DaneAplikacji, "PLtxt.xml") };
-            File.WriteAllText(pliki[0], "");
-            File.WriteAllText(pliki[1], "<NewDataSet><PL><x>Nie zapisuj 'tego'</x><y>Don't save 'this'</y><id>1</id><v>false</v></PL></NewDataSet>");
-            AppDomain domena = AppDomain.CreateDomain("TortaDor" + Guid.NewGuid().ToString("N"), null, AppDomain.CurrentDomain.SetupInformation);
-            try
-            {
-                WDomenie d = (WDomenie)domena.CreateInstanceAndUnwrap(typeof(WDomenie).Assembly.FullName, typeof(WDomenie).FullName);
-                Assert.Equal("SELECT dbo.fnNapis('Don''t save ''this''', 1)", d.SqlTworzenia("SELECT dbo.fnNapis('Nie zapisuj ''tego''', 1)"));
-            }
-            finally
-            {
-                foreach (string s in pliki) File.Delete(s);
-                AppDomain.Unload(domena);
-            }
-        }
-
         // Engine side: no SQL server answers on the port (a loopback socket that closes
         // at once; a port where nothing listens gives the same failure after the code's fixed
         // 30 s Connect Timeout), so create and update log the failure and return false.

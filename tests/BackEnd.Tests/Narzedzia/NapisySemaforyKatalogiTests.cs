@@ -9,8 +9,8 @@ namespace BackEnd.Tests
     public class NapisySemaforyKatalogiTests
     {
         /// <summary>
-        /// Runs Napisy/Semafory in an application domain of its own: both read their files from the program's
-        /// folder once and keep what they read for the life of the domain.
+        /// Runs Napisy/Semafory, and TortaDor's translation of a stored object's text, in an application domain
+        /// of its own: each reads its files once and keeps what it read for the life of the domain.
         /// </summary>
         public class WDomenie : MarshalByRefObject
         {
@@ -22,6 +22,8 @@ namespace BackEnd.Tests
                 Narzedzia.Semafory.DodajSemaforZBazy(p_strZBazy, p_strWartoscZBazy);
                 return wynik.Concat(new[] { Narzedzia.Semafory._WartoscSemafora(p_strZBazy) }).ToArray();
             }
+
+            public string SqlTworzenia(string p_strTekst) { return new TortaDor.DBStoredObject { _Text = p_strTekst }.GetCreateSQL(); }
         }
 
         private static T WNowejDomenie<T>(string[] p_tab_strPliki, string[] p_tab_strTresci, Func<WDomenie, T> p_praca)
@@ -52,6 +54,19 @@ namespace BackEnd.Tests
                 d => d.Napisz(new[] { "Napis testowy 021", "Zapłacono [12,50] zł 021", "Bez tłumaczenia 021" }));
 
             Assert.Equal(new[] { "Test text 021", "Paid 12,50 PLN 021", "Bez tłumaczenia 021" }, wynik);
+        }
+
+        // With CzytajNapisy.sem beside the program, the literal of a dbo.fnNapis call in a stored object's text, its
+        // quotes doubled, is looked up in the language file and the translation goes back with its quotes doubled.
+        [Fact]
+        public void NapisWTekscieObiektuTlumaczonyZApostrofami()
+        {
+            string strPlik = "<NewDataSet><PL><x>Nie zapisuj 'tego'</x><y>Don't save 'this'</y><id>1</id><v>false</v></PL></NewDataSet>";
+
+            string wynik = WNowejDomenie(new[] { "CzytajNapisy.sem", Path.Combine(TortaDor.Wspolne.DaneAplikacji, "PLtxt.xml") }, new[] { "", strPlik },
+                d => d.SqlTworzenia("SELECT dbo.fnNapis('Nie zapisuj ''tego''', 1)"));
+
+            Assert.Equal("SELECT dbo.fnNapis('Don''t save ''this''', 1)", wynik);
         }
 
         // A ']' before the first '[' is plain text: the text is translated as any other and the next one as well.

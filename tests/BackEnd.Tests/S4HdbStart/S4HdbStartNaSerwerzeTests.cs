@@ -75,17 +75,24 @@ namespace BackEnd.Tests
             Assert.Equal(1, m_serwer.Sql("select count(*) from ZMI_Zmienne").Rows[0][0]);
         }
 
+        // Backs up the database into a folder of its own while ZMI_ID 1 has ZMI_DataZas 1900-01-01 01:00,
+        // then clears that date; gives the backup's file.
+        private string KopiaPrzedZmianaWiersza(string p_strKatalog)
+        {
+            string katalog = Path.Combine(m_serwer.KatalogDanych, p_strKatalog);
+            Directory.CreateDirectory(katalog);
+            m_serwer.Sql("update ZMI_Zmienne set ZMI_DataZas = '1900-01-01 01:00' where ZMI_ID = 1");
+            Assert.Equal(0, S4HdbStartZ("-a BACKUPNOMSG -b " + katalog));
+            m_serwer.Sql("update ZMI_Zmienne set ZMI_DataZas = null where ZMI_ID = 1");
+            return Directory.GetFiles(katalog, "*.bak").Single();
+        }
+
         // A backup, then a restore after the rows changed, gives back the backed-up rows.
         [Fact]
         public void KopiaIOdtworzenieZKopiiPrzywracajaWiersze()
         {
-            string katalog = Path.Combine(m_serwer.KatalogDanych, "kopie");
-            Directory.CreateDirectory(katalog);
-            m_serwer.Sql("update ZMI_Zmienne set ZMI_DataZas = '1900-01-01 01:00' where ZMI_ID = 1");
-            Assert.Equal(0, S4HdbStartZ("-a BACKUPNOMSG -b " + katalog));
-            string plik = Directory.GetFiles(katalog, "*.bak").Single();
+            string plik = KopiaPrzedZmianaWiersza("kopie");
 
-            m_serwer.Sql("update ZMI_Zmienne set ZMI_DataZas = null where ZMI_ID = 1");
             Assert.Equal(0, S4HdbStartZ("-a RESTORENOMSG -b " + plik));
             Assert.Equal(new DateTime(1900, 1, 1, 1, 0, 0), m_serwer.Sql("select ZMI_DataZas from ZMI_Zmienne where ZMI_ID = 1").Rows[0][0]);
         }
@@ -96,13 +103,9 @@ namespace BackEnd.Tests
         public void KopiaIOdtworzenieWJednejAkcji()
         {
             string katalog = Path.Combine(m_serwer.KatalogDanych, "kopie2");
-            Directory.CreateDirectory(katalog);
-            m_serwer.Sql("update ZMI_Zmienne set ZMI_DataZas = '1900-01-01 01:00' where ZMI_ID = 1");
-            Assert.Equal(0, S4HdbStartZ("-a BACKUPNOMSG -b " + katalog));
             string plik = Path.Combine(katalog, "zrodlo.bak");
-            File.Move(Directory.GetFiles(katalog, "*.bak").Single(), plik);
+            File.Move(KopiaPrzedZmianaWiersza("kopie2"), plik);
 
-            m_serwer.Sql("update ZMI_Zmienne set ZMI_DataZas = null where ZMI_ID = 1");
             Assert.Equal(0, S4HdbStartZ("-a BACKUPRESTORENOMSG -b " + plik));
             Assert.Equal(2, Directory.GetFiles(katalog, "*.bak").Length);
             Assert.Equal(new DateTime(1900, 1, 1, 1, 0, 0), m_serwer.Sql("select ZMI_DataZas from ZMI_Zmienne where ZMI_ID = 1").Rows[0][0]);
